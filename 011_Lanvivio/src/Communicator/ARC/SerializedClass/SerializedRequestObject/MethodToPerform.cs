@@ -1,0 +1,12 @@
+namespace Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject
+{
+    /// <summary>
+    /// Implicit values from 0. ADD is the default.
+    /// </summary>
+    public enum MethodToPerform
+    {
+        ADD,
+        UPDATE,
+        DELETE
+    }
+}

@@ -1,0 +1,9 @@
+namespace Lanvivio.Platform.Arc.CommunicationManager.Exceptions
+{
+    ///<summary>
+    /// ParseException Class</summary>
+    public class ParseException
+    {
+        public ParseException() { }
+    }
+}

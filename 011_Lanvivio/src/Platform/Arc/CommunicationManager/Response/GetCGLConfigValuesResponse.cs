@@ -1,0 +1,18 @@
+using Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject;
+
+namespace Lanvivio.Platform.Arc.CommunicationManager.Response
+{
+    /// <summary>
+    /// Uses CGLConfigValuesResponse, a type nested inside folderUpdateResponse.
+    /// </summary>
+    public class GetCGLConfigValuesResponse : ARCResponse
+    {
+        public folderUpdateResponse.CGLConfigValuesResponse m_CGLConfigValuesResponse;
+        public override void processResponseXML(string p_xmlResponse)
+        {
+            // Both the cast and typeof name the nested type, so they must change together.
+            m_CGLConfigValuesResponse = (folderUpdateResponse.CGLConfigValuesResponse)deserializeFromXmlString(p_xmlResponse, typeof(folderUpdateResponse.CGLConfigValuesResponse));
+        }
+
+    }
+}

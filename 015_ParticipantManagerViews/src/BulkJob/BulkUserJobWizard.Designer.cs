@@ -1,0 +1,50 @@
+namespace ParticipantManager.Views.BulkJob
+{
+    partial class BulkUserJobWizard
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BulkUserJobWizard));
+			this.SuspendLayout();
+			// 
+			// BulkUserJobWizard
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(600, 470);
+			this.Icon = global::ParticipantManager.Views.Properties.Resources.IL;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "BulkUserJobWizard";
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.Text = "ImportWizard";
+			this.ResumeLayout(false);
+
+        }
+        #endregion
+    }
+}

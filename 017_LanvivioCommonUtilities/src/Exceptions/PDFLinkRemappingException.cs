@@ -1,0 +1,36 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Lanvivio.Common.Utilities.Exceptions
+{
+    /// <summary>
+    /// This Exception will be thrown when an exception occurs while remapping PDF page content links.
+    /// </summary>
+    [Serializable]
+    public class PDFLinkRemappingException : ILCBaseApplicationException
+    {
+        /// <summary>
+        /// Id stays unassigned here; only the message-and-inner-exception constructor creates one.
+        /// </summary>
+        public PDFLinkRemappingException()
+        { }
+        public PDFLinkRemappingException(string message)
+            : base(message)
+        { }
+
+        /// <summary>
+        /// Gets a new Id and copies Source from the inner exception when it is not null.
+        /// </summary>
+        public PDFLinkRemappingException(string message, Exception exception)
+            : base(message, exception)
+        { }
+
+        /// <summary>
+        /// Needed so the Serializable exception can be rebuilt; the base class restores the shared
+        /// fields.
+        /// </summary>
+        protected PDFLinkRemappingException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        { }
+    }
+}

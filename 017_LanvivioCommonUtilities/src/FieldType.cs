@@ -1,0 +1,27 @@
+using System;
+
+namespace Lanvivio.Common.Utilities
+{
+    /// <summary>
+    /// Formatting kind for a field's value. The explicit numbers make the stored or exchanged
+    /// integer stable, so new members must take unused values rather than renumber existing ones.
+    /// </summary>
+    public enum FieldType
+    {
+        /// <summary>
+        /// Zero is the default for an uninitialised field of this enum, so unset values read as
+        /// General.
+        /// </summary>
+        General = 0,
+
+        Text = 1,
+
+        Number = 2,
+
+        DateTime = 3,
+
+        Currency = 4,
+
+        Percentage = 5,
+    }
+}

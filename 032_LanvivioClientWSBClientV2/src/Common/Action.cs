@@ -1,0 +1,65 @@
+namespace Lanvivio.Client.WSBClientV2.Common
+{
+    /// <summary>
+    /// Numbering starts at 1, so default(Action), which is 0, matches no member and never equals a
+    /// real action. The name matches System.Action, so a file importing both namespaces must
+    /// qualify it or the compiler reports an ambiguous reference.
+    /// </summary>
+    public enum Action
+    {
+        Rename = 1,
+        Delete = 2,
+        Move = 3,
+        Paste = 4,
+        New = 5,
+        UndoDelete = 6,
+        UndoRename = 7,
+        NewFolder = 8,
+        NewDocument = 9,
+        NewPublication = 10,
+        NewPlaceHolder = 11,
+        Copy = 12,
+        Cut = 13,
+        Select = 14,
+        LoadFolder = 15,
+        PreviewDoc = 16,
+        CopyFolder = 17,
+        RefreshActions = 18,
+        ValidateRename = 19,
+        ValidateNewName = 20,
+        ValidateChar = 21,
+        EditPublicationSettings = 22,
+        ReplaceDocument = 23,
+        UnIndex = 24,
+        UpdateDeclaration = 25,
+        UpdateEffectiveDate = 26,
+        Index = 27,
+        CreateFromDeskTop = 28,
+        AllowDrop = 29,
+        EditorActivated = 30,
+        EditorDeactivated = 31,
+        MouseClick = 32,
+        Enter = 33,
+        Leave = 34,
+        Download = 35,
+        SetPermissions = 36,
+        EditCustomFieldValues = 37,
+        AllowAdd = 38,
+        FreezeExchangeItems = 39,
+        NewLinkedFolder = 40,
+        ViewUpdateSettings = 41,
+        CopyExchange = 42,
+        ConfigureCustomFields = 43,
+        CopyContentPermissions = 44,
+        PasteContentPermissions = 45,
+        ExportDocMetadata = 46,
+        ImportDocMetadata = 47,
+        PrintExchange = 48,
+        PrintDocumentsInThisView = 49,
+        PrintDocument = 50,
+        PrintDocuments = 51,
+        PrintItems = 52,
+        PrintFolder = 53,
+        PrintFolders = 54
+	}
+}

@@ -1,0 +1,51 @@
+namespace Lanvivio.Platform.SyncManager
+{
+    using System;
+    using Lanvivio.Common;
+    using Lanvivio.Common.BusinessObject.Interface;
+    using Lanvivio.Platform.ObjectImpl;
+
+    /// <summary>
+    /// Create Crm Contact command implementation.
+    /// </summary>
+    [Serializable]
+    public class SyncCreateCrmContactCommand : SyncCommand
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SyncCreateCrmContactCommand"/> class.
+        /// </summary>
+        public SyncCreateCrmContactCommand()
+        {
+            // Fixed to create and CRM contact so the runner can route this command without
+            // inspecting the item.
+            this.CommandType = CommandType.CREATE;
+            this.ItemType = ItemType.CRM_CONTACT;
+            this.Progress = 0;
+        }
+
+        /// <summary>
+        /// Gets or sets the crm contact item.
+        /// </summary>
+        /// <value>
+        /// The crm contact item.
+        /// </value>
+        public CrmContact CrmContactItem { get; set; }
+
+        #region ISyncCommand Members
+
+        // <summary>
+        /// Gets Internal business object. Child classes MUST override this method.
+        /// </summary>
+        /// <returns>
+        /// Abstract business object.
+        /// </returns>
+        protected override IBusinessObject getInternalBusinessObject()
+        {
+            // The contact set on CrmContactItem is the object this command syncs; null until the
+            // caller assigns it.
+            return this.CrmContactItem;
+        }
+
+        #endregion
+    }
+}

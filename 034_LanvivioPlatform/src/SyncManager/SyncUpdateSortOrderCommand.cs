@@ -1,0 +1,96 @@
+namespace Lanvivio.Platform.SyncManager
+{
+    using System;
+    using Lanvivio.Common;
+    using Lanvivio.Common.BusinessObject.Interface;
+    using Lanvivio.Platform.ObjectImpl;
+
+    /// <summary>
+    /// Creates the sort order.
+    /// </summary>
+    [Serializable]
+    public class SyncUpdateSortOrderCommand : SyncCommand
+    {
+        /// <summary>
+        /// The folder.
+        /// </summary>
+        private AbstractFolder folder;
+
+        /// <summary>
+        /// Gets the  folder.
+        /// </summary>
+        public AbstractFolder Folder
+        {
+            get
+            {
+                return this.folder;
+            }
+
+            set
+            {
+                this.folder = value;
+            }
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SyncUpdateSortOrderCommand"/> class.
+        /// </summary>
+        public SyncUpdateSortOrderCommand()
+        {
+            // Fixed to update and sort order; the folder is the item whose order changes.
+            this.CommandType = Common.CommandType.UPDATE;
+            this.ItemType = Common.ItemType.SORT_ORDER;
+            this.Progress = 0;
+        }
+
+        #region ISyncCommand Members
+
+        /// <summary>
+        /// Gets Current ID.
+        /// </summary>
+        public override string CurrentID
+        {
+            get
+            {
+                // A missing folder or empty ID yields an empty string, so the proxy never receives
+                // null.
+                if (this.folder == null || string.IsNullOrEmpty(this.folder.CurrentID))
+                {
+                    return string.Empty;
+                }
+
+                return this.folder.CurrentID;
+            }
+        }
+
+        /// <summary>
+        /// Gets Version.
+        /// </summary>
+        public override string Version
+        {
+            get
+            {
+                // A missing folder or empty version yields an empty string.
+                if (this.folder == null || string.IsNullOrEmpty(this.folder.Version))
+                {
+                    return string.Empty;
+                }
+
+                return this.folder.Version;
+            }
+        }
+
+        // <summary>
+        /// Gets Internal business object. Child classes MUST override this method.
+        /// </summary>
+        /// <returns>
+        /// Abstract business object.
+        /// </returns>
+        protected override IBusinessObject getInternalBusinessObject()
+        {
+            // The folder is the object whose sort order is synced.
+            return this.folder;
+        }
+        #endregion
+    }
+}

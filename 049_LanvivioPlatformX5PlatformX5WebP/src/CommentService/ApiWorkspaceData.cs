@@ -1,0 +1,744 @@
+namespace Lanvivio.Platform.X5.PlatformX5WebProxies.CommentService {
+    using System.Xml.Serialization;
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.SoapTypeAttribute(Namespace="java:com.lanvivio.webservices.data")]
+    public partial class APIWorkspaceData : APIWorkspacePartial {
+        
+        private bool dRMEnabledField;
+        
+        private bool dRMPPSEnabledField;
+        
+        private bool adminSupportEnabledField;
+        
+        private bool advancedReportingEnabledField;
+
+        private string[] alertInboxAddressField;
+        
+        private bool attachmentEncryptionEnabledField;
+        
+        private bool attachmentListingEnabledField;
+        
+        private bool attachmentReportingEnabledField;
+        
+        private bool bulkDeleteEnabledField;
+        
+        private bool bulkDownloadEnabledField;
+        
+        private bool bulkPermissionEnabledField;
+        
+        private string businessUnitURIField;
+        
+        private string collaborationTypeEnabledField;
+        
+        private string contractURIField;
+        
+        private System.Nullable<System.DateTime> createdDateField;
+        
+        private string creatorURIField;
+        
+        private string departmentOptionField;
+        
+        private string descriptionField;
+        
+        private bool disableAllParticipantsPermissioningField;
+        
+        private bool downloadPromptEnabledField;
+        
+        private bool drmPreventPrintScreenEnabledField;
+        
+        private bool effectiveDateEnabledField;
+        
+        private bool faxInEnabledField;
+        
+        private bool folderCollapseEnabledField;
+        
+        private bool fullTextSearchEnabledField;
+        
+        private bool hideAuthorsNameForReviewerEnabledField;
+        
+        private bool hideDatesForReviewerEnabledField;
+
+        private bool hostnameOnCoversheetEnabledField;
+        
+        private bool indexingEnabledField;
+        
+        private APIIndustryCodeData industryCodeDataField;
+        
+        private string industryCodeValueField;
+        
+        private bool isIndustryFormsEnabledField;
+        
+        private bool isResponseBlockingEnabledField;
+        
+        private bool isStrongEncryptionEnabledField;
+        
+        private bool isSubCommentsEnabledField;
+        
+        private bool isTaskingEnabledField;
+        
+        private bool isWatermarkEnabledField;
+        
+        private string lastUpdatedByURIField;
+        
+        private System.Nullable<System.DateTime> lastUpdatedDateField;
+        
+        private bool newCommentLinkEnabledField;
+        
+        private bool optionalResetFlagsEnabledField;
+        
+        private string organizationURIField;
+        
+        private bool organizerEnabledField;
+        
+        private string parentTemplateURIField;
+        
+        private bool passwordExtendedLifeEnabledField;
+        
+        private string phaseNameField;
+        
+        private string privateLabelKeyField;
+        
+        private bool prohibitMultiLogonEnabledField;
+        
+        private bool pubVersioningEnabledField;
+        
+        private bool publicPrivateEnabledField;
+        
+        private bool purgeDeletedCommentsEnabledField;
+        
+        private bool purgeDeletedPubsEnabledField;
+        
+        private bool qnAEnabledField;
+        
+        private bool responseAttachmentAnnotationsEnabledField;
+        
+        private bool restrictAddEnabledField;
+        
+        private bool reviewersCanCreateCommentsEnabledField;
+        
+        private bool showWelcomeToWorkspaceAlertScreenField;
+        
+        private bool signatureEnabledField;
+        
+        private bool suppressAlertPageForCommentsField;
+        
+        private bool suppressAlertPageForDocumentsField;
+        
+        private bool suppressPermissionPageForCommentsField;
+        
+        private bool suppressPermissionPageForDocumentsField;
+        
+        private bool taskAutoFlagEnabledField;
+        
+        private APIWatermarkOptionData watermarkOptionDataField;
+        
+        private APIWorkspaceStatData workspaceStatDataField;
+        
+        public bool DRMEnabled {
+            get {
+                return this.dRMEnabledField;
+            }
+            set {
+                this.dRMEnabledField = value;
+            }
+        }
+        
+        public bool DRMPPSEnabled {
+            get {
+                return this.dRMPPSEnabledField;
+            }
+            set {
+                this.dRMPPSEnabledField = value;
+            }
+        }
+        
+        public bool adminSupportEnabled {
+            get {
+                return this.adminSupportEnabledField;
+            }
+            set {
+                this.adminSupportEnabledField = value;
+            }
+        }
+        
+        public bool advancedReportingEnabled {
+            get {
+                return this.advancedReportingEnabledField;
+            }
+            set {
+                this.advancedReportingEnabledField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string[] alertInboxAddress {
+            get {
+                return this.alertInboxAddressField;
+            }
+            set {
+                this.alertInboxAddressField = value;
+            }
+        }
+        
+        public bool attachmentEncryptionEnabled {
+            get {
+                return this.attachmentEncryptionEnabledField;
+            }
+            set {
+                this.attachmentEncryptionEnabledField = value;
+            }
+        }
+        
+        public bool attachmentListingEnabled {
+            get {
+                return this.attachmentListingEnabledField;
+            }
+            set {
+                this.attachmentListingEnabledField = value;
+            }
+        }
+        
+        public bool attachmentReportingEnabled {
+            get {
+                return this.attachmentReportingEnabledField;
+            }
+            set {
+                this.attachmentReportingEnabledField = value;
+            }
+        }
+        
+        public bool bulkDeleteEnabled {
+            get {
+                return this.bulkDeleteEnabledField;
+            }
+            set {
+                this.bulkDeleteEnabledField = value;
+            }
+        }
+        
+        public bool bulkDownloadEnabled {
+            get {
+                return this.bulkDownloadEnabledField;
+            }
+            set {
+                this.bulkDownloadEnabledField = value;
+            }
+        }
+        
+        public bool bulkPermissionEnabled {
+            get {
+                return this.bulkPermissionEnabledField;
+            }
+            set {
+                this.bulkPermissionEnabledField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string businessUnitURI {
+            get {
+                return this.businessUnitURIField;
+            }
+            set {
+                this.businessUnitURIField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string collaborationTypeEnabled {
+            get {
+                return this.collaborationTypeEnabledField;
+            }
+            set {
+                this.collaborationTypeEnabledField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string contractURI {
+            get {
+                return this.contractURIField;
+            }
+            set {
+                this.contractURIField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public System.Nullable<System.DateTime> createdDate {
+            get {
+                return this.createdDateField;
+            }
+            set {
+                this.createdDateField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string creatorURI {
+            get {
+                return this.creatorURIField;
+            }
+            set {
+                this.creatorURIField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string departmentOption {
+            get {
+                return this.departmentOptionField;
+            }
+            set {
+                this.departmentOptionField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
+            }
+        }
+        
+        public bool disableAllParticipantsPermissioning {
+            get {
+                return this.disableAllParticipantsPermissioningField;
+            }
+            set {
+                this.disableAllParticipantsPermissioningField = value;
+            }
+        }
+        
+        public bool downloadPromptEnabled {
+            get {
+                return this.downloadPromptEnabledField;
+            }
+            set {
+                this.downloadPromptEnabledField = value;
+            }
+        }
+        
+        public bool drmPreventPrintScreenEnabled {
+            get {
+                return this.drmPreventPrintScreenEnabledField;
+            }
+            set {
+                this.drmPreventPrintScreenEnabledField = value;
+            }
+        }
+
+        public bool effectiveDateEnabled {
+            get {
+                return this.effectiveDateEnabledField;
+            }
+            set {
+                this.effectiveDateEnabledField = value;
+            }
+        }
+        
+        public bool faxInEnabled {
+            get {
+                return this.faxInEnabledField;
+            }
+            set {
+                this.faxInEnabledField = value;
+            }
+        }
+        
+        public bool folderCollapseEnabled {
+            get {
+                return this.folderCollapseEnabledField;
+            }
+            set {
+                this.folderCollapseEnabledField = value;
+            }
+        }
+        
+        public bool fullTextSearchEnabled {
+            get {
+                return this.fullTextSearchEnabledField;
+            }
+            set {
+                this.fullTextSearchEnabledField = value;
+            }
+        }
+        
+        public bool hideAuthorsNameForReviewerEnabled {
+            get {
+                return this.hideAuthorsNameForReviewerEnabledField;
+            }
+            set {
+                this.hideAuthorsNameForReviewerEnabledField = value;
+            }
+        }
+        
+        public bool hideDatesForReviewerEnabled {
+            get {
+                return this.hideDatesForReviewerEnabledField;
+            }
+            set {
+                this.hideDatesForReviewerEnabledField = value;
+            }
+        }
+
+        public bool hostnameOnCoversheetEnabled {
+            get {
+                return this.hostnameOnCoversheetEnabledField;
+            }
+            set {
+                this.hostnameOnCoversheetEnabledField = value;
+            }
+        }
+        
+        public bool indexingEnabled {
+            get {
+                return this.indexingEnabledField;
+            }
+            set {
+                this.indexingEnabledField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public APIIndustryCodeData industryCodeData {
+            get {
+                return this.industryCodeDataField;
+            }
+            set {
+                this.industryCodeDataField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string industryCodeValue {
+            get {
+                return this.industryCodeValueField;
+            }
+            set {
+                this.industryCodeValueField = value;
+            }
+        }
+        
+        public bool isIndustryFormsEnabled {
+            get {
+                return this.isIndustryFormsEnabledField;
+            }
+            set {
+                this.isIndustryFormsEnabledField = value;
+            }
+        }
+        
+        public bool isResponseBlockingEnabled {
+            get {
+                return this.isResponseBlockingEnabledField;
+            }
+            set {
+                this.isResponseBlockingEnabledField = value;
+            }
+        }
+        
+        public bool isStrongEncryptionEnabled {
+            get {
+                return this.isStrongEncryptionEnabledField;
+            }
+            set {
+                this.isStrongEncryptionEnabledField = value;
+            }
+        }
+        
+        public bool isSubCommentsEnabled {
+            get {
+                return this.isSubCommentsEnabledField;
+            }
+            set {
+                this.isSubCommentsEnabledField = value;
+            }
+        }
+        
+        public bool isTaskingEnabled {
+            get {
+                return this.isTaskingEnabledField;
+            }
+            set {
+                this.isTaskingEnabledField = value;
+            }
+        }
+        
+        public bool isWatermarkEnabled {
+            get {
+                return this.isWatermarkEnabledField;
+            }
+            set {
+                this.isWatermarkEnabledField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string lastUpdatedByURI {
+            get {
+                return this.lastUpdatedByURIField;
+            }
+            set {
+                this.lastUpdatedByURIField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public System.Nullable<System.DateTime> lastUpdatedDate {
+            get {
+                return this.lastUpdatedDateField;
+            }
+            set {
+                this.lastUpdatedDateField = value;
+            }
+        }
+        
+        public bool newCommentLinkEnabled {
+            get {
+                return this.newCommentLinkEnabledField;
+            }
+            set {
+                this.newCommentLinkEnabledField = value;
+            }
+        }
+        
+        public bool optionalResetFlagsEnabled {
+            get {
+                return this.optionalResetFlagsEnabledField;
+            }
+            set {
+                this.optionalResetFlagsEnabledField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string organizationURI {
+            get {
+                return this.organizationURIField;
+            }
+            set {
+                this.organizationURIField = value;
+            }
+        }
+        
+        public bool organizerEnabled {
+            get {
+                return this.organizerEnabledField;
+            }
+            set {
+                this.organizerEnabledField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string parentTemplateURI {
+            get {
+                return this.parentTemplateURIField;
+            }
+            set {
+                this.parentTemplateURIField = value;
+            }
+        }
+        
+        public bool passwordExtendedLifeEnabled {
+            get {
+                return this.passwordExtendedLifeEnabledField;
+            }
+            set {
+                this.passwordExtendedLifeEnabledField = value;
+            }
+        }
+
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string phaseName {
+            get {
+                return this.phaseNameField;
+            }
+            set {
+                this.phaseNameField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string privateLabelKey {
+            get {
+                return this.privateLabelKeyField;
+            }
+            set {
+                this.privateLabelKeyField = value;
+            }
+        }
+
+        public bool prohibitMultiLogonEnabled {
+            get {
+                return this.prohibitMultiLogonEnabledField;
+            }
+            set {
+                this.prohibitMultiLogonEnabledField = value;
+            }
+        }
+        
+        public bool pubVersioningEnabled {
+            get {
+                return this.pubVersioningEnabledField;
+            }
+            set {
+                this.pubVersioningEnabledField = value;
+            }
+        }
+        
+        public bool publicPrivateEnabled {
+            get {
+                return this.publicPrivateEnabledField;
+            }
+            set {
+                this.publicPrivateEnabledField = value;
+            }
+        }
+
+        public bool purgeDeletedCommentsEnabled {
+            get {
+                return this.purgeDeletedCommentsEnabledField;
+            }
+            set {
+                this.purgeDeletedCommentsEnabledField = value;
+            }
+        }
+        
+        public bool purgeDeletedPubsEnabled {
+            get {
+                return this.purgeDeletedPubsEnabledField;
+            }
+            set {
+                this.purgeDeletedPubsEnabledField = value;
+            }
+        }
+        
+        public bool qnAEnabled {
+            get {
+                return this.qnAEnabledField;
+            }
+            set {
+                this.qnAEnabledField = value;
+            }
+        }
+        
+        public bool responseAttachmentAnnotationsEnabled {
+            get {
+                return this.responseAttachmentAnnotationsEnabledField;
+            }
+            set {
+                this.responseAttachmentAnnotationsEnabledField = value;
+            }
+        }
+        
+        public bool restrictAddEnabled {
+            get {
+                return this.restrictAddEnabledField;
+            }
+            set {
+                this.restrictAddEnabledField = value;
+            }
+        }
+        
+        public bool reviewersCanCreateCommentsEnabled {
+            get {
+                return this.reviewersCanCreateCommentsEnabledField;
+            }
+            set {
+                this.reviewersCanCreateCommentsEnabledField = value;
+            }
+        }
+        
+        public bool showWelcomeToWorkspaceAlertScreen {
+            get {
+                return this.showWelcomeToWorkspaceAlertScreenField;
+            }
+            set {
+                this.showWelcomeToWorkspaceAlertScreenField = value;
+            }
+        }
+        
+        public bool signatureEnabled {
+            get {
+                return this.signatureEnabledField;
+            }
+            set {
+                this.signatureEnabledField = value;
+            }
+        }
+        
+        public bool suppressAlertPageForComments {
+            get {
+                return this.suppressAlertPageForCommentsField;
+            }
+            set {
+                this.suppressAlertPageForCommentsField = value;
+            }
+        }
+        
+        public bool suppressAlertPageForDocuments {
+            get {
+                return this.suppressAlertPageForDocumentsField;
+            }
+            set {
+                this.suppressAlertPageForDocumentsField = value;
+            }
+        }
+        
+        public bool suppressPermissionPageForComments {
+            get {
+                return this.suppressPermissionPageForCommentsField;
+            }
+            set {
+                this.suppressPermissionPageForCommentsField = value;
+            }
+        }
+        
+        public bool suppressPermissionPageForDocuments {
+            get {
+                return this.suppressPermissionPageForDocumentsField;
+            }
+            set {
+                this.suppressPermissionPageForDocumentsField = value;
+            }
+        }
+        
+        public bool taskAutoFlagEnabled {
+            get {
+                return this.taskAutoFlagEnabledField;
+            }
+            set {
+                this.taskAutoFlagEnabledField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public APIWatermarkOptionData watermarkOptionData {
+            get {
+                return this.watermarkOptionDataField;
+            }
+            set {
+                this.watermarkOptionDataField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public APIWorkspaceStatData workspaceStatData {
+            get {
+                return this.workspaceStatDataField;
+            }
+            set {
+                this.workspaceStatDataField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.SoapTypeAttribute(Namespace="java:com.lanvivio.webservices.data")]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIUserProfileData))]
+    public partial class APIUserData : APIUserPartial {
+        
+        private APIAddressData addressField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public APIAddressData address {
+            get {
+                return this.addressField;
+            }
+            set {
+                this.addressField = value;
+            }
+        }
+    }
+}

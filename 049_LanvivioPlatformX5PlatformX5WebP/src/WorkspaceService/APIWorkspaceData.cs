@@ -1,0 +1,811 @@
+namespace Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.SoapTypeAttribute(Namespace="java:com.lanvivio.webservices.data")]
+    public partial class APIWorkspaceData : APIWorkspacePartial {
+        
+        private bool dRMEnabledField;
+        
+        private bool dRMPPSEnabledField;
+        
+        private bool adminSupportEnabledField;
+        
+        private bool advancedReportingEnabledField;
+        
+        private string[] alertInboxAddressField;
+        
+        private bool attachmentEncryptionEnabledField;
+        
+        private bool attachmentListingEnabledField;
+        
+        private bool attachmentReportingEnabledField;
+        
+        private bool bulkDeleteEnabledField;
+        
+        private bool bulkDownloadEnabledField;
+        
+        private bool bulkPermissionEnabledField;
+        
+        private string businessUnitURIField;
+        
+        private string collaborationTypeEnabledField;
+        
+        private string contractURIField;
+        
+        private System.Nullable<System.DateTime> createdDateField;
+        
+        private string creatorURIField;
+        
+        private string departmentOptionField;
+        
+        private string descriptionField;
+        
+        private bool disableAllParticipantsPermissioningField;
+        
+        private bool downloadPromptEnabledField;
+        
+        private bool drmPreventPrintScreenEnabledField;
+        
+        private bool effectiveDateEnabledField;
+        
+        private bool faxInEnabledField;
+        
+        private bool folderCollapseEnabledField;
+        
+        private bool fullTextSearchEnabledField;
+        
+        private bool hideAuthorsNameForReviewerEnabledField;
+        
+        private bool hideDatesForReviewerEnabledField;
+        
+        private bool hostnameOnCoversheetEnabledField;
+        
+        private bool indexingEnabledField;
+        
+        private APIIndustryCodeData industryCodeDataField;
+        
+        private string industryCodeValueField;
+        
+        private bool isIndustryFormsEnabledField;
+        
+        private bool isResponseBlockingEnabledField;
+        
+        private bool isStrongEncryptionEnabledField;
+        
+        private bool isSubCommentsEnabledField;
+        
+        private bool isTaskingEnabledField;
+        
+        private bool isWatermarkEnabledField;
+        
+        private string lastUpdatedByURIField;
+        
+        private System.Nullable<System.DateTime> lastUpdatedDateField;
+        
+        private bool newCommentLinkEnabledField;
+        
+        private bool optionalResetFlagsEnabledField;
+        
+        private string organizationURIField;
+        
+        private bool organizerEnabledField;
+        
+        private string parentTemplateURIField;
+        
+        private bool passwordExtendedLifeEnabledField;
+        
+        private string phaseNameField;
+        
+        private string privateLabelKeyField;
+        
+        private bool prohibitMultiLogonEnabledField;
+        
+        private bool pubVersioningEnabledField;
+        
+        private bool publicPrivateEnabledField;
+        
+        private bool purgeDeletedCommentsEnabledField;
+        
+        private bool purgeDeletedPubsEnabledField;
+        
+        private bool qnAEnabledField;
+        
+        private bool responseAttachmentAnnotationsEnabledField;
+        
+        private bool restrictAddEnabledField;
+        
+        private bool reviewersCanCreateCommentsEnabledField;
+        
+        private bool showWelcomeToWorkspaceAlertScreenField;
+        
+        private bool signatureEnabledField;
+        
+        private bool suppressAlertPageForCommentsField;
+        
+        private bool suppressAlertPageForDocumentsField;
+        
+        private bool suppressPermissionPageForCommentsField;
+        
+        private bool suppressPermissionPageForDocumentsField;
+        
+        private bool taskAutoFlagEnabledField;
+        
+        private APIWatermarkOptionData watermarkOptionDataField;
+        
+        private APIWorkspaceStatData workspaceStatDataField;
+        
+        /// <remarks/>
+        public bool DRMEnabled {
+            get {
+                return this.dRMEnabledField;
+            }
+            set {
+                this.dRMEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool DRMPPSEnabled {
+            get {
+                return this.dRMPPSEnabledField;
+            }
+            set {
+                this.dRMPPSEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool adminSupportEnabled {
+            get {
+                return this.adminSupportEnabledField;
+            }
+            set {
+                this.adminSupportEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool advancedReportingEnabled {
+            get {
+                return this.advancedReportingEnabledField;
+            }
+            set {
+                this.advancedReportingEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string[] alertInboxAddress {
+            get {
+                return this.alertInboxAddressField;
+            }
+            set {
+                this.alertInboxAddressField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool attachmentEncryptionEnabled {
+            get {
+                return this.attachmentEncryptionEnabledField;
+            }
+            set {
+                this.attachmentEncryptionEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool attachmentListingEnabled {
+            get {
+                return this.attachmentListingEnabledField;
+            }
+            set {
+                this.attachmentListingEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool attachmentReportingEnabled {
+            get {
+                return this.attachmentReportingEnabledField;
+            }
+            set {
+                this.attachmentReportingEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool bulkDeleteEnabled {
+            get {
+                return this.bulkDeleteEnabledField;
+            }
+            set {
+                this.bulkDeleteEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool bulkDownloadEnabled {
+            get {
+                return this.bulkDownloadEnabledField;
+            }
+            set {
+                this.bulkDownloadEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool bulkPermissionEnabled {
+            get {
+                return this.bulkPermissionEnabledField;
+            }
+            set {
+                this.bulkPermissionEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string businessUnitURI {
+            get {
+                return this.businessUnitURIField;
+            }
+            set {
+                this.businessUnitURIField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string collaborationTypeEnabled {
+            get {
+                return this.collaborationTypeEnabledField;
+            }
+            set {
+                this.collaborationTypeEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string contractURI {
+            get {
+                return this.contractURIField;
+            }
+            set {
+                this.contractURIField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public System.Nullable<System.DateTime> createdDate {
+            get {
+                return this.createdDateField;
+            }
+            set {
+                this.createdDateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string creatorURI {
+            get {
+                return this.creatorURIField;
+            }
+            set {
+                this.creatorURIField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string departmentOption {
+            get {
+                return this.departmentOptionField;
+            }
+            set {
+                this.departmentOptionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool disableAllParticipantsPermissioning {
+            get {
+                return this.disableAllParticipantsPermissioningField;
+            }
+            set {
+                this.disableAllParticipantsPermissioningField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool downloadPromptEnabled {
+            get {
+                return this.downloadPromptEnabledField;
+            }
+            set {
+                this.downloadPromptEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool drmPreventPrintScreenEnabled {
+            get {
+                return this.drmPreventPrintScreenEnabledField;
+            }
+            set {
+                this.drmPreventPrintScreenEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool effectiveDateEnabled {
+            get {
+                return this.effectiveDateEnabledField;
+            }
+            set {
+                this.effectiveDateEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool faxInEnabled {
+            get {
+                return this.faxInEnabledField;
+            }
+            set {
+                this.faxInEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool folderCollapseEnabled {
+            get {
+                return this.folderCollapseEnabledField;
+            }
+            set {
+                this.folderCollapseEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool fullTextSearchEnabled {
+            get {
+                return this.fullTextSearchEnabledField;
+            }
+            set {
+                this.fullTextSearchEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool hideAuthorsNameForReviewerEnabled {
+            get {
+                return this.hideAuthorsNameForReviewerEnabledField;
+            }
+            set {
+                this.hideAuthorsNameForReviewerEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool hideDatesForReviewerEnabled {
+            get {
+                return this.hideDatesForReviewerEnabledField;
+            }
+            set {
+                this.hideDatesForReviewerEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool hostnameOnCoversheetEnabled {
+            get {
+                return this.hostnameOnCoversheetEnabledField;
+            }
+            set {
+                this.hostnameOnCoversheetEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool indexingEnabled {
+            get {
+                return this.indexingEnabledField;
+            }
+            set {
+                this.indexingEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public APIIndustryCodeData industryCodeData {
+            get {
+                return this.industryCodeDataField;
+            }
+            set {
+                this.industryCodeDataField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string industryCodeValue {
+            get {
+                return this.industryCodeValueField;
+            }
+            set {
+                this.industryCodeValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool isIndustryFormsEnabled {
+            get {
+                return this.isIndustryFormsEnabledField;
+            }
+            set {
+                this.isIndustryFormsEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool isResponseBlockingEnabled {
+            get {
+                return this.isResponseBlockingEnabledField;
+            }
+            set {
+                this.isResponseBlockingEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool isStrongEncryptionEnabled {
+            get {
+                return this.isStrongEncryptionEnabledField;
+            }
+            set {
+                this.isStrongEncryptionEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool isSubCommentsEnabled {
+            get {
+                return this.isSubCommentsEnabledField;
+            }
+            set {
+                this.isSubCommentsEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool isTaskingEnabled {
+            get {
+                return this.isTaskingEnabledField;
+            }
+            set {
+                this.isTaskingEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool isWatermarkEnabled {
+            get {
+                return this.isWatermarkEnabledField;
+            }
+            set {
+                this.isWatermarkEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string lastUpdatedByURI {
+            get {
+                return this.lastUpdatedByURIField;
+            }
+            set {
+                this.lastUpdatedByURIField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public System.Nullable<System.DateTime> lastUpdatedDate {
+            get {
+                return this.lastUpdatedDateField;
+            }
+            set {
+                this.lastUpdatedDateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool newCommentLinkEnabled {
+            get {
+                return this.newCommentLinkEnabledField;
+            }
+            set {
+                this.newCommentLinkEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool optionalResetFlagsEnabled {
+            get {
+                return this.optionalResetFlagsEnabledField;
+            }
+            set {
+                this.optionalResetFlagsEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string organizationURI {
+            get {
+                return this.organizationURIField;
+            }
+            set {
+                this.organizationURIField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool organizerEnabled {
+            get {
+                return this.organizerEnabledField;
+            }
+            set {
+                this.organizerEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string parentTemplateURI {
+            get {
+                return this.parentTemplateURIField;
+            }
+            set {
+                this.parentTemplateURIField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool passwordExtendedLifeEnabled {
+            get {
+                return this.passwordExtendedLifeEnabledField;
+            }
+            set {
+                this.passwordExtendedLifeEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string phaseName {
+            get {
+                return this.phaseNameField;
+            }
+            set {
+                this.phaseNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public string privateLabelKey {
+            get {
+                return this.privateLabelKeyField;
+            }
+            set {
+                this.privateLabelKeyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool prohibitMultiLogonEnabled {
+            get {
+                return this.prohibitMultiLogonEnabledField;
+            }
+            set {
+                this.prohibitMultiLogonEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool pubVersioningEnabled {
+            get {
+                return this.pubVersioningEnabledField;
+            }
+            set {
+                this.pubVersioningEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool publicPrivateEnabled {
+            get {
+                return this.publicPrivateEnabledField;
+            }
+            set {
+                this.publicPrivateEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool purgeDeletedCommentsEnabled {
+            get {
+                return this.purgeDeletedCommentsEnabledField;
+            }
+            set {
+                this.purgeDeletedCommentsEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool purgeDeletedPubsEnabled {
+            get {
+                return this.purgeDeletedPubsEnabledField;
+            }
+            set {
+                this.purgeDeletedPubsEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool qnAEnabled {
+            get {
+                return this.qnAEnabledField;
+            }
+            set {
+                this.qnAEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool responseAttachmentAnnotationsEnabled {
+            get {
+                return this.responseAttachmentAnnotationsEnabledField;
+            }
+            set {
+                this.responseAttachmentAnnotationsEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool restrictAddEnabled {
+            get {
+                return this.restrictAddEnabledField;
+            }
+            set {
+                this.restrictAddEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool reviewersCanCreateCommentsEnabled {
+            get {
+                return this.reviewersCanCreateCommentsEnabledField;
+            }
+            set {
+                this.reviewersCanCreateCommentsEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool showWelcomeToWorkspaceAlertScreen {
+            get {
+                return this.showWelcomeToWorkspaceAlertScreenField;
+            }
+            set {
+                this.showWelcomeToWorkspaceAlertScreenField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool signatureEnabled {
+            get {
+                return this.signatureEnabledField;
+            }
+            set {
+                this.signatureEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool suppressAlertPageForComments {
+            get {
+                return this.suppressAlertPageForCommentsField;
+            }
+            set {
+                this.suppressAlertPageForCommentsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool suppressAlertPageForDocuments {
+            get {
+                return this.suppressAlertPageForDocumentsField;
+            }
+            set {
+                this.suppressAlertPageForDocumentsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool suppressPermissionPageForComments {
+            get {
+                return this.suppressPermissionPageForCommentsField;
+            }
+            set {
+                this.suppressPermissionPageForCommentsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool suppressPermissionPageForDocuments {
+            get {
+                return this.suppressPermissionPageForDocumentsField;
+            }
+            set {
+                this.suppressPermissionPageForDocumentsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool taskAutoFlagEnabled {
+            get {
+                return this.taskAutoFlagEnabledField;
+            }
+            set {
+                this.taskAutoFlagEnabledField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public APIWatermarkOptionData watermarkOptionData {
+            get {
+                return this.watermarkOptionDataField;
+            }
+            set {
+                this.watermarkOptionDataField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
+        public APIWorkspaceStatData workspaceStatData {
+            get {
+                return this.workspaceStatDataField;
+            }
+            set {
+                this.workspaceStatDataField = value;
+            }
+        }
+    }
+}

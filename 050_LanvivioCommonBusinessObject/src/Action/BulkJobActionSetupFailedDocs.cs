@@ -1,0 +1,15 @@
+using System;
+
+using Lanvivio.Common.BusinessObject.Interface;
+
+namespace Lanvivio.Common.BusinessObject.Action {
+    /// <summary>
+    /// Command with no inputs besides the ObjectId.
+    /// </summary>
+    [Serializable]
+    public class BulkJobActionSetupFailedDocs : AbstractAction {
+        public BulkJobActionSetupFailedDocs(ObjectId id)
+            : base(id) {
+        }
+    }
+}

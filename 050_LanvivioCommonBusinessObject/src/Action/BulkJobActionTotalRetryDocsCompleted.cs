@@ -1,0 +1,15 @@
+using System;
+
+using Lanvivio.Common.BusinessObject.Interface;
+
+namespace Lanvivio.Common.BusinessObject.Action {
+    /// <summary>
+    /// Query with no inputs besides the ObjectId.
+    /// </summary>
+    [Serializable]
+    public class BulkJobActionTotalRetryDocsCompleted : AbstractAction {
+        public BulkJobActionTotalRetryDocsCompleted(ObjectId id)
+            : base(id) {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using Lanvivio.Common.BusinessObject.Interface;
+
+namespace Lanvivio.Common.BusinessObject.Action {
+    /// <summary>
+    /// Query with no inputs other than the base ObjectId.
+    /// </summary>
+    [Serializable]
+    public class BulkJobDocumentEntryGetPasswordProtectedFile : AbstractAction {
+        public BulkJobDocumentEntryGetPasswordProtectedFile(ObjectId id)
+            : base(id) {
+        }
+    }
+}

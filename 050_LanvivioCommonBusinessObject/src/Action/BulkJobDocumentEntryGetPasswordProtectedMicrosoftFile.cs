@@ -1,0 +1,15 @@
+using System;
+
+using Lanvivio.Common.BusinessObject.Interface;
+
+namespace Lanvivio.Common.BusinessObject.Action {
+    /// <summary>
+    /// Query with no inputs other than the base ObjectId.
+    /// </summary>
+    [Serializable]
+    public class BulkJobDocumentEntryGetPasswordProtectedMicrosoftFile : AbstractAction {
+        public BulkJobDocumentEntryGetPasswordProtectedMicrosoftFile(ObjectId id)
+            : base(id) {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using Lanvivio.Common.BusinessObject.Interface;
+
+namespace Lanvivio.Common.BusinessObject.Action {
+    /// <summary>
+    /// Query with no inputs besides the ObjectId.
+    /// </summary>
+    [Serializable]
+    public class BulkJobEntryGetFailedDocuments : AbstractAction {
+        public BulkJobEntryGetFailedDocuments(ObjectId id)
+            : base(id) {
+        }
+    }
+}

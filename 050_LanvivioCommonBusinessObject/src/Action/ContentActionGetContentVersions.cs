@@ -1,0 +1,17 @@
+using System;
+
+using Lanvivio.Common.BusinessObject.Interface;
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+	/// <summary>
+	/// Query with no payload.
+	/// </summary>
+	[Serializable]
+	public class ContentActionGetContentVersions : AbstractAction
+	{
+		public ContentActionGetContentVersions(ObjectId id)
+			: base(id)
+		{ }
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+using Lanvivio.Common.BusinessObject.DealState;
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    /// <summary>
+    /// Unlike its neighbours, this class has no Serializable attribute.
+    /// </summary>
+    public class CrmOrganizationActionGetCrmContact : AbstractAction
+    {
+        public CrmOrganizationActionGetCrmContact(ObjectId id) : base(id) { }
+    }
+}

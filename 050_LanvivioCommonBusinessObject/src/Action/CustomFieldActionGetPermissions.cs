@@ -1,0 +1,17 @@
+using System;
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    /// <summary>
+    /// Has no fields, so the action's id is the only input.
+    /// </summary>
+    [Serializable]
+    public class CustomFieldActionGetPermissions : AbstractAction
+    {
+        #region Constructors
+        public CustomFieldActionGetPermissions(ObjectId id)
+            : base(id)
+        { }
+        #endregion
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    /// <summary>
+    /// Has no fields, so the action's id is the only input.
+    /// </summary>
+    [Serializable]
+    public class CustomFieldValueGetCustomField : AbstractAction
+    {
+        #region Constructors
+        public CustomFieldValueGetCustomField(ObjectId id) : base(id) { }
+        #endregion
+    }
+}

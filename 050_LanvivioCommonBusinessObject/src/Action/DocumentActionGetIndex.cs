@@ -1,0 +1,17 @@
+using System;
+
+using Lanvivio.Common.BusinessObject.Interface;
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    /// <summary>
+    /// Query with no inputs; IUndoIgnoreAction keeps it out of undo handling.
+    /// </summary>
+    [Serializable]
+    public class DocumentActionGetIndex : AbstractAction, IUndoIgnoreAction
+    {
+        public DocumentActionGetIndex(ObjectId id)
+            : base(id)
+        { }
+    }
+}

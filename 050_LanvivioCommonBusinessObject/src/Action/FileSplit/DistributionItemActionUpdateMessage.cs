@@ -1,0 +1,33 @@
+using System;
+
+namespace Lanvivio.Common.BusinessObject.Action.FileSplit
+{
+    /// <summary>
+    /// Request that sets the message text of a distribution item.
+    /// </summary>
+    [Serializable()]
+    public class DistributionItemActionUpdateMessage : AbstractAction
+    {
+        #region [Constructors]
+
+        /// <summary>
+        /// Constructor for DistributionItemActionUpdateMessage.
+        /// </summary>
+        /// <param name="id"></param>
+        public DistributionItemActionUpdateMessage(ObjectId id)
+            : base(id)
+        {
+        }
+        #endregion
+
+        /// <summary>
+        /// Stays null until set; null and empty text are both passed as given.
+        /// </summary>
+        private string message;
+        public string Message
+        {
+            get { return message; }
+            set { message = value; }
+        }
+    }
+}

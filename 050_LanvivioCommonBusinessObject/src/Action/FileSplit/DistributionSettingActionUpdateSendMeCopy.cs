@@ -1,0 +1,40 @@
+using System;
+
+namespace Lanvivio.Common.BusinessObject.Action.FileSplit
+{
+    /// <summary>
+    /// Request that sets the send-me-a-copy flag on a distribution setting.
+    /// </summary>
+    [Serializable()]
+    public class DistributionSettingActionUpdateSendMeCopy : AbstractAction
+    {
+        #region [Constructors]
+
+        /// <summary>
+        /// Constructor for DistributionSettingActionUpdateSendMeCopy.
+        /// </summary>
+        /// <param name="id"></param>
+        public DistributionSettingActionUpdateSendMeCopy(ObjectId id)
+            : base(id)
+        {
+        }
+        #endregion [Constructors]
+
+        /// <summary>
+        /// Defaults to false, so a request built without setting SendMeACopy asks for no copy.
+        /// </summary>
+        private bool sendMeACopy;
+
+        public bool SendMeACopy
+        {
+            get
+            {
+                return this.sendMeACopy;
+            }
+            set
+            {
+                this.sendMeACopy = value;
+            }
+        }
+    }
+}

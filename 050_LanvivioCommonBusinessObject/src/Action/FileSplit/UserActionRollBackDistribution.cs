@@ -1,0 +1,37 @@
+using System;
+using Lanvivio.Common.BusinessObject.Interface.FileSplit;
+
+namespace Lanvivio.Common.BusinessObject.Action.FileSplit
+{
+    /// <summary>
+    /// Request to roll back a distribution; carries the distribution object as well as the id.
+    /// </summary>
+    [Serializable()]
+    public class UserActionRollBackDistribution : AbstractAction
+    {
+        #region [Constructors]
+
+        public UserActionRollBackDistribution(ObjectId id)
+            : base(id)
+        {
+        }
+        #endregion
+
+        private IDistribution distribution;
+        public IDistribution Distribution
+        {
+            get { return distribution; }
+            set
+            {
+                // Compares references only; assigning the same instance is skipped, and null stays
+                // allowed.
+                if (this.distribution == value)
+                {
+                    return;
+                }
+
+                distribution = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using Lanvivio.Common.BusinessObject.Interface;
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    /// <summary>
+    /// Query with no inputs besides the ObjectId.
+    /// </summary>
+    [Serializable]
+    public class GetValidateImportJobIImportResultAction : AbstractAction
+    {
+        public GetValidateImportJobIImportResultAction(ObjectId id)
+            : base(id)
+        { }
+    }
+}

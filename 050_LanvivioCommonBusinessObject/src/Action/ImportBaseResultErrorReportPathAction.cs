@@ -1,0 +1,16 @@
+using System;
+using Lanvivio.Common.BusinessObject.Interface;
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    /// <summary>
+    /// Query with no inputs other than the ObjectId.
+    /// </summary>
+    [Serializable]
+    public class ImportBaseResultErrorReportPathAction : AbstractAction
+    {
+        public ImportBaseResultErrorReportPathAction(ObjectId id)
+            : base(id)
+        { }
+    }
+}

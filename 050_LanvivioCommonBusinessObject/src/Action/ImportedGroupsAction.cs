@@ -1,0 +1,36 @@
+using Lanvivio.Common.BusinessObject.Interface;
+using System;
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    /// <summary>
+    /// Request concerning imported groups for one workspace group. The group is its only input.
+    /// </summary>
+    [Serializable]
+    public class ImportedGroupsAction : AbstractAction
+    {
+        /// <summary>
+        /// the workspace user group instance
+        /// </summary>
+        private IWorkspaceUserGroup workspaceUserGroup;
+
+        /// <summary>
+        /// Gets or sets the workspace user group
+        /// </summary>
+        public IWorkspaceUserGroup WorkspaceUserGroup
+        {
+            // Null until assigned, and the reference is stored without copying.
+            get { return workspaceUserGroup; }
+            set { workspaceUserGroup = value; }
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the ImportedGroupsAction class
+        /// </summary>
+        /// <param name="id">The unique identifier of action</param>
+        public ImportedGroupsAction(ObjectId id)
+            : base(id)
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace Lanvivio.Common.BusinessObject.Action.PM
+{
+	/// <summary>
+	/// Request with no parameters beyond the target id.
+	/// </summary>
+	[Serializable]
+	public class WorkspaceActionGetWorkspaceGroupMemberRoles : AbstractAction
+	{
+		public WorkspaceActionGetWorkspaceGroupMemberRoles(ObjectId id)
+			:base(id)
+		{
+		}
+
+	}
+}

@@ -1,0 +1,19 @@
+using System;
+
+
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    /// <summary>
+    /// Has no fields, so the action's id is the only input.
+    /// </summary>
+    [Serializable]
+    public class PermissionActionIsFolderCreateAllowed : AbstractAction
+    {
+        #region Constructors
+        public PermissionActionIsFolderCreateAllowed(ObjectId id)
+            : base(id)
+        { }
+        #endregion
+    }
+}

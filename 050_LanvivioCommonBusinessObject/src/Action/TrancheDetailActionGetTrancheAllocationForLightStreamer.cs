@@ -1,0 +1,20 @@
+#region Using Directives
+
+using System;
+
+#endregion Using Directives
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    /// <summary>
+    /// A parameterless request that carries only the base id.
+    /// </summary>
+    [Serializable]
+    public class TrancheDetailActionGetTrancheAllocationForLightStreamer : AbstractAction
+    {
+        public TrancheDetailActionGetTrancheAllocationForLightStreamer(ObjectId id)
+            : base(id)
+        {
+        }
+    }
+}

@@ -1,0 +1,20 @@
+#region Using Directives
+
+using System;
+using Lanvivio.Common.BusinessObject.Interface;
+
+#endregion Using Directives
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    /// <summary>
+    /// Marked IUndoIgnoreAction. Carries only the base id.
+    /// </summary>
+    [Serializable]
+    public class UserActionCommitTransactions : AbstractAction, IUndoIgnoreAction
+    {
+        public UserActionCommitTransactions(ObjectId id) : base(id)
+        {
+        }
+    }
+}

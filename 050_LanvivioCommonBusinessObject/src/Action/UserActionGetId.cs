@@ -1,0 +1,20 @@
+#region Using Directives
+
+using System;
+
+#endregion Using Directives
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    /// <summary>
+    /// A parameterless request.
+    /// </summary>
+    [Serializable]
+    public class UserActionGetId : AbstractAction
+    {
+        public UserActionGetId(ObjectId id)
+            : base(id)
+        {
+        }
+    }
+}

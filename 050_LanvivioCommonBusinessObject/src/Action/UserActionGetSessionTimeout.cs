@@ -1,0 +1,20 @@
+#region Using Directives
+
+using System;
+
+#endregion Using Directives
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    /// <summary>
+    /// A parameterless request.
+    /// </summary>
+    [Serializable]
+    public class UserActionGetSessionTimeout : AbstractAction
+    {
+        public UserActionGetSessionTimeout(ObjectId id)
+            : base(id)
+        {
+        }
+    }
+}

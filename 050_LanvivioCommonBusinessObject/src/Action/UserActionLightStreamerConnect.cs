@@ -1,0 +1,16 @@
+using System;
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    /// <summary>
+    /// This class is a serializable action.
+    /// </summary>
+    [Serializable()]
+    public class UserActionLightStreamerConnect : AbstractAction
+    {
+        /// <summary>
+        /// Parameterless request using only the base object id.
+        /// </summary>
+        public UserActionLightStreamerConnect(ObjectId id) : base(id) { }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using Lanvivio.Common.BusinessObject.OfflineMode;
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    /// <summary>
+    /// Has no fields, so the action's id is the only input.
+    /// </summary>
+    [Serializable]
+    public class UserActionStartRefreshSession : AbstractAction
+    {
+        public UserActionStartRefreshSession(ObjectId id) : base(id) { }
+    }
+}

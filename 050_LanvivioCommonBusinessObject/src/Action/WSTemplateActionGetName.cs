@@ -1,0 +1,13 @@
+using System;
+using Lanvivio.Common.BusinessObject.Interface;
+
+namespace Lanvivio.Common.BusinessObject.Action {
+    /// <summary>
+    /// Request with no parameters beyond the target id.
+    /// </summary>
+    [Serializable]
+    public class WSTemplateActionGetName : AbstractAction {
+        public WSTemplateActionGetName(ObjectId id) : base(id) {
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using Lanvivio.Common.BusinessObject.Interface.CustomFields;
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    /// <summary>
+    /// Carries the custom fields whose permissions are checked.
+    /// </summary>
+    [Serializable]
+    public class WorkspaceActionCanApplyCustomFieldPermissions : AbstractAction
+    {
+        #region Instance Fields
+        ICustomField[] customFields = null;
+        #endregion
+
+        #region Constructors
+        public WorkspaceActionCanApplyCustomFieldPermissions(ObjectId id)
+            : base(id)
+        {
+        }
+        #endregion
+
+        #region Public Properties
+        /// <summary>
+        /// Null until assigned; a handler must treat null apart from an empty array.
+        /// </summary>
+        public ICustomField[] CustomFields
+        {
+            get { return customFields; }
+            set { customFields = value; }
+        }
+        #endregion
+    }
+}

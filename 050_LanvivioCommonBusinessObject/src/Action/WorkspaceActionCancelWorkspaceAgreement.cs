@@ -1,0 +1,15 @@
+using System;
+
+
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    /// <summary>
+    /// Has no fields, so the action's id is the only input.
+    /// </summary>
+    [Serializable]
+    public class WorkspaceActionCancelWorkspaceAgreement : AbstractAction
+    {
+        public WorkspaceActionCancelWorkspaceAgreement(ObjectId id) : base(id) { }
+    }
+}

@@ -1,0 +1,19 @@
+#region Using Directives
+
+using System;
+
+#endregion Using Directives
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    [Serializable]
+    public class WorkspaceActionGetMultiFactorChallengeQuestion : AbstractAction
+    {
+        /// <summary>
+        /// A parameterless request that carries only the base id.
+        /// </summary>
+        public WorkspaceActionGetMultiFactorChallengeQuestion(ObjectId id) : base(id) 
+        {
+        }
+    }
+}

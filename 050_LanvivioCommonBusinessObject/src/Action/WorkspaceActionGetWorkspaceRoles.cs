@@ -1,0 +1,16 @@
+using System;
+using Lanvivio.Common.BusinessObject.Interface;
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+	/// <summary>
+	/// Read-only request with no parameters; marked to be ignored by undo.
+	/// </summary>
+	[Serializable]
+	public class WorkspaceActionGetWorkspaceRoles : AbstractAction,IUndoIgnoreAction   
+	{
+		public WorkspaceActionGetWorkspaceRoles(ObjectId id) : base(id)
+		{
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+using Lanvivio.Common.BusinessObject.Interface;
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+	/// <summary>
+	/// Read-only request with no parameters; marked to be ignored by undo.
+	/// </summary>
+	[Serializable]
+	public class WorkspaceActionGetWorkspaceSettings : AbstractAction , IUndoIgnoreAction
+	{
+        public WorkspaceActionGetWorkspaceSettings(ObjectId id)
+        : base(id)
+		{
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using System;
+using Lanvivio.Common.BusinessObject.Interface;
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+	/// <summary>
+	/// Query request with no parameters beyond the id; marked to be ignored by undo.
+	/// </summary>
+	[Serializable]
+	public class WorkspaceActionHasAnyChangesToBeUploaded : AbstractAction, IUndoIgnoreAction
+	{
+		public WorkspaceActionHasAnyChangesToBeUploaded(ObjectId id) : base(id)
+		{
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    /// <summary>
+    /// Serializable request with no parameters beyond the base object id.
+    /// </summary>
+    [Serializable()]
+    public class WorkspaceActionLazyLoadCFDefinitions : AbstractAction
+    {
+        public WorkspaceActionLazyLoadCFDefinitions(ObjectId id) : base(id){}       
+        
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using Lanvivio.Common.BusinessObject.Interface;
+namespace Lanvivio.Common.BusinessObject.Action
+{
+	[Serializable]
+	public class WorkspaceActionUpdateUnassignedGroupsType : AbstractAction
+	{
+		private WorkspaceUserGroupType? groupType;
+		public WorkspaceActionUpdateUnassignedGroupsType(ObjectId id) : base(id)
+		{
+		}
+		/// <summary>
+		/// Nullable, so null can be sent as distinct from any group type.
+		/// </summary>
+		public WorkspaceUserGroupType? GroupType 
+		{
+			get { return groupType; }
+			set { groupType = value; }
+		}
+	}
+}

@@ -1,0 +1,35 @@
+using Lanvivio.Common.BusinessObject.PM;
+using System;
+
+namespace Lanvivio.Common.BusinessObject.Action
+{
+    /// <summary>
+    /// Request that updates a workspace group. It carries the group details.
+    /// </summary>
+    [Serializable]
+    public class WorkspaceUserGroupActionUpdate : AbstractAction
+    {
+        /// <summary>
+        /// The workspace group details
+        /// </summary>
+        private WorkspaceGroupDetails groupDetails;
+
+        /// <summary>
+        /// Gets sts the workspace group details
+        /// </summary>
+        public WorkspaceGroupDetails GroupDetails
+        {
+            // Null until assigned, and the reference is stored without copying.
+            get { return groupDetails; }
+            set { groupDetails = value; }
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the WorkspaceUserGroupActionUpdate class
+        /// </summary>
+        /// <param name="id">The unique identifier of action</param>
+        public WorkspaceUserGroupActionUpdate(ObjectId id)
+            : base(id)
+        { }
+    }
+}

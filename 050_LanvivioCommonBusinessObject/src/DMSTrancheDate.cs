@@ -1,0 +1,15 @@
+using System;
+using System.Xml.Serialization;
+using Lanvivio.Common.Utilities.Serializers;
+
+namespace Lanvivio.Common.BusinessObject
+{
+    /// <summary>
+    /// Wraps a date as a millisecond count kept in a string. Nothing here parses or validates it.
+    /// </summary>
+    [Serializable()]
+    public class DMSTrancheDate
+    {
+        public string MilliSeconds { get; set; }
+    }
+}

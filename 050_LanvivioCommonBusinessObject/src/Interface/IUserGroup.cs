@@ -1,0 +1,15 @@
+using Lanvivio.Common.BusinessObject.Interface;
+using Lanvivio.Common.Utilities;
+using Lanvivio.CommonUtilities;
+
+namespace Lanvivio.Common.BusinessObject.Interface
+{
+    /// <summary>
+    /// A group of users, read by CurrentID and Name only.
+    /// </summary>
+    public interface IUserGroup : IBusinessObject
+    {
+        string CurrentID { get; }
+        string Name { get; }
+    }
+}

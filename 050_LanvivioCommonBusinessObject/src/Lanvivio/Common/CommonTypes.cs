@@ -1,0 +1,658 @@
+using System;
+
+namespace Lanvivio.Common
+{
+    public enum AdapterType
+    {
+        /// <summary>
+        /// The explicit values start at 1, so a default of 0 matches no adapter.
+        /// </summary>
+        ContentReconciliation = 1,
+        Upload = 2,
+        Download = 3,
+        PMContentReconciliation = 4
+    }
+
+    [Serializable]
+    public enum ArchiveDeliveryFormat
+    {
+        VHD,
+        ZIP
+    }
+
+    [Serializable]
+    public enum ArchiveDeliveryMode
+    {
+        /// <summary>
+        /// The explicit values are 2 and 4, so the default 0 is not a valid mode.
+        /// </summary>
+        Online = 2,
+        Shipping = 4
+    }
+
+    [Serializable]
+    public struct ArchiveExchangeDetails
+    {
+        public string ContractId;
+        public string ExchangeName;
+        public string MountPoint;
+        public string OrgName;
+        public string AdminAccess;
+        public string WorkspaceSize;
+        public string PhaseId;
+    }
+
+    [Serializable]
+    public enum ArchiveType
+    {
+        /// <summary>
+        /// The values start at 1, so an uninitialized ArchiveType matches no member.
+        /// </summary>
+        Shipping = 1,
+        Downloadable = 2
+    }
+
+    [Serializable]
+    public struct ArchiveUserDetails
+    {
+        public string Id;
+        public string DisplayName;
+        public string FirstName;
+        public string LastName;
+        public string Email;
+    }
+
+    [Serializable]
+    public enum AuthenticationMethod
+    {
+        ChallengeQuestion,
+        OneTimePassword,
+        Both
+    }
+
+    public enum AvailableActions
+    {
+        Delete,
+        Undelete,
+        Rename,
+        AddFolder,
+        AddDocument,
+        AddPublication,
+        AddAttachment,
+        AddPlaceholder,
+        AddGroup,
+        AddUser,
+        AddUsersAcrossExchange,
+        RemoveUsersAcrossExchange,
+        SynchronizeUsersAcrossExchange,
+        AddUsersWithinExchange,
+        RemoveUsersWithinExchange,
+        SynchronizeUsersWithinExchange,
+        Update,
+        EditGroupMemberRoles,
+        Copy,
+        Paste,
+        setDCMSettings,
+        ReplaceDocument,
+        AddIndex,
+        UnIndex,
+        UndoAvailable,
+        RedoAvailable,
+        AddLinkedFolder,
+        DownloadDocuments,
+        NewDistribution,
+        EditDistribution,
+        DeleteDistribution,
+        RollBackDistribution,
+        RenameDistribution,
+        ActivateDistributionAlert,
+        ViewDistributionOption,
+        SetPermissionToContent,
+        SaveAsNew,
+        SetGroupPermissions,
+        CreateWorkspace,
+        CopyWorkspace,
+        DefineCustomFields,
+        UpdateCustomFieldSettings,
+        UpdateCustomFieldValues,
+        UpdateExchangeCustomFieldValues,
+        SetReviewerPublishingRights,
+        ViewUpdateWorkspaceSettings,
+        ManagePostings,
+        UploadComparisonReport,
+        ActivateDistributionPermissions,
+        Open,
+        FreezeExchangeItems,
+        UnFreezeExchangeItems,
+        AddGroupsWithinExchange,
+        PasteParticipants,
+        PermissionNewContents,
+        CopyContentPermissions,
+        PasteContentPermissions,
+        AddCustomField,
+        DeleteCustomField,
+        AllowEnableCustomField,
+        AllowDisableCustomField,
+        AllowReadOnlyCustomField,
+        AllowNotReadOnlyCustomField,
+        AllowRequiredCustomField,
+        AllowNotRequiredCustomField,
+        ExportExchangeView,
+        ImportDocumentUpdates,
+        ExecutePosting,
+        ResumePostingExecution,
+        PrintDocument,
+        PrintDocuments,
+        PrintFolder,
+        PrintFolders,
+        PrintItems,
+        PrintExchange,
+        PrintDocumentsInThisView,
+        AlertStatusReport,
+        CloseExchangeWizard
+    }
+
+    public enum BusinessProcessStatusType
+    {
+        ACTIVE,
+        INACTIVE
+    }
+
+    public enum CSVType
+    {
+        Normal,
+        Outlook
+    }
+
+    public enum CaseRuleType
+    {
+        IL_WS_GROUP,
+        IL_USER,
+        IL_COLLAB,
+        IL_WS_ROLE,
+        IL_WS_MEMBER_ROLE,
+        GROUP_METADATA,
+        IL_CASE_DOC_METADATA,
+        IL_CASE_MEMBER_ROLE
+    }
+
+    public enum ChangeResultState
+    {
+        New,
+        Moved,
+        Updated,
+        Deleted
+    }
+
+    /// <summary>
+    /// A flags enum backed by long, so more than 32 bits are available. Each flag is meant to hold
+    /// its own bit, and values combine with bitwise OR; for example Created|Renamed = 3.
+    /// </summary>
+    [Flags]
+    public enum ChangeStatus : long
+    {
+        NotChanged = 0L,
+        Created = 1L,
+        Renamed = 2L,
+        Deleted = 4L,
+        Moved = 8L,
+        Reindexed = 16L,
+        Reordered = 32L,
+        ChildrenAdded = 64L,
+        ChildrenToBeDeleted = 128L,
+        EffectiveDateTime = 256L,
+        DCMChanged = 512L,
+        Removed = 1024L,
+        SyncFailed = 2048L,
+        IndexRemoved = 4096L,
+        SortOrderChanged = 8192L,
+        MovedDeleted = 16384L,
+        ChildMovedDeleted = 32768L,
+        ChildMovedAdded = 65536L,
+        Indexed = 131072L,
+        Replaced = 262144L,
+        PermissionChanged = 524288L,
+        Updated = 1048576L,
+        Added = 2097152L,
+        ChildrenRemoved = 4194304L,
+        UpdatedCustomField = 8388608L,
+        CopyFieldDefinition = 16777216L,
+        Cloned = 33554432L,
+        CopyQnACategories = 67108864L,
+        CopyBusinessProcesses = 134217728L,
+        CopyCaseProcesses = 268435456L,
+        UpdatedExchangeData = 536870192L,
+        UpdatedExchangeSettings = 1073741824L,
+        /// <summary>
+        /// This value is 2^31, past int.MaxValue, which is why the enum is backed by long.
+        /// </summary>
+        DocumentOwnershipChanged = 2147483648L,
+        CopyWorkspaceSettings = 4294967296L,
+        CopySplashSettings = 8589934592L,
+        CopyFooterSettings = 17179869184L,
+        CopyBPMProcesses = 34359738368L,
+        UpdateGroupTranche = 68719476736L
+    }
+
+    public enum CommandType
+    {
+        Add = 1,
+        Update = 2,
+        Copy = 3,
+        Move = 4,
+        Delete = 5,
+        Permission = 6
+    }
+
+    public struct ContentPartial
+    {
+        public string Id;
+        public string Version;
+        public ItemType ItemType;
+        public string Name;
+    }
+
+    [Serializable]
+    public enum ContentSort
+    {
+        AlphaNumeric,
+        EffectiveDate
+    }
+
+    public enum CustomFieldDefaultValueDateType
+    {
+        ActualDate,
+        CreateDate,
+        CreateDatePlusOne
+    }
+
+    [Serializable]
+    public enum CustomFieldPermissionType
+    {
+        Hidden,
+        See,
+        Control
+    }
+
+    public enum CustomFieldStatus
+    {
+        Publish,
+        Draft
+    }
+
+    public enum CustomFieldType
+    {
+        Group,
+        Document,
+        Exchange,
+        Folder
+    }
+
+    public enum DataSourceType
+    {
+        EXCEL,
+        CSV
+    }
+
+    public enum DataTypes
+    {
+        NUMBER,
+        STRING,
+        DATE,
+        LIST
+    }
+
+    [Serializable]
+    public enum DealComplete
+    {
+        Yes,
+        No,
+        NotApplicable
+    }
+
+    [Serializable]
+    public enum DealCompleteRange
+    {
+        None,
+        Range_0M_250M,
+        Range_250M_500M,
+        Range_500M_750M,
+        Range_750M_1B,
+        Range_1B_10B,
+        Range_10B_50B,
+        Range_50B_Plus
+    }
+
+    [Serializable]
+    public enum DealCurrency
+    {
+        None,
+        USD,
+        EUR,
+        GBP,
+        AUD,
+        CAD,
+        CNY,
+        HKD,
+        INR,
+        JPY,
+        NZD,
+        PLN,
+        RON,
+        RUB,
+        TWD,
+        BRL,
+        CLP,
+        COP,
+        NOK,
+        DKK,
+        SEK,
+        KPW,
+        KRW
+    }
+
+    [Serializable]
+    public enum DocumentAlertType
+    {
+        Create,
+        Update,
+        Bulk
+    }
+
+    [Serializable]
+    public enum DocumentOwnershipType
+    {
+        None,
+        Group,
+        Person
+    }
+
+    [Serializable]
+    public enum ElectionOptions
+    {
+        ExtendPartial,
+        ExtendAll,
+        ExtendNone
+    }
+
+    [Serializable]
+    public struct FSConflictedIdentifier
+    {
+        public string Identifier;
+        public string PageNumbers;
+    }
+
+    [Serializable]
+    public enum FileErrOptions
+    {
+        TruncName,
+        RemoveName,
+        MoveFile,
+        SkipFile
+    }
+
+    public enum FileSplitModeType
+    {
+        Individual = 1,
+        Shared = 2,
+        FallbackIndividual = 3
+    }
+
+    [Serializable]
+    public struct FileSplitResponse
+    {
+        public Response MainResponse;
+        public string ErrorCode;
+    }
+
+    public enum GranteeType
+    {
+        IL_WS_GROUP,
+        IL_USER,
+        IL_COLLAB,
+        IL_WS_ROLE,
+        IL_WS_MEMBER_ROLE
+    }
+
+    [Serializable]
+    public enum GroupDefaultFolderType
+    {
+        None,
+        SelectedFolder,
+        CreateWithinFolder
+    }
+
+    [Serializable]
+    public enum ILServicesStatus
+    {
+        Online,
+        Offline,
+        ScheduledOffline
+    }
+
+    public enum ImportObjectTypes
+    {
+        Users,
+        Groups,
+        Documents,
+        CustomFields,
+        CopyDocumentFields
+    }
+
+    /// <summary>
+    /// The numbers are explicit and out of order. These values are what gets stored and compared,
+    /// so keep them as they are.
+    /// </summary>
+    public enum IndexValidation
+    {
+        Success = 0,
+        InvalidCharacters = 1,
+        ShouldBeGTZero = 4,
+        DuplicateName = 8,
+        UnKnown = 128,
+        TooLong = 2
+    }
+
+    [Serializable]
+    public struct IndexingErrorResponce
+    {
+        public IndexValidation reasult;
+        public string FailureReason;
+        public string correctedTitle;
+    }
+
+    /// <summary>
+    /// The values have gaps, for example 16 to 32 to 64 and then 256 to 280. Callers may rely on
+    /// these exact numbers, so add new members without renumbering.
+    /// </summary>
+    public enum ItemType
+    {
+        Folder = 1,
+        Document = 2,
+        Publication = 3,
+        Attachment = 4,
+        Workspace = 5,
+        User = 6,
+        Group = 7,
+        CustomFields = 8,
+        BusinessProcess = 9,
+        QnA = 10,
+        CaseProcess = 11,
+        CustomFieldsValue = 12,
+        WorkspaceUpdateData = 13,
+        WorkspaceUpdateSettings = 14,
+        SortOrder = 15,
+        NamingRule = 16,
+        SplashSettings = 32,
+        FooterSettings = 64,
+        BPMProcesses = 128,
+        Tranche = 256,
+        TrancheDetail = 280,
+        CrmOrganization = 281,
+        Deal = 282,
+        TrancheAllocations = 283,
+        Commentary = 284,
+        CrmContact = 285,
+        WorkingGroupMember = 286,
+        InvestorContact = 287
+    }
+
+    [Serializable]
+    public enum LaunchContext
+    {
+        Content,
+        Participants,
+        FileSplit
+    }
+
+    public enum LinkRemappingProcessStage
+    {
+        LinkRemapping_FirstStage,
+        LinkRemapping_SecondStage,
+        LinkRemapping_ThirdStage,
+        LinkRemapping_FourthStage,
+        LinkRemapping_CancelStage
+    }
+
+    /// <summary>
+    /// The explicit codes are not in declaration order. Compare with == against a member, not by
+    /// position.
+    /// </summary>
+    public enum NameValidation
+    {
+        Success = 0,
+        InvalidCharacters = 1,
+        FolderDeleted = 5,
+        TooLong = 2,
+        ShouldBeGTZero = 4,
+        DuplicateName = 8,
+        FreezIndex = 12,
+        Failure = 22,
+        UnKnown = 128
+    }
+
+    [Serializable]
+    public struct NameValidationResponse
+    {
+        public NameValidation result;
+        public string FailureReason;
+        /// <summary>
+        /// A server error code, kept alongside the enum result.
+        /// </summary>
+        public string ErrorCode;
+        /// <summary>
+        /// The folder name length, returned so the caller can report it with the result.
+        /// </summary>
+        public long FolderNameLength;
+    }
+
+    [Serializable]
+    public enum NetWorkStatus
+    {
+        Online,
+        Offline
+    }
+
+    public enum NetworkBandwidthRate
+    {
+        NotSet,
+        High,
+        Medium,
+        Low
+    }
+
+    public enum OperationMethod
+    {
+        Bulk,
+        Batch
+    }
+
+    public enum OperationType
+    {
+        CREATE,
+        DELETE,
+        SYNCHRONIZE,
+        UPDATE
+    }
+
+    [Serializable]
+    public enum PDFLinkRemappingStatus
+    {
+        NotStarted,
+        FirstPassStarted,
+        FirstPassCompleted,
+        SecondPassStarted,
+        SecondPassCompleted
+    }
+
+    public enum PercentageType
+    {
+        ConversionPercentage,
+        LenderVotePercentage
+    }
+
+    [Serializable]
+    public enum PermissionType
+    {
+        See,
+        Control,
+        No_Permission
+    }
+
+    public enum Permissions
+    {
+        PasswordProtectPDFs,
+        PreventPrinting,
+        PreventSaving
+    }
+
+    public enum ProcessingStatus
+    {
+        InProgress,
+        Completed,
+        NotStarted,
+        Failed
+    }
+
+    [Serializable]
+    public enum PropertyType
+    {
+        FreeText,
+        MultiLineText,
+        NumberText,
+        Options,
+        MutualSelection,
+        SingleSelection
+    }
+
+    [Serializable]
+    public enum ProtectionType
+    {
+        Do_Not_Protect,
+        Protect,
+        Prevent_Print,
+        Mixed_Protection
+    }
+
+    [Serializable]
+    public enum PublicPrivateContent
+    {
+        PrivateOnly,
+        PublicOnly,
+        PublicAndPrivate
+    }
+
+    public enum PubsDeclaration
+    {
+        Private,
+        Public
+    }
+
+    [Serializable]
+    public enum Reason
+    {
+        SITE_CASE_CREATION_REQUEST,
+        PROCESS_OWNER_RULE,
+        TASK_CASE_CREATION_REQUEST
+    }
+}

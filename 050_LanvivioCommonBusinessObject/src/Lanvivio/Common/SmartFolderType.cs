@@ -1,0 +1,18 @@
+using System;
+
+namespace Lanvivio.Common
+{
+	/// <summary>
+	/// The explicit values are not consecutive, so they cannot be read as ordinals.
+	/// </summary>
+	[Serializable]
+	public enum SmartFolderType
+	{
+		WorkspaceKeyContacts = 13,
+		NewSinceLastLogin = 23,
+		NewSinceLastWeek = 25,
+		NewSinceLastMonth = 26,
+		UnreadDocuments = 27,
+		DeletedDocuments = 49
+	}
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace Lanvivio.Common
+{
+	/// <summary>
+	/// Lifecycle state of an object.
+	/// </summary>
+	[Serializable]
+	public enum State
+	{
+		Inactive,
+		Active,
+		Draft,
+		Deleted
+	}
+}

@@ -1,0 +1,11 @@
+namespace Lanvivio.Common
+{
+	/// <summary>
+	/// Whether a user is active.
+	/// </summary>
+	public enum UserStatusType
+	{
+		ACTIVE,
+		INACTIVE
+	}
+}

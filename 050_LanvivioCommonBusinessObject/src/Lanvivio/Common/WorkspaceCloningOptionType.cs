@@ -1,0 +1,34 @@
+using System;
+
+namespace Lanvivio.Common
+{
+	/// <summary>
+	/// The parts of a workspace that can be chosen for cloning. Each member is one option that can
+	/// be selected as None, Full or Partial.
+	/// </summary>
+	[Serializable]
+	public enum WorkspaceCloningOptionType
+	{
+		Users,
+		Groups,
+		Documents,
+		Folders,
+		Workflow,
+		BPM,
+		Tags,
+		Binders,
+		CaseProcess,
+		QnA,
+		DocumentPermission,
+		FolderPermission,
+		NamingConvention,
+		ExchangeSettingsCustomFields,
+		SplashSettings,
+		FooterSettings,
+		ActivityHistory,
+		ILViewerSettings,
+		MobileSettings,
+		CollaborationSettings,
+		AlertConfigurationOptions
+	}
+}
