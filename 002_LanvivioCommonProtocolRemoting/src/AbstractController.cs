@@ -4,11 +4,7 @@ namespace Lanvivio.Common.Protocol.Remoting
     using Lanvivio.Common.BusinessObject.Action;
     using Lanvivio.Common.BusinessObject.Interface;
     using Lanvivio.Common.BusinessObject;
-    using Lanvivio.Common.Framework;
     using System.Windows.Forms;
-    using Lanvivio.Common.Framework.LogHandler;
-    using Lanvivio.Common.BusinessObject.I18N;
-    using Lanvivio.Common.Json.Deserializer;
 
     /// <summary>
     /// This is the main controller class.  The application programmer extends

@@ -7,6 +7,7 @@ using System.Threading;
 using System.IO;
 using System.IO.Compression;
 using Lanvivio.Common.Utilities;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 
 namespace ProxyTestUtility
 {

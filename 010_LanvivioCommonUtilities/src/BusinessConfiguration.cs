@@ -16,7 +16,7 @@ namespace Lanvivio.Common.Utilities
     /// <summary>
     /// Configuration base class
     /// </summary>
-    public class BusinessConfiguration
+    public partial class BusinessConfiguration
     {
         private static Dictionary<string, string> configValuesCache = new Dictionary<string,string>();
 

@@ -6,6 +6,9 @@ namespace Lanvivio.Common.Utilities
     public enum FREEZEUNFREEZEINDEX
     {
         Unfreeze = 0,
-        Freeze = 1
+        Freeze = 1,
+        UNFREEZE = 2,
+        FREEZE = 3,
+        FREEZINDEX = 4
     }
 }

@@ -23,5 +23,10 @@ namespace Lanvivio.Common.Utilities
         Currency = 4,
 
         Percentage = 5,
+        Date = 6,
+        Numeric = 7,
+        Email = 8,
+        Link = 9,
+        Delimited = 10
     }
 }

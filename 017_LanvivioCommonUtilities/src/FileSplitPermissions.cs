@@ -8,5 +8,13 @@ namespace Lanvivio.Common.Utilities
     {
         SEE = 1,
         CONTROL = 2,
+        ReadAndPrintAccess = 3,
+        ReadOnly = 4,
+        View = 5,
+        Print = 6,
+        AccessControlSetToInherit = 7,
+        See = 8,
+        Control = 9,
+        EntireDocument = 10
     }
 }

@@ -7,6 +7,20 @@ namespace Lanvivio.Common.Utilities
     {
         T = 1,
         F = 0,
+        Recoverable = 2,
+        READ = 3,
+        Success_With_Error = 4,
+        Success_Without_Error = 5,
+        Full = 6,
+        Default = 7,
+        TRUE = 8,
+        FALSE = 9,
+        No = 10,
+        Yes = 11,
+        Y = 12,
+        N = 13,
+        INCLUDE = 14,
+        EXCLUDE = 15
     }
 
     /// <summary>
@@ -24,6 +38,7 @@ namespace Lanvivio.Common.Utilities
         Unauthorized = 401,
         Forbidden = 403,
         System_Exception = 500,
-        Unknown = -100
+        Unknown = -100,
+        BadRequest = 400
     }
 }

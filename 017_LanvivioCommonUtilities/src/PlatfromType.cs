@@ -11,6 +11,20 @@ namespace Lanvivio.Common.Utilities
 
         DownloadWizard = 2,
 
-        MultiFileUpload = 3
+        MultiFileUpload = 3,
+        ILCLIENT = 4,
+        CLIENT = 5,
+        PLATFROM_WPF = 6,
+        LegacyPlugins = 7,
+        ClientPlugins = 8,
+        WebApp = 9,
+        BackendDistribution = 10,
+        PlatformFramework = 11,
+        Windows = 12,
+        CDM = 13,
+        Desktop = 14,
+        ApplicationServer = 15,
+        Platform = 16,
+        Android = 17
     }
 }

@@ -7,6 +7,7 @@ namespace Lanvivio.Common.Utilities
     {
         Excel = 1,
         CSV = 2,
-        TSV = 3
+        TSV = 3,
+        REPORT_EXCELFORMAT = 4
     }
 }

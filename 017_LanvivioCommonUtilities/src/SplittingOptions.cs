@@ -6,6 +6,11 @@ namespace Lanvivio.Common.Utilities
     public enum SplittingOptions
     {
         EqualPages = 0, 
-        VariablePages = 1
+        VariablePages = 1,
+        EqualPagesDoc = 2,
+        VariablePageLength = 3,
+        Separator = 4,
+        Static = 5,
+        ManualSplit = 6
     }
 }

@@ -10,6 +10,14 @@ namespace Lanvivio.Common.Utilities
         NotChanged = 0,
         New = 1,
         Modified = 2,
-        Deleted = 3
+        Deleted = 3,
+        Create = 4,
+        Update = 5,
+        None = 6,
+        Synchronize = 7,
+        NONE = 8,
+        DIRTY = 9,
+        NEW = 10,
+        Delete = 11
     }
 }

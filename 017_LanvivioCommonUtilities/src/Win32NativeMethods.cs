@@ -8,7 +8,7 @@ namespace Lanvivio.Common.Utilities
     /// P/Invoke declarations and thin wrappers for shell icons and type names, mapped network
     /// drives and registered window messages.
     /// </summary>
-    public class Win32NativeMethods
+    public partial class Win32NativeMethods
     {
         #region Win32
         [StructLayout(LayoutKind.Sequential)]

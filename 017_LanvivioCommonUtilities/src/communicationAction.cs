@@ -14,6 +14,15 @@ namespace Lanvivio.Common.Utilities
         MoveDocument,
         DeleteFolder,
         DeleteDocument,
-        UpdateWorkspace
+        UpdateWorkspace,
+        createDocument,
+        updateVersion,
+        updateDocumentTitle,
+        updateDocumentOrderNum,
+        moveDocument,
+        createFolder,
+        updateFolderTitle,
+        updateFolderOrderNumber,
+        moveFolder
     }
 }

@@ -5,7 +5,9 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;
 using System.ServiceProcess;
-using Ionic.Utils.Zip;
+using Ionic.Zip;
+using Lanvivio.AutoUpdate.AutoPatcher.Properties;
+using Lanvivio.AutoUpdate.AutoUpdater;
 using System.Threading;
 using Microsoft.Win32;
 
@@ -364,7 +366,7 @@ namespace Lanvivio.InstallComponents
                             throw new InvalidDataException("Archive entry points outside the build folder: " + e.FileName);
                         }
                         // True overwrites files already present in buildPath.
-                        e.Extract(buildPath, true);
+                        e.Extract(buildPath, ExtractExistingFileAction.OverwriteSilently);
                         LogToFile("Extracted the item successfully: " + e.FileName);
                     }
                 }
@@ -669,7 +671,7 @@ namespace Lanvivio.InstallComponents
                     LogToFile("Delete File - " + lstFiles);
                 }
 
-                string[] dirs = Directory.GetDirectories(folderPath, "", SearchOption.AllDirectories);
+                string[] dirs = Directory.GetDirectories(folderPath, "*", SearchOption.AllDirectories);
 
                 foreach (string lstDirs in dirs)
                 {
@@ -705,7 +707,7 @@ namespace Lanvivio.InstallComponents
                 // WSBIncrement.Config comes in with the new build, and its settings are merged
                 // into Config\WSB.Config.
                 string newConfigFile = targetPath + Path.DirectorySeparatorChar + "WSBIncrement.Config";
-                string oldConfigFile = targetPath + Path.DirectorySeparatorChar + "Config" + Path.DirectorySeparatorChar + "WSB.Config";
+                string oldConfigFile = targetPath + Path.DirectorySeparatorChar + "Config" + Path.DirectorySeparatorChar + "WSB.config";
                 if (File.Exists(newConfigFile))
                 {
                     //Get all the configurations from new file
@@ -748,7 +750,7 @@ namespace Lanvivio.InstallComponents
             FileStream fileStream = null;
             StreamWriter fileWriter = null;
 
-            string configFilepath = targetPath + Path.DirectorySeparatorChar + "Config" + Path.DirectorySeparatorChar + "WSB.Config";
+            string configFilepath = targetPath + Path.DirectorySeparatorChar + "Config" + Path.DirectorySeparatorChar + "WSB.config";
             
             try
             {

@@ -182,7 +182,7 @@ namespace Lanvivio.InstallComponents
                 // The patcher starts only after an OK from the wait form and gets the current
                 // culture name, such as en-US. Kill then ends this launcher at once, skipping
                 // normal shutdown.
-                Process.Start((Application.StartupPath + "\\AutoUpdate\\AutoPatcherV2.exe"), "UserCulture=" + Thread.CurrentThread.CurrentCulture.ToString());
+                Process.Start(Path.Combine(Application.StartupPath, "AutoUpdate", "AutoPatcherV2.exe"), "UserCulture=" + Thread.CurrentThread.CurrentCulture.ToString());
                 Process.GetCurrentProcess().Kill();
             }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Utilities.Logging;
-using Lanvivio.Common.Utilities.Network;
 
 namespace Lanvivio.Platform
 {

@@ -6,7 +6,6 @@ using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Common.Protocol.Remoting.Client.BusinessProcesses;
 using Lanvivio.Platform.PersistenceHelper;
 
 

@@ -4,7 +4,6 @@ using System;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.Collections;
 
 namespace Lanvivio.Platform
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Common.Protocol.Remoting.Communicator;
 using Lanvivio.Common.Protocol.Remoting;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Protocol.Remoting.Proxy.CustomFields;

@@ -4,17 +4,10 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.PM;
-using Lanvivio.Common.DAL.Extension.Container;
-using Lanvivio.Common.DAL.Extension.N2;
-using Lanvivio.Common.Exceptions;
-using Lanvivio.Common.Logger;
-using Lanvivio.Common.SyncManager;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl.Alerts;
-using Lanvivio.Platform.PersistenceLayer;
-using N2.Definition;
 
 namespace Lanvivio.Platform
 {

@@ -14,13 +14,9 @@ namespace Lanvivio.Platform
     using Lanvivio.Common.BusinessObject;
     using Lanvivio.Common.Utilities;
     using Lanvivio.Common.Utilities.Exceptions;
-    using Lanvivio.PrintEngine.BusinessObject;
-    using Lanvivio.PrintEngine.Interface.ServiceProxy;
     using ObjectImpl;
-    using PM;
     using Lanvivio.Common.BusinessObject.PM;
     using Lanvivio.Common.BusinessObject.Interface;
-    using DispatcherManagement;
     using Lanvivio.Platform.SyncManager;
 
 	public partial class SyncJob : AbstractSyncJob

@@ -11,8 +11,6 @@ using Lanvivio.Common.Utilities;
 using Lanvivio.Platform.SyncManager;
 using System.Globalization;
 using Lanvivio.Common.Communicator;
-using Lanvivio.CommonBusinessObject.WireBusinessObject;
-using Lanvivio.DataAccess;
 
 namespace Lanvivio.Platform
 {

@@ -1,7 +1,6 @@
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Platform.Msg.Notification;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.SyncManager;
 using System;

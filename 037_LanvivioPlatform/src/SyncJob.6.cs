@@ -4,14 +4,10 @@ using System;
 using Lanvivio.Framework.Logging;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Platform.SyncManager;
-using Lanvivio.PTL;
-using Lanvivio.Common.Security.RestClient;
 using Lanvivio.Platform.ObjectImpl.BusinessProcesses;
-using Lanvivio.Common.Resources;
 using Element=Lanvivio.Platform.Element;
 using Trace=Lanvivio.Framework.Logging.Trace;
 using Workspace=Lanvivio.Platform.Workspace;
-using Lanvivio.Common.LanvivioClient;
 
 #endregion Using Directives
 

@@ -4,17 +4,12 @@ using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.BusinessObject;
 using System.IO;
-using Lanvivio.Common.Utilities.Http;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.Utilities.Http.Exceptions;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform.PersistenceHelper;
 using Lanvivio.Platform.SyncManager;
 using System.Transactions;
-using Lanvivio.Common.BusinessObject.BulkUploadRoles;
-using Lanvivio.Common.introp.WshShell;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Modules.ExcelHelper.Model;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common;
 

@@ -7,22 +7,15 @@ using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.SyncManager;
-using Lanvivio.Platform.ProxyManager;
 using System.Web;
 using System.IO;
 using Lanvivio.Platform.PersistenceHelper;
 using Lanvivio.Common;
 using ExcelHelper;
 using Lanvivio.Common.ILResources;
-using CommonRemoting.BusinessObject;
-using CommonRemoting.Services;
-using CommonRemoting.ServiceChannel;
 using System.Net.NetworkInformation;
-using Lanvivio.Common.JSON;
-using Lanvivio.Platform.SyncManager.Color;
 using System.Collections.Concurrent;
 using System.Globalization;
-using PDFNetLibraryInterface;
 
 namespace Lanvivio.Platform
 {

@@ -17,7 +17,6 @@ using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.ContentRetrievalAPIUtilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.WSBException.CustomException;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Net;
 using Microsoft.Win32;
 using Lanvivio.Common.Utilities;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 using System.IO;
 using System.Globalization;
 using Lanvivio.Common.ILResources;

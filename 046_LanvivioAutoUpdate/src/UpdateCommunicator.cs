@@ -3,6 +3,7 @@ using System.Net;
 using System.IO;
 
 using Lanvivio.Common.Utilities;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 
 namespace Lanvivio.AutoUpdate
 {

@@ -93,6 +93,11 @@ namespace Lanvivio.AutoUpdate
     public enum UpdateMessageType
     {
         ForceUpdate,
-        Warning
+        Warning,
+        Error = ForceUpdate,
+        LastSupportedVersion = Warning,
+        OldVersionNotSupportAnymore = Warning,
+        Update = Warning,
+        UpdateRequired = Warning
     }
 }

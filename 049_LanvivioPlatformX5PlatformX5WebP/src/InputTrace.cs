@@ -2,6 +2,7 @@ using System;
 using System.Web.Services.Protocols;
 using System.IO;
 using Lanvivio.Common.Utilities;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 
 namespace Lanvivio.Platform.X5.PlatformX5WebProxies
 {

@@ -107,17 +107,17 @@ namespace Lanvivio.Common.BusinessObject
                     char defaultChar = '%';
                     localName = localName.Replace(defaultChar, '_');
 
-                    if (Common.Utilities.LongPaths.Path.GetFileNameWithoutExtension(localName).Length > 150)
-                        localName = Common.Utilities.LongPaths.Path.GetFileNameWithoutExtension(localName).Substring(0, 150) + Common.Utilities.LongPaths.Path.GetExtension(localName);
-                    if (Common.Utilities.LongPaths.Path.GetFileNameWithoutExtension(ilName).Length > 150)
-                        ilName = Common.Utilities.LongPaths.Path.GetFileNameWithoutExtension(ilName).Substring(0, 150) + Common.Utilities.LongPaths.Path.GetExtension(ilName);
+                    if (Lanvivio.Common.Utilities.LongPaths.Path.GetFileNameWithoutExtension(localName).Length > 150)
+                        localName = Lanvivio.Common.Utilities.LongPaths.Path.GetFileNameWithoutExtension(localName).Substring(0, 150) + Lanvivio.Common.Utilities.LongPaths.Path.GetExtension(localName);
+                    if (Lanvivio.Common.Utilities.LongPaths.Path.GetFileNameWithoutExtension(ilName).Length > 150)
+                        ilName = Lanvivio.Common.Utilities.LongPaths.Path.GetFileNameWithoutExtension(ilName).Substring(0, 150) + Lanvivio.Common.Utilities.LongPaths.Path.GetExtension(ilName);
                 }
                 // The comparison ignores case; any exception is handled and reported as no match.
                 returnValue = (string.Compare(ilName, localName, true) == 0);                
             }
             catch (Exception ex)
             {
-                Common.Utilities.Exceptions.ILCException.HandleException(ex);
+                Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(ex);
             }
             return returnValue;
         }

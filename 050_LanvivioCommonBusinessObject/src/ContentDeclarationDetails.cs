@@ -3,13 +3,9 @@ using System;
 using System.Runtime.Serialization;
 
 using Lanvivio.Common.BusinessObject.Interface;
-using Enums = Lanvivio.Common.BusinessObject.Interface.Enums;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.Execution;
-using Lanvivio.Common.Utilities.Enums;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
-using ILResources = Lanvivio.Common.Utilities.Resources.Resources;
 
 namespace Lanvivio.Common.BusinessObject
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Lanvivio.Common.Utilities.Serializers;
 
 namespace Lanvivio.Common.BusinessObject
 {

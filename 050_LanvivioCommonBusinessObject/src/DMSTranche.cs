@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Lanvivio.Common.Utilities.Serializers;
 
 namespace Lanvivio.Common.BusinessObject
 {

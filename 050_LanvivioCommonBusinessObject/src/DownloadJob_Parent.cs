@@ -8,10 +8,7 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Download;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.WSBMethods;
-using Lanvivio.Common.WSBMethods.Interface;
 
-using Lanvivio.Utilities;
 using Lanvivio.Common.Utilities;
 
 namespace Lanvivio.Common.BusinessObject
@@ -115,7 +112,7 @@ namespace Lanvivio.Common.BusinessObject
     /// Settings for a bulk download. The field initialisers are the defaults a new instance starts
     /// with.
     /// </summary>
-    public class FileDownloadOptions
+    public partial class FileDownloadOptions
     {
 		public DownloadCommentsOptions downloadCommentsOptions = DownloadCommentsOptions.AttachFilesToParentFolder;
 

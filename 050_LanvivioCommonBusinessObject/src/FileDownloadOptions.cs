@@ -8,7 +8,7 @@ namespace Lanvivio.Common.BusinessObject
     /// so the user can edit them
     /// </summary>
     [Serializable]
-    public class FileDownloadOptions
+    public partial class FileDownloadOptions
     {
         private string downloadPath = string.Empty;
         private bool subFolderPerWorkspace;

@@ -1,5 +1,4 @@
 using System;
-using Lanvivio.Common.BusinessObject.Data;
 using System.Net;
 
 namespace Lanvivio.Common.BusinessObject
@@ -24,9 +23,9 @@ namespace Lanvivio.Common.BusinessObject
         public static WProxy DoProxyCheck(bool blnSetProxy)
         {
             ProxyImplmentation objProxy = new ProxyImplmentation();
-            string strAuthenticationType = Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(AUTHETICATIONTYPE);
-            string strURLScheme = Common.Utilities.BusinessConfiguration.GetConfigurationValue(URLSCHEME);
-            string strEndPointHostName = Common.Utilities.BusinessConfiguration.GetConfigurationValue(HOSTNAME);
+            string strAuthenticationType = Lanvivio.Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(AUTHETICATIONTYPE);
+            string strURLScheme = Lanvivio.Common.Utilities.BusinessConfiguration.GetConfigurationValue(URLSCHEME);
+            string strEndPointHostName = Lanvivio.Common.Utilities.BusinessConfiguration.GetConfigurationValue(HOSTNAME);
             if (!string.IsNullOrEmpty(ConnectionParameters.UrlScheme) && ConnectionParameters.UrlScheme.Length > 0)
             {
                 strURLScheme = ConnectionParameters.UrlScheme;
@@ -37,7 +36,7 @@ namespace Lanvivio.Common.BusinessObject
             }
             string ENDPOINT_URL = string.Format(ENDPOINT_FORMAT, strURLScheme, strEndPointHostName);
 
-            string strProxy = Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(PROXYIP);
+            string strProxy = Lanvivio.Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(PROXYIP);
             WebProxy webProxy = new WebProxy();
             int SrIp = strProxy.IndexOf("://");
             if (SrIp != -1)
@@ -74,7 +73,7 @@ namespace Lanvivio.Common.BusinessObject
             ProxyImplmentation objProxy = new ProxyImplmentation();
 
             //1. Collects PAC File details from the config file
-            string strPACFileURL = Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(PACFILEURL);
+            string strPACFileURL = Lanvivio.Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(PACFILEURL);
             WebProxy webProxy = new WebProxy();
 
             // A missing PAC setting must come back as an empty string, not null, or Length throws.
@@ -86,9 +85,9 @@ namespace Lanvivio.Common.BusinessObject
             }
             else
             {
-                string strAuthenticationType = Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(AUTHETICATIONTYPE);
-                string strURLScheme = Common.Utilities.BusinessConfiguration.GetConfigurationValue(URLSCHEME);
-                string strEndPointHostName = Common.Utilities.BusinessConfiguration.GetConfigurationValue(HOSTNAME);
+                string strAuthenticationType = Lanvivio.Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(AUTHETICATIONTYPE);
+                string strURLScheme = Lanvivio.Common.Utilities.BusinessConfiguration.GetConfigurationValue(URLSCHEME);
+                string strEndPointHostName = Lanvivio.Common.Utilities.BusinessConfiguration.GetConfigurationValue(HOSTNAME);
                 if (!string.IsNullOrEmpty(ConnectionParameters.UrlScheme) && ConnectionParameters.UrlScheme.Length > 0)
                 {
                     strURLScheme = ConnectionParameters.UrlScheme;
@@ -99,7 +98,7 @@ namespace Lanvivio.Common.BusinessObject
                 }
                 string ENDPOINT_URL = string.Format(ENDPOINT_FORMAT, strURLScheme, strEndPointHostName);
 
-                string strProxy = Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(PROXYIP);
+                string strProxy = Lanvivio.Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(PROXYIP);
 
                 int SrIp = strProxy.IndexOf("://");
                 if (SrIp != -1)
@@ -129,7 +128,7 @@ namespace Lanvivio.Common.BusinessObject
 
             WProxy proxy = new WProxy();
             proxy.CurrentProxy = webProxy;
-            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Logging in the user.", Common.Utilities.LogMessageType.Debug, Common.Utilities.LogMessagePriority.MEDIUM);
+            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Logging in the user.", Lanvivio.Common.Utilities.LogMessageType.Debug, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
             
             return proxy;
         }

@@ -70,8 +70,8 @@ namespace Lanvivio.Common.BusinessObject
         public WebProxy ConnectThroughNetworkcreds(string strProxyIP, string strEndPointURL)
         {
             WebProxy proxy = new WebProxy();
-            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("The authentication type is NETWORKCREDS Authentication with Default Credentials", Common.Utilities.LogMessageType.Debug, Common.Utilities.LogMessagePriority.MEDIUM);
-            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Using Default Credentials", Common.Utilities.LogMessageType.Debug, Common.Utilities.LogMessagePriority.MEDIUM);
+            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("The authentication type is NETWORKCREDS Authentication with Default Credentials", Lanvivio.Common.Utilities.LogMessageType.Debug, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
+            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Using Default Credentials", Lanvivio.Common.Utilities.LogMessageType.Debug, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
             // The logged-on Windows user's credentials are sent to the proxy.
             NetCredential = CredentialCache.DefaultNetworkCredentials;
             return this.SetProxy(strProxyIP, strEndPointURL, true, true);
@@ -80,8 +80,8 @@ namespace Lanvivio.Common.BusinessObject
         public WebProxy ConnectThroughProxycreds(string proxyID, string password, string domain, string strProxyIP, string strEndPointURL)
         {
             WebProxy proxy = new WebProxy();
-            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("The authentication type is PROXYCREDS Authentication with Network Credentials", Common.Utilities.LogMessageType.Debug, Common.Utilities.LogMessagePriority.MEDIUM);
-            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Using Network Credentials", Common.Utilities.LogMessageType.Debug, Common.Utilities.LogMessagePriority.MEDIUM);
+            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("The authentication type is PROXYCREDS Authentication with Network Credentials", Lanvivio.Common.Utilities.LogMessageType.Debug, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
+            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Using Network Credentials", Lanvivio.Common.Utilities.LogMessageType.Debug, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
             NetCredential = new NetworkCredential(proxyID, password, domain);
             return this.SetProxyforAuthentication(strProxyIP, strEndPointURL, true, true);
         }
@@ -95,13 +95,13 @@ namespace Lanvivio.Common.BusinessObject
             WebProxy proxy = new WebProxy();
             if (strProxyIP != "")
             {
-                Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("The authentication type is Blank with Proxy Ip as " + strProxyIP, Common.Utilities.LogMessageType.Debug, Common.Utilities.LogMessagePriority.MEDIUM);
+                Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("The authentication type is Blank with Proxy Ip as " + strProxyIP, Lanvivio.Common.Utilities.LogMessageType.Debug, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
                 
                 proxy = this.SetProxy(strProxyIP, strEndPointURL, true, false);
             }
             else
             {
-                Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("The authentication type is Blank", Common.Utilities.LogMessageType.Debug, Common.Utilities.LogMessagePriority.MEDIUM);
+                Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("The authentication type is Blank", Lanvivio.Common.Utilities.LogMessageType.Debug, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
                 // GetDefaultProxy is obsolete in .NET Framework but still returns the Internet
                 // Explorer proxy settings.
                 proxy = WebProxy.GetDefaultProxy();
@@ -127,12 +127,12 @@ namespace Lanvivio.Common.BusinessObject
             string proxyaddresses;
             WebProxy webProxy = null;
 
-            proxyaddresses = Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(PACFILEURL);
+            proxyaddresses = Lanvivio.Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(PACFILEURL);
             m_strPACFileURL = proxyaddresses;
             if (proxyaddresses.Length != 0)
             {
-                strProtocol = Common.Utilities.BusinessConfiguration.GetConfigurationValue(URLSCHEME);
-                strHostname = Common.Utilities.BusinessConfiguration.GetConfigurationValue(HOSTNAME);
+                strProtocol = Lanvivio.Common.Utilities.BusinessConfiguration.GetConfigurationValue(URLSCHEME);
+                strHostname = Lanvivio.Common.Utilities.BusinessConfiguration.GetConfigurationValue(HOSTNAME);
 
                 if (!string.IsNullOrEmpty(ConnectionParameters.UrlScheme) && ConnectionParameters.UrlScheme.Length > 0)
                 {
@@ -144,7 +144,7 @@ namespace Lanvivio.Common.BusinessObject
                 }
                 strENDPOINT_URL = string.Format(ENDPOINT_FORMAT, strProtocol, strHostname);
 
-                Common.Utilities.Logging.ILCLogging.HandleLogging("Getting proxies from PAC File...", Common.Utilities.LogMessageType.Debug, Common.Utilities.LogMessagePriority.MEDIUM);
+                Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Getting proxies from PAC File...", Lanvivio.Common.Utilities.LogMessageType.Debug, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
                 strPACfileendpoint = GetProxyFromPACFile(strENDPOINT_URL);
                 // Set by GetProxyFromPACFile on exception; it is never reset, so after one failure
                 // this instance keeps returning null.
@@ -156,7 +156,7 @@ namespace Lanvivio.Common.BusinessObject
                     }
                     else
                     {
-                        Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("No proxies retrieved from PAC File...", Common.Utilities.LogMessageType.Debug, Common.Utilities.LogMessagePriority.MEDIUM);
+                        Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("No proxies retrieved from PAC File...", Lanvivio.Common.Utilities.LogMessageType.Debug, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
                     }
                 }
             }
@@ -174,7 +174,7 @@ namespace Lanvivio.Common.BusinessObject
             catch (Exception ex)
             {
 
-                Common.Utilities.Logging.ILCLogging.HandleLogging("Please contact system administrator." + ex.Message, Common.Utilities.LogMessageType.Error, Common.Utilities.LogMessagePriority.MEDIUM);
+                Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Please contact system administrator." + ex.Message, Lanvivio.Common.Utilities.LogMessageType.Error, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
 
                 m_blnNoProxyFromPACFile = true;
             }
@@ -188,14 +188,14 @@ namespace Lanvivio.Common.BusinessObject
             {
                 proxyaddresses = GetProxyFromPACFileAtRunTime(proxyaddresses, p_strEndPointURL);
                
-                Common.Utilities.Logging.ILCLogging.HandleLogging("Proxies retrieved from PAC File...", Common.Utilities.LogMessageType.Info, Common.Utilities.LogMessagePriority.HIGH);
+                Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Proxies retrieved from PAC File...", Lanvivio.Common.Utilities.LogMessageType.Info, Lanvivio.Common.Utilities.LogMessagePriority.HIGH);
                 return proxyaddresses;
             }
             catch (Exception ex)
             {
-                Common.Utilities.Logging.ILCLogging.HandleLogging("Please contact system administrator." + ex, Common.Utilities.LogMessageType.Error, Common.Utilities.LogMessagePriority.HIGH);
+                Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Please contact system administrator." + ex, Lanvivio.Common.Utilities.LogMessageType.Error, Lanvivio.Common.Utilities.LogMessagePriority.HIGH);
 
-                Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("No proxies retrieved from PAC File...Login Failed!", Common.Utilities.LogMessageType.Error, Common.Utilities.LogMessagePriority.MEDIUM);
+                Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("No proxies retrieved from PAC File...Login Failed!", Lanvivio.Common.Utilities.LogMessageType.Error, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
                 m_blnNoProxyFromPACFile = true;
             }
             return null;
@@ -207,17 +207,17 @@ namespace Lanvivio.Common.BusinessObject
             // The PAC URL is read from m_strPACFileURL, which only GetProxies sets; calling this
             // earlier passes null.
             string[] urlArray = new string[2] { p_strEndPointURL, m_strPACFileURL };
-            p_proxyaddresses = Common.Utilities.Proxy.GetProxyForUrlUsingPac(urlArray[0], urlArray[1]);
+            p_proxyaddresses = Lanvivio.Common.Utilities.Proxy.GetProxyForUrlUsingPac(urlArray[0], urlArray[1]);
             
             return p_proxyaddresses;
         }
 
-        private WebProxy ConnectThroughProxy(string p_strProxyAddresses, string p_strEndPointURL, Common.BusinessObject.Credential cred)
+        private WebProxy ConnectThroughProxy(string p_strProxyAddresses, string p_strEndPointURL, Lanvivio.Common.BusinessObject.Credential cred)
         {
             WebProxy objWebProxy = null;
             // Compared without ToUpper or Trim, unlike ProxyHelper, so the configured value must
             // match Creds.Proxycreds exactly.
-            if (Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(AUTHETICATIONTYPE) == Creds.Proxycreds)
+            if (Lanvivio.Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(AUTHETICATIONTYPE) == Creds.Proxycreds)
             {
                 NetCredential = new NetworkCredential(cred.ProxyId, cred.ProxyPassword, cred.DomainName);
             }
@@ -233,12 +233,12 @@ namespace Lanvivio.Common.BusinessObject
                 objWebProxy = this.SetProxy(strProxyIP, p_strEndPointURL, true, true);
                 if (m_blnProxyNotConnected == false)
                 {
-                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Connection established through the proxy " + "http://" + strProxyIP, Common.Utilities.LogMessageType.Debug, Common.Utilities.LogMessagePriority.MEDIUM);
+                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Connection established through the proxy " + "http://" + strProxyIP, Lanvivio.Common.Utilities.LogMessageType.Debug, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
                     return objWebProxy;
                 }
                 else
                 {
-                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Could not connect through the proxy " + "http://" + strProxyIP, Common.Utilities.LogMessageType.Debug, Common.Utilities.LogMessagePriority.MEDIUM);
+                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Could not connect through the proxy " + "http://" + strProxyIP, Lanvivio.Common.Utilities.LogMessageType.Debug, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
                 }
             }
             return objWebProxy;
@@ -292,7 +292,7 @@ namespace Lanvivio.Common.BusinessObject
                         // Monitor for the authentication typers   like (Proxy-Authenticate: NTLM)
                         string photoAuth = wEx.Response.Headers["WWW-Authenticate"];
                     }
-                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Please contact system administrator." + wEx.Message, Common.Utilities.LogMessageType.Error, Common.Utilities.LogMessagePriority.LOW);
+                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Please contact system administrator." + wEx.Message, Lanvivio.Common.Utilities.LogMessageType.Error, Lanvivio.Common.Utilities.LogMessagePriority.LOW);
                     m_blnProxyNotConnected = true;
 
                     // On failure the system default proxy is returned rather than null, so callers
@@ -301,7 +301,7 @@ namespace Lanvivio.Common.BusinessObject
                 }
                 catch (Exception ex)
                 {
-                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Please contact system administrator." + ex.Message, Common.Utilities.LogMessageType.Error, Common.Utilities.LogMessagePriority.MEDIUM);
+                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Please contact system administrator." + ex.Message, Lanvivio.Common.Utilities.LogMessageType.Error, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
                     m_blnProxyNotConnected = true;
                     return WebProxy.GetDefaultProxy();
                 }
@@ -328,8 +328,8 @@ namespace Lanvivio.Common.BusinessObject
                 if (webResponse.ContentEncoding.Contains("gzip"))
                 {
                     stream = new GZipStream(webResponse.GetResponseStream(), CompressionMode.Decompress, true);
-                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Got Last Bytes gzip at: " + System.DateTime.Now, Common.Utilities.LogMessageType.Performance, Common.Utilities.LogMessagePriority.MEDIUM);
-                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Unzip - start at: " + System.DateTime.Now, Common.Utilities.LogMessageType.Performance, Common.Utilities.LogMessagePriority.MEDIUM);
+                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Got Last Bytes gzip at: " + System.DateTime.Now, Lanvivio.Common.Utilities.LogMessageType.Performance, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
+                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Unzip - start at: " + System.DateTime.Now, Lanvivio.Common.Utilities.LogMessageType.Performance, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
                     ms = new MemoryStream();
                     do
                     {
@@ -340,13 +340,13 @@ namespace Lanvivio.Common.BusinessObject
                     while (bytesRead == 4096);
                     ms.Position = 0;
                     sXml = new StreamReader(ms).ReadToEnd();
-                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Unzip - end at: " + System.DateTime.Now, Common.Utilities.LogMessageType.Performance, Common.Utilities.LogMessagePriority.MEDIUM);
+                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Unzip - end at: " + System.DateTime.Now, Lanvivio.Common.Utilities.LogMessageType.Performance, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
                 }
                 else
                 {
 
                     sXml = new StreamReader(webResponse.GetResponseStream()).ReadToEnd();
-                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Got Last Bytes without gzip at: " + System.DateTime.Now, Common.Utilities.LogMessageType.Performance, Common.Utilities.LogMessagePriority.MEDIUM);
+                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Got Last Bytes without gzip at: " + System.DateTime.Now, Lanvivio.Common.Utilities.LogMessageType.Performance, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
                 }
             }
             finally
@@ -379,7 +379,7 @@ namespace Lanvivio.Common.BusinessObject
             m_blnProxyNotConnected = false;
             webRequest.Proxy = WebProxy.GetDefaultProxy();
             objProxy = (WebProxy)webRequest.Proxy;
-            string authetication = Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(PROXYAUTHETICATIONTYPE);
+            string authetication = Lanvivio.Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(PROXYAUTHETICATIONTYPE);
             if (p_strProxy.Length == 0)
             {
 
@@ -428,16 +428,16 @@ namespace Lanvivio.Common.BusinessObject
                 }
                 catch (WebException wEx)
                 {
-                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Please contact system administrator." + wEx.Message, Common.Utilities.LogMessageType.Debug, Common.Utilities.LogMessagePriority.MEDIUM);
+                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Please contact system administrator." + wEx.Message, Lanvivio.Common.Utilities.LogMessageType.Debug, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
 
 
                     m_blnProxyNotConnected = true;
                     string statusCode = string.Empty;
                     // The mapped status code is preferred; "IL_3_012_011" is used only when
                     // mapping yields nothing.
-                    statusCode = Common.Utilities.CommonUtilities.WSBExceptionStatus(wEx.Status);
-                    Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(wEx, Common.Utilities.LogMessageType.Error);
-                    Lanvivio.Common.Utilities.Exceptions.WebServiceCommunicationException wsce = new Common.Utilities.Exceptions.WebServiceCommunicationException(wEx.Message, wEx);
+                    statusCode = Lanvivio.Common.Utilities.CommonUtilities.WSBExceptionStatus(wEx.Status);
+                    Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(wEx, Lanvivio.Common.Utilities.LogMessageType.Error);
+                    Lanvivio.Common.Utilities.Exceptions.WebServiceCommunicationException wsce = new Lanvivio.Common.Utilities.Exceptions.WebServiceCommunicationException(wEx.Message, wEx);
                     if (!string.IsNullOrEmpty(statusCode))
                     {
                         wsce.ErrorCode = statusCode;
@@ -453,7 +453,7 @@ namespace Lanvivio.Common.BusinessObject
                 {                        
                     // Non-web failures return the configured proxy object anyway, flagged as not
                     // connected.
-                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Please contact system administrator." + ex1, Common.Utilities.LogMessageType.Error, Common.Utilities.LogMessagePriority.MEDIUM);
+                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Please contact system administrator." + ex1, Lanvivio.Common.Utilities.LogMessageType.Error, Lanvivio.Common.Utilities.LogMessagePriority.MEDIUM);
                     m_blnProxyNotConnected = true;
                     return objProxy;
                 }

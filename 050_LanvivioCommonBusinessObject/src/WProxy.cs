@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using Lanvivio.Common.BusinessObject.Data;
 
 namespace Lanvivio.Common.BusinessObject
 {

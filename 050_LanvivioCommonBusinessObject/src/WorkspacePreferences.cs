@@ -1,16 +1,10 @@
 using System;
 using System.Security.Permissions;
 using System.Runtime.Serialization;
-using Lanvivio.Common.NTier.CommonBusinessObject;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
-using Enums = Lanvivio.Common.BusinessObject.Interface.Enums;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.Execution;
-using Lanvivio.Common.Utilities.Enums;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
-using ILResources = Lanvivio.Common.Utilities.Resources.Resources;
-using Lanvivio.Common.NTier.Abstraction;
 using Lanvivio.Common.BusinessObject.Interface;
 
 namespace Lanvivio.Common.BusinessObject

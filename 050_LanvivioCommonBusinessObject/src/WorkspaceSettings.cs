@@ -3,7 +3,6 @@ using System.Security.Permissions;
 using System.Runtime.Serialization;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.Logger;
 
 
 namespace Lanvivio.Common.BusinessObject

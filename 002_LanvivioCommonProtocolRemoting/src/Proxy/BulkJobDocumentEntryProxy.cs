@@ -246,5 +246,10 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
             }
         }
         
+
+        /// <summary>
+        /// Local state only, like the fields set by whoever builds the proxy.
+        /// </summary>
+        public bool IsFilepathTruncated { get; set; }
     }
 }

@@ -306,8 +306,8 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
             Action.BulkJobActionAddObjectToDWQueue request = new Action.BulkJobActionAddObjectToDWQueue(this.Id);
             // A batch is queued with an UNDEFINED sub type and no workspace; only the batch id
             // names what to add.
-            request.ResourceType = Lanvivio.Common.BusinessObject.DWQueueResourceType.BATCH;
-            request.ResourceSubType = Lanvivio.Common.BusinessObject.DWQueueResourceType.UNDEFINED;
+            request.ResourceType = Lanvivio.Common.BusinessObject.DWQueueResourceType.Batch;
+            request.ResourceSubType = Lanvivio.Common.BusinessObject.DWQueueResourceType.None;
             request.ResourceId = batchId;
             request.Workspace = null;
             this.send(request);
@@ -515,6 +515,15 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
             request.IsStatusSpecified = true;
             request.BulkOperationStatus = bulkOperationStatus;
             return (bool)this.send(request);
+        }
+
+        /// <summary>
+        /// Reorders the document entries in each workspace entry by their size.
+        /// </summary>
+        public void SortDocumentEntriesBySize()
+        {
+            BulkJobActionSortDocumentEntriesBySize request = new BulkJobActionSortDocumentEntriesBySize(this.Id);
+            this.send(request);
         }
     }
 }

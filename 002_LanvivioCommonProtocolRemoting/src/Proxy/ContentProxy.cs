@@ -66,6 +66,7 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
         public string Name
         {
             // Write-only: reading goes through getName(), which returns this stored value.
+            get { return name; }
             set { name = value; }
         }
 

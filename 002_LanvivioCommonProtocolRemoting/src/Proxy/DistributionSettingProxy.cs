@@ -961,5 +961,25 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
          }
 
         #endregion
+
+        private bool sendMeAlertCopy;
+        public bool SendMeAlertCopy
+        {
+            get
+            {
+                return sendMeAlertCopy;
+            }
+            set
+            {
+                sendMeAlertCopy = value;
+            }
+        }
+
+        public WSBResponse UpdateSendMeAlertCopy(bool sendMeAlertCopy)
+        {
+            DistributionSettingActionUpdateSendMeCopy action = new DistributionSettingActionUpdateSendMeCopy(Id);
+            action.SendMeACopy = sendMeAlertCopy;
+            return (WSBResponse)send(action);
+        }
     }
 }

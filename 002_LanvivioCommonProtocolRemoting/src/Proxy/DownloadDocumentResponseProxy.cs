@@ -16,6 +16,7 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
         private string documentName;
         private long documentSize;
         private string versionNumber;
+        private bool isIRMProtected;
 
         public DownloadDocumentResponseProxy(Lanvivio.Common.BusinessObject.ObjectId id) : base(id) { }
 
@@ -131,5 +132,27 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
             set { versionNumber = value; }
         }
         #endregion
+
+        /// <summary>
+        /// Gets the error message.
+        /// </summary>
+        /// <value>The error message.</value>
+        public string ErrorMessage
+        {
+            get
+            {
+                Action.DownloadDocResponseActionErrorMessage request = new Action.DownloadDocResponseActionErrorMessage(this.Id);
+                return (string)this.send(request);
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets whether the document is IRM protected.
+        /// </summary>
+        public bool IsIRMProtected
+        {
+            get { return isIRMProtected; }
+            set { isIRMProtected = value; }
+        }
     }
 }

@@ -300,7 +300,7 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
         public WSBResponse UpdateLanvivioFields(string[] lanvivioFields)
         {
             this.lanvivioFields = lanvivioFields;
-            return new WSBResponse { MainResponse = Response.Ok };
+            return new WSBResponse { MainResponse = Response.Success };
         }
 
         public DataTable GetInvalidRows()

@@ -44,6 +44,8 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
        private IWorkspaceUserGroup[] groupsToSendAlert;
        private string currentID;
        private string version;
+       private string displayNameInternalObject;
+       private IBusinessObject internalBusinessObjectRef;
 
         public SyncCommandProxy(ObjectId id)
             : base(id)
@@ -234,5 +236,17 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
             }
         }
 
+
+        public string DisplayNameInternalObject
+        {
+            get { return displayNameInternalObject; }
+            set { displayNameInternalObject = value; }
+        }
+
+        public IBusinessObject InternalBusinessObjectRef
+        {
+            get { return internalBusinessObjectRef; }
+            set { internalBusinessObjectRef = value; }
+        }
     }
 }

@@ -324,6 +324,11 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
             SyncJobActionGetIsSentAnalyticsData action = new SyncJobActionGetIsSentAnalyticsData(Id);
             return (Boolean)send(action);
         }
+
+        public long GetSyncJobId()
+        {
+            return syncJobId;
+        }
     }
 
 }

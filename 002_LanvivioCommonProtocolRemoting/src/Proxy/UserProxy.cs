@@ -4,7 +4,6 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Common.BusinessObject.Action.FileSplit;
 using Lanvivio.Common.BusinessObject.Courier;
-using Lanvivio.Common.BusinessObject.DataSource;
 using Lanvivio.Common.BusinessObject.DMS;
 using Lanvivio.Common.BusinessObject.FileSplit;
 using Lanvivio.Common.BusinessObject.Interface;
@@ -13,7 +12,7 @@ using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Common.BusinessObject.UserManagement;
 using Lanvivio.Common.BusinessObject.Workspace;
 using Lanvivio.Common.Utilities;
-using IDataSource = Lanvivio.Common.BusinessObject.Interface.DataSource.IDataSource;
+using IDataSource = Lanvivio.Common.BusinessObject.Interface.FileSplit.IDataSource;
 using IImportTask = Lanvivio.Common.BusinessObject.Interface.DataSource.IImportTask;
 
 namespace Lanvivio.Common.Protocol.Remoting.Proxy
@@ -1106,6 +1105,113 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
             action.DownloadDocumentResponse = downloadDocumentResponse;
             action.FolderPath = folderPath;
 
+            return (bool)send(action);
+        }
+
+        public bool AcceptCurrentWorkspaceAgreement(string workspaceId)
+        {
+            UserActionAcceptCurrentWSAgreement action = new UserActionAcceptCurrentWSAgreement(Id);
+            action.WorkspaceId = workspaceId;
+            return (bool)send(action);
+        }
+
+        public IWorkspace CreateWorkspaceSingle(string templateId, string workspaceName, string hostName)
+        {
+            UserActionCreateWorkspaceSingle action = new UserActionCreateWorkspaceSingle(Id);
+            action.TemplateId = templateId;
+            action.WorkspaceName = workspaceName;
+            action.HostName = hostName;
+            return (IWorkspace)send(action);
+        }
+
+        public IWorkspace[] GetWorkspaces(string[] workspaceIds, bool onlyDocCreateRight)
+        {
+            UserActionGetWorkspacesByIds action = new UserActionGetWorkspacesByIds(Id);
+            action.WorkspaceIds = workspaceIds;
+            action.OnlyDocCreateRight = onlyDocCreateRight;
+            return send(action) as IWorkspace[];
+        }
+
+        public Response StartDistribution(IDistribution distribution)
+        {
+            UserActionStartDistribution action = new UserActionStartDistribution(Id);
+            action.Distribution = distribution;
+            return (Response)send(action);
+        }
+
+        public List<string> GetSystemCodesList()
+        {
+            UserActionGetSystemCodesList action = new UserActionGetSystemCodesList(Id);
+            return send(action) as List<string>;
+        }
+
+        public void SetDomainExclusion(ICollection<string> domains)
+        {
+            UserActionSetDomainExclusion action = new UserActionSetDomainExclusion(Id);
+            action.Domains = domains;
+            send(action);
+        }
+
+        public void SetRoleExclusion(ICollection<WorkspaceUserRoleType> roles)
+        {
+            UserActionSetRoleExclusion action = new UserActionSetRoleExclusion(Id);
+            action.Roles = roles;
+            send(action);
+        }
+
+        public bool CheckFileExceedsMaxLimit(string filePath, bool isDCN)
+        {
+            UserActionCheckFileExccedsMaxLimit action = new UserActionCheckFileExccedsMaxLimit(Id);
+            action.File = filePath;
+            action.IsDCN = isDCN;
+            return (bool)send(action);
+        }
+
+        public string[] CheckFilesExceedsMaxLimit(string[] files, bool isDCN)
+        {
+            UserActionCheckFilesExceedsMaxLimit action = new UserActionCheckFilesExceedsMaxLimit(Id);
+            action.Files = files;
+            action.IsDCN = isDCN;
+            return send(action) as string[];
+        }
+
+        public long GetMaxSupportedFileSize()
+        {
+            UserActionGetMaxSupportedFileSize action = new UserActionGetMaxSupportedFileSize(Id);
+            return (long)send(action);
+        }
+
+        public long GetMaxSupportedDCNFileSize()
+        {
+            UserActionGetMaxSupportedDCNFileSize action = new UserActionGetMaxSupportedDCNFileSize(Id);
+            return (long)send(action);
+        }
+
+        public void SetConnectionLimit(int limit)
+        {
+            UserActionSetConnectionLimit action = new UserActionSetConnectionLimit(Id);
+            action.Limit = limit;
+            send(action);
+        }
+
+        public void SessionAliveCall()
+        {
+            UserActionSessionAliveCall action = new UserActionSessionAliveCall(Id);
+            send(action);
+        }
+
+        public void CreateDistributionsDB()
+        {
+            UserActionGetFileSplitEmptyDB action = new UserActionGetFileSplitEmptyDB(Id);
+            send(action);
+        }
+
+        public bool ProcessSyncJob(long syncJobId, AsyncLoggingToFile asyncLoggingToFile, List<string> logEntries)
+        {
+            UserActionProcessSyncJob action = new UserActionProcessSyncJob(Id);
+            action.SyncJobId = syncJobId;
+            action.AsyncLoggingToFile = asyncLoggingToFile;
+            action.LogEntries = logEntries;
             return (bool)send(action);
         }
     }

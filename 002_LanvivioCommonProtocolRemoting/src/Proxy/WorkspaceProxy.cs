@@ -1,10 +1,6 @@
-using Lanvivio.Common.BundleAgent;
-using Lanvivio.Common.BundleAgent.UploadValidation;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Action;
-using Lanvivio.Common.BusinessObject.Action.AmendmentVoting;
 using Lanvivio.Common.BusinessObject.Action.CustomFields;
-using Lanvivio.Common.BusinessObject.Action.DataSource;
 using Lanvivio.Common.BusinessObject.Action.FileSplit;
 using Lanvivio.Common.BusinessObject.Action.LinkRemapping;
 using Lanvivio.Common.BusinessObject.Action.PM;
@@ -17,8 +13,6 @@ using Lanvivio.Common.BusinessObject.Interface.DataSource;
 using Lanvivio.Common.BusinessObject.Interface.Tags;
 using Lanvivio.Common.BusinessObject.Interface.WorkspaceClonnig;
 using Lanvivio.Common.BusinessObject.PM;
-using Lanvivio.Common.BusinessObject.Tags;
-using Lanvivio.Common.BusinessObject.WorkspaceProtection;
 using Lanvivio.Common.Utilities;
 using System;
 using System.Collections.Generic;
@@ -526,7 +520,7 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
             Response response = (Response)send(updateWorkspaceAction);
             // The folder cache is cleared only on Response.OK. After a failed update the
             // previously cached folders are kept.
-            if (response == Response.OK)
+            if (response == Response.Success)
             {
                 topLevelFolders = null;
             }
@@ -812,7 +806,7 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
             pdfLinkRemapping.ContentInfo = contentInfo;
             // Both passes use the same action type. The Status field tells them apart, and only
             // the first pass carries contentInfo.
-            pdfLinkRemapping.Status = PDFLinkRemappingStatus.FIRST_PASS_LINK_REMAPPING;
+            pdfLinkRemapping.Status = PDFLinkRemappingStatus.FirstPassStarted;
             return (WSBResponse)send(pdfLinkRemapping);
         }
 
@@ -823,7 +817,7 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
         public WSBResponse PDFLinkRemappingSecondPass()
         {
             WorkspaceActionPDFLinkRemapping pdfLinkRemapping = new WorkspaceActionPDFLinkRemapping(Id);
-            pdfLinkRemapping.Status = PDFLinkRemappingStatus.SECOND_PASS_LINK_REMAPPING;
+            pdfLinkRemapping.Status = PDFLinkRemappingStatus.SecondPassStarted;
             return (WSBResponse)send(pdfLinkRemapping);
         }
 
@@ -2605,5 +2599,152 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
             return (bool)send(action);
         }
 
+
+        public string[] GetDocAccessReport(IBusinessObject[] iObjs, IBusinessObject[] iGrpsUsers, string path, bool onlyFailedAlerts)
+        {
+            WorkspaceActionGetDocAccessReport docAccessReport = new WorkspaceActionGetDocAccessReport(Id);
+            docAccessReport.ReportObjs = iObjs;
+            docAccessReport.GroupsUsers = iGrpsUsers;
+            docAccessReport.Path = path;
+            docAccessReport.OnlyFailedAlerts = onlyFailedAlerts;
+            return send(docAccessReport) as string[];
+        }
+
+        public string GetDocAccessReport(IBusinessObject downObj, IBusinessObject[] groupsUsers, string path, bool onlyFailedAlerts)
+        {
+            WorkspaceActionGetDocAccessReportPerDoc docAccessReport = new WorkspaceActionGetDocAccessReportPerDoc(Id);
+            docAccessReport.DocObj = downObj;
+            docAccessReport.GroupsUsers = groupsUsers;
+            docAccessReport.Path = path;
+            docAccessReport.OnlyFailedAlerts = onlyFailedAlerts;
+            return send(docAccessReport) as string;
+        }
+
+        public IBusinessObject[] GetDocumentsForDocAccessReport(IBusinessObject[] downObjs)
+        {
+            WorkspaceActionGetDocsForDocAccessReport action = new WorkspaceActionGetDocsForDocAccessReport(Id);
+            action.ReportObjs = downObjs;
+            return send(action) as IBusinessObject[];
+        }
+
+        public IBusinessObject[] DeleteWithoutDirtyObjects(IBusinessObject[] selectedObjects)
+        {
+            WorkspaceActionDeleteWithoutDirty action = new WorkspaceActionDeleteWithoutDirty(Id);
+            action.BusinessObjects = selectedObjects;
+            return send(action) as IBusinessObject[];
+        }
+
+        public bool IsDCNExchange()
+        {
+            WSActionIsDCNExchange action = new WSActionIsDCNExchange(Id);
+            return (bool)send(action);
+        }
+
+        public string[] CheckFilesExceedsMaxLimit(string[] contentInfo)
+        {
+            WorkspaceActionCheckFilesExceedsMaxLimit action = new WorkspaceActionCheckFilesExceedsMaxLimit(Id);
+            action.ContentInfo = contentInfo;
+            return send(action) as string[];
+        }
+
+        public WSBResponse OrderDownloadableArchive(bool includeAuditInfo, string viewpointUser, ArchiveType archiveType, ArchiveDeliveryFormat archiveDeliveryFormat, string recipientEmail, string countryId)
+        {
+            WorkspaceActionOrderDownloadableArchive action = new WorkspaceActionOrderDownloadableArchive(Id);
+            action.IncludeAuditInfo = includeAuditInfo;
+            action.ViewpointUser = viewpointUser;
+            action.ArchiveType = archiveType;
+            action.ArchiveDeliveryFormat = archiveDeliveryFormat;
+            action.RecipientEmail = recipientEmail;
+            action.CountryId = countryId;
+            return (WSBResponse)send(action);
+        }
+
+        public WSBResponse OrderShippingArchive(bool includeAuditInfo, string viewpointUser, ArchiveType archiveType, ArchiveDeliveryFormat archiveDeliveryFormat, string recipientEmail,
+        int shippedUSBQuantity, string shippingFirstName, string shippingLastName, string shippingCompany,
+        string shippingAddress1, string shippingAddress2, string shippingCity, string shippingState, string shippingPostalCode, string shippingCountryId, string shippingPhone)
+        {
+            WorkspaceActionOrderShippingArchive action = new WorkspaceActionOrderShippingArchive(Id);
+            action.IncludeAuditInfo = includeAuditInfo;
+            action.ViewpointUser = viewpointUser;
+            action.ArchiveType = archiveType;
+            action.ArchiveDeliveryFormat = archiveDeliveryFormat;
+            action.RecipientEmail = recipientEmail;
+            action.ShippedUSBQuantity = shippedUSBQuantity;
+            action.ShippingFirstName = shippingFirstName;
+            action.ShippingLastName = shippingLastName;
+            action.ShippingCompany = shippingCompany;
+            action.ShippingAddress1 = shippingAddress1;
+            action.ShippingAddress2 = shippingAddress2;
+            action.ShippingCity = shippingCity;
+            action.ShippingState = shippingState;
+            action.ShippingPostalCode = shippingPostalCode;
+            action.ShippingCountryId = shippingCountryId;
+            action.ShippingPhone = shippingPhone;
+            return (WSBResponse)send(action);
+        }
+
+        public bool UpdateWelcomeAlertForUsers(bool sendAlert)
+        {
+            WSActionUpdateWelcomeAlert action = new WSActionUpdateWelcomeAlert(Id);
+            action.SendAlert = sendAlert;
+            return (bool)send(action);
+        }
+
+        public bool IsWelcomeAlertForCloningSuppressed()
+        {
+            WSActionIsWelcomeAlertForCloningSuppressed action = new WSActionIsWelcomeAlertForCloningSuppressed(Id);
+            return (bool)send(action);
+        }
+
+        public bool SaveWorkspaceSettings()
+        {
+            WSActionSaveSettings action = new WSActionSaveSettings(Id);
+            return (bool)send(action);
+        }
+
+        public WSBResponse ValidateExchangeTermination()
+        {
+            WorkspaceActionValidateExchangeTermination action = new WorkspaceActionValidateExchangeTermination(Id);
+            return (WSBResponse)send(action);
+        }
+
+        public WSBResponse ExchangeTermination(DealComplete dealComplete, DealCurrency dealCurrency, DealCompleteRange dealCompleteRange, DateTime dealClosingDate)
+        {
+            WorkspaceActionExchangeTermination action = new WorkspaceActionExchangeTermination(Id);
+            action.DealComplete = dealComplete;
+            action.DealCurrency = dealCurrency;
+            action.DealCompleteRange = dealCompleteRange;
+            action.DealClosingDate = dealClosingDate;
+            return (WSBResponse)send(action);
+        }
+
+        public bool ContentPermissionsOverLimit
+        {
+            get
+            {
+                WSActionContentPermissionOverLimit action = new WSActionContentPermissionOverLimit(Id);
+                return (bool)send(action);
+            }
+        }
+
+        public bool SetWorkspaceSyncProcessing(string operationType, bool syncProcessingStarted)
+        {
+            WorkspaceActionSetSyncProcessingStatus action = new WorkspaceActionSetSyncProcessingStatus(Id);
+            action.OperationType = operationType;
+            action.SyncProcessingStarted = syncProcessingStarted;
+            return (bool)send(action);
+        }
+
+        public bool GetSyncProcessingStatus()
+        {
+            WorkspaceActionGetSyncProcessingStatus action = new WorkspaceActionGetSyncProcessingStatus(Id);
+            return (bool)send(action);
+        }
+
+        public string GetSyncOperationType()
+        {
+            WorkspaceActionGetSyncOperationType action = new WorkspaceActionGetSyncOperationType(Id);
+            return send(action) as string;
+        }
     }
 }

@@ -5,8 +5,6 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Common.BusinessObject.Action.PM;
-using Lanvivio.Common.BusinessObject.Router;
-using Lanvivio.Common.BusinessObject.Action.AmendmentVoting;
 using Lanvivio.Common.BusinessObject.Interface.AmendmentVoting;
 
 namespace Lanvivio.Common.Protocol.Remoting.Proxy

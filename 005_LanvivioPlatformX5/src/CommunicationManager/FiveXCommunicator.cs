@@ -33,6 +33,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
     using ilContext = Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService.ilContext;
     using ilLogonFlowContext = Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService.ilLogonFlowContext;
     using apiUserPartial = Lanvivio.Platform.X5.PlatformX5WebProxies.UserService.apiUserPartial;
+    using nameValueNode = Lanvivio.Platform.X5.PlatformX5WebProxies.UserService.nameValueNode;
     using SessionService = Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService;
     using WorkspaceService = Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService;
     using UserService = Lanvivio.Platform.X5.PlatformX5WebProxies.UserService;

@@ -83,7 +83,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 }
                 // Uses the workspace context set by bindWebServicesILContext, so that method must
                 // run first for the call to carry the session.
-                WorkspaceService.apiWorkspaceData workspaceData = m_webserviceObject.GetworkspaceServiceObject.createWorkspace(m_webserviceObject.workspaceServiceILContext, templateURI, workspaceName, hostName);
+                PlatformX5WebProxies.WorkspaceService.apiWorkspaceData workspaceData = m_webserviceObject.GetworkspaceServiceObject.createWorkspace(m_webserviceObject.workspaceServiceILContext, templateURI, workspaceName, hostName);
                 if (workspaceData != null && !string.IsNullOrEmpty(workspaceData.URI))
                 {
                     workspaceId = workspaceData.URI;

@@ -14,6 +14,7 @@ using Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService;
 using Lanvivio.Platform.X5.Utils;
 using ilContext = Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService.ilContext;
 using nameValueNode = Lanvivio.Platform.X5.PlatformX5WebProxies.UserService.nameValueNode;
+using apiUserPartial = Lanvivio.Platform.X5.PlatformX5WebProxies.UserService.apiUserPartial;
 
 namespace Lanvivio.Platform.X5.CommunicationManager
 {

@@ -26,6 +26,8 @@ namespace Lanvivio.Platform.X5.CommunicationManager
     using Lanvivio.Platform.X5.PlatformX5WebProxies.FolderService;
     using Lanvivio.Platform.X5.PlatformX5WebProxies.PublicationService;
     using Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService;
+    using ilContext = Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService.ilContext;
+    using apiAttachmentPartial = Lanvivio.Platform.X5.PlatformX5WebProxies.PublicationService.apiAttachmentPartial;
     using Lanvivio.Platform.X5.PlatformX5WebProxies.ValuationService;
     using Lanvivio.Platform.X5.PlatformX5WebProxies.ExchangeDataService;
     using Lanvivio.Platform.X5.PlatformX5WebProxies.WorkingSetService;

@@ -21,6 +21,7 @@ using Lanvivio.Platform.X5.PlatformX5WebProxies.OrganizerService;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.PreferenceService;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.PublicationService;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService;
+using ilContext = Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService.ilContext;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.UserService;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.UtilityService;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService;

@@ -5,7 +5,6 @@ using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using System.Reflection;
 using System.Linq;
 using Lanvivio.Common.Utilities.ConfigurationUpdate;
-using Lanvivio.Common.Utilities.AssemblyVersion;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using Microsoft.Practices.EnterpriseLibrary.Logging.Configuration;
 using Lanvivio.Common.Utilities.LongPaths;

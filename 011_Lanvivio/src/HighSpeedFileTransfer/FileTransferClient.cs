@@ -7,7 +7,6 @@ using Aspera.Transfer;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Platform.SyncManager;
-using Lanvivio.Platform.PlatformArc;
 using Lanvivio.Communicator.ARC.SerializedClass;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Communicator.ARC;

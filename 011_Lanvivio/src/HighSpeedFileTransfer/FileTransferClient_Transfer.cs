@@ -1,6 +1,5 @@
 using System;
 using Aspera.Transfer;
-using Lanvivio.Platform.PlatformArc;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Communicator.ARC;
 

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 
 using System.Net;
-using Lanvivio.Utility.Common.Logging;
 namespace Lanvivio.InstallComponents.Auto_Updater
 {
     public class AutoUpdater

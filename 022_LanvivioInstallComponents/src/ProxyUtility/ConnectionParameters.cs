@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using System.IO;
-using Lanvivio.Utility.Common.Logging;
 namespace Lanvivio.InstallComponents.ProxyUtility
 {
     [Serializable]

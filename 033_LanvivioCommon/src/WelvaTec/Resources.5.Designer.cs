@@ -1,4 +1,4 @@
-namespace Lanvivio.Common.WelvaTec {
+namespace Lanvivio.Common.ILResources {
     internal partial class Resources {
         
         internal static string IL_CGL_112 {

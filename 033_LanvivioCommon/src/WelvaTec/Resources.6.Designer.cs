@@ -1,4 +1,4 @@
-namespace Lanvivio.Common.WelvaTec {
+namespace Lanvivio.Common.ILResources {
     using System;
     
     

@@ -1,4 +1,4 @@
-namespace Lanvivio.Common.WelvaTec {
+namespace Lanvivio.Common.ILResources {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>

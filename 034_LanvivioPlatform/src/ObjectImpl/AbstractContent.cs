@@ -6,14 +6,10 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.InterfaceImpl;
-using Lanvivio.Common.Protocol.Remoting.Interface;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
-using Lanvivio.Platform.DALImpl;
-using Lanvivio.Platform.InterfaceImpl;
 
 namespace Lanvivio.Platform.ObjectImpl
 {

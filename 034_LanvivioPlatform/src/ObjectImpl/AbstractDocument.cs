@@ -3,7 +3,6 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
-using Lanvivio.Common.Interface;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
@@ -12,7 +11,6 @@ using Lanvivio.Common.Utilities.LongPaths;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using Lanvivio.Common.Utilities.FileSystem;
 using Lanvivio.Common.BusinessObject.Interface;
 #endregion
 

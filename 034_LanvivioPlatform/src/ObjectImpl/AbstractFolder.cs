@@ -9,7 +9,6 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
-using Lanvivio.Common.Utilities.Logging.EventLog;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.ILResources;
 using System.Linq;

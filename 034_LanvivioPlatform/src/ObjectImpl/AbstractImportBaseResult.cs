@@ -2,7 +2,6 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.ILResources;
-using Lanvivio.Common.Logging;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
 using Lanvivio.Platform.ObjectImpl.Jobs;
 using System.Data;

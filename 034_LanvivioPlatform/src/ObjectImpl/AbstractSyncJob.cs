@@ -6,13 +6,11 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.PM;
-using Lanvivio.Common.ProtocolDescription;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities;
 using Ilc = Lanvivio.Common;
 using Lanvivio.Platform;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
-using Lanvivio.Platform.Internal;
 
 namespace Lanvivio.Platform.ObjectImpl
 {

@@ -2,17 +2,11 @@ using System;
 using System.Collections.Generic;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Platform.ObjectImpl.DataStructures;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.CustomFields;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.Message;
-using Lanvivio.Common.Utilities.Learning;
-using Lanvivio.Common.DTO.Request;
-using CommonRemoteAccess.PortletCommunicator;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.ILResources;
-using Lanvivio.Common.Communicator.Proxy;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
 using System.Text.RegularExpressions;
 

@@ -16,7 +16,6 @@ using Lanvivio.Common.Accessor.Interface;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 
-using Lanvivio.Common.ObjectManager;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.LongPaths;
 using Lanvivio.Common.Utilities.Exceptions;

@@ -7,26 +7,16 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.AttributeInfo;
-using Lanvivio.Common.Utilities.Diagnostics;
-using Lanvivio.Common.Utilities.ExportImportTable;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
-using Lanvivio.Common.BusinessObject.Interface.SignedUrl;
-using Lanvivio.Common.BusinessObject.WorkspaceProject;
-using Lanvivio.Common.BusinessObject.WorkspaceProject.AdvanceSearch;
-using Lanvivio.Common.Utilities.CustomFieldEnhancements;
-using Lanvivio.Common.NotificationLibrary;
 using Enum = System.Enum;
 using Lanvivio.Common.BusinessObject.Interface.AmendmentVoting;
 using Lanvivio.Platform.ObjectImpl.AmendmentVoting;
 using Lanvivio.Platform.ObjectImpl.Alerts;
-using Lanvivio.Platform.ObjectImpl.Communicator.SoapUtils;
 using Lanvivio.Common.BusinessObject.AmendmentVoting;
 using Lanvivio.Common.BusinessObject.AlertText;
-using Lanvivio.Platform.ObjectImpl.WhitePagesListManagement;
 #endregion
 namespace Lanvivio.Platform.ObjectImpl
 {

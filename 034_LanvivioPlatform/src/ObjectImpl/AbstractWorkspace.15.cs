@@ -5,69 +5,16 @@ using System.Runtime.Serialization.Formatters.Binary;
 
 using Lanvivio.Platform;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.PFExceptions;
-using Lanvivio.Platform.Structure;
-using Lanvivio.Platform.DataFilter;
-using Lanvivio.Common.IDataFile;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.DataStructures;
-using Lanvivio.Common.Interface;
 using Lanvivio.Common.BusinessObject.Action;
-using Lanvivio.Collections;
-using Lanvivio.Diagnosis;
-using Lanvivio.Common.BusinessObject.Action.Lightbox;
 using Lanvivio.Common.BusinessObject.Action.PM;
 using Lanvivio.Common.BusinessObject.Action.FileSplit;
-using Lanvivio.Common.BusinessObject.Interface.PM;
-using Lanvivio.Platform.ObjectImpl.BinderFolder;
-using Lanvivio.Common.BusinessObject.Interface.AVM;
 using Lanvivio.Common.BusinessObject.Action.LinkRemapping;
-using Lanvivio.Common.BusinessObject.Structure;
-using Lanvivio.Common.TransferHistorial.Interface;
-using Lanvivio.Platform.ServerLinkService;
-using Lanvivio.Common.BusinessObject.ActionResult;
-using Lanvivio.Common.BusinessObject.Action.BulkApproval;
-using Lanvivio.Platform.ObjectImpl.BulkApproval;
-using Lanvivio.Common.CommonClasses;
-using Lanvivio.Common.BusinessObject.Interface.BulkApproval;
 using Lanvivio.Common.BusinessObject.Action.CustomFields;
-using Lanvivio.Common.Submissions;
-using Lanvivio.Common.BusinessObject.Interface.DealReport;
-using Lanvivio.Common.BusinessObject.Action.CreateDealReportData;
-using Lanvivio.Common.Data.DataProcessing;
-using Lanvivio.Data.DataProcessing.DataSets;
-using PF_CopyPaste;
 using System.Collections.Concurrent;
-using Lanvivio.Common.BusinessObject.Action.AVMR;
-using Lanvivio.Common.BusinessObject.Interface.AVMR;
-using Lanvivio.Common.ClientServerLink;
-using Lanvivio.ExcelHelper;
-using Lanvivio.Common.BusinessObject.Action.Policy;
-using Lanvivio.Common.Security.Interface;
-using Lanvivio.Common.BusinessObject.Action.Audit;
-using Lanvivio.Common.Security.Structure;
-using Lanvivio.Common.BusinessObject.Action.VBO;
-using Lanvivio.Common.BusinessObject.Interface.VBO;
-using Lanvivio.Common.BusinessObject.Structure.VBO;
-using Lanvivio.Common.BusinessObject.Action.CF;
 
-using Lanvivio.Common.BusinessObject.Structure.DocumentConversion;
 
-using Lanvivio.Common.BusinessObject.Structure.PageConversion;
-using Lanvivio.Data.DataAccess.FileDataAccess;
-using Lanvivio.Common.BusinessObject.Structure.Watermark;
 
-using Lanvivio.Common.BusinessObject.Action.Splash;
-using Lanvivio.Common.BusinessObject.Structure.Splash;
-using Lanvivio.Common.BusinessObject.Action.Footer;
-using Lanvivio.Platform.Resources;
-using Lanvivio.Common.BusinessObject.ActionResult.DLR;
-using Lanvivio.Common.CommonClasses.DLR;
-using Lanvivio.Common.BusinessObject.Action.Search;
-using Gizmox.WebGUI.Common;
-using Lanvivio.Common.BusinessObject.Action.Share;
-using Lanvivio.Common.FileRepository.ActionResult;
-using Lanvivio.Multiforce;
 #endregion Using directives
 
 namespace Lanvivio.Platform.ObjectImpl

@@ -6,24 +6,7 @@ using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Common.BusinessObject.Action.PM;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
-using Lanvivio.Common.BusinessObject.Interface.Transaction;
-using Lanvivio.Common.BusinessObject.Type;
-using Lanvivio.Common.Exceptions;
-using Lanvivio.Common.GeoValidation;
-using Lanvivio.Common.Utility;
-using Lanvivio.Common.Utility.Enum;
-using Lanvivio.Common.Xml;
-using Lanvivio.Platform.BusinessRule.FlowChartType;
-using Lanvivio.Platform.BusinessRule.GeoValidation;
-using Lanvivio.Platform.GeoValidationConfig;
-using Lanvivio.Platform.ObjectAction;
-using Lanvivio.Platform.ObjectImpl.PM;
-using Lanvivio.Platform.Resources;
 using Object = Lanvivio.Common.Model.Object;
-using Lanvivio.Common.BusinessObject.Interface.ExcelIndexing;
-using Lanvivio.Common.Exceptions.BusinessExceptions;
-using Lanvivio.Common.Exceptions.BusinessExceptions.Implementation;
-using Lanvivio.Common.Exceptions.BusinessExceptions.Implementation.ReportWorkerNotifierException;
 
 
 namespace Lanvivio.Platform.ObjectImpl

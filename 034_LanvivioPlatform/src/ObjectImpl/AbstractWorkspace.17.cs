@@ -9,13 +9,8 @@ using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.Tags;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.Exception;
-using Lanvivio.Platform.ObjectImpl.BusinessProcessWizard;
 using Lanvivio.Platform.ObjectImpl.CustomFields;
-using Lanvivio.Platform.ObjectImpl.Infrastructure;
 using Lanvivio.Platform.ObjectImpl.Tags;
-using Lanvivio.Platform.BusinessLogic;
-using Lanvivio.Platform.ObjectImpl.Report;
 
 namespace Lanvivio.Platform.ObjectImpl
 {

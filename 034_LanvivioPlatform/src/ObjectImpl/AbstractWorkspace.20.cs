@@ -1,17 +1,12 @@
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Action;
-using Lanvivio.Common.BusinessObject.Action.Search;
 using Lanvivio.Common.BusinessObject.Action.FileSplit;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Logging;
 using System;
 using System.Collections.Generic;
-using Lanvivio.Common.Utilities.Language;
-using Lanvivio.Resources;
-using Lanvivio.Common.Utilities.Validations;
-using Lanvivio.Platform.Transaction;
 
 namespace Lanvivio.Platform.ObjectImpl
 {

@@ -3,24 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.Diagnostics.Exceptions;
 using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
-using Lanvivio.Common.BusinessObject.Interface.Events;
-using Lanvivio.Common.BusinessObject.Interface.IWorkspacePreProcessing;
 using Lanvivio.Common.BusinessObject.Action.PM;
 using Lanvivio.Platform.ObjectImpl.CustomFields;
-using Lanvivio.Platform.ObjectImpl.Events;
-using Lanvivio.Platform.ObjectImpl.Users;
-using Lanvivio.Platform.ObjectImpl.Imports;
-using Lanvivio.Platform.ObjectImpl.MediaManagement;
 using Lanvivio.Common;
-using ilog.jbcc;
-using OSGroupsManager;
-using Lanvivio.Platform.ObjectImpl.UserPreferences;
-using Lanvivio.Platform.ObjectImpl.Imports.ExcelDataSource;
-using Lanvivio.Platform.ObjectImpl.Imports.DataSource;
-using Lanvivio.Common.Diagnostics.Trace;
 
 namespace Lanvivio.Platform.ObjectImpl
 {

@@ -7,7 +7,6 @@ namespace Lanvivio.Platform.ObjectImpl
     using Common.BusinessObject;
     using Common.BusinessObject.Action;
     using Common.BusinessObject.AmendmentVoting;
-    using Common.BusinessObject.Constants;
     using Common.BusinessObject.Interface;
 
     public abstract partial class AbstractWorkspace : AbstractBusinessObject,IWorkspace

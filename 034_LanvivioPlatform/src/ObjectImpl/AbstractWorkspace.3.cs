@@ -11,12 +11,9 @@ namespace Lanvivio.Platform.ObjectImpl
 	using Lanvivio.Common.Protocol.Remoting.Proxy;
 	using Lanvivio.Common.Utilities;
 	using Lanvivio.Common.Utilities.Exceptions;
-	using Lanvivio.Common.Utilities.Log;
 	using Lanvivio.Common.Utilities.Logging;
-	using Lanvivio.Common.Utilities.Serialize;
 	using Lanvivio.Common.Utilities.WSFederation;
 
-	using Lanvivio.DotNetClient;
 
 	using Lanvivio.Platform.PersistenceHelper;
 	using Lanvivio.Platform.Preprocess;

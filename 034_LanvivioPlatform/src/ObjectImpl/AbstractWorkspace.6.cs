@@ -6,26 +6,14 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
-using Lanvivio.Common.BusinessObject.Interface.Presentation;
-using Lanvivio.Common.BusinessObject.Interface.SearchFacets;
 using Lanvivio.Common.ILResources;
-using Lanvivio.Common.RemotingObjects;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.CollectionUtils;
-using Lanvivio.Common.Utilities.Diagnostics;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.WSBException;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
 using Lanvivio.Common.Utilities.LongPaths;
-using Lanvivio.Common.Utilities.PdfNet;
 using Lanvivio.Platform.ObjectImpl.AmendmentVoting;
 using Lanvivio.Platform.ObjectImpl.CustomFields;
-using Lanvivio.Platform.ObjectImpl.Exceptions;
-using Lanvivio.Platform.ObjectImpl.Helper;
-using Lanvivio.Platform.ObjectImpl.Presentation;
-using Lanvivio.Platform.ObjectImpl.Presentation.Guests;
-using Lanvivio.Platform.ObjectImpl.Synchronization;
-using Lanvivio.Platform.ObjectImpl.WorkspaceUploadDownload;
 
 namespace Lanvivio.Platform.ObjectImpl
 {

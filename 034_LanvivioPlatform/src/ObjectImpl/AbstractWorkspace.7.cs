@@ -7,12 +7,10 @@ using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.DataSource;
-using Lanvivio.Platform.IFaceImpl;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.UserManagement;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Platform.ObjectImpl.DataSource;
-using Lanvivio.Platform.ObjectImpl.DataSource.Import.ExcelExportImport;
 
 
 namespace Lanvivio.Platform.ObjectImpl

@@ -9,8 +9,6 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.CustomFields;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
-using Lanvivio.Common.Package;
-using Lanvivio.Common.SystemCallObject;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.WSBException.CustomException;

@@ -7,14 +7,12 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Platform.ObjectImpl.BusinessProcesses;
-using Lanvivio.Platform.ObjectImpl.DocumentRevision;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 using System.Diagnostics;
 using System.Linq.Expressions;
-using Lanvivio.Common.BusinessObject.Interface.DataDictionary;
 using Lanvivio.Common.BusinessObject.Interface.WorkspaceClonnig;
 using Lanvivio.Platform.ObjectImpl.WorkspaceClone;
 

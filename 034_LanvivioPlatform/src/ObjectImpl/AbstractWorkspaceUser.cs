@@ -12,8 +12,6 @@ using Lanvivio.Common.Protocol.Remoting.Proxy;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
-using Lanvivio.Common.Utilities.Security;
-using Lanvivio.Common.Utilities.Strings;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common;
 

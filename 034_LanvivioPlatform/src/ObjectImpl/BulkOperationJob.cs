@@ -12,7 +12,6 @@ using Lanvivio.Common.Utilities.LongPaths;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using Microsoft.Win32;
-using Lanvivio.Common.Utilities.FileHandler;
 using LongPathWindowsFile = Lanvivio.Common.Utilities.LongPaths;
 
 namespace Lanvivio.Platform.ObjectImpl

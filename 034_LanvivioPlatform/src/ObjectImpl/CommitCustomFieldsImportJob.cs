@@ -1,8 +1,6 @@
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.Diagnostics.Util;
 using Lanvivio.Common.ILResources;
-using Lanvivio.Common.Logging;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Platform.ObjectImpl.Jobs;
 using System;

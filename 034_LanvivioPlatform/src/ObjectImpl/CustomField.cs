@@ -16,7 +16,6 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Common.Utilities.Exceptions;
 using System.Security;
-using Lanvivio.Platform.Utilities;
 
 namespace Lanvivio.Platform.ObjectImpl
 {

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using Lanvivio.Common.ObjectInterface;
 using Lanvivio.Common;
 using System.Runtime.Serialization;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Platform.ObjectImpl.CustomFields;
-using Lanvivio.Common.Resources;
 using Lanvivio.Common.Action;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
 using Lanvivio.Common.Protocol.Remoting.Proxy.CustomFields;

@@ -1,9 +1,7 @@
 using Lanvivio.Common;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.ObjectImpl;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.NetExtensions.Caching;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.BusinessObject.Action;
 using System;

@@ -12,7 +12,6 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
-using Lanvivio.Common.Resources.PlatformFramework;
 using System.Text.RegularExpressions;
 using File = Lanvivio.Common.Utilities.LongPaths.File;
 using Path = Lanvivio.Common.Utilities.LongPaths.Path;

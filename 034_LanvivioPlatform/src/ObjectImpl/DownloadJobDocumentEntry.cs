@@ -6,9 +6,6 @@ using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
 using Lanvivio.Platform;
 using Lanvivio.Common.ILResources;
-using Lanvivio.Common.Utilities.DownloadManager;
-using Lanvivio.Common.Util;
-using Lanvivio.Common.Controls;
 
 namespace Lanvivio.Platform.ObjectImpl
 {

@@ -3,16 +3,10 @@ using System.Collections.Generic;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.ChangeReconciliation;
 using Lanvivio.Common.Protocol;
 using Lanvivio.Common.Protocol.Remoting;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
-using Lanvivio.Common.Utilities.Cookies;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.Logger;
-using Lanvivio.Common.Utilities.WSBA.Aspect.Logging;
-using Lanvivio.Common.Utilities.WSBA.Aspect.TransactionLogging;
-using Lanvivio.Common.WSBAPI.Wrapper.Api;
 using Lanvivio.Platform;
 using Lanvivio.Common.BusinessObject.Action;
 

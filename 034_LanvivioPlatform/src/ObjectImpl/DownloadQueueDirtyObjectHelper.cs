@@ -2,13 +2,8 @@ using System;
 using System.Collections.Generic;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Action;
-using Lanvivio.Common.BusinessObject.Action.Event;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Request;
-using Lanvivio.Common.ChangeReconciliation;
-using Lanvivio.Common.Utilities.Logger;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Util;
 
 namespace Lanvivio.Platform.ObjectImpl
 {

@@ -4,10 +4,6 @@ using System.Text;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Id.Index;
-using Lanvivio.Common.BusinessObject.Id.Path;
-using Lanvivio.Common.BusinessObject.FormElement;
-using Lanvivio.Common.RemoteObject.DataXMLFormatter;
 using System.Management;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Utilities.Exceptions;
@@ -16,7 +12,6 @@ using DirectoryInfo = Lanvivio.Common.Utilities.LongPaths.DirectoryInfo;
 using FileInfo = Lanvivio.Common.Utilities.LongPaths.FileInfo;
 using Directory = Lanvivio.Common.Utilities.LongPaths.Directory;
 using File = Lanvivio.Common.Utilities.LongPaths.File;
-using Lanvivio.Common.Utilities.File;
 
 namespace Lanvivio.Platform.ObjectImpl
 {

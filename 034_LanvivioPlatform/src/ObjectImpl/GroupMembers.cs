@@ -8,7 +8,6 @@ namespace Lanvivio.Platform.ObjectImpl
     using Lanvivio.Common;
     using Lanvivio.Common.Protocol.Remoting.Proxy;
     using Lanvivio.Common.Utilities;
-    using Lanvivio.Common.Utilities.ServerTime;
     using Lanvivio.Common.Utilities.Exceptions;
 	
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Audit;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Platform.ObjectImpl.Jobs;
 

@@ -5,7 +5,6 @@ using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.BusinessObject.Action;
-using Lanvivio.Platform.ObjectImpl.Workspaces;
 
 
 using System.Runtime.Serialization;

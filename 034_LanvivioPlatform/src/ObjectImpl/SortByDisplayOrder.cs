@@ -1,5 +1,4 @@
 using System;
-using Lanvivio.Common.CustomFields;
 using Lanvivio.Common;
 using System.Collections.Generic;
 using Lanvivio.Platform.ObjectImpl.CustomFields;

@@ -4,12 +4,10 @@ using System;
 
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Action;
-using Lanvivio.Common.Protocol.Remoting.Atom.Atoms;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.BusinessObject.Interface;
 
-using Lanvivio.Platform.ObjectImpl.Interface;
 
 #endregion
 

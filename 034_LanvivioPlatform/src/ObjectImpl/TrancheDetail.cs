@@ -11,8 +11,6 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
 using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Common;
-using Lanvivio.Common.Utilities.Helpers;
-using Lanvivio.Common.BusinessObject.CollabDeal;
 
 
 namespace Lanvivio.Platform.ObjectImpl

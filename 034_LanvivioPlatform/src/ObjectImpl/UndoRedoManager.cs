@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Action;
-using Lanvivio.Common.BusinessObject.Vcfs;
 using Lanvivio.Common.Protocol;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
 using Lanvivio.Common.Utilities;

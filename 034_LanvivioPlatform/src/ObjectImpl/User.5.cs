@@ -1,7 +1,6 @@
 #pragma warning disable 1591
 
 #region Using Directives
-using Lanvivio.Platform.API;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,8 +15,6 @@ using Lanvivio.Common.BusinessObject.Courier;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.Json.Serialization;
-using Lanvivio.Common.Analytics;
 using Lanvivio.Platform.ObjectImpl.Jobs;
 using Lanvivio.Common.BusinessObject.Action;
 #endregion

@@ -6,25 +6,13 @@ using System.Collections.Generic;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Diagnostics;
-using Lanvivio.Common.Utilities.Validations;
-using Lanvivio.Common.Interface;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.Diagnostics;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.Trace;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
 using Lanvivio.Platform.ObjectImpl.Jobs;
-using Lanvivio.Platform.Interface;
-using Lanvivio.Platform.IL7Prompt;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
-using Lanvivio.Platform.Interface.Category;
 using Lanvivio.Common.ILResources;
 using System.Linq;
-using Lanvivio.Common.BusinessObject.Interface.eSign;
-using Lanvivio.Common.BusinessObject.Interface.Notifications;
-using Lanvivio.Common.BusinessObject.Interface.UserSettings;
-using Lanvivio.Common.BusinessObject.Interface.UserSettings.Configurations;
 
 #endregion
 

@@ -11,8 +11,6 @@ using System.Security.Principal;
 using System.Threading;
 
 using Lanvivio.Common;
-using Lanvivio.Platform.Data;
-using Lanvivio.Platform.StaticFactory;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
@@ -22,9 +20,7 @@ using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 
-using Platform.Common.Data.DB;
 using System.Data.SqlClient;
-using Lanvivio.Platform.Utilities;
 using System.Linq;
 
 namespace Lanvivio.Platform.ObjectImpl

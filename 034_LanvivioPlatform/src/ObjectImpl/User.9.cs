@@ -8,47 +8,14 @@ using System.Security.Cryptography.X509Certificates;
 using System.Security.Policy;
 using System.Threading;
 
-using Lanvivio.Business.Service;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Action;
-using Lanvivio.Common.BusinessObject.Action.Courier;
 using Lanvivio.Common.BusinessObject.Action.FileSplit;
-using Lanvivio.Common.BusinessObject.ErrorHolder;
-using Lanvivio.Common.BusinessObject.Events;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Interface.Conversion;
-using Lanvivio.Common.BusinessObject.Interface.Exchange;
-using Lanvivio.Common.BusinessObject.License;
-using Lanvivio.Common.BusinessObject.Log;
 using Lanvivio.Common.BusinessObject.PM;
-using Lanvivio.Common.BusinessObject.SyncJobProxy;
-using Lanvivio.Common.BusinessObject.Tracking;
-using Lanvivio.Common.BusinessObject.Transfer;
-using Lanvivio.Common.BusinessObject.UserOption;
-using Lanvivio.Common.BusinessObject.Validation;
-using Lanvivio.Common.BusinessObject.Workflow;
-using Lanvivio.Common.BusinessObjects;
-using Lanvivio.Common.HelperUtility;
-using Lanvivio.Common.Interface;
-using Lanvivio.Common.Permission;
-using Lanvivio.Common.Properties;
-using Lanvivio.Common.Remoting.Client;
-using Lanvivio.Common.Remoting.Request;
-using Lanvivio.Common.Remoting.Response;
-using Lanvivio.Common.Search;
-using Lanvivio.Common.ServerConfiguration;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.CacheMaintenance;
-using Lanvivio.Common.Utilities.Cryptography;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.Logger;
-using Lanvivio.Common.Utilities.Notifications;
-using Lanvivio.Platform.ModelImpl;
-using Lanvivio.Platform.ObjectImpl.OfflineSync;
-using Lanvivio.Platform.ObjectImpl.Transfer;
-using Lanvivio.Platform.ObjectImpl.Util;
-using Lanvivio.Platform.ObjectImpl.Workspace;
 
 namespace Lanvivio.Platform.ObjectImpl
 {

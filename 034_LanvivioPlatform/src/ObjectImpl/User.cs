@@ -13,7 +13,6 @@ using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.DataSource;
-using Lanvivio.Platform.ParsingImpl;
 using System.Text.RegularExpressions;
 using System.Net.NetworkInformation;
 using WshShellClass = IWshRuntimeLibrary.WshShellClass;
@@ -31,9 +30,6 @@ using FileSystemInfo = System.IO.FileSystemInfo;
 using DirectoryInfo = Lanvivio.Common.Utilities.LongPaths.DirectoryInfo;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
 using Microsoft.VisualBasic;
-using Lanvivio.Common.Utilities.Dms;
-using ExcelHelperProject;
-using Lanvivio.Common.WebServiceHelper;
 using System.Runtime.Remoting;
 
 namespace Lanvivio.Platform.ObjectImpl

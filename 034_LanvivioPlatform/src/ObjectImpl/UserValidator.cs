@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Business.Service;
-using Lanvivio.Common.BusinessObject.Validation;
 
 namespace Lanvivio.Platform.ObjectImpl
 {

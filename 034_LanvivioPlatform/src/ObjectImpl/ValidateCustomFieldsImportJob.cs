@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.Interface;
-using Lanvivio.Common.ObjectImpl;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform.ObjectImpl.Jobs;

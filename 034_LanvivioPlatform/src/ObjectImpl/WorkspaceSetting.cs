@@ -4,25 +4,17 @@ using System.Text;
 using System.Xml.Serialization;
 using System.Data;
 
-using Lanvivio.Data.Handler;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Action;
-using Lanvivio.Platform.ObjectImpl.Workspaces;
-using Lanvivio.Common.Exceptions;
 using Lanvivio.Common.Utilities;
 
 using Lanvivio.Common;
-using Lanvivio.Common.Author;
 
 using Lanvivio.Common.Protocol;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
-using Lanvivio.Common.Constants;
 using Microsoft.VisualBasic;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.ILResources;
-using Lanvivio.PDFHandler;
-using Lanvivio.Common.ILResources.Culture;
 using System.Linq;
 
 namespace Lanvivio.Platform.ObjectImpl

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
-using Lanvivio.Common.Protocol.Remoting.Atom.Atoms;
 
-using Lanvivio.Platform.ObjectImpl.Interface;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.BusinessObject;

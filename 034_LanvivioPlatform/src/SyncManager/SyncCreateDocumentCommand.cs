@@ -3,9 +3,7 @@ namespace Lanvivio.Platform.SyncManager
     using System;
     using Lanvivio.Common;
     using Lanvivio.Common.BusinessObject.Interface;
-    using Lanvivio.Common.Trace;
     using Lanvivio.Platform.ObjectImpl;
-    using Lanvivio.Platform.Utility;
 
     /// <summary>
     /// Creates the Document.

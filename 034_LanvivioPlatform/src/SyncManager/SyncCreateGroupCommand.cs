@@ -3,7 +3,6 @@ namespace Lanvivio.Platform.SyncManager
     using System;
     using Lanvivio.Common;
     using Lanvivio.Common.BusinessObject.Interface;
-    using Lanvivio.Common.Trace;
     using Lanvivio.Platform.ObjectImpl;
 
     /// <summary>

@@ -2,11 +2,8 @@ using Lanvivio.Common;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
-using Lanvivio.Platform.Context;
 using Lanvivio.Platform.ObjectImpl; 
 using Lanvivio.Platform.PersistenceHelper;
-using Lanvivio.Platform.SettingsManager;
-using Lanvivio.Platform.Util.Synchronization;
 using System;
 using System.Collections.Generic;
 

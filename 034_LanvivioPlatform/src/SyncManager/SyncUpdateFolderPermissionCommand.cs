@@ -3,7 +3,6 @@ using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Platform.Util.Synchronization;
 using System;
 
 namespace Lanvivio.Platform.SyncManager

@@ -3,7 +3,6 @@ using System;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Common.Conversion;
 
 namespace Lanvivio.Platform.SyncManager
 {

@@ -368,7 +368,7 @@ namespace Lanvivio.AutoUpdate.AutoUpdater
 			FileStream file = null;
 			StreamWriter stream = null;
 			string wsbConfigFileName = Path.Combine(_installationPath, "Config");
-			wsbConfigFileName = Path.Combine(wsbConfigFileName, "WSB.Config");
+			wsbConfigFileName = Path.Combine(wsbConfigFileName, "WSB.config");
             LogToFile("wsbConfigFileName: " + wsbConfigFileName);
             Application.DoEvents();
 			//calculate file CRC
@@ -1390,7 +1390,7 @@ namespace Lanvivio.AutoUpdate.AutoUpdater
             //start transfer of configuration files from source to target for further use.
 			//Copy WSB.Config from the installation directory
 			string wsbConfigFilePath = Path.Combine(source, "Config");
-			wsbConfigFilePath = Path.Combine(wsbConfigFilePath, "WSB.Config");
+			wsbConfigFilePath = Path.Combine(wsbConfigFilePath, "WSB.config");
 			if (File.Exists(wsbConfigFilePath))
 			{
 				// The backup is saved as a flat file in the patcher folder, overwriting any
@@ -1516,7 +1516,7 @@ namespace Lanvivio.AutoUpdate.AutoUpdater
             string bakupPathForWSB = Path.Combine(backupPath, "WSB.Config");
 
             string targetPathForWSB = Path.Combine(_installationPath, "Config");
-            targetPathForWSB = Path.Combine(targetPathForWSB, "WSB.Config");
+            targetPathForWSB = Path.Combine(targetPathForWSB, "WSB.config");
 
             // The increment file is looked for in the backup folder, next to the saved WSB.Config.
             string wsbIncrementPath = Path.Combine(backupPath, "WSBIncrement.Config");

@@ -1,7 +1,6 @@
 using System;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
-using Lanvivio.Common.Protocol.Remoting.Services;
 using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Common.BusinessObject;
 using System.Collections.Generic;

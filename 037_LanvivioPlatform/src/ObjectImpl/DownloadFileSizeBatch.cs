@@ -1,14 +1,6 @@
 using System.IO;
 using System.Web.Script.Serialization;
 using Lanvivio.Common;
-using Lanvivio.Lib;
-using Lanvivio.Common.Exceptions;
-using Lanvivio.Platform.EventLog;
-using Lanvivio.Platform.Delegates;
-using Lanvivio.Platform.Common;
-using Lanvivio.BusinessObject;
-using DZ.Services;
-using Lanvivio.Platform.SnCService;
 
 namespace Lanvivio.Platform.ObjectImpl
 {

@@ -1,5 +1,4 @@
 using System;
-using Lanvivio.Common.Exceptions;
 using System.Web;
 using System.Threading;
 using Lanvivio.Platform.ObjectImpl;

@@ -7,7 +7,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.AttachmentService
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace = "java:com.lanvivio.webservices.data")]
-    public partial class APIWorkspaceData : APIWorkspacePartial
+    public partial class APIWorkspaceData : SessionService.APIWorkspacePartial
     {
 
         private bool dRMEnabledField;
@@ -68,7 +68,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.AttachmentService
 
         private bool indexingEnabledField;
 
-        private APIIndustryCodeData industryCodeDataField;
+        private SessionService.APIIndustryCodeData industryCodeDataField;
 
         private string industryCodeValueField;
 
@@ -136,9 +136,9 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.AttachmentService
 
         private bool taskAutoFlagEnabledField;
 
-        private APIWatermarkOptionData watermarkOptionDataField;
+        private SessionService.APIWatermarkOptionData watermarkOptionDataField;
 
-        private APIWorkspaceStatData workspaceStatDataField;
+        private SessionService.APIWorkspaceStatData workspaceStatDataField;
 
         public bool DRMEnabled
         {
@@ -497,7 +497,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.AttachmentService
         }
 
         [System.Xml.Serialization.SoapElementAttribute(IsNullable = true)]
-        public APIIndustryCodeData industryCodeData
+        public SessionService.APIIndustryCodeData industryCodeData
         {
             get
             {
@@ -913,7 +913,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.AttachmentService
         }
 
         [System.Xml.Serialization.SoapElementAttribute(IsNullable = true)]
-        public APIWatermarkOptionData watermarkOptionData
+        public SessionService.APIWatermarkOptionData watermarkOptionData
         {
             get
             {
@@ -926,7 +926,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.AttachmentService
         }
 
         [System.Xml.Serialization.SoapElementAttribute(IsNullable = true)]
-        public APIWorkspaceStatData workspaceStatData
+        public SessionService.APIWorkspaceStatData workspaceStatData
         {
             get
             {
@@ -945,7 +945,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.AttachmentService
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace = "java:com.lanvivio.webservices.data")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIUserData))]
-    public partial class APIUserPartial : ResourceData
+    public partial class APIUserPartial : SessionService.ResourceData
     {
 
         private string emailField;
@@ -1032,10 +1032,10 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.AttachmentService
     public partial class APIUserData : APIUserPartial
     {
 
-        private APIAddressData addressField;
+        private PublicationService.APIAddressData addressField;
 
         [System.Xml.Serialization.SoapElementAttribute(IsNullable = true)]
-        public APIAddressData address
+        public PublicationService.APIAddressData address
         {
             get
             {
@@ -1053,7 +1053,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.AttachmentService
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace = "java:com.lanvivio.webservices.data")]
-    public partial class APIRolePartial : ResourceData
+    public partial class APIRolePartial : SessionService.ResourceData
     {
 
         private string nameField;
@@ -1078,7 +1078,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.AttachmentService
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace = "java:com.lanvivio.webservices.data")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIResponseData))]
-    public partial class APIResponsePartial : ResourceData
+    public partial class APIResponsePartial : SessionService.ResourceData
     {
 
         private string commentURIField;
@@ -1202,7 +1202,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.AttachmentService
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace = "java:com.lanvivio.webservices.data")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIAttachmentData))]
-    public partial class APIAttachmentPartial : ResourceData
+    public partial class APIAttachmentPartial : SessionService.ResourceData
     {
 
         private long fileSizeField;
@@ -1310,7 +1310,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.AttachmentService
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace = "java:com.lanvivio.webservices.data")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIFormData))]
-    public partial class APIFormPartial : ResourceData
+    public partial class APIFormPartial : SessionService.ResourceData
     {
 
         private string formTypeURIField;

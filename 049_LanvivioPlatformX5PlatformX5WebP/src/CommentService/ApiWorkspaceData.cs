@@ -66,7 +66,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.CommentService {
         
         private bool indexingEnabledField;
         
-        private APIIndustryCodeData industryCodeDataField;
+        private SessionService.APIIndustryCodeData industryCodeDataField;
         
         private string industryCodeValueField;
         
@@ -134,9 +134,9 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.CommentService {
         
         private bool taskAutoFlagEnabledField;
         
-        private APIWatermarkOptionData watermarkOptionDataField;
+        private SessionService.APIWatermarkOptionData watermarkOptionDataField;
         
-        private APIWorkspaceStatData workspaceStatDataField;
+        private SessionService.APIWorkspaceStatData workspaceStatDataField;
         
         public bool DRMEnabled {
             get {
@@ -408,7 +408,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.CommentService {
         }
         
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public APIIndustryCodeData industryCodeData {
+        public SessionService.APIIndustryCodeData industryCodeData {
             get {
                 return this.industryCodeDataField;
             }
@@ -722,7 +722,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.CommentService {
         }
         
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public APIWatermarkOptionData watermarkOptionData {
+        public SessionService.APIWatermarkOptionData watermarkOptionData {
             get {
                 return this.watermarkOptionDataField;
             }
@@ -732,7 +732,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.CommentService {
         }
         
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public APIWorkspaceStatData workspaceStatData {
+        public SessionService.APIWorkspaceStatData workspaceStatData {
             get {
                 return this.workspaceStatDataField;
             }

@@ -72,7 +72,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.CommentService {
         }
         
         [System.Serializable]
-        [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIFormData))]
+        [System.Xml.Serialization.SoapIncludeAttribute(typeof(SessionService.APIFormData))]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
         [System.Diagnostics.DebuggerStepThroughAttribute]
         [System.ComponentModel.DesignerCategoryAttribute("code")]

@@ -12,34 +12,34 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.CommentService {
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIRolePartial))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIResponsePartial))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIResponseData))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIResourceSearchResultPartial))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIPublicationPartial))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIPublicationData))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIUserPartial))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIUserData))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIUserProfileData))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIGroupPartial))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIGroupData))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIDepartmentPartial))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIDepartmentData))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIFormTypePartial))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIFolderPartial))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIFolderData))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(SessionService.APIResourceSearchResultPartial))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(SessionService.APIPublicationPartial))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(SessionService.APIPublicationData))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(WorkspaceService.APIUserPartial))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(WorkspaceService.APIUserData))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(WorkspaceService.APIUserProfileData))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(UserService.APIGroupPartial))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(UserService.APIGroupData))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(UserService.APIDepartmentPartial))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(UserService.APIDepartmentData))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(UserService.APIFormTypePartial))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(UserService.APIFolderPartial))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(UserService.APIFolderData))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIFormPartial))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIFormData))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APICommentPartial))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APICommentData))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIBusinessGroupPartial))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIBusinessGroupData))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(SessionService.APIFormData))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(UserService.APICommentPartial))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(UserService.APICommentData))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(UserService.APIBusinessGroupPartial))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(UserService.APIBusinessGroupData))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIAttachmentPartial))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIAttachmentData))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIArchivedPublicationPartial))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIAnnotationData))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(UserService.APIArchivedPublicationPartial))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(UserService.APIAnnotationData))]
     public partial class ResourceData {
         
         private string uRIField;
         
-        private NameValueNode[] infoField;
+        private SessionService.NameValueNode[] infoField;
         
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
         public string URI {
@@ -52,7 +52,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.CommentService {
         }
         
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public NameValueNode[] info {
+        public SessionService.NameValueNode[] info {
             get {
                 return this.infoField;
             }

@@ -70,7 +70,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.GroupService {
         
         private bool indexingEnabledField;
         
-        private APIIndustryCodeData industryCodeDataField;
+        private SessionService.APIIndustryCodeData industryCodeDataField;
         
         private string industryCodeValueField;
         
@@ -138,9 +138,9 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.GroupService {
         
         private bool taskAutoFlagEnabledField;
         
-        private APIWatermarkOptionData watermarkOptionDataField;
+        private SessionService.APIWatermarkOptionData watermarkOptionDataField;
         
-        private APIWorkspaceStatData workspaceStatDataField;
+        private SessionService.APIWorkspaceStatData workspaceStatDataField;
         
         /// <remarks/>
         public bool DRMEnabled {
@@ -442,7 +442,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.GroupService {
         
         /// <remarks/>
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public APIIndustryCodeData industryCodeData {
+        public SessionService.APIIndustryCodeData industryCodeData {
             get {
                 return this.industryCodeDataField;
             }
@@ -790,7 +790,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.GroupService {
         
         /// <remarks/>
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public APIWatermarkOptionData watermarkOptionData {
+        public SessionService.APIWatermarkOptionData watermarkOptionData {
             get {
                 return this.watermarkOptionDataField;
             }
@@ -801,7 +801,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.GroupService {
         
         /// <remarks/>
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public APIWorkspaceStatData workspaceStatData {
+        public SessionService.APIWorkspaceStatData workspaceStatData {
             get {
                 return this.workspaceStatDataField;
             }
@@ -961,11 +961,11 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.GroupService {
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="java:com.lanvivio.webservices.data")]
     public class APIResponseData : APIResponsePartial {
         
-        private APIAttachmentPartial[] attachmentsField;
+        private SessionService.APIAttachmentPartial[] attachmentsField;
         
         private string bodyTextField;
         
-        private APIFormPartial formField;
+        private SessionService.APIFormPartial formField;
         
         private string postedByURIField;
         
@@ -975,7 +975,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.GroupService {
         
         /// <remarks/>
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public APIAttachmentPartial[] attachments {
+        public SessionService.APIAttachmentPartial[] attachments {
             get {
                 return this.attachmentsField;
             }
@@ -997,7 +997,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.GroupService {
         
         /// <remarks/>
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public APIFormPartial form {
+        public SessionService.APIFormPartial form {
             get {
                 return this.formField;
             }

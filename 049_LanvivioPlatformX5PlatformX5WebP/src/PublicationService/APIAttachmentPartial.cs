@@ -2,7 +2,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.PublicationService {
     using System.Xml.Serialization;
     
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIAttachmentData))]
+    [System.Xml.Serialization.SoapIncludeAttribute(typeof(SessionService.APIAttachmentData))]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]

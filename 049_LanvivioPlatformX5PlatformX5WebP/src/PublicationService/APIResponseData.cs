@@ -13,7 +13,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.PublicationService {
         
         private string bodyTextField;
         
-        private APIFormPartial formField;
+        private SessionService.APIFormPartial formField;
         
         private string postedByURIField;
         
@@ -42,7 +42,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.PublicationService {
         }
         
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public APIFormPartial form {
+        public SessionService.APIFormPartial form {
             get {
                 return this.formField;
             }

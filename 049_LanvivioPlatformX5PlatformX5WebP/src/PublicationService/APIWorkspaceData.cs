@@ -134,9 +134,9 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.PublicationService {
         
         private bool taskAutoFlagEnabledField;
         
-        private APIWatermarkOptionData watermarkOptionDataField;
+        private SessionService.APIWatermarkOptionData watermarkOptionDataField;
         
-        private APIWorkspaceStatData workspaceStatDataField;
+        private SessionService.APIWorkspaceStatData workspaceStatDataField;
         
         public bool DRMEnabled {
             get {
@@ -722,7 +722,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.PublicationService {
         }
         
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public APIWatermarkOptionData watermarkOptionData {
+        public SessionService.APIWatermarkOptionData watermarkOptionData {
             get {
                 return this.watermarkOptionDataField;
             }
@@ -732,7 +732,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.PublicationService {
         }
         
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public APIWorkspaceStatData workspaceStatData {
+        public SessionService.APIWorkspaceStatData workspaceStatData {
             get {
                 return this.workspaceStatDataField;
             }

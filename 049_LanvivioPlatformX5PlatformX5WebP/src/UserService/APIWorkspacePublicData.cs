@@ -10,7 +10,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
     [System.Serializable()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class APIWorkspacePublicData : APIWorkspacePartial {
+    public partial class APIWorkspacePublicData : SessionService.APIWorkspacePartial {
         
         private bool dRMEnabledField;
         

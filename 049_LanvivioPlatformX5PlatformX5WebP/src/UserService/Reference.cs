@@ -5,7 +5,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="java:com.lanvivio.webservices.data")]
-    public partial class APIWorkspaceData : APIWorkspacePartial {
+    public partial class APIWorkspaceData : SessionService.APIWorkspacePartial {
         
         private bool dRMEnabledField;
         
@@ -65,7 +65,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
         
         private bool indexingEnabledField;
         
-        private APIIndustryCodeData industryCodeDataField;
+        private SessionService.APIIndustryCodeData industryCodeDataField;
         
         private string industryCodeValueField;
         
@@ -133,9 +133,9 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
         
         private bool taskAutoFlagEnabledField;
         
-        private APIWatermarkOptionData watermarkOptionDataField;
+        private SessionService.APIWatermarkOptionData watermarkOptionDataField;
         
-        private APIWorkspaceStatData workspaceStatDataField;
+        private SessionService.APIWorkspaceStatData workspaceStatDataField;
         
         /// <remarks/>
         public bool DRMEnabled {
@@ -437,7 +437,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
         
         /// <remarks/>
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public APIIndustryCodeData industryCodeData {
+        public SessionService.APIIndustryCodeData industryCodeData {
             get {
                 return this.industryCodeDataField;
             }
@@ -785,7 +785,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
         
         /// <remarks/>
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public APIWatermarkOptionData watermarkOptionData {
+        public SessionService.APIWatermarkOptionData watermarkOptionData {
             get {
                 return this.watermarkOptionDataField;
             }
@@ -796,7 +796,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
         
         /// <remarks/>
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public APIWorkspaceStatData workspaceStatData {
+        public SessionService.APIWorkspaceStatData workspaceStatData {
             get {
                 return this.workspaceStatDataField;
             }
@@ -812,7 +812,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="java:com.lanvivio.webservices.data")]
-    public partial class APIRolePartial : ResourceData {
+    public partial class APIRolePartial : SessionService.ResourceData {
         
         private string nameField;
         
@@ -835,7 +835,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="java:com.lanvivio.webservices.data")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIResponseData))]
-    public partial class APIResponsePartial : ResourceData {
+    public partial class APIResponsePartial : SessionService.ResourceData {
         
         private string commentURIField;
         
@@ -945,7 +945,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="java:com.lanvivio.webservices.data")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIAttachmentData))]
-    public partial class APIAttachmentPartial : ResourceData {
+    public partial class APIAttachmentPartial : SessionService.ResourceData {
         
         private long fileSizeField;
         
@@ -1041,7 +1041,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="java:com.lanvivio.webservices.data")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIFormData))]
-    public partial class APIFormPartial : ResourceData {
+    public partial class APIFormPartial : SessionService.ResourceData {
         
         private string formTypeURIField;
         
@@ -1085,7 +1085,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="java:com.lanvivio.webservices.data")]
-    public partial class APIResourceSearchResultPartial : ResourceData {
+    public partial class APIResourceSearchResultPartial : SessionService.ResourceData {
         
         private string nameField;
         
@@ -1121,7 +1121,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="java:com.lanvivio.webservices.data")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIPublicationData))]
-    public partial class APIPublicationPartial : ResourceData {
+    public partial class APIPublicationPartial : SessionService.ResourceData {
         
         private long dRMProfileIdField;
         

@@ -15,7 +15,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
     [System.Diagnostics.DebuggerStepThrough]
     [System.ComponentModel.DesignerCategory("code")]
     [System.Xml.Serialization.SoapType(Namespace = "java:com.lanvivio.webservices.data")]
-    public class APIGroupPartial : ResourceData {
+    public class APIGroupPartial : SessionService.ResourceData {
         #region Fields
         private string fTSField;
         private string groupTypeField;
@@ -69,11 +69,11 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
     public class APIGroupData : APIGroupPartial {
         #region Fields
         private string createdByURIField;
-        private APIUserPartial createdByUserDataField;
+        private WorkspaceService.APIUserPartial createdByUserDataField;
         private System.Nullable<System.DateTime> createdDateField;
         private string descriptionField;
         private string modifiedByURIField;
-        private APIUserPartial modifiedByUserDataField;
+        private WorkspaceService.APIUserPartial modifiedByUserDataField;
         private System.Nullable<System.DateTime> modifiedDateField;
         private string statusField;
         #endregion
@@ -87,7 +87,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
         }
         
         [System.Xml.Serialization.SoapElement(IsNullable = true)]
-        public APIUserPartial createdByUserData
+        public WorkspaceService.APIUserPartial createdByUserData
         {
             get { return this.createdByUserDataField; }
             set { this.createdByUserDataField = value; }
@@ -115,7 +115,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
         }
         
         [System.Xml.Serialization.SoapElement(IsNullable = true)]
-        public APIUserPartial modifiedByUserData
+        public WorkspaceService.APIUserPartial modifiedByUserData
         {
             get { return this.modifiedByUserDataField; }
             set { this.modifiedByUserDataField = value; }
@@ -187,7 +187,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
     [System.Diagnostics.DebuggerStepThrough]
     [System.ComponentModel.DesignerCategory("code")]
     [System.Xml.Serialization.SoapType(Namespace = "java:com.lanvivio.webservices.data")]
-    public class APIFormTypePartial : ResourceData {
+    public class APIFormTypePartial : SessionService.ResourceData {
         #region Fields
         private string typeNameField;
         #endregion
@@ -208,7 +208,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
     [System.Diagnostics.DebuggerStepThrough]
     [System.ComponentModel.DesignerCategory("code")]
     [System.Xml.Serialization.SoapType(Namespace = "java:com.lanvivio.webservices.data")]
-    public class APIFolderPartial : ResourceData {
+    public class APIFolderPartial : SessionService.ResourceData {
         #region Fields
         private string createdUserURIField;
         private string folderAbsoluteNameField;
@@ -324,7 +324,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
     [System.Diagnostics.DebuggerStepThrough]
     [System.ComponentModel.DesignerCategory("code")]
     [System.Xml.Serialization.SoapType(Namespace = "java:com.lanvivio.webservices.data")]
-    public class APICommentPartial : ResourceData {
+    public class APICommentPartial : SessionService.ResourceData {
         #region Fields
         private string folderURIField;
         private bool privateContentField;
@@ -497,7 +497,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
     [System.Diagnostics.DebuggerStepThrough]
     [System.ComponentModel.DesignerCategory("code")]
     [System.Xml.Serialization.SoapType(Namespace = "java:com.lanvivio.webservices.data")]
-    public class APIBusinessGroupPartial : ResourceData {
+    public class APIBusinessGroupPartial : SessionService.ResourceData {
         #region Fields
         private string nameField;
         #endregion
@@ -525,7 +525,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
     [System.Diagnostics.DebuggerStepThrough]
     [System.ComponentModel.DesignerCategory("code")]
     [System.Xml.Serialization.SoapType(Namespace = "java:com.lanvivio.webservices.data")]
-    public class APIArchivedPublicationPartial : ResourceData {
+    public class APIArchivedPublicationPartial : SessionService.ResourceData {
         #region Fields
         private APIAttachmentPartial[] attachmentsField;
         private string changedByField;
@@ -576,7 +576,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.UserService {
     [System.Diagnostics.DebuggerStepThrough]
     [System.ComponentModel.DesignerCategory("code")]
     [System.Xml.Serialization.SoapType(Namespace = "java:com.lanvivio.webservices.data")]
-    public class APIAnnotationData : ResourceData {
+    public class APIAnnotationData : SessionService.ResourceData {
         #region Fields
         private string annotationTypeField;
         private string createdByURIField;

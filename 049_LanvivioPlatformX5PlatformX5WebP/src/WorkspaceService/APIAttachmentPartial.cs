@@ -9,7 +9,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="java:com.lanvivio.webservices.data")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIAttachmentData))]
-    public partial class APIAttachmentPartial : ResourceData {
+    public partial class APIAttachmentPartial : SessionService.ResourceData {
         
         private long fileSizeField;
         

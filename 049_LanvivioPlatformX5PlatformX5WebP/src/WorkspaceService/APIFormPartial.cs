@@ -9,7 +9,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="java:com.lanvivio.webservices.data")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIFormData))]
-    public partial class APIFormPartial : ResourceData {
+    public partial class APIFormPartial : SessionService.ResourceData {
         
         private string formTypeURIField;
         

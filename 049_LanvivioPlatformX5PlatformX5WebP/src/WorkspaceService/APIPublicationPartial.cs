@@ -9,7 +9,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="java:com.lanvivio.webservices.data")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIPublicationData))]
-    public partial class APIPublicationPartial : ResourceData {
+    public partial class APIPublicationPartial : SessionService.ResourceData {
         
         private long dRMProfileIdField;
         

@@ -9,7 +9,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="java:com.lanvivio.webservices.data")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIResponseData))]
-    public partial class APIResponsePartial : ResourceData {
+    public partial class APIResponsePartial : SessionService.ResourceData {
         
         private string commentURIField;
         

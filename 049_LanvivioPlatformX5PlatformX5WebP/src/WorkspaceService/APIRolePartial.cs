@@ -8,7 +8,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="java:com.lanvivio.webservices.data")]
-    public partial class APIRolePartial : ResourceData {
+    public partial class APIRolePartial : SessionService.ResourceData {
         
         private string nameField;
         

@@ -11,11 +11,11 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService {
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIUserProfileData))]
     public partial class APIUserData : APIUserPartial {
         
-        private APIAddressData addressField;
+        private PublicationService.APIAddressData addressField;
         
         /// <remarks/>
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public APIAddressData address {
+        public PublicationService.APIAddressData address {
             get {
                 return this.addressField;
             }

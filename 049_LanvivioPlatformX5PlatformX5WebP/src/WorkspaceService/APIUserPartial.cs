@@ -10,7 +10,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService {
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="java:com.lanvivio.webservices.data")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIUserData))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(APIUserProfileData))]
-    public partial class APIUserPartial : ResourceData {
+    public partial class APIUserPartial : SessionService.ResourceData {
         
         private string alphabetFirstNameField;
         

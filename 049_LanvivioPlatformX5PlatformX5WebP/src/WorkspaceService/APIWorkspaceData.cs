@@ -8,7 +8,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="java:com.lanvivio.webservices.data")]
-    public partial class APIWorkspaceData : APIWorkspacePartial {
+    public partial class APIWorkspaceData : SessionService.APIWorkspacePartial {
         
         private bool dRMEnabledField;
         
@@ -68,7 +68,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService {
         
         private bool indexingEnabledField;
         
-        private APIIndustryCodeData industryCodeDataField;
+        private SessionService.APIIndustryCodeData industryCodeDataField;
         
         private string industryCodeValueField;
         
@@ -136,9 +136,9 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService {
         
         private bool taskAutoFlagEnabledField;
         
-        private APIWatermarkOptionData watermarkOptionDataField;
+        private SessionService.APIWatermarkOptionData watermarkOptionDataField;
         
-        private APIWorkspaceStatData workspaceStatDataField;
+        private SessionService.APIWorkspaceStatData workspaceStatDataField;
         
         /// <remarks/>
         public bool DRMEnabled {
@@ -440,7 +440,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService {
         
         /// <remarks/>
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public APIIndustryCodeData industryCodeData {
+        public SessionService.APIIndustryCodeData industryCodeData {
             get {
                 return this.industryCodeDataField;
             }
@@ -788,7 +788,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService {
         
         /// <remarks/>
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public APIWatermarkOptionData watermarkOptionData {
+        public SessionService.APIWatermarkOptionData watermarkOptionData {
             get {
                 return this.watermarkOptionDataField;
             }
@@ -799,7 +799,7 @@ namespace Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService {
         
         /// <remarks/>
         [System.Xml.Serialization.SoapElementAttribute(IsNullable=true)]
-        public APIWorkspaceStatData workspaceStatData {
+        public SessionService.APIWorkspaceStatData workspaceStatData {
             get {
                 return this.workspaceStatDataField;
             }

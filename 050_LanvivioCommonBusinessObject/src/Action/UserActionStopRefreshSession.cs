@@ -1,5 +1,4 @@
 using System;
-using Lanvivio.Common.BusinessObject.OfflineMode;
 namespace Lanvivio.Common.BusinessObject.Action
 {
     /// <summary>

@@ -4,7 +4,6 @@ using Lanvivio;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.PM;
 
-using Lanvivio.Utilities;
 using Lanvivio.Common.Utilities;
 
 namespace Lanvivio.Common.BusinessObject.Courier

@@ -1,7 +1,6 @@
 using System;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.IL;
 
 namespace Lanvivio.Common.BusinessObject.FileSplit
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.WSBMethods;
 
 namespace Lanvivio.Common.BusinessObject.Interface
 {

@@ -1,6 +1,5 @@
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.WSBMethods;
 
 namespace Lanvivio.Common.BusinessObject.Interface
 {

@@ -1,6 +1,5 @@
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
-using Lanvivio.CommonUtilities;
 
 namespace Lanvivio.Common.BusinessObject.Interface
 {

@@ -812,20 +812,20 @@ namespace Lanvivio.Common.BusinessObject.Interface
         /// </summary>
         /// <param name="contentObjects"></param>
         /// <returns></returns>
-        Common.BusinessObject.IBusinessObject[] GetFlatContentList(Common.BusinessObject.IBusinessObject[] contentObjects);
+        IBusinessObject[] GetFlatContentList(IBusinessObject[] contentObjects);
 
         /// <summary>
         /// Get list of newly created documents in the workspace.
         /// </summary>
         /// <returns></returns>
-        Common.BusinessObject.IBusinessObject[] GetNewlyCreatedContentList();
+        IBusinessObject[] GetNewlyCreatedContentList();
 
         /// <summary>
         /// Get the list of newly created contents in the chosen folder/content hierarchy.
         /// </summary>
         /// <param name="contentObjects"></param>
         /// <returns></returns>
-        Common.BusinessObject.IBusinessObject[] GetNewlyCreatedContentList(Common.BusinessObject.IBusinessObject[] contentObjects);
+        IBusinessObject[] GetNewlyCreatedContentList(IBusinessObject[] contentObjects);
 
         /// <summary>
         /// Get the workspace groups that have not been permissioned for the

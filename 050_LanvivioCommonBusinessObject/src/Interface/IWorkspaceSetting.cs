@@ -1,4 +1,3 @@
-using Lanvivio.Common.BusinessObject.UserConfig;
 
 namespace Lanvivio.Common.BusinessObject.Interface
 {

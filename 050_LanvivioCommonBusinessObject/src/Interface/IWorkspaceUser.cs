@@ -1,6 +1,5 @@
 using System;
 
-using Lanvivio.Common.BusinessObject.UserConfig;
 using Lanvivio.Common.BusinessObject.PM;
 
 namespace Lanvivio.Common.BusinessObject.Interface

@@ -4,7 +4,6 @@ using System.Linq;
 
 using Lanvivio.Common.BusinessObject.Interface.AmendmentVoting;
 using Lanvivio.Common.BusinessObject.PM;
-using Lanvivio.Common.BusinessObject.UserConfig;
 
 namespace Lanvivio.Common.BusinessObject.Interface
 {

@@ -484,11 +484,11 @@ namespace Lanvivio.Common.BusinessObject.PM
                 // When a field name repeats within one field type, the last matching entry wins.
                 foreach (UserField userField in UserFields)
                 {
-                    if (userField.FieldType == UserFieldTypes.Standard && userField.FieldName == "First Name")
+                    if (userField.FieldType == UserFieldTypes.Alphabet && userField.FieldName == "First Name")
                     {
                         firstName = userField.FieldValue;
                     }
-                    else if (userField.FieldType == UserFieldTypes.Standard && userField.FieldName == "Last Name")
+                    else if (userField.FieldType == UserFieldTypes.Alphabet && userField.FieldName == "Last Name")
                     {
                         lastName = userField.FieldValue;
                     }
@@ -704,7 +704,7 @@ namespace Lanvivio.Common.BusinessObject.PM
             else if (Role == WorkspaceUserRoleType.MANAGERLTD)
                 canBeKeyContact = true;
             else
-                canBeKeyContact = Role >= WorkspaceUserRoleType.BUILDER;
+                canBeKeyContact = Role >= WorkspaceUserRoleType.MANAGER;
 
             return canBeKeyContact;
         }

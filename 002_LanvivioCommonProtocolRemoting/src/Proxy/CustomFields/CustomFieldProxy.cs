@@ -3,9 +3,6 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Common.BusinessObject.CustomFields;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
-using Lanvivio.Common.Protocol.Remoting.Data;
-using Lanvivio.Common.Protocol.Remoting.Session;
-using Lanvivio.Hydra.ErrorManager;
 
 namespace Lanvivio.Common.Protocol.Remoting.Proxy.CustomFields
 {
@@ -448,5 +445,13 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy.CustomFields
 			}
 		}
 
+
+		/// <summary>
+		/// The error code carried by this proxy, if any error occurred.
+		/// </summary>
+		public string GetErrorCode()
+		{
+			return ErrorCode;
+		}
 	}
 }

@@ -906,5 +906,25 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy.FileSplit
         }
 
         #endregion
+
+        bool sendMeAlertCopy;
+        public bool SendMeAlertCopy
+        {
+            get
+            {
+                return sendMeAlertCopy;
+            }
+            set
+            {
+                sendMeAlertCopy = value;
+            }
+        }
+
+        public Response UpdateSendMeAlertCopy(bool sendMeAlertCopy)
+        {
+            DistributionItemActionUpdateSendMeCopy action = new DistributionItemActionUpdateSendMeCopy(Id);
+            action.SendMeACopy = sendMeAlertCopy;
+            return (Response)send(action);
+        }
     }
 }

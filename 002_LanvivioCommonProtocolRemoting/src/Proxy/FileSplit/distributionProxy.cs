@@ -3,7 +3,6 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Action.FileSplit;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
-using Lanvivio.Common.Protocol.Remoting.Filter;
 using Lanvivio.Common.Utilities;
 
 namespace Lanvivio.Common.Protocol.Remoting.Proxy.FileSplit
@@ -621,6 +620,35 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy.FileSplit
             ValidateExchangeLimitsPostingSettingAction action = new ValidateExchangeLimitsPostingSettingAction(Id);
 
             return (WSBResponse)send(action);
+        }
+
+        public WSBResponse EditDistributionItem(IDistributionItem distributionItem)
+        {
+            // The item is its own remote object, so its edits are saved through it.
+            return distributionItem.SaveChanges();
+        }
+
+        public WSBResponse DiscardDistributionItemChanges(IDistributionItem distributionItem)
+        {
+            return distributionItem.DiscardChanges();
+        }
+
+        public bool CanSaveDistribution()
+        {
+            var action = new DistributionActionCanSaveDistribution(Id);
+            return (bool)send(action);
+        }
+
+        public bool IsPersistenceFailed()
+        {
+            var action = new DistributionActionIsPersistenceFailed(Id);
+            return (bool)send(action);
+        }
+
+        public string GetBackupPersistencePath()
+        {
+            var action = new DistributionActionBackupPersistencePath(Id);
+            return send(action) as string;
         }
     }
 }

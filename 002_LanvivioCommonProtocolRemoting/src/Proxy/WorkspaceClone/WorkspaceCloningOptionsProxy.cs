@@ -4,7 +4,6 @@ using Lanvivio.Common.BusinessObject.Interface.WorkspaceClonnig;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Common.BusinessObject.Workspace;
-using Lanvivio.Common.BusinessObject.Action.WorkspaceTemplate;
 
 namespace Lanvivio.Common.Protocol.Remoting.Proxy.WorkspaceClone
 {

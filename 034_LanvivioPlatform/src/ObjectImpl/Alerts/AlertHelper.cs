@@ -1,22 +1,11 @@
 using System;
-using Lanvivio.Common.BusinessCollections;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Interface.Security;
-using Lanvivio.Common.BusinessObject.Interface.Entitlement;
 using Lanvivio.Common;
-using Lanvivio.Common.BusinessObject.Interface.Event;
-using Lanvivio.Common.Protocol.RemotingAdmin;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
-using Lanvivio.Common.Protocol.Remoting.Proxy.Alerts;
-using Lanvivio.Common.Protocol.WebServicesAdmin;
-using Lanvivio.Common.Protocol.WebServices.Proxy;
 
 using System.Security.Permissions;
-using Lanvivio.Common.SerializationUtility;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.BusinessObject.LogEvent;
-using Lanvivio.Common.Utilities.DIInvoker;
 
 namespace Lanvivio.Platform.ObjectImpl.Alerts
 {

@@ -1,15 +1,10 @@
 using System;
 
 using Lanvivio.Common;
-using Lanvivio.Common.BusinessCollections;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Interface.Entitlement;
 using Lanvivio.Common.BusinessObject.Interface.AmendmentVoting;
-using Lanvivio.Common.SerializationUtility;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.BusinessObject.Interface.Security;
-using Lanvivio.Common.Protocol.RemotingAdmin;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
 using Lanvivio.Common.Protocol.Remoting.Proxy.AmendmentVoting;
 

@@ -5,28 +5,16 @@ using System.Text.RegularExpressions;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.DataSource;
-using Lanvivio.Common.BusinessObject.Interface.DocumentHandlers;
-using Lanvivio.Common.Collections;
-using Lanvivio.Common.Message;
 using Lanvivio.Common.Utilities;
 using Microsoft.VisualBasic.FileIO;
-using Lanvivio.Common.Utilities.FileOptions;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.LanguageTranslate;
-using Lanvivio.Common.Utilities.MiscUtilities;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Platform.ObjectImpl.EventHandlers;
 using Lanvivio.Platform.ObjectImpl.Jobs;
-using Lanvivio.Framework.Common.BusinessObject.Interface;
 using Task = Lanvivio.Common.BusinessObject.Interface.IJob;
 using BusinessObjectImpl = Lanvivio.Platform.ObjectImpl.BusinessObject;
 using System.Data.OleDb;
 using System.Data;
-using Lanvivio.Common.BusinessObject.Interface.DocumentIndexMapping;
-using Lanvivio.Common.BusinessObject.Interface.DocumentHandlers.Index;
 using System.Text;
-using Lanvivio.Common.BusinessObject.Interface.FileSplitters;
-using Lanvivio.Common.Utilities.MessageBuilders;
 
 namespace Lanvivio.Platform.ObjectImpl.DataSource
 {

@@ -6,10 +6,7 @@ using Lanvivio.Platform.PersistenceHelper;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface.DataSource;
-using Lanvivio.Common.BusinessObject.VO;
-using Lanvivio.Common.BusinessObject.Document;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.PersistenceHelper;
 using Lanvivio.Common.Utilities.Exceptions;
 
 

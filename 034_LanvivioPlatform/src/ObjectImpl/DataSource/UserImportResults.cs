@@ -8,7 +8,6 @@ using Lanvivio.Platform.PersistenceHelper;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 
-using Lanvivio.Platform.ObjectImpl.Security;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Common.Utilities;

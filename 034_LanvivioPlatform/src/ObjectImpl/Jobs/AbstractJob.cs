@@ -4,16 +4,13 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Common.BusinessObject.Action.Jobs;
-using Lanvivio.Common.BusinessObject.Action.Tags;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
 using System.Web;
 using Lanvivio.Common.Utilities;
 using System.Web.SessionState;
 using System.Runtime.Serialization;
-using Lanvivio.Common.Utilities.LiteLogging;
 using Lanvivio.Common.Protocol.Remoting.Proxy.Tags;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.BusinessObject.Resource;
 
 namespace Lanvivio.Platform.ObjectImpl.Jobs
 {

@@ -6,7 +6,6 @@ using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Platform.ObjectImpl.Reporting;
 
 namespace Lanvivio.Platform.ObjectImpl.Jobs
 {

@@ -6,7 +6,6 @@ using Lanvivio.Common.BusinessObject.Action.Jobs;
 using System.Web;
 using Lanvivio.Common.Utilities;
 using System.Web.SessionState;
-using Lanvivio.Common.Utilities.LiteLogging;
 
 namespace Lanvivio.Platform.ObjectImpl.Jobs
 {

@@ -5,9 +5,7 @@ using System.Web.SessionState;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.Protocol.Interface;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.BusinessObject.Resource;
 using System.Runtime.Serialization;
 
 

@@ -6,7 +6,6 @@ using System.Web.SessionState;
 using Lanvivio.Common;
 using System.Runtime.Serialization;
 using BusObj = Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.Protocol.Interface;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.BusinessObject.Interface;
 

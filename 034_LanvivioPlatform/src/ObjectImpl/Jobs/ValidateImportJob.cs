@@ -1,24 +1,15 @@
 using Lanvivio.Common.BusinessObject.Interface.DataSource;
-using Lanvivio.Framework.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Interface.DocumentHandlers;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Platform.ObjectImpl.Dao;
 using Lanvivio.Platform.ObjectImpl.DataSource;
 using System;
 using System.Security.Permissions;
 using System.Threading;
 using Lanvivio.Common;
-using Lanvivio.Common.Message;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.FileOptions;
-using Lanvivio.Common.Collections;
-using Lanvivio.Common.Utilities.LanguageTranslate;
 using Lanvivio.Common.Utilities.Exceptions;
 using System.Runtime.Serialization;
 using System.Transactions;
-using Lanvivio.Platform.Parsers;
-using Lanvivio.Platform.ObjectImpl.EventHandlers;
 
 namespace Lanvivio.Platform.ObjectImpl.Jobs
 {

@@ -2,13 +2,10 @@ using System;
 using System.Runtime.Serialization;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.BusinessObject.Action.Tag;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.Tags;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
 using Lanvivio.Common.Protocol.Remoting.Proxy.Tags;
-using Lanvivio.Common.BusinessObject.Action.Tags;
-using Lanvivio.Common.Utilities.LiteLogging;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities;
 

@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Security.Permissions;
 using System.Runtime.Serialization;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Resource;
 
 namespace Lanvivio.Platform.ObjectImpl.WorkingSet
 {

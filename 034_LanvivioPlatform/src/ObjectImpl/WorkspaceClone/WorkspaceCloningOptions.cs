@@ -8,20 +8,14 @@ using Lanvivio.Common.BusinessObject.Interface.WorkspaceClonnig;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Platform.ObjectImpl.Core;
-using Lanvivio.Platform.ObjectImplementation.SecurityProvider;
 using System.Security.Cryptography.X509Certificates;
 using System.Resources;
 using System.Data;
-using Lanvivio.Platform.ObjectImpl.Exceptions;
 using Lanvivio.Common.BusinessObject.Action;
-using Lanvivio.Platform.ObjectImpl.Document;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Platform.ObjectImpl.Core.Threading;
 using System.IO;
-using Lanvivio.Platform.ObjectImpl.ProviderImpl;
 using Lanvivio.Platform.ObjectImpl;
 using System.Diagnostics.Eventing.Reader;
-using Lanvivio.Platform.ObjectImpl.Exceptions.Inner;
 
 namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Lanvivio.Common.BusinessObject.UserConfig;
 using Lanvivio.Common.BusinessObject;
 
 namespace Lanvivio.Common.BusinessObject.Interface.Adapters

@@ -1,7 +1,6 @@
 using System;
 using Lanvivio.Common.BusinessObject.Workspace;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.BusinessObject.Persistence;
 
 namespace Lanvivio.Common.BusinessObject.Interface.FileSplit
 {

@@ -6,7 +6,8 @@ namespace Lanvivio.Common
 	public enum Response
 	{
 		Success,
-		Failure
+		Failure,
+		INVALID_PARAMS
 	}
 	
 }

@@ -14,6 +14,15 @@ namespace Lanvivio.Common
 		Complete = 2,
 		Partial = 4,
 		Error = 8,
-		Cancel = 16
+		Cancel = 16,
+		Stopped = 32,
+		CheckInterval = 64,
+		Disabled = 128,
+		Warning = 256,
+		FailedSkipped = 512,
+		Retrying = 1024,
+		Waiting = 2048,
+		Suspended = 4096,
+		USER_DELETED = 8192
 	}
 }

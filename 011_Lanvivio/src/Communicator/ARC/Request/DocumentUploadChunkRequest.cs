@@ -8,7 +8,6 @@ using Lanvivio.Platform.Arc.CommunicationManager;
 using Lanvivio.Communicator.ARC.Response;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Common.Utilities.Logging;
-using Lanvivio.Common.Utilities.Xml;
 using System.Web;
 
 namespace Lanvivio.Communicator.ARC.Request

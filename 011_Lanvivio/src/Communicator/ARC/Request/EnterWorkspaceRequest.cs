@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using Lanvivio.Platform.Arc.CommunicationManager;
 using System.Web;
-using Lanvivio.Common.BusinessEntities;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;

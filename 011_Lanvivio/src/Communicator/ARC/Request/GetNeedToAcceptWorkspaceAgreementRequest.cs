@@ -9,8 +9,6 @@ using Lanvivio.Common.Utilities;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities.Logging;
-using Lanvivio.Common.BusinessEntities;
-using Lanvivio.Common.BusinessObject.GlobalObjects;
 
 namespace Lanvivio.Communicator.ARC.Request
 {

@@ -9,7 +9,6 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
-using Lanvivio.Common.BusinessEntities;
 
 
 namespace Lanvivio.Communicator.ARC.Request

@@ -1,12 +1,10 @@
 using System;
 using System.Linq;
 using System.Text;
-using Lanvivio.Common.BusinessEntities;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Platform.Arc.CommunicationManager;
 using Lanvivio.Common.BusinessObject;
 using System.Web;
-using Lanvivio.Common.BusinessObject.GlobalObjects;
 using Lanvivio.Common;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Common.Utilities.Logging;

@@ -3,10 +3,8 @@ using System.Text;
 using Lanvivio.Platform.Arc.CommunicationManager;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.BusinessEntities;
 using Lanvivio.Common.BusinessObject;
 using System.Web;
-using Lanvivio.Common.BusinessObject.GlobalObjects;
 using Lanvivio.Common.Utilities.Logging;
 
 namespace Lanvivio.Communicator.ARC.Request

@@ -5,7 +5,6 @@ using Lanvivio.Platform.Arc.CommunicationManager;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using System.Web;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.BusinessEntities;
 
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Utilities.Logging;

@@ -7,7 +7,6 @@ using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Communicator.ARC.Response;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.BusinessEntities;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common;
 

@@ -1,7 +1,6 @@
 using Lanvivio.Communicator.ARC.SerializedObjects.ResponseObjects;
 using System.Xml.Serialization;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Interface;
 
 namespace Lanvivio.Communicator.ARC.Response
 {

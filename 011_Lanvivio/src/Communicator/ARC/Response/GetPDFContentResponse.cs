@@ -1,6 +1,5 @@
 namespace Lanvivio.Communicator.ARC.Response
 {
-    using Lanvivio.Common.Utilities.Xml;
     using Lanvivio.Communicator.ARC.SerializedClass;
     using Lanvivio.Platform.Arc.CommunicationManager;
 

@@ -2,7 +2,6 @@ namespace Lanvivio.Communicator.ARC.Response
 {
     using Lanvivio.Platform.Arc.CommunicationManager;
     using SerializedClass;
-    using Lanvivio.Common.Utilities.Xml;
     using SerializedClass.SerializedResponseObject;
 
     /// <summary>

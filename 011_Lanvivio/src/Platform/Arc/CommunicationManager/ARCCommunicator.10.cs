@@ -8,10 +8,7 @@ using System.Threading;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 
-using log4net;
-using ILURLManager;
 
-using Lanvivio.Common.CommonBusinessObject;
 
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
@@ -20,9 +17,7 @@ using Lanvivio.Common.Utilities.Exceptions;
 using HighSpeedFileTransfer;
 using ILResources = Lanvivio.Common.ILResources.ILResources;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Platform.Arc.CommunicationManager.ServiceResponses;
 using System.Net;
-using Lanvivio.Common.Att;
 
 
 namespace Lanvivio.Platform.Arc.CommunicationManager

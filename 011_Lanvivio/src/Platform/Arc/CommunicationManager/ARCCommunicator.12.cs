@@ -4,7 +4,6 @@ using System.Xml;
 using System.Reflection;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.SyncManager;
-using Lanvivio.ObjectManager.CommunicatorInterface;
 using Lanvivio.Communicator.ARC.Response;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities;

@@ -8,7 +8,7 @@ using Lanvivio.Platform.SyncManager;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Platform.Arc.CommunicationManager.Utilities;
+using Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Platform.Arc.ObjectImpl;
 using Lanvivio.Common.BusinessObject;

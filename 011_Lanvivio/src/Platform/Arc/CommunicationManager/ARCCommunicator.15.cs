@@ -1,14 +1,10 @@
 using ExcelHelper;
-using ExcelHelper.Requests;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Interface.ClientFramework;
 using Lanvivio.Common.ILResources;
-using Lanvivio.Common.Proxy.interfaces;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Communicator.ARC.SerializedClass;
-using Lanvivio.Platform.Arc.CommunicationManager.Method;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Platform.Arc.ObjectImpl;

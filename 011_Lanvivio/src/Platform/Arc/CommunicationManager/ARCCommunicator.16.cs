@@ -8,17 +8,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
     using System.Xml;
     using System.Xml.Serialization;
     using HighSpeedFileTransfer;
-    using Lanvivio.BusinessServices;
     using Lanvivio.Common;
     using Lanvivio.Common.BusinessObject;
     using Lanvivio.Common.BusinessObject.Interface;
-    using Lanvivio.Common.Cache;
-    using Lanvivio.Common.DBHelper;
-    using Lanvivio.Common.ObjectImpl;
     using Lanvivio.Common.Utilities;
     using Lanvivio.Common.Utilities.Exceptions;
     using Lanvivio.Common.Utilities.Logging;
-    using Lanvivio.Common.WebResource;
     using Lanvivio.Communicator.ARC;
     using Lanvivio.Communicator.ARC.Response;
     using Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass;
@@ -31,7 +26,6 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
     using Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject;
     using Lanvivio.Platform.Arc.ObjectImpl;
     using Lanvivio.Platform.ObjectImpl;
-    using Lanvivio.Repository;
 
     using EntityType = Lanvivio.Common.Utilities.EntityType;
     using LogMessageType = Lanvivio.Common.Utilities.LogMessageType;
@@ -62,14 +56,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             RequestProperty objRequestProperty = new RequestProperty();
             UpdateDocumentRequest request = new UpdateDocumentRequest();
             DocumentUpdateRequest objUpdateDocRequest = new DocumentUpdateRequest();
-            Communicator.ARC.SerializedClass.CommonSerializeClass.document[] doc = new Communicator.ARC.SerializedClass.CommonSerializeClass.document[1];
+            global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.document[] doc = new global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.document[1];
             // The loop runs exactly once and fills the single slot of doc, so one request carries
             // exactly one document.
             int count2 = 1;
             for (int i = 0; i < count2; i++)
             {
                 MnADocument mnADoc = absdocument as MnADocument;
-                Communicator.ARC.SerializedClass.CommonSerializeClass.document document = new Communicator.ARC.SerializedClass.CommonSerializeClass.document();
+                global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.document document = new global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.document();
                 document.m_id = mnADoc.CurrentID;
                 document.m_name = mnADoc.Name;
                 document.m_mimeType = mnADoc.MimeType;
@@ -281,11 +275,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 RequestProperty objRequestProperty = new RequestProperty();
 
-                Communicator.ARC.SerializedClass.CommonSerializeClass.document doc = new Communicator.ARC.SerializedClass.CommonSerializeClass.document();
+                global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.document doc = new global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.document();
                 MnADocument mnaDoc = document as MnADocument;
 
                 destination dest = new destination();
-                Communicator.ARC.SerializedClass.CommonSerializeClass.entityId.entityId _entityId = new Communicator.ARC.SerializedClass.CommonSerializeClass.entityId.entityId();
+                global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.entityId.entityId _entityId = new global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.entityId.entityId();
                 _entityId.Type = EntityType.Folder;
                 _entityId.Id = mnaDoc.ParentID;
                 dest.m_entityId = _entityId;
@@ -399,8 +393,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     updateDocResponse.failureResponse = FileEndStatusResponse.failureResponse;
                                     updateDocResponse.m_updateDocumentResponse = new DocumentUpdateResponse();
                                     updateDocResponse.m_updateDocumentResponse.Status = FileEndStatusResponse.responseData.status;
-                                    updateDocResponse.m_updateDocumentResponse.DocumentPartial = new Communicator.ARC.SerializedClass.CommonSerializeClass.DocumentPartial[1];
-                                    Communicator.ARC.SerializedClass.CommonSerializeClass.DocumentPartial partial = new Communicator.ARC.SerializedClass.CommonSerializeClass.DocumentPartial();
+                                    updateDocResponse.m_updateDocumentResponse.DocumentPartial = new global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.DocumentPartial[1];
+                                    global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.DocumentPartial partial = new global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.DocumentPartial();
                                     // If documentId cannot be parsed, partial.id is left at 0.
                                     Int64.TryParse(documentId, out partial.id);
                                     partial.version = documentVersion;
@@ -494,11 +488,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         {
 
             GetEndChunkingStatusRequest request = new GetEndChunkingStatusRequest();
-            Communicator.ARC.Response.SerializedRequestObject.EndDocumentChunkingStatusRequest endFileChunkStatusReq = new Communicator.ARC.Response.SerializedRequestObject.EndDocumentChunkingStatusRequest();
-            endFileChunkStatusReq.Chunks = new Communicator.ARC.Response.SerializedRequestObject.ChunkDocumentUploadsStatus();
+            global::Lanvivio.Communicator.ARC.Response.SerializedRequestObject.EndDocumentChunkingStatusRequest endFileChunkStatusReq = new global::Lanvivio.Communicator.ARC.Response.SerializedRequestObject.EndDocumentChunkingStatusRequest();
+            endFileChunkStatusReq.Chunks = new global::Lanvivio.Communicator.ARC.Response.SerializedRequestObject.ChunkDocumentUploadsStatus();
             endFileChunkStatusReq.Chunks.ChunkId = chunkIds;
 
-            string xml = SerializeToXml(endFileChunkStatusReq, typeof(Communicator.ARC.Response.SerializedRequestObject.EndDocumentChunkingStatusRequest));
+            string xml = SerializeToXml(endFileChunkStatusReq, typeof(global::Lanvivio.Communicator.ARC.Response.SerializedRequestObject.EndDocumentChunkingStatusRequest));
             request.PrepareGetEndChunkingStatusRequest(chunkedFileId, xml);
 
             return (m_communicator.Invoke(request) as EndDocumentChunkingStatusResponse);
@@ -512,13 +506,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 // The name is sent without its extension, because the extension travels in its own
                 // field.
                 string chunkedName = Path.GetFileNameWithoutExtension(documentName);
-                Communicator.ARC.Response.SerializedRequestObject.StartDocumentChunkingRequest documentChunkingRequest = new Communicator.ARC.Response.SerializedRequestObject.StartDocumentChunkingRequest();
-                documentChunkingRequest.chunkingInfo = new Communicator.ARC.Response.SerializedRequestObject.ChunkingInfo();
+                global::Lanvivio.Communicator.ARC.Response.SerializedRequestObject.StartDocumentChunkingRequest documentChunkingRequest = new global::Lanvivio.Communicator.ARC.Response.SerializedRequestObject.StartDocumentChunkingRequest();
+                documentChunkingRequest.chunkingInfo = new global::Lanvivio.Communicator.ARC.Response.SerializedRequestObject.ChunkingInfo();
                 // The CRC is always sent as 0.
                 documentChunkingRequest.chunkingInfo.crc = 0;
                 documentChunkingRequest.chunkingInfo.numberOfChunks = totalChunks;
 
-                documentChunkingRequest.docInfo = new Communicator.ARC.Response.SerializedRequestObject.ChunkedDocument();
+                documentChunkingRequest.docInfo = new global::Lanvivio.Communicator.ARC.Response.SerializedRequestObject.ChunkedDocument();
                 documentChunkingRequest.docInfo.extension = docExtension;
                 documentChunkingRequest.docInfo.name = chunkedName;
                 documentChunkingRequest.docInfo.parentId = parentId;
@@ -530,7 +524,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 if (!string.IsNullOrEmpty(documentVersion))
                     documentChunkingRequest.docInfo.version = documentVersion;
 
-                string xml = SerializeToXml(documentChunkingRequest, typeof(Communicator.ARC.Response.SerializedRequestObject.StartDocumentChunkingRequest));
+                string xml = SerializeToXml(documentChunkingRequest, typeof(global::Lanvivio.Communicator.ARC.Response.SerializedRequestObject.StartDocumentChunkingRequest));
                 Lanvivio.Communicator.ARC.Request.DocumentChunkingStartRequest request = new Lanvivio.Communicator.ARC.Request.DocumentChunkingStartRequest();
                 request.prepareRequest(workspaceId, xml);
                 responseObject = m_communicator.Invoke(request) as CreatDocumentChunkingResponse;
@@ -554,7 +548,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 uploadChunkReq.chunkNumber = chunk.ChunkNumber;
                 uploadChunkReq.crc = 0;
                 string xml = SerializeToXml(uploadChunkReq, typeof(CreateDocumentChunkRequest));
-                Communicator.ARC.Request.DocumentUploadChunkRequest request = new Communicator.ARC.Request.DocumentUploadChunkRequest();
+                global::Lanvivio.Communicator.ARC.Request.DocumentUploadChunkRequest request = new global::Lanvivio.Communicator.ARC.Request.DocumentUploadChunkRequest();
                 request.RequestType = RequestType.UploadChunk;
                 // The chunk itself, the workspace, the file name and the path all go to
                 // prepareRequest, along with the XML.
@@ -583,7 +577,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 refreshHandle = Context.currentContext.User.StartRefreshSession();
             try
             {
-                Communicator.ARC.Request.DocumentEndChunkingRequest request = new Communicator.ARC.Request.DocumentEndChunkingRequest();
+                global::Lanvivio.Communicator.ARC.Request.DocumentEndChunkingRequest request = new global::Lanvivio.Communicator.ARC.Request.DocumentEndChunkingRequest();
                 request.prepareRequest(chunkedFileId, workspaceId.ToString(), returnSize, returnHash);
                 responseObject = m_communicator.Invoke(request) as EndDocumentChunkingResponse;
             }
@@ -606,12 +600,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         public static EndDocumentChunkingStatusResponse CheckEndChunkingStatus(string chunkedFileId, string[] chunkIds)
         {
 
-            Communicator.ARC.Response.SerializedRequestObject.EndDocumentChunkingStatusRequest endFileChunkStatusReq = new Communicator.ARC.Response.SerializedRequestObject.EndDocumentChunkingStatusRequest();
-            endFileChunkStatusReq.Chunks = new Communicator.ARC.Response.SerializedRequestObject.ChunkDocumentUploadsStatus();
+            global::Lanvivio.Communicator.ARC.Response.SerializedRequestObject.EndDocumentChunkingStatusRequest endFileChunkStatusReq = new global::Lanvivio.Communicator.ARC.Response.SerializedRequestObject.EndDocumentChunkingStatusRequest();
+            endFileChunkStatusReq.Chunks = new global::Lanvivio.Communicator.ARC.Response.SerializedRequestObject.ChunkDocumentUploadsStatus();
             endFileChunkStatusReq.Chunks.ChunkId = chunkIds;
 
-            string xml = SerializeToXml(endFileChunkStatusReq, typeof(Communicator.ARC.Response.SerializedRequestObject.EndDocumentChunkingStatusRequest));
-            Communicator.ARC.Request.DocumentEndChunkingStatus request = new Communicator.ARC.Request.DocumentEndChunkingStatus();
+            string xml = SerializeToXml(endFileChunkStatusReq, typeof(global::Lanvivio.Communicator.ARC.Response.SerializedRequestObject.EndDocumentChunkingStatusRequest));
+            global::Lanvivio.Communicator.ARC.Request.DocumentEndChunkingStatus request = new global::Lanvivio.Communicator.ARC.Request.DocumentEndChunkingStatus();
             request.prepareRequest(chunkedFileId, xml);
 
             return (m_communicator.Invoke(request) as EndDocumentChunkingStatusResponse);

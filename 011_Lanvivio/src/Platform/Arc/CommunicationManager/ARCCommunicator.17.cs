@@ -18,7 +18,6 @@ using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
 using Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject;
 using HighSpeedFileTransfer;
 using Aspera.Transfer;
-using SessionManager=Lanvivio.Platform.Arc.ObjectImpl.SessionManager;
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {
     /// <summary>

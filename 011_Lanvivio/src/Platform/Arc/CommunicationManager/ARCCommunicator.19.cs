@@ -14,25 +14,13 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.Interfaces;
 using Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.entityId;
-using Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.Filter;
-using Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.Pagination;
-using Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.Parameter;
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
-using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.TemplateRequestXMLObject;
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject;
-using Lanvivio.CommonFaspManager;
-using Lanvivio.Platform.Arc.CommunicationManager.PlatformArcConstants;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Platform.Arc.ObjectImpl;
-using Lanvivio.Platform.Arc.SyncManager;
-using Lanvivio.Platform.AuditManager.Interface;
-using Lanvivio.Platform.AuditManager.Producer;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.SyncManager;
-using Lanvivio.Services.ProxyUtility.ARC;
-using PlatformFramework.WEBUtility;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {

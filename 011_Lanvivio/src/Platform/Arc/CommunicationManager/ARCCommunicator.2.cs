@@ -10,32 +10,18 @@ using System.Xml.Serialization;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.Constants;
-using Lanvivio.Common.Exceptionhandler;
-using Lanvivio.Common.Proxy;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.ExceptionResource;
-using Lanvivio.Common.Utilities.Constants;
-using Lanvivio.Common.Utilities.FaspExceptionHandler;
 using Lanvivio.Common.Utilities.Logging;
-using Lanvivio.Common.Utilities.Resources;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
-using Lanvivio.Common.Utilities.WSBException.ILExceptionDetails;
-using Lanvivio.Validation.Service.Interface;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Platform.X5.ObjectImpl;
 using Lanvivio.Platform.Arc.ObjectImpl;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
-using Lanvivio.Platform.Arc.CommunicationManager.Response.X1Response;
 using Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject;
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
-using Lanvivio.Communicator.ARC.Request.X7Request;
-using Lanvivio.Communicator.ARC.Response.X7Response;
 using Lanvivio.Communicator.ARC.Request;
 using Lanvivio.Communicator.ARC.Response;
-using ILResources = Lanvivio.Common.Utilities.Resources;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {

@@ -4,28 +4,18 @@ using System.Collections.Generic;
 using Lanvivio.Platform.Arc;
 using HighSpeedFileTransfer;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
-using Lanvivio.Platform.Module.FLR;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.ILResources.Library;
-using Lanvivio.Common.BusinessObject.PublicInterface;
 using Lanvivio.Common.ILResources;
-using Lanvivio.Common.Logger;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.LongPaths;
-using Lanvivio.Common.Utilities.Namespace;
 using Lanvivio.Communicator.ARC.SerializedClass;
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
-using Lanvivio.Websites.Maa.SyncManager;
-using Lanvivio.Websites.Platform;
 using Lanvivio.Platform.SyncManager;
-using Lanvivio.Platform.ViewManager;
 using Lanvivio.Platform.Arc.ObjectImpl;
-using Lanvivio.Platform.CommonUtilities;
-using Lanvivio.Common.Utilities.Oauth;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
 using System.Threading;
@@ -642,9 +632,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             }
 
             Lanvivio.Platform.Arc.CommunicationManager.Request.CreateDocumentRequest request = new Lanvivio.Platform.Arc.CommunicationManager.Request.CreateDocumentRequest();
-            Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.DocumentCreateRequest createDocReq = new Communicator.ARC.SerializedClass.SerializedRequestObject.DocumentCreateRequest();
-            Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.documentCreate docCreate = new Communicator.ARC.SerializedClass.SerializedRequestObject.documentCreate();
-            Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.document serialDoc = new Communicator.ARC.SerializedClass.CommonSerializeClass.document();
+            Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.DocumentCreateRequest createDocReq = new global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.DocumentCreateRequest();
+            Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.documentCreate docCreate = new global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.documentCreate();
+            Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.document serialDoc = new global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.document();
 
             // Convert Office doc to PDF doc
             if (convertOfficeDocsToPDF | convertImagesToPDF)
@@ -659,8 +649,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             // fails on the next field access.
             MnADocument document = aDocument as MnADocument;
             // Populate Data to Server object.
-            Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.destination destination = new Communicator.ARC.SerializedClass.CommonSerializeClass.destination();
-            Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.entityId.entityId entityId = new Communicator.ARC.SerializedClass.CommonSerializeClass.entityId.entityId();
+            Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.destination destination = new global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.destination();
+            Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.entityId.entityId entityId = new global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.entityId.entityId();
             entityId.Type = EntityType.WORKSPACE_FOLDER;
             entityId.Id = document.ParentID;
             destination.m_entityId = entityId;

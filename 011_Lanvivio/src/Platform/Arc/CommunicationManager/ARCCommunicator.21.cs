@@ -10,20 +10,13 @@ using System.Security.Cryptography.X509Certificates;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Communicator.ARC.SerializedClass;
-using Lanvivio.Platform.Communicationmanager;
-using Lanvivio.Platform.Arc.CommunicationManager.Response.ResponseStatusObject;
 
 using Lanvivio.Platform.Arc.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Common.Utilities;
-using Lanvivio.FileTransferLib;
-using Lanvivio.Platform.FrameWork;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common;
-using Lanvivio.Platform.Arc.Helper;
-using Lanvivio.Platform.Arc.CommunicationManager.CommunicationHelper;
-using Lanvivio.Platform.Arc.ARCExtPro.Helpers;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform.SyncManager;
 namespace Lanvivio.Platform.Arc.CommunicationManager

@@ -16,7 +16,6 @@ using Lanvivio.Common.Utilities.WSBException.CustomException;
 using Lanvivio.Platform.Arc.CommunicationManager.Exceptions;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common;
-using RestResponse = Lanvivio.Platform.Arc.CommunicationManager.Response.RestResponse;
 using folderNode = Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.folderNode;
 using folderTreeRequestRootNode = Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedRequestObject.folderTreeRequestRootNode;
 

@@ -6,17 +6,13 @@ using Lanvivio.Platform;
 using Lanvivio.Platform.SyncManager;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Platform.Arc.ObjectImpl;
-using Lanvivio.Platform.CommunicationManager;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.Interface;
 using Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedRequestObject;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common;
 using Lanvivio.Platform.Arc;
 using Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass;
-using Common.Utility;
-using Lanvivio.Platform.Utility;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {

@@ -5,7 +5,6 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
     using HighSpeedFileTransfer;
     using Lanvivio.Platform.Arc.CommunicationManager.Response;
     using Lanvivio.Platform.Arc.ObjectImpl;
-    using Lanvivio.Platform.CommunicationManager;
     using Lanvivio.Platform.SyncManager;
     using Lanvivio.Common;
     using Lanvivio.Common.Utilities;
@@ -20,7 +19,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         /// </summary>
         /// <param name="listResponse"></param>
         /// <returns></returns>
-        private List<ServerReport> CreateUpdateDocumentServerReports(List<ARCCommunicator.ARCResponse> listResponse)
+        private List<ServerReport> CreateUpdateDocumentServerReports(List<ARCResponse> listResponse)
         {
             // Produces exactly one report per input entry, in the same order, so report i always
             // belongs to response i. Null entries still get a default report.
@@ -102,7 +101,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         /// </summary>
         /// <param name="p_response"></param>
         /// <param name="p_command"></param>
-        private void processdocumentUpdate(ARCCommunicator.ARCResponse p_response, SyncUpdateDocumentCommand p_command)
+        private void processdocumentUpdate(ARCResponse p_response, SyncUpdateDocumentCommand p_command)
         {
             string errorMessage = string.Empty;
             string errorCode = string.Empty;
@@ -243,7 +242,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         /// </summary>
         /// <param name="p_response"></param>
         /// <param name="p_command"></param>
-        private void processDelete(ARCCommunicator.ARCResponse p_response, SyncCommand p_command)
+        private void processDelete(ARCResponse p_response, SyncCommand p_command)
         {
             var response = p_response;
             var delResponse = p_response as ContentDeleteResponse;
@@ -330,7 +329,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         /// </summary>
         /// <param name="p_response"></param>
         /// <param name="p_command"></param>
-        private void processUpdatePermission(ARCCommunicator.ARCResponse p_response, SyncCommand p_command)
+        private void processUpdatePermission(ARCResponse p_response, SyncCommand p_command)
         {
             // This method has no success branch. Every call marks the command as Error and records
             // an exception.
@@ -387,7 +386,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         /// </summary>
         /// <param name="p_response"></param>
         /// <param name="p_command"></param>
-        private void processMove(ARCCommunicator.ARCResponse p_response, SyncCommand p_command)
+        private void processMove(ARCResponse p_response, SyncCommand p_command)
         {
             var response = p_response;
             var delResponse = p_response as MoveContentResponse;
@@ -486,7 +485,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         /// </summary>
         /// <param name="p_response"></param>
         /// <param name="p_syncCommand"></param>
-        private void processResponse(List<ARCCommunicator.ARCResponse> p_response, List<SyncCommand> p_syncCommand)
+        private void processResponse(List<ARCResponse> p_response, List<SyncCommand> p_syncCommand)
         {
 
             // Responses and commands are paired by index, so p_syncCommand must be at least as
@@ -497,7 +496,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 // unchanged.
                 if (p_response[i] != null)
                 {
-                    ARCCommunicator.ARCResponse response = p_response[i];
+                    ARCResponse response = p_response[i];
                     // Dispatch uses the runtime type name as a string. A renamed or derived
                     // response type matches no case and is skipped without notice.
                     switch (p_response[i].GetType().Name.ToString())

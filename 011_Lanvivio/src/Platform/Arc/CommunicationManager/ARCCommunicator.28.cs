@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using Lanvivio.Platform.Arc.CommunicationManager.ObjectIO.OutputParams.GetDocument;
-using Lanvivio.Platform.Arc.CommunicationManager.Request.WorkspaceAggregatorRequest;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Platform.Arc.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl;
@@ -11,12 +9,9 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.Models.WorkspaceExplorer.Responses;
-using Lanvivio.Common.Utilities.Models.WorkspaceExplorer.Request;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Logging;
 using System.Linq;
-using Lanvivio.Common.GlobalObjects.ParAgent;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {

@@ -12,26 +12,13 @@ using HighSpeedFileTransfer;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Status;
-using Lanvivio.Common.BusinessObject.TransferEntity;
-using Lanvivio.Common.Config.Settings;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.AnnotationRenderer;
-using Lanvivio.Common.Strings.Properties;
 using Lanvivio.Platform.Arc.ObjectImpl;
-using Lanvivio.Platform.Arc.CommonObjectImpl;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.SyncManager;
-using Lanvivio.Platform.Arc.Manager;
-using Lanvivio.Platform.WebserviceManager;
-using Lanvivio.Platform.Arc.CommunicationManager.ARCConnect;
 
-using OutlookEvents = Lanvivio.Platform.SyncManager.ARCEvents.OutlookEvents;
 
 using System.Linq;
-using Lanvivio.Common.Utilities.Interfaces;
-using Lanvivio.Platform.ObjectImpl.DWM;
-using Lanvivio.Interface;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {

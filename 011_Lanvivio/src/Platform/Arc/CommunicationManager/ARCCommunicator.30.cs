@@ -5,20 +5,11 @@ using ProxyTestUtility;
 using System.Net;
 using System.IO;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.BusinessObject.FileBrokers;
-using Lanvivio.Common.Utilities.FileBrokers;
-using Lanvivio.Common.BusinessObject.HighSpeedTransfer;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.Logger;
-using Lanvivio.Common.Utilities.Resources;
-using Lanvivio.Common.Utilities.Serialization;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.Configuration;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.IO.Compression;
-using Lanvivio.Common.Excel;
-using Lanvivio.Platform.ArcService;
 
 using System.Threading;
 

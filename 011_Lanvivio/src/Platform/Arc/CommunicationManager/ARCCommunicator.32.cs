@@ -18,7 +18,6 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
     using Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject;
     using Lanvivio.Platform.Arc.Interface.ObjectInterface;
     using Lanvivio.Platform.ObjectImpl;
-    using Lanvivio.Platform.Utility;
     using System;
     using System.Collections.Generic;
     using System.Globalization;

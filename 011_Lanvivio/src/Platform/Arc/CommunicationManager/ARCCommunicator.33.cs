@@ -13,12 +13,10 @@ using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Communicator;
 using Lanvivio.Communicator.ARC;
 using Lanvivio.Communicator.ARC.Request;
-using Lanvivio.Communicator.ARC.Struct;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using ProxyTestUtility;
-using Lanvivio.Security;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {

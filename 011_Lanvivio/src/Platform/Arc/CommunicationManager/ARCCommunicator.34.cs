@@ -1,8 +1,5 @@
-using FaspManager;
-using Lanvivio.Arc.ObjectImpl;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Logic;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
@@ -11,18 +8,10 @@ using Lanvivio.Communicator.ARC.Request;
 using Lanvivio.Communicator.ARC.Response;
 using Lanvivio.Communicator.ARC.SerializedClass;
 using Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass;
-using Lanvivio.Communicator.Common;
-using Lanvivio.Communicator.Common.SerializeClass;
-using Lanvivio.Communicator.Common.SerializeClass.Document;
-using Lanvivio.Communicator.Common.SerializeClass.Group;
-using Lanvivio.Communicator.Common.SerializeClass.Security;
-using Lanvivio.Communicator.Common.SerializeClass.Workspace;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Platform.Arc.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Platform.Utilities;
-using Lanvivio.Security.Proxy.WSP;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -217,7 +206,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             if (ilAlerts != null && ilAlerts.Count > 0)
             {
                 List<documentAlerts> documentAlertList = new List<documentAlerts>();
-                Communicator.ARC.Response.SerializedRequestObject.documentAlertsRequest documentAlertsRequest = new Communicator.ARC.Response.SerializedRequestObject.documentAlertsRequest();
+                global::Lanvivio.Communicator.ARC.Response.SerializedRequestObject.documentAlertsRequest documentAlertsRequest = new global::Lanvivio.Communicator.ARC.Response.SerializedRequestObject.documentAlertsRequest();
                 SendAlertResponce sendAlertResponce = null;
                 if (requestPro == null)
                 {
@@ -302,7 +291,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // The same request object and the shared requestPro are reused for every
                     // batch, so each pass overwrites the alerts and the XML from the pass before.
                     documentAlertsRequest.documentAlerts = batch.ToArray();
-                    string request = SerializeToXml(documentAlertsRequest, typeof(Communicator.ARC.Response.SerializedRequestObject.documentAlertsRequest));
+                    string request = SerializeToXml(documentAlertsRequest, typeof(global::Lanvivio.Communicator.ARC.Response.SerializedRequestObject.documentAlertsRequest));
                     requestPro.Xml = request;
                     SendAlertRequest sendAlertRequest = new SendAlertRequest();
                     sendAlertRequest.SendFailureResponse = true;

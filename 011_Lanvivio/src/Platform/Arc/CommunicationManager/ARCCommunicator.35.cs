@@ -5,7 +5,6 @@ using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using HighSpeedFileTransfer;
-using Lanvivio.Platform.Arc.Common;
 using Lanvivio.Platform.Arc.ObjectImpl;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities;
@@ -14,17 +13,11 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Search;
 using Lanvivio.Communicator.ARC.Request;
 using Lanvivio.Communicator.ARC.Response;
-using Lanvivio.Platform.Arc.MiddleTier.Encryption;
 using System.Security.Cryptography.X509Certificates;
 using Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass;
 using System.Threading;
-using Lanvivio.Platform.ObjectImpl.Request;
-using Lanvivio.Platform.ObjectImpl.Interface;
-using Lanvivio.Platform.ObjectImpl.Response;
-using Lanvivio.Platform.ObjectImpl.Communicator;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {

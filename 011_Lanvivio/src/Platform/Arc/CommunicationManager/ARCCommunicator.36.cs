@@ -6,51 +6,19 @@ using CommunicationReq = Lanvivio.Platform.Arc.CommunicationManager.Request;
 using CommunicationResp = Lanvivio.Platform.Arc.CommunicationManager.Response;
 using ObjectImpl = Lanvivio.Platform.Arc.ObjectImpl;
 using PlatformImpl = Lanvivio.Platform.ObjectImpl;
-using TransferReq = Lanvivio.Common.TransferRequest;
-using TransferResp = Lanvivio.Common.TransferResponse;
 using HST = HighSpeedFileTransfer;
-using FileReq = Lanvivio.Platform.Arc.CommunicationManager.Request.File;
-using FileResp = Lanvivio.Platform.Arc.CommunicationManager.Response.File;
-using FTP = Lanvivio.FileTransferProtocolManager;
-using WorkspaceUpdateReq = Lanvivio.Platform.Arc.CommunicationManager.Request.Workspace;
-using FolderReq = Lanvivio.Platform.Arc.CommunicationManager.Request.Folder;
-using SecurityReq = Lanvivio.Platform.Arc.CommunicationManager.Request.Security;
-using SecurityResp = Lanvivio.Platform.Arc.CommunicationManager.Response.Security;
-using FolderResp = Lanvivio.Platform.Arc.CommunicationManager.Response.Folder;
-using AddFileToFolderReq = Lanvivio.Platform.Arc.CommunicationManager.Request.AddFileToFolder;
-using WorkspaceCreateReq = Lanvivio.Platform.Arc.CommunicationManager.Request.Workspace;
-using WorkspaceCreateResp = Lanvivio.Platform.Arc.CommunicationManager.Response.Workspace;
-using LoginReq = Lanvivio.Platform.Arc.CommunicationManager.Request.Login;
-using LoginResp = Lanvivio.Platform.Arc.CommunicationManager.Response.Login;
-using TransactionReq = Lanvivio.Platform.Arc.CommunicationManager.Request.Transaction;
-using TransactionResp = Lanvivio.Platform.Arc.CommunicationManager.Response.Transaction;
-using DetailedMetadata = Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Configuration;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Common;
 using System.Resources;
 using BO = Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.BusinessObject.PM.FileLoad;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {
-    [Serializable]
-    public class ARCCommunicator : ICommunicator, HST.FileTransferClient_Callback
+    public partial class ARCCommunicator : ICommunicator, HST.FileTransferClient_Callback
     {
-        /// <summary>
-        /// Static Field to hold reference for Communicator logging.
-        /// </summary>
-        private static IArcCommunicator m_communicator;
-
-		
-        /// <summary>
-        /// Member variable for RequestProperty
-        /// </summary>
-        private RequestProperty requestPro;
-
 
         /// <summary>
         /// Get the self-deleted workspace users 

@@ -5,30 +5,20 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.BATools;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Communicator.ARC.Request;
 using Lanvivio.Platform.Arc.ObjectImpl;
-using Lanvivio.Platform.Common.Interfaces;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Common.BusinessObject.Response;
-using Lanvivio.Platform.Common;
-using Lanvivio.Platform.Common.Factory;
 using Lanvivio.Platform.ObjectImpl.WorkingSet;
-using Lanvivio.Platform.PluginFramework;
 using Newtonsoft.Json;
 using Lanvivio.Platform.SyncManager;
-using Lanvivio.Platform.Arc.Properties;
-using Lanvivio.Platform.Arc.BusinessHelper;
 using System.Linq;
-using Lanvivio.Common.BusinessObject.PM.RoleCapability;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {
-    [Serializable]
     public partial class ARCCommunicator : ICommunicator, HighSpeedFileTransfer.FileTransferClient_Callback
     {
         #region Workspace Users

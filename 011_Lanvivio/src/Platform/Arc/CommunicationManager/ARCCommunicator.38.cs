@@ -1,18 +1,5 @@
-using CommonBusinessObject.ExceptionHandle;
-using CommonUtilities;
 using HighSpeedFileTransfer;
-using ILLogger;
-using ILResources;
-using Lanvivio.Platform.Arc.DataBus;
-using Lanvivio.Platform.Arc.Defaults;
-using Lanvivio.Platform.Arc.Logging;
-using Lanvivio.Platform.Arc.Resources;
 using Lanvivio.Platform.Arc.Security;
-using Lanvivio.Platform.Arc.Transfer;
-using Lanvivio.Platform.Arc.Types;
-using ProxyUtility;
-using ProxyUtility.IQAgent;
-using QMessageLogger;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {

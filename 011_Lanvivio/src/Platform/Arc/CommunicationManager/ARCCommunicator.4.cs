@@ -2,36 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Common.Log;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Communicator.ARC.Utilities;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
-using Lanvivio.Communicator.ARC.ObjectImpl;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Platform.Arc.ObjectImpl;
 using Lanvivio.Communicator.ARC.Response;
-using Lanvivio.Platform.Arc.CommunicationManager.Utilities;
-using Lanvivio.Platform.Arc.Log;
-using Lanvivio.Communicator.ARC.Response.Document;
-using Lanvivio.Platform.Arc.ObjectImpl.Internal;
-using Lanvivio.Communicator.ARC.Response.Workspace;
-using Lanvivio.Platform.Arc.CommunicationManager.Request.FileTransfer;
-using Lanvivio.Platform.Arc.CommunicationManager.Response.FileTransfer;
-using Lanvivio.Communicator.ARC.Response.FileTransfer;
-using Lanvivio.Common.Utilities.FileTransfer;
-using Lanvivio.Common.Utilities.FileTransfer.TransferClient;
-using com.lanvivio.api1_0.wherever;
 using System.Threading;
-using Lanvivio.Common.User;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Communicator.ARC.Response.Folder;
-using Lanvivio.Common.WebService.Encryptor;
 using Lanvivio.Common;
 using System.Security.Cryptography.X509Certificates;
-using Lanvivio.Communicator.ARC.Response.Entity;
-using Lanvivio.Common.BusinessObject.Response;
-using Lanvivio.Common.BusinessObject.Request;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {

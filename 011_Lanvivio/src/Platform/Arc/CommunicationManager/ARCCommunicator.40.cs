@@ -5,50 +5,21 @@ using HighSpeedFileTransfer;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {
-    using Communicator.ARC.SerializedClass.SerializedRequestObject;
-    using Communicator.ARC.SerializedClass.SerializedResponseObject;
+    using global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
+    using global::Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject;
     using Arc.CommunicationManager.Request;
     using Arc.CommunicationManager.Response;
     using Common.Utilities;
-    using Data;
     using Lanvivio.Common.BusinessObject;
-    using Common.BusinessObject.File;
-    using Common.BusinessObject.Folder;
     using Common.BusinessObject.PM;
-    using Common.BusinessObject.Searches;
-    using Common.BusinessObject.Search;
-    using Common.BusinessObject.Security;
-    using Common.BusinessObject.ServiceIssues;
-    using Common.Factories;
     using Common.Utilities.Exceptions;
-    using Data.Impl;
     using ObjectImpl;
-    using ObjectImpl.AccessPermissions;
-    using ObjectImpl.Documents;
-    using ObjectImpl.Folders;
-    using ObjectImpl.Folders.LocalFolders;
-    using ObjectImpl.Folders.ServerFolders;
-    using ObjectImpl.Folders.SyncDownFolders;
-    using ObjectImpl.Groups;
-    using ObjectImpl.History;
-    using ObjectImpl.MyWorkspace;
-    using ObjectImpl.Organization;
-    using ObjectImpl.Preferences;
-    using ObjectImpl.RecallDocument;
-    using ObjectImpl.RecallFolders;
-    using ObjectImpl.RecentItems;
-    using ObjectImpl.Searches;
-    using ObjectImpl.Security;
-    using ObjectImpl.ServiceIssue;
     using ObjectImpl.Tags;
-    using ObjectImpl.Thumbnail;
-    using ObjectImpl.User;
-    using Communicator.ARC.Request;
-    using ClientIntegration.Modules.ExcelHelper.FormulaEvaluator;
+    using global::Lanvivio.Communicator.ARC.Request;
     using ObjectImpl.BusinessProcesses;
     using HighSpeedFileTransfer;
 
-    public partial class ARCCommunicator : Lanvivio.Common.Utilities.ICommunicator, FileTransferClient_Callback
+    public partial class ARCCommunicator : ICommunicator, FileTransferClient_Callback
     {        
         /// <summary>
         /// Asks the service which entry step the user must pass for this workspace, and records the
@@ -237,7 +208,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             if (!string.IsNullOrEmpty(userId))
             {
                 ARCResponse userProfileResponce = null;
-                Lanvivio.Communicator.ARC.Request.GetUserProfileData userProfileRequest = new Communicator.ARC.Request.GetUserProfileData();
+                Lanvivio.Communicator.ARC.Request.GetUserProfileData userProfileRequest = new global::Lanvivio.Communicator.ARC.Request.GetUserProfileData();
                 userProfileRequest.UserId = userId;
                 userProfileRequest.getUserProfileData();
                 userProfileResponce = m_communicator.Invoke(userProfileRequest);
@@ -280,7 +251,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     return;
                 }
                 ARCResponse response = null;
-                Lanvivio.Communicator.ARC.Request.GetUserProfileData req = new Communicator.ARC.Request.GetUserProfileData();
+                Lanvivio.Communicator.ARC.Request.GetUserProfileData req = new global::Lanvivio.Communicator.ARC.Request.GetUserProfileData();
                 req.UserId = user.getUserID();
                 req.getUserProfileData();
                 response = m_communicator.Invoke(req);

@@ -11,8 +11,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Communicator = Lanvivio.Communicator;
 using Lanvivio.Common.Utilities.Exceptions;
-using UTILS = Lanvivio.Platform.Plugins.Utility;
-using Lanvivio.Platform.Plugins.Configuration;
 using Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject;
 using SerializedRequestObject = Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
 using Lanvivio.Communicator.ARC.Request;

@@ -1,38 +1,24 @@
 using System;
 using System.Collections.Generic;
 using HighSpeedFileTransfer;
-using HighSpeedFileTransfer.TransferAgent;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.ExceptionsManager;
 using Lanvivio.Common.Utilities.Logging;
-using Lanvivio.Communicator.ARC.Manager;
 using Lanvivio.Communicator.ARC.Request;
 using Lanvivio.Communicator.ARC.Response;
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject.folderUpdateResponse;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Platform.Arc.ObjectImpl;
-using Lanvivio.Platform.Arc.ServiceManager.Request;
-using Lanvivio.Platform.Arc.ServiceManager.Response;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl.WorkingSet;
-using ADocument = Lanvivio.Platform.Arc.ObjectImpl.Document;
 using DocumentVersion = Lanvivio.Common.BusinessObject.DocumentVersion;
-using Environment = Lanvivio.Common.BusinessObject.Environment;
 using ResponseContentPermission = Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject.ContentPermissions;
 using ContentPermissionInfo = Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject.ContentPermissionInfo;
-using permission = Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject.permission1;
-using RestResponsePermission = Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject.RestResponsePermission;
 using SerializedResponseObject = Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject;
 using Task = System.Threading.Tasks.Task;
-using RestFailureResponse = Lanvivio.Communicator.ARC.Response.SerializedResponseObject.RestFailureResponse;
-using Lanvivio.Communicator.ARC.CommunicationManager.Request;
-using Lanvivio.Communicator.ARC.CommunicationManager.Response;
-using Lanvivio.Common.Utilities.MnASharingActivityManager;
-using Lanvivio.Communicator.ARC.CommunicationManager.ArcConstManager;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {

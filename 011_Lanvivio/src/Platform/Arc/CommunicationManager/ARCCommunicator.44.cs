@@ -10,27 +10,21 @@ using System.Linq;
 
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.BusinessObject.Collection;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.System;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
-using Lanvivio.Platform.Arc.CommunicationManager.Base;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass;
 using Lanvivio.Platform.Arc.ObjectImpl;
-using Lanvivio.Platform.Facade;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.SyncManager;
-using Lanvivio.Platform.Utilities;
-using Lanvivio.WSB.BusinessObject;
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject;
 using System.Xml;
-using Lanvivio.WSB.UlmDb;
 
 
 
@@ -38,8 +32,6 @@ using HighSpeedFileTransfer;
 
 using System.Xml.Serialization;
 using Lanvivio.Platform.Arc.CommunicationManager;
-using Lanvivio.Platform.Arc.CommunicationManager.RESTApiWrappers.TransactionRequests;
-using Lanvivio.Platform.Arc.CommunicationManager.RESTApiWrappers.TransactionResponse;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {

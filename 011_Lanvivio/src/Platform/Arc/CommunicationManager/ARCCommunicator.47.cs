@@ -1,16 +1,12 @@
 using System;
 using System.Collections.Generic;
 using Lanvivio.Common;
-using Lanvivio.Applications.Common;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.ConfigurationManager;
 using Lanvivio.Communicator.ARC.SerializedClass;
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject;
-using Lanvivio.DataAccess.ArcDataAccessLibrary;
-using Lanvivio.Platform.Arc.BusinessObject;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Platform.Arc.ObjectImpl;
@@ -19,12 +15,7 @@ using Lanvivio.Platform.SyncManager;
 
 using HighSpeedFileTransfer;
 using System.Threading;
-using Lanvivio.CommonBusinessObject.ArcBO.DocumentSurviellance.Request;
 
-using Lanvivio.Applications.Arc;
-using Lanvivio.CommonBusinessObject.Utilities;
-using Lanvivio.CommonBusinessObject.ArcBO.WorkGroup.Request;
-using Lanvivio.CommonBusinessObject.ArcBO.WorkGroup.Response;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {

@@ -10,9 +10,7 @@ using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.Entity;
 using Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject;
-using Lanvivio.Platform.Arc.CommunicationManager.ApiRequestManager;
 using System.Linq;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
@@ -20,10 +18,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
     /// <summary>
     /// This class defines the protocol for communication between the ARC server and communicating Application.
     /// </summary>
-    [Serializable]
-    public class ARCCommunicator : ICommunicator, HighSpeedFileTransfer.FileTransferClient_Callback
+    public partial class ARCCommunicator : ICommunicator, HighSpeedFileTransfer.FileTransferClient_Callback
     {
-        private static IArcCommunicator m_communicator;
         /// <summary>
         /// Returns one BPMCase per configuration listed for the workspace, taken from a per-case
         /// entity lookup; an empty list means the workspace has no configurations or none of them

@@ -3,17 +3,14 @@ using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Platform.Arc.CommunicationManager.ProxyCP;
-using Lanvivio.Platform.Arc.CommunicationManager.ProxyDSS;
 using Lanvivio.Platform.Arc.ObjectImpl;
-using Lanvivio.Platform.Util.Helper;
-using Lanvivio.Platform.Arc.Vector.BlocksManager;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security;
-using static Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject;
+using Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject;
 using ArcSerializedResponseObject = Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager

@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using HighSpeedFileTransfer;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.Arc.ObjectImpl;
-using Lanvivio.Com.Secommand;
 
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
@@ -17,7 +16,6 @@ using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.ILResources;
-using Lanvivio.Platform.Arc.ObjectImpl.Search;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {

@@ -9,20 +9,14 @@ using System.Xml.Serialization;
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject;
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
 using Lanvivio.Common.BusinessObject.PM;
-using Lanvivio.DataValidator;
 using Lanvivio.Common;
-using Lanvivio.Common.Constants;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities;
-using Lanvivio.DataValidator.Exceptions;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.Arc.ObjectImpl;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
-using Lanvivio.Platform.BusinessObjectManager;
-using Lanvivio.Platform.CommunicationManager;
 using Lanvivio.Platform.SyncManager;
-using Lanvivio.FileManager;
 
 #endregion
 

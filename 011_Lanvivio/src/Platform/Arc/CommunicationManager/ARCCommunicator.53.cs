@@ -3,17 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.BusinessObject.Settings;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.IServices.SF.Managers.CollaborationManager;
-using Lanvivio.IServices.SF.Managers.DocumentManager;
-using Lanvivio.IServices.SF.Managers.DocumentManager.DataContract;
-using Lanvivio.IServices.SF.Managers.UserManager;
-using Lanvivio.IServices.SF.Managers.WorkspaceManager;
-using Lanvivio.IServices.SF.Managers.WorkspaceManager.DataContract;
-using Lanvivio.IServices.SF.Managers.PublicServicesSettings;
-using Lanvivio.IServices.SF.Managers.BaseManager;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.ObjectImpl;
 using Newtonsoft.Json;
@@ -21,11 +12,8 @@ using System.Xml;
 using System.Xml.Serialization;
 
 //Namespaces related to Error localization
-using ILResources;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Common.BusinessObject.PM;
-using Lanvivio.Common.Settings;
-using Lanvivio.FASPProxyConnector;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {

@@ -5,7 +5,6 @@ using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Contexts;
 
-using FaspManager;
 using Lanvivio.Platform.Arc;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
@@ -176,7 +175,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         public DateTime? GetLastPasswordResetDateTime(string userId)
         {
             DateTime? lastOperation = null;
-            Lanvivio.Communicator.ARC.Request.GetUserProfileRequest request = new Communicator.ARC.Request.GetUserProfileRequest();
+            Lanvivio.Communicator.ARC.Request.GetUserProfileRequest request = new global::Lanvivio.Communicator.ARC.Request.GetUserProfileRequest();
             Lanvivio.Common.Utilities.RequestProperty prop = new Common.Utilities.RequestProperty();
             request.prepareRequest(prop, userId);
             Lanvivio.Platform.Arc.CommunicationManager.Response.GetProfileResponse response = m_communicator.Invoke(request) as Lanvivio.Platform.Arc.CommunicationManager.Response.GetProfileResponse;
@@ -213,7 +212,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         {
             try
             {
-                Lanvivio.Communicator.ARC.Request.GetMyCourierProfileRequest request = new Communicator.ARC.Request.GetMyCourierProfileRequest();
+                Lanvivio.Communicator.ARC.Request.GetMyCourierProfileRequest request = new global::Lanvivio.Communicator.ARC.Request.GetMyCourierProfileRequest();
                 request.prepareRequest();
                 ARCResponse response = m_communicator.Invoke(request);
 
@@ -328,7 +327,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             Dictionary<string, string> dictOldVsNewEmail = new Dictionary<string, string>();
             try
             {
-                Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.UserProfileUpdateHistoryRequest updateProHistory = new Communicator.ARC.SerializedClass.SerializedRequestObject.UserProfileUpdateHistoryRequest();
+                Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.UserProfileUpdateHistoryRequest updateProHistory = new global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.UserProfileUpdateHistoryRequest();
                 Lanvivio.Platform.Arc.CommunicationManager.Request.UserProfileEmailHistoryRequest request = new Platform.Arc.CommunicationManager.Request.UserProfileEmailHistoryRequest();
                 // A null or empty list returns null, not an empty dictionary, so callers must
                 // check for null.
@@ -338,11 +337,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 }
                 // The array is sized to the list so that each old address takes exactly one slot,
                 // in list order.
-                updateProHistory.UserProfileUpdateHistoryList = new Communicator.ARC.SerializedClass.CommonSerializeClass.UserProfileUpdateHistory[userList.Count];
+                updateProHistory.UserProfileUpdateHistoryList = new global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.UserProfileUpdateHistory[userList.Count];
                 int userCount = 0;
                 foreach (string strOldEmail in userList)
                 {
-                    Communicator.ARC.SerializedClass.CommonSerializeClass.UserProfileUpdateHistory uprHistory = new Communicator.ARC.SerializedClass.CommonSerializeClass.UserProfileUpdateHistory();
+                    global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.UserProfileUpdateHistory uprHistory = new global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.UserProfileUpdateHistory();
                     uprHistory.OldEmail = strOldEmail;
                     //Assing the old email in the UserProfileupdate History XML object
                     updateProHistory.UserProfileUpdateHistoryList[userCount] = uprHistory;
@@ -350,7 +349,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 }
                 Lanvivio.Common.Utilities.RequestProperty prop = new Common.Utilities.RequestProperty();
                 //Serialize the updateprofile class object to be passed in to the property xml 
-                string value = SerializeToXml(updateProHistory, typeof(Communicator.ARC.SerializedClass.SerializedRequestObject.UserProfileUpdateHistoryRequest));
+                string value = SerializeToXml(updateProHistory, typeof(global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.UserProfileUpdateHistoryRequest));
                 prop.Xml = value;
                 request.userProfileEmailHistoryRequest(prop);
                 Lanvivio.Platform.Arc.CommunicationManager.Response.UserProfileEmailHistoryResponse response = m_communicator.Invoke(request) as Lanvivio.Platform.Arc.CommunicationManager.Response.UserProfileEmailHistoryResponse;
@@ -359,7 +358,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 // dictionary.
                 if (response != null && response.m_userProfileEmailHistoryResponse != null && response.m_userProfileEmailHistoryResponse.UserProfileUpdateHistoryList != null && response.m_userProfileEmailHistoryResponse.UserProfileUpdateHistoryList.Length > 0)
                 {
-                    foreach (Communicator.ARC.SerializedClass.CommonSerializeClass.UserProfileUpdateHistory uprHistry in response.m_userProfileEmailHistoryResponse.UserProfileUpdateHistoryList)
+                    foreach (global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.UserProfileUpdateHistory uprHistry in response.m_userProfileEmailHistoryResponse.UserProfileUpdateHistoryList)
                     {
                         string strOldEmail = uprHistry.OldEmail;
                         string strMinStartDate = "";
@@ -545,7 +544,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 requestPro = new Lanvivio.Common.Utilities.RequestProperty();
             }
             Lanvivio.Platform.Arc.CommunicationManager.Request.GetCreateCourierAccountRequest request = new Platform.Arc.CommunicationManager.Request.GetCreateCourierAccountRequest();
-            Communicator.ARC.SerializedClass.SerializedRequestObject.CreateCourierAccountRequest CreateCourierAccountRequest = new Communicator.ARC.SerializedClass.SerializedRequestObject.CreateCourierAccountRequest();
+            global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CreateCourierAccountRequest CreateCourierAccountRequest = new global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CreateCourierAccountRequest();
             if (account != null)
             {
                 Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.CourierAccount courierAccountData = new Platform.Arc.CommunicationManager.Response.CommonSerializeClass.CourierAccount();
@@ -571,7 +570,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 CreateCourierAccountRequest.SuppressAccountActivationAlert = account.Owner.SupressAlerts == true ? "T" : "F";
                 CreateCourierAccountRequest.SuppressBGCoordinatorAlert = account.Owner.SupressAlerts == true ? "T" : "F";
             }
-            string value = SerializeToXml(CreateCourierAccountRequest, typeof(Communicator.ARC.SerializedClass.SerializedRequestObject.CreateCourierAccountRequest));
+            string value = SerializeToXml(CreateCourierAccountRequest, typeof(global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CreateCourierAccountRequest));
             requestPro.Xml = value;
             request.getCreateCourierAccountRequest(requestPro);
             ARCResponse response = m_communicator.Invoke(request);
@@ -626,7 +625,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 requestPro = new Lanvivio.Common.Utilities.RequestProperty();
             }
             Lanvivio.Platform.Arc.CommunicationManager.Request.GetCreateCourierAccountRequest request = new Platform.Arc.CommunicationManager.Request.GetCreateCourierAccountRequest();
-            Communicator.ARC.SerializedClass.SerializedRequestObject.UpdateCourierAccountRequest UpdateCourierAccountRequest = new Communicator.ARC.SerializedClass.SerializedRequestObject.UpdateCourierAccountRequest();
+            global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.UpdateCourierAccountRequest UpdateCourierAccountRequest = new global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.UpdateCourierAccountRequest();
             if (account != null)
             {
                 Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.CourierAccount courierAccountData = new Platform.Arc.CommunicationManager.Response.CommonSerializeClass.CourierAccount();
@@ -637,7 +636,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 courierAccountData.ExchangeId = account.ExchangeId;
                 UpdateCourierAccountRequest.CourierAccount = new Platform.Arc.CommunicationManager.Response.CommonSerializeClass.CourierAccount[] { courierAccountData };
             }
-            string value = SerializeToXml(UpdateCourierAccountRequest, typeof(Communicator.ARC.SerializedClass.SerializedRequestObject.UpdateCourierAccountRequest));
+            string value = SerializeToXml(UpdateCourierAccountRequest, typeof(global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.UpdateCourierAccountRequest));
             requestPro.Xml = value;
             // The create request type is reused here, and the update call sets the update body on
             // it.

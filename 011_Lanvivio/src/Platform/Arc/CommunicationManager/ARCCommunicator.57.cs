@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanvivio.CommunicatorV3.Utils;
 using System.Xml.Serialization;
 using System.Timers;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
-using Lanvivio.CommunicatorV3.Exceptions;
 using Lanvivio.Communicator.ARC.SerializedClass;
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
 using Lanvivio.Common.Utilities.Exceptions;

@@ -10,12 +10,10 @@ using Lanvivio.Communicator.ARC.SerializedClass;
 using Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass;
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.Proxy;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
-using Lanvivio.Platform.BusinessServices;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.SyncManager;
 

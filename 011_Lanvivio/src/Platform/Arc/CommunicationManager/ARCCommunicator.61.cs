@@ -6,8 +6,6 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.DMS;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.DMS.Services.Task;
-using Lanvivio.Common.S2S;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Communicator.ARC.SerializedClass;

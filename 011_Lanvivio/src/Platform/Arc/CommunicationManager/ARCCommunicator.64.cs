@@ -4,11 +4,8 @@ using System.Threading;
 using System.Web;
 using System.Xml;
 using Lanvivio.Common;
-using Lanvivio.Common.BusinessObject.Factory;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Interface.Settings;
 using Lanvivio.Platform.Arc.ObjectImpl;
-using Lanvivio.Platform.BusinessObject;
 using Lanvivio.Platform.ObjectImpl;
 using CustomException = Lanvivio.Common.Utilities.WSBException.CustomException;
 
@@ -58,9 +55,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                     Common.Utilities.RequestProperty requestProperty = new Common.Utilities.RequestProperty();
                     Request.CreateDocumentRequest createDocRequest = new Request.CreateDocumentRequest();
-                    Communicator.ARC.SerializedClass.SerializedRequestObject.DocumentCreateRequest documentCreateRequest = new Communicator.ARC.SerializedClass.SerializedRequestObject.DocumentCreateRequest();
-                    Communicator.ARC.SerializedClass.SerializedRequestObject.documentCreate document1 = new Communicator.ARC.SerializedClass.SerializedRequestObject.documentCreate();
-                    Communicator.ARC.SerializedClass.CommonSerializeClass.document docV1 = new Communicator.ARC.SerializedClass.CommonSerializeClass.document();
+                    global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.DocumentCreateRequest documentCreateRequest = new global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.DocumentCreateRequest();
+                    global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.documentCreate document1 = new global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.documentCreate();
+                    global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.document docV1 = new global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.document();
 
                     if ((convertOfficeDocsToPDF || convertImagesToPDF))
                     {
@@ -70,8 +67,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         document = document.Workspace.ConvertDocumentToPDF(document, convertOfficeDocsToPDF, convertImagesToPDF);
                     }
                     MnADocument mnAdocument = document as MnADocument;
-                    Communicator.ARC.SerializedClass.CommonSerializeClass.destination destination = new Communicator.ARC.SerializedClass.CommonSerializeClass.destination();
-                    Communicator.ARC.SerializedClass.CommonSerializeClass.entityId.entityId entityId = new Communicator.ARC.SerializedClass.CommonSerializeClass.entityId.entityId();
+                    global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.destination destination = new global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.destination();
+                    global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.entityId.entityId entityId = new global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.entityId.entityId();
                     entityId.Type = Common.Utilities.EntityType.WORKSPACE;
                     // The create targets the parent workspace entity, so ParentID must already be
                     // set on the document.
@@ -249,7 +246,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                     document1.document = docV1;
                     documentCreateRequest.m_documentCreate = document1;
-                    string filestring = SerializeToXml(documentCreateRequest, typeof(Communicator.ARC.SerializedClass.SerializedRequestObject.DocumentCreateRequest));
+                    string filestring = SerializeToXml(documentCreateRequest, typeof(global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.DocumentCreateRequest));
                     // The serialized XML is trimmed before sending.
                     requestProperty.Xml = filestring.Trim();
                     try

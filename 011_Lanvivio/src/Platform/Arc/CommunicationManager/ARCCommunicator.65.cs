@@ -6,11 +6,9 @@ using System.Security.Cryptography;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.AmazonS3.Manager;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.LongPaths;
-using Lanvivio.Common.Utilities.Object;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
 using Lanvivio.Communicator.ARC;
 using Lanvivio.Communicator.ARC.Response;
@@ -26,13 +24,7 @@ using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.SyncManager;
 using Newtonsoft.Json;
-using Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject.PolicyWorkSpaceMetaDataSerializedClass;
-using Lanvivio.CommunicationManager.Response.SerializedResponseObject.ExternalEmailVariable;
-using UploadChunk = Lanvivio.Communicator.ARC.Request.UploadChunk;
-using Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.ReIndexationSerializedClass;
 using Lanvivio.Communicator.ARC.Request;
-using Lanvivio.Platform.Arc.CommunicationManager.Request.SerializedResponseObject;
-using Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject.Role;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {

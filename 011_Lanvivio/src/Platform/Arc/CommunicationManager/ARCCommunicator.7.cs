@@ -13,14 +13,12 @@ using Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObje
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 
 using Lanvivio.Common;
-using Lanvivio.Common.Exceptions;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.ILResources;
 
 using HighSpeedFileTransfer;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
-using Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject.DownloadDocument;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 using System.Linq;
 

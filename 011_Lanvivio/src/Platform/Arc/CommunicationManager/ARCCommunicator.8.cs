@@ -1,5 +1,3 @@
-using Lanvivio.Business.Common.ActivityLog;
-using Lanvivio.CommonUtilities.Helper;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 
@@ -8,42 +6,17 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
     using System;
     using Lanvivio.Common;
     using Lanvivio.Common.BusinessObject;
-    using Lanvivio.Common.CacheClient;
-    using Lanvivio.ILResources;
-    using Lanvivio.Platform.Library;
-    using Lanvivio.Platform.Library.Business.EnumType;
-    using Lanvivio.Platform.Library.Business.ObjectProperty;
     using Lanvivio.Platform.ObjectImpl;
-    using Lanvivio.Platform.Interface;
-    using Lanvivio.Platform.Library.ProxyManager;
-    using Lanvivio.Platform.Library.Security;
-    using Lanvivio.CommonUtilities;
-    using Lanvivio.Platform.Library.Properties;
-    using Lanvivio.Platform.Library.CustomExceptions;
-    using Lanvivio.Platform.Library.Communicator;
-    using Lanvivio.Platform.Library.Utility;
-    using Platform.Library.ProxyInterface.Unified;
     using HighSpeedFileTransfer;
     using CommunicationManager.Response;
-    using packageIndividualGet_Response;
-    using Lanvivio.Platform.Arc.CommunicationManager.Service;
-    using Lanvivio.Service.HighSpeedFileTransfer;
-    using Lanvivio.Platform.Library.Business.AppContainers;
 
     /// <summary>
     /// Implements ICommunicator for the workspace server and receives high-speed file transfer
     /// callbacks. The members here turn the server's feature switches into values on the workspace
     /// object and on its WorkspaceSettings record.
     /// </summary>
-    [Serializable]
-    public class ARCCommunicator : ICommunicator, FileTransferClient_Callback
+    public partial class ARCCommunicator : ICommunicator, FileTransferClient_Callback
     {
-        /// <summary>
-        /// Setting names are compared after ToUpper().Trim(), so each case label must be written in
-        /// upper case with no surrounding spaces, or it will never match.
-        /// </summary>
-        private const string WORKSPACE_SETTING_FREEZE = "DOC_FOL_FREEZE_INDEX";
-        private const string IRM_ENABLED = "IRM_ENABLED";
         /// <summary>
         /// Copies every recognised switch in settingsResponse onto the workspace and onto
         /// workspaceSettings. A null response, null inner response or null array changes nothing.

@@ -3,16 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Webservice.Util.Common;
 using Lanvivio.Platform.ObjectImpl;
 using System.Xml.Serialization;
-using Lanvivio.Webservice.Util;
 using System.IO;
 using System.Text.RegularExpressions;
 using Lanvivio.Platform.Arc.ObjectImpl;
 using Lanvivio.Platform.SyncManager;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Webservice.Util.Common.SerializedClass;
 using Lanvivio.Communicator.ARC.Request;
 using Lanvivio.Communicator.ARC.Response;
 using Lanvivio.Communicator.ARC.SerializedClass;
@@ -429,7 +426,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
         public IndexSettingResponse getIndexSetting(Common.Utilities.RequestProperty p_request)
         {
-            Communicator.ARC.Request.IndexSettingRequest indexSettingRequest = new Communicator.ARC.Request.IndexSettingRequest();
+            global::Lanvivio.Communicator.ARC.Request.IndexSettingRequest indexSettingRequest = new global::Lanvivio.Communicator.ARC.Request.IndexSettingRequest();
             indexSettingRequest.getIndexSettingRequest(p_request);
             return m_communicator.Invoke(indexSettingRequest) as IndexSettingResponse;
         }

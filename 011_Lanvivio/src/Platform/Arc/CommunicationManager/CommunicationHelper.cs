@@ -9,7 +9,6 @@ using Lanvivio.Common.BusinessObject.BusinessProcess;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Communicator.ARC;
 using Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass;
-using Lanvivio.Exception;
 using Lanvivio.Platform.Arc.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl.BusinessProcesses;
@@ -18,10 +17,10 @@ using Lanvivio.Platform.ObjectImpl.Tags;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 using lanvivio = Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
 using Lanvivio.Common.Utilities;
-using Lanvivio.ExcelHelper;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject;
 using Lanvivio.Common.BusinessObject.CustomFields;
+using FieldDefinition = Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject.FieldDefinition;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {

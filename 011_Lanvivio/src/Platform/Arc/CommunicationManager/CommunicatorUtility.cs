@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Enum = System.Enum;
 using IGroupPermission = Lanvivio.Common.BusinessObject.Interface.IGroupPermission;
 using IUserGroup = Lanvivio.Common.BusinessObject.Interface.IUserGroup;
-using SystemException = Lanvivio.Common.Utilities.Exceptions.SystemException;
 using ILCException = Lanvivio.Common.Utilities.Exceptions.ILCException;
 using System.Net;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;

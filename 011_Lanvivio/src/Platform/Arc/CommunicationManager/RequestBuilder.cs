@@ -2,7 +2,6 @@ using System;
 using System.Net;
 using System.IO;
 using System.Threading;
-using Lanvivio.Communicator.IWP2;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities;

@@ -6,7 +6,6 @@ using System.IO.Compression;
 using Lanvivio.Communicator.ARC;
 using System.Xml;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.Configuration;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;

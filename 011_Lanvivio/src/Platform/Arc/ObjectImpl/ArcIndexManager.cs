@@ -3,7 +3,6 @@ using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.WSBException;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
-using Lanvivio.Common.Utilities.Collection;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Platform.ObjectImpl;
 

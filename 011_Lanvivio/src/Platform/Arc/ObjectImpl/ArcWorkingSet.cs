@@ -9,7 +9,6 @@ using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform.ObjectImpl.WorkingSet;
 using Lanvivio.Platform.Arc.CommunicationManager;
 using Lanvivio.Common;
-using Lanvivio.Common.Interface;
 
 namespace Lanvivio.Platform.Arc.ObjectImpl
 {

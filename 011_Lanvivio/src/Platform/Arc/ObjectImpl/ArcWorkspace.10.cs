@@ -19,7 +19,6 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
     using Lanvivio.Platform.Arc.CommunicationManager;
     using Lanvivio.Platform.ObjectImpl;
     using Lanvivio.Platform.ObjectImpl.CustomFields;
-    using Lanvivio.Common.BusinessObject.IndexManager;
 
     public partial class ArcWorkspace : AbstractWorkspace, ISerializable
     {	

@@ -8,18 +8,6 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
-using Lanvivio.Common.BusinessObject.MDNA;
-using Lanvivio.Common.CommonUtility;
-using Lanvivio.Common.DTO;
-using Lanvivio.Common.DTO.Interface;
-using Lanvivio.Common.Exception;
-using Lanvivio.Common.Exception.Admin;
-using Lanvivio.Common.FasPManager;
-using Lanvivio.Common.Log;
-using Lanvivio.Common.Log.Interface;
-using Lanvivio.Common.ProxyUtility;
-using Lanvivio.Common.ProxyUtility.Interface;
-using Lanvivio.Common.WebServiceBusiness;
 using Lanvivio.Platform.ObjectImpl;
 
 namespace Lanvivio.Platform.Arc.ObjectImpl

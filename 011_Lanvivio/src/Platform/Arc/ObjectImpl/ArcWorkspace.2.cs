@@ -1,16 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Lanvivio.Common;
-using Lanvivio.Platform.ObjectSupport.Indexing;
-using Lanvivio.Platform.ObjectImpl.Indexing;
-using Lanvivio.Common.Utilities.Assertions;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.CommonException;
-using Lanvivio.Platform.Framework;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Common.ILResources;
-using predef = Lanvivio.Common.Predefined;
-using prereq = Lanvivio.Platform.Framework.Prerequisite;
 using utils = Lanvivio.Common.Utilities;
 using bo = Lanvivio.Common.BusinessObject;
 using bi = Lanvivio.Common.BusinessObject.Interface;

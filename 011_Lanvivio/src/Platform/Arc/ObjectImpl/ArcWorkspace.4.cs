@@ -8,7 +8,6 @@ using Lanvivio;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Platform.Connectivity;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.Preprocess;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
@@ -17,7 +16,6 @@ using Lanvivio.Common.Utilities.Exceptions;
 
 using System.Diagnostics.CodeAnalysis;
 using Lanvivio.Platform.Arc;
-using Lanvivio.Common.Utilities.Serialize;
 
 using ExcelHelper;
 using Lanvivio.Common.ILResources;

@@ -6,7 +6,6 @@ using Lanvivio.Common.BusinessObject.CustomFields;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 using Lanvivio.Common.BusinessObject.PM;
-using Lanvivio.Common.BusinessObject.InfoClasses;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;

@@ -8,18 +8,12 @@ using System.Runtime.Serialization;
 using Lanvivio.Common;
 using Lanvivio.Platform.ObjectImpl.Tags;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Platform.Arc.ObjectImpl.CustomFields;
 using Lanvivio.Platform.ObjectImpl.CustomFields;
-using Lanvivio.Platform.ObjectImpl.WorkspaceOptions.CustomRooms;
-using Lanvivio.Platform.ObjectImpl.WorkspaceOptions.SyndicatePermissions;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.Tags;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Platform.ObjectImpl.WorkspaceOptions.Widgets;
-using Lanvivio.Platform.ObjectImpl.WorkspaceOptions;
-using Lanvivio.Platform.ObjectImpl.Widget;
 
 namespace Lanvivio.Platform.Arc.ObjectImpl
 {

@@ -9,22 +9,15 @@ using System.Threading;
 using Lanvivio.Common;
 using Lanvivio.Common.AlertText;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.BusinessObject.Archive;
-using Lanvivio.Common.BusinessObject.AuditHistory;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Interface.Activation;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.Exceptions.Wrappers;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
-using Lanvivio.Logging;
-using Lanvivio.Platform.Communication.Comm;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.Arc.ObjectImpl;
-using Lanvivio.Common.BusinessObject.Diligence;
 using System.Xml.XPath;
 #endregion
 

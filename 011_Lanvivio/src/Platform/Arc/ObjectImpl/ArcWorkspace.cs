@@ -10,25 +10,11 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
-using Lanvivio.Common.BusinessObject.Interface.WorkspaceNotes;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Common.BusinessObject.File;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.BusinessObject.MessageCenter;
-using Lanvivio.Common.BusinessObject.Registration;
 using Lanvivio.Common.BusinessObject.Workspace;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.Registration;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
-using Lanvivio.Common.Utilities.Xml;
-using Lanvivio.Common.Utilities.MessageCenter;
-using Lanvivio.Philip.Common.IRemote;
-using Lanvivio.Common.Awp;
-using Lanvivio.Platform.Utilities;
-using Lanvivio.Platform.Utilities.Registration;
-using static Lanvivio.Common.BusinessObject.Imports.ImportEnum;
-using static Lanvivio.Common.BusinessObject.RequestEnum;
-using static Lanvivio.Common.BusinessObject.WorkspaceNote.WorkspaceNoteEnum;
 
 namespace Lanvivio.Platform.Arc.ObjectImpl
 {

@@ -5,7 +5,6 @@ using System.Text;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Common.Interface;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common;

@@ -9,7 +9,6 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Common.DataContracts;
 using System.Linq;
 
 using Lanvivio.Common.Utilities.Exceptions;

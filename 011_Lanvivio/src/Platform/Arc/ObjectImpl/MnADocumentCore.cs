@@ -1,7 +1,6 @@
 using System;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Context.Security.Common;
-using Lanvivio.Context.Security.Exception;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Common.Utilities.Exceptions;
 

@@ -1,8 +1,6 @@
 using Lanvivio.Common.BusinessObject.Interface;
 using System;
 using Lanvivio.Common;
-using Lanvivio.Common.BusinessObject.Arc;
-using Lanvivio.Common.Security;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Platform.ObjectImpl;
 using System.Collections.Generic;

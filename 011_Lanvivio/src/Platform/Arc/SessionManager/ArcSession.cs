@@ -4,7 +4,6 @@ namespace Lanvivio.Platform.Arc.SessionManager
 
     using Lanvivio.Common;
     using Lanvivio.Platform.Arc.CommunicationManager;
-    using Lanvivio.Framework.SessionManager;
 
     #endregion Imports
 

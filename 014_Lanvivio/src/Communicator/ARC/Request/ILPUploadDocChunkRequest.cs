@@ -1,11 +1,9 @@
 using System;
 using System.Linq;
 using System.Text;
-using GeneratedCode;
 using System.IO;
 using Lanvivio.Communicator.ARC.Request;
 using Lanvivio.Communicator.ARC.Response;
-using msxml;
 using Lanvivio.Platform.Arc.CommunicationManager;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Common.Utilities;

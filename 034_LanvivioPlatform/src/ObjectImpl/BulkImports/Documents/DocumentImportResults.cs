@@ -4,26 +4,19 @@ using System.Data;
 using System.IO;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.Configurations;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
-using Lanvivio.Common.ServiceModel.Operations.PersistenceModel.DraftLoading;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Platform.ObjectImpl.BulkImports.Documents;
 using Lanvivio.Platform.ObjectImpl.Jobs;
 using Lanvivio.Platform.PersistenceHelper;
-using Lanvivio.Platform.PersistenceModel;
-using Lanvivio.Common.BusinessObject.PM.Import;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
-using Lanvivio.Common.BusinessObject.PM.Settings;
 using ExcelHelper;
 using Microsoft.VisualBasic.FileIO;
-using Lanvivio.Common.ServiceModel.Operations.BusinessManagement.CustomField;
 using System.Text;
-using Lanvivio.Platform.ObjectImpl.WebSSO;
 
 namespace Lanvivio.Platform.ObjectImpl.BulkImports.Documents
 {

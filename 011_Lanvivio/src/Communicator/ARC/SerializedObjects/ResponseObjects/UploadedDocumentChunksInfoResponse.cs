@@ -7,8 +7,6 @@ namespace Lanvivio.Communicator.ARC.SerializedObjects.ResponseObjects
     using Lanvivio.Common.BusinessObject;
     using Lanvivio.Common.Utilities;
     using Lanvivio.Communicator.ARC.SerializedObjects.ResponseObjects;
-    using ILResources;
-    using Lanvivio.Common.Utilities.Xml;
 
     /// <summary>
     /// Root of the reply that lists a chunked file's details and the chunks the service already

@@ -99,7 +99,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
         /// </summary>
         public override ARCResponse EmptyResponseObject
         {
-            get { return new Communicator.ARC.Response.EndDocumentChunkingStatusResponse(); }
+            get { return new global::Lanvivio.Communicator.ARC.Response.EndDocumentChunkingStatusResponse(); }
         }
 
         #endregion

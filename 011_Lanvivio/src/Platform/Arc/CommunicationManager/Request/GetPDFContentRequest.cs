@@ -1,8 +1,7 @@
 namespace Lanvivio.Platform.Arc.CommunicationManager.Request
 {
-    using Communicator.ARC.Response;
+    using global::Lanvivio.Communicator.ARC.Response;
     using Lanvivio.Common.BusinessObject;
-    using Platform.ARC.CommunicationManager;
     using Lanvivio.Common.Utilities;
     using Lanvivio.Common.Utilities.Logging;
     using System.Text;

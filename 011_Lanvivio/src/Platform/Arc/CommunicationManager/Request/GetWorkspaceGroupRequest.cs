@@ -1,7 +1,6 @@
 namespace Lanvivio.Platform.Arc.CommunicationManager.Request
 {
     using Lanvivio.Common.BusinessObject;
-    using Platform.ARC.CommunicationManager;
     using Lanvivio.Common.Utilities;
     using Lanvivio.Common.Utilities.Logging;
     using System.Text;

@@ -2,7 +2,6 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
 {
     using Lanvivio.Platform.Arc.CommunicationManager.Response;
     using Lanvivio.Common.BusinessObject;
-    using Platform.ARC.CommunicationManager;
     using Lanvivio.Common.Utilities;
     using Lanvivio.Common.Utilities.Logging;
     using System.Text;

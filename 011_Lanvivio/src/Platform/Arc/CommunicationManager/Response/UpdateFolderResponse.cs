@@ -7,14 +7,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Response
     public class UpdateFolderResponse : ARCResponse
     {
         //Declaring Class Object
-        public Communicator.ARC.SerializedClass.SerializedResponseObject.folderUpdateResponse.FolderUpdateResponse m_updateFolderResponse;
+        public global::Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject.folderUpdateResponse.FolderUpdateResponse m_updateFolderResponse;
 
         //Process the XML string for the response
         //This funciton will be implemetned for the all response classes
         public override void processResponseXML(string p_xmlResponse)
         {
             // Folder update replies are parsed only; nothing is written to file for this command.
-            this.m_updateFolderResponse = (Communicator.ARC.SerializedClass.SerializedResponseObject.folderUpdateResponse.FolderUpdateResponse)base.deserializeFromXmlString(p_xmlResponse, typeof(Communicator.ARC.SerializedClass.SerializedResponseObject.folderUpdateResponse.FolderUpdateResponse));
+            this.m_updateFolderResponse = (global::Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject.folderUpdateResponse.FolderUpdateResponse)base.deserializeFromXmlString(p_xmlResponse, typeof(global::Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject.folderUpdateResponse.FolderUpdateResponse));
 
         }
     }

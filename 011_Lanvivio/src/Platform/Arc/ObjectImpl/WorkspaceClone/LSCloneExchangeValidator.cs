@@ -2,10 +2,7 @@ using System;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.WebServiceBusiness;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
-using Lanvivio.Common.Log;
-using Lanvivio.Common.Log.Interface;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl.WorkspaceClone;
 

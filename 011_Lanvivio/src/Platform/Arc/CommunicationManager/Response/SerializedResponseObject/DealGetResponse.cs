@@ -95,7 +95,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponse
         public string LendingType { get; set; }
 
         [XmlElement("dealOwner")]
-        public  Communicator.ARC.SerializedClass.CommonSerializeClass.DealOwner DealOwner { get; set; }
+        public  global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.DealOwner DealOwner { get; set; }
 
         /// <summary>
         /// Arrangers and fees below use wrapper elements; each stays null when its wrapper is
@@ -110,10 +110,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponse
         public  Fee[] FeeDetails { get; set; }
        
         [XmlElement("proposedCloseDate")]
-        public Communicator.ARC.SerializedClass.CommonSerializeClass.DealDate ProposedCloseDate { get; set; }
+        public global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.DealDate ProposedCloseDate { get; set; }
       
         [XmlElement("effectiveDate")]
-        public Communicator.ARC.SerializedClass.CommonSerializeClass.DealDate EffectiveDate { get; set; }
+        public global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.DealDate EffectiveDate { get; set; }
         [XmlElement("externalId")]
         public string ExternalId { get; set; }
         [XmlElement("borrowerRegion")]

@@ -1,0 +1,14 @@
+// Stands in for Aspose.Words.License.
+namespace Aspose.Words
+{
+    /// <summary>
+    /// Applies a licence file; throws when the file cannot be found.
+    /// </summary>
+    public class License
+    {
+        public void SetLicense(string licenseName)
+        {
+            LicenseFile.Find(licenseName);
+        }
+    }
+}

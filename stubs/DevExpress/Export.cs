@@ -1,0 +1,209 @@
+// Stands in for the DevExpress WinForms controls: writing the rows a grid or tree shows to spreadsheet and text files.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.IO.Packaging;
+using System.Security;
+using System.Text;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.Export
+{
+    /// <summary>
+    /// A table of captions and shown texts, written as .xlsx (Open XML), .xls (XML spreadsheet),
+    /// tab-separated text or CSV.
+    /// </summary>
+    internal static class GridExport
+    {
+        internal enum Format
+        {
+            Xls,
+            Xlsx,
+            Text
+        }
+
+        internal static void Write(ColumnView view, string path, Format format)
+        {
+            List<GridColumn> columns = view.VisibleColumnsInOrder();
+            List<string> header = new List<string>();
+            foreach (GridColumn column in columns)
+            {
+                header.Add(column.Caption);
+            }
+            List<string[]> rows = new List<string[]>();
+            for (int i = 0; i < view.RowCount; i++)
+            {
+                string[] row = new string[columns.Count];
+                for (int c = 0; c < columns.Count; c++)
+                {
+                    row[c] = view.GetRowCellDisplayText(i, columns[c]);
+                }
+                rows.Add(row);
+            }
+            Write(header, rows, path, format);
+        }
+
+        internal static void Write(ColumnView view, string path, string separator, bool quote)
+        {
+            List<GridColumn> columns = view.VisibleColumnsInOrder();
+            using (StreamWriter writer = new StreamWriter(path, false, Encoding.UTF8))
+            {
+                for (int i = 0; i < view.RowCount; i++)
+                {
+                    List<string> cells = new List<string>();
+                    foreach (GridColumn column in columns)
+                    {
+                        string text = view.GetRowCellDisplayText(i, column);
+                        if (quote && text.Contains(separator))
+                        {
+                            text = "\"" + text.Replace("\"", "\"\"") + "\"";
+                        }
+                        cells.Add(text);
+                    }
+                    writer.WriteLine(string.Join(separator, cells.ToArray()));
+                }
+            }
+        }
+
+        internal static void Write(IList<string> header, IList<string[]> rows, string path, Format format)
+        {
+            switch (format)
+            {
+                case Format.Xlsx:
+                    WriteXlsx(header, rows, path);
+                    break;
+                case Format.Xls:
+                    WriteXmlSpreadsheet(header, rows, path);
+                    break;
+                default:
+                    WriteSeparated(header, rows, path, "\t");
+                    break;
+            }
+        }
+
+        private static void WriteSeparated(IList<string> header, IList<string[]> rows, string path, string separator)
+        {
+            using (StreamWriter writer = new StreamWriter(path, false, Encoding.UTF8))
+            {
+                writer.WriteLine(JoinLine(header, separator));
+                foreach (string[] row in rows)
+                {
+                    writer.WriteLine(JoinLine(row, separator));
+                }
+            }
+        }
+
+        private static string JoinLine(IList<string> values, string separator)
+        {
+            List<string> cells = new List<string>();
+            foreach (string value in values)
+            {
+                string text = value ?? string.Empty;
+                if (text.Contains(separator) || text.Contains("\"") || text.Contains("\n"))
+                {
+                    text = "\"" + text.Replace("\"", "\"\"") + "\"";
+                }
+                cells.Add(text);
+            }
+            return string.Join(separator, cells.ToArray());
+        }
+
+        private static void WriteXmlSpreadsheet(IList<string> header, IList<string[]> rows, string path)
+        {
+            StringBuilder xml = new StringBuilder();
+            xml.AppendLine("<?xml version=\"1.0\"?>");
+            xml.AppendLine("<?mso-application progid=\"Excel.Sheet\"?>");
+            xml.AppendLine("<Workbook xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\" xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\">");
+            xml.AppendLine("<Styles><Style ss:ID=\"h\"><Font ss:Bold=\"1\"/></Style></Styles>");
+            xml.AppendLine("<Worksheet ss:Name=\"Sheet1\"><Table>");
+            AppendXmlRow(xml, header, " ss:StyleID=\"h\"");
+            foreach (string[] row in rows)
+            {
+                AppendXmlRow(xml, row, string.Empty);
+            }
+            xml.AppendLine("</Table></Worksheet></Workbook>");
+            File.WriteAllText(path, xml.ToString(), Encoding.UTF8);
+        }
+
+        private static void AppendXmlRow(StringBuilder xml, IList<string> values, string style)
+        {
+            xml.Append("<Row>");
+            foreach (string value in values)
+            {
+                xml.Append("<Cell").Append(style).Append("><Data ss:Type=\"String\">")
+                    .Append(SecurityElement.Escape(value ?? string.Empty)).Append("</Data></Cell>");
+            }
+            xml.AppendLine("</Row>");
+        }
+
+        private static void WriteXlsx(IList<string> header, IList<string[]> rows, string path)
+        {
+            const string main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
+            const string relationships = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+            if (File.Exists(path))
+            {
+                File.Delete(path);
+            }
+            using (Package package = Package.Open(path, FileMode.Create))
+            {
+                Uri workbookUri = new Uri("/xl/workbook.xml", UriKind.Relative);
+                Uri sheetUri = new Uri("/xl/worksheets/sheet1.xml", UriKind.Relative);
+                PackagePart workbook = package.CreatePart(workbookUri,
+                    "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml");
+                PackagePart sheet = package.CreatePart(sheetUri,
+                    "application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml");
+                package.CreateRelationship(workbookUri, TargetMode.Internal, relationships + "/officeDocument", "rId1");
+                workbook.CreateRelationship(new Uri("worksheets/sheet1.xml", UriKind.Relative), TargetMode.Internal,
+                    relationships + "/worksheet", "rId1");
+                WritePart(workbook, "<workbook xmlns=\"" + main + "\" xmlns:r=\"" + relationships + "\"><sheets>"
+                    + "<sheet name=\"Sheet1\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>");
+                StringBuilder data = new StringBuilder();
+                data.Append("<worksheet xmlns=\"").Append(main).Append("\"><sheetData>");
+                AppendXlsxRow(data, 1, header);
+                for (int i = 0; i < rows.Count; i++)
+                {
+                    AppendXlsxRow(data, i + 2, rows[i]);
+                }
+                data.Append("</sheetData></worksheet>");
+                WritePart(sheet, data.ToString());
+            }
+        }
+
+        private static void AppendXlsxRow(StringBuilder data, int rowNumber, IList<string> values)
+        {
+            data.Append("<row r=\"").Append(rowNumber.ToString(CultureInfo.InvariantCulture)).Append("\">");
+            for (int c = 0; c < values.Count; c++)
+            {
+                data.Append("<c r=\"").Append(ColumnName(c)).Append(rowNumber.ToString(CultureInfo.InvariantCulture))
+                    .Append("\" t=\"inlineStr\"><is><t xml:space=\"preserve\">")
+                    .Append(SecurityElement.Escape(values[c] ?? string.Empty)).Append("</t></is></c>");
+            }
+            data.Append("</row>");
+        }
+
+        private static string ColumnName(int index)
+        {
+            string name = string.Empty;
+            index++;
+            while (index > 0)
+            {
+                int rest = (index - 1) % 26;
+                name = (char)('A' + rest) + name;
+                index = (index - 1) / 26;
+            }
+            return name;
+        }
+
+        private static void WritePart(PackagePart part, string xml)
+        {
+            using (Stream stream = part.GetStream(FileMode.Create, FileAccess.Write))
+            using (StreamWriter writer = new StreamWriter(stream, new UTF8Encoding(false)))
+            {
+                writer.Write("<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\"?>");
+                writer.Write(xml);
+            }
+        }
+    }
+}

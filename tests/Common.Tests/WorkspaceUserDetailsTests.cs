@@ -1,0 +1,69 @@
+using System.Collections.ObjectModel;
+using System.Globalization;
+using System.Threading;
+using Lanvivio.Common;
+using Lanvivio.Common.BusinessObject.PM;
+using Xunit;
+
+namespace Common.Tests
+{
+    public class WorkspaceUserDetailsTests
+    {
+        private static bool CanBeKeyContact(WorkspaceUserRoleType role)
+        {
+            WorkspaceUserDetails details = new WorkspaceUserDetails();
+            details.Role = role;
+            return details.CanBeKeyContact();
+        }
+
+        [Fact]
+        public void HiddenManagerPlusCannotBeKeyContact()
+        {
+            Assert.False(CanBeKeyContact(WorkspaceUserRoleType.HIDDENMANAGERPLUS));
+        }
+
+        [Fact]
+        public void ManagerLtdCanBeKeyContactThoughBelowManager()
+        {
+            Assert.True(CanBeKeyContact(WorkspaceUserRoleType.MANAGERLTD));
+        }
+
+        [Fact]
+        public void KeyContactNeedsManagerOrAbove()
+        {
+            Assert.False(CanBeKeyContact(WorkspaceUserRoleType.PUBLISHER));
+            Assert.True(CanBeKeyContact(WorkspaceUserRoleType.MANAGER));
+        }
+
+        [Fact]
+        public void JapaneseDisplayNameFallsBackFromSortToAlphabetNames()
+        {
+            CultureInfo previous = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("ja-JP");
+                WorkspaceUserDetails details = new WorkspaceUserDetails();
+                details.FirstName = "Taro";
+                UserField sortFirstName = new UserField("First Name", UserFieldTypes.Sort, "tarou");
+                details.UserFields = new Collection<UserField>
+                {
+                    new UserField("First Name", UserFieldTypes.Alphabet, "Taro"),
+                    new UserField("Last Name", UserFieldTypes.Alphabet, "Yamada"),
+                    sortFirstName,
+                    new UserField("Last Name", UserFieldTypes.Sort, "yamada")
+                };
+
+                Assert.Equal("yamada tarou", details.DisplayName);
+
+                // Without both sort names the alphabet (standard) names are used.
+                details.UserFields.Remove(sortFirstName);
+
+                Assert.Equal("Yamada Taro", details.DisplayName);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = previous;
+            }
+        }
+    }
+}
