@@ -1,7 +1,6 @@
 using System;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService;
 using Lanvivio.Common;
-using Lanvivio.Common.IAMToken;
 using Lanvivio.Platform.X5.PlatformX5WebProxies;
 
 namespace Lanvivio.Platform.X5

@@ -7,7 +7,6 @@ using System.Reflection;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform;
-using Lanvivio.Platform.UserManagement.ObjectImpl;
 using PlatformFileSplit.ObjectImpl;
 
 namespace PlatformFileSplit

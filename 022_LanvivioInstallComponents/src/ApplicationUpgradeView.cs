@@ -1,4 +1,5 @@
 using System;
+using Lanvivio.Common.Utilities;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;

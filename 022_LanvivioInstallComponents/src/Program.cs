@@ -1,4 +1,5 @@
 using System;
+using Lanvivio.Common.Utilities;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.IO;

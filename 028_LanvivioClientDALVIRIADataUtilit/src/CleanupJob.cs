@@ -1,4 +1,5 @@
 using System;
+using Lanvivio.Common.Utilities;
 using System.Text;
 using System.IO;
 using System.Data;

@@ -1,5 +1,6 @@
 using Lanvivio.Client;
 using System;
+using Lanvivio.Common.Utilities;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;

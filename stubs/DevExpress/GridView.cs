@@ -279,9 +279,12 @@ namespace DevExpress.XtraGrid.Views.Base
             get { return rows; }
         }
 
+        /// <summary>
+        /// The grid that shows this view; views that are not the grid's main view show nothing.
+        /// </summary>
         internal DataGridView Grid
         {
-            get { return GridControl; }
+            get { return GridControl != null && GridControl.MainView == this ? GridControl : null; }
         }
 
         public override BaseEdit ActiveEditor
@@ -541,7 +544,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             rows.SetDataSource(source, member);
             populatedColumns = false;
-            if (OptionsBehavior.AutoPopulateColumns && Columns.Count == 0 && rows.Properties.Count > 0)
+            if (!IsUpdating && OptionsBehavior.AutoPopulateColumns && Columns.Count == 0 && rows.Properties.Count > 0)
             {
                 PopulateColumns();
             }

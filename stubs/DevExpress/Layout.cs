@@ -838,11 +838,7 @@ namespace DevExpress.XtraLayout
             if (initCount == 0)
             {
                 Adopt(root);
-                UpdateVisibility();
-                if (IsHandleCreated)
-                {
-                    FinishLayout();
-                }
+                FinishLayout();
             }
         }
 
@@ -864,7 +860,7 @@ namespace DevExpress.XtraLayout
         }
 
         /// <summary>
-        /// After the designer code: records the designer bounds, places controls of items that
+        /// After the designer code (while the control still has its designer size): records the designer bounds, places controls of items that
         /// have none and lets controls that reach the right or bottom edge follow resizing.
         /// </summary>
         private void FinishLayout()
@@ -1384,29 +1380,73 @@ namespace DevExpress.XtraLayout
 namespace DevExpress.XtraDataLayout
 {
     /// <summary>
-    /// A layout control whose editors are bound to one data source.
+    /// A layout control whose editors are bound to one data source: setting the data source binds
+    /// every editor's bindings to it, with the same fields.
     /// </summary>
     public class DataLayoutControl : XtraLayout.LayoutControl
     {
         private object dataSource;
+        private List<BindingInfo> bindings;
 
         public object DataSource
         {
             get { return dataSource; }
             set
             {
-                dataSource = value;
-                foreach (Control control in Controls)
+                if (bindings == null)
                 {
-                    foreach (Binding binding in control.DataBindings)
-                    {
-                        if (binding.DataSource == dataSource)
-                        {
-                            binding.ReadValue();
-                        }
-                    }
+                    bindings = new List<BindingInfo>();
+                    CaptureBindings(this);
+                }
+                dataSource = value;
+                foreach (BindingInfo info in bindings)
+                {
+                    info.Control.DataBindings.Clear();
+                }
+                if (value == null)
+                {
+                    return;
+                }
+                foreach (BindingInfo info in bindings)
+                {
+                    info.Control.DataBindings.Add(new Binding(info.PropertyName, value, info.DataMember, info.FormattingEnabled, info.UpdateMode));
                 }
             }
+        }
+
+        private void CaptureBindings(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                foreach (Binding binding in control.DataBindings)
+                {
+                    bindings.Add(new BindingInfo(control, binding.PropertyName, binding.BindingMemberInfo.BindingMember,
+                        binding.FormattingEnabled, binding.DataSourceUpdateMode));
+                }
+                CaptureBindings(control);
+            }
+        }
+
+        private sealed class BindingInfo
+        {
+            internal BindingInfo(Control control, string propertyName, string dataMember, bool formattingEnabled, DataSourceUpdateMode updateMode)
+            {
+                Control = control;
+                PropertyName = propertyName;
+                DataMember = dataMember;
+                FormattingEnabled = formattingEnabled;
+                UpdateMode = updateMode;
+            }
+
+            internal Control Control { get; private set; }
+
+            internal string PropertyName { get; private set; }
+
+            internal string DataMember { get; private set; }
+
+            internal bool FormattingEnabled { get; private set; }
+
+            internal DataSourceUpdateMode UpdateMode { get; private set; }
         }
     }
 }

@@ -6,7 +6,6 @@ using System;
 using System.Linq;
 using System.Web.Services.Protocols;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.PublicationService;
-using Lanvivio.Platform.X5.PlatformX5WebProxies.DocumentService;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.FolderService;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService;
 

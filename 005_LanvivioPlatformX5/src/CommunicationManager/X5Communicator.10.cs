@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Lanvivio.ClientServer.Interface;
 using Lanvivio.Common;
-using Lanvivio.Common.BusinessObject.Binders;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Platform.ObjectImpl;

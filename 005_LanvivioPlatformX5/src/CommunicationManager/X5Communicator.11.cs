@@ -5,19 +5,13 @@ using System.Web.Services;
 using System.Threading;
 
 using Lanvivio.Common;
-using Lanvivio.Platform.SpaceManager;
-using Lanvivio.Platform.BulkUploadManager;
 using Lanvivio.Platform.SyncManager;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.PM;
-using Lanvivio.Common.BusinessObject.Installer;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
-using Lanvivio.Common.BusinessObject.CollaborateManagement;
-using Lanvivio.Utility.ProxyManagement;
-using Lanvivio.Platform.X5.Comparer;
 
 using Lanvivio.Platform.X5.PlatformX5WebProxies;
 namespace Lanvivio.Platform.X5.CommunicationManager

@@ -2,33 +2,21 @@ using System;
 using System.Collections.Generic;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Platform.X5.PlatformX5WebProxies.FileManagerService;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Platform.X5.PlatformX5WebProxies.ActivityService;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.FolderService;
 using Lanvivio.Common.BusinessObject;
 using mergedFilesNamespace = Lanvivio.Platform.X5.MergedWorkspaceData;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService;
 using Lanvivio.Platform.SyncManager;
-using Lanvivio.Platform.X5.Utilities;
 using System.Web.Services.Protocols;
 using Lanvivio.Common.BusinessObject.Annotation;
 
-using Lanvivio.Platform.X5.MergedWorkspaceData;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.GroupManagerService;
 using GroupManagementRequest = Lanvivio.Platform.X5.PlatformX5WebProxies.GroupManagerService.GroupManagementRequest;
 
-using Lanvivio.Platform.X5.PlatformX5WebProxies.BrowseService;
-using Lanvivio.Platform.X5.PlatformX5WebProxies.SortingAndFilters;
-using Lanvivio.Platform.X5.PlatformX5WebProxies.ResultSettings;
-using Lanvivio.Platform.X5.PlatformX5WebProxies.SearchService;
-using Lanvivio.Common.BusinessObject.DataTransition;
-using Lanvivio.Platform.ObjectImpl.Group;
-using Lanvivio.Platform.X5.PlatformX5WebProxies.TaskManagerService;
-using Lanvivio.Common.BusinessObject.Media.Document;
 
 namespace Lanvivio.Platform.X5.CommunicationManager
 {

@@ -13,28 +13,18 @@ namespace Lanvivio.Platform.X5.CommunicationManager
     using Lanvivio.Common;
     using Lanvivio.Common.BusinessObject;
     using Lanvivio.Common.BusinessObject.Interface;
-    using Lanvivio.Common.BusinessObjectProxies;
-    using Lanvivio.Common.Remoting;
     using Lanvivio.Common.Utilities;
     using Lanvivio.Common.Utilities.Exceptions;
     using Lanvivio.Common.Utilities.Logging;
     using Lanvivio.Platform.X5;
     using Lanvivio.Platform.X5.ObjectImpl;
-    using Lanvivio.Platform.X5.PlatformX5WebProxies.BusinessProcessService;
     using Lanvivio.Platform.X5.PlatformX5WebProxies.CommentService;
-    using Lanvivio.Platform.X5.PlatformX5WebProxies.ExchangeService;
     using Lanvivio.Platform.X5.PlatformX5WebProxies.FolderService;
     using Lanvivio.Platform.X5.PlatformX5WebProxies.PublicationService;
     using Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService;
     using ilContext = Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService.ilContext;
     using apiAttachmentPartial = Lanvivio.Platform.X5.PlatformX5WebProxies.PublicationService.apiAttachmentPartial;
-    using Lanvivio.Platform.X5.PlatformX5WebProxies.ValuationService;
-    using Lanvivio.Platform.X5.PlatformX5WebProxies.ExchangeDataService;
-    using Lanvivio.Platform.X5.PlatformX5WebProxies.WorkingSetService;
-    using Lanvivio.Platform.X5.PlatformX5WebProxies.WorkingSetData;
     using Lanvivio.Platform.SyncManager;
-    using Lanvivio.Common.Utilities.Vibe;
-    using Lanvivio.Common.ConfigurationProxies;
 
     /// <summary>
     /// Class to provide 5.x functionalities (CommunicationInterface for 5.x)

@@ -1,16 +1,12 @@
 #region NameSpaces
 
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.BusinessObject.Base;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.PM;
-using Lanvivio.Common.BusinessObject.WorkingSet;
-using Lanvivio.Common.Constants.Values;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Platform.ObjectImpl.Communication;
 using Lanvivio.Platform.ObjectImpl.WorkingSet;
 using Lanvivio.Platform.X5.ObjectImpl;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.UserService;

@@ -4,24 +4,17 @@ using System.ServiceModel;
 using System.Data;
 
 using Lanvivio.Common;
-using Lanvivio.Common.ClientConfigFramework;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Content;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.X5.ObjectImpl;
 using Lanvivio.Platform.SyncManager;
-using Lanvivio.Platform.SocialCollaborationManager;
 using CommonUtilities = Lanvivio.Common.Utilities.CommonUtilities;
 
-using Lanvivio.Platform.X5.PlatformX5WebProxies.AuthenticationService;
-using Lanvivio.Platform.X5.PlatformX5WebProxies.IFilerService;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.OrganizerService;
-using Lanvivio.Platform.X5.PlatformX5WebProxies.AuditCenterService;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService;
 using ilContext = Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService.ilContext;
-using Lanvivio.Platform.X5.PlatformX5WebProxies.UtilityWebEnablersService;
-using Lanvivio.Platform.VersionManager;
 using Lanvivio.Common.Utilities.Exceptions;
 
 namespace Lanvivio.Platform.X5.CommunicationManager

@@ -3,17 +3,10 @@ using System.Collections.Generic;
 
 using Lanvivio.Common.BusinessObject;
 
-using Lanvivio.Platform.Interface;
 using Lanvivio.Platform.X5.ObjectImpl;
 using ObjectImpl = Lanvivio.Platform.X5.ObjectImpl;
-using Lanvivio.Platform.BusinessObject;
-using Lanvivio.Platform.BusinessObject.Interface;
-using Lanvivio.Platform.X5.PlatformX5WebProxies.ExportCoordinatorService;
-using Lanvivio.Platform.X5.PlatformX5WebProxies.ETLService;
-using Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspacePropertyBackupRestore;
 
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Platform.WorkspaceManager.Interface;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.BusinessObject.Interface;
 

@@ -12,7 +12,6 @@ using Lanvivio.Common.ILResources;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform;
 using Lanvivio.Platform.SyncManager;
-using Lanvivio.Platform.X5.PlatformX5Utils;
 using Lanvivio.Platform.X5;
 using Lanvivio.Platform.X5.ObjectImpl;
 using Lanvivio.Platform.X5.CommunicationManager;

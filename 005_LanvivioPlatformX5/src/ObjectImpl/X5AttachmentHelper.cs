@@ -3,8 +3,6 @@ using Lanvivio.Common.Utilities.LongPaths;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Platform.X5.Messages;
-using Lanvivio.Platform.X5.Services;
 
 
 namespace Lanvivio.Platform.X5.ObjectImpl

@@ -11,7 +11,6 @@ using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.X5.Utils;
 using Lanvivio.Platform.X5.ServicesAdapter;
 using Lanvivio.Common;
-using Lanvivio.Platform.X5.WorkspaceApi;
 using Lanvivio.Common.Utilities;
 using System.Security.Permissions;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Lanvivio.Common.Utilities.CoreWSBridge.Internal;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
@@ -12,7 +11,6 @@ using Lanvivio.Common;
 using Lanvivio.Platform.ObjectImpl;
 using System.Runtime.Serialization;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.Endpoint;
 using Lanvivio.Platform.X5.Utils;
 
 namespace Lanvivio.Platform.X5.ObjectImpl

@@ -7,7 +7,6 @@ using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.Logger;
 using Lanvivio.Platform.ObjectImpl;
 
 namespace Lanvivio.Platform.X5.ObjectImpl

@@ -6,8 +6,6 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.Logger;
-using Lanvivio.Platform.X5.Wsb;
 using Lanvivio.Common.BusinessObject.PM;
 
 namespace Lanvivio.Platform.X5.ObjectImpl

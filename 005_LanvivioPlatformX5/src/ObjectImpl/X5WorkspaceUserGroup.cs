@@ -6,8 +6,6 @@ using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.Logger;
-using Lanvivio.Platform.X5.Wsb;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 
 namespace Lanvivio.Platform.X5.ObjectImpl

@@ -370,7 +370,7 @@ namespace Lanvivio.Platform.X5.SessionManager
                     }
                     if (!failedTickets.Contains(entry.Key))
                     {
-                        CommonUtilities.DPAPIDecryptValue(entry.Key, ref decValue);
+                        CommonUtilities.DPAPIDecryptValue(entry.Key, out decValue);
                     }
                     else
                     {
@@ -398,7 +398,7 @@ namespace Lanvivio.Platform.X5.SessionManager
                 foreach (KeyValuePair<string, string> entry in TicketUserMapping)
                 {
                     string encValue = string.Empty;
-                    if (CommonUtilities.DPAPIEncryptValue(entry.Key, ref encValue))
+                    if (CommonUtilities.DPAPIEncryptValue(entry.Key, out encValue))
                     {                        
                         EncryptedTicketUserMapping.Add(encValue, entry.Value);
                     }

@@ -1,4 +1,5 @@
 using System;
+using Lanvivio.Common.Utilities;
 using System.Net;
 using System.IO;
 namespace Lanvivio.InstallComponents.ProxyUtility

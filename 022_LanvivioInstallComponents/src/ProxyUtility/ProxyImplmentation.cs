@@ -1,5 +1,6 @@
 namespace Lanvivio.InstallComponents.ProxyUtility
 {
+    using Lanvivio.Common.Utilities;
     using System;
     using System.IO;
     using System.Net;

@@ -10,15 +10,8 @@ namespace PlatformFileSplit.ObjectImpl
     using Lanvivio.Common.BusinessObject.Interface;
     using Lanvivio.Common.BusinessObject.Interface.CustomFields;
     using Lanvivio.Common.BusinessObject.Interface.FileSplit;
-    using Lanvivio.Common.BusinessObject.Interface.Operators;
-    using Lanvivio.Common.BusinessObject.Interface.Operators.Criteria;
-    using Lanvivio.Common.BusinessObject.Interface.Operators.Exceptions;
-    using Lanvivio.Common.BusinessObject.Interface.UserManagement;
-    using Lanvivio.Common.BusinessObject.Operators.Criteria;
-    using Lanvivio.Common.BusinessObject.Operators.Exceptions;
     using Lanvivio.Common.ILResources;
     using Lanvivio.Common.Utilities;
-    using Lanvivio.Common.Utilities.CommunicatorHelper;
     using Lanvivio.Common.Utilities.Exceptions;
     using Lanvivio.Common.Utilities.Logging;
     using Lanvivio.Common.Utilities.WSBException.CustomException;

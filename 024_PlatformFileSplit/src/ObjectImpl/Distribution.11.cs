@@ -6,31 +6,19 @@ using Lanvivio.Platform;
 using System.Data.SqlTypes;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Logging;
-using Lanvivio.Common.Utilities.Messaging;
 using System.Collections.Generic;
-using File = Lanvivio.Platform.File;
 using Aspose.Pdf;
 using Lanvivio.Common.Utilities.WSBException;
-using PlatformFileSplit.Util;
 using System.IO;
 using Lanvivio.Platform.ObjectImpl.Jobs;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.Alert;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
-using Lanvivio.Common.Util.Communicator;
-using PlatformFileSplit.Util.FileSplitBusinessObject;
-using Lanvivio.Common.BusinessObject.RemoteObject;
 using Lanvivio.Common.Utilities.Exceptions;
 using System.Linq;
-using Lanvivio.Platform.Language;
-using Lanvivio.Common.Util.Validation;
-using Lanvivio.Common.Util.BusinessLogic;
-using ARC = Lanvivio.Common.Communicator.Response.Arc;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
-using Lanvivio.Network.Communicator;
-using Lanvivio.Communicator;
 
 namespace PlatformFileSplit.ObjectImpl
 {

@@ -5,7 +5,6 @@ namespace PlatformFileSplit.ObjectImpl
     using Lanvivio.Common.BusinessObject.Interface;
     using Lanvivio.Common.BusinessObject.Interface.FileSplit;
     using Lanvivio.Common.ILResources;
-    using Lanvivio.Common.Serializer;
     using Lanvivio.Common.Utilities;
     using Lanvivio.Common.Utilities.Exceptions;
     using Lanvivio.Platform.FileSplit.ObjectImpl;
@@ -21,7 +20,6 @@ namespace PlatformFileSplit.ObjectImpl
     using Lanvivio.Platform.PersistenceHelper;
     using Lanvivio.Common.Utilities.LongPaths;
 
-    using Lanvivio.Common.Utilities.Enums;
     using PlatformFileSplit.ObjectImpl.Jobs;
 
     public partial class Distribution : AbstractFileSplitBusinessObject, IDistribution, ISerializable

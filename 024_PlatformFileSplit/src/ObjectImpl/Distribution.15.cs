@@ -4,11 +4,8 @@ using Lanvivio.Common.BusinessObject.Action.FileSplit;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.ILResources;
-using Lanvivio.Common.Model;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.Generic;
-using Lanvivio.Common.Utilities.Interface.IConfigurationUtility;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Platform;
 using Lanvivio.Platform.FileSplit.ObjectImpl;
@@ -17,9 +14,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Collections.Generic;
-using BOF = Lanvivio.Common.BusinessObject.Filters;
-using Lanvivio.Common.Utilities.Models;
-using Lanvivio.Common.BusinessObject.Interface.Exchange;
 
 namespace PlatformFileSplit.ObjectImpl
 {
@@ -450,6 +444,9 @@ namespace PlatformFileSplit.ObjectImpl
             addHandler(typeof(DistributionActionPreCallCheck), new ActionHandler(this.HandleDistributionActionPreCallCheck));
 
             addHandler(typeof(DistributionActionGetConflictedEntries), new ActionHandler(this.HandleDistributionGetConflictedEntries));
+            addHandler(typeof(DistributionActionCanSaveDistribution), new ActionHandler(this.HandleCanSaveDistribution));
+            addHandler(typeof(DistributionActionIsPersistenceFailed), new ActionHandler(this.HandleIsPersistenceFailed));
+            addHandler(typeof(DistributionActionBackupPersistencePath), new ActionHandler(this.HandleBackupPersistencePath));
         }
 
         private object HandleIsDistributionExistingAction(AbstractAction baseAction)

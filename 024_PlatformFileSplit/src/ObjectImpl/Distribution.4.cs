@@ -12,7 +12,6 @@ using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Platform;
-using Lanvivio.Platform.Exceptions;
 using Lanvivio.Platform.FileSplit.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.PersistenceHelper;

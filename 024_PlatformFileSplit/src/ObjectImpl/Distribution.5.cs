@@ -5,27 +5,21 @@ using System.Linq;
 using System.Security.Permissions;
 using System.Runtime.Serialization;
 using System.Text;
-using Aspose.Words.Tables;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.FileSplit;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.ILResources;
-using Lanvivio.Common.MaskSymbols;
-using Lanvivio.Common.Protocol.Remoting.Message.FileSplit.GetWorkspaceCustomFields;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
 using Lanvivio.Common.Protocol.Remoting.Proxy.FileSplit;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.Logger;
 using Lanvivio.Common.FileSplit;
-using Lanvivio.Framework;
 using Lanvivio.Platform;
 using Lanvivio.Platform.FileSplit.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl.Jobs;
 using PlatformFileSplit.ObjectImpl.Communicator;
-using Lanvivio.DocsPhysicalDelete.ObjectImpl.DocSearch.QueryAPIImplementation;
 using PlatformFileSplit.ObjectImpl.Jobs;
 
 namespace PlatformFileSplit.ObjectImpl

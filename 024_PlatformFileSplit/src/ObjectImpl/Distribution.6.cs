@@ -11,21 +11,14 @@ using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.BusinessObject.FileSplit;
-using Lanvivio.Common.BusinessObject.WorkspaceCoreFunctions;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.ColumnRules;
-using Lanvivio.Common.Utilities.CRC;
-using Lanvivio.Common.Utilities.DataValidation;
-using Lanvivio.Common.Utilities.Exception;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
-using Lanvivio.Common.Utilities.RunnableTasks;
 using Lanvivio.Platform;
 using Lanvivio.Platform.FileSplit.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl.Jobs;
-using Lanvivio.Platform.ObjectImpl.WorkspaceCoreFunctions;
 using Lanvivio.Platform.PersistenceHelper;
 
 

@@ -1,31 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Lanvivio.Platform.Distribution;
-using Lanvivio.Platform.Distribution.ObjectImpl;
-using Lanvivio.Platform.FileSplit.NetworkImpl;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Platform.ObjectImpl.ServerObj;
-using Lanvivio.Platform.Util;
-using Lanvivio.Platform.FileSplit.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
-using Lanvivio.Common.Logging;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Platform.ObjectImpl.PersistanceObj;
 using Lanvivio.Platform.ObjectImpl.Jobs;
 using System.Data;
 using System.Linq;
 using Lanvivio.Platform.FileSplit.ObjectImpl;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Platform.Util.Exceptions;
-using Lanvivio.Platform.Distribution.ObjectInterface;
-using Lanvivio.Platform.Distribution.NetworkInterface;
 using Lanvivio.Common.Utilities.LongPaths;
-using Lanvivio.Common.BusinessObject.NetworkImpl;
-using Lanvivio.Websvc.Impl.Response;
 
 namespace PlatformFileSplit.ObjectImpl
 {

@@ -9,20 +9,15 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Common.BusinessObject.Action.FileSplit;
-using Lanvivio.Common.BusinessObject.Domain;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.Attribute;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
-using Lanvivio.Common.Utilities.PDF;
 using Lanvivio.Common.Utilities.WSBException;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
 
 using Lanvivio.Platform;
-using Lanvivio.Platform.Abstraction;
-using Lanvivio.Platform.Abstraction.Translation;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl.Jobs;
 
@@ -30,12 +25,9 @@ using Lanvivio.Common.Protocol.Remoting.Proxy;
 using Lanvivio.Common.Protocol.Remoting.Proxy.FileSplit;
 
 using PlatformFileSplit.ObjectImpl.Jobs;
-using PlatformFileSplit.PersistenceImpl;
 
-using Lanvivio.Common.Debugging;
 using Lanvivio.Common.ILResources;
 
-using Lanvivio.Common.Core.Exceptions;
 
 namespace PlatformFileSplit.ObjectImpl
 {
@@ -43,7 +35,7 @@ namespace PlatformFileSplit.ObjectImpl
     /// DistributionItem : Stores the DistributionItem information
     /// </summary>
     [Serializable]
-    public class DistributionItem : AbstractFileSplitBusinessObject, IDistributionItem, ISerializable
+    public partial class DistributionItem : AbstractFileSplitBusinessObject, IDistributionItem, ISerializable
     {
         #region Private Members
 
@@ -1399,6 +1391,7 @@ namespace PlatformFileSplit.ObjectImpl
             proxy.IsDRMEnabled = IsDRMEnabled;
             proxy.IsEffectiveDateEnabled = IsEffectiveDateEnabled;
             proxy.IsArcEnabled = IsArcEnabled;
+            proxy.SendMeAlertCopy = SendMeAlertCopy;
             return proxy;
         }
 
@@ -2622,6 +2615,7 @@ namespace PlatformFileSplit.ObjectImpl
             addHandler(typeof(DistributionItemActionDiscardChanges), HandleDistributionItemDiscardChanges);
             addHandler(typeof(DistributionItemActionUpdateFolder), HandleDistributionItemActionUpdateFolder);
             addHandler(typeof(DistributionItemActionUpdateIsDefaultMessage), HandleDistributionItemActionUpdateIsDefaultMessage);
+            addHandler(typeof(DistributionItemActionUpdateSendMeCopy), HandleDistributionItemActionUpdateSendMeCopy);
             addHandler(typeof(DistributionItemActionUpdateIsDefaultSubject), HandleDistributionItemActionUpdateIsDefaultSubject);
             addHandler(typeof(DistributionItemActionUpdateMessage), HandleDistributionItemActionUpdateMessage);
             addHandler(typeof(DistributionItemActionUpdateSubject), HandleDistributionItemActionUpdateSubject);

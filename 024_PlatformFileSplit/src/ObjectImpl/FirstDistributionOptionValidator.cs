@@ -1,18 +1,10 @@
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
-using Lanvivio.Common.BusinessObject.Interface.Permission;
-using Lanvivio.Common.Remoting;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.LongPaths;
-using Lanvivio.ExcelHelper;
-using Lanvivio.FileSplit.ObjectImpl.Constants;
-using Lanvivio.FileSplit.Utilities;
 using Lanvivio.Platform;
 using Lanvivio.Platform.ObjectImpl;
-using PlatformFileSplit.ObjectImpl.Helper;
-using PlatformFileSplit.ObjectImpl.TaskParmsModelClasses;
-using Shared;
 using System.IO;
 using DirectoryInfo = Lanvivio.Common.Utilities.LongPaths.DirectoryInfo;
 using DistributionSetting = Lanvivio.Platform.FileSplit.ObjectImpl.DistributionSetting;

@@ -1,9 +1,5 @@
-using Lanvivio.ExcelHelper;
-using Lanvivio.FileSplit.ObjectImpl.Constants;
 using Lanvivio.Platform;
 using Lanvivio.Platform.ObjectImpl;
-using PlatformFileSplit.ObjectImpl.Helper;
-using PlatformFileSplit.ObjectImpl.TaskParmsModelClasses;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,17 +7,11 @@ using System.Linq;
 using System.IO;
 using Word = Aspose.Words;
 using Aspose.Words;
-using Aspose.Words.Fields;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
-using Lanvivio.Common.BusinessObject.Interface.Permission;
-using Lanvivio.Common.Remoting;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.LongPaths;
-using Lanvivio.FileSplit.Utilities;
-using Lanvivio.Platform.Permission.ObjectImpl;
-using Shared;
 using DirectoryInfo = Lanvivio.Common.Utilities.LongPaths.DirectoryInfo;
 using DistributionSetting = Lanvivio.Platform.FileSplit.ObjectImpl.DistributionSetting;
 

@@ -1,10 +1,6 @@
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.Utilities.LongPaths;
-using Lanvivio.ExcelHelper;
-using Lanvivio.FileSplit.ObjectImpl.Constants;
 using Lanvivio.Platform.ObjectImpl;
-using PlatformFileSplit.ObjectImpl.Helper;
-using PlatformFileSplit.ObjectImpl.TaskParmsModelClasses;
 using System.IO;
 using DirectoryInfo = Lanvivio.Common.Utilities.LongPaths.DirectoryInfo;
 using DistributionSetting = Lanvivio.Platform.FileSplit.ObjectImpl.DistributionSetting;

@@ -1,7 +1,6 @@
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities.LongPaths;
-using Lanvivio.Platform.Context;
 using Lanvivio.Platform.ObjectImpl;
 using System;
 using System.Collections.Generic;

@@ -13,7 +13,6 @@ using Lanvivio.Platform.ObjectImpl.Jobs;
 using Lanvivio.Platform.PersistenceHelper;
 using Aspose.Words;
 using Aspose.Words.MailMerging;
-using Lanvivio.Platform.WCFServiceClient;
 using System.Linq;
 using static Aspose.Words.ControlChar;
 using mergeOpt = Aspose.Words.MailMerging.MailMergeCleanupOptions;

@@ -391,7 +391,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     maxLength = X5FolderValidation.Length;
                     break;
                 case "X5Attachment":
-                    maxLength = X5AttachmentValidation.Length;
+                    maxLength = ArcDocumentValidation.Length;
                     break;
                 case "MnAFolder":
                     maxLength = Workspace.GetMaxFolderNameLength();

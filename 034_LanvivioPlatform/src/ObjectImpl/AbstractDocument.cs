@@ -674,7 +674,7 @@ namespace Lanvivio.Platform.ObjectImpl {
         /// Inserts or overwrites the entry for fieldId. Nothing happens when CustomFieldsList is
         /// null.
         /// </summary>
-        public void PopulateCustomFieldDictionary(string fieldId, string value)
+        public override void PopulateCustomFieldDictionary(string fieldId, string value)
         {
             if (this.CustomFieldsList != null)
             {

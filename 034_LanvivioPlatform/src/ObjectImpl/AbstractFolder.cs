@@ -528,7 +528,7 @@ namespace Lanvivio.Platform.ObjectImpl
         #region custom fields overridden method
 
         //update custom field dictionary
-        public void PopulateCustomFieldDictionary(string fieldId, string value)
+        public override void PopulateCustomFieldDictionary(string fieldId, string value)
         {
             if (this.CustomFieldsList != null)
             {

@@ -1,16 +1,12 @@
 using System;
 using System.Web.Services.Protocols;
-using Lanvivio.Platform.X5.Framework.Core.LocalResources;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService;
-using Lanvivio.Platform.X5.WebProxies;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.Exceptions;
 using System.Configuration;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
-using Lanvivio.Platform.X5.Framework.Core.Entities;
 using System.Net;
-using Lanvivio.Platform.X5.Framework.Core.DAL.SQLiteDataBaseHandler;
 using Lanvivio.Common;
 
 namespace Lanvivio.Platform.X5.CommunicationManager.FiveXWebServices

@@ -1,8 +1,6 @@
 using System;
 using System.Web.Services.Protocols;
-using Lanvivio.Platform.X5.Framework.Core.LocalResources;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService;
-using Lanvivio.Platform.X5.WebProxies;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.WSBException.CustomException;

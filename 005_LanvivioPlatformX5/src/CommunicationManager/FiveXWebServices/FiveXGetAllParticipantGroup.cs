@@ -6,7 +6,6 @@ using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
-using Lanvivio.Platform.Framework.Core.CommonLib.Container;
 
 namespace Lanvivio.Platform.X5.CommunicationManager.FiveXWebServices
 {

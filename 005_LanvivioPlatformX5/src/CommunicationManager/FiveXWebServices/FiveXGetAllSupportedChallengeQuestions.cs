@@ -1,8 +1,6 @@
 using System;
 using System.Web.Services.Protocols;
-using Lanvivio.Platform.X5.Framework.Core.LocalResources;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService;
-using Lanvivio.Platform.X5.WebProxies;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
@@ -44,8 +42,8 @@ namespace Lanvivio.Platform.X5.CommunicationManager.FiveXWebServices
                 // Both the context and its Proxy are null-checked first. Otherwise the proxy
                 // already on the service object is kept, and it stays set for later calls on the
                 // same object.
-                if (Lanvivio.Common.Context.currentContext != null && Lanvivio.Common.Context.currentContext.Proxy != null) {
-                    m_webserviceObjectsClass.GetsessionServiceObject.Proxy = Lanvivio.Common.Context.currentContext.Proxy.CurrentProxy ;
+                if (Lanvivio.Platform.Context.currentContext != null && Lanvivio.Platform.Context.currentContext.Proxy != null) {
+                    m_webserviceObjectsClass.GetsessionServiceObject.Proxy = Lanvivio.Platform.Context.currentContext.Proxy.CurrentProxy ;
                 }
 
 

@@ -1,9 +1,7 @@
 using System;
 using System.Runtime.Remoting.Messaging;
 using System.Web.Services.Protocols;
-using Lanvivio.Platform.X5.Framework.Core.LocalResources;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.ILCGLServices;
-using Lanvivio.Platform.X5.WebProxies;
 using Lanvivio.Common.Protocol.Remoting;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.Exceptions;

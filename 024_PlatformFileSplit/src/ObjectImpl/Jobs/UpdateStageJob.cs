@@ -7,7 +7,6 @@ using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl.Jobs;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.SymmCrypt;
 using System.Threading;
 
 namespace PlatformFileSplit.ObjectImpl.Jobs

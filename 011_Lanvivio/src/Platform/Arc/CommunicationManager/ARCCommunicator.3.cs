@@ -36,27 +36,27 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                         //docSaveDeleted  
                         case "DOC_SAVE_DELETED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 101, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 101, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
 
                         //DOC_BULK_DOWNLOAD_ENABLED
                         case "DOC_BULK_DOWNLOAD_ENABLED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 102, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 102, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
 
                         //IL_VIEWER_ENABLED
                         case "IL_VIEWER_ENABLED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 105, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 105, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
 
                         //DOC_ENABLE_EFFECTIVE_DATE
                         case "DOC_ENABLE_EFFECTIVE_DATE":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 106, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 106, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
 
                         //ARC_DOCUMENT_OWNER_ENABLED
                         case "ARC_DOCUMENT_OWNER_ENABLED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 107, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 107, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
 
                         //DOC_HIDE_DATES
@@ -64,48 +64,48 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             // Group id 1 and the inverted display value come from
                             // GetWorkspaceSettingValue. This entry is shown negated relative to
                             // what the service sends.
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 108, PropertyType.BOOLEAN, 1, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 108, PropertyType.BOOLEAN, 1, "", workspace));
                             break;
 
                         //DOC_HIDE_NAMES
                         case "DOC_HIDE_NAMES":
                             // Like DOC_HIDE_DATES, this value is flipped T/F before display, so
                             // saving it back needs the reverse flip.
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 109, PropertyType.BOOLEAN, 1, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 109, PropertyType.BOOLEAN, 1, "", workspace));
                             break;
 
                         //DOC_VERSIONING
                         case "DOC_VERSIONING":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 110, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 110, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
 
                         //BINDER_ENABLED
                         case "BINDER_ENABLED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 111, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 111, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
 
                         //CONVERT_TO_PDF
                         case "CONVERT_TO_PDF":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 112, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 112, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
                         //TAG_ENABLED
                         case "TAG_ENABLED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 113, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 113, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
 
                         //CUSTOM_FIELD_ENABLED
                         case "CUSTOM_FIELD_ENABLED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 114, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 114, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
 
                         //DOC_ENABLE_INDEXING
                         case "DOC_ENABLE_INDEXING":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 115, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 115, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
 
                         //CORE_ENABLE_FULL_TEXT_SEARCH
                         case "CORE_ENABLE_FULL_TEXT_SEARCH":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 116, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 116, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
 
                         //FOLDER LEVEL PERMISSION          
@@ -113,55 +113,55 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         case "FOLDER_LEVEL_PERMISSION":
                             // Group 6 entries share the "Bulk Permissioning:" caption, so the
                             // screen can show them under one heading.
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 117, PropertyType.BOOLEAN, 6, "Bulk Permissioning:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 117, PropertyType.BOOLEAN, 6, "Bulk Permissioning:", workspace));
                             break;
 
                         //FLP_WITH_RESTRICTION_ON_DOC_PERMISSION
                         case "FLP_WITH_RESTRICTION_ON_DOC_PERMISSION":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 118, PropertyType.BOOLEAN, 6, "Bulk Permissioning:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 118, PropertyType.BOOLEAN, 6, "Bulk Permissioning:", workspace));
                             break;
 
                         //LIMITED_PUBLISHER
                         case "LIMITED_PUBLISHER":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 119, PropertyType.BOOLEAN, 6, "Bulk Permissioning:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 119, PropertyType.BOOLEAN, 6, "Bulk Permissioning:", workspace));
                             break;
 
                         //LIMITED_PUBLISHER_FOLDER
                         case "LIMITED_PUBLISHER_FOLDER":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 120, PropertyType.BOOLEAN, 6, "Bulk Permissioning:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 120, PropertyType.BOOLEAN, 6, "Bulk Permissioning:", workspace));
                             break;
 
                         //LIMITED_PUBLISHER_CF
                         case "LIMITED_PUBLISHER_CF":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 121, PropertyType.BOOLEAN, 6, "Bulk Permissioning:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 121, PropertyType.BOOLEAN, 6, "Bulk Permissioning:", workspace));
                             break;
 
                         //PDF Protection   
 
                         //DOC_PDF_PROTECTION
                         case "DOC_PDF_PROTECTION":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 122, PropertyType.BOOLEAN, 2, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 122, PropertyType.BOOLEAN, 2, "", workspace));
                             break;
 
                         //PLUGINLESS_IRM_ENABLED
                         case "PLUGINLESS_IRM_ENABLED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 123, PropertyType.BOOLEAN, 2, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 123, PropertyType.BOOLEAN, 2, "", workspace));
                             break;
 
                         //DOC_PDF_PREVENT_PRINTSCREEN
                         case "DOC_PDF_PREVENT_PRINTSCREEN":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 124, PropertyType.BOOLEAN, 2, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 124, PropertyType.BOOLEAN, 2, "", workspace));
                             break;
 
                         //DOC_PDF_RESTRICT_ID_TO_PC
                         case "DOC_PDF_RESTRICT_ID_TO_PC":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 125, PropertyType.BOOLEAN, 2, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 125, PropertyType.BOOLEAN, 2, "", workspace));
                             break;
                         //Watermarking (PDFs)    
 
                         //DOC_WATERMARKING
                         case "DOC_WATERMARKING":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 126, PropertyType.BOOLEAN, 3, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 126, PropertyType.BOOLEAN, 3, "", workspace));
                             break;
 
                         //DOC_WATERMARKING_LOCKED
@@ -169,32 +169,32 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             // Although passed as SELECTION, the stored value is remapped by
                             // GetWorkspaceSettingValue: T becomes D and F becomes A. Its option
                             // list is read from the WS_DOC_WATERMARKING_LOCKED_OPTIONS resources.
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 127, PropertyType.SELECTION, 3, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 127, PropertyType.SELECTION, 3, "", workspace));
                             break;
 
                         //DOC_WATERMARKING_USERNAME
                         case "DOC_WATERMARKING_USERNAME":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 128, PropertyType.BOOLEAN, 4, "PDFs using:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 128, PropertyType.BOOLEAN, 4, "PDFs using:", workspace));
                             break;
 
                         //DOC_WATERMARKING_ORGANIZATION
                         case "DOC_WATERMARKING_ORGANIZATION":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 129, PropertyType.BOOLEAN, 4, "PDFs using:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 129, PropertyType.BOOLEAN, 4, "PDFs using:", workspace));
                             break;
 
                         //DOC_WATERMARKING_TIMESTAMP
                         case "DOC_WATERMARKING_TIMESTAMP":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 130, PropertyType.BOOLEAN, 4, "PDFs using:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 130, PropertyType.BOOLEAN, 4, "PDFs using:", workspace));
                             break;
 
                         //DOC_WATERMARKING_INDEX
                         case "DOC_WATERMARKING_INDEX":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 131, PropertyType.BOOLEAN, 4, "PDFs using:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 131, PropertyType.BOOLEAN, 4, "PDFs using:", workspace));
                             break;
 
                         //DOC_WATERMARKING_NAME
                         case "DOC_WATERMARKING_NAME":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 132, PropertyType.BOOLEAN, 4, "PDFs using:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 132, PropertyType.BOOLEAN, 4, "PDFs using:", workspace));
                             break;
 
                         //DOC_WATERMARKING_TEXT_LABEL
@@ -203,7 +203,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             // screen entries: this checkbox (renamed with suffix _1), a dropdown
                             // of preset labels and a free-text box. The checkbox starts checked,
                             // and only the "none" marker below unchecks it.
-                            WorkspaceSetting newWatermarkText = createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 133, PropertyType.BOOLEAN, 4, "PDFs using:", workspace);
+                            WorkspaceSetting newWatermarkText = createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 133, PropertyType.BOOLEAN, 4, "PDFs using:", workspace);
                             newWatermarkText.WorkspaceSettingData.SettingName = "DOC_WATERMARKING_TEXT_LABEL_1";
                             // IsSyncable is false because the service has no setting named
                             // DOC_WATERMARKING_TEXT_LABEL_1. Only the text-box entry keeps the
@@ -247,7 +247,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     watermarkDropDownList.Value = newWatermarkText.WorkspaceSettingData.SettingValue == "T" ? allWaterMarkLabelValues[allWaterMarkLabelValues.Count - 1] : allWaterMarkLabelValues[0];
                                     watermarkDropDownList.ReadOnly = tempSetting.ReadOnly;
                                     watermarkDropDownList.CanSet = tempSetting.CanSet;
-                                    WorkspaceSetting wsWatermarkDropDownList = createWSSetting(watermarkDropDownList, WorkspaceSettingType.BOOLEAN, watermarkDropDownList.TypeName + "_DESC", 132, PropertyType.SELECTION, 4, "PDFs using:", workspace);
+                                    WorkspaceSetting wsWatermarkDropDownList = createWSSetting(watermarkDropDownList, WorkspaceSettingType.Documents, watermarkDropDownList.TypeName + "_DESC", 132, PropertyType.SELECTION, 4, "PDFs using:", workspace);
                                     wsWatermarkDropDownList.WorkspaceSettingData.IsSyncable = false;
                                     // The dropdown and text box are editable only while the
                                     // checkbox is checked.
@@ -261,7 +261,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     watermarkLabelTextBox.Value = tempSetting.Value.ToLower().Equals(doNotIndicateMessageHidden) ? string.Empty : tempSetting.Value;
                                     watermarkLabelTextBox.ReadOnly = tempSetting.ReadOnly;
                                     watermarkLabelTextBox.CanSet = tempSetting.CanSet;
-                                    WorkspaceSetting wsWatermarkLabelTextBox = createWSSetting(watermarkLabelTextBox, WorkspaceSettingType.BOOLEAN, watermarkLabelTextBox.TypeName + "_DESC", 133, PropertyType.STRING, 4, "PDFs using:", workspace);
+                                    WorkspaceSetting wsWatermarkLabelTextBox = createWSSetting(watermarkLabelTextBox, WorkspaceSettingType.Documents, watermarkLabelTextBox.TypeName + "_DESC", 133, PropertyType.STRING, 4, "PDFs using:", workspace);
                                     wsWatermarkLabelTextBox.WorkspaceSettingData.Enable = newWatermarkText.WorkspaceSettingData.SettingValue == "T" ? true : false;
                                     wsSettingsList.Add(wsWatermarkLabelTextBox);
                                 }
@@ -274,7 +274,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     watermarkDropDownList.Value = tempSetting.Value;
                                     watermarkDropDownList.ReadOnly = tempSetting.ReadOnly;
                                     watermarkDropDownList.CanSet = tempSetting.CanSet;
-                                    WorkspaceSetting wsWatermarkDropDownList = createWSSetting(watermarkDropDownList, WorkspaceSettingType.BOOLEAN, watermarkDropDownList.TypeName + "_DESC", 132, PropertyType.SELECTION, 4, "PDFs using:", workspace);
+                                    WorkspaceSetting wsWatermarkDropDownList = createWSSetting(watermarkDropDownList, WorkspaceSettingType.Documents, watermarkDropDownList.TypeName + "_DESC", 132, PropertyType.SELECTION, 4, "PDFs using:", workspace);
                                     wsWatermarkDropDownList.WorkspaceSettingData.IsSyncable = false;
                                     wsSettingsList.Add(wsWatermarkDropDownList);
 
@@ -283,7 +283,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     watermarkLabelTextBox.Value = tempSetting.Value;
                                     watermarkLabelTextBox.ReadOnly = tempSetting.ReadOnly;
                                     watermarkLabelTextBox.CanSet = tempSetting.CanSet;
-                                    WorkspaceSetting wsWatermarkLabelTextBox = createWSSetting(watermarkLabelTextBox, WorkspaceSettingType.BOOLEAN, watermarkDropDownList.TypeName + "_DESC", 133, PropertyType.STRING, 4, "PDFs using:", workspace);
+                                    WorkspaceSetting wsWatermarkLabelTextBox = createWSSetting(watermarkLabelTextBox, WorkspaceSettingType.Documents, watermarkDropDownList.TypeName + "_DESC", 133, PropertyType.STRING, 4, "PDFs using:", workspace);
                                     // With a preset selected, the free-text box is kept disabled
                                     // even though it holds the same value.
                                     wsWatermarkLabelTextBox.WorkspaceSettingData.Enable = false;
@@ -296,125 +296,125 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         case "DOC_WATERMARKING_COLOR":
                             // Group id 0 means no group caption, unlike the other watermark
                             // entries in groups 3 to 5.
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 134, PropertyType.SELECTION, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 134, PropertyType.SELECTION, 0, "", workspace));
                             break;
 
                         //DOC_WATERMARKING_INTENSITY
                         case "DOC_WATERMARKING_INTENSITY":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 135, PropertyType.SELECTION, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 135, PropertyType.SELECTION, 0, "", workspace));
                             break;
 
                         //DOC_WATERMARKING_HEADFOOT
                         case "DOC_WATERMARKING_HEADFOOT":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 136, PropertyType.BOOLEAN, 5, "Position:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 136, PropertyType.BOOLEAN, 5, "Position:", workspace));
                             break;
 
                         //DOC_WATERMARKING_FOURCORNERS
                         case "DOC_WATERMARKING_FOURCORNERS":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 137, PropertyType.BOOLEAN, 5, "Position:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 137, PropertyType.BOOLEAN, 5, "Position:", workspace));
                             break;
 
                         //DOC_WATERMARKING_CENTER
                         case "DOC_WATERMARKING_CENTER":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 138, PropertyType.BOOLEAN, 5, "Position:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 138, PropertyType.BOOLEAN, 5, "Position:", workspace));
                             break;
 
                         case "CORE_WELCOME_ALERT":
-                            // WorkspaceSettingType.USER places the 200-range entries in the member
+                            // WorkspaceSettingType.UsersGroups places the 200-range entries in the member
                             // settings section.
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.USER, tempSetting.TypeName + "_DESC", 201, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 201, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
 
                         case "CORE_RESTRICT_ADMIN_ACCESS":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.USER, tempSetting.TypeName + "_DESC", 202, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 202, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
                         case "WORKFLOW_ENABLED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.USER, tempSetting.TypeName + "_DESC", 218, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 218, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
                         case "WSB_ENABLED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.USER, tempSetting.TypeName + "_DESC", 203, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 203, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
                         case "QA_ENABLED":
                             // Group 10 keeps the Q&A entries together without a caption.
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.USER, tempSetting.TypeName + "_DESC", 219, PropertyType.BOOLEAN, 10, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 219, PropertyType.BOOLEAN, 10, "", workspace));
                             break;
                         case "QA_QUESTION_LIMIT":
-                            WorkspaceSetting qaQuestionLimit = createWSSetting(tempSetting, WorkspaceSettingType.USER, tempSetting.TypeName + "_DESC", 220, PropertyType.INT, 10, "", workspace);
+                            WorkspaceSetting qaQuestionLimit = createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 220, PropertyType.INT, 10, "", workspace);
                             // MaxLength is a string, so "5" limits the input to five characters,
                             // not to a value of 5.
                             qaQuestionLimit.WorkspaceSettingData.MaxLength = "5"; 
                             wsSettingsList.Add(qaQuestionLimit);
                             break;
                         case "QA_REVPLUS_COORDINATOR":
-                            WorkspaceSetting qaCoordinatorName = createWSSetting(tempSetting, WorkspaceSettingType.USER, tempSetting.TypeName + "_DESC", 221, PropertyType.BOOLEAN, 10, "", workspace);
+                            WorkspaceSetting qaCoordinatorName = createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 221, PropertyType.BOOLEAN, 10, "", workspace);
                             wsSettingsList.Add(qaCoordinatorName);
                             break;    
                         case "ILC_DROPBOX_ENABLED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.USER, tempSetting.TypeName + "_DESC", 208, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 208, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
                         case "ARC_NAMING_RULE_ENABLED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.USER, tempSetting.TypeName + "_DESC", 204, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 204, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
                         case "ARC_SAVE_DELETED_CONVERSATION":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.USER, tempSetting.TypeName + "_DESC", 205, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 205, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
                         case "EFORMS_ENABLED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.USER, tempSetting.TypeName + "_DESC", 206, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 206, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
                         case "OCR_ENABLED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.USER, tempSetting.TypeName + "_DESC", 207, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 207, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
                         case "COLLAB_IO_ENABLED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.USER, tempSetting.TypeName + "_DESC", 211, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 211, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
                         case "GEO_MOUNTPOINT":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.USER, tempSetting.TypeName + "_DESC", 222, PropertyType.SELECTION, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 222, PropertyType.SELECTION, 0, "", workspace));
                             break;
                         case "PUBLIC_PRIVATE_ENABLED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.USER, tempSetting.TypeName + "_DESC", 216, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 216, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
                         case "REMIND_UNDECLARED_USER_ENABLED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.USER, tempSetting.TypeName + "_DESC", 217, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 217, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
                         case "COLLABORATION_GROUP":
-                            // WorkspaceSettingType.GROUP places the 300-range entries in the group
+                            // WorkspaceSettingType.UsersGroups places the 300-range entries in the group
                             // settings section.
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.GROUP, tempSetting.TypeName + "_DESC", 306, PropertyType.BOOLEAN, 8, "enable:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 306, PropertyType.BOOLEAN, 8, "enable:", workspace));
                             break;
                         case "BUYER_GROUP":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.GROUP, tempSetting.TypeName + "_DESC", 307, PropertyType.BOOLEAN, 8, "enable:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 307, PropertyType.BOOLEAN, 8, "enable:", workspace));
                             break;
 
                         case "GROUP_MEMBER_ROLES_ENABLED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.GROUP, tempSetting.TypeName + "_DESC", 304, PropertyType.BOOLEAN, 8, "enable:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 304, PropertyType.BOOLEAN, 8, "enable:", workspace));
                             break;
 
                         case "CORE_RESTRICT_CONCURRENT_LOGIN":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.GROUP, tempSetting.TypeName + "_DESC", 302, PropertyType.BOOLEAN, 7, "removal options:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 302, PropertyType.BOOLEAN, 7, "removal options:", workspace));
                             break;
 
                         case "DISABLE_ALL_PART_PERM":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.GROUP, tempSetting.TypeName + "_DESC", 303, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 303, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
 
 
                         case "REMOVE_ME_ENABLED":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.GROUP, tempSetting.TypeName + "_DESC", 301, PropertyType.BOOLEAN, 7, "removal options:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 301, PropertyType.BOOLEAN, 7, "removal options:", workspace));
                             break;
                         case "REMOVE_USER_ALERT_ENABLED":
                             // Group 11 shares the "removal options:" caption text with group 7 but
                             // is a separate group id.
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.GROUP, tempSetting.TypeName + "_DESC", 308, PropertyType.BOOLEAN, 11, "removal options:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 308, PropertyType.BOOLEAN, 11, "removal options:", workspace));
                             break;
                         case "SUPPRESS_REMOVE_ME_ALERT":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.GROUP, tempSetting.TypeName + "_DESC", 309, PropertyType.BOOLEAN, 11, "removal options:", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 309, PropertyType.BOOLEAN, 11, "removal options:", workspace));
                             break;
 
                         case "FOLDER_COLLAPSE":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 139, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 139, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
                         case "FOLDERS_EXPANDED_DEFAULT":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.BOOLEAN, tempSetting.TypeName + "_DESC", 140, PropertyType.BOOLEAN, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 140, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
                     }
                 }
@@ -429,14 +429,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 docUsersGroups.CanSet = "F";
                 // Order 115 is also used by DOC_ENABLE_INDEXING, and 116 by
                 // CORE_ENABLE_FULL_TEXT_SEARCH, so these entries tie with them in order.
-                wsSettingsList.Add(createWSSetting(docUsersGroups, WorkspaceSettingType.BOOLEAN, docUsersGroups.TypeName + "_DESC", 115, PropertyType.BOOLEAN_GROUP, 9, "Permission by:", workspace));
+                wsSettingsList.Add(createWSSetting(docUsersGroups, WorkspaceSettingType.Documents, docUsersGroups.TypeName + "_DESC", 115, PropertyType.BOOLEAN_GROUP, 9, "Permission by:", workspace));
 
                 Arc.CommunicationManager.Response.CommonSerializeClass.workspaceSetting docGroupsOnly = new Arc.CommunicationManager.Response.CommonSerializeClass.workspaceSetting();
                 docGroupsOnly.TypeName = "DOC_GROUPS_ONLY";
                 docGroupsOnly.Value = "T";
                 docGroupsOnly.ReadOnly = "T";
                 docGroupsOnly.CanSet = "F";
-                wsSettingsList.Add(createWSSetting(docGroupsOnly, WorkspaceSettingType.BOOLEAN, docGroupsOnly.TypeName + "_DESC", 116, PropertyType.BOOLEAN_GROUP, 9, "Permission by:", workspace));
+                wsSettingsList.Add(createWSSetting(docGroupsOnly, WorkspaceSettingType.Documents, docGroupsOnly.TypeName + "_DESC", 116, PropertyType.BOOLEAN_GROUP, 9, "Permission by:", workspace));
 
                 //Work around for POSITIONS ALL
                 WorkspaceSetting wsHeaderFooter = wsSettingsList.Find(wsSettingObject => wsSettingObject.WorkspaceSettingData.SettingName == "DOC_WATERMARKING_HEADFOOT");
@@ -462,7 +462,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     docWatermarkPosAll.CanSet = "T";
                     // Order 136 matches DOC_WATERMARKING_HEADFOOT, so both entries share one order
                     // slot in group 5.
-                    WorkspaceSetting wsDocWatermarkPosAll = createWSSetting(docWatermarkPosAll, WorkspaceSettingType.BOOLEAN, docWatermarkPosAll.TypeName + "_DESC", 136, PropertyType.BOOLEAN, 5, "Position:", workspace);
+                    WorkspaceSetting wsDocWatermarkPosAll = createWSSetting(docWatermarkPosAll, WorkspaceSettingType.Documents, docWatermarkPosAll.TypeName + "_DESC", 136, PropertyType.BOOLEAN, 5, "Position:", workspace);
                     // This entry locks together with the header/footer entry. Its own CanSet "T"
                     // would otherwise leave it editable.
                     wsDocWatermarkPosAll.WorkspaceSettingData.IsReadOnly = wsHeaderFooter.WorkspaceSettingData.IsReadOnly;
@@ -481,7 +481,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 wsGroup.Value = "T";
                 wsGroup.ReadOnly = "T";
                 wsGroup.CanSet = "F";
-                wsSettingsList.Add(createWSSetting(wsGroup, WorkspaceSettingType.GROUP, wsGroup.TypeName + "_DESC", 305, PropertyType.BOOLEAN, 8, "enable:", workspace));
+                wsSettingsList.Add(createWSSetting(wsGroup, WorkspaceSettingType.UsersGroups, wsGroup.TypeName + "_DESC", 305, PropertyType.BOOLEAN, 8, "enable:", workspace));
             }
 
             return wsSettingsList;

@@ -14,7 +14,6 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
     using Lanvivio.Common.Utilities.Logging;
     using Lanvivio.Communicator.ARC.SerializedClass;
     using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
-    using Lanvivio.Communicator.ARC.WCFCommunicator;
     using Lanvivio.Platform.Arc.CommunicationManager.Request;
     using Lanvivio.Platform.Arc.CommunicationManager.Response;
     using Lanvivio.Platform.Arc.ObjectImpl;
@@ -448,7 +447,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         description = permUpdateResponse.m_permissionUpdateResponse.Status.message;
                         // int.Parse throws if the status code is not numeric, so a malformed
                         // status fails the batch rather than only this command.
-                        if (HttpStatusCodeParser.ResponseStatus(int.Parse(status)) == ApplicationHTTPStatusCodes.OK)
+                        if (HttpStatusCodeParser.ResponseStatus(int.Parse(status)) == ILHttpStatusCode.Ok)
                         {
                             syncFolderPermCmd.setStatus(SyncCommandStatus.Completed);
                             syncFolderPermCmd.Progress = 100;

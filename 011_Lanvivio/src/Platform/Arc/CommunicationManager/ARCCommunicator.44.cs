@@ -12,7 +12,6 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.ILResources;
-using Lanvivio.Common.System;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
@@ -174,7 +173,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                        serverReport.Message = arcResponse.m_permissionUpdateResponse.Status.message;
                        // int.Parse throws if the status code is not numeric, which turns the whole
                        // call into a WSBCommunicationException.
-                       if (HttpStatusCodeParser.ResponseStatus(int.Parse(serverReport.SubCode)) == ResponseCode.OK)
+                       if (HttpStatusCodeParser.ResponseStatus(int.Parse(serverReport.SubCode)) == ILHttpStatusCode.Ok)
                        {
                            serverReport.CommandStatus = SyncCommandStatus.Successful;
                        }
@@ -195,7 +194,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                        serverReport.Message = (arcResponse.failureResponse.errors[0]).message;
                        // A failure reply whose code equals the OK status is still counted as
                        // success.
-                       if (serverReport.ErrorCode == ((int)(ResponseCode.OK)).ToString())
+                       if (serverReport.ErrorCode == ((int)(ILHttpStatusCode.Ok)).ToString())
                        {
                            serverReport.CommandStatus = SyncCommandStatus.Successful;
                        }
@@ -386,7 +385,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             errorMessage = arcResponse.m_permissionUpdateResponse.Status.message;
                             // Both codes come from the same Status.code, and int.Parse throws on a
                             // non-numeric value, aborting the rest of the batch.
-                            if (HttpStatusCodeParser.ResponseStatus(int.Parse(errorCode)) == ResponseCode.OK)
+                            if (HttpStatusCodeParser.ResponseStatus(int.Parse(errorCode)) == ILHttpStatusCode.Ok)
                             {
                                 item.setStatus(Lanvivio.Common.SyncCommandStatus.Successful);
                                 item.Progress = 100;
@@ -416,7 +415,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             item.ErrorCode = (arcResponse.failureResponse.errors[0]).code;
                             item.SubCode = (arcResponse.failureResponse.errors[0]).subcode; //Get sub code if required in the command
                             item.Message = (arcResponse.failureResponse.errors[0]).message;
-                            if (item.ErrorCode == ((int)(ResponseCode.OK)).ToString())
+                            if (item.ErrorCode == ((int)(ILHttpStatusCode.Ok)).ToString())
                             {
                                 item.setStatus(Lanvivio.Common.SyncCommandStatus.Successful);
                             }

@@ -24,7 +24,7 @@ using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Platform.ObjectImpl;
-using Lanvivio.Platform.CommunicationManager;
+using Lanvivio.Common;
 using Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass;
 
 
@@ -452,7 +452,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             // This fills sourceWS.workspaceSettingsData, which the next check
                             // reads. The cast result is used without a null check, so an unknown
                             // source id throws here and the command is marked Error.
-                            sourceWS.GetWorkspaceSettings(WorkspaceSettingType.OtherSettings);
+                            sourceWS.GetWorkspaceSettings(WorkspaceSettingType.Advanced);
                             if (sourceWS.workspaceSettingsData != null)
                             {
                                 command.Workspace.CopyWorkspaceSettings(sourceWS.workspaceSettingsData);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Runtime.ExceptionServices;
-using Lanvivio.Arc.BusinessObject;
 using Lanvivio.Arc.BusinessObject.PM;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
@@ -161,7 +160,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // The status code is parsed as an integer and drives success or error. A
                         // non-numeric code makes int.Parse throw, and the outer handler then
                         // rethrows it as WSBCommunicationException.
-                        if (HttpStatusCodeParser.ResponseStatus(int.Parse(messageCode)) == RequestStatus.STATUS_OK)
+                        if (HttpStatusCodeParser.ResponseStatus(int.Parse(messageCode)) == ILHttpStatusCode.Ok)
                         {
                             syncCommand.setStatus(SyncCommandStatus.COMPLETED);
                             syncCommand.Progress = 100;

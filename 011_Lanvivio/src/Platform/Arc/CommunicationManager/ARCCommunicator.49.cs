@@ -2,7 +2,6 @@ using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
-using Lanvivio.Platform.Arc.CommunicationManager.ProxyCP;
 using Lanvivio.Platform.Arc.ObjectImpl;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -156,7 +155,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             {
                                 foreach (var actorid in actorRule.ActorIds)
                                 {
-                                    UserProperty temp = cloneExchange.GetUserByUserId(actorid);
+                                    Common.BusinessObject.Interface.IWorkspaceUser temp = cloneExchange.GetUserByUserId(actorid);
                                     if (temp != null)
                                     {
                                         newActorIds.Add(actorid);

@@ -2,7 +2,6 @@ using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
 using HighSpeedFileTransfer;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.BusinessObject.FAQ;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Workspace;
 using Lanvivio.Common.Utilities;
@@ -36,7 +35,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             if (null != folderObject && false == folderObject.hasStatus(ChangeStatus.New) && folderObject.Workspace.IsWorkspaceLazyLoaded && !folderObject.IsPermissionLoaded){
                 GetPermissionsOnFolderRequest request = new GetPermissionsOnFolderRequest();
                 request.PreparePermissionsRequest(folderObject.Workspace.getWorkSpaceID(), folderObject.CurrentID);
-                IResponse response = m_communicator.Invoke(request);
+                ARCResponse response = m_communicator.Invoke(request);
                 GetContentPermissionedGroupsResponse permissionedGroupsResponse = response as GetContentPermissionedGroupsResponse;
                 if (null != permissionedGroupsResponse && null != permissionedGroupsResponse.permissionedGroupsResponse && null != permissionedGroupsResponse.permissionedGroupsResponse.Permissions && null != permissionedGroupsResponse.permissionedGroupsResponse.Permissions.Permissioned
                      && null != permissionedGroupsResponse.permissionedGroupsResponse.Permissions.Permissioned.PermissionInfo && permissionedGroupsResponse.permissionedGroupsResponse.Permissions.Permissioned.PermissionInfo.Length > 0)
@@ -125,7 +124,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         GetSystemSetting("SYSTEM");
                         LazyLoadGetTopLevelFoldersRequest request = new LazyLoadGetTopLevelFoldersRequest();
                         request.PrepareLazyLoadRequest(workspace.getWorkSpaceID());
-                        IResponse response = m_communicator.Invoke(request);
+                        ARCResponse response = m_communicator.Invoke(request);
                         GetFolderEntityResponce eventArgs = response as GetFolderEntityResponce;
                         if (null != eventArgs && null != eventArgs.m_getFolderEntityResponse && null != eventArgs.m_getFolderEntityResponse.contentList && null != eventArgs.m_getFolderEntityResponse.contentList.folderList && eventArgs.m_getFolderEntityResponse.contentList.folderList.Length > 0)
                         {
@@ -218,7 +217,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             Lanvivio.Communicator.ARC.Request.GetExchangeStatisticsRequest request =new Lanvivio.Communicator.ARC.Request.GetExchangeStatisticsRequest();
             request.WorkspaceId = workspaceId;
             request.CreateExchangeStatisticsRequest(requestPro);
-            IResponse response = m_communicator.Invoke(request);
+            ARCResponse response = m_communicator.Invoke(request);
             ExchangeStatisticsResponse exchangeResponse = response as ExchangeStatisticsResponse;
             ExchangeStatisticsDetails exchangeStatisticsDetails = new ExchangeStatisticsDetails();
             // When the response has no statistics, the details object is returned with its default
@@ -312,7 +311,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 request.ReturnContentDeclaration = Lanvivio.Communicator.ARC.Request.EnterWorkspaceReturnFlag.Always;
                 request.ReturnSplash = Lanvivio.Communicator.ARC.Request.EnterWorkspaceReturnFlag.Never;
                 request.enterWorkspaceRequest();
-                IResponse response = m_communicator.Invoke(request);
+                ARCResponse response = m_communicator.Invoke(request);
                 EnterWorkspaceResponse enterWorkspaceResponse = response as EnterWorkspaceResponse;
                 if (null != enterWorkspaceResponse && null != enterWorkspaceResponse.WorkspaceEntryResponse && null != enterWorkspaceResponse.WorkspaceEntryResponse.ContentDeclaration)
                 {
@@ -361,7 +360,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             requestPro.WorkspaceId = Int64.Parse(workspace.getWorkSpaceID());
             Lanvivio.Platform.Arc.CommunicationManager.Request.GetWorkspaceSplashRequest request = new Lanvivio.Platform.Arc.CommunicationManager.Request.GetWorkspaceSplashRequest();
             request.getWorkspaceSplash(requestPro);
-            IResponse response = m_communicator.Invoke(request);
+            ARCResponse response = m_communicator.Invoke(request);
             GetWorkspaceSplashResponse getWorkspaceSplashResponse = response as GetWorkspaceSplashResponse;
            
             if (null != getWorkspaceSplashResponse && null != getWorkspaceSplashResponse.workspaceSplashGetResponse && null != getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash)
@@ -426,7 +425,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     Lanvivio.Platform.Arc.CommunicationManager.Request.GetWorkspaceSplashImageRequest splashImageRequest = new Lanvivio.Platform.Arc.CommunicationManager.Request.GetWorkspaceSplashImageRequest();
                     splashImageRequest.getWorkspaceSplashImage(requestPro);
-                    IResponse splashImageResponse = m_communicator.Invoke(splashImageRequest);
+                    ARCResponse splashImageResponse = m_communicator.Invoke(splashImageRequest);
                     GetWorkspaceSplashImageResponse getWorkspaceSplashImageResponse = splashImageResponse as GetWorkspaceSplashImageResponse;
 
                     try
@@ -626,7 +625,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 request.UpdateWorkspaceSplashWithAttachment(requestPro);
             }
 
-            IResponse response = m_communicator.Invoke(request);
+            ARCResponse response = m_communicator.Invoke(request);
             UpdateWorkspaceSplashResponse updateWorkspaceSplashResponse = response as UpdateWorkspaceSplashResponse;
             // The failure is handled and then rethrown, so a server-reported error reaches the
             // caller. A missing response with no failure details returns silently.

@@ -13,7 +13,7 @@ using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.SyncManager;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass;
-using Lanvivio.ApplicationLogic.Documents;
+using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
 using Newtonsoft.Json;
 using Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass;

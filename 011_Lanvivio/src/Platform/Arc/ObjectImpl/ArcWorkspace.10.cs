@@ -11,7 +11,6 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
     using Lanvivio.Common.BusinessObject.Interface;
     using Lanvivio.Common.BusinessObject.Interface.CustomFields;
     using Lanvivio.Common.BusinessObject.PM;
-    using Lanvivio.Common.BusinessObject.Utilities;
     using Lanvivio.Common.BusinessObject.Workspace;
     using Lanvivio.Common.Utilities;
     using Lanvivio.Common.Utilities.Exceptions;

@@ -7,7 +7,7 @@ using System.Runtime.Serialization;
 using System.Security.Permissions;
 using System.Threading;
 using Lanvivio.Common;
-using Lanvivio.Common.AlertText;
+using Lanvivio.Common.BusinessObject.AlertText;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;

@@ -1,13 +1,10 @@
 using System;
 using Lanvivio.Common.BusinessObject.Action.FileSplit;
-using Lanvivio.Common.BusinessObject.Event;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
-using Lanvivio.Common.Protocol.Action;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
 using Lanvivio.Common.BusinessObject.Action;
-using Lanvivio.Common.BusinessObject.Exceptions;
 
 namespace Lanvivio.Platform.FileSplit.ObjectImpl
 {

@@ -1781,7 +1781,8 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
                 IsEffectiveDateEnabled = this.IsEffectiveDateEnabled,
                 IsCustomAlertAvailable = this.IsCustomAlertAvailable,
                 IsCustomFieldsAvailable = this.IsCustomFieldsAvailable,
-                IsExactMatch=this.IsExactMatch
+                IsExactMatch=this.IsExactMatch,
+                SendMeAlertCopy = this.SendMeAlertCopy
             }; 
         }
         #endregion
@@ -2867,6 +2868,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
             base.addHandler(typeof(UpdateAssignPermissionsOnExecutionIDistributionSettingAction), new ActionHandler(this.HandleUpdateAssignPermissionsOnExecutionIDistributionSettingAction));
             base.addHandler(typeof(UpdateApplyPermissionsIDistributionSettingAction), new ActionHandler(this.HandleUpdateApplyPermissionsIDistributionSettingAction));
             base.addHandler(typeof(UpdateIsNewIDistributionSettingAction), new ActionHandler(this.HandleUpdateIsNewIDistributionSettingAction));
+            base.addHandler(typeof(DistributionSettingActionUpdateSendMeCopy), new ActionHandler(this.HandleDistributionSettingActionUpdateSendMeCopy));
             base.addHandler(typeof(UpdateIsDefaultIDistributionSettingAction), new ActionHandler(this.HandleUpdateIsDefaultIDistributionSettingAction));
             base.addHandler(typeof(UpdateIsCreateGroupIDistributionSettingAction), new ActionHandler(this.HandleUpdateIsCreateGroupIDistributionSettingAction));
             base.addHandler(typeof(UpdateIsCreateFolderIDistributionSettingAction), new ActionHandler(this.HandleUpdateIsCreateFolderIDistributionSettingAction));
