@@ -7,7 +7,6 @@ using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Client.ClientCommon.Properties;
 using System.Threading;
 using System.Drawing;
-using Lanvivio.Client.ClientController;
 using Lanvivio.Common;
 using System.Diagnostics;
 

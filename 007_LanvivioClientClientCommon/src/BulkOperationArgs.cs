@@ -1,5 +1,4 @@
 using System;
-using Lanvivio.Client.ClientController;
 using Lanvivio.Common;
 
 namespace Lanvivio.Client.ClientCommon

@@ -6,13 +6,8 @@ using Lanvivio.Client.BaseUI;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.Configuration;
-using Lanvivio.Common.Constant;
-using Lanvivio.Common.GlobalConstants;
-using Lanvivio.Common.Interface;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Context;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.LongPaths;
 
@@ -27,7 +22,7 @@ namespace Lanvivio.Client.ClientCommon
     {
         #region Members
         private static CommonData __data;
-        private Common.BusinessObject.Interface.IWorkspace selectedWorkspace;
+        private global::Lanvivio.Common.BusinessObject.Interface.IWorkspace selectedWorkspace;
         private UserGesture currentGesture;
         private UserGesture previousGesture;
         private IBusinessObject parentItem;
@@ -40,7 +35,7 @@ namespace Lanvivio.Client.ClientCommon
         /// This is kept apart from the workspace that is currently open. Only the property below
         /// sets it, and nothing here reads it.
         /// </summary>
-        private Common.BusinessObject.Interface.IWorkspace securedWorkspace;
+        private global::Lanvivio.Common.BusinessObject.Interface.IWorkspace securedWorkspace;
         private string deviceFingerPrint;
         #endregion
 
@@ -69,7 +64,7 @@ namespace Lanvivio.Client.ClientCommon
         {
             get { return m_selectedGroups; }
         }
-        public Common.BusinessObject.Interface.IWorkspace CurrentWorkspace
+        public global::Lanvivio.Common.BusinessObject.Interface.IWorkspace CurrentWorkspace
         {
             get { return selectedWorkspace; }
         }
@@ -77,7 +72,7 @@ namespace Lanvivio.Client.ClientCommon
         {
             get { return currentActions; }
         }
-		public Common.BusinessObject.Interface.IWorkspace CurrentSecuredWorkspace
+		public global::Lanvivio.Common.BusinessObject.Interface.IWorkspace CurrentSecuredWorkspace
 		{
 			get { return (securedWorkspace); }
 			set { securedWorkspace = value; }
@@ -315,9 +310,9 @@ namespace Lanvivio.Client.ClientCommon
         {
             //Bug 106634 - OLI 8.2: HTML Download / Search / Sorting Problems
             //Remove download action if it is available in previously selected item from available actions.
-            if (this.CurrentActions != null && this.CurrentActions.Contains(AvailableActions.Download))
+            if (this.CurrentActions != null && this.CurrentActions.Contains(AvailableActions.DownloadDocuments))
             {
-                this.CurrentActions.Remove(AvailableActions.Download);
+                this.CurrentActions.Remove(AvailableActions.DownloadDocuments);
             }
 
             if (this.ActionsReset != null)
@@ -845,7 +840,7 @@ namespace Lanvivio.Client.ClientCommon
             m_selectedGroups = selections;
         }
 
-        public void UpdateWSSelectionChange(Common.BusinessObject.Interface.IWorkspace workspace)
+        public void UpdateWSSelectionChange(global::Lanvivio.Common.BusinessObject.Interface.IWorkspace workspace)
         {
             selectedWorkspace = workspace;
             // Changing the workspace changes the paste checks, which depend on the selected
@@ -916,10 +911,10 @@ namespace Lanvivio.Client.ClientCommon
                     currentActions = GetAvailableActions(parentItem);
                     // While editing, Download is removed from the parent's actions. Nothing
                     // selected means there is no file to download.
-                    if (currentActions != null && currentActions.Contains(AvailableActions.Download))
+                    if (currentActions != null && currentActions.Contains(AvailableActions.DownloadDocuments))
                     {
                         // File can be downloaded if nothing is selected, so remove this action if it has.
-                        currentActions.Remove(AvailableActions.Download);
+                        currentActions.Remove(AvailableActions.DownloadDocuments);
                     }
                     break;
                 case UserGesture.List:
@@ -1183,7 +1178,7 @@ namespace Lanvivio.Client.ClientCommon
                 if (availableActions != null && selectedBizObjects.Count == 1)
                 {
                     // Paste menu is always enabled in FZI
-                    if (ILClipBoard.ContainsFileDropList() && selectedWorkspace != null && selectedWorkspace.isFreezeIndex() == Response.SUCCESS)
+                    if (ILClipBoard.ContainsFileDropList() && selectedWorkspace != null && selectedWorkspace.isFreezeIndex() == Response.Success)
                     {
                         string[] files = (string[])ILClipBoard.GetData(DataFormats.FileDrop);
                         if (ValidateExternalPaste(sourceObject, files, availableActions) && !availableActions.Contains(AvailableActions.Paste))
@@ -1194,7 +1189,7 @@ namespace Lanvivio.Client.ClientCommon
                     }
                     else if (selectedWorkspace != null)
                     {
-                        if (selectedWorkspace.CanPaste(ILClipBoard.PasteCandidates, sourceObject,  ContentLocation.TARGET_IS_SOURCE).Equals(Response.FAIL))
+                        if (selectedWorkspace.CanPaste(ILClipBoard.PasteCandidates, sourceObject,  ContentLocation.TARGET_IS_SOURCE).Equals(Response.Failure))
                         {
                             availableActions.Add(AvailableActions.Paste);
                         }
@@ -1230,7 +1225,7 @@ namespace Lanvivio.Client.ClientCommon
             if (ILClipBoard.ContainsFileDropList())
             {
                 // Without a selected workspace, paste is never offered for files.
-                if (selectedWorkspace != null && selectedWorkspace.isFreezeIndex() == Response.SUCCESS) // Bug 105697 - don't try to paste if no workspace selected
+                if (selectedWorkspace != null && selectedWorkspace.isFreezeIndex() == Response.Success) // Bug 105697 - don't try to paste if no workspace selected
                 {
                     string[] files = (string[])ILClipBoard.GetData(DataFormats.FileDrop);
                     if (ValidateExternalPaste(bizObject, files, availableActions) && availableActions != null
@@ -1244,7 +1239,7 @@ namespace Lanvivio.Client.ClientCommon
             else if (availableActions != null && 
                 !availableActions.Contains(AvailableActions.Paste) &&
                 selectedWorkspace != null &&
-                (selectedWorkspace.CanPaste(ILClipBoard.PasteCandidates, bizObject, ContentLocation.TARGET_IS_TARGET).Equals(Response.FAIL) &&
+                (selectedWorkspace.CanPaste(ILClipBoard.PasteCandidates, bizObject, ContentLocation.TARGET_IS_TARGET).Equals(Response.Failure) &&
                 ILClipBoard.PasteCandidates != null &&
                 ILClipBoard.PasteCandidates.Length != 0))
             {
@@ -1255,7 +1250,7 @@ namespace Lanvivio.Client.ClientCommon
                     availableActions.Add(AvailableActions.Paste);
                 }
                 else if((firstPasteCandidate is IWorkspaceUser) && 
-                    (parentItem is Common.BusinessObject.Interface.IWorkspace) &&
+                    (parentItem is global::Lanvivio.Common.BusinessObject.Interface.IWorkspace) &&
                     !IsUserInWorkspace(ILClipBoard.PasteCandidates))
                 {
                     availableActions.Add(AvailableActions.Resend);

@@ -1,5 +1,4 @@
 using System;
-using Lanvivio.BaseUI;
 using System.ComponentModel;
 using Lanvivio.Common.BusinessObject.Interface;
 

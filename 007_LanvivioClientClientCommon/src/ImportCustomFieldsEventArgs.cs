@@ -1,5 +1,4 @@
 using System;
-using Lanvivio.BaseUI;
 
 namespace Lanvivio.Client.ClientCommon
 {

@@ -1,5 +1,4 @@
 using Lanvivio.Client.ClientCommon.Properties;
-using Lanvivio.Utility;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -173,7 +173,7 @@ namespace Lanvivio.Client.ClientCommon
                 // On failure a fresh Failed response replaces any partial one, so callers can read
                 // Response.Status without a null check.
                 lca.Response = new LoginResponse();
-                lca.Response.Status = LoginStatus.Failed;
+                lca.Response.Status = LoginStatus.Failure;
                 lca.Exception = ex;
             }
             finally
@@ -229,7 +229,7 @@ namespace Lanvivio.Client.ClientCommon
             {
                 ILCException.HandleException(ex, LogMessageType.IL_ERROR);
                 lca.Response = new LoginResponse();
-                lca.Response.Status = LoginStatus.Failed;
+                lca.Response.Status = LoginStatus.Failure;
                 lca.Exception = ex;
             }
             finally
@@ -398,7 +398,7 @@ namespace Lanvivio.Client.ClientCommon
                     m_isRememberMeOn = true;
                     // Now for new API, No stored ticket number. This binding is
                     // to only capture autocomplete email.
-                    UsernameStorage.RetrieveCurrentUsername(ref lastUserName);
+                    UsernameStorage.RetrieveCurrentUsername(out lastUserName);
                     if (!String.IsNullOrEmpty(lastUserName))
                     {
                         m_view.UserID = lastUserName;
@@ -408,7 +408,7 @@ namespace Lanvivio.Client.ClientCommon
                 {
                     // For password login the stored ticket decides remember-me, and the username
                     // is only shown when a ticket was actually found.
-                    m_isRememberMeOn = TicketStorage.RetrieveCurrentTicketNumber(ref m_ticketNumber, ref lastUserName);
+                    m_isRememberMeOn = TicketStorage.RetrieveCurrentTicketNumber(out m_ticketNumber, out lastUserName);
                     if (!String.IsNullOrEmpty(m_ticketNumber))
                     {
                         m_view.UserID = lastUserName;

@@ -103,7 +103,7 @@ namespace Lanvivio.Client.ClientCommon
         //Log the error
         ILCException.HandleException(ex, LogMessageType.Error);
         args.Response = new LoginResponse();
-        args.Response.Status = LoginStatus.Error;
+        args.Response.Status = LoginStatus.Failure;
         args.Exception = ex;
       }
       finally
@@ -136,10 +136,10 @@ namespace Lanvivio.Client.ClientCommon
       {
         handleLoginException(args.Exception);
       }
-      else if (args.Response.Status == LoginStatus.OK)
+      else if (args.Response.Status == LoginStatus.Success)
       {
         //Proceed with user authentication errors
-        if (args.Response.UserAuthenticationFlag != Common.UserAuthenticationFlag.LastLoginInformation)
+        if (args.Response.UserAuthenticationFlag != global::Lanvivio.Common.UserAuthenticationFlag.LastLoginInformation)
         {
           if (handleUserAuthenticationErrors(args.Response.UserAuthenticationFlag))
           {
@@ -166,12 +166,12 @@ namespace Lanvivio.Client.ClientCommon
           // event types matches a given name.
           if (string.Compare(BusinessConfiguration.GetConfigurationValue("ClientName"), "ILC-WSB", true) == 0)
           {
-            AbstractController.m_instance.User.TrackAnalytics(Common.Utilities.AnalyticsEventType_DALVIRIA.OS_Login_Submit, new Dictionary<string, object>() { { "Action", "Login Submit" } });
+            AbstractController.m_instance.User.TrackAnalytics(global::Lanvivio.Common.Utilities.AnalyticsEventType_DALVIRIA.OS_Login_Submit, new Dictionary<string, object>() { { "Action", "Login Submit" } });
           }
 
           if (string.Compare(BusinessConfiguration.GetConfigurationValue("ClientName"), "MELTEVEL", true) == 0)
           {
-            AbstractController.m_instance.User.TrackAnalytics(Common.Utilities.AnalyticsEventType_MELTEVEL.OS_Login_Submit, new Dictionary<string, object>() { { "Action", "Login Submit" } });
+            AbstractController.m_instance.User.TrackAnalytics(global::Lanvivio.Common.Utilities.AnalyticsEventType_MELTEVEL.OS_Login_Submit, new Dictionary<string, object>() { { "Action", "Login Submit" } });
           }
           
           //Send login information to ILCSessionMgr

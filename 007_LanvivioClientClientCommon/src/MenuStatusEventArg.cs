@@ -1,6 +1,5 @@
 using System;
 
-using Lanvivio.Client.ClientController;
 using Lanvivio.Common;
 
 namespace Lanvivio.Client.ClientCommon

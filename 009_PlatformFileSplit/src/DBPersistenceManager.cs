@@ -8,6 +8,7 @@ using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform;
 using PlatformFileSplit.ObjectImpl;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 
 namespace PlatformFileSplit
 {
@@ -203,7 +204,7 @@ namespace PlatformFileSplit
                             // time. A missing file stores 0 and an empty string.
                             command.Parameters.Add(new SQLiteParameter("@distributionFileSize", DbType.Int64) { Value = GetFileSizeFromPath(fullPersistencePath) });
                             command.Parameters.Add(new SQLiteParameter("@distributionFileLastUpdated", DbType.String) { Value = GetFileLastUpdatedFromPath(fullPersistencePath) });
-                            command.Parameters.Add(new SQLiteParameter("@name", DbType.String) { Value = distribution.name });
+                            command.Parameters.Add(new SQLiteParameter("@name", DbType.String) { Value = distribution.Name });
                             command.Parameters.Add(new SQLiteParameter("@stage", DbType.String) { Value = distribution.Stage.ToString() });
                             command.Parameters.Add(new SQLiteParameter("@status", DbType.String) { Value = distribution.Status.ToString() });
                             command.Parameters.Add(new SQLiteParameter("@workspaceName", DbType.String) { Value = distribution.WorkspaceName });
@@ -221,7 +222,7 @@ namespace PlatformFileSplit
                             command.Parameters.Add(new SQLiteParameter("@distributionType", DbType.String) { Value = distribution.DistributionType.ToString() });
                             // size is bound as a string even though distributionFileSize above is
                             // Int64.
-                            command.Parameters.Add(new SQLiteParameter("@size", DbType.String) { Value = distribution.size });
+                            command.Parameters.Add(new SQLiteParameter("@size", DbType.String) { Value = distribution.Size });
                             command.Parameters.Add(new SQLiteParameter("@isUnfreezed", DbType.Boolean) { Value = distribution.IsUnfreezed });
                             command.Parameters.Add(new SQLiteParameter("@batchId", DbType.String) { Value = distribution.BatchID });
                             command.ExecuteNonQuery();

@@ -175,7 +175,7 @@ namespace PlatformFileSplit
 
                                         if (row["name"] != DBNull.Value)
                                         {
-                                            distribution.name = (string)row["name"];
+                                            distribution.Name = (string)row["name"];
                                         }
 
                                         if (row["stage"] != DBNull.Value)
@@ -300,7 +300,7 @@ namespace PlatformFileSplit
 
                                         if (row["workspaceName"] != DBNull.Value)
                                         {
-                                            distribution.workspaceName = (string)row["workspaceName"];
+                                            distribution.WorkspaceName = (string)row["workspaceName"];
                                         }
 
                                         if (row["createdDate"] != DBNull.Value)
@@ -346,7 +346,7 @@ namespace PlatformFileSplit
 
                                         if (row["workspaceId"] != DBNull.Value)
                                         {
-                                            distribution.workspaceId = (string)row["workspaceId"];
+                                            distribution.WorkspaceId = (string)row["workspaceId"];
                                         }
 
                                         if (row["hasAnyUpload"] != DBNull.Value)
@@ -391,7 +391,7 @@ namespace PlatformFileSplit
 
                                         if (row["size"] != DBNull.Value)
                                         {
-                                            distribution.size = (string)row["size"];
+                                            distribution.Size = (string)row["size"];
                                         }
 
                                         if (row["isUnfreezed"] != DBNull.Value)
@@ -406,10 +406,10 @@ namespace PlatformFileSplit
 
                                         // The settings object is created only when a workspace id
                                         // is present, and it carries that id.
-                                        if (!string.IsNullOrEmpty(distribution.workspaceId))
+                                        if (!string.IsNullOrEmpty(distribution.WorkspaceId))
                                         {
                                             distribution.DistributionSettings = new DistributionSetting();
-                                            distribution.DistributionSettings.WorkspaceID = distribution.workspaceId;
+                                            distribution.DistributionSettings.WorkspaceID = distribution.WorkspaceId;
                                         }
                                     }
 
@@ -585,7 +585,7 @@ namespace PlatformFileSplit
                         // and an empty timestamp string.
                         insertCommand.Parameters.Add(new SQLiteParameter("@distributionFileSize", System.Data.DbType.Int64) { Value = this.GetFileSizeFromPath(fullPersistencePath) });
                         insertCommand.Parameters.Add(new SQLiteParameter("@distributionFileLastUpdated", System.Data.DbType.String) { Value = this.GetFileLastUpdatedFromPath(fullPersistencePath) });
-                        insertCommand.Parameters.Add(new SQLiteParameter("@name", System.Data.DbType.String) { Value = distribution.name });
+                        insertCommand.Parameters.Add(new SQLiteParameter("@name", System.Data.DbType.String) { Value = distribution.Name });
                         // Enum names are stored through ToString(). The reader maps them back with
                         // case-insensitive comparisons against fixed names, so renaming an enum
                         // member changes what can be read back.
@@ -603,7 +603,7 @@ namespace PlatformFileSplit
                         insertCommand.Parameters.Add(new SQLiteParameter("@hasAnyUpload", System.Data.DbType.Boolean) { Value = distribution.HasAnyUpload });
                         insertCommand.Parameters.Add(new SQLiteParameter("@isValid", System.Data.DbType.Boolean) { Value = distribution.IsValid });
                         insertCommand.Parameters.Add(new SQLiteParameter("@distributionType", System.Data.DbType.String) { Value = distribution.DistributionType.ToString() });
-                        insertCommand.Parameters.Add(new SQLiteParameter("@size", System.Data.DbType.String) { Value = distribution.size });
+                        insertCommand.Parameters.Add(new SQLiteParameter("@size", System.Data.DbType.String) { Value = distribution.Size });
                         insertCommand.Parameters.Add(new SQLiteParameter("@isUnfreezed", System.Data.DbType.Boolean) { Value = distribution.IsUnfreezed });
                         insertCommand.Parameters.Add(new SQLiteParameter("@batchId", System.Data.DbType.String) { Value = distribution.BatchID });
 
@@ -737,7 +737,7 @@ namespace PlatformFileSplit
                 // Shared mode puts the folder under the shared path, with no user name in it.
                 // Otherwise the folder sits under the local data storage path and includes the
                 // user name.
-                if (Context.currentContext.User.FileSplitMode == FileSplitModeType.SHARED && !string.IsNullOrEmpty(Context.currentContext.User.FileSplitSharedModePath))
+                if (Context.currentContext.User.FileSplitMode == FileSplitModeType.Shared && !string.IsNullOrEmpty(Context.currentContext.User.FileSplitSharedModePath))
                 {
                     distributionFolderPath = Path.Combine(Path.Combine(Path.Combine(Context.currentContext.User.FileSplitSharedModePath, ilClientFolder), clientName), distributionsFolderName);
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using Lanvivio.Communicator.ARC.SerializedClass;
+using CommonSerializeClass = Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass;
 
 /// <summary>
 /// XML shape of a document alert request. Every flag is a string, so the serialized text is

@@ -29,7 +29,7 @@ namespace Lanvivio.Common.Utilities
         /// <summary>
         /// Null when missing.
         /// </summary>
-        public static string GetStringPropertyValue(SerializationInfo info, string name)
+        public static string GetStringPropertyValue(this SerializationInfo info, string name)
         {
             object value;
             return TryGetValue(info, name, out value) && value != null ? Convert.ToString(value, CultureInfo.InvariantCulture) : null;
@@ -38,7 +38,7 @@ namespace Lanvivio.Common.Utilities
         /// <summary>
         /// The stored value as type; when missing, null, or the default value for a value type.
         /// </summary>
-        public static object GetObjectPropertyValue(SerializationInfo info, string name, Type type)
+        public static object GetObjectPropertyValue(this SerializationInfo info, string name, Type type)
         {
             object value;
             if (TryGetValue(info, name, out value))
@@ -52,7 +52,7 @@ namespace Lanvivio.Common.Utilities
         /// The stored enum value, written either as the enum or as its name; defaultValue when
         /// missing, null or not a member of enumType.
         /// </summary>
-        public static object GetEnumPropertyValue(SerializationInfo info, string name, Type enumType, object defaultValue)
+        public static object GetEnumPropertyValue(this SerializationInfo info, string name, Type enumType, object defaultValue)
         {
             object value;
             if (!TryGetValue(info, name, out value) || value == null)
@@ -70,7 +70,7 @@ namespace Lanvivio.Common.Utilities
         /// <summary>
         /// Null when missing.
         /// </summary>
-        public static bool? GetBoolPropertyValue(SerializationInfo info, string name)
+        public static bool? GetBoolPropertyValue(this SerializationInfo info, string name)
         {
             object value;
             return TryGetValue(info, name, out value) && value != null ? (bool?)Convert.ToBoolean(value, CultureInfo.InvariantCulture) : null;
@@ -79,7 +79,7 @@ namespace Lanvivio.Common.Utilities
         /// <summary>
         /// The stored flag, or defaultValue when missing or null.
         /// </summary>
-        public static bool SetSerializedBoolValue(SerializationInfo info, string name, bool defaultValue)
+        public static bool SetSerializedBoolValue(this SerializationInfo info, string name, bool defaultValue)
         {
             bool? value = GetBoolPropertyValue(info, name);
             return value.HasValue ? value.Value : defaultValue;
@@ -88,7 +88,7 @@ namespace Lanvivio.Common.Utilities
         /// <summary>
         /// Null when missing.
         /// </summary>
-        public static DateTime? GetDatePropertyValue(SerializationInfo info, string name)
+        public static DateTime? GetDatePropertyValue(this SerializationInfo info, string name)
         {
             object value;
             return TryGetValue(info, name, out value) && value != null ? (DateTime?)Convert.ToDateTime(value, CultureInfo.InvariantCulture) : null;
@@ -97,7 +97,7 @@ namespace Lanvivio.Common.Utilities
         /// <summary>
         /// 0 when missing.
         /// </summary>
-        public static int GetIntPropertyValue(SerializationInfo info, string name)
+        public static int GetIntPropertyValue(this SerializationInfo info, string name)
         {
             object value;
             return TryGetValue(info, name, out value) && value != null ? Convert.ToInt32(value, CultureInfo.InvariantCulture) : 0;
@@ -106,7 +106,7 @@ namespace Lanvivio.Common.Utilities
         /// <summary>
         /// 0 when missing.
         /// </summary>
-        public static long GetLongPropertyValue(SerializationInfo info, string name)
+        public static long GetLongPropertyValue(this SerializationInfo info, string name)
         {
             object value;
             return TryGetValue(info, name, out value) && value != null ? Convert.ToInt64(value, CultureInfo.InvariantCulture) : 0;
@@ -115,7 +115,7 @@ namespace Lanvivio.Common.Utilities
         /// <summary>
         /// Null when missing.
         /// </summary>
-        public static double? GetDoublePropertyValue(SerializationInfo info, string name)
+        public static double? GetDoublePropertyValue(this SerializationInfo info, string name)
         {
             object value;
             return TryGetValue(info, name, out value) && value != null ? (double?)Convert.ToDouble(value, CultureInfo.InvariantCulture) : null;

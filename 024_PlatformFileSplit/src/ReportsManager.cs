@@ -11,6 +11,7 @@ using Lanvivio.Platform.ObjectImpl;
 using System.IO;
 using Lanvivio.Platform.PersistenceHelper;
 using Lanvivio.Common.BusinessObject;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 
 namespace PlatformFileSplit
 {

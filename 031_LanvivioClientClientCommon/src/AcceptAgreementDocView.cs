@@ -4,12 +4,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using pdftron;
 using pdftron.PDF;
-using pdftron.PDF.Tools;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.NewUI;
 using Lanvivio.Common.Utilities.LongPaths;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 
 namespace Lanvivio.Client.ClientCommon
 {
@@ -345,7 +344,7 @@ namespace Lanvivio.Client.ClientCommon
             {
                 if (this.InvokeRequired)
                 {
-                    this.Invoke(new Action(() =>
+                    this.Invoke(new System.Action(() =>
                     {
                         if (currentPageNumber != pdfViewer.GetCurrentPage())
                         {

@@ -89,10 +89,10 @@ namespace Lanvivio.Platform {
                                 communicator.CreateCrmOrganizations(tHierarchyCreateItems);
                             }
 
-                        } catch (CALDERIXBaseApplicationException caldeRixExc) {
+                        } catch (ILCBaseApplicationException caldeRixExc) {
                             throw caldeRixExc;
                         } catch (Exception ex) {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         // Progress is saved after every step so that statuses set by the
                         // communicator survive a later failure.
@@ -129,10 +129,10 @@ namespace Lanvivio.Platform {
                                 communicator.UpdateCrmOrganizations(tHierarchyUpdateItems);
                             }
 
-                        } catch (CALDERIXBaseApplicationException caldeRixExc) {
+                        } catch (ILCBaseApplicationException caldeRixExc) {
                             throw caldeRixExc;
                         } catch (Exception ex) {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -150,10 +150,10 @@ namespace Lanvivio.Platform {
                                     communicator.CreateCrmContacts(l);
                                 }
                             }
-                        } catch (CALDERIXBaseApplicationException caldeRixExc) {
+                        } catch (ILCBaseApplicationException caldeRixExc) {
                             throw caldeRixExc;
                         } catch (Exception ex) {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -174,10 +174,10 @@ namespace Lanvivio.Platform {
                             if (tList.Count > 0) {
                                 communicator.UpdateCrmContacts(tList);
                             }
-                        } catch (CALDERIXBaseApplicationException caldeRixExc) {
+                        } catch (ILCBaseApplicationException caldeRixExc) {
                             throw caldeRixExc;
                         } catch (Exception ex) {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -205,10 +205,10 @@ namespace Lanvivio.Platform {
                                 communicator.CreateDeals(tSyncArrayList);
                             }
 
-                        } catch (CALDERIXBaseApplicationException caldeRixExc) {
+                        } catch (ILCBaseApplicationException caldeRixExc) {
                             throw caldeRixExc;
                         } catch (Exception ex) {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -229,10 +229,10 @@ namespace Lanvivio.Platform {
                                 communicator.UpdateDeal(tSyncUpdate);
                             }
 
-                        } catch (CALDERIXBaseApplicationException caldeRixExc) {
+                        } catch (ILCBaseApplicationException caldeRixExc) {
                             throw caldeRixExc;
                         } catch (Exception ex) {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -266,10 +266,10 @@ namespace Lanvivio.Platform {
                                     communicator.CreateTrancheDetails(kvp.Key, kvp.Value);
                                 }
                             }
-                        } catch (CALDERIXBaseApplicationException caldeRixExc) {
+                        } catch (ILCBaseApplicationException caldeRixExc) {
                             throw caldeRixExc;
                         } catch (Exception ex) {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -327,10 +327,10 @@ namespace Lanvivio.Platform {
                                 }
                             }
 
-                        } catch (CALDERIXBaseApplicationException caldeRixExc) {
+                        } catch (ILCBaseApplicationException caldeRixExc) {
                             throw caldeRixExc;
                         } catch (Exception ex) {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -360,10 +360,10 @@ namespace Lanvivio.Platform {
                                     }
                                 }
                             }
-                        } catch (CALDERIXBaseApplicationException caldeRixExc) {
+                        } catch (ILCBaseApplicationException caldeRixExc) {
                             throw caldeRixExc;
                         } catch (Exception ex) {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -416,10 +416,10 @@ namespace Lanvivio.Platform {
                                     }
                                 }
                             }
-                        } catch (CALDERIXBaseApplicationException caldeRixExc) {
+                        } catch (ILCBaseApplicationException caldeRixExc) {
                             throw caldeRixExc;
                         } catch (Exception ex) {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -479,10 +479,10 @@ namespace Lanvivio.Platform {
                                 }
                             }
 
-                        } catch (CALDERIXBaseApplicationException caldeRixExc) {
+                        } catch (ILCBaseApplicationException caldeRixExc) {
                             throw caldeRixExc;
                         } catch (Exception ex) {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -554,10 +554,10 @@ namespace Lanvivio.Platform {
                                     }
                                 }
                             }
-                        } catch (CALDERIXBaseApplicationException caldeRixExc) {
+                        } catch (ILCBaseApplicationException caldeRixExc) {
                             throw caldeRixExc;
                         } catch (Exception ex) {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -590,10 +590,10 @@ namespace Lanvivio.Platform {
                                     communicator.DeleteTrancheAllocations(kvp.Key, kvp.Value);
                                 }
                             }
-                        } catch (CALDERIXBaseApplicationException caldeRixExc) {
+                        } catch (ILCBaseApplicationException caldeRixExc) {
                             throw caldeRixExc;
                         } catch (Exception ex) {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -615,10 +615,10 @@ namespace Lanvivio.Platform {
                                 communicator.CreateCommentary(tSyncCommentaryList);
                             }
 
-                        } catch (CALDERIXBaseApplicationException caldeRixExc) {
+                        } catch (ILCBaseApplicationException caldeRixExc) {
                             throw caldeRixExc;
                         } catch (Exception ex) {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -769,12 +769,12 @@ namespace Lanvivio.Platform {
                     generatedIndexReportLogFilePath = generateIndexReportLogFile();
                 }
             } catch (SessionExpiredException e) {
-                CALDERIXException.HandleException(e);
+                ILCException.HandleException(e);
 
                 SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                 UnhandleException = e;
-            } catch (CALDERIXBaseApplicationException applicationException) {
-                CALDERIXException.HandleException(applicationException);
+            } catch (ILCBaseApplicationException applicationException) {
+                ILCException.HandleException(applicationException);
 
                 SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                 UnhandleException = applicationException;

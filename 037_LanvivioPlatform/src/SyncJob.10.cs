@@ -14,8 +14,7 @@ namespace Lanvivio.Platform
     /// item counts, total upload size, progress and the alert subject from those lists. It is
     /// marked Serializable, so every field it holds must also be serializable.
     /// </summary>
-    [Serializable]
-    public class SyncJob : AbstractSyncJob
+    public partial class SyncJob : AbstractSyncJob
     {
         /// <summary>
         /// Update document commands cover both documents and attachments, so each count filters on

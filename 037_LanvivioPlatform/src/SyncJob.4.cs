@@ -10,7 +10,6 @@ using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Platform.SyncManager;
 using System.Globalization;
-using Lanvivio.Common.Communicator;
 
 namespace Lanvivio.Platform
 {
@@ -118,7 +117,7 @@ namespace Lanvivio.Platform
 
 
                         }
-                        catch (CALDERIXBaseApplicationException calderixBaseAppEx)
+                        catch (ILCBaseApplicationException calderixBaseAppEx)
                         {
                             // An application exception is rethrown to the outer handler, which
                             // ends the job. Every later step, the errored-out check and both
@@ -131,7 +130,7 @@ namespace Lanvivio.Platform
                         {
                             // Handling the exception here lets later steps run even though some
                             // commands of this step may never have been sent.
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         // Saving the map after each step records the statuses reached so far, so
                         // they are kept if a later step fails. This save runs after a handled
@@ -191,13 +190,13 @@ namespace Lanvivio.Platform
                             }
 
                         }
-                        catch (CALDERIXBaseApplicationException calderixBaseAppEx)
+                        catch (ILCBaseApplicationException calderixBaseAppEx)
                         {
                             throw calderixBaseAppEx;
                         }
                         catch (Exception ex)
                         {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -223,13 +222,13 @@ namespace Lanvivio.Platform
                             }
 
                         }
-                        catch (CALDERIXBaseApplicationException calderixBaseAppEx)
+                        catch (ILCBaseApplicationException calderixBaseAppEx)
                         {
                             throw calderixBaseAppEx;
                         }
                         catch (Exception ex)
                         {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -263,13 +262,13 @@ namespace Lanvivio.Platform
                                 comm.UpdateCrmContacts(toBeUpdated);
                             }
                         }
-                        catch (CALDERIXBaseApplicationException calderixBaseAppEx)
+                        catch (ILCBaseApplicationException calderixBaseAppEx)
                         {
                             throw calderixBaseAppEx;
                         }
                         catch (Exception ex)
                         {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -302,13 +301,13 @@ namespace Lanvivio.Platform
                                 comm.CreateDeals(toBeCreated);
                             }
                         }
-                        catch (CALDERIXBaseApplicationException calderixBaseAppEx)
+                        catch (ILCBaseApplicationException calderixBaseAppEx)
                         {
                             throw calderixBaseAppEx;
                         }
                         catch (Exception ex)
                         {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -334,13 +333,13 @@ namespace Lanvivio.Platform
                                 comm.UpdateDeal(toBeUpdated);
                             }
                         }
-                        catch (CALDERIXBaseApplicationException calderixBaseAppEx)
+                        catch (ILCBaseApplicationException calderixBaseAppEx)
                         {
                             throw calderixBaseAppEx;
                         }
                         catch (Exception ex)
                         {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -385,13 +384,13 @@ namespace Lanvivio.Platform
                                 }
                             }
                         }
-                        catch (CALDERIXBaseApplicationException calderixBaseAppEx)
+                        catch (ILCBaseApplicationException calderixBaseAppEx)
                         {
                             throw calderixBaseAppEx;
                         }
                         catch (Exception ex)
                         {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -473,13 +472,13 @@ namespace Lanvivio.Platform
                                 }
                             }
                         }
-                        catch (CALDERIXBaseApplicationException calderixBaseAppEx)
+                        catch (ILCBaseApplicationException calderixBaseAppEx)
                         {
                             throw calderixBaseAppEx;
                         }
                         catch (Exception ex)
                         {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -520,13 +519,13 @@ namespace Lanvivio.Platform
                                 }
                             }
                         }
-                        catch (CALDERIXBaseApplicationException calderixBaseAppEx)
+                        catch (ILCBaseApplicationException calderixBaseAppEx)
                         {
                             throw calderixBaseAppEx;
                         }
                         catch (Exception ex)
                         {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -591,13 +590,13 @@ namespace Lanvivio.Platform
                                 }
                             }
                         }
-                        catch (CALDERIXBaseApplicationException calderixBaseAppEx)
+                        catch (ILCBaseApplicationException calderixBaseAppEx)
                         {
                             throw calderixBaseAppEx;
                         }
                         catch (Exception ex)
                         {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -677,13 +676,13 @@ namespace Lanvivio.Platform
                                 }
                             }
                         }
-                        catch (CALDERIXBaseApplicationException calderixBaseAppEx)
+                        catch (ILCBaseApplicationException calderixBaseAppEx)
                         {
                             throw calderixBaseAppEx;
                         }
                         catch (Exception ex)
                         {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -782,13 +781,13 @@ namespace Lanvivio.Platform
                                 }
                             }
                         }
-                        catch (CALDERIXBaseApplicationException calderixBaseAppEx)
+                        catch (ILCBaseApplicationException calderixBaseAppEx)
                         {
                             throw calderixBaseAppEx;
                         }
                         catch (Exception ex)
                         {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
 
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
@@ -832,13 +831,13 @@ namespace Lanvivio.Platform
                                 }
                             }
                         }
-                        catch (CALDERIXBaseApplicationException calderixBaseAppEx)
+                        catch (ILCBaseApplicationException calderixBaseAppEx)
                         {
                             throw calderixBaseAppEx;
                         }
                         catch (Exception ex)
                         {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -871,13 +870,13 @@ namespace Lanvivio.Platform
 
                             }
                         }
-                        catch (CALDERIXBaseApplicationException calderixBaseAppEx)
+                        catch (ILCBaseApplicationException calderixBaseAppEx)
                         {
                             throw calderixBaseAppEx;
                         }
                         catch (Exception ex)
                         {
-                            CALDERIXException.HandleException(ex);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
@@ -1074,13 +1073,13 @@ namespace Lanvivio.Platform
                 // UnhandleException instead of rethrowing, and the method then returns normally.
                 // Exceptions of other types raised outside the step handlers, such as from report
                 // generation, are not caught here.
-                Lanvivio.Common.Utilities.Exceptions.CALDERIXException.HandleException(sessionExpireEx);
+                Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(sessionExpireEx);
                 SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                 UnhandleException = sessionExpireEx;
             }
-            catch (Lanvivio.Common.Utilities.Exceptions.CALDERIXBaseApplicationException calderixBaseAppEx)
+            catch (Lanvivio.Common.Utilities.Exceptions.ILCBaseApplicationException calderixBaseAppEx)
             {
-                Lanvivio.Common.Utilities.Exceptions.CALDERIXException.HandleException(calderixBaseAppEx);
+                Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(calderixBaseAppEx);
                 SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                 UnhandleException = calderixBaseAppEx;
             }

@@ -1,13 +1,9 @@
 #region Using Directives
 
 using System;
-using Lanvivio.Framework.Logging;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Platform.SyncManager;
 using Lanvivio.Platform.ObjectImpl.BusinessProcesses;
-using Element=Lanvivio.Platform.Element;
-using Trace=Lanvivio.Framework.Logging.Trace;
-using Workspace=Lanvivio.Platform.Workspace;
 
 #endregion Using Directives
 

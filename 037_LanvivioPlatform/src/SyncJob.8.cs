@@ -17,8 +17,7 @@ using Lanvivio.Common;
 
 namespace Lanvivio.Platform
 {
-    [Serializable()]
-    public class SyncJob : AbstractSyncJob
+    public partial class SyncJob : AbstractSyncJob
     {
 
         /// <summary>

@@ -13,11 +13,9 @@ using Lanvivio.Common.Utilities;
 using System.Windows.Forms;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.BusinessObject.Action;
-using Lanvivio.Common.BusinessObject.Action.BulkImport;
 using Lanvivio.Common.BusinessObject.Action.FileSplit;
 using Lanvivio.Common.BusinessObject.Action.LinkRemapping;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
-using Lanvivio.Common.BusinessObject.Action.IntegratedHelpDrawer;
 using Lanvivio.Client.Surrogate;
 
 namespace Lanvivio.Client
@@ -112,14 +110,14 @@ namespace Lanvivio.Client
         /// <param name="authenticator"></param>
         public ClientManager(IDirtyObjectsConsumer consumer , IAuthenticator authenticator)
         {
-            CALDERIXLogging.HandleLogging("ClientManager start", LogMessageType.Informational, LogMessagePriority.Debug);
+            ILCLogging.HandleLogging("ClientManager start", LogMessageType.Informational, LogMessagePriority.Debug);
             InitializeClientManager(consumer);
             this.authenticator = authenticator;
             // Construction ends by starting login through the authenticator, which calls back into
             // LoginHandler; the invoke thread and session manager must be set up before that
             // point.
             this.authenticator.Login(new LoginHandler(this.LoginHandler), false, null);
-            CALDERIXLogging.HandleLogging("ClientManager end", LogMessageType.Informational, LogMessagePriority.Debug);
+            ILCLogging.HandleLogging("ClientManager end", LogMessageType.Informational, LogMessagePriority.Debug);
         }
 
         /// <summary>
@@ -130,11 +128,11 @@ namespace Lanvivio.Client
         /// <param name="sessionMgr"></param>
         public ClientManager(IDirtyObjectsConsumer consumer, IAuthenticator authenticator, AbstractSessionManager sessionMgr)
         {
-            Lanvivio.Common.Utilities.Logging.CALDERIXLogging.HandleLogging("ClientManager start", LogMessageType.Informational, LogMessagePriority.Debug);
+            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("ClientManager start", LogMessageType.Informational, LogMessagePriority.Debug);
             InitializeClientManager(consumer, sessionMgr);
             this.authenticator = authenticator;
             this.authenticator.Login(new LoginHandler(this.LoginHandler), false, null);
-            Lanvivio.Common.Utilities.Logging.CALDERIXLogging.HandleLogging("ClientManager end", LogMessageType.Informational, LogMessagePriority.Debug);
+            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("ClientManager end", LogMessageType.Informational, LogMessagePriority.Debug);
         }
         #endregion
 
@@ -177,7 +175,7 @@ namespace Lanvivio.Client
                 }
                 if (m_user == null)
                 {
-                    Lanvivio.Common.Utilities.Logging.CALDERIXLogging.HandleLogging("GetUser - NULL User", LogMessageType.Error, LogMessagePriority.Low);
+                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("GetUser - NULL User", LogMessageType.Error, LogMessagePriority.Low);
                 }
                 return m_user;
             }
@@ -196,7 +194,7 @@ namespace Lanvivio.Client
                 m_user = objectManager.convertToSurrogate(m_serviceDelegate.getPrincipal()) as Lanvivio.Common.BusinessObject.Interface.IUser;
                 if (m_user == null)
                 {
-                    Lanvivio.Common.Utilities.Logging.CALDERIXLogging.HandleLogging("LoginHandler - NULL User", LogMessageType.Error, LogMessagePriority.Low);
+                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("LoginHandler - NULL User", LogMessageType.Error, LogMessagePriority.Low);
                 }
                 result = true;
             }
@@ -205,7 +203,7 @@ namespace Lanvivio.Client
                 // The stored session id is cleared so that the expired session is not reused, and
                 // the method then returns false.
                 ConnectionParameters.SessionId = "";
-                CALDERIXException.HandleException(sException);
+                ILCException.HandleException(sException);
                 consumer.ConsumeException(sException);
             }
             return result;
@@ -229,7 +227,7 @@ namespace Lanvivio.Client
                 m_user = objectManager.convertToSurrogate(m_serviceDelegate.getPrincipal()) as Lanvivio.Common.BusinessObject.Interface.IUser;
                 if (m_user == null)
                 {
-                    Lanvivio.Common.Utilities.Logging.CALDERIXLogging.HandleLogging("LoginHandler - NULL User", LogMessageType.Error, LogMessagePriority.Low);
+                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("LoginHandler - NULL User", LogMessageType.Error, LogMessagePriority.Low);
                 }
                 response.Status = LoginStatus.Success;
 
@@ -255,7 +253,7 @@ namespace Lanvivio.Client
                 m_user = objectManager.convertToSurrogate(m_serviceDelegate.getPrincipal()) as Lanvivio.Common.BusinessObject.Interface.IUser;
                 if (m_user == null)
                 {
-                    Lanvivio.Common.Utilities.Logging.CALDERIXLogging.HandleLogging("LoginHandler - NULL User", LogMessageType.Error, LogMessagePriority.Low);
+                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("LoginHandler - NULL User", LogMessageType.Error, LogMessagePriority.Low);
                 }
                 response.Status = LoginStatus.Success;
             
@@ -286,7 +284,7 @@ namespace Lanvivio.Client
                 m_user = objectManager.convertToSurrogate(m_serviceDelegate.getPrincipal()) as Lanvivio.Common.BusinessObject.Interface.IUser;
                 if (m_user == null)
                 {
-                    Lanvivio.Common.Utilities.Logging.CALDERIXLogging.HandleLogging("LoginHandler - NULL User", LogMessageType.Error, LogMessagePriority.Low);
+                    Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("LoginHandler - NULL User", LogMessageType.Error, LogMessagePriority.Low);
                 }
                 response.Status = LoginStatus.Success;
             }
@@ -294,7 +292,7 @@ namespace Lanvivio.Client
             {
                 // On an expired session the response is returned without a success status.
                 ConnectionParameters.SessionId = "";
-                CALDERIXException.HandleException(sException);
+                ILCException.HandleException(sException);
                 consumer.ConsumeException(sException);
             }
             
@@ -373,9 +371,9 @@ namespace Lanvivio.Client
         /// <returns>IWorkspace[]</returns>
         public IWorkspace[] GetWorkspaces()
         {
-            CALDERIXLogging.HandleLogging(("Getting Workspace List from platform started at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging(("Getting Workspace List from platform started at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
             IWorkspace[] workspaceList = m_user.getWorkspaceList();
-            CALDERIXLogging.HandleLogging(("Getting Workspace List from platform end at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging(("Getting Workspace List from platform end at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
             return workspaceList;
         }
 
@@ -385,9 +383,9 @@ namespace Lanvivio.Client
         /// <returns>IBusinessObject[]</returns>
         public IBusinessObject[] GetUserRootItems()
         {
-            CALDERIXLogging.HandleLogging(("Getting GetUsersRootItems List from platform started at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging(("Getting GetUsersRootItems List from platform started at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
             IBusinessObject[] workspaceList = m_user.GetUsersRootItems();
-            CALDERIXLogging.HandleLogging(("Getting GetUsersRootItems List from platform end at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging(("Getting GetUsersRootItems List from platform end at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
             return workspaceList;
         }
 
@@ -397,9 +395,9 @@ namespace Lanvivio.Client
         /// <returns>IBusinessObject[]</returns>
         public IBusinessObject[] RefreshUserRootItems()
         {
-            CALDERIXLogging.HandleLogging(("Getting RefreshUserRootItems List from platform started at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging(("Getting RefreshUserRootItems List from platform started at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
             IBusinessObject[] workspaceList = m_user.RefreshUsersRootItems();
-            CALDERIXLogging.HandleLogging(("Getting RefreshUserRootItems List from platform end at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging(("Getting RefreshUserRootItems List from platform end at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
             return workspaceList;
         }
 
@@ -409,7 +407,7 @@ namespace Lanvivio.Client
         /// <returns>IWorkspace[]</returns>
         public IWorkspace[] RefreshWorkspaces()
         {
-            CALDERIXLogging.HandleLogging(("Refresh Workspace List from platform started at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging(("Refresh Workspace List from platform started at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
             IWorkspace[] returnValue = null;
             // Returns null instead of throwing when no user is signed in; the other workspace
             // fetches dereference m_user directly and need a prior login.
@@ -417,7 +415,7 @@ namespace Lanvivio.Client
             {
                 returnValue = m_user.RefreshWorkspaceList();
             }
-            CALDERIXLogging.HandleLogging(("Refresh Workspace List from platform end at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging(("Refresh Workspace List from platform end at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
             return returnValue;
         }
 
@@ -428,9 +426,9 @@ namespace Lanvivio.Client
         /// <returns>IWorkspace[] </returns>
         public IWorkspace[] GetAllWorkspaces()
         {
-            CALDERIXLogging.HandleLogging(("Getting Workspace List from platform started at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging(("Getting Workspace List from platform started at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
             IWorkspace[] returnValue = m_user.getAllWorkspaceList();
-            CALDERIXLogging.HandleLogging(("Getting Workspace List from platform end at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging(("Getting Workspace List from platform end at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
             return returnValue;
         }
 
@@ -441,9 +439,9 @@ namespace Lanvivio.Client
         /// <returns>IWorkspace[] </returns>
         public IWorkspace[] RefreshAllWorkspaces()
         {
-            CALDERIXLogging.HandleLogging(("Refresh Workspace List from platform started at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging(("Refresh Workspace List from platform started at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
             IWorkspace[] returnValue = m_user.RefreshAllWorkspaceList();
-            CALDERIXLogging.HandleLogging(("Refresh Workspace List from platform end at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging(("Refresh Workspace List from platform end at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
             return returnValue;
         }
 
@@ -453,10 +451,32 @@ namespace Lanvivio.Client
         /// <returns></returns>
         public DateTime?GetLastPasswordResetDateTime()
         {
-            CALDERIXLogging.HandleLogging("GetLastPasswordResetDateTime begin", LogMessageType.Informational, LogMessagePriority.Debug);
+            ILCLogging.HandleLogging("GetLastPasswordResetDateTime begin", LogMessageType.Informational, LogMessagePriority.Debug);
             DateTime? date = m_user.GetLastPasswordResetDateTime();
-            CALDERIXLogging.HandleLogging("GetLastPasswordResetDateTime end", LogMessageType.Informational, LogMessagePriority.Debug);
+            ILCLogging.HandleLogging("GetLastPasswordResetDateTime end", LogMessageType.Informational, LogMessagePriority.Debug);
             return date;
+        }
+
+        /// <summary>
+        /// Reset the password of the user in the credential
+        /// </summary>
+        /// <param name="credential"></param>
+        /// <returns>false if the reset failed</returns>
+        public bool ResetPassword(Credential credential)
+        {
+            ILCLogging.HandleLogging("ResetPassword begin", LogMessageType.Informational, LogMessagePriority.Debug);
+            bool result = true;
+            try
+            {
+                m_sessionManager.ResetPassword(credential);
+            }
+            catch (Exception e)
+            {
+                ILCException.HandleException(e);
+                result = false;
+            }
+            ILCLogging.HandleLogging("ResetPassword end", LogMessageType.Informational, LogMessagePriority.Debug);
+            return result;
         }
 
         /// <summary>
@@ -476,7 +496,7 @@ namespace Lanvivio.Client
         /// <returns></returns>
         public override Object invoke(AbstractAction action)
         {
-            CALDERIXLogging.HandleLogging("invoke() begin: " + action, LogMessageType.Informational, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging("invoke() begin: " + action, LogMessageType.Informational, LogMessagePriority.Medium);
             InvocationResult result = null;
             // If the soft exception is consumed then invoke() will be called again until this flag
             //  is set to false
@@ -505,7 +525,7 @@ namespace Lanvivio.Client
                         (action is BulkJobActionDeleteByContent ) ||
                         (action is BulkJobActionAddObjectToDWQueue) ||
                         (action is BulkJobActionDownloadSingleDocument) ||
-                        (action is UserActionGetCALDERIXWorkspaces) ||
+                        (action is UserActionGetILCWorkspaces) ||
                         (action is UserActionGetWorkspaceById) ||
                         (action is WorkspaceActionPDFLinkRemapping && ((WorkspaceActionPDFLinkRemapping)action).Status != PDFLinkRemappingStatus.ForAnnotationCorrection) ||
                         (action is WorkspaceActionGetWorkspaceUsers) ||
@@ -652,7 +672,7 @@ namespace Lanvivio.Client
                 }
                 catch (WebServiceCommunicationException ex)
                 {
-                    CALDERIXException.HandleException(ex, LogMessageType.Error);
+                    ILCException.HandleException(ex, LogMessageType.Error);
                     consumeException = consumer.ConsumeException(ex);
                     // Sync job list fetches also need their own retry callback once the consumer
                     // has dealt with the failure.
@@ -664,7 +684,7 @@ namespace Lanvivio.Client
                 }
                 catch (SessionExpiredException sException)
                 {
-                    CALDERIXException.HandleException(sException, LogMessageType.Error);
+                    ILCException.HandleException(sException, LogMessageType.Error);
                     consumeException = consumer.ConsumeException(sException);
                 }
                 catch (PermissionException pException)
@@ -676,13 +696,13 @@ namespace Lanvivio.Client
                         // normal path.
                         EnableProgress(Form.ActiveForm, false, new ProgressEventArgs(Convert.ToString(action), string.Empty, 100));
                     }
-                    CALDERIXException.HandleException(pException, LogMessageType.Error);
+                    ILCException.HandleException(pException, LogMessageType.Error);
                     //This means that the exception is not consumed
                     consumeException = consumer.ConsumeException(pException);
                 }
                 catch (InvokeBusyException invException)
                 {
-                    CALDERIXException.HandleException(invException, LogMessageType.Error);
+                    ILCException.HandleException(invException, LogMessageType.Error);
                     //This means that the exception is not consumed
                     consumeException = consumer.ConsumeException(invException);
                     // The busy rejection must not return a stale result left over from an earlier
@@ -691,7 +711,7 @@ namespace Lanvivio.Client
                 }
                 catch (MultiFactorAuthenticationException mfaException)
                 {
-                    CALDERIXException.HandleException(mfaException , LogMessageType.Error);
+                    ILCException.HandleException(mfaException , LogMessageType.Error);
                     consumeException = consumer.ConsumeException(mfaException);
                     if (consumeException && action is UserActionGetSyncJobProxyList)
                     {
@@ -706,7 +726,7 @@ namespace Lanvivio.Client
             // not consumed.
             if (result == null)
             {
-                CALDERIXLogging.HandleLogging("invoke() result is null", LogMessageType.Error, LogMessagePriority.Low);
+                ILCLogging.HandleLogging("invoke() result is null", LogMessageType.Error, LogMessagePriority.Low);
                 return null;
             }
 
@@ -723,7 +743,7 @@ namespace Lanvivio.Client
             }
             // End of entity update
 
-            CALDERIXLogging.HandleLogging("invoke() finish: " + action, LogMessageType.Informational, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging("invoke() finish: " + action, LogMessageType.Informational, LogMessagePriority.Medium);
 
             // Translate the return value and return it
             return objectManager.convertToSurrogate(result.ReturnValue);
@@ -732,7 +752,7 @@ namespace Lanvivio.Client
         // Runs the invocations in a separate thread to process events from the message pump in the meantime
         private void InvokeProc()
         {
-            CALDERIXLogging.HandleLogging("InvokeProc Starting", LogMessageType.Informational, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging("InvokeProc Starting", LogMessageType.Informational, LogMessagePriority.Medium);
             try
             {
                 // Thread infinite loop
@@ -779,7 +799,7 @@ namespace Lanvivio.Client
             }
             catch (ThreadAbortException)
             {
-                CALDERIXLogging.HandleLogging("InvokeProc Shutting Down", LogMessageType.Informational, LogMessagePriority.Medium);
+                ILCLogging.HandleLogging("InvokeProc Shutting Down", LogMessageType.Informational, LogMessagePriority.Medium);
             }
         }
 
@@ -863,7 +883,7 @@ namespace Lanvivio.Client
                 }
                 catch (Exception e)
                 {
-                    CALDERIXException.HandleException(e, LogMessageType.Error);
+                    ILCException.HandleException(e, LogMessageType.Error);
                     // Rethrowing with "throw e" resets the stack trace to this method.
                     throw e;
                 }
@@ -1063,7 +1083,7 @@ namespace Lanvivio.Client
             }
             catch(Exception exception)
             {
-                CALDERIXException.HandleException(exception);
+                ILCException.HandleException(exception);
             }
             return result;
         }
@@ -1136,9 +1156,9 @@ namespace Lanvivio.Client
         /// <returns>IDealGroup</returns>
         public IDealGroup GetDealGroup()
         {
-            CALDERIXLogging.HandleLogging(("Get dealgroup for the User from platform started at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging(("Get dealgroup for the User from platform started at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
             IDealGroup dealGroup = m_user.GetDealGroup();
-            CALDERIXLogging.HandleLogging(("Get dealgroup for the User from platform end at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging(("Get dealgroup for the User from platform end at: " + DateTime.Now), LogMessageType.Informational, LogMessagePriority.Medium);
             return dealGroup;
         }
 

@@ -22,6 +22,13 @@ namespace Lanvivio.Client
     public class LoginResponse
     {
         /// <summary>
+        /// constructor of an empty login response; status and flag are set by the login handler
+        /// </summary>
+        public LoginResponse()
+        {
+        }
+
+        /// <summary>
         /// constructor of login response object. Applications are not expected to create instance of this class
         /// This class gets initialized by the business process
         /// </summary>
@@ -50,6 +57,11 @@ namespace Lanvivio.Client
         private String error;
 
         /// <summary>
+        /// This attribute represents the authentication flag of the logged in user
+        /// </summary>
+        private Lanvivio.Common.UserAuthenticationFlag userAuthenticationFlag;
+
+        /// <summary>
         ///     Property for status 
         /// </summary>
         public LoginStatus Status
@@ -57,6 +69,10 @@ namespace Lanvivio.Client
             get
             {
                 return status;
+            }
+            set
+            {
+                status = value;
             }
         }
         /// <summary>
@@ -77,6 +93,20 @@ namespace Lanvivio.Client
             get
             {
                 return session;
+            }
+        }
+        /// <summary>
+        ///     Property for user authentication flag 
+        /// </summary>
+        public Lanvivio.Common.UserAuthenticationFlag UserAuthenticationFlag
+        {
+            get
+            {
+                return userAuthenticationFlag;
+            }
+            set
+            {
+                userAuthenticationFlag = value;
             }
         }
     }

@@ -73,28 +73,6 @@ namespace Lanvivio.Client
 
 
 
-    public class LoginResponse {
-
-
-        private LoginStatus status;
-        private Lanvivio.Common.UserAuthenticationFlag userAuthenticationFlag;
-
-        public LoginStatus Status
-        {
-            get { return status; }
-            set { status = value; }
-        }
-
-        public Lanvivio.Common.UserAuthenticationFlag UserAuthenticationFlag
-        {
-            get { return userAuthenticationFlag; }
-            set { userAuthenticationFlag = value; }
-        }
-
-    }
-
-
-
     public class ObjectManager
     {
         /// <summary>
@@ -354,7 +332,7 @@ namespace Lanvivio.Client
     /// Keeps session, credential, user, service delegate and callbacks in static fields, so every
     /// instance shares one login state. Only the first constructed instance becomes m_instance.
     /// </summary>
-    public sealed class WSBController : AbstractController
+    public sealed partial class WSBController : AbstractController
     {
         private static AbstractSessionManager m_sessionManager;
         private static Credential m_credential;

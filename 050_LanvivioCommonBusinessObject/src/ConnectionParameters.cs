@@ -20,6 +20,7 @@ namespace Lanvivio.Common.BusinessObject
         /// </summary>
         public static string UrlScheme = string.Empty;
         public static string ArcHostName = string.Empty;
+        public static string X5HostName = string.Empty;
         public static string WorkspaceId = string.Empty;
         public static string BatchId = string.Empty;
 		public static string ClientId = string.Empty;

@@ -11,7 +11,9 @@ namespace Lanvivio.Common.BusinessObject
     {
         Into,
         After,
-        Before
+        Before,
+        TARGET_IS_SOURCE,
+        TARGET_IS_TARGET
     }
 
     /// <summary>

@@ -26,7 +26,8 @@ namespace Lanvivio.Common.BusinessObject
         Completed,
         PartiallyCompleted,
         Failed,
-        Cancelled
+        Cancelled,
+        Hold
     };
 
     /// <summary>

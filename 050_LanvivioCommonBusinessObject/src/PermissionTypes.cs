@@ -36,7 +36,8 @@ namespace Lanvivio.Common.BusinessObject
         None,
         Full,
         Partial,
-        NotAvailable
+        NotAvailable,
+        DEFAULT
     }
 
     /// <summary>

@@ -153,7 +153,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 ProxyInfo proxyInfo = new ProxyInfo();
                 // Same as the session-id constructor, but the proxy credentials come from the
                 // given credential.
-                System.Net.WebProxy webProxy = proxyInfo.DoProxyCheck(Utilities.BusinessConfiguration.GetProxySettingConfigValue(PACFILEURL), Utilities.BusinessConfiguration.GetProxySettingConfigValue(PROXYIP), Utilities.BusinessConfiguration.GetProxySettingConfigValue(PROXYAUTHETICATIONTYPE), Utilities.BusinessConfiguration.GetProxySettingConfigValue(AUTHETICATIONTYPE), cred.ProxyId, cred.ProxyPassword);
+                System.Net.WebProxy webProxy = proxyInfo.DoProxyCheck(Lanvivio.Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(PACFILEURL), Lanvivio.Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(PROXYIP), Lanvivio.Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(PROXYAUTHETICATIONTYPE), Lanvivio.Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(AUTHETICATIONTYPE), cred.ProxyId, cred.ProxyPassword);
                 WProxy proxyObject = new WProxy();
                 proxyObject.CurrentProxy = webProxy;
                 workSpaceProxy = proxyObject;
@@ -531,7 +531,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             // The caller's proxy reference is replaced by this instance's proxy; whatever the
             // caller passed in is discarded.
             proxy = workSpaceProxy;
-            ilServicesStatus = ILServicesStatus.AllServicesAvailable;
+            ilServicesStatus = ILServicesStatus.Online;
             // When a proxy exists it is also handed to the maintenance mode checker, so that
             // checker uses the same route as the services.
             if (null != proxy && null != proxy.CurrentProxy)
@@ -655,10 +655,10 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             ProxyInfo proxyInfo1 = new ProxyInfo();
             // A fresh proxy is built from configuration and the credential's proxy login on every
             // call, replacing any earlier one.
-            System.Net.WebProxy webProxy1 = proxyInfo1.DoProxyCheck(Utilities.BusinessConfiguration.GetProxySettingConfigValue(PACFILEURL), Utilities.BusinessConfiguration.GetProxySettingConfigValue(PROXYIP), Utilities.BusinessConfiguration.GetProxySettingConfigValue(PROXYAUTHETICATIONTYPE), Utilities.BusinessConfiguration.GetProxySettingConfigValue(AUTHETICATIONTYPE), cred.ProxyId, cred.ProxyPassword);
+            System.Net.WebProxy webProxy1 = proxyInfo1.DoProxyCheck(Lanvivio.Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(PACFILEURL), Lanvivio.Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(PROXYIP), Lanvivio.Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(PROXYAUTHETICATIONTYPE), Lanvivio.Common.Utilities.BusinessConfiguration.GetProxySettingConfigValue(AUTHETICATIONTYPE), cred.ProxyId, cred.ProxyPassword);
             WProxy proxyIp = new WProxy();
             proxyIp.CurrentProxy = webProxy1;
-            ilServicesStatus = ILServicesStatus.AllServicesAvailable;
+            ilServicesStatus = ILServicesStatus.Online;
             proxy = proxyIp;
             if (null != proxy && null != proxy.CurrentProxy)
             {
@@ -712,7 +712,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             System.Net.WebProxy webproxyPublic = proxyInfo.DoProxyCheck(BusinessConfiguration.GetProxySettingConfigValue(PACFILEURL), BusinessConfiguration.GetProxySettingConfigValue(PROXYIP), BusinessConfiguration.GetProxySettingConfigValue(PROXYAUTHETICATIONTYPE), BusinessConfiguration.GetProxySettingConfigValue(AUTHETICATIONTYPE), String.Empty, String.Empty);
             WProxy proxyObject = new WProxy();
             proxyObject.CurrentProxy = webproxyPublic;
-            ilServicesStatus = ILServicesStatus.AllServicesAvailable;
+            ilServicesStatus = ILServicesStatus.Online;
             proxy = proxyObject;
             if (null != proxy && null != proxy.CurrentProxy)
             {
@@ -1014,7 +1014,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             WProxy proxyObject = new WProxy();
             proxyObject.CurrentProxy = webProxy;
             proxy = proxyObject;
-            ilServicesStatus = ILServicesStatus.AllServicesAvailable;
+            ilServicesStatus = ILServicesStatus.Online;
             if (null != proxy && null != proxy.CurrentProxy)
             {
                 setProxyForWebService(proxy.CurrentProxy);
@@ -1064,7 +1064,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
         public void acceptWorkspaceAgreement(string p_workspaceUri)
         {
             // Check the Web Config
-            string stub = Utilities.BusinessConfiguration.GetConfigurationValue(CONFIGCOMMUNICATOR);
+            string stub = Lanvivio.Common.Utilities.BusinessConfiguration.GetConfigurationValue(CONFIGCOMMUNICATOR);
             // The agreement is sent unless the "ARC.usestub" setting equals "0" exactly.
             string comp = COMPAREVALUE;
 

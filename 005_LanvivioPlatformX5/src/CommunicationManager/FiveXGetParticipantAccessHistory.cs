@@ -85,7 +85,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 }
 
                 ILCLogging.HandleLogging("Exiting Method: FiveXGetParticipantAccessHistory.performOperation with Exception  " + e.Message, LogMessageType.Informational, LogMessagePriority.Initial);
-                Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
+                Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
                 // Every mapped fault is logged, handled and then rethrown, so callers never
                 // receive a partial result from this path.
                 throw e;

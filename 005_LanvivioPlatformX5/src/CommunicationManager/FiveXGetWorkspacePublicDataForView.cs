@@ -74,7 +74,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 // This wrapper logs the exit message at Error level, where several others use
                 // Informational.
                 ILCLogging.HandleLogging("Exiting Method: FiveXgetPublicationInWorkspace.performOperation with Exception  " + e.Message, LogMessageType.Error, LogMessagePriority.Initial);
-                Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
+                Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
                 // The mapped exception is always rethrown, so no partial result is returned.
                 throw e;
             }

@@ -76,7 +76,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 // The exception message is logged before HandleException, and the mapped exception
                 // is always thrown afterwards.
                 ILCLogging.HandleLogging("Exiting Method: FiveXgetUsersFromGroupInWorkspace.performOperation with Exception  " + e.Message, LogMessageType.Informational, LogMessagePriority.Initial);
-                Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
+                Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
                 throw e;
             }
         }

@@ -7,6 +7,7 @@ using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
 using Lanvivio.Common.Utilities;
+using Lanvivio.Common;
 
 namespace Lanvivio.Platform.X5.CommunicationManager
 {
@@ -33,11 +34,11 @@ namespace Lanvivio.Platform.X5.CommunicationManager
         internal ilContext UserLogOnWithSession(string sessionId, string iam_token, string connect_sid, string iam_access_token, string iam_refresh_token,bool endOtherSessions, out NetWorkStatus p_NetworkStatus, out ILServicesStatus ilServicesStatus)
         {
             
-            p_NetworkStatus = NetWorkStatus.Connected;
-            ilServicesStatus = ILServicesStatus.Ok;
+            p_NetworkStatus = NetWorkStatus.Online;
+            ilServicesStatus = ILServicesStatus.Online;
             // ilServicesStatus has just been set to Ok, so this test always passes and the else
             // branch never runs.
-            if (ilServicesStatus == ILServicesStatus.Ok)
+            if (ilServicesStatus == ILServicesStatus.Online)
             {
                 sessionServiceILContext = new ilContext();
                 sessionServiceILContext.globalSessionID = sessionId;
@@ -58,7 +59,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 sessionServiceILContext.authToken = string.Empty ;
                 sessionServiceILContext.connectSid = string.Empty ;
                 sessionServiceILContext.gwSessionId = string.Empty;
-                p_NetworkStatus = NetWorkStatus.DisConnected;
+                p_NetworkStatus = NetWorkStatus.Offline;
             }              
             
 
@@ -81,22 +82,22 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 // The credentials and flag are stored in fields because performOperation reads
                 // them; one instance therefore holds one login at a time.
                 EndOtherSessions = endOtherSessions;
-                ilServicesStatus = ILServicesStatus.Ok;
-                p_NetworkStatus = NetWorkStatus.Connected;
+                ilServicesStatus = ILServicesStatus.Online;
+                p_NetworkStatus = NetWorkStatus.Online;
                 ILCLogging.HandleLogging("Start Checking Is ILServices In Maintenance", LogMessageType.FileLogOnly, LogMessagePriority.High);
                 // When the service is in maintenance, no login is attempted and the method returns
                 // sessionServiceILContext as it stands: null on a fresh instance, otherwise the
                 // previous login's context.
                 if (MaintenanceModeUtility.Instance.IsILServicesInMaintenance())
                 {
-                    ilServicesStatus = ILServicesStatus.Maintenance;
+                    ilServicesStatus = ILServicesStatus.Offline;
                     ILCLogging.HandleLogging("Is ILServices In Maintenance: True", LogMessageType.FileLogOnly, LogMessagePriority.High);
                 }
                 ILCLogging.HandleLogging("End Checking Is ILServices In Maintenance", LogMessageType.FileLogOnly, LogMessagePriority.High);
-                if (ilServicesStatus == ILServicesStatus.Ok)
+                if (ilServicesStatus == ILServicesStatus.Online)
                 {
                     performWebServiceOperation();
-                    p_NetworkStatus = NetWorkStatus.Connected;
+                    p_NetworkStatus = NetWorkStatus.Online;
                 }
                 ILCLogging.HandleLogging("Exiting Method: UserLogOn", LogMessageType.FileLogNEventLog, LogMessagePriority.High);
                 // After a successful login this is the context returned by the service.
@@ -111,10 +112,10 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 sessionServiceILContext.authToken = string.Empty;
                 sessionServiceILContext.connectSid = string.Empty;
                 sessionServiceILContext.gwSessionId = string.Empty;
-                p_NetworkStatus = NetWorkStatus.DisConnected;
+                p_NetworkStatus = NetWorkStatus.Offline;
                 // Any communication failure is reported as Maintenance plus DisConnected, so
                 // callers cannot tell an outage from a real maintenance window.
-                ilServicesStatus = ILServicesStatus.Maintenance;
+                ilServicesStatus = ILServicesStatus.Offline;
                 ILCException.HandleException(wcomEx, LogMessageType.OnlyFileLog);
                 // The blanked context is returned instead of an exception, so callers must check
                 // p_NetworkStatus before using it.

@@ -6,6 +6,7 @@ using Lanvivio.Common.Utilities.WSBException.CustomException;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities;
+using Lanvivio.Common;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService;
 using ilContext = Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService.ilContext;
 namespace Lanvivio.Platform.X5.CommunicationManager
@@ -32,17 +33,17 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             ILCLogging.HandleLogging("Entering Method: UserLogOnWithSession", LogMessageType.FileLogNEventLog, LogMessagePriority.High);
             try
             {   
-                ilServicesStatus = ILServicesStatus.Ok;
-                p_NetworkStatus = NetWorkStatus.Connected;
+                ilServicesStatus = ILServicesStatus.Online;
+                p_NetworkStatus = NetWorkStatus.Online;
                 ILCLogging.HandleLogging("Start Checking Is ILServices In Maintenance", LogMessageType.FileLogOnly, LogMessagePriority.High);
                 if (MaintenanceModeUtility.Instance.IsILServicesInMaintenance())
                 {
-                    ilServicesStatus = ILServicesStatus.Maintenance;
+                    ilServicesStatus = ILServicesStatus.Offline;
                     ILCLogging.HandleLogging("Is ILServices In Maintenance: True", LogMessageType.FileLogOnly, LogMessagePriority.High);
                 }
                 ILCLogging.HandleLogging("End Checking Is ILServices In Maintenance", LogMessageType.FileLogOnly, LogMessagePriority.High);
 
-                if (ilServicesStatus == ILServicesStatus.Ok)
+                if (ilServicesStatus == ILServicesStatus.Online)
                 {
                     // performOperation only creates a fresh context here, so no identifiers are
                     // checked with the server before they are copied into it.
@@ -53,7 +54,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     // FiveXLogin.UserLogOnWithSession.
                     sessionServiceILContext.authToken = !String.IsNullOrEmpty(iamAccessToken) ? iamAccessToken : iam_token;
                     sessionServiceILContext.connectSid = connect_sid;
-                    p_NetworkStatus = NetWorkStatus.Connected;
+                    p_NetworkStatus = NetWorkStatus.Online;
                     ILCLogging.HandleLogging("Exiting Method: UserLogOnWithSession", LogMessageType.FileLogNEventLog, LogMessagePriority.High);
                     return sessionServiceILContext;
                 }
@@ -67,7 +68,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     sessionServiceILContext.sessionID = sessionId;
                     sessionServiceILContext.authToken = !String.IsNullOrEmpty(iamAccessToken) ? iamAccessToken : iam_token;
                     sessionServiceILContext.connectSid = connect_sid;
-                    p_NetworkStatus = NetWorkStatus.DisConnected;
+                    p_NetworkStatus = NetWorkStatus.Offline;
                     ILCLogging.HandleLogging("Exiting Method: UserLogOnWithSession", LogMessageType.FileLogNEventLog, LogMessagePriority.High);
                     return sessionServiceILContext;
                 }
@@ -82,8 +83,8 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 sessionServiceILContext.authToken = string.Empty;
                 sessionServiceILContext.connectSid = string.Empty;
                 sessionServiceILContext.gwSessionId = string.Empty;
-                p_NetworkStatus = NetWorkStatus.DisConnected;
-                ilServicesStatus = ILServicesStatus.Maintenance;
+                p_NetworkStatus = NetWorkStatus.Offline;
+                ilServicesStatus = ILServicesStatus.Offline;
                 ILCException.HandleException(wcomEx, LogMessageType.OnlyFileLog);
                 ILCLogging.HandleLogging("Saved Web Service Exception and Exiting Method with dummy credential.", LogMessageType.FileLogNEventLog, LogMessagePriority.Low);
                 return sessionServiceILContext;

@@ -39,7 +39,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 passwordCredential.password = p_Password;
                 this.NewPassword = p_NewPassword;
                 performWebServiceOperation();
-                p_NetworkStatus = NetWorkStatus.LoggedIn;
+                p_NetworkStatus = NetWorkStatus.Online;
                 ILCLogging.HandleLogging("Exiting Method: UserLogonUpdatePassword", LogMessageType.Timing, LogMessagePriority.SystemLevel);
                 return sessionServiceILContext;                
             }
@@ -52,7 +52,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 sessionServiceILContext.authToken = string.Empty;
                 sessionServiceILContext.gwSessionId = string.Empty;
                 sessionServiceILContext.connectSid = string.Empty;
-                p_NetworkStatus = NetWorkStatus.ServerUnavailable;
+                p_NetworkStatus = NetWorkStatus.Offline;
                 ILCException.HandleException(webexp, LogMessageType.Error);
                 ILCLogging.HandleLogging("Saved Web Service Exception and Exiting Method with dummy credential.", LogMessageType.Timing, LogMessagePriority.Low);
                 return sessionServiceILContext;

@@ -55,14 +55,14 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 {
                     SessionExpiredException e = new SessionExpiredException("Session Expired.", we);
                     e.ErrorCode = "IL_3_002_001";
-                    Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
+                    Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
                     throw e;
                 }
                 else if (we.Code.Name.Equals(MessageErrorCode.ERROR_CODE_PERMISSION_EXCEPTION))
                 {
                     PermissionException e = new PermissionException("User not authorized", we);
                     e.ErrorCode = "IL_3_003_003";
-                    Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
+                    Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
                     // Clearing the field matters because a value left from an earlier call on the
                     // same instance would otherwise be returned.
                     publicationDataList = null;
@@ -71,7 +71,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 {
                     PermissionException e = new PermissionException("User not authorized", we);
                     e.ErrorCode = "IL_3_003_005";
-                    Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
+                    Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
                     publicationDataList = null;
 
                 }
@@ -79,7 +79,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 {
                     WSBSoapHeaderException e = new WSBSoapHeaderException("Soap Header Error.", we);
                     e.ErrorCode = CommonUtilities.ConvertWSBErrorCode(we.Code.Name, we.Code.Name, ErrorCodeDestination.FiveXATService);
-                    Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
+                    Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
                     throw e;
 
                 }

@@ -74,7 +74,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 // Every SOAP header fault ends in a thrown application exception after being
                 // logged and handled.
                 ILCLogging.HandleLogging("Exiting Method: FiveXgetUsersFromWorkspace.performOperation with Exception  " + e.Message, LogMessageType.Informational, LogMessagePriority.Initial);
-                Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
+                Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
                 throw e;
             }
         }

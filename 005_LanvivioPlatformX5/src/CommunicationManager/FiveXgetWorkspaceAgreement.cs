@@ -71,7 +71,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
 
                 }
                 ILCLogging.HandleLogging("Exiting Method: FiveXAcceptWorkspaceAgreement.performOperation with Exception  " + e.Message, LogMessageType.Informational, LogMessagePriority.Initial);
-                Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
+                Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
                 // The mapped exception is always rethrown after logging and handling.
                 throw e;
             }

@@ -69,7 +69,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 }
 
                 ILCLogging.HandleLogging("Exiting Method: FiveXgetWorkspaceRoles.performOperation with Exception  " + e.Message, LogMessageType.Error, LogMessagePriority.Initial);
-                Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
+                Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(e, Lanvivio.Common.Utilities.LogMessageType.Error);
                 // Every header fault is logged, handled and rethrown as an application exception.
                 throw e;
             }

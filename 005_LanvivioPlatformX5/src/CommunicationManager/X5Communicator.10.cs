@@ -456,13 +456,13 @@ namespace Lanvivio.Platform.X5.CommunicationManager
 			switch (declaration.ToLower())
 			{
 				case "private side":
-					return UserDeclarationType.PRIVATE_SIDE;
+					return UserDeclarationType.PRIVATE;
 				case "public side":
-					return UserDeclarationType.PUBLIC_SIDE;
+					return UserDeclarationType.PUBLIC;
 				case "not declared":
-					return UserDeclarationType.UNDECLARED;
+					return UserDeclarationType.NOTDECLARED;
 				default:
-					return UserDeclarationType.UNDECLARED;
+					return UserDeclarationType.NOTDECLARED;
 			}
 		}
 
@@ -497,17 +497,17 @@ namespace Lanvivio.Platform.X5.CommunicationManager
 					return "previewer";
 				case WorkspaceUserRoleType.PUBLISHER:
 					return "publisher";
-				case WorkspaceUserRoleType.MANAGER_LTD:
+				case WorkspaceUserRoleType.MANAGERLTD:
 					return "manager ltd";
 				case WorkspaceUserRoleType.MANAGER:
 					return "manager";
-				case WorkspaceUserRoleType.REVIEWER_PLUS:
+				case WorkspaceUserRoleType.REVIEWERPLUS:
 					return "reviewer+";
-				case WorkspaceUserRoleType.PUBLISHER_PLUS:
+				case WorkspaceUserRoleType.PUBLISHERPLUS:
 					return "publisher+";
-				case WorkspaceUserRoleType.ADMIN_PLUS:
+				case WorkspaceUserRoleType.HIDDENMANAGERPLUS:
 					return "(manager+)";
-				case WorkspaceUserRoleType.MANAGER_PLUS:
+				case WorkspaceUserRoleType.MANAGERPLUS:
 					return "manager+";
 				default:
 					return "reviewer";

@@ -16,7 +16,7 @@ using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Platform.X5.PlatformX5WebProxies;
 namespace Lanvivio.Platform.X5.CommunicationManager
 {
-    public partial class X5Communicator : Lanvivio.Platform.ObjectImpl.ICommunicator
+    public partial class X5Communicator : Lanvivio.Platform.ICommunicator
     {
         
 		
@@ -112,7 +112,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     // before anything is sent. If the call later throws out of this method, these
                     // commands keep the started status.
                     createCmd.StartDateTime = System.DateTime.Now;
-                    createCmd.setStatus(SyncCommandStatus.REMOTE_UPDATE_STARTED);
+                    createCmd.setStatus(SyncCommandStatus.InProgress);
                 }
             }
             if (syncDeleteUserCmds.Count > 0)
@@ -137,7 +137,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     removeUsersRequests[0].users[cmdindex].alertDetails.note = removeUserCustomNote;
                     cmdindex++;
                     deleteCmd.StartDateTime = System.DateTime.Now;
-                    deleteCmd.setStatus(SyncCommandStatus.REMOTE_UPDATE_STARTED);
+                    deleteCmd.setStatus(SyncCommandStatus.InProgress);
                 }
             }
             if (syncUpdateUserCmds.Count > 0)
@@ -158,7 +158,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     updateUsersRequests[0].users[cmdindex].id = long.Parse(updateCmd.User.CurrentId.Substring(updateCmd.User.CurrentId.LastIndexOf(".") + 1));
                     cmdindex++;
                     updateCmd.StartDateTime = System.DateTime.Now;
-                    updateCmd.setStatus(SyncCommandStatus.REMOTE_UPDATE_STARTED);
+                    updateCmd.setStatus(SyncCommandStatus.InProgress);
                 }
             }
             #endregion
@@ -235,7 +235,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             if (CommonUtilities.IsValidCGLSuccessCode(userMgmtResponse.addUserResponses[0].users[cmdindex].status.code))
                             {
                                 syncCreateCmd.EndDateTime = System.DateTime.Now;
-                                syncCreateCmd.setStatus(SyncCommandStatus.REMOTE_UPDATE_COMPLETED);
+                                syncCreateCmd.setStatus(SyncCommandStatus.Complete);
                                 // The service's status message is stored in ErrorReason even on
                                 // success, so a completed command can still have a non-empty
                                 // reason.
@@ -279,12 +279,12 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                                 // string is stored instead. These four entries are appended and do
                                 // not replace earlier ones, so processing the same user again adds
                                 // another set.
-                                syncCreateCmd.User.UserDetails.UserFields.Add(new UserField("First Name",UserFieldTypes.SORT_ORDER, userMgmtResponse.addUserResponses[0].users[cmdindex].detail.firstNameSort != userMgmtResponse.addUserResponses[0].users[cmdindex].detail.firstName ? userMgmtResponse.addUserResponses[0].users[cmdindex].detail.firstNameSort : ""));
-                                syncCreateCmd.User.UserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.SORT_ORDER, userMgmtResponse.addUserResponses[0].users[cmdindex].detail.lastNameSort != userMgmtResponse.addUserResponses[0].users[cmdindex].detail.lastName ? userMgmtResponse.addUserResponses[0].users[cmdindex].detail.lastNameSort : ""));
+                                syncCreateCmd.User.UserDetails.UserFields.Add(new UserField("First Name",UserFieldTypes.Sort, userMgmtResponse.addUserResponses[0].users[cmdindex].detail.firstNameSort != userMgmtResponse.addUserResponses[0].users[cmdindex].detail.firstName ? userMgmtResponse.addUserResponses[0].users[cmdindex].detail.firstNameSort : ""));
+                                syncCreateCmd.User.UserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.Sort, userMgmtResponse.addUserResponses[0].users[cmdindex].detail.lastNameSort != userMgmtResponse.addUserResponses[0].users[cmdindex].detail.lastName ? userMgmtResponse.addUserResponses[0].users[cmdindex].detail.lastNameSort : ""));
                                 // Alphabetical values are stored as returned, with no comparison
                                 // against the name.
-                                syncCreateCmd.User.UserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.ALPHABETICAL, userMgmtResponse.addUserResponses[0].users[cmdindex].detail.firstNameAlphabetical));
-                                syncCreateCmd.User.UserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.ALPHABETICAL, userMgmtResponse.addUserResponses[0].users[cmdindex].detail.lastNameAlphabetical));
+                                syncCreateCmd.User.UserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.Alphabet, userMgmtResponse.addUserResponses[0].users[cmdindex].detail.firstNameAlphabetical));
+                                syncCreateCmd.User.UserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.Alphabet, userMgmtResponse.addUserResponses[0].users[cmdindex].detail.lastNameAlphabetical));
                                 
                             }
                             else
@@ -320,7 +320,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             if (userMgmtResponse.removeUserResponses[0].users[cmdindex].status.code == "200")
                             {
                                 syncDeleteCmd.EndDateTime = System.DateTime.Now;
-                                syncDeleteCmd.setStatus(SyncCommandStatus.REMOTE_UPDATE_COMPLETED);
+                                syncDeleteCmd.setStatus(SyncCommandStatus.Complete);
                                 syncDeleteCmd.ErrorReason = userMgmtResponse.removeUserResponses[0].users[cmdindex].status.message;
                                 syncDeleteCmd.WSBErrorCode = getCGLErrorCode(userMgmtResponse.removeUserResponses[0].users[cmdindex].status.code);
                                 // After a remove, only the id and version are copied back. No
@@ -359,7 +359,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             if (userMgmtResponse.updateUserResponses[0].users[cmdindex].status.code == "200")
                             {
                                 syncUpdateCmd.EndDateTime = System.DateTime.Now;
-                                syncUpdateCmd.setStatus(SyncCommandStatus.REMOTE_UPDATE_COMPLETED);
+                                syncUpdateCmd.setStatus(SyncCommandStatus.Complete);
                                 syncUpdateCmd.ErrorReason = userMgmtResponse.updateUserResponses[0].users[cmdindex].status.message;
                                 syncUpdateCmd.WSBErrorCode = getCGLErrorCode(userMgmtResponse.updateUserResponses[0].users[cmdindex].status.code);
                                 // The id and version from the reply replace the local ones, so the
@@ -393,10 +393,10 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                                     syncUpdateCmd.User.UserDetails.UserFields = new List<UserField>();
                                 }
 
-                                syncUpdateCmd.User.UserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.SORT_ORDER, userMgmtResponse.updateUserResponses[0].users[cmdindex].detail.firstNameSort != userMgmtResponse.updateUserResponses[0].users[cmdindex].detail.firstName ? userMgmtResponse.updateUserResponses[0].users[cmdindex].detail.firstNameSort : ""));
-                                syncUpdateCmd.User.UserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.SORT_ORDER, userMgmtResponse.updateUserResponses[0].users[cmdindex].detail.lastNameSort != userMgmtResponse.updateUserResponses[0].users[cmdindex].detail.lastName ? userMgmtResponse.updateUserResponses[0].users[cmdindex].detail.lastNameSort : ""));
-                                syncUpdateCmd.User.UserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.ALPHABETICAL, userMgmtResponse.updateUserResponses[0].users[cmdindex].detail.firstNameAlphabetical));
-                                syncUpdateCmd.User.UserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.ALPHABETICAL, userMgmtResponse.updateUserResponses[0].users[cmdindex].detail.lastNameAlphabetical));
+                                syncUpdateCmd.User.UserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.Sort, userMgmtResponse.updateUserResponses[0].users[cmdindex].detail.firstNameSort != userMgmtResponse.updateUserResponses[0].users[cmdindex].detail.firstName ? userMgmtResponse.updateUserResponses[0].users[cmdindex].detail.firstNameSort : ""));
+                                syncUpdateCmd.User.UserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.Sort, userMgmtResponse.updateUserResponses[0].users[cmdindex].detail.lastNameSort != userMgmtResponse.updateUserResponses[0].users[cmdindex].detail.lastName ? userMgmtResponse.updateUserResponses[0].users[cmdindex].detail.lastNameSort : ""));
+                                syncUpdateCmd.User.UserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.Alphabet, userMgmtResponse.updateUserResponses[0].users[cmdindex].detail.firstNameAlphabetical));
+                                syncUpdateCmd.User.UserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.Alphabet, userMgmtResponse.updateUserResponses[0].users[cmdindex].detail.lastNameAlphabetical));
                             }
                             else
                             {
@@ -449,7 +449,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
         {
             // The status is set before the timestamps and details. The index must lie within the
             // first delete response's group array.
-            deleteCmd.setStatus(SyncCommandStatus.REMOTE_UPDATE_FAILED);
+            deleteCmd.setStatus(SyncCommandStatus.Error);
             deleteCmd.EndDateTime = System.DateTime.Now;
             deleteCmd.ErrorReason = groupsMgrResponse.deleteGroupResponses[0].groups[i].status.message;
             deleteCmd.WSBErrorCode = getCGLErrorCode(groupsMgrResponse.deleteGroupResponses[0].groups[i].status.code);
@@ -467,7 +467,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                                                          )
         {
             // The index must be a valid position in the first update group response.
-            updateCmd.setStatus(SyncCommandStatus.REMOTE_UPDATE_FAILED);
+            updateCmd.setStatus(SyncCommandStatus.Error);
             updateCmd.EndDateTime = System.DateTime.Now;
             updateCmd.ErrorReason = groupsMgrResponse.updateGroupResponses[0].groups[i].status.message;
             updateCmd.WSBErrorCode = getCGLErrorCode(groupsMgrResponse.updateGroupResponses[0].groups[i].status.code);
@@ -482,7 +482,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
         {
             // The index must be a valid position in the first update user response. The error code
             // is mapped through getCGLErrorCode, as on success.
-            updateCmd.setStatus(SyncCommandStatus.REMOTE_UPDATE_FAILED);
+            updateCmd.setStatus(SyncCommandStatus.Error);
             updateCmd.EndDateTime = System.DateTime.Now;
             updateCmd.ErrorReason = usersMgrResponse.updateUserResponses[0].users[i].status.message;
             updateCmd.WSBErrorCode = getCGLErrorCode(usersMgrResponse.updateUserResponses[0].users[i].status.code);
@@ -500,7 +500,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                                                          )
         {
             // The index must be a valid position in the first remove response.
-            deleteCmd.setStatus(SyncCommandStatus.REMOTE_UPDATE_FAILED);
+            deleteCmd.setStatus(SyncCommandStatus.Error);
             deleteCmd.EndDateTime = System.DateTime.Now;
             deleteCmd.ErrorReason = usersMgrResponse.removeUserResponses[0].users[i].status.message;
             deleteCmd.WSBErrorCode = getCGLErrorCode(usersMgrResponse.removeUserResponses[0].users[i].status.code);
@@ -519,7 +519,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
         {
             // The failure status is set first. Any details the service returned are still copied
             // afterwards.
-            createCmd.setStatus(SyncCommandStatus.REMOTE_UPDATE_FAILED);
+            createCmd.setStatus(SyncCommandStatus.Error);
             createCmd.EndDateTime = System.DateTime.Now;
             createCmd.ErrorReason = usersMgrResponse.addUserResponses[0].users[i].status.message;
             createCmd.WSBErrorCode = getCGLErrorCode(usersMgrResponse.addUserResponses[0].users[i].status.code);
@@ -563,7 +563,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                                                          )
         {
             // The index must be a valid position in the first create group response.
-            createCmd.setStatus(SyncCommandStatus.REMOTE_UPDATE_FAILED);
+            createCmd.setStatus(SyncCommandStatus.Error);
             createCmd.EndDateTime = System.DateTime.Now;
             createCmd.ErrorReason = groupsMgrResponse.createGroupResponses[0].groups[i].status.message;
             createCmd.WSBErrorCode = getCGLErrorCode(groupsMgrResponse.createGroupResponses[0].groups[i].status.code);
@@ -585,7 +585,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             foreach (SyncDeleteUserCommand syncDeleteCmd in syncDeleteUserCmds)
             {
                 syncDeleteCmd.EndDateTime = DateTime.Now;
-                syncDeleteCmd.setStatus(SyncCommandStatus.REMOTE_UPDATE_FAILED);
+                syncDeleteCmd.setStatus(SyncCommandStatus.Error);
                 syncDeleteCmd.ErrorReason = message;
                 syncDeleteCmd.WSBErrorCode = errorcode;
             }

@@ -7,12 +7,10 @@ using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.FolderService;
 using Lanvivio.Common.BusinessObject;
-using mergedFilesNamespace = Lanvivio.Platform.X5.MergedWorkspaceData;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService;
 using Lanvivio.Platform.SyncManager;
 using System.Web.Services.Protocols;
-using Lanvivio.Common.BusinessObject.Annotation;
 
 using Lanvivio.Platform.X5.PlatformX5WebProxies.GroupManagerService;
 using GroupManagementRequest = Lanvivio.Platform.X5.PlatformX5WebProxies.GroupManagerService.GroupManagementRequest;
@@ -32,7 +30,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             foreach (SyncUpdateUserCommand syncUpdateUserCmd in syncUpdateUserCmds)
             {
                 syncUpdateUserCmd.EndDateTime = System.DateTime.Now;
-                syncUpdateUserCmd.setStatus((long)SyncCommandStatus.FAILURE);
+                syncUpdateUserCmd.setStatus((long)SyncCommandStatus.Error);
                 syncUpdateUserCmd.ErrorReason = message;
                 syncUpdateUserCmd.WSBErrorCode = errorcode;
             }
@@ -43,7 +41,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             foreach (SyncUpdateGroupCommand syncUpdateGroupCmd in syncUpdateGroupCmds)
             {
                 syncUpdateGroupCmd.EndDateTime = System.DateTime.Now;
-                syncUpdateGroupCmd.setStatus((long)SyncCommandStatus.FAILURE);
+                syncUpdateGroupCmd.setStatus((long)SyncCommandStatus.Error);
                 syncUpdateGroupCmd.ErrorReason = message;
                 syncUpdateGroupCmd.WSBErrorCode = errorcode;
             }
@@ -53,7 +51,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             foreach (SyncDeleteGroupCommand syncDeleteGroupCmd in syncDeleteGroupCmds)
             {
                 syncDeleteGroupCmd.EndDateTime = System.DateTime.Now;
-                syncDeleteGroupCmd.setStatus((long)SyncCommandStatus.FAILURE);
+                syncDeleteGroupCmd.setStatus((long)SyncCommandStatus.Error);
                 syncDeleteGroupCmd.ErrorReason = message;
                 syncDeleteGroupCmd.WSBErrorCode = errorcode;
             }
@@ -62,7 +60,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
         {
             foreach (SyncCreateUserCommand syncCreateUserCmd in syncCreateUserCmds)
             {
-                syncCreateUserCmd.setStatus((long)SyncCommandStatus.FAILURE);
+                syncCreateUserCmd.setStatus((long)SyncCommandStatus.Error);
                 syncCreateUserCmd.EndDateTime = System.DateTime.Now;
                 syncCreateUserCmd.ErrorReason = message;
                 syncCreateUserCmd.WSBErrorCode = errorcode;
@@ -72,7 +70,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
         {
             foreach (SyncCreateGroupCommand syncCreateGroupCmd in syncCreateGroupCmds)
             {
-                syncCreateGroupCmd.setStatus((long)SyncCommandStatus.FAILURE);
+                syncCreateGroupCmd.setStatus((long)SyncCommandStatus.Error);
                 syncCreateGroupCmd.EndDateTime = System.DateTime.Now;
                 syncCreateGroupCmd.ErrorReason = message;
                 syncCreateGroupCmd.WSBErrorCode = errorcode;
@@ -156,7 +154,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                         {
                             // Only members marked STATUS_NEW are added on creation; members whose
                             // user is INVALID or has no id are skipped without a message.
-                            if ((long)memberData.Status == (long)SyncCommandStatus.STATUS_NEW)
+                            if ((long)memberData.Status == (long)SyncCommandStatus.Pending)
                             {
                                 if (!memberData.User.hasStatus(ChangeStatus.INVALID))
                                 {
@@ -185,7 +183,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     // Commands become PENDING while the request is built, so a command shows
                     // PENDING only if the method leaves before any outcome is recorded for it.
                     syncCreateGroupCmd.StartDateTime = System.DateTime.Now;
-                    syncCreateGroupCmd.setStatus((long)SyncCommandStatus.PENDING);
+                    syncCreateGroupCmd.setStatus((long)SyncCommandStatus.Pending);
                 }
             }
             if (syncDeleteGroupCmds.Count > 0)
@@ -201,7 +199,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     groupsToDelete[0].groups[i].id = Int64.Parse(syncDeleteGroupCmd.Group.CurrentID.Substring(syncDeleteGroupCmd.Group.CurrentID.LastIndexOf(".") + 1));
                     i++;
                     syncDeleteGroupCmd.StartDateTime = System.DateTime.Now;
-                    syncDeleteGroupCmd.setStatus((long)SyncCommandStatus.PENDING);
+                    syncDeleteGroupCmd.setStatus((long)SyncCommandStatus.Pending);
                 }
             }
             if (syncUpdateGroupCmds.Count > 0)
@@ -230,7 +228,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             // Member changes are sorted by status: STATUS_NEW goes to addMembers,
                             // USER_DELETED to updateMembers, and INVALID to removeMembers. A
                             // member with any other status is left out of the request.
-                            if ((long)memberData.Status == (long)SyncCommandStatus.STATUS_NEW)
+                            if ((long)memberData.Status == (long)SyncCommandStatus.Pending)
                             {
                                 if (!memberData.User.hasStatus(ChangeStatus.INVALID))
                                 {
@@ -317,7 +315,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     // that the array slots stay aligned with the command list.
                     i++;
                     syncUpdateGroupCmd.StartDateTime = System.DateTime.Now;
-                    syncUpdateGroupCmd.setStatus((long)SyncCommandStatus.PENDING);
+                    syncUpdateGroupCmd.setStatus((long)SyncCommandStatus.Pending);
                 }
             }
             try
@@ -393,7 +391,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             if (CommonUtilities.IsValidCGLSuccessCode(groupRequestResponse.createGroupResponses[0].groups[i].status.code))
                             {
                                 syncCreateGroupCmd.EndDateTime = System.DateTime.Now;
-                                syncCreateGroupCmd.setStatus((long)SyncCommandStatus.SUCCESS);
+                                syncCreateGroupCmd.setStatus((long)SyncCommandStatus.Complete);
                                 syncCreateGroupCmd.ErrorReason = groupRequestResponse.createGroupResponses[0].groups[i].status.message;
                                 syncCreateGroupCmd.WSBErrorCode = getCGLErrorCode(groupRequestResponse.createGroupResponses[0].groups[i].status.code);
                                 // The server's uri replaces the local id, so later update or
@@ -432,7 +430,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             if (groupRequestResponse.deleteGroupResponses[0].groups[i].status.code == "200")
                             {
                                 syncDeleteGroupCmd.EndDateTime = System.DateTime.Now;
-                                syncDeleteGroupCmd.setStatus((long)SyncCommandStatus.SUCCESS);
+                                syncDeleteGroupCmd.setStatus((long)SyncCommandStatus.Complete);
                                 syncDeleteGroupCmd.ErrorReason = groupRequestResponse.deleteGroupResponses[0].groups[i].status.message;
                                 syncDeleteGroupCmd.WSBErrorCode = getCGLErrorCode(groupRequestResponse.deleteGroupResponses[0].groups[i].status.code);
                                 // The delete success path also copies uri and version back, so it
@@ -469,7 +467,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             if (groupRequestResponse.updateGroupResponses[0].groups[i].status.code == "200")
                             {
                                 syncUpdateGroupCmd.EndDateTime = System.DateTime.Now;
-                                syncUpdateGroupCmd.setStatus((long)SyncCommandStatus.SUCCESS);
+                                syncUpdateGroupCmd.setStatus((long)SyncCommandStatus.Complete);
                                 syncUpdateGroupCmd.ErrorReason = groupRequestResponse.updateGroupResponses[0].groups[i].status.message;
                                 syncUpdateGroupCmd.WSBErrorCode = getCGLErrorCode(groupRequestResponse.updateGroupResponses[0].groups[i].status.code);
                                 syncUpdateGroupCmd.Group.CurrentID = groupRequestResponse.updateGroupResponses[0].groups[i].detail.uri.ToString();

@@ -50,7 +50,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                         // above, so the two steps must stay in this order.
                         createWorkspaceCommand.Workspace.ClonedWorkspaceId = createWorkspaceCommand.Workspace.getWorkSpaceID();
                         createWorkspaceCommand.EndDateTime = DateTime.Now;
-                        createWorkspaceCommand.setStatus(SyncCommandStatus.Success);
+                        createWorkspaceCommand.setStatus(SyncCommandStatus.Complete);
                         // The success code is converted for GUI display, while failures keep the
                         // server exception's own code.
                         createWorkspaceCommand.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode("201", "201", ErrorCodeDestination.GUI);
@@ -72,7 +72,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             {
                                 ILCBaseApplicationException ilcServiceException = (ILCBaseApplicationException)exc;
                                 createWorkspaceCommand.EndDateTime = DateTime.Now;
-                                createWorkspaceCommand.setStatus(SyncCommandStatus.Failed);
+                                createWorkspaceCommand.setStatus(SyncCommandStatus.Error);
                                 createWorkspaceCommand.WSBErrorCode = ilcServiceException.ErrorCode;
                                 createWorkspaceCommand.ErrorReason = ilcServiceException.Message;
                             }
@@ -85,7 +85,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                         {
                             ILCException.HandleException(exc, LogMessageType.Error);
                             createWorkspaceCommand.EndDateTime = DateTime.Now;
-                            createWorkspaceCommand.setStatus(SyncCommandStatus.Failed);
+                            createWorkspaceCommand.setStatus(SyncCommandStatus.Error);
                             createWorkspaceCommand.ErrorReason = exc.Message;
                             ILCLogging.HandleLogging("X5Communicator.CloneExchange - Failed Create Exchange from 5.x Server", LogMessageType.Debug, LogMessagePriority.Medium);
                         }
@@ -318,16 +318,16 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             {
                 // A version starts as Success, so a version with no attachments always reports
                 // Success.
-                publicationVersion.DownloadStatus = BulkOperationStatus.Success;
+                publicationVersion.DownloadStatus = BulkOperationStatus.Completed;
                 if (publicationVersion.AttachmentVersions != null && publicationVersion.AttachmentVersions.Count > 0)
                 {
                     int iSuccess = 0, iFailed = 0, iCount = 0;
                     iCount = publicationVersion.AttachmentVersions.Count;
                     foreach (AttachmentInfo item in publicationVersion.AttachmentVersions)
                     {
-                        if (item.DownloadStatus == BulkOperationStatus.Success)
+                        if (item.DownloadStatus == BulkOperationStatus.Completed)
                             iSuccess++;
-                        else if (item.DownloadStatus == BulkOperationStatus.ErrorLogged)
+                        else if (item.DownloadStatus == BulkOperationStatus.Failed)
                             iFailed++;
                     }
 
@@ -337,11 +337,11 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     // but some attachments are neither Success nor ErrorLogged, the initial
                     // Success is kept.
                     if (iSuccess == iCount)
-                        publicationVersion.DownloadStatus = BulkOperationStatus.Success;
+                        publicationVersion.DownloadStatus = BulkOperationStatus.Completed;
                     else if (iFailed == iCount)
-                        publicationVersion.DownloadStatus = BulkOperationStatus.ErrorLogged;
+                        publicationVersion.DownloadStatus = BulkOperationStatus.Failed;
                     else if (iSuccess > 0 && iSuccess < iCount)
-                        publicationVersion.DownloadStatus = BulkOperationStatus.Partial;
+                        publicationVersion.DownloadStatus = BulkOperationStatus.PartiallyCompleted;
                 }
             }
         }
@@ -351,7 +351,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
         /// </summary>
         public Response GetFolderDetails(IFolder folderObject)
         {
-            Response retValue = Response.Failed;
+            Response retValue = Response.Failure;
             try
             {
                 // Only publications and comments are handled. Any other folder, or null, returns
@@ -393,7 +393,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             catch (Exception e)
             {          
                 ILCException.HandleException(e);
-                retValue = Response.Failed;
+                retValue = Response.Failure;
             }
             return retValue;
         }
@@ -568,7 +568,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 foreach (SyncUpdateWorkspaceDataCommand cmd in syncUpdateWSDataCommands)
                 {
                     cmd.EndDateTime = DateTime.Now;
-                    cmd.setStatus(SyncCommandStatus.Success); 
+                    cmd.setStatus(SyncCommandStatus.Complete); 
                     cmd.Progress = 100;
                 }
             }
@@ -579,7 +579,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 // even when only a non-application exception was caught.
                 for (int cmdCount = 0; cmdCount <= syncUpdateWSDataCommands.Count - 1; cmdCount++)
                 {
-                    syncUpdateWSDataCommands[cmdCount].setStatus(SyncCommandStatus.Failed);
+                    syncUpdateWSDataCommands[cmdCount].setStatus(SyncCommandStatus.Error);
                     if (errMessage == string.Empty)
                     {
                         syncUpdateWSDataCommands[cmdCount].ErrorReason = Lanvivio.Common.ILResources.ILResources.GetString("SyncRpt_ContactAdmin");

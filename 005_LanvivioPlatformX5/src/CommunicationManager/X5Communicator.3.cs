@@ -9,7 +9,6 @@ using Workspace = Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService.ilC
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.CustomException;
 using Lanvivio.Platform.X5.ObjectImpl;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.WorkspaceService;
@@ -163,7 +162,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 name.PropertyOriginalValue = wsPartialData.name;
                 name.IsReadOnly = false;
                 name.MaxLength = "100";
-                name.PropertyType = PropertyType.String;
+                name.PropertyType = PropertyType.FreeText;
                 workspace.workspaceDatas.Add(name);
 
                 WorkspaceData description = new WorkspaceData();
@@ -172,7 +171,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 description.PropertyOriginalValue = wsPartialData.description;
                 description.IsReadOnly = false;
                 description.MaxLength = "500";
-                description.PropertyType = PropertyType.TextArea;
+                description.PropertyType = PropertyType.MultiLineText;
                 workspace.workspaceDatas.Add(description);
 
                 WorkspaceData phase = new WorkspaceData();
@@ -180,7 +179,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 phase.PropertyValue = wsPartialData.phaseName;
                 phase.PropertyOriginalValue = wsPartialData.phaseName;
                 phase.IsReadOnly = false;
-                phase.PropertyType = PropertyType.StringList;
+                phase.PropertyType = PropertyType.SingleSelection;
                 // The phase list offers exactly these three values. The current phase is shown as
                 // the selected value even if the server returns one outside the list.
                 phase.OptionValues = new String[3];
@@ -194,7 +193,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 host.PropertyValue = wsPartialData.host;
                 host.PropertyOriginalValue = wsPartialData.host;
                 host.IsReadOnly = false;
-                host.PropertyType = PropertyType.String;
+                host.PropertyType = PropertyType.FreeText;
                 workspace.workspaceDatas.Add(host);
 
                 WorkspaceData number = new WorkspaceData();
@@ -204,7 +203,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 number.PropertyValue = workspace.getWorkSpaceID();
                 number.PropertyOriginalValue = workspace.getWorkSpaceID();
                 number.IsReadOnly = true;
-                number.PropertyType = PropertyType.String;
+                number.PropertyType = PropertyType.FreeText;
                 workspace.workspaceDatas.Add(number);
 
                 WorkspaceData contractNumber = new WorkspaceData();
@@ -212,7 +211,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 contractNumber.PropertyValue = wsPartialData.contractURI;
                 contractNumber.PropertyOriginalValue = wsPartialData.contractURI;
                 contractNumber.IsReadOnly = true;
-                contractNumber.PropertyType = PropertyType.String;
+                contractNumber.PropertyType = PropertyType.FreeText;
                 workspace.workspaceDatas.Add(contractNumber);
 
                 WorkspaceData Org = new WorkspaceData();
@@ -220,7 +219,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 Org.PropertyValue = wsPartialData.organizationURI;
                 Org.PropertyOriginalValue = wsPartialData.organizationURI;
                 Org.IsReadOnly = true;
-                Org.PropertyType = PropertyType.String;
+                Org.PropertyType = PropertyType.FreeText;
                 workspace.workspaceDatas.Add(Org);
 
                 WorkspaceData BG = new WorkspaceData();
@@ -228,7 +227,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 BG.PropertyValue = wsPartialData.businessUnitURI;
                 BG.PropertyOriginalValue = wsPartialData.businessUnitURI;
                 BG.IsReadOnly = true;
-                BG.PropertyType = PropertyType.String;
+                BG.PropertyType = PropertyType.FreeText;
                 workspace.workspaceDatas.Add(BG);
 
                 WorkspaceData template = new WorkspaceData();
@@ -236,7 +235,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 template.PropertyValue = wsPartialData.parentTemplateURI;
                 template.PropertyOriginalValue = wsPartialData.parentTemplateURI;
                 template.IsReadOnly = true;
-                template.PropertyType = PropertyType.String;
+                template.PropertyType = PropertyType.FreeText;
                 workspace.workspaceDatas.Add(template);
 
                 // The CUSIP field appears only when the industry code's name contains "CUSIP" and
@@ -250,7 +249,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     cusip.PropertyOriginalValue = wsPartialData.industryCodeValue;
                     cusip.IsReadOnly = false;
                     cusip.MaxLength = "50";
-                    cusip.PropertyType = PropertyType.String;
+                    cusip.PropertyType = PropertyType.FreeText;
                     workspace.workspaceDatas.Add(cusip);
                 }
 
@@ -623,7 +622,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     if (folder.ILsortOrder != 0 && sortOrderId != 0)
                     {
                         folder.ILsortOrder = 0;
-                        folder.setStatus(ChangeStatus.MODIFIED);
+                        folder.setStatus(ChangeStatus.Updated);
                     }
 
                     // The lookup key is the id after the last '.'. Folders and comments share this

@@ -17,7 +17,6 @@ using Lanvivio.Common.ILResources;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.PublicationService;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.OrganizerService;
 using System.IO;
-using LanvivioX5DocumentService = Lanvivio.Platform.X5.PlatformX5WebProxies.DocumentService;
 
 namespace Lanvivio.Platform.X5.CommunicationManager
 {
@@ -201,16 +200,16 @@ namespace Lanvivio.Platform.X5.CommunicationManager
               // it.
               if (data.DRMProfileId == 0)
               {
-                  att.PDFProtection = ProtectionType.NONE.ToString();
+                  att.PDFProtection = ProtectionType.Do_Not_Protect.ToString();
               }
               else if (CommonUtilities.IsValidProtectionDocument(Lanvivio.Common.Utilities.LongPaths.Path.GetExtension(att.OriginalName),false))
               {
-                  if (data.DRMProfileId == 1) { att.PDFProtection = ProtectionType.NOSAVENOPRINT.ToString(); }
-                  else if (data.DRMProfileId == 2) { att.PDFProtection = ProtectionType.NOSAVE.ToString(); }
+                  if (data.DRMProfileId == 1) { att.PDFProtection = ProtectionType.Prevent_Print.ToString(); }
+                  else if (data.DRMProfileId == 2) { att.PDFProtection = ProtectionType.Protect.ToString(); }
               }
               else
               {
-                  att.PDFProtection = ProtectionType.NONE.ToString();
+                  att.PDFProtection = ProtectionType.Do_Not_Protect.ToString();
               }
               publication.addAttachment(att);
               //Fix for ID, as it is sent from browser without the parent
@@ -335,7 +334,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     //setting StartDateTime  for SynCmd
                     syncFolderCmds[filterIndex].StartDateTime = System.DateTime.Now;
 
-                    syncFolderCmds[filterIndex].setStatus(SyncCommandStatus.Running);
+                    syncFolderCmds[filterIndex].setStatus(SyncCommandStatus.InProgress);
                     if (syncFolderCmds[filterIndex].Folder is X5Folder)
                     {
                         X5Folder myFolder = (X5Folder)syncFolderCmds[filterIndex].Folder;
@@ -451,7 +450,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             myServerReport.FaultCode = r.faultCode;
                             myServerReport.Id = r.resourceURI;
 
-                            syncFolderCmds[resultCount].setStatus(SyncCommandStatus.Success);
+                            syncFolderCmds[resultCount].setStatus(SyncCommandStatus.Complete);
                             syncFolderCmds[resultCount].ErrorReason = ILResources.GetString("SyncRpt_UpdateSuccess");
                             syncFolderCmds[resultCount].WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(r.faultCode, r.faultCode, ErrorCodeDestination.Client);
                             syncFolderCmds[resultCount].Progress = 100;
@@ -482,7 +481,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             myServerReport.FaultCode = r.faultCode;
                             myServerReport.FaultDescription = r.faultDescription;
 
-                            syncFolderCmds[resultCount].setStatus(SyncCommandStatus.Failure);
+                            syncFolderCmds[resultCount].setStatus(SyncCommandStatus.Error);
                             syncFolderCmds[resultCount].ErrorReason = r.faultDescription;
                             syncFolderCmds[resultCount].WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(r.faultCode, r.faultCode, ErrorCodeDestination.Client);
                             syncFolderCmds[resultCount].Progress = 100;
@@ -502,7 +501,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                         // With no results, every command in the batch fails. The message is the
                         // caught exception message if there was one, and otherwise a generic
                         // contact-the-administrator text.
-                        syncFolderCmds[filterIndex].setStatus(SyncCommandStatus.Failure);
+                        syncFolderCmds[filterIndex].setStatus(SyncCommandStatus.Error);
 
                         if (strWSBErrorCode == string.Empty)
                             syncFolderCmds[filterIndex].ErrorReason = ILResources.GetString("SyncRpt_ContactAdmin");

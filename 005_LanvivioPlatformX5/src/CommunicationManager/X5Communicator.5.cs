@@ -90,15 +90,15 @@ namespace Lanvivio.Platform.X5.CommunicationManager
 
                         // A group that may not see the publication gets 0 whatever its control
                         // flag is. Otherwise control gives 2 and view alone gives 1.
-                        if (p_groupPermission.SeeAllowed == PermissionApplied.NotApplicable) //making view "false" toggles off dom_content option
+                        if (p_groupPermission.SeeAllowed == PermissionApplied.None) //making view "false" toggles off dom_content option
                             p_apiPermissionData[i].permissions = 0;
                         else
-                            p_apiPermissionData[i].permissions = p_groupPermission.Permission.IsControlAllowed == PermissionApplied.Applicable ? 2 : 1;
+                            p_apiPermissionData[i].permissions = p_groupPermission.Permission.IsControlAllowed == PermissionApplied.Full ? 2 : 1;
 
                         //populating DRM permission, 0-default,1-allowed,2-not allowed, as discussed with 5.1 team.
-                        if (p_groupPermission.Permission.ProtectionType == ProtectionType.FIRST)
+                        if (p_groupPermission.Permission.ProtectionType == ProtectionType.Protect)
                             p_apiPermissionData[i].DRMPermissions = 2;
-                        else if (p_groupPermission.Permission.ProtectionType == ProtectionType.SECOND)
+                        else if (p_groupPermission.Permission.ProtectionType == ProtectionType.Do_Not_Protect)
                             p_apiPermissionData[i].DRMPermissions = 1;
                         else
                             p_apiPermissionData[i].DRMPermissions = 0;
@@ -198,7 +198,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             int i = 0;
             foreach (SyncCreateFolderCommand syncCmd in syncFolderCmds)
             {
-                syncCmd.setStatus(SyncCommandStatus.PROGRESS);
+                syncCmd.setStatus(SyncCommandStatus.InProgress);
                 syncCmd.StartDateTime = System.DateTime.Now;
                 // One action per call. This lets a child pick up its parent's server id once the
                 // parent's call has returned.
@@ -278,7 +278,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     // The server URI replaces the local id so that children queued later can point
                     // to it.
                     syncCmd.Folder.CurrentID = resultData[0].resourceURI;
-                    syncCmd.setStatus(SyncCommandStatus.SUCCESS);
+                    syncCmd.setStatus(SyncCommandStatus.Complete);
                     syncCmd.Progress = 100;
                     syncCmd.EndDateTime = System.DateTime.Now;
                     syncCmd.ErrorReason = ILResources.GetString("SyncRpt_UpdateSuccess");
@@ -349,7 +349,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     r.Message = resultData[0].faultDescription;
                     r.FaultDescription = resultData[0].faultDescription;
                     r.UploadMessage = ILResources.GetString("SyncRpt_UpdateFailed");
-                    syncCmd.setStatus(SyncCommandStatus.FAILED);
+                    syncCmd.setStatus(SyncCommandStatus.Error);
                     syncCmd.Progress = 100;
                     syncCmd.EndDateTime = System.DateTime.Now;
                     syncCmd.ErrorReason = resultData[0].faultDescription;
@@ -437,7 +437,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
 
                 for (int k = 0; k <= syncFolderCmds.Count - 1; k++)
                 {
-                    syncFolderCmds[k].setStatus(SyncCommandStatus.PROGRESS);
+                    syncFolderCmds[k].setStatus(SyncCommandStatus.InProgress);
                     syncFolderCmds[k].StartDateTime = System.DateTime.Now;
                     if (syncFolderCmds[k].Folder is X5Folder)
                     {
@@ -524,7 +524,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             r.FaultCode = ard.faultCode;
                             r.Id = ard.resourceURI;
                             r.UploadMessage = ILResources.GetString("SyncRpt_UpdateSuccess");
-                            syncFolderCmds[i].setStatus(SyncCommandStatus.SUCCESS);
+                            syncFolderCmds[i].setStatus(SyncCommandStatus.Complete);
                             syncFolderCmds[i].ErrorReason = ILResources.GetString("SyncRpt_UpdateSuccess");
                         }
                         else
@@ -532,7 +532,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             r.FaultCode = ard.faultCode;
                             r.FaultDescription = ard.faultDescription;
                             r.UploadMessage = ILResources.GetString("SyncRpt_UpdateFailed");
-                            syncFolderCmds[i].setStatus(SyncCommandStatus.FAILED);
+                            syncFolderCmds[i].setStatus(SyncCommandStatus.Error);
                             syncFolderCmds[i].ErrorReason = ard.faultDescription;
                         }
                         syncFolderCmds[i].Progress = 100;
@@ -550,7 +550,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     // failed with the caught message or a generic contact-admin text.
                     for (int k = 0; k <= syncFolderCmds.Count - 1; k++)
                     {
-                        syncFolderCmds[k].setStatus(SyncCommandStatus.FAILED);
+                        syncFolderCmds[k].setStatus(SyncCommandStatus.Error);
                         if (errorMessage == string.Empty)
                         {
                             syncFolderCmds[k].ErrorReason = ILResources.GetString("SyncRpt_ContactAdmin");

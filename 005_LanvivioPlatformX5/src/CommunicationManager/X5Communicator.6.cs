@@ -6,7 +6,6 @@ using System.Data;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Content;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.X5.ObjectImpl;
 using Lanvivio.Platform.SyncManager;
@@ -82,7 +81,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             {
                 // Start time is stamped before any checks, so even commands rejected locally get
                 // both a start time and an end time.
-                syncFolderCmds[i].setStatus(Common.SyncCommandStatus.IN_PROGRESS);
+                syncFolderCmds[i].setStatus(Common.SyncCommandStatus.InProgress);
                 syncFolderCmds[i].StartDateTime = System.DateTime.Now;
 
                 if (syncFolderCmds[i].Folder is X5Folder)
@@ -102,13 +101,13 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     // without checking.
                     if (syncFolderCmds[i].DeleteFolderContents == "F")
                     {
-                        X5PublicationInfo publicationInfo = communicator.getPublicationForView(currentPublication.CurrentID);
+                        PlatformX5WebProxies.PublicationService.apiPublicationData publicationInfo = communicator.getPublicationForView(currentPublication.CurrentID);
                         // A non-empty publication is failed here and never queued. Its status,
                         // progress and end time are set now, because no bulk result will ever
                         // reach it.
                         if (publicationInfo.attachments.Length > 0)
                         {
-                            syncFolderCmds[i].setStatus(Common.SyncCommandStatus.FAILED);
+                            syncFolderCmds[i].setStatus(Common.SyncCommandStatus.Error);
                             syncFolderCmds[i].ErrorReason = "Could Not Delete Publication(s), some may not have been empty";
                             syncFolderCmds[i].Progress = 100;
                             syncFolderCmds[i].WSBErrorCode = CommonUtilities.ConvertWSBErrorCode("1-1-1-1", "1-1-1-1", ErrorCodeDestination.WORKSPACE_BUILDER);
@@ -199,7 +198,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             sr.UploadMessage = Lanvivio.Common.ILResources.ILResources.GetString("SyncRpt_UpdateSuccess");
                             // The reason is set to the success text as well, so the sync report
                             // shows a message for completed items too.
-                            deleteList[count].setStatus(Common.SyncCommandStatus.COMPLETED);
+                            deleteList[count].setStatus(Common.SyncCommandStatus.Complete);
                             deleteList[count].ErrorReason = Lanvivio.Common.ILResources.ILResources.GetString("SyncRpt_UpdateSuccess");
                             deleteList[count].Progress = 100;
                         }
@@ -208,7 +207,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             sr.FaultCode = result.faultCode;
                             sr.FaultDescription = result.faultDescription;
                             sr.UploadMessage = Lanvivio.Common.ILResources.ILResources.GetString("SyncRpt_UpdateFailed");
-                            deleteList[count].setStatus(Common.SyncCommandStatus.FAILED);
+                            deleteList[count].setStatus(Common.SyncCommandStatus.Error);
                             deleteList[count].ErrorReason = result.faultDescription;
                             deleteList[count].Progress = 100;
                         }
@@ -224,7 +223,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 {
                     for (int j = 0; j <= deleteList.Count - 1; j++)
                     {
-                        deleteList[j].setStatus(Common.SyncCommandStatus.FAILED);
+                        deleteList[j].setStatus(Common.SyncCommandStatus.Error);
 
                         // With no captured message, the reason falls back to the localized
                         // "contact admin" text.
@@ -295,7 +294,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     // Every command must carry an X5Attachment. Any other document type throws
                     // InvalidCastException.
                     X5Attachment attachment = (X5Attachment)syncDocumentCmds[i].Document;
-                    syncDocumentCmds[i].setStatus(Common.SyncCommandStatus.IN_PROGRESS);
+                    syncDocumentCmds[i].setStatus(Common.SyncCommandStatus.InProgress);
                     syncDocumentCmds[i].StartDateTime = System.DateTime.Now;
                     actions[i] = ActionCreator.GetActionDataForUpdateEntity("X5Attachment",
                         attachment.getDisplayName(), attachment.CurrentID, string.Empty, 0);
@@ -352,7 +351,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             sr.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode("", result.faultCode, ErrorCodeDestination.WORKSPACE_BUILDER);
                             sr.Id = result.resourceURI;
                             sr.UploadMessage = Lanvivio.Common.ILResources.ILResources.GetString("SyncRpt_UpdateSuccess");
-                            syncDocumentCmds[count].setStatus(Common.SyncCommandStatus.COMPLETED);
+                            syncDocumentCmds[count].setStatus(Common.SyncCommandStatus.Complete);
                             syncDocumentCmds[count].ErrorReason = Lanvivio.Common.ILResources.ILResources.GetString("SyncRpt_UpdateSuccess");
 
 
@@ -365,7 +364,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             sr.Message = result.faultDescription;
                             sr.FaultDescription = result.faultDescription;
                             sr.UploadMessage = Lanvivio.Common.ILResources.ILResources.GetString("SyncRpt_UpdateFailed");
-                            syncDocumentCmds[count].setStatus(Common.SyncCommandStatus.FAILED);
+                            syncDocumentCmds[count].setStatus(Common.SyncCommandStatus.Error);
                             syncDocumentCmds[count].ErrorReason = result.faultDescription;
                         }
                         // Progress, error code and end time are set for both outcomes, so every
@@ -381,7 +380,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 {
                     for (int j = 0; j <= syncDocumentCmds.Count - 1; j++)
                     {
-                        syncDocumentCmds[j].setStatus(Common.SyncCommandStatus.FAILED);
+                        syncDocumentCmds[j].setStatus(Common.SyncCommandStatus.Error);
 
                         if (faultDescription == string.Empty)
                         {

@@ -57,7 +57,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 {
                     // A command already marked Ok or Error ends the whole call at once. Later
                     // commands are left untouched, and the result holds only one report.
-                    if (syncDocumentCmds[i].hasStatus(Common.SyncCommandStatus.Ok) || syncDocumentCmds[i].hasStatus(Common.SyncCommandStatus.Error))
+                    if (syncDocumentCmds[i].hasStatus(Common.SyncCommandStatus.Complete) || syncDocumentCmds[i].hasStatus(Common.SyncCommandStatus.Error))
                     {
                         sysReports.Add(sysReport);
                         return sysReports;
@@ -79,7 +79,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                         // The start time is recorded before the checks, so failures without an
                         // upload still show a duration.
                         syncDocumentCmds[i].StartDateTime = DateTime.Now;
-                        syncDocumentCmds[i].setStatus(Common.SyncCommandStatus.Processing);
+                        syncDocumentCmds[i].setStatus(Common.SyncCommandStatus.InProgress);
                         syncDocumentCmds[i].OldItemName = attachment.Name;
 
                         if (attachment.SysFilePath != null && attachment.Name != null)
@@ -133,7 +133,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                                 // as a failure.
                                 if (pubData != null)
                                 {
-                                    syncDocumentCmds[i].setStatus(Common.SyncCommandStatus.Ok);
+                                    syncDocumentCmds[i].setStatus(Common.SyncCommandStatus.Complete);
                                     syncDocumentCmds[i].ErrorReason = ILResources.GetString("SyncRpt_UploadSuccess");
                                     syncDocumentCmds[i].WSBErrorCode = "IL_FX_FU_2000";
                                     syncDocumentCmds[i].Progress = 100;
@@ -296,7 +296,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 {
                     for (int i = 0; i <= syncDocumentCmds.Count - 1; i++)
                     {
-                        syncDocumentCmds[i].setStatus(Common.SyncCommandStatus.Processing);
+                        syncDocumentCmds[i].setStatus(Common.SyncCommandStatus.InProgress);
                         syncDocumentCmds[i].StartDateTime = DateTime.Now;
 
                         X5Attachment attachment = (X5Attachment)syncDocumentCmds[i].Document;
@@ -359,7 +359,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             sysReport.SubCode = result.faultCode;
                             sysReport.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode("", result.faultCode, ErrorCodeDestination.Sync);
                             sysReport.UploadMessage = ILResources.GetString("SyncRpt_UpdateSuccess");
-                            syncDocumentCmds[counter].setStatus(Common.SyncCommandStatus.Ok);
+                            syncDocumentCmds[counter].setStatus(Common.SyncCommandStatus.Complete);
                             syncDocumentCmds[counter].ErrorReason = ILResources.GetString("SyncRpt_UpdateSuccess");
                             if (syncDocumentCmds[counter].Document is X5Attachment)
                             {
@@ -481,7 +481,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 {
                     for (int i = 0; i <= syncDocumentCmds.Count - 1; i++)
                     {
-                        syncDocumentCmds[i].setStatus(Common.SyncCommandStatus.Processing);
+                        syncDocumentCmds[i].setStatus(Common.SyncCommandStatus.InProgress);
                         syncDocumentCmds[i].StartDateTime = DateTime.Now;
 
                         if (syncDocumentCmds[i].Document is X5Attachment)
@@ -545,7 +545,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             // deleted item.
                             sysReport.Id = result.resourceURI;
                             sysReport.UploadMessage = ILResources.GetString("SyncRpt_UpdateSuccess");
-                            syncDocumentCmds[counter].setStatus(Common.SyncCommandStatus.Ok);
+                            syncDocumentCmds[counter].setStatus(Common.SyncCommandStatus.Complete);
                             syncDocumentCmds[counter].ErrorReason = ILResources.GetString("SyncRpt_UpdateSuccess");
                         }
                         else

@@ -130,7 +130,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
         /// </summary>
         public ServerReport FreezUnFreezIndex(string workspaceId, FREEZEUNFREEZEINDEX wsSettings)
         {
-            return new ServerReport { CommandStatus = SyncCommandStatus.Success, ErrorCode = "IL_FX_0" };
+            return new ServerReport { CommandStatus = SyncCommandStatus.Complete, ErrorCode = "IL_FX_0" };
         }
 
         /// <summary>
@@ -269,7 +269,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
         {
             bool retValue = CoreDownloadDocument(documentEntry);
             // Entries in any other status are returned without checking the path.
-            if (documentEntry.Status == BulkOperationStatus.Complete || documentEntry.Status == BulkOperationStatus.Hold)
+            if (documentEntry.Status == BulkOperationStatus.Completed || documentEntry.Status == BulkOperationStatus.Hold)
             {
                 if (string.IsNullOrEmpty(documentEntry.LocalFilePathForView))
                 {                    
@@ -328,7 +328,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
         /// </summary>
         public PublicPrivateContent GetMyPVPPreferences(string workspaceId)
         {
-            PublicPrivateContent prefs = PublicPrivateContent.Public;
+            PublicPrivateContent prefs = PublicPrivateContent.PublicOnly;
             Context context = Context.currentContext;
             FiveXCommunicator objFiveXCommunicator =
                new FiveXCommunicator(new PlatformX5WebProxies.SessionService.ilContext
@@ -339,9 +339,9 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                    connectSid = context.ClientSession.getConnectSid()
                });
             int prefRetVal = objFiveXCommunicator.GetMyPVPPreferences(workspaceId);
-            if (prefRetVal == 0) { prefs = PublicPrivateContent.Private; }
-            else if (prefRetVal == 1) { prefs = PublicPrivateContent.PublicPrivate; }
-            else if (prefRetVal == 2) { prefs = PublicPrivateContent.Public; }
+            if (prefRetVal == 0) { prefs = PublicPrivateContent.PrivateOnly; }
+            else if (prefRetVal == 1) { prefs = PublicPrivateContent.PublicAndPrivate; }
+            else if (prefRetVal == 2) { prefs = PublicPrivateContent.PublicOnly; }
 
             return prefs;
         }
@@ -358,7 +358,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                    connectSid = context.ClientSession.getConnectSid()
                });
             // Only PublicPrivate is sent as "all". Both Private and Public are sent as "public".
-            string content = contentType == PublicPrivateContent.PublicPrivate ? "all" : "public";
+            string content = contentType == PublicPrivateContent.PublicAndPrivate ? "all" : "public";
             objFiveXCommunicator.SetMyPVPPreferences(workspaceId, content);
         }
 
@@ -390,7 +390,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 // set to PublicPrivate.
                 if (apiSplashPageData.userPreference == "notset")
                 {
-                    if (workspace.NeedToSetPublicPrivatePreferences && workspace.PublicPrivatePreferencesSet && workspace.PublicPrivateContent == PublicPrivateContent.PublicPrivate)
+                    if (workspace.NeedToSetPublicPrivatePreferences && workspace.PublicPrivatePreferencesSet && workspace.PublicPrivateContent == PublicPrivateContent.PublicAndPrivate)
                     {
                         workspaceAgreementData.SplashText = apiSplashPageData.splashTextPrivate;
                     }

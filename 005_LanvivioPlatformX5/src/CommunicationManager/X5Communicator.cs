@@ -4,32 +4,26 @@ using System.Linq;
 using Lanvivio.Platform.X5.CommunicationManager;
 using System.Reflection;
 using Lanvivio.Common.Utilities;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
 using Lanvivio.Common.BusinessObject.PM;
-using Lanvivio.Common.BusinessObject.SyncApp;
-using Lanvivio.Platform.CommunicationManager;
 using Lanvivio.Platform.X5.SessionManager;
 using Lanvivio.Platform.X5.PlatformX5WebProxies;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.SyncManager;
 using Lanvivio.Platform.X5.ObjectImpl;
-using Lanvivio.Common.BusinessObject.CoreObjects;
 using Lanvivio.Common;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.UserService;
 using Folder = Lanvivio.Platform.X5.ObjectImpl.X5Folder;
-using Condition = Lanvivio.Common.BusinessObject.SyncApp.CommonSearch.Condition;
-using DateTimeFilter = Lanvivio.Common.BusinessObject.SyncApp.CommonSearch.DateTimeFilter;
 using Sessions=Lanvivio.Common.BusinessObject.Sessions;
 using ilContext = Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService.ilContext;
 using ilLogonFlowContext = Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService.ilLogonFlowContext;
 using Lanvivio.Common.BusinessObject;
-using PostSyncCallbackResult = Lanvivio.Platform.SyncManager.PostSyncCallbackResult;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
-using WorkspaceRule = Lanvivio.Common.BusinessObject.CoreObjects.WorkspaceRule;
 using WSBResponse=Lanvivio.Common.WSBResponse;
 using System.Web;
 namespace Lanvivio.Platform.X5.CommunicationManager
@@ -126,14 +120,14 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                      string username = string.Empty;
                      switch (networkAccessStatus)
                      {
-                           case NetWorkStatus.AUTHORIZED:
+                           case NetWorkStatus.Online:
                                   {
                                          user.setName(username);
                                          user.setConnectedTo(UserConnectedToInfo);
                                   }
                                   break;
 
-                           case NetWorkStatus.BLOCKED:
+                           case NetWorkStatus.Offline:
                                   {
                                          user.setName(username);
                                          user.setConnectedTo(string.Empty);
@@ -224,14 +218,14 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                                   user = this.factory.createUser();
                            }
                            user.setNetWorkStatus(networkAccessStatus);
-                           if (iLServicesAccessStatus == ILServicesStatus.UNAVAILABLE)
+                           if (iLServicesAccessStatus == ILServicesStatus.Offline)
                            {
                                user.SetILServicesStatus(iLServicesAccessStatus);
                                user.SetILServicesMaintenanceEndTime(MaintenanceModeUtility.Instance.ILServicesInActiveMaintenance);
                            }
                            else if (!string.IsNullOrEmpty(MaintenanceModeUtility.Instance.ILServicesInScheduleMaintenance))
                            {
-                               user.SetILServicesStatus(ILServicesStatus.MIXED_REALTIME_AND_OFFLINE);
+                               user.SetILServicesStatus(ILServicesStatus.ScheduledOffline);
                                user.SetILServicesScheduleMaintenanceTime(MaintenanceModeUtility.Instance.ILServicesInScheduleMaintenance);
                            }
                            ILCLogging.HandleLogging("setNetWorkStatus completed : " + DateTime.Now, LogMessageType.DEBUG, LogMessagePriority.LOW);
@@ -245,14 +239,14 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                            }
                            switch (networkAccessStatus)
                            {
-                                  case NetWorkStatus.AUTHORIZED:
+                                  case NetWorkStatus.Online:
                                          {
                                                 user.setName(username);
                                                 user.setConnectedTo(UserConnectedToInfo);
                                          }
                                          break;
 
-                                  case NetWorkStatus.BLOCKED:
+                                  case NetWorkStatus.Offline:
                                          {
                                                 user.setName(username);
                                                 user.setConnectedTo(string.Empty);
@@ -298,7 +292,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
         /// </summary>
         public WSBResponse SetAssetLocation(AbstractWorkspace workspace)
        {
-           WSBResponse returnResult = new WSBResponse { MainResponse = Response.WSB_RESPONSE_COMPLETE };
+           WSBResponse returnResult = new WSBResponse { MainResponse = Response.Success };
             return returnResult;
        }
         #endregion
@@ -310,25 +304,25 @@ namespace Lanvivio.Platform.X5.CommunicationManager
         /// </summary>
         private UserAuthenticationFlag GetUserAuthenticationFlag(string ilContextFlag)
         {
-            UserAuthenticationFlag flag = UserAuthenticationFlag.NoFlag;
+            UserAuthenticationFlag flag = UserAuthenticationFlag.None;
             if (!string.IsNullOrEmpty(ilContextFlag))
             {
                 switch (ilContextFlag.Trim().ToLower())
                 {
                     case "view_eula":
-                        flag = UserAuthenticationFlag.ViewEula;
+                        flag = UserAuthenticationFlag.Accept_EULA;
                         break;
                     case "multi_logon":
-                        flag = UserAuthenticationFlag.MultiLogon;
+                        flag = UserAuthenticationFlag.Multi_Logon;
                         break;
                     case "password_expired":
-                        flag = UserAuthenticationFlag.PasswordExpired;
+                        flag = UserAuthenticationFlag.Password_Expired;
                         break;
                     case "temporary_password":
-                        flag = UserAuthenticationFlag.TemporaryPassword;
+                        flag = UserAuthenticationFlag.Temporary_Password;
                         break;
                     case "update_profile":
-                        flag = UserAuthenticationFlag.UpdateProfile;
+                        flag = UserAuthenticationFlag.Update_Profile;
                         break;
                 }
             }
@@ -360,23 +354,23 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                      // scheduled window alone switches the user to the mixed realtime and offline
                      // state. The branches are exclusive, so an active outage is never reported as
                      // merely scheduled.
-                     if (iLServicesAccessStatus == ILServicesStatus.UNAVAILABLE)
+                     if (iLServicesAccessStatus == ILServicesStatus.Offline)
                      {
                          user.SetILServicesStatus(iLServicesAccessStatus);
                          user.SetILServicesMaintenanceEndTime(MaintenanceModeUtility.Instance.ILServicesInActiveMaintenance);
                      }
                      else if (!string.IsNullOrEmpty(MaintenanceModeUtility.Instance.ILServicesInScheduleMaintenance))
                      {
-                         user.SetILServicesStatus(ILServicesStatus.MIXED_REALTIME_AND_OFFLINE);
+                         user.SetILServicesStatus(ILServicesStatus.ScheduledOffline);
                          user.SetILServicesScheduleMaintenanceTime(MaintenanceModeUtility.Instance.ILServicesInScheduleMaintenance);
                      }
                      // Any flag other than NoFlag means the user must finish a step such as a
                      // licence agreement or a password change first. The profile is then not
                      // loaded, and only the email is used as the name.
                      UserAuthenticationFlag flag = GetUserAuthenticationFlag(ilLogonFlowContext.flag);
-                     if (networkAccessStatus == NetWorkStatus.AUTHORIZED)
+                     if (networkAccessStatus == NetWorkStatus.Online)
                      {
-                           if (flag == UserAuthenticationFlag.NoFlag)
+                           if (flag == UserAuthenticationFlag.None)
                            {
                                WorkspaceUserDetails userData = null;
                                   ICommunicator arcCommunicator = null;
@@ -459,14 +453,14 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 user = this.factory.createUser();
             }
             user.setNetWorkStatus(networkAccessStatus);
-            if (iLServicesAccessStatus == ILServicesStatus.UNAVAILABLE)
+            if (iLServicesAccessStatus == ILServicesStatus.Offline)
             {
                 user.SetILServicesStatus(iLServicesAccessStatus);
                 user.SetILServicesMaintenanceEndTime(MaintenanceModeUtility.Instance.ILServicesInActiveMaintenance);
             }
             else if (!string.IsNullOrEmpty(MaintenanceModeUtility.Instance.ILServicesInScheduleMaintenance))
             {
-                user.SetILServicesStatus(ILServicesStatus.MIXED_REALTIME_AND_OFFLINE);
+                user.SetILServicesStatus(ILServicesStatus.ScheduledOffline);
                 user.SetILServicesScheduleMaintenanceTime(MaintenanceModeUtility.Instance.ILServicesInScheduleMaintenance);
             }
             // The session is bound to the current Context before the profile is loaded. The Arc
@@ -477,7 +471,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             con.bind();
             switch (networkAccessStatus)
             {
-                case NetWorkStatus.AUTHORIZED:
+                case NetWorkStatus.Online:
                     {
                         WorkspaceUserDetails userData = null;
                         ICommunicator arcCommunicator = null;
@@ -511,7 +505,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                         }
                         break;
                     }
-                case NetWorkStatus.BLOCKED:
+                case NetWorkStatus.Offline:
                     {
                         // A blocked sign-in can arrive without an email when the call comes
                         // through WSB. The name is then looked up from the stored credential
@@ -562,7 +556,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                   user = this.factory.createUser();
             }
             user.setNetWorkStatus(networkAccessStatus);
-            if (iLServicesAccessStatus == ILServicesStatus.UNAVAILABLE)
+            if (iLServicesAccessStatus == ILServicesStatus.Offline)
             {
                 // An unavailable service here means the login request could not reach the server,
                 // and the error is logged at high priority.
@@ -572,7 +566,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             }
             else if (!string.IsNullOrEmpty(MaintenanceModeUtility.Instance.ILServicesInScheduleMaintenance))
             {
-                user.SetILServicesStatus(ILServicesStatus.MIXED_REALTIME_AND_OFFLINE);
+                user.SetILServicesStatus(ILServicesStatus.ScheduledOffline);
                 user.SetILServicesScheduleMaintenanceTime(MaintenanceModeUtility.Instance.ILServicesInScheduleMaintenance);
             }
             // The session is bound before any Arc lookup, as in the session-based sign-in, so
@@ -582,7 +576,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             con.bind();
             switch (networkAccessStatus)
             {
-                case NetWorkStatus.AUTHORIZED:
+                case NetWorkStatus.Online:
                     {
                         WorkspaceUserDetails userData = null;
                         ICommunicator arcCommunicator = null;
@@ -610,7 +604,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                         user.setConnectedTo(UserConnectedToInfo);
                        }
                     break;
-                case NetWorkStatus.BLOCKED:
+                case NetWorkStatus.Offline:
                     {
                         if (!string.IsNullOrEmpty(cred.Email))
                         {

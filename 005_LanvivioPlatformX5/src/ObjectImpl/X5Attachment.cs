@@ -302,7 +302,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         /// <returns></returns>
         public override Response Rename(String newName)
         {
-            Response result = Response.FAILURE;
+            Response result = Response.Failure;
             ILCLogging.HandleLogging("Entered X5Attachment Rename ", LogMessageType.TRACE);
             try
             {
@@ -315,9 +315,9 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     newName = newName.Trim(charsToTrim);
                     Name = newName;
                     iLname = newName;
-                    setStatus(ChangeStatus.RENAMED);
+                    setStatus(ChangeStatus.Renamed);
                     MarkDirty();
-                    result = Response.SUCCESS;
+                    result = Response.Success;
                 }
                 // An unchanged name still marks the object dirty without setting RENAMED. A null
                 // newName is also handled here: Name.Equals(null) is false.
@@ -328,7 +328,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             }
             catch (Exception e)
             {
-                result = Response.FAILURE;
+                result = Response.Failure;
                 ILCException.HandleException(e, LogMessageType.ERROR);
                 throw new RenameException("Unable To Rename", e) { ErrorCode = "IL_2_6_26" };
             }
@@ -347,26 +347,26 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     compareResults.Clear();
                     // REMOVED_INDEXING takes priority over every other flag, and nothing is
                     // reported.
-                    if (hasStatus(ChangeStatus.REMOVED_INDEXING))
+                    if (hasStatus(ChangeStatus.IndexRemoved))
                     {
                         return compareResults;
                     }
                     // An item that was created and then removed before sync cancels out, so
                     // nothing is reported.
-                    if (hasStatus(ChangeStatus.NEW) && hasStatus(ChangeStatus.REMOVED))
+                    if (hasStatus(ChangeStatus.Created) && hasStatus(ChangeStatus.Removed))
                     {
                         return compareResults;
                     }
-                    else if (hasStatus(ChangeStatus.NEW) && (!hasStatus(ChangeStatus.REMOVED)))
+                    else if (hasStatus(ChangeStatus.Created) && (!hasStatus(ChangeStatus.Removed)))
                     {
                         CompareResult compareRes = new CompareResult(Id) { IsNew = true };
                         compareResults.Add(compareRes);
                     }
-                    else if (hasStatus(ChangeStatus.REMOVED) && (!hasStatus(ChangeStatus.NEW)))
+                    else if (hasStatus(ChangeStatus.Removed) && (!hasStatus(ChangeStatus.Created)))
                     {
                         CompareResult compareRes = new CompareResult(Id) { IsDeleted = true };
                         compareResults.Add(compareRes);
-                        if (hasStatus(ChangeStatus.MOVED))
+                        if (hasStatus(ChangeStatus.Moved))
                         {
                             CompareResult compRes = new CompareResult(Id);
                             compareRes.IsMoved = true;
@@ -375,7 +375,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     }
                     else
                     {
-                        if (hasStatus(ChangeStatus.MOVED))
+                        if (hasStatus(ChangeStatus.Moved))
                         {
                             CompareResult compareRes = new CompareResult(Id) { IsMoved = true };
                             compareResults.Add(compareRes);
@@ -383,8 +383,8 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                         // CheckIfIndexChanged runs before the flag test. It may set flags such as
                         // INDEXED that the test reads.
                         CheckIfIndexChanged();
-                        if (hasStatus(ChangeStatus.RENAMED) || hasStatus(ChangeStatus.COPIED) || hasStatus(ChangeStatus.METADATAUPDATED)
-                            || hasStatus(ChangeStatus.ACTIVE_METADATAUPDATED) || hasStatus(ChangeStatus.INDEXED))
+                        if (hasStatus(ChangeStatus.Renamed) || hasStatus(ChangeStatus.Cloned) || hasStatus(ChangeStatus.Updated)
+                            || hasStatus(ChangeStatus.Updated) || hasStatus(ChangeStatus.Indexed))
                         {
                             CompareResult compareRes = new CompareResult(Id) { IsChanged = true };
                             compareResults.Add(compareRes);
@@ -468,23 +468,23 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         {
             availActionsList.Clear();
             // When the index is frozen, no actions are offered at all.
-            if (Workspace.isFreezeIndex() == Response.SUCCESS)
+            if (Workspace.isFreezeIndex() == Response.Success)
                 return availActionsList;
 
             resetAvailActionsListFlag = false;
-            if (CanDelete(cont) == Response.SUCCESS && !availActionsList.Contains(AvailableActions.DELETE))
+            if (CanDelete(cont) == Response.Success && !availActionsList.Contains(AvailableActions.Delete))
             {
-                availActionsList.Add(AvailableActions.DELETE);
+                availActionsList.Add(AvailableActions.Delete);
             }
-            if (CanUndelete(cont) == Response.SUCCESS && !availActionsList.Contains(AvailableActions.UNDELETE))
+            if (CanUndelete(cont) == Response.Success && !availActionsList.Contains(AvailableActions.Undelete))
             {
-                availActionsList.Add(AvailableActions.UNDELETE);
+                availActionsList.Add(AvailableActions.Undelete);
             }
-            if (CanRename() == Response.SUCCESS && !availActionsList.Contains(AvailableActions.RENAME))
+            if (CanRename() == Response.Success && !availActionsList.Contains(AvailableActions.Rename))
             {
-                availActionsList.Add(AvailableActions.RENAME);
+                availActionsList.Add(AvailableActions.Rename);
             }
-            if (Workspace.CanPermissionNewContent() == Response.SUCCESS && !availActionsList.Contains(AvailableActions.EDIT_CONTENT_LABELS))
+            if (Workspace.CanPermissionNewContent() == Response.Success && !availActionsList.Contains(AvailableActions.EDIT_CONTENT_LABELS))
             {
                 availActionsList.Add(AvailableActions.EDIT_CONTENT_LABELS);
             }
@@ -705,7 +705,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
 
         public override WSBResponse SetContentGroupPermissions(GroupPermissionObject[] groupPermissions, bool replace)
         {
-            return new WSBResponse { MainResponse = Response.SUCCESS };
+            return new WSBResponse { MainResponse = Response.Success };
         }
 
         public override bool IsProtectionNotSupported()
@@ -731,9 +731,9 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             suffix = " (" + suffixVal.ToString() + ")";
 
             // A NEW item stays NEW. Only content that already exists is flagged as renamed.
-            if (!hasStatus(ChangeStatus.NEW))
+            if (!hasStatus(ChangeStatus.Created))
             {
-                setStatus(ChangeStatus.RENAMED);
+                setStatus(ChangeStatus.Renamed);
             }
 
         }
@@ -864,14 +864,14 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             }
             newName = newName.TrimEnd();
             NameValidationResponse response = new NameValidationResponse();
-            response.result = NameValidation.SUCCESS;
+            response.result = NameValidation.Success;
             response.ErrorCode = string.Empty;
             if (newName != null)
             {
                 long completeName;
                 if (newName.Length == 0 || string.IsNullOrEmpty(newName))
                 {
-                    response.result = NameValidation.INVALIDNAMEBLANKSPACE;
+                    response.result = NameValidation.ShouldBeGTZero;
                     response.ErrorCode = "";
                 }
                 else
@@ -893,25 +893,25 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     if (completeName > X5AttachmentValidation.Length)
                     {
                         response.FolderNameLength = X5AttachmentValidation.Length;
-                        response.result = NameValidation.INVALIDNAMELENGTH;
+                        response.result = NameValidation.TooLong;
                         response.ErrorCode = "";
                     }
                     else if ((newName.IndexOfAny(X5AttachmentValidation.NotAllowedChars)) >= 0 || newName.Contains(X5FolderValidation.NotAllowedStr2))
                     {
-                        response.result = NameValidation.INVALIDNAMECHARRESERVED;
+                        response.result = NameValidation.InvalidCharacters;
                         response.ErrorCode = "IL_2_6_27";
                     }
                     else if ((X5AttachmentValidation.NotAllowedStartingStr.Contains(newName.Substring(0, 1).ToString())))
                     {
 
                         response.ErrorCode = "IL_2_6_29"; ;
-                        response.result = NameValidation.INVALIDNAMECHARRESERVED;
+                        response.result = NameValidation.InvalidCharacters;
                     }
                     else if (!((IContent)Parent).Indexer.IsIndexed)
                     {
                         if (EvaluateDuplicateNames(newName))
                         {
-                            response.result = NameValidation.DUPLICATENAME;
+                            response.result = NameValidation.DuplicateName;
                             response.ErrorCode = "";
                         }
                     }

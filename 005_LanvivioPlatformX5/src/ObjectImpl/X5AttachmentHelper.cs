@@ -42,7 +42,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     attachment.online();
                     // NEW is set last, after registration, so that sync reports the attachment as
                     // an addition.
-                    attachment.setStatus(ChangeStatus.NEW);
+                    attachment.setStatus(ChangeStatus.Created);
                 }
             }
             catch (Exception ex)

@@ -14,6 +14,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
     {
         private Dictionary<string, string> customFieldsList;
         private AbstractFolder parent;
+        private bool effectiveDateHasChanged;
         private bool privateContent;
         private List<X5Attachment> attachments;
         public override Dictionary<string, string> CustomFieldsList
@@ -94,11 +95,11 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             // PrivateContent flag.
             if (PrivateContent)
             {
-                return PubsDeclaration.DECLARED_PRIVATE;
+                return PubsDeclaration.Private;
             }
             else
             {
-                return PubsDeclaration.DECLARED_NOT_PRIVATE;
+                return PubsDeclaration.Public;
             }
         }
         public override void setEffectiveDate(DateTime? newEffectiveDate)
@@ -107,7 +108,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         }
         public override Response setDCMSettings(IBusinessObject[] items, DateTime? p_EffectiveDate, Boolean p_privateContent)
         {
-            return Response.SUCCESS;
+            return Response.Success;
         }
 
         public override void PutUnindexContentToEnd()
@@ -143,7 +144,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         }
         public override Response reindexForFreshCopy(IndexErrorReport pIndexErrorReport)
         {
-            return Response.SUCCESS;
+            return Response.Success;
         }
         /// <summary>
         /// Deleting through the comment leaves the attachment list unchanged.
@@ -176,19 +177,19 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         }
         public override Response Rename(String newName)
         {
-            return Response.SUCCESS;
+            return Response.Success;
         }
 
         public override NameValidationResponse validateRename(String newName)
         {
             NameValidationResponse response = new NameValidationResponse();
-            response.result = Common.NameValidation.OK;
+            response.result = Common.NameValidation.Success;
             return response;
         }
         public override IndexingErrorResponce validateIndexing(String newIndex)
         {
             IndexingErrorResponce response = new IndexingErrorResponce();
-            response.reasult = IndexValidation.OK;
+            response.reasult = IndexValidation.Success;
             return response;
         }
         /// <summary>
@@ -255,6 +256,29 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             }
             return count;
         }
+        public override int getOrderNumberRelativeToCollection()
+        {
+            return this.getOrderNumber();
+        }
+
+        public override bool EffectiveDateHasChanged
+        {
+            get { return effectiveDateHasChanged; }
+            set { effectiveDateHasChanged = value; }
+        }
+
+        /// <summary>
+        /// Comments keep the name given by the server.
+        /// </summary>
+        public override void adjustNameForMaxLimit()
+        {
+            return;
+        }
+
+        public override WSBResponse SetContentGroupPermissions(GroupPermissionObject[] groupPermissions, bool replace)
+        {
+            return new WSBResponse { MainResponse = Response.Success };
+        }
         /// <summary>
         /// set order number to the content based on old TOP naming convention
         /// </summary>
@@ -318,7 +342,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 foreach (X5Attachment attachment in attachments)
                 {
                     X5Attachment cloneAttachment = (X5Attachment)attachment.clone();
-                    if (!cloneAttachment.hasStatus(ChangeStatus.DELETED))
+                    if (!cloneAttachment.hasStatus(ChangeStatus.Deleted))
                     {
                         cloneObject.addAttachment(cloneAttachment);
                     }

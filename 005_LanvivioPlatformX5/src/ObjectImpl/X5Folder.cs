@@ -9,7 +9,6 @@ using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.X5.Utils;
-using Lanvivio.Platform.X5.ServicesAdapter;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities;
 using System.Security.Permissions;
@@ -29,6 +28,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         /// it into Indexer and Name.
         /// </summary>
         private string iLname;
+        private bool effectiveDateHasChanged;
         /// <summary>
         /// Scratch field used by checkForTheParent. It is shared across the recursive calls, so the
         /// returned result is whatever the last call left in it.
@@ -200,13 +200,13 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             // and comes back as ok.
             newName = newName?.TrimEnd();
             NameValidationResponse nameValidResponse = new NameValidationResponse();
-            nameValidResponse.result = NameValidation.ok;
+            nameValidResponse.result = NameValidation.Success;
             nameValidResponse.ErrorCode = string.Empty;
             if (newName != null)
             {
                 if (newName.Length == 0 || string.IsNullOrEmpty(newName))
                 {
-                    nameValidResponse.result = NameValidation.emptyName;
+                    nameValidResponse.result = NameValidation.ShouldBeGTZero;
                     nameValidResponse.ErrorCode = "IL_2_6_19";
                 }
                 else
@@ -221,20 +221,20 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     if (getNameLength > X5FolderValidation.Length)
                     {
                         nameValidResponse.FolderNameLength = X5FolderValidation.Length;
-                        nameValidResponse.result = NameValidation.tooLong;
+                        nameValidResponse.result = NameValidation.TooLong;
                         nameValidResponse.ErrorCode = "IL_2_6_17";
                     }
                     else if ((newName.IndexOfAny(X5FolderValidation.NotAllowedChars) >= 0) ||
                              (newName.Contains(X5FolderValidation.NotAllowedStr1)) ||
                              (newName.Contains(X5FolderValidation.NotAllowedStr2)))
                     {
-                        nameValidResponse.result = NameValidation.badChars;
+                        nameValidResponse.result = NameValidation.InvalidCharacters;
                         nameValidResponse.ErrorCode = "IL_2_6_28";
                     }
                     else if (newName.Substring(0, 1).ToString() == ".")
                     {
                         nameValidResponse.ErrorCode = "IL_2_6_29";
-                        nameValidResponse.result = NameValidation.badChars;
+                        nameValidResponse.result = NameValidation.InvalidCharacters;
                     }
                     else if (this.Parent != null)
                     {
@@ -245,7 +245,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                             // here.
                             if (EvaluateAndAdjustDuplicateNames(true))
                             {
-                                nameValidResponse.result = NameValidation.dupName;
+                                nameValidResponse.result = NameValidation.DuplicateName;
                                 nameValidResponse.ErrorCode = "";
                             }
                         }
@@ -258,7 +258,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                         {
                             if (this.EvaluateDuplicateNames(newName))
                             {
-                                nameValidResponse.result = NameValidation.dupName;
+                                nameValidResponse.result = NameValidation.DuplicateName;
                                 nameValidResponse.ErrorCode = "";
                             }
                         }
@@ -307,17 +307,17 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     // one character.
                     if (newIndex.Length == 0)
                     {
-                        nameValidResponse.reasult = IndexValidation.emptyName;
+                        nameValidResponse.reasult = IndexValidation.ShouldBeGTZero;
                     }
                     else if (newIndex.Length > (Workspace == null ? ArcFolderValidation.OldLength : Workspace.GetMaxFolderNameLength()))
                     {
-                        nameValidResponse.reasult = IndexValidation.tooLong;
+                        nameValidResponse.reasult = IndexValidation.TooLong;
                         nameValidResponse.FailureReason = (Workspace == null ? ArcFolderValidation.OldLength : Workspace.GetMaxFolderNameLength()).ToString();
                     }
 
                     else if (newIndex.IndexOf("#") > 0 && newIndex.StartsWith("{0"))
                     {
-                        nameValidResponse.reasult = IndexValidation.badChars;
+                        nameValidResponse.reasult = IndexValidation.InvalidCharacters;
                         newIndex = newIndex.Replace("#", "");
                         nameValidResponse.correctedTitle = RemovePadingZerows(newIndex.Substring(1, newIndex.IndexOf("}") - 1));
                         nameValidResponse.correctedTitle = "{" + nameValidResponse.correctedTitle + newIndex.Substring(newIndex.IndexOf("}"));
@@ -325,20 +325,20 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     }
                     else if (newIndex.IndexOf("#") > 0)
                     {
-                        nameValidResponse.reasult = IndexValidation.badChars;
+                        nameValidResponse.reasult = IndexValidation.InvalidCharacters;
                         nameValidResponse.correctedTitle = newIndex.Replace("#", "");
                         nameValidResponse.FailureReason = "Workspace item name can not contain #";
                         newIndex = nameValidResponse.correctedTitle;
                     }
                     else if (newIndex.IndexOf("|") > 0)
                     {
-                        nameValidResponse.reasult = IndexValidation.badChars;
+                        nameValidResponse.reasult = IndexValidation.InvalidCharacters;
                         nameValidResponse.correctedTitle = newIndex.Replace("|", "");
                         nameValidResponse.FailureReason = "Workspace item name can not contain |";
                     }
                     else if (newIndex.StartsWith("{0"))
                     {
-                        nameValidResponse.reasult = IndexValidation.badChars;
+                        nameValidResponse.reasult = IndexValidation.InvalidCharacters;
                         // Only the part between "{" and "}" is de-zeroed; the rest, starting at
                         // "}", is kept as is. For example, "{01.02}Intro" becomes "{1.2}Intro".
                         nameValidResponse.correctedTitle = RemovePadingZerows(newIndex.Substring(1, newIndex.IndexOf("}") - 1));
@@ -347,7 +347,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     }
                     else
                     {
-                        nameValidResponse.reasult = IndexValidation.ok;
+                        nameValidResponse.reasult = IndexValidation.Success;
                     }
                 }
             }
@@ -467,7 +467,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 addChild(newFolder);
                 newFolder.register(this.Id.WorkspaceId);
                 newFolder.online();
-                setStatus(ChangeStatus.NEW_ATTACH);
+                setStatus(ChangeStatus.ChildrenAdded);
                 MarkDirty();
                 (newFolder as X5Publication).addAttachment(child as X5Attachment);
                 // update the parent id of the newly created publication added to this folder
@@ -524,7 +524,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
 
         public override Response Rename(String newName)
         {
-            var response = Response.Error;
+            var response = Response.Failure;
             ILCLogging.HandleLogging("Entered X5Folder Rename", LogMessageType.DebugLog, LogMessagePriority.Low);
             try
             {
@@ -536,9 +536,9 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     // Only spaces are trimmed here; other whitespace stays.
                     newName = newName.Trim(charsToTrim);
                     this.Name = newName;
-                    setStatus(ChangeStatus.RENAME);
+                    setStatus(ChangeStatus.Renamed);
                     MarkDirty();
-                    response = Response.OK;
+                    response = Response.Success;
                     if (this.Parent == null)
                     {
                         // Top-level folders are kept sorted by the workspace, so a rename there
@@ -554,7 +554,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             }
             catch (Exception ex)
             {
-                response = Response.Error;
+                response = Response.Failure;
                 ILCException.HandleException(ex, LogMessageType.ErrorLog);
                 throw new RenameException("Unable To Rename", ex)
                 {
@@ -712,7 +712,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             {
                 if (!parent.Indexer.IsIndexed)
                 {
-                    return Response.Error;
+                    return Response.Failure;
                 }
                 parent.Indexer.Index.LastIndexOf(".");
                 // The new prefix for the children is this folder's own index plus ".". The
@@ -723,7 +723,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             {
                 if (!this.Indexer.IsIndexed)
                 {
-                    return Response.Error;
+                    return Response.Failure;
                 }
                 int pos = this.Indexer.Index.LastIndexOf(".");                
 
@@ -736,7 +736,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
 
             foreach (var item in children)
             {
-                if (!item.hasStatus(ChangeStatus.DELETE) && !item.hasStatus(ChangeStatus.UNDELETE) && !item.hasStatus(ChangeStatus.REORDER))
+                if (!item.hasStatus(ChangeStatus.Deleted) && !item.hasStatus(ChangeStatus.UNDELETE) && !item.hasStatus(ChangeStatus.Reordered))
                 {
                     string newIndex = parentIndex.ToString();
                     newIndex += pad;
@@ -843,7 +843,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     pad = GetNexFolderIndexValue(pad);
                 }
             }
-            return Response.OK;
+            return Response.Success;
         }
 
         /// <summary>
@@ -982,24 +982,24 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     {
                         return compareResults;
                     }
-                    if (hasStatus(ChangeStatus.NEW) && hasStatus(ChangeStatus.DELETE))
+                    if (hasStatus(ChangeStatus.Created) && hasStatus(ChangeStatus.Deleted))
                     {
                         return compareResults;
                     }
-                    if (hasStatus(ChangeStatus.NEW) && !hasStatus(ChangeStatus.DELETE))
+                    if (hasStatus(ChangeStatus.Created) && !hasStatus(ChangeStatus.Deleted))
                     {
                         CompareResult compareResult = new CompareResult(this.Id);
                         compareResult.IsNew = true;
                         compareResults.Add(compareResult);
                         return compareResults;
                     }
-                    if (hasStatus(ChangeStatus.DELETE) && !hasStatus(ChangeStatus.NEW))
+                    if (hasStatus(ChangeStatus.Deleted) && !hasStatus(ChangeStatus.Created))
                     {
                         CompareResult compareResult = new CompareResult(this.Id);
 
                         compareResult.IsDeleted = true;
                         compareResults.Add(compareResult);
-                        if (hasStatus(ChangeStatus.MOVE))
+                        if (hasStatus(ChangeStatus.Moved))
                         {
                             CompareResult compareResultMove = new CompareResult(this.Id);
                             compareResultMove.IsMoved = true;
@@ -1007,7 +1007,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                         }
                         return compareResults;
                     }
-                    if (hasStatus(ChangeStatus.MOVE))
+                    if (hasStatus(ChangeStatus.Moved))
                     {
                         CompareResult compareResult = new CompareResult(this.Id);
                         compareResult.IsMoved = true;
@@ -1016,7 +1016,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     // The index-change check must run before the status test, because it may set
                     // UPDATE_INDEX.
                     this.CheckIfIndexChanged();
-                    if ((hasStatus(ChangeStatus.RENAME)) || (hasStatus(ChangeStatus.UPDATE_EFFECTIVE_DATE)) || (hasStatus(ChangeStatus.UPDATE_SORT_ORDER)) || (hasStatus(ChangeStatus.UPDATE_DCMSTATUS)) || (hasStatus(ChangeStatus.UPDATE_INDEX)))
+                    if ((hasStatus(ChangeStatus.Renamed)) || (hasStatus(ChangeStatus.EffectiveDateTime)) || (hasStatus(ChangeStatus.SortOrderChanged)) || (hasStatus(ChangeStatus.DCMChanged)) || (hasStatus(ChangeStatus.Reindexed)))
                     {
                         CompareResult compareResult = new CompareResult(this.Id);
                         compareResult.IsChanged = true;
@@ -1092,61 +1092,61 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         {
             availActionsList.Clear();
             //FreezeIndex Set to check whether content is publish or not if not Publish disable all action 
-            if ((Workspace.isFreezeIndex() == Response.OK))
+            if ((Workspace.isFreezeIndex() == Response.Success))
             {
                 return availActionsList;
             }
             resetAvailActionsListFlag = false;
 
-            if (CanRename() == Response.OK)
+            if (CanRename() == Response.Success)
             {
                 if (!availActionsList.Contains(AvailableActions.Rename))
                 {
                     availActionsList.Add(AvailableActions.Rename);
                 }
             }
-            if (CanDelete(cont) == Response.OK)
+            if (CanDelete(cont) == Response.Success)
             {
                 if (!availActionsList.Contains(AvailableActions.Delete))
                 {
                     availActionsList.Add(AvailableActions.Delete);
                 }
             }
-            if (CanUndelete(cont) == Response.OK)
+            if (CanUndelete(cont) == Response.Success)
             {
                 if (!availActionsList.Contains(AvailableActions.Undelete))
                 {
                     availActionsList.Add(AvailableActions.Undelete);
                 }
             }
-            if (CanPermission(cont) == Response.OK)
+            if (CanPermission(cont) == Response.Success)
             {
-                if (!availActionsList.Contains(AvailableActions.Permissions))
+                if (!availActionsList.Contains(AvailableActions.SetPermissionToContent))
                 {
-                    availActionsList.Add(AvailableActions.Permissions);
+                    availActionsList.Add(AvailableActions.SetPermissionToContent);
                 }
             }
 
-            if (Workspace.CanPermissionNewContent() == Response.OK)
+            if (Workspace.CanPermissionNewContent() == Response.Success)
             {
-                if (!availActionsList.Contains(AvailableActions.PermissionsForNew))
+                if (!availActionsList.Contains(AvailableActions.PermissionNewContents))
                 {
-                    availActionsList.Add(AvailableActions.PermissionsForNew);
+                    availActionsList.Add(AvailableActions.PermissionNewContents);
                 }
             }
 
-            if (Workspace.CanIndexFolders(cont) == Response.OK)
+            if (Workspace.CanIndexFolders(cont) == Response.Success)
             {
-                if (!availActionsList.Contains(AvailableActions.Index))
+                if (!availActionsList.Contains(AvailableActions.AddIndex))
                 {
-                    availActionsList.Add(AvailableActions.Index);
+                    availActionsList.Add(AvailableActions.AddIndex);
                 }
             }
-            if (Workspace.CanUnindexFolders(cont) == Response.OK)
+            if (Workspace.CanUnindexFolders(cont) == Response.Success)
             {
-                if (!availActionsList.Contains(AvailableActions.Unindex))
+                if (!availActionsList.Contains(AvailableActions.UnIndex))
                 {
-                    availActionsList.Add(AvailableActions.Unindex);
+                    availActionsList.Add(AvailableActions.UnIndex);
                 }
             }
             bool copyAction = true;
@@ -1155,7 +1155,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             bool newPublication = true;
             if (cont != null && cont.GetLength(0) > 0)
             {
-                if (this.Workspace.CanCopy(cont) == Response.Error)
+                if (this.Workspace.CanCopy(cont) == Response.Failure)
                 {
                     copyAction = false;
                 }
@@ -1173,30 +1173,30 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     }
                     else
                     {
-                        if (Workspace.CanCreateFolder(content).MainResponse == Response.Error)
+                        if (Workspace.CanCreateFolder(content).MainResponse == Response.Failure)
                         {
                             newFolder = false;
                         }
-                        if (Workspace.CanCreatePublication(content).MainResponse == Response.Error)
+                        if (Workspace.CanCreatePublication(content).MainResponse == Response.Failure)
                         {
                             newPublication = false;
                         }
-                        if (Workspace.CanCreateDocument(content).MainResponse == Response.Error)
+                        if (Workspace.CanCreateDocument(content).MainResponse == Response.Failure)
                         {
                             newDocument = false;
                         }
                     }
                     if (newFolder)
                     {
-                        availActionsList.Add(AvailableActions.NewFolder);
+                        availActionsList.Add(AvailableActions.AddFolder);
                     }
                     if (newPublication)
                     {
-                        availActionsList.Add(AvailableActions.New);
+                        availActionsList.Add(AvailableActions.AddPublication);
                     }
                     if (newDocument)
                     {
-                        availActionsList.Add(AvailableActions.NewDocument);
+                        availActionsList.Add(AvailableActions.AddDocument);
                     }
                 }
             }
@@ -1295,6 +1295,17 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             folders.Sort(new SortUnIndexFolderByEffectiveDateOrBySortOrderOrByName());
             publications.AddRange(folders);
             children = publications;
+        }
+
+        public override int getOrderNumberRelativeToCollection()
+        {
+            return getOrderNumber();
+        }
+
+        public override bool EffectiveDateHasChanged
+        {
+            get { return effectiveDateHasChanged; }
+            set { effectiveDateHasChanged = value; }
         }
 
         public override void setOrderNumber()
@@ -1402,7 +1413,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         /// </summary>
         internal Response CreatePublication(string contentName, IBusinessObject destinationObject, ContentLocation contentLocation)
         {
-            Response retval = Response.OK;
+            Response retval = Response.Success;
             try
             {
                 X5PublicationHelper helper = new X5PublicationHelper();
@@ -1411,19 +1422,19 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 AbstractFolder parent = null;
                 switch (contentLocation)
                 {
-                    case ContentLocation.INTO:
+                    case ContentLocation.Into:
                         {
                             ((X5Folder)destinationObject).InsertInto(aPublication);
                             parent = destinationObject as AbstractFolder;
                             break;
                         }
-                    case ContentLocation.AFTER:
+                    case ContentLocation.After:
                         {
                             (destinationObject as AbstractFolder).InsertAfter(aPublication);
                             parent = (destinationObject as AbstractFolder).Parent as AbstractFolder;
                             break;
                         }
-                    case ContentLocation.BEFORE:
+                    case ContentLocation.Before:
                         {
                             (destinationObject as AbstractFolder).InsertBefore(aPublication);
                             parent = (destinationObject as AbstractFolder).Parent as AbstractFolder;
@@ -1444,7 +1455,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             }
             catch (Exception ex)
             {
-                retval = Response.Error;
+                retval = Response.Failure;
                 ILCException.HandleException(ex);
             }
             return retval;
@@ -1559,7 +1570,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         public override WSBResponse SetContentGroupPermissions(GroupPermissionObject[] groupPermissions, bool replace)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.OK;
+            response.MainResponse = Response.Success;
             IBusinessObject[] retContent = this.Workspace.GetFlatContentList(new IBusinessObject[] { this });
             if (retContent != null && retContent.Length != 0)
             {
@@ -1568,7 +1579,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     if (content is X5Publication)
                     {
                         response = (content as X5Publication).SetContentGroupPermissions(groupPermissions, replace);
-                        if (response.MainResponse == Response.Error)
+                        if (response.MainResponse == Response.Failure)
                             break;
                     }
                 }

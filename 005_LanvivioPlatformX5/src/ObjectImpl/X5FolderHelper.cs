@@ -27,7 +27,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             {
                 folder.Name = folder.ValidateFolderName(folderName);
                 folder.setDisplayType(TypeCollection.FOLDER_TYPE);
-                folder.setStatus(ChangeStatus.ADDED);
+                folder.setStatus(ChangeStatus.Added);
                 folder.setLastUpdatedDate(DateTime.Now);
                 folder.Workspace = workspace;
                 folder.online();
@@ -255,7 +255,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             AbstractFolder parentFolder = null;
             // With Here the destination itself is the parent; otherwise it is the destination's
             // parent, and it is null if that is not a folder.
-            if (contentLocation == ContentLocation.Here)
+            if (contentLocation == ContentLocation.Into)
             {
                 parentFolder = destinationObject as AbstractFolder;
             }
@@ -399,7 +399,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             {
                 isToCreateWrapFolder = true;
             }
-            else if (contentLocation != ContentLocation.Here && destinationObject is AbstractFolder && (destinationObject as AbstractFolder).Parent == null)
+            else if (contentLocation != ContentLocation.Into && destinationObject is AbstractFolder && (destinationObject as AbstractFolder).Parent == null)
             {
                 isToCreateWrapFolder = true;
             }

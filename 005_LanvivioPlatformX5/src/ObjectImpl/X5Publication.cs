@@ -186,7 +186,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         {
             // Names are compared before trimming, so a name that differs only by surrounding
             // spaces can still be renamed to the same trimmed value and is reported as Success.
-            Response result = Response.Fail;
+            Response result = Response.Failure;
             ILCLogging.HandleLogging("Entered X5Publication Rename", LogMessageType.BusinessObject, LogMessagePriority.LOW);
             try
             {
@@ -197,7 +197,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     newName = newName.Trim(trimChars);
                     //End
                     this.Name = newName;
-                    base.setStatus(ChangeStatus.DIRTY);
+                    base.setStatus(ChangeStatus.Updated);
                     base.MarkDirty();
                     result = Response.Success;
                 }
@@ -208,7 +208,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             }
             catch (Exception e)
             {
-                result = Response.Fail;
+                result = Response.Failure;
                 ILCException.HandleException(e, LogMessageType.Framework);
                 RenameException renameException = new RenameException("Unable To Rename", e);
                 renameException.ErrorCode = "IL_2_6_26";
@@ -226,7 +226,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             if (newEffectiveDate.HasValue)
             {
                 this.ILEffectiveDate = newEffectiveDate;
-                base.setStatus(ChangeStatus.EFFECTIVE_DATE_CHANGED);
+                base.setStatus(ChangeStatus.EffectiveDateTime);
                 base.MarkDirty();
             }
         }
@@ -454,7 +454,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             {
                 // Deleted, read-only and archived attachments neither receive an index nor use up
                 // a counter value, so the remaining attachments stay numbered without gaps.
-                if (attachmentElement.hasStatus(ChangeStatus.DELETE) || attachmentElement.hasStatus(ChangeStatus.READONLY) ||
+                if (attachmentElement.hasStatus(ChangeStatus.Deleted) || attachmentElement.hasStatus(ChangeStatus.READONLY) ||
                     attachmentElement.hasStatus(ChangeStatus.ARCHIVE))
                 {
                     continue;
@@ -577,9 +577,9 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     }
                     // A new item that was deleted again produces no result. A deleted item that
                     // was also moved produces both a deleted and a moved result.
-                    if (hasStatus(ChangeStatus.NEW))
+                    if (hasStatus(ChangeStatus.Created))
                     {
-                        if (hasStatus(ChangeStatus.DELETE))
+                        if (hasStatus(ChangeStatus.Deleted))
                         {
                             //Do not perform anything
                             return compareResults;
@@ -591,15 +591,15 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                             compareResults.Add(result);
                         }
                     }
-                    else if (hasStatus(ChangeStatus.DELETE))
+                    else if (hasStatus(ChangeStatus.Deleted))
                     {
-                        if (!hasStatus(ChangeStatus.NEW))
+                        if (!hasStatus(ChangeStatus.Created))
                         {
                             CompareResult result = new CompareResult(Id);
                             result.IsDeleted = true;
                             compareResults.Add(result);
 
-                            if (hasStatus(ChangeStatus.MOVE))
+                            if (hasStatus(ChangeStatus.Moved))
                             {
                                 CompareResult archiveCompareResult = new CompareResult(Id);
                                 archiveCompareResult.IsMoved = true;
@@ -609,7 +609,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     }
                     else
                     {
-                        if (hasStatus(ChangeStatus.MOVE))
+                        if (hasStatus(ChangeStatus.Moved))
                         {
                             CompareResult result = new CompareResult(Id);
                             result.IsMoved = true;
@@ -618,9 +618,9 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                         // CheckIfIndexChanged runs before the status test so that an index change
                         // it records can count toward IsChanged.
                         CheckIfIndexChanged();
-                        if (hasStatus(ChangeStatus.DIRTY) || hasStatus(ChangeStatus.DCM_SETTINGS_CHANGED) || hasStatus(ChangeStatus.DISPLAYNAME_CHANGED) ||
-                            hasStatus(ChangeStatus.RENAME) || hasStatus(ChangeStatus.PERMISSION_CHANGED) || hasStatus(ChangeStatus.NOTIFICATION_CHANGED) ||
-                            hasStatus(ChangeStatus.GROUP_PERMISSION_CHANGED))
+                        if (hasStatus(ChangeStatus.Updated) || hasStatus(ChangeStatus.DCMChanged) || hasStatus(ChangeStatus.Renamed) ||
+                            hasStatus(ChangeStatus.Renamed) || hasStatus(ChangeStatus.PermissionChanged) || hasStatus(ChangeStatus.NOTIFICATION_CHANGED) ||
+                            hasStatus(ChangeStatus.PermissionChanged))
                         {
                             CompareResult result = new CompareResult(Id);
                             result.IsChanged = true;
@@ -645,7 +645,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             if (child is X5Attachment)
             {
                 addAttachment((child as X5Attachment));
-                ((child as X5Attachment).setParent(this));
+                (child as X5Attachment).setParent(this);
             }
             else
             {
@@ -711,46 +711,46 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             {
                 AbstractContent absCon = (AbstractContent)ObjectRegistry.getInstance().find(cont[0].Id);
             }
-            if (this.CanDelete(cont) == Response.Success && !availActionsList.Contains(AvailableActions.DELETE))
+            if (this.CanDelete(cont) == Response.Success && !availActionsList.Contains(AvailableActions.Delete))
             {
-                availActionsList.Add(AvailableActions.DELETE);
+                availActionsList.Add(AvailableActions.Delete);
             }
-            if (this.CanUndelete(cont) == Response.Success && !availActionsList.Contains(AvailableActions.UNDELETE))
+            if (this.CanUndelete(cont) == Response.Success && !availActionsList.Contains(AvailableActions.Undelete))
             {
-                availActionsList.Add(AvailableActions.UNDELETE);
+                availActionsList.Add(AvailableActions.Undelete);
             }
             if (this.canSetDCmSetting(cont) == Response.Success)
             {
                 availActionsList.Add(AvailableActions.SET_EFFECTIVEDATE);
                 availActionsList.Add(AvailableActions.SET_CONFIDENTIALITY);
             }
-            if (this.CanPermission(cont) == Response.Success && !availActionsList.Contains(AvailableActions.PERMISSION))
+            if (this.CanPermission(cont) == Response.Success && !availActionsList.Contains(AvailableActions.SetPermissionToContent))
             {
-                availActionsList.Add(AvailableActions.PERMISSION);
+                availActionsList.Add(AvailableActions.SetPermissionToContent);
             }
-            if (this.Workspace.CanPermissionNewContent() == Response.Success && !availActionsList.Contains(AvailableActions.PERMISSION_FOR_NEW_CONTENT))
+            if (this.Workspace.CanPermissionNewContent() == Response.Success && !availActionsList.Contains(AvailableActions.PermissionNewContents))
             {
-                availActionsList.Add(AvailableActions.PERMISSION_FOR_NEW_CONTENT);
+                availActionsList.Add(AvailableActions.PermissionNewContents);
             }
             if (this.Workspace.CanCreateDocument(this).MainResponse == Response.Success)
             {
-                availActionsList.Add(AvailableActions.NEW_DOCUMENT);
+                availActionsList.Add(AvailableActions.AddDocument);
             }
-            if (this.CanRename() == Response.Success && !availActionsList.Contains(AvailableActions.RENAME))
+            if (this.CanRename() == Response.Success && !availActionsList.Contains(AvailableActions.Rename))
             {
-                availActionsList.Add(AvailableActions.RENAME);
+                availActionsList.Add(AvailableActions.Rename);
             }
             // COPY is offered only for a non-empty selection that the workspace allows to be
             // copied.
             if (cont != null && cont.GetLength(0) > 0)
             {
-                if (this.Workspace.CanCopy(cont) == Response.Fail)
+                if (this.Workspace.CanCopy(cont) == Response.Failure)
                 {
                     bShowSubWorkspace = false;
                 }
                 if (bShowSubWorkspace)
                 {
-                    availActionsList.Add(AvailableActions.COPY);
+                    availActionsList.Add(AvailableActions.Copy);
                 }
             }
 
@@ -761,7 +761,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
 
         public override Response setDCMSettings(IBusinessObject[] items, DateTime? p_EffectiveDate, Boolean p_privateContent)
         {
-            Response result=Response.Fail;
+            Response result=Response.Failure;
             ILCLogging.HandleLogging("Entered X5Publication setDCMSettings", LogMessageType.BusinessObject, LogMessagePriority.LOW);    
             try
             {
@@ -769,14 +769,14 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 // effective-date-changed flag.
                 privateContent = p_privateContent;
                 iLEffectiveDate = p_EffectiveDate;
-                base.setStatus(ChangeStatus.DCM_SETTINGS_CHANGED);
+                base.setStatus(ChangeStatus.DCMChanged);
                 effectiveDateHasChanged = true;
                 base.MarkDirty(); 
                 result = Response.Success;
             }
             catch (Exception e)
             {
-                result = Response.Fail;
+                result = Response.Failure;
                 ILCException.HandleException(e, LogMessageType.Framework);
                 DCMSettingsException dcmSettingsException = new DCMSettingsException("UNABLE TO SET DCM", e);//Request#20121114-0002 Changed the Constructor.
                 dcmSettingsException.ErrorCode = "IL_2_6_13";
@@ -794,7 +794,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         /// <returns>The value of the declaration for the current X5Publication object.</returns>
         public override PubsDeclaration? GetDeclaration()
         {
-            if (PrivateContent) return PubsDeclaration.Internal; else return PubsDeclaration.External;
+            if (PrivateContent) return PubsDeclaration.Private; else return PubsDeclaration.Public;
         }
 
         /// <summary>
@@ -826,6 +826,10 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         public override void sortChildrenByContentType()
         {
             // No operation on publication
+        }
+        public override int getOrderNumberRelativeToCollection()
+        {
+            return getOrderNumber();
         }
         public override void setOrderNumber()
         {
@@ -1031,7 +1035,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     // rights are always NOT_ALLOWED. A SET_AS_36Publication protection or a
                     // DEFAULT control keeps the value of the existing permission, or becomes
                     // Unprotected or NOT_ALLOWED when no permission exists.
-                    if (groupPermObj.SeeAllowed == PermissionApplied.ALLOWED)
+                    if (groupPermObj.SeeAllowed == PermissionApplied.Full)
                     {
                         if (GroupPermissionList != null && GroupPermissionList.Count > 0)
                         {
@@ -1054,9 +1058,9 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                                                                 protectionFlag,
                                                                 groupPermObj.SeeAllowed,
                                                                 controlAllowedFlag,
-                                                                PermissionApplied.NOT_ALLOWED,
-                                                                PermissionApplied.NOT_ALLOWED,
-                                                                PermissionApplied.NOT_ALLOWED);
+                                                                PermissionApplied.None,
+                                                                PermissionApplied.None,
+                                                                PermissionApplied.None);
                                 if (groupPerm != null)
                                     newGroupPermissions.Add(groupPerm);
 
@@ -1065,11 +1069,11 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                             {
                                 ProtectionType protectionFlag = groupPermObj.ProtectionType;
                                 if (protectionFlag == ProtectionType.SET_AS_36Publication)
-                                    protectionFlag = ProtectionType.SET_AS_Unprotected;
+                                    protectionFlag = ProtectionType.Do_Not_Protect;
 
                                 PermissionApplied controlAllowedFlag = groupPermObj.ControlAllowed;
                                 if (controlAllowedFlag == PermissionApplied.DEFAULT)
-                                    controlAllowedFlag = PermissionApplied.NOT_ALLOWED;
+                                    controlAllowedFlag = PermissionApplied.None;
 
                                 GroupPermission groupPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(
                                                             this.Workspace,
@@ -1077,9 +1081,9 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                                                             protectionFlag,
                                                             groupPermObj.SeeAllowed,
                                                             controlAllowedFlag,
-                                                            PermissionApplied.NOT_ALLOWED,
-                                                            PermissionApplied.NOT_ALLOWED,
-                                                            PermissionApplied.NOT_ALLOWED);
+                                                            PermissionApplied.None,
+                                                            PermissionApplied.None,
+                                                            PermissionApplied.None);
                                 if (groupPerm != null)
                                     newGroupPermissions.Add(groupPerm);
                             }
@@ -1088,11 +1092,11 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                         {
                             ProtectionType protectionFlag = groupPermObj.ProtectionType;
                             if (protectionFlag == ProtectionType.SET_AS_36Publication)
-                                protectionFlag = ProtectionType.SET_AS_Unprotected;
+                                protectionFlag = ProtectionType.Do_Not_Protect;
 
                             PermissionApplied controlAllowedFlag = groupPermObj.ControlAllowed;
                             if (controlAllowedFlag == PermissionApplied.DEFAULT)
-                                controlAllowedFlag = PermissionApplied.NOT_ALLOWED;
+                                controlAllowedFlag = PermissionApplied.None;
 
                             GroupPermission groupPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(
                                                       this.Workspace,
@@ -1100,9 +1104,9 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                                                       protectionFlag,
                                                       groupPermObj.SeeAllowed,
                                                       controlAllowedFlag,
-                                                      PermissionApplied.NOT_ALLOWED,
-                                                      PermissionApplied.NOT_ALLOWED,
-                                                      PermissionApplied.NOT_ALLOWED);
+                                                      PermissionApplied.None,
+                                                      PermissionApplied.None,
+                                                      PermissionApplied.None);
                             if (groupPerm != null)
                                 newGroupPermissions.Add(groupPerm);
                         }
@@ -1115,7 +1119,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         public override WSBResponse SetContentGroupPermissions(GroupPermissionObject[] groupPermissions, bool replace)
         {
             WSBResponse objWSBResponse = new WSBResponse();
-            objWSBResponse.MainResponse = Response.Fail;
+            objWSBResponse.MainResponse = Response.Failure;
 
             List<IGroupPermission> lgroupPerms = new List<IGroupPermission>();
             if (groupPermissions != null && groupPermissions.Length > 0)
@@ -1129,11 +1133,11 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                                                                 this.Workspace,
                                                                 groupPerm.WorkspaceGroup,
                                                                 groupPerm.Protection,
-                                                                groupPerm.SeeAllowed == true ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED,
-                                                                groupPerm.ControlAllowed == true ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED,
-                                                                groupPerm.CreateAllowed == true ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED,
-                                                                groupPerm.FolderCreateAllowed == true ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED,
-                                                                groupPerm.FolderCFUpdateAllowed == true ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED);
+                                                                groupPerm.SeeAllowed == true ? PermissionApplied.Full : PermissionApplied.None,
+                                                                groupPerm.ControlAllowed == true ? PermissionApplied.Full : PermissionApplied.None,
+                                                                groupPerm.CreateAllowed == true ? PermissionApplied.Full : PermissionApplied.None,
+                                                                groupPerm.FolderCreateAllowed == true ? PermissionApplied.Full : PermissionApplied.None,
+                                                                groupPerm.FolderCFUpdateAllowed == true ? PermissionApplied.Full : PermissionApplied.None);
                         if (obj != null)
                         {
                             lgroupPerms.Add(obj);
@@ -1155,12 +1159,12 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                                 GroupPermission obj = GroupPermissionGenerator.Instance.GenerateGroupPermission(
                                                                     this.Workspace,
                                                                     wsGroup,
-                                                                    ProtectionType.SET_AS_Unprotected,
-                                                                    PermissionApplied.NOT_ALLOWED,
-                                                                    PermissionApplied.NOT_ALLOWED,
-                                                                    PermissionApplied.NOT_ALLOWED,
-                                                                    PermissionApplied.NOT_ALLOWED,
-                                                                PermissionApplied.NOT_ALLOWED);
+                                                                    ProtectionType.Do_Not_Protect,
+                                                                    PermissionApplied.None,
+                                                                    PermissionApplied.None,
+                                                                    PermissionApplied.None,
+                                                                    PermissionApplied.None,
+                                                                PermissionApplied.None);
                                 if (obj != null)
                                     lgroupPerms.Add(obj);
                             }
@@ -1171,7 +1175,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             }
             // The status and dirty flag are set even when the input is null or empty, in which
             // case every group permission is cleared.
-            this.setStatus(ChangeStatus.GROUP_PERMISSION_CHANGED);
+            this.setStatus(ChangeStatus.PermissionChanged);
             this.MarkDirty();
             base.SetGroupPermissions(lgroupPerms.ToArray());
 
@@ -1290,14 +1294,14 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             newName = newName.TrimEnd();
             NameValidationResponse response = new NameValidationResponse();
 
-            response.result = NameValidation.OK;
+            response.result = NameValidation.Success;
             response.ErrorCode = string.Empty;
 
             if (newName != null)
             {
                 if (newName.Length == 0 || string.IsNullOrEmpty(newName))
                 {
-                    response.result = NameValidation.BLANK_NAME;
+                    response.result = NameValidation.ShouldBeGTZero;
                     response.ErrorCode = "IL_2_6_19";
                 }
                 else
@@ -1312,20 +1316,20 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     if (length > Common.X5PublicationValidation.Length)
                     {
                         response.FolderNameLength = Common.X5PublicationValidation.Length;
-                        response.result = NameValidation.MAXLIMIT_EXCEEDED;
+                        response.result = NameValidation.TooLong;
                         response.ErrorCode = "IL_2_6_21";
                     }
                     else if (newName.IndexOfAny(Common.X5PublicationValidation.NotAllowedChars) >= 0 || newName.Contains(Common.X5PublicationValidation.NotAllowedStr1)
                              || newName.Contains(Common.X5PublicationValidation.NotAllowedStr2))//Fix for 32343: "-" can not be in publication name
                     {
-                        response.result = NameValidation.INVALID_NAME;
+                        response.result = NameValidation.InvalidCharacters;
                         response.ErrorCode = "IL_2_6_20";
                     }
                     //fix for 54692 - folder name should not start with "." 
                     else if (newName.Substring(0, 1).ToString() == ".")
                     {
                         response.ErrorCode = "IL_2_6_29";
-                        response.result = NameValidation.INVALID_NAME;
+                        response.result = NameValidation.InvalidCharacters;
                     }
                 }
             }
@@ -1355,7 +1359,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
 
         public override IndexingErrorResponce validateIndexing(string newName)
         {
-            return new IndexingErrorResponce() { reasult = IndexValidation.INDEX_NOT_SET_FOR_THIS_CONTENT_TYPE };
+            return new IndexingErrorResponce() { reasult = IndexValidation.NOT_SUPPORTED };
         }
         #endregion
 

@@ -2,6 +2,7 @@ using System;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform.ObjectImpl;
 
@@ -25,7 +26,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 publication.Name = publication.ValidatePublicationName(publicationName);
                 publication.PrivateContent = true;
                 publication.setDisplayType(TypeCollection.PUBLICATION_TYPE);
-                publication.setStatus(ChangeStatus.NEW);
+                publication.setStatus(ChangeStatus.Created);
                 // Here the publication is put online before it is registered; the group path below
                 // registers first and then goes online.
                 publication.online();
@@ -115,7 +116,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 publication.PrivateContent = true;
                 publication.register(workspace.Id.WorkspaceId);
                 publication.online();
-                publication.setStatus(ChangeStatus.NEW);
+                publication.setStatus(ChangeStatus.Created);
             }
             catch (Exception ex)
             {

@@ -157,12 +157,12 @@ namespace Lanvivio.Platform.X5.ObjectImpl
 
         public override NameValidationResponse validateRename(string newName)
         {
-            return new NameValidationResponse() { result = NameValidation.Valid };
+            return new NameValidationResponse() { result = NameValidation.Success };
         }
 
         public override IndexingErrorResponce validateIndexing(string newIndex)
         {
-            return new IndexingErrorResponce() { reasult = IndexValidation.Valid };
+            return new IndexingErrorResponce() { reasult = IndexValidation.Success };
         }
 
         /// <summary>

@@ -326,7 +326,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             foreach (AbstractFolder folder in topFolders)
             {
                 AbstractFolder aFolder = folder;
-                if (!aFolder.hasStatus(ChangeStatus.DELETED))
+                if (!aFolder.hasStatus(ChangeStatus.Deleted))
                 {
                     AbstractFolder aFolderClone = (AbstractFolder)aFolder.clone();
                     aFolderClone.SetWorkspace(cloneWorkspace);
@@ -547,7 +547,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 // in topFolders.
                 foreach (var item in topFolders)
                 {
-                    if (!item.hasStatus(ChangeStatus.DELETED))
+                    if (!item.hasStatus(ChangeStatus.Deleted))
                         newTopLevelFolders.Add(item);
                 }
                 ILCLogging.HandleLogging("Exiting X5Workspace getToplevelFolders ", LogMessageType.Debug, LogMessagePriority.Logic);
@@ -591,7 +591,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 List<AbstractFolder> newTopLevelFolders = new List<AbstractFolder>();
                 foreach (var item in topFolders)
                 {
-                    if (!item.hasStatus(ChangeStatus.DELETED))
+                    if (!item.hasStatus(ChangeStatus.Deleted))
                         newTopLevelFolders.Add(item);
                 }
                 ILCLogging.HandleLogging("Exiting X5Workspace getToplevelFolders ", LogMessageType.Debug, LogMessagePriority.Logic);
@@ -637,7 +637,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 List<AbstractFolder> newTopLevelFolders = new List<AbstractFolder>();
                 foreach (var item in topFolders)
                 {
-                    if (!item.hasStatus(ChangeStatus.DELETED))
+                    if (!item.hasStatus(ChangeStatus.Deleted))
                         newTopLevelFolders.Add(item);
                 }
                 ILCLogging.HandleLogging("Exiting X5Workspace GetTopLevelFoldersForFileSplit ", LogMessageType.Debug, LogMessagePriority.Logic);
@@ -688,7 +688,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 List<AbstractFolder> newTopLevelFolders = new List<AbstractFolder>();
                 foreach (var item in topFolders)
                 {
-                    if (!item.hasStatus(ChangeStatus.DELETED))
+                    if (!item.hasStatus(ChangeStatus.Deleted))
                         newTopLevelFolders.Add(item);
                 }
                 ILCLogging.HandleLogging("Exiting X5Workspace GetTopLevelFoldersForTimeBound.", LogMessageType.Debug, LogMessagePriority.Logic);
@@ -748,15 +748,15 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                         folder.ILsortOrder = sortOrder;
                         // The folder is marked for update only when its sort order actually
                         // changes.
-                        folder.setStatus(ChangeStatus.TO_BE_UPDATED);
+                        folder.setStatus(ChangeStatus.Updated);
                     }
                     //Do not process
                     //    -folders to be deleted
                     //    -deleted folders
                     //    -new publications folder placeholders
-                    if (!(folder.hasStatus(ChangeStatus.TO_BE_DELETED) ||
-                        folder.hasStatus(ChangeStatus.DELETED) ||
-                        folder.hasStatus(ChangeStatus.TO_BE_REPLACED)))
+                    if (!(folder.hasStatus(ChangeStatus.Deleted) ||
+                        folder.hasStatus(ChangeStatus.Deleted) ||
+                        folder.hasStatus(ChangeStatus.Replaced)))
                     {
                         string strToplevelIndex = ctrIndicies.ToString() + ".0";
                         //Mark next toplevel folder index as default 1.0 and make indicies contiguous
@@ -783,7 +783,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     }
                 }
             }
-            return Response.SUCCESS;
+            return Response.Success;
         }
         /// <summary>
         /// This function is called for workspace compare
@@ -810,14 +810,14 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         /// <returns>Response</returns>
         public override Response IsEffectiveDateEnabled()
         {
-            Response retResponse = Response.FAIL;
+            Response retResponse = Response.Failure;
             if (EffectiveDateEnabled)
             {
-                retResponse = Response.SUCCESS;
+                retResponse = Response.Success;
             }
             else
             {
-                retResponse = Response.FAIL;
+                retResponse = Response.Failure;
             }
             return retResponse;
         }
@@ -827,7 +827,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         /// <returns>Response</returns>
         public override Response IsPublicPrivateEnabled()
         {
-            Response retResponse = Response.FAIL;
+            Response retResponse = Response.Failure;
             // For an unloaded workspace, the workspace agreement is accepted and the public data
             // fetched first, so this query can make server calls. If the communicator is not an
             // X5Communicator, the stored flag is read as it is.
@@ -842,11 +842,11 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             }
             if (PublicPrivateEnabled)
             {
-                retResponse = Response.SUCCESS;
+                retResponse = Response.Success;
             }
             else
             {
-                retResponse = Response.FAIL;
+                retResponse = Response.Failure;
             }
             return retResponse;
         }
@@ -1046,7 +1046,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             IsContainChanged = prsWorkspace.IsContainChanged;
 
             #endregion
-            return Response.SUCCESS;
+            return Response.Success;
 
         }
 
@@ -1258,10 +1258,10 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 availActionsList.Add(AvailableActions.Retrieve);
             }
             availActionsList.Add(AvailableActions.Save);
-            availActionsList.Add(AvailableActions.Save_As);
+            availActionsList.Add(AvailableActions.SaveAsNew);
             availActionsList.Add(AvailableActions.Exit);
             if (Context.currentContext != null &&
-                Context.currentContext.User.NetWorkStatus == NetWorkStatus.ONLINE)
+                Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
             {
                 availActionsList.Add(AvailableActions.View);
                 Lanvivio.Common.BusinessObject.Interface.IWorkspaceTemplate[] templates = Context.currentContext.User.GetWorkspaceTemplates();
@@ -1279,7 +1279,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 // early, so Unfreeze_Index, Publish, Permission and undo/redo are not offered.
                 // Otherwise those are added, Permission only when CanPermissionNewContent
                 // succeeds. An unloaded workspace gets nothing after Paste.
-                if (isFreezeIndex() == Response.SUCCESS)
+                if (isFreezeIndex() == Response.Success)
                 {
                     availActionsList.Add(AvailableActions.Freeze_Index);
                     return availActionsList;
@@ -1288,8 +1288,8 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 {
                     availActionsList.Add(AvailableActions.Unfreeze_Index);
                     availActionsList.Add(AvailableActions.Publish);
-                    if (CanPermissionNewContent() == Response.SUCCESS && !availActionsList.Contains(AvailableActions.Permission))
-                        availActionsList.Add(AvailableActions.Permission);
+                    if (CanPermissionNewContent() == Response.Success && !availActionsList.Contains(AvailableActions.PermissionNewContents))
+                        availActionsList.Add(AvailableActions.PermissionNewContents);
                     getRedoUndoAvailableActions(availActionsList);
                 }
             }
@@ -1387,7 +1387,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         public override Response CreateContent(string contentName, string[] contentInfo
          , IBusinessObject destinationObject, ContentLocation contentLocation, bool applyCustomFieldValues)
         {
-            Response res = Response.SUCCESS;
+            Response res = Response.Success;
             try
             {
                 // Argument errors are thrown inside the try block, so callers see FAIL rather than
@@ -1406,7 +1406,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 // One call can produce several contents, which are placed and wired one at a time.
                 // If a later one fails, the earlier ones stay inserted and the response is still
                 // FAIL.
-                AbstractContent[] aContents = helper.ConvertContentInfoToBusinessObjects(contentName, contentInfo,
+                List<AbstractContent> aContents = helper.ConvertContentInfoToBusinessObjects(contentName, contentInfo,
                     destinationObject, contentLocation, this, wp);
                 foreach (AbstractContent aContent in aContents)
                 {
@@ -1417,7 +1417,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     bool isParentIndexed = Indexed;
                     switch (contentLocation)
                     {
-                        case ContentLocation.DEFAULT://DEFAULT and INTO means same thing
+                        case ContentLocation.Into://DEFAULT and INTO means same thing
                             if (destinationObject is AbstractFolder)
                             {
                                 (destinationObject as AbstractFolder).InsertInto(aContent);
@@ -1428,7 +1428,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                                 (destinationObject as X5Workspace).InsertInto(aContent as AbstractFolder);
                             }
                             break;
-                        case ContentLocation.AFTER:
+                        case ContentLocation.After:
                             if (destinationObject is AbstractFolder)
                             {
                                 (destinationObject as AbstractFolder).InsertAfter(aContent);
@@ -1446,7 +1446,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                                 parentFolder = (destinationObject as AbstractDocument).Parent as AbstractFolder;
                             }
                             break;
-                        case ContentLocation.BEFORE:
+                        case ContentLocation.Before:
                             if (destinationObject is AbstractFolder)
                             {
                                 (destinationObject as AbstractFolder).InsertBefore(aContent);
@@ -1501,7 +1501,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             }
             catch (System.Exception theException)
             {
-                res = Response.FAIL;
+                res = Response.Failure;
                 ILCException.HandleException(theException);
             }
             return res;
@@ -1529,14 +1529,14 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         public override Response CreateContent(string[] contentInfo
         , IBusinessObject destinationObject, ContentLocation contentLocation, bool applyCustomFieldValues, bool trimIndexes, bool replaceContent)
         {
-            Response res = Response.SUCCESS;
+            Response res = Response.Success;
             try
             {
                 res = CreateContent(null, contentInfo, destinationObject, contentLocation, applyCustomFieldValues);
             }
             catch (System.Exception theException)
             {
-                res = Response.FAIL;
+                res = Response.Failure;
                 ILCException.HandleException(theException);
             }
             return res;
@@ -1555,7 +1555,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         public override WSBResponse CreateContent(string contentName, CreateContentType contentType,
         IBusinessObject destinationObject, ContentLocation contentLocation, bool isIndexed, bool applyCustomFieldValues)
         {
-            WSBResponse retResponse = new WSBResponse() { MainResponse = Response.SUCCESS };
+            WSBResponse retResponse = new WSBResponse() { MainResponse = Response.Success };
             try
             {
                 // Empty names are rejected as well as null ones. All errors become FAIL instead of
@@ -1570,11 +1570,11 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 }
                 switch (contentType)
                 {
-                    case CreateContentType.FOLDER:
+                    case CreateContentType.Folder:
                         retResponse.MainResponse = CreateFolder(contentName, destinationObject
                             , contentLocation, isIndexed);
                         break;
-                    case CreateContentType.PUBLICATION:
+                    case CreateContentType.Publication:
                         if (destinationObject is X5Folder)
                         {
                             retResponse.MainResponse =
@@ -1595,14 +1595,14 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             }
             catch (System.Exception theException)
             {
-                retResponse.MainResponse = Response.FAIL;
+                retResponse.MainResponse = Response.Failure;
                 ILCException.HandleException(theException);
             }
             return retResponse;
         }
         internal Response CreateFolder(string contentName, IBusinessObject destinationObject, ContentLocation contentLocation, bool isIndexed)
         {
-            Response res = Response.SUCCESS;
+            Response res = Response.Success;
             try
             {
                 X5FolderHelper helper = new X5FolderHelper();
@@ -1611,7 +1611,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 X5Folder parentFolder = null;
                 switch (contentLocation)
                 {
-                    case ContentLocation.DEFAULT://DEFAULT and INTO means same thing
+                    case ContentLocation.Into://DEFAULT and INTO means same thing
                         if (destinationObject is X5Folder)
                         {
                             (destinationObject as X5Folder).InsertInto(newFolder);
@@ -1622,7 +1622,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                             InsertInto(newFolder);
                         }
                         break;
-                    case ContentLocation.AFTER:
+                    case ContentLocation.After:
                         if (destinationObject is X5Folder)
                         {
                             (destinationObject as X5Folder).InsertAfter(newFolder);
@@ -1634,7 +1634,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                             parentFolder = (destinationObject as X5Publication).Parent as X5Folder;
                         }
                         break;
-                    case ContentLocation.BEFORE:
+                    case ContentLocation.Before:
                         if (destinationObject is X5Folder)
                         {
                             (destinationObject as X5Folder).InsertBefore(newFolder);
@@ -1671,7 +1671,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             }
             catch (System.Exception theException)
             {
-                res = Response.FAIL;
+                res = Response.Failure;
                 ILCException.HandleException(theException);
             }
             return res;
@@ -1686,12 +1686,12 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         /// <returns>The response of either SUCCESS or FAIL</returns>
         public override Response CanPaste(IBusinessObject[] selectedObjects, IBusinessObject destinationObject, ContentLocation contentLocation)
         {
-            Response retResponse = Response.SUCCESS;
+            Response retResponse = Response.Success;
             try
             {
                 //Call Base Class; If Base Class Fails then Do Not Proceed
                 retResponse = base.CanPaste(selectedObjects, destinationObject, contentLocation);
-                if (retResponse == Response.FAIL)
+                if (retResponse == Response.Failure)
                 {
                     return retResponse;
                 }
@@ -1701,7 +1701,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 {
                     if (IsPublicationInList(selectedObjects))
                     {
-                        retResponse = Response.FAIL;
+                        retResponse = Response.Failure;
                         return retResponse;
                     }
                 }
@@ -1709,12 +1709,12 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 {
                     if (destinationObject is X5Attachment)
                     {
-                        retResponse = Response.FAIL;
+                        retResponse = Response.Failure;
                         return retResponse;
                     }
-                    if (destinationObject is X5Publication && contentLocation == ContentLocation.DEFAULT)
+                    if (destinationObject is X5Publication && contentLocation == ContentLocation.Into)
                     {
-                        retResponse = Response.FAIL;
+                        retResponse = Response.Failure;
                         return retResponse;
                     }
                 }
@@ -1723,7 +1723,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 // Only the direct target folder is checked: the destination itself for DEFAULT,
                 // its parent for BEFORE or AFTER. A top-level destination has no parent folder, so
                 // it passes this check.
-                if (contentLocation == ContentLocation.DEFAULT)
+                if (contentLocation == ContentLocation.Into)
                 {
                     if (destinationObject is AbstractFolder)
                     {
@@ -1737,14 +1737,14 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                         destFolderTobeChecked = (destinationObject as AbstractFolder).Parent as AbstractFolder;
                     }
                 }
-                if (destFolderTobeChecked != null && destFolderTobeChecked.hasStatus(ChangeStatus.TO_BE_DELETED))
+                if (destFolderTobeChecked != null && destFolderTobeChecked.hasStatus(ChangeStatus.Deleted))
                 {
-                    retResponse = Response.FAIL;
+                    retResponse = Response.Failure;
                 }
             }
             catch (System.Exception theException)
             {
-                retResponse = Response.FAIL;
+                retResponse = Response.Failure;
                 ILCException.HandleException(theException);
             }
             return retResponse;
@@ -1787,7 +1787,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         public override WSBResponse CanCreatePlaceholder(IBusinessObject destinationObject)
         {
             // Placeholders are never offered in X5.
-            return new WSBResponse() { MainResponse = Response.FAIL };
+            return new WSBResponse() { MainResponse = Response.Failure };
         }
 
         /// <summary>
@@ -1797,28 +1797,28 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         /// <returns>WSBResponse</returns>
         public override WSBResponse CanCreatePublication(IBusinessObject destinationObject)
         {
-            WSBResponse retResponse = new WSBResponse() { MainResponse = Response.SUCCESS };
+            WSBResponse retResponse = new WSBResponse() { MainResponse = Response.Success };
             try
             {
                 // The checks run in this order, so a frozen workspace reports its error code ahead
                 // of any destination problem. A null destination passes the type checks, then
                 // throws at hasStatus and ends as FAIL with no error code.
-                if (isFreezeIndex() == Response.SUCCESS)
+                if (isFreezeIndex() == Response.Success)
                 {
-                    return new WSBResponse() { MainResponse = Response.FAIL, ErrorCode = "IL_2_4_120"/*Workspace is Freeze*/ };
+                    return new WSBResponse() { MainResponse = Response.Failure, ErrorCode = "IL_2_4_120"/*Workspace is Freeze*/ };
                 }
                 if ((destinationObject is X5Workspace) || (destinationObject is X5Publication) || (destinationObject is X5Attachment))
                 {
-                    return new WSBResponse() { MainResponse = Response.FAIL, ErrorCode = "IL_2_4_122"/*Not permitted to Create Publication on this Folder*/ };
+                    return new WSBResponse() { MainResponse = Response.Failure, ErrorCode = "IL_2_4_122"/*Not permitted to Create Publication on this Folder*/ };
                 }
-                if (destinationObject.hasStatus(ChangeStatus.TO_BE_DELETED))
+                if (destinationObject.hasStatus(ChangeStatus.Deleted))
                 {
-                    return new WSBResponse() { MainResponse = Response.FAIL, ErrorCode = "IL_2_8_112"/*Adding publication is not allowed on deleted folder.*/ };
+                    return new WSBResponse() { MainResponse = Response.Failure, ErrorCode = "IL_2_8_112"/*Adding publication is not allowed on deleted folder.*/ };
                 }
             }
             catch (System.Exception theException)
             {
-                retResponse.MainResponse = Response.FAIL;
+                retResponse.MainResponse = Response.Failure;
                 ILCException.HandleException(theException);
             }
             return retResponse;
@@ -1834,7 +1834,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         public override Response CanMove(IBusinessObject[] selectedObjects, IBusinessObject destinationObject, ContentLocation contentLocation)
         {
             Response response = base.CanMove(selectedObjects, destinationObject, contentLocation);
-            if (response == Response.FAIL)
+            if (response == Response.Failure)
                 return response;
             AbstractFolder parentFolder = GetParentFolder(destinationObject, contentLocation);
             //Pub Cannot Be Directly Move in Workspace
@@ -1847,7 +1847,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             {
                 if (pubExist | attachExist)
                 {
-                    response = Response.FAIL;
+                    response = Response.Failure;
                     return response;
                 }
             }
@@ -1859,17 +1859,17 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 {
                     if (folderExist | pubExist)
                     {
-                        response = Response.FAIL;
+                        response = Response.Failure;
                         return response;
                     }
                 }
             }
             //Get First Object's Parent
-            AbstractFolder oneParentFolder = GetParentFolder(selectedObjects[0], ContentLocation.AFTER);
+            AbstractFolder oneParentFolder = GetParentFolder(selectedObjects[0], ContentLocation.After);
             if (oneParentFolder != null && parentFolder != null && (!parentFolder.Indexer.IsIndexed) && oneParentFolder.Id.Index == parentFolder.Id.Index)
             {
                 //unindex level folder move - consider invalid
-                response = Response.FAIL;
+                response = Response.Failure;
                 return response;
             }
             //Null Destination Parent Folder Means that Destination is a Workspace
@@ -1884,7 +1884,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                         //BackEnd :we need to check if destination is in source and source doesn't belong to destination
                         if (base.IsDestinationChildOfSource(parentFolder, Object as AbstractFolder))
                         {
-                            response = Response.FAIL;
+                            response = Response.Failure;
                             break;
                         }
                     }
@@ -1925,7 +1925,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             // base.Move performs the relocation. The bookkeeping below runs only when a
             // destination parent folder exists, and is skipped for moves to the workspace level.
             Response response = base.Move(selectedObjects, destinationObject, contentLocation);
-            if (response == Response.FAIL)
+            if (response == Response.Failure)
                 return response;
             AbstractFolder parentFolder = GetParentFolder(destinationObject, contentLocation);
             if (parentFolder != null)
@@ -1941,7 +1941,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     if (!string.IsNullOrEmpty(AbsContent.OriginalParent) && AbsContent.OriginalParent == parentFolder.CurrentID)
                     {
                         //Never mark existing object as a new record for DB updation;Thats an insert op
-                        AbsContent.removeStatus(ChangeStatus.TO_BE_INSERTED);
+                        AbsContent.removeStatus(ChangeStatus.Added);
                         AbsContent.MarkDirty();
                     }
                     // The attachment's ParentID is brought in line with the publication that is
@@ -1984,11 +1984,11 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                             //Mark Publication Child For Updation
                             if (movedContent.Indexer.IsIndexed)
                             {
-                                (child as AbstractContent).setStatus(ChangeStatus.PUB_FOLDER_MOVED_INTO_INDEX);
+                                (child as AbstractContent).setStatus(ChangeStatus.Indexed);
                             }
                             else if (!movedContent.Indexer.IsIndexed)
                             {
-                                (child as AbstractContent).setStatus(ChangeStatus.PUB_FOLDER_MOVED_OUT_OF_INDEX);
+                                (child as AbstractContent).setStatus(ChangeStatus.IndexRemoved);
                             }
                         }
                     }
@@ -2086,7 +2086,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 wsUser.UserDetails = userDetails;
                 wsUser.online();
                 wsUser.register(Id.WorkspaceId);
-                wsUser.setStatus(ChangeStatus.TO_BE_CREATED);
+                wsUser.setStatus(ChangeStatus.Created);
             }
             catch (System.Exception ex)
             {
@@ -2114,7 +2114,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 wsGroup.GroupDetails = groupDetails;
                 wsGroup.online();
                 wsGroup.register(Id.WorkspaceId);
-                wsGroup.setStatus(ChangeStatus.TO_BE_CREATED);
+                wsGroup.setStatus(ChangeStatus.Created);
             }
             catch (System.Exception ex)
             {
@@ -2132,7 +2132,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         /// <returns>Response object containing error code, if failing</returns>
         public override WSBResponse CreateWorkspaceGroup(WorkspaceGroupDetails groupDetails)
         {
-            WSBResponse retResponse = new WSBResponse() { MainResponse = Response.SUCCESS };
+            WSBResponse retResponse = new WSBResponse() { MainResponse = Response.Success };
             ILCLogging.HandleLogging("Entered X5Workspace CreateWorkspaceGroup ", LogMessageType.Debug, LogMessagePriority.Logic);
             try
             {
@@ -2144,7 +2144,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             {
                 ILCException.HandleException(ex);
                 ILCLogging.HandleLogging("Exit X5Workspace CreateWorkspaceGroup with Exception ", LogMessageType.Debug, LogMessagePriority.Logic);
-                retResponse.MainResponse = Response.FAIL;
+                retResponse.MainResponse = Response.Failure;
             }
             ILCLogging.HandleLogging("Exit X5Workspace CreateWorkspaceGroup ", LogMessageType.Debug, LogMessagePriority.Logic);
             return retResponse;
@@ -2164,7 +2164,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 wsGroup.GroupDetails = groupDetails;
                 wsGroup.online();
                 wsGroup.register(Id.WorkspaceId);
-                wsGroup.setStatus(ChangeStatus.TO_BE_CREATED);
+                wsGroup.setStatus(ChangeStatus.Created);
                 // The group list is created on demand.
                 if (workspaceGroups == null)
                 {
@@ -2194,7 +2194,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         {
             // Uses the same status rule as CreateWorkspaceUserWithoutAdd. Here the user is also
             // added, and both the user and the workspace are marked dirty. Errors become FAIL.
-            WSBResponse retResponse = new WSBResponse() { MainResponse = Response.SUCCESS };
+            WSBResponse retResponse = new WSBResponse() { MainResponse = Response.Success };
             ILCLogging.HandleLogging("Entered X5Workspace CreateWorkspaceUser ", LogMessageType.Debug, LogMessagePriority.Logic);
 
             try
@@ -2204,7 +2204,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 wsUser.UserDetails = userDetails;
                 wsUser.online();
                 wsUser.register(Id.WorkspaceId);
-                wsUser.setStatus(ChangeStatus.TO_BE_CREATED);
+                wsUser.setStatus(ChangeStatus.Created);
                 workspaceUsers.Add(wsUser);
                 wsUser.MarkDirty();
                 MarkDirty();
@@ -2213,7 +2213,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             {
                 ILCException.HandleException(ex);
                 ILCLogging.HandleLogging("Exit X5Workspace CreateWorkspaceUser with Exception ", LogMessageType.Debug, LogMessagePriority.Logic);
-                retResponse.MainResponse = Response.FAIL;
+                retResponse.MainResponse = Response.Failure;
 
             }
             ILCLogging.HandleLogging("Exit X5Workspace CreateWorkspaceUser ", LogMessageType.Debug, LogMessagePriority.Logic);
@@ -2238,7 +2238,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                 {
                     if (content is X5Publication)
                     {
-                        if (!content.hasStatus(ChangeStatus.TO_BE_DELETED))
+                        if (!content.hasStatus(ChangeStatus.Deleted))
                         {
                             publications.Add(content as AbstractContent);
                         }
@@ -2283,8 +2283,8 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     }
                     else if (content is X5Publication)
                     {
-                        if (content.hasStatus(ChangeStatus.TO_BE_CREATED) &&
-                            (!content.hasStatus(ChangeStatus.TO_BE_DELETED)))
+                        if (content.hasStatus(ChangeStatus.Created) &&
+                            (!content.hasStatus(ChangeStatus.Deleted)))
                         {
                             newPublications.Add(content as AbstractContent);
                         }
@@ -2349,8 +2349,8 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                         {
                             //Add Only TO_BE_CREATED documents
                             //KB- 184515 Inconsistent 10000 issue
-                            if (child.hasStatus(ChangeStatus.TO_BE_CREATED) &&
-                                (!child.hasStatus(ChangeStatus.TO_BE_DELETED)))
+                            if (child.hasStatus(ChangeStatus.Created) &&
+                                (!child.hasStatus(ChangeStatus.Deleted)))
                             {
                                 documentList.Add(child);
                             }
@@ -2358,13 +2358,13 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                         else
                         {
                             //Add All Documents
-                            if (!child.hasStatus(ChangeStatus.TO_BE_DELETED))
+                            if (!child.hasStatus(ChangeStatus.Deleted))
                             {
                                 documentList.Add(child);
                             }
                         }
                     }
-                    else if (child is AbstractFolder && !child.hasStatus(ChangeStatus.TO_BE_DELETED))
+                    else if (child is AbstractFolder && !child.hasStatus(ChangeStatus.Deleted))
                     {
                         GetPublicationsInFolder(child as AbstractFolder, ref documentList, addOnlyNewDocuments);
                     }
@@ -2459,7 +2459,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         public override WSBResponse GetMultiFactorEntry(string oneTimePassword
             , string challengeAnswer, string deliveryMethodValue)
         {
-            return new WSBResponse() { MainResponse = Response.SUCCESS };
+            return new WSBResponse() { MainResponse = Response.Success };
         }
         /// <summary>
         /// This method is no longer used and has no implementation in X5; Refer X6 or onwards implementation
@@ -2469,7 +2469,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         public override WSBResponse ApplyContentCustomFieldValues(IBusinessObject[] iBusinessObject)
         {
             //Not Supported in X5
-            return new WSBResponse() { MainResponse = Response.SUCCESS };
+            return new WSBResponse() { MainResponse = Response.Success };
         }
         /// <summary>
         /// This method is no longer used and has no implementation in X5; Refer X6 or onwards implementation
@@ -2479,7 +2479,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         public override WSBResponse ApplyContentCustomFieldValues(IBusinessObject[] iBusinessObject, CustomFieldType customFieldType)
         {
             //Not Supported in X5
-            return new WSBResponse() { MainResponse = Response.SUCCESS };
+            return new WSBResponse() { MainResponse = Response.Success };
         }
         /// <summary>
         /// This method is no longer used and has no implementation in X5; Refer X6 or onwards implementation
@@ -2489,7 +2489,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         public override WSBResponse ApplyGroupCustomFieldValues(IBusinessObject[] iBusinessObject)
         {
             //Not Supported in X5
-            return new WSBResponse() { MainResponse = Response.SUCCESS };
+            return new WSBResponse() { MainResponse = Response.Success };
         }
         /// <summary>
         /// Get the object data of the workspace
@@ -2590,7 +2590,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     if (adoc == null)
                     {
                         WSBResponse wb = new WSBResponse();
-                        wb.MainResponse = Response.FAIL;
+                        wb.MainResponse = Response.Failure;
                         wb.ErrorCode = "GARRORIX_NoMatchDocID";
                         rollbackResp.Add(cp, wb);
                         continue;
@@ -2599,7 +2599,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     if (!adoc.Name.ToLower().Equals(cp.Name.ToLower()))
                     {
                         WSBResponse wb = new WSBResponse();
-                        wb.MainResponse = Response.SUCCESS;//We Do Not Want to Stop Fialure
+                        wb.MainResponse = Response.Success;//We Do Not Want to Stop Fialure
                         wb.ErrorCode = "GARRORIX_NoMatchDocVersion";
                         docsbelimbo.Add(adoc);
                         rollbackResp.Add(cp, wb);
@@ -2607,7 +2607,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     }
                     docsbelimbo.Add(adoc);
                     WSBResponse wb1 = new WSBResponse();
-                    wb1.MainResponse = Response.SUCCESS;
+                    wb1.MainResponse = Response.Success;
                     rollbackResp.Add(cp, wb1);
                 }
                 foreach (ContentPartial cp in folders)
@@ -2636,7 +2636,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     if (afol == null)
                     {
                         WSBResponse wb = new WSBResponse();
-                        wb.MainResponse = Response.FAIL;
+                        wb.MainResponse = Response.Failure;
                         wb.ErrorCode = "GARRORIX_NoMatchFolID";
                         rollbackResp.Add(cp, wb);
                         continue;
@@ -2647,14 +2647,14 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     if (afol.HasNotDeletedChildrens())
                     {
                         WSBResponse wb = new WSBResponse();
-                        wb.MainResponse = Response.FAIL;
+                        wb.MainResponse = Response.Failure;
                         wb.ErrorCode = "GARRORIX_CanNotDeleteFol";
                         folderbelimbo.Add(afol);
                         rollbackResp.Add(cp, wb);
                         continue;
                     }
                     WSBResponse wb1 = new WSBResponse();
-                    wb1.MainResponse = Response.SUCCESS;
+                    wb1.MainResponse = Response.Success;
                     rollbackResp.Add(cp, wb1);
                 }
                 //Turn Back TO_BE_DELETED flag off

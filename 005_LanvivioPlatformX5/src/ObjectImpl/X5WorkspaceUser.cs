@@ -56,7 +56,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             // For a placeholder user, the copied email is replaced with a resource string.
             if (clone.UserDetails.IsPlaceHolderUser)
             {
-                clone.UserDetails.EmailId = ILResources.ILResources.GetString("PM_PlaceholderUserEmailId");
+                clone.UserDetails.EmailId = Lanvivio.Common.ILResources.ILResources.GetString("PM_PlaceholderUserEmailId");
             }
 
             clone.UserDetails.LanguagePreference = this.UserDetails.LanguagePreference;
@@ -105,7 +105,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         /// </summary>
         public override IWorkspaceUserGroup[] getMembersOf()
         {
-            if (this.membersOf == null && false == this.hasStatus(ChangeStatus.NEW) && !string.IsNullOrEmpty(this.CurrentId) && Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
+            if (this.membersOf == null && false == this.hasStatus(ChangeStatus.Created) && !string.IsNullOrEmpty(this.CurrentId) && Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
             {
                 // The list is set to empty before the server call, so a null response or a failure
                 // leaves it empty and it is not fetched again.
@@ -153,17 +153,17 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                         return this.compareResults;
                     }
 
-                    if (this.hasStatus(ChangeStatus.NEW) && this.hasStatus(ChangeStatus.DELETED))
+                    if (this.hasStatus(ChangeStatus.Created) && this.hasStatus(ChangeStatus.Deleted))
                     {
                         return this.compareResults;
                     }
-                    else if (this.hasStatus(ChangeStatus.NEW) && !this.hasStatus(ChangeStatus.DELETED))
+                    else if (this.hasStatus(ChangeStatus.Created) && !this.hasStatus(ChangeStatus.Deleted))
                     {
                         CompareResult newCompResult = new CompareResult(this.Id);
                         newCompResult.IsNew = true;
                         this.compareResults.Add(newCompResult);
                     }
-                    else if (this.hasStatus(ChangeStatus.DELETED) && !this.hasStatus(ChangeStatus.NEW))
+                    else if (this.hasStatus(ChangeStatus.Deleted) && !this.hasStatus(ChangeStatus.Created))
                     {
                         CompareResult deletedCompResult = new CompareResult(this.Id) { IsDeleted = true };
                         this.compareResults.Add(deletedCompResult);
@@ -172,7 +172,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     {
                         // Unlike the group version, only the user's own UPDATED status counts as a
                         // change.
-                        if (this.hasStatus(ChangeStatus.UPDATED))
+                        if (this.hasStatus(ChangeStatus.Updated))
                         {
                             CompareResult updatedCompResult = new CompareResult(this.Id) { IsChanged = true };
                             this.compareResults.Add(updatedCompResult);

@@ -92,7 +92,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             // Members are fetched from the server only for a saved group, when the list is empty,
             // the group has a current ID and the user is online. Otherwise the cached list is
             // returned, which may be empty.
-            if ((this.members.Count == 0) && (false == (this.hasStatus(ChangeStatus.NEW))) && (!string.IsNullOrEmpty(this.CurrentID)) && (Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online))
+            if ((this.members.Count == 0) && (false == (this.hasStatus(ChangeStatus.Created))) && (!string.IsNullOrEmpty(this.CurrentID)) && (Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online))
             {
                 this.Workspace.getCommunicator().GetUsersFromGroupInWorkspace(this.Workspace, this);
             }
@@ -117,17 +117,17 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                         return this.compareResults;
                     }
                     
-                    if (this.hasStatus(ChangeStatus.NEW) && this.hasStatus(ChangeStatus.DELETED))
+                    if (this.hasStatus(ChangeStatus.Created) && this.hasStatus(ChangeStatus.Deleted))
                     {
                         return this.compareResults;
                     }
-                    else if (this.hasStatus(ChangeStatus.NEW) && !this.hasStatus(ChangeStatus.DELETED))
+                    else if (this.hasStatus(ChangeStatus.Created) && !this.hasStatus(ChangeStatus.Deleted))
                     {
                         CompareResult newCompResult = new CompareResult(this.Id);
                         newCompResult.IsNew = true;
                         this.compareResults.Add(newCompResult);
                     }
-                    else if (this.hasStatus(ChangeStatus.DELETED) && !this.hasStatus(ChangeStatus.NEW))
+                    else if (this.hasStatus(ChangeStatus.Deleted) && !this.hasStatus(ChangeStatus.Created))
                     {
                         CompareResult deletedCompResult = new CompareResult(this.Id);
                         deletedCompResult.IsDeleted = true;                        
@@ -135,7 +135,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     }
                     else
                     {
-                        if (this.hasStatus(ChangeStatus.UPDATED) || HasChildrenAdded() || HasChildrenUpdated() || HasChildrenRemoved())
+                        if (this.hasStatus(ChangeStatus.Updated) || HasChildrenAdded() || HasChildrenUpdated() || HasChildrenRemoved())
                         {
                             CompareResult updatedCompResult = new CompareResult(this.Id);
                             updatedCompResult.IsChanged = true;                            

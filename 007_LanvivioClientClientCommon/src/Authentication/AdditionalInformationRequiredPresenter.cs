@@ -91,7 +91,7 @@ namespace Lanvivio.Client.ClientCommon.Authentication
 
                 // A failed send shows the message but, unlike a failed validation, does not set
                 // IsAuthenticationFailed.
-                if (response.MainResponse == Response.Error && !string.IsNullOrEmpty(response.ErrorCode))
+                if (response.MainResponse == Response.Failure && !string.IsNullOrEmpty(response.ErrorCode))
                 {
                     view.ShowErrorMessage(response.ErrorCode);
                 }

@@ -122,7 +122,7 @@ namespace Lanvivio.Client.ClientCommon.Authentication
 
             // Any error marks the authentication as failed; a message is shown only when the
             // server supplied an error code.
-            if (response.MainResponse == Response.Error)
+            if (response.MainResponse == Response.Failure)
             {
                 if(!string.IsNullOrEmpty(response.ErrorCode))
                 {

@@ -1,6 +1,5 @@
 using Lanvivio.Client.BaseUI.Messaging;
 using Lanvivio.Client.BaseUI;
-using Lanvivio.Client.BaseUI.Utilities;
 using Lanvivio.Client.ClientCommon.Properties;
 using Lanvivio.Common.Utilities;
 using System;

@@ -114,7 +114,7 @@ namespace Lanvivio.Client.ClientCommon.Authentication
                 response = workspace.ValidateOneTimePasswordByDeliveryMethod(view.InputPassword, view.MobileNumber);
             }
 
-            if (response.MainResponse == Response.Error)
+            if (response.MainResponse == Response.Failure)
             {
                 if (!string.IsNullOrEmpty(response.ErrorCode))
                 {
@@ -146,7 +146,7 @@ namespace Lanvivio.Client.ClientCommon.Authentication
                     response = workspace.SendOneTimePasswordToDeliveryMethod(view.MobileNumber, false);
                 }
 
-                if (response.MainResponse == Response.Error && !string.IsNullOrEmpty(response.ErrorCode))
+                if (response.MainResponse == Response.Failure && !string.IsNullOrEmpty(response.ErrorCode))
                 {
                     view.ShowErrorMessage(response.ErrorCode);
                 }

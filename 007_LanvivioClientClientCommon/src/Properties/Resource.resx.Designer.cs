@@ -51,6 +51,15 @@ namespace Lanvivio.Client.ClientCommon.Properties {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to Page {0} of {1}.
+        /// </summary>
+        internal static string AADV_PageCount {
+            get {
+                return ResourceManager.GetString("AADV_PageCount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Agree.
         /// </summary>
         internal static string AAF_Agree {

@@ -28,6 +28,14 @@ namespace Lanvivio.Common.Utilities.Logging
 
         static string configFilePath = string.Empty;
 
+        /// <summary>
+        /// Writes the message to the log file with low priority.
+        /// </summary>
+        public static void HandleLogging(string message, LogMessageType logMessageType)
+        {
+            HandleLogging(message, logMessageType, LogMessagePriority.Low);
+        }
+
 
         /// <summary>
         /// Writes the messages to the log file.

@@ -62,7 +62,7 @@ namespace ExcelOperations
                 }
                 catch (Exception ex)
                 {
-                    CALDERIXException.HandleException(ex);
+                    ILCException.HandleException(ex);
                     throw ex;
                 }
 
@@ -866,7 +866,7 @@ namespace ExcelOperations
             }
             catch (Exception ex)
             {
-                CALDERIXException.HandleException(ex);
+                ILCException.HandleException(ex);
                 throw ex;
             }
 

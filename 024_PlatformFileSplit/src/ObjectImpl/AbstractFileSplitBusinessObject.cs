@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using Lanvivio.Platform;
 using Lanvivio.Platform.ObjectImpl;
+using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 
 namespace PlatformFileSplit.ObjectImpl
 {

@@ -371,7 +371,7 @@ namespace PlatformFileSplit.ObjectImpl
         {
             UpdateColumnIdentifierAction action = baseAction as UpdateColumnIdentifierAction;
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.ERROR;
+            response.MainResponse = Response.Failure;
             if (action != null)
             {
                 response = UpdateColumnIdentifier(action.ColumnIdentifier);
@@ -384,7 +384,7 @@ namespace PlatformFileSplit.ObjectImpl
         {
             UpdateUniqueExcelFieldAction action = baseAction as UpdateUniqueExcelFieldAction;
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.ERROR;
+            response.MainResponse = Response.Failure;
             if (action != null)
             {
                 response = UpdateUniqueExcelField(action.UniqueExcelField);
@@ -397,7 +397,7 @@ namespace PlatformFileSplit.ObjectImpl
         {
             UpdateDataFilePathAction action = baseAction as UpdateDataFilePathAction;
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.ERROR;
+            response.MainResponse = Response.Failure;
             if (action != null)
             {
                 response = UpdateDataFilePath(action.DataSourcePath);
@@ -410,7 +410,7 @@ namespace PlatformFileSplit.ObjectImpl
         {
             UpdateColumnHeaderLineNoAction action = baseAction as UpdateColumnHeaderLineNoAction;
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.ERROR;
+            response.MainResponse = Response.Failure;
             if (action != null)
             {
                 response = UpdateColumnHeaderLineNo(action.ColumnHeaderLineNo);
@@ -423,7 +423,7 @@ namespace PlatformFileSplit.ObjectImpl
         {
             UpdateImportLastLineAction action = baseAction as UpdateImportLastLineAction;
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.ERROR;
+            response.MainResponse = Response.Failure;
             if (action != null)
             {
                 response = UpdateImportLastLine(action.ImportLastLine);
@@ -436,7 +436,7 @@ namespace PlatformFileSplit.ObjectImpl
         {
             UpdateFirstRowToImportAction action = baseAction as UpdateFirstRowToImportAction;
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.ERROR;
+            response.MainResponse = Response.Failure;
             if (action != null)
             {
                 response = UpdateFirstRowToImport(action.FirstRowToImport);
@@ -449,7 +449,7 @@ namespace PlatformFileSplit.ObjectImpl
         {
             UpdateSelectedSheetAction action = baseAction as UpdateSelectedSheetAction;
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.ERROR;
+            response.MainResponse = Response.Failure;
             if (action != null)
             {
                 response = UpdateSelectedSheet(action.SelectedSheet);
@@ -613,7 +613,7 @@ namespace PlatformFileSplit.ObjectImpl
                     {
                         // An empty header list means an empty sheet. This returns before
                         // CheckStageValidity and before the row range is changed.
-                        response.MainResponse = Response.ERROR;
+                        response.MainResponse = Response.Failure;
                         response.ErrorCode = "FileSplit_DataFileEmptySheet";
                         parent.IsValid = false;
                         parent.MarkDirty();
@@ -627,11 +627,11 @@ namespace PlatformFileSplit.ObjectImpl
                     MarkDirty();
                     if (!string.IsNullOrEmpty(errorCode))
                     {
-                        response.MainResponse = Response.ERROR;
+                        response.MainResponse = Response.Failure;
                     }
                     else
                     {
-                        response.MainResponse = Response.FINE;
+                        response.MainResponse = Response.Success;
                     }
                 }
             }
@@ -642,7 +642,7 @@ namespace PlatformFileSplit.ObjectImpl
                 MarkDirty();
                 parent.IsValid = false;
                 parent.MarkDirty();
-                response.MainResponse = Response.ERROR;
+                response.MainResponse = Response.Failure;
             }
             catch (NotSupportedException ex)
             {
@@ -651,7 +651,7 @@ namespace PlatformFileSplit.ObjectImpl
                 MarkDirty();
                 parent.IsValid = false;
                 parent.MarkDirty();
-                response.MainResponse = Response.ERROR;
+                response.MainResponse = Response.Failure;
             }
             catch (Exception e)
             {
@@ -660,7 +660,7 @@ namespace PlatformFileSplit.ObjectImpl
                 MarkDirty();
                 parent.IsValid = false;
                 parent.MarkDirty();
-                response.MainResponse = Response.ERROR;
+                response.MainResponse = Response.Failure;
             }
             return response;
         }
@@ -674,7 +674,7 @@ namespace PlatformFileSplit.ObjectImpl
         public WSBResponse UpdateColumnIdentifier(string columnIdentifier)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.FINE;
+            response.MainResponse = Response.Success;
 
             this.columnIdentifier = columnIdentifier;
             if (FieldValueValidator.IsNumeric(columnIdentifier))
@@ -714,11 +714,11 @@ namespace PlatformFileSplit.ObjectImpl
             MarkDirty();
             if (!string.IsNullOrEmpty(errorCode))
             {
-                response.MainResponse = Response.ERROR;
+                response.MainResponse = Response.Failure;
             }
             else
             {
-                response.MainResponse = Response.FINE;
+                response.MainResponse = Response.Success;
             }
             return response;
         }
@@ -730,7 +730,7 @@ namespace PlatformFileSplit.ObjectImpl
         public WSBResponse UpdateImportLastLine(long importLastLine)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.FINE;
+            response.MainResponse = Response.Success;
             lastRow = importLastLine;
             if (parent != null && parent.TemplateFileSource != null)
             {
@@ -754,11 +754,11 @@ namespace PlatformFileSplit.ObjectImpl
             MarkDirty();
             if (!string.IsNullOrEmpty(errorCode))
             {
-                response.MainResponse = Response.ERROR;
+                response.MainResponse = Response.Failure;
             }
             else
             {
-                response.MainResponse = Response.FINE;
+                response.MainResponse = Response.Success;
             }
             return response;
         }
@@ -799,7 +799,7 @@ namespace PlatformFileSplit.ObjectImpl
                         if (lastRow > 0)
                         {
                             InvalidColumnHeader = true;
-                            response.MainResponse = Response.ERROR;
+                            response.MainResponse = Response.Failure;
                             response.ErrorCode = "DataSource_InvalidColumnHeader";
                             parent.IsValid = false;
                             parent.MarkDirty();
@@ -826,22 +826,22 @@ namespace PlatformFileSplit.ObjectImpl
                     MarkDirty();
                     if (!string.IsNullOrEmpty(errorCode))
                     {
-                        response.MainResponse = Response.ERROR;
+                        response.MainResponse = Response.Failure;
                     }
                     else
                     {
-                        response.MainResponse = Response.FINE;
+                        response.MainResponse = Response.Success;
                     }
                 }
                 else
                 {
-                    response.MainResponse = Response.ERROR;
+                    response.MainResponse = Response.Failure;
                 }
             }
             catch (Exception)
             {
                 InvalidColumnHeader = true;
-                response.MainResponse = Response.ERROR;
+                response.MainResponse = Response.Failure;
                 response.ErrorCode = "DataSource_InvalidColumnHeader";
                 parent.IsValid = false;
                 parent.MarkDirty();
@@ -1008,7 +1008,7 @@ namespace PlatformFileSplit.ObjectImpl
                     }
                     else
                     {
-                        response.MainResponse = Response.ERROR;
+                        response.MainResponse = Response.Failure;
                         this.ErrorCode = "FileSplit_DataFileEmptySheet";
                         parent.IsValid = false;
                         parent.MarkDirty();
@@ -1019,11 +1019,11 @@ namespace PlatformFileSplit.ObjectImpl
                     MarkDirty();
                     if (!string.IsNullOrEmpty(errorCode))
                     {
-                        response.MainResponse = Response.ERROR;
+                        response.MainResponse = Response.Failure;
                     }
                     else
                     {
-                        response.MainResponse = Response.FINE;
+                        response.MainResponse = Response.Success;
                     }                    
                 }
             }
@@ -1043,7 +1043,7 @@ namespace PlatformFileSplit.ObjectImpl
                 MarkDirty();
                 parent.IsValid = false;
                 parent.MarkDirty();
-                response.MainResponse = Response.ERROR;
+                response.MainResponse = Response.Failure;
             }
             catch (System.IO.FileLoadException exception)
             {
@@ -1052,7 +1052,7 @@ namespace PlatformFileSplit.ObjectImpl
                 MarkDirty();
                 parent.IsValid = false;
                 parent.MarkDirty();
-                response.MainResponse = Response.ERROR;
+                response.MainResponse = Response.Failure;
             }
             catch (ExcelConnectionOpenException e)
             {
@@ -1061,7 +1061,7 @@ namespace PlatformFileSplit.ObjectImpl
                 MarkDirty();
                 parent.IsValid = false;
                 parent.MarkDirty();
-                response.MainResponse = Response.ERROR;
+                response.MainResponse = Response.Failure;
             }
             catch (Exception e)
             {
@@ -1070,7 +1070,7 @@ namespace PlatformFileSplit.ObjectImpl
                 MarkDirty();
                 parent.IsValid = false;
                 parent.MarkDirty();
-                response.MainResponse = Response.ERROR;
+                response.MainResponse = Response.Failure;
             }
             return response;
         }
@@ -1094,11 +1094,11 @@ namespace PlatformFileSplit.ObjectImpl
             MarkDirty();
             if (!string.IsNullOrEmpty(errorCode))
             {
-                response.MainResponse = Response.ERROR;
+                response.MainResponse = Response.Failure;
             }
             else
             {
-                response.MainResponse = Response.FINE;
+                response.MainResponse = Response.Success;
             }
             return response;
         }
@@ -1134,7 +1134,7 @@ namespace PlatformFileSplit.ObjectImpl
         public WSBResponse UpdateFirstRowToImport(long firstRowToImport)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.FINE;
+            response.MainResponse = Response.Success;
             this.firstRowToImport = firstRowToImport;
             if (parent != null && parent.TemplateFileSource != null)
             {
@@ -1154,11 +1154,11 @@ namespace PlatformFileSplit.ObjectImpl
             MarkDirty();
             if (!string.IsNullOrEmpty(errorCode))
             {
-                response.MainResponse = Response.ERROR;
+                response.MainResponse = Response.Failure;
             }
             else
             {
-                response.MainResponse = Response.FINE;
+                response.MainResponse = Response.Success;
             }
             return response;
         }

@@ -55,12 +55,12 @@ namespace PlatformFileSplit.ObjectImpl
             if (this.DistributionSettings.IsCustomFieldsAvailable)
             {
                 var flag = false;
-                foreach (ICustomField oCustomField in this.DistributionSettings.GetActivePublishedCustomFieldsForEdit(CustomFieldType.WSBExchangeMetadata, true))
+                foreach (ICustomField oCustomField in this.DistributionSettings.GetActivePublishedCustomFieldsForEdit(CustomFieldType.Exchange, true))
                 {
                     if (oCustomField.IsEditable)
                     {
                         doc.SetCustomFields(oCustomField.FieldId, oCustomField.FieldValue == null ? "" : oCustomField.FieldValue,
-                          workspace.GetActivePublishedCustomFields(CustomFieldType.WSBExchangeMetadata));
+                          workspace.GetActivePublishedCustomFields(CustomFieldType.Exchange));
                         flag = true;
                     }
 
@@ -74,7 +74,7 @@ namespace PlatformFileSplit.ObjectImpl
                             if (mcf.IsEditable)
                             {
                                 doc.SetCustomFields(mcf.FieldId, mcf.FieldValue == null ? "" : mcf.FieldValue,
-                                  workspace.GetActivePublishedCustomFields(CustomFieldType.WSBExchangeMetadata));
+                                  workspace.GetActivePublishedCustomFields(CustomFieldType.Exchange));
                                 flag = true;
                             }
                         }
@@ -82,7 +82,7 @@ namespace PlatformFileSplit.ObjectImpl
                 }
                 if (flag)
                 {
-                    doc.setStatus(ChangeStatus.MODIFIED);
+                    doc.setStatus(ChangeStatus.Updated);
                 }
             }
         }
@@ -130,7 +130,7 @@ namespace PlatformFileSplit.ObjectImpl
                             }
                             catch (Exception ex)
                             {
-                                CALDERIXException.HandleException(ex);
+                                ILCException.HandleException(ex);
                             }
 
                         }
@@ -181,26 +181,26 @@ namespace PlatformFileSplit.ObjectImpl
         ///<returns>Returns the alert activation response</returns>
         public WSBResponse ProcessAlertActivation()
         {
-            CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_ActivatingAlert"), 25, ProcessingStatus.INPROGRESS, null, null);
-            CALDERIXLogging.HandleLogging("Entering Method - Distribution.AlertActivation at :" + DateTime.Now, LogMessageType.INFO, LogMessagePriority.LOW);
+            CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_ActivatingAlert"), 25, ProcessingStatus.InProgress, null, null);
+            ILCLogging.HandleLogging("Entering Method - Distribution.AlertActivation at :" + DateTime.Now, LogMessageType.INFO, LogMessagePriority.LOW);
             var isAlertError = false;
             var retval = new WSBResponse();
             List<ServerReport> reportsList = new List<ServerReport>();
             try
             {
                 //1. Retrieve Distribution                
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.INPROGRESS, null, null);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.InProgress, null, null);
                 this.LoadDistribution();
 
                 Status = DistributionStatus.JOB_ARCV2_PENDING_ON_QUEUE_FOR_ALERT_ACTIVATION;
-                CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.INPROGRESS, null, null);
+                CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.InProgress, null, null);
                 this.SaveAsDraft(false);
 
                 // The workspace is fetched here but only null-checked for the cache removal; every
                 // later step dereferences it, so a null workspace ends in the general catch and
                 // marks the posting as failed alert activation.
                 AbstractWorkspace currentWorkspace = (AbstractWorkspace)Context.currentContext.User.getWorkspace(workspaceId);
-                CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_ActivatingAlert"), 25, ProcessingStatus.INPROGRESS, null, null);
+                CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_ActivatingAlert"), 25, ProcessingStatus.InProgress, null, null);
 
                 if (currentWorkspace != null)
                 {
@@ -292,7 +292,7 @@ namespace PlatformFileSplit.ObjectImpl
                         // permissions instead of the item's own group.
                         if (Context.currentContext.User.IsFileSplitMode() && currentWorkspace.GetWorkspaceSettings().FolderPermissioningEnabled)
                         {
-                            CurrentJob.UpdateStatus(ILResources.GetString("FS_RetrievingPermissions"), 25, ProcessingStatus.INPROGRESS, null, null);
+                            CurrentJob.UpdateStatus(ILResources.GetString("FS_RetrievingPermissions"), 25, ProcessingStatus.InProgress, null, null);
                             communicator.GetWorkspaceContentPermissions(currentWorkspace);
                         }
                         var alerts = new List<ILAlert>();
@@ -325,7 +325,7 @@ namespace PlatformFileSplit.ObjectImpl
                                                 // gets its own alert for this document. For example,
                                                 // three permission groups with one denied give two
                                                 // alerts.
-                                                if (WSBHelper.IsWorkspaceGroupExist(di.GroupName, di.WorkspaceId) && permission.SeeAllowed != PermissionApplied.DENIED)
+                                                if (WSBHelper.IsWorkspaceGroupExist(di.GroupName, di.WorkspaceId) && permission.SeeAllowed != Lanvivio.Common.BusinessObject.PermissionApplied.None)
                                                 {
                                                     var alert = new ILAlert();
                                                     alert.GroupId = permission.WorkspaceUserGroup.CurrentID;
@@ -438,7 +438,7 @@ namespace PlatformFileSplit.ObjectImpl
                         List<string> alertDetails = null;
                         try
                         {
-                            CurrentJob.UpdateStatus(ILResources.GetString("FS_SendingAlerts"), 25, ProcessingStatus.INPROGRESS, null, null);
+                            CurrentJob.UpdateStatus(ILResources.GetString("FS_SendingAlerts"), 25, ProcessingStatus.InProgress, null, null);
                             // All alerts go out in one call, and the returned reports are matched
                             // back to items by IsSuccessfulAlertActivation, not by position.
                             reportsList = currentWorkspace.getCommunicator().SendAlert(alerts);
@@ -450,7 +450,7 @@ namespace PlatformFileSplit.ObjectImpl
                             // list.
                             foreach (var alert in alerts)
                             {
-                                CALDERIXException.HandleException(e, LogMessageType.ERROR);
+                                ILCException.HandleException(e, LogMessageType.ERROR);
                                 var report = new ServerReport();
                                 report.ErrorCode = "FileSplit_FailedSendAlertPermissionIssue";
                                 reportsList.Add(report);
@@ -491,44 +491,44 @@ namespace PlatformFileSplit.ObjectImpl
                             this.isAnyError = isAlertError;
                         }
                         this.status = DistributionStatus.ALERT_ACTIVATED;
-                        CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.INPROGRESS, null, null);
+                        CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.InProgress, null, null);
                         this.SaveAsDraft(false);
                         this.MarkDirty();
                     }
                 }
                 else
                 {
-                    retval.MainResponse = Response.Fail;
+                    retval.MainResponse = Response.Failure;
                 }
-                CurrentJob.UpdateStatus(ILResources.GetString("DistributionItemStatus_SuccessfulAlertActivation"), 100, ProcessingStatus.COMPLETED, null, null);
+                CurrentJob.UpdateStatus(ILResources.GetString("DistributionItemStatus_SuccessfulAlertActivation"), 100, ProcessingStatus.Completed, null, null);
             }
             catch (WebServiceCommunicationException webServiceCommunicationexception)
             {
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.EXCEPTION, null, webServiceCommunicationexception);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, null, webServiceCommunicationexception);
                 this.jobException = webServiceCommunicationexception;
-                Lanvivio.Common.Utilities.Exceptions.CALDERIXException.HandleException(webServiceCommunicationexception);
-                CALDERIXLogging.HandleLogging("During alert activation web service communication exception thrown with posting: " + this.Name, LogMessageType.ERROR, LogMessagePriority.HIGH);
+                Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(webServiceCommunicationexception);
+                ILCLogging.HandleLogging("During alert activation web service communication exception thrown with posting: " + this.Name, LogMessageType.ERROR, LogMessagePriority.HIGH);
             }
             catch (MultiFactorAuthenticationException multiFactorAuthenticationException)
             {
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.EXCEPTION, null, multiFactorAuthenticationException);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, null, multiFactorAuthenticationException);
                 this.jobException = multiFactorAuthenticationException;
-                Lanvivio.Common.Utilities.Exceptions.CALDERIXException.HandleException(multiFactorAuthenticationException);
-                CALDERIXLogging.HandleLogging("During alert activation MultiFactorAuthentication exception thrown with posting: " + this.Name, LogMessageType.ERROR, LogMessagePriority.HIGH);
+                Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(multiFactorAuthenticationException);
+                ILCLogging.HandleLogging("During alert activation MultiFactorAuthentication exception thrown with posting: " + this.Name, LogMessageType.ERROR, LogMessagePriority.HIGH);
             }
             catch (SessionExpiredException sessionException)
             {
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.EXCEPTION, null, sessionException);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, null, sessionException);
                 this.jobException = sessionException;
-                Lanvivio.Common.Utilities.Exceptions.CALDERIXException.HandleException(sessionException);
-                CALDERIXLogging.HandleLogging("During alert activation session expired exception thrown with posting: " + this.Name, LogMessageType.ERROR, LogMessagePriority.HIGH);
+                Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(sessionException);
+                ILCLogging.HandleLogging("During alert activation session expired exception thrown with posting: " + this.Name, LogMessageType.ERROR, LogMessagePriority.HIGH);
             }
             catch (PermissionException permissionException)
             {
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.EXCEPTION, null, permissionException);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, null, permissionException);
                 this.jobException = permissionException;
-                Lanvivio.Common.Utilities.Exceptions.CALDERIXException.HandleException(permissionException);
-                CALDERIXLogging.HandleLogging("During alert activation Permission exception thrown with posting: " + this.Name, LogMessageType.ERROR, LogMessagePriority.HIGH);
+                Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(permissionException);
+                ILCLogging.HandleLogging("During alert activation Permission exception thrown with posting: " + this.Name, LogMessageType.ERROR, LogMessagePriority.HIGH);
             }
             catch (Exception ex)
             {
@@ -557,12 +557,12 @@ namespace PlatformFileSplit.ObjectImpl
                 this.Status = DistributionStatus.ALERT_ACTIVATION_FAILED_ARCV2;
                 this.SaveAsDraft(false);
 
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.EXCEPTION, null, ex);
-                this.jobException = new CALDERIXBaseApplicationException(ex.ToString());
-                CALDERIXException.HandleException(ex);
-                CALDERIXLogging.HandleLogging("Exception thrown when activating alert with posting: " + this.Name, LogMessageType.ERROR, LogMessagePriority.HIGH);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, null, ex);
+                this.jobException = new ILCBaseApplicationException(ex.ToString());
+                ILCException.HandleException(ex);
+                ILCLogging.HandleLogging("Exception thrown when activating alert with posting: " + this.Name, LogMessageType.ERROR, LogMessagePriority.HIGH);
             }
-            CALDERIXLogging.HandleLogging("Existing Method - Distribution.AlertActivation at :" + DateTime.Now, LogMessageType.INFO, LogMessagePriority.LOW);
+            ILCLogging.HandleLogging("Existing Method - Distribution.AlertActivation at :" + DateTime.Now, LogMessageType.INFO, LogMessagePriority.LOW);
             return retval;
         }
 

@@ -31,27 +31,27 @@ namespace PlatformFileSplit.ObjectImpl
         public FileSplitResponse ProcessDocumentAlertStatusReportJob()
         {
             FileSplitResponse response = new FileSplitResponse();
-            response.MainResponse = Response.SUCCESS;
+            response.MainResponse = Response.Success;
             try
             {
                 CurrentJob.UpdateStatus(ILResources.GetString("AlertStatusReport_PreparingAlertsStatusReport"), 25,
-                                            ProcessingStatus.RUNNING, null);
+                                            ProcessingStatus.InProgress, null);
                 ILCLogging.HandleLogging("Entering Method - Distribution.ProcessDocumentAlertStatusReportJob at :" + DateTime.Now, LogMessageType.PERFORMANCE,
                          LogMessagePriority.LOW);
                 //MWE 245, 258, 264 Checking if Workspace is not in Queue
                 var wsbResult = CheckIfWorkspaceInQueue();
                 // Stops before loading or saving anything when the workspace check fails, and
                 // passes its error code on to the job.
-                if (wsbResult.MainResponse == Response.FAILURE)
+                if (wsbResult.MainResponse == Response.Failure)
                 {
                     response.MainResponse = wsbResult.MainResponse;
                     response.ErrorCode = wsbResult.ErrorCode;
                     CurrentJob.UpdateStatus(ILResources.GetString("AlertStatusReport_Failed"), 100,
-                                            ProcessingStatus.FAILED, response.ErrorCode);
+                                            ProcessingStatus.Failed, response.ErrorCode);
                     return response;
                 }
 
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.RUNNING, null);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.InProgress, null);
 
                 //REV 253, 263 Loading distribution and workspace for alert status report job.
                 LoadDistribution();
@@ -74,7 +74,7 @@ namespace PlatformFileSplit.ObjectImpl
                     
                     if (documentIds != null && documentIds.Count() > 0)
                     {
-                        CurrentJob.UpdateStatus(ILResources.GetString("AlertStatusReport_PreparingAlertsStatusReport"), 25, ProcessingStatus.RUNNING, null);
+                        CurrentJob.UpdateStatus(ILResources.GetString("AlertStatusReport_PreparingAlertsStatusReport"), 25, ProcessingStatus.InProgress, null);
                         DocumentAlertStatus[] documentAlertStatus = null;
                         documentAlertStatus = workspace.getCommunicator().GetDocumentAlertStatus(workspace.getWorkSpaceID(), documentIds);
 
@@ -91,7 +91,7 @@ namespace PlatformFileSplit.ObjectImpl
                                 if (documentAlert != null && !string.IsNullOrEmpty(documentAlert.WsbErrorCode))
                                 {
                                     //REV 252 //Validation- Error recieved from WKSPWS and displayed to User.
-                                    response.MainResponse = Response.FAILURE;
+                                    response.MainResponse = Response.Failure;
                                     response.ErrorCode = documentAlert.WsbErrorCode;
                                     // Both of these service codes are mapped to one permission or
                                     // exchange message for the job.
@@ -102,7 +102,7 @@ namespace PlatformFileSplit.ObjectImpl
                                     ILCLogging.HandleLogging("Process Document AlertStatus Report Job Error - Error Code:" + response.ErrorCode + "Sub Code:" 
                                         + documentAlert.SubCode + "Message:" + documentAlert.Message, LogMessageType.ERROR, LogMessagePriority.HIGH);
                                     CurrentJob.UpdateStatus(ILResources.GetString("AlertStatusReport_PreparingAlertsStatusReport"), 100,
-                                                                ProcessingStatus.FAILED, response.ErrorCode);
+                                                                ProcessingStatus.Failed, response.ErrorCode);
                                 }
                                 //REV 256  // Validation- if No Alert Status is not there from wkpws, job should fail.
                                 else
@@ -112,21 +112,21 @@ namespace PlatformFileSplit.ObjectImpl
                                     AlertStatus = documentAlertStatus.Where((DocumentAlertStatus originalItem) => !string.IsNullOrEmpty(originalItem.AlertStatus) && originalItem.AlertStatus == Lanvivio.Common.Utilities.AlertStatus.NO_ALERT_STATUS.ToString()).Select(x => x.AlertStatus).FirstOrDefault();
                                     if (!string.IsNullOrEmpty(AlertStatus))
                                     {
-                                        response.MainResponse = Response.SUCCESS;
+                                        response.MainResponse = Response.Success;
                                         // The response stays SUCCESS while the job is marked
                                         // FAILED with FileSplit_NoAlertsHaveBeenSent. Callers read
                                         // the outcome from the job status, not from MainResponse.
                                         CurrentJob.UpdateStatus(ILResources.GetString("AlertStatusReport_PreparingAlertsStatusReport"), 100,
-                                                              ProcessingStatus.FAILED, "FileSplit_NoAlertsHaveBeenSent");
+                                                              ProcessingStatus.Failed, "FileSplit_NoAlertsHaveBeenSent");
                                     }
                                     //REV 262 //MWE 265 To check alert status list are sent alert status/alert failure sub code and add it in distribution object
                                     else
                                     {
                                         PopulateDocumentAlertStatus(documentIds, documentAlertStatus);
 
-                                        response.MainResponse = Response.SUCCESS;
+                                        response.MainResponse = Response.Success;
                                         CurrentJob.UpdateStatus(ILResources.GetString("AlertStatusReport_PreparingAlertsStatusReport"), 100,
-                                                                                            ProcessingStatus.COMPLETED, null);
+                                                                                            ProcessingStatus.Completed, null);
 
                                         return response;
                                     }
@@ -157,9 +157,9 @@ namespace PlatformFileSplit.ObjectImpl
                         }
                         // An empty or null result from the service also ends here, so the job is
                         // marked COMPLETED with no alert data added.
-                        response.MainResponse = Response.SUCCESS;
+                        response.MainResponse = Response.Success;
                         CurrentJob.UpdateStatus(ILResources.GetString("AlertStatusReport_PreparingAlertsStatusReport"), 100,
-                                                              ProcessingStatus.COMPLETED, null);
+                                                              ProcessingStatus.Completed, null);
                         return response;
                     }
                 }
@@ -171,14 +171,14 @@ namespace PlatformFileSplit.ObjectImpl
             catch (WebServiceCommunicationException webServiceCommException)
             {
                 CurrentJob.UpdateStatus(ILResources.GetString("AlertStatusReport_Failed"), 100,
-                                                        ProcessingStatus.FAILED, "FileSplit_AlertStatus_NetworkBreakage");
+                                                        ProcessingStatus.Failed, "FileSplit_AlertStatus_NetworkBreakage");
                 ILCException.HandleException(webServiceCommException);
                 ILCLogging.HandleLogging("During Generate Alert Status Report web service communication exception thrown with posting: " + this.Name, LogMessageType.ERROR, LogMessagePriority.HIGH);
 
             }
             catch (MultiFactorAuthenticationException multiFactorAuthenticationException)
             {
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.FAILED,
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed,
                                         null, multiFactorAuthenticationException);
                 this.jobException = multiFactorAuthenticationException;
                 ILCException.HandleException(multiFactorAuthenticationException);
@@ -186,7 +186,7 @@ namespace PlatformFileSplit.ObjectImpl
             }
             catch (SessionExpiredException sessionExpiredException)
             {
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.FAILED,
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed,
                                         null, sessionExpiredException);
                 this.jobException = sessionExpiredException;
                 ILCException.HandleException(sessionExpiredException);
@@ -194,7 +194,7 @@ namespace PlatformFileSplit.ObjectImpl
             }
             catch (PermissionException permissionException)
             {
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.FAILED,
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed,
                                         null, permissionException);
                 this.jobException = permissionException;
                 ILCException.HandleException(permissionException);
@@ -203,7 +203,7 @@ namespace PlatformFileSplit.ObjectImpl
             catch (Exception ex)
             {
                 CurrentJob.UpdateStatus(ILResources.GetString("AlertStatusReport_Failed"), 100,
-                                                        ProcessingStatus.FAILED, "FileSplit_AlertStatus_GeneralException");
+                                                        ProcessingStatus.Failed, "FileSplit_AlertStatus_GeneralException");
                 ILCException.HandleException(ex);
                 ILCLogging.HandleLogging("Exception thrown when Generate Alert Status Report with posting: " + this.Name, LogMessageType.ERROR, LogMessagePriority.HIGH);
             }

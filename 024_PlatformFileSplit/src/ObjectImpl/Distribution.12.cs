@@ -36,7 +36,7 @@ namespace PlatformFileSplit.ObjectImpl
             FileSplitResponse fileSplitResponse = new FileSplitResponse();
             // Starts as FAILURE, so any exception path that does not set a response returns a
             // failed result.
-            fileSplitResponse.MainResponse = Response.FAILURE;
+            fileSplitResponse.MainResponse = Response.Failure;
             SyncJob oldSyncJob = null;
             bool orderNumberFlag = false;
             AbstractWorkspace workspace = null;
@@ -56,25 +56,25 @@ namespace PlatformFileSplit.ObjectImpl
                     this.Status != DistributionStatus.PREPARING_FOR_ROLLBACK &&
                     this.Status != DistributionStatus.PARTIALLY_COMPLETED)
                 {
-                    fileSplitResponse.MainResponse = Response.SUCCESS;
-                    this.CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessagePreparingForRollback"), 100, Lanvivio.Common.ProcessingStatus.FINISHED, null, null);
+                    fileSplitResponse.MainResponse = Response.Success;
+                    this.CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessagePreparingForRollback"), 100, Lanvivio.Common.ProcessingStatus.Completed, null, null);
                     return fileSplitResponse;
                 }
 
-                this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_PreparingForRollback"), 25, Lanvivio.Common.ProcessingStatus.IN_PROGRESS, null, null);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_PreparingForRollback"), 25, Lanvivio.Common.ProcessingStatus.InProgress, null, null);
                 // A SUCCESS here means the rollback must not go further for this workspace. The
                 // job is closed with that error code, and the workspace's rollback-required entry
                 // is removed so it is not offered again.
                 WSBResponse canJobMoveForward = CheckIfWorkspaceInQueue();
-                if (canJobMoveForward.MainResponse == Response.SUCCESS)
+                if (canJobMoveForward.MainResponse == Response.Success)
                 {
                     fileSplitResponse.MainResponse = canJobMoveForward.MainResponse;
                     fileSplitResponse.ErrorCode = canJobMoveForward.ErrorCode;
                     Context.currentContext.User.RemoveIsRollbackRequiredFromDictionary(this.workspaceId);
-                    this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_Executed"), 100, Lanvivio.Common.ProcessingStatus.FINISHED, fileSplitResponse.ErrorCode, null);
+                    this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_Executed"), 100, Lanvivio.Common.ProcessingStatus.Completed, fileSplitResponse.ErrorCode, null);
                     return fileSplitResponse;
                 }
-                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, Lanvivio.Common.ProcessingStatus.IN_PROGRESS, null, null);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, Lanvivio.Common.ProcessingStatus.InProgress, null, null);
                 this.LoadDistribution();
                 // The status is set before the first save so that a crash after this point leaves
                 // the posting persisted as preparing for rollback, which is one of the states the
@@ -141,7 +141,7 @@ namespace PlatformFileSplit.ObjectImpl
                             }
                         }
                     }
-                    this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_PreparingForRollback"), 25, Lanvivio.Common.ProcessingStatus.IN_PROGRESS, null, null);
+                    this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_PreparingForRollback"), 25, Lanvivio.Common.ProcessingStatus.InProgress, null, null);
 
                     // Call the engine delete call 
                     if (!ffpFlag)
@@ -348,7 +348,7 @@ namespace PlatformFileSplit.ObjectImpl
                         
                         // status will be committted when SyncJob Completes
                         this.status = DistributionStatus.SENT_FOR_ROLLBACK;
-                        this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_PreparingForRollback"), 25, Lanvivio.Common.ProcessingStatus.IN_PROGRESS, null, null);                        
+                        this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_PreparingForRollback"), 25, Lanvivio.Common.ProcessingStatus.InProgress, null, null);                        
                         this.SaveAsDraft(updateFFP);
 
                         SynchronizationManager.Instance.AddToQueue(oldSyncJob.SyncJobId);
@@ -365,13 +365,13 @@ namespace PlatformFileSplit.ObjectImpl
                         // is not used here.
                         this.SetRollbackStatus(null, null, null, out status);
                         this.SaveAsDraft(false);
-                        fileSplitResponse.MainResponse = Response.SUCCESS;
+                        fileSplitResponse.MainResponse = Response.Success;
                         // SUCCESS paired with this error code tells the caller there was nothing
                         // to roll back, which is different from a full rollback.
                         fileSplitResponse.ErrorCode = "FileSplit_NoItemstoRollback";
                         // Remove From Context
                         Context.currentContext.User.RemoveIsRollbackRequiredFromDictionary(this.workspaceId);
-                        this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_RolledBack"), 100, Lanvivio.Common.ProcessingStatus.FINISHED, fileSplitResponse.ErrorCode, null);
+                        this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_RolledBack"), 100, Lanvivio.Common.ProcessingStatus.Completed, fileSplitResponse.ErrorCode, null);
                         return fileSplitResponse;
                     }
                 }
@@ -401,12 +401,12 @@ namespace PlatformFileSplit.ObjectImpl
                 }
                 // The posting is saved as a draft with the failed status before the sync job is
                 // closed.
-                this.CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, Lanvivio.Common.ProcessingStatus.IN_PROGRESS, null, null);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, Lanvivio.Common.ProcessingStatus.InProgress, null, null);
                 this.SaveAsDraft(false);
 
                 if (oldSyncJob != null)
                 {
-                    oldSyncJob.setStatus(SyncJobStatus.FAILED);
+                    oldSyncJob.setStatus(SyncJobStatus.Failed);
                     oldSyncJob.EndDateTime = DateTime.Now;
                     ISyncCommand[] syncCommands = oldSyncJob.getCommandProxyList();
                     if (syncCommands != null && syncCommands.Count()>0)
@@ -416,16 +416,16 @@ namespace PlatformFileSplit.ObjectImpl
                             SyncCommand command = (SyncCommand)part;
                             // Only commands that have not succeeded are failed, each with the same
                             // error code. A command gets a start time only if it never started.
-                            if (!command.hasStatus(SyncCommandStatus.SUCCESS))
+                            if (!command.hasStatus(SyncCommandStatus.Complete))
                             {
                                 ((SyncCommand)command).ErrorReason = "IL_FX_1_2";
                                 ((SyncCommand)command).WSBErrorCode = "IL_FX_1_2";
-                                if (!command.hasStatus(SyncCommandStatus.IN_PROGRESS))
+                                if (!command.hasStatus(SyncCommandStatus.InProgress))
                                 {
                                     ((SyncCommand)command).StartDateTime = DateTime.Now;
                                 }
                                 ((SyncCommand)command).EndDateTime = DateTime.Now;
-                                command.setStatus(SyncCommandStatus.FAILED);
+                                command.setStatus(SyncCommandStatus.Error);
                             }
                         }
                     }
@@ -436,7 +436,7 @@ namespace PlatformFileSplit.ObjectImpl
                     // response keeps no error code.
                     fileSplitResponse.ErrorCode = "GARRORIX_SvcNetOffline";
                 }
-                this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionItemStatus_FailedRollback"), 100, Lanvivio.Common.ProcessingStatus.FINISHED, null, null);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionItemStatus_FailedRollback"), 100, Lanvivio.Common.ProcessingStatus.Completed, null, null);
                 this.MarkDirty();
                 Context.currentContext.User.MarkDirty();
                 ILCException.HandleException(communicationException);
@@ -448,7 +448,7 @@ namespace PlatformFileSplit.ObjectImpl
             {
                 // Session, multi-factor and permission errors only finish the job and record the
                 // exception. The posting status and items are left as they were and not saved.
-                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, Lanvivio.Common.ProcessingStatus.FINISHED, null, e);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, Lanvivio.Common.ProcessingStatus.Completed, null, e);
                 jobException = e;
                 ILCException.HandleException(e);
                 ILCLogging.HandleLogging("During rollback MultiFactorAuthentication exception thrown with posting: " + Name, LogMessageType.FATAL, LogMessagePriority.CRITICAL);
@@ -457,14 +457,14 @@ namespace PlatformFileSplit.ObjectImpl
 
             catch (SessionExpiredException e)
             {
-                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, Lanvivio.Common.ProcessingStatus.FINISHED, null, e);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, Lanvivio.Common.ProcessingStatus.Completed, null, e);
                 jobException = e;
                 ILCException.HandleException(e);
                 ILCLogging.HandleLogging("During rollback session expired exception thrown with posting: " + Name, LogMessageType.FATAL, LogMessagePriority.CRITICAL);
             }
             catch (PermissionException e)
             {
-                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, Lanvivio.Common.ProcessingStatus.FINISHED, null, e);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, Lanvivio.Common.ProcessingStatus.Completed, null, e);
                 jobException = e;
                 ILCException.HandleException(e);
                 ILCLogging.HandleLogging("During rollback Permission exception thrown with posting: " + Name, LogMessageType.FATAL, LogMessagePriority.CRITICAL);
@@ -506,12 +506,12 @@ namespace PlatformFileSplit.ObjectImpl
                 {
                     status = DistributionStatus.ROLLED_BACK_WITH_ERROR;
                 }
-                this.CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, Lanvivio.Common.ProcessingStatus.IN_PROGRESS, null, null);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, Lanvivio.Common.ProcessingStatus.InProgress, null, null);
                 this.SaveAsDraft(false);
 
                 if (oldSyncJob != null)
                 {
-                    oldSyncJob.setStatus(SyncJobStatus.FAILED);
+                    oldSyncJob.setStatus(SyncJobStatus.Failed);
                     oldSyncJob.EndDateTime = DateTime.Now;
                     ISyncCommand[] syncCommands = oldSyncJob.getCommandProxyList();
                     if (syncCommands != null && syncCommands.Count() > 0)
@@ -519,22 +519,22 @@ namespace PlatformFileSplit.ObjectImpl
                         foreach (ISyncCommand part in syncCommands)
                         {
                             SyncCommand command = (SyncCommand)part;
-                            if (!command.hasStatus(SyncCommandStatus.SUCCESS))
+                            if (!command.hasStatus(SyncCommandStatus.Complete))
                             {
                                 ((SyncCommand)command).ErrorReason = "IL_FX_1_2";
                                 ((SyncCommand)command).WSBErrorCode = "IL_FX_1_2";
-                                if (!command.hasStatus(SyncCommandStatus.IN_PROGRESS))
+                                if (!command.hasStatus(SyncCommandStatus.InProgress))
                                 {
                                     ((SyncCommand)command).StartDateTime = DateTime.Now;
                                 }
                                 ((SyncCommand)command).EndDateTime = DateTime.Now;
-                                command.setStatus(SyncCommandStatus.FAILED);
+                                command.setStatus(SyncCommandStatus.Error);
                             }
                         }
                     }
                     SynchronizationManager.Instance.SaveSyncJobsMap(oldSyncJob.userName);
                 }
-                this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionItemStatus_FailedRollback"), 100, Lanvivio.Common.ProcessingStatus.FINISHED, null, null);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionItemStatus_FailedRollback"), 100, Lanvivio.Common.ProcessingStatus.Completed, null, null);
 
                 // Mark this Distribution object as dirty so that this object is synchronized back with database.
                 this.MarkDirty();
@@ -577,7 +577,7 @@ namespace PlatformFileSplit.ObjectImpl
                     {
                         if (editSyncJob.SyncJobId == syncJobId)
                         {
-                            if ((SyncJobStatus)editSyncJob.DisplayStatus == SyncJobStatus.SUCCESS)
+                            if ((SyncJobStatus)editSyncJob.DisplayStatus == SyncJobStatus.Completed)
                             {
                                 this.status = DistributionStatus.ROLLED_BACK;
                                 this.stage = DistributionStage.ROLLED_BACK;
@@ -589,46 +589,46 @@ namespace PlatformFileSplit.ObjectImpl
                                 {
                                     this.status = DistributionStatus.ROLLED_BACK_WITH_ERROR;
                                     this.stage = DistributionStage.ROLLED_BACK;
-                                    this.CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, Lanvivio.Common.ProcessingStatus.IN_PROGRESS, null, null);
+                                    this.CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, Lanvivio.Common.ProcessingStatus.InProgress, null, null);
                                     this.SaveAsDraft(false);
                                     this.MarkDirty();
-                                    this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionStage_PartiallyRollbacked"), 100, Lanvivio.Common.ProcessingStatus.FINISHED, null, null);
+                                    this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionStage_PartiallyRollbacked"), 100, Lanvivio.Common.ProcessingStatus.Completed, null, null);
                                     loopFlag = true;
                                     // Each break leaves only the foreach loop. loopFlag is what
                                     // ends the while loop.
                                     break;
                                 }
                                 // Save dist
-                                this.CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, Lanvivio.Common.ProcessingStatus.IN_PROGRESS, null, null);
+                                this.CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, Lanvivio.Common.ProcessingStatus.InProgress, null, null);
                                 this.SaveAsDraft(false);
                                 this.MarkDirty();
-                                this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionItemStatus_SuccessfulRollback"), 100, Lanvivio.Common.ProcessingStatus.COMPLETED, null, null);
+                                this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionItemStatus_SuccessfulRollback"), 100, Lanvivio.Common.ProcessingStatus.Completed, null, null);
                                 loopFlag = true;
                                 break;
                             }
-                            else if ((SyncJobStatus)editSyncJob.DisplayStatus == SyncJobStatus.CANCELLED)
+                            else if ((SyncJobStatus)editSyncJob.DisplayStatus == SyncJobStatus.Cancelled)
                             {
                                 // syncJob has been cancelled
                                 this.status = DistributionStatus.ROLLED_BACK_WITH_ERROR;
                                 this.stage = DistributionStage.ROLLED_BACK;
                                 this.SetRollbackStatus(editSyncJob.deleteFolderCommands, editSyncJob.deleteDocumentCommands, editSyncJob.deleteGroupCommands, out rollBackFlag);
-                                this.CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, Lanvivio.Common.ProcessingStatus.IN_PROGRESS, null, null);
+                                this.CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, Lanvivio.Common.ProcessingStatus.InProgress, null, null);
                                 this.SaveAsDraft(false);
                                 this.MarkDirty();
-                                this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionStage_PartiallyRollbacked"), 100, Lanvivio.Common.ProcessingStatus.FINISHED, null, null);
+                                this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionStage_PartiallyRollbacked"), 100, Lanvivio.Common.ProcessingStatus.Completed, null, null);
                                 loopFlag = true;
                                 break;
                             }
-                            else if ((SyncJobStatus)editSyncJob.DisplayStatus == SyncJobStatus.FAILED)
+                            else if ((SyncJobStatus)editSyncJob.DisplayStatus == SyncJobStatus.Failed)
                             {
                                 this.status = DistributionStatus.ROLLBACK_FAILED;
                                 this.stage = DistributionStage.ROLLED_BACK;
                                 this.SetRollbackStatus(editSyncJob.deleteFolderCommands, editSyncJob.deleteDocumentCommands, editSyncJob.deleteGroupCommands, out rollBackFlag);
-                                this.CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, Lanvivio.Common.ProcessingStatus.IN_PROGRESS, null, null);
+                                this.CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, Lanvivio.Common.ProcessingStatus.InProgress, null, null);
                                 this.SaveAsDraft(false);
                                 // Progress 1 here, not 100, is what this branch reports along with
                                 // FINISHED.
-                                this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionItemStatus_FailedRollback"), 1, Lanvivio.Common.ProcessingStatus.FINISHED, null, null);
+                                this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionItemStatus_FailedRollback"), 1, Lanvivio.Common.ProcessingStatus.Completed, null, null);
                                 this.MarkDirty();
                                 loopFlag = true;
                                 break;
@@ -639,7 +639,7 @@ namespace PlatformFileSplit.ObjectImpl
                                 // Any other state refreshes the job's progress and reports it. The
                                 // overall progress value stays at 25 until the job finishes.
                                 editSyncJob.UpdateProgress();
-                                CurrentJob.UpdateStatus(string.Format(ILResources.GetString("FS_RollBackProgress"), editSyncJob.Progress.ToString()), 25, Lanvivio.Common.ProcessingStatus.IN_PROGRESS, null, null);
+                                CurrentJob.UpdateStatus(string.Format(ILResources.GetString("FS_RollBackProgress"), editSyncJob.Progress.ToString()), 25, Lanvivio.Common.ProcessingStatus.InProgress, null, null);
                             }
                         }
                     }

@@ -45,11 +45,11 @@ namespace PlatformFileSplit.ObjectImpl
                 {
                     foreach (DistributionItem item in distributionItems)
                     {
-                        if ((item.folderId == fldCmd.Folder.CurrentID) && !fldCmd.hasStatus(SyncCommandStatus.FAILED))
+                        if ((item.folderId == fldCmd.Folder.CurrentID) && !fldCmd.hasStatus(SyncCommandStatus.Error))
                         {
                             item.folderRollbackSuccessful = true;
                         }
-                        else if ((item.folderId == fldCmd.Folder.CurrentID) && fldCmd.hasStatus(SyncCommandStatus.FAILED)) //Failed
+                        else if ((item.folderId == fldCmd.Folder.CurrentID) && fldCmd.hasStatus(SyncCommandStatus.Error)) //Failed
                         {
                             if (!string.IsNullOrEmpty(fldCmd.WSBErrorCode))
                             {
@@ -76,11 +76,11 @@ namespace PlatformFileSplit.ObjectImpl
 
                         // A failed publication delete only adds an error message; unlike the other
                         // failures it leaves the item status and the parent error flag untouched.
-                        if ((item.publicationId == fldCmd.Folder.CurrentID) && !fldCmd.hasStatus(SyncCommandStatus.FAILED))
+                        if ((item.publicationId == fldCmd.Folder.CurrentID) && !fldCmd.hasStatus(SyncCommandStatus.Error))
                         {
                             item.publicationRollbackSuccessful = true;
                         }
-                        else if ((item.publicationId == fldCmd.Folder.CurrentID) && fldCmd.hasStatus(SyncCommandStatus.FAILED))
+                        else if ((item.publicationId == fldCmd.Folder.CurrentID) && fldCmd.hasStatus(SyncCommandStatus.Error))
                         {
                             if (!string.IsNullOrEmpty(fldCmd.WSBErrorCode))
                             {
@@ -98,11 +98,11 @@ namespace PlatformFileSplit.ObjectImpl
                 {
                     foreach (DistributionItem item in distributionItems)
                     {
-                        if ((item.documentId == docCmd.Document.CurrentID) && !docCmd.hasStatus(SyncCommandStatus.FAILED))
+                        if ((item.documentId == docCmd.Document.CurrentID) && !docCmd.hasStatus(SyncCommandStatus.Error))
                         {
                             item.documentRollbackSuccessful = true;
                         }
-                        else if ((item.documentId == docCmd.Document.CurrentID) && docCmd.hasStatus(SyncCommandStatus.FAILED)) //Failed
+                        else if ((item.documentId == docCmd.Document.CurrentID) && docCmd.hasStatus(SyncCommandStatus.Error)) //Failed
                         {
                             if (!string.IsNullOrEmpty(docCmd.WSBErrorCode))
                             {
@@ -135,11 +135,11 @@ namespace PlatformFileSplit.ObjectImpl
                     {
                         // A successful group delete sets documentRollbackSuccessful, the same flag
                         // a document delete sets.
-                        if ((item.groupId == grpCmd.Group.CurrentID) && !grpCmd.hasStatus(SyncCommandStatus.FAILED))
+                        if ((item.groupId == grpCmd.Group.CurrentID) && !grpCmd.hasStatus(SyncCommandStatus.Error))
                         {
                             item.documentRollbackSuccessful = true;
                         }
-                        else if ((item.groupId == grpCmd.Group.CurrentID) && grpCmd.hasStatus(SyncCommandStatus.FAILED)) // Failed
+                        else if ((item.groupId == grpCmd.Group.CurrentID) && grpCmd.hasStatus(SyncCommandStatus.Error)) // Failed
                         {
                             if (!string.IsNullOrEmpty(grpCmd.WSBErrorCode))
                             {
@@ -484,7 +484,7 @@ namespace PlatformFileSplit.ObjectImpl
                     }
                     // The loop only ends when the server reports the candidate name as valid, so a
                     // server that never answers OK keeps this loop running.
-                    if (ce.IsValidDistributionName(null, tempname).MainResponse == Response.OK)
+                    if (ce.IsValidDistributionName(null, tempname).MainResponse == Response.Success)
                         flag = true;
                 }
                 cnt++;

@@ -26,7 +26,7 @@ namespace PlatformFileSplit.ObjectImpl
         /// </summary>
         public WSBResponse ProcessPermissionActivation()
         {
-            CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_ActivatingPermissions"), 25, ProcessingStatus.Initialized, null, null);
+            CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_ActivatingPermissions"), 25, ProcessingStatus.InProgress, null, null);
             ILCLogging.HandleLogging("Entering Method - Distribution.ProcessPermissionActivation at :" + DateTime.Now, LogMessageType.Warn, LogMessagePriority.Low);
 
             bool isError = false;
@@ -35,21 +35,21 @@ namespace PlatformFileSplit.ObjectImpl
 
             try
             {
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.Initialized, null, null);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.InProgress, null, null);
                 //Populate distribution class.
                 LoadDistribution();
 
                 List<ServerReport> response1 = new List<ServerReport>();
                 Status = DistributionStatus.ActivatingPermissions;
 
-                CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.Initialized, null, null);
+                CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.InProgress, null, null);
                 // The draft is saved before any server work starts, so the ActivatingPermissions
                 // status is kept even if the run fails partway.
                 SaveAsDraft(false);
                 
                 //After the draft in this state, need to enter member name which has permission to POST, so when posting removing committed objects and recreating at server
                 workspaceObj = (AbstractWorkspace)Context.currentContext.User.getWorkspace(workspaceId);
-                CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_ActivatingPermissions"), 25, ProcessingStatus.Initialized, null, null);
+                CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_ActivatingPermissions"), 25, ProcessingStatus.InProgress, null, null);
                 if (workspaceObj != null)
                 {
                     // The cached workspace is dropped and, if the workspace is not ARC-enabled,
@@ -146,7 +146,7 @@ namespace PlatformFileSplit.ObjectImpl
                             // only logs an error, and processing goes on.
                             if (workspaceObj.GetWorkspaceSettings().FolderPermissioningEnabled)
                             {
-                                CurrentJob.UpdateStatus(ILResources.GetString("FS_RetrievingPermissions"), 25, ProcessingStatus.Initialized, null, null);
+                                CurrentJob.UpdateStatus(ILResources.GetString("FS_RetrievingPermissions"), 25, ProcessingStatus.InProgress, null, null);
                                 commObj.GetWorkspaceContentPermissions(workspaceObj);
                             }
                         }
@@ -243,7 +243,7 @@ namespace PlatformFileSplit.ObjectImpl
 
                                                     document.GroupPermissionList.Clear();
 
-                                                    document.setStatus(ChangeStatus.Updated_GroupPermissions);
+                                                    document.setStatus(ChangeStatus.PermissionChanged);
                                                 }
                                                 else if (!string.IsNullOrEmpty(item.GroupName))
                                                 {
@@ -292,7 +292,7 @@ namespace PlatformFileSplit.ObjectImpl
                                             }
                                         }
 
-                                        CurrentJob.UpdateStatus(string.Format(ILResources.GetString("FS_AssigningPermissions"), counter, totalPermsCount), 25, ProcessingStatus.Initialized, null, null);
+                                        CurrentJob.UpdateStatus(string.Format(ILResources.GetString("FS_AssigningPermissions"), counter, totalPermsCount), 25, ProcessingStatus.InProgress, null, null);
                                         // Permission changes made on the local document object
                                         // above only reach the server through this one call per
                                         // document.
@@ -301,7 +301,7 @@ namespace PlatformFileSplit.ObjectImpl
                                         // marked activated nor marked failed.
                                         if (response3 != null)
                                         {
-                                            if (response3.CommandStatus == SyncCommandStatus.SyncSucceeded)
+                                            if (response3.CommandStatus == SyncCommandStatus.Complete)
                                             {
                                                 item.Status = DistributionItemStatus.PermissionsActivated;
                                                 item.PermissionsActivated = true;
@@ -389,7 +389,7 @@ namespace PlatformFileSplit.ObjectImpl
                                                     // group whose See permission is not No. A single
                                                     // document can therefore produce several alerts, all
                                                     // carrying the same document id.
-                                                    if (groupPermission.SeeAllowed != PermissionApplied.No)
+                                                    if (groupPermission.SeeAllowed != PermissionApplied.None)
                                                     {
                                                         ILAlert alert = new ILAlert();
                                                         alert.GroupId = groupPermission.WorkspaceUserGroup.CurrentID;
@@ -465,7 +465,7 @@ namespace PlatformFileSplit.ObjectImpl
                             List<string> failedAlertDocumentIds = null;
                             try
                             {
-                                CurrentJob.UpdateStatus(ILResources.GetString("FS_SendingAlerts"), 25, ProcessingStatus.Initialized, null, null);
+                                CurrentJob.UpdateStatus(ILResources.GetString("FS_SendingAlerts"), 25, ProcessingStatus.InProgress, null, null);
                                 // All alerts are sent in one call. The returned list replaces
                                 // response1 and must line up with alertList by index, as
                                 // IsSuccessfulAlertActivation expects.
@@ -527,10 +527,10 @@ namespace PlatformFileSplit.ObjectImpl
 
                         // Success is reported even when some items failed. Per-item failures only
                         // set isAnyError and appear in each item's status and messages.
-                        response.MainResponse = Response.success;
+                        response.MainResponse = Response.Success;
                         if (isError) { isAnyError = isError; }
                         status = DistributionStatus.PermissionActivated;
-                        CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.Initialized, null, null);
+                        CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.InProgress, null, null);
                         SaveAsDraft(false);
                         MarkDirty();
                     }
@@ -541,7 +541,7 @@ namespace PlatformFileSplit.ObjectImpl
                 }
                 else
                 {
-                    response.MainResponse = Response.fail;
+                    response.MainResponse = Response.Failure;
                 }
                 CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_PermissionsActivated"), 100, ProcessingStatus.Completed, null, null);
             }

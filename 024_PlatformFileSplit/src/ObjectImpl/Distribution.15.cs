@@ -34,7 +34,7 @@ namespace PlatformFileSplit.ObjectImpl
         {
             WSBResponse response = new WSBResponse();
 
-            response.MainResponse = Response.OK;
+            response.MainResponse = Response.Success;
 
             IDistributionSetting[] distributionSettingList;
             
@@ -165,14 +165,14 @@ namespace PlatformFileSplit.ObjectImpl
         {
             ILCLogging.HandleLogging("Resumed Execution for posting : " + Name, LogMessageType.Debug, LogMessagePriority.Low);
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.OK;
+            response.MainResponse = Response.Success;
             try
             {
                 //Check if the workspace is in queue
                 WSBResponse res = CheckIfWorkspaceInQueue();
                 // If the workspace check reports an error, the posting is left untouched: no
                 // status change, no save and no alert, and the error code is passed back.
-                if (res.MainResponse == Response.ERROR)
+                if (res.MainResponse == Response.Failure)
                 {
                     response.MainResponse = res.MainResponse;
                     response.ErrorCode = res.ErrorCode;
@@ -701,7 +701,7 @@ namespace PlatformFileSplit.ObjectImpl
             WSBResponse response = new WSBResponse();
             // The response defaults to ERROR, so an action of the wrong type is reported as a
             // failure rather than as a success.
-            response.MainResponse = Response.ERROR;
+            response.MainResponse = Response.Failure;
             if (action != null)
             {
                 response = Rename(action.NewName);

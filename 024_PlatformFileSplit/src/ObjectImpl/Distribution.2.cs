@@ -43,7 +43,7 @@ namespace PlatformFileSplit.ObjectImpl
             foreach (Lanvivio.Common.BusinessObject.Interface.ISyncJob syncJob in syncJobList)
             {
                 Lanvivio.Platform.SyncJob toSyncJob = (Lanvivio.Platform.SyncJob)syncJob;
-                if (toSyncJob.WorkspaceID == workspaceId && (Lanvivio.Common.SyncJobStatus)toSyncJob.DisplayStatus == Lanvivio.Common.SyncJobStatus.Active)
+                if (toSyncJob.WorkspaceID == workspaceId && (Lanvivio.Common.SyncJobStatus)toSyncJob.DisplayStatus == Lanvivio.Common.SyncJobStatus.Updating)
                 {
                     return toSyncJob;
                 }
@@ -215,7 +215,7 @@ namespace PlatformFileSplit.ObjectImpl
                         response.MainResponse = Response.Success;
                     }
                     else
-                        response.MainResponse = Response.Failed;
+                        response.MainResponse = Response.Failure;
                     i++;
                 }
 
@@ -223,7 +223,7 @@ namespace PlatformFileSplit.ObjectImpl
             catch (Exception ex)
             {
                 ILCException.HandleException(ex, LogMessageType.Error);
-                response.MainResponse = Response.Failed;
+                response.MainResponse = Response.Failure;
             }
             finally
             {
@@ -413,7 +413,7 @@ namespace PlatformFileSplit.ObjectImpl
                                             // conflict branch below.
                                             if (!isItemDetected && (string.IsNullOrEmpty(distItem.GeneratedFilePath) && !createdDistributionFilesDict.ContainsKey(fileName)))
                                             {
-                                                CurrentJob.UpdateStatus(fileCreateProgessBar.Replace("<CreationCounter>", outPDFFileCounter.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 1, Lanvivio.Common.ProcessingStatus.Active, null, null);
+                                                CurrentJob.UpdateStatus(fileCreateProgessBar.Replace("<CreationCounter>", outPDFFileCounter.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 1, Lanvivio.Common.ProcessingStatus.InProgress, null, null);
                                                 isItemDetected = true; //
                                                 distributionItemPath=Path.GetRandomFileName();;
                                                 DirectoryInfo itemFolder = new DirectoryInfo(Path.Combine(targetPDFSplitFolder, distributionItemPath));
@@ -725,7 +725,7 @@ namespace PlatformFileSplit.ObjectImpl
                                             // because count increases after every save.
                                             if (!isItemNameFoundForFile && (string.IsNullOrEmpty(distItem.GeneratedFilePath) && !createdDistributionFilesDict.ContainsKey(tempTenplatePDFPath)))
                                             {
-                                                CurrentJob.UpdateStatus(fileCreateProgessBar.Replace("<CreationCounter>", outPDFFileCounter.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 1, Lanvivio.Common.ProcessingStatus.Active, null, null);
+                                                CurrentJob.UpdateStatus(fileCreateProgessBar.Replace("<CreationCounter>", outPDFFileCounter.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 1, Lanvivio.Common.ProcessingStatus.InProgress, null, null);
 
                                                 isItemNameFoundForFile = true;
 
@@ -895,7 +895,7 @@ namespace PlatformFileSplit.ObjectImpl
                     Lanvivio.Common.ILResources.ILResources.GetString("FS_ProgressMessageCreatingReports")
                     .Replace("<CreationCounter>", index.ToString())
                     .Replace("<TotalCount>", distributionItems.Count.ToString())
-                    , 1, Lanvivio.Common.ProcessingStatus.Active, null, null);
+                    , 1, Lanvivio.Common.ProcessingStatus.InProgress, null, null);
 
                 // Names that contain invalid file name characters, or that are empty, are not
                 // looked up at all.

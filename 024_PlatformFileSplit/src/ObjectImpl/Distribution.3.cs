@@ -204,7 +204,7 @@ namespace PlatformFileSplit.ObjectImpl
                 foreach (DistributionItem item in distributionItems)
                 {
                     #region Update progress and "Preparing Posting Text"
-                    CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessageCreatingReports").Replace("<CreationCounter>", docCount.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 1, ProcessingStatus.Running);
+                    CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessageCreatingReports").Replace("<CreationCounter>", docCount.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 1, ProcessingStatus.InProgress);
                     #endregion
                     bool isDelimiterfound = false;
 
@@ -476,7 +476,7 @@ namespace PlatformFileSplit.ObjectImpl
                                     if (sjob.DisplayStatus.Equals(SyncJobStatus.Completed))
                                     {
                                         postingLog = postingLog + Environment.NewLine + "Filesplit sync job completed for posting:" + this.Name + " Datetime:" + DateTime.Now.ToString();
-                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessagePreparingPostings").Replace("<PreparedCounter>", distributionItems.Count.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 25, ProcessingStatus.Running);
+                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessagePreparingPostings").Replace("<PreparedCounter>", distributionItems.Count.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 25, ProcessingStatus.InProgress);
 
                                         UpdateDistributionItemDetails(sjob.getCommandProxyList());
 
@@ -501,7 +501,7 @@ namespace PlatformFileSplit.ObjectImpl
                                         Context.currentContext.User.MarkDirty();
 
                                         #region Processing Alerts
-                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_ProcessingAlerts"), 25, ProcessingStatus.Running);
+                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_ProcessingAlerts"), 25, ProcessingStatus.InProgress);
                                         if (needNotification)
                                         {
                                             SendAlert();
@@ -510,21 +510,21 @@ namespace PlatformFileSplit.ObjectImpl
 
                                         #endregion
                                         #region Saving As Draft
-                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.Running);
+                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.InProgress);
                                         SaveAsDraft(false);
                                         #endregion
                                         #region Deleting Temp Files
-                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_CleaningUpTempFiles"), 25, ProcessingStatus.Running);
+                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_CleaningUpTempFiles"), 25, ProcessingStatus.InProgress);
                                         CleanupTempFiles();
                                         postingLog = postingLog + Environment.NewLine + "Completed cleaning up of temp files and posting execution for posting:" + this.Name + " Datetime:" + DateTime.Now.ToString();
                                         #endregion
-                                        CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_Executed"), 100, ProcessingStatus.Successful);
+                                        CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_Executed"), 100, ProcessingStatus.Completed);
                                         return;
                                     }
                                     else if (sjob.DisplayStatus.Equals(SyncJobStatus.PartiallyCompleted))
                                     {
                                         postingLog = postingLog + Environment.NewLine + "Filesplit sync job partially completed for posting:" + this.Name + " Datetime:" + DateTime.Now.ToString();
-                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessagePreparingPostings").Replace("<PreparedCounter>", distributionItems.Count.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 25, ProcessingStatus.Running);
+                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessagePreparingPostings").Replace("<PreparedCounter>", distributionItems.Count.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 25, ProcessingStatus.InProgress);
                                         UpdateDistributionItemDetails(sjob.getCommandProxyList());
 
                                         postingLog = postingLog + Environment.NewLine + "Completed retrieving all posting Ids from ILP for posting:" + this.Name + " Datetime:" + DateTime.Now.ToString();
@@ -543,7 +543,7 @@ namespace PlatformFileSplit.ObjectImpl
                                         Context.currentContext.User.MarkDirty();
 
                                         #region Processing Alerts
-                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_ProcessingAlerts"), 25, ProcessingStatus.Running);
+                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_ProcessingAlerts"), 25, ProcessingStatus.InProgress);
                                         if (needNotification)
                                         {
                                             SendAlert();
@@ -551,23 +551,23 @@ namespace PlatformFileSplit.ObjectImpl
                                         postingLog = postingLog + Environment.NewLine + "Completed sending alert for posting:" + this.Name + " Datetime:" + DateTime.Now.ToString();
                                         #endregion
                                         #region Saving As Draft
-                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.Running);
+                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.InProgress);
                                         SaveAsDraft(false);
                                         #endregion
                                         #region Deleting Temp Files
-                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_CleaningUpTempFiles"), 25, ProcessingStatus.Running);
+                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_CleaningUpTempFiles"), 25, ProcessingStatus.InProgress);
                                         CleanupTempFiles();
                                         postingLog = postingLog + Environment.NewLine + "Completed cleaning up of temp files and posting execution for posting:" + this.Name + " Datetime:" + DateTime.Now.ToString();
 
                                         #endregion
-                                        CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_PostingPartiallyCompleted"), 100, ProcessingStatus.Warning);
+                                        CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_PostingPartiallyCompleted"), 100, ProcessingStatus.Completed);
                                         return;
                                     }
                                     else if (sjob.DisplayStatus.Equals(SyncJobStatus.Failed))
                                     {
                                         // No alert is sent on failure, and here the draft is saved
                                         // before MarkDirty, unlike the other branches.
-                                        CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.Running);
+                                        CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.InProgress);
                                         postingLog = postingLog + Environment.NewLine + "Filesplit sync job failed for posting:" + this.Name + " Datetime:" + DateTime.Now.ToString();
 
                                         UpdateDistributionItemDetails(sjob.getCommandProxyList());
@@ -578,18 +578,18 @@ namespace PlatformFileSplit.ObjectImpl
                                         this.stage = DistributionStage.Uploaded;
                                         isAnyError = true;
                                         #region Saving As Draft
-                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.Running);
+                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.InProgress);
                                         SaveAsDraft(false);
                                         MarkDirty();
                                         Context.currentContext.User.MarkDirty();
                                         #endregion
                                         #region Deleting Temp Files
-                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_CleaningUpTempFiles"), 25, ProcessingStatus.Running);
+                                        CurrentJob.UpdateStatus(ILResources.GetString("FS_CleaningUpTempFiles"), 25, ProcessingStatus.InProgress);
                                         CleanupTempFiles();
                                         postingLog = postingLog + Environment.NewLine + "Completed cleaning up of temp files and posting execution for posting:" + this.Name + " Datetime:" + DateTime.Now.ToString();
 
                                         #endregion
-                                        CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_ExecutionFailed"), 100, ProcessingStatus.Warning);
+                                        CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_ExecutionFailed"), 100, ProcessingStatus.Failed);
                                         return;
                                     }
                                     else
@@ -598,7 +598,7 @@ namespace PlatformFileSplit.ObjectImpl
                                         // the progress shown is refreshed.
                                         sjob.UpdateProgress();
                                         string progressMessage = String.Format(ILResources.GetString("FS_UploadProgress"), sjob.Progress.ToString());
-                                        CurrentJob.UpdateStatus(progressMessage, 25, ProcessingStatus.Running);
+                                        CurrentJob.UpdateStatus(progressMessage, 25, ProcessingStatus.InProgress);
                                     }
                                 }
                             }
@@ -615,7 +615,7 @@ namespace PlatformFileSplit.ObjectImpl
                         // itself throws, the error is only logged and polling resumes.
                         try
                         {
-                            CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.Running);
+                            CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.InProgress);
                             ILCException.HandleException(ex, LogMessageType.Error);
                             this.status = DistributionStatus.Failed;
                             this.stage = DistributionStage.Uploaded;
@@ -666,7 +666,7 @@ namespace PlatformFileSplit.ObjectImpl
                             }
                             #endregion
                             #region Saving As Draft
-                            CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.Running);
+                            CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.InProgress);
                             // sjob is null when the error happened before this posting's job was
                             // found, and then no commands are touched.
                             if (sjob != null)
@@ -699,7 +699,7 @@ namespace PlatformFileSplit.ObjectImpl
                                         // Each unfinished command is forced to Failed with a fixed
                                         // error code. A command that was never started also gets a
                                         // start time, so both of its timestamps are set.
-                                        if (!cmd.hasStatus(SyncCommandStatus.Completed))
+                                        if (!cmd.hasStatus(SyncCommandStatus.Complete))
                                         {
                                             cmd.ErrorReason = "IL_FX_1_2";
                                             cmd.WSBErrorCode = "IL_FX_1_2";
@@ -708,7 +708,7 @@ namespace PlatformFileSplit.ObjectImpl
                                                 cmd.StartDateTime = DateTime.Now;
                                             }
                                             cmd.EndDateTime = DateTime.Now;
-                                            cmd.setStatus(SyncCommandStatus.Failed);
+                                            cmd.setStatus(SyncCommandStatus.Error);
                                         }
                                     }
                                 }
@@ -720,10 +720,10 @@ namespace PlatformFileSplit.ObjectImpl
                             Context.currentContext.User.MarkDirty();
                             #endregion
                             #region Deleting Temp Files
-                            CurrentJob.UpdateStatus(ILResources.GetString("FS_CleaningUpTempFiles"), 25, ProcessingStatus.Running);
+                            CurrentJob.UpdateStatus(ILResources.GetString("FS_CleaningUpTempFiles"), 25, ProcessingStatus.InProgress);
                             CleanupTempFiles();
                             #endregion
-                            CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_ExecutionFailed"), 100, ProcessingStatus.Warning);
+                            CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_ExecutionFailed"), 100, ProcessingStatus.Failed);
 
                             return;
                         }

@@ -46,7 +46,7 @@ namespace PlatformFileSplit.ObjectImpl
                     {
                         // A FOLDER command is matched to an item by folder index. The item takes
                         // the folder's current ID even when the command failed.
-                        if (command.ItemType == ItemType.FOLDER && command as SyncCreateFolderCommand != null)
+                        if (command.ItemType == ItemType.Folder && command as SyncCreateFolderCommand != null)
                         {
                             SyncCreateFolderCommand commandCast = command as SyncCreateFolderCommand;
                             if (item.folderIndex.Equals(commandCast.Folder.Id.Index))
@@ -55,7 +55,7 @@ namespace PlatformFileSplit.ObjectImpl
                                 // The status moves forward only if no earlier command already
                                 // failed this item. Once FAILED, an item stays FAILED for the rest
                                 // of the loop.
-                                if (command.hasStatus(SyncCommandStatus.SUCCESS) && item.Status != DistributionItemStatus.FAILED)
+                                if (command.hasStatus(SyncCommandStatus.Complete) && item.Status != DistributionItemStatus.FAILED)
                                 {
                                     // COMPLETED means nothing more is needed. SUCCESS means
                                     // permissions or the flup step still have to run on execution,
@@ -77,7 +77,7 @@ namespace PlatformFileSplit.ObjectImpl
                                     // neither code adds no message but still fails the item.
                                     if (commandCast.ErrorCode == "400" && commandCast.SubCode == "4-2-1")
                                     {
-                                        item.AddErrorMessage(ILResources.ILResources.GetString("Filesplit_FolderDeletedFolderCreationFailed"));
+                                        item.AddErrorMessage(Lanvivio.Common.ILResources.ILResources.GetString("Filesplit_FolderDeletedFolderCreationFailed"));
                                     }
                                     else if (commandCast.WSBErrorCode != null)
                                     {
@@ -88,7 +88,7 @@ namespace PlatformFileSplit.ObjectImpl
                                 }
                             }
                         }
-                        else if (command.ItemType == ItemType.DOCUMENT && command as SyncCreateDocumentCommand != null)
+                        else if (command.ItemType == ItemType.Document && command as SyncCreateDocumentCommand != null)
                         {
                             SyncCreateDocumentCommand commandCast = command as SyncCreateDocumentCommand;
                             // A document command is matched by document index, not by name.
@@ -112,7 +112,7 @@ namespace PlatformFileSplit.ObjectImpl
                                     this.BatchID = commandCast.BatchID;
                                 }
 
-                                if (command.hasStatus(SyncCommandStatus.SUCCESS) && item.Status != DistributionItemStatus.FAILED)
+                                if (command.hasStatus(SyncCommandStatus.Complete) && item.Status != DistributionItemStatus.FAILED)
                                 {
                                     if (!item.AssignPermissionsOnExecution && item.IsFlupEnabled==false)
                                     {
@@ -128,7 +128,7 @@ namespace PlatformFileSplit.ObjectImpl
                                     item.Status = DistributionItemStatus.FAILED;
                                     if (commandCast.ErrorCode == "400" && commandCast.SubCode == "4-2-1")
                                     {
-                                        item.AddErrorMessage(ILResources.ILResources.GetString("Filesplit_FolderDeletedFolderCreationFailed"));
+                                        item.AddErrorMessage(Lanvivio.Common.ILResources.ILResources.GetString("Filesplit_FolderDeletedFolderCreationFailed"));
                                     }
                                     else if (commandCast.WSBErrorCode != null)
                                     {
@@ -136,7 +136,7 @@ namespace PlatformFileSplit.ObjectImpl
                                         // instead of the generic server message.
                                         if (commandCast.WSBErrorCode == "IL_ARC_400_3_1")
                                         {
-                                            destErrMsg = ILResources.ILResources.GetString("Filesplit_InvalidPermissionedGroup");
+                                            destErrMsg = Lanvivio.Common.ILResources.ILResources.GetString("Filesplit_InvalidPermissionedGroup");
                                         }
                                         else
                                         {
@@ -149,7 +149,7 @@ namespace PlatformFileSplit.ObjectImpl
                             }
                             
                         }
-                        else if (command.ItemType == ItemType.DOCUMENT && command as SyncUpdateDocumentCommand != null)
+                        else if (command.ItemType == ItemType.Document && command as SyncUpdateDocumentCommand != null)
                         {
                             SyncUpdateDocumentCommand commandUpdCast = command as SyncUpdateDocumentCommand;
                             // An update command replaces an existing document. It only refreshes
@@ -162,7 +162,7 @@ namespace PlatformFileSplit.ObjectImpl
                                     item.documentList.Add(commandUpdCast.Document.CurrentID, commandUpdCast.Document.Name);
                                 }
                                 item.documentId = commandUpdCast.Document.CurrentID;
-                                if (command.hasStatus(SyncCommandStatus.SUCCESS) && item.Status != DistributionItemStatus.FAILED)
+                                if (command.hasStatus(SyncCommandStatus.Complete) && item.Status != DistributionItemStatus.FAILED)
                                 {
                                     if (!item.AssignPermissionsOnExecution && item.IsFlupEnabled==false)
                                     {
@@ -181,7 +181,7 @@ namespace PlatformFileSplit.ObjectImpl
                                         // This uses the replace-failed text rather than the
                                         // creation-failed text used for create commands with the
                                         // same code.
-                                        item.AddErrorMessage(ILResources.ILResources.GetString("Filesplit_FolderDeletedFolderReplaceFailed"));
+                                        item.AddErrorMessage(Lanvivio.Common.ILResources.ILResources.GetString("Filesplit_FolderDeletedFolderReplaceFailed"));
                                     }
                                     else if (commandUpdCast.WSBErrorCode != null)
                                     {
@@ -191,7 +191,7 @@ namespace PlatformFileSplit.ObjectImpl
                                 }
                             }
                         }
-                        else if (command.ItemType == ItemType.DOCUMENT && command as SyncUpdateDocumentPermissionCommand != null)
+                        else if (command.ItemType == ItemType.Document && command as SyncUpdateDocumentPermissionCommand != null)
                         {
                             SyncUpdateDocumentPermissionCommand commandUpdDocPermissionCast = command as SyncUpdateDocumentPermissionCommand;
 
@@ -199,7 +199,7 @@ namespace PlatformFileSplit.ObjectImpl
                             // document index.
                             if (commandUpdDocPermissionCast.Document.Id.Index.Equals(item.documentIndex))
                             {
-                                if (command.hasStatus(SyncCommandStatus.SUCCESS) && item.Status != DistributionItemStatus.FAILED)
+                                if (command.hasStatus(SyncCommandStatus.Complete) && item.Status != DistributionItemStatus.FAILED)
                                 {
                                     if (!item.AssignPermissionsOnExecution && item.IsFlupEnabled==false)
                                     {
@@ -220,15 +220,15 @@ namespace PlatformFileSplit.ObjectImpl
                                     // activation error.
                                     if (commandUpdDocPermissionCast.ErrorCode == "401" && commandUpdDocPermissionCast.SubCode == "1-1-3")
                                     {
-                                        item.AddErrorMessage(ILResources.ILResources.GetString("FileSplit_FileDeleted"));
+                                        item.AddErrorMessage(Lanvivio.Common.ILResources.ILResources.GetString("FileSplit_FileDeleted"));
                                     }
                                     else if (commandUpdDocPermissionCast.ErrorCode == "400" && commandUpdDocPermissionCast.SubCode == "3-1")
                                     {
-                                        item.AddErrorMessage(ILResources.ILResources.GetString("FileSplit_GroupDeletedPermissionFailed"));
+                                        item.AddErrorMessage(Lanvivio.Common.ILResources.ILResources.GetString("FileSplit_GroupDeletedPermissionFailed"));
                                     }
                                     else
                                     {
-                                        item.AddErrorMessage(ILResources.ILResources.GetString("FileSplit_ActivatePermissionsError"));
+                                        item.AddErrorMessage(Lanvivio.Common.ILResources.ILResources.GetString("FileSplit_ActivatePermissionsError"));
                                     }
                                     item.Status = DistributionItemStatus.FAILED;
                                     item.MarkDirty();
@@ -247,7 +247,7 @@ namespace PlatformFileSplit.ObjectImpl
                                 item.documentName = commandCast.Document.Name;
                                 item.iLorderNumber = commandCast.Document.ILorderNumber;
 
-                                if (command.hasStatus(SyncCommandStatus.SUCCESS) && item.Status != DistributionItemStatus.FAILED)
+                                if (command.hasStatus(SyncCommandStatus.Complete) && item.Status != DistributionItemStatus.FAILED)
                                 {
                                     item.Status = DistributionItemStatus.SUCCESS;
                                 }
@@ -262,7 +262,7 @@ namespace PlatformFileSplit.ObjectImpl
                                 }
                             }
                         }
-                        else if (command.ItemType == ItemType.PUBLICATION && command as SyncCreateFolderCommand != null)
+                        else if (command.ItemType == ItemType.Publication && command as SyncCreateFolderCommand != null)
                         {
                             SyncCreateFolderCommand commandCast = command as SyncCreateFolderCommand;
 
@@ -276,7 +276,7 @@ namespace PlatformFileSplit.ObjectImpl
                                 }
                                 item.publicationId = commandCast.Folder.CurrentID;
 
-                                if (command.hasStatus(SyncCommandStatus.SUCCESS) && item.Status != DistributionItemStatus.FAILED)
+                                if (command.hasStatus(SyncCommandStatus.Complete) && item.Status != DistributionItemStatus.FAILED)
                                 {
                                     item.Status = DistributionItemStatus.SUCCESS;
                                 }
@@ -291,7 +291,7 @@ namespace PlatformFileSplit.ObjectImpl
                                 }
                             }
                         }
-                        else if (command.ItemType == ItemType.GROUP && command as SyncCreateGroupCommand != null)
+                        else if (command.ItemType == ItemType.Group && command as SyncCreateGroupCommand != null)
                         {
                             SyncCreateGroupCommand commandCast = command as SyncCreateGroupCommand;
 
@@ -302,7 +302,7 @@ namespace PlatformFileSplit.ObjectImpl
                             {
                                 item.groupId = commandCast.Group.CurrentID;
 
-                                if (command.hasStatus(SyncCommandStatus.SUCCESS) && item.Status != DistributionItemStatus.FAILED)
+                                if (command.hasStatus(SyncCommandStatus.Complete) && item.Status != DistributionItemStatus.FAILED)
                                 {
                                     if (!item.AssignPermissionsOnExecution && item.IsFlupEnabled==false)                                            
                                     {
@@ -416,7 +416,7 @@ namespace PlatformFileSplit.ObjectImpl
                                     {
                                         // A group whose visibility is DENIED gets no alert. Groups
                                         // that are allowed or in any other state do.
-                                        if (groupPermissionItem.SeeAllowed != PermissionApplied.DENIED)
+                                        if (groupPermissionItem.SeeAllowed != PermissionApplied.None)
                                         {
                                             ILAlert sendItemAlert = new ILAlert();
                                             sendItemAlert.GroupId = groupPermissionItem.WorkspaceUserGroup.CurrentID;
@@ -458,8 +458,8 @@ namespace PlatformFileSplit.ObjectImpl
                                                 // item's own text.
                                                 sendItemAlert.GroupType = "PRIVATE";
 
-                                                sendItemAlert.Subject = CommonUtilities.TruncateAlertSubject(" " + ILResources.ILResources.GetString("Alert_Subject"));
-                                                sendItemAlert.Body = " " + ILResources.ILResources.GetString("Alert_Body");
+                                                sendItemAlert.Subject = CommonUtilities.TruncateAlertSubject(" " + Lanvivio.Common.ILResources.ILResources.GetString("Alert_Subject"));
+                                                sendItemAlert.Body = " " + Lanvivio.Common.ILResources.ILResources.GetString("Alert_Body");
 
                                                 if (sendItemAlert.PublicationList != null)
                                                 {
@@ -520,8 +520,8 @@ namespace PlatformFileSplit.ObjectImpl
                                     sendItemAlert.WorkspaceURI = ws.ILuri;
                                     sendItemAlert.GroupType = "PRIVATE";
 
-                                    sendItemAlert.Subject = CommonUtilities.TruncateAlertSubject(" " + ILResources.ILResources.GetString("Alert_Subject"));
-                                    sendItemAlert.Body = " " + ILResources.ILResources.GetString("Alert_Body");
+                                    sendItemAlert.Subject = CommonUtilities.TruncateAlertSubject(" " + Lanvivio.Common.ILResources.ILResources.GetString("Alert_Subject"));
+                                    sendItemAlert.Body = " " + Lanvivio.Common.ILResources.ILResources.GetString("Alert_Body");
 
                                     if (sendItemAlert.PublicationList != null)
                                     {
@@ -591,7 +591,7 @@ namespace PlatformFileSplit.ObjectImpl
                     else
                     {
                         item.AlertSend = false;
-                        item.AddErrorMessage(ILResources.ILResources.GetString("FileSplit_FailedSendAlert"));
+                        item.AddErrorMessage(Lanvivio.Common.ILResources.ILResources.GetString("FileSplit_FailedSendAlert"));
                     }
                     locValue++;
                 }
@@ -745,7 +745,7 @@ namespace PlatformFileSplit.ObjectImpl
             // The check runs only in shared FILE mode with a shared path set. In any other mode it
             // reports no duplicate.
             if (Context.currentContext != null &&
-                        Context.currentContext.User != null && Context.currentContext.User.FileSplitMode == FileSplitModeType.FILE &&
+                        Context.currentContext.User != null && Context.currentContext.User.FileSplitMode == FileSplitModeType.Shared &&
                         !String.IsNullOrEmpty(Context.currentContext.User.FileSplitSharedModePath))
             {
                 var communicator = new Communicator.FileSplitCommunicator();

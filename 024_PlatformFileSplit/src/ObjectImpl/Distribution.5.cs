@@ -21,6 +21,7 @@ using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl.Jobs;
 using PlatformFileSplit.ObjectImpl.Communicator;
 using PlatformFileSplit.ObjectImpl.Jobs;
+using FileSplitCommunicator = PlatformFileSplit.ObjectImpl.Communicator.FileSplitCommunicator;
 
 namespace PlatformFileSplit.ObjectImpl
 {
@@ -213,7 +214,7 @@ namespace PlatformFileSplit.ObjectImpl
                 if (currentStatus == DistributionStatus.DRAFT)
                 {
                     // Rename is the only action tied to DRAFT alone; every other status hides it.
-                    availActionsList.Add(AvailableActions.RENAME);
+                    availActionsList.Add(AvailableActions.RenameDistribution);
                 }
 
                 // Shared posting is offered only once posting has fully completed; completion with
@@ -241,7 +242,7 @@ namespace PlatformFileSplit.ObjectImpl
             WSBResponse response = new WSBResponse();
 
             //Default Success.
-            response.MainResponse = Response.SUCCESS;
+            response.MainResponse = Response.Success;
 
             //String is empty OR   <OR>  Length >60 <OR>  Not Unique <OR> not Allowed Chars
             if ((string.IsNullOrEmpty(distributionName)) ||
@@ -249,7 +250,7 @@ namespace PlatformFileSplit.ObjectImpl
                 distributionName.Length > 60 ||
                 distributionName.Contains("//") || distributionName.Contains("\\") ||
                 !IsDistributionNameUnique(null, distributionName)) 
-                response.MainResponse = Response.FAIL;
+                response.MainResponse = Response.Failure;
 
             return response;
         }
@@ -716,7 +717,7 @@ namespace PlatformFileSplit.ObjectImpl
             // The check exempts the current name, so renaming to the same name succeeds here.
             newAPIResponse = fsc.IsValidDistributionName(this.name, newName);
 
-            if (newAPIResponse.MainResponse == Response.SUCCESS)
+            if (newAPIResponse.MainResponse == Response.Success)
             {
                 // The cache key is the lowercased old name; it must be removed before the name
                 // changes or the old entry cannot be found.
@@ -731,7 +732,7 @@ namespace PlatformFileSplit.ObjectImpl
                 // Saved as a draft whatever the earlier status was.
                 this.SaveAsDraft(false);
 
-                newAPIResponse.MainResponse = Response.SUCCESS;
+                newAPIResponse.MainResponse = Response.Success;
                 return newAPIResponse;
 
             }
@@ -746,7 +747,7 @@ namespace PlatformFileSplit.ObjectImpl
         public WSBResponse ValidateFileSplitTotalRowsLimit()
         {
             WSBResponse wSBResponse = new WSBResponse();
-            wSBResponse.MainResponse = Response.SUCCESS;
+            wSBResponse.MainResponse = Response.Success;
 
             // Only UPDATE distributions with settings are checked; others always return SUCCESS.
             if (distributionType == DistributionType.UPDATE && distributionSettings != null 
@@ -757,7 +758,7 @@ namespace PlatformFileSplit.ObjectImpl
                 if (dataFileSource.LastRow - dataFileSource.FirstRowToImport >=
                     int.Parse(BusinessConfiguration.GetComparedOptimalConfigValue("FileSplitTotalRowsLimit")))
                 {
-                    wSBResponse.MainResponse = Response.FAIL;
+                    wSBResponse.MainResponse = Response.Failure;
                     wSBResponse.ErrorCode = "FileSplit_TotalRowsExceedsLimit";
                     // Sets the flag on the settings as well as in the response, and never clears
                     // it on later success.
@@ -772,7 +773,7 @@ namespace PlatformFileSplit.ObjectImpl
                 if (dataFileSource.LastRow - dataFileSource.FirstRowToImport >=
                     int.Parse(BusinessConfiguration.GetComparedOptimalConfigValue("FileSplitFlupTotalRowsLimit")))
                 {
-                    wSBResponse.MainResponse = Response.FAIL;
+                    wSBResponse.MainResponse = Response.Failure;
                     wSBResponse.ErrorCode = "FileSplit_Flup_TotalRowsExceedsLimit";
                     distributionSettings.IsFlupTotalRowsExceedsLimit = true;
                 }
@@ -792,7 +793,7 @@ namespace PlatformFileSplit.ObjectImpl
             { //as actions cannot be executed without saving a distribution
                 // Without a stored copy only unfreeze and rename are offered, since other actions
                 // need a saved distribution.
-                if (action == AvailableActions.DISTRIBUTION_UNFREEZE_USER || action == AvailableActions.RENAME)
+                if (action == AvailableActions.DISTRIBUTION_UNFREEZE_USER || action == AvailableActions.RenameDistribution)
                     return true;
                 return false;
             }
@@ -811,13 +812,13 @@ namespace PlatformFileSplit.ObjectImpl
             // saving.
             newAPIResponse = fsc.IsValidDistributionName(this.name, newName);
 
-            if (newAPIResponse.MainResponse == Response.SUCCESS)
+            if (newAPIResponse.MainResponse == Response.Success)
             {
                 this.Name = newName;
 
                 this.SaveAsDraft(false);
 
-                newAPIResponse.MainResponse = Response.SUCCESS;
+                newAPIResponse.MainResponse = Response.Success;
                 return newAPIResponse;
 
             }

@@ -20,6 +20,7 @@ using Lanvivio.Platform.FileSplit.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl.Jobs;
 using Lanvivio.Platform.PersistenceHelper;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 
 
 
@@ -53,7 +54,7 @@ namespace PlatformFileSplit.ObjectImpl
             try
             {
                 //A Job is always triggered when an updatestage request is triggered.
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.ACTIVE);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.InProgress);
              
                 LoadDistribution();
                 // Keeps the user session alive during the long run. The finally block stops it
@@ -83,7 +84,7 @@ namespace PlatformFileSplit.ObjectImpl
                             if (!LongPaths.File.Exists(templateFileSource.FilePath))
                             {
                                 IsValid = false;
-                                CurrentJob.UpdateStatus(ILResources.GetString("FileSplit_TemplateFileNotFound"), 0, ProcessingStatus.ERROR, "FileSplit_TemplateFileNotFound");
+                                CurrentJob.UpdateStatus(ILResources.GetString("FileSplit_TemplateFileNotFound"), 0, ProcessingStatus.Failed, "FileSplit_TemplateFileNotFound");
                                 return;
                             }
                         }
@@ -96,18 +97,18 @@ namespace PlatformFileSplit.ObjectImpl
                                 // Row limits and the alert subject are checked only for workspaces
                                 // with Arc enabled.
                                 WSBResponse response = ValidateFileSplitTotalRowsLimit();
-                                if (response.MainResponse == Response.FAILURE)
+                                if (response.MainResponse == Response.Failure)
                                 {
                                     // Only these two error codes put an error status on the job.
                                     // Any other failure still rolls the stage back and returns
                                     // without a status update.
                                     if (response.ErrorCode == "FileSplit_TotalRowsExceedsLimit")
                                     {
-                                        CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.ERROR, "FileSplit_TotalRowsExceedsLimit");
+                                        CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, "FileSplit_TotalRowsExceedsLimit");
                                     }
                                     else if (response.ErrorCode == "FileSplit_Flup_TotalRowsExceedsLimit")
                                     {
-                                        CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.ERROR, "FileSplit_Flup_TotalRowsExceedsLimit");
+                                        CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, "FileSplit_Flup_TotalRowsExceedsLimit");
                                     }
                                     this.stage = this.oldStage;
                                     MarkDirty();
@@ -121,7 +122,7 @@ namespace PlatformFileSplit.ObjectImpl
                                     if (string.IsNullOrEmpty(DistributionSettings.Subject) || string.IsNullOrEmpty(DistributionSettings.Subject.Trim()))
                                     {
                                         this.stage = this.oldStage;
-                                        CurrentJob.UpdateStatus(ILResources.GetString("FileSplit_AlertSubjectIsEmpty"), 0, ProcessingStatus.ERROR, "FileSplit_AlertSubjectIsEmpty");
+                                        CurrentJob.UpdateStatus(ILResources.GetString("FileSplit_AlertSubjectIsEmpty"), 0, ProcessingStatus.Failed, "FileSplit_AlertSubjectIsEmpty");
                                         return;
                                     }
                                 }
@@ -129,7 +130,7 @@ namespace PlatformFileSplit.ObjectImpl
                             if (DistributionSettings.IsCustomFieldsAvailable)
                             {
                                 // Validate the custom fields
-                                foreach (ICustomField customFieldInterface in workspace.GetActivePublishedCustomFields(CustomFieldType.File))
+                                foreach (ICustomField customFieldInterface in workspace.GetActivePublishedCustomFields(CustomFieldType.Document))
                                 {
                                     CustomField customField = (CustomField)customFieldInterface;
                                     // IsValid returns a non-empty message when the value is
@@ -138,7 +139,7 @@ namespace PlatformFileSplit.ObjectImpl
                                     if (!string.IsNullOrEmpty(customField.IsValid(customField.FieldValue)))
                                     {
                                         this.stage = this.oldStage;
-                                        CurrentJob.UpdateStatus(ILResources.GetString("FileSplit_InvalidCF"), 0, ProcessingStatus.ERROR, "FileSplit_InvalidCF");
+                                        CurrentJob.UpdateStatus(ILResources.GetString("FileSplit_InvalidCF"), 0, ProcessingStatus.Failed, "FileSplit_InvalidCF");
                                         return;
                                     }
                                     if (customField.Childrens != null && customField.Childrens.Length > 0)
@@ -149,7 +150,7 @@ namespace PlatformFileSplit.ObjectImpl
                                             if (!string.IsNullOrEmpty(chdCF.IsValid(chdCF.FieldValue)))
                                                 {
                                                 this.stage = this.oldStage;
-                                                CurrentJob.UpdateStatus(ILResources.GetString("FileSplit_InvalidCF"), 0, ProcessingStatus.ERROR, "FileSplit_InvalidCF");
+                                                CurrentJob.UpdateStatus(ILResources.GetString("FileSplit_InvalidCF"), 0, ProcessingStatus.Failed, "FileSplit_InvalidCF");
                                                 return;
                                                 }
                                             }
@@ -167,7 +168,7 @@ namespace PlatformFileSplit.ObjectImpl
                             WireExistingFileNameWithItem();
                             // Both placeholders get the same count because all reports exist at
                             // this point.
-                            CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessageCreatingReports").Replace("<CreationCounter>", distributionItems.Count.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 100, ProcessingStatus.ACTIVE);
+                            CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessageCreatingReports").Replace("<CreationCounter>", distributionItems.Count.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 100, ProcessingStatus.InProgress);
 
                             // Size, workspace and the upload flag are recomputed from the fresh
                             // item list. The workspace name and id come from the last item that
@@ -210,7 +211,7 @@ namespace PlatformFileSplit.ObjectImpl
                                     this.stage = this.oldStage;
                                     MarkDirty();
 
-                                    CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.ERROR, "FileSplit_TemplateFileNoDelimiters");
+                                    CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, "FileSplit_TemplateFileNoDelimiters");
                                     return;
                                 }
                                 else
@@ -233,7 +234,7 @@ namespace PlatformFileSplit.ObjectImpl
                                 {
                                     this.stage = this.oldStage;
                                     MarkDirty();
-                                    CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.ERROR, "FileSplit_TotalPagesAllocatedHigher");
+                                    CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, "FileSplit_TotalPagesAllocatedHigher");
                                     return;
                                 }
                                 else
@@ -263,7 +264,7 @@ namespace PlatformFileSplit.ObjectImpl
                             {
                                 this.stage = this.oldStage;
                                 MarkDirty();
-                                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.ERROR, "FileSplit_TotalRowsExceedsLimit");
+                                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, "FileSplit_TotalRowsExceedsLimit");
                                 return;
                             }
                         }
@@ -282,7 +283,7 @@ namespace PlatformFileSplit.ObjectImpl
                             {
                                 UpdateTemplateFileDataSet();
                                 DoMailMerge();
-                                CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessageCreatingReports").Replace("<CreationCounter>", distributionItems.Count.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 100, ProcessingStatus.ACTIVE);
+                                CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessageCreatingReports").Replace("<CreationCounter>", distributionItems.Count.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 100, ProcessingStatus.InProgress);
                             }
                             else if (distributionType == DistributionType.FlatFile )
                             {
@@ -300,12 +301,12 @@ namespace PlatformFileSplit.ObjectImpl
 
                                 }
 
-                                CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessageCreatingReports").Replace("<CreationCounter>", distributionItems.Count.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 100, ProcessingStatus.ACTIVE);
+                                CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessageCreatingReports").Replace("<CreationCounter>", distributionItems.Count.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 100, ProcessingStatus.InProgress);
                             }
                             else if (distributionType == DistributionType.Custom)
                             {
                                 SplitPDFDocByDelimiter();
-                                CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessageCreatingReports").Replace("<CreationCounter>", distributionItems.Count.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 100, ProcessingStatus.ACTIVE);
+                                CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessageCreatingReports").Replace("<CreationCounter>", distributionItems.Count.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 100, ProcessingStatus.InProgress);
                                 //Split pdf based on delimiters.
 
                             }
@@ -398,11 +399,11 @@ namespace PlatformFileSplit.ObjectImpl
                 // An empty message means every item was saved locally without error.
                 if (string.IsNullOrEmpty(message))
                 {
-                    CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.COMPLETED);
+                    CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Completed);
                 }
                 else
                 {
-                    CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.ERROR, message);
+                    CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, message);
                 }
             }
             catch (ILCBaseApplicationException ex)
@@ -410,14 +411,14 @@ namespace PlatformFileSplit.ObjectImpl
                 // The stage is restored only for these two exception types. Any other exception
                 // propagates, but the finally block still stops the session and logs the step.
                 this.stage = this.oldStage;
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.ERROR, null, ex);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Failed, null, ex);
             }
             catch (System.IO.IOException ex)
             {
                 this.stage = this.oldStage;
                 // IO failures are reported with the disk-space error code whatever their actual
                 // cause.
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.ERROR, "FileSplit_DiskSpaceError", ex);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Failed, "FileSplit_DiskSpaceError", ex);
             }
             finally
             {
@@ -436,7 +437,7 @@ namespace PlatformFileSplit.ObjectImpl
         public WSBResponse DiscardCurrentStageChanges()
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.SUCCESS;
+            response.MainResponse = Response.Success;
             // Only the cached partial record is dropped. The stage change itself is not reverted
             // here.
             Context.currentContext.User.RemoveDistributionPartialCache();
@@ -546,11 +547,11 @@ namespace PlatformFileSplit.ObjectImpl
                 }
                 this.IsCreated = false;
 
-                response.MainResponse = Response.SUCCESS;
+                response.MainResponse = Response.Success;
             }
             catch (System.Exception ex)
             {
-                response.MainResponse = Response.FAILURE;
+                response.MainResponse = Response.Failure;
                 response.ErrorCode = "FileSplit_SaveAsDraftFailed";
                 ILCException.HandleException(ex);
                 ILCLogging.HandleLogging("Exception thrown while saving as draft with posting: " + this.Name, LogMessageType.ERROR, LogMessagePriority.LOW);
@@ -609,7 +610,7 @@ namespace PlatformFileSplit.ObjectImpl
             }
             CheckStageValidity();
             //This procedure is always expected to pass because of the assumptions already made in this procedure.
-            response.MainResponse = Response.SUCCESS;
+            response.MainResponse = Response.Success;
             return response;
         }
 
@@ -645,12 +646,12 @@ namespace PlatformFileSplit.ObjectImpl
                         ILCException.HandleException(ex, LogMessageType.ERROR);
                     }
                 }
-                response.MainResponse = Response.SUCCESS;
+                response.MainResponse = Response.Success;
             }
             else
             {
                 // Failure means only that the temp folder does not exist.
-                response.MainResponse = Response.FAILURE; ;
+                response.MainResponse = Response.Failure; ;
             }
 
             return response;

@@ -105,7 +105,7 @@ namespace PlatformFileSplit.ObjectImpl
                     // permissions. Otherwise the built-in create-document subject is used later.
                     if (!IsFlupEnabled)
                     {
-                        documentAlertSubjectMessage = workspace.GetDocumentAlertSubjectMessage(Lanvivio.Common.DocumentAlertType.CreateDocument);
+                        documentAlertSubjectMessage = workspace.GetDocumentAlertSubjectMessage(Lanvivio.Common.DocumentAlertType.Create);
                     }
                     #endregion
                 }
@@ -139,7 +139,7 @@ namespace PlatformFileSplit.ObjectImpl
                                 "<CreationCounter>", index.ToString()).Replace(
                                 "<TotalCount>", (this.dataFileSource.LastRow - this.dataFileSource.dsColumnHeaderDifference).ToString()),
                                 index,
-                                Lanvivio.Common.ProcessingStatus.Started
+                                Lanvivio.Common.ProcessingStatus.InProgress
                                 );
                             DistributionItem di = new DistributionItem();
                             di.online();
@@ -507,7 +507,7 @@ namespace PlatformFileSplit.ObjectImpl
                 #endregion
             }
             
-            else if (this.distributionType == Lanvivio.Common.Utilities.DistributionType.PdfDelimiterPostings)
+            else if (this.distributionType == Lanvivio.Common.Utilities.DistributionType.Custom)
             {
                 CreatePDFDelimiterPostingItems();
             }
@@ -523,7 +523,7 @@ namespace PlatformFileSplit.ObjectImpl
                                 "<ValidationCounter>", count.ToString()).Replace(
                                 "<TotalCount>", (this.distributionItems.Count).ToString()),
                                 count,
-                                Lanvivio.Common.ProcessingStatus.Started
+                                Lanvivio.Common.ProcessingStatus.InProgress
                                 );
                 di.ValidateDistributionItem();
                 count++;

@@ -40,15 +40,15 @@ namespace PlatformFileSplit.ObjectImpl
             // assigned yet. Otherwise the list is returned empty.
             if (oWorkspace != null || string.IsNullOrEmpty(workspaceId))
             {
-                if (!availActionsList.Contains(AvailableActions.Overview))
+                if (!availActionsList.Contains(AvailableActions.ViewDistributionOption))
                 {
-                    availActionsList.Add(AvailableActions.Overview);
+                    availActionsList.Add(AvailableActions.ViewDistributionOption);
                 }
 
                 // Edit is offered only in statuses not listed here, that is, before the
                 // distribution enters approval, processing or any finished, failed or purged
                 // state.
-                if (!availActionsList.Contains(AvailableActions.Edit)
+                if (!availActionsList.Contains(AvailableActions.EditDistribution)
                     && status != DistributionStatus.waiting_for_approval
                     && status != DistributionStatus.preparing
                     && status != DistributionStatus.processing_flup
@@ -66,19 +66,19 @@ namespace PlatformFileSplit.ObjectImpl
                     && status != DistributionStatus.delayed_permissions
                     && status != DistributionStatus.processing)
                 {
-                    availActionsList.Add(AvailableActions.Edit);
+                    availActionsList.Add(AvailableActions.EditDistribution);
                 }
 
                 // Remove and Upload are blocked only for completed, active and delayed-cancelled
                 // distributions. Failed and purged ones can still be removed or uploaded again.
-                if (!availActionsList.Contains(AvailableActions.Remove)
+                if (!availActionsList.Contains(AvailableActions.DeleteDistribution)
                     && status != DistributionStatus.completed
                     && status != DistributionStatus.completed_with_error
                     && status != DistributionStatus.delayed_cancelled
                     && status != DistributionStatus.active
                     && status != DistributionStatus.completed_with_errors)
                 {
-                    availActionsList.Add(AvailableActions.Remove);
+                    availActionsList.Add(AvailableActions.DeleteDistribution);
                 }
 
                 // Calculate is offered only in statuses that wait for approval or can be retried
@@ -93,14 +93,14 @@ namespace PlatformFileSplit.ObjectImpl
                     availActionsList.Add(AvailableActions.Calculate);
                 }
 
-                if (!availActionsList.Contains(AvailableActions.Upload)
+                if (!availActionsList.Contains(AvailableActions.ExecutePosting)
                     && status != DistributionStatus.completed
                     && status != DistributionStatus.completed_with_error
                     && status != DistributionStatus.delayed_cancelled
                     && status != DistributionStatus.active
                     && status != DistributionStatus.completed_with_errors)
                 {
-                    availActionsList.Add(AvailableActions.Upload);
+                    availActionsList.Add(AvailableActions.ExecutePosting);
                 }
 
                 bool isArchiveEnabled = BusinessConfiguration.GetComparedConfigValue("FileSplitEnableAlertsStatusReport");
@@ -110,7 +110,7 @@ namespace PlatformFileSplit.ObjectImpl
                 {
                     if (oWorkspace.ArcEnabled && isArchiveEnabled)
                     {
-                        availActionsList.Add(AvailableActions.DistributionReport);
+                        availActionsList.Add(AvailableActions.AlertStatusReport);
                     }
                     bool isHasAnyDelayAlert = HasAnyDelayAlert();
                     bool isFlupEnabled = true;
@@ -119,7 +119,7 @@ namespace PlatformFileSplit.ObjectImpl
                     isFlupEnabled = !IsFlupEnabled;
                     if (isHasAnyDelayAlert && isFlupEnabled)
                     {
-                        availActionsList.Add(AvailableActions.ApproveAlerts);
+                        availActionsList.Add(AvailableActions.ActivateDistributionAlert);
                     }
                 }
 
@@ -127,7 +127,7 @@ namespace PlatformFileSplit.ObjectImpl
                 // configuration switch.
                 if (((status == DistributionStatus.failed || status == DistributionStatus.alert_purged) && oWorkspace.ArcEnabled) && isArchiveEnabled)
                 {
-                    availActionsList.Add(AvailableActions.DistributionReport);
+                    availActionsList.Add(AvailableActions.AlertStatusReport);
                 }
 
                 if (status == DistributionStatus.delayed_permissions)
@@ -139,7 +139,7 @@ namespace PlatformFileSplit.ObjectImpl
                     // on the distribution.
                     if (isHasAnyDelayPermissions && isFlupEnabled && !distributionSettings.IsFLUPEnabled)
                     {
-                        availActionsList.Add(AvailableActions.ApprovePermissions);
+                        availActionsList.Add(AvailableActions.ActivateDistributionPermissions);
                     }
                 }
 
@@ -150,7 +150,7 @@ namespace PlatformFileSplit.ObjectImpl
 
                 // Download is blocked in almost every status, so it is offered only while the
                 // distribution is still being set up.
-                if (!availActionsList.Contains(AvailableActions.Download)
+                if (!availActionsList.Contains(AvailableActions.DownloadDocuments)
                     && status != DistributionStatus.waiting_for_approval
                     && status != DistributionStatus.delayed_permissions
                     && status != DistributionStatus.preparing
@@ -168,7 +168,7 @@ namespace PlatformFileSplit.ObjectImpl
                     && status != DistributionStatus.processing
                     && status != DistributionStatus.delayed_purging)
                 {
-                    availActionsList.Add(AvailableActions.Download);
+                    availActionsList.Add(AvailableActions.DownloadDocuments);
                 }
                 // Admin-only actions are added last, from a configuration string rather than a
                 // compared boolean.
@@ -320,8 +320,8 @@ namespace PlatformFileSplit.ObjectImpl
             if (distributionItems != null && distributionItems.Count > 0)
             {
                 AbstractWorkspace oWorkspace = (AbstractWorkspace)Context.currentContext.User.GetWorkspaceById(this.WorkspaceId);
-                string updateSubject = oWorkspace.GetDocumentAlertSubjectMessage(DocumentAlertType.update).DocumentAlertSubjectText;
-                string createSubject = oWorkspace.GetDocumentAlertSubjectMessage(DocumentAlertType.create).DocumentAlertSubjectText;
+                string updateSubject = oWorkspace.GetDocumentAlertSubjectMessage(DocumentAlertType.Update).DocumentAlertSubjectText;
+                string createSubject = oWorkspace.GetDocumentAlertSubjectMessage(DocumentAlertType.Create).DocumentAlertSubjectText;
 
                 // The workspace's own subject text takes priority. The resource strings are used
                 // only when that text is null or empty.

@@ -31,7 +31,7 @@ namespace PlatformFileSplit.ObjectImpl
                 // The flag is set for the whole run and always cleared again in the finally block,
                 // so it cannot stay set after a failure partway through.
                 CommonUtilities.IgnoreAutoResumeSet = true;
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.RunProgress, null, null);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.InProgress, null, null);
 
                 LoadDistribution();
                 ILCLogging.HandleLogging("Execution started for " + Name, LogMessageType.Information, LogMessagePriority.Low);
@@ -47,13 +47,13 @@ namespace PlatformFileSplit.ObjectImpl
                 SynchronizationManager.Instance.RefreshUserSession();
 
                 WSBResponse response = CheckIfWorkspaceInQueue();
-                if (response.MainResponse == Response.Fail)
+                if (response.MainResponse == Response.Failure)
                 {
                     Context.currentContext.User.RemoveIsRollbackRequiredFromDictionary(workspaceId);
                     // The progress text always reports "1" as the prepared counter with the full
                     // item count, for example "1 of 12", because no item has been prepared yet.
                     // The progress value is 0.
-                    CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessagePreparingPostings").Replace("<PreparedCounter>", "1".ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 0, ProcessingStatus.Error, response.ErrorCode, null);
+                    CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessagePreparingPostings").Replace("<PreparedCounter>", "1".ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 0, ProcessingStatus.Failed, response.ErrorCode, null);
                     return;
                 }
 
@@ -64,7 +64,7 @@ namespace PlatformFileSplit.ObjectImpl
                 if (ws == null)
                 {
                     Context.currentContext.User.RemoveIsRollbackRequiredFromDictionary(workspaceId);
-                    CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessagePreparingPostings").Replace("<PreparedCounter>", "1".ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 0, ProcessingStatus.Error, "FileSplit_WorkspaceNotFoundWithSpecifiedID", null);
+                    CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessagePreparingPostings").Replace("<PreparedCounter>", "1".ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 0, ProcessingStatus.Failed, "FileSplit_WorkspaceNotFoundWithSpecifiedID", null);
                     return;
                 }
 
@@ -74,7 +74,7 @@ namespace PlatformFileSplit.ObjectImpl
                 if (!HasAnyDistItemForUpload() && DistributionType == DistributionType.EDAP)
                 {
                     Context.currentContext.User.RemoveIsRollbackRequiredFromDictionary(workspaceId);
-                    CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessagePreparingPostings").Replace("<PreparedCounter>", "1".ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 0, ProcessingStatus.Error, "FileSplit_DistributionHasNoItemToUpload", null);
+                    CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessagePreparingPostings").Replace("<PreparedCounter>", "1".ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 0, ProcessingStatus.Failed, "FileSplit_DistributionHasNoItemToUpload", null);
                     return;
                 }
 
@@ -83,7 +83,7 @@ namespace PlatformFileSplit.ObjectImpl
                 if (!HasAnyExistingPostingReportToSubmit())
                 {
                     Context.currentContext.User.RemoveIsRollbackRequiredFromDictionary(workspaceId);
-                    CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessagePreparingPostings").Replace("<PreparedCounter>", "1".ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 0, ProcessingStatus.Error, "FileSplit_HasNoItemToUpload", null);
+                    CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessagePreparingPostings").Replace("<PreparedCounter>", "1".ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 0, ProcessingStatus.Failed, "FileSplit_HasNoItemToUpload", null);
                     return;
                 }
 
@@ -160,7 +160,7 @@ namespace PlatformFileSplit.ObjectImpl
 
                         postingLog = postingLog + System.Environment.NewLine + " Preparing Counter: " + count + " " + fileName;
 
-                        CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessagePreparingPostings").Replace("<PreparedCounter>", count.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), count, ProcessingStatus.RunProgress, null, null);
+                        CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessagePreparingPostings").Replace("<PreparedCounter>", count.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), count, ProcessingStatus.InProgress, null, null);
 
                         List<GroupPermission> groupPermissionList = new List<GroupPermission>();
                         List<AbstractContent> contentList = new List<AbstractContent>();
@@ -228,7 +228,7 @@ namespace PlatformFileSplit.ObjectImpl
                             }
                             else
                             {
-                                ws.CreateContent(fileToBePosted, targetFolder, Lanvivio.Common.BusinessObject.ContentLocation.WS, false, false, false);
+                                ws.CreateContent(fileToBePosted, targetFolder, Lanvivio.Common.BusinessObject.ContentLocation.Into, false, false, false);
 
                                 // Leading dots are trimmed so the lookup below can find the
                                 // created document by name.
@@ -242,8 +242,8 @@ namespace PlatformFileSplit.ObjectImpl
                                 // doc is null and the lines after this fail.
                                 doc = WSBHelper.GetMappedChildDocument(targetFolder, docName, Path.GetExtension(fileToBePosted[0]));
 
-                                doc.setParentStatus(ChangeStatus.CREATED);
-                                doc.setStatus(ChangeStatus.METADATACHANGED);
+                                doc.setParentStatus(ChangeStatus.Created);
+                                doc.setStatus(ChangeStatus.UpdatedCustomField);
 
                                 // EDAP items keep their file name as it is. Other items get a
                                 // ".pdf" extension added.
@@ -258,7 +258,7 @@ namespace PlatformFileSplit.ObjectImpl
 
                                 if (documentPermissions)
                                 {
-                                    DocumentAlertSubjectMessage docAlertSubMsg = ws.GetDocumentAlertSubjectMessage(DocumentAlertType.NewDocument);
+                                    DocumentAlertSubjectMessage docAlertSubMsg = ws.GetDocumentAlertSubjectMessage(DocumentAlertType.Create);
                                     // Only a default, non-empty subject is replaced. The new
                                     // subject comes from the workspace's new-document alert
                                     // template, or from the resource text when the workspace has
@@ -310,14 +310,14 @@ namespace PlatformFileSplit.ObjectImpl
                                         {
                                             foreach (IGroupPermission folderGroupPermission in folderGroupPermissions)
                                             {
-                                                GroupPermission groupPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(ws, folderGroupPermission.WorkspaceUserGroup, ProtectionType.Unprotected, PermissionApplied.denyAccess, PermissionApplied.denyAccess, PermissionApplied.denyAccess, PermissionApplied.denyAccess, PermissionApplied.denyAccess);
+                                                GroupPermission groupPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(ws, folderGroupPermission.WorkspaceUserGroup, ProtectionType.Do_Not_Protect, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None);
                                                 contentGroupPermissions.Add(groupPermission);
                                             }
                                         }
 
                                         doc.SetContentGroupPermissions(contentGroupPermissions.ToArray());
                                     }
-                                    doc.setStatus(ChangeStatus.UNPROTECT);
+                                    doc.setStatus(ChangeStatus.PermissionChanged);
                                 }
                                 else if (ws.WorkspaceSettings.FolderPermissioningEnabled == false && matchingDocument != null)
                                 {
@@ -334,13 +334,13 @@ namespace PlatformFileSplit.ObjectImpl
                                     {
                                         foreach (IWorkspaceUserGroup group in workspaceGroups)
                                         {
-                                            GroupPermission groupPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(ws, group, ProtectionType.Unprotected, PermissionApplied.denyAccess, PermissionApplied.denyAccess, PermissionApplied.denyAccess, PermissionApplied.denyAccess, PermissionApplied.denyAccess);
+                                            GroupPermission groupPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(ws, group, ProtectionType.Do_Not_Protect, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None);
                                             contentGroupPermissions.Add(groupPermission);
                                         }
 
                                         doc.SetContentGroupPermissions(contentGroupPermissions.ToArray());
                                     }
-                                    doc.setStatus(ChangeStatus.UNPROTECT);
+                                    doc.setStatus(ChangeStatus.PermissionChanged);
                                 }
 
                             }
@@ -362,7 +362,7 @@ namespace PlatformFileSplit.ObjectImpl
                                                 doc.GroupPermissionList = new List<GroupPermission>();
                                             }
                                             doc.GroupPermissionList.Clear();
-                                            doc.setStatus(ChangeStatus.UNPROTECT);
+                                            doc.setStatus(ChangeStatus.PermissionChanged);
                                         }
                                         folderPermissionsHandled = true;
                                     }
@@ -377,7 +377,7 @@ namespace PlatformFileSplit.ObjectImpl
                                             doc.GroupPermissionList = new List<GroupPermission>();
                                         }
                                         doc.GroupPermissionList.Clear();
-                                        doc.setStatus(ChangeStatus.UNPROTECT);
+                                        doc.setStatus(ChangeStatus.PermissionChanged);
                                     }
 
                                     if (item.GroupName != null)
@@ -433,7 +433,7 @@ namespace PlatformFileSplit.ObjectImpl
                     // is not updated.
                     if (!isPreparedSuccessfully)
                     {
-                        CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.RunProgress, null, null);
+                        CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.InProgress, null, null);
 
                         // Logging for audit purposes
                         postingLog = postingLog + System.Environment.NewLine + ILResources.GetString("Filesplit_NoPemissionToCreate") + Name;
@@ -441,7 +441,7 @@ namespace PlatformFileSplit.ObjectImpl
                         this.status = DistributionStatus.Incomplete;
                         this.stage = DistributionStage.Final;
                         this.isAnyError = true;
-                        CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.RunProgress, null, null);
+                        CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.InProgress, null, null);
                     
                         // Drafting for Filesplit
                         SaveAsDraft(false);
@@ -451,11 +451,11 @@ namespace PlatformFileSplit.ObjectImpl
                         // This call will help in retaining the page total
                         Context.currentContext.User.MarkDirty();
 
-                        CurrentJob.UpdateStatus(ILResources.GetString("FS_CleaningUpTempFiles"), 25, ProcessingStatus.RunProgress, null, null);
+                        CurrentJob.UpdateStatus(ILResources.GetString("FS_CleaningUpTempFiles"), 25, ProcessingStatus.InProgress, null, null);
                         CleanupTempFiles();
 
                         Context.currentContext.User.RemoveIsRollbackRequiredFromDictionary(workspaceId);
-                        CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_ExecutionFailed"), 1, ProcessingStatus.Error, null, null);
+                        CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_ExecutionFailed"), 1, ProcessingStatus.Failed, null, null);
                     }
                     else
                     {
@@ -467,7 +467,7 @@ namespace PlatformFileSplit.ObjectImpl
 
                         ws.FreezeIndex(false);
 
-                        CurrentJob.UpdateStatus(ILResources.GetString("FS_BegunPosting"), 25, ProcessingStatus.RunProgress, null, null);
+                        CurrentJob.UpdateStatus(ILResources.GetString("FS_BegunPosting"), 25, ProcessingStatus.InProgress, null, null);
 
                         //update documents and folders
                         ws.UpdateWorkspace();
@@ -495,7 +495,7 @@ namespace PlatformFileSplit.ObjectImpl
             }
             catch (WebServiceCommunicationException wsce)
             {
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Error, null, wsce);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Failed, null, wsce);
                 jobException = wsce;
                 ILCException.HandleException(wsce);
 
@@ -504,7 +504,7 @@ namespace PlatformFileSplit.ObjectImpl
             }
             catch (MultiFactorAuthenticationException mfae)
             {
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Error, null, mfae);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Failed, null, mfae);
                 jobException = mfae;
                 ILCException.HandleException(mfae);
 
@@ -513,7 +513,7 @@ namespace PlatformFileSplit.ObjectImpl
             }
             catch (SessionExpiredException see)
             {
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Error, null, see);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Failed, null, see);
                 jobException = see;
                 ILCException.HandleException(see);
 
@@ -522,7 +522,7 @@ namespace PlatformFileSplit.ObjectImpl
             }
             catch (PermissionException pe)
             {
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Error, null, pe);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Failed, null, pe);
                 jobException = pe;
                 ILCException.HandleException(pe);
 
@@ -573,7 +573,7 @@ namespace PlatformFileSplit.ObjectImpl
             // This call will help in retaining the page total
             Context.currentContext.User.MarkDirty();
 
-            CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Error, null, ex);
+            CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, null, ex);
             // The original exception is wrapped, so callers see the application exception type
             // with the full text of the original.
             jobException = new ILCBaseApplicationException(ex.ToString());
@@ -592,7 +592,7 @@ namespace PlatformFileSplit.ObjectImpl
         /// </summary>
         public void ProcessLoadDistributionJob()
         {
-            CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.RunProgress, null, null);
+            CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.InProgress, null, null);
 
             ILCLogging.HandleLogging("Entering Method - " + "Distribution.ProcessLoadDistributionJob at :" + DateTime.Now, LogMessageType.Debug, LogMessagePriority.Medium);
             try
@@ -602,28 +602,28 @@ namespace PlatformFileSplit.ObjectImpl
             }
             catch (WebServiceCommunicationException wsce)
             {
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Error, null, wsce);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, null, wsce);
                 jobException = wsce;
                 ILCException.HandleException(wsce);
                 ILCLogging.HandleLogging("During load distribution web service communication exception thrown with posting: " + Name, LogMessageType.Information, LogMessagePriority.Low);
             }
             catch (MultiFactorAuthenticationException mfae)
             {
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Error, null, mfae);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, null, mfae);
                 jobException = mfae;
                 ILCException.HandleException(mfae);
                 ILCLogging.HandleLogging("During load distribution MultiFactorAuthentication exception thrown with posting: " + Name, LogMessageType.Information, LogMessagePriority.Low);
             }
             catch (SessionExpiredException see)
             {
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Error, null, see);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, null, see);
                 jobException = see;
                 ILCException.HandleException(see);
                 ILCLogging.HandleLogging("During load distribution session expired exception thrown with posting: " + Name, LogMessageType.Information, LogMessagePriority.Low);
             }
             catch (PermissionException pe)
             {
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Error, null, pe);
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, null, pe);
                 jobException = pe;
                 ILCException.HandleException(pe);
                 ILCLogging.HandleLogging("During load distribution Permission exception thrown with posting: " + Name, LogMessageType.Information, LogMessagePriority.Low);

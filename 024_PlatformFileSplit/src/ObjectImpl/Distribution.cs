@@ -174,7 +174,7 @@ namespace PlatformFileSplit.ObjectImpl
                                             workspaceName = ws.DisplayName;
                                             item.WorkspaceName = ws.DisplayName;
 
-                                            var documentAlertSubjectMessage = ws.GetDocumentAlertSubjectMessage(DocumentAlertType.NewDocument);
+                                            var documentAlertSubjectMessage = ws.GetDocumentAlertSubjectMessage(DocumentAlertType.Create);
                                             if (documentAlertSubjectMessage != null)
                                             {
                                                 item.Message = documentAlertSubjectMessage.DocumentAlertMessageText;
@@ -481,7 +481,7 @@ namespace PlatformFileSplit.ObjectImpl
         {
             WSBResponse response = new WSBResponse
             {
-                MainResponse = Response.SUCCEED
+                MainResponse = Response.Success
             };
             var workspace = (AbstractWorkspace)Context.currentContext.User.getWorkspace(workspaceId);
             if (workspace != null)
@@ -499,7 +499,7 @@ namespace PlatformFileSplit.ObjectImpl
                 // returns a failure.
                 if (isInSynchQueue)
                 {
-                    response.MainResponse = Response.FAILED;
+                    response.MainResponse = Response.Failure;
                     response.ErrorCode = "IL_2_50_5";
                 }
             }
@@ -523,7 +523,7 @@ namespace PlatformFileSplit.ObjectImpl
                         i < targetFolders.Length - 1)
                     {
                         workspace.CreateContent(targetFolders[i], CreateContentType.Folder, parentFolder,
-                            ContentLocation.Main, workspace.Indexed, false);
+                            ContentLocation.Into, workspace.Indexed, false);
                         // The folder is looked up again after creation to get the mapped object
                         // with its id and index.
                         childFolder = WSBHelper.GetMappedChildFolder(parentFolder, targetFolders[i]);
@@ -551,7 +551,7 @@ namespace PlatformFileSplit.ObjectImpl
             if (publicationFolder == null)
             {
                 workspace.CreateContent(distributionItem.PublicationTitle, CreateContentType.Publication, parentFolder,
-                    ContentLocation.Main, workspace.Indexed, false);
+                    ContentLocation.Into, workspace.Indexed, false);
                 publicationFolder = WSBHelper.GetMappedChildFolder(parentFolder, distributionItem.PublicationTitle);
                 distributionItem.newPublicationCreated = true;
             }
@@ -586,7 +586,7 @@ namespace PlatformFileSplit.ObjectImpl
 
             if (folder == null && allowCreateFolder)
             {
-                workspace.CreateContent(targetFolders[0], CreateContentType.Folder, (AbstractBusinessObject)workspace, ContentLocation.Main, workspace.Indexed, false);
+                workspace.CreateContent(targetFolders[0], CreateContentType.Folder, (AbstractBusinessObject)workspace, ContentLocation.Into, workspace.Indexed, false);
 
                 folder = WSBHelper.GetMappedTopLevelFolder(targetFolders[0], workspaceId);
                 distributionItem.newFolderCreated = true;
@@ -657,7 +657,7 @@ namespace PlatformFileSplit.ObjectImpl
 
                 bool allowAccess = false;
                 bool allowModify = false;
-                ProtectionType protectionType = ProtectionType.None;
+                ProtectionType protectionType = ProtectionType.Do_Not_Protect;
 
                 // See still gives access; Control adds modify rights as well.
                 if (distributionItem.Permission == FileSplitPermissions.Control)
@@ -673,21 +673,21 @@ namespace PlatformFileSplit.ObjectImpl
 
                 if (distributionItem.PreventSaving)
                 {
-                    protectionType = ProtectionType.PreventSaving;
+                    protectionType = ProtectionType.Protect;
                 }
 
                 // Printing is checked last, so when both protections are set only PreventPrinting
                 // is applied.
                 if (distributionItem.PreventPrinting)
                 {
-                    protectionType = ProtectionType.PreventPrinting;
+                    protectionType = ProtectionType.Prevent_Print;
                 }
 
                 if (permissionBusinessObjects != null && permissionBusinessObjects.Count > 0)
                 {
                     GroupPermission groupPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(workspace, group, protectionType,
-                        allowAccess ? PermissionApplied.Enable : PermissionApplied.Disable, allowModify ? PermissionApplied.Enable : PermissionApplied.Disable,
-                        PermissionApplied.Disable, PermissionApplied.Disable, PermissionApplied.Disable);
+                        allowAccess ? PermissionApplied.Full : PermissionApplied.None, allowModify ? PermissionApplied.Full : PermissionApplied.None,
+                        PermissionApplied.None, PermissionApplied.None, PermissionApplied.None);
 
                     if (groupPermission != null && workspace.WorkspaceSettings.FolderPermissioningEnabled)
                     {
@@ -709,7 +709,7 @@ namespace PlatformFileSplit.ObjectImpl
                         }
 
                         content.GroupPermissionList.Add(groupPermission);
-                        content.setStatus(ChangeStatus.MODIFIED_NEW_PERMISSIONS);
+                        content.setStatus(ChangeStatus.PermissionChanged);
                     }
                 }
             }

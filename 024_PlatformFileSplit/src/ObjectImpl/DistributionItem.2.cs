@@ -20,7 +20,7 @@ namespace PlatformFileSplit.ObjectImpl
 
         public Response UpdateSendMeAlertCopy(bool sendMeAlertCopy)
         {
-            Response response = Response.Successful;
+            Response response = Response.Success;
             SendMeAlertCopy = sendMeAlertCopy;
             MarkDirty();
             return response;

@@ -1535,7 +1535,7 @@ namespace PlatformFileSplit.ObjectImpl
             // A top-level folder has no parent, so null is returned rather than its children.
             if (folder.Parent != null)
             {
-                foldersList = folder.Children;
+                foldersList = folder.Children.OfType<IFolder>().ToArray();
             }
             return foldersList;
         }
@@ -1584,7 +1584,7 @@ namespace PlatformFileSplit.ObjectImpl
 
                 // Default subject and message are taken from the workspace's document-added alert
                 // text. A user's custom text is kept unless the default flags are set.
-                DocumentAlertSubjectMessage defaultSubjectMessageAlert = workspace.GetDocumentAlertSubjectMessage(DocumentAlertType.DocumentAdded);
+                DocumentAlertSubjectMessage defaultSubjectMessageAlert = workspace.GetDocumentAlertSubjectMessage(DocumentAlertType.Create);
                 if (IsDefaultSubject)
                 {
                     if (defaultSubjectMessageAlert != null)
@@ -1614,7 +1614,7 @@ namespace PlatformFileSplit.ObjectImpl
             UpdateUniqueDocumentFound();
             UpdateDistributionItemPermissions();
             MarkDirty();
-            return Response.Successful;            
+            return Response.Success;            
         }
 
         private void UpdateDistributionItemPermissions()
@@ -1648,7 +1648,7 @@ namespace PlatformFileSplit.ObjectImpl
             UpdateMatchingDocumentFound();
             UpdateUniqueDocumentFound();
             MarkDirty();
-            return Response.Successful;
+            return Response.Success;
         }
 
         public Response UpdateEffectiveDate(DateTime? effectiveDate)
@@ -1665,7 +1665,7 @@ namespace PlatformFileSplit.ObjectImpl
             // Any previous date error is cleared. The new date itself is not checked here.
             this.EffectiveDateErrorCode = "";
             MarkDirty();
-            return Response.Successful;
+            return Response.Success;
         }
 
         /// <summary>
@@ -1700,7 +1700,7 @@ namespace PlatformFileSplit.ObjectImpl
             {
                 // Progress is reported at 25 when the update begins and again when it finishes.
                 // Failures report 100 with the exception.
-                CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.StatusBegun);
+                CurrentJob.UpdateStatus(Lanvivio.Common.ILResources.ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.InProgress);
 
                 if (cleanStage == null)
                 {
@@ -1722,32 +1722,32 @@ namespace PlatformFileSplit.ObjectImpl
                 UpdateUniqueDocumentFound();
                 UpdateTargetFolderPath();
                 MarkDirty();                
-                CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.StatusInProgress);
+                CurrentJob.UpdateStatus(Lanvivio.Common.ILResources.ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.InProgress);
             }
             catch (WebServiceCommunicationException webServiceCommunicationException)
             {
-                CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.StatusException, null, webServiceCommunicationException);
+                CurrentJob.UpdateStatus(Lanvivio.Common.ILResources.ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, null, webServiceCommunicationException);
                 jobException = webServiceCommunicationException;
                 ILCException.HandleException(webServiceCommunicationException);
                 ILCLogging.HandleLogging("During Update Folder Name web service communication exception thrown with Folder Name: " + folderName, LogMessageType.FileSplit, LogMessagePriority.Normal);
             }
             catch (MultiFactorAuthenticationException multiFactorAuthenticationException)
             {
-                CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.StatusException, null, multiFactorAuthenticationException);
+                CurrentJob.UpdateStatus(Lanvivio.Common.ILResources.ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, null, multiFactorAuthenticationException);
                 jobException = multiFactorAuthenticationException;
                 ILCException.HandleException(multiFactorAuthenticationException);
                 ILCLogging.HandleLogging("During Update Folder Name MultiFactorAuthentication exception thrown with Folder Name: " + folderName, LogMessageType.FileSplit, LogMessagePriority.Normal);
             }
             catch (SessionExpiredException sessionExpiredException)
             {
-                CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.StatusException, null, sessionExpiredException);
+                CurrentJob.UpdateStatus(Lanvivio.Common.ILResources.ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, null, sessionExpiredException);
                 jobException = sessionExpiredException;
                 ILCException.HandleException(sessionExpiredException);
                 ILCLogging.HandleLogging("During Update Folder Name session expired exception thrown with Folder Name: " + folderName, LogMessageType.FileSplit, LogMessagePriority.Normal);
             }
             catch (PermissionException permissionException)
             {
-                CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.StatusException, null, permissionException);
+                CurrentJob.UpdateStatus(Lanvivio.Common.ILResources.ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Failed, null, permissionException);
                 jobException = permissionException;
                 ILCException.HandleException(permissionException);
                 ILCLogging.HandleLogging("During Update Folder Name Permission exception thrown with Folder Name: " + folderName, LogMessageType.FileSplit, LogMessagePriority.Normal);
@@ -1785,7 +1785,7 @@ namespace PlatformFileSplit.ObjectImpl
             // between rows.
             ValidatePublicationTitle();
             MarkDirty();
-            return Response.Successful;
+            return Response.Success;
         }
 
         public Response UpdatePreventPrinting(Boolean preventPrinting)
@@ -1797,7 +1797,7 @@ namespace PlatformFileSplit.ObjectImpl
             }
             PreventPrinting = preventPrinting;
             MarkDirty();
-            return Response.Successful;
+            return Response.Success;
         }
 
         public Response UpdatePreventSaving(bool preventSaving)
@@ -1809,7 +1809,7 @@ namespace PlatformFileSplit.ObjectImpl
             }
             PreventSaving = preventSaving;
             MarkDirty();
-            return Response.Successful;
+            return Response.Success;
         }
 
         public Response UpdateOverridePreferenceImmediateAlert(bool overridePreferenceImmediateAlert)
@@ -1821,7 +1821,7 @@ namespace PlatformFileSplit.ObjectImpl
             }
             OverridePreferenceImmediateAlert = overridePreferenceImmediateAlert;
             MarkDirty();
-            return Response.Successful;
+            return Response.Success;
         }
 
         /// <summary>
@@ -1836,7 +1836,7 @@ namespace PlatformFileSplit.ObjectImpl
             }
             Permission = fileSplitPermission;
             MarkDirty();
-            return Response.Successful;
+            return Response.Success;
         }
 
         /// <summary>
@@ -1852,7 +1852,7 @@ namespace PlatformFileSplit.ObjectImpl
             PublicationTitle = publicationTitle;
             ValidatePublicationTitle();
             MarkDirty();
-            return Response.Successful;
+            return Response.Success;
         }
 
         /// <summary>
@@ -1879,7 +1879,7 @@ namespace PlatformFileSplit.ObjectImpl
             }
             SendAlertErrorCode = null;
             MarkDirty();
-            return Response.Successful;
+            return Response.Success;
         }
 
         /// <summary>
@@ -1894,7 +1894,7 @@ namespace PlatformFileSplit.ObjectImpl
             }
             this.upload = upload;
             MarkDirty();
-            return Response.Successful;
+            return Response.Success;
         }       
 
         /// <summary>
@@ -2010,7 +2010,7 @@ namespace PlatformFileSplit.ObjectImpl
             {
                 Parent.CheckStageValidity();
             }
-                wsbResponse.MainResponse = Response.Successful;
+                wsbResponse.MainResponse = Response.Success;
            
             return wsbResponse;
         }
@@ -2029,7 +2029,7 @@ namespace PlatformFileSplit.ObjectImpl
             }
             MarkDirty();
             HasChanges = false;
-            wsbResponse.MainResponse = Response.Successful;
+            wsbResponse.MainResponse = Response.Success;
             return wsbResponse;
         }
 
@@ -2154,12 +2154,12 @@ namespace PlatformFileSplit.ObjectImpl
 
                 // A workspace that cannot be found still returns a response with no main result
                 // set.
-                wsbResponse.MainResponse = Response.Successful;
+                wsbResponse.MainResponse = Response.Success;
                 }
             }
             else
             {
-                wsbResponse.MainResponse = Response.Error;
+                wsbResponse.MainResponse = Response.Failure;
             }
             return wsbResponse;
         }
@@ -2208,7 +2208,7 @@ namespace PlatformFileSplit.ObjectImpl
 
         public Response UpdateSubject(string subject)
         {
-            Response response = Response.Successful;
+            Response response = Response.Success;
             Subject = subject;
 
             ValidateAlertSubjectMessage();
@@ -2218,7 +2218,7 @@ namespace PlatformFileSplit.ObjectImpl
 
         public Response UpdateMessage(string message)
         {
-            Response response = Response.Successful;
+            Response response = Response.Success;
             Message = message;
             ValidateAlertSubjectMessage();
             MarkDirty();
@@ -2227,7 +2227,7 @@ namespace PlatformFileSplit.ObjectImpl
 
         public Response UpdateIsDefaultSubject(bool isDefaultSubject)
         {
-            Response response = Response.Successful;
+            Response response = Response.Success;
             // Turning the default subject on reloads the workspace text, built from the file and
             // workspace names. Turning it off clears the subject so the user enters their own.
             if (isDefaultSubject)
@@ -2238,7 +2238,7 @@ namespace PlatformFileSplit.ObjectImpl
 
                 if (Workspace != null)
                 {
-                    DocumentAlertSubjectMessage defaultSubjectMessageAlert = Workspace.GetDocumentAlertSubjectMessage(DocumentAlertType.DocumentAdded);
+                    DocumentAlertSubjectMessage defaultSubjectMessageAlert = Workspace.GetDocumentAlertSubjectMessage(DocumentAlertType.Create);
                     if (IsDefaultSubject)
                     {
                         if (defaultSubjectMessageAlert != null)
@@ -2264,7 +2264,7 @@ namespace PlatformFileSplit.ObjectImpl
 
         public Response UpdateIsDefaultMessage(bool isDefaultMessage)
         {
-            Response response = Response.Successful;
+            Response response = Response.Success;
             // Turning the default message on reloads the workspace text. Turning it off clears the
             // message.
             if (isDefaultMessage)
@@ -2274,7 +2274,7 @@ namespace PlatformFileSplit.ObjectImpl
 
                 if (Workspace != null)
                 {
-                    DocumentAlertSubjectMessage defaultSubjectMessageAlert = Workspace.GetDocumentAlertSubjectMessage(DocumentAlertType.DocumentAdded);
+                    DocumentAlertSubjectMessage defaultSubjectMessageAlert = Workspace.GetDocumentAlertSubjectMessage(DocumentAlertType.Create);
                     if (IsDefaultMessage)
                     {
                         if (defaultSubjectMessageAlert != null)

@@ -22,7 +22,7 @@ namespace PlatformFileSplit.ObjectImpl
     /// Class TemplateField.
     /// </summary>
     [Serializable()]
-	public class TemplateField : AbstractFileSplitBusinessObject, ITemplateField
+	public class TemplateField : AbstractFileSplitBusinessObject, ITemplateField, System.Runtime.Serialization.ISerializable
 	{
 		#region Constructors
 		/// <summary>
@@ -202,7 +202,7 @@ namespace PlatformFileSplit.ObjectImpl
 				parent.Parent.CheckStageValidity();
 			}
 			MarkDirty();
-			return Response.OK;
+			return Response.Success;
 		}
 
 		/// <summary>
@@ -234,7 +234,7 @@ namespace PlatformFileSplit.ObjectImpl
 		{
 			this.format = fieldType;
 			MarkDirty();
-			return Response.OK;
+			return Response.Success;
 		}
 
 		/// <summary>
@@ -283,7 +283,7 @@ namespace PlatformFileSplit.ObjectImpl
         private object HandleUpdateMappedExcelField(AbstractAction baseAction)
 		{
 			UpdateMappedExcelFieldAction action = baseAction as UpdateMappedExcelFieldAction;
-			Response result = Response.ERROR;
+			Response result = Response.Failure;
 			if (action != null)
 			{
 				// Any other action type gets ERROR and the mapping stays as it was.

@@ -20,7 +20,7 @@ namespace PlatformFileSplit.ObjectImpl
 	/// Class TemplateFieldValue.
 	/// </summary>
 	[Serializable()]
-	public class TemplateFieldValue : AbstractFileSplitBusinessObject, ITemplateFieldValue
+	public class TemplateFieldValue : AbstractFileSplitBusinessObject, ITemplateFieldValue, System.Runtime.Serialization.ISerializable
 	{
 		#region Constructors
 		/// <summary>
@@ -314,7 +314,7 @@ namespace PlatformFileSplit.ObjectImpl
 			// Dirty is marked even when the edit was refused or skipped, so a refused edit still
 			// counts as a change.
 			MarkDirty();
-			return Response.OK;
+			return Response.Success;
 		}
 
 		/// <summary>
@@ -345,7 +345,7 @@ namespace PlatformFileSplit.ObjectImpl
 		{
 			// Any other action type falls through to ERROR without changing anything.
 			UpdateTemplateFieldValueAction action = baseAction as UpdateTemplateFieldValueAction;
-			Response result = Response.ERROR;
+			Response result = Response.Failure;
 			if (action != null)
 			{
 				result = UpdateFieldValue(action.FieldValue);	

@@ -97,7 +97,7 @@ namespace PlatformFileSplit.ObjectImpl
         {
             // Starts as FAIL, so an action of the wrong type returns FAIL without touching state.
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.FAIL;
+            response.MainResponse = Response.Failure;
             ValidateDelisolneLioction action = baseAction as ValidateDelisolneLioction;
             if (action != null)
             {
@@ -115,7 +115,7 @@ namespace PlatformFileSplit.ObjectImpl
         object HandleUpdateSplittingTypeAction(AbstractAction baseAction)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.FAIL;
+            response.MainResponse = Response.Failure;
             UpdateSplittingTypeAction action = baseAction as UpdateSplittingTypeAction;
             if (action != null)
             {
@@ -133,7 +133,7 @@ namespace PlatformFileSplit.ObjectImpl
         object HandleUpdateDelisolneLioction(AbstractAction baseAction)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.FAIL;
+            response.MainResponse = Response.Failure;
             UpdateDelisolneLioction action = baseAction as UpdateDelisolneLioction;
             if (action != null)
             {
@@ -151,7 +151,7 @@ namespace PlatformFileSplit.ObjectImpl
         object HandleUpdateFirstPageAction(AbstractAction baseAction)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.FAIL;
+            response.MainResponse = Response.Failure;
             UpdateFirstPageAction action = baseAction as UpdateFirstPageAction;
             if (action != null)
             {
@@ -169,7 +169,7 @@ namespace PlatformFileSplit.ObjectImpl
         object HandleUpdatePagesInEachDocumentAction(AbstractAction baseAction)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.FAIL;
+            response.MainResponse = Response.Failure;
             UpdatePagesInEachDocumentAction action = baseAction as UpdatePagesInEachDocumentAction;
             if (action != null)
             {
@@ -198,7 +198,7 @@ namespace PlatformFileSplit.ObjectImpl
         object HandleUpdateTemplateFilePathAction(AbstractAction baseAction)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.FAIL;
+            response.MainResponse = Response.Failure;
             UpdateTemplateFilePathAction action = baseAction as UpdateTemplateFilePathAction;
             if (action != null)
             {
@@ -805,7 +805,7 @@ namespace PlatformFileSplit.ObjectImpl
                 // Read-only and invalid paths still return SUCCESS. The outcome is carried by
                 // IsValid and ErrorCode.
                 MarkDirty();
-                response.MainResponse = Response.SUCCESS;
+                response.MainResponse = Response.Success;
             }
             catch (Exception exception)
             {
@@ -816,7 +816,7 @@ namespace PlatformFileSplit.ObjectImpl
                 MarkDirty();
                 this.parent.IsValid = false;
                 this.parent.MarkDirty();
-                response.MainResponse = Response.FAIL;
+                response.MainResponse = Response.Failure;
             }
 
             return response;
@@ -937,7 +937,7 @@ namespace PlatformFileSplit.ObjectImpl
         public WSBResponse UpdateFirstPage(int firstPage)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.SUCCESS;
+            response.MainResponse = Response.Success;
             // Stored without a range check. IsTemplateFileValid decides validity afterwards.
             this.firstPage = firstPage;
             this.isValid = IsTemplateFileValid();
@@ -956,7 +956,7 @@ namespace PlatformFileSplit.ObjectImpl
         public WSBResponse UpdatePagesInEachDocument(int pagesInEachDocument)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.SUCCESS;
+            response.MainResponse = Response.Success;
             this.pagesInEachDocument = pagesInEachDocument;
             this.isValid = IsTemplateFileValid();
             parent.CheckStageValidity();
@@ -1211,7 +1211,7 @@ namespace PlatformFileSplit.ObjectImpl
         public WSBResponse UpdateDelimiter(string delimiterStr)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.SUCCESS;
+            response.MainResponse = Response.Success;
             // The delimiter is stored first, then the whole file is checked again, because
             // validity also depends on the splitting type and the page settings.
             delimiter = delimiterStr;
@@ -1230,7 +1230,7 @@ namespace PlatformFileSplit.ObjectImpl
         public WSBResponse UpdateSplittingType(SplittingOptions parSplittingType)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.SUCCESS;
+            response.MainResponse = Response.Success;
             // Changing between manual and delimiter splitting changes which checks
             // IsTemplateFileValid runs, so it is run again here.
             SplittingType = parSplittingType;
@@ -1250,7 +1250,7 @@ namespace PlatformFileSplit.ObjectImpl
         {
             // Only the typed-delimiter rules are applied here, not the full file check. A failure
             // returns FAIL with the delimiter code.
-            WSBResponse response = new WSBResponse { MainResponse = Response.SUCCESS };
+            WSBResponse response = new WSBResponse { MainResponse = Response.Success };
             Delimiter = newDelimiter;
             IsValid = ValidateTypedDelimiter();
             // The parent stage is rechecked after every change, so its validity follows this
@@ -1259,7 +1259,7 @@ namespace PlatformFileSplit.ObjectImpl
             MarkDirty();
             if (!IsValid)
             {
-                response.MainResponse = Response.FAIL;
+                response.MainResponse = Response.Failure;
                 response.ErrorCode = DelimiterErrorCode;
             }
             return response;

@@ -112,7 +112,7 @@ namespace PlatformFileSplit.ObjectImpl
 
                     foreach (DistributionItem item in fileDistributionItems)
                     {
-                        currentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessageCreatingReports").Replace("<CreationCounter>", CreationCounter.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 1, ProcessingStatus.Success, null, null);
+                        currentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessageCreatingReports").Replace("<CreationCounter>", CreationCounter.ToString()).Replace("<TotalCount>", distributionItems.Count.ToString()), 1, ProcessingStatus.InProgress, null, null);
                         bool match = false;
                         // Pages are read in blocks of PageSplit until a block holds this item's
                         // key text. Blocks with no match are dropped, so one item can use up

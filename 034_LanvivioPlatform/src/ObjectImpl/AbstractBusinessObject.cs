@@ -124,6 +124,15 @@ namespace Lanvivio.Platform.ObjectImpl
         }
 
         /// <summary>
+        /// Same flag as cloning, under the name the import jobs use.
+        /// </summary>
+        protected bool isLocked
+        {
+            get { return cloning; }
+            set { cloning = value; }
+        }
+
+        /// <summary>
         /// Same flag as cloning, under the name the sync commands use.
         /// </summary>
         protected bool doClone

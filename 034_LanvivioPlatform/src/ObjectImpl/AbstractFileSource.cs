@@ -906,5 +906,15 @@ namespace Lanvivio.Platform.ObjectImpl
         }
 
         #endregion AddHandlers
+
+        /// <summary>
+        /// Replaces the fields the import can be mapped to.
+        /// </summary>
+        public WSBResponse UpdateLanvivioFields(string[] lanvivioFields)
+        {
+            this.LanvivioFields = lanvivioFields;
+            MarkDirty(false);
+            return new WSBResponse { MainResponse = Response.Success };
+        }
     }
 }

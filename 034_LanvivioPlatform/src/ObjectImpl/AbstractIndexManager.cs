@@ -5,7 +5,6 @@ namespace Lanvivio.Platform.ObjectImpl
     using Lanvivio.Common.BusinessObject.Interface;
     using Lanvivio.Common.Protocol.Remoting.Proxy;
     using Lanvivio.Common.Utilities;
-    using Lanvivio.Common.Utilities.Resources;
     using Lanvivio.Common.Utilities.Exceptions;
 
 	/// <summary>

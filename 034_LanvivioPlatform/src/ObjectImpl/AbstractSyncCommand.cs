@@ -1167,5 +1167,25 @@ namespace Lanvivio.Platform.ObjectImpl
             return this.getCommandDetails();
         }
         #endregion
+
+        /// <summary>
+        /// Display name of the object the command works on.
+        /// </summary>
+        public string DisplayNameInternalObject
+        {
+            get
+            {
+                IBusinessObject internalObject = InternalBusinessObjectRef;
+                return (internalObject == null) ? null : internalObject.DisplayName;
+            }
+        }
+
+        /// <summary>
+        /// The object the command works on, as the subclass gives it.
+        /// </summary>
+        public IBusinessObject InternalBusinessObjectRef
+        {
+            get { return this.getInternalBusinessObject(); }
+        }
     }
 }

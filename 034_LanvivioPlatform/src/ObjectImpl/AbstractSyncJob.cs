@@ -737,5 +737,10 @@ namespace Lanvivio.Platform.ObjectImpl
                 isPDFConversionAvailable = value;
             }
         }
+
+        public long GetSyncJobId()
+        {
+            return this.syncJobId;
+        }
     }
 }

@@ -12,7 +12,6 @@ using Lanvivio;
 using System.Xml.Serialization;
 
 using Lanvivio.Common;
-using Lanvivio.Common.Accessor.Interface;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 
@@ -21,7 +20,6 @@ using Lanvivio.Common.Utilities.LongPaths;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 
-using AccessInfo = Lanvivio.Common.AccessInfo;
 
 namespace Lanvivio.Platform.ObjectImpl
 {
@@ -714,7 +712,6 @@ namespace Lanvivio.Platform.ObjectImpl
             return result.ToArray();
         }
 
-        private List<KeyValuePair<IBusinessObject, IWorkspaceUser>> m_failedAlerts;
 
         public List<KeyValuePair<IBusinessObject, IWorkspaceUser>> GetFailedAlerts()
         {

@@ -426,6 +426,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // There is a separate pre-call check for DL, apart from the general pre-call check.
             // Each has its own handler.
             addHandler(typeof(WorkspaceActionPreCallCheckForDL), new ActionHandler(handleWorkspaceActionPreCallCheckForDL));
+            addExchangeHandlers();
         }
 
     }

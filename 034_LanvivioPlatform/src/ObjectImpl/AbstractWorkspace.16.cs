@@ -6,7 +6,6 @@ using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Common.BusinessObject.Action.PM;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
-using Object = Lanvivio.Common.Model.Object;
 
 
 namespace Lanvivio.Platform.ObjectImpl

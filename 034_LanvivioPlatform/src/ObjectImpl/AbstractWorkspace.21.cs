@@ -14,7 +14,6 @@ namespace Lanvivio.Platform.ObjectImpl
     /// <summary>
     /// Base implementation for workspace bo
     /// </summary>
-    [Serializable]
     public abstract partial class AbstractWorkspace : AbstractBusinessObject, IWorkspace
     {
 

@@ -12,7 +12,6 @@ namespace Lanvivio.Platform.ObjectImpl
 	using Lanvivio.Common.Utilities;
 	using Lanvivio.Common.Utilities.Exceptions;
 	using Lanvivio.Common.Utilities.Logging;
-	using Lanvivio.Common.Utilities.WSFederation;
 
 
 	using Lanvivio.Platform.PersistenceHelper;

@@ -310,7 +310,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception ex)
             {
-                CALDERIXException.HandleException(ex);
+                ILCException.HandleException(ex);
             }
             return response;
         }
@@ -348,7 +348,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception ex)
             {
-                CALDERIXException.HandleException(ex);
+                ILCException.HandleException(ex);
             }
             return contentPermission;
         }
@@ -384,7 +384,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception ex)
             {
-                CALDERIXException.HandleException(ex);
+                ILCException.HandleException(ex);
             }
             return contentPermission;
         }
@@ -419,7 +419,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception ex)
             {
-                CALDERIXException.HandleException(ex);
+                ILCException.HandleException(ex);
             }
             return contentPermission;
         }
@@ -482,7 +482,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception ex)
             {
-                CALDERIXException.HandleException(ex);
+                ILCException.HandleException(ex);
             }
             // Differing notes are reported as an empty string rather than null. Callers therefore
             // never receive null.
@@ -534,7 +534,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception ex)
             {
-                CALDERIXException.HandleException(ex);
+                ILCException.HandleException(ex);
             }
             return response;
         }
@@ -619,7 +619,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception ex)
             {
-                CALDERIXException.HandleException(ex);
+                ILCException.HandleException(ex);
             }
             if (!isSameDate)
             {
@@ -659,7 +659,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             // Users matching an existing workspace user by UserDetails.CompareTo are skipped. The
             // workspace is marked dirty even if no user was added.
-            CALDERIXLogging.HandleLogging("Entered into Abstractworkspace.AddUser ", LogMessageType.DBInfo, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging("Entered into Abstractworkspace.AddUser ", LogMessageType.DBInfo, LogMessagePriority.Medium);
             foreach (AbstractWorkspaceUser user in users)
             {
                 if (!IsWorkspaceUserExist(user))
@@ -668,7 +668,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
             }
             MarkDirty();
-            CALDERIXLogging.HandleLogging("Exited from Abstractworkspace.AddUser ", LogMessageType.DBInfo, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging("Exited from Abstractworkspace.AddUser ", LogMessageType.DBInfo, LogMessagePriority.Medium);
         }
         private bool IsWorkspaceUserExist(AbstractWorkspaceUser newUser)
         {
@@ -688,7 +688,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
         public void RemoveUser(AbstractWorkspaceUser[] users)
         {
-            CALDERIXLogging.HandleLogging("Entered into Abstractworkspace.RemoveUser ", LogMessageType.DBInfo, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging("Entered into Abstractworkspace.RemoveUser ", LogMessageType.DBInfo, LogMessagePriority.Medium);
             foreach (AbstractWorkspaceUser user in users)
             {
                 // Only the first matching workspace user is deleted for each entry. Users with no
@@ -703,7 +703,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
             }
             MarkDirty();
-            CALDERIXLogging.HandleLogging("Exited from Abstractworkspace.RemoveUser ", LogMessageType.DBInfo, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging("Exited from Abstractworkspace.RemoveUser ", LogMessageType.DBInfo, LogMessagePriority.Medium);
         }
 
         public WorkspaceUserGroup GetWorkspaceUserGroupByName(string groupName)
@@ -941,7 +941,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
         public void AddGroups(AbstractUserGroup[] importedGroups)
         {
-            CALDERIXLogging.HandleLogging("Entered into Abstractworkspace.AddGroups ", LogMessageType.DBInfo, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging("Entered into Abstractworkspace.AddGroups ", LogMessageType.DBInfo, LogMessagePriority.Medium);
             foreach (WorkspaceUserGroup importedGroup in importedGroups)
             {
                 // Groups are matched by case-insensitive name, and a group whose name exists is
@@ -952,7 +952,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
             }
             MarkDirty();
-            CALDERIXLogging.HandleLogging("Exited from Abstractworkspace.AddGroups ", LogMessageType.DBInfo, LogMessagePriority.Medium);
+            ILCLogging.HandleLogging("Exited from Abstractworkspace.AddGroups ", LogMessageType.DBInfo, LogMessagePriority.Medium);
         }
 
         private bool IsWorkspaceGroupExist(AbstractUserGroup newGroup)

@@ -1414,5 +1414,51 @@ namespace Lanvivio.Platform.ObjectImpl
             return isSuspiciousFile;
         }
 
+
+        /// <summary>
+        /// The sort request reaches every kind of bulk job, so its handler is added here.
+        /// </summary>
+        public override void online()
+        {
+            base.online();
+            addHandler(typeof(Lanvivio.Common.Protocol.Remoting.Proxy.BulkJobActionSortDocumentEntriesBySize), handleSortDocumentEntriesBySize);
+        }
+
+        /// <summary>
+        /// Reorders the document entries of each workspace entry by document size, smallest first.
+        /// </summary>
+        public void SortDocumentEntriesBySize()
+        {
+            if (this.bulkJobEntries == null)
+            {
+                return;
+            }
+            foreach (BulkJobEntry bulkJobEntry in this.bulkJobEntries)
+            {
+                try
+                {
+                    IBulkJobDocumentEntry[] documentEntries = (bulkJobEntry == null) ? null : bulkJobEntry.Documents;
+                    if (documentEntries != null && documentEntries.Length > 1)
+                    {
+                        Array.Sort(documentEntries, (x, y) => x.Document.Size.CompareTo(y.Document.Size));
+                        bulkJobEntry.SetDocuments();
+                        foreach (IBulkJobDocumentEntry documentEntry in documentEntries)
+                        {
+                            bulkJobEntry.AddDocuments(documentEntry as BulkJobDocumentEntry);
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    ILCException.HandleException(ex);
+                }
+            }
+        }
+
+        private object handleSortDocumentEntriesBySize(Lanvivio.Common.BusinessObject.Action.AbstractAction baseAction)
+        {
+            SortDocumentEntriesBySize();
+            return null;
+        }
     }
 }

@@ -3371,5 +3371,13 @@ namespace Lanvivio.Platform.ObjectImpl
         }
 
         #endregion Reverse Action Handlers
+
+        /// <summary>
+        /// The error code of the last failed change, if any.
+        /// </summary>
+        public string GetErrorCode()
+        {
+            return ErrorCode;
+        }
     }
 }

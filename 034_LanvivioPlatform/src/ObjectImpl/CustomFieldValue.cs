@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Platform.ObjectImpl.CustomFields;
-using Lanvivio.Common.Action;
 using Lanvivio.Common.Protocol.Remoting.Proxy;
 using Lanvivio.Common.Protocol.Remoting.Proxy.CustomFields;
 using Lanvivio.Common.BusinessObject.Action;

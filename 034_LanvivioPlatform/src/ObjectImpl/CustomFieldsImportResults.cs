@@ -119,6 +119,16 @@ namespace Lanvivio.Platform.ObjectImpl
             return job;
         }
 
+        public override void ProcessValidationJob()
+        {
+            ValidateCustomFieldsImportedData();
+        }
+
+        public override void ProcessCommitStageJob()
+        {
+            CommitCustomFieldsImportedData();
+        }
+
         public override IJob GetCommitImportJob()
         {
             CommitCustomFieldsImportJob job = new CommitCustomFieldsImportJob() { CustomFieldsImportResult = this, Workspace = this.Workspace };

@@ -112,6 +112,7 @@ namespace Lanvivio.Platform.ObjectImpl
             proxy.DocumentName = this.DocumentName;
             proxy.DocumentSize = this.DocumentSize;
             proxy.VersionNumber = this.VersionNumber;
+            proxy.IsIRMProtected = this.IsIRMProtected;
             return proxy; 
         }
         /// <summary>
@@ -209,6 +210,7 @@ namespace Lanvivio.Platform.ObjectImpl
 			addHandler(typeof( DownloadDocResponseActionErrorCode ), new ActionHandler(handleErrorCode ));
 			addHandler(typeof( DownloadDocResponseActionPercentage ), new ActionHandler(handlePercentage ));
 			addHandler(typeof( DownloadDocResponseActionStatus ), new ActionHandler(handleStatus ));
+			addHandler(typeof( DownloadDocResponseActionErrorMessage ), new ActionHandler(handleErrorMessage ));
 			}
         /// <summary>
         /// return DownloadPath
@@ -247,5 +249,20 @@ namespace Lanvivio.Platform.ObjectImpl
 			return Status;
 		}
         #endregion
+
+        /// <summary>
+        /// Readable text of the error, next to ErrorCode.
+        /// </summary>
+        public string ErrorMessage { get; set; }
+
+        /// <summary>
+        /// Set when the downloaded document is IRM protected.
+        /// </summary>
+        public bool IsIRMProtected { get; set; }
+
+        private object handleErrorMessage(AbstractAction baseAction)
+        {
+            return ErrorMessage;
+        }
     }
 }

@@ -51,7 +51,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
         }     
 
-        public Lanvivio.Common.BusinessObject.AbstractWorkspace Workspace
+        public AbstractWorkspace Workspace
         {
             get
             {return workspace;}

@@ -2,7 +2,6 @@
 
 using System;
 using System.Collections;
-using System.Security;
 using System.Security.Permissions;
 using System.Runtime.Serialization;
 

@@ -2268,6 +2268,38 @@ namespace Lanvivio.Platform.ObjectImpl
             return null;
         }
 
+        /// <summary>
+        /// Checks every imported user and group; the job ends as failed when any of them has
+        /// error codes.
+        /// </summary>
+        public override void ProcessValidationJob()
+        {
+            bool hasErrors = false;
+            if (importedUsers != null)
+            {
+                foreach (AbstractWorkspaceUser user in importedUsers)
+                {
+                    string[] errorCodes = GetErrorCodes(user);
+                    hasErrors |= (errorCodes != null && errorCodes.Length > 0);
+                }
+            }
+            if (importedGroups != null)
+            {
+                foreach (AbstractUserGroup group in importedGroups)
+                {
+                    string[] errorCodes = GetErrorCodes(group as IWorkspaceUserGroup);
+                    hasErrors |= (errorCodes != null && errorCodes.Length > 0);
+                }
+            }
+            CurrentJob.UpdateStatus(string.Empty, 100, hasErrors ? ProcessingStatus.Failed : ProcessingStatus.Completed, null, null);
+        }
+
+        public override void ProcessCommitStageJob()
+        {
+            WSBResponse response = CommitChanges();
+            CurrentJob.UpdateStatus(string.Empty, 100, response.MainResponse == Response.Success ? ProcessingStatus.Completed : ProcessingStatus.Failed, response.ErrorCode, null);
+        }
+
         public virtual IJob GetValidateImportJob()
         {
             return new ValidateImportJob();
@@ -2353,5 +2385,13 @@ namespace Lanvivio.Platform.ObjectImpl
         }
 
         #endregion
+
+        public IWorkspaceUserGroup[] ImportedGroups
+        {
+            get
+            {
+                return (importedGroups == null) ? null : Array.ConvertAll(importedGroups, group => group as IWorkspaceUserGroup);
+            }
+        }
     }
 }

@@ -3,7 +3,6 @@ using Lanvivio.Common;
 using System.Runtime.Serialization;
 using Lanvivio.Common.Utilities;
 using System.Threading;
-using Lanvivio.Common.Action;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Platform.ObjectImpl.Jobs;

@@ -42,7 +42,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
         }     
 
-        public Lanvivio.Common.BusinessObject.AbstractWorkspace Workspace
+        public AbstractWorkspace Workspace
         {
             get
             {return workspace;}

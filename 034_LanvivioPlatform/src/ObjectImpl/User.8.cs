@@ -140,6 +140,7 @@ namespace Lanvivio.Platform.ObjectImpl
             addHandler(typeof(UserActionIsLongFolderNamesSupported), handleIsLongFolderNamesSupported);
             addHandler(typeof(UserActionClearAllWorkspacesFromCache), handleClearAllWorkspacesFromCache);
             addHandler(typeof(UserActionDownloadSingleDocument), handleDownloadSingleDocument);
+            addSessionAndLimitHandlers();
         }
 
         #region Action Handlers

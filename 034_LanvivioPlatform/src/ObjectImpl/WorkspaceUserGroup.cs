@@ -444,7 +444,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// <returns>Success or Fail</returns>
         public override Response Delete()
         {
-            CALDERIXLogging.HandleLogging("Entered WorkspaceUserGroup Delete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
+            ILCLogging.HandleLogging("Entered WorkspaceUserGroup Delete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
             Response ret = Response.FAIL;
             try
             {
@@ -456,10 +456,10 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception ex)
             {
-                CALDERIXException.HandleException(ex, LogMessageType.ERROR);
+                ILCException.HandleException(ex, LogMessageType.ERROR);
                 ret = Response.FAIL;
             }
-            CALDERIXLogging.HandleLogging("Exiting WorkspaceUserGroup Delete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
+            ILCLogging.HandleLogging("Exiting WorkspaceUserGroup Delete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
 
             return ret;
         }
@@ -490,7 +490,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// <returns>Success or Fail</returns>
         public override Response Undelete()
         {
-            CALDERIXLogging.HandleLogging("Entered WorkspaceUserGroup UnDelete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
+            ILCLogging.HandleLogging("Entered WorkspaceUserGroup UnDelete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
             Response ret = Response.FAIL;
             try
             {
@@ -502,9 +502,9 @@ namespace Lanvivio.Platform.ObjectImpl
             catch (Exception ex)
             {
                 ret = Response.FAIL;
-                CALDERIXException.HandleException(ex, LogMessageType.ERROR);
+                ILCException.HandleException(ex, LogMessageType.ERROR);
             }
-            CALDERIXLogging.HandleLogging("Exiting WorkspaceUserGroup Undelete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
+            ILCLogging.HandleLogging("Exiting WorkspaceUserGroup Undelete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
 
             return ret;
 
@@ -637,7 +637,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// <returns>FAIL or SUCCESS</returns>
         public Response CanAddUser(IBusinessObject[] selectedObjects)
         {
-            CALDERIXLogging.HandleLogging("Entered WorkspaceUserGroup CanAddUser ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
+            ILCLogging.HandleLogging("Entered WorkspaceUserGroup CanAddUser ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
             Response ret = Response.SUCCESS;
             try
             {
@@ -709,9 +709,9 @@ namespace Lanvivio.Platform.ObjectImpl
             catch (Exception e)
             {
                 ret = Response.FAIL;
-                CALDERIXException.HandleException(e);
+                ILCException.HandleException(e);
             }
-            CALDERIXLogging.HandleLogging("Exiting WorkspaceUserGroup CanAddUser ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
+            ILCLogging.HandleLogging("Exiting WorkspaceUserGroup CanAddUser ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
 
             return ret;
         }
@@ -724,7 +724,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public bool CanDeleteEditOrCopy(IBusinessObject[] selectedObjects)
         {
 
-            CALDERIXLogging.HandleLogging("Entered WorkspaceUserGroup CanDelete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
+            ILCLogging.HandleLogging("Entered WorkspaceUserGroup CanDelete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
             try
             {
                 // Delete action should not be available if the work space is already deleted
@@ -738,10 +738,10 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception e)
             {
-                CALDERIXException.HandleException(e);
+                ILCException.HandleException(e);
                 return false;
             }
-            CALDERIXLogging.HandleLogging("Exiting WorkspaceUserGroup CanDelete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
+            ILCLogging.HandleLogging("Exiting WorkspaceUserGroup CanDelete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
 
             return true;
         }
@@ -754,7 +754,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public Response CanUndelete(IBusinessObject[] selectedObjects)
         {
 
-            CALDERIXLogging.HandleLogging("Entered WorkspaceUserGroup CanUndelete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
+            ILCLogging.HandleLogging("Entered WorkspaceUserGroup CanUndelete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
             Response retVal = Response.SUCCESS;
             try
             {
@@ -771,9 +771,9 @@ namespace Lanvivio.Platform.ObjectImpl
             catch (Exception ex)
             {
                 retVal = Response.FAIL;
-                CALDERIXException.HandleException(ex);
+                ILCException.HandleException(ex);
             }
-            CALDERIXLogging.HandleLogging("Exiting WorkspaceUserGroup CanUndelete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
+            ILCLogging.HandleLogging("Exiting WorkspaceUserGroup CanUndelete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
 
             return retVal;
         }
@@ -1215,7 +1215,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// <returns>Success or Fail</returns>
         public WSBResponse AddUsers(IWorkspaceUser[] user, string[] groupMemberRoles)
         {
-            CALDERIXLogging.HandleLogging("Entered WorkspaceUserGroup AddUsers ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
+            ILCLogging.HandleLogging("Entered WorkspaceUserGroup AddUsers ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
             WSBResponse retVal = new WSBResponse();
             retVal.MainResponse = Response.FAIL;
 
@@ -1253,9 +1253,9 @@ namespace Lanvivio.Platform.ObjectImpl
             catch (Exception e)
             {
                 retVal.MainResponse = Response.FAIL;
-                CALDERIXException.HandleException(e, LogMessageType.ERROR);
+                ILCException.HandleException(e, LogMessageType.ERROR);
             }
-            CALDERIXLogging.HandleLogging("Exiting WorkspaceUserGroup AddUsers ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
+            ILCLogging.HandleLogging("Exiting WorkspaceUserGroup AddUsers ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
 
             return retVal;
         }
@@ -1324,7 +1324,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// <returns>Success or Failure</returns>
         public WSBResponse RemoveUsers(IWorkspaceUser[] users)
         {
-            CALDERIXLogging.HandleLogging("Entered WorkspaceUserGroup RemoveUsers ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
+            ILCLogging.HandleLogging("Entered WorkspaceUserGroup RemoveUsers ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
 
             WSBResponse retVal = new WSBResponse();
             retVal.MainResponse = Response.FAIL;
@@ -1359,9 +1359,9 @@ namespace Lanvivio.Platform.ObjectImpl
             catch (Exception e)
             {
                 retVal.MainResponse = Response.FAIL;
-                CALDERIXException.HandleException(e, LogMessageType.ERROR);
+                ILCException.HandleException(e, LogMessageType.ERROR);
             }
-            CALDERIXLogging.HandleLogging("Exiting WorkspaceUserGroup RemoveUsers ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
+            ILCLogging.HandleLogging("Exiting WorkspaceUserGroup RemoveUsers ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
 
             return retVal;
         }
@@ -1407,7 +1407,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// <returns>Success or Fail</returns>
         public WSBResponse AddUsersWithoutAddingToWorkspace(IWorkspaceUser[] user, string[] groupMemberRoles)
         {
-            CALDERIXLogging.HandleLogging("Entered WorkspaceUserGroup AddUsersWithoutAddingToWorkspace ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
+            ILCLogging.HandleLogging("Entered WorkspaceUserGroup AddUsersWithoutAddingToWorkspace ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
             WSBResponse retVal = new WSBResponse();
             retVal.MainResponse = Response.FAIL;
             try
@@ -1445,9 +1445,9 @@ namespace Lanvivio.Platform.ObjectImpl
             catch (Exception e)
             {
                 retVal.MainResponse = Response.FAIL;
-                CALDERIXException.HandleException(e, LogMessageType.ERROR);
+                ILCException.HandleException(e, LogMessageType.ERROR);
             }
-            CALDERIXLogging.HandleLogging("Exiting WorkspaceUserGroup AddUsersWithoutAddingToWorkspace ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
+            ILCLogging.HandleLogging("Exiting WorkspaceUserGroup AddUsersWithoutAddingToWorkspace ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
 
             return retVal;
         }
@@ -1763,7 +1763,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
         public WSBResponse UnRemoveUsers(IWorkspaceUser[] users)
         {
-            CALDERIXLogging.HandleLogging("Entered WorkspaceUserGroup UnRemoveUsers ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
+            ILCLogging.HandleLogging("Entered WorkspaceUserGroup UnRemoveUsers ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
 
             WSBResponse retVal = new WSBResponse();
             retVal.MainResponse = Response.FAIL;
@@ -1806,9 +1806,9 @@ namespace Lanvivio.Platform.ObjectImpl
             catch (Exception e)
             {
                 retVal.MainResponse = Response.FAIL;
-                CALDERIXException.HandleException(e, LogMessageType.ERROR);
+                ILCException.HandleException(e, LogMessageType.ERROR);
             }
-            CALDERIXLogging.HandleLogging("Exiting WorkspaceUserGroup UnRemoveUsers ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
+            ILCLogging.HandleLogging("Exiting WorkspaceUserGroup UnRemoveUsers ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
 
             return retVal;
         }
@@ -1875,7 +1875,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception ex)
             {
-                CALDERIXException.HandleException(ex);
+                ILCException.HandleException(ex);
                 // Failures are logged and then rethrown wrapped, so a serializer caller never
                 // receives a partially written group silently.
                 throw new SaveRetrievePersistedDataException("Error saving WorkspaceUserGroup", ex);
@@ -1914,7 +1914,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception e)
             {
-                CALDERIXException.HandleException(e);
+                ILCException.HandleException(e);
                 // Deserialization failures are wrapped in the same exception type that saving
                 // uses, with a retrieve message.
                 throw new SaveRetrievePersistedDataException("Error retrieving WorkspaceUserGroup", e);

@@ -74,6 +74,7 @@ namespace Lanvivio.Platform.SyncManager
             // than null.
             syncCommandProxy.CurrentID = this.CurrentID;
             syncCommandProxy.Version = this.Version;
+            syncCommandProxy.DisplayNameInternalObject = this.DisplayNameInternalObject;
 
             return syncCommandProxy;
         }

@@ -168,5 +168,11 @@ namespace Lanvivio.Client.Surrogate
             get { return getCore().IsFilePasswordProtectedDocument; }
             set { }
         }
+
+        public bool IsFilepathTruncated
+        {
+            get { return getCore().IsFilepathTruncated; }
+            set { }
+        }
     }
 }

@@ -3,7 +3,6 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common;
 using System.Windows.Forms;
-using Lanvivio.Client.Business;
 
 namespace Lanvivio.Client.Surrogate
 {

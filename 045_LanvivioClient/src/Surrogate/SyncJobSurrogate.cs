@@ -231,7 +231,7 @@ namespace Lanvivio.Client.Surrogate
             return getCore().ChangeSyncJobOrder(newPosition);
         }
 
-        public Utilities.ClientType ClientType
+        public Lanvivio.Common.Utilities.ClientType ClientType
         {
             get { return getCore().ClientType; }
         }

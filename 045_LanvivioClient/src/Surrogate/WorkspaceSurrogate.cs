@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.BusinessObject.DataSource;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Remoting;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Common.BusinessObject.AmendmentVoting;
 using Lanvivio.Common.BusinessObject.Interface.DataSource;
-using Lanvivio.Common.BusinessObject.Clone;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 using Lanvivio.Common.BusinessObject.CustomFields;
 using Lanvivio.Common.BusinessObject.Interface.WorkspaceClonnig;

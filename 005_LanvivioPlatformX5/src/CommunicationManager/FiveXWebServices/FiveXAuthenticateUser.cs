@@ -43,7 +43,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager.FiveXWebServices
                 passwordCredential.username = p_Username;
                 passwordCredential.password = p_Password;
                 EndOtherSessions = endOtherSessions;
-                ilServicesStatus = ILServicesStatus.IIsSuccess;
+                ilServicesStatus = ILServicesStatus.Online;
 
                 ILCLogging.HandleLogging("Start Checking Is ILServices In Maintenance", LogMessageType.Activity, LogMessagePriority.Medium);
 
@@ -51,13 +51,13 @@ namespace Lanvivio.Platform.X5.CommunicationManager.FiveXWebServices
                 // in maintenance.
                 if (MaintenanceModeUtility.Instance.IsILServicesInMaintenance())
                 {
-                    ilServicesStatus = ILServicesStatus.IsInMainatanance;
+                    ilServicesStatus = ILServicesStatus.Offline;
                     ILCLogging.HandleLogging("Is ILServices In Maintenance: True", LogMessageType.Activity, LogMessagePriority.Medium);
                 }
 
                 ILCLogging.HandleLogging("End Checking Is ILServices In Maintenance", LogMessageType.Activity, LogMessagePriority.Medium);
 
-                if (ilServicesStatus == ILServicesStatus.IIsSuccess)
+                if (ilServicesStatus == ILServicesStatus.Online)
                 {
                     performWebServiceOperation();
                     p_NetworkStatus = NetWorkStatus.Online;
@@ -68,7 +68,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager.FiveXWebServices
                     // context left over from an earlier call, in maintenance.
                     logonFlowContext = new ilLogonFlowContext();
                     p_NetworkStatus = NetWorkStatus.Online;
-                    ilServicesStatus = ILServicesStatus.IsInMainatanance;
+                    ilServicesStatus = ILServicesStatus.Offline;
                 }
 
                 ILCLogging.HandleLogging("Exiting Method: AuthenticateUser", LogMessageType.Information, LogMessagePriority.Medium);

@@ -34,7 +34,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
 	/// <summary>
 	/// FileSplitCommunicator
 	/// </summary>
-	public class FileSplitCommunicator : IFileSplitCommunicator
+	public partial class FileSplitCommunicator : IFileSplitCommunicator
 	{
 		/// <summary>
 		/// synchronizes access to the distribution and distribution setting caches
@@ -138,7 +138,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
 
         public Response DeleteDistribution(Lanvivio.Common.BusinessObject.Interface.FileSplit.IDistribution distribution)
         {
-            Response response = Response.Failed;
+            Response response = Response.Failure;
             PersistenceHelper.SetConfiguration(PlatfromType.Platform);
             // The name is dropped from the name cache before the persisted data is deleted, so if
             // the delete fails the name is no longer reserved even though the distribution may
@@ -174,7 +174,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             catch (Exception exceptionObj)
             {
                 ILCException.HandleException(exceptionObj);
-                response = Response.Failed;
+                response = Response.Failure;
             }
             return response;
         }
@@ -187,7 +187,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             // distributionName.
             if (string.IsNullOrEmpty(distributionName))
             {
-                result.MainResponse = Response.Failed;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "FileSplit_DistributionEmptyNameNotAllowed";
                 return result;
             }
@@ -196,25 +196,25 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             // reports empty only if it is not also a duplicate.
             if (!IsDistributionNameUnique(oldDistributionName, distributionName))
             {
-                result.MainResponse = Response.Failed;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "FileSplit_DistributionAlreadyExistsWithNameEntered";
             }
 
 
             else if (string.IsNullOrEmpty(distributionName.Trim()))
             {
-                result.MainResponse = Response.Failed;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "FileSplit_DistributionEmptyNameNotAllowed";
             }
             else if (distributionName.Trim().Length > DistributionValidations.MaxLength)
             {
-                result.MainResponse = Response.Failed;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "FileSplit_DistributionNameExceedsMaxLength";
             }
 
             else if (!string.IsNullOrEmpty(oldDistributionName) && oldDistributionName != distributionName && !this.IsDistributionExist(oldDistributionName))
             {
-                result.MainResponse = Response.Failed;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "FileSplit_DistributionDoesNotExist";
             }
 
@@ -222,7 +222,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             // earlier error code.
             if (distributionName.IndexOfAny(TitleValidator.NotAllowedChars) >= 0 || distributionName.Contains("//") || distributionName.Contains("\\"))
             {
-                result.MainResponse = Response.Failed;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "FileSplit_DistributionNameInvalidCharacters";
             }
             return result;
@@ -860,7 +860,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             // is marked dirty.
             if (Lanvivio.Platform.Context.currentContext != null 
                 && Lanvivio.Platform.Context.currentContext.User != null
-                && Lanvivio.Platform.Context.currentContext.User.FileSplitMode == FileSplitModeType.ShareFileSplitMode
+                && Lanvivio.Platform.Context.currentContext.User.FileSplitMode == FileSplitModeType.Shared
                 && !string.IsNullOrEmpty(Lanvivio.Platform.Context.currentContext.User.FileSplitSharedModePath)
 				&& doNotRefreshCollection == false)
             {
@@ -966,11 +966,11 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
                         // Slashes and colons from the local date format are replaced with dots so
                         // the timestamp can appear in a file name, e.g. "1/2/2020 3:04:05 PM"
                         // becomes "1.2.2020 3.04.05 PM".
-                        filePath = Path.Combine(filePath, ILResources.ILResources.GetString("DistributionStage_FileSelection") + " - " + DateTime.Now.ToString().Replace("/", ".").Replace(":", ".") + extension);
+                        filePath = Path.Combine(filePath, Lanvivio.Common.ILResources.ILResources.GetString("DistributionStage_FileSelection") + " - " + DateTime.Now.ToString().Replace("/", ".").Replace(":", ".") + extension);
                     }
                     else
                     {
-                        filePath = Path.Combine(filePath, CommonUtilities.RemoveInvalidCharactersFromWorkspaceName(Lanvivio.Platform.Context.currentContext.User.Name) + " " + ILResources.ILResources.GetString("SyncRpt_UpdateLog") + " - " + DateTime.Now.ToString().Replace("/", ".").Replace(":", ".") + extension);
+                        filePath = Path.Combine(filePath, CommonUtilities.RemoveInvalidCharactersFromWorkspaceName(Lanvivio.Platform.Context.currentContext.User.Name) + " " + Lanvivio.Common.ILResources.ILResources.GetString("SyncRpt_UpdateLog") + " - " + DateTime.Now.ToString().Replace("/", ".").Replace(":", ".") + extension);
                     }
                 }
                 else
@@ -983,13 +983,13 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
 
                     if (sysCodesLookupsType == SystemCodesLookupsType.DistributionSettings)
                     {
-                        filePath = Path.Combine(filePath, ILResources.ILResources.GetString("DistributionStage_FileSelection") + " - " + DateTime.Now.ToString().Replace("/", ".").Replace(":", ".") + extension);
+                        filePath = Path.Combine(filePath, Lanvivio.Common.ILResources.ILResources.GetString("DistributionStage_FileSelection") + " - " + DateTime.Now.ToString().Replace("/", ".").Replace(":", ".") + extension);
                     }
                     else
                     {
                         // In this branch the update-log report goes to the user's application data
                         // path, not to the "Reports" folder created just above.
-                        filePath = PersistenceHelper.GetAppDataPath(context.User.Name, CommonUtilities.RemoveInvalidCharactersFromWorkspaceName(Lanvivio.Platform.Context.currentContext.User.Name) + " " + ILResources.ILResources.GetString("SyncRpt_UpdateLog") + " - " + DateTime.Now.ToString().Replace("/", ".").Replace(":", ".") + extension);
+                        filePath = PersistenceHelper.GetAppDataPath(context.User.Name, CommonUtilities.RemoveInvalidCharactersFromWorkspaceName(Lanvivio.Platform.Context.currentContext.User.Name) + " " + Lanvivio.Common.ILResources.ILResources.GetString("SyncRpt_UpdateLog") + " - " + DateTime.Now.ToString().Replace("/", ".").Replace(":", ".") + extension);
                     }
                 }
 
@@ -1104,9 +1104,9 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
                 try
                 {
                     DataTable dataTable = new DataTable("DALVIRIA Report");
-                    dataTable.Columns.Add(ILResources.ILResources.GetString("DistributionStage_FileSelection"), typeof(string));
-                    dataTable.Columns.Add(ILResources.ILResources.GetString("SystemCodesLookupsType_Folders"), typeof(string));
-                    dataTable.Columns.Add(ILResources.ILResources.GetString("SystemCodesLookupsType_Groups"), typeof(string));
+                    dataTable.Columns.Add(Lanvivio.Common.ILResources.ILResources.GetString("DistributionStage_FileSelection"), typeof(string));
+                    dataTable.Columns.Add(Lanvivio.Common.ILResources.ILResources.GetString("SystemCodesLookupsType_Folders"), typeof(string));
+                    dataTable.Columns.Add(Lanvivio.Common.ILResources.ILResources.GetString("SystemCodesLookupsType_Groups"), typeof(string));
 					
 					DirectoryInfo folder = new DirectoryInfo(folderContentPath);
                     if (folder.Exists)
@@ -1352,7 +1352,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             // setting, overwrites the "already exists" error code.
             if (this.IsDistributionSettingExist(distributionSettingName, settingType))
             {
-                result.MainResponse = Response.Failed;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "FileSplit_DistributionSettingAlreadyExistsWithNameEntered";
             }
 
@@ -1360,23 +1360,23 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             // IsDistributionSettingExist and throws.
             if (!this.IsDistributionSettingExist(oldSettingName, settingType))
             {
-                result.MainResponse = Response.Failed;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "FileSplit_DistributionSettingDoesNotExist";
             }
             else if (string.IsNullOrEmpty(distributionSettingName.Trim()))
             {
-                result.MainResponse = Response.Failed;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "FileSplit_DistributionSettingEmptyNameNotAllowed";
             }
             else if (distributionSettingName.Length > 60)
             {
-                result.MainResponse = Response.Failed;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "FileSplit_DistributionSettingNameExceedsMaxLength";
             }
 
             if (distributionSettingName.IndexOfAny(TitleValidator.NotAllowedChars) >= 0 || distributionSettingName.Contains("//") || distributionSettingName.Contains("\\"))
             {
-                result.MainResponse = Response.Failed;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "FileSplit_DistributionSettingNameInvalidCharacters";
             }
 
@@ -1570,7 +1570,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             distributionSetting.Length = 100;
             if (Lanvivio.Platform.Context.currentContext != null
                 && Lanvivio.Platform.Context.currentContext.User != null
-                && Lanvivio.Platform.Context.currentContext.User.FileSplitMode == FileSplitModeType.ShareFileSplitMode
+                && Lanvivio.Platform.Context.currentContext.User.FileSplitMode == FileSplitModeType.Shared
                 && !string.IsNullOrEmpty(Lanvivio.Platform.Context.currentContext.User.FileSplitSharedModePath))
             {
                 distributionSetting.LocalPath = Lanvivio.Platform.Context.currentContext.User.FileSplitSharedModePath;
@@ -1582,7 +1582,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
                 distributionSetting.LocalPath = System.Environment.CurrentDirectory.ToString();
             }
 
-            distributionSetting.Name = ILResources.ILResources.GetString("FileSplit_DistributionSetting_None");
+            distributionSetting.Name = Lanvivio.Common.ILResources.ILResources.GetString("FileSplit_DistributionSetting_None");
             distributionSetting.Upload = true;
             distributionSetting.WorkspaceID = string.Empty;
             distributionSetting.Permission = FileSplitPermissions.Control;

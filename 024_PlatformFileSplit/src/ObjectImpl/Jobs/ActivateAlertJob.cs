@@ -84,7 +84,7 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
                 // distribution throws at this line.
                 ActiveDistribution.jobException = null;
 
-                ProcessStatus = ProcessingStatus.PENDING;
+                ProcessStatus = ProcessingStatus.NotStarted;
 
                 jobException = null;
 
@@ -96,11 +96,11 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
 
             // Success also counts when the distribution already shows ALERT_ACTIVE, even if this
             // job's status never reached COMPLETED.
-            if (ProcessStatus == ProcessingStatus.COMPLETED || ActiveDistribution.Status == DistributionStatus.ALERT_ACTIVE)
+            if (ProcessStatus == ProcessingStatus.Completed || ActiveDistribution.Status == DistributionStatus.ALERT_ACTIVE)
             {
                 WSBResponse response;
                 response = default(WSBResponse);
-                response.MainResponse = Response.SUCCESS;
+                response.MainResponse = Response.Success;
                 JobResult = response;
                 ActiveDistribution.Status = DistributionStatus.ALERT_ACTIVE;
                 ActiveDistribution.MarkDirty();
@@ -120,13 +120,13 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
             {
                 if (ActiveDistribution.jobException != null)
                     jobException = ActiveDistribution.jobException;
-                ProcessStatus = ProcessingStatus.FAILED;
+                ProcessStatus = ProcessingStatus.Failed;
                 isExceptionThrown = true;
                 if (Context.currentContext != null && Context.currentContext.User != null)
                     Context.currentContext.User.RemoveRunningJobId(this.Id);
                 throw jobException;
             }
-            if (ProcessStatus == ProcessingStatus.FAILED)
+            if (ProcessStatus == ProcessingStatus.Failed)
             {
                 ActiveDistribution.MarkDirty();
                 if (Context.currentContext != null && Context.currentContext.User != null)

@@ -88,7 +88,7 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
                 isExceptionThrown = false;
                 ActiveDistribution.jobException = null;
 
-                ProcessStatus = ProcessingStatus.PENDING;
+                ProcessStatus = ProcessingStatus.NotStarted;
 
                 jobException = null;
 
@@ -100,11 +100,11 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
 
             // On completion during a rollback permission activation, the distribution is marked
             // dirty so its status is saved. On other completions it is left untouched here.
-            if (ProcessStatus == ProcessingStatus.COMPLETED)
+            if (ProcessStatus == ProcessingStatus.Completed)
             {
                 WSBResponse response;
                 response = default(WSBResponse);
-                response.MainResponse = Response.SUCCESS;
+                response.MainResponse = Response.Success;
                 JobResult = response;
                 if (activeDistribution.Status == DistributionStatus.ROLLBACK_PERMISSION_ACTIVATION_IN_PROCESS)
                 {
@@ -129,13 +129,13 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
             {
                 if (ActiveDistribution.jobException != null)
                     jobException = ActiveDistribution.jobException;
-                ProcessStatus = ProcessingStatus.FAILED;
+                ProcessStatus = ProcessingStatus.Failed;
                 isExceptionThrown = true;
                 if (Context.currentContext != null && Context.currentContext.User != null)
                     Context.currentContext.User.RemoveRunningJobId(this.Id);
                 throw jobException;
             }
-            if (ProcessStatus == ProcessingStatus.FAILED)
+            if (ProcessStatus == ProcessingStatus.Failed)
             {
                 ActiveDistribution.MarkDirty();
                 if (Context.currentContext != null && Context.currentContext.User != null)

@@ -79,7 +79,7 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
                 isExceptionThrown = false;
                 ActiveDistribution.jobException = null;
 
-                ProcessStatus = ProcessingStatus.PENDING;
+                ProcessStatus = ProcessingStatus.NotStarted;
 
                 jobException = null;
 
@@ -89,11 +89,11 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
                 return false;
             }
 
-            if (ProcessStatus == ProcessingStatus.COMPLETED)
+            if (ProcessStatus == ProcessingStatus.Completed)
             {
                 WSBResponse response;
                 response = default(WSBResponse);
-                response.MainResponse = Response.SUCCESS;
+                response.MainResponse = Response.Success;
                 JobResult = response;
                 ActiveDistribution.MarkDirty();
                 if (Context.currentContext != null && Context.currentContext.User != null)
@@ -107,7 +107,7 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
             {
                 if (ActiveDistribution.jobException != null)
                     jobException = ActiveDistribution.jobException;
-                ProcessStatus = ProcessingStatus.FAILED;
+                ProcessStatus = ProcessingStatus.Failed;
                 isExceptionThrown = true;
                 ActiveDistribution.MarkDirty();
                 if (Context.currentContext != null && Context.currentContext.User != null)
@@ -116,7 +116,7 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
             }
             // A failure with no exception attached ends the job as finished, returning true
             // without throwing.
-            if (ProcessStatus == ProcessingStatus.FAILED)
+            if (ProcessStatus == ProcessingStatus.Failed)
             {
                 if (Context.currentContext != null && Context.currentContext.User != null)
                     Context.currentContext.User.RemoveRunningJobId(this.Id);

@@ -85,7 +85,7 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
                 isExceptionThrown = false;
                 ActiveDistribution.jobException = null;
 
-                ProcessStatus = ProcessingStatus.PENDING;
+                ProcessStatus = ProcessingStatus.NotStarted;
 
                 jobException = null;
 
@@ -95,11 +95,11 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
                 return false;
             }
 
-            if (ProcessStatus == ProcessingStatus.COMPLETED)
+            if (ProcessStatus == ProcessingStatus.Completed)
             {
                 WSBResponse response;
                 response = default(WSBResponse);
-                response.MainResponse = Response.SUCCESS;
+                response.MainResponse = Response.Success;
                 JobResult = response;
                 ActiveDistribution.MarkDirty();
                 if (Context.currentContext != null && Context.currentContext.User != null)
@@ -113,14 +113,14 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
             {
                 if (ActiveDistribution.jobException != null)
                     jobException = ActiveDistribution.jobException;
-                ProcessStatus = ProcessingStatus.FAILED;
+                ProcessStatus = ProcessingStatus.Failed;
                 if (Context.currentContext != null && Context.currentContext.User != null)
                     Context.currentContext.User.RemoveRunningJobId(this.Id);
                 isExceptionThrown = true;
                 throw jobException;
             }
             // A failure with no exception attached is reported as finished without a retry.
-            if (ProcessStatus == ProcessingStatus.FAILED)
+            if (ProcessStatus == ProcessingStatus.Failed)
             {
                 if (Context.currentContext != null && Context.currentContext.User != null)
                     Context.currentContext.User.RemoveRunningJobId(this.Id);

@@ -83,7 +83,7 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
                 isExceptionThrown = false;
                 ActiveDistribution.jobException = null;
 
-                ProcessStatus = ProcessingStatus.PENDING;
+                ProcessStatus = ProcessingStatus.NotStarted;
 
                 jobException = null;
 
@@ -93,11 +93,11 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
                 return false;
             }
 
-            if (ProcessStatus == ProcessingStatus.COMPLETED)
+            if (ProcessStatus == ProcessingStatus.Completed)
             {
                 WSBResponse response;
                 response = default(WSBResponse);
-                response.MainResponse = Response.SUCCESS;
+                response.MainResponse = Response.Success;
                 JobResult = response;
                 ActiveDistribution.MarkDirty();
                 if (Context.currentContext != null && Context.currentContext.User != null)
@@ -111,7 +111,7 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
             {
                 if (ActiveDistribution.jobException != null)
                     jobException = ActiveDistribution.jobException;
-                ProcessStatus = ProcessingStatus.FAILED;
+                ProcessStatus = ProcessingStatus.Failed;
                 isExceptionThrown = true;
                 ActiveDistribution.MarkDirty();
                 if (Context.currentContext != null && Context.currentContext.User != null)
@@ -120,7 +120,7 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
             }
             // A failure with no exception attached is treated as finished, and the job is not
             // retried.
-            if (ProcessStatus == ProcessingStatus.FAILED)
+            if (ProcessStatus == ProcessingStatus.Failed)
             {
                 if (Context.currentContext != null && Context.currentContext.User != null)
                     Context.currentContext.User.RemoveRunningJobId(this.Id);

@@ -84,7 +84,7 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
                 return isExceptionThrown;
             }
 
-            if (ProcessStatus == ProcessingStatus.COMPLETED)
+            if (ProcessStatus == ProcessingStatus.Completed)
             {
                 if (Context.currentContext != null && Context.currentContext.User != null)
                     Context.currentContext.User.RemoveRunningJobId(this.Id);
@@ -93,13 +93,13 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
             }
             else if (jobException != null)
             {
-                ProcessStatus = ProcessingStatus.FAILED;
+                ProcessStatus = ProcessingStatus.Failed;
                 isExceptionThrown = true;
                 if (Context.currentContext != null && Context.currentContext.User != null)
                     Context.currentContext.User.RemoveRunningJobId(this.Id);
                 throw jobException;
             }
-            else if (ProcessStatus == ProcessingStatus.FAILED)
+            else if (ProcessStatus == ProcessingStatus.Failed)
             {
                 ActiveDistribution.MarkDirty();
                 if (Context.currentContext != null && Context.currentContext.User != null)

@@ -107,7 +107,7 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
                 return isExceptionThrown;
 
             }
-            else if (ProcessStatus == ProcessingStatus.COMPLETED)
+            else if (ProcessStatus == ProcessingStatus.Completed)
             {
                 // The job has completed successfully
                 if (Context.currentContext != null && Context.currentContext.User != null)
@@ -121,7 +121,7 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
             }
             else if (jobException != null)
             {
-                ProcessStatus = ProcessingStatus.ERRORINPROCESSING;
+                ProcessStatus = ProcessingStatus.Failed;
                 isExceptionThrown = true;
                 if (Context.currentContext != null && Context.currentContext.User != null)
                 {
@@ -129,7 +129,7 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
                 }
                 throw jobException;
             }
-            else if (ProcessStatus == ProcessingStatus.ERRORINPROCESSING)
+            else if (ProcessStatus == ProcessingStatus.Failed)
             {
                 ActiveDistribution.MarkDirty();
                 if (Context.currentContext != null && Context.currentContext.User != null)

@@ -37,7 +37,7 @@ namespace Lanvivio.Platform.ObjectImpl.Analytics
         private string organizationId = string.Empty;
         private string analyticsToken = string.Empty;
         private string analyticsTrackingUrl = string.Empty;
-        SafeQueue<AnalyticsEvent> eventQueue = new SafeQueue<AnalyticsEvent>();
+        ThreadSafeCollections.SafeQueue<AnalyticsEvent> eventQueue = new ThreadSafeCollections.SafeQueue<AnalyticsEvent>();
         System.Timers.Timer processEventQueueTimer;
         private const string PERSISTED_ANALYTICS_EVENT_FILENAME = "PersistedEvents";
         private string dotNetVersions = string.Empty;

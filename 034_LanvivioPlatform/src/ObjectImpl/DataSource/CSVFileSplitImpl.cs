@@ -11,7 +11,6 @@ using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl.Jobs;
 using Task = Lanvivio.Common.BusinessObject.Interface.IJob;
-using BusinessObjectImpl = Lanvivio.Platform.ObjectImpl.BusinessObject;
 using System.Data.OleDb;
 using System.Data;
 using System.Text;
@@ -411,7 +410,7 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
             this.workspace = workspace;
         }
         
-        public Lanvivio.Common.CSVType TypeOfCSV
+        public Lanvivio.Common.BusinessObject.Interface.DataSource.CSVType TypeOfCSV
         {
             set { throw new System.NotImplementedException(); }
         }

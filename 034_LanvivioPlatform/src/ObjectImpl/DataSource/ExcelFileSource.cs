@@ -303,6 +303,15 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
         /// </summary>
         /// <param name="selectedSheet"></param>
         /// <returns></returns>
+        /// <summary>
+        /// Excel files are read through the Excel helper in either case, so this loads the file as
+        /// UpdateDataFilePath does.
+        /// </summary>
+        public override WSBResponse UpdateDataFilePathV2(string filePath)
+        {
+            return UpdateDataFilePath(filePath);
+        }
+
         public override WSBResponse UpdateSelectedSheet(string selectedSheet)
         {
             WSBResponse response = new WSBResponse();

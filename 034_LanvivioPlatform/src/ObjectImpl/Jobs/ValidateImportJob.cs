@@ -19,7 +19,7 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
     /// </summary>
     [Serializable]
 
-    public class ValidateImportJob : AbstractJob, Lanvivio.Common.BusinessObject.Interface.IJob
+    public class ValidateImportJob : AbstractJob, Lanvivio.Common.BusinessObject.Interface.IJob, ISerializable
     {
         Thread jobThread;
         AbstractImportBaseResult validator;

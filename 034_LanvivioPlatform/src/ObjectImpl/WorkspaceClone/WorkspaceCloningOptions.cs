@@ -7,7 +7,7 @@ using Lanvivio.Common.Protocol.Remoting.Proxy.WorkspaceClone;
 using Lanvivio.Common.BusinessObject.Interface.WorkspaceClonnig;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Platform.ObjectImpl.Core;
+using Lanvivio.Common.Protocol.Remoting.Proxy;
 using System.Security.Cryptography.X509Certificates;
 using System.Resources;
 using System.Data;

@@ -4,7 +4,6 @@ using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities;
-using Lanvivio.FileSplit.Surrogate;
 using Lanvivio.Common.BusinessObject;
 
 namespace Lanvivio.Client.Surrogate.FileSplit

@@ -6,8 +6,6 @@ using Lanvivio.Common.BusinessObject.FileSplit;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
-using Lanvivio.FileSplit.Surrogate;
-using Lanvivio.FileSplit.Surrogate.CustomFields;
 
 /// <summary>
 /// Distribution Setting Surrogate Class file
@@ -21,8 +19,6 @@ namespace Lanvivio.Client.Surrogate.FileSplit
     using Lanvivio.Common.BusinessObject.Interface.CustomFields;
     using Lanvivio.Common.BusinessObject.Interface.FileSplit;
     using Lanvivio.Common.Utilities;
-    using Lanvivio.FileSplit.Surrogate;
-    using Lanvivio.FileSplit.Surrogate.CustomFields;
 
     /// <summary>
     /// Distribution Setting Surrogate Class file
@@ -99,7 +95,7 @@ namespace Lanvivio.Client.Surrogate.FileSplit
         {
             // Never calls the core, so nothing is removed. DeleteDistributionSetting is the member
             // that actually deletes.
-            return Response.GENERAL_SUCCESS;
+            return Response.Success;
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.BusinessObject.Base;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.Utilities;
@@ -120,8 +119,8 @@ namespace Lanvivio.Client.Surrogate.FileSplit
         /// </summary>
         public string SelectedSheet
         {
-            get { return Core.SelectedSheet; }
-            set { Core.SelectedSheet = value; }
+            get { return Core.DataFileSource.SelectedSheet; }
+            set { Core.DataFileSource.SelectedSheet = value; }
         }
 
         public WSBResponse DoMailMerge()

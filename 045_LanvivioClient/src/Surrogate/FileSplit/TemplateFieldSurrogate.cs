@@ -1,7 +1,6 @@
 using System;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
-using Lanvivio.Common.BusinessObject.Base;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common;
 

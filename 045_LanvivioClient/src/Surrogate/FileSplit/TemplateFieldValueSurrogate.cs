@@ -1,5 +1,4 @@
 using System;
-using Lanvivio.Common.BusinessObject.Base;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.BusinessObject.Interface;

@@ -1,6 +1,5 @@
 using System;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.BusinessObject.Base;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common;

@@ -149,7 +149,38 @@ namespace Lanvivio.Common
         PrintExchange,
         PrintDocumentsInThisView,
         AlertStatusReport,
-        CloseExchangeWizard
+        CloseExchangeWizard,
+        EDIT_CONTENT_LABELS,
+        SET_EFFECTIVEDATE,
+        SET_CONFIDENTIALITY,
+        Retrieve,
+        Save,
+        Save_As_Template,
+        Exit,
+        View,
+        Cut,
+        Freeze_Index,
+        Unfreeze_Index,
+        Publish,
+        Calculate,
+        SetMapping,
+        ModifyStatus,
+        DISTRIBUTION_UNFREEZE_USER,
+        CHECK_ALL_VALIDATIONS,
+        CANCEL,
+        VIEW_MESSAGE,
+        REFRESH,
+        SEND_APPROVAL_REMINDER,
+        POST_WITH_CHANGES,
+        VIEW_LOG,
+        SET_DEAULT_PERMISSIONS,
+        SHARED_POSTING,
+        AddPDF,
+        AddContent,
+        Email,
+        DownloadAll,
+        Resend,
+        UpdateDRMRights
     }
 
     public enum BusinessProcessStatusType
@@ -231,7 +262,15 @@ namespace Lanvivio.Common
         CopySplashSettings = 8589934592L,
         CopyFooterSettings = 17179869184L,
         CopyBPMProcesses = 34359738368L,
-        UpdateGroupTranche = 68719476736L
+        UpdateGroupTranche = 68719476736L,
+        UNDELETE = 137438953472L,
+        BRANCHED = 274877906944L,
+        READONLY = 549755813888L,
+        ARCHIVE = 1099511627776L,
+        INVALID = 2199023255552L,
+        NOTIFICATION_CHANGED = 4398046511104L,
+        forceDeleteStatus = 8796093022208L,
+        fromServerStatus = 17592186044416L
     }
 
     public enum CommandType
@@ -271,7 +310,10 @@ namespace Lanvivio.Common
     {
         Hidden,
         See,
-        Control
+        Control,
+        Read,
+        ReadWrite,
+        ReadWriteModify
     }
 
     public enum CustomFieldStatus
@@ -450,7 +492,9 @@ namespace Lanvivio.Common
         ShouldBeGTZero = 4,
         DuplicateName = 8,
         UnKnown = 128,
-        TooLong = 2
+        TooLong = 2,
+        NOT_SUPPORTED = 16,
+        notIndexed = 32
     }
 
     [Serializable]
@@ -494,7 +538,9 @@ namespace Lanvivio.Common
         Commentary = 284,
         CrmContact = 285,
         WorkingGroupMember = 286,
-        InvestorContact = 287
+        InvestorContact = 287,
+        SmartFolder = 288,
+        ORDER = 289
     }
 
     [Serializable]
@@ -550,7 +596,8 @@ namespace Lanvivio.Common
     public enum NetWorkStatus
     {
         Online,
-        Offline
+        Offline,
+        InvalidResponse
     }
 
     public enum NetworkBandwidthRate
@@ -582,7 +629,8 @@ namespace Lanvivio.Common
         FirstPassStarted,
         FirstPassCompleted,
         SecondPassStarted,
-        SecondPassCompleted
+        SecondPassCompleted,
+        ForAnnotationCorrection
     }
 
     public enum PercentageType
@@ -603,7 +651,8 @@ namespace Lanvivio.Common
     {
         PasswordProtectPDFs,
         PreventPrinting,
-        PreventSaving
+        PreventSaving,
+        View
     }
 
     public enum ProcessingStatus
@@ -631,7 +680,8 @@ namespace Lanvivio.Common
         Do_Not_Protect,
         Protect,
         Prevent_Print,
-        Mixed_Protection
+        Mixed_Protection,
+        SET_AS_36Publication
     }
 
     [Serializable]

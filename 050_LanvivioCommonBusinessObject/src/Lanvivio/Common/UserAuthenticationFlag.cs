@@ -13,6 +13,7 @@ namespace Lanvivio.Common
 		Multi_Logon,
 		Password_Expired,
 		Temporary_Password,
-		Update_Profile
+		Update_Profile,
+		LastLoginInformation
 	}
 }

@@ -6,6 +6,7 @@ namespace Lanvivio.Common
 	public enum UserStatusType
 	{
 		ACTIVE,
-		INACTIVE
+		INACTIVE,
+		PENDING
 	}
 }

@@ -12,6 +12,7 @@ namespace Lanvivio.Common
 		BUYER,
 		COLLABORATION,
 		ALL_PARTICIPANT,
-		UNKNOWN
+		UNKNOWN,
+		PRIVATE
 	}
 }

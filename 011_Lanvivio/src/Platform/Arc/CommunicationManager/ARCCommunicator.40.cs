@@ -14,9 +14,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
     using Common.BusinessObject.PM;
     using Common.Utilities.Exceptions;
     using ObjectImpl;
-    using ObjectImpl.Tags;
+    using Lanvivio.Platform.ObjectImpl.Tags;
     using global::Lanvivio.Communicator.ARC.Request;
-    using ObjectImpl.BusinessProcesses;
+    using Lanvivio.Platform.ObjectImpl.BusinessProcesses;
     using HighSpeedFileTransfer;
 
     public partial class ARCCommunicator : ICommunicator, FileTransferClient_Callback

@@ -9,7 +9,7 @@ using Lanvivio.Platform.Arc;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {
-    public partial class ARCCommunicator : Lanvivio.Platform.IObject.ICommunicator,HighSpeedFileTransfer.FileTransferClient_Callback
+    public partial class ARCCommunicator : ICommunicator,HighSpeedFileTransfer.FileTransferClient_Callback
     {
         #region Private Methods
 

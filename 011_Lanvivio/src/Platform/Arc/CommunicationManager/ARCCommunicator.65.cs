@@ -149,7 +149,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 							}
 							catch (Exception exc)
 							{
-								CALDERIXException.HandleException(exc, LogMessageType.ERROR);
+								ILCException.HandleException(exc, LogMessageType.ERROR);
 							}
 						}
 						int chunkCount = fileWrapper.Chunks.Count;
@@ -216,14 +216,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 									}
 									else if (endChunkStatusOutput.responseData.uploadStatus[0].Status == "I")
 									{
-										CALDERIXLogging.HandleLogging("File chunking finalization in progress for - " + syncCreateDoc.Document.Name, LogMessageType.INFO, LogMessagePriority.MEDIUM);
+										ILCLogging.HandleLogging("File chunking finalization in progress for - " + syncCreateDoc.Document.Name, LogMessageType.INFO, LogMessagePriority.MEDIUM);
 									}
 								}
 								else if (endChunkStatusOutput != null && endChunkStatusOutput.failureResponse != null && endChunkStatusOutput.failureResponse.errors != null && endChunkStatusOutput.failureResponse.errors.Length > 0)
 								{
 									//log error
-									CALDERIXLogging.HandleLogging("End file chunking failed - " + syncCreateDoc.Document.Name, LogMessageType.ERROR, LogMessagePriority.LOW);
-									CALDERIXLogging.HandleLogging("End file chunking failed - " + syncCreateDoc.Document.Name, LogMessageType.ERROR, LogMessagePriority.LOW);
+									ILCLogging.HandleLogging("End file chunking failed - " + syncCreateDoc.Document.Name, LogMessageType.ERROR, LogMessagePriority.LOW);
+									ILCLogging.HandleLogging("End file chunking failed - " + syncCreateDoc.Document.Name, LogMessageType.ERROR, LogMessagePriority.LOW);
 									if (endChunkOutput != null && endChunkOutput.failureResponse != null && endChunkOutput.failureResponse.m_status != null)
 									{
 										syncCreateDoc.EndDateTime = System.DateTime.Now;
@@ -244,13 +244,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 					}
 					catch (FileAccessException cwsbException)
 					{
-						CALDERIXException.HandleException(cwsbException, LogMessageType.ERROR);
+						ILCException.HandleException(cwsbException, LogMessageType.ERROR);
 						err_code = cwsbException.ErrorCode;
 						err_msg = cwsbException.Message;
 					}
-					catch (CALDERIXBaseApplicationException bcwsbException)
+					catch (ILCBaseApplicationException bcwsbException)
 					{
-						CALDERIXException.HandleException(bcwsbException, LogMessageType.ERROR);
+						ILCException.HandleException(bcwsbException, LogMessageType.ERROR);
 						if (bcwsbException is SessionExpiredException)
 						{
 							throw bcwsbException;
@@ -273,11 +273,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 					}
 					catch (System.Threading.ThreadAbortException threadAbortException)
 					{
-						CALDERIXException.HandleException(threadAbortException);
+						ILCException.HandleException(threadAbortException);
 					}
 					catch (Exception exception)
 					{
-						CALDERIXException.HandleException(exception, LogMessageType.ERROR);
+						ILCException.HandleException(exception, LogMessageType.ERROR);
 						err_msg = exception.Message;
 					}
 					finally
@@ -297,15 +297,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 						}
 					}
 				}
-				catch (CALDERIXBaseApplicationException bcwsbException)
+				catch (ILCBaseApplicationException bcwsbException)
 				{
-					CALDERIXException.HandleException(bcwsbException);
+					ILCException.HandleException(bcwsbException);
 					UnhandledException = bcwsbException;
 				}
 
 				catch (Exception exception)
 				{
-					CALDERIXException.HandleException(exception);
+					ILCException.HandleException(exception);
 					WSBCommunicationException cwsbException = new WSBCommunicationException("Unexpected error occured.", exception);
 
 					UnhandledException = cwsbException;
@@ -486,10 +486,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 		private partial class DeleteDocument
 		{
 			private Context context = null;
-			private CALDERIXBaseApplicationException unhandledException = null;
+			private ILCBaseApplicationException unhandledException = null;
 			private System.Threading.Thread deleteDocumentThread = null;
 			#region properties
-			public CALDERIXBaseApplicationException UnhandledException
+			public ILCBaseApplicationException UnhandledException
 			{
 				get { return unhandledException; }
 				set { unhandledException = value; }

@@ -28,6 +28,7 @@ using System.Reflection;
 using System.Threading;
 using Path = Lanvivio.Common.Utilities.LongPaths.Path;
 using SerializedDocument = Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.document;
+using CommonSerializeClass = Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass;
 
 
 namespace Lanvivio.Platform.Arc.CommunicationManager

@@ -8,6 +8,7 @@ using IUserGroup = Lanvivio.Common.BusinessObject.Interface.IUserGroup;
 using ILCException = Lanvivio.Common.Utilities.Exceptions.ILCException;
 using System.Net;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
+using CommonSerializeClass = Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass;
 using CommonUtilities = Lanvivio.Common.Utilities.CommonUtilities;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;

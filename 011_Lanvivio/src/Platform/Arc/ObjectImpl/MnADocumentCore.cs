@@ -1,6 +1,5 @@
 using System;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Context.Security.Common;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Common.Utilities.Exceptions;
 

@@ -432,7 +432,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         /// </summary>
         private MnAFolder CreateFolderContent(MnAFolder parentFolder,
                                               DirectoryInfo parentDirInfo,
-                                              Lanvivio.Common.BusinessObject.Arc.ArcWorkspace workspace,
+                                              ArcWorkspace workspace,
                                               Boolean trimIndexes,
                                               Boolean replaceContent,
                                               ref Boolean anyNewFolder,
@@ -639,7 +639,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             return mnADocument;
         }
 
-        private MnADocument CreateDocumentFromFileInfo(Lanvivio.Common.Utilities.LongPaths.FileInfo fileInfo, Lanvivio.Common.BusinessObject.Arc.ArcWorkspace workspace, Boolean trimIndexes = false)
+        private MnADocument CreateDocumentFromFileInfo(Lanvivio.Common.Utilities.LongPaths.FileInfo fileInfo, ArcWorkspace workspace, Boolean trimIndexes = false)
         {
             if (!fileInfo.Exists)
                 return null;
@@ -727,7 +727,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         /// Unlike the link-remapping placeholder, this name leaves out the extension and IsPrivate
         /// is never changed.
         /// </summary>
-        private MnADocument CreatePlaceHolderFromFileInfo(Lanvivio.Common.Utilities.LongPaths.FileInfo fileInfo, Lanvivio.Common.BusinessObject.Arc.ArcWorkspace workspace)
+        private MnADocument CreatePlaceHolderFromFileInfo(Lanvivio.Common.Utilities.LongPaths.FileInfo fileInfo, ArcWorkspace workspace)
         {
            if (!fileInfo.Exists)
               return null;

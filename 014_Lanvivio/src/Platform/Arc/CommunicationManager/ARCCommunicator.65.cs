@@ -111,7 +111,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                                       gsSubCode
                                                       ,
                                                       ErrorCodeDestination.UI);
-                        CALDERIXException.HandleException(mWSBCommunicationException);
+                        ILCException.HandleException(mWSBCommunicationException);
                         throw mWSBCommunicationException;
                     }
                 }
@@ -122,9 +122,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     throw;
                 }
             }
-            catch (CALDERIXBaseApplicationException mcdBaseEx)
+            catch (ILCBaseApplicationException mcdBaseEx)
             {
-                CALDERIXException.HandleException(mcdBaseEx, LogMessageType.ERROR);
+                ILCException.HandleException(mcdBaseEx, LogMessageType.ERROR);
 
                 // Session expiry, permission and web-service communication errors propagate to the
                 // caller, and the commands keep their In_Process status. Any other application
@@ -144,14 +144,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
             catch (System.Threading.ThreadAbortException threadAbortExc)
             {
-                CALDERIXException.HandleException(threadAbortExc);
+                ILCException.HandleException(threadAbortExc);
             }
 
             catch (Exception exc)
             {
                 // Only the message is kept for unexpected errors. The error code stays empty, so
                 // the no-response branch below replaces it with the default code.
-                CALDERIXException.HandleException(exc, LogMessageType.ERROR);
+                ILCException.HandleException(exc, LogMessageType.ERROR);
                 gsErrorMessage = exc.Message;
             }
 
@@ -478,7 +478,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 WSBCommunicationException mpferrex = new WSBCommunicationException(response.failureResponse.m_status.message);
                 mpferrex.ErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(response.failureResponse.m_status.code, response.failureResponse.m_status.subcode, ErrorCodeDestination.UI);
-                CALDERIXException.HandleException(mpferrex);
+                ILCException.HandleException(mpferrex);
             }
             return deal;
         }
@@ -509,7 +509,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 WSBCommunicationException mpferrex = new WSBCommunicationException(response.failureResponse.m_status.message);
                 mpferrex.ErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(response.failureResponse.m_status.code, response.failureResponse.m_status.subcode, ErrorCodeDestination.UI);
-                CALDERIXException.HandleException(mpferrex);
+                ILCException.HandleException(mpferrex);
             }
             return deal;
         }
@@ -645,7 +645,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 WSBCommunicationException mpferrex = new WSBCommunicationException(response.failureResponse.m_status.message);
                 mpferrex.ErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(response.failureResponse.m_status.code, response.failureResponse.m_status.subcode, ErrorCodeDestination.UI);
-                CALDERIXException.HandleException(mpferrex);
+                ILCException.HandleException(mpferrex);
             }
             return deals;
         }

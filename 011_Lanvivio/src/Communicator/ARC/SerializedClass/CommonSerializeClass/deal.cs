@@ -90,7 +90,7 @@ namespace Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass
         /// </summary>
         [XmlArray("investorAllocations")]
         [XmlArrayItem("investorAllocation")]
-        public InvestorAllocationResponse[] InvestorAllocationResponseItems { get; set; }
+        public InvestorAllocation[] InvestorAllocationResponseItems { get; set; }
     }
 
     /// <summary>

@@ -15,6 +15,6 @@ namespace Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject
         /// Contacts go in a "crmContacts" wrapper, with one "crmContact" element each.
         /// </summary>
         [XmlArray("crmContacts"), XmlArrayItem("crmContact")]
-        public CrmContactDetail[] CrmContactDetailItem { get; set; }
+        public Lanvivio.Common.BusinessObject.DMSCrmContact[] CrmContactDetailItem { get; set; }
     }
 }

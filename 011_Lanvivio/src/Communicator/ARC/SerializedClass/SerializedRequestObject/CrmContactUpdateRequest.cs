@@ -16,6 +16,6 @@ namespace Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject
         /// instead of create.
         /// </summary>
         [XmlArray("crmContacts"), XmlArrayItem("crmContact")]
-        public CrmContactDetail[] CrmContactDetailItem { get; set; }
+        public Lanvivio.Common.BusinessObject.DMSCrmContact[] CrmContactDetailItem { get; set; }
     }
 }

@@ -16,7 +16,7 @@ namespace Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject
 
         [XmlArray("crmOrganizations")]
         [XmlArrayItem("crmOrganization")]
-        public CrmOrganizationResponse[] CrmOrganizationResponseItems { get; set; }
+        public CrmOrganizationItem[] CrmOrganizationResponseItems { get; set; }
         #endregion XmlElement
     }
     #endregion XmlRoot

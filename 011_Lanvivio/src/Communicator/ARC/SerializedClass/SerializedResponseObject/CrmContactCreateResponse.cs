@@ -16,7 +16,7 @@ namespace Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject
 
         [XmlArray("crmContacts")]
         [XmlArrayItem("crmContact")]
-        public CrmContactDetail[] CrmContactDetailItem { get; set; }
+        public Lanvivio.Common.BusinessObject.DMSCrmContact[] CrmContactDetailItem { get; set; }
         #endregion XmlElement
     }
     #endregion XmlRoot

@@ -13,6 +13,6 @@ namespace Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject
         public status Status { get; set; }
         [XmlArray("crmOrganizations")]
         [XmlArrayItem("crmOrganization")]
-        public CrmOrganizationResponse[] CrmOrganizations { get; set; }
+        public CrmOrganizationItem[] CrmOrganizations { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject;
+using folderUpdateResponse = Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject.folderUpdateResponse;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager.Response
 {

@@ -21,7 +21,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateSendMeAlertCopy(bool sendMeAlertCopy)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -39,5 +39,15 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
             return this.UpdateSendMeAlertCopy(action.SendMeACopy);
         }
         #endregion
+
+        private object HandleDeleteDistributionSettionAction(AbstractAction baseAction)
+        {
+            return this.DeleteDistributionSetting();
+        }
+
+        private object HandleSaveDistributionSettingAction(AbstractAction baseAction)
+        {
+            return this.SaveDistributionSetting();
+        }
     }
 }

@@ -679,7 +679,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
                 AbstractWorkspace AbstractWorkspace = (AbstractWorkspace)Context.currentContext.User.getWorkspace(this.WorkspaceID);
                 if (AbstractWorkspace != null && AbstractWorkspace.ArcEnabled)
                 {
-                    ICustomField[] cFList = AbstractWorkspace.GetActivePublishedCustomFields(CustomFieldType.FILESPLIT);
+                    ICustomField[] cFList = AbstractWorkspace.GetActivePublishedCustomFields(CustomFieldType.Document);
                     // The workspace definitions are first set from this setting's saved values.
                     // After that, the entries in cfDictionary are applied over them.
                     AbstractWorkspace.SetCFValuesToCFDefinitions(this);
@@ -1474,7 +1474,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
                     // Clearing first means a field that was set back to its default drops out of
                     // the saved values.
                     cfDictionary.Clear();
-                    ICustomField[] branchFieldDefinitions = AbstractWorkspace.GetActivePublishedCustomFields(CustomFieldType.FILESPLIT);
+                    ICustomField[] branchFieldDefinitions = AbstractWorkspace.GetActivePublishedCustomFields(CustomFieldType.Document);
                     foreach (ICustomField c in branchFieldDefinitions)
                     {
                         CustomField custField = (CustomField)c;
@@ -1551,7 +1551,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
             // response and leaves the file and the list unchanged.
             PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.Android);
             WSBResponse response = Context.currentContext.User.ValidateDistributionSettingName(newName, oldName, DistSettingType);
-            if (response.MainResponse == Response.errorMessage)
+            if (response.MainResponse == Response.Failure)
             {
                 return response;
             }
@@ -1567,7 +1567,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
             this.SaveDistributionSetting();
 
             // The renamed status also clears fromServerStatus. See setStatus.
-            this.setStatus(ChangeStatus.renamedStatus);
+            this.setStatus(ChangeStatus.Renamed);
 
             // Puts the renamed setting back at its old position. When it was not in the list
             // (index -1), it is not added.
@@ -1577,7 +1577,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
             }
 
             this.MarkDirty();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
             return response;
         }
 
@@ -1600,7 +1600,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
             {
                 // Status and the in-memory list change only when the file was actually deleted. On
                 // failure, the error response comes back and both stay as they were.
-                this.setStatus(ChangeStatus.removedStatus);
+                this.setStatus(ChangeStatus.Removed);
                 // Only the first entry with the same name is removed, whatever its type, and the
                 // loop stops right after removing it so the list is not changed while it is being
                 // walked.
@@ -1614,9 +1614,9 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
                 }
 
                 this.MarkDirty();
-                return Response.success;
+                return Response.Success;
             }
-            return Response.errorMessage;
+            return Response.Failure;
 
         }
         #endregion
@@ -1651,12 +1651,12 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
                 aggregateStatus |= (ChangeStatus)status;
             }
             //If Setting CleanStatus the Sync State is Refreshed, hence must remove all other status Flags.
-            if ((ChangeStatus)status == ChangeStatus.cleanStatus)
+            if ((ChangeStatus)status == ChangeStatus.NotChanged)
             {
                 //Remove Delete Status Flag.
-                if (this.hasStatus(ChangeStatus.clientDeletedStatus))
+                if (this.hasStatus(ChangeStatus.Deleted))
                 {
-                    aggregateStatus ^= ChangeStatus.clientDeletedStatus;
+                    aggregateStatus ^= ChangeStatus.Deleted;
                     if (this.hasStatus(ChangeStatus.forceDeleteStatus))
                     {
                         aggregateStatus ^= ChangeStatus.forceDeleteStatus;
@@ -1666,19 +1666,19 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
             }
 
             // jobException and fromServer replace each other. Setting one drops the other.
-            if ((long)(ChangeStatus)status == (long)ChangeStatus.jobExceptionStatus && this.hasStatus(ChangeStatus.fromServerStatus))
+            if ((long)(ChangeStatus)status == (long)ChangeStatus.SyncFailed && this.hasStatus(ChangeStatus.fromServerStatus))
             {
                 aggregateStatus ^= ChangeStatus.fromServerStatus;
             }
 
-            if ((long)(ChangeStatus)status == (long)ChangeStatus.fromServerStatus && this.hasStatus(ChangeStatus.jobExceptionStatus))
+            if ((long)(ChangeStatus)status == (long)ChangeStatus.fromServerStatus && this.hasStatus(ChangeStatus.SyncFailed))
             {
-                aggregateStatus ^= ChangeStatus.jobExceptionStatus;
+                aggregateStatus ^= ChangeStatus.SyncFailed;
             }
 
             // A rename drops fromServer, so the renamed setting is no longer marked as coming from
             // the server.
-            if ((ChangeStatus)status == ChangeStatus.renamedStatus && this.hasStatus(ChangeStatus.fromServerStatus))
+            if ((ChangeStatus)status == ChangeStatus.Renamed && this.hasStatus(ChangeStatus.fromServerStatus))
             {
                 aggregateStatus ^= ChangeStatus.fromServerStatus;
             }
@@ -2014,7 +2014,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateSubject(string subject)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             // Same pattern in every Update* method: the first change takes a clean snapshot, with
             // the same parent, before any field is written.
@@ -2037,7 +2037,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateMessage(string message)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2056,7 +2056,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateIsDefaultSubject(bool isDefaultSubject)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2074,7 +2074,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
                         Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace = (Lanvivio.Platform.ObjectImpl.AbstractWorkspace)Context.currentContext.User.GetWorkspaceById(this.WorkspaceID);
                         if (workspace != null)
                         {
-                            DocumentAlertSubjectMessage subject = workspace.GetDocumentAlertSubjectMessage(DocumentAlertType.PublicationAlert);
+                            DocumentAlertSubjectMessage subject = workspace.GetDocumentAlertSubjectMessage(DocumentAlertType.Create);
                             if (subject != null)
                             {
                                 this.Subject = subject.DocumentAlertSubjectText;
@@ -2097,7 +2097,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateIsDefaultMessage(bool isDefaultMessage)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2114,7 +2114,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
                         Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace = (Lanvivio.Platform.ObjectImpl.AbstractWorkspace)Context.currentContext.User.GetWorkspaceById(this.WorkspaceID);
                         if (workspace != null)
                         {
-                            DocumentAlertSubjectMessage subject = workspace.GetDocumentAlertSubjectMessage(DocumentAlertType.PublicationAlert);
+                            DocumentAlertSubjectMessage subject = workspace.GetDocumentAlertSubjectMessage(DocumentAlertType.Create);
                             if (subject != null)
                             {
                                 this.Message = subject.DocumentAlertMessageText;
@@ -2137,7 +2137,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateAssignPermissionsOnExecution(bool assignPermissionsOnExecution)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2152,7 +2152,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateApplyPermissions(bool applyPermissions)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2167,7 +2167,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateIsExactMatch(bool isExactMatch)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2183,7 +2183,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateIsNew(bool isNew)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2198,7 +2198,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateIsDefault(bool isDefault)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2213,7 +2213,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateIsCreateGroup(bool isCreateGroup)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2228,7 +2228,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateIsCreateFolder(bool isCreateFolder)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2243,7 +2243,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateOverrideUserAlertPreference(bool overrideUserAlertPreference)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2262,21 +2262,21 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateAlertOptionsForPDFDelimited()
         {            
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.errorMessage;
+            response.MainResponse = Response.Failure;
             this.IsCustomAlertAvailable = true;
             this.IsDefaultMessage = true;
             this.IsDefaultSubject = true;
             this.Subject = string.Empty;
             this.Message = string.Empty;
             this.MarkDirty();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
             return response;
         }
 
         public WSBResponse UpdateSendAlertOption(SendAlertType sendAlertOption)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2312,7 +2312,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdatePreventSaving(bool preventSaving)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2333,7 +2333,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdatePreventPrinting(bool preventPrinting)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2348,7 +2348,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateEffectiveDate(DateTime? effectiveDate)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2363,7 +2363,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdatePermission(FileSplitPermissions permission)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2391,7 +2391,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateWorkspaceID(string workspaceID)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2409,7 +2409,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
                 if (workspace != null)
                 {
                     WorkspaceSettings settings = workspace.GetWorkspaceSettings();
-                    DocumentAlertSubjectMessage subject = workspace.GetDocumentAlertSubjectMessage(DocumentAlertType.PublicationAlert);
+                    DocumentAlertSubjectMessage subject = workspace.GetDocumentAlertSubjectMessage(DocumentAlertType.Create);
                     if (subject != null)
                     {
                         // Alert texts are replaced only where the default text is in use. Custom
@@ -2428,7 +2428,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
                     // effective date, folder permissions and FLUP. FLUP is also pushed to the
                     // parent.
                     this.IsDRMEnabled = workspace.IsDRMEnabled;
-                    if (workspace.IsEffectiveDateEnabled() == Response.success)
+                    if (workspace.IsEffectiveDateEnabled() == Response.Success)
                     {
                         this.IsEffectiveDateEnabled = true;
                     }
@@ -2466,11 +2466,11 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
                     }
                     else
                     {
-                        ICustomField[] cfields = workspace.GetFieldDefinitions(CustomFieldType.FILESPLIT);
+                        ICustomField[] cfields = workspace.GetFieldDefinitions(CustomFieldType.Document);
                         if (settings.CustomFieldEnabled && cfields != null && cfields.Length > 0)
                         {
                             CustomFieldStatus? cfieldStatus = workspace.GetCustomFieldsStatus();
-                            if (cfieldStatus == CustomFieldStatus.Published)
+                            if (cfieldStatus == CustomFieldStatus.Publish)
                             {
                                 this.IsCustomFieldsAvailable = true;
                                 MergePersistedCFsWithExchangeCFs(CustomFieldsList);
@@ -2484,7 +2484,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
                 // An empty workspace is an error only while neither row limit flag is set.
                 if (!IsFileSplitTotalRowsExceedsLimit && !IsFlupTotalRowsExceedsLimit)
                 {
-                    response.MainResponse = Response.errorMessage;
+                    response.MainResponse = Response.Failure;
                     response.ErrorCode = "FileSplit_ValueSetWorkspaceIdRequired";
                     this.WorkspaceIdErrorCode = "FileSplit_ValueSetWorkspaceIdRequired";
                 }
@@ -2507,7 +2507,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateUpload(bool upload)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2527,7 +2527,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateLocalPath(string localPath)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2540,7 +2540,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
             // default setting is marked invalid.
             if (string.IsNullOrEmpty(this.LocalPath) && this.IsSaveLocally == true)
             {
-                response.MainResponse = Response.errorMessage;
+                response.MainResponse = Response.Failure;
                 response.ErrorCode = "FileSplit_ValueSetEnterSaveLocalPath";
                 this.WorkspaceIdErrorCode = "FileSplit_ValueSetWorkspaceIdRequired"; // to make the default DS as invalid.
             }
@@ -2559,7 +2559,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
                     {
                         this.LocalPath = null;
                         this.LocalPathErrorCode = "FileSplit_ValueSetSaveLocalPathReadOnly";
-                        response.MainResponse = Response.errorMessage;
+                        response.MainResponse = Response.Failure;
                         response.ErrorCode = "FileSplit_ValueSetSaveLocalPathReadOnly";
                     }
                 }
@@ -2567,7 +2567,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
                 {
                     this.LocalPath = null;
                     this.LocalPathErrorCode = "FileSplit_ValueSetSaveLocalPathReadOnly";
-                    response.MainResponse = Response.errorMessage;
+                    response.MainResponse = Response.Failure;
                     response.ErrorCode = "FileSplit_ValueSetSaveLocalPathReadOnly";
                 }
             }
@@ -2588,7 +2588,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateIsSaveLocally(bool isSaveLocally)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2599,7 +2599,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
 
             if (string.IsNullOrEmpty(this.LocalPath) && this.IsSaveLocally == true)
             {
-                response.MainResponse = Response.errorMessage;
+                response.MainResponse = Response.Failure;
                 response.ErrorCode = "FileSplit_ValueSetEnterSaveLocalPath";
                 this.WorkspaceIdErrorCode = "FileSplit_ValueSetWorkspaceIdRequired"; // to make the default DS as invalid.
             }
@@ -2616,7 +2616,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
                     {
                         this.LocalPath = null;
                         this.LocalPathErrorCode = "FileSplit_ValueSetSaveLocalPathReadOnly";
-                        response.MainResponse = Response.errorMessage;
+                        response.MainResponse = Response.Failure;
                         response.ErrorCode = "FileSplit_ValueSetSaveLocalPathReadOnly";
                     }
                 }
@@ -2624,7 +2624,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
                 {
                     this.LocalPath = null;
                     this.LocalPathErrorCode = "FileSplit_ValueSetSaveLocalPathReadOnly";
-                    response.MainResponse = Response.errorMessage;
+                    response.MainResponse = Response.Failure;
                     response.ErrorCode = "FileSplit_ValueSetSaveLocalPathReadOnly";
                 }
             }
@@ -2645,7 +2645,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdatePublicationTitle(MappingColumn publicationTitle)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2665,7 +2665,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateGroupLookup(MappingColumn groupLookup)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2685,7 +2685,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateFolderNameLookup(MappingColumn folderNameLookup)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2705,7 +2705,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateFileNameasPDF(MappingColumn fileNameasPDF)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2725,7 +2725,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateDistSettingType(DistributionSettingType DistSettingType)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2745,7 +2745,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         public WSBResponse UpdateExampleTargetFolder(string ExampleTargetFolder)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.success;
+            response.MainResponse = Response.Success;
 
             if (this.cleanStage == null)
             {
@@ -2783,7 +2783,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
             // changes.
             if (Context.currentContext.User.GetFileSplitCommunicator().IsDistributionSettingExist(newSettingName, DistSettingType))
             {
-                response.MainResponse = Response.errorMessage;
+                response.MainResponse = Response.Failure;
                 response.ErrorCode = "FileSplit_DistributionSettingAlreadyExistsWithNameEntered";
                 return response;
             }

@@ -2,7 +2,7 @@ using System;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Platform.ObjectImpl;
 
-namespace Lanvivio.Context.Security.Common
+namespace Lanvivio.Platform.Arc.ObjectImpl
 {
     /// <summary>
     /// Base of the light-weight cores that stand for a business object by its id.

@@ -1,0 +1,9 @@
+namespace Lanvivio.Client.BaseUI
+{
+    /// <summary>
+    /// Marks a view that a presenter works with.
+    /// </summary>
+    public interface IView
+    {
+    }
+}
