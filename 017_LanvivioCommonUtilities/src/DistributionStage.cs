@@ -31,12 +31,13 @@ namespace Lanvivio.Common.Utilities
         TemplateFile,
         DataSource,
         Review,
-        Preview,
         MetaData,
         SelectData,
+        ProviderSelection,
         Document,
         Data,
         Settings,
+        Preview,
         ROLLED_BACK,
         COMPLETE,
         JOB_FOR_ALERT_ACTIVATION,
@@ -48,7 +49,6 @@ namespace Lanvivio.Common.Utilities
         Processing,
         Final,
         Uploaded,
-        START,
-        ProviderSelection
+        START
     }
 }

@@ -57,6 +57,9 @@ namespace Lanvivio.Common.Utilities
         ApplicationError = 49,
         SaaS = 50,
         RECEIPIENT = 51,
-        USERINTERFACE = 52
+        USERINTERFACE = 52,
+        ProtocolAdapter = 53,
+        MultiTier = 54,
+        DEAL_SERVICES = 55
     }
 }

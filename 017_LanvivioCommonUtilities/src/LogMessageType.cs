@@ -90,6 +90,8 @@ namespace Lanvivio.Common.Utilities
         System = 82,
         DataConvert = 83,
         DEBUG_LOG_ONLY = 84,
-        Fatal = 85
+        Fatal = 85,
+        General = 86,
+        APP_EXCEP = 87
     }
 }

@@ -57,6 +57,8 @@ namespace Lanvivio.Common.Utilities
 
         public string OperationType { get; set; }
 
+        public string IncludeAllDocuments { get; set; }
+
         public string Version { get; set; }
 
         public string DeleteFolderContents { get; set; }

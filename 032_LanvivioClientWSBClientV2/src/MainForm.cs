@@ -7,13 +7,10 @@ using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Lanvivio.Client.WSBClientV2.Common;
-using Lanvivio.Client.WSBClientV2.Datasource;
-using Lanvivio.Client.WSBClientV2.Events;
 using Lanvivio.Client.WSBClientV2.LinkedFolder;
 using Lanvivio.Client.WSBClientV2.Permissions;
 using Lanvivio.Client.WSBClientV2.GroupPermissions;
 using Lanvivio.Client.WSBClientV2.Properties;
-using Lanvivio.Client.BaseUI.UIControls;
 using Lanvivio.Client.WSBClientV2.PreviewPane;
 using Lanvivio.Client.WSBClientV2.Splash;
 using Lanvivio.Client.WSBClientV2.WorkspaceTree;
@@ -23,8 +20,6 @@ using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Protocol.Remoting;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Log;
-using Lanvivio.Client.BaseUI.UIControls.Events;
 using Lanvivio.ConfigManagerUI;
 using Lanvivio.Common.Protocol.Remoting;
 using Lanvivio.Client.FileSplit.UI;
@@ -38,11 +33,7 @@ using Lanvivio.Client.WSBClientV2.WorkspaceManagement;
 using Lanvivio.Client.WSBClientV2.WorkspaceDetails;
 using Lanvivio.Client.WSBClientV2.WorkspaceDetails.ViewOptions;
 using Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Views;
-using Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Views.Base;
 using Lanvivio.Client.WSBClientV2.WorkspaceSettings;
-using Lanvivio.Common.SharePoint.Csom.CsomLists;
-using Lanvivio.Common.SharePoint.Csom;
-using Lanvivio.Common.SharePoint.Csom.CsomDocuments;
 
 namespace Lanvivio.Client.WSBClientV2
 {

@@ -1,14 +1,9 @@
 using Lanvivio.Client.BaseUI;
-using Lanvivio.Client.BaseUI.LoginView;
 using Lanvivio.Client.BaseUI.SetPathView;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Client.GARRORIX.AdminSettings.Platform;
-using Lanvivio.Client.GARRORIX.AdminSettings.UI;
-using Lanvivio.Client.WSBClientV2.DocumentManagement.CapabilityFetch;
 using Lanvivio.Client.WSBClientV2.Common;
-using Lanvivio.Client.WSBClientV2.DocumentManagement;
 using Lanvivio.Client.WSBClientV2.Common.NewItem;
-using Lanvivio.Client.WSBClientV2.DocumentSearch;
 using Lanvivio.Client.WSBClientV2.OpenWorkspace;
 using Lanvivio.Client.WSBClientV2.PreviewPane;
 using Lanvivio.Client.WSBClientV2.Preferences;
@@ -32,7 +27,6 @@ using System.Linq;
 using System.Management;
 using System.ServiceProcess;
 using System.Windows.Forms;
-using Lanvivio.ControlUI;
 using Lanvivio.Common.Protocol;
 
 

@@ -44,7 +44,7 @@ namespace Lanvivio.Platform
 
             // Runs on every call, including when loading failed, so client persistence
             // configuration is set before the communicator is used.
-            PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.CLIENT);
+            PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
             return fileSplitCommunicator;
         }
     }

@@ -578,7 +578,7 @@ namespace Lanvivio.Platform
                             User user = ObjectRegistry.getInstance().findUser(clientConnection.Principal.Name);
                             if (user != null)
                             {
-                                user.setNetWorkStatus(NetWorkStatus.OFFLINE);
+                                user.setNetWorkStatus(NetWorkStatus.Offline);
                                 user.MarkDirty();
                                 // Analytics are stopped for the user in the bound context, which
                                 // is the one bound just above for this connection.
@@ -716,7 +716,7 @@ namespace Lanvivio.Platform
                     clientConnection = null;
                     this.connections.Remove(this.connections[0]);
                 }
-                else if (clientConnection.Principal.NetWorkStatus == NetWorkStatus.OFFLINE)
+                else if (clientConnection.Principal.NetWorkStatus == NetWorkStatus.Offline)
                 {
                     clientConnection = null;
                     this.connections.Remove(this.connections[0]);

@@ -6,6 +6,7 @@ using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.SyncManager;
 using System;
 using System.Threading;
+using Lanvivio.Common.ILResources;
 
 namespace Lanvivio.Platform
 {
@@ -317,7 +318,7 @@ namespace Lanvivio.Platform
                     totalCommands++;
                     // FinishedSync is tested first, so a command reporting both statuses counts as
                     // completed.
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -330,7 +331,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCreateDocumentCommand cmd in this.createDocumentCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -343,7 +344,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCreateFolderCommand cmd in this.createFolderCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -356,7 +357,7 @@ namespace Lanvivio.Platform
                 foreach (SyncDeleteDocumentCommand cmd in this.deleteDocumentCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -369,7 +370,7 @@ namespace Lanvivio.Platform
                 foreach (SyncDeleteFolderCommand cmd in this.deleteFolderCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -382,7 +383,7 @@ namespace Lanvivio.Platform
                 foreach (SyncUpdateDocumentCommand cmd in this.updateDocumentCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -395,7 +396,7 @@ namespace Lanvivio.Platform
                 foreach (SyncUpdateDocumentPermissionCommand cmd in this.updDocPermCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -408,7 +409,7 @@ namespace Lanvivio.Platform
                 foreach (SyncUpdateFolderCommand cmd in this.updateFolderCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -421,7 +422,7 @@ namespace Lanvivio.Platform
                 foreach (SyncUpdateSortOrderCommand cmd in this.updateSortOrderCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -434,7 +435,7 @@ namespace Lanvivio.Platform
                 foreach (SyncUpdateFolderPermissionCommand cmd in this.updFolPermCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -447,7 +448,7 @@ namespace Lanvivio.Platform
                 foreach (SyncUpdateWorkspaceCommand cmd in this.updateWorkspaceCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -460,7 +461,7 @@ namespace Lanvivio.Platform
                 foreach (SyncUpdateWorkspaceCustomFieldsValueCommand cmd in this.updateWorkspaceCustomFieldsValueCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -473,7 +474,7 @@ namespace Lanvivio.Platform
                 foreach (SyncUpdateWorkspaceDataCommand cmd in this.updateWorkspaceDataCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -486,7 +487,7 @@ namespace Lanvivio.Platform
                 foreach (SyncUpdateWorkspaceSettingsDataCommand cmd in this.updateWorkspaceSettingsDataCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -499,7 +500,7 @@ namespace Lanvivio.Platform
                 foreach (SyncMoveDocumentCommand cmd in this.moveDocumentCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -512,7 +513,7 @@ namespace Lanvivio.Platform
                 foreach (SyncMoveFolderCommand cmd in this.moveFolderCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -525,7 +526,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCreateUserCommand cmd in this.createUserCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -538,7 +539,7 @@ namespace Lanvivio.Platform
                 foreach (SyncUpdateUserCommand cmd in this.updateUserCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -551,7 +552,7 @@ namespace Lanvivio.Platform
                 foreach (SyncDeleteUserCommand cmd in this.deleteUserCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -564,7 +565,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCreateGroupCommand cmd in this.createGroupCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -577,7 +578,7 @@ namespace Lanvivio.Platform
                 foreach (SyncUpdateGroupCommand cmd in this.updateGroupCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -590,7 +591,7 @@ namespace Lanvivio.Platform
                 foreach (SyncUpdateTrancheGroupRelationshipCommand cmd in this.updateTranchCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -603,7 +604,7 @@ namespace Lanvivio.Platform
                 foreach (SyncDeleteGroupCommand cmd in this.deleteGroupCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -616,7 +617,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCopyBusinessProcessCommand cmd in this.copyBusinessProcessCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -629,7 +630,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCopyCaseProcessesCommand cmd in this.copyCaseProcessesCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -642,7 +643,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCopyBPMProcessesCommand cmd in this.copyBPMProcessesCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -655,7 +656,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCopyNamingRuleCommand cmd in this.copyNamingRuleCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -668,7 +669,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCopyCustomFieldDefinitionCommand cmd in this.copyCustomFieldDefCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -681,7 +682,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCopyQnACategoriesCommand cmd in this.copyQnACategoriesCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -694,7 +695,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCopyWorkspaceSettingsDataCommand cmd in this.copyWorkspaceSettingsDataCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -707,7 +708,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCopySplashSettingsCommand cmd in this.copySplashSettingsCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -720,7 +721,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCopyFooterSettingsCommand cmd in this.copyFooterSettingsCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -733,7 +734,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCreateWorkspaceCommand cmd in this.createWorkspaceCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -749,7 +750,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCreateCrmContactCommand cmd in this.createCrmContactCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -762,7 +763,7 @@ namespace Lanvivio.Platform
                 foreach (SyncUpdateCrmContactCommand cmd in this.updateCrmContactCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -775,7 +776,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCreateDealCommand cmd in this.createDealCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -788,7 +789,7 @@ namespace Lanvivio.Platform
                 foreach (SyncUpdateDealCommand cmd in this.updateDealCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -801,7 +802,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCreateWorkingGroupMemberCommand cmd in this.createWorkingGroupMembersCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -814,7 +815,7 @@ namespace Lanvivio.Platform
                 foreach (SyncUpdateWorkingGroupMemberCommand cmd in this.updateWorkingGroupMembersCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -827,7 +828,7 @@ namespace Lanvivio.Platform
                 foreach (SyncDeleteWorkingGroupMemberCommand cmd in this.deleteWorkingGroupMembersCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -840,7 +841,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCreateInvestorContactCommand cmd in this.createInvestorContactCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -853,7 +854,7 @@ namespace Lanvivio.Platform
 				foreach (SyncDeleteInvestorContactCommand cmd in this.deleteInvestorContactCommands)
 				{
 					totalCommands++;
-					if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+					if (cmd.hasStatus(SyncCommandStatus.Complete))
 					{
 						totalCommandsCompleted++;
 					}
@@ -866,7 +867,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCreateTrancheDetailCommand cmd in this.createTrancheDetailCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -879,7 +880,7 @@ namespace Lanvivio.Platform
                 foreach (SyncUpdateTrancheDetailCommand cmd in this.updateTrancheDetailCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -892,7 +893,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCreateTrancheAllocationCommand cmd in this.createTrancheAllocationCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -905,7 +906,7 @@ namespace Lanvivio.Platform
                 foreach (SyncUpdateTrancheAllocationCommand cmd in this.updateTrancheAllocationCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -918,7 +919,7 @@ namespace Lanvivio.Platform
                 foreach (SyncDeleteTrancheAllocationsCommand cmd in this.deleteTrancheAllocationCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -931,7 +932,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCreateCommentaryCommand cmd in this.createCommentaryCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -944,7 +945,7 @@ namespace Lanvivio.Platform
                 foreach (SyncCreateCrmOrganizationCommand cmd in this.createCrmOrganizationCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }else if (cmd.hasStatus(SyncCommandStatus.Error))
@@ -956,7 +957,7 @@ namespace Lanvivio.Platform
                 foreach (SyncUpdateCrmOrganizationCommand cmd in this.updateCrmOrganizationCommands)
                 {
                     totalCommands++;
-                    if (cmd.hasStatus(SyncCommandStatus.FinishedSync))
+                    if (cmd.hasStatus(SyncCommandStatus.Complete))
                     {
                         totalCommandsCompleted++;
                     }
@@ -1051,13 +1052,59 @@ namespace Lanvivio.Platform
             }
             else if (createDocumentCommands.Count > 0)
             {
-                result = Workspace.GetDocumentAlertSubjectMessage(DocumentAlertType.New);
+                result = Workspace.GetDocumentAlertSubjectMessage(DocumentAlertType.Create);
             }
             else
             {
-                result = Workspace.GetDocumentAlertSubjectMessage(DocumentAlertType.Updated);
+                result = Workspace.GetDocumentAlertSubjectMessage(DocumentAlertType.Update);
             }
             return result;
+        }
+
+        /// <summary>
+        /// Counts documents among the create and copy document commands (ported from the 034
+        /// copy of SyncJob, which counted ItemType.File, the same item as ItemType.Document).
+        /// </summary>
+        private int getTotalNumOfAddedDocuments()
+        {
+            int num = 0;
+            foreach (SyncCreateDocumentCommand createCommand in this.createDocumentCommands)
+            {
+                if (createCommand.ItemType == ItemType.Document)
+                {
+                    num++;
+                }
+            }
+            foreach (SyncCopyDocumentCommand copyCommand in this.copyDocumentCommands)
+            {
+                if (copyCommand.ItemType == ItemType.Document)
+                {
+                    num++;
+                }
+            }
+            return num;
+        }
+
+        /// <summary>
+        /// Formats a duration for the sync report as hours, minutes and seconds, each shown only
+        /// when above zero (ported from the 034 copy of SyncJob).
+        /// </summary>
+        private string getTimeSpan(TimeSpan timeSpan)
+        {
+            string time = "";
+            if (timeSpan.Hours > 0)
+            {
+                time = time + timeSpan.Hours.ToString() + " " + ILResources.GetString("TimeSpanHours");
+            }
+            if (timeSpan.Minutes > 0)
+            {
+                time = time + timeSpan.Minutes.ToString() + " " + ILResources.GetString("TimeSpanMinutes");
+            }
+            if (timeSpan.Seconds > 0)
+            {
+                time = time + timeSpan.Seconds.ToString() + " " + ILResources.GetString("TimeSpanSeconds");
+            }
+            return time;
         }
     }
 }

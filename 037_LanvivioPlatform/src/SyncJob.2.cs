@@ -70,7 +70,7 @@ namespace Lanvivio.Platform
             // The job is marked Executing and the map is saved before any server call, so a job
             // that dies mid-run is persisted as Executing rather than Pending.
             this.StartDateTime = System.DateTime.Now;
-            this.setStatus(SyncJobStatus.Executing);
+            this.setStatus(SyncJobStatus.Updating);
             SynchronizationManager.Instance.SaveSyncJobsMap(userName);
 
             string sessionRefreshRequestID = string.Empty;
@@ -109,7 +109,7 @@ namespace Lanvivio.Platform
                                 // Completed. A rerun after a saved partial run therefore skips
                                 // finished commands but resends ones that were Executing when the
                                 // run stopped.
-                                if (!((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed)))
+                                if (!((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete)))
 								{
 									continue;
 								}
@@ -150,7 +150,7 @@ namespace Lanvivio.Platform
                             // Custom field definitions are cleared in the target only when both
                             // the template and the source enable custom fields and values changed.
                             // This leaves the later copy and update blocks to rebuild them.
-                            if (sourceWorkspace.CloneWorkspaceTemplateSettings.CustomFieldEnabled && sourceWorkspace.WorkspaceSettings.CustomFieldEnabled && this.Workspace.hasStatus(ChangeStatus.CustomFieldValueChanged))
+                            if (sourceWorkspace.CloneWorkspaceTemplateSettings.CustomFieldEnabled && sourceWorkspace.WorkspaceSettings.CustomFieldEnabled && this.Workspace.hasStatus(ChangeStatus.UpdatedCustomField))
                             {
                                 agreementCommunicator.DeleteAllCustomFieldDefinitions(this.Workspace);
                             }
@@ -191,7 +191,7 @@ namespace Lanvivio.Platform
                             List<SyncCopyWorkspaceSettingsDataCommand> list = new List<SyncCopyWorkspaceSettingsDataCommand>();
                             foreach (SyncCopyWorkspaceSettingsDataCommand cmd in this.copyWorkspaceSettingsDataCommands)
                             {
-                                if (!((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed)))
+                                if (!((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete)))
                                 {
                                     continue;
                                 }
@@ -214,14 +214,14 @@ namespace Lanvivio.Platform
                         SynchronizationManager.Instance.SaveSyncJobsMap(userName);
                     }
 
-                    if (Workspace.hasStatus(ChangeStatus.RunTimeInfoChanged))
+                    if (Workspace.hasStatus(ChangeStatus.Updated))
                     {
                         // Settings are reloaded only when runtime info changed. The content
                         // declaration prompt is then forced whenever public/private mode is on and
                         // a declaration is required.
                         agreementCommunicator.LoadWorkSapceSettings(Workspace);
                         // If it is contextual relation exchange and no content declaration set to workspace settings controller. So always set show prompt
-                        if (Workspace.IsPublicPrivateEnabled() == Response.Yes && Workspace.GetContentDeclaration().ContentDeclarationRequired)
+                        if (Workspace.IsPublicPrivateEnabled() == Response.Success && Workspace.GetContentDeclaration().ContentDeclarationRequired)
                         {
                             Workspace.UpdateContentDeclaration(UserPvPDeclaration.ShowPrompt);
                         }     
@@ -234,7 +234,7 @@ namespace Lanvivio.Platform
                             List<SyncCopyFooterSettingsCommand> list = new List<SyncCopyFooterSettingsCommand>();
 							foreach (SyncCopyFooterSettingsCommand cmd in this.copyFooterSettingsCommands)
 							{
-                                if (!((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed)))
+                                if (!((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete)))
 								{
 									continue;
 								}
@@ -264,7 +264,7 @@ namespace Lanvivio.Platform
                             List<SyncCopySplashSettingsCommand> list = new List<SyncCopySplashSettingsCommand>();
 							foreach (SyncCopySplashSettingsCommand cmd in this.copySplashSettingsCommands)
 							{
-								if (!((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed)))
+								if (!((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete)))
 								{
 									continue;
 								}
@@ -297,8 +297,8 @@ namespace Lanvivio.Platform
 					        foreach (SyncCopyCustomFieldDefinitionCommand cmd in this.copyCustomFieldDefCommands)
 					        {
 					            if (
-					                !((cmd.hasStatus(SyncCommandStatus.Executing) ||
-					                   cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed)))
+					                !((cmd.hasStatus(SyncCommandStatus.InProgress) ||
+					                   cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete)))
 					            {
 					                continue;
 					            }
@@ -331,8 +331,8 @@ namespace Lanvivio.Platform
 				            foreach (var cmd in this.updateWorkspaceCustomFieldsValueCommands)
 				            {
 				                if (
-				                    !((cmd.hasStatus(SyncCommandStatus.Executing) ||
-				                       cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed)))
+				                    !((cmd.hasStatus(SyncCommandStatus.InProgress) ||
+				                       cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete)))
 				                {
 				                    continue;
 				                }
@@ -373,9 +373,9 @@ namespace Lanvivio.Platform
 									cmd.StartDateTime = System.DateTime.Now;
 									ServerReport res = agreementCommunicator.FreezUnFreezIndex(cmd.Workspace.getWorkSpaceID(),FREEZEUNFREEZEINDEX.UNFREEZE);
 							
-									if (res.CommandStatus == SyncCommandStatus.Completed)
+									if (res.CommandStatus == SyncCommandStatus.Complete)
 									{
-										cmd.setStatus(SyncCommandStatus.Completed);
+										cmd.setStatus(SyncCommandStatus.Complete);
 										cmd.EndDateTime = System.DateTime.Now;
 										cmd.ErrorReason = Common.ILResources.ILResources.GetString("SyncRpt_UpdateSuccess");
 										cmd.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(res.Code, res.SubCode, Common.Utilities.ErrorCodeDestination.SyncReportLog);
@@ -393,7 +393,7 @@ namespace Lanvivio.Platform
 										Context.currentContext.User.RemoveIsRollbackRequiredFromDictionary(this.Workspace.getWorkSpaceID());
 									}
 
-									if (cmd.DisplayStatus == SyncCommandStatus.Error)
+									if (cmd.DisplayStatus.Equals(SyncCommandStatus.Error))
 									{
 										this.hasAnyCommandErroredOut = true;
 										cmd.ErrorReason = "Error occurred while updating the workspace!";
@@ -430,7 +430,7 @@ namespace Lanvivio.Platform
 							List<SyncUpdateWorkspaceDataCommand> list = new List<SyncUpdateWorkspaceDataCommand>();
 							foreach (SyncUpdateWorkspaceDataCommand cmd in this.updateWorkspaceDataCommands)
 							{
-								if (!((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed)))
+								if (!((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete)))
 								{
 									continue;
 								}
@@ -465,7 +465,7 @@ namespace Lanvivio.Platform
 							List<SyncUpdateWorkspaceSettingsDataCommand> list = new List<SyncUpdateWorkspaceSettingsDataCommand>();
 							foreach (SyncUpdateWorkspaceSettingsDataCommand cmd in this.updateWorkspaceSettingsDataCommands)
 							{
-								if (!((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed)))
+								if (!((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete)))
 								{
 									continue;
 								}
@@ -509,7 +509,7 @@ namespace Lanvivio.Platform
                             // Duplicate matching runs only when the workspace has a source URI,
                             // users are being created and content changed, which is the clone
                             // case.
-                            if (!string.IsNullOrEmpty(this.Workspace.ILSourceuri) && this.createUserCommands.Count > 0 && this.Workspace.hasStatus(ChangeStatus.ContentChanged))
+                            if (!string.IsNullOrEmpty(this.Workspace.ILSourceuri) && this.createUserCommands.Count > 0 && this.Workspace.hasStatus(ChangeStatus.Replaced))
                             {
                                 // Get existing users in target workspace.
                                 AbstractWorkspaceUser[] exitingUsers = agreementCommunicator.GetWorkspaceUsers(this.Workspace);
@@ -546,7 +546,7 @@ namespace Lanvivio.Platform
                                                 
                                                 createUserCommand.StartDateTime = System.DateTime.Now;
                                                 createUserCommand.EndDateTime = System.DateTime.Now;
-                                                createUserCommand.setStatus(SyncCommandStatus.Completed);
+                                                createUserCommand.setStatus(SyncCommandStatus.Complete);
                                                 createUserCommand.WSBErrorCode = "IL_ARC_200_200";
 
                                                 // compare the rest member's detail change
@@ -612,10 +612,10 @@ namespace Lanvivio.Platform
                             {
                                 foreach (SyncCreateUserCommand cUser in this.createUserCommands)
                                 {
-                                    if (cUser.hasStatus(SyncCommandStatus.Pending) || cUser.hasStatus(SyncCommandStatus.Executing))
+                                    if (cUser.hasStatus(SyncCommandStatus.Pending) || cUser.hasStatus(SyncCommandStatus.InProgress))
                                     {
                                         //Code not execute with already completed or already error out Sync Commands
-                                        if (!cUser.hasStatus(SyncCommandStatus.Completed) && !cUser.hasStatus(SyncCommandStatus.Error))
+                                        if (!cUser.hasStatus(SyncCommandStatus.Complete) && !cUser.hasStatus(SyncCommandStatus.Error))
                                         {
                                             // On the ILC-WSB client a create for a user who
                                             // removed themselves is set to Error with
@@ -641,10 +641,10 @@ namespace Lanvivio.Platform
                             {
                                 foreach (SyncUpdateUserCommand uUser in this.updateUserCommands)
                                 {
-                                    if (uUser.hasStatus(SyncCommandStatus.Pending) || uUser.hasStatus(SyncCommandStatus.Executing))
+                                    if (uUser.hasStatus(SyncCommandStatus.Pending) || uUser.hasStatus(SyncCommandStatus.InProgress))
                                     {
                                         //Code not execute with already completed or already error out Sync Commands
-                                        if (!uUser.hasStatus(SyncCommandStatus.Completed) && !uUser.hasStatus(SyncCommandStatus.Error))
+                                        if (!uUser.hasStatus(SyncCommandStatus.Complete) && !uUser.hasStatus(SyncCommandStatus.Error))
                                         {
                                             uUser.StartDateTime = System.DateTime.Now;
                                             usersPMList.Add(uUser);
@@ -657,10 +657,10 @@ namespace Lanvivio.Platform
                             {
                                 foreach (SyncDeleteUserCommand dUser in this.deleteUserCommands)
                                     {
-                                    if (dUser.hasStatus(SyncCommandStatus.Pending) || dUser.hasStatus(SyncCommandStatus.Executing))
+                                    if (dUser.hasStatus(SyncCommandStatus.Pending) || dUser.hasStatus(SyncCommandStatus.InProgress))
                                     {
                                         //Code not execute with already completed or already error out Sync Commands
-                                        if (!dUser.hasStatus(SyncCommandStatus.Completed) && !dUser.hasStatus(SyncCommandStatus.Error))
+                                        if (!dUser.hasStatus(SyncCommandStatus.Complete) && !dUser.hasStatus(SyncCommandStatus.Error))
                                         {
                                             dUser.StartDateTime = System.DateTime.Now;
                                             usersPMList.Add(dUser);
@@ -736,7 +736,7 @@ namespace Lanvivio.Platform
                                 if (this.deleteGroupCommands.Count > 0 && Context.currentContext.User != null)
                                     Context.currentContext.User.TrackAnalytics(AnalyticsEventType_MELTEVEL.AnalyticsEventRemoveGroup, new Dictionary<string, object>() { { "Count", this.deleteGroupCommands.Count } });
                             }
-                            if (!string.IsNullOrEmpty(this.Workspace.ILSourceuri) && this.createGroupCommands.Count > 0 && this.Workspace.hasStatus(ChangeStatus.ContentChanged))
+                            if (!string.IsNullOrEmpty(this.Workspace.ILSourceuri) && this.createGroupCommands.Count > 0 && this.Workspace.hasStatus(ChangeStatus.Replaced))
                             {
                                 // The source workspace ID is the text after the last '.' in
                                 // ILSourceuri; for example "a.b.123" gives "123", and a URI with
@@ -749,7 +749,7 @@ namespace Lanvivio.Platform
                                     {
                                         // To identify the target group is no need to duplicate, find out target group by workspace uri first, then compare name.
                                         WorkspaceUserGroup cloningGroup = this.Workspace.GetGroup(sourceGroup.CurrentID);
-                                        if (this.Workspace.hasStatus(ChangeStatus.CustomFieldValueChanged) && sourceGroup.CustomFields != null && cloningGroup != null)
+                                        if (this.Workspace.hasStatus(ChangeStatus.UpdatedCustomField) && sourceGroup.CustomFields != null && cloningGroup != null)
                                             cloningGroup.CopyCustomFieldsValue(sourceGroup.CustomFields as CustomFieldValue[]);
 
                                         if (this.Workspace != null &&  this.Workspace.CloneWorkspaceTemplateSettings.IsGroupMemberRolesEnabled && cloningGroup != null)
@@ -809,13 +809,13 @@ namespace Lanvivio.Platform
                                                 
                                                 newGroupCommand.StartDateTime = System.DateTime.Now;
                                                 newGroupCommand.EndDateTime = System.DateTime.Now;
-                                                newGroupCommand.setStatus(SyncCommandStatus.Completed);
+                                                newGroupCommand.setStatus(SyncCommandStatus.Complete);
                                                 newGroupCommand.WSBErrorCode = "IL_ARC_200_200";
 
                                                 // The Everyone group is never updated or deleted
                                                 // here. Its create command is marked Completed below
                                                 // without a server call.
-                                                if (orgGroup.GroupDetails.GroupType != WorkspaceUserGroupType.EveryoneGroup)
+                                                if (orgGroup.GroupDetails.GroupType != WorkspaceUserGroupType.ALL_PARTICIPANT)
                                                 {
                                                     SyncUpdateGroupCommand updateCmd = new SyncUpdateGroupCommand();
                                                     updateCmd.Group = newGroupCommand.Group;
@@ -840,7 +840,7 @@ namespace Lanvivio.Platform
                                     // target mirrors the source.
                                     foreach (WorkspaceUserGroup existingGroup in srcGroups)
                                     {
-                                        if (createGroupCommands.Find(grpCmd => (grpCmd.Group.GroupDetails.GroupName.ToLower().Equals(existingGroup.GroupDetails.GroupName.ToLower()))) == null && existingGroup.GroupDetails.GroupType != WorkspaceUserGroupType.EveryoneGroup)
+                                        if (createGroupCommands.Find(grpCmd => (grpCmd.Group.GroupDetails.GroupName.ToLower().Equals(existingGroup.GroupDetails.GroupName.ToLower()))) == null && existingGroup.GroupDetails.GroupType != WorkspaceUserGroupType.ALL_PARTICIPANT)
                                         {
                                             if (deleteGroupCommands?.Find(grpCmd => (grpCmd.Group.GroupDetails.GroupName.ToLower().Equals(existingGroup.GroupDetails.GroupName.ToLower()))) == null)
                                             {
@@ -855,12 +855,12 @@ namespace Lanvivio.Platform
                                     }
                                 }
 
-                                SyncCreateGroupCommand needVerifiedEveryoneGroup = createGroupCommands.Find(grpCmd => (grpCmd.Group.GroupDetails.GroupType == WorkspaceUserGroupType.EveryoneGroup));
+                                SyncCreateGroupCommand needVerifiedEveryoneGroup = createGroupCommands.Find(grpCmd => (grpCmd.Group.GroupDetails.GroupType == WorkspaceUserGroupType.ALL_PARTICIPANT));
                                 if (needVerifiedEveryoneGroup != null)
                                 {
                                     needVerifiedEveryoneGroup.StartDateTime = System.DateTime.Now;
                                     needVerifiedEveryoneGroup.EndDateTime = System.DateTime.Now;
-                                    needVerifiedEveryoneGroup.setStatus(SyncCommandStatus.Completed);
+                                    needVerifiedEveryoneGroup.setStatus(SyncCommandStatus.Complete);
                                     needVerifiedEveryoneGroup.WSBErrorCode = "IL_ARC_200_200";
                                 }
                                 SynchronizationManager.Instance.SaveSyncJobsMap(userName);
@@ -889,10 +889,10 @@ namespace Lanvivio.Platform
                             {
                                 foreach (SyncCreateGroupCommand cGroup in this.createGroupCommands)
                                 {
-                                    if (cGroup.hasStatus(SyncCommandStatus.Pending) || cGroup.hasStatus(SyncCommandStatus.Executing))
+                                    if (cGroup.hasStatus(SyncCommandStatus.Pending) || cGroup.hasStatus(SyncCommandStatus.InProgress))
                                     {
                                         //Code not execute with already completed or already error out Sync Commands
-                                        if (!cGroup.hasStatus(SyncCommandStatus.Completed) && !cGroup.hasStatus(SyncCommandStatus.Error))
+                                        if (!cGroup.hasStatus(SyncCommandStatus.Complete) && !cGroup.hasStatus(SyncCommandStatus.Error))
                                         {
                                             cGroup.StartDateTime = System.DateTime.Now;
                                             groupsPMList.Add(cGroup);
@@ -905,10 +905,10 @@ namespace Lanvivio.Platform
                             {
                                 foreach (SyncUpdateGroupCommand uGroup in this.updateGroupCommands)
                                 {
-                                    if (uGroup.hasStatus(SyncCommandStatus.Pending) || uGroup.hasStatus(SyncCommandStatus.Executing))
+                                    if (uGroup.hasStatus(SyncCommandStatus.Pending) || uGroup.hasStatus(SyncCommandStatus.InProgress))
                                     {
                                         //Code not execute with already completed or already error out Sync Commands
-                                        if (!uGroup.hasStatus(SyncCommandStatus.Completed) && !uGroup.hasStatus(SyncCommandStatus.Error))
+                                        if (!uGroup.hasStatus(SyncCommandStatus.Complete) && !uGroup.hasStatus(SyncCommandStatus.Error))
                                         {
                                             uGroup.StartDateTime = System.DateTime.Now;
                                             groupsPMList.Add(uGroup);
@@ -921,10 +921,10 @@ namespace Lanvivio.Platform
                             {
                                 foreach (SyncDeleteGroupCommand dGroup in this.deleteGroupCommands)                           
                                     {
-                                    if (dGroup.hasStatus(SyncCommandStatus.Pending) || dGroup.hasStatus(SyncCommandStatus.Executing))
+                                    if (dGroup.hasStatus(SyncCommandStatus.Pending) || dGroup.hasStatus(SyncCommandStatus.InProgress))
                                     {
                                         //Code not execute with already completed or already error out Sync Commands
-                                        if (!dGroup.hasStatus(SyncCommandStatus.Completed) && !dGroup.hasStatus(SyncCommandStatus.Error))
+                                        if (!dGroup.hasStatus(SyncCommandStatus.Complete) && !dGroup.hasStatus(SyncCommandStatus.Error))
                                         {
                                             dGroup.StartDateTime = System.DateTime.Now;
                                             groupsPMList.Add(dGroup);
@@ -980,10 +980,10 @@ namespace Lanvivio.Platform
                             {
                                 foreach (SyncUpdateTrancheGroupRelationshipCommand uTrancheGroup in this.updateTranchCommands)
                                 {
-                                    if (uTrancheGroup.hasStatus(SyncCommandStatus.Pending) || uTrancheGroup.hasStatus(SyncCommandStatus.Executing))
+                                    if (uTrancheGroup.hasStatus(SyncCommandStatus.Pending) || uTrancheGroup.hasStatus(SyncCommandStatus.InProgress))
                                     {
                                         //Code not execute with already completed or already error out Sync Commands
-                                        if (!uTrancheGroup.hasStatus(SyncCommandStatus.Completed) && !uTrancheGroup.hasStatus(SyncCommandStatus.Error))
+                                        if (!uTrancheGroup.hasStatus(SyncCommandStatus.Complete) && !uTrancheGroup.hasStatus(SyncCommandStatus.Error))
                                         {
                                             uTrancheGroup.StartDateTime = System.DateTime.Now;
                                             updateTrancheCommandsList.Add(uTrancheGroup);
@@ -1043,7 +1043,7 @@ namespace Lanvivio.Platform
 								List<SyncUpdateFolderCommand> updFolPMList = new List<SyncUpdateFolderCommand>();
 								foreach (SyncUpdateFolderCommand cmd in this.updateFolderCommands)
 								{
-                                    if ((cmd.hasStatus(SyncCommandStatus.Pending) || cmd.hasStatus(SyncCommandStatus.Executing)) && !cmd.hasStatus(SyncCommandStatus.Completed))
+                                    if ((cmd.hasStatus(SyncCommandStatus.Pending) || cmd.hasStatus(SyncCommandStatus.InProgress)) && !cmd.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         cmd.StartDateTime = System.DateTime.Now;
                                         updFolPMList.Add(cmd);
@@ -1056,7 +1056,7 @@ namespace Lanvivio.Platform
                                 List<SyncUpdateDocumentCommand> listNormalUce = new List<SyncUpdateDocumentCommand>();
                                 foreach (SyncUpdateDocumentCommand cmd in this.updateDocumentCommands)
 								{
-								    if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed))
+								    if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete))
                                     {	
                                         cmd.StartDateTime = System.DateTime.Now;
                                         
@@ -1071,7 +1071,7 @@ namespace Lanvivio.Platform
 								List<SyncUpdateFolderPermissionCommand> updFolPermPMList = new List<SyncUpdateFolderPermissionCommand>();
 								foreach (SyncUpdateFolderPermissionCommand cmd in this.updFolPermCommands)
 								{
-                                    if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed))
+                                    if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         cmd.StartDateTime = System.DateTime.Now;
                                         updFolPermPMList.Add(cmd);
@@ -1081,7 +1081,7 @@ namespace Lanvivio.Platform
 								List<SyncUpdateDocumentPermissionCommand> updDocPermPMList = new List<SyncUpdateDocumentPermissionCommand>();
 								foreach (SyncUpdateDocumentPermissionCommand cmd in this.updDocPermCommands)
 								{
-                                    if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed))
+                                    if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         cmd.StartDateTime = System.DateTime.Now;
                                         updDocPermPMList.Add(cmd);
@@ -1126,7 +1126,7 @@ namespace Lanvivio.Platform
 								List<SyncUpdateFolderCommand> updFolPMList = new List<SyncUpdateFolderCommand>();
 								foreach (SyncUpdateFolderCommand cmd in this.updateFolderCommands)
 								{
-                                    if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed))
+                                    if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         cmd.StartDateTime = System.DateTime.Now;
                                         updFolPMList.Add(cmd);
@@ -1157,7 +1157,7 @@ namespace Lanvivio.Platform
 								List<SyncUpdateFolderPermissionCommand> updFolPermPMList = new List<SyncUpdateFolderPermissionCommand>();
 								foreach (SyncUpdateFolderPermissionCommand cmd in this.updFolPermCommands)
 								{
-                                    if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed))
+                                    if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         cmd.StartDateTime = System.DateTime.Now;
                                         updFolPermPMList.Add(cmd);
@@ -1188,7 +1188,7 @@ namespace Lanvivio.Platform
 								List<SyncUpdateDocumentCommand> updFolPMList = new List<SyncUpdateDocumentCommand>();
 								foreach (SyncUpdateDocumentCommand cmd in this.updateDocumentCommands)
 								{
-                                    if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed))
+                                    if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         cmd.StartDateTime = System.DateTime.Now;
                                         updFolPMList.Add(cmd);
@@ -1219,7 +1219,7 @@ namespace Lanvivio.Platform
 								List<SyncUpdateDocumentPermissionCommand> updFolPMList = new List<SyncUpdateDocumentPermissionCommand>();
 								foreach (SyncUpdateDocumentPermissionCommand cmd in this.updDocPermCommands)
 								{
-                                    if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed))
+                                    if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         cmd.StartDateTime = System.DateTime.Now;
                                         updFolPMList.Add(cmd);
@@ -1254,7 +1254,7 @@ namespace Lanvivio.Platform
 								//folder updates are not required for Arc API implemenation
 								foreach (SyncCreateFolderCommand cmd in this.createFolderCommands)
 								{
-									if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed))
+									if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete))
 									{
 										cmd.StartDateTime = System.DateTime.Now;
 										listNormalCfc.Add(cmd);
@@ -1324,7 +1324,7 @@ namespace Lanvivio.Platform
 							{
 								foreach (SyncCreateFolderCommand cmd in this.createFolderCommands)
 								{
-									if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed))
+									if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete))
 									{
 										cmd.StartDateTime = System.DateTime.Now;
 										listNormalCfc.Add(cmd);
@@ -1396,7 +1396,7 @@ namespace Lanvivio.Platform
 							List<SyncCreateDocumentCommand> cdoeList = new List<SyncCreateDocumentCommand>();
 							foreach (SyncCreateDocumentCommand cmd in this.createDocumentCommands)
 							{
-								if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed))
+								if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete))
 								{
 									cmd.StartDateTime = System.DateTime.Now;
 									cdoeList.Add(cmd);
@@ -1458,9 +1458,9 @@ namespace Lanvivio.Platform
                                         {
                                             // Only pending commands get a start time, but the
                                             // whole batch list is passed to CopyDocument.
-                                            if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed))
+                                            if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete))
                                             {
-                                                if (!cmd.hasStatus(SyncCommandStatus.Error) && !cmd.hasStatus(SyncCommandStatus.Completed))
+                                                if (!cmd.hasStatus(SyncCommandStatus.Error) && !cmd.hasStatus(SyncCommandStatus.Complete))
                                                 {
                                                     cmd.StartDateTime = System.DateTime.Now;
                                                 }
@@ -1500,7 +1500,7 @@ namespace Lanvivio.Platform
                             List<SyncCopyQnACategoriesCommand> list = new List<SyncCopyQnACategoriesCommand>();
                             foreach (SyncCopyQnACategoriesCommand cmd in this.copyQnACategoriesCommands)
                             {
-                                if (!((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed)))
+                                if (!((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete)))
                                 {
                                     continue;
                                 }
@@ -1531,7 +1531,7 @@ namespace Lanvivio.Platform
 							List<SyncCopyBPMProcessesCommand> list = new List<SyncCopyBPMProcessesCommand>();
 							foreach (SyncCopyBPMProcessesCommand cmd in this.copyBPMProcessesCommands)
 							{
-								if (!((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed)))
+								if (!((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete)))
 								{
 									continue;
 								}
@@ -1562,7 +1562,7 @@ namespace Lanvivio.Platform
 							List<SyncCopyCaseProcessesCommand> list = new List<SyncCopyCaseProcessesCommand>();
 							foreach (SyncCopyCaseProcessesCommand cmd in this.copyCaseProcessesCommands)
 							{
-								if (!((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed)))
+								if (!((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete)))
 								{
 									continue;
 								}
@@ -1592,7 +1592,7 @@ namespace Lanvivio.Platform
                             List<SyncCopyBusinessProcessCommand> list = new List<SyncCopyBusinessProcessCommand>();
 							foreach (SyncCopyBusinessProcessCommand cmd in this.copyBusinessProcessCommands)
 							{
-								if (!((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed)))
+								if (!((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete)))
 								{
 									continue;
 								}
@@ -1622,7 +1622,7 @@ namespace Lanvivio.Platform
                             List<SyncCopyNamingRuleCommand> list = new List<SyncCopyNamingRuleCommand>();
                             foreach (SyncCopyNamingRuleCommand cmd in this.copyNamingRuleCommands)
                             {
-                                if (!((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed)))
+                                if (!((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete)))
                                 {
                                     continue;
                                 }
@@ -1666,7 +1666,7 @@ namespace Lanvivio.Platform
                                 List<SyncMoveFolderCommand> moveFolderList = new List<SyncMoveFolderCommand>();
                                 foreach (SyncMoveFolderCommand cmd in this.moveFolderCommands)
                                 {
-                                    if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed))
+                                    if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         cmd.StartDateTime = System.DateTime.Now;
                                         moveFolderList.Add(cmd);
@@ -1676,7 +1676,7 @@ namespace Lanvivio.Platform
                                 List<SyncMoveDocumentCommand> moveDocumentList = new List<SyncMoveDocumentCommand>();
                                 foreach (SyncMoveDocumentCommand cmd in this.moveDocumentCommands)
                                 {
-                                    if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed))
+                                    if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         cmd.StartDateTime = System.DateTime.Now;
                                         moveDocumentList.Add(cmd);
@@ -1687,7 +1687,7 @@ namespace Lanvivio.Platform
                                 List<SyncDeleteDocumentCommand> deleteDocumentList = new List<SyncDeleteDocumentCommand>();
                                 foreach (SyncDeleteDocumentCommand cmd in this.deleteDocumentCommands)
                                 {
-                                    if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed))
+                                    if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         cmd.StartDateTime = System.DateTime.Now;
                                         deleteDocumentList.Add(cmd);
@@ -1698,7 +1698,7 @@ namespace Lanvivio.Platform
                                 List<SyncDeleteFolderCommand> deleteFolderList = new List<SyncDeleteFolderCommand>();
                                 foreach (SyncDeleteFolderCommand cmd in this.deleteFolderCommands)
                                 {
-                                    if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed))
+                                    if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         cmd.StartDateTime = System.DateTime.Now;
                                         deleteFolderList.Add(cmd);
@@ -1735,8 +1735,8 @@ namespace Lanvivio.Platform
 					            List<SyncMoveFolderCommand> movFolderPMList = new List<SyncMoveFolderCommand>();
 					            foreach (SyncMoveFolderCommand cmd in this.moveFolderCommands)
 					            {
-                                    if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending))
-                                        && !cmd.hasStatus(SyncCommandStatus.Completed))
+                                    if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending))
+                                        && !cmd.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         cmd.StartDateTime = System.DateTime.Now;
                                         movFolderPMList.Add(cmd);
@@ -1767,8 +1767,8 @@ namespace Lanvivio.Platform
 					            List<SyncMoveDocumentCommand> movDocPMList = new List<SyncMoveDocumentCommand>();
 					            foreach (SyncMoveDocumentCommand cmd in this.moveDocumentCommands)
 					            {
-                                    if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending))
-                                        && !cmd.hasStatus(SyncCommandStatus.Completed))
+                                    if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending))
+                                        && !cmd.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         cmd.StartDateTime = System.DateTime.Now;
                                         movDocPMList.Add(cmd);
@@ -1799,8 +1799,8 @@ namespace Lanvivio.Platform
 					            List<SyncDeleteDocumentCommand> delDocPMList = new List<SyncDeleteDocumentCommand>();
 					            foreach (SyncDeleteDocumentCommand cmd in this.deleteDocumentCommands)
 					            {
-                                    if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending))
-                                        && !cmd.hasStatus(SyncCommandStatus.Completed))
+                                    if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending))
+                                        && !cmd.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         cmd.StartDateTime = System.DateTime.Now;
                                         delDocPMList.Add(cmd);
@@ -1832,8 +1832,8 @@ namespace Lanvivio.Platform
 					            List<SyncDeleteFolderCommand> delFolderPMList = new List<SyncDeleteFolderCommand>();
 					            foreach (SyncDeleteFolderCommand cmd in this.deleteFolderCommands)
 					            {
-                                    if ((cmd.hasStatus(SyncCommandStatus.Executing) || cmd.hasStatus(SyncCommandStatus.Pending))
-						                && !cmd.hasStatus(SyncCommandStatus.Completed))
+                                    if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending))
+						                && !cmd.hasStatus(SyncCommandStatus.Complete))
 					                {
                                         cmd.StartDateTime = System.DateTime.Now;
                                         delFolderPMList.Add(cmd);
@@ -1866,8 +1866,8 @@ namespace Lanvivio.Platform
 					        foreach (SyncUpdateSortOrderCommand cmd in this.updateSortOrderCommands)
 					        {
 					            if (
-					                !((cmd.hasStatus(SyncCommandStatus.Executing) ||
-					                   cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Completed)))
+					                !((cmd.hasStatus(SyncCommandStatus.InProgress) ||
+					                   cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete)))
 					            {
 					                continue;
 					            }
@@ -1904,9 +1904,9 @@ namespace Lanvivio.Platform
 								try
 								{
 									ServerReport res = agreementCommunicator.FreezUnFreezIndex(cmd.Workspace.getWorkSpaceID(),FREEZEUNFREEZEINDEX.FREEZE);
-									if (res.CommandStatus == SyncCommandStatus.Completed)
+									if (res.CommandStatus == SyncCommandStatus.Complete)
 									{
-										cmd.setStatus(SyncCommandStatus.Completed);
+										cmd.setStatus(SyncCommandStatus.Complete);
 										cmd.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(res.Code, res.SubCode, Common.Utilities.ErrorCodeDestination.SyncReportLog);
 										cmd.EndDateTime = System.DateTime.Now;
 
@@ -2298,11 +2298,11 @@ namespace Lanvivio.Platform
                 {
                     foreach (var importResult in this.Workspace.ImportedResults)
                     {
-                        if (importResult.ImportObjectType == ImportObjectTypes.UserGroup)
+                        if (importResult.ImportObjectType == ImportObjectTypes.Groups)
                         {
                             importResult.GenerateGroupStatusReport(this.createGroupCommands, this.updateGroupCommands);
                         }
-                        else if (importResult.ImportObjectType == ImportObjectTypes.User)
+                        else if (importResult.ImportObjectType == ImportObjectTypes.Users)
                         {
                             importResult.GenerateUserStatusReport(this.createUserCommands, this.updateUserCommands);
                         }
@@ -2317,7 +2317,7 @@ namespace Lanvivio.Platform
                     if (Lanvivio.Platform.PDFLinkRemapping.PDFLinkMappingStatus.pdfLinkRemappingStatus == null)
                     {
                         Lanvivio.Platform.PDFLinkRemapping.PDFLinkMappingStatus.pdfLinkRemappingStatus = new List<PDFLinkRemapping.PDFLinkMappingStatus.LinkReMappingStatus>();
-                        Lanvivio.Platform.PDFLinkRemapping.PDFLinkMappingStatus.pdfLinkRemappingStatus.Add(new PDFLinkRemapping.PDFLinkMappingStatus.LinkReMappingStatus(this.WorkspaceID, PDFLinkRemappingStatus.inprogress));
+                        Lanvivio.Platform.PDFLinkRemapping.PDFLinkMappingStatus.pdfLinkRemappingStatus.Add(new PDFLinkRemapping.PDFLinkMappingStatus.LinkReMappingStatus(this.WorkspaceID, PDFLinkRemappingStatus.FirstPassStarted));
                     }
                     else
                     {
@@ -2328,7 +2328,7 @@ namespace Lanvivio.Platform
                             if (enumerator.Current.workspaceId == this.workspaceID)
                             {
                                 isPresent = true;
-                                if (enumerator.Current.linkMappingStatus == PDFLinkRemappingStatus.completed)
+                                if (enumerator.Current.linkMappingStatus == PDFLinkRemappingStatus.SecondPassCompleted)
                                 {
                                     Lanvivio.Platform.PDFLinkRemapping.PDFLinkMappingStatus.pdfLinkRemappingStatus.Remove(enumerator.Current);
                                     break;
@@ -2337,7 +2337,7 @@ namespace Lanvivio.Platform
                             }
                         }
                         if (!isPresent)
-                        Lanvivio.Platform.PDFLinkRemapping.PDFLinkMappingStatus.pdfLinkRemappingStatus.Add(new PDFLinkRemapping.PDFLinkMappingStatus.LinkReMappingStatus(this.WorkspaceID, PDFLinkRemappingStatus.inprogress));
+                        Lanvivio.Platform.PDFLinkRemapping.PDFLinkMappingStatus.pdfLinkRemappingStatus.Add(new PDFLinkRemapping.PDFLinkMappingStatus.LinkReMappingStatus(this.WorkspaceID, PDFLinkRemappingStatus.FirstPassStarted));
                     }
                 }
                 

@@ -30,21 +30,21 @@ namespace Lanvivio.Platform
             //bind the SyncJob context to current thread
             SyncJobContext.bind();
             // The user name captured here is passed to every SaveSyncJobsMap call in this method.
-            userName = Lanvivio.Common.Context.currentContext.User.Name;
-            if (!String.IsNullOrEmpty(Lanvivio.Common.Context.currentContext.User.LanguagePreference) &&
-                Lanvivio.Common.Context.currentContext.User.LanguagePreference.Length > 0)
+            userName = Context.currentContext.User.Name;
+            if (!String.IsNullOrEmpty(Context.currentContext.User.LanguagePreference) &&
+                Context.currentContext.User.LanguagePreference.Length > 0)
             {
                 if (SynchronizationManager.SyncJobThread != null)
                 {
                     // CultureInfo throws CultureNotFoundException for an unknown name. This runs
                     // before the try, so a bad preference ends the method before the job is marked
                     // RUNNING.
-                    SynchronizationManager.SyncJobThread.CurrentCulture = new System.Globalization.CultureInfo(Lanvivio.Common.Context.currentContext.User.LanguagePreference);
+                    SynchronizationManager.SyncJobThread.CurrentCulture = new System.Globalization.CultureInfo(Context.currentContext.User.LanguagePreference);
                 }
             }
             // The start time and RUNNING status are saved before any remote call.
             StartDateTime = DateTime.Now;
-            setStatus(SyncJobStatus.RUNNING);
+            setStatus(SyncJobStatus.Updating);
             SynchronizationManager.Instance.SaveSyncJobsMap(userName);
 
             try
@@ -74,9 +74,9 @@ namespace Lanvivio.Platform
                                 // and one that also reports SUCCESSFUL is left out so it is not
                                 // sent again. Every step below uses the same filter before
                                 // stamping StartDateTime.
-                                if (command.hasStatus(SyncCommandStatus.IN_PROGRESS) || command.hasStatus(SyncCommandStatus.PENDING))
+                                if (command.hasStatus(SyncCommandStatus.InProgress) || command.hasStatus(SyncCommandStatus.Pending))
                                 {
-                                    if (!command.hasStatus(SyncCommandStatus.SUCCESSFUL))
+                                    if (!command.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         command.StartDateTime = DateTime.Now;
                                         // A command whose business object is not a CrmOrganization
@@ -154,9 +154,9 @@ namespace Lanvivio.Platform
                             foreach (SyncUpdateCrmOrganizationCommand command in updateCrmOrganizationCommands)
                             {
 
-                                if (command.hasStatus(SyncCommandStatus.IN_PROGRESS) || command.hasStatus(SyncCommandStatus.PENDING))
+                                if (command.hasStatus(SyncCommandStatus.InProgress) || command.hasStatus(SyncCommandStatus.Pending))
                                 {
-                                    if (!command.hasStatus(SyncCommandStatus.SUCCESSFUL))
+                                    if (!command.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         command.StartDateTime = DateTime.Now;
                                         CrmOrganization crmOrganization = command.InternalBusinessObject as CrmOrganization;
@@ -241,25 +241,25 @@ namespace Lanvivio.Platform
                         try
                         {
 
-                            List<SyncUpdateCrmContactCommand> toBeUpdated = new List<SyncUpdateCrmContactCommand>();
+                            List<SyncUpdateCrmContactCommand> toBeUpdatedContacts = new List<SyncUpdateCrmContactCommand>();
 
                             foreach (SyncUpdateCrmContactCommand command in updateCrmContactCommands)
                             {
-                                if (command.hasStatus(SyncCommandStatus.IN_PROGRESS) || command.hasStatus(SyncCommandStatus.PENDING))
+                                if (command.hasStatus(SyncCommandStatus.InProgress) || command.hasStatus(SyncCommandStatus.Pending))
                                 {
-                                    if (!command.hasStatus(SyncCommandStatus.SUCCESSFUL))
+                                    if (!command.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         command.StartDateTime = DateTime.Now;
-                                        toBeUpdated.Add(command);
+                                        toBeUpdatedContacts.Add(command);
 
                                     }
                                 }
                             }
 
-                            if (toBeUpdated.Count > 0)
+                            if (toBeUpdatedContacts.Count > 0)
                             {
                                 // Contact updates are sent in one call, with no grouping.
-                                comm.UpdateCrmContacts(toBeUpdated);
+                                comm.UpdateCrmContacts(toBeUpdatedContacts);
                             }
                         }
                         catch (ILCBaseApplicationException calderixBaseAppEx)
@@ -286,9 +286,9 @@ namespace Lanvivio.Platform
                         {
                             foreach (SyncCreateDealCommand command in createDealCommands)
                             {
-                                if (command.hasStatus(SyncCommandStatus.PENDING) || command.hasStatus(SyncCommandStatus.IN_PROGRESS))
+                                if (command.hasStatus(SyncCommandStatus.Pending) || command.hasStatus(SyncCommandStatus.InProgress))
                                 {
-                                    if (!command.hasStatus(SyncCommandStatus.SUCCESSFUL))
+                                    if (!command.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         command.StartDateTime = DateTime.Now;
                                         toBeCreated.Add(command);
@@ -318,9 +318,9 @@ namespace Lanvivio.Platform
                         {
                             foreach (SyncUpdateDealCommand command in updateDealCommands)
                             {
-                                if (command.hasStatus(SyncCommandStatus.PENDING) || command.hasStatus(SyncCommandStatus.IN_PROGRESS))
+                                if (command.hasStatus(SyncCommandStatus.Pending) || command.hasStatus(SyncCommandStatus.InProgress))
                                 {
-                                    if (!command.hasStatus(SyncCommandStatus.SUCCESSFUL))
+                                    if (!command.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         command.StartDateTime = DateTime.Now;
                                         toBeUpdated.Add(command);
@@ -352,9 +352,9 @@ namespace Lanvivio.Platform
                         {
                             foreach (SyncCreateTrancheDetailCommand command in createTrancheDetailCommands)
                             {
-                                if (command.hasStatus(SyncCommandStatus.PENDING) || command.hasStatus(SyncCommandStatus.IN_PROGRESS))
+                                if (command.hasStatus(SyncCommandStatus.Pending) || command.hasStatus(SyncCommandStatus.InProgress))
                                 {
-                                    if (!command.hasStatus(SyncCommandStatus.SUCCESSFUL))
+                                    if (!command.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         command.StartDateTime = DateTime.Now;
                                         trancheDetailsToBeCreated = null;
@@ -405,9 +405,9 @@ namespace Lanvivio.Platform
 
                             foreach (SyncUpdateTrancheDetailCommand command in updateTrancheDetailCommands)
                             {
-                                if (command.hasStatus(SyncCommandStatus.PENDING) || command.hasStatus(SyncCommandStatus.IN_PROGRESS))
+                                if (command.hasStatus(SyncCommandStatus.Pending) || command.hasStatus(SyncCommandStatus.InProgress))
                                 {
-                                    if (!command.hasStatus(SyncCommandStatus.SUCCESSFUL))
+                                    if (!command.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         command.StartDateTime = DateTime.Now;
                                         // Only the exact, case-sensitive string "PRO_RATA" selects
@@ -493,7 +493,7 @@ namespace Lanvivio.Platform
                                 // only deals created successfully get working group members. The
                                 // loop still runs when CreateDeals threw an exception that was
                                 // handled above.
-                                if (command.hasStatus(SyncCommandStatus.SUCCESSFUL))
+                                if (command.hasStatus(SyncCommandStatus.Complete))
                                 {
                                     if (command.DealItem.DealDetails.WorkingGroupMembers != null)
                                     {
@@ -536,7 +536,7 @@ namespace Lanvivio.Platform
                         {
                             foreach (SyncUpdateDealCommand command in toBeUpdated)
                             {
-                                if (command.hasStatus(SyncCommandStatus.SUCCESSFUL))
+                                if (command.hasStatus(SyncCommandStatus.Complete))
                                 {
                                     if (command.DealItem.DealDetails.WorkingGroupMembers != null)
                                     {
@@ -549,21 +549,21 @@ namespace Lanvivio.Platform
                                             // member with none of NEW, UPDATED or REMOVED produces
                                             // no command. Per deal, creations are sent first, then
                                             // updates, then deletions.
-                                            if (workingMember.hasStatus(ChangeStatus.NEW))
+                                            if (workingMember.hasStatus(ChangeStatus.Created))
                                             {
                                                 SyncCreateWorkingGroupMemberCommand workingGroupMemberCommand = new SyncCreateWorkingGroupMemberCommand();
                                                 workingGroupMemberCommand.DMSDealGroup = command.DMSDealGroup;
                                                 workingGroupMemberCommand.WorkingGroupMemberItem = workingMember;
                                                 workingGroupMemberToBeCreated.Add(workingGroupMemberCommand);
                                             }
-                                            else if (workingMember.hasStatus(ChangeStatus.UPDATED))
+                                            else if (workingMember.hasStatus(ChangeStatus.Updated))
                                             {
                                                 SyncUpdateWorkingGroupMemberCommand workingGroupMemberCommand = new SyncUpdateWorkingGroupMemberCommand();
                                                 workingGroupMemberCommand.DMSDealGroup = command.DMSDealGroup;
                                                 workingGroupMemberCommand.WorkingGroupMemberItem = workingMember;
                                                 workingGroupMemberToBeUpdated.Add(workingGroupMemberCommand);
                                             }
-                                            else if (workingMember.hasStatus(ChangeStatus.REMOVED))
+                                            else if (workingMember.hasStatus(ChangeStatus.Removed))
                                             {
                                                 SyncDeleteWorkingGroupMemberCommand workingGroupMemberCommand = new SyncDeleteWorkingGroupMemberCommand();
                                                 workingGroupMemberCommand.DMSDealGroup = command.DMSDealGroup;
@@ -611,9 +611,9 @@ namespace Lanvivio.Platform
                         {
                             foreach (SyncCreateTrancheAllocationCommand command in createTrancheAllocationCommands)
                             {
-                                if (command.hasStatus(SyncCommandStatus.PENDING) || command.hasStatus(SyncCommandStatus.IN_PROGRESS))
+                                if (command.hasStatus(SyncCommandStatus.Pending) || command.hasStatus(SyncCommandStatus.InProgress))
                                 {
-                                    if (!command.hasStatus(SyncCommandStatus.SUCCESSFUL))
+                                    if (!command.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         command.StartDateTime = DateTime.Now;
                                         trancheAllocationCommandsToBeCreated = null;
@@ -646,7 +646,7 @@ namespace Lanvivio.Platform
                                         // communicator marked SUCCESSFUL in the call just made.
                                         // Every contact is sent as a creation, whatever its change
                                         // status.
-                                        if (command.hasStatus(SyncCommandStatus.SUCCESSFUL))
+                                        if (command.hasStatus(SyncCommandStatus.Complete))
                                         {
                                             if (command.TrancheAllocationItem.DMSTrancheAllocationItem.InvestorAllocation != null && command.TrancheAllocationItem.DMSTrancheAllocationItem.InvestorAllocation.Count > 0)
                                             {
@@ -699,9 +699,9 @@ namespace Lanvivio.Platform
                         {
                             foreach (SyncUpdateTrancheAllocationCommand command in updateTrancheAllocationCommands)
                             {
-                                if (command.hasStatus(SyncCommandStatus.PENDING) || command.hasStatus(SyncCommandStatus.IN_PROGRESS))
+                                if (command.hasStatus(SyncCommandStatus.Pending) || command.hasStatus(SyncCommandStatus.InProgress))
                                 {
-                                    if (!command.hasStatus(SyncCommandStatus.SUCCESSFUL))
+                                    if (!command.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         command.StartDateTime = DateTime.Now;
                                         trancheAllocationCommandsToBeUpdated = null;
@@ -728,7 +728,7 @@ namespace Lanvivio.Platform
                                     comm.UpdateTrancheAllocations(pair.Key, pair.Value);
                                     foreach (SyncUpdateTrancheAllocationCommand command in pair.Value)
                                     {
-                                        if (command.hasStatus(SyncCommandStatus.SUCCESSFUL))
+                                        if (command.hasStatus(SyncCommandStatus.Complete))
                                         {
                                             if (command.TrancheAllocationItem.DMSTrancheAllocationItem.InvestorAllocation != null && command.TrancheAllocationItem.DMSTrancheAllocationItem.InvestorAllocation.Count > 0)
                                             {
@@ -745,7 +745,7 @@ namespace Lanvivio.Platform
                                                             // Contacts marked UPDATED, or with no change,
                                                             // produce no command. Creations are sent before
                                                             // deletions.
-                                                            if (investorContact.hasStatus(ChangeStatus.NEW))
+                                                            if (investorContact.hasStatus(ChangeStatus.Created))
                                                             {
                                                                 SyncCreateInvestorContactCommand investorContactCommand = new SyncCreateInvestorContactCommand();
                                                                 investorContactCommand.DMSDealGroup = command.DMSDealGroup;
@@ -753,7 +753,7 @@ namespace Lanvivio.Platform
                                                                 investorContactsToBeCreated.Add(investorContactCommand);
                                                             }
 
-                                                            else if (investorContact.hasStatus(ChangeStatus.REMOVED))
+                                                            else if (investorContact.hasStatus(ChangeStatus.Removed))
                                                             {
                                                                 SyncDeleteInvestorContactCommand investorContactCommand = new SyncDeleteInvestorContactCommand();
                                                                 investorContactCommand.DMSDealGroup = command.DMSDealGroup;
@@ -805,9 +805,9 @@ namespace Lanvivio.Platform
                         {
                             foreach (SyncDeleteTrancheAllocationsCommand command in deleteTrancheAllocationCommands)
                             {
-                                if (command.hasStatus(SyncCommandStatus.PENDING) || command.hasStatus(SyncCommandStatus.IN_PROGRESS))
+                                if (command.hasStatus(SyncCommandStatus.Pending) || command.hasStatus(SyncCommandStatus.InProgress))
                                 {
-                                    if (!command.hasStatus(SyncCommandStatus.SUCCESSFUL))
+                                    if (!command.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         command.StartDateTime = DateTime.Now;
                                         trancheAllocationCommandsToBeDeleted = null;
@@ -854,9 +854,9 @@ namespace Lanvivio.Platform
                         {
                             foreach (SyncCreateCommentaryCommand command in createCommentaryCommands)
                             {
-                                if (command.hasStatus(SyncCommandStatus.PENDING) || command.hasStatus(SyncCommandStatus.IN_PROGRESS))
+                                if (command.hasStatus(SyncCommandStatus.Pending) || command.hasStatus(SyncCommandStatus.InProgress))
                                 {
-                                    if (!command.hasStatus(SyncCommandStatus.SUCCESSFUL))
+                                    if (!command.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         command.StartDateTime = DateTime.Now;
                                         toBeCreatedCommentaryCommands.Add(command);
@@ -891,7 +891,7 @@ namespace Lanvivio.Platform
                     {
                         foreach (SyncCreateCrmContactCommand command in createCrmContactCommands)
                         {
-                            if (command.hasStatus(SyncCommandStatus.ERRORED_OUT))
+                            if (command.hasStatus(SyncCommandStatus.Error))
                             {
                                 hasAnyCommandErroredOut = true;
                                 break;
@@ -902,7 +902,7 @@ namespace Lanvivio.Platform
                     {
                         foreach (SyncUpdateCrmContactCommand command in updateCrmContactCommands)
                         {
-                            if (command.hasStatus(SyncCommandStatus.ERRORED_OUT))
+                            if (command.hasStatus(SyncCommandStatus.Error))
                             {
                                 hasAnyCommandErroredOut = true;
                                 break;
@@ -913,7 +913,7 @@ namespace Lanvivio.Platform
                     {
                         foreach (SyncCreateDealCommand command in createDealCommands)
                         {
-                            if (command.hasStatus(SyncCommandStatus.ERRORED_OUT))
+                            if (command.hasStatus(SyncCommandStatus.Error))
                             {
                                 hasAnyCommandErroredOut = true;
                                 break;
@@ -924,7 +924,7 @@ namespace Lanvivio.Platform
                     {
                         foreach (SyncUpdateDealCommand command in updateDealCommands)
                         {
-                            if (command.hasStatus(SyncCommandStatus.ERRORED_OUT))
+                            if (command.hasStatus(SyncCommandStatus.Error))
                             {
                                 hasAnyCommandErroredOut = true;
                                 break;
@@ -937,7 +937,7 @@ namespace Lanvivio.Platform
                         // since they were appended before sending.
                         foreach (SyncCreateWorkingGroupMemberCommand command in createWorkingGroupMembersCommands)
                         {
-                            if (command.hasStatus(SyncCommandStatus.ERRORED_OUT))
+                            if (command.hasStatus(SyncCommandStatus.Error))
                             {
                                 hasAnyCommandErroredOut = true;
                                 break;
@@ -948,7 +948,7 @@ namespace Lanvivio.Platform
                     {
                         foreach (SyncUpdateWorkingGroupMemberCommand command in updateWorkingGroupMembersCommands)
                         {
-                            if (command.hasStatus(SyncCommandStatus.ERRORED_OUT))
+                            if (command.hasStatus(SyncCommandStatus.Error))
                             {
                                 hasAnyCommandErroredOut = true;
                                 break;
@@ -959,7 +959,7 @@ namespace Lanvivio.Platform
                     {
                         foreach (SyncDeleteWorkingGroupMemberCommand command in deleteWorkingGroupMembersCommands)
                         {
-                            if (command.hasStatus(SyncCommandStatus.ERRORED_OUT))
+                            if (command.hasStatus(SyncCommandStatus.Error))
                             {
                                 hasAnyCommandErroredOut = true;
                                 break;
@@ -970,7 +970,7 @@ namespace Lanvivio.Platform
                     {
                         foreach (SyncCreateTrancheDetailCommand command in createTrancheDetailCommands)
                         {
-                            if (command.hasStatus(SyncCommandStatus.ERRORED_OUT))
+                            if (command.hasStatus(SyncCommandStatus.Error))
                             {
                                 hasAnyCommandErroredOut = true;
                                 break;
@@ -981,7 +981,7 @@ namespace Lanvivio.Platform
                     {
                         foreach (SyncUpdateTrancheDetailCommand command in updateTrancheDetailCommands)
                         {
-                            if (command.hasStatus(SyncCommandStatus.ERRORED_OUT))
+                            if (command.hasStatus(SyncCommandStatus.Error))
                             {
                                 hasAnyCommandErroredOut = true;
                                 break;
@@ -992,7 +992,7 @@ namespace Lanvivio.Platform
                     {
                         foreach (SyncCreateTrancheAllocationCommand command in createTrancheAllocationCommands)
                         {
-                            if (command.hasStatus(SyncCommandStatus.ERRORED_OUT))
+                            if (command.hasStatus(SyncCommandStatus.Error))
                             {
                                 hasAnyCommandErroredOut = true;
                                 break;
@@ -1003,7 +1003,7 @@ namespace Lanvivio.Platform
                     {
                         foreach (SyncUpdateTrancheAllocationCommand command in updateTrancheAllocationCommands)
                         {
-                            if (command.hasStatus(SyncCommandStatus.ERRORED_OUT))
+                            if (command.hasStatus(SyncCommandStatus.Error))
                             {
                                 hasAnyCommandErroredOut = true;
                                 break;
@@ -1014,7 +1014,7 @@ namespace Lanvivio.Platform
                     {
                         foreach (SyncDeleteTrancheAllocationsCommand command in deleteTrancheAllocationCommands)
                         {
-                            if (command.hasStatus(SyncCommandStatus.ERRORED_OUT))
+                            if (command.hasStatus(SyncCommandStatus.Error))
                             {
                                 hasAnyCommandErroredOut = true;
                                 break;
@@ -1026,7 +1026,7 @@ namespace Lanvivio.Platform
                     {
                         foreach (SyncCreateCommentaryCommand command in createCommentaryCommands)
                         {
-                            if (command.hasStatus(SyncCommandStatus.ERRORED_OUT))
+                            if (command.hasStatus(SyncCommandStatus.Error))
                             {
                                 hasAnyCommandErroredOut = true;
                                 break;
@@ -1038,7 +1038,7 @@ namespace Lanvivio.Platform
                     {
                         foreach (SyncCreateCrmOrganizationCommand command in createCrmOrganizationCommands)
                         {
-                            if (command.hasStatus(SyncCommandStatus.ERRORED_OUT))
+                            if (command.hasStatus(SyncCommandStatus.Error))
                             {
                                 hasAnyCommandErroredOut = true;
                                 break;
@@ -1049,7 +1049,7 @@ namespace Lanvivio.Platform
                     {
                         foreach (SyncUpdateCrmOrganizationCommand command in updateCrmOrganizationCommands)
                         {
-                            if (command.hasStatus(SyncCommandStatus.ERRORED_OUT))
+                            if (command.hasStatus(SyncCommandStatus.Error))
                             {
                                 hasAnyCommandErroredOut = true;
                                 break;

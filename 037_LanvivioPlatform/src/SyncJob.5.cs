@@ -35,18 +35,18 @@ namespace Lanvivio.Platform
 
                 // Commands that already ended keep their status. Every other command is marked
                 // terminated.
-                if (!command.hasStatus(SyncCommandStatus.SYNC_END))
+                if (!command.hasStatus(SyncCommandStatus.Complete))
                 {
                     command.ErrorReason = "IL_2_003_001";
                     command.WSBErrorCode = "IL_2_003_001";
                     // A command that never started gets a start time as well, so both timestamps
                     // are always filled.
-                    if (!command.hasStatus(SyncCommandStatus.SYNC_START))
+                    if (!command.hasStatus(SyncCommandStatus.InProgress))
                     {
                         command.StartDateTime = DateTime.Now;
                     }
                     command.EndDateTime = DateTime.Now;
-                    command.setStatus(SyncCommandStatus.SYNC_TERMINATED);
+                    command.setStatus(SyncCommandStatus.Stopped);
                 }
             }
         }
@@ -56,7 +56,7 @@ namespace Lanvivio.Platform
             WSBResponse response = new WSBResponse();
             // The response stays ERROR unless stopping the thread and marking the commands both
             // complete.
-            response.MainResponse = Response.ERROR;
+            response.MainResponse = Response.Failure;
             try
             {
                 // The flag is set before the thread is stopped, so it is already true while the
@@ -67,11 +67,11 @@ namespace Lanvivio.Platform
                     SynchronizationManager.SyncJobThread.Abort();
                 }
                 CancelCommands();
-                response.MainResponse = Response.OK;
+                response.MainResponse = Response.Success;
             }
             catch (Exception ex)
             {
-                response.MainResponse = Response.ERROR;
+                response.MainResponse = Response.Failure;
                 ILCException.HandleException(ex, LogMessageType.Error);
             }
             return response;
@@ -128,13 +128,13 @@ namespace Lanvivio.Platform
                                                 bPreFreeze = true;
                                                 hasCommandCreated = true;
                                             }
-                                            if (((AbstractWorkspace)abob).isFreezeIndex() == Response.OK)
+                                            if (((AbstractWorkspace)abob).isFreezeIndex() == Response.Success)
                                             {
                                                 bPostFreeze = true;
                                                 hasCommandCreated = true;
                                             }
                                         }
-                                        if (((AbstractWorkspace)abob).hasStatus(ChangeStatus.COPY_WS))
+                                        if (((AbstractWorkspace)abob).hasStatus(ChangeStatus.Cloned))
                                         {
                                             bChangeStatus = true;
                                             hasCommandCreated = true;
@@ -143,11 +143,11 @@ namespace Lanvivio.Platform
                                         // The workspace itself gets an ordinary sync command only
                                         // for these changes. Other workspace changes only affect
                                         // the freeze steps.
-                                        if (((AbstractWorkspace)abob).hasStatus(ChangeStatus.NAME)
-                                            || ((AbstractWorkspace)abob).hasStatus(ChangeStatus.STATUS)
-                                            || ((AbstractWorkspace)abob).hasStatus(ChangeStatus.CLIENT)
-                                            || ((AbstractWorkspace)abob).hasStatus(ChangeStatus.SERVER)
-                                            || ((AbstractWorkspace)abob).hasStatus(ChangeStatus.EXPIRATION_DATE))
+                                        if (((AbstractWorkspace)abob).hasStatus(ChangeStatus.Renamed)
+                                            || ((AbstractWorkspace)abob).hasStatus(ChangeStatus.Updated)
+                                            || ((AbstractWorkspace)abob).hasStatus(ChangeStatus.Updated)
+                                            || ((AbstractWorkspace)abob).hasStatus(ChangeStatus.Updated)
+                                            || ((AbstractWorkspace)abob).hasStatus(ChangeStatus.Updated))
                                         {
                                             CreateSyncCommandForBusinessObject(abob, compareResult);
                                             hasCommandCreated = true;

@@ -46,7 +46,7 @@ namespace Lanvivio.Platform
 
                 // When the source workspace's configuration is modified, then there will be atleast any one of the following, so
                 // generate the respective commands
-                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.CustomFieldDefinition))
+                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.CopyFieldDefinition))
                 {
                     // Each hasStatus flag is tested on its own. A changed workspace can queue any
                     // mix of these commands, at most one per flag, each in a separate list.
@@ -59,7 +59,7 @@ namespace Lanvivio.Platform
                     copyCustomFieldDefCommands.Add(copyCustomFieldDefinitionCommand);
                 }
 
-                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.WorkspaceSettings))
+                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.CopyWorkspaceSettings))
                 {
                     SyncCopyWorkspaceSettingsDataCommand copyWorkspaceCommand = new SyncCopyWorkspaceSettingsDataCommand();
                     copyWorkspaceCommand.Workspace = businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace;
@@ -70,7 +70,7 @@ namespace Lanvivio.Platform
                     copyWorkspaceSettingsDataCommands.Add(copyWorkspaceCommand);
                 }
 
-                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.SplashSettings))
+                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.CopySplashSettings))
                 {
                     SyncCopySplashSettingsCommand copySplashScreenSettingsCommand = new SyncCopySplashSettingsCommand();
                     copySplashScreenSettingsCommand.Workspace = businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace;
@@ -81,7 +81,7 @@ namespace Lanvivio.Platform
                     copySplashSettingsCommands.Add(copySplashScreenSettingsCommand);
                 }
 
-                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.FooterSettings))
+                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.CopyFooterSettings))
                 {
                     SyncCopyFooterSettingsCommand copyFooterSettingsCommand = new SyncCopyFooterSettingsCommand();
                     copyFooterSettingsCommand.Workspace = businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace;
@@ -92,7 +92,7 @@ namespace Lanvivio.Platform
                     copyFooterSettingsCommands.Add(copyFooterSettingsCommand);
                 }
 
-                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.QnACategories))
+                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.CopyQnACategories))
                 {
                     SyncCopyQnACategoriesCommand copyQnACategoriesCommand = new SyncCopyQnACategoriesCommand();
                     copyQnACategoriesCommand.Workspace = businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace;
@@ -103,7 +103,7 @@ namespace Lanvivio.Platform
                     copyQnACategoriesCommands.Add(copyQnACategoriesCommand);
                 }
 
-                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.CaseProcesses))
+                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.CopyCaseProcesses))
                 {
                     SyncCopyCaseProcessesCommand copyCaseProcessesCommand = new SyncCopyCaseProcessesCommand();
                     copyCaseProcessesCommand.Workspace = businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace;
@@ -114,7 +114,7 @@ namespace Lanvivio.Platform
                     copyCaseProcessesCommands.Add(copyCaseProcessesCommand);
                 }
 
-                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.BPMProcesses))
+                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.CopyBPMProcesses))
                 {
                     SyncCopyBPMProcessesCommand copyBPMProcessesCommand = new SyncCopyBPMProcessesCommand();
                     copyBPMProcessesCommand.Workspace = businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace;
@@ -127,7 +127,7 @@ namespace Lanvivio.Platform
 
                 // WorkspaceData, WorkspaceSettings and WorkspaceSettingsData are distinct flags.
                 // Each feeds a different command type and list.
-                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.WorkspaceData))
+                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.UpdatedExchangeData))
                 {
                     SyncUpdateWorkspaceDataCommand updateWorkspaceDataCommand = new SyncUpdateWorkspaceDataCommand();
                     updateWorkspaceDataCommand.Workspace = businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace;
@@ -138,7 +138,7 @@ namespace Lanvivio.Platform
                     updateWorkspaceDataCommands.Add(updateWorkspaceDataCommand);
                 }
 
-                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.WorkspaceSettingsData))
+                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.UpdatedExchangeSettings))
                 {
                     SyncUpdateWorkspaceSettingsDataCommand updateWorkspaceSettingsDataCommand = new SyncUpdateWorkspaceSettingsDataCommand();
                     updateWorkspaceSettingsDataCommand.Workspace = businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace;
@@ -149,7 +149,7 @@ namespace Lanvivio.Platform
                     updateWorkspaceSettingsDataCommands.Add(updateWorkspaceSettingsDataCommand);
                 }
 
-                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.WorkspaceCustomFieldsData))
+                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.UpdatedCustomField))
                 {
                     SyncUpdateWorkspaceCustomFieldsValueCommand updateWorkspaceCustomFieldsValueCommand = new SyncUpdateWorkspaceCustomFieldsValueCommand();
                     updateWorkspaceCustomFieldsValueCommand.Workspace = businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace;
@@ -162,7 +162,7 @@ namespace Lanvivio.Platform
 
                 // CloneBusinessProcess needs IsChanged as well. A workspace flagged only IsNew
                 // never copies its source processes here.
-                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.CloneBusinessProcess))
+                if (compareResult.IsChanged && (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).hasStatus(Common.ChangeStatus.CopyBusinessProcesses))
                 {
                     // The source workspace id is the text after the last '.' in ILSourceuri. For
                     // example, "root.region.4711" gives "4711". If there is no '.', LastIndexOf
@@ -217,11 +217,11 @@ namespace Lanvivio.Platform
                     // display type leaves ItemType at the command's default value.
                     if (((Lanvivio.Platform.ObjectImpl.AbstractFolder)createFolderCommand.Folder).getDisplayType() == Lanvivio.Common.TypeCollection.FOLDER_TYPE)
                     {
-                        createFolderCommand.ItemType = Common.ItemType.FOLDER;
+                        createFolderCommand.ItemType = Common.ItemType.Folder;
                     }
                     else if (((Lanvivio.Platform.ObjectImpl.AbstractFolder)createFolderCommand.Folder).getDisplayType() == Lanvivio.Common.TypeCollection.PUBLICATION_TYPE)
                     {
-                        createFolderCommand.ItemType = Common.ItemType.PUBLICATION;
+                        createFolderCommand.ItemType = Common.ItemType.Publication;
                     }
 
                     createFolderCommand.setDisplayName(createFolderCommand.Folder.getDisplayName());
@@ -239,11 +239,11 @@ namespace Lanvivio.Platform
 
                     if (((Lanvivio.Platform.ObjectImpl.AbstractFolder)updateFolderCommand.Folder).getDisplayType() == Lanvivio.Common.TypeCollection.FOLDER_TYPE)
                     {
-                        updateFolderCommand.ItemType = Common.ItemType.FOLDER;
+                        updateFolderCommand.ItemType = Common.ItemType.Folder;
                     }
                     else if (((Lanvivio.Platform.ObjectImpl.AbstractFolder)updateFolderCommand.Folder).getDisplayType() == Lanvivio.Common.TypeCollection.PUBLICATION_TYPE)
                     {
-                        updateFolderCommand.ItemType = Common.ItemType.PUBLICATION;
+                        updateFolderCommand.ItemType = Common.ItemType.Publication;
                     }
 
                     updateFolderCommand.setDisplayName(updateFolderCommand.Folder.getDisplayName());
@@ -272,11 +272,11 @@ namespace Lanvivio.Platform
 
                     if (((Lanvivio.Platform.ObjectImpl.AbstractFolder)updateFolderPermissionCommand.Folder).getDisplayType() == Lanvivio.Common.TypeCollection.FOLDER_TYPE)
                     {
-                        updateFolderPermissionCommand.ItemType = Common.ItemType.FOLDER;
+                        updateFolderPermissionCommand.ItemType = Common.ItemType.Folder;
                     }
                     else if (((Lanvivio.Platform.ObjectImpl.AbstractFolder)updateFolderPermissionCommand.Folder).getDisplayType() == Lanvivio.Common.TypeCollection.PUBLICATION_TYPE)
                     {
-                        updateFolderPermissionCommand.ItemType = Common.ItemType.PUBLICATION;
+                        updateFolderPermissionCommand.ItemType = Common.ItemType.Publication;
                     }
 
                     updateFolderPermissionCommand.setDisplayName(updateFolderPermissionCommand.Folder.getDisplayName());
@@ -295,11 +295,11 @@ namespace Lanvivio.Platform
 
                     if (((Lanvivio.Platform.ObjectImpl.AbstractFolder)moveFolderCommand.Folder).getDisplayType() == Lanvivio.Common.TypeCollection.FOLDER_TYPE)
                     {
-                        moveFolderCommand.ItemType = Common.ItemType.FOLDER;
+                        moveFolderCommand.ItemType = Common.ItemType.Folder;
                     }
                     else if (((Lanvivio.Platform.ObjectImpl.AbstractFolder)moveFolderCommand.Folder).getDisplayType() == Lanvivio.Common.TypeCollection.PUBLICATION_TYPE)
                     {
-                        moveFolderCommand.ItemType = Common.ItemType.PUBLICATION;
+                        moveFolderCommand.ItemType = Common.ItemType.Publication;
                     }
 
                     moveFolderCommand.setDisplayName(moveFolderCommand.Folder.getDisplayName());
@@ -317,11 +317,11 @@ namespace Lanvivio.Platform
 
                     if (((Lanvivio.Platform.ObjectImpl.AbstractFolder)deleteFolderCommand.Folder).getDisplayType() == Lanvivio.Common.TypeCollection.FOLDER_TYPE)
                     {
-                        deleteFolderCommand.ItemType = Common.ItemType.FOLDER;
+                        deleteFolderCommand.ItemType = Common.ItemType.Folder;
                     }
                     else if (((Lanvivio.Platform.ObjectImpl.AbstractFolder)deleteFolderCommand.Folder).getDisplayType() == Lanvivio.Common.TypeCollection.PUBLICATION_TYPE)
                     {
-                        deleteFolderCommand.ItemType = Common.ItemType.PUBLICATION;
+                        deleteFolderCommand.ItemType = Common.ItemType.Publication;
                     }
 
                     deleteFolderCommand.setDisplayName(deleteFolderCommand.Folder.getDisplayName());
@@ -336,7 +336,7 @@ namespace Lanvivio.Platform
                 // also carries NEW is copied, not created. A document with IsNew but neither
                 // status gets no create or copy command at all. Its other flags are still checked
                 // below.
-                if (compareResult.IsNew && businessObject.hasStatus(Common.ChangeStatus.CLONE_MADE))
+                if (compareResult.IsNew && businessObject.hasStatus(Common.ChangeStatus.Cloned))
                 {
                     SyncCopyDocumentCommand copyDocumentCommand = new SyncCopyDocumentCommand();
                     // Create and copy commands take DocumentIDCounter, while update and permission
@@ -353,7 +353,7 @@ namespace Lanvivio.Platform
                     }
                     else
                     {
-                        copyDocumentCommand.ItemType = Common.ItemType.DOCUMENT;
+                        copyDocumentCommand.ItemType = Common.ItemType.Document;
                     }
 
                     copyDocumentCommand.setDisplayName(copyDocumentCommand.Document.getDisplayName());
@@ -367,7 +367,7 @@ namespace Lanvivio.Platform
                     updateSize = updateSize + copyDocumentCommand.Document.Size;
                     copyDocumentCommands.Add(copyDocumentCommand);
                 }
-                else if (compareResult.IsNew && businessObject.hasStatus(Common.ChangeStatus.NEW))
+                else if (compareResult.IsNew && businessObject.hasStatus(Common.ChangeStatus.Created))
                 {
                     SyncCreateDocumentCommand createDocumentCommand = new SyncCreateDocumentCommand();
                     createDocumentCommand.DocumentID = DocumentIDCounter;
@@ -379,7 +379,7 @@ namespace Lanvivio.Platform
                     }
                     else
                     {
-                        createDocumentCommand.ItemType = Common.ItemType.DOCUMENT;
+                        createDocumentCommand.ItemType = Common.ItemType.Document;
                     }
 
                     createDocumentCommand.setDisplayName(createDocumentCommand.Document.getDisplayName());
@@ -396,7 +396,7 @@ namespace Lanvivio.Platform
                     if (Workspace.ArcEnabled)
                         updateDocumentCommand.ItemType = Common.ItemType.ARC;
                     else
-                        updateDocumentCommand.ItemType = Common.ItemType.DOCUMENT;
+                        updateDocumentCommand.ItemType = Common.ItemType.Document;
 
                     // Update uses ReplaceDocumentIDCounter, unlike create and copy, which use
                     // DocumentIDCounter.
@@ -416,7 +416,7 @@ namespace Lanvivio.Platform
                     if (Workspace.ArcEnabled)
                         updateDocumentPermissionCommand.ItemType = Common.ItemType.ARC;
                     else
-                        updateDocumentPermissionCommand.ItemType = Common.ItemType.DOCUMENT;
+                        updateDocumentPermissionCommand.ItemType = Common.ItemType.Document;
 
                     updateDocumentPermissionCommand.DocumentID = ReplaceDocumentIDCounter;
                     updateDocumentPermissionCommand.Document = businessObject as Lanvivio.Platform.ObjectImpl.AbstractDocument;
@@ -436,7 +436,7 @@ namespace Lanvivio.Platform
                     if (Workspace.ArcEnabled)
                         moveDocumentCommand.ItemType = Common.ItemType.ARC;
                     else
-                        moveDocumentCommand.ItemType = Common.ItemType.DOCUMENT;
+                        moveDocumentCommand.ItemType = Common.ItemType.Document;
 
                     moveDocumentCommand.Document = businessObject as Lanvivio.Platform.ObjectImpl.AbstractDocument;
                     moveDocumentCommand.setDisplayName(moveDocumentCommand.Document.getDisplayName());
@@ -454,7 +454,7 @@ namespace Lanvivio.Platform
                     if (Workspace.ArcEnabled)
                         deleteDocumentCommand.ItemType = Common.ItemType.ARC;
                     else
-                        deleteDocumentCommand.ItemType = Common.ItemType.DOCUMENT;
+                        deleteDocumentCommand.ItemType = Common.ItemType.Document;
 
                     deleteDocumentCommand.Document = businessObject as Lanvivio.Platform.ObjectImpl.AbstractDocument;
                     deleteDocumentCommand.setDisplayName(deleteDocumentCommand.Document.getDisplayName());
@@ -516,7 +516,7 @@ namespace Lanvivio.Platform
                     // A new group carrying Dmsgrouptranches gets a tranche relationship command
                     // alongside its create command. If IsTranchesRelationChanged is also set, a
                     // second relationship command for the same group is queued further down.
-                    if ((businessObject as Lanvivio.Platform.ObjectImpl.WorkspaceUserGroup).hasStatus(Common.ChangeStatus.Dmsgrouptranches))
+                    if ((businessObject as Lanvivio.Platform.ObjectImpl.WorkspaceUserGroup).hasStatus(Common.ChangeStatus.UpdateGroupTranche))
                     {
                         SyncUpdateTrancheGroupRelationshipCommand updateTrancheGroupRSCommand = new SyncUpdateTrancheGroupRelationshipCommand();
                         updateTrancheGroupRSCommand.WorkspaceUserGroup = businessObject as Lanvivio.Platform.ObjectImpl.WorkspaceUserGroup;
@@ -681,11 +681,11 @@ namespace Lanvivio.Platform
                     // item is the changed allocation. The three lookups below all work from it,
                     // each with a different change status.
                     var item = businessObject as Lanvivio.Platform.ObjectImpl.TrancheAllocation;
-                    var newTrancheAllocation = GetTrancheAllocation(item, Common.ChangeStatus.NEW_TRANCHE_ALLOCATIONS);
-                    var modifiedTrancheAllocation = GetTrancheAllocation(item, Common.ChangeStatus.MODIFIED_TRANCHE_ALLOCATIONS);
+                    var newTrancheAllocation = GetTrancheAllocation(item, Common.ChangeStatus.ChildrenAdded);
+                    var modifiedTrancheAllocation = GetTrancheAllocation(item, Common.ChangeStatus.Updated);
                     // Deleted allocations are selected with the general DELETED status, not a
                     // tranche-specific one.
-                    var deletedTrancheAllocation = GetTrancheAllocation(item, Common.ChangeStatus.DELETED);
+                    var deletedTrancheAllocation = GetTrancheAllocation(item, Common.ChangeStatus.Deleted);
 
                     // Check for the New Tranche Allocations
                     if (newTrancheAllocation != null)

@@ -12,6 +12,7 @@ using System.Transactions;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 
 
 
@@ -145,35 +146,35 @@ namespace Lanvivio.Platform
                 // Updates
 
                 csvWriter.WriteLine(ILResources.GetString("SyncRpt_Updates") + "\t"
-                                         + ILResources.GetEnumString(CommandType.Create) + " "
+                                         + ILResources.GetEnumString(CommandType.Add) + " "
                                          + this.getTotalNumOfAddedFolders() + " "
                                          + ILResources.GetEnumString(ItemType.Folder) + "\t"
-                                         + ILResources.GetEnumString(CommandType.Create) + " "
+                                         + ILResources.GetEnumString(CommandType.Add) + " "
                                          + this.getTotalNumOfAddedGroups() + " "
                                          + ILResources.GetEnumString(ItemType.Group));
                 
                 if(!Workspace.ArcEnabled)
                 {
                     csvWriter.WriteLine("\t"
-                                         + ILResources.GetEnumString(CommandType.Create) + " "
+                                         + ILResources.GetEnumString(CommandType.Add) + " "
                                          + this.getTotalNumOfAddedPublications() + " "
                                          + ILResources.GetEnumString(ItemType.Publication) + "\t"
-                                         + ILResources.GetEnumString(CommandType.Create) + " "
+                                         + ILResources.GetEnumString(CommandType.Add) + " "
                                          + this.getTotalNumOfAddUsers() + " "
                                          + ILResources.GetEnumString(ItemType.User));
                     
                     csvWriter.WriteLine("\t"
-                                         + ILResources.GetEnumString(CommandType.Create) + " "
+                                         + ILResources.GetEnumString(CommandType.Add) + " "
                                          + this.getTotalNumOfAddedAttachments() + " "
                                          + ILResources.GetEnumString(ItemType.Attachment) + "\t");
                 }
                 else
                 {
                     csvWriter.WriteLine("\t"
-                                         + ILResources.GetEnumString(CommandType.Create) + " "
+                                         + ILResources.GetEnumString(CommandType.Add) + " "
                                          + this.getTotalNumOfAddedDocuments() + " "
                                          + ILResources.GetEnumString(ItemType.Document) + "\t"
-                                         + ILResources.GetEnumString(CommandType.Create) + " "
+                                         + ILResources.GetEnumString(CommandType.Add) + " "
                                          + this.getTotalNumOfAddUsers() + " "
                                          + ILResources.GetEnumString(ItemType.User));
                 }

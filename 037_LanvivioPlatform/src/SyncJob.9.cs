@@ -16,6 +16,7 @@ using Lanvivio.Common.ILResources;
 using System.Net.NetworkInformation;
 using System.Collections.Concurrent;
 using System.Globalization;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 
 namespace Lanvivio.Platform
 {

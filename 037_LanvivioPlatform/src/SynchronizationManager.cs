@@ -315,7 +315,7 @@ namespace Lanvivio.Platform
         public WSBResponse UpdateDMSTransferStatus(DMSTransferStatus transferStatus)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.SUCCESS;
+            response.MainResponse = Response.Success;
             try
             {
                 response = ArcCommunicator.UpdateDMSTransferStatus(transferStatus);
@@ -498,7 +498,7 @@ namespace Lanvivio.Platform
             AbstractWorkspace[] workspaces;
             AbstractWorkspace[] searchedWorkspaces = null;
             ObjectRegistry registry = ObjectRegistry.getInstance();
-            if (user.NetWorkStatus == NetWorkStatus.FROM_CACHE)
+            if (user.NetWorkStatus == NetWorkStatus.Offline)
             {
                 workspaces = this.RetreiveWorkspaceList(user.Name);
                 if (workspaces != null)
@@ -567,7 +567,7 @@ namespace Lanvivio.Platform
                 AbstractWorkspace searchWorkspace = workspaceToInclude as AbstractWorkspace;
                 // When the user is not FROM_NETWORK, allWorkspaces stays null and null is
                 // returned.
-                if (user.NetWorkStatus == NetWorkStatus.FROM_NETWORK)
+                if (user.NetWorkStatus == NetWorkStatus.Online)
                 {
                     AbstractWorkspace[] workspaces = ArcCommunicator.GetAllWorkspaces(user);
                     allWorkspaces = new AbstractWorkspace[workspaces.Length];
@@ -680,7 +680,7 @@ namespace Lanvivio.Platform
             AbstractWorkspace[] searchedWorkspaces = null;
             List<AbstractWorkspace> lstExchange = new List<AbstractWorkspace>();
             ObjectRegistry registry = ObjectRegistry.getInstance();
-            if (user.NetWorkStatus == NetWorkStatus.FROM_NETWORK)
+            if (user.NetWorkStatus == NetWorkStatus.Online)
             {
                 workspaces = ArcCommunicator.GetAllWorkspaces(user);
                 searchedWorkspaces = ArcCommunicator.GetSearchExchanges();
@@ -752,7 +752,7 @@ namespace Lanvivio.Platform
             {
                 AbstractWorkingSet[] workingSets = null;
                 ObjectRegistry registry = ObjectRegistry.getInstance();
-                if (user.NetWorkStatus == NetWorkStatus.FROM_NETWORK)
+                if (user.NetWorkStatus == NetWorkStatus.Online)
                 {
                     workingSets = ArcCommunicator.GetWorkingSets(user, WorkingSetType.PERSONAL);
                 }
@@ -945,7 +945,7 @@ namespace Lanvivio.Platform
         /// <param name="workspace">Workspace that is to be loaded.</param>
         public void loadWorkspace(AbstractWorkspace workspace)
         {
-            if (!workspace.hasStatus(ChangeStatus.MARKED_FOR_DELETE))
+            if (!workspace.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
             {
                 ICommunicator communicator = workspace.getCommunicator();
 
@@ -988,7 +988,7 @@ namespace Lanvivio.Platform
         /// </summary>
         public void LoadOnlyDocuments(AbstractWorkspace workspace)
         {
-            if (!workspace.hasStatus(ChangeStatus.MARKED_FOR_DELETE) && workspace.ArcEnabled)
+            if (!workspace.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE) && workspace.ArcEnabled)
             {
                 ICommunicator communicator = workspace.getCommunicator();
 
@@ -1005,7 +1005,7 @@ namespace Lanvivio.Platform
 
         public void LoadOnlyFolders(AbstractWorkspace workspace)
         {
-            if (!workspace.hasStatus(ChangeStatus.MARKED_FOR_DELETE))
+            if (!workspace.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
             {
                 ICommunicator communicator = workspace.getCommunicator();
 
@@ -1022,7 +1022,7 @@ namespace Lanvivio.Platform
 
         public void LoadOnlyDocumentsBySmartFilters(AbstractWorkspace workspace, List<string> workspaceFolderIds)
         {
-            if (!workspace.hasStatus(ChangeStatus.MARKED_FOR_DELETE))
+            if (!workspace.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
             {
                 ICommunicator communicator = workspace.getCommunicator();
 
@@ -1039,7 +1039,7 @@ namespace Lanvivio.Platform
 
         public void SetDocuments(AbstractWorkspace workspace, List<ContentObject> documents)
         {
-            if (!workspace.hasStatus(ChangeStatus.MARKED_FOR_DELETE))
+            if (!workspace.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
             {
                 workspace.getCommunicator().SetDocuments(workspace, documents);
             }
@@ -1047,7 +1047,7 @@ namespace Lanvivio.Platform
 
         public void RetrieveDocumentsByBatchId(AbstractWorkspace workspace, string batchId)
         {
-            if (!workspace.hasStatus(ChangeStatus.MARKED_FOR_DELETE))
+            if (!workspace.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
             {
                 ICommunicator communicator = workspace.getCommunicator();
 
@@ -1068,7 +1068,7 @@ namespace Lanvivio.Platform
         /// <param name="workspace">Workspace that is to be loaded.</param>
         public void loadTopFolders(AbstractWorkspace workspace)
         {
-            if (!workspace.hasStatus(ChangeStatus.MARKED_FOR_DELETE))
+            if (!workspace.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
             {
                 ICommunicator communicator = workspace.getCommunicator();
                 communicator.acceptWorkspaceAgreement(workspace.ILuri);
@@ -1091,7 +1091,7 @@ namespace Lanvivio.Platform
             foreach (KeyValuePair<long, SyncJob> kvPair in syncJobMap)
             {
 
-                if (kvPair.Value.DisplayStatus == SyncJobStatus.STAGED || kvPair.Value.DisplayStatus == SyncJobStatus.UPDATING || kvPair.Value.DisplayStatus == SyncJobStatus.QUEUED)
+                if (kvPair.Value.DisplayStatus.Equals(SyncJobStatus.Staged) || kvPair.Value.DisplayStatus.Equals(SyncJobStatus.Updating) || kvPair.Value.DisplayStatus.Equals(SyncJobStatus.Ready))
                 {
                     if (workspace.getWorkSpaceID().Equals(kvPair.Value.WorkspaceID))
                     {
@@ -1112,7 +1112,7 @@ namespace Lanvivio.Platform
         /// </summary>
         private Response AddWorkspaceToSyncQueueAsStaged(AbstractWorkspace currentWorkspace)
         {
-            Response result = Response.FAILURE;
+            Response result = Response.Failure;
             WorkspaceComparer comparer = new WorkspaceComparer();
             // The job keeps its own clone of the context, so it can run on another thread after
             // this one unbinds.
@@ -1127,7 +1127,7 @@ namespace Lanvivio.Platform
             syncJob.IsHTMLViewEnabledWorkspace = currentWorkspace.IsHTMLViewEnabledWorkspace;
             syncJob.IsHTMLViewEnabledSecuredWorkspace = currentWorkspace.IsHTMLViewEnabledSecuredWorkspace;
             syncJob.IsDRMEnabled = currentWorkspace.IsDRMEnabled;
-            if (currentWorkspace.isFreezeIndex() == Response.SUCCESS)
+            if (currentWorkspace.isFreezeIndex() == Response.Success)
             {
                 syncJob.IsWorkspaceFreezed = true;
             }
@@ -1136,7 +1136,7 @@ namespace Lanvivio.Platform
                 syncJob.IsWorkspaceFreezed = false;
             }
             
-            syncJob.setStatus(SyncJobStatus.STAGED);
+            syncJob.setStatus(SyncJobStatus.Staged);
 
             syncJob.Workspace = currentWorkspace;
 
@@ -1207,7 +1207,7 @@ namespace Lanvivio.Platform
                     {
                         if (item != null)
                         {
-                            if (item.ItemType == ItemType.DOCUMENT || item.ItemType == ItemType.MULTIFILEDOCUMENT )
+                            if (item.ItemType == ItemType.Document || item.ItemType == ItemType.MULTIFILEDOCUMENT )
                             {
                                 isPDFConversionRequired = true;
                                 break;
@@ -1233,7 +1233,7 @@ namespace Lanvivio.Platform
                             //Params required for setting SendAlertFlag for Update
                             else if (item is SyncUpdateDocumentCommand)
                             {
-                                if (((SyncUpdateDocumentCommand)item).Document.hasStatus(ChangeStatus.RENAMED))
+                                if (((SyncUpdateDocumentCommand)item).Document.hasStatus(ChangeStatus.Renamed))
                                     isAnyDocumentEligibleForRoleChange = currentWorkspace.IsAnyContentPermissioned(((SyncUpdateDocumentCommand)item).Document);
                             }
 
@@ -1287,7 +1287,7 @@ namespace Lanvivio.Platform
                 
                 // True when the job has a permissioned change or any document command.
                 syncJob.HasAnyDocumentCommand = isAnyDocumentEligibleForRoleChange || isPDFConversionRequired;
-                result = Response.SUCCESS;
+                result = Response.Success;
             }
             return result;
 
@@ -1319,7 +1319,7 @@ namespace Lanvivio.Platform
         {
             string CLASS_METHOD = "SynchronizationManager.UpdateWorksapce";
             ILCLogging.HandleLogging("Enter Method: " + CLASS_METHOD + " at:" + DateTime.Now, LogMessageType.Normal, LogMessagePriority.High);
-            Response result = Response.FAILURE;
+            Response result = Response.Failure;
 
             if (String.Compare(CommonUtilities.StaticClientName, CLIENT_NAME, StringComparison.OrdinalIgnoreCase) != 0)
             {
@@ -1365,7 +1365,7 @@ namespace Lanvivio.Platform
         {
             string CLASS_METHOD = "SynchronizationManager.UpdateDealGroup";
             ILCLogging.HandleLogging("Enter Method: " + CLASS_METHOD + " at:" + DateTime.Now, LogMessageType.Normal, LogMessagePriority.High);
-            Response result = Response.FAILURE;
+            Response result = Response.Failure;
 
             if (String.Compare(CommonUtilities.StaticClientName, CLIENT_NAME, StringComparison.OrdinalIgnoreCase) != 0)
             {
@@ -1406,21 +1406,21 @@ namespace Lanvivio.Platform
         /// </summary>
         private Response AddDealGroupToSyncQueueAsStaged(DealGroup dealGroup)
         {
-            Response result = Response.FAILURE;
+            Response result = Response.Failure;
             DealGroupComparer comparer = new DealGroupComparer();
             SyncJob syncJob = new SyncJob(Context.currentContext.Clone(), dealGroup);
             syncJob.CompareResultList = comparer.CompareDealGroup(dealGroup);
             syncJob.DealGroupID = dealGroup.DealGroupID;
             syncJob.DisplayName = dealGroup.getDisplayName();
             syncJob.LastUpdateDate = System.DateTime.Now;
-            syncJob.setStatus(SyncJobStatus.STAGED);
+            syncJob.setStatus(SyncJobStatus.Staged);
             syncJob.DMSDealGroup = dealGroup;
             syncJob.online();
             syncJob.register(dealGroup.Id.WorkspaceId);
             if (syncJob.CreateCommandStack())
             {
                 syncJobMap.TryAdd(syncJob.SyncJobId, syncJob);
-                result = Response.SUCCESS;
+                result = Response.Success;
             }
             return result;
 
@@ -1450,9 +1450,9 @@ namespace Lanvivio.Platform
                 {
                    
                     syncJobQueue.Enqueue(syncJob);
-                    if (syncJob.hasStatus(SyncJobStatus.STAGED))
+                    if (syncJob.hasStatus(SyncJobStatus.Staged))
                     {
-                        syncJob.setStatus(SyncJobStatus.QUEUED);
+                        syncJob.setStatus(SyncJobStatus.Ready);
                         result = true;
                     }
                     this.SaveSyncJobsMap(Context.currentContext.User.Name);
@@ -1482,7 +1482,7 @@ namespace Lanvivio.Platform
         public WSBResponse RemoveFromQueue(long syncJobId)
         {
             WSBResponse removeResponse = new WSBResponse();
-            removeResponse.MainResponse = Response.FAILURE;
+            removeResponse.MainResponse = Response.Failure;
             if (String.Compare(CommonUtilities.StaticClientName, CLIENT_NAME, StringComparison.OrdinalIgnoreCase) != 0)
             {
                 Monitor.Enter(lockObject_UpdateWS);
@@ -1495,17 +1495,17 @@ namespace Lanvivio.Platform
             {
                 try
                 {
-                    if (syncJobQueue.Contains(syncJob) && !syncJob.hasStatus(SyncJobStatus.UPDATING))
+                    if (syncJobQueue.Contains(syncJob) && !syncJob.hasStatus(SyncJobStatus.Updating))
                     {
-                        syncJob.setStatus(SyncJobStatus.STAGED);
+                        syncJob.setStatus(SyncJobStatus.Staged);
                         this.SaveSyncJobsMap(Context.currentContext.User.Name);
-                        removeResponse.MainResponse = Response.SUCCESS;
+                        removeResponse.MainResponse = Response.Success;
                     }
                 }
                 catch (Exception ex)
                 {
                     ILCException.HandleException(ex);
-                    removeResponse.MainResponse = Response.FAILURE;
+                    removeResponse.MainResponse = Response.Failure;
                 }
                 finally
                 {
@@ -1539,7 +1539,7 @@ namespace Lanvivio.Platform
                 {
                     Monitor.Enter(lockObject_UpdateWS);
                 }
-                removeResponse.MainResponse = Response.FAILURE;
+                removeResponse.MainResponse = Response.Failure;
 
                 SyncJob syncJob;
                 syncJobMap.TryGetValue(syncJobId, out syncJob);
@@ -1547,18 +1547,18 @@ namespace Lanvivio.Platform
                 {
                     try
                     {
-                        if (!syncJob.hasStatus(SyncJobStatus.UPDATING))
+                        if (!syncJob.hasStatus(SyncJobStatus.Updating))
                         {
                             SyncJob syncJobToRemove = null;
                             syncJobMap.TryRemove(syncJobId, out syncJobToRemove);
                             this.SaveSyncJobsMap(Context.currentContext.User.Name);
-                            removeResponse.MainResponse = Response.SUCCESS;
+                            removeResponse.MainResponse = Response.Success;
                         }
                     }
                     catch (Exception ex)
                     {
                         ILCException.HandleException(ex);
-                        removeResponse.MainResponse = Response.FAILURE;
+                        removeResponse.MainResponse = Response.Failure;
                     }
 
                 }
@@ -1605,7 +1605,7 @@ namespace Lanvivio.Platform
 
                 SyncJob syncJob;
                 syncJobMap.TryGetValue(syncJobId, out syncJob);
-                if ((syncJob != null && syncJob.hasStatus(SyncJobStatus.QUEUED)))
+                if ((syncJob != null && syncJob.hasStatus(SyncJobStatus.Ready)))
                 {
                     SyncJob tempObj = null;
                     if (syncJobQueue.Count > 0)
@@ -1651,15 +1651,15 @@ namespace Lanvivio.Platform
                     foreach (KeyValuePair<long, SyncJob> kvp in syncJobMap)
                     {
 
-                        if (kvp.Value.hasStatus(SyncJobStatus.STAGED))
+                        if (kvp.Value.hasStatus(SyncJobStatus.Staged))
                         {
                             tempDownloadJobs.Add(kvp.Value);
                         }
-                        else if (kvp.Value.hasStatus(SyncJobStatus.UPDATING))
+                        else if (kvp.Value.hasStatus(SyncJobStatus.Updating))
                         {
                             currentUpdationJob = kvp.Value;
                         }
-                        else if (!kvp.Value.hasStatus(SyncJobStatus.QUEUED))//others job
+                        else if (!kvp.Value.hasStatus(SyncJobStatus.Ready))//others job
                         {
                             tempOtherJobs.Add(kvp.Value);
                         }
@@ -1806,7 +1806,7 @@ namespace Lanvivio.Platform
                     return;
                 int progress = cmd.Progress;
                 // A successful command that reported no progress is logged as 100.
-                if ((progress == 0) && (cmd.DisplayStatus == SyncCommandStatus.SUCCESS))
+                if ((progress == 0) && (cmd.DisplayStatus.Equals(SyncCommandStatus.Complete)))
                     progress = 100;
                 string s = string.Format("Sync Cmd:{0}:{1}:{2}:{3}:{4}:{5}:{6}:{7}", workspaceId, index, ObjectIdToString(cmd.Id), cmd.CommandType, cmd.ItemType, progress, cmd.DisplayStatus, cmd.DisplayNameInternalObject);
                 if (LogEntries != null)
@@ -1911,7 +1911,7 @@ namespace Lanvivio.Platform
         /// </summary>
         private void PorcessSyncJobImpl(SyncJob syncJob)
         {
-            if (syncJob != null && !syncJob.hasStatus(SyncJobStatus.REMOVED) && syncJob.hasStatus(SyncJobStatus.QUEUED))
+            if (syncJob != null && !syncJob.hasStatus(SyncJobStatus.Removed) && syncJob.hasStatus(SyncJobStatus.Ready))
             {
                 try
                 {
@@ -1951,20 +1951,20 @@ namespace Lanvivio.Platform
                         // give CANCELLED or SUCCESS.
                         if (syncJob.hasAnyCommandErroredOut && (syncJob.totalCommands == syncJob.totalErroredOut))
                         {
-                            syncJob.setStatus(SyncJobStatus.FAILED);
+                            syncJob.setStatus(SyncJobStatus.Failed);
                         }
                         else if (syncJob.hasAnyCommandErroredOut && (syncJob.totalCommands != syncJob.totalErroredOut))
                         {
-                            syncJob.setStatus(SyncJobStatus.COMPLETED_WITH_ERRORS);
+                            syncJob.setStatus(SyncJobStatus.PartiallyCompleted);
                         }
                         else if (syncJob.hasCancelled)
                         {
-                            syncJob.setStatus(SyncJobStatus.CANCELLED);
+                            syncJob.setStatus(SyncJobStatus.Cancelled);
                             syncJob.EndDateTime=System.DateTime.Now;
                         }
                         else
                         {
-                            syncJob.setStatus(SyncJobStatus.SUCCESS);
+                            syncJob.setStatus(SyncJobStatus.Completed);
                         }
 
                         // Only clients other than CLIENT_NAME persist the map and delete the saved
@@ -2004,7 +2004,7 @@ namespace Lanvivio.Platform
                         SyncJob syncJob = null;
                         syncJobQueue.TryDequeue(out syncJob);
 
-                        if (syncJob != null && !syncJob.hasStatus(SyncJobStatus.REMOVED) && syncJob.hasStatus(SyncJobStatus.QUEUED))
+                        if (syncJob != null && !syncJob.hasStatus(SyncJobStatus.Removed) && syncJob.hasStatus(SyncJobStatus.Ready))
                         {
                             try
                             {
@@ -2040,21 +2040,21 @@ namespace Lanvivio.Platform
                                     syncJob.UpdateProgress();
                                     if (syncJob.hasAnyCommandErroredOut && (syncJob.totalCommands == syncJob.totalErroredOut))
                                     {
-                                        syncJob.setStatus(SyncJobStatus.FAILED);
+                                        syncJob.setStatus(SyncJobStatus.Failed);
                                     }
                                     else if (syncJob.hasAnyCommandErroredOut && (syncJob.totalCommands != syncJob.totalErroredOut))
                                     {
-                                        syncJob.setStatus(SyncJobStatus.COMPLETED_WITH_ERRORS);
+                                        syncJob.setStatus(SyncJobStatus.PartiallyCompleted);
                                     }
                                     else if (syncJob.hasCancelled)
                                     {
-                                        syncJob.setStatus(SyncJobStatus.CANCELLED);
+                                        syncJob.setStatus(SyncJobStatus.Cancelled);
                                         syncJob.EndDateTime = System.DateTime.Now;
                                     }
                                     else
                                     {
 
-                                        syncJob.setStatus(SyncJobStatus.SUCCESS);
+                                        syncJob.setStatus(SyncJobStatus.Completed);
 
                                     }
 
@@ -2442,17 +2442,17 @@ namespace Lanvivio.Platform
                             switch (item.Value.DisplayStatus)
                             {
 
-                                case SyncJobStatus.QUEUED:
+                                case SyncJobStatus.Ready:
                                     isQueueSaved = true;
 
                                     break;
-                                case SyncJobStatus.UPDATING:
+                                case SyncJobStatus.Updating:
                                     isQueueSaved = true;
                                     break;
-                                case SyncJobStatus.STAGED:
+                                case SyncJobStatus.Staged:
                                     isQueueSaved = true;
                                     break;
-                                case SyncJobStatus.REMOVED:
+                                case SyncJobStatus.Removed:
                                     break;
                                 default:
                                     break;
@@ -2515,7 +2515,7 @@ namespace Lanvivio.Platform
                     {
                         foreach (KeyValuePair<long, SyncJob> kvp in myCollection)
                         {
-                            if (kvp.Value.hasStatus(SyncJobStatus.UPDATING) || kvp.Value.hasStatus(SyncJobStatus.QUEUED) || kvp.Value.hasStatus(SyncJobStatus.STAGED))
+                            if (kvp.Value.hasStatus(SyncJobStatus.Updating) || kvp.Value.hasStatus(SyncJobStatus.Ready) || kvp.Value.hasStatus(SyncJobStatus.Staged))
                             {
                                 kvp.Value.online();
                                 kvp.Value.register(kvp.Value.Workspace.Id.WorkspaceId);
@@ -2530,7 +2530,7 @@ namespace Lanvivio.Platform
                         SyncJob currentupdatingSyncJob = SyncJobsPersistenceManager.GetSyncJobUpdating(userName);
                         if (currentupdatingSyncJob != null)
                         {
-                            currentupdatingSyncJob.setStatus(SyncJobStatus.QUEUED);
+                            currentupdatingSyncJob.setStatus(SyncJobStatus.Ready);
                         }
 
                         foreach (KeyValuePair<long, SyncJob> item in myCollection)
@@ -2538,7 +2538,7 @@ namespace Lanvivio.Platform
                             syncJobIdList.Add(item.Key);
                             // Jobs are queued only when the user is online; offline they stay in
                             // the map as QUEUED.
-                            if (item.Value.hasStatus(SyncJobStatus.QUEUED) && Context.currentContext.User.NetWorkStatus == NetWorkStatus.FROM_NETWORK)
+                            if (item.Value.hasStatus(SyncJobStatus.Ready) && Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
                             {
                                 syncJobQueue.Enqueue(item.Value);
                             }
@@ -2556,7 +2556,7 @@ namespace Lanvivio.Platform
                         }
                         foreach (KeyValuePair<long, SyncJob> item in myCollection)
                         {
-                            if (item.Value.hasStatus(SyncJobStatus.UPDATING) || item.Value.hasStatus(SyncJobStatus.QUEUED) || item.Value.hasStatus(SyncJobStatus.STAGED))
+                            if (item.Value.hasStatus(SyncJobStatus.Updating) || item.Value.hasStatus(SyncJobStatus.Ready) || item.Value.hasStatus(SyncJobStatus.Staged))
                             {
                                 syncJobMap.TryAdd(item.Value.SyncJobId, item.Value);
                             }
@@ -2662,11 +2662,11 @@ namespace Lanvivio.Platform
 
                     foreach (KeyValuePair<long, SyncJob> item in syncJobMap)
                     {
-                        if (!item.Value.hasStatus(SyncJobStatus.REMOVED))
+                        if (!item.Value.hasStatus(SyncJobStatus.Removed))
                         {
                             // An UPDATING job that stored an unhandled exception makes the whole
                             // call throw it. For application exceptions the map is then cleared.
-                            if (item.Value.hasStatus(SyncJobStatus.UPDATING) && item.Value.UnhandleException != null)
+                            if (item.Value.hasStatus(SyncJobStatus.Updating) && item.Value.UnhandleException != null)
                             {
                                 throw item.Value.UnhandleException;
                             }
@@ -2715,7 +2715,7 @@ namespace Lanvivio.Platform
 
                 foreach (KeyValuePair<long, SyncJob> item in syncJobMap)
                 {
-                    if (!item.Value.hasStatus(SyncJobStatus.REMOVED))
+                    if (!item.Value.hasStatus(SyncJobStatus.Removed))
                     {
                         SyncJob syncJob = item.Value;
                         if (syncJob != null)
@@ -2753,9 +2753,9 @@ namespace Lanvivio.Platform
             {
                 foreach (KeyValuePair<long, SyncJob> item in syncJobMap)
                 {
-                    if (!item.Value.hasStatus(SyncJobStatus.REMOVED))
+                    if (!item.Value.hasStatus(SyncJobStatus.Removed))
                     {
-                        if (item.Value.hasStatus(SyncJobStatus.UPDATING) && item.Value.UnhandleException != null)
+                        if (item.Value.hasStatus(SyncJobStatus.Updating) && item.Value.UnhandleException != null)
                         {
                             throw item.Value.UnhandleException;
                         }
@@ -3111,7 +3111,7 @@ namespace Lanvivio.Platform
         public WSBResponse UpdateWorkspaceData(AbstractWorkspace workspace)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.FAILURE;
+            response.MainResponse = Response.Failure;
             try
             {
                 if (workspace == null)
@@ -3119,7 +3119,7 @@ namespace Lanvivio.Platform
                     return response;
                 }
                 workspace.getCommunicator().UpdateWorkspaceData(workspace);
-                response.MainResponse = Response.SUCCESS;
+                response.MainResponse = Response.Success;
             }
             catch (ILCBaseApplicationException exe)
             {
@@ -3137,7 +3137,7 @@ namespace Lanvivio.Platform
         public WSBResponse UpdateFooterImageData(FooterImageData[] fImageDatas, AbstractWorkspace workspace)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.FAILURE;
+            response.MainResponse = Response.Failure;
             try
             {
                 if (workspace == null)
@@ -3145,7 +3145,7 @@ namespace Lanvivio.Platform
                     return response;
                 }
                 workspace.getCommunicator().SynchronizeFooterImageData(fImageDatas, workspace);
-                response.MainResponse = Response.SUCCESS;
+                response.MainResponse = Response.Success;
             }
             catch (ILCBaseApplicationException exe)
             {
@@ -3163,7 +3163,7 @@ namespace Lanvivio.Platform
         public WSBResponse UpdateFooterTextData(FooterTextData[] fTextDatas, AbstractWorkspace workspace)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.FAILURE;
+            response.MainResponse = Response.Failure;
             try
             {
                 if (workspace == null)
@@ -3171,7 +3171,7 @@ namespace Lanvivio.Platform
                     return response;
                 }
                 workspace.getCommunicator().SynchronizeFooterTextData(fTextDatas, workspace);
-                response.MainResponse = Response.SUCCESS;
+                response.MainResponse = Response.Success;
             }
             catch (ILCBaseApplicationException exe)
             {
@@ -3189,7 +3189,7 @@ namespace Lanvivio.Platform
         public WSBResponse UpdateSplashData(SplashDataDetails splashDataDetails, AbstractWorkspace workspace)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.FAILURE;
+            response.MainResponse = Response.Failure;
             try
             {
                 if (workspace == null)
@@ -3197,7 +3197,7 @@ namespace Lanvivio.Platform
                     return response;
                 }
                 workspace.getCommunicator().UpdateSplashData(splashDataDetails, workspace);
-                response.MainResponse = Response.SUCCESS;
+                response.MainResponse = Response.Success;
             }
             catch (ILCBaseApplicationException exe)
             {
@@ -3215,7 +3215,7 @@ namespace Lanvivio.Platform
         public WSBResponse UpdateWorkspaceSettingData(AbstractWorkspace workspace)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.FAILURE;
+            response.MainResponse = Response.Failure;
             try
             {
                 if (workspace == null)
@@ -3224,7 +3224,7 @@ namespace Lanvivio.Platform
                 }
 
                 workspace.getCommunicator().UpdateWorkspaceSettingsData(workspace);
-                response.MainResponse = Response.SUCCESS;
+                response.MainResponse = Response.Success;
             }
             catch (ILCBaseApplicationException exe)
             {
@@ -3253,7 +3253,7 @@ namespace Lanvivio.Platform
         {
             WorkspaceTemplate[] workSpaceTemplates;
             ObjectRegistry registry = ObjectRegistry.getInstance();
-            if (user.NetWorkStatus == NetWorkStatus.FROM_CACHE)
+            if (user.NetWorkStatus == NetWorkStatus.Offline)
             {
                 workSpaceTemplates = this.RetreiveWorkspaceTemplateList(user.Name);
                 if (workSpaceTemplates != null)
@@ -3297,7 +3297,7 @@ namespace Lanvivio.Platform
         {
             AbstractWorkingSet[] workingSets;
             ObjectRegistry registry = ObjectRegistry.getInstance();
-            if (user.NetWorkStatus == NetWorkStatus.FROM_CACHE)
+            if (user.NetWorkStatus == NetWorkStatus.Offline)
             {
                 workingSets = this.RetreiveWorkingSetList(user.Name);
                 if (workingSets != null)
@@ -3469,7 +3469,7 @@ namespace Lanvivio.Platform
                 {
                     foreach (IBusinessObject content in workspaceContents)
                     {
-                        if (content.hasStatus(ChangeStatus.MARKED_FOR_DELETE) && !content.hasStatus(ChangeStatus.MOVED) && content is AbstractDocument && ((AbstractDocument)content).Parent != null && (!foldersCreated.Contains((AbstractFolder)((AbstractDocument)content).Parent)))
+                        if (content.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE) && !content.hasStatus(ChangeStatus.Moved) && content is AbstractDocument && ((AbstractDocument)content).Parent != null && (!foldersCreated.Contains((AbstractFolder)((AbstractDocument)content).Parent)))
                         {
                             foldersCreated.Add((AbstractFolder)((AbstractDocument)content).Parent);
                         }
@@ -3589,7 +3589,7 @@ namespace Lanvivio.Platform
         {
             DealGroup dealGroup = null;
             ObjectRegistry registry = ObjectRegistry.getInstance();
-            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.FROM_NETWORK)
+            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
             {
                 dealGroup = ArcCommunicator.GetDealGroup();
             }
@@ -3605,7 +3605,7 @@ namespace Lanvivio.Platform
         {
             CrmOrganization[] crmOrganizations = null;
             IUser user = Context.currentContext.User;
-            if (user.NetWorkStatus == NetWorkStatus.FROM_NETWORK)
+            if (user.NetWorkStatus == NetWorkStatus.Online)
             {
                 crmOrganizations = ArcCommunicator.GetCrmOrganizations();
             }
@@ -3628,7 +3628,7 @@ namespace Lanvivio.Platform
         {
             CrmOrganization[] crmOrganizations = null;
             IUser user = Context.currentContext.User;
-            if (user.NetWorkStatus == NetWorkStatus.FROM_NETWORK)
+            if (user.NetWorkStatus == NetWorkStatus.Online)
             {
                 crmOrganizations = ArcCommunicator.CreateCrmOrganizationsCache(crmOrganizationList);
             }
@@ -3659,7 +3659,7 @@ namespace Lanvivio.Platform
         {
             Deal deal = null;
             IUser user = Context.currentContext.User;
-            if (user.NetWorkStatus == NetWorkStatus.FROM_NETWORK)
+            if (user.NetWorkStatus == NetWorkStatus.Online)
             {
                 deal = ArcCommunicator.GetDeal(dealId);
             }
@@ -3677,7 +3677,7 @@ namespace Lanvivio.Platform
         {
             Deal[] deals = null;
             IUser user = Context.currentContext.User;
-            if (user.NetWorkStatus == NetWorkStatus.FROM_NETWORK)
+            if (user.NetWorkStatus == NetWorkStatus.Online)
             {
                 deals = ArcCommunicator.GetDeals();
             }
@@ -3699,7 +3699,7 @@ namespace Lanvivio.Platform
         public TrancheDetail[] GetTrancheDetails(Deal deal, bool includeInactive)
         {
             TrancheDetail[] trancheDetail = null;
-            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.FROM_NETWORK)
+            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
             {
                 trancheDetail = ArcCommunicator.GetTrancheDetails(deal, includeInactive);
             }
@@ -3717,7 +3717,7 @@ namespace Lanvivio.Platform
         public TrancheAllocation GetTrancheAllocation(Deal deal, TrancheDetail tranche)
         {
             TrancheAllocation tAllocations = null;
-            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.FROM_NETWORK)
+            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
             {
                 tAllocations = ArcCommunicator.GetTrancheAllocation(deal, tranche);
             }
@@ -4109,7 +4109,7 @@ namespace Lanvivio.Platform
         public CrmContact[] GetCrmContacts(CrmOrganization crmOrganization)
         {
             CrmContact[] crmContacts = null;
-            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.FROM_NETWORK)
+            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
             {
                 crmContacts = ArcCommunicator.GetCrmContacts(crmOrganization);
             }
@@ -4129,7 +4129,7 @@ namespace Lanvivio.Platform
         public DMSWorkingGroupMember[] GetWorkingGroupMembers(Deal deal)
         {
             DMSWorkingGroupMember[] workingGroupMembers = null;
-            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.FROM_NETWORK)
+            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
             {
                 workingGroupMembers = ArcCommunicator.GetWorkingGroupMembers(deal);
             }           
@@ -4140,7 +4140,7 @@ namespace Lanvivio.Platform
         public DMSInvestorContact[] GetInvestorContacts(TrancheAllocation trancheAllocation, string investorName)
         {
             DMSInvestorContact[] investorContacts = null;
-            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.FROM_NETWORK)
+            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
             {
                 investorContacts = ArcCommunicator.GetInvestorContacts(trancheAllocation, investorName);
             }
@@ -4387,7 +4387,7 @@ namespace Lanvivio.Platform
             Deal deal = null;
 
             IUser user = Context.currentContext.User;
-            if (user.NetWorkStatus == NetWorkStatus.FROM_NETWORK)
+            if (user.NetWorkStatus == NetWorkStatus.Online)
             {
                 deal = ArcCommunicator.GetDealFromId(dealId);
             }
@@ -4422,7 +4422,7 @@ namespace Lanvivio.Platform
 
                 foreach (KeyValuePair<long, SyncJob> item in syncJobMap)
                 {
-                    if (!item.Value.hasStatus(SyncJobStatus.REMOVED))
+                    if (!item.Value.hasStatus(SyncJobStatus.Removed))
                     {
                         SyncJob syncJob = item.Value;
                         if (syncJob != null)
@@ -4460,8 +4460,8 @@ namespace Lanvivio.Platform
             {
                 try
                 {
-                    WSBResponse resp = ArcCommunicator.FreezUnFreezIndex(workspaceId, FREEZEUNFREEZEINDEX.FREEZE);
-                    if (resp.CommandStatus == SyncCommandStatus.SUCCESS)
+                    ServerReport resp = ArcCommunicator.FreezUnFreezIndex(workspaceId, FREEZEUNFREEZEINDEX.FREEZE);
+                    if (resp.CommandStatus == SyncCommandStatus.Complete)
                     {
                         AbstractWorkspace workspace = Context.currentContext.User.GetWorkspaceById(workspaceId) as AbstractWorkspace;
                         this.LoadWorkSpaceSettings(workspace);
@@ -4561,6 +4561,180 @@ namespace Lanvivio.Platform
 
         #endregion
 
+
+
+        /// <summary>
+        /// Serach for the exchanges available with the current user who is logged in and matching the search 
+        /// criterias sent 
+        /// </summary>
+        /// <param name="user">
+        /// The current user for whom exchanges are being searched 
+        /// </param>
+        /// <param name="p_workspaceName">
+        /// The string containing the name for the search.
+        /// </param>
+        /// <param name="p_description">
+        /// The string containing the Description for the search.
+        /// </param>
+        /// <param name="p_hostName">
+        /// The string containing the HostName for the search.
+        /// </param>
+        /// <param name="p_industryCode">
+        /// The string containing the IndustryCode for the search.
+        /// </param>
+        /// <param name="p_phase">
+        /// The string containing the Phase for the search.
+        /// </param>
+        ///  <param name="p_viewType">
+        /// The string containing the View Type for the search.
+        /// </param>
+        /// <returns>
+        /// Returns a workspace collection matching the search criteria 
+        /// </returns>
+        public AbstractWorkspace[] searchWorkspaces(IUser user, String p_workspaceName, String p_description, String p_hostName,
+                                                    String p_industryCode, String p_phase, String p_viewType, bool p_ExactMatchWithWSName)
+        {
+            AbstractWorkspace[] workspacesarray;
+            AbstractWorkspace searchedWS = null;
+            ObjectRegistry reg = ObjectRegistry.getInstance();
+            if (user.NetWorkStatus == NetWorkStatus.Offline)
+            {
+                return null;
+            }
+            else
+            {
+
+
+
+                workspacesarray = this.LoginCommunicator.searchWorkspaces(user, p_workspaceName, p_description, p_hostName, p_industryCode, p_phase, p_viewType);
+                if (p_ExactMatchWithWSName)
+                {
+                    if (workspacesarray != null)
+                    {
+                        foreach (AbstractWorkspace item in workspacesarray)
+                        {
+                            if (item.ILname.ToLower().Equals(p_workspaceName.ToLower()))
+                            {
+                                searchedWS = item;
+                                searchedWS.online();
+                                searchedWS.register(reg.NextRegionId);
+                                break;
+                            }
+                        }
+                    }
+                    if (searchedWS != null)
+                    {
+                        return new AbstractWorkspace[] { searchedWS };
+                    }
+                    else
+                    {
+                        return null;
+                    }
+                }
+                else
+                {
+                    if (workspacesarray != null)
+                    {
+                        foreach (AbstractWorkspace item in workspacesarray)
+                        {
+                            item.online();
+                            item.register(reg.NextRegionId);
+                        }
+                    }
+                    return workspacesarray;
+                }
+            }
+        }
+
+        public Country[] GetAllSupportedCountries()
+        {
+            return this.LoginCommunicator.GetAllSupportedCountries();
+        }
+
+        public ChallengeQuestion[] GetAllSupportedChallengeQuestions()
+        {
+            return this.LoginCommunicator.GetAllSupportedChallengeQuestions();
+        }
+
+        public UserProfileData GetMyUserProfileData()
+        {
+            return this.LoginCommunicator.GetMyUserProfileData();
+        }
+
+        public AbstractWorkspace[] GetILCWorkspaces(IUser user, IWorkspace workspaceToInclude)
+        {
+            List<AbstractWorkspace> searchedWorkspaces = new List<AbstractWorkspace>();
+            if (workspaceToInclude != null)
+            {
+                searchedWorkspaces.Add(workspaceToInclude as AbstractWorkspace);
+            }
+            Dictionary<String, AbstractWorkspace> myExchanges = new Dictionary<string, AbstractWorkspace>();
+            ObjectRegistry reg = ObjectRegistry.getInstance();
+            AbstractWorkspace[] workspacesarray = null;
+            AbstractWorkspace[] workspacesarraylist = LoginCommunicator.searchWorkspaces(user, Common.ILResources.ILResources.GetString("WS_MyExchange_Prefix"), "", "", "", "", "");
+            // Keeps only arc-enabled workspaces whose name has the prefix and an '@' after the
+            // first character, and excludes the included workspace so it is not listed twice. Two
+            // names that reduce to the same user name make myExchanges.Add throw.
+            if (workspacesarraylist != null && workspacesarraylist.Length > 0)
+            {
+                foreach (AbstractWorkspace ws in workspacesarraylist)
+                {
+                    if ((ws.ArcEnabled) &&
+                        ws.getName().StartsWith(Common.ILResources.ILResources.GetString("WS_MyExchange_Prefix")) &&
+                        ws.getName().IndexOf('@') > 0 &&
+                        (workspaceToInclude == null || ws.getWorkSpaceID() != workspaceToInclude.getWorkSpaceID()))
+                    {
+                        ws.ILname = ws.getName().Replace(Common.ILResources.ILResources.GetString("WS_MyExchange_Prefix"), Common.ILResources.ILResources.GetString("WS_MyExchange_Replace_Prefix"));
+                        searchedWorkspaces.Add(ws);
+                        ws.online();
+                        ws.register(reg.NextRegionId);
+                        String userName = ws.ILname.Replace(Common.ILResources.ILResources.GetString("WS_MyExchange_Replace_Prefix"), "").Trim();
+                        myExchanges.Add(userName, ws);
+                    }
+                }
+            }
+
+            if (myExchanges.Count > 0)
+            {
+                List<string> userNames = new List<string>(myExchanges.Keys);
+                Dictionary<string, string> userLoginIdsAndUserNames = new Dictionary<string, string>();
+                try
+                {
+                    userLoginIdsAndUserNames = LoginCommunicator.GetMasterUserNames(userNames);
+                }
+                catch (SessionExpiredException)
+                {
+                    throw;
+                }
+                catch (MultiFactorAuthenticationException)
+                {
+                    throw;
+                }
+                catch (Exception ex)
+                {
+                    ILCException.HandleException(ex);
+                }
+
+                if (userLoginIdsAndUserNames != null && userLoginIdsAndUserNames.Count > 0)
+                {
+                    foreach (string userNameEmailId in userLoginIdsAndUserNames.Keys)
+                    {
+                        if (myExchanges.ContainsKey(userNameEmailId))
+                        {
+                            AbstractWorkspace ilcWs = myExchanges[userNameEmailId];
+                            // Replaces the email part of the display name with the login name from
+                            // the server. Failing lookups, other than session and MFA errors,
+                            // leave the names with emails.
+                            ilcWs.ILname = ilcWs.ILname.Replace(userNameEmailId, userLoginIdsAndUserNames[userNameEmailId]);
+                        }
+                    }
+                }
+            }
+
+            workspacesarray = searchedWorkspaces.ToArray();
+
+            return workspacesarray;
+        }
       }
 
 }

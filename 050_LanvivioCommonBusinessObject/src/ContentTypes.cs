@@ -13,7 +13,17 @@ namespace Lanvivio.Common.BusinessObject
         After,
         Before,
         TARGET_IS_SOURCE,
-        TARGET_IS_TARGET
+        TARGET_IS_TARGET,
+        Top,
+        WORKSPACE,
+        Stage,
+        FromFilesystem,
+        LOCAL,
+        OnOrAfter,
+        Children,
+        Folder,
+        DayLightContent,
+        eExchange
     }
 
     /// <summary>

@@ -27,7 +27,11 @@ namespace Lanvivio.Common.BusinessObject
         PartiallyCompleted,
         Failed,
         Cancelled,
-        Hold
+        Hold,
+        Stopped,
+        Skipped,
+        FAILED_AND_STOPPED,
+        CANCEL_PENDING
     };
 
     /// <summary>
@@ -47,7 +51,8 @@ namespace Lanvivio.Common.BusinessObject
 	public enum DownloadCommentsOptions
 	{
 		ReplaceWithFolder,
-		AttachFilesToParentFolder
+		AttachFilesToParentFolder,
+		SAVE_COMMENTS_TO_ROOT
 	};
 
     /// <summary>
@@ -90,7 +95,8 @@ namespace Lanvivio.Common.BusinessObject
 	public enum DownloadFileOrganizationOptions
 	{
 		RetainFolderStructure,
-		ArrangeInFlatList
+		ArrangeInFlatList,
+		SUBFOLDER_PER_WORKSPACE
 	};
 
     /// <summary>
@@ -212,7 +218,14 @@ namespace Lanvivio.Common.BusinessObject
 		Risk_Challenge_Question = 3,
 		Risk_One_Time_Password = 4,
 		Always_Challenge_Question = 5,
-		Always_One_Time_Password = 6
+		Always_One_Time_Password = 6,
+		DISABLED = 0,
+		High = 7,
+		Medium = 8,
+		Low = 9,
+		PCSecurity = 10,
+		Basic = 11,
+		RestrictIdToPc = 12
 	}
 
     /// <summary>
@@ -242,7 +255,12 @@ namespace Lanvivio.Common.BusinessObject
     {
         Header_Footer,
         Diagonal,
-        Both
+        Both,
+        Horizontal,
+        Axial,
+        TopRight,
+        TopLeft,
+        Center
     }
     /// <summary>
     /// The numbering starts at 1, so a value of 0 does not match any named colour.
@@ -254,7 +272,9 @@ namespace Lanvivio.Common.BusinessObject
         Gray=3,
         Blue =4,
         Black=5,
-        Brown=6
+        Brown=6,
+        Yellow = 7,
+        White = 8
     }
     
     /// <summary>
@@ -277,6 +297,8 @@ namespace Lanvivio.Common.BusinessObject
     {
         RemovePublications,
         AlwaysReplacePublicationsWithFolders,
-        ConditionalReplacePublicationsWithFolders
+        ConditionalReplacePublicationsWithFolders,
+        SAVE_SINGLE_FILE_PUBLICATION_TO_ROOT,
+        SAVE_SIGNLE_FILE_TO_ROOT_USING_FILE_NAME
     };
 }

@@ -23,6 +23,8 @@ namespace Lanvivio.Common.BusinessObject
     {
         FullyAdded,
         PartiallyAdded,
-        NotAdded
+        NotAdded,
+        NEW,
+        DELETED
     }
 }

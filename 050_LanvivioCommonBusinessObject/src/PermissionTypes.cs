@@ -37,7 +37,10 @@ namespace Lanvivio.Common.BusinessObject
         Full,
         Partial,
         NotAvailable,
-        DEFAULT
+        DEFAULT,
+        InheritFromSelf,
+        restore,
+        ALLOW_GA
     }
 
     /// <summary>
@@ -52,6 +55,8 @@ namespace Lanvivio.Common.BusinessObject
         AllowCreate,
         Override,
         AllowCreateFolder,
-        AllowUpdateFolderCF
+        AllowUpdateFolderCF,
+        LIMITED_PUBLISHER_CF,
+        LIMITED_PUBLISHER_FOLDER_CF
     }
 }

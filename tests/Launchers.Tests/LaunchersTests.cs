@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using Microsoft.Win32;
@@ -8,26 +7,12 @@ using Xunit;
 namespace Launchers.Tests
 {
     /// <summary>
-    /// Points the registry of this test domain at a copy of the registry folder the build writes
-    /// beside the programs, so that tests can change values without touching it.
+    /// The registry is the folder the build writes beside the programs (MONO_REGISTRY_PATH, as in
+    /// the start commands). A test that changes it puts the key back afterwards.
     /// </summary>
-    public class RegistryCopy : IDisposable
+    public class LauncherRegistry
     {
         public const string FullKey = @"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full";
-
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "launchers-registry-" + Guid.NewGuid().ToString("N"));
-
-        public RegistryCopy()
-        {
-            string bin = Path.GetDirectoryName(new Uri(typeof(RegistryCopy).Assembly.CodeBase).LocalPath);
-            CopyFolder(Path.Combine(bin, "registry"), folder);
-
-            string previous = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", folder);
-            // The store is chosen on the first access and kept for this domain.
-            Registry.LocalMachine.OpenSubKey("SOFTWARE");
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", previous);
-        }
 
         /// <summary>
         /// Runs the test with the Full key changed, then puts the key back as it was.
@@ -57,24 +42,6 @@ namespace Launchers.Tests
             }
         }
 
-        public void Dispose()
-        {
-            Directory.Delete(folder, true);
-        }
-
-        private static void CopyFolder(string from, string to)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string file in Directory.GetFiles(from))
-            {
-                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-            }
-            foreach (string dir in Directory.GetDirectories(from))
-            {
-                CopyFolder(dir, Path.Combine(to, Path.GetFileName(dir)));
-            }
-        }
-
         /// <summary>
         /// The launchers keep their checks in internal classes, reached here by name.
         /// </summary>
@@ -93,7 +60,7 @@ namespace Launchers.Tests
     }
 
     [CollectionDefinition("Registry")]
-    public class RegistryCollection : ICollectionFixture<RegistryCopy>
+    public class RegistryCollection : ICollectionFixture<LauncherRegistry>
     {
     }
 
@@ -101,9 +68,9 @@ namespace Launchers.Tests
     public class WSBClientLauncherTests
     {
         private const string Program = "Lanvivio.Client.WSBClient.Program, ILWSBClientV3";
-        private readonly RegistryCopy registry;
+        private readonly LauncherRegistry registry;
 
-        public WSBClientLauncherTests(RegistryCopy registry)
+        public WSBClientLauncherTests(LauncherRegistry registry)
         {
             this.registry = registry;
         }
@@ -111,7 +78,7 @@ namespace Launchers.Tests
         [Fact]
         public void ShippedRegistryLetsTheClientStartWithoutInstaller()
         {
-            Assert.True((bool)RegistryCopy.Call(Program, "IsDotNetVersionInstalled", "DotNet_4_6_1"));
+            Assert.True((bool)LauncherRegistry.Call(Program, "IsDotNetVersionInstalled", "DotNet_4_6_1"));
         }
 
         [Fact]
@@ -119,7 +86,7 @@ namespace Launchers.Tests
         {
             registry.WithFullKey(
                 key => key.SetValue("Release", 394253, RegistryValueKind.DWord),
-                () => Assert.False((bool)RegistryCopy.Call(Program, "IsDotNetVersionInstalled", "DotNet_4_6_1")));
+                () => Assert.False((bool)LauncherRegistry.Call(Program, "IsDotNetVersionInstalled", "DotNet_4_6_1")));
         }
     }
 
@@ -127,9 +94,9 @@ namespace Launchers.Tests
     public class ConfigManagerUILauncherTests
     {
         private const string Program = "Lanvivio.ConfigManagerUI.Program, ConfigManagerUI";
-        private readonly RegistryCopy registry;
+        private readonly LauncherRegistry registry;
 
-        public ConfigManagerUILauncherTests(RegistryCopy registry)
+        public ConfigManagerUILauncherTests(LauncherRegistry registry)
         {
             this.registry = registry;
         }
@@ -137,15 +104,15 @@ namespace Launchers.Tests
         [Fact]
         public void ShippedRegistryLetsConfigManagerStartWithoutInstaller()
         {
-            Assert.True((bool)RegistryCopy.Call(Program, "IsDotNetVersionInstalled", "DotNet_4_6_1"));
+            Assert.True((bool)LauncherRegistry.Call(Program, "IsDotNetVersionInstalled", "DotNet_4_6_1"));
         }
 
         [Fact]
         public void V4WithoutFullKeyIsNotEnough()
         {
             registry.WithFullKey(
-                key => Registry.LocalMachine.DeleteSubKeyTree(RegistryCopy.FullKey),
-                () => Assert.False((bool)RegistryCopy.Call(Program, "IsDotNetVersionInstalled", "DotNet_4_6_1")));
+                key => Registry.LocalMachine.DeleteSubKeyTree(LauncherRegistry.FullKey),
+                () => Assert.False((bool)LauncherRegistry.Call(Program, "IsDotNetVersionInstalled", "DotNet_4_6_1")));
         }
     }
 
@@ -153,9 +120,9 @@ namespace Launchers.Tests
     public class UpgradeDotNetTests
     {
         private const string Program = "UpgradeDotNet.Program, UpgradeDotNet";
-        private readonly RegistryCopy registry;
+        private readonly LauncherRegistry registry;
 
-        public UpgradeDotNetTests(RegistryCopy registry)
+        public UpgradeDotNetTests(LauncherRegistry registry)
         {
             this.registry = registry;
         }
@@ -163,7 +130,7 @@ namespace Launchers.Tests
         [Fact]
         public void ShippedRegistryNeedsNoUpgrade()
         {
-            Assert.True((bool)RegistryCopy.Call(Program, "IsDotNetFrameWork462OrLaterVersionInstalled"));
+            Assert.True((bool)LauncherRegistry.Call(Program, "IsDotNetFrameWork462OrLaterVersionInstalled"));
         }
 
         [Fact]
@@ -171,7 +138,7 @@ namespace Launchers.Tests
         {
             registry.WithFullKey(
                 key => key.SetValue("Version", "4.6.01055"),
-                () => Assert.False((bool)RegistryCopy.Call(Program, "IsDotNetFrameWork462OrLaterVersionInstalled")));
+                () => Assert.False((bool)LauncherRegistry.Call(Program, "IsDotNetFrameWork462OrLaterVersionInstalled")));
         }
     }
 }

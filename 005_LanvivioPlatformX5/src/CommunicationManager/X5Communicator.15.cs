@@ -1,17 +1,22 @@
 using System;
+using System.Collections.Generic;
+using Lanvivio.Common;
+using Lanvivio.Common.BusinessObject;
+using Lanvivio.Common.BusinessObject.Interface;
+using Lanvivio.Common.Utilities.Exceptions;
+using Lanvivio.Platform.ObjectImpl;
+using Lanvivio.Platform.X5.ObjectImpl;
 
 namespace Lanvivio.Platform.X5.CommunicationManager
 {
     /// <summary>
-    /// Operations that the 5.x services do not have. Those that work on the user, the session or
-    /// account-wide data go to the communicator of the Arc workspaces, as the user profile and the
-    /// flags do at sign-in. Those that work on a workspace or on its contents are not offered for
-    /// 5.x workspaces.
+    /// Operations of the Arc workspaces. Those that work on the user, the session or account-wide
+    /// data go to the communicator of the Arc workspaces, as the user profile and the flags do at
+    /// sign-in. Those that work on a workspace or on its contents use the 5.x services where they
+    /// have the operation; the others are not implemented for 5.x workspaces.
     /// </summary>
     public partial class X5Communicator : ICommunicator
     {
-        private const string NOT_OFFERED_FOR_5X = "This operation is not offered for 5.x workspaces.";
-
         private ICommunicator GetArcCommunicator()
         {
             return GetDummyArcWorkspace().getCommunicator();
@@ -24,17 +29,17 @@ namespace Lanvivio.Platform.X5.CommunicationManager
 
         public Lanvivio.Platform.ServerReport GetFolderChildrens(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace, long p_folderID)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public System.Collections.Generic.List<Lanvivio.Platform.ObjectImpl.BusinessProcesses.BusinessProcess> GetBusinessProcesses(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public Lanvivio.Platform.ObjectImpl.AbstractFolder[] GetFolderDetails(Lanvivio.Platform.ObjectImpl.AbstractFolder absfolder)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public Lanvivio.Platform.ObjectImpl.AbstractWorkspace[] GetSearchExchanges()
@@ -44,7 +49,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
 
         public void SetWorkingSetChildrens(Lanvivio.Common.BusinessObject.Interface.IWorkspace[] workspaces, Lanvivio.Platform.ObjectImpl.WorkingSet.AbstractWorkingSet workingSet)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public System.Tuple<string, string> RefreshIAMAccessToken()
@@ -119,62 +124,63 @@ namespace Lanvivio.Platform.X5.CommunicationManager
 
         public Lanvivio.Platform.ServerReport RetrieveDocumentsByBatchId(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace, string batchId)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public System.Collections.Generic.List<Lanvivio.Platform.ServerReport> UpdateFolderPermissions(System.Collections.Generic.List<Lanvivio.Platform.SyncManager.SyncUpdateFolderPermissionCommand> syncFolderPermCmds)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public System.Collections.Generic.List<Lanvivio.Platform.ServerReport> UpdateDocumentPermissions(System.Collections.Generic.List<Lanvivio.Platform.SyncManager.SyncUpdateDocumentPermissionCommand> syncDocPermCmds)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public Lanvivio.Platform.ServerReport UpdateDocumentPermissions(Lanvivio.Platform.ObjectImpl.AbstractDocument documentObject)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public System.Collections.Generic.List<Lanvivio.Platform.ServerReport> BulkFolderCreation(System.Collections.Generic.List<Lanvivio.Platform.SyncManager.SyncCreateFolderCommand> syncFolderCmds)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public System.Collections.Generic.List<Lanvivio.Platform.ServerReport> CopyDocument(System.Collections.Generic.List<Lanvivio.Platform.SyncManager.SyncCopyDocumentCommand> syncDocumentCmds)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public System.Collections.Generic.List<Lanvivio.Platform.ServerReport> UpdateTrancheGroupRelationship(System.Collections.Generic.List<Lanvivio.Platform.SyncManager.SyncUpdateTrancheGroupRelationshipCommand> syncTrancheGroupCmds)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void GetTrancheGroupRelationship(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace, string processName)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public System.Collections.Generic.List<Lanvivio.Platform.ObjectImpl.AmendmentVoting.VoteCommitment> GetVoteCommitments(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace, string processName)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void UpdateWorkspaceSettingsData(System.Collections.Generic.List<Lanvivio.Platform.SyncManager.SyncUpdateWorkspaceSettingsDataCommand> syncUpdateWSSettingsDataCommands)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void UpdateWorkspaceSettingsData(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            // The 5.x workspace settings are saved through the workspace settings service.
+            UpdateWorkspaceSettings(workspace);
         }
 
         public void UpdateSortOrder(System.Collections.Generic.List<Lanvivio.Platform.SyncManager.SyncUpdateSortOrderCommand> syncUpdateSortOrderCommands)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public string GetDocumentNote(string workspaceId, string documentId)
@@ -184,12 +190,12 @@ namespace Lanvivio.Platform.X5.CommunicationManager
 
         public void PopulateDocumentNotes(System.Collections.Generic.List<Lanvivio.Platform.ObjectImpl.AbstractDocument> documents)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public System.Collections.Generic.List<Lanvivio.Common.BusinessObject.DocumentAccessReportRawEntry> GetDocumentAccessReport(Lanvivio.Platform.ObjectImpl.AbstractDocument document)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public System.Collections.Generic.List<string> GetBatchDetails(string batchId, string workspaceId)
@@ -199,7 +205,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
 
         public Lanvivio.Common.BusinessObject.Interface.IDocument[] GetCrossWorkspaceBatchDetails(string batchId, Lanvivio.Platform.ObjectImpl.AbstractWorkspace[] workspaceList)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public bool SendWelcomeAlert(string workspaceId, System.Collections.Generic.List<string> userList)
@@ -209,7 +215,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
 
         public Lanvivio.Platform.Alert.DocumentAlertText GetDocumentAlertText(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace, Lanvivio.Common.DocumentAlertType documentAlertType)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public Lanvivio.Platform.Alert.DocumentAlertStatus[] GetDocumentAlertStatus(string worksapceId, System.Collections.Generic.List<string> documentIds)
@@ -259,12 +265,12 @@ namespace Lanvivio.Platform.X5.CommunicationManager
 
         public bool WriteConvertedPDFFileToServer(Lanvivio.Common.BusinessObject.ContentWriterItem contentWriterItem)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public System.Collections.Generic.List<Lanvivio.Platform.ObjectImpl.CustomField> GetCustomFieldDefinitions(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void SetUserProfileData(Lanvivio.Platform.ObjectImpl.User user)
@@ -282,144 +288,195 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             return GetArcCommunicator().GetCGLPMConfigValues();
         }
 
+        /// <summary>
+        /// Reads the group permissions of every publication of the workspace from the 5.x
+        /// permission service, in the terms SetPermissionToPublication writes them: 1 is view,
+        /// 2 is control, and a DRM value of 2 protects. Groups without view are left out.
+        /// </summary>
         public Lanvivio.Platform.ServerReport GetWorkspaceContentPermissions(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            Lanvivio.Platform.ServerReport result = new Lanvivio.Platform.ServerReport();
+            try
+            {
+                Context context = Context.currentContext;
+                FiveXCommunicator impl = new FiveXCommunicator(new PlatformX5WebProxies.SessionService.ilContext() { globalSessionID = context.ClientSession.getGlobalSessionID(), sessionID = context.ClientSession.getSessionID(), authToken = !string.IsNullOrEmpty(context.ClientSession.getIAMAccessToken()) ? context.ClientSession.getIAMAccessToken() : context.ClientSession.getIAMToken(), connectSid = context.ClientSession.getConnectSid() });
+                IWorkspaceUserGroup[] groups = workspace.GetWorkspaceGroups(true, false);
+                foreach (IBusinessObject bo in workspace.ServerObjectList.Values)
+                {
+                    X5Publication publication = bo as X5Publication;
+                    if (publication == null)
+                    {
+                        continue;
+                    }
+                    List<GroupPermission> groupPermissions = new List<GroupPermission>();
+                    PlatformX5WebProxies.PermissionService.apiPermissionData[] permissions = impl.getPermission(workspace.ILuri, publication.CurrentID);
+                    if (permissions != null && groups != null)
+                    {
+                        foreach (PlatformX5WebProxies.PermissionService.apiPermissionData permission in permissions)
+                        {
+                            IWorkspaceUserGroup group = Array.Find(groups, wsGroup => wsGroup.CurrentID == permission.granteeURI);
+                            if (group != null && permission.permissions > 0)
+                            {
+                                GroupPermission groupPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(
+                                                                workspace,
+                                                                group,
+                                                                permission.DRMPermissions == 2 ? ProtectionType.Protect : ProtectionType.Do_Not_Protect,
+                                                                PermissionApplied.Full,
+                                                                permission.permissions == 2 ? PermissionApplied.Full : PermissionApplied.None,
+                                                                PermissionApplied.None,
+                                                                PermissionApplied.None,
+                                                                PermissionApplied.None);
+                                if (groupPerm != null)
+                                {
+                                    groupPermissions.Add(groupPerm);
+                                }
+                            }
+                        }
+                    }
+                    publication.GroupPermissionList = groupPermissions;
+                    publication.OriginalPermissionList = new List<GroupPermission>(groupPermissions);
+                }
+            }
+            catch (Exception ex)
+            {
+                ILCException.HandleException(ex);
+            }
+            return result;
         }
 
         public System.Collections.Generic.List<Lanvivio.Platform.ObjectImpl.WorkspaceUserGroup> GetPermissionedContentGroups(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace, System.Collections.Generic.List<Lanvivio.Platform.ObjectImpl.AbstractFolder> folderList, System.Collections.Generic.List<Lanvivio.Platform.ObjectImpl.WorkspaceUserGroup> existingGroups)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void UpdateExchangeCustomFieldsValue(System.Collections.Generic.List<Lanvivio.Platform.SyncManager.SyncUpdateWorkspaceCustomFieldsValueCommand> updateWSCFValueCommands)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void CopyCustomFieldDefinition(System.Collections.Generic.List<Lanvivio.Platform.SyncManager.SyncCopyCustomFieldDefinitionCommand> syncCopyCFCommands)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void CopyWorkspaceSettings(System.Collections.Generic.List<Lanvivio.Platform.SyncManager.SyncCopyWorkspaceSettingsDataCommand> syncCopyWSSettingsCommands)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void CopySplashSettings(System.Collections.Generic.List<Lanvivio.Platform.SyncManager.SyncCopySplashSettingsCommand> syncCopySplashSettingsCommands)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void CopyFooterSettings(System.Collections.Generic.List<Lanvivio.Platform.SyncManager.SyncCopyFooterSettingsCommand> syncCopyFooterSettingsCommands)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void CopyQnACategories(System.Collections.Generic.List<Lanvivio.Platform.SyncManager.SyncCopyQnACategoriesCommand> syncCopyQnACategoriesCommands)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void CopyCaseProcesses(System.Collections.Generic.List<Lanvivio.Platform.SyncManager.SyncCopyCaseProcessesCommand> syncCopyCaseProcessCommands)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void CopyBPMProcesses(System.Collections.Generic.List<Lanvivio.Platform.SyncManager.SyncCopyBPMProcessesCommand> syncCopyBPMProcessCommands)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public System.Collections.Generic.List<Lanvivio.Platform.ServerReport> CopyBusinessProcesses(System.Collections.Generic.List<Lanvivio.Platform.SyncManager.SyncCopyBusinessProcessCommand> syncCopyBPCmdList)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void GetWorkspaceGroupMemberRoles(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void CopyWorkspaceGroupUserRole(Lanvivio.Platform.ObjectImpl.AbstractWorkspace cloneExchange, Lanvivio.Platform.ObjectImpl.AbstractWorkspace sourceExchange)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public System.Collections.Generic.List<Lanvivio.Platform.ObjectImpl.Tags.TagDefinition> GetTagDefinitions(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void GetLoginUserRole(Lanvivio.Platform.ObjectImpl.AbstractWorkspace arcWorkspace, string userId)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public System.Collections.Generic.List<Lanvivio.Platform.ObjectImpl.NamingConvention> GetWorkspaceNamingRules(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void CopyNamingRules(System.Collections.Generic.List<Lanvivio.Platform.SyncManager.SyncCopyNamingRuleCommand> commands)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public Lanvivio.Common.BusinessObject.ContentDeclarationDetails GetContentDeclaration(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void UpdateContentDeclaration(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace, Lanvivio.Common.UserPvPDeclaration userPvPDeclaration)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public System.Collections.Generic.List<Lanvivio.Platform.ObjectImpl.GroupPermission> GetGroupPermissionsOnFolder(Lanvivio.Platform.ObjectImpl.AbstractFolder folderObject)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public System.Collections.Generic.List<Lanvivio.Platform.ObjectImpl.AbstractFolder> LazyLoadGetTopLevelFolders(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public Lanvivio.Common.BusinessObject.EnterWorkspaceFlags EnterWorkspace(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public Lanvivio.Common.BusinessObject.SplashDataDetails GetSplashData(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void UpdateSplashData(Lanvivio.Common.BusinessObject.SplashDataDetails splashDatas, Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public Lanvivio.Common.BusinessObject.FooterTextData[] GetFooterTextData(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public Lanvivio.Common.BusinessObject.FooterImageData[] GetFooterImageData(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void SynchronizeFooterTextData(Lanvivio.Common.BusinessObject.FooterTextData[] footerTextDatas, Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void SynchronizeFooterImageData(Lanvivio.Common.BusinessObject.FooterImageData[] footerImageDatas, Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public void GetUserId()
@@ -634,12 +691,12 @@ namespace Lanvivio.Platform.X5.CommunicationManager
 
         public string GetBatchId(string workspaceId, System.Collections.Generic.IList<Lanvivio.Common.BusinessObject.Interface.IBusinessObject> selectedObjects)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public System.Collections.Generic.List<Lanvivio.Common.BusinessObject.DocumentInfo> GetDocumentListForDownLoad(Lanvivio.Common.BusinessObject.DocumentParameter documentParameterList)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public System.DateTime? GetLastPasswordResetDateTime(string userId)
@@ -659,7 +716,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
 
         public bool DownloadSingleDocument(Lanvivio.Common.BusinessObject.Interface.IDownloadDocumentResponse downloadDocumentResponse, string folderPath, Lanvivio.Platform.Context context)
         {
-            throw new NotSupportedException(NOT_OFFERED_FOR_5X);
+            throw new Exception("The method or operation is not implemented.");
         }
     }
 }

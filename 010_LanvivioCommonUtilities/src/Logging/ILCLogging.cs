@@ -29,6 +29,14 @@ namespace Lanvivio.Common.Utilities.Logging
         static string configFilePath = string.Empty;
 
         /// <summary>
+        /// Writes the message to the log file as information with low priority.
+        /// </summary>
+        public static void HandleLogging(string message)
+        {
+            HandleLogging(message, LogMessageType.Info);
+        }
+
+        /// <summary>
         /// Writes the message to the log file with low priority.
         /// </summary>
         public static void HandleLogging(string message, LogMessageType logMessageType)

@@ -1403,9 +1403,9 @@ namespace Lanvivio.Common.Utilities.PersistenceManager
 			string fileName = string.Empty;
 			string filePath = string.Empty;
 			fileName = buildFullPath(false, "temp", userName, "", false, folderPath);
-			if (fileName != string.Empty && fileName.IndexOf('\\') >= 0)
+			if (fileName != string.Empty && fileName.IndexOf(System.IO.Path.DirectorySeparatorChar) >= 0)
 			{
-				string[] fileArray = fileName.Split('\\');
+				string[] fileArray = fileName.Split(System.IO.Path.DirectorySeparatorChar);
 				for (int i = 0; i < fileArray.Length - 1; i++)
 				{
 					filePath = filePath + fileArray[i];

@@ -225,7 +225,7 @@ namespace PlatformFileSplit.ObjectImpl
             {
                 try
                 {
-                    Lanvivio.Platform.PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.Windows);
+                    Lanvivio.Platform.PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
                     Distribution dist = (Distribution)Lanvivio.Platform.PersistenceHelper.PersistenceHelper.retrievePersistedData(Path.Combine(Path.Combine(Lanvivio.Platform.PersistenceHelper.PersistenceHelper.GetFileSplitDefaultPathForUser(Lanvivio.Platform.Context.currentContext.User.Name), "Distributions"), Name + ".dat"));
                     // The cache stores names lowercased, so the lookup is lowercased as well.
                     if (!DistributionNameCache.Instance.Contains(dist.Name.ToLower().Trim()))
@@ -490,7 +490,7 @@ namespace PlatformFileSplit.ObjectImpl
                 cnt++;
             }
             temp.Name = tempname;
-            Lanvivio.Platform.PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.Windows);
+            Lanvivio.Platform.PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
             lastUpdateDateTime = DateTime.Now;
             createDateTime = DateTime.Now;
             // The clone replaces the fresh Distribution created above, so only the chosen name is

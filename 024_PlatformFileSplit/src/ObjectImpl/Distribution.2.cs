@@ -154,7 +154,7 @@ namespace PlatformFileSplit.ObjectImpl
             DataTable dtToMailMerge = new DataTable();
             try
             {
-                PersistenceHelper.SetConfiguration(PlatfromType.WebApp);
+                PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
 
                 int DATA_RECORD_TO_FETCH_COUNT = 50;
                 string recordCountToFetch = Lanvivio.Common.Utilities.BusinessConfiguration.GetConfigurationValue("FileSplitCount");
@@ -283,7 +283,7 @@ namespace PlatformFileSplit.ObjectImpl
             Dictionary<string, int> ConflictEntryWithPageNumber = new Dictionary<string, int>();
             using (PDFDoc doc = new PDFDoc(copyPDFPath))
             {
-                 PersistenceHelper.SetConfiguration(PlatfromType.WebApp);
+                 PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
                         string targetPDFSplitFolder = PersistenceHelper.GetMailMergeTempFolderPath();
                 try
                 {
@@ -592,7 +592,7 @@ namespace PlatformFileSplit.ObjectImpl
 
             using (PDFDoc doc = new PDFDoc(copyPDFPath))
             {
-                PersistenceHelper.SetConfiguration(PlatfromType.WebApp);
+                PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
                         string targetPDFSplitFolder = PersistenceHelper.GetMailMergeTempFolderPath();
                 try
                 {

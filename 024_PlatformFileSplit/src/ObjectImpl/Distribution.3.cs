@@ -181,7 +181,7 @@ namespace PlatformFileSplit.ObjectImpl
             PDFDoc source = new PDFDoc(sourcePath);
 
 
-            Lanvivio.Platform.PersistenceHelper.PersistenceHelper.SetConfiguration(Lanvivio.Common.Utilities.PlatfromType.Desktop);
+            Lanvivio.Platform.PersistenceHelper.PersistenceHelper.SetConfiguration(Lanvivio.Common.Utilities.PlatfromType.FileSplit);
               
             // One iterator is shared across all items, so each item continues from where the
             // previous one stopped. Items must therefore be in the same order as their sections in

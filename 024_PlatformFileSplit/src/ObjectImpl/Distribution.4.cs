@@ -740,7 +740,7 @@ namespace PlatformFileSplit.ObjectImpl
             // The lock makes the duplicate check run one at a time. It is released before each
             // return.
             System.Threading.Monitor.Enter(lockObj);
-            PersistenceHelper.SetConfiguration(PlatfromType.CDM);
+            PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
 
             // The check runs only in shared FILE mode with a shared path set. In any other mode it
             // reports no duplicate.

@@ -474,7 +474,7 @@ namespace PlatformFileSplit.ObjectImpl
                 string userName = Context.currentContext.User.Name;
                 // The persistence target is switched for the backend save and switched back in
                 // finally, even when the save fails.
-                PersistenceHelper.SetConfiguration(PlatfromType.BackendDistribution);
+                PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
                 //Lock the flow so that SaveAsDraft for different distributions cannot run in parallel.
                 System.Threading.Monitor.Enter(this.lockObj, ref lockTaken);
 
@@ -559,7 +559,7 @@ namespace PlatformFileSplit.ObjectImpl
             }
             finally
             {
-                PersistenceHelper.SetConfiguration(PlatfromType.PlatformFramework);
+                PersistenceHelper.SetConfiguration(PlatfromType.ILCLIENT);
             }
             //Reset the Lock so that some other SaveAsDraft can continue
 

@@ -47,7 +47,7 @@ namespace PlatformFileSplit.ObjectImpl
             string fileToUse = GetFileToUse(mailMergeTempFilePath, ref isTempFile);
 
             // The configuration must be set before the temp folder path is read from persistence.
-            PersistenceHelper.SetConfiguration(PlatfromType.ApplicationServer);
+            PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
             
             Document doc = new Document(fileToUse);
             

@@ -13,6 +13,7 @@ using Lanvivio.Client;
 using Lanvivio.Client.WSBClientV2.Properties;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 using Resources = Lanvivio.Client.WSBClientV2.Properties.Resources;
 
 #endregion

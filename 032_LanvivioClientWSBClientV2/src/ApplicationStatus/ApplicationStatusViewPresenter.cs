@@ -9,10 +9,10 @@ using Lanvivio.Client.WSBClientV2.Common;
 using Lanvivio.Client.WSBClientV2.Properties;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.BusinessObject.CommonEnum;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Utilities;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 
 namespace Lanvivio.Client.WSBClientV2.ApplicationStatus
 {

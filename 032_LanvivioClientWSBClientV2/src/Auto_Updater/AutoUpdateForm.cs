@@ -33,7 +33,7 @@ namespace Lanvivio.Client.WSBClientV2.Auto_Updater
             InitializeComponent();
 
             this.Text = string.Format(Resources.AUF_AutoUpdateTitle, ILResources.ILWorkspaceBuilder);
-            if (!string.IsNullOrEmpty(Common.Utilities.CommonUtilities.LastSupportedVersion))
+            if (!string.IsNullOrEmpty(global::Lanvivio.Common.Utilities.CommonUtilities.LastSupportedVersion))
             {
                 string message = m_updater.GetUpdateMessage(UpdateMessageType.Update);
                 if (message != null)
@@ -94,8 +94,8 @@ namespace Lanvivio.Client.WSBClientV2.Auto_Updater
         /// </summary>
         private void btnYes_Click(object sender, EventArgs e)
         {
-            Common.Utilities.Logging.ILCLogging.HandleLogging("Enter into btnYes_Click", Common.Utilities.LogMessageType.Debug, Common.Utilities.LogMessagePriority.Normal);
-            Common.Utilities.Logging.ILCLogging.HandleLogging("Use has.NET Framework 4.6.2:" + Common.Utilities.CommonUtilities.IsDotNetFrameWork462OrLaterVersionInstalled().ToString(), Common.Utilities.LogMessageType.Debug, Common.Utilities.LogMessagePriority.Normal);
+            global::Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Enter into btnYes_Click", global::Lanvivio.Common.Utilities.LogMessageType.Debug, global::Lanvivio.Common.Utilities.LogMessagePriority.Normal);
+            global::Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Use has.NET Framework 4.6.2:" + global::Lanvivio.Common.Utilities.CommonUtilities.IsDotNetFrameWork462OrLaterVersionInstalled().ToString(), global::Lanvivio.Common.Utilities.LogMessageType.Debug, global::Lanvivio.Common.Utilities.LogMessagePriority.Normal);
             DialogResult = ILMessageBox.Show(Resources.AUF_AppCloseTitle + Environment.NewLine + Environment.NewLine +
                         Resources.AUF_AppCloseText,
                         ILResources.ILWorkspaceBuilder, MessageBoxButtons.YesNo, MessageBoxIcon.Question,
@@ -107,11 +107,11 @@ namespace Lanvivio.Client.WSBClientV2.Auto_Updater
         /// </summary>
         private DialogResult ShowDotNetFrameworkMessage()
         {
-            Common.Utilities.Logging.ILCLogging.HandleLogging("Enter into ShowDotNetFrameworkMessage()", Common.Utilities.LogMessageType.Debug, Common.Utilities.LogMessagePriority.Normal);
+            global::Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Enter into ShowDotNetFrameworkMessage()", global::Lanvivio.Common.Utilities.LogMessageType.Debug, global::Lanvivio.Common.Utilities.LogMessagePriority.Normal);
             DialogResult result = DialogResult.None;
             result = DialogResult.No;
 
-            Common.Utilities.Logging.ILCLogging.HandleLogging("Show to User pop up .NET 4.6.2 download", Common.Utilities.LogMessageType.Debug, Common.Utilities.LogMessagePriority.Normal);
+            global::Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Show to User pop up .NET 4.6.2 download", global::Lanvivio.Common.Utilities.LogMessageType.Debug, global::Lanvivio.Common.Utilities.LogMessagePriority.Normal);
             if (ILMessageBox.Show(Resources.Installer_DotNetFW_Message,
                 Resources.ABV_Title,
                 MessageBoxButtons.YesNo,
@@ -126,9 +126,9 @@ namespace Lanvivio.Client.WSBClientV2.Auto_Updater
         {
             try
             {
-                if (Common.Utilities.LongPaths.File.Exists(filename))
+                if (global::Lanvivio.Common.Utilities.LongPaths.File.Exists(filename))
                 {
-                    Common.Utilities.LongPaths.File.Delete(filename);
+                    global::Lanvivio.Common.Utilities.LongPaths.File.Delete(filename);
                 }
                 WebClient _webClient = new WebClient();
                 _webClient.DownloadFileAsync(uri, filename);

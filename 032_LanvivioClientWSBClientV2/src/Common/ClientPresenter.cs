@@ -1,5 +1,4 @@
 using Lanvivio.Client.BaseUI;
-using Lanvivio.Client.Common;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
 

@@ -28,6 +28,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
         RemoveAll,//This action - user clicks Remove on the Remove All button
         Apply,//This action - to tell that the new option is being applied i.e the okay button is pressed
         Cancel,//This action - to tell that the new option is being dismissed i.e the cancel button is pressed
-        FilterChanged//This action - to tell that the add Group filter has been changed.
+        FilterChanged,//This action - to tell that the add Group filter has been changed.
+        None
     }
 }

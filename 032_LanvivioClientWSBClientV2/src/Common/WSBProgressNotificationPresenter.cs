@@ -1,7 +1,6 @@
 using System;
 using Lanvivio.Common.Protocol.Remoting;
 using Lanvivio.Client.BaseUI;
-using Lanvivio.ClientController.Common;
 using Lanvivio.Common.BusinessObject;
 
 

@@ -254,7 +254,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
             {
                 // Internal paste is always checked as pasting inside the object, whatever gesture
                 // is current.
-                if (SelectedWorkspace.CanPaste(ILClipBoard.PasteCandidates, bizObject, ContentLocation.Inside).Equals(Response.Success))
+                if (SelectedWorkspace.CanPaste(ILClipBoard.PasteCandidates, bizObject, ContentLocation.Into).Equals(Response.Success))
                 {
                     availableActions.Add(AvailableActions.paste);
                 }
@@ -316,7 +316,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
             {
                 return false;
             }
-            WorkspaceSettings wsSetting = exchange.GetWorkspaceSettings();
+            global::Lanvivio.Common.BusinessObject.WorkspaceSettings wsSetting = exchange.GetWorkspaceSettings();
             if (wsSetting == null)
             {
                 return false;
@@ -352,11 +352,11 @@ namespace Lanvivio.Client.WSBClientV2.Common
                 {
                     // Placeholders take no name here, and follow the workspace's own index
                     // setting.
-                    response = workSpace.CreateContent(String.Empty, CreateContentType.Placeholder, target, ContentLocation.Inside, workSpace.Indexed, custFieldEnabled);
+                    response = workSpace.CreateContent(String.Empty, CreateContentType.Placeholder, target, ContentLocation.Into, workSpace.Indexed, custFieldEnabled);
                 }
                 else
                 {
-                    response = workSpace.CreateContent(String.Empty, CreateContentType.Placeholder, target, ContentLocation.Outside, workSpace.Indexed, custFieldEnabled);
+                    response = workSpace.CreateContent(String.Empty, CreateContentType.Placeholder, target, ContentLocation.After, workSpace.Indexed, custFieldEnabled);
                 }
 
                 if (response.MainResponse == Response.Success)
@@ -422,11 +422,11 @@ namespace Lanvivio.Client.WSBClientV2.Common
                 WSBResponse response;
                 if (insideTarget)
                 {
-                    response = workSpace.CreateContent(newName, CreateContentType.Folder, target, ContentLocation.Inside, indexed, custFieldEnabled);
+                    response = workSpace.CreateContent(newName, CreateContentType.Folder, target, ContentLocation.Into, indexed, custFieldEnabled);
                 }
                 else
                 {
-                    response = workSpace.CreateContent(newName, CreateContentType.Folder, target, ContentLocation.Outside, indexed, custFieldEnabled);
+                    response = workSpace.CreateContent(newName, CreateContentType.Folder, target, ContentLocation.After, indexed, custFieldEnabled);
                 }
 
                 if (response.MainResponse == Response.Success)
@@ -480,11 +480,11 @@ namespace Lanvivio.Client.WSBClientV2.Common
                 WSBResponse response;
                 if (insideTarget)
                 {
-                    response = workSpace.CreateContent(newName, CreateContentType.Publication, target, ContentLocation.Inside, indexed, false);
+                    response = workSpace.CreateContent(newName, CreateContentType.Publication, target, ContentLocation.Into, indexed, false);
                 }
                 else
                 {
-                    response = workSpace.CreateContent(newName, CreateContentType.Publication, target, ContentLocation.Outside, indexed, false);
+                    response = workSpace.CreateContent(newName, CreateContentType.Publication, target, ContentLocation.After, indexed, false);
                 }
 
                 if (response.MainResponse == Response.Success)
@@ -876,7 +876,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                                     // folder values.
                                     if (newContentCreated)
                                     {
-                                        CustomFields.ICustomField[] customFieldDefinitions = selectedWorkSpace.GetActivePublishedCustomFields(CustomFieldType.Folder);
+                                        CustomFields::ICustomField[] customFieldDefinitions = selectedWorkSpace.GetActivePublishedCustomFields(CustomFieldType.Folder);
                                         if (customFieldDefinitions != null && customFieldDefinitions.Length > 0)
                                         {
                                             showContentCustomFieldView = true;
@@ -894,7 +894,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                                     }
                                     if (isDocumentCreated)
                                     {
-                                        CustomFields.ICustomField[] customFieldDefinitions = selectedWorkSpace.GetActivePublishedCustomFields(CustomFieldType.Document);
+                                        CustomFields::ICustomField[] customFieldDefinitions = selectedWorkSpace.GetActivePublishedCustomFields(CustomFieldType.Document);
                                         if (customFieldDefinitions != null && customFieldDefinitions.Length > 0)
                                         {
                                             showContentCustomFieldView = true;
@@ -955,13 +955,13 @@ namespace Lanvivio.Client.WSBClientV2.Common
                     }
                     else if (target is IFolder)
                     {
-                        if (contentLocation == ContentLocation.Inside)
+                        if (contentLocation == ContentLocation.Into)
                         {
                             children = (target as IFolder).Children;
                         }
                         else
                         {
-                            if (contentLocation == ContentLocation.Outside || contentLocation == ContentLocation.Before)
+                            if (contentLocation == ContentLocation.After || contentLocation == ContentLocation.Before)
                             {
                                 if ((target as IFolder).Parent != null)
                                 {
@@ -973,7 +973,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                     }
                     else if (target is IDocument)
                     {
-                        if (contentLocation == ContentLocation.Outside || contentLocation == ContentLocation.Before)
+                        if (contentLocation == ContentLocation.After || contentLocation == ContentLocation.Before)
                         {
                             if ((target as IDocument).Parent != null)
                             {
@@ -1135,11 +1135,11 @@ namespace Lanvivio.Client.WSBClientV2.Common
                         // publicationName names the publication that wraps the dropped files.
                         // custFieldEnabled tells the platform to apply the values entered in the
                         // dialog above.
-                        response = selectedWorkSpace.CreateContent(publicationName, ParseFileInfoToContentInfo(fileSystemContent).ToArray(), target, ContentLocation.Inside, custFieldEnabled);
+                        response = selectedWorkSpace.CreateContent(publicationName, ParseFileInfoToContentInfo(fileSystemContent).ToArray(), target, ContentLocation.Into, custFieldEnabled);
                     }
                     else
                     {
-                        response = selectedWorkSpace.CreateContent(publicationName, ParseFileInfoToContentInfo(fileSystemContent).ToArray(), target, ContentLocation.Outside, custFieldEnabled);
+                        response = selectedWorkSpace.CreateContent(publicationName, ParseFileInfoToContentInfo(fileSystemContent).ToArray(), target, ContentLocation.After, custFieldEnabled);
                     }
 
                     if (response == Response.Success)
@@ -1845,7 +1845,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
 
                 // The direction comes from CurrentGesture, not from TargetGesture. The None check
                 // above only blocks multi-selection.
-                WSBResponse response = (CommonData.Instance().CurrentGesture == UserGesture.Outside) ? CommonData.Instance().CurrentWorkspace.CreateContent(newName, contentType, target, ContentLocation.Outside, indexed, false) : CommonData.Instance().CurrentWorkspace.CreateContent(newName, contentType, target, ContentLocation.Inside, indexed, false);
+                WSBResponse response = (CommonData.Instance().CurrentGesture == UserGesture.Outside) ? CommonData.Instance().CurrentWorkspace.CreateContent(newName, contentType, target, ContentLocation.After, indexed, false) : CommonData.Instance().CurrentWorkspace.CreateContent(newName, contentType, target, ContentLocation.Into, indexed, false);
                 if (response.MainResponse == Response.Success)
                 {
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "CreateNewItem Request Sucess Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
@@ -1934,14 +1934,14 @@ namespace Lanvivio.Client.WSBClientV2.Common
                 {
                     if (target is IFolder || target is IWorkspace)
                     {
-                        SelectedWorkspace.CopyPaste(ILClipBoard.PasteCandidates, target, ILClipBoard.CopiedIds, ContentLocation.Inside);
+                        SelectedWorkspace.CopyPaste(ILClipBoard.PasteCandidates, target, ILClipBoard.CopiedIds, ContentLocation.Into);
                     }
                 }
                 else if (TargetGesture() == UserGesture.Outside)
                 {
                     if (target is IContent)
                     {
-                        SelectedWorkspace.CopyPaste(ILClipBoard.PasteCandidates, target, ILClipBoard.CopiedIds, ContentLocation.Outside);
+                        SelectedWorkspace.CopyPaste(ILClipBoard.PasteCandidates, target, ILClipBoard.CopiedIds, ContentLocation.After);
                     }
                 }
             }
@@ -1951,10 +1951,10 @@ namespace Lanvivio.Client.WSBClientV2.Common
         {
             // The paste is beside the target unless the gesture resolves to Inside. Entries on the
             // file list that no longer exist on disk are dropped.
-            ContentLocation linkOption = ContentLocation.Outside;
+            ContentLocation linkOption = ContentLocation.After;
             if (TargetGesture() == UserGesture.Inside)
             {
-                linkOption = ContentLocation.Inside;
+                linkOption = ContentLocation.Into;
             }
 
             StringCollection fileDropList = ILClipBoard.GetFileDropList();
@@ -2019,7 +2019,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                 // Site items dropped into the workspace root, or beside items whose parent is the
                 // workspace, are refused if any of them is a plain item. Only folders and sites
                 // may sit at the top level.
-                if (((targetObject is IWorkspace) && contentLocation == ContentLocation.Inside) || ((contentLocation == ContentLocation.Outside) && (CommonData.Instance().ParentItem != null) && (CommonData.Instance().ParentItem is IWorkspace)))
+                if (((targetObject is IWorkspace) && contentLocation == ContentLocation.Into) || ((contentLocation == ContentLocation.After) && (CommonData.Instance().ParentItem != null) && (CommonData.Instance().ParentItem is IWorkspace)))
                 {
                     if (ContainsSiteItemType(source.SiteContent, false))
                     {
@@ -2032,7 +2032,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                     // For Inside, the folder that receives the items is the target. For any other
                     // location it is the current parent item, and it is null when the parent is
                     // not a folder.
-                    IFolder targetFolder = ((contentLocation == ContentLocation.Inside) ? targetObject as IFolder : ((CommonData.Instance().ParentItem != null) ? CommonData.Instance().ParentItem as IFolder : null));
+                    IFolder targetFolder = ((contentLocation == ContentLocation.Into) ? targetObject as IFolder : ((CommonData.Instance().ParentItem != null) ? CommonData.Instance().ParentItem as IFolder : null));
                     if (targetFolder != null)
                     {
                         // In workspaces that are not Arc, a publication cannot receive folders or
@@ -2138,9 +2138,9 @@ namespace Lanvivio.Client.WSBClientV2.Common
                         if (CheckPublicationSetting(SelectedWorkspace))
                         {
                             // When no explicit target is given, the parent item becomes the
-                            // target. Inside stays true only for ContentLocation.Inside; every
+                            // target. Inside stays true only for ContentLocation.Into; every
                             // other location is passed as false.
-                            NewItemArgs nArgs = new NewItemArgs(SelectedWorkspace, NewItemType.PublicationFromDeskTop, target != null ? target : parentItem, contentLocation == ContentLocation.Inside ? true : false, fileSystemContent, true);
+                            NewItemArgs nArgs = new NewItemArgs(SelectedWorkspace, NewItemType.PublicationFromDeskTop, target != null ? target : parentItem, contentLocation == ContentLocation.Into ? true : false, fileSystemContent, true);
                             CommonData.Instance().RaiseRequestNewItem(this, nArgs);
                             return;
                         }
@@ -2151,7 +2151,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
             // Dropping before or after an item is sent to the platform as ContentLocation.Before,
             // not Outside. HasAnyDuplicateContent treats Before the same as Outside, so duplicates
             // are still checked against the target's siblings.
-            CreateContentFromDeskTop(fileSystemContent, SelectedWorkspace, target, contentLocation == ContentLocation.Outside ? ContentLocation.Before : ContentLocation.Inside);
+            CreateContentFromDeskTop(fileSystemContent, SelectedWorkspace, target, contentLocation == ContentLocation.After ? ContentLocation.Before : ContentLocation.Into);
 
         }
 
@@ -2274,7 +2274,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                     // The permission warning is skipped when any moved item already sits directly
                     // in the target folder. The wording depends on whether only folders, only
                     // documents, or a mix is moved.
-                    if (IsParentItemFolderPermissionsApplied(SelectedWorkspace) && contentLocation == ContentLocation.Inside && !IsMoveIntoFolder(bizObjects, targetContent))
+                    if (IsParentItemFolderPermissionsApplied(SelectedWorkspace) && contentLocation == ContentLocation.Into && !IsMoveIntoFolder(bizObjects, targetContent))
                     {
                         bool foldersIncluded = HasAnyFolder(bizObjects);
                         bool docsIncluded = HasAnyDocument(bizObjects);
@@ -2477,16 +2477,16 @@ namespace Lanvivio.Client.WSBClientV2.Common
             return false;
         }
 
-        protected ICollection<CustomFields.ICustomField> GetAvailableCustomFields(IWorkspace workspace, CustomFieldType customfieldType)
+        protected ICollection<CustomFields::ICustomField> GetAvailableCustomFields(IWorkspace workspace, CustomFieldType customfieldType)
         {
-            ICollection<CustomFields.ICustomField> retVal = new List<CustomFields.ICustomField>();
+            ICollection<CustomFields::ICustomField> retVal = new List<CustomFields::ICustomField>();
             // Entries of other field types returned by the platform are filtered out.
-            CustomFields.ICustomField[] customFields = workspace.GetFieldDefinitions(customfieldType);
+            CustomFields::ICustomField[] customFields = workspace.GetFieldDefinitions(customfieldType);
             if (customFields == null || customFields.Length < 0)
             {
                 return retVal;
             }
-            foreach (CustomFields.ICustomField cf in customFields)
+            foreach (CustomFields::ICustomField cf in customFields)
             {
                 if (cf != null && cf.FieldType == customfieldType)
                 {
@@ -2496,10 +2496,10 @@ namespace Lanvivio.Client.WSBClientV2.Common
             return retVal;
         }
 
-        protected ICollection<CustomFields.ICustomField> GetActivePublishedCustomFields(IWorkspace workspace, CustomFieldType customFieldType, Boolean isSelectedForEdit)
+        protected ICollection<CustomFields::ICustomField> GetActivePublishedCustomFields(IWorkspace workspace, CustomFieldType customFieldType, Boolean isSelectedForEdit)
         {
-            List<CustomFields.ICustomField> retVal = new List<CustomFields.ICustomField>();
-            CustomFields.ICustomField[] customFields = workspace.GetActivePublishedCustomFieldsForEdit(customFieldType, isSelectedForEdit);
+            List<CustomFields::ICustomField> retVal = new List<CustomFields::ICustomField>();
+            CustomFields::ICustomField[] customFields = workspace.GetActivePublishedCustomFieldsForEdit(customFieldType, isSelectedForEdit);
             // Length is never negative, so only a null array returns early.
             if (customFields == null || customFields.Length < 0)
             {
@@ -2513,14 +2513,14 @@ namespace Lanvivio.Client.WSBClientV2.Common
         /// Returns null rather than an empty array when there are no options. Null entries are
         /// skipped.
         /// </summary>
-        protected string[] GetOptionsCSVString(CustomFields.ICFValueMapping[] options)
+        protected string[] GetOptionsCSVString(CustomFields::ICFValueMapping[] options)
         {
             List<string> options1 = new List<string>();
             if (options == null || options.Length < 1)
             {
                 return null;
             }
-            foreach (CustomFields.ICFValueMapping op in options)
+            foreach (CustomFields::ICFValueMapping op in options)
             {
                 if (op != null)
                 {
@@ -2530,10 +2530,10 @@ namespace Lanvivio.Client.WSBClientV2.Common
             return options1.ToArray();
         }
 
-        protected List<UICustomFieldItem> GetCustomFieldColumns(ICollection<CustomFields.ICustomField> customFields)
+        protected List<UICustomFieldItem> GetCustomFieldColumns(ICollection<CustomFields::ICustomField> customFields)
         {
             List<UICustomFieldItem> columnValues = new List<UICustomFieldItem>();
-            foreach (CustomFields.ICustomField cf in customFields)
+            foreach (CustomFields::ICustomField cf in customFields)
             {
                 // DisplayOrder is converted with Convert.ToInt32, which throws on values outside
                 // the Int32 range.

@@ -20,7 +20,6 @@ using DevExpress.Utils.Win;
 using System.Drawing;
 using DevExpress.XtraEditors.Controls;
 using Lanvivio.Client.BaseUI;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Columns;
 using Lanvivio.Client.BaseUI.Messaging;
 using System.Drawing.Drawing2D;
@@ -493,7 +492,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void CustomFieldsGridView_DragObjectOver(object sender, DragObjectOverEventArgs e)
+        private void CustomFieldsGridView_DragObjectOver(object sender, DevExpress.XtraGrid.Views.Base.DragObjectOverEventArgs e)
         {
             // A column dragged to a negative drop index is rejected.
             if (e.DragObject is GridColumn && e.DropInfo.Index < 0)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Interface.SharePoint;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Client.WSBClientV2.Common;
 using Lanvivio.Common.Utilities;
@@ -9,11 +8,9 @@ using Lanvivio.Common.Protocol.Remoting;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 using System.Resources;
-using Lanvivio.Client.ResourcesCommon;
 using Lanvivio.Client.WSBClientV2.WorkspaceTree;
 using Lanvivio.Common;
 using System.ComponentModel;
-using Lanvivio.Client.CommonUI;
 using Lanvivio.Client.BaseUI;
 
 namespace Lanvivio.Client.WSBClientV2.CustomFields

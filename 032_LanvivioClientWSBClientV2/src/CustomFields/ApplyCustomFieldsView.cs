@@ -157,32 +157,32 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                 {
                     e.NodeImageIndex = (int)DisplayTypes.GetDisplayType( contentItem.Type );
 
-                    if ( e.NodeImageIndex == (int)DocumentsTypes.Folder )
+                    if ( e.NodeImageIndex == (int)DocImageTypes.CloseFolder )
                     {
                         if ( contentItem.DisplayStatus == ChangeStatus.MarkedForDeletion )
                         {
-                            e.NodeImageIndex = (int)DocumentsTypes.BinClosed;
+                            e.NodeImageIndex = (int)DocImageTypes.CloseFolderDel;
 
                             if ( e.Node.Expanded )
                             {
-                                e.NodeImageIndex = (int)DocumentsTypes.BinOpen;
+                                e.NodeImageIndex = (int)DocImageTypes.OpenFolderDel;
                             }
                         }
                         else if ( e.Node.Focused && e.Node.Expanded )
                         {
-                            e.NodeImageIndex = (int)DocumentsTypes.SelectedFolder;
+                            e.NodeImageIndex = (int)DocImageTypes.OpenFolder;
                         }
                     }
-                    else if (e.NodeImageIndex == (int)DisplayTypes.Publication && contentItem.DisplayStatus == ChangeStatus.MarkedForDeletion)
+                    else if (e.NodeImageIndex == (int)DocImageTypes.PublicationDoc && contentItem.DisplayStatus == ChangeStatus.MarkedForDeletion)
                     {
-                        e.NodeImageIndex = (int)DisplayTypes.PublicationDelete;
+                        e.NodeImageIndex = (int)DocImageTypes.PublicationDocDelete;
                     }
 
                     // An index past the end of the list falls back to the folder icon rather than
                     // pointing at no image.
                     if(e.NodeImageIndex >= typeImageList.Images.Count)
                     {
-                        e.NodeImageIndex = (int)DocumentsTypes.Folder;
+                        e.NodeImageIndex = (int)DocImageTypes.CloseFolder;
                     }
                 }
             }
@@ -474,7 +474,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
             }
         }
 
-        private void CustomFieldsGridView_DragObjectOver( object sender, DragObjectOverEventArgs e )
+        private void CustomFieldsGridView_DragObjectOver( object sender, DevExpress.XtraGrid.Views.Base.DragObjectOverEventArgs e )
         {
             // A negative drop index means the column is being dragged off the header. Rejecting it
             // stops columns from being hidden by dragging.

@@ -8,8 +8,6 @@ using Lanvivio.Client.BaseUI;
 
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Interface.Members;
-using Lanvivio.Common.BusinessObject.Interface.Groups;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 using Lanvivio.Common.Utilities.Exceptions;
 using CommonData = Lanvivio.Client.ClientCommon.CommonData;

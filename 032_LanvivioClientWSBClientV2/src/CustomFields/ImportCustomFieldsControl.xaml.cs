@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Lanvivio.Client.BaseUI.Messaging;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Utilities;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 using Lanvivio.Common.Utilities.Exceptions;
 
 namespace Lanvivio.Client.WSBClientV2.CustomFields

@@ -7,6 +7,7 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.DataSource;
 using Lanvivio.Common.Utilities;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
 
@@ -52,7 +53,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                     case ImportCustomFieldsAction.DownloadSampleFile:
                         // The source is the culture-specific sample and the destination is the
                         // path the user chose to save to.
-                        Lanvivio.Client.ExcelHelper.ExcelHelper.ConvertTSVtoExcel(
+                        global::ExcelHelper.ExcelHelper.ConvertTSVtoExcel(
                             GetSampleFilePath(),
                             view.SampleFileSavePath);
                         break;

@@ -13,7 +13,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
         #endregion
 
         private string userRoleName;
-        private Common.CustomFieldPermissionType permission;
+        private global::Lanvivio.Common.CustomFieldPermissionType permission;
         private bool allowEditPermission;
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
             }
         }
 
-        public Common.CustomFieldPermissionType Permission
+        public global::Lanvivio.Common.CustomFieldPermissionType Permission
         {
             get
             {
@@ -59,7 +59,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
         /// <summary>
         /// Fields are assigned directly, so creating a row raises no PropertyChanged.
         /// </summary>
-        public UICustomFieldPermissionItem(string userRoleName, Common.CustomFieldPermissionType permission, bool allowEditPermission)
+        public UICustomFieldPermissionItem(string userRoleName, global::Lanvivio.Common.CustomFieldPermissionType permission, bool allowEditPermission)
         {
             this.userRoleName = userRoleName;
             this.permission = permission;

@@ -155,8 +155,8 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
 				// The workspace row shows every permission as off and is flagged as having
 				// children so that it can be expanded. This line dereferences currentWorkspace
 				// even though the null checks above allow for it being null.
-				UIPermissionContentItem workspaceAsItem = new UIPermissionContentItem(currentWorkspace.DisplayName, true, currentWorkspace.DisplayStatus, GetExchangeType(currentWorkspace), PermissionApplied.SET_OFF, PermissionApplied.SET_OFF, PermissionApplied.SET_OFF,
-					PermissionApplied.SET_OFF, PermissionApplied.SET_OFF, PermissionApplied.SET_OFF);
+				UIPermissionContentItem workspaceAsItem = new UIPermissionContentItem(currentWorkspace.DisplayName, true, currentWorkspace.DisplayStatus, GetExchangeType(currentWorkspace), PermissionApplied.None, PermissionApplied.None, PermissionApplied.None,
+					PermissionApplied.None, PermissionApplied.None, PermissionApplied.None);
 
 				if (workspaceAsItem != null)
 				{
@@ -235,23 +235,23 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
 				{
 					case "See":
 						// 0 for See
-						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.SEE, permissionUIContentItem.See == PermissionApplied.SET_ON ? true : false);
+						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.SEE, permissionUIContentItem.See == PermissionApplied.Full ? true : false);
 						break;
 					case "Control":
 						// 1 for Control
-						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.CONTROL, permissionUIContentItem.Control == PermissionApplied.SET_ON ? true : false);
+						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.CONTROL, permissionUIContentItem.Control == PermissionApplied.Full ? true : false);
 						break;
 					case "Protect":
 						// 2 for Protect
-						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.PROTECT, permissionUIContentItem.Protect == PermissionApplied.SET_ON ? true : false);
+						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.PROTECT, permissionUIContentItem.Protect == PermissionApplied.Full ? true : false);
 						break;
 					case "PreventPrint":
 						// 3 for Print protect
-						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.PRINT_PROTECT, permissionUIContentItem.PreventPrint == PermissionApplied.SET_ON ? true : false);
+						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.PRINT_PROTECT, permissionUIContentItem.PreventPrint == PermissionApplied.Full ? true : false);
 						break;
 					case "AllowCreate":
 						// 4 for Create
-						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.ALLOWCREATE, permissionUIContentItem.AllowCreate == PermissionApplied.SET_ON ? true : false);
+						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.ALLOWCREATE, permissionUIContentItem.AllowCreate == PermissionApplied.Full ? true : false);
 						break;
 				}
 			}
@@ -269,23 +269,23 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
 				{
 					case "See":
 						// 0 for See
-						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.SEE, permissionUIContentItem.See == PermissionApplied.SET_ON ? true : false);
+						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.SEE, permissionUIContentItem.See == PermissionApplied.Full ? true : false);
 						break;
 					case "Control":
 						// 1 for Control
-						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.CONTROL, permissionUIContentItem.Control == PermissionApplied.SET_ON ? true : false);
+						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.CONTROL, permissionUIContentItem.Control == PermissionApplied.Full ? true : false);
 						break;
 					case "Protect":
 						// 2 for Protect
-						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.PROTECT, permissionUIContentItem.Protect == PermissionApplied.SET_ON ? true : false);
+						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.PROTECT, permissionUIContentItem.Protect == PermissionApplied.Full ? true : false);
 						break;
 					case "PreventPrint":
 						// 3 for Print protect
-						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.PRINT_PROTECT, permissionUIContentItem.PreventPrint == PermissionApplied.SET_ON ? true : false);
+						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.PRINT_PROTECT, permissionUIContentItem.PreventPrint == PermissionApplied.Full ? true : false);
 						break;
 					case "AllowCreate":
 						// 4 for Create
-						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.ALLOWCREATE, permissionUIContentItem.AllowCreate == PermissionApplied.SET_ON ? true : false);
+						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.ALLOWCREATE, permissionUIContentItem.AllowCreate == PermissionApplied.Full ? true : false);
 						break;
 				}
 			}
@@ -515,10 +515,10 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
                 if (workspaceAsItem != null) {
                     // The workspace row always shows every permission as off, the same as when it
                     // was first built.
-                    workspaceAsItem.See = PermissionApplied.SET_OFF;
-                    workspaceAsItem.Control = PermissionApplied.SET_OFF;
-                    workspaceAsItem.PreventPrint = PermissionApplied.SET_OFF;
-                    workspaceAsItem.Protect = PermissionApplied.SET_OFF;
+                    workspaceAsItem.See = PermissionApplied.None;
+                    workspaceAsItem.Control = PermissionApplied.None;
+                    workspaceAsItem.PreventPrint = PermissionApplied.None;
+                    workspaceAsItem.Protect = PermissionApplied.None;
                 }
             }
             isUpdating = false;

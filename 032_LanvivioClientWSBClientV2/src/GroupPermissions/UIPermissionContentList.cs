@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Data;
-using DevExpress.XtraTreeList.TreeList;
 using Lanvivio.Common.BusinessObject;
 
 namespace Lanvivio.Client.WSBClientV2.GroupPermissions
@@ -39,31 +38,31 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
                         // NoChange goes to the cell as the enum value itself, not a bool, so the
                         // editor can show it apart from Yes (true) and No (false). The same rule
                         // applies to the four flags below.
-                        info.CellData = item.PreventPrint == PermissionApplied.NoChange ? (object)item.PreventPrint : GetBooleanFromPermissionApplied(item.PreventPrint);
+                        info.CellData = item.PreventPrint == PermissionApplied.Partial ? (object)item.PreventPrint : GetBooleanFromPermissionApplied(item.PreventPrint);
                     }
                     break;
                 case "Protect":
                     if (item != null)
                     {
-                        info.CellData = item.Protect == PermissionApplied.NoChange ? (object)item.Protect : GetBooleanFromPermissionApplied(item.Protect);
+                        info.CellData = item.Protect == PermissionApplied.Partial ? (object)item.Protect : GetBooleanFromPermissionApplied(item.Protect);
                     }
                     break;
                 case "See":
                     if (item != null)
                     {
-                        info.CellData = item.See == PermissionApplied.NoChange ? (object)item.See : GetBooleanFromPermissionApplied(item.See);
+                        info.CellData = item.See == PermissionApplied.Partial ? (object)item.See : GetBooleanFromPermissionApplied(item.See);
                     }
                     break;
                 case "Control":
                     if (item != null)
                     {
-                        info.CellData = item.Control == PermissionApplied.NoChange ? (object)item.Control : GetBooleanFromPermissionApplied(item.Control);
+                        info.CellData = item.Control == PermissionApplied.Partial ? (object)item.Control : GetBooleanFromPermissionApplied(item.Control);
                     }
                     break;
                 case "AllowCreate":
                     if (item != null)
                     {
-                        info.CellData = item.AllowCreate == PermissionApplied.NoChange ? (object)item.AllowCreate : GetBooleanFromPermissionApplied(item.AllowCreate);
+                        info.CellData = item.AllowCreate == PermissionApplied.Partial ? (object)item.AllowCreate : GetBooleanFromPermissionApplied(item.AllowCreate);
                     }
                     break;
 
@@ -150,15 +149,15 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
             bool newValue = Convert.ToBoolean(newCellData);
 
             /* NoChange => No */
-            if (currentValue == PermissionApplied.NoChange && newValue == true)
-                return PermissionApplied.No;
+            if (currentValue == PermissionApplied.Partial && newValue == true)
+                return PermissionApplied.None;
 
             /* Ones(Yes/No) => No */
             if (newValue == false)
-                return PermissionApplied.No;
+                return PermissionApplied.None;
 
             /* Otherwise */
-            return PermissionApplied.Yes;
+            return PermissionApplied.Full;
         }
         /// <summary>
         /// Get Boolean From Permission Applied
@@ -167,7 +166,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
         {
             // This returns a boxed bool. NoChange would give false, so callers handle NoChange
             // before calling it.
-            return permissionValue == PermissionApplied.Yes;
+            return permissionValue == PermissionApplied.Full;
         }
     }
 }

@@ -21,6 +21,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
     using Lanvivio.Common.ILResources;
     using Lanvivio.Common.Protocol.Remoting;
     using Lanvivio.Common.Utilities;
+    using LongPaths = Lanvivio.Common.Utilities.LongPaths;
     using Lanvivio.Common.Utilities.Config;
     using Lanvivio.Common.Utilities.Exceptions;
     #endregion Using Directives
@@ -809,12 +810,12 @@ namespace Lanvivio.Client.WSBClientV2.Menu
             {
                 // A selection holding both folders and documents opens the apply view twice, first
                 // for folders and then for documents.
-                if (Common.WorkspacePresenter.HasAnyFolder(selectedPubs))
+                if (WorkspacePresenter.HasAnyFolder(selectedPubs))
                 {
                         CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.Edit, CustomFieldType.Folder));
                 }
 
-                if (Common.WorkspacePresenter.HasAnyDocumentAvailable(selectedPubs))
+                if (WorkspacePresenter.HasAnyDocumentAvailable(selectedPubs))
                 {
                         CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.Edit, CustomFieldType.Document));
                 }

@@ -3,8 +3,8 @@ using System.IO;
 using System.Text;
 
 using Lanvivio.Client.ClientCommon;
-using Lanvivio.Di.Entities;
 using Lanvivio.Client.WSBClientV2.Common;
+using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Protocol.Remoting;
 using Lanvivio.Common.Utilities;

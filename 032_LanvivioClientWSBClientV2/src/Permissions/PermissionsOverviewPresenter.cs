@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common;
-using Lanvivio.Common.Utilities.Compare;
 using System.ComponentModel;
 using Lanvivio.Client.WSBClientV2.Common;
 using Lanvivio.Client.WSBClientV2.GroupPermissions;
@@ -121,7 +120,7 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
             // Reset here because the presenter is reused for each launch; the value from a
             // previous workspace must not leak into Apply.
             folderPermissionsEnabled = false;
-            WorkspaceSettings settings = e.SelectedWorkspace.GetWorkspaceSettings();
+            global::Lanvivio.Common.BusinessObject.WorkspaceSettings settings = e.SelectedWorkspace.GetWorkspaceSettings();
             if (settings != null)
             {
                 folderPermissionsEnabled = settings.FolderPermissioningEnabled;
@@ -245,22 +244,22 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
                 case "See":
                     // Only On maps to true; any other PermissionApplied value clears the
                     // permission for all listed groups.
-                    exchange.SetPermissionApplied(groupPermissonBizObjectList, PermissionOptionType.See, permissionUIContentItem.See == PermissionApplied.On ? true : false);
+                    exchange.SetPermissionApplied(groupPermissonBizObjectList, PermissionOptionType.See, permissionUIContentItem.See == PermissionApplied.Full ? true : false);
                     break;
                 case "Control":
-                    exchange.SetPermissionApplied(groupPermissonBizObjectList, PermissionOptionType.Control, permissionUIContentItem.Control == PermissionApplied.On ? true : false);
+                    exchange.SetPermissionApplied(groupPermissonBizObjectList, PermissionOptionType.Control, permissionUIContentItem.Control == PermissionApplied.Full ? true : false);
                     break;
                 case "Protect":
-                    exchange.SetPermissionApplied(groupPermissonBizObjectList, PermissionOptionType.Protect, permissionUIContentItem.Protect == PermissionApplied.On ? true : false);
+                    exchange.SetPermissionApplied(groupPermissonBizObjectList, PermissionOptionType.Protect, permissionUIContentItem.Protect == PermissionApplied.Full ? true : false);
                     break;
                 case "PreventPrint":
-                    exchange.SetPermissionApplied(groupPermissonBizObjectList, PermissionOptionType.PreventPrint, permissionUIContentItem.PreventPrint == PermissionApplied.On ? true : false);
+                    exchange.SetPermissionApplied(groupPermissonBizObjectList, PermissionOptionType.PreventPrint, permissionUIContentItem.PreventPrint == PermissionApplied.Full ? true : false);
                     break;
                 case "AllowCreate":
-                    exchange.SetPermissionApplied(groupPermissonBizObjectList, PermissionOptionType.AllowCreate, permissionUIContentItem.AllowCreate == PermissionApplied.On ? true : false);
+                    exchange.SetPermissionApplied(groupPermissonBizObjectList, PermissionOptionType.AllowCreate, permissionUIContentItem.AllowCreate == PermissionApplied.Full ? true : false);
                     break;
                 case "AllowOverride":
-                    exchange.SetPermissionApplied(groupPermissonBizObjectList, PermissionOptionType.AllowOverride, permissionUIContentItem.AllowOverride == PermissionApplied.On ? true : false);
+                    exchange.SetPermissionApplied(groupPermissonBizObjectList, PermissionOptionType.AllowOverride, permissionUIContentItem.AllowOverride == PermissionApplied.Full ? true : false);
                     break;
             }
         }
@@ -382,19 +381,19 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
             switch (args.PropertyName)
             {
                 case "GroupPermission":
-                    biz.SetControl(uiObject.GroupPermission == PermissionApplied.On);
+                    biz.SetControl(uiObject.GroupPermission == PermissionApplied.Full);
                     break;
                 case "Protection":
                     biz.SetProtectionType(uiObject.Protection);
                     break;
                 case "AllowCreate":
-                    biz.SetCreate(uiObject.AllowCreate == PermissionApplied.On);
+                    biz.SetCreate(uiObject.AllowCreate == PermissionApplied.Full);
                     break;
                 case "AllowOverride":
-                    biz.SetOverride(uiObject.AllowOverride == PermissionApplied.On);
+                    biz.SetOverride(uiObject.AllowOverride == PermissionApplied.Full);
                     break;
                 case "AllowSee":
-                    biz.SetSee(uiObject.AllowSee == PermissionApplied.On);
+                    biz.SetSee(uiObject.AllowSee == PermissionApplied.Full);
                     break;
             }
         }

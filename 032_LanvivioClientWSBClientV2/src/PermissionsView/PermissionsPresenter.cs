@@ -152,7 +152,7 @@ namespace Lanvivio.Client.WSBClientV2.PermissionsView
             bool folderPermissioningEnabled = false;
             // A null settings object leaves folder permissioning off, so folders alone without the
             // create right fall back to DocumentPermissions.
-            WorkspaceSettings wsettings = exchange.GetWorkspaceSettings();
+            global::Lanvivio.Common.BusinessObject.WorkspaceSettings wsettings = exchange.GetWorkspaceSettings();
             if (wsettings != null)
             {
                 folderPermissioningEnabled = wsettings.FolderPermissioningEnabled;
@@ -305,19 +305,19 @@ namespace Lanvivio.Client.WSBClientV2.PermissionsView
                     // The UI value is three-state, and only ApplyChecked counts as true, so any
                     // other state clears the right.
                     groupPermission.SetControl(groupPermissionUIObject.GroupPermission == 
-                        PermissionApplied.ApplyChecked);
+                        PermissionApplied.Full);
                     break;
                 case "Protection":
                     groupPermission.SetProtectionType(groupPermissionUIObject.Protection);
                     break;
                 case "AllowCreate":
-                    groupPermission.SetCreate(groupPermissionUIObject.AllowCreate == PermissionApplied.ApplyChecked);
+                    groupPermission.SetCreate(groupPermissionUIObject.AllowCreate == PermissionApplied.Full);
                     break;
                 case "AllowOverride":
-                    groupPermission.SetOverride(groupPermissionUIObject.AllowOverride == PermissionApplied.ApplyChecked);
+                    groupPermission.SetOverride(groupPermissionUIObject.AllowOverride == PermissionApplied.Full);
                     break;
                 case "AllowSee":
-                    groupPermission.SetSee(groupPermissionUIObject.AllowSee == PermissionApplied.ApplyChecked);
+                    groupPermission.SetSee(groupPermissionUIObject.AllowSee == PermissionApplied.Full);
                     break;
             }
         }
@@ -335,7 +335,7 @@ namespace Lanvivio.Client.WSBClientV2.PermissionsView
                 return false;
             }
 
-            WorkspaceSettings settings = this.CurrentWorkspace.GetWorkspaceSettings();
+            global::Lanvivio.Common.BusinessObject.WorkspaceSettings settings = this.CurrentWorkspace.GetWorkspaceSettings();
             if (settings == null)
                 return false;
 

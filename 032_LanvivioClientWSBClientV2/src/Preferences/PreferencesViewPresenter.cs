@@ -13,7 +13,7 @@ using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common;
 using Lanvivio.Common.Protocol.Remoting;
-using ClientManager = Lanvivio.Common.Protocol.Remoting.ClientController;
+using ClientManager = Lanvivio.Client.ClientManager;
 using System.Globalization;
 using Lanvivio.Client.WSBClientV2.Menu;
 using Lanvivio.Client.WSBClientV2.WorkspaceDetails;

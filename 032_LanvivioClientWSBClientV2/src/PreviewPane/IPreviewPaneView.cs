@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using Lanvivio.Client.BaseUI;
-using Lanvivio.Client.Repository.DownloadServices;
 
 
 namespace Lanvivio.Client.WSBClientV2.PreviewPane

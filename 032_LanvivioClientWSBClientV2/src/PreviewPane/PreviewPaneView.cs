@@ -6,6 +6,7 @@ using Lanvivio.Client.BaseUI;
 using Lanvivio.Client.BaseUI.Messaging;
 using System.Drawing;
 using Lanvivio.Common.Utilities;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Utilities.Exceptions;
 using System.Globalization;

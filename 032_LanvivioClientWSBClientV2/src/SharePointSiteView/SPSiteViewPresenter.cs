@@ -4,7 +4,6 @@ using Lanvivio.Common.Utilities;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Client.SharePointCommunicator;
 using Lanvivio.Client.SharePointCommunicator.Common;
-using Lanvivio.Common.UILogger;
 using Lanvivio.Client.WSBClientV2.Common;
 
 namespace Lanvivio.Client.WSBClientV2.SharePointSiteView

@@ -2,7 +2,6 @@ using Lanvivio.Client.WSBClientV2.Common;
 using System;
 using System.Globalization;
 using Lanvivio.Common;
-using Lanvivio.Common.BusinessObject.Event;
 
 namespace Lanvivio.Client.WSBClientV2.TableOfContents
 {
@@ -12,6 +11,10 @@ namespace Lanvivio.Client.WSBClientV2.TableOfContents
 	/// </summary>
 	class TOCItem
 	{
+		// Field names of the columns that the table of contents places itself.
+		public const string IND_TITLE = "Title";
+		public const string IND_ACTION = "Action";
+
 		string action;
 		DateTime? dateUpdated;
 		PubsDeclaration? declaration;

@@ -1,9 +1,5 @@
-using Lanvivio.Application.Workspace.Common;
 using Lanvivio.Client.BaseUI.Messaging;
 using Lanvivio.Client.ClientCommon;
-using Lanvivio.Client.Common.BusinessObject.Interface;
-using Lanvivio.Client.Common.BusinessObject.Wrappers;
-using Lanvivio.Client.Common.Constants;
 using Lanvivio.Client.WSBClientV2.Common;
 using Lanvivio.Client.WSBClientV2.UnProtectedItems;
 using Lanvivio.Client.WSBClientV2.WorkspaceTree;

@@ -150,7 +150,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                 return;
 
             // Apply document ownership from the workspace settings
-            WorkspaceSettings workspaceSettings = SelectedWorkspace.GetWorkspaceSettings();
+            global::Lanvivio.Common.BusinessObject.WorkspaceSettings workspaceSettings = SelectedWorkspace.GetWorkspaceSettings();
             // A workspace with no settings is treated as having ownership disabled.
             if (workspaceSettings != null)
                 ownershipEnabled = workspaceSettings.DocumentOwnershipEnabled;

@@ -11,7 +11,6 @@ using System.ComponentModel;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Client.WSBClientV2.WorkspaceList;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.Serialization;
 using Lanvivio.Common.BusinessObject.Workspace;
 using CommonWorkspaceDetails = Lanvivio.Common.BusinessObject.Workspace.WorkspaceDetails;
 using Lanvivio.Common.Utilities.Exceptions;

@@ -4,13 +4,10 @@ using Lanvivio.Client.BaseUI;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Client.WSBClientV2.Common;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.Utilities.BusinessObjectBase;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
 using Lanvivio.Common.ILResources;
-using SelectReceiversModuleInterface;
-using Lanvivio.Common.Utilities.Utility;
 using Lanvivio.Common.Utilities;
 
 namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement

@@ -2,12 +2,10 @@ using System;
 using Lanvivio.Client.BaseUI;
 using Lanvivio.Client.WSBClientV2.Common;
 using Lanvivio.Client.WSBClientV2.WorkspaceTree;
-using Lanvivio.Client.WSBClientV2.Utilities;
 using System.ComponentModel;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Common.BusinessObject.Interface;
 using DevExpress.XtraTreeList;
-using Lanvivio.Common.Status;
 using Lanvivio.Common;
 
 

@@ -17,6 +17,7 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Utilities;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 using Lanvivio.Common.Utilities.Exceptions;
 
 namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings

@@ -1,7 +1,6 @@
 using System;
 using Lanvivio.Client.BaseUI;
 using System.Collections;
-using Lanvivio.Client.WSBClientV2.WindowsLayout;
 using Lanvivio.Client.WSBClientV2.Menu;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Client.WSBClientV2.WorkspaceList;

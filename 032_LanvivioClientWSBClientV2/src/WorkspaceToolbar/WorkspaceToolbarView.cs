@@ -6,13 +6,9 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Popup;
 using Lanvivio.Client.BaseUI;
-using Lanvivio.Client.BaseUI.Information;
 using Lanvivio.Client.BaseUI.Messaging;
 using Lanvivio.Client.ClientCommon;
-using Lanvivio.Client.Common.Definitions;
-using Lanvivio.Client.WSBClientV2.Instruments;
 using Lanvivio.Client.WSBClientV2.Menu;
-using Lanvivio.Client.WSBClientV2.Util;
 using Lanvivio.Client.WSBClientV2.WorkspaceList;
 using Lanvivio.Common.ILResources;
 

@@ -6,33 +6,18 @@ using System.ComponentModel;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Container;
-using Lanvivio.Common.Workflow.Container;
-using Lanvivio.Common.AgentMail.UI;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
-using Lanvivio.Common.Utilities.Events;
-using Lanvivio.Common.Events.Container;
 
-using Lanvivio.Client.ClientController;
-using Lanvivio.Client.ClientController.Interface;
-using Lanvivio.Client.ClientController.SystemTray;
 using Lanvivio.Client.WSBClientV2.Common;
-using Lanvivio.Client.WSBClientV2.Windows;
-using Lanvivio.Client.WSBClientV2.CollaboratorList;
-using Lanvivio.Client.WSBClientV2.Banner;
 using Lanvivio.Client.WSBClientV2.Menu;
 using Lanvivio.Client.BaseUI;
-using Lanvivio.Client.BaseUI.Menus;
 using Lanvivio.Client.BaseUI.Messaging;
-using Lanvivio.Client.WSBClientV2.StatusBar;
-using Lanvivio.Client.WSBClientV2.AgentMailList;
 using Lanvivio.Client.WSBClientV2.WorkspaceList;
 using Lanvivio.Client.WSBClientV2;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Common.ILResources;
-using Lanvivio.Common.Events.Interface;
 
 namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
 {
@@ -254,7 +239,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
 				IWorkspaceUserGroup[] workspaceGroups = SelectedWorkspace.GetWorkspaceGroups(false);
 				if ((workspaceGroups != null) && (workspaceGroups.Length > 0))
 				{
-					WorkspaceSettings settings = SelectedWorkspace.GetWorkspaceSettings();
+					global::Lanvivio.Common.BusinessObject.WorkspaceSettings settings = SelectedWorkspace.GetWorkspaceSettings();
 					if ((settings != null) && (settings.FolderPermissioningEnabled))
 					{
 						// When folder permissioning is on, a false answer stops the whole update.

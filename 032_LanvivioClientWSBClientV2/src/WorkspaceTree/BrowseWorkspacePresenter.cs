@@ -5,13 +5,12 @@ using Lanvivio.Client.BaseUI;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Client.WSBClientV2.Common;
 using Lanvivio.Client.WSBClientV2.Properties;
-using Lanvivio.ClientController;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities.Logging;
 using System.Globalization;
-using Lanvivio.Client.WSBClientV2.Common.AccessGroup;
+using Lanvivio.Common.Utilities;
 using Action = Lanvivio.Client.WSBClientV2.Common.Action;
 namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
 {

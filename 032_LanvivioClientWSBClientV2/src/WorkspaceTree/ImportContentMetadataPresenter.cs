@@ -51,7 +51,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
             {
                 switch (this.mView.CurrentAction)
                 {
-                    case ImportContentMetadatAction.Open:
+                    case ImportContentMetadatAction.SelectFile:
                         this.OnOpenFile(sender, e);
                         break;
 

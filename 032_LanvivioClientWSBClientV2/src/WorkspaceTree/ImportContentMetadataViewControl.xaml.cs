@@ -17,6 +17,7 @@ using System.IO;
 using System.Diagnostics;
 using System.ComponentModel;
 using Lanvivio.Common.Utilities;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 using System.Windows.Forms;
 using System.Windows.Input;
 using Cursors = System.Windows.Input.Cursors;

@@ -12,7 +12,6 @@ using System.Globalization;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Client.FileSplit.UI;
-using Lanvivio.WSBClientV2.FileSplit.UI;
 using Lanvivio.Common.Utilities.Exceptions;
 
 namespace Lanvivio.Client.WSBClientV2.WorkspaceTree

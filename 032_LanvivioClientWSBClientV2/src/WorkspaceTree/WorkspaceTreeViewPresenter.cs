@@ -7,13 +7,11 @@ using Lanvivio.Client.BaseUI;
 using Lanvivio.Client.BaseUI.Messaging;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Client.WSBClientV2.Common;
-using Lanvivio.Client.WSBClientV2.Common.Services;
-using Lanvivio.Client.WSBClientV2.Workspace.Services;
+using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common;
-using WSBUtilities = Lanvivio.Client.WSBClientV2.Checklist.Services.Utilities;
 
 
 using Lanvivio.Client.WSBClientV2.Properties;

@@ -16,7 +16,7 @@ namespace Lanvivio.Platform.Alert
 
         public string AlertFailureSubCode { get; set; }
 
-        public DateTime AlertSentDate { get; set; }
+        public DateTime? AlertSentDate { get; set; }
 
         public string Code { get; set; }
 

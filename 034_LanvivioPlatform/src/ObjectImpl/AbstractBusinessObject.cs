@@ -66,9 +66,13 @@ namespace Lanvivio.Platform.ObjectImpl
         {
         }
 
-        protected AbstractBusinessObject(AbstractWorkspace workspace)
+        /// <summary>
+        /// An object owned by a workspace belongs to that workspace; other owners, such as a deal
+        /// group, leave it without one.
+        /// </summary>
+        protected AbstractBusinessObject(AbstractBusinessObject owner)
         {
-            this.workspace = workspace;
+            this.workspace = owner as AbstractWorkspace;
         }
 
         protected AbstractBusinessObject(SerializationInfo info, StreamingContext context)
@@ -101,6 +105,11 @@ namespace Lanvivio.Platform.ObjectImpl
             set { workspace = value; }
         }
 
+        /// <summary>
+        /// The deal group the object belongs to, for deal objects and the jobs that sync them.
+        /// </summary>
+        public DealGroup DMSDealGroup { get; set; }
+
         public virtual void SetWorkspace(AbstractWorkspace pWorkspace)
         {
             this.workspace = pWorkspace;
@@ -127,6 +136,43 @@ namespace Lanvivio.Platform.ObjectImpl
         /// Same flag as cloning, under the name the import jobs use.
         /// </summary>
         protected bool isLocked
+        {
+            get { return cloning; }
+            set { cloning = value; }
+        }
+
+        /// <summary>
+        /// Same flag as cloning, under the names the footer and commentary copies use.
+        /// </summary>
+        protected bool DoNotMarkDirty
+        {
+            get { return cloning; }
+            set { cloning = value; }
+        }
+
+        /// <summary>
+        /// Same flag as cloning, under the name the cloning options use.
+        /// </summary>
+        protected bool classLoaded
+        {
+            get { return cloning; }
+            set { cloning = value; }
+        }
+
+        /// <summary>
+        /// Raise and clear the cloning flag around building a copy, for the file sources.
+        /// </summary>
+        protected void markLoadStarted()
+        {
+            cloning = true;
+        }
+
+        protected void markLoadComplete()
+        {
+            cloning = false;
+        }
+
+        protected bool ignoreDeepLogging
         {
             get { return cloning; }
             set { cloning = value; }
@@ -336,6 +382,30 @@ namespace Lanvivio.Platform.ObjectImpl
         }
 
         /// <summary>
+        /// Drops the handler tables; the object answers no actions until it goes online again.
+        /// </summary>
+        public virtual void offline()
+        {
+            handlers = null;
+            reverseHandlers = null;
+        }
+
+        /// <summary>
+        /// Removes every handler registered so far, keeping the tables.
+        /// </summary>
+        public void clearHandlerRegistry()
+        {
+            if (handlers != null)
+            {
+                handlers.Clear();
+            }
+            if (reverseHandlers != null)
+            {
+                reverseHandlers.Clear();
+            }
+        }
+
+        /// <summary>
         /// Registers the handlers of the actions every object answers; subclasses add their own
         /// after calling this.
         /// </summary>
@@ -447,6 +517,19 @@ namespace Lanvivio.Platform.ObjectImpl
             }
         }
 
+        /// <summary>
+        /// Adds DownloadDocuments while the user is online; downloads need the service.
+        /// </summary>
+        protected void getDownloadAvailableActions(List<AvailableActions> actions)
+        {
+            if (Context.currentContext != null && Context.currentContext.User != null
+                && Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online
+                && !actions.Contains(AvailableActions.DownloadDocuments))
+            {
+                actions.Add(AvailableActions.DownloadDocuments);
+            }
+        }
+
         private object handleGetAvailActions(AbstractAction baseAction)
         {
             IBusinessObject[] actionContents = (baseAction as ContentActionGetAvailActions).ContentIds;
@@ -499,9 +582,15 @@ namespace Lanvivio.Platform.ObjectImpl
         /// <summary>
         /// The custom field values of the object; null for objects that carry none.
         /// </summary>
-        public virtual ICustomFieldValue[] CustomFields
+        public virtual ICustomFieldValue[] CustomFields { get; set; }
+
+        /// <summary>
+        /// Copies custom field values from a source object (workspace cloning) onto this one.
+        /// Objects that carry custom fields (workspace, folder, document, group) override it; the
+        /// base has none, so it copies nothing.
+        /// </summary>
+        public virtual void CopyCustomFieldsValue(CustomFieldValue[] sourceCustomFieldsValue)
         {
-            get { return null; }
         }
 
         /// <summary>
@@ -594,9 +683,19 @@ namespace Lanvivio.Platform.ObjectImpl
             set { isSelectedForClone = value; }
         }
 
+        /// <summary>
+        /// The committed cloning selection, which ApplyChangesForCloning(false) returns to.
+        /// </summary>
+        public bool IsSelectedForCloneOrig
+        {
+            get { return originalIsSelectedForClone; }
+            set { originalIsSelectedForClone = value; }
+        }
+
         public virtual WSBResponse SetSelectedForCloning(bool selected)
         {
             isSelectedForClone = selected;
+            MarkDirty();
             return new WSBResponse { MainResponse = Response.Success };
         }
 

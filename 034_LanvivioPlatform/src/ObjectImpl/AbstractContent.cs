@@ -126,7 +126,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // Stores the list first, then flags the group option change and marks dirty, so that a
             // save picks up the new list.
             SetContentGroupPermissions(groupPermission);
-            setStatus(ChangeStatus.STATUS_GROUPOPTIONCHANGED);
+            setStatus(ChangeStatus.PermissionChanged);
             MarkDirty();
         }
 
@@ -391,7 +391,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     maxLength = X5FolderValidation.Length;
                     break;
                 case "X5Attachment":
-                    maxLength = ArcDocumentValidation.Length;
+                    maxLength = X5AttachmentValidation.Length;
                     break;
                 case "MnAFolder":
                     maxLength = Workspace.GetMaxFolderNameLength();
@@ -546,7 +546,7 @@ namespace Lanvivio.Platform.ObjectImpl
             string newName = getDisplayName();
 
             //Set the index status
-            setStatus(ChangeStatus.STATUS_INDEXCHANGED);
+            setStatus(ChangeStatus.Reindexed);
 
             //Get Content Type
             string type = getDisplayType();
@@ -585,7 +585,7 @@ namespace Lanvivio.Platform.ObjectImpl
             string newName = getDisplayName();
 
             //Set the index status
-            setStatus(ChangeStatus.STATUS_INDEXCHANGED);
+            setStatus(ChangeStatus.Reindexed);
 
             //Get Content Type
             string type = getDisplayType();
@@ -622,7 +622,7 @@ namespace Lanvivio.Platform.ObjectImpl
             string newName = getDisplayName();
 
             //Set the index status
-            setStatus(ChangeStatus.STATUS_INDEXADDED);
+            setStatus(ChangeStatus.Indexed);
 
             //Get Content Type
             string type = getDisplayType();
@@ -658,7 +658,7 @@ namespace Lanvivio.Platform.ObjectImpl
             string newName = getDisplayName();
 
             //Set the index status
-            setStatus(ChangeStatus.STATUS_INDEXCHANGED);
+            setStatus(ChangeStatus.Reindexed);
 
             //Get Content Type
             string type = getDisplayType();
@@ -685,7 +685,7 @@ namespace Lanvivio.Platform.ObjectImpl
             string newName = getDisplayName();
 
             //Set the index status
-            setStatus(ChangeStatus.STATUS_INDEXREMOVED);
+            setStatus(ChangeStatus.IndexRemoved);
 
             //Get Content Type
             string type = getDisplayType();
@@ -743,14 +743,14 @@ namespace Lanvivio.Platform.ObjectImpl
             // An exception anywhere below logs and returns Yes, the same answer as the unfrozen
             // and committed cases.
             ILCLogging.HandleLogging("Entered AbstractContent CanPermission ");
-            Response option = Response.No;
+            Response option = Response.Failure;
             try
             {
                 // If isFreezeIndex answers No, the result is Yes at once and no other rule is
                 // checked.
-                if (Workspace.isFreezeIndex() == Response.No)
+                if (Workspace.isFreezeIndex() == Response.Failure)
                 {
-                    option = Response.Yes;
+                    option = Response.Success;
                     return option;
                 }
                 if (Workspace.ArcEnabled)
@@ -758,10 +758,10 @@ namespace Lanvivio.Platform.ObjectImpl
                     // In an Arc workspace, a user without lead or permission rights gets Yes
                     // before the selection is looked at.
                     if (!(Workspace.WorkspaceUserRights.Contains(WorkspaceUserRights.WORKSPACE_LEAD) 
-                        || (Workspace.WorkspaceUserRights.Contains(WorkspaceUserRights.WORKSPACE_PERMISSION))))
+                        || (Workspace.WorkspaceUserRights.Contains(WorkspaceUserRights.FolderPermission))))
                     {
                         // does not have workspace permission or lead rights
-                        option = Response.Yes;
+                        option = Response.Success;
                         return option;
                     }
                 }
@@ -770,7 +770,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     // One committed item in the selection is enough to make the answer Yes.
                     if (item.hasStatus(ChangeStatus.STATUS_COMMITTED))
                     {
-                        option = Response.Yes;
+                        option = Response.Success;
                         break;
                     }
                 }
@@ -798,12 +798,12 @@ namespace Lanvivio.Platform.ObjectImpl
                         // documents gives Yes.
                         if (folderCount == 0 && documentCount == 0)
                         {
-                            option = Response.Yes;
+                            option = Response.Success;
                         }
                     }
                 }
 
-                if (option == Response.No)
+                if (option == Response.Failure)
                 {
                     // Reached only while the answer is still No. From here it depends on whether
                     // every workspace group has been deleted.
@@ -811,11 +811,11 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         if (Workspace.IsAllGroupsDeleted())
                         {
-                            option = Response.Yes;
+                            option = Response.Success;
                         }
                         else
                         {
-                            option = Response.No;
+                            option = Response.Failure;
                         }
                     }
                     else
@@ -830,23 +830,23 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             if (Workspace.IsAllGroupsDeleted())
                             {
-                                option = Response.Yes;
+                                option = Response.Success;
                             }
                             else
                             {
-                                option = Response.No;
+                                option = Response.Failure;
                             }
                         }
                         else
                         {
-                            option = Response.Yes;
+                            option = Response.Success;
                         }
                     }
                 }
             }
             catch (Exception ex)
             {
-                option = Response.Yes;
+                option = Response.Success;
                 ILCException.HandleException(ex);
             }
             ILCLogging.HandleLogging("Exiting AbstractContent CanPermission ");
@@ -861,28 +861,28 @@ namespace Lanvivio.Platform.ObjectImpl
         public Response CanDelete(IBusinessObject[] selectedObjects)
         {
             ILCLogging.HandleLogging("Entered AbstractContent CanDelete ");
-            Response option = Response.No;
+            Response option = Response.Failure;
             try
             {
                 // Same freeze shortcut as CanPermission. After it, one committed item in the
                 // selection gives Yes, and an exception also gives Yes.
-                if (Workspace.isFreezeIndex() == Response.No)
+                if (Workspace.isFreezeIndex() == Response.Failure)
                 {
-                    option = Response.Yes;
+                    option = Response.Success;
                     return option;
                 }
                 foreach (IBusinessObject item in selectedObjects)
                 {
                     if (item.hasStatus(ChangeStatus.STATUS_COMMITTED))
                     {
-                        option = Response.Yes;
+                        option = Response.Success;
                         break;
                     }
                 }
             }
             catch (Exception ex)
             {
-                option = Response.Yes;
+                option = Response.Success;
                 ILCException.HandleException(ex);
             }
             ILCLogging.HandleLogging("Exiting AbstractContent CanDelete ");
@@ -897,12 +897,12 @@ namespace Lanvivio.Platform.ObjectImpl
         public Response CanUndelete(IBusinessObject[] selectedObjects)
         {
             ILCLogging.HandleLogging("Entered AbstractContent CanUndelete ");
-            Response option = Response.No;
+            Response option = Response.Failure;
             try
             {
-                if (Workspace.isFreezeIndex() == Response.No)
+                if (Workspace.isFreezeIndex() == Response.Failure)
                 {
-                    option = Response.Yes;
+                    option = Response.Success;
                     return option;
                 }
                 // The loop stops at the first item that gives Yes. An uncommitted item gives Yes
@@ -919,7 +919,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             // the answer Yes.
                             if (folder.Parent != null && (((IBusinessObject)folder.Parent).hasStatus(ChangeStatus.STATUS_COMMITTED)))
                             {
-                                option = Response.Yes;
+                                option = Response.Success;
                                 break;
                             }
                             else
@@ -930,7 +930,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         else if (item is AbstractDocument && (((IBusinessObject)((item as AbstractDocument).Parent)).hasStatus(ChangeStatus.STATUS_COMMITTED)))
                         {
                             // Do not show Undelete Action if the parent is deleted
-                            option = Response.Yes;
+                            option = Response.Success;
                             break;
                         }
                         else
@@ -940,14 +940,14 @@ namespace Lanvivio.Platform.ObjectImpl
                     }
                     else
                     {
-                        option = Response.Yes;
+                        option = Response.Success;
                         break;
                     }
                 }
             }
             catch (Exception ex)
             {
-                option = Response.Yes;
+                option = Response.Success;
                 ILCException.HandleException(ex);
             }
             ILCLogging.HandleLogging("Exiting AbstractContent CanUndelete ");
@@ -960,16 +960,16 @@ namespace Lanvivio.Platform.ObjectImpl
         /// <returns>Response</returns>
         public virtual Response CanRename()
         {
-            Response option = Response.No;
+            Response option = Response.Failure;
             // The freeze check runs first. After it, only a committed item answers Yes.
-            if (Workspace.isFreezeIndex() == Response.No)
+            if (Workspace.isFreezeIndex() == Response.Failure)
             {
-                option = Response.Yes;
+                option = Response.Success;
                 return option;
             }
             if (hasStatus(ChangeStatus.STATUS_COMMITTED))
             {
-                option = Response.Yes;
+                option = Response.Success;
                 return option;
             }
             return option;
@@ -1027,7 +1027,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public IUserPermission[] GetUserPermissions()
         {
             // IMAGE EVENT REFRENCE TABLE
-            if (this is AbstractDocument && Workspace != null && Workspace.ArcEnabled && hasStatus(ChangeStatus.STATUS_NEW))
+            if (this is AbstractDocument && Workspace != null && Workspace.ArcEnabled && hasStatus(ChangeStatus.Created))
             {
                 if (userPermissionList != null && userPermissionList.Count > 0)
                 {
@@ -1055,7 +1055,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                 || wsUser.UserDetails.Role == WorkspaceUserRoleType.STANDARD_OBSERVER
                                 || wsUser.UserDetails.Role == WorkspaceUserRoleType.UNREGISTERED_USER)
                             {
-                                UserPermission userPermission = UserPermissionGenerator.Instance.GenerateUserPermission(Workspace, wsUser, ProtectionType.SecureView, PermissionApplied.Yes, PermissionApplied.Yes, PermissionApplied.No, PermissionApplied.No, PermissionApplied.No);
+                                UserPermission userPermission = UserPermissionGenerator.Instance.GenerateUserPermission(Workspace, wsUser, ProtectionType.SecureView, PermissionApplied.Full, PermissionApplied.Full, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None);
                                 // Add it to the permission list.
                                 userPermissionList.Add(userPermission);
                             }
@@ -1068,7 +1068,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         IWorkspaceUser currentUser = Workspace.GetUserByUserId(Context.currentContext.User.getUserID());
                         if (currentUser != null && userPermissionList.Find(userPermObj => userPermObj.WorkspaceUser.CurrentId == currentUser.CurrentId) == null)
                         {
-                            UserPermission userPermission = UserPermissionGenerator.Instance.GenerateUserPermission(Workspace, currentUser, ProtectionType.SecureView, PermissionApplied.Yes, PermissionApplied.Yes, PermissionApplied.No, PermissionApplied.No, PermissionApplied.No);
+                            UserPermission userPermission = UserPermissionGenerator.Instance.GenerateUserPermission(Workspace, currentUser, ProtectionType.SecureView, PermissionApplied.Full, PermissionApplied.Full, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None);
                             // Add it to the permission list.
                             userPermissionList.Add(userPermission);
                         }
@@ -1101,7 +1101,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             {
                                 if (userPermissionList.Find(userPermObj => userPermObj.WorkspaceUser.CurrentId == wsUser.CurrentId) == null)
                                 {
-                                    UserPermission userPermission = UserPermissionGenerator.Instance.GenerateUserPermission(Workspace, wsUser, ProtectionType.SecureView, PermissionApplied.Yes, PermissionApplied.Yes, PermissionApplied.No, PermissionApplied.No, PermissionApplied.No);
+                                    UserPermission userPermission = UserPermissionGenerator.Instance.GenerateUserPermission(Workspace, wsUser, ProtectionType.SecureView, PermissionApplied.Full, PermissionApplied.Full, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None);
                                     // Add it to the permission list.
                                     userPermissionList.Add(userPermission);
                                 }
@@ -1366,7 +1366,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public virtual WSBResponse SetPermissionApplied(IWorkspaceUserGroup workspaceGroup, PermissionOptionType permissionOptionType, bool optionValue)
         {
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.No;
+            wsbResponse.MainResponse = Response.Failure;
 
             try
             {
@@ -1376,7 +1376,7 @@ namespace Lanvivio.Platform.ObjectImpl
             catch (Exception ex)
             {
                 ILCException.HandleException(ex);
-                wsbResponse.MainResponse = Response.Yes;
+                wsbResponse.MainResponse = Response.Success;
             }
 
             return wsbResponse;
@@ -1389,21 +1389,21 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             // When the index is back to its original value, every index status flag is dropped, so
             // an add-and-undo leaves no index change recorded.
-            if (hasStatus(ChangeStatus.STATUS_INDEXADDED) || hasStatus(ChangeStatus.STATUS_INDEXREMOVED) || hasStatus(ChangeStatus.STATUS_INDEXCHANGED))
+            if (hasStatus(ChangeStatus.Indexed) || hasStatus(ChangeStatus.IndexRemoved) || hasStatus(ChangeStatus.Reindexed))
             {
                 if (Indexer.Index == Indexer.OriginalIndex)
                 {
-                    if (hasStatus(ChangeStatus.STATUS_INDEXADDED))
+                    if (hasStatus(ChangeStatus.Indexed))
                     {
-                        removeStatus(ChangeStatus.STATUS_INDEXADDED);
+                        removeStatus(ChangeStatus.Indexed);
                     }
-                    if (hasStatus(ChangeStatus.STATUS_INDEXREMOVED))
+                    if (hasStatus(ChangeStatus.IndexRemoved))
                     {
-                        removeStatus(ChangeStatus.STATUS_INDEXREMOVED);
+                        removeStatus(ChangeStatus.IndexRemoved);
                     }
-                    if (hasStatus(ChangeStatus.STATUS_INDEXCHANGED))
+                    if (hasStatus(ChangeStatus.Reindexed))
                     {
-                        removeStatus(ChangeStatus.STATUS_INDEXCHANGED);
+                        removeStatus(ChangeStatus.Reindexed);
                     }
                 }
             }
@@ -1675,7 +1675,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // including the paste case.
             return new WSBResponse
             {
-                MainResponse = Response.Yes,
+                MainResponse = Response.Success,
                 ErrorCode = "Permissions_Copy_NotSupported"
             };
         }
@@ -1688,7 +1688,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             return new WSBResponse
             {
-                MainResponse = Response.Yes,
+                MainResponse = Response.Success,
                 ErrorCode = "Permissions_Copy_NotSupported"
             };
         }
@@ -1750,7 +1750,7 @@ namespace Lanvivio.Platform.ObjectImpl
                              : matchingPermission.SeeAllowed,
                         matchingPermission.ControlAllowed == PermissionApplied.InheritFromSelf
                              ? grpPerm.ControlAllowed
-                             : matchingPermission.ControlAllowed, PermissionApplied.No, PermissionApplied.No, PermissionApplied.No);
+                             : matchingPermission.ControlAllowed, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None);
 
                         grpPerm.CompareTo(aggregatedPerm);
                         aggregatedGroupPermissionList.Add(aggregatedPerm);
@@ -1758,12 +1758,12 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
                 GroupPermissionList = aggregatedGroupPermissionList;
 
-                setStatus(ChangeStatus.STATUS_GROUPOPTIONCHANGED);
+                setStatus(ChangeStatus.PermissionChanged);
                 MarkDirty();
             }
             else if (OriginalPermissionList != null && OriginalPermissionList.Count > 0)
             {
-                setStatus(ChangeStatus.STATUS_GROUPOPTIONCHANGED);
+                setStatus(ChangeStatus.PermissionChanged);
                 MarkDirty();
             }
         }
@@ -1806,7 +1806,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // Without a matching action type, Yes is returned unchanged.
             WSBResponse wsbResponse = new WSBResponse
             {
-                MainResponse = Response.Yes
+                MainResponse = Response.Success
             };
 
             // Check if this is permission action
@@ -1827,7 +1827,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             WSBResponse wsbResponse = new WSBResponse
             {
-                MainResponse = Response.Yes
+                MainResponse = Response.Success
             };
 
             // Check if this is permission action
@@ -1847,7 +1847,7 @@ namespace Lanvivio.Platform.ObjectImpl
         private object handleSetContentGroupPermissions(AbstractAction baseAction)
         {
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.Yes;
+            wsbResponse.MainResponse = Response.Success;
 
             // Check if this is permission action
             if (baseAction != null && baseAction is ContentActionSetContentGroupPermissions)
@@ -2050,7 +2050,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     result = Rename((string)action.NewName);
                     // Any result other than No pops the last transactional action. The exception
                     // path below does the same before rethrowing.
-                    if ((Response)result != Response.No)
+                    if ((Response)result != Response.Failure)
                     {
                         Context.currentContext.User.PopLastTransactionalAction();
                     }
@@ -2058,7 +2058,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception ex)
             {
-                if (result != null && (Response)result != Response.No)
+                if (result != null && (Response)result != Response.Failure)
                 {
                     Context.currentContext.User.PopLastTransactionalAction();
                 }

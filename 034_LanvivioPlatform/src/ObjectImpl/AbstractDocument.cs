@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Lanvivio.Common.BusinessObject.Interface;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 #endregion
 
 namespace Lanvivio.Platform.ObjectImpl {
@@ -505,53 +506,53 @@ namespace Lanvivio.Platform.ObjectImpl {
         /// </summary>
         private ChangeStatus getDisplayStatus()
         {
-            if (hasStatus(ChangeStatus.ADD) && hasStatus(ChangeStatus.DELETE))
+            if (hasStatus(ChangeStatus.Added) && hasStatus(ChangeStatus.Deleted))
             {
-                return ChangeStatus.DELETE;
+                return ChangeStatus.Deleted;
             }
             else if (hasStatus(ChangeStatus.RENAME_DELETE))
             {
                 return ChangeStatus.RENAME_DELETE;
             }
-            else if (hasStatus(ChangeStatus.ADD))
+            else if (hasStatus(ChangeStatus.Added))
             {
-                return ChangeStatus.ADD;
+                return ChangeStatus.Added;
             }
-            else if (hasStatus(ChangeStatus.DELETE))
+            else if (hasStatus(ChangeStatus.Deleted))
             {
-                return ChangeStatus.DELETE;
+                return ChangeStatus.Deleted;
             }
-            else if (hasStatus(ChangeStatus.MOVE))
+            else if (hasStatus(ChangeStatus.Moved))
             {
-                return ChangeStatus.MOVE;
+                return ChangeStatus.Moved;
             }
-            else if (hasStatus(ChangeStatus.PERMISSION))
+            else if (hasStatus(ChangeStatus.PermissionChanged))
             {
-                return ChangeStatus.PERMISSION;
+                return ChangeStatus.PermissionChanged;
             }
-            else if (hasStatus(ChangeStatus.CONTENT))
+            else if (hasStatus(ChangeStatus.Replaced))
             {
-                return ChangeStatus.CONTENT;
+                return ChangeStatus.Replaced;
             }
-            else if (hasStatus(ChangeStatus.COPY))
+            else if (hasStatus(ChangeStatus.Cloned))
             {
-                return ChangeStatus.COPY;
+                return ChangeStatus.Cloned;
             }
             else if (hasStatus(ChangeStatus.SYNCHRONIZED_CONTENT))
             {
                 return ChangeStatus.SYNCHRONIZED_CONTENT;
             }
-            else if (hasStatus(ChangeStatus.VERSIONED_CONTENT))
+            else if (hasStatus(ChangeStatus.Replaced))
             {
-                return ChangeStatus.VERSIONED_CONTENT;
+                return ChangeStatus.Replaced;
             }
-            else if (hasStatus(ChangeStatus.INDEXED))
+            else if (hasStatus(ChangeStatus.Indexed))
             {
-                return ChangeStatus.INDEXED;
+                return ChangeStatus.Indexed;
             }
-            else if (hasStatus(ChangeStatus.OWNERSHIP_CHANGE))
+            else if (hasStatus(ChangeStatus.DocumentOwnershipChanged))
             {
-                return ChangeStatus.OWNERSHIP_CHANGE;
+                return ChangeStatus.DocumentOwnershipChanged;
             }
             else if (hasStatus(ChangeStatus.MAKE_PUBLIC))
             {
@@ -562,7 +563,7 @@ namespace Lanvivio.Platform.ObjectImpl {
                 return ChangeStatus.MAKE_PRIVATE;
             }
 
-            return ChangeStatus.NONE;
+            return ChangeStatus.NotChanged;
         }
 
         public override ValueType AggregateStatus
@@ -584,9 +585,9 @@ namespace Lanvivio.Platform.ObjectImpl {
             }
             // Setting NONE acts as an undelete: it clears DELETE and any RENAME_DELETE, while
             // leaving other pending flags such as ADD or CONTENT in place.
-            if ((ChangeStatus)status == ChangeStatus.NONE && hasStatus(ChangeStatus.DELETE))
+            if ((ChangeStatus)status == ChangeStatus.NotChanged && hasStatus(ChangeStatus.Deleted))
             {
-                aggregateStatus = aggregateStatus ^ ChangeStatus.DELETE;
+                aggregateStatus = aggregateStatus ^ ChangeStatus.Deleted;
                 if (hasStatus(ChangeStatus.RENAME_DELETE))
                 {
                     aggregateStatus = aggregateStatus ^ ChangeStatus.RENAME_DELETE;
@@ -594,17 +595,17 @@ namespace Lanvivio.Platform.ObjectImpl {
             }
             // PERMISSION and SYNCHRONIZED_CONTENT replace each other. The most recently set of the
             // two is the one that stays.
-            if ((ChangeStatus)status == ChangeStatus.PERMISSION && hasStatus(ChangeStatus.SYNCHRONIZED_CONTENT))
+            if ((ChangeStatus)status == ChangeStatus.PermissionChanged && hasStatus(ChangeStatus.SYNCHRONIZED_CONTENT))
             {
                 aggregateStatus = aggregateStatus ^ ChangeStatus.SYNCHRONIZED_CONTENT;
             }
-            if ((ChangeStatus)status == ChangeStatus.SYNCHRONIZED_CONTENT && hasStatus(ChangeStatus.PERMISSION))
+            if ((ChangeStatus)status == ChangeStatus.SYNCHRONIZED_CONTENT && hasStatus(ChangeStatus.PermissionChanged))
             {
-                aggregateStatus = aggregateStatus ^ ChangeStatus.PERMISSION;
+                aggregateStatus = aggregateStatus ^ ChangeStatus.PermissionChanged;
             }
             // A versioned update supersedes a pending synchronized one. The reverse is not
             // applied, so setting SYNCHRONIZED_CONTENT later leaves VERSIONED_CONTENT set.
-            if ((ChangeStatus)status == ChangeStatus.VERSIONED_CONTENT && hasStatus(ChangeStatus.SYNCHRONIZED_CONTENT))
+            if ((ChangeStatus)status == ChangeStatus.Replaced && hasStatus(ChangeStatus.SYNCHRONIZED_CONTENT))
             {
                 aggregateStatus = aggregateStatus ^ ChangeStatus.SYNCHRONIZED_CONTENT;
             }
@@ -702,25 +703,25 @@ namespace Lanvivio.Platform.ObjectImpl {
         public override Response canSetDCmSetting(IBusinessObject[] cont)
         {
             ILCLogging.HandleLogging("Entered AbstractDocument canSetDCmSetting ", LogMessageType.ALL, LogMessagePriority.MEDIUM);
-            Response response = Response.OperationFailed;
+            Response response = Response.Failure;
             try
             {
                 if (this.Workspace.ArcEnabled)
                 {
                     if (this.Workspace.EffectiveDateEnabled == false && this.Workspace.WorkspaceSettings.IsPublicPrivateEnable==false && this.Workspace.WorkspaceSettings.DocumentOwnershipEnabled==false && cont.Length > 1)
                     {
-                        return Response.OperationFailed;
+                        return Response.Failure;
                     }
 
                     foreach (IBusinessObject docs in cont)
                     {
                         // The check compares the runtime type name exactly, so subclasses of that
                         // type fail it.
-                        if (docs.hasStatus(ChangeStatus.DELETE) == false && docs.GetType().Name.ToString() == "MnADocument")
-                            response = Response.OK;
+                        if (docs.hasStatus(ChangeStatus.Deleted) == false && docs.GetType().Name.ToString() == "MnADocument")
+                            response = Response.Success;
                         else
                         {
-                            response = Response.OperationFailed;
+                            response = Response.Failure;
                             break;
                         }
                     }
@@ -729,7 +730,7 @@ namespace Lanvivio.Platform.ObjectImpl {
             catch (Exception ex)
             {
                 ILCException.HandleException(ex, LogMessageType.ERROR);
-                response = Response.OperationFailed;
+                response = Response.Failure;
             }
             ILCLogging.HandleLogging("Exiting AbstractDocument canSetDCmSetting ", LogMessageType.ALL, LogMessagePriority.MEDIUM);
             return response;
@@ -743,17 +744,17 @@ namespace Lanvivio.Platform.ObjectImpl {
         {
             ILCLogging.HandleLogging("Entered AbstractDocument Delete ", LogMessageType.ALL, LogMessagePriority.MEDIUM);
 
-            Response response = Response.OperationFailed;
+            Response response = Response.Failure;
             try
             {
-                this.setStatus(ChangeStatus.DELETE);
+                this.setStatus(ChangeStatus.Deleted);
                 this.MarkDirty();
-                response = Response.OK;
+                response = Response.Success;
             }
             catch (Exception ex)
             {
                 ILCException.HandleException(ex, LogMessageType.ERROR);
-                response = Response.OperationFailed;
+                response = Response.Failure;
             }
             ILCLogging.HandleLogging("Exiting AbstractDocument Delete ", LogMessageType.ALL, LogMessagePriority.MEDIUM);
             return response;
@@ -762,17 +763,17 @@ namespace Lanvivio.Platform.ObjectImpl {
         {
             ILCLogging.HandleLogging("Entered AbstractDocument DeleteSingle ", LogMessageType.ALL, LogMessagePriority.MEDIUM);
 
-            Response response = Response.OperationFailed;
+            Response response = Response.Failure;
             try
             {
-                this.setStatus(ChangeStatus.DELETE);
+                this.setStatus(ChangeStatus.Deleted);
                 this.MarkDirty();
-                response = Response.OK;
+                response = Response.Success;
             }
             catch (Exception ex)
             {
                 ILCException.HandleException(ex, LogMessageType.ERROR);
-                response = Response.OperationFailed;
+                response = Response.Failure;
             }
             ILCLogging.HandleLogging("Exiting AbstractDocument DeleteSingle ", LogMessageType.ALL, LogMessagePriority.MEDIUM);
             return response;
@@ -785,17 +786,17 @@ namespace Lanvivio.Platform.ObjectImpl {
         public override Response Undelete()
         {
             ILCLogging.HandleLogging("Entered AbstractDocument UnDelete ", LogMessageType.ALL, LogMessagePriority.MEDIUM);
-            Response response = Response.OperationFailed;
+            Response response = Response.Failure;
             try
             {
-                this.setStatus(ChangeStatus.NONE);
+                this.setStatus(ChangeStatus.NotChanged);
                 ((AbstractFolder)this.Parent).MarkDirty();
                 this.MarkDirty();
-                response = Response.OK;
+                response = Response.Success;
             }
             catch (Exception ex)
             {
-                response = Response.OperationFailed;
+                response = Response.Failure;
                 ILCException.HandleException(ex, LogMessageType.ERROR);
             }
             ILCLogging.HandleLogging("Exiting AbstractDocument Undelete ", LogMessageType.ALL, LogMessagePriority.MEDIUM);
@@ -1144,7 +1145,7 @@ namespace Lanvivio.Platform.ObjectImpl {
 
                 localFileInfo.Status = SynchronizeStatus.Synchronize;
                 this.SysFilePath = localFileInfo.Path;
-                this.setStatus(ChangeStatus.CONTENT);
+                this.setStatus(ChangeStatus.Replaced);
             }
             else
             {
@@ -1257,7 +1258,7 @@ namespace Lanvivio.Platform.ObjectImpl {
         /// </summary>
         public Response UpdateAttachment(string localSystemPath)
         {
-            Response response = Response.OperationFailed;
+            Response response = Response.Failure;
 
             if (string.IsNullOrEmpty((localSystemPath)) == false && localSystemPath.Trim().Length > 0 && LongPaths.File.Exists(localSystemPath))
             {
@@ -1271,14 +1272,14 @@ namespace Lanvivio.Platform.ObjectImpl {
                 this.setMimeType(LongPaths.Path.GetExtension(localSystemPath));
                 SysFilePath = localSystemPath;
                 this.Extension = LongPaths.Path.GetExtension(localSystemPath);
-                this.setStatus(ChangeStatus.CONTENT);
+                this.setStatus(ChangeStatus.Replaced);
 
                 // The name was just taken from the new file, so it is checked against siblings
                 // again before the document is marked dirty.
                 this.Workspace.checkNameForDupAndAdjustIfNeeded(this);
                 this.MarkDirty();
 
-                response = Response.OK;
+                response = Response.Success;
             }
 
             return response;
@@ -1465,10 +1466,38 @@ namespace Lanvivio.Platform.ObjectImpl {
         /// applied, so that reverseHandleSetOwnershipType can restore them. Capture happens only
         /// while a transaction is open.
         /// </summary>
+        /// <summary>
+        /// Sets this document public or private through the workspace, which owns the
+        /// declaration call. Inside a transaction the old flag and status are recorded for
+        /// reverseHandleSetContentDeclaration; a failed change drops the recorded action.
+        /// </summary>
+        private object handleSetContentDeclaration(AbstractAction baseAction)
+        {
+            WSBResponse response = new WSBResponse();
+            response.MainResponse = Response.Failure;
+            if (baseAction != null && baseAction is DocumentActionSetContentDeclaration)
+            {
+                DocumentActionSetContentDeclaration action = baseAction as DocumentActionSetContentDeclaration;
+                if (Context.currentContext.User.IsTransactionalActionsStarted)
+                {
+                    action.ActingObject = this;
+                    action.WorkspaceContentChanged = this.Workspace.IsContainChanged;
+                    action.PropertyList = new Dictionary<string, object>();
+                    action.PropertyList.Add("IsPrivate", this.IsPrivate);
+                    action.PropertyList.Add("AggregateStatus", this.AggregateStatus);
+                }
+                response = this.Workspace.SetContentDeclaration(new IBusinessObject[] { this }, action.IsPrivate);
+                if (response.MainResponse != Response.Success)
+                    Context.currentContext.User.PopLastTransactionalAction();
+            }
+
+            return response;
+        }
+
         private object handleSetOwnershipType(AbstractAction baseAction)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.OperationFailed;
+            response.MainResponse = Response.Failure;
             if (baseAction != null && baseAction is DocumentActionSetOwnershipType)
             {
                 DocumentActionSetOwnershipType action = baseAction as DocumentActionSetOwnershipType;
@@ -1483,7 +1512,7 @@ namespace Lanvivio.Platform.ObjectImpl {
                 response = SetOwnershipType(action.OwnershipType);
                 // A failed change removes the last recorded transactional action, so undo never
                 // replays a change that did not happen.
-                if (response.MainResponse != Response.OK)
+                if (response.MainResponse != Response.Success)
                     Context.currentContext.User.PopLastTransactionalAction();                
             }
 
@@ -1498,7 +1527,7 @@ namespace Lanvivio.Platform.ObjectImpl {
         private object handleSetOwningGroup(AbstractAction baseAction)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.OperationFailed;
+            response.MainResponse = Response.Failure;
             if (baseAction != null && baseAction is DocumentActionSetOwningGroup)
             {
                 DocumentActionSetOwningGroup action = baseAction as DocumentActionSetOwningGroup;
@@ -1515,7 +1544,7 @@ namespace Lanvivio.Platform.ObjectImpl {
                     }
                     response = SetOwningGroup(owningGroup);
                 }
-                if (response.MainResponse != Response.OK)
+                if (response.MainResponse != Response.Success)
                     Context.currentContext.User.PopLastTransactionalAction();
             }
 
@@ -1528,7 +1557,7 @@ namespace Lanvivio.Platform.ObjectImpl {
         private object handleSetOwningUser(AbstractAction baseAction)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.OperationFailed;
+            response.MainResponse = Response.Failure;
             if (baseAction != null && baseAction is DocumentActionSetOwningUser)
             {
                 DocumentActionSetOwningUser action = baseAction as DocumentActionSetOwningUser;
@@ -1545,7 +1574,7 @@ namespace Lanvivio.Platform.ObjectImpl {
                     }
                     response = SetOwningUser(owningUser);
                 }
-                if (response.MainResponse != Response.OK)
+                if (response.MainResponse != Response.Success)
                     Context.currentContext.User.PopLastTransactionalAction();
             }
 
@@ -1558,7 +1587,7 @@ namespace Lanvivio.Platform.ObjectImpl {
         /// </summary>
         private object handleUpdateContent(AbstractAction baseAction)
         {
-            Response response = Response.OperationFailed;
+            Response response = Response.Failure;
             if (baseAction != null && baseAction is DocumentActionUpdateContent)
             {
                 DocumentActionUpdateContent action = baseAction as DocumentActionUpdateContent;
@@ -1576,7 +1605,7 @@ namespace Lanvivio.Platform.ObjectImpl {
                     action.PropertyList.Add("MimeType", this.MimeType);
                 }
                 response = UpdateAttachment(action.LocalSystemPath);
-                if (response != Response.OK)
+                if (response != Response.Success)
                     Context.currentContext.User.PopLastTransactionalAction();                
             }
 

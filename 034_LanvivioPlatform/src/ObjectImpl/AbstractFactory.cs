@@ -15,5 +15,13 @@ namespace Lanvivio.Platform.ObjectImpl
         public abstract AbstractWorkspaceUser createWorkspaceUser(AbstractWorkspace workspace);
 
         public abstract WorkspaceUserGroup createWorksapceGroup(AbstractWorkspace workspace);
+
+        /// <summary>
+        /// The signed-in user is the same kind of object for every service.
+        /// </summary>
+        public virtual User createUser()
+        {
+            return new User();
+        }
     }
 }

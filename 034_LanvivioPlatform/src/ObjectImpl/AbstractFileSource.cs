@@ -238,7 +238,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse UpdateMappingFields(MappingField[] mappingFields)
         {
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.OK;
+            wsbResponse.MainResponse = Response.Success;
             // The array is stored by reference, so the ErrorCode changes made below show up
             // through MappingFields as well.
             this.MappingFields = mappingFields;
@@ -267,13 +267,13 @@ namespace Lanvivio.Platform.ObjectImpl
 
             // Groups and registered users both use ImportResult. The same object is filled
             // differently depending on ImportObjectType.
-            if (this.ImportObjectType == ImportObjectTypes.Group || this.ImportObjectType == ImportObjectTypes.RegiseredUser)
+            if (this.ImportObjectType == ImportObjectTypes.Groups || this.ImportObjectType == ImportObjectTypes.RegiseredUser)
             {
                 importResults = new ImportResult();
                 importResults.Workspace = this.Workspace;
                 importResults.OperationType = operationType;
                 (importResults as ImportResult).ImportObjectType = ImportObjectType;
-                if (this.ImportObjectType == ImportObjectTypes.Group)
+                if (this.ImportObjectType == ImportObjectTypes.Groups)
                     (importResults as ImportResult).PopulateGroups(this.FilteredDataset().Tables[0], this.mappingFields);
                 else if (this.ImportObjectType == ImportObjectTypes.RegiseredUser)
                     (importResults as ImportResult).PopulateWorkspaceUser(this.FilteredDataset().Tables[0], this.mappingFields);
@@ -344,7 +344,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse UpdateFirstRowToImport(long firstRowToImport)
         {
             WSBResponse a = new WSBResponse();
-            a.MainResponse = Response.OK;
+            a.MainResponse = Response.Success;
             this.firstRowToImport = firstRowToImport;
             this.MarkDirty();
             return a;
@@ -396,7 +396,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse UpdateImportLastRow(long importLastRow)
         {
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.OK;
+            wsbResponse.MainResponse = Response.Success;
             this.lastRow = importLastRow;
             this.MarkDirty();
             return wsbResponse;
@@ -412,9 +412,9 @@ namespace Lanvivio.Platform.ObjectImpl
             var lanvivioFields = new List<string>();
 
             string possibleValues;
-            if (importObjectType == ImportObjectTypes.Group)
+            if (importObjectType == ImportObjectTypes.Groups)
                 possibleValues = BusinessConfiguration.GetConfigurationValue("GroupLanvivioFields");
-            else if (importObjectType == ImportObjectTypes.CopyDocument)
+            else if (importObjectType == ImportObjectTypes.CopyDocumentFields)
                 possibleValues = BusinessConfiguration.GetConfigurationValue("CopyDocumentLanvivioFields");
             else
                 possibleValues = BusinessConfiguration.GetConfigurationValue("UserLanvivioFields");
@@ -430,7 +430,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // remove fields if ARC-disabled
                 if (isArcenable)
                 {
-                    if (importObjectType == ImportObjectTypes.Group)
+                    if (importObjectType == ImportObjectTypes.Groups)
                     {
                         if (field == "GroupDefaultFolderPath" || field == "ChildCustomFieldValue" || field == "ChildCustomField" || field == "ParentCustomFieldValue" || field == "ParentCustomField")
                         {
@@ -461,7 +461,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     // only skip the line below, so the field is never added twice.
                     if (field == "Language Preference")
                     {
-                        if (OperationType == OperationType.All || OperationType == OperationType.Add)
+                        if (OperationType == OperationType.All || OperationType == OperationType.CREATE)
                         {
                             lanvivioFields.Add(field);
                             continue;
@@ -522,7 +522,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 MappingField f = new MappingField();
                 f.ILField = lanvivioField;
                 f.ImportField = null;
-                if (importObjectType == ImportObjectTypes.Group)
+                if (importObjectType == ImportObjectTypes.Groups)
                 {
                     if (String.Compare(f.ILField, "GroupType", true) == 0 ||
                         String.Compare(f.ILField, "GroupName", true) == 0)
@@ -756,7 +756,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse ValidateUserDetails()
         {
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.OK;
+            wsbResponse.MainResponse = Response.Success;
             this.userImportResults = new DataSource.UserImportResults();
             this.userImportResults.PopulateUserResults(this.dataSet.Tables[0], this.mappingFields);
             return wsbResponse;
@@ -807,6 +807,33 @@ namespace Lanvivio.Platform.ObjectImpl
 
         }
 
+        private object HandleFileSourceActionGetPreviewData(AbstractAction baseAction)
+        {
+            if (baseAction is FileSourceActionGetPreviewData)
+            {
+                return this.GetPreviewData();
+            }
+            return null;
+        }
+
+        private object HandleGetInvalidRowsAction(AbstractAction baseAction)
+        {
+            if (baseAction is GetInvalidRowsAction)
+            {
+                return this.GetInvalidRows();
+            }
+            return null;
+        }
+
+        private object HandleGetValidRowsAction(AbstractAction baseAction)
+        {
+            if (baseAction is GetValidRowsAction)
+            {
+                return this.GetValidRows();
+            }
+            return null;
+        }
+
         private object HandleValidateUserDetailsAction(AbstractAction baseAction)
         {
             ValidateUserDetailsAction action = baseAction as ValidateUserDetailsAction;
@@ -834,7 +861,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // This handler does not check the cast. Any other action type would cause a null
             // dereference here.
             UpdateMappingFields(updateAction.MappingFields);
-            wsbResponse.MainResponse = Response.OK;
+            wsbResponse.MainResponse = Response.Success;
             return wsbResponse;
         }
 
@@ -849,7 +876,7 @@ namespace Lanvivio.Platform.ObjectImpl
             WSBResponse responseToClient = new WSBResponse();
             // The response starts as Error and is only replaced when the action has the expected
             // type. The handlers below follow the same pattern.
-            responseToClient.MainResponse = Response.Error;
+            responseToClient.MainResponse = Response.Failure;
             if (updateAction != null)
             {
                 responseToClient = UpdateDataFilePath(updateAction.DataSourcePath);
@@ -861,7 +888,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             UpdateDataFilePathV2Action updateAction = baseAction as UpdateDataFilePathV2Action;
             WSBResponse responseToClient = new WSBResponse();
-            responseToClient.MainResponse = Response.Error;
+            responseToClient.MainResponse = Response.Failure;
             if (updateAction != null)
             {
                 responseToClient = UpdateDataFilePathV2(updateAction.DataSourcePath);
@@ -873,7 +900,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             UpdateColumnHeaderLineNoAction updateAction = baseAction as UpdateColumnHeaderLineNoAction;
             WSBResponse responseToClient = new WSBResponse();
-            responseToClient.MainResponse = Response.Error;
+            responseToClient.MainResponse = Response.Failure;
             if (updateAction != null)
             {
                 responseToClient = UpdateColumnHeaderRow(updateAction.ColumnHeaderLineNo);
@@ -885,7 +912,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             UpdateImportLastLineAction updateAction = baseAction as UpdateImportLastLineAction;
             WSBResponse responseToClient = new WSBResponse();
-            responseToClient.MainResponse = Response.Error;
+            responseToClient.MainResponse = Response.Failure;
             if (updateAction != null)
             {
                 responseToClient = UpdateImportLastRow(updateAction.ImportLastLine);
@@ -897,7 +924,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             UpdateFirstRowToImportAction updateAction = baseAction as UpdateFirstRowToImportAction;
             WSBResponse responseToClient = new WSBResponse();
-            responseToClient.MainResponse = Response.Error;
+            responseToClient.MainResponse = Response.Failure;
             if (updateAction != null)
             {
                 responseToClient = UpdateFirstRowToImport(updateAction.FirstRowToImport);

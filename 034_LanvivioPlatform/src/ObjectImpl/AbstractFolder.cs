@@ -140,42 +140,42 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         private ChangeStatus getDisplayStatus()
         {
-            if (this.hasStatus(ChangeStatus.NEW) &&
-                this.hasStatus(ChangeStatus.DELETE))
+            if (this.hasStatus(ChangeStatus.Created) &&
+                this.hasStatus(ChangeStatus.Deleted))
             {
-                return ChangeStatus.DELETE;
+                return ChangeStatus.Deleted;
             }
-            if (this.hasStatus(ChangeStatus.CREATE_FOLDER_DENIED))
+            if (this.hasStatus(ChangeStatus.DENIED))
             {
-                return ChangeStatus.CREATE_FOLDER_DENIED;
+                return ChangeStatus.DENIED;
             }
-            if (this.hasStatus(ChangeStatus.NEW))
+            if (this.hasStatus(ChangeStatus.Created))
             {
-                return ChangeStatus.NEW;
+                return ChangeStatus.Created;
             }
-            if (this.hasStatus(ChangeStatus.DELETE))
+            if (this.hasStatus(ChangeStatus.Deleted))
             {
-                return ChangeStatus.DELETE;
+                return ChangeStatus.Deleted;
             }
-            if (this.hasStatus(ChangeStatus.MOVED))
+            if (this.hasStatus(ChangeStatus.Moved))
             {
-                return ChangeStatus.MOVED;
+                return ChangeStatus.Moved;
             }
-            if (this.hasStatus(ChangeStatus.UNINDEXED))
+            if (this.hasStatus(ChangeStatus.IndexRemoved))
             {
-                return ChangeStatus.UNINDEXED;
+                return ChangeStatus.IndexRemoved;
             }
-            if (this.hasStatus(ChangeStatus.RENAMED))
+            if (this.hasStatus(ChangeStatus.Renamed))
             {
-                return ChangeStatus.RENAMED;
+                return ChangeStatus.Renamed;
             }
-            if (this.hasStatus(ChangeStatus.REINDEXED))
+            if (this.hasStatus(ChangeStatus.Reindexed))
             {
-                return ChangeStatus.REINDEXED;
+                return ChangeStatus.Reindexed;
             }
-            if (this.hasStatus(ChangeStatus.REORDERED))
+            if (this.hasStatus(ChangeStatus.Reordered))
             {
-                return ChangeStatus.REORDERED;
+                return ChangeStatus.Reordered;
             }
             if (this.hasStatus(ChangeStatus.SELECTED))
             {
@@ -185,14 +185,14 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 return ChangeStatus.SPLIT;
             }
-            if (this.hasStatus(ChangeStatus.SELECTED_FOR_CLONING))
+            if (this.hasStatus(ChangeStatus.SELECTED))
             {
-                return ChangeStatus.SELECTED_FOR_CLONING;
+                return ChangeStatus.SELECTED;
             }
 
             // Reached only when none of the listed flags is set; flags such as CHILDREN_REORDERED
             // or CHILDREN_ADDED never show on their own.
-            return ChangeStatus.UNKNOWN;
+            return ChangeStatus.NotChanged;
         }
 
         public override ValueType AggregateStatus
@@ -221,31 +221,31 @@ namespace Lanvivio.Platform.ObjectImpl
 
             // hasStatus(UNKNOWN) is always true, so UNKNOWN is never ORed in; passing it acts as a
             // "clear delete" request, dropping DELETE and also CREATE_FOLDER_DENIED when present.
-            if (((ChangeStatus)status) == ChangeStatus.UNKNOWN && this.hasStatus(ChangeStatus.DELETE))
+            if (((ChangeStatus)status) == ChangeStatus.NotChanged && this.hasStatus(ChangeStatus.Deleted))
             {
-                this.aggregateStatus ^= ChangeStatus.DELETE;
-                if (this.hasStatus(ChangeStatus.CREATE_FOLDER_DENIED))
+                this.aggregateStatus ^= ChangeStatus.Deleted;
+                if (this.hasStatus(ChangeStatus.DENIED))
                 {
-                    this.aggregateStatus ^= ChangeStatus.CREATE_FOLDER_DENIED;
+                    this.aggregateStatus ^= ChangeStatus.DENIED;
                 }
             }
 
             // UNINDEXED and REINDEXED cancel each other, so the most recent of the two is the one
             // that stays set.
-            if (((ChangeStatus)status == ChangeStatus.UNINDEXED) && this.hasStatus(ChangeStatus.REINDEXED))
+            if (((ChangeStatus)status == ChangeStatus.IndexRemoved) && this.hasStatus(ChangeStatus.Reindexed))
             {
-                this.aggregateStatus ^= ChangeStatus.REINDEXED;
+                this.aggregateStatus ^= ChangeStatus.Reindexed;
             }
 
-            if (((ChangeStatus)status == ChangeStatus.REINDEXED) && this.hasStatus(ChangeStatus.UNINDEXED))
+            if (((ChangeStatus)status == ChangeStatus.Reindexed) && this.hasStatus(ChangeStatus.IndexRemoved))
             {
-                this.aggregateStatus ^= ChangeStatus.UNINDEXED;
+                this.aggregateStatus ^= ChangeStatus.IndexRemoved;
             }
 
             // A reorder drops REINDEXED, but a later REINDEXED does not drop REORDERED.
-            if (((ChangeStatus)status == ChangeStatus.REORDERED) && this.hasStatus(ChangeStatus.REINDEXED))
+            if (((ChangeStatus)status == ChangeStatus.Reordered) && this.hasStatus(ChangeStatus.Reindexed))
             {
-                this.aggregateStatus ^= ChangeStatus.REINDEXED;
+                this.aggregateStatus ^= ChangeStatus.Reindexed;
             }
         }
 
@@ -552,7 +552,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 foreach (AbstractContent child in children)
                 {
-                    if (child.hasStatus(ChangeStatus.CHILDREN_REORDERED) && !child.hasStatus(ChangeStatus.DELETE))
+                    if (child.hasStatus(ChangeStatus.Reordered) && !child.hasStatus(ChangeStatus.Deleted))
                     {
                         reOrdered = true;
                         break;
@@ -606,7 +606,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     if (bo is IFolder)
                     {
-                        if (bo.hasStatus(ChangeStatus.DELETE))
+                        if (bo.hasStatus(ChangeStatus.Deleted))
                         {
                             hasDeletedDescendant = true;
                             break;
@@ -632,9 +632,9 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     if (bo is IFolder)
                     {
-                        if (!bo.hasStatus(ChangeStatus.DELETE) &&
+                        if (!bo.hasStatus(ChangeStatus.Deleted) &&
                             !bo.hasStatus(ChangeStatus.NAME_EXISTS_UNDELETE) &&
-                            !bo.hasStatus(ChangeStatus.CREATE_FOLDER_DENIED))
+                            !bo.hasStatus(ChangeStatus.DENIED))
                         {
                             hasnotDeletedDescendant = true;
                             break;
@@ -654,9 +654,9 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 foreach (IContent bo in Children)
                 {
-                    if (!bo.hasStatus(ChangeStatus.DELETE) &&
+                    if (!bo.hasStatus(ChangeStatus.Deleted) &&
                         !bo.hasStatus(ChangeStatus.NAME_EXISTS_UNDELETE) &&
-                        !bo.hasStatus(ChangeStatus.CREATE_FOLDER_DENIED))
+                        !bo.hasStatus(ChangeStatus.DENIED))
                     {
                         hasnotDeletedDescendant = true;
                         break;
@@ -673,12 +673,12 @@ namespace Lanvivio.Platform.ObjectImpl
         public override Response UndeleteSingle()
         {
             ILCLogging.HandleLogging("Entered AbstractFolder UndeleteSingle ", LogMessageType.Information, LogMessagePriority.Low);
-            Response response = Response.VALID;
+            Response response = Response.Success;
             try
             {
-                setStatus(ChangeStatus.UNKNOWN);
+                setStatus(ChangeStatus.NotChanged);
                 MarkDirty();
-                response = Response.VALID;
+                response = Response.Success;
 
             }
             catch (System.Exception ex)
@@ -692,12 +692,12 @@ namespace Lanvivio.Platform.ObjectImpl
         public override Response DeleteSingle()
         {
             ILCLogging.HandleLogging("Entered AbstractFolder DeleteSingle ", LogMessageType.Information, LogMessagePriority.Low);
-            Response response = Response.VALID;
+            Response response = Response.Success;
             try
             {
-                setStatus(ChangeStatus.DELETE);
+                setStatus(ChangeStatus.Deleted);
                 MarkDirty();
-                response = Response.VALID;
+                response = Response.Success;
             }
             catch (System.Exception ex)
             {
@@ -714,7 +714,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public override Response Delete()
         {
             ILCLogging.HandleLogging("Entered AbstractFolder Delete ", LogMessageType.Information, LogMessagePriority.Low);
-            Response response = Response.VALID;
+            Response response = Response.Success;
             try
             {
                 if (Children != null)
@@ -726,9 +726,9 @@ namespace Lanvivio.Platform.ObjectImpl
                             return response;
                     }
                 }
-                setStatus(ChangeStatus.DELETE);
+                setStatus(ChangeStatus.Deleted);
                 MarkDirty();
-                response = Response.VALID;
+                response = Response.Success;
             }
             catch (System.Exception ex)
             {
@@ -761,9 +761,9 @@ namespace Lanvivio.Platform.ObjectImpl
                         // not stops the loop and returns DENIED.
                         foreach (IBusinessObject irrlBO in cont)
                         {
-                            if (!irrlBO.hasStatus(ChangeStatus.DELETE) && irrlBO.GetType().Name.ToString() == "X5Publication")
+                            if (!irrlBO.hasStatus(ChangeStatus.Deleted) && irrlBO.GetType().Name.ToString() == "X5Publication")
                             {
-                                response = Response.VALID;
+                                response = Response.Success;
                             }
                             else
                             {
@@ -791,7 +791,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public override Response Undelete()
         {
             ILCLogging.HandleLogging("Entered AbstractFolder UnDelete ", LogMessageType.Information, LogMessagePriority.Low);
-            Response response = Response.VALID;
+            Response response = Response.Success;
             try
             {
                 foreach (IContent child in Children)
@@ -802,25 +802,25 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
 
                 //Validate name dupicate and setting propper status before marking status as dirty 
-                if (this.validateRename(this.Name).result != NameValidation.OK)
+                if (this.validateRename(this.Name).result != NameValidation.Success)
                 {
-                    removeStatus(ChangeStatus.DELETE);
-                    if (this.hasStatus(ChangeStatus.NEW) == false)
+                    removeStatus(ChangeStatus.Deleted);
+                    if (this.hasStatus(ChangeStatus.Created) == false)
                     {
-                        this.setStatus(ChangeStatus.RENAMED);
+                        this.setStatus(ChangeStatus.Renamed);
                     }
                     else
                     {
-                        this.setStatus(ChangeStatus.UNKNOWN);
+                        this.setStatus(ChangeStatus.NotChanged);
                     }
                 }
                 else
                 {
-                    setStatus(ChangeStatus.UNKNOWN);
+                    setStatus(ChangeStatus.NotChanged);
                 }
 
                 MarkDirty();
-                response = Response.VALID;
+                response = Response.Success;
             }
             catch (System.Exception ex)
             {
@@ -904,11 +904,11 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         c.ILorderNumber = lorder.ToString();
 
-                        c.setStatus(ChangeStatus.CHILDREN_REORDERED);
+                        c.setStatus(ChangeStatus.Reordered);
 
                         if (c is AbstractDocument)
                         {
-                            (c as AbstractDocument).setParentStatus(ChangeStatus.RESEQUENCED);
+                            (c as AbstractDocument).setParentStatus(ChangeStatus.Reordered);
                         }
                         c.Workspace.HasSortedForEffectiveDate = true;
                     }
@@ -1056,7 +1056,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     AbstractContent c = child as AbstractContent;
                     Index childIndx = Index.Create(c.Indexer.Index);
-                    if (index.Equals(childIndx) && !c.hasStatus(ChangeStatus.DELETE))
+                    if (index.Equals(childIndx) && !c.hasStatus(ChangeStatus.Deleted))
                     {
                         result.Status = IndexStatus.INDEX_TAKEN;
                         result.Target = c;
@@ -1072,7 +1072,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         AbstractContent c = child as AbstractContent;
                         Index childIndx = Index.Create(c.Indexer.Index);
-                        if (index.IsDecendentOf(childIndx) && !c.hasStatus(ChangeStatus.DELETE))
+                        if (index.IsDecendentOf(childIndx) && !c.hasStatus(ChangeStatus.Deleted))
                         {
                             // The search descends only into the first non-deleted child that
                             // contains the index. If no child qualifies, result stays null and the
@@ -1341,7 +1341,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
                 this.addChild(newContent);
 
-                this.setStatus(ChangeStatus.CHILDREN_ADDED);
+                this.setStatus(ChangeStatus.ChildrenAdded);
             }
             catch (System.Exception ex)
             {
@@ -1381,7 +1381,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     if (pos >= 0 && !((AbstractFolder)this.Parent).ChildrenObjects.Contains(newContent))
                     {
                         ((AbstractFolder)this.Parent).ChildrenObjects.Insert((pos + 1), newContent);
-                        ((AbstractFolder)this.Parent).setStatus(ChangeStatus.CHILDREN_ADDED);
+                        ((AbstractFolder)this.Parent).setStatus(ChangeStatus.ChildrenAdded);
                     }
                 }
                 else
@@ -1390,7 +1390,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     if (pos >= 0 && !this.Workspace.TopLevelFolders.Contains(newContent as AbstractFolder))
                     {
                         this.Workspace.TopLevelFolders.Insert((pos + 1), newContent as AbstractFolder);
-                        this.Workspace.setStatus(ChangeStatus.CHILDREN_ADDED);
+                        this.Workspace.setStatus(ChangeStatus.ChildrenAdded);
                     }
                 }
             }
@@ -1432,7 +1432,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         // is caught and the method returns false.
                         int pos = ((AbstractFolder)this.Parent).ChildrenObjects.FindIndex(FindChildObject);
                         ((AbstractFolder)this.Parent).ChildrenObjects.Insert((pos), newContent);
-                        ((AbstractFolder)this.Parent).setStatus(ChangeStatus.CHILDREN_ADDED);
+                        ((AbstractFolder)this.Parent).setStatus(ChangeStatus.ChildrenAdded);
                     }
                 }
                 else
@@ -1443,7 +1443,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         // A null pos check is missing here as well; a non-folder newContent is
                         // inserted as null through the as cast.
                         this.Workspace.TopLevelFolders.Insert((pos), newContent as AbstractFolder);
-                        this.Workspace.setStatus(ChangeStatus.CHILDREN_ADDED);
+                        this.Workspace.setStatus(ChangeStatus.ChildrenAdded);
                     }
                 }
             }
@@ -1811,7 +1811,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 foreach (AbstractContent content in this.children)
                 {
                     if (
-                        content.hasStatus(ChangeStatus.CHILDREN_REORDERED) &&
+                        content.hasStatus(ChangeStatus.Reordered) &&
                         !string.IsNullOrEmpty(content.CurrentID) //ILDDP-56098 - If openCloseflag is lower back inbetween, CurrentID will be null for new content
                     )
                     {
@@ -1847,7 +1847,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // fetch.
                 if (this.Workspace.ArcEnabled && this.Workspace.IsWorkspaceLazyLoaded)
                 {
-                    if (this.hasStatus(ChangeStatus.NEW))
+                    if (this.hasStatus(ChangeStatus.Created))
                     {
                         this.IsChildrenLoaded = true;
                     }
@@ -1929,9 +1929,9 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 this.Name = this.Name + " (" + suffixVal + ")";
                 this.suffix = " (" + suffixVal + ")";
-                if (!this.hasStatus(ChangeStatus.NEW))
+                if (!this.hasStatus(ChangeStatus.Created))
                 {
-                    this.setStatus(ChangeStatus.RENAMED);
+                    this.setStatus(ChangeStatus.Renamed);
                 }
             }
         }
@@ -2110,7 +2110,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         cfv.register(this.Workspace.Id.WorkspaceId);
 
                         cfv.CustomField = field;
-                        cfv.AppliedTo = (IBusinessObject)this;
+                        cfv.AppliedTo = this;
                         cfv.SetFieldValue(value);
 
                         this.customFields.Add(cfv);

@@ -6,6 +6,7 @@ namespace Lanvivio.Platform.ObjectImpl
     using Lanvivio.Common.Protocol.Remoting.Proxy;
     using Lanvivio.Common.Utilities;
     using Lanvivio.Common.Utilities.Exceptions;
+    using Lanvivio.Common;
 
 	/// <summary>
 	/// Base class for assigning hierarchical index numbers to workspace content.
@@ -37,7 +38,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     if (folderObject.Indexer.IsIndexed)
                     {
-                        if (!folderObject.hasStatus(ChangeStatus.DELETED))
+                        if (!folderObject.hasStatus(ChangeStatus.Deleted))
                         {
                             string indexStr = level + ".0";
                             if (folderObject.Indexer.Index != level + ".0")
@@ -106,7 +107,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     if (folderObject.Indexer.IsIndexed)
                     {
-                        if (!folderObject.hasStatus(ChangeStatus.DELETED) && folderObject.hasStatus(ChangeStatus.NEW))
+                        if (!folderObject.hasStatus(ChangeStatus.Deleted) && folderObject.hasStatus(ChangeStatus.Created))
                         {
                             // New folders get the bare number, such as "4", without the ".0"
                             // suffix used by a full reindex.
@@ -116,7 +117,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             folderObject.MarkDirty();
                             folderObject.SetSortOrder(level * 100);
                         }
-                        else if (!folderObject.hasStatus(ChangeStatus.DELETED) && !folderObject.hasStatus(ChangeStatus.NEW))
+                        else if (!folderObject.hasStatus(ChangeStatus.Deleted) && !folderObject.hasStatus(ChangeStatus.Created))
                         {
                             string folderIndex = folderObject.Indexer.Index;
                             if (!string.IsNullOrEmpty(folderIndex) && folderIndex.Trim().Length > 0 && folderIndex.IndexOf('.') > 0)
@@ -128,7 +129,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     }
                     else
                     {
-                        if (folderObject.hasStatus(ChangeStatus.NEW))
+                        if (folderObject.hasStatus(ChangeStatus.Created))
                         {
                             folderObject.adjustNameForMaxLimit();
                             folderObject.adjustChildrenNamesForMaxLimit();
@@ -303,16 +304,16 @@ namespace Lanvivio.Platform.ObjectImpl
             // returning to the original clears the earlier flags.
             if (string.IsNullOrEmpty(content.Indexer.OriginalIndex))
             {
-                content.setStatus(ChangeStatus.INDEXED_FROM_UNINDEXED);
+                content.setStatus(ChangeStatus.Indexed);
             }
             else if (content.Indexer.OriginalIndex != content.Indexer.Index)
             {
-                content.setStatus(ChangeStatus.REINDEXED);
+                content.setStatus(ChangeStatus.Reindexed);
             }
             else if (content.Indexer.OriginalIndex == content.Indexer.Index)
             {
-                content.removeStatus(ChangeStatus.REINDEXED);
-                content.removeStatus(ChangeStatus.UNINDEXED);
+                content.removeStatus(ChangeStatus.Reindexed);
+                content.removeStatus(ChangeStatus.IndexRemoved);
             }
         }
 
@@ -326,11 +327,11 @@ namespace Lanvivio.Platform.ObjectImpl
             // instead of being marked unindexed.
             if (string.IsNullOrEmpty(content.Indexer.OriginalIndex))
             {
-                content.removeStatus(ChangeStatus.INDEXED_FROM_UNINDEXED);
+                content.removeStatus(ChangeStatus.Indexed);
             }
             else
             {
-                content.setStatus(ChangeStatus.UNINDEXED);
+                content.setStatus(ChangeStatus.IndexRemoved);
             }
         }
 
@@ -352,7 +353,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     foreach (AbstractContent content in folderObject.Children)
                     {
-                        if (!content.hasStatus(ChangeStatus.DELETED) && content.hasStatus(ChangeStatus.NEW))
+                        if (!content.hasStatus(ChangeStatus.Deleted) && content.hasStatus(ChangeStatus.Created))
                         {
                             string newIndex = parentIndex + SetPadding((folderObject as AbstractFolder), (++level).ToString());
                             content.Indexer.SetIndex(newIndex);
@@ -367,7 +368,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             SetReindexStatusForContent(content);
                             content.MarkDirty();
                         }
-                        else if (!content.hasStatus(ChangeStatus.DELETED) && !content.hasStatus(ChangeStatus.NEW))
+                        else if (!content.hasStatus(ChangeStatus.Deleted) && !content.hasStatus(ChangeStatus.Created))
                         {
                             string contentIndex = content.Indexer.Index;
                             if (!string.IsNullOrEmpty(contentIndex) && contentIndex.Trim().Length > 0 && contentIndex.LastIndexOf('.') > 0)
@@ -409,7 +410,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     foreach (AbstractContent content in folderObject.Children)
                     {
                         // Deleted items keep their number and do not consume a position.
-                        if (!content.hasStatus(ChangeStatus.DELETED))
+                        if (!content.hasStatus(ChangeStatus.Deleted))
                         {
                             string newIndex = parentIndex + SetPadding(folderObject, level.ToString());
                             // Items already at their correct number are not touched or marked

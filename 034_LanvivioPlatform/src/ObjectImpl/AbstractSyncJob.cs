@@ -430,11 +430,12 @@ namespace Lanvivio.Platform.ObjectImpl
         }
 
         /// <summary>
-        /// This is true only when every bit in status is set. A status of 0 always matches.
+        /// setStatus keeps a single status and SyncJobStatus values are not bit flags, so a job has
+        /// exactly the status it was last given.
         /// </summary>
         public override bool hasStatus(System.ValueType status)
         {
-            if ((this.aggregateStatus & (Lanvivio.Common.SyncJobStatus)status) == (Lanvivio.Common.SyncJobStatus)status)
+            if (this.aggregateStatus == (Lanvivio.Common.SyncJobStatus)status)
             {
                 return true;
             }

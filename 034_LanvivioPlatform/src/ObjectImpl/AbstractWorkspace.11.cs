@@ -195,7 +195,7 @@ namespace Lanvivio.Platform.ObjectImpl
             List<WorkspaceSetting> NotCopiedSettings = null;
             // Called for its side effect: it loads workspaceSettingsData when the list is empty
             // and the workspace is not new. The returned array is not used.
-            GetWorkspaceSettings(WorkspaceSettingType.Admin);
+            GetWorkspaceSettings(WorkspaceSettingType.Advanced);
 
             NotCopiedSettings = this.workspaceSettingsData.FindAll(wsSettings => wsSettings.WorkspaceSettingData.IsReadOnly == true);
             if (NotCopiedSettings != null)
@@ -220,7 +220,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public List<WorkspaceSetting> GetCopiedWSSettings()
         {
-            GetWorkspaceSettings(WorkspaceSettingType.Admin);
+            GetWorkspaceSettings(WorkspaceSettingType.Advanced);
             return this.workspaceSettingsData.FindAll(wsSettings => wsSettings.WorkspaceSettingData.IsReadOnly == false);
             
         }
@@ -267,7 +267,7 @@ namespace Lanvivio.Platform.ObjectImpl
             if (this.workspaceSettingsData == null || this.workspaceSettingsData.Count == 0)
             {
                 // A workspace that is still new has nothing stored yet to load.
-                if (!this.hasStatus(ChangeStatus.STATUS_NEW))
+                if (!this.hasStatus(ChangeStatus.Created))
                     SynchronizationManager.Instance.LoadWorkspaceSettingsData(this);
             }
 
@@ -294,19 +294,19 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 // The job starts at 0% marked FAILED, so it reads as failed until a later step
                 // sets COMPLETE or ERROR.
-                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 0, Common.ProcessingStatus.FAILED, null, null);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 0, Common.ProcessingStatus.Failed, null, null);
                 // Nothing is sent unless the footer was edited. An unedited or unloaded footer
                 // goes straight to COMPLETE.
-                if (this.footerDatas != null && this.footerDatas.hasStatus(ChangeStatus.STATUS_DIRTY))
+                if (this.footerDatas != null && this.footerDatas.hasStatus(ChangeStatus.Updated))
                 {
                     // Both the image and text updates are sent before either response is checked.
                     // One can therefore succeed while the other fails, and the job still reports
                     // an error.
                     WSBResponse wsbResponseImg = SynchronizationManager.Instance.UpdateFooterImageData(this.footerDatas.FooterImageDatas, this);
                     WSBResponse wsbResponse = SynchronizationManager.Instance.UpdateFooterTextData(this.footerDatas.FooterTextDatas, this);
-                    if (wsbResponseImg.MainResponse == Response.FAILED || wsbResponse.MainResponse == Response.FAILED)
+                    if (wsbResponseImg.MainResponse == Response.Failure || wsbResponse.MainResponse == Response.Failure)
                     {
-                        this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.ERROR, "SyncRpt_UpdateFailed", null);
+                        this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.Failed, "SyncRpt_UpdateFailed", null);
                         return;
                     }
                     else
@@ -318,7 +318,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     }
 
                 }
-                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, Common.ProcessingStatus.COMPLETE, null, null);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, Common.ProcessingStatus.Completed, null, null);
             }
             catch (ILCBaseApplicationException ilcBaseEx)
             {
@@ -327,7 +327,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 this.footerDatas = null;
                 this.oldFooterDatas = null;
                 this.isAgreementCallDone = false;
-                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.ERROR, null, ilcBaseEx);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.Failed, null, ilcBaseEx);
             }
         }
 
@@ -338,10 +338,10 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             try
             {
-                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 0, Common.ProcessingStatus.FAILED, null, null);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 0, Common.ProcessingStatus.Failed, null, null);
                 
                 // Same pattern as the footer save: only dirty splash data is sent.
-                if (this.splashDatas != null && this.splashDatas.hasStatus(ChangeStatus.STATUS_DIRTY))
+                if (this.splashDatas != null && this.splashDatas.hasStatus(ChangeStatus.Updated))
                 {
                     // The server call takes a plain SplashDataDetails, so the tracked object's
                     // fields are copied into one.
@@ -357,18 +357,18 @@ namespace Lanvivio.Platform.ObjectImpl
 
                     WSBResponse wsbResponse = SynchronizationManager.Instance.UpdateSplashData(splashData, this);
 
-                    if (wsbResponse.MainResponse == Response.FAILED)
+                    if (wsbResponse.MainResponse == Response.Failure)
                     {
-                        this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.ERROR, "SyncRpt_UpdateFailed", null);
+                        this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.Failed, "SyncRpt_UpdateFailed", null);
                         return;
                     }
-                    else if (wsbResponse.MainResponse == Response.SUCCESS)
+                    else if (wsbResponse.MainResponse == Response.Success)
                     {
                         this.splashDatas = null;
                         this.oldSplashDatas = null;
                     }
                 }
-                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, Common.ProcessingStatus.COMPLETE, null, null);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, Common.ProcessingStatus.Completed, null, null);
             }
 
             catch (ILCBaseApplicationException ilcBaseEx)
@@ -378,7 +378,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 this.splashDatas = null;
                 this.oldSplashDatas = null;
                 this.isAgreementCallDone = false;
-                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.ERROR, null, ilcBaseEx);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.Failed, null, ilcBaseEx);
             }
         }
 
@@ -389,7 +389,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             try
             {
-                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 0, Common.ProcessingStatus.FAILED, null, null);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 0, Common.ProcessingStatus.Failed, null, null);
                 // One changed setting is enough to send the whole workspace's settings in a single
                 // update.
                 bool hasSettingValueChanged = false;
@@ -407,12 +407,12 @@ namespace Lanvivio.Platform.ObjectImpl
                     if (hasSettingValueChanged)
                     {
                         WSBResponse wsbResponse = SynchronizationManager.Instance.UpdateWorkspaceSettingData(this);
-                        if (wsbResponse.MainResponse == Response.FAILED)
+                        if (wsbResponse.MainResponse == Response.Failure)
                         {
-                            this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.ERROR, "SyncRpt_UpdateFailed", null);
+                            this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.Failed, "SyncRpt_UpdateFailed", null);
                             return;
                         }
-                        else if(wsbResponse.MainResponse == Response.SUCCESS)
+                        else if(wsbResponse.MainResponse == Response.Success)
                         {
                             // The list is emptied and replaced so that GetWorkspaceSettings sees
                             // an empty cache and reloads from the server.
@@ -424,13 +424,13 @@ namespace Lanvivio.Platform.ObjectImpl
                         }
                     }
                 }
-                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, Common.ProcessingStatus.COMPLETE, null, null);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, Common.ProcessingStatus.Completed, null, null);
             }
             catch (ILCBaseApplicationException ilcBaseEx)
             {
                 // Unlike the footer and splash saves, an exception here leaves the cached settings
                 // and their edits in place.
-                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.ERROR, null, ilcBaseEx);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.Failed, null, ilcBaseEx);
             }
         }
 
@@ -442,7 +442,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             try
             {
-                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 0, Common.ProcessingStatus.FAILED, null, null);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 0, Common.ProcessingStatus.Failed, null, null);
                 bool dataToUpdate = false;
                 // If either list is null, nothing is saved and the job still reports COMPLETE.
                 if (workspaceData != null && this.workspaceDatas != null)
@@ -466,9 +466,9 @@ namespace Lanvivio.Platform.ObjectImpl
                     if (dataToUpdate)
                     {
                         WSBResponse wsbResponse = SynchronizationManager.Instance.UpdateWorkspaceData(this);
-                        if (wsbResponse.MainResponse == Response.FAILED)
+                        if (wsbResponse.MainResponse == Response.Failure)
                         {
-                            this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.ERROR, "WS_Save_Error", null);
+                            this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.Failed, "WS_Save_Error", null);
                             return;
                         }
                         else
@@ -482,7 +482,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         }
                     }
                 }
-                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, Common.ProcessingStatus.COMPLETE, null, null);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, Common.ProcessingStatus.Completed, null, null);
             }
             catch (SessionExpiredException sessionExpires)
             {
@@ -495,7 +495,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         wsData.PropertyValue = wsData.PropertyOriginalValue;
                     }
                 }
-                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.ERROR, null, sessionExpires);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.Failed, null, sessionExpires);
             }
             catch (WSBSoapHeaderException)
             {
@@ -508,7 +508,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         wsData.PropertyValue = wsData.PropertyOriginalValue;
                     }
                 }
-                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.ERROR, "WS_Save_Error", null);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.Failed, "WS_Save_Error", null);
             }
             catch (ILCBaseApplicationException ilcBaseEx)
             {
@@ -518,7 +518,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 this.workspaceDatas = new List<WorkspaceData>();
                 Is5xWorkSpaceDataLoaded = false;
                 this.IsWorkSpaceMetaDataLoaded = false;
-                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.ERROR, null, ilcBaseEx);
+                this.CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, Common.ProcessingStatus.Failed, null, ilcBaseEx);
             }
         }
         /// <summary>
@@ -696,7 +696,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             // Defaults to SUCCESS, so with no settings loaded the cancel reports success.
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.SUCCESS;
+            wsbResponse.MainResponse = Response.Success;
             if (this.workspaceSettingsData != null && this.workspaceSettingsData.Count > 0)
             {
                 foreach (WorkspaceSetting wsSetting in this.workspaceSettingsData)
@@ -704,7 +704,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     // Reverting stops at the first FAILED setting. Later settings keep their
                     // edits, and that failed response is returned.
                     wsbResponse = wsSetting.RevertSettingValues();
-                    if (wsbResponse.MainResponse == Response.FAILED)
+                    if (wsbResponse.MainResponse == Response.Failure)
                         break;
                 }
             }
@@ -735,7 +735,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 foreach (WorkspaceSetting wsSetting in this.workspaceSettingsData)
                 {
-                    if (wsSetting.hasStatus(ChangeStatus.STATUS_DIRTY))
+                    if (wsSetting.hasStatus(ChangeStatus.Updated))
                     {
                         wsSettingChanged = true;
                         break;
@@ -774,7 +774,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 foreach (WorkspaceSetting wsSetting in this.workspaceSettingsData)
                 {
-                    if (wsSetting.hasStatus(ChangeStatus.STATUS_DIRTY))
+                    if (wsSetting.hasStatus(ChangeStatus.Updated))
                         workspaceSettings.Add(wsSetting);
                 }
             }

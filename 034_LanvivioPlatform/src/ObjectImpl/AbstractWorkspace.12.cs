@@ -462,8 +462,8 @@ namespace Lanvivio.Platform.ObjectImpl
             communicator.GetLoginUserRole(this, Context.currentContext.User.GetUserId());
 
             // If the user doesn't have these specific workspace roles, then go ahead and get the bag of workspace data properties (general)
-            if (WorkspaceUserRole != WorkspaceUserRoleType.DealOwner
-                && WorkspaceUserRole != WorkspaceUserRoleType.Manager
+            if (WorkspaceUserRole != WorkspaceUserRoleType.DEAL_OWNER
+                && WorkspaceUserRole != WorkspaceUserRoleType.MANAGER
                 && WorkspaceUserRole != WorkspaceUserRoleType.AdminWithoutSecurityRole
                 && WorkspaceUserRole != WorkspaceUserRoleType.Seller)
             {
@@ -751,7 +751,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 workspaceUserRole == (WorkspaceUserRoleType.FullPubsAdminViewUpload) ||// FullPubsAdminViewUpload = 8,
                 workspaceUserRole == (WorkspaceUserRoleType.PubsViewAll) ||// PubsViewAll = 7,
                 workspaceUserRole == (WorkspaceUserRoleType.PubsUploadAll) ||// PubsUploadAll = 6,
-                workspaceUserRole == (WorkspaceUserRoleType.Admin))// Admin = 5,
+                workspaceUserRole == (WorkspaceUserRoleType.ADMINISTRATOR))// Admin = 5,
             {
                 bViewAll = true;
             }
@@ -845,7 +845,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public virtual WSBResponse SaveCloningSelection(WorkspaceCloningOptionType cloneOptionType)
         {
-            return new WSBResponse { MainResponse = Response.Succeed };
+            return new WSBResponse { MainResponse = Response.Success };
         }
 
         /// <summary>
@@ -853,7 +853,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public virtual WSBResponse CancelCloningSelection(WorkspaceCloningOptionType cloneOptionType)
         {
-            return new WSBResponse { MainResponse = Response.Succeed };
+            return new WSBResponse { MainResponse = Response.Success };
         }
 
         /// <summary>
@@ -865,7 +865,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// <returns>WSBResponse - Respnse object</returns>
         public virtual WSBResponse SetForCloneAll(bool selected, WorkspaceCloningOptionType cloneOptionType, bool onlyAssigned)
         {
-            return new WSBResponse { MainResponse = Response.Succeed };
+            return new WSBResponse { MainResponse = Response.Success };
         }
 
         /// <summary>
@@ -987,7 +987,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             WSBResponse response = new WSBResponse();
 
-            response.MainResponse = Response.Failed;
+            response.MainResponse = Response.Failure;
 
             //First clear all values
             DiscardCustomFieldValues();
@@ -1038,7 +1038,7 @@ namespace Lanvivio.Platform.ObjectImpl
             #endregion
 
             // Always succeeds; the Failed value set earlier is never returned.
-            response.MainResponse = Response.Succeed;
+            response.MainResponse = Response.Success;
             return response;
         }
 
@@ -1051,7 +1051,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             WSBResponse response = new WSBResponse();
 
-            response.MainResponse = Response.Failed;
+            response.MainResponse = Response.Failure;
 
             //First clear all values
             DiscardCustomFieldValues();
@@ -1094,7 +1094,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             #endregion
 
-            response.MainResponse = Response.Succeed;
+            response.MainResponse = Response.Success;
             return response;
         }
         #endregion

@@ -34,17 +34,17 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 foreach (CustomField _cField in fieldDefinitions)
                 {
-                    if (_cField.hasStatus(ChangeStatus.CREATED))
+                    if (_cField.hasStatus(ChangeStatus.Created))
                     {
-                        _cField.removeStatus(ChangeStatus.CREATED);
+                        _cField.removeStatus(ChangeStatus.Created);
                         if (_cField.DataType == DataTypes.LOOKUP) { _cField.ResetOptionValuestoNotChange(); }
                         if (_cField.AllChildrens != null && _cField.AllChildrens.Count > 0)
                         {
                             foreach (CustomField _childCField in _cField.AllChildrens)
                             {
-                                if (_childCField.hasStatus(ChangeStatus.CREATED))
+                                if (_childCField.hasStatus(ChangeStatus.Created))
                                 {
-                                    _childCField.removeStatus(ChangeStatus.CREATED);
+                                    _childCField.removeStatus(ChangeStatus.Created);
                                     if (_childCField.DataType == DataTypes.LOOKUP) { _childCField.ResetOptionValuestoNotChange(); }
                                 }
                             }
@@ -56,9 +56,9 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             foreach (CustomField _childCField in _cField.AllChildrens)
                             {
-                                if (_childCField.hasStatus(ChangeStatus.CREATED))
+                                if (_childCField.hasStatus(ChangeStatus.Created))
                                 {
-                                    _childCField.removeStatus(ChangeStatus.CREATED);
+                                    _childCField.removeStatus(ChangeStatus.Created);
                                     if (_childCField.DataType == DataTypes.LOOKUP) { _childCField.ResetOptionValuestoNotChange(); }
                                 }
                             }
@@ -76,17 +76,17 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 foreach (CustomField _cField in fieldDefinitions)
                 {
-                    if (_cField.hasStatus(ChangeStatus.UPDATED))
+                    if (_cField.hasStatus(ChangeStatus.Updated))
                     {
-                        _cField.removeStatus(ChangeStatus.UPDATED);
+                        _cField.removeStatus(ChangeStatus.Updated);
                         if (_cField.DataType == DataTypes.LOOKUP) { _cField.ResetOptionValuestoNotChange(); }
                         if (_cField.AllChildrens != null && _cField.AllChildrens.Count > 0)
                         {
                             foreach (CustomField _childCField in _cField.AllChildrens)
                             {
-                                if (_childCField.hasStatus(ChangeStatus.UPDATED))
+                                if (_childCField.hasStatus(ChangeStatus.Updated))
                                 {
-                                    _childCField.removeStatus(ChangeStatus.UPDATED);
+                                    _childCField.removeStatus(ChangeStatus.Updated);
                                     if (_childCField.DataType == DataTypes.LOOKUP) { _childCField.ResetOptionValuestoNotChange(); }
                                 }
                             }
@@ -98,9 +98,9 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             foreach (CustomField _childCField in _cField.AllChildrens)
                             {
-                                if (_childCField.hasStatus(ChangeStatus.UPDATED))
+                                if (_childCField.hasStatus(ChangeStatus.Updated))
                                 {
-                                    _childCField.removeStatus(ChangeStatus.UPDATED);
+                                    _childCField.removeStatus(ChangeStatus.Updated);
                                     if (_childCField.DataType == DataTypes.LOOKUP) { _childCField.ResetOptionValuestoNotChange(); }
                                 }
                             }
@@ -195,11 +195,11 @@ namespace Lanvivio.Platform.ObjectImpl
             GroupPermissionSet ret = new GroupPermissionSet();
             if (!this.WorkspaceSettings.FolderPermissioningEnabled)
             {
-                ret.OverridePermission = PermissionApplied.NONE;
+                ret.OverridePermission = PermissionApplied.NotAvailable;
             }
             if (!this.WorkspaceSettings.LimitedPublishingEnabled)
             {
-                ret.CreateAllowedPermission = PermissionApplied.NONE;
+                ret.CreateAllowedPermission = PermissionApplied.NotAvailable;
             }
             // For a null or empty array, only those NONE markers are set and every other field
             // keeps its default.
@@ -213,20 +213,20 @@ namespace Lanvivio.Platform.ObjectImpl
                 // mixed result.
                 foreach (IGroupPermission _groupPermission in groupPermissions)
                 {
-                    if (_groupPermission.SeeAllowed == PermissionApplied.ALLOWED) { _seeAllowedCount++; }
-                    else if (_groupPermission.SeeAllowed == PermissionApplied.SOME_GROUPS) seeNegativeCount++;
-                    if (_groupPermission.ControlAllowed == PermissionApplied.ALLOWED) { _controlAllowedCount++; }
-                    else if (_groupPermission.ControlAllowed == PermissionApplied.SOME_GROUPS) controlNegativeCount++;
-                    if (_groupPermission.CreateAllowed == PermissionApplied.ALLOWED) { _createAllowedCount++; }
-                    else if (_groupPermission.CreateAllowed == PermissionApplied.SOME_GROUPS) createNegativeCount++;
-                    if (_groupPermission.OverridePermission == PermissionApplied.ALLOWED) { _overrideCount++; }
-                    else if (_groupPermission.OverridePermission == PermissionApplied.SOME_GROUPS) overrideNegativeCount++;
+                    if (_groupPermission.SeeAllowed == PermissionApplied.Full) { _seeAllowedCount++; }
+                    else if (_groupPermission.SeeAllowed == PermissionApplied.Partial) seeNegativeCount++;
+                    if (_groupPermission.ControlAllowed == PermissionApplied.Full) { _controlAllowedCount++; }
+                    else if (_groupPermission.ControlAllowed == PermissionApplied.Partial) controlNegativeCount++;
+                    if (_groupPermission.CreateAllowed == PermissionApplied.Full) { _createAllowedCount++; }
+                    else if (_groupPermission.CreateAllowed == PermissionApplied.Partial) createNegativeCount++;
+                    if (_groupPermission.OverridePermission == PermissionApplied.Full) { _overrideCount++; }
+                    else if (_groupPermission.OverridePermission == PermissionApplied.Partial) overrideNegativeCount++;
                     if (_groupPermission.IsOverrideAvailable) { _overrideApplicable++; }
                     // The plain watermark-free view-only type counts only toward protect. The
                     // watermark variant counts toward both protect and print protect. The egress
                     // variant counts toward neither total and can only give a SOME_GROUPS result.
-                    if (_groupPermission.ProtectionType == ProtectionType.VIEW_ONLY_IF_NO_CUSTOM_WATERMARK) { countProtect++; }
-                    else if (_groupPermission.ProtectionType == ProtectionType.VIEW_ONLY_IF_NO_CUSTOM_WATERMARK_WITH_WATERMARK) { countProtect++; countPrintProtect++; }
+                    if (_groupPermission.ProtectionType == ProtectionType.Protect) { countProtect++; }
+                    else if (_groupPermission.ProtectionType == ProtectionType.Prevent_Print) { countProtect++; countPrintProtect++; }
                     else if (_groupPermission.ProtectionType == ProtectionType.VIEW_ONLY_IF_NO_CUSTOM_WATERMARK_WITH_WATERMARK_EGRESS_RESTRICTION) { countEgressProtect++; }
                     if (_groupPermission.WorkspaceUserGroup.GroupDetails.GroupType == WorkspaceUserGroupType.ORGANIZATION_OWNERS) { _peOwnerCount++; }
                     if (_groupPermission.WorkspaceUserGroup.GroupDetails.GroupType == WorkspaceUserGroupType.PRIVATE_EQUITY_OWNERS) { _orgOwnerCount++; }
@@ -234,48 +234,48 @@ namespace Lanvivio.Platform.ObjectImpl
                 // For example, with 4 groups: 4 allowed gives ALLOWED, none allowed and none mixed
                 // gives NOT_ALLOWED, and 1 allowed gives SOME_GROUPS. If no group is allowed but
                 // one is SOME_GROUPS, the result is still SOME_GROUPS.
-                if (_seeAllowedCount == groupPermissions.Length) { ret.SeePermission = PermissionApplied.ALLOWED; }
-                else if (_seeAllowedCount == 0 && seeNegativeCount == 0) { ret.SeePermission = PermissionApplied.NOT_ALLOWED; }
-                else if (_seeAllowedCount > 0 && _seeAllowedCount < groupPermissions.Length) { ret.SeePermission = PermissionApplied.SOME_GROUPS; }
-                else if (seeNegativeCount > 0 && seeNegativeCount <= groupPermissions.Length) { ret.SeePermission = PermissionApplied.SOME_GROUPS; }
+                if (_seeAllowedCount == groupPermissions.Length) { ret.SeePermission = PermissionApplied.Full; }
+                else if (_seeAllowedCount == 0 && seeNegativeCount == 0) { ret.SeePermission = PermissionApplied.None; }
+                else if (_seeAllowedCount > 0 && _seeAllowedCount < groupPermissions.Length) { ret.SeePermission = PermissionApplied.Partial; }
+                else if (seeNegativeCount > 0 && seeNegativeCount <= groupPermissions.Length) { ret.SeePermission = PermissionApplied.Partial; }
                 // Control is NONE when every passed group belongs to the same one of the two owner
                 // group types. Only after that check is it rolled up like See.
-                if (_orgOwnerCount == groupPermissions.Length || _peOwnerCount == groupPermissions.Length) { ret.ControlPermission = PermissionApplied.NONE; }
-                else if (_controlAllowedCount == groupPermissions.Length) { ret.ControlPermission = PermissionApplied.ALLOWED; }
-                else if (_controlAllowedCount == 0 && controlNegativeCount == 0) { ret.ControlPermission = PermissionApplied.NOT_ALLOWED; }
-                else if (_controlAllowedCount > 0 && _controlAllowedCount < groupPermissions.Length) { ret.ControlPermission = PermissionApplied.SOME_GROUPS; }
-                else if (controlNegativeCount > 0 && controlNegativeCount <= groupPermissions.Length) { ret.ControlPermission = PermissionApplied.SOME_GROUPS; }
-                if (ret.CreateAllowedPermission != PermissionApplied.NONE)
+                if (_orgOwnerCount == groupPermissions.Length || _peOwnerCount == groupPermissions.Length) { ret.ControlPermission = PermissionApplied.NotAvailable; }
+                else if (_controlAllowedCount == groupPermissions.Length) { ret.ControlPermission = PermissionApplied.Full; }
+                else if (_controlAllowedCount == 0 && controlNegativeCount == 0) { ret.ControlPermission = PermissionApplied.None; }
+                else if (_controlAllowedCount > 0 && _controlAllowedCount < groupPermissions.Length) { ret.ControlPermission = PermissionApplied.Partial; }
+                else if (controlNegativeCount > 0 && controlNegativeCount <= groupPermissions.Length) { ret.ControlPermission = PermissionApplied.Partial; }
+                if (ret.CreateAllowedPermission != PermissionApplied.NotAvailable)
                 {
-                    if (_createAllowedCount == groupPermissions.Length) { ret.CreateAllowedPermission = PermissionApplied.ALLOWED; }
-                    else if (_createAllowedCount == 0 && createNegativeCount == 0) { ret.CreateAllowedPermission = PermissionApplied.NOT_ALLOWED; }
-                    else if (_createAllowedCount > 0 && _createAllowedCount < groupPermissions.Length) { ret.CreateAllowedPermission = PermissionApplied.SOME_GROUPS; }
-                    else if (createNegativeCount > 0 && createNegativeCount <= groupPermissions.Length) { ret.CreateAllowedPermission = PermissionApplied.SOME_GROUPS; }
+                    if (_createAllowedCount == groupPermissions.Length) { ret.CreateAllowedPermission = PermissionApplied.Full; }
+                    else if (_createAllowedCount == 0 && createNegativeCount == 0) { ret.CreateAllowedPermission = PermissionApplied.None; }
+                    else if (_createAllowedCount > 0 && _createAllowedCount < groupPermissions.Length) { ret.CreateAllowedPermission = PermissionApplied.Partial; }
+                    else if (createNegativeCount > 0 && createNegativeCount <= groupPermissions.Length) { ret.CreateAllowedPermission = PermissionApplied.Partial; }
                 }
-                if (ret.OverridePermission != PermissionApplied.NONE)
+                if (ret.OverridePermission != PermissionApplied.NotAvailable)
                 {
                     // Even when folder permissioning is on, override is NONE if no passed group
                     // offers override at all.
-                    if (_overrideApplicable == 0) { ret.OverridePermission = PermissionApplied.NONE; }
-                    else if (_overrideCount == groupPermissions.Length) { ret.OverridePermission = PermissionApplied.ALLOWED; }
-                    else if (_overrideCount == 0 && overrideNegativeCount == 0) { ret.OverridePermission = PermissionApplied.NOT_ALLOWED; }
-                    else if (_overrideCount > 0 && _overrideCount < groupPermissions.Length) { ret.OverridePermission = PermissionApplied.SOME_GROUPS; }
-                    else if (overrideNegativeCount > 0 && overrideNegativeCount <= groupPermissions.Length) { ret.OverridePermission = PermissionApplied.SOME_GROUPS; }
+                    if (_overrideApplicable == 0) { ret.OverridePermission = PermissionApplied.NotAvailable; }
+                    else if (_overrideCount == groupPermissions.Length) { ret.OverridePermission = PermissionApplied.Full; }
+                    else if (_overrideCount == 0 && overrideNegativeCount == 0) { ret.OverridePermission = PermissionApplied.None; }
+                    else if (_overrideCount > 0 && _overrideCount < groupPermissions.Length) { ret.OverridePermission = PermissionApplied.Partial; }
+                    else if (overrideNegativeCount > 0 && overrideNegativeCount <= groupPermissions.Length) { ret.OverridePermission = PermissionApplied.Partial; }
                 }
                 // Protection has no meaning for content that no group can see, so both protect
                 // results are NONE when See counted nothing. For example, with 3 groups of which 2
                 // have the watermark type and 1 has none, countProtect is 2 and the result is
                 // SOME_GROUPS.
-                if (_seeAllowedCount == 0 && seeNegativeCount == 0) { ret.ProtectPermission = PermissionApplied.NONE; }
-                else if (countProtect == groupPermissions.Length) { ret.ProtectPermission = PermissionApplied.ALLOWED; }
-                else if (countProtect == 0 && countEgressProtect == 0) { ret.ProtectPermission = PermissionApplied.NOT_ALLOWED; }
-                else if (countProtect > 0 && countProtect < groupPermissions.Length) { ret.ProtectPermission = PermissionApplied.SOME_GROUPS; }
-                else if (countEgressProtect > 0 && countEgressProtect <= groupPermissions.Length) { ret.ProtectPermission = PermissionApplied.SOME_GROUPS; }
-                if (_seeAllowedCount == 0 && seeNegativeCount == 0) { ret.PrintProtectPermission = PermissionApplied.NONE; }
-                else if (countPrintProtect == groupPermissions.Length) { ret.PrintProtectPermission = PermissionApplied.ALLOWED; }
-                else if (countPrintProtect == 0 && countEgressProtect == 0) { ret.PrintProtectPermission = PermissionApplied.NOT_ALLOWED; }
-                else if (countPrintProtect > 0 && countPrintProtect < groupPermissions.Length) { ret.PrintProtectPermission = PermissionApplied.SOME_GROUPS; }
-                else if (countEgressProtect > 0 && countEgressProtect <= groupPermissions.Length) { ret.PrintProtectPermission = PermissionApplied.SOME_GROUPS; }
+                if (_seeAllowedCount == 0 && seeNegativeCount == 0) { ret.ProtectPermission = PermissionApplied.NotAvailable; }
+                else if (countProtect == groupPermissions.Length) { ret.ProtectPermission = PermissionApplied.Full; }
+                else if (countProtect == 0 && countEgressProtect == 0) { ret.ProtectPermission = PermissionApplied.None; }
+                else if (countProtect > 0 && countProtect < groupPermissions.Length) { ret.ProtectPermission = PermissionApplied.Partial; }
+                else if (countEgressProtect > 0 && countEgressProtect <= groupPermissions.Length) { ret.ProtectPermission = PermissionApplied.Partial; }
+                if (_seeAllowedCount == 0 && seeNegativeCount == 0) { ret.PrintProtectPermission = PermissionApplied.NotAvailable; }
+                else if (countPrintProtect == groupPermissions.Length) { ret.PrintProtectPermission = PermissionApplied.Full; }
+                else if (countPrintProtect == 0 && countEgressProtect == 0) { ret.PrintProtectPermission = PermissionApplied.None; }
+                else if (countPrintProtect > 0 && countPrintProtect < groupPermissions.Length) { ret.PrintProtectPermission = PermissionApplied.Partial; }
+                else if (countEgressProtect > 0 && countEgressProtect <= groupPermissions.Length) { ret.PrintProtectPermission = PermissionApplied.Partial; }
             }
             return ret;
         }
@@ -290,7 +290,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse SetPermissionApplied(IWorkspaceUserGroup workspaceGroup, PermissionOptionType permissionOptionType, bool optionValue)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.OK;
+            response.MainResponse = Response.Success;
             try
             {
                 // Any exception is passed to ILCException.HandleException and reported as ERROR
@@ -300,7 +300,7 @@ namespace Lanvivio.Platform.ObjectImpl
             catch (Exception _exception)
             {
                 ILCException.HandleException(_exception);
-                response.MainResponse = Response.ERROR;
+                response.MainResponse = Response.Failure;
             }
             return response;
         }
@@ -315,7 +315,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             WSBResponse response = new WSBResponse();
             // The response starts as ERROR and none of the switch branches change it.
-            response.MainResponse = Response.ERROR;
+            response.MainResponse = Response.Failure;
             if (groupPermissions != null && groupPermissions.Length > 0)
             {
                 foreach (IGroupPermission _groupPermission in groupPermissions)
@@ -328,7 +328,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                 // With folder permissioning on, the group's override is switched
                                 // on before the create flag is changed. This step is skipped when
                                 // override is already ALLOWED.
-                                if (_groupPermission.OverridePermission != PermissionApplied.ALLOWED) { _groupPermission.SetOverride(true); }
+                                if (_groupPermission.OverridePermission != PermissionApplied.Full) { _groupPermission.SetOverride(true); }
                                 _groupPermission.SetCreate(optionValue);
                             }
                             else if (this.WorkspaceSettings.LimitedPublishingEnabled)
@@ -341,7 +341,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             // limited publisher folder setting and changes the create folder flag.
                             if (this.WorkspaceSettings.FolderPermissioningEnabled && this.WorkspaceSettings.LimitedPublisherFolderEnabled)
                             {
-                                if (_groupPermission.OverridePermission != PermissionApplied.ALLOWED) { _groupPermission.SetOverride(true); }
+                                if (_groupPermission.OverridePermission != PermissionApplied.Full) { _groupPermission.SetOverride(true); }
                                 _groupPermission.SetCreateFolder(optionValue);
                             }
                             else if (this.WorkspaceSettings.LimitedPublisherFolderEnabled)
@@ -349,12 +349,12 @@ namespace Lanvivio.Platform.ObjectImpl
                                 _groupPermission.SetCreateFolder(optionValue);
                             }
                             break;
-                        case PermissionOptionType.UPDATE_FOLDER_CF:
+                        case PermissionOptionType.AllowUpdateFolderCF:
                             // If neither folder permissioning nor limited publisher folder is on,
                             // the flag is not changed.
                             if (this.WorkspaceSettings.FolderPermissioningEnabled)
                             {
-                                if (_groupPermission.OverridePermission != PermissionApplied.ALLOWED) { _groupPermission.SetOverride(true); }
+                                if (_groupPermission.OverridePermission != PermissionApplied.Full) { _groupPermission.SetOverride(true); }
                                 _groupPermission.SetUpdateFolderCF(optionValue);
                             }
                             else if (this.WorkspaceSettings.LimitedPublisherFolderEnabled)
@@ -362,12 +362,12 @@ namespace Lanvivio.Platform.ObjectImpl
                                 _groupPermission.SetUpdateFolderCF(optionValue);
                             }
                             break;
-                        case PermissionOptionType.CONTROL:
+                        case PermissionOptionType.Control:
                             // Control always changes. Folder permissioning only decides whether
                             // override is forced on first.
                             if (this.WorkspaceSettings.FolderPermissioningEnabled)
                             {
-                                if (_groupPermission.OverridePermission != PermissionApplied.ALLOWED) { _groupPermission.SetOverride(true); }
+                                if (_groupPermission.OverridePermission != PermissionApplied.Full) { _groupPermission.SetOverride(true); }
                                 _groupPermission.SetControl(optionValue);
                             }
                             else if (this.WorkspaceSettings.FolderPermissioningEnabled == false)
@@ -375,7 +375,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                 _groupPermission.SetControl(optionValue);
                             }
                             break;
-                        case PermissionOptionType.OVERRIDE:
+                        case PermissionOptionType.Override:
                             // Override is changed only where folder permissioning is on and the
                             // group offers override. Other groups are left as they are.
                             if (this.WorkspaceSettings.FolderPermissioningEnabled && _groupPermission.IsOverrideAvailable)
@@ -383,49 +383,49 @@ namespace Lanvivio.Platform.ObjectImpl
                                 _groupPermission.SetOverride(optionValue);
                             }
                             break;
-                        case PermissionOptionType.PROTECT:
+                        case PermissionOptionType.Protect:
                             // A group with mixed See is given full See first, because the
                             // protection type is set for the whole group. optionValue picks
                             // view-only with watermark (true) or plain view-only (false).
-                            if (_groupPermission.SeeAllowed == PermissionApplied.SOME_GROUPS)
+                            if (_groupPermission.SeeAllowed == PermissionApplied.Partial)
                             {
-                                if (this.WorkspaceSettings.FolderPermissioningEnabled && _groupPermission.OverridePermission != PermissionApplied.ALLOWED) { _groupPermission.SetOverride(true); }
+                                if (this.WorkspaceSettings.FolderPermissioningEnabled && _groupPermission.OverridePermission != PermissionApplied.Full) { _groupPermission.SetOverride(true); }
                                 _groupPermission.SetSee(true);
-                                if (optionValue) { _groupPermission.SetProtectionType(ProtectionType.VIEW_ONLY_IF_NO_CUSTOM_WATERMARK_WITH_WATERMARK); }
-                                else { _groupPermission.SetProtectionType(ProtectionType.VIEW_ONLY_IF_NO_CUSTOM_WATERMARK); }
+                                if (optionValue) { _groupPermission.SetProtectionType(ProtectionType.Prevent_Print); }
+                                else { _groupPermission.SetProtectionType(ProtectionType.Protect); }
                             }
-                            else if (_groupPermission.SeeAllowed == PermissionApplied.ALLOWED)
+                            else if (_groupPermission.SeeAllowed == PermissionApplied.Full)
                             {
-                                if (this.WorkspaceSettings.FolderPermissioningEnabled && _groupPermission.OverridePermission != PermissionApplied.ALLOWED) { _groupPermission.SetOverride(true); }
-                                if (optionValue) { _groupPermission.SetProtectionType(ProtectionType.VIEW_ONLY_IF_NO_CUSTOM_WATERMARK_WITH_WATERMARK); }
-                                else { _groupPermission.SetProtectionType(ProtectionType.VIEW_ONLY_IF_NO_CUSTOM_WATERMARK); }
+                                if (this.WorkspaceSettings.FolderPermissioningEnabled && _groupPermission.OverridePermission != PermissionApplied.Full) { _groupPermission.SetOverride(true); }
+                                if (optionValue) { _groupPermission.SetProtectionType(ProtectionType.Prevent_Print); }
+                                else { _groupPermission.SetProtectionType(ProtectionType.Protect); }
                             }
-                            else { _groupPermission.SetProtectionType(ProtectionType.ALLOWED); }
+                            else { _groupPermission.SetProtectionType(ProtectionType.Do_Not_Protect); }
                             break;
-                        case PermissionOptionType.FPROTECT:
+                        case PermissionOptionType.PrintProtect:
                             // FPROTECT flips between plain view-only (true) and ALLOWED (false).
                             // It never sets the watermark variant.
-                            if (_groupPermission.SeeAllowed == PermissionApplied.SOME_GROUPS)
+                            if (_groupPermission.SeeAllowed == PermissionApplied.Partial)
                             {
-                                if (this.WorkspaceSettings.FolderPermissioningEnabled && _groupPermission.OverridePermission != PermissionApplied.ALLOWED) { _groupPermission.SetOverride(true); }
+                                if (this.WorkspaceSettings.FolderPermissioningEnabled && _groupPermission.OverridePermission != PermissionApplied.Full) { _groupPermission.SetOverride(true); }
                                 _groupPermission.SetSee(true);
-                                if (optionValue) { _groupPermission.SetProtectionType(ProtectionType.VIEW_ONLY_IF_NO_CUSTOM_WATERMARK); }
-                                else { _groupPermission.SetProtectionType(ProtectionType.ALLOWED); }
+                                if (optionValue) { _groupPermission.SetProtectionType(ProtectionType.Protect); }
+                                else { _groupPermission.SetProtectionType(ProtectionType.Do_Not_Protect); }
                             }
-                            else if (_groupPermission.SeeAllowed == PermissionApplied.ALLOWED)
+                            else if (_groupPermission.SeeAllowed == PermissionApplied.Full)
                             {
-                                if (this.WorkspaceSettings.FolderPermissioningEnabled && _groupPermission.OverridePermission != PermissionApplied.ALLOWED) { _groupPermission.SetOverride(true); }
-                                if (optionValue) { _groupPermission.SetProtectionType(ProtectionType.VIEW_ONLY_IF_NO_CUSTOM_WATERMARK); }
-                                else { _groupPermission.SetProtectionType(ProtectionType.ALLOWED); }
+                                if (this.WorkspaceSettings.FolderPermissioningEnabled && _groupPermission.OverridePermission != PermissionApplied.Full) { _groupPermission.SetOverride(true); }
+                                if (optionValue) { _groupPermission.SetProtectionType(ProtectionType.Protect); }
+                                else { _groupPermission.SetProtectionType(ProtectionType.Do_Not_Protect); }
                             }
-                            else { _groupPermission.SetProtectionType(ProtectionType.ALLOWED); }
+                            else { _groupPermission.SetProtectionType(ProtectionType.Do_Not_Protect); }
                             break;
-                        case PermissionOptionType.SEE:
+                        case PermissionOptionType.See:
                             // See always changes. Folder permissioning only decides whether
                             // override is forced on first.
                             if (this.WorkspaceSettings.FolderPermissioningEnabled)
                             {
-                                if (_groupPermission.OverridePermission != PermissionApplied.ALLOWED) { _groupPermission.SetOverride(true); }
+                                if (_groupPermission.OverridePermission != PermissionApplied.Full) { _groupPermission.SetOverride(true); }
                                 _groupPermission.SetSee(optionValue);
                             }
                             else if (this.WorkspaceSettings.FolderPermissioningEnabled == false)
@@ -446,7 +446,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public virtual WSBResponse SetCustomFieldValuesOnBO(IBusinessObject businessObject, ICustomField[] customFields, string[] fieldValues)
         {
             WSBResponse _ret = new WSBResponse();
-            _ret.MainResponse = Response.OK;
+            _ret.MainResponse = Response.Success;
             return _ret;
         }
 
@@ -531,7 +531,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
 
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.OK;
+            response.MainResponse = Response.Success;
             // The wrapper is stored before validation so that ValidateAlertSettings reads the new
             // settings from this workspace. The response is OK unless validation throws.
             this.workspaceDocumentAlertWrapper = documentAlertWrapper;
@@ -582,7 +582,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             // Pasting permissions is not supported at this level. The call always returns ERROR
             // with this code.
-            WSBResponse wsbResponse = new WSBResponse() { MainResponse = Response.ERROR, ErrorCode = "Permissions_Copy_NotSupported" };
+            WSBResponse wsbResponse = new WSBResponse() { MainResponse = Response.Failure, ErrorCode = "Permissions_Copy_NotSupported" };
             return wsbResponse;
         }
 

@@ -37,8 +37,8 @@ namespace Lanvivio.Platform.ObjectImpl
                         trancheDetails.TrancheID = group.TrancheID;
                         trancheDetails.TrancheStatus = group.TrancheStatus;
                         trancheDetails.VotingPercentage = group.VotingPercentage;
-                        trancheDetails.setStatus(ChangeStatus.UPDATED);
-                        workspaceUserGroupByName.setStatus(ChangeStatus.TRANCHE_UPDATED);
+                        trancheDetails.setStatus(ChangeStatus.Updated);
+                        workspaceUserGroupByName.setStatus(ChangeStatus.UpdateGroupTranche);
                         IWorkspaceUserGroup[] workspaceGroups = this.GetWorkspaceGroups(false);
                         if ((workspaceGroups != null) && (workspaceGroups.Length > 0))
                         {
@@ -70,7 +70,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                                 group4.TrancheStatus = group.TrancheStatus;
                                                 // Marking the group TRANCHE_UPDATED flags it so that
                                                 // the tranche change is persisted with the group.
-                                                userGroup.setStatus(ChangeStatus.TRANCHE_UPDATED);
+                                                userGroup.setStatus(ChangeStatus.UpdateGroupTranche);
                                             }
                                         }
                                         continue;
@@ -99,9 +99,9 @@ namespace Lanvivio.Platform.ObjectImpl
                     };
                     // INSERTED marks the tranche as new, as opposed to the UPDATED status set on
                     // the existing-tranche path.
-                    tranche.setStatus(ChangeStatus.INSERTED);
+                    tranche.setStatus(ChangeStatus.Added);
                     workspaceUserGroupByName.AddTranche(tranche);
-                    workspaceUserGroupByName.setStatus(ChangeStatus.TRANCHE_UPDATED);
+                    workspaceUserGroupByName.setStatus(ChangeStatus.UpdateGroupTranche);
                     IWorkspaceUserGroup[] groupArray3 = this.GetWorkspaceGroups(false);
                     if ((groupArray3 != null) && (groupArray3.Length > 0))
                     {
@@ -135,9 +135,9 @@ namespace Lanvivio.Platform.ObjectImpl
                                                 TrancheStatus = group.TrancheStatus,
                                                 VotingPercentage = new double?()
                                             };
-                                            tranche.setStatus(ChangeStatus.INSERTED);
+                                            tranche.setStatus(ChangeStatus.Added);
                                             current.AddTranche(tranche);
-                                            current.setStatus(ChangeStatus.TRANCHE_UPDATED);
+                                            current.setStatus(ChangeStatus.UpdateGroupTranche);
                                         }
                                     }
                                 }

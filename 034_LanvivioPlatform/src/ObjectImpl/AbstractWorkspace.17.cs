@@ -25,7 +25,7 @@ namespace Lanvivio.Platform.ObjectImpl
         private object handleSetOwningUser(AbstractAction baseAction)
         {
             WSBResponse result = new WSBResponse();
-            result.MainResponse = Response.FAILURE;
+            result.MainResponse = Response.Failure;
 
             if (baseAction != null && baseAction is WorkspaceActionSetOwningUser)
             {
@@ -81,7 +81,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     result = SetDocumentOwnershipUser(selBusinessObjects.ToArray(), car);
                 }
 
-                if (result.MainResponse != Response.SUCCEEDED)
+                if (result.MainResponse != Response.Success)
                 {
                     // Any non-success, including an action of the right type with no objects or no
                     // owning user, pops the last transactional action from the current user. This
@@ -333,7 +333,7 @@ namespace Lanvivio.Platform.ObjectImpl
         private object handleWorkspaceActionUpdateCustomFieldPermissions(AbstractAction baseAction)
         {
             WSBResponse result = new WSBResponse();
-            result.MainResponse = Response.FAILURE;
+            result.MainResponse = Response.Failure;
 
             if (baseAction is WorkspaceActionUpdateCustomFieldPermissions)
             {
@@ -381,7 +381,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
                     result = UpdateCustomFieldPermissions(cfArr, cfPerm, action.CustFieldPermType);
 
-                    if (result.MainResponse == Response.SUCCEEDED)
+                    if (result.MainResponse == Response.Success)
                     {
                         // Push happens only on SUCCEEDED, so a failed update leaves nothing on the
                         // undo stack to reverse.

@@ -30,7 +30,7 @@ namespace Lanvivio.Platform.ObjectImpl
             WorkspaceActionApplyCustomFieldValues action = baseAction as WorkspaceActionApplyCustomFieldValues;
             IBusinessObject[] contentObjects;
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.SUCCESS;
+            wsbResponse.MainResponse = Response.Success;
 
             if (action != null)
             {
@@ -65,7 +65,7 @@ namespace Lanvivio.Platform.ObjectImpl
             WorkspaceActionApplyCustomFieldValuesForEdit action = baseAction as WorkspaceActionApplyCustomFieldValuesForEdit;
             IBusinessObject[] contentObjects;
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.SUCCESS;
+            wsbResponse.MainResponse = Response.Success;
 
             if (action != null)
             {
@@ -94,7 +94,7 @@ namespace Lanvivio.Platform.ObjectImpl
             WorkspaceActionApplyGroupCustomFieldValues action = baseAction as WorkspaceActionApplyGroupCustomFieldValues;
             IBusinessObject[] groupObjects;
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.SUCCESS;
+            wsbResponse.MainResponse = Response.Success;
 
             if (action != null)
             {
@@ -145,7 +145,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 return this.SaveContentPermissions();
             }
-            return Response.SUCCESS;
+            return Response.Success;
         }
          /// <summary>
         /// Operation to Apply content group Permissions
@@ -302,7 +302,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 WorkspaceActionValidateChallengeAnswer _action = baseAction as WorkspaceActionValidateChallengeAnswer;
                 return this.ValidateChallengeAnswer(_action.ChallengeAnswer);
             }
-            return new Lanvivio.Common.WSBResponse() { MainResponse = Response.SUCCESS };
+            return new Lanvivio.Common.WSBResponse() { MainResponse = Response.Success };
         }
         /// <summary>
         /// Validate the one time password
@@ -317,7 +317,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 WorkspaceActionValidateOneTimePassword _action = baseAction as WorkspaceActionValidateOneTimePassword;
                 return this.ValidateOneTimePassword(_action.OneTimePassword);
             }
-            return new Lanvivio.Common.WSBResponse() { MainResponse = Response.SUCCESS };
+            return new Lanvivio.Common.WSBResponse() { MainResponse = Response.Success };
         }
         /// <summary>
         /// Validate token received via email or sms selected by the user
@@ -336,7 +336,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     action.OneTimePassword, 
                     action.DeliveryMethodValue);
             }
-            return new Lanvivio.Common.WSBResponse() { MainResponse = Response.SUCCESS };
+            return new Lanvivio.Common.WSBResponse() { MainResponse = Response.Success };
         }
 
         /// <summary>
@@ -352,7 +352,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 return this.GetDeliveryMethodsToSendOneTimePassword();
             }
-            return new Lanvivio.Common.WSBResponse() { MainResponse = Response.SUCCESS };
+            return new Lanvivio.Common.WSBResponse() { MainResponse = Response.Success };
         }
         /// <summary>
         /// Send OneTimePassword to the user selected delivery method
@@ -368,7 +368,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 WorkspaceActionSendDeliveryMethodValue action = baseAction as WorkspaceActionSendDeliveryMethodValue;
                 return this.SendOneTimePasswordToDeliveryMethod(action.DeliveryMethodValue, action.IsViewLoadRequired);
             }
-            return new Lanvivio.Common.WSBResponse() { MainResponse = Response.SUCCESS };
+            return new Lanvivio.Common.WSBResponse() { MainResponse = Response.Success };
         }
 
         /// <summary>
@@ -639,10 +639,10 @@ namespace Lanvivio.Platform.ObjectImpl
                     }
                     return DeleteNewlyCreatedContent(contentObjects);
                 }
-                return Response.SUCCESS;
+                return Response.Success;
             }
 
-            return Response.SUCCESS;
+            return Response.Success;
         }   //End of handleDeleteNewContent() method
 
         /// <summary>
@@ -737,7 +737,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }   //End of if (null != _action && null != _action.ContentObjects)
 
             // A missing action or a null array is reported as SUCCESS without storing a note.
-            return Response.SUCCESS;
+            return Response.Success;
         }   //End of handleSetContentNote() Method
 
         /// <summary>
@@ -785,7 +785,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
                 return SetGroupsToSendAlert(groupObjects);
             }
-            return Response.SUCCESS;
+            return Response.Success;
         }   //End of handleSetGroupsToSendAlert() method
 
         /// <summary>
@@ -844,7 +844,7 @@ namespace Lanvivio.Platform.ObjectImpl
             WorkspaceActionUnDeleteWorkspaceGroups deleteWorkspaceGroups = baseAction as WorkspaceActionUnDeleteWorkspaceGroups;
             IBusinessObject[] groupObjects;
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.SUCCESS;
+            wsbResponse.MainResponse = Response.Success;
             if (deleteWorkspaceGroups != null && deleteWorkspaceGroups.Items!=null)
             {
                 groupObjects = new IBusinessObject[deleteWorkspaceGroups.Items.Length];
@@ -874,7 +874,7 @@ namespace Lanvivio.Platform.ObjectImpl
             WorkspaceActionDeleteWorkspaceGroups deleteWorkspaceGroups = baseAction as WorkspaceActionDeleteWorkspaceGroups;
             IBusinessObject[] groupObjects;
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.SUCCESS;
+            wsbResponse.MainResponse = Response.Success;
             // A missing action or a null Items array returns the preset SUCCESS response.
             if (deleteWorkspaceGroups != null && deleteWorkspaceGroups.Items != null)
             {
@@ -904,7 +904,7 @@ namespace Lanvivio.Platform.ObjectImpl
             WorkspaceActionDeleteWorkspaceUser deleteWorkspaceUser = baseAction as WorkspaceActionDeleteWorkspaceUser;
             IBusinessObject[] userObjects;
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.SUCCESS;
+            wsbResponse.MainResponse = Response.Success;
             // Null entries are skipped and trailing slots stay null. For example, [u1, null]
             // becomes [U1, null].
             if (deleteWorkspaceUser != null && deleteWorkspaceUser.Items != null)

@@ -279,7 +279,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             workspaceUser.UserID = user.UserID;
                             workspaceUser.CurrentId = null;
                             workspaceUser.SetWorkspace(this);
-                            workspaceUser.setStatus(ChangeStatus.NEW);
+                            workspaceUser.setStatus(ChangeStatus.Created);
                             workspaceUser.online();
                             workspaceUser.register(this.Id.WorkspaceId);
                             this.workspaceUsers.Add(workspaceUser);
@@ -314,7 +314,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         workspaceGroup.SourceCurrentID = group.CurrentID;
                         workspaceGroup.CurrentID = null;
                         workspaceGroup.SetWorkspace(this);
-                        workspaceGroup.setStatus(ChangeStatus.NEW);
+                        workspaceGroup.setStatus(ChangeStatus.Created);
                         workspaceGroup.online();
                         workspaceGroup.register(this.Id.WorkspaceId);
                         // Members are resolved through GetUser by their source id, so users must
@@ -333,8 +333,8 @@ namespace Lanvivio.Platform.ObjectImpl
                                         GroupMembers add = new GroupMembers();
                                         add.DefaultFolderPath = member.DefaultFolderPath;
                                         add.User = GetUser(member.User.CurrentId);
-                                        add.Status = ChangeStatus.GROUP_MEMBER_ADD;
-                                        add.setStatus(ChangeStatus.GROUP_MEMBER_ADD);
+                                        add.Status = ChangeStatus.ChildrenAdded;
+                                        add.setStatus(ChangeStatus.ChildrenAdded);
                                         temp.Add(add);
                                     }
                                 }
@@ -572,40 +572,40 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         private ChangeStatus getDisplayStatus()
         {
-            if (hasStatus(ChangeStatus.NEW) && hasStatus(ChangeStatus.DELETE))
-                return ChangeStatus.DELETE;
+            if (hasStatus(ChangeStatus.Created) && hasStatus(ChangeStatus.Deleted))
+                return ChangeStatus.Deleted;
 
-            if (hasStatus(ChangeStatus.DOC_UPLOAD_FAILED))
-                return ChangeStatus.DOC_UPLOAD_FAILED;
+            if (hasStatus(ChangeStatus.SyncFailed))
+                return ChangeStatus.SyncFailed;
 
-            if (hasStatus(ChangeStatus.NEW))
-                return ChangeStatus.NEW;
+            if (hasStatus(ChangeStatus.Created))
+                return ChangeStatus.Created;
 
-            if (hasStatus(ChangeStatus.DELETE))
-                return ChangeStatus.DELETE;
+            if (hasStatus(ChangeStatus.Deleted))
+                return ChangeStatus.Deleted;
 
-            if (hasStatus(ChangeStatus.RESTORE))
-                return ChangeStatus.RESTORE;
+            if (hasStatus(ChangeStatus.UNDELETE))
+                return ChangeStatus.UNDELETE;
 
             if (hasStatus(ChangeStatus.NOT_UPLOADED))
                 return ChangeStatus.NOT_UPLOADED;
 
-            if (hasStatus(ChangeStatus.MODIFIED))
-                return ChangeStatus.MODIFIED;
+            if (hasStatus(ChangeStatus.Updated))
+                return ChangeStatus.Updated;
 
-            if (hasStatus(ChangeStatus.METADATA_MODIFIED))
-                return ChangeStatus.METADATA_MODIFIED;
+            if (hasStatus(ChangeStatus.Updated))
+                return ChangeStatus.Updated;
 
-            if (hasStatus(ChangeStatus.NAME_MODIFIED))
-                return ChangeStatus.NAME_MODIFIED;
+            if (hasStatus(ChangeStatus.Renamed))
+                return ChangeStatus.Renamed;
 
-            if (hasStatus(ChangeStatus.MOVED))
-                return ChangeStatus.MOVED;
+            if (hasStatus(ChangeStatus.Moved))
+                return ChangeStatus.Moved;
 
-            if (hasStatus(ChangeStatus.PERMISSION_MODIFIED))
-                return ChangeStatus.PERMISSION_MODIFIED;
+            if (hasStatus(ChangeStatus.PermissionChanged))
+                return ChangeStatus.PermissionChanged;
 
-            return ChangeStatus.NA;
+            return ChangeStatus.NotChanged;
         }
 
         public override ValueType AggregateStatus
@@ -626,25 +626,25 @@ namespace Lanvivio.Platform.ObjectImpl
 
             // If the object is being restored to its original state, then
             // remove the DELETED status.
-            if ((ChangeStatus)status == ChangeStatus.NA && hasStatus(ChangeStatus.DELETE))
+            if ((ChangeStatus)status == ChangeStatus.NotChanged && hasStatus(ChangeStatus.Deleted))
             {
                 // XOR only clears here because hasStatus has just confirmed that the bit is set. A
                 // failed upload flag is dropped as well, so a restored item carries no leftover
                 // failure.
-                aggregateStatus ^= ChangeStatus.DELETE;
-                if (hasStatus(ChangeStatus.DOC_UPLOAD_FAILED))
-                    aggregateStatus ^= ChangeStatus.DOC_UPLOAD_FAILED;
+                aggregateStatus ^= ChangeStatus.Deleted;
+                if (hasStatus(ChangeStatus.SyncFailed))
+                    aggregateStatus ^= ChangeStatus.SyncFailed;
             }
 
-            if ((long)(ChangeStatus)status == (long)ChangeStatus.NOT_UPLOADED && hasStatus(ChangeStatus.NAME_MODIFIED))
-                aggregateStatus ^= ChangeStatus.NAME_MODIFIED;
+            if ((long)(ChangeStatus)status == (long)ChangeStatus.NOT_UPLOADED && hasStatus(ChangeStatus.Renamed))
+                aggregateStatus ^= ChangeStatus.Renamed;
 
-            if ((long)(ChangeStatus)status == (long)ChangeStatus.NAME_MODIFIED && hasStatus(ChangeStatus.NOT_UPLOADED))
+            if ((long)(ChangeStatus)status == (long)ChangeStatus.Renamed && hasStatus(ChangeStatus.NOT_UPLOADED))
                 aggregateStatus ^= ChangeStatus.NOT_UPLOADED;
 
             // A move replaces a pending rename, so NAME_MODIFIED is cleared when MOVED is set.
-            if ((ChangeStatus)status == ChangeStatus.MOVED && hasStatus(ChangeStatus.NAME_MODIFIED))
-                aggregateStatus ^= ChangeStatus.NAME_MODIFIED;
+            if ((ChangeStatus)status == ChangeStatus.Moved && hasStatus(ChangeStatus.Renamed))
+                aggregateStatus ^= ChangeStatus.Renamed;
         }
 
         public override void removeStatus(ValueType status)
@@ -714,10 +714,10 @@ namespace Lanvivio.Platform.ObjectImpl
 
         private static void SetStatusAsCreated(AbstractFolder folder)
         {
-            folder.setStatus(ChangeStatus.NEW);
+            folder.setStatus(ChangeStatus.Created);
             foreach (AbstractContent child in folder.Children)
             {
-                child.setStatus(ChangeStatus.NEW);
+                child.setStatus(ChangeStatus.Created);
                 if (child is AbstractFolder)
                     SetStatusAsCreated((AbstractFolder)child);
             }
@@ -730,7 +730,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public virtual Response CopyPaste(Common.BusinessObject.Interface.IBusinessObject[] selectedObjects, Common.BusinessObject.Interface.IBusinessObject destinationObject, List<Lanvivio.Common.BusinessObject.ObjectId> copiedSourceIds, ContentLocation contentLocation)
         {
-            Response response = Response.SUCCESS;
+            Response response = Response.Success;
             try
             {
                 AbstractBusinessObject parentFolder = GetParentFolder(destinationObject, contentLocation);
@@ -739,7 +739,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 foreach (IBusinessObject selectedObject in selectedObjects)
                 {
                     // Selected items marked DELETE are skipped without any error.
-                    if (!selectedObject.hasStatus(ChangeStatus.DELETE))
+                    if (!selectedObject.hasStatus(ChangeStatus.Deleted))
                     {
                         AbstractFolder sourceFolder = (selectedObject as AbstractBusinessObject).clone() as AbstractFolder;
                         // The tree is pruned before it is brought online and registered, so
@@ -846,7 +846,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception exp)
             {
-                response = Response.FAIL;
+                response = Response.Failure;
                 ILCException.HandleException(exp);
             }
             return response;
@@ -863,26 +863,26 @@ namespace Lanvivio.Platform.ObjectImpl
         public Response CanPermissionNewContent()
         {
             ILCLogging.HandleLogging("Entered AbstractContent CanPermissionNewContent ", LogMessageType.INFO, LogMessagePriority.LOW);
-            Response response = Response.SUCCESS;
+            Response response = Response.Success;
             try
             {
-                if (isFreezeIndex() == Response.SUCCESS)
+                if (isFreezeIndex() == Response.Success)
                 {
-                    response = Response.FAIL;
+                    response = Response.Failure;
                     return response;
                 }
 
-                if (ArcEnabled && !this.WorkspaceUserRights.Contains(WorkspaceUserRights.CanViewAndSetSecurity) && !this.WorkspaceUserRights.Contains(WorkspaceUserRights.CanChangeSettings))
+                if (ArcEnabled && !this.WorkspaceUserRights.Contains(Common.WorkspaceUserRights.CanViewAndSetSecurity) && !this.WorkspaceUserRights.Contains(Common.WorkspaceUserRights.CanChangeSettings))
                 {
-                    response = Response.FAIL;
+                    response = Response.Failure;
                     return response;
                 }
 
-                if (response == Response.SUCCESS)
+                if (response == Response.Success)
                  {
                     if (ArcEnabled && this.WorkspaceSettings.FolderPermissioningEnabled)
                      {
-                        response = Response.FAIL;
+                        response = Response.Failure;
                     }
                     else
                      {
@@ -891,23 +891,23 @@ namespace Lanvivio.Platform.ObjectImpl
                          {
                             if (IsAllGroupsDeleted() == true)
                              {
-                                response = Response.FAIL;
+                                response = Response.Failure;
                             }
                             else
                              {
-                                response = Response.SUCCESS;
+                                response = Response.Success;
                             }
                         }
                         else
                          {
-                            response = Response.FAIL;
+                            response = Response.Failure;
                         }
                     }
                 }
             }
             catch (Exception ex)
              {
-                response = Response.FAIL;
+                response = Response.Failure;
                 ILCException.HandleException(ex);
             }
 
@@ -922,12 +922,12 @@ namespace Lanvivio.Platform.ObjectImpl
         public Response CanCopy(IBusinessObject[] selectedObjects)
         {
             ILCLogging.HandleLogging("Entered AbstractWorkspace CanCopy ", LogMessageType.INFO, LogMessagePriority.LOW);
-            Response response = Response.SUCCESS;
+            Response response = Response.Success;
             try
             {
-                if (isFreezeIndex() == Response.SUCCESS)
+                if (isFreezeIndex() == Response.Success)
                  {
-                    response = Response.FAIL;
+                    response = Response.Failure;
                     return response;
                 }
 
@@ -936,14 +936,14 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         foreach (IBusinessObject selectedObject in selectedObjects)
                         {
-                            if (selectedObject.hasStatus(ChangeStatus.DELETE))
+                            if (selectedObject.hasStatus(ChangeStatus.Deleted))
                             {
-                                response = Response.FAIL;
+                                response = Response.Failure;
                                 break;
                             }
                             else if (selectedObject is AbstractDocument)
                             {
-                                response = Response.FAIL;
+                                response = Response.Failure;
                                 break;
                             }
                         }
@@ -951,7 +951,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception ex)
             {
-                response = Response.FAIL;
+                response = Response.Failure;
                 ILCException.HandleException(ex);
             }
             ILCLogging.HandleLogging("Exiting AbstractWorkspace CanCopy ", LogMessageType.INFO, LogMessagePriority.LOW);
@@ -965,7 +965,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public virtual Response CanPaste(Common.BusinessObject.Interface.IBusinessObject[] selectedObjects, Common.BusinessObject.Interface.IBusinessObject destinationObject, ContentLocation contentLocation)
         {
-            Response response = Response.SUCCESS;
+            Response response = Response.Success;
             try
             {
                 if (selectedObjects[0] is AbstractWorkspaceUser)
@@ -982,7 +982,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
                                     if (existing.UserDetails.CompareTo(copied.UserDetails))
                                     {
-                                        response = Response.FAIL;
+                                        response = Response.Failure;
                                         return response;
                                     }
                                 }
@@ -991,22 +991,22 @@ namespace Lanvivio.Platform.ObjectImpl
                     }
                     else
                     {
-                        response = Response.FAIL;
+                        response = Response.Failure;
                         return response;
                     }
                 }
 
                 // isFreezeIndex returning SUCCESS means the index is frozen, so pasting is
                 // blocked.
-                if (isFreezeIndex() == Response.SUCCESS)
+                if (isFreezeIndex() == Response.Success)
                 {
-                    response = Response.FAIL;
+                    response = Response.Failure;
                     return response;
                 }
 
                 if (AreAllSelectedObjectsDeleted(selectedObjects))
             {
-                    response = Response.FAIL;
+                    response = Response.Failure;
                     return response;
                 }
 
@@ -1014,22 +1014,22 @@ namespace Lanvivio.Platform.ObjectImpl
                 // hold children.
                 if (contentLocation == ContentLocation.WORKSPACE && destinationObject is AbstractDocument)
                 {
-                    response = Response.FAIL;
+                    response = Response.Failure;
                     return response;
                 }
 
                 AbstractFolder parentFolder = GetParentFolder(destinationObject, contentLocation);
 
                 // Pasting into or next to a deleted parent is refused.
-                if (parentFolder != null && parentFolder.hasStatus(ChangeStatus.DELETE))
+                if (parentFolder != null && parentFolder.hasStatus(ChangeStatus.Deleted))
                 {
-                    response = Response.FAIL;
+                    response = Response.Failure;
                     return response;
                 }
             }
             catch (Exception exp)
             {
-                response = Response.FAIL;
+                response = Response.Failure;
                 ILCException.HandleException(exp);
             }
             return response;
@@ -1164,7 +1164,7 @@ namespace Lanvivio.Platform.ObjectImpl
          {
                 foreach (IContent content in abstractFolder.Children)
              {
-                    if (content.hasStatus(ChangeStatus.DELETE))
+                    if (content.hasStatus(ChangeStatus.Deleted))
                  {
                         // After a removal the same folder is scanned again against its updated
                         // child list.

@@ -219,7 +219,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         // The source parent is taken from the first selected item only, so a
                         // multi-selection is treated as if every item shared that item's parent.
-                        srcParent = GetParentFolder(sourceObjects[0], ContentLocation.Workspace);
+                        srcParent = GetParentFolder(sourceObjects[0], ContentLocation.WORKSPACE);
                         // A null parent means the object sits at workspace level, so the workspace
                         // itself stands in as the parent and the snapshot falls back to the top
                         // folders.
@@ -519,7 +519,7 @@ namespace Lanvivio.Platform.ObjectImpl
             WorkspaceActionCopyPaste actionCopyPaste = baseAction as WorkspaceActionCopyPaste;
             // Copy and paste handlers default to AccessViolation rather than Failure, so a wrong
             // action type reports as an access violation.
-            Response retVal = Response.AccessViolation;
+            Response retVal = Response.DENIED;
             if (actionCopyPaste != null)
             {
 
@@ -579,7 +579,7 @@ namespace Lanvivio.Platform.ObjectImpl
         private object handleWorkspaceCanPaste(AbstractAction baseAction)
         {
             WorkspaceActionCanPaste actionCopyPaste = baseAction as WorkspaceActionCanPaste;
-            Response retVal = Response.AccessViolation;
+            Response retVal = Response.DENIED;
             if (actionCopyPaste != null)
             {
 
@@ -599,7 +599,7 @@ namespace Lanvivio.Platform.ObjectImpl
         private object handleWorkspaceCanCopy(AbstractAction baseAction)
         {
             WorkspaceActionCanCopy actionCopyPaste = baseAction as WorkspaceActionCanCopy;
-            Response retVal = Response.AccessViolation;
+            Response retVal = Response.DENIED;
             if (actionCopyPaste != null)
             {
                 int count = 0;

@@ -23,7 +23,7 @@ namespace Lanvivio.Platform.ObjectImpl
          */
         private object handleDCMSettings(AbstractAction baseAction)
         {
-            Response result = Response.FAIL;
+            Response result = Response.Failure;
 
             WorkspaceActionSetDCM action = baseAction as WorkspaceActionSetDCM;
             if (null != action)
@@ -168,7 +168,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // On any result other than PASS, the last transactional action is popped, so a
                 // failed change leaves no undo entry behind. This happens even when no action was
                 // recorded above.
-                if (result != Response.PASS)
+                if (result != Response.Success)
                 {
                     Context.currentContext.User.PopLastTransactionalAction();
                 }
@@ -236,7 +236,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             // Only the first-pass status is handled here. Any other status, or an action of the
             // wrong type, returns null.
-            if (action != null && action.Status == PDFLinkRemappingStatus.FirstPass)
+            if (action != null && action.Status == PDFLinkRemappingStatus.FirstPassStarted)
             {
                 resultObject = PDFLinkRemappingFirstPass(action.ContentInfo);
             }
@@ -546,22 +546,22 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     // The array starts empty so that a missing or empty CustomFields list skips
                     // the restore loop.
-                    Lanvivio.Platform.ObjectImpl.CustomFields.CustomField[] customFields = new Lanvivio.Platform.ObjectImpl.CustomFields.CustomField[0];
+                    Lanvivio.Platform.ObjectImpl.CustomField[] customFields = new Lanvivio.Platform.ObjectImpl.CustomField[0];
                     if (action.CustomFields != null && action.CustomFields.Length > 0)
                     {
                         int count = 0;
-                        customFields = new Lanvivio.Platform.ObjectImpl.CustomFields.CustomField[action.CustomFields.Length];
+                        customFields = new Lanvivio.Platform.ObjectImpl.CustomField[action.CustomFields.Length];
                         foreach (ICustomField tempObj in action.CustomFields)
                         {
                             // The registry instance is taken in place of the copy carried by the
                             // action. The cast assumes the registry returns the concrete
                             // CustomField for that Id.
-                            customFields[count] = (Lanvivio.Platform.ObjectImpl.CustomFields.CustomField)ObjectRegistry.getInstance().find(tempObj.Id);
+                            customFields[count] = (Lanvivio.Platform.ObjectImpl.CustomField)ObjectRegistry.getInstance().find(tempObj.Id);
                             count++;
                         }
                     }
 
-                    foreach (Lanvivio.Platform.ObjectImpl.CustomFields.CustomField customField in customFields)
+                    foreach (Lanvivio.Platform.ObjectImpl.CustomField customField in customFields)
                     {
                         // Saved permissions are keyed by field label. Fields with no saved entry
                         // keep their current permission.

@@ -184,7 +184,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         // When no parent folder is found for the destination and location, the
                         // workspace itself is treated as the parent, meaning the paste went to the
                         // top level.
-                        AbstractBusinessObject parent = this.GetParentFolder(destObject, action.ContentLocation);
+                        AbstractBusinessObject parent = GetParentFolder(destObject, action.ContentLocation);
                         if (parent == null)
                             parent = this;
                         if (parent is AbstractWorkspace)
@@ -246,7 +246,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     IBusinessObject destObject = ObjectRegistry.getInstance().find(action.DestinationObject);
                     if (destObject != null)
                     {
-                        AbstractBusinessObject parent = this.GetParentFolder(destObject, action.ContentLocation);
+                        AbstractBusinessObject parent = GetParentFolder(destObject, action.ContentLocation);
                         if (parent == null)
                             parent = this;
                         if (parent is AbstractWorkspace)
@@ -307,7 +307,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     IBusinessObject destObject = ObjectRegistry.getInstance().find(action.DestinationObject);
                     if (destObject != null)
                     {
-                        AbstractBusinessObject parent = this.GetParentFolder(destObject, action.ContentLocation);
+                        AbstractBusinessObject parent = GetParentFolder(destObject, action.ContentLocation);
                         if (parent == null)
                             parent = this;
                         if (parent is AbstractWorkspace)

@@ -466,5 +466,39 @@ namespace Lanvivio.Platform.ObjectImpl
         }
 
         #endregion
+
+        /// <summary>
+        /// Answers the proxy's IsEffectiveDateEnabled with the workspace's own (overridable) answer.
+        /// </summary>
+        private object handleEffectiveDateEnabled(AbstractAction baseAction)
+        {
+            if (baseAction is WorkspaceActionIsEffectiveDateEnabled)
+            {
+                return IsEffectiveDateEnabled();
+            }
+            return Response.Failure;
+        }
+
+        /// <summary>
+        /// Answers the proxy's IsPublicPrivateEnabled with the workspace's own (overridable) answer.
+        /// </summary>
+        private object handlePublicPrivateEnabled(AbstractAction baseAction)
+        {
+            if (baseAction is WorkspaceActionIsPublicPrivateEnabled)
+            {
+                return IsPublicPrivateEnabled();
+            }
+            return Response.Failure;
+        }
+
+        /// <summary>
+        /// Whether the workspace's content permissions may be downloaded. Only a workspace whose
+        /// permission count is over the supported limit (ContentPermissionsOverLimit, set by the
+        /// Arc limit check) skips them; others always fetch.
+        /// </summary>
+        public virtual bool CanFetchContentPermissions()
+        {
+            return !ContentPermissionsOverLimit;
+        }
     }
 }

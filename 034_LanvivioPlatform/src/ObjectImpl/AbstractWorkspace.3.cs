@@ -84,7 +84,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             foreach (IBusinessObject selObject in selectedObjects)
             {
-                if (!selObject.hasStatus(ChangeStatus.REMOVED))
+                if (!selObject.hasStatus(ChangeStatus.Removed))
                 {
                     retVal = false;
                     break;
@@ -116,7 +116,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // The rollback flag is stored on the current user per workspace ID, not on the
             // workspace itself.
             Context.currentContext.User.SetIsRollbackRequired(getWorkSpaceID(), isRollBackRequired);
-            return Response.SUCCESS;
+            return Response.Success;
         }
 
         /// Flag to indentify that all the properties of the Workspace are loaded.
@@ -136,7 +136,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // Load Workspace Users.
                 if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
                 {
-                    AbstractCommunicator communicator = getCommunicator();
+                    ICommunicator communicator = getCommunicator();
                     communicator.getWorkspaceData(this);
                     IsWorkSpaceDataLoaded = true;
                 }
@@ -153,7 +153,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // Load Workspace Users.
                 if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
                 {
-                    AbstractCommunicator communicator = getCommunicator();
+                    ICommunicator communicator = getCommunicator();
                     communicator.getWorkspaceData(this);
                     Is5xWorkSpaceDataLoaded = true;
                 }
@@ -167,7 +167,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             // A NEW workspace has nothing to fetch from the server. Offline calls leave the flag
             // false so settings load later.
-            if ((IsWorkSpaceSettingLoad == false) && (hasStatus(ChangeStatus.NEW) == false))
+            if ((IsWorkSpaceSettingLoad == false) && (hasStatus(ChangeStatus.Created) == false))
             {
                 if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
                 {
@@ -217,11 +217,11 @@ namespace Lanvivio.Platform.ObjectImpl
             LoadExchangeSettings();
             if (freezeIndex)
             {
-                return Response.SUCCESS;
+                return Response.Success;
             }
             else
             {
-                return Response.FAIL;
+                return Response.Failure;
             }
         }
 
@@ -266,19 +266,19 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             // An empty selection passes every per-object check, so it returns SUCCESS unless the
             // index is frozen or the destination's parent is removed.
-            Response result = Response.SUCCESS;
+            Response result = Response.Success;
             // A frozen index blocks every move, so this is checked before any object is inspected.
-            if (isFreezeIndex() == Response.SUCCESS)
+            if (isFreezeIndex() == Response.Success)
             {
-                result = Response.FAIL;
+                result = Response.Failure;
                 return result;
             }
             AbstractFolder parentFolder = GetParentFolder(destinationObject, contentLocation);
             if (parentFolder != null)
             {
-                if (parentFolder.hasStatus(ChangeStatus.REMOVED))
+                if (parentFolder.hasStatus(ChangeStatus.Removed))
                 {
-                    result = Response.FAIL;
+                    result = Response.Failure;
                     return result;
                 }
             }
@@ -301,7 +301,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
                             if (((AbstractContent)selectedObject).Indexer.IsIndexed)
                             {
-                                result = Response.FAIL;
+                                result = Response.Failure;
                                 return result;
                             }
                         }
@@ -312,7 +312,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             if (!((AbstractContent)selectedObject).Indexer.IsIndexed)
                             {
-                                result = Response.FAIL;
+                                result = Response.Failure;
                                 return result;
 
                             }
@@ -325,12 +325,12 @@ namespace Lanvivio.Platform.ObjectImpl
             //destination object should be checked with selected objects
             if (IsAnyBusinessObjectDeleted(selectedObjects))
             {
-                result = Response.FAIL;
+                result = Response.Failure;
                 return result;
             }
             if (IsSourceDestinationSameForMove(selectedObjects, destinationObject) == true)
             {
-                result = Response.FAIL;
+                result = Response.Failure;
                 return result;
             }
 
@@ -339,26 +339,26 @@ namespace Lanvivio.Platform.ObjectImpl
             if (arcEnabled == false)
             {
                 //Checking Dest's source parent for false arc.
-                if (contentLocation != ContentLocation.INSIDE && parentFolder == null && String.IsNullOrEmpty((destinationObject as AbstractContent).ParentID))
+                if (contentLocation != ContentLocation.Into && parentFolder == null && String.IsNullOrEmpty((destinationObject as AbstractContent).ParentID))
                 {
                     foreach (IBusinessObject selectedObject in selectedObjects)
                     {
                         if (String.IsNullOrEmpty((selectedObject as AbstractContent).ParentID))
                         {
-                            result = Response.FAIL;
+                            result = Response.Failure;
                             return result;
                         }
                     }
                 }
 
                 //Checking Dest parent for ARC
-                if (contentLocation == ContentLocation.INSIDE && (destinationObject is AbstractWorkspace))
+                if (contentLocation == ContentLocation.Into && (destinationObject is AbstractWorkspace))
                 {
                     foreach (IBusinessObject selectedObject in selectedObjects)
                     {
                         if (String.IsNullOrEmpty((selectedObject as AbstractContent).ParentID))
                         {
-                            result = Response.FAIL;
+                            result = Response.Failure;
                             return result;
                         }
                     }
@@ -425,7 +425,7 @@ namespace Lanvivio.Platform.ObjectImpl
             Boolean retVal = false;
             foreach (IBusinessObject selObject in selectedObjects)
             {
-                if (selObject.hasStatus(ChangeStatus.REMOVED))
+                if (selObject.hasStatus(ChangeStatus.Removed))
                 {
                     retVal = true;
                     break;
@@ -444,7 +444,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </returns>
         public virtual Response Move(IBusinessObject[] selectedObjects, IBusinessObject destinationObject, ContentLocation contentLocation)
         {
-            Response result = Response.SUCCESS;
+            Response result = Response.Success;
 
             try
             {
@@ -468,7 +468,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     RemoveIndex(selectedObject as AbstractContent);
                     switch (contentLocation)
                     {
-                        case ContentLocation.INSIDE:
+                        case ContentLocation.Into:
 
                             if (destinationObject is AbstractWorkspace)
                             {
@@ -489,7 +489,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
                             }
                             break;
-                        case ContentLocation.ABOVE:
+                        case ContentLocation.Before:
                             if (destinationObject is AbstractFolder)
                             {
                                 (destinationObject as AbstractFolder).InsertAfter(selectedObject as AbstractContent);
@@ -517,7 +517,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                 }
                             }
                             break;
-                        case ContentLocation.BELOW:
+                        case ContentLocation.After:
 
                             if (destinationObject is AbstractFolder)
                             {
@@ -553,7 +553,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         SetParentPropertiesForMovedChild(parentForFullPathMove, selectedObject as AbstractContent, destinationObject, contentLocation);
                     }
-                    (selectedObject as AbstractBusinessObject).setStatus(ChangeStatus.UPDATED);
+                    (selectedObject as AbstractBusinessObject).setStatus(ChangeStatus.Updated);
                     checkNameForDupAndAdjustIfNeeded(selectedObject as AbstractContent);
                     (selectedObject as AbstractBusinessObject).MarkDirty();
 
@@ -567,7 +567,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
                 if (parentForFullPathMove != null)
                 {
-                    parentForFullPathMove.setStatus(ChangeStatus.CHILDCHANGED);
+                    parentForFullPathMove.setStatus(ChangeStatus.ChildMovedAdded);
 
                     if (!(parentForFullPathMove is AbstractWorkspace))
                     {
@@ -596,7 +596,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception e)
             {
-                result = Response.FAIL;
+                result = Response.Failure;
                 ILCException.HandleException(e);
             }
             return result;
@@ -638,7 +638,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // For an INSIDE move the new index state follows the destination folder. For ABOVE or
             // BELOW it follows the sibling the content was dropped next to. If neither applies,
             // the workspace's own Indexed flag is kept.
-            if (contentLocation == ContentLocation.INSIDE)
+            if (contentLocation == ContentLocation.Into)
             {
 
                 if (destinationObject is AbstractFolder)
@@ -679,13 +679,13 @@ namespace Lanvivio.Platform.ObjectImpl
                 if (selectedObjectParent == null)
                 {
                     removeTopLevelFolder(businessObject as AbstractFolder);
-                    setStatus(ChangeStatus.CHILDREMOVED);
+                    setStatus(ChangeStatus.ChildrenRemoved);
                     parentBO = this;
                 }
                 else
                 {
                     selectedObjectParent.removeChild(businessObject as AbstractContent);
-                    selectedObjectParent.setStatus(ChangeStatus.CHILDREMOVED);
+                    selectedObjectParent.setStatus(ChangeStatus.ChildrenRemoved);
                     parentBO = selectedObjectParent;
                 }
             }
@@ -693,7 +693,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 AbstractFolder docParent = (businessObject as AbstractDocument).Parent as AbstractFolder;
                 docParent.removeChild(businessObject as AbstractContent);
-                docParent.setStatus(ChangeStatus.CHILDREMOVED);
+                docParent.setStatus(ChangeStatus.ChildrenRemoved);
                 parentBO = docParent;
             }
             return parentBO;
@@ -980,7 +980,7 @@ namespace Lanvivio.Platform.ObjectImpl
 					foreach (AbstractFolder folder in topFolders)
 					{
 						Index folderIndex = Index.Create(folder.Indexer.Index);
-						if (!folder.hasStatus(ChangeStatus.REMOVED))
+						if (!folder.hasStatus(ChangeStatus.Removed))
 						{
 							if (index.Equals(folderIndex))
 							{
@@ -998,7 +998,7 @@ namespace Lanvivio.Platform.ObjectImpl
 				{
 					foreach (AbstractFolder topFolder in topFolders)
 					{
-						if (!topFolder.hasStatus(ChangeStatus.REMOVED))
+						if (!topFolder.hasStatus(ChangeStatus.Removed))
 						{
 							if (topFolder.Indexer.Index != null && (topFolder.Indexer.Index).Length > 0)
 							{
@@ -1032,13 +1032,13 @@ namespace Lanvivio.Platform.ObjectImpl
 
 		public virtual Response IsWorkspaceAvailableLocally()
 		{
-            if (PersistenceHelper.PersistenceHelper.isPersistedDataAvailable(CommonUtilities.GetWorkspaceFileName(getWorkSpaceID(), userName), userName, "") == true)
+            if (PersistenceHelper.isPersistedDataAvailable(CommonUtilities.GetWorkspaceFileName(getWorkSpaceID(), userName), userName, "") == true)
 			{
-				return Response.SUCCESS;
+				return Response.Success;
 			}
 			else
 			{
-				return Response.FAIL;
+				return Response.Failure;
 			}
 		}
 
@@ -1053,8 +1053,8 @@ namespace Lanvivio.Platform.ObjectImpl
 
             string retVal = string.Empty;
 
-            retVal = PersistenceHelper.PersistenceHelper.persistData(this, CommonUtilities.GetWorkspaceFileName(getWorkSpaceID(), userName), userName, filePath, setParamPath, "");
-            PersistenceHelper.PersistenceHelper.SaveFlagForSavedWorkspaceOrSyncJobs(true, "IsAnySavedWorkspace");
+            retVal = PersistenceHelper.persistData(this, CommonUtilities.GetWorkspaceFileName(getWorkSpaceID(), userName), userName, filePath, setParamPath, "");
+            PersistenceHelper.SaveFlagForSavedWorkspaceOrSyncJobs(true, "IsAnySavedWorkspace");
 			// A null or empty path from persistData means the save failed. The saved-workspace
 			// flag is still written before this check.
 			if (retVal != null && retVal != "")
@@ -1074,11 +1074,11 @@ namespace Lanvivio.Platform.ObjectImpl
                     HasAnyChangesToBeUploaded = true;
                 }
 				
-                return Response.SUCCESS;
+                return Response.Success;
 			}
 			else
 			{
-				return Response.FAIL;
+				return Response.Failure;
 			}
 		}
 
@@ -1091,13 +1091,13 @@ namespace Lanvivio.Platform.ObjectImpl
 		{
             // The local copy is found by workspace ID and user name, so it must be called with the
             // same user that saved it.
-            if (PersistenceHelper.PersistenceHelper.DeletePersistedData(CommonUtilities.GetWorkspaceFileName(getWorkSpaceID(), userName), userName, "") == true)
+            if (PersistenceHelper.DeletePersistedData(CommonUtilities.GetWorkspaceFileName(getWorkSpaceID(), userName), userName, "") == true)
 			{
-				return Response.SUCCESS;
+				return Response.Success;
 			}
 			else
 			{
-				return Response.FAIL;
+				return Response.Failure;
 			}
 		}
 
@@ -1119,7 +1119,7 @@ namespace Lanvivio.Platform.ObjectImpl
 			
 			loadWorkspace();
 			
-			return Response.SUCCESS;
+			return Response.Success;
 		}
 		#endregion Offline Viewer
 
@@ -1139,7 +1139,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
                 OnlyDocumentLoaded = true;
             }
-            return Response.SUCCESS;
+            return Response.Success;
         }
 
         ///<summary>
@@ -1158,7 +1158,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 child.online();
 				child.registerOnlyDocument(this.Id.WorkspaceId);
             }
-            return Response.SUCCESS;
+            return Response.Success;
         }
 
         /// <summary>
@@ -1176,7 +1176,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 child.online();
                 child.registerOnlyDocument(this.Id.WorkspaceId);
             }
-            return Response.SUCCESS;
+            return Response.Success;
         }
 
 		#region Load Documents
@@ -1198,7 +1198,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
 		public virtual Response RetrieveWorkspaceFromServer()
 		{
-			Response response = Response.SUCCESS;
+			Response response = Response.Success;
 			MarkForBulkDocumentUpload = false;
 			IsContainChanged = false;
 			loaded = false;
@@ -1236,7 +1236,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
 		public virtual Response RetrieveWorkspaceFromServerForDownload()
 		{
-			Response response = Response.SUCCESS;
+			Response response = Response.Success;
 			MarkForBulkDocumentUpload = false;
 			IsContainChanged = false;
 			loaded = false;

@@ -70,13 +70,13 @@ namespace Lanvivio.Platform.ObjectImpl
             UserPermissionGenerator.Instance.ClearPermissionPool();
             GroupPermissionGenerator.Instance.ClearPermissionPool();
             ContentPermissionsClipboard.Instance.EmptyClipboard();
-            return Response.COMMITTED;
+            return Response.Success;
         }
 
         public virtual Response DeleteSingle(IBusinessObject[] selectedObjects)
         {
             ILCLogging.HandleLogging("Entered AbstractWorkspace DeleteSingle ", LogMessageType.INFORMATION, LogMessagePriority.HIGH);
-            Response lastResponse = Response.ERROR;
+            Response lastResponse = Response.Failure;
             try
             {
                 if (selectedObjects != null)
@@ -105,7 +105,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             // Stops at the first ERROR. Items processed before it stay deleted,
                             // and the result only reflects the last item attempted. An empty
                             // array, or one holding only nulls, returns ERROR.
-                            if (lastResponse == Response.ERROR)
+                            if (lastResponse == Response.Failure)
                             {
                                 break;
                             }
@@ -114,7 +114,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     // Reindexing and the duplicate-name check run only when the last item
                     // committed. Entries that are not AbstractContent reach the name check as
                     // null.
-                    if (lastResponse == Response.COMMITTED)
+                    if (lastResponse == Response.Success)
                     {
                         Reindex();
                         foreach (IBusinessObject c in selectedObjects)
@@ -126,7 +126,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception e)
             {
-                lastResponse = Response.ERROR;
+                lastResponse = Response.Failure;
                 ILCException.HandleException(e, LogMessageType.ERROR);
             }
             ILCLogging.HandleLogging("Exiting AbstractWorkspace DeleteSingle ", LogMessageType.INFORMATION, LogMessagePriority.HIGH);
@@ -143,7 +143,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             ILCLogging.HandleLogging("Entered AbstractWorkspace UnDeleteWorkspaceGroups ", LogMessageType.INFORMATION, LogMessagePriority.HIGH);
             WSBResponse wsbRes = new WSBResponse();
-            wsbRes.MainResponse = Response.ERROR;
+            wsbRes.MainResponse = Response.Failure;
             try
             {
                 if (groups != null)
@@ -154,7 +154,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             AbstractBusinessObject g = group as AbstractBusinessObject;
                             wsbRes.MainResponse = g.Undelete();
-                            if (wsbRes.MainResponse == Response.ERROR)
+                            if (wsbRes.MainResponse == Response.Failure)
                                 break;
                         }
                     }
@@ -172,7 +172,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception e)
             {
-                wsbRes.MainResponse = Response.ERROR;
+                wsbRes.MainResponse = Response.Failure;
                 ILCException.HandleException(e, LogMessageType.ERROR);
             }
             ILCLogging.HandleLogging("Exiting AbstractWorkspace UnDeleteWorkspaceGroups ", LogMessageType.INFORMATION, LogMessagePriority.HIGH);
@@ -189,7 +189,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             ILCLogging.HandleLogging("Entered AbstractWorkspace DeleteWorkspaceGroups ", LogMessageType.INFORMATION, LogMessagePriority.HIGH);
             WSBResponse wsbRes = new WSBResponse();
-            wsbRes.MainResponse = Response.ERROR;
+            wsbRes.MainResponse = Response.Failure;
             try
             {
                 if (groups != null)
@@ -200,7 +200,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             AbstractBusinessObject g = group as AbstractBusinessObject;
                             wsbRes.MainResponse = g.Delete();
-                            if (wsbRes.MainResponse == Response.ERROR)
+                            if (wsbRes.MainResponse == Response.Failure)
                                 break;
                         }
                     }
@@ -218,7 +218,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception e)
             {
-                wsbRes.MainResponse = Response.ERROR;
+                wsbRes.MainResponse = Response.Failure;
                 ILCException.HandleException(e, LogMessageType.ERROR);
             }
             ILCLogging.HandleLogging("Exiting AbstractWorkspace DeleteWorkspaceGroups ", LogMessageType.INFORMATION, LogMessagePriority.HIGH);
@@ -235,7 +235,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             ILCLogging.HandleLogging("Entered AbstractWorkspace DeleteWorkspaceUsers ", LogMessageType.INFORMATION, LogMessagePriority.HIGH);
             WSBResponse wsbRes = new WSBResponse();
-            wsbRes.MainResponse = Response.ERROR;
+            wsbRes.MainResponse = Response.Failure;
             try
             {
                 // The note is stored on the workspace before any user is deleted. It stays set
@@ -250,7 +250,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             AbstractBusinessObject groupObj = user as AbstractBusinessObject;
                             // Stops at the first ERROR, and users deleted before it stay deleted.
                             wsbRes.MainResponse = groupObj.Delete();
-                            if (wsbRes.MainResponse == Response.ERROR)
+                            if (wsbRes.MainResponse == Response.Failure)
                                 break;
                         }
                     }
@@ -259,7 +259,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception e)
             {
-                wsbRes.MainResponse = Response.ERROR;
+                wsbRes.MainResponse = Response.Failure;
                 ILCException.HandleException(e, LogMessageType.ERROR);
             }
             ILCLogging.HandleLogging("Exiting AbstractWorkspace DeleteWorkspaceUsers ", LogMessageType.INFORMATION, LogMessagePriority.HIGH);
@@ -269,7 +269,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public virtual Response Delete(IBusinessObject[] selectedObjects)
         {
             ILCLogging.HandleLogging("Entered AbstractWorkspace Delete ", LogMessageType.INFORMATION, LogMessagePriority.HIGH);
-            Response lastResponse = Response.ERROR;
+            Response lastResponse = Response.Failure;
             try
             {
                 if (selectedObjects != null)
@@ -293,13 +293,13 @@ namespace Lanvivio.Platform.ObjectImpl
                             {
                                 parentBusinessOb.MarkDirty();
                             }
-                            if (lastResponse == Response.ERROR)
+                            if (lastResponse == Response.Failure)
                             {
                                 break;
                             }
                         }
                     }
-                    if (lastResponse == Response.COMMITTED)
+                    if (lastResponse == Response.Success)
                     {
                         Reindex();
                         foreach (IBusinessObject c in selectedObjects)
@@ -311,7 +311,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception e)
             {
-                lastResponse = Response.ERROR;
+                lastResponse = Response.Failure;
                 ILCException.HandleException(e, LogMessageType.ERROR);
             }
             ILCLogging.HandleLogging("Exiting AbstractWorkspace Delete ", LogMessageType.INFORMATION, LogMessagePriority.HIGH);
@@ -321,7 +321,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public virtual Response Undelete(IBusinessObject[] selectedObjects)
         {
             ILCLogging.HandleLogging("Entered AbstractWorkspace UnDelete ", LogMessageType.INFORMATION, LogMessagePriority.HIGH);
-            Response lastResponse = Response.ERROR;
+            Response lastResponse = Response.Failure;
             try
             {
                 if (selectedObjects != null)
@@ -344,13 +344,13 @@ namespace Lanvivio.Platform.ObjectImpl
                             {
                                 parent.MarkDirty();
                             }
-                            if (lastResponse == Response.ERROR)
+                            if (lastResponse == Response.Failure)
                             {
                                 break;
                             }
                         }
                     }
-                    if (lastResponse == Response.COMMITTED)
+                    if (lastResponse == Response.Success)
                     {
                         Reindex();
                         foreach (IBusinessObject c in selectedObjects)
@@ -365,7 +365,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception e)
             {
-                lastResponse = Response.ERROR;
+                lastResponse = Response.Failure;
                 ILCException.HandleException(e, LogMessageType.ERROR);
             }
             ILCLogging.HandleLogging("Exiting AbstractWorkspace UnDelete ", LogMessageType.INFORMATION, LogMessagePriority.HIGH);
@@ -513,7 +513,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public Response UpdateWorkspace()
         {
             Response lastResponse = SynchronizationManager.Instance.UpdateWorkspace(this);
-            if (lastResponse == Response.COMMITTED)
+            if (lastResponse == Response.Success)
             {
                 // Undo and redo history is dropped only after the server update commits. A failed
                 // update keeps the history.
@@ -529,7 +529,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
         public Response setDCMSettings(IBusinessObject[] obj, DateTime? p_effectiveDate, bool p_privateContent)
         {
-            Response lastResponse = Response.ERROR;
+            Response lastResponse = Response.Failure;
             ILCLogging.HandleLogging("Entered AbstractWorkspace setDCMSettings", LogMessageType.INFORMATION, LogMessagePriority.HIGH);
             try
             {
@@ -541,13 +541,13 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             // Each item receives the whole array along with the settings.
                             lastResponse = (content as AbstractContent).setDCMSettings(obj, p_effectiveDate, p_privateContent);
-                            if (lastResponse == Response.ERROR)
+                            if (lastResponse == Response.Failure)
                             {
                                 break;
                             }
                         }
                     }
-                    if (lastResponse == Response.COMMITTED)
+                    if (lastResponse == Response.Success)
                     {
                         Reindex();
                     }
@@ -555,7 +555,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception e)
             {
-                lastResponse = Response.ERROR;
+                lastResponse = Response.Failure;
                 ILCException.HandleException(e, LogMessageType.ERROR);
                 // Unlike the other bulk operations, this one logs the exception and then rethrows
                 // it, so the exit log is skipped.
@@ -571,7 +571,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public virtual Response IsEffectiveDateEnabled()
         {
-            return Response.ERROR;
+            return Response.Failure;
         }
 
         /// <summary>
@@ -580,7 +580,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public virtual Response IsPublicPrivateEnabled()
         {
-            return Response.ERROR;
+            return Response.Failure;
         }
         #endregion
 
@@ -810,11 +810,11 @@ namespace Lanvivio.Platform.ObjectImpl
                 PersistenceHelper.PersistenceHelper.addIntoDictionary(userName, OptionKey, PersistenceHelper.PersistenceHelper.GetILClientDefaultPathForUser(userName) + "\\" + OptionKey + FILEEXT, CommonUtilities.GetDictionaryFileName());
                 PersistenceHelper.PersistenceHelper.persistData(workspacePreferences, OptionKey, userName, "DEFAULTPATH", false, "");
 
-                wsbResponse.MainResponse = Response.COMMITTED;
+                wsbResponse.MainResponse = Response.Success;
             }
             catch (Exception e)
             {
-                wsbResponse.MainResponse = Response.ERROR;
+                wsbResponse.MainResponse = Response.Failure;
                 // This fixed error code lets callers tell a failed preference save apart from
                 // other errors.
                 wsbResponse.ErrorCode = "IL_2_25_201";
@@ -839,12 +839,12 @@ namespace Lanvivio.Platform.ObjectImpl
                 loaded = false;
                 IsContainChanged = false;
                 indexErrorReportCol.Clear();
-                wsbResponse.MainResponse = Response.COMMITTED;
+                wsbResponse.MainResponse = Response.Success;
             }
             catch (Exception e)
             {
                 ILCException.HandleException(e, LogMessageType.ERROR);
-                wsbResponse.MainResponse = Response.ERROR;
+                wsbResponse.MainResponse = Response.Failure;
             }
             return wsbResponse;
         }

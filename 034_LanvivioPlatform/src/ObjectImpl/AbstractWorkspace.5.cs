@@ -246,7 +246,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                     if (sc is StagedFolder)
                                     {
                                         parentFolder.Name = sc.Name;
-                                        parentFolder.setStatus(ChangeStatus.UPDATE);
+                                        parentFolder.setStatus(ChangeStatus.Updated);
                                         parentFolder.MarkDirty();
                                     }
                                     else
@@ -254,7 +254,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                         AbstractDocument wsDoc = (AbstractDocument)sc.ProcessStatus.targetPeer;
                                         wsDoc.Name = sc.Name;
                                         wsDoc.SysFilePath = sc.LocalInfo.Path;
-                                        wsDoc.setStatus(ChangeStatus.CONTENT_CHANGE);
+                                        wsDoc.setStatus(ChangeStatus.Replaced);
                                         ((StagedDocument)sc).UpdatePeer(wsDoc);
                                         wsDoc.MarkDirty();
                                     }
@@ -337,7 +337,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 foreach (AbstractFolder af in topFolders)
                 {
                     if (!af.Indexer.IsIndexed &&
-                         !af.hasStatus(ChangeStatus.DELETED))
+                         !af.hasStatus(ChangeStatus.Deleted))
                     {
                         if ((t == ContainerType.Duplicate && af.Name.Equals("Duplicates")) || (t == ContainerType.Unresolved && af.Name.Equals("Unresolved")))
                         {
@@ -369,7 +369,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // workspace id and brought online before it is added to the top level.
                 RemoveIndex(retVal);
                 retVal.setDisplayType(TypeCollection.FOLDER_TYPE);
-                retVal.setStatus(ChangeStatus.NEW);
+                retVal.setStatus(ChangeStatus.Created);
 
                 ObjectRegistry.getInstance().register(Id.WorkspaceId, retVal);
                 retVal.online();
@@ -390,9 +390,9 @@ namespace Lanvivio.Platform.ObjectImpl
             // not whether the call worked.
             preProcessingSettingEnable = preProcessingEnable;
             if (preProcessingSettingEnable)
-                rep.MainResponse = Response.SUCCESS;
+                rep.MainResponse = Response.Success;
             else
-                rep.MainResponse = Response.FAIL;
+                rep.MainResponse = Response.Failure;
 
             return rep;
         }
@@ -428,9 +428,9 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             WSBResponse rep = new WSBResponse();
             if (preProcessingSettingEnable)
-                rep.MainResponse = Response.SUCCESS;
+                rep.MainResponse = Response.Success;
             else
-                rep.MainResponse = Response.FAIL;
+                rep.MainResponse = Response.Failure;
             return rep;
         }
 
@@ -480,7 +480,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     throw new ArgumentNullException("newFolder", "Argument cannot be null");
 
                 addTopLevelFolder(newFolder);
-                setStatus(ChangeStatus.INSERTION);
+                setStatus(ChangeStatus.Added);
             }
             catch (Exception e)
             {
@@ -500,42 +500,42 @@ namespace Lanvivio.Platform.ObjectImpl
         public virtual WSBResponse CanCreateFolder(IBusinessObject destinationObject)
         {
             WSBResponse rep = new WSBResponse();
-            rep.MainResponse = Response.SUCCESS;
+            rep.MainResponse = Response.Success;
 
             try
             {
              
-                if (isFreezeIndex() == Response.SUCCESS)
+                if (isFreezeIndex() == Response.Success)
                 {
-                    rep.MainResponse = Response.FAIL;
+                    rep.MainResponse = Response.Failure;
                     rep.ErrorCode = "IL_2_4_120";
                     return rep;
                 }
 
-                if (ArcEnabled && !WorkspaceUserRights.Contains(Common.WorkspaceUserRights.CREATE_FOLDER))
+                if (ArcEnabled && !WorkspaceUserRights.Contains(Common.WorkspaceUserRights.FolderCreate))
                 {
-                    rep.MainResponse = Response.FAIL;
+                    rep.MainResponse = Response.Failure;
                     return rep;
                 }
 
                 if (ArcEnabled && destinationObject is AbstractFolder && ((destinationObject as AbstractFolder).CreateAllowed == false))
                 {
-                    rep.MainResponse = Response.FAIL;
+                    rep.MainResponse = Response.Failure;
                     return rep;
                 }
 
                 if(destinationObject is AbstractDocument)
                 {
-                    rep.MainResponse = Response.FAIL;
+                    rep.MainResponse = Response.Failure;
                     rep.ErrorCode = "IL_2_4_122";
                     return rep;
                 }
 
                 if (destinationObject is AbstractFolder)
                 {
-                    if (destinationObject.hasStatus(ChangeStatus.DELETED))
+                    if (destinationObject.hasStatus(ChangeStatus.Deleted))
                     {
-                        rep.MainResponse = Response.FAIL;
+                        rep.MainResponse = Response.Failure;
                         rep.ErrorCode = "IL_2_8_112";
                         return rep;
                     }
@@ -544,7 +544,7 @@ namespace Lanvivio.Platform.ObjectImpl
             catch (Exception e)
             {
                 // Any exception during the checks is reported as FAIL rather than thrown.
-                rep.MainResponse = Response.FAIL;
+                rep.MainResponse = Response.Failure;
              ILCException.HandleException(e);
             }
 
@@ -558,47 +558,47 @@ namespace Lanvivio.Platform.ObjectImpl
         public virtual WSBResponse CanCreateDocument(IBusinessObject destinationObject)
         {
             WSBResponse rep = new WSBResponse();
-            rep.MainResponse = Response.SUCCESS;
+            rep.MainResponse = Response.Success;
 
             try
             {
-                if (isFreezeIndex() == Response.SUCCESS)
+                if (isFreezeIndex() == Response.Success)
                 {
-                    rep.MainResponse = Response.FAIL;
+                    rep.MainResponse = Response.Failure;
                     rep.ErrorCode = "IL_2_4_120";
                     return rep;
                 }
 
-                if (ArcEnabled && !WorkspaceUserRights.Contains(Common.WorkspaceUserRights.UPLOAD) &&
-                    !WorkspaceUserRights.Contains(Common.WorkspaceUserRights.ADD))
+                if (ArcEnabled && !WorkspaceUserRights.Contains(Common.WorkspaceUserRights.DocumentCreate) &&
+                    !WorkspaceUserRights.Contains(Common.WorkspaceUserRights.DocumentCreate))
                 {
-                    rep.MainResponse = Response.FAIL;
+                    rep.MainResponse = Response.Failure;
                     return rep;
                 }
 
                 if (ArcEnabled && destinationObject is AbstractFolder && ((destinationObject as AbstractFolder).CreateAllowed == false))
                 {
-                    rep.MainResponse = Response.FAIL;
+                    rep.MainResponse = Response.Failure;
                     return rep;
                 }
 
                 if (destinationObject is AbstractWorkspace || destinationObject is AbstractDocument)
                 {
-                    rep.MainResponse = Response.FAIL;
+                    rep.MainResponse = Response.Failure;
                     rep.ErrorCode = "IL_2_4_122";
                     return rep;
                 }
 
-                if (destinationObject.hasStatus(ChangeStatus.DELETED))
+                if (destinationObject.hasStatus(ChangeStatus.Deleted))
                 {
-                    rep.MainResponse = Response.FAIL;
+                    rep.MainResponse = Response.Failure;
                     rep.ErrorCode = "IL_2_8_112";
                     return rep;
                 }
             }
             catch (Exception e)
             {
-                rep.MainResponse = Response.FAIL;
+                rep.MainResponse = Response.Failure;
                 ILCException.HandleException(e);
             }
 
@@ -622,12 +622,12 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public Response Unindex(IBusinessObject[] selectedFolders)
         {
-            Response retVal = Response.FAIL;
+            Response retVal = Response.Failure;
             if (IndexManager != null)
             {
                 foreach (IBusinessObject item in selectedFolders)
                 {
-                    retVal = IndexManager.Unindex(item as AbstractFolder) ? Response.SUCCESS : Response.FAIL;
+                    retVal = IndexManager.Unindex(item as AbstractFolder) ? Response.Success : Response.Failure;
                 }
 
                 // After unindexing, the top folders are re-sorted and reindexed. Every top
@@ -658,11 +658,11 @@ namespace Lanvivio.Platform.ObjectImpl
 
         public Response AddIndex(IBusinessObject[] selectedFolders)
         {
-            Response retVal = Response.FAIL;
+            Response retVal = Response.Failure;
 
             if (IndexManager != null)
             {
-                retVal = IndexManager.AddIndex(selectedFolders, this) == true ? Response.SUCCESS : Response.FAIL;
+                retVal = IndexManager.AddIndex(selectedFolders, this) == true ? Response.Success : Response.Failure;
             }
             return retVal;
         }
@@ -674,16 +674,16 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public virtual Response CanIndexFolders(IBusinessObject[] selectedFolders)
         {
-            Response retVal = Response.SUCCESS;
-            if(isFreezeIndex() == Response.SUCCESS)
+            Response retVal = Response.Success;
+            if(isFreezeIndex() == Response.Success)
             {
-                retVal = Response.FAIL;
+                retVal = Response.Failure;
                 return retVal;
             }
 
             if(IsAnyBusinessObjectDeleted(selectedFolders))
             {
-                retVal = Response.FAIL;
+                retVal = Response.Failure;
                 return retVal;
             }
 
@@ -703,7 +703,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             if (!toReturn)
             {
-                retVal = Response.FAIL;
+                retVal = Response.Failure;
                 return retVal;
             }
             return retVal;
@@ -715,16 +715,16 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public virtual Response CanUnindexFolders(IBusinessObject[] selectedFolders)
         {
-            Response retVal = Response.SUCCESS;
-            if(isFreezeIndex() == Response.SUCCESS)
+            Response retVal = Response.Success;
+            if(isFreezeIndex() == Response.Success)
             {
-                retVal = Response.FAIL;
+                retVal = Response.Failure;
                 return retVal;
             }
 
             if( IsAnyBusinessObjectDeleted(selectedFolders))
             {
-                retVal = Response.FAIL;
+                retVal = Response.Failure;
                 return retVal;
             }
 
@@ -744,7 +744,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             if(!toReturn)
             {
-                retVal = Response.FAIL;
+                retVal = Response.Failure;
                 return retVal;
             }
             return retVal;
@@ -811,7 +811,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
 
             //If MFA is required and entry is NOT obtained then return False
-            if (GetMultiFactorEntry(null,null,null).MainResponse == Response.FAIL)
+            if (GetMultiFactorEntry(null,null,null).MainResponse == Response.Failure)
             {
                 AgreementAccepted = false;
                 return AgreementAccepted;
@@ -863,7 +863,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 foreach (WorkspaceUserGroup group in workspaceGroups)
                 {
-                    if (group.hasStatus(ChangeStatus.NEW) && !group.hasStatus(ChangeStatus.DELETED))
+                    if (group.hasStatus(ChangeStatus.Created) && !group.hasStatus(ChangeStatus.Deleted))
                     {
                         if (newGroups == null)
                         {
@@ -883,7 +883,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // them yet. A workspace still in NEW status is never fetched.
             if ((IsWorkspaceLazyLoaded) && (ArcEnabled) && (workspaceGroups == null))
             {
-                if (!hasStatus(ChangeStatus.NEW))
+                if (!hasStatus(ChangeStatus.Created))
                 {
                     try
                     {
@@ -922,7 +922,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // With all-participant permissioning, ADMIN groups are left out unless system groups
             // are requested. Each call returns a new array.
             return GetWorkspaceSettings().AllParticipantPermissioningEnabled && !includeSystemGroups ? 
-                workspaceGroups.FindAll(wsGrpObj => wsGrpObj.GroupDetails.GroupType != WorkspaceUserGroupType.ADMIN).ToArray()
+                workspaceGroups.FindAll(wsGrpObj => wsGrpObj.GroupDetails.GroupType != WorkspaceUserGroupType.ADMINISTRATOR).ToArray()
                 : 
                 workspaceGroups.ToArray();
         }
@@ -936,7 +936,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // of the multi-factor call is not checked here.
                 if (workspaceGroups == null)
                 {
-                    if (!hasStatus(ChangeStatus.NEW))
+                    if (!hasStatus(ChangeStatus.Created))
                     {
                         workspaceGroups = new List<WorkspaceUserGroup>();
 
@@ -975,7 +975,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     return null;
 
                 return GetWorkspaceSettings().AllParticipantPermissioningEnabled && !includeSystemGroups ?
-                      workspaceGroups.FindAll(wsGrpObj => wsGrpObj.GroupDetails.GroupType != WorkspaceUserGroupType.ADMIN).ToArray()
+                      workspaceGroups.FindAll(wsGrpObj => wsGrpObj.GroupDetails.GroupType != WorkspaceUserGroupType.ADMINISTRATOR).ToArray()
                       :
                       workspaceGroups.ToArray();
             }
@@ -1094,17 +1094,17 @@ namespace Lanvivio.Platform.ObjectImpl
 
         public virtual WSBResponse UpdateCustomFieldsEnable(Common.BusinessObject.Interface.CustomFields.ICustomField[] customFields, bool enable)
         {
-            return new WSBResponse() { MainResponse = Response.SUCCESS };
+            return new WSBResponse() { MainResponse = Response.Success };
         }
 
         public virtual WSBResponse UpdateCustomFieldIsRequire(Common.BusinessObject.Interface.CustomFields.ICustomField[] customFields, bool isRequired)
         {
-            return new WSBResponse() { MainResponse = Response.SUCCESS };
+            return new WSBResponse() { MainResponse = Response.Success };
         }
 
         public virtual WSBResponse UpdateCustomFieldIsReadOnly(Common.BusinessObject.Interface.CustomFields.ICustomField[] customFields, bool isReadOnly)
         {
-            return new WSBResponse() { MainResponse = Response.SUCCESS };
+            return new WSBResponse() { MainResponse = Response.Success };
         }
 
         #endregion

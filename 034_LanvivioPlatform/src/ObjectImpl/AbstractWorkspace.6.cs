@@ -482,7 +482,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
                 foreach (IWorkspaceUserGroup workspaceGroup in allWorkspaceGroups)
                 {
-                    if (workspaceGroup.DisplayStatus != ChangeStatus.Delete)
+                    if ((ChangeStatus)workspaceGroup.DisplayStatus != ChangeStatus.Deleted)
                     {
                         nonDeletedWorkspaceGroups.Add(workspaceGroup as WorkspaceUserGroup);
                     }
@@ -797,11 +797,11 @@ namespace Lanvivio.Platform.ObjectImpl
                             permission.online();
                             // New groups default to see-only: see applied, control not applied, no
                             // protection, and no create or folder rights.
-                            permission.IsSeeAllowed = PermissionApplied.Applied;
-                            permission.IsControlAllowed = PermissionApplied.NotApplied;
-                            permission.ProtectionType = ProtectionType.None;
-                            newGroupPermission.OverridePermission = PermissionApplied.NotApplied;
-                            newGroupPermission.IsInherited = PermissionApplied.NotApplied;
+                            permission.IsSeeAllowed = PermissionApplied.Full;
+                            permission.IsControlAllowed = PermissionApplied.None;
+                            permission.ProtectionType = ProtectionType.Do_Not_Protect;
+                            newGroupPermission.OverridePermission = PermissionApplied.None;
+                            newGroupPermission.IsInherited = PermissionApplied.None;
                             newGroupPermission.SetCreate(false);
                             newGroupPermission.SetCreateFolder(false);
                             newGroupPermission.SetUpdateFolderCF(false);
@@ -809,7 +809,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             // With folder permissioning enabled, a new group permission overrides
                             // the inherited one rather than leaving it in place.
                             if (this.WorkspaceSettings.FolderPermissioningEnabled)
-                                newGroupPermission.OverridePermission = PermissionApplied.Applied;
+                                newGroupPermission.OverridePermission = PermissionApplied.Full;
 
                             newGroupPermission.Permission = permission;
 
@@ -875,7 +875,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             // Inherited permissions cannot be removed while folder permissioning
                             // is on; the throw is caught below and turns into Failure with nothing
                             // staged.
-                            if (groupPermRemoved.IsInherited == PermissionApplied.Applied)
+                            if (groupPermRemoved.IsInherited == PermissionApplied.Full)
                                 throw new ContentPermissioningException(ILResources.GetString("FolderPermissions_CannotDelete"));
                         }
                     }

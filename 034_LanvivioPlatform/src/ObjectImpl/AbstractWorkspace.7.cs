@@ -30,7 +30,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 foreach (IWorkspaceUserGroup workspaceGroup in workspaceGroups)
                 {
                     // A single group that is not marked deleted is enough to answer false.
-                    if (!workspaceGroup.hasStatus(ChangeStatus.DELETED))
+                    if (!workspaceGroup.hasStatus(ChangeStatus.Deleted))
                     {
                         return false;
                     }
@@ -79,7 +79,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     foreach (IWorkspaceUserGroup wsGroup in workspaceGroups)
                     {
                         // Exclude deleted groups as there is no need to set access to content if the group is deleted
-                        if (!wsGroup.hasStatus(ChangeStatus.DELETED))
+                        if (!wsGroup.hasStatus(ChangeStatus.Deleted))
                         {
                             GroupPermission grpPerm = GroupPermissionGenerator.Instance.GetDefaultGroupPermission(this, wsGroup);
                             // Only the first selected content item is used to decide whether an
@@ -164,7 +164,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public void GetFlatFolderList(ref List<AbstractContent> folderList, AbstractFolder folderObj)
         {
-            if (!folderObj.hasStatus(ChangeStatus.DELETED))
+            if (!folderObj.hasStatus(ChangeStatus.Deleted))
             {
                 // The Contains check keeps a folder that is reached twice from appearing twice in
                 // the list.
@@ -301,12 +301,12 @@ namespace Lanvivio.Platform.ObjectImpl
             // Starts as FAILED, and any exception is handled and reported as FAILED. The staging
             // flag is cleared only after a successful save, so a failed save leaves the staged
             // state in place.
-            Response response = Response.FAILED;
+            Response response = Response.Failure;
             try
             {
                 workspaceHelper.SaveContentPermissions();
                 this.IsStagingPermission = false;
-                response = Response.OK;
+                response = Response.Success;
             }
             catch (Exception ex)
             {
@@ -503,7 +503,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// <param name="note"></param>
         public Response SetContentNote(IBusinessObject[] contentObjects,string note)
         {
-            Response response = Response.FAILED;
+            Response response = Response.Failure;
             try
             {
                 // If the helper rejects the note, nothing is changed and FAILED is returned.
@@ -529,7 +529,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     }
                     // OK is returned once the loop completes. An exception part way through leaves
                     // the earlier items already changed.
-                    response = Response.OK;
+                    response = Response.Success;
                 }
             }
             catch (Exception ex)
@@ -873,7 +873,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 // Only users whose object is marked UPDATED have their details rewritten from the
                 // import.
-                if (pair.Value.hasStatus(ChangeStatus.UPDATED)) // Always - Excel overwrite for existing 
+                if (pair.Value.hasStatus(ChangeStatus.Updated)) // Always - Excel overwrite for existing 
                 {
                     //select user using key and update
                     AbstractWorkspaceUser selUser = (AbstractWorkspaceUser)FindUser(pair.Key);
@@ -917,7 +917,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             // A NONE role is replaced by the configured default, so imported users always have a
             // role.
-            if (ud.Role == WorkspaceUserRoleType.NONE)
+            if (ud.Role == WorkspaceUserRoleType.UNKNOWN)
             {
                 ud.Role = CRSettingsCommunicator.Instance.GetDefaultUserRole();
             }
@@ -988,7 +988,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     // marked deleted.
                     foreach (GroupMembers member in workspaceGroup.getMembers())
                     {
-                        if (!member.User.hasStatus(ChangeStatus.DELETED) && member.Status != ChangeStatus.DELETED)
+                        if (!member.User.hasStatus(ChangeStatus.Deleted) && member.Status != ChangeStatus.Deleted)
                         {
                             isMemberAvailable = true;
                             break;

@@ -32,7 +32,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             // Null or empty input returns ERROR. Any non-empty array returns SUCCESS_NET whether
             // or not anything was deleted.
-            Response result = Response.ERROR;
+            Response result = Response.Failure;
             if (contentObjects != null && contentObjects.Length > 0)
             {
                 foreach (IBusinessObject ibo in contentObjects)
@@ -42,14 +42,14 @@ namespace Lanvivio.Platform.ObjectImpl
                     // the server are left as they are.
                     if (ibo is AbstractDocument)
                     {
-                        if (ibo.hasStatus(ChangeStatus.NEW))
+                        if (ibo.hasStatus(ChangeStatus.Created))
                         {
                             (ibo as AbstractDocument).Delete();
                         }
                     }
                     else if (ibo is AbstractFolder)
                     {
-                        if (ibo.hasStatus(ChangeStatus.NEW))
+                        if (ibo.hasStatus(ChangeStatus.Created))
                         {
                             (ibo as AbstractFolder).Delete();
                         }
@@ -70,7 +70,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         }
                     }
                 }
-                result = Response.SUCCESS_NET;
+                result = Response.Success;
             }
             return result;
         }
@@ -140,7 +140,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     // A top folder counts only if its permission status changed and it grants See
                     // or Create to some group.
-                    if (folderObj.hasStatus(ChangeStatus.Q_PERMISSION_STATUS_CHANGED) && HasContentAnyPermissionedGroup(folderObj))
+                    if (folderObj.hasStatus(ChangeStatus.PermissionChanged) && HasContentAnyPermissionedGroup(folderObj))
                     {
                         isAnyContentPermissioned = true;
                         break;
@@ -230,12 +230,12 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     // A changed or NEW child needs a group with See or Create allowed. A
                     // FROM_SERVER child counts whenever the top folder has permissions applied.
-                    if (childObj.hasStatus(ChangeStatus.Q_PERMISSION_STATUS_CHANGED) && this.HasContentAnyPermissionedGroup(childObj as IContent))
+                    if (childObj.hasStatus(ChangeStatus.PermissionChanged) && this.HasContentAnyPermissionedGroup(childObj as IContent))
                     {
                         isAnyDocumentPermissionChanged = true;
                         break;
                     }
-                    else if (childObj.hasStatus(ChangeStatus.NEW))
+                    else if (childObj.hasStatus(ChangeStatus.Created))
                     {
                         if (HasContentAnyPermissionedGroup(childObj as IContent))
                         {
@@ -244,7 +244,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         }
                         continue;
                     }
-                    else if (childObj.hasStatus(ChangeStatus.FROM_SERVER))
+                    else if (childObj.hasStatus(ChangeStatus.fromServerStatus))
                     {
                         if (((IContent)folderObj).IsPermissionApplied)
                         {
@@ -274,7 +274,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         // Only a YES on See or Create counts. Other permission values do not mark
                         // the content as permissioned.
-                        if (permission.SeeAllowed == PermissionApplied.YES || permission.CreateAllowed == PermissionApplied.YES)
+                        if (permission.SeeAllowed == PermissionApplied.Full || permission.CreateAllowed == PermissionApplied.Full)
                         {
                             hasFolderAnyPermissionedGroup = true;
                             break;
@@ -301,7 +301,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         // A changed folder with no permissioned group is not a match, but its
                         // subtree is still searched.
-                        if (childObj.hasStatus(ChangeStatus.Q_PERMISSION_STATUS_CHANGED))
+                        if (childObj.hasStatus(ChangeStatus.PermissionChanged))
                         {
                             if (HasContentAnyPermissionedGroup((IContent)childObj))
                             {
@@ -347,7 +347,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 topFolders.Clear();
             }
 
-            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.CONNECTED)
+            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
             {
                 SynchronizationManager.Instance.LoadWorkspaceWithComments(this, retrievalDate);
                 loaded = true;
@@ -379,7 +379,7 @@ namespace Lanvivio.Platform.ObjectImpl
             LoadWorkspaceForDownload();
 
             MarkDirty();
-            return Response.SUCCESS_NET;
+            return Response.Success;
         }
 
         #region Link Remapping Operations
@@ -512,7 +512,7 @@ namespace Lanvivio.Platform.ObjectImpl
             isSecuredWorkspace = true;
 
             WSBResponse result = default(WSBResponse);
-            result.MainResponse = Response.SUCCESS_NET;
+            result.MainResponse = Response.Success;
 
             try
             {
@@ -522,12 +522,12 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (MultiFactorAuthenticationException)
             {
-                result.MainResponse = Response.ERROR;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "MFA_InvalidChallengeAnswer";
             }
             catch (PermissionException)
             {
-                result.MainResponse = Response.ERROR;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "MFA_InvalidChallengeAnswer";
             }
 
@@ -544,7 +544,7 @@ namespace Lanvivio.Platform.ObjectImpl
             isSecuredWorkspace = true;
 
             WSBResponse result = default(WSBResponse);
-            result.MainResponse = Response.SUCCESS_NET;
+            result.MainResponse = Response.Success;
 
             try
             {
@@ -552,12 +552,12 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (MultiFactorAuthenticationException)
             {
-                result.MainResponse = Response.ERROR;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "MFA_InvalidPassword";
             }
             catch (PermissionException)
             {
-                result.MainResponse = Response.ERROR;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "MFA_InvalidPassword";
             }
             return result;
@@ -574,7 +574,7 @@ namespace Lanvivio.Platform.ObjectImpl
             isSecuredWorkspace = true;
 
             WSBResponse result = default(WSBResponse);
-            result.MainResponse = Response.SUCCESS_NET;
+            result.MainResponse = Response.Success;
 
             try
             {
@@ -582,7 +582,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (MultiFactorAuthenticationException)
             {
-                result.MainResponse = Response.ERROR;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "MFA_InvalidPassword";
                 // Setting this flag makes the next SendOneTimePasswordToDeliveryMethod call skip
                 // sending a duplicate password.
@@ -590,7 +590,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (PermissionException)
             {
-                result.MainResponse = Response.ERROR;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "MFA_InvalidPassword";
                 Context.currentContext.User.IsOTPAuthenticationFailed = true;
             }
@@ -606,7 +606,7 @@ namespace Lanvivio.Platform.ObjectImpl
             isSecuredWorkspace = true;
 
             WSBResponse result = default(WSBResponse);
-            result.MainResponse = Response.SUCCESS_NET;
+            result.MainResponse = Response.Success;
 
             try
             {
@@ -614,7 +614,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (MultiFactorAuthenticationException merEx)
             {
-                result.MainResponse = Response.ERROR;
+                result.MainResponse = Response.Failure;
                 merEx.ErrorCode = "MultiFactorAuthentication_OtpDeliveryOption";
                 // Unlike the other MFA methods, this one rethrows the MFA exception with a
                 // delivery-option error code so the caller can show the delivery choices. Only
@@ -623,7 +623,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (PermissionException)
             {
-                result.MainResponse = Response.ERROR;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "MultiFactorAuthentication_OneTimePassword";
             }
             return result;
@@ -638,7 +638,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse SendOneTimePasswordToDeliveryMethod(string deliveryMethodValue, bool isViewLoadRequired)
         {
             WSBResponse result = default(WSBResponse);
-            result.MainResponse = Response.SUCCESS_NET;
+            result.MainResponse = Response.Success;
 
             try
             {
@@ -668,7 +668,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // returns SUCCESS_NET.
                 if (isViewLoadRequired)
                 {
-                    result.MainResponse = Response.ERROR;
+                    result.MainResponse = Response.Failure;
                     merEx.ErrorCode = "MultiFactorAuthentication_OtpDeliveryOptionView";
                     merEx.AdditionalInfo = deliveryMethodValue;
                     Context.currentContext.User.IsOTPAuthenticationFailed = false;
@@ -677,7 +677,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (PermissionException)
             {
-                result.MainResponse = Response.ERROR;
+                result.MainResponse = Response.Failure;
                 result.ErrorCode = "MultiFactorAuthentication_OneTimePassword";
             }
 
@@ -765,7 +765,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // The status is fetched from the server at most once while connected. The communicator
             // is expected to fill customFieldStatus, and offline the cached value, possibly null,
             // is returned.
-            if (!customFieldStatus.HasValue && Context.currentContext.User.NetWorkStatus == NetWorkStatus.CONNECTED)
+            if (!customFieldStatus.HasValue && Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
             {
                 this.getCommunicator().GetCustomFieldStatus(this);
             }
@@ -826,7 +826,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             this.MarkDirty();
 
-            result.MainResponse = Response.SUCCESS_NET;
+            result.MainResponse = Response.Success;
 
             return result;
         }
@@ -867,7 +867,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // published on the server.
             if (!CanDeleteCustomFields(customFields) || this.IsCustomFieldStatusServerPublished)
             {
-                wsbResponse.MainResponse = Response.ERROR;
+                wsbResponse.MainResponse = Response.Failure;
                 return wsbResponse;
             }
 
@@ -891,7 +891,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             this.MarkDirty();
 
-            wsbResponse.MainResponse = Response.SUCCESS_NET;
+            wsbResponse.MainResponse = Response.Success;
 
             return wsbResponse;
         }
@@ -905,7 +905,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     // Deleted fields are skipped, so the live fields of one type are renumbered
                     // 1..n in list order. For example, after deleting the second of three fields,
                     // the remaining two get 1 and 2.
-                    return !custField.hasStatus(ChangeStatus.DELETED) && custField.FieldType == custFieldType;
+                    return !custField.hasStatus(ChangeStatus.Deleted) && custField.FieldType == custFieldType;
                 });
                 if (cfList != null && cfList.Count > 0)
                 {
@@ -930,7 +930,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 ((ICustomField)cf).UpdateCustomFieldActive(parActiveStatus);
             }
 
-            result.MainResponse = Response.SUCCESS_NET;
+            result.MainResponse = Response.Success;
 
             return result;
         }
@@ -943,7 +943,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             try
             {
-                this.CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 0, ProcessingStatus.RUNNING);
+                this.CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 0, ProcessingStatus.InProgress);
                 CustomFieldStatus? oldCFStatus = customFieldStatus;
                 // The old status is kept so it can be restored if the server refuses the status
                 // update.
@@ -971,28 +971,28 @@ namespace Lanvivio.Platform.ObjectImpl
 
                     // A null report counts as success here and the sequence moves on to the next
                     // step.
-                    if (serverRpt != null && serverRpt.CommandStatus != SyncCommandStatus.SUCCESS)
+                    if (serverRpt != null && serverRpt.CommandStatus != SyncCommandStatus.Complete)
                     {
                         this.CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 1,
-                                                       ProcessingStatus.NOT_STARTED, "SyncRpt_UpdateFailed");
+                                                       ProcessingStatus.NotStarted, "SyncRpt_UpdateFailed");
                         return;
                     }
 
                     serverRpt = communicator.UpdateCustomFieldDefinitions(this);
 
-                    if (serverRpt != null && serverRpt.CommandStatus != SyncCommandStatus.SUCCESS)
+                    if (serverRpt != null && serverRpt.CommandStatus != SyncCommandStatus.Complete)
                     {
-                        this.CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.NOT_STARTED,
+                        this.CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.NotStarted,
                                                      "SyncRpt_UpdateFailed");
                         return;
                     }
 
                     serverRpt = communicator.CreateCustomFieldDefinitions(this);
 
-                    if (serverRpt != null && serverRpt.CommandStatus != SyncCommandStatus.SUCCESS)
+                    if (serverRpt != null && serverRpt.CommandStatus != SyncCommandStatus.Complete)
                     {
                         this.CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 1,
-                                                       ProcessingStatus.NOT_STARTED, "SyncRpt_UpdateFailed");
+                                                       ProcessingStatus.NotStarted, "SyncRpt_UpdateFailed");
                         return;
                     }
 
@@ -1000,10 +1000,10 @@ namespace Lanvivio.Platform.ObjectImpl
                     // check.
                     serverRpt = communicator.UpdateCustomFieldStatus(this);
 
-                    if (serverRpt.CommandStatus != SyncCommandStatus.SUCCESS)
+                    if (serverRpt.CommandStatus != SyncCommandStatus.Complete)
                     {
                         this.CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 1,
-                                                       ProcessingStatus.NOT_STARTED, "SyncRpt_UpdateFailed");
+                                                       ProcessingStatus.NotStarted, "SyncRpt_UpdateFailed");
                         // Only the status step restores the previous customFieldStatus. Failures
                         // in the delete, update or create steps leave the new status in place.
                         customFieldStatus = oldCFStatus;
@@ -1014,7 +1014,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     // definitions are replaced by the server's copy once the commit is complete.
                     this.RetrieveWorkspaceFromServer();
 
-                    this.CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.COMPLETED);
+                    this.CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Completed);
 
                 }
             }
@@ -1026,19 +1026,19 @@ namespace Lanvivio.Platform.ObjectImpl
                 if (ex is WebServiceCommunicationException || ex is SessionExpiredException || ex is MultiFactorAuthenticationException || ex is PermissionException)
                 {
                     this.CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 1,
-                                                 ProcessingStatus.NOT_STARTED, (string)null, ex);
+                                                 ProcessingStatus.NotStarted, (string)null, ex);
                 }
                 else
                 {
                     this.CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 1,
-                                                 ProcessingStatus.NOT_STARTED, "SyncRpt_UpdateFailed");
+                                                 ProcessingStatus.NotStarted, "SyncRpt_UpdateFailed");
                 }
             }
             catch (System.Exception ex)
             {
                 ILCException.HandleException(ex);
                 this.CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 1,
-                                             ProcessingStatus.NOT_STARTED, "SyncRpt_UpdateFailed", ex);
+                                             ProcessingStatus.NotStarted, "SyncRpt_UpdateFailed", ex);
             }
         }
 
@@ -1074,7 +1074,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 FieldDefinitions.Sort(new SortByDisplayOrder());
             }
             IsContainChanged = false;
-            wsbResponse.MainResponse = Response.SUCCESS_NET;
+            wsbResponse.MainResponse = Response.Success;
             return wsbResponse;
         }
 
@@ -1103,7 +1103,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // This saves only local workspace options and does not sync to the server.
             IsExchangeDirtyFlagSet = false;
 
-            wsbResponse.MainResponse = Response.SUCCESS_NET;
+            wsbResponse.MainResponse = Response.Success;
 
             return wsbResponse;
         }
@@ -1120,7 +1120,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // not simply cleared.
             IsContainChanged = TempVarWasExchangeDirty;
             IsExchangeDirtyFlagSet = false;
-            wsbResponse.MainResponse = Response.SUCCESS_NET;
+            wsbResponse.MainResponse = Response.Success;
             return wsbResponse;
         }
 
@@ -1139,7 +1139,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             IsExchangeDirtyFlagSet = false;
 
-            wsbResponse.MainResponse = Response.SUCCESS_NET;
+            wsbResponse.MainResponse = Response.Success;
 
             return wsbResponse;
         }
@@ -1172,8 +1172,8 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 // A lazy server fetch runs only for saved, connected, custom-field-enabled
                 // workspaces that have definitions. Otherwise the cached flag is returned.
-                if (!customFieldStatus.HasValue && !hasStatus(ChangeStatus.NEW)
-                    && Context.currentContext.User.NetWorkStatus == NetWorkStatus.CONNECTED
+                if (!customFieldStatus.HasValue && !hasStatus(ChangeStatus.Created)
+                    && Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online
                     && IsCustomFieldEnabled && FieldDefinitions != null && FieldDefinitions.Count > 0)
                 {
                     this.getCommunicator().GetCustomFieldStatus(this);

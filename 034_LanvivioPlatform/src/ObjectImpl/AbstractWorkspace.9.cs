@@ -517,7 +517,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
 
             this.MarkDirty();
-            response.MainResponse = Response.SUCCESS;
+            response.MainResponse = Response.Success;
             return response;
         }
 

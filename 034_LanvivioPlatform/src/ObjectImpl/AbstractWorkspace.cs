@@ -587,7 +587,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             WSBResponse response = new WSBResponse();
             SuppressWelcomeAlert = alertValue;
-            response.MainResponse = Response.OK;
+            response.MainResponse = Response.Success;
             return response;
         }
         // Properties
@@ -708,12 +708,12 @@ namespace Lanvivio.Platform.ObjectImpl
             clonedWS.iLSourceuri = this.iLuri;
             // Custom field enablement is carried over only when that cloning option is chosen;
             // otherwise the clone keeps its default.
-            if (cloningOptions.HasOptionSelected(WorkspaceCloningOptionType.CustomFields))
+            if (cloningOptions.HasOptionSelected(WorkspaceCloningOptionType.ExchangeSettingsCustomFields))
                 clonedWS.IsCustomFieldEnabled = this.IsCustomFieldEnabled;
             clonedWS.IsIRMEnabled = this.IsIRMEnabled;
 
             // Mark this object as being NEW.
-            clonedWS.setStatus(ChangeStatus.NEW);
+            clonedWS.setStatus(ChangeStatus.Created);
             //#28442 - V2 Staging - Change Control: HTML view for Workspace,admin user can unlock secure workspace
             clonedWS.IsHTMLViewEnabledWorkspace = this.IsHTMLViewEnabledWorkspace;
             clonedWS.IsHTMLViewEnabledSecuredWorkspace = this.IsHTMLViewEnabledSecuredWorkspace;          

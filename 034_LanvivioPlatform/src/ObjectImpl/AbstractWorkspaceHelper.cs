@@ -116,7 +116,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     List<AbstractContent> folderList = new List<AbstractContent>();
                     workspace.GetFlatFolderList(ref folderList, topFolder);
-                    folders.AddRange(folderList.Where(folder => folder.hasStatus(ChangeStatus.NEW)));
+                    folders.AddRange(folderList.Where(folder => folder.hasStatus(ChangeStatus.Created)));
                 }
             }
             return folders;
@@ -135,7 +135,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     GetDocumentsInFolder(topFolder, ref documents, false);
                 }
             }
-            return documents.FindAll(document => document.hasStatus(ChangeStatus.NEW));
+            return documents.FindAll(document => document.hasStatus(ChangeStatus.Created));
         }
 
         /// <summary>
@@ -158,7 +158,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     }
                 }
             }
-            return documents.FindAll(document => document.hasStatus(ChangeStatus.NEW));
+            return documents.FindAll(document => document.hasStatus(ChangeStatus.Created));
         }
 
         /// <summary>
@@ -186,7 +186,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             foreach (AbstractContent child in folder.ChildrenObjects.ToArray())
             {
-                if (child.hasStatus(ChangeStatus.NEW))
+                if (child.hasStatus(ChangeStatus.Created))
                 {
                     child.Delete();
                 }
@@ -255,7 +255,7 @@ namespace Lanvivio.Platform.ObjectImpl
             foreach (IBusinessObject selectedObject in selectedObjects)
             {
                 AbstractContent content = selectedObject as AbstractContent;
-                if (content != null && !content.hasStatus(ChangeStatus.NEW) && content.OriginalParent == null)
+                if (content != null && !content.hasStatus(ChangeStatus.Created) && content.OriginalParent == null)
                 {
                     content.OriginalParent = content.ParentID ?? string.Empty;
                 }
@@ -536,7 +536,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         content.SetContentGroupPermissions(content.StagingGroupPermissionList.ToArray());
                         content.StagingGroupPermissionList = new List<GroupPermission>();
-                        content.setStatus(ChangeStatus.PERMISSION);
+                        content.setStatus(ChangeStatus.PermissionChanged);
                         content.MarkDirty(false);
                     }
                 }

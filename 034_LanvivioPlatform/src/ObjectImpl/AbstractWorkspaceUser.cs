@@ -96,21 +96,21 @@ namespace Lanvivio.Platform.ObjectImpl
         public override Response Delete()
         {
             ILCLogging.HandleLogging("Entered AbstractWorkspaceUser Delete ", LogMessageType.Diagnostic, LogMessagePriority.Lowest);
-            Response response = Response.SystemError;
+            Response response = Response.Failure;
 
             try
             {
                 // Delete only sets the DELETED flag, so the user stays in the workspace and
                 // Undelete can restore it.
-                setStatus(ChangeStatus.DELETED);
+                setStatus(ChangeStatus.Deleted);
                 MarkDirty();
-                response = Response.Succeeded;
+                response = Response.Success;
 
             }
             catch (Exception e)
             {
                 ILCException.HandleException(e, LogMessageType.Trace);
-                response = Response.SystemError;
+                response = Response.Failure;
             }
 
             ILCLogging.HandleLogging("Exiting AbstractWorkspaceUser Delete ", LogMessageType.Diagnostic, LogMessagePriority.Lowest);
@@ -124,20 +124,20 @@ namespace Lanvivio.Platform.ObjectImpl
         public override Response Undelete()
         {
             ILCLogging.HandleLogging("Entered AbstractWorkspaceUser UnDelete ", LogMessageType.Diagnostic, LogMessagePriority.Lowest);
-            Response response = Response.SystemError;
+            Response response = Response.Failure;
 
             try
             {
                 // Passing NONE to setStatus is what clears DELETED, and FAILED along with it.
                 // Other flags such as NEW or UPDATED are kept.
-                setStatus(ChangeStatus.NONE);
+                setStatus(ChangeStatus.NotChanged);
                 MarkDirty();
-                response = Response.Succeeded;
+                response = Response.Success;
 
             }
             catch (Exception e)
             {
-                response = Response.SystemError;
+                response = Response.Failure;
                 ILCException.HandleException(e, LogMessageType.Trace);
             }
 
@@ -217,7 +217,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             // An empty selection passes both CanDelete and CanUndelete, because neither loop finds
             // a failing object. In that case delete-related actions and UNDELETE are all offered.
-            if (CanDelete(cont) == Response.Succeeded)
+            if (CanDelete(cont) == Response.Success)
             {
                 //Check if login user existing in selected user list. After its found, trun off the delete action.
                 //--------------------------------------------------
@@ -225,8 +225,8 @@ namespace Lanvivio.Platform.ObjectImpl
 
                 // DELETE is withheld when the selection contains the logged-in user, so users
                 // cannot remove themselves.
-                if (!availActionsList.Contains(AvailableActions.DELETE) && !isContainsLogInUser)
-                    availActionsList.Add(AvailableActions.DELETE);
+                if (!availActionsList.Contains(AvailableActions.Delete) && !isContainsLogInUser)
+                    availActionsList.Add(AvailableActions.Delete);
 
                 if (!availActionsList.Contains(AvailableActions.UPDATEUSER))
                     availActionsList.Add(AvailableActions.UPDATEUSER);
@@ -235,14 +235,14 @@ namespace Lanvivio.Platform.ObjectImpl
                 if (!availActionsList.Contains(AvailableActions.SENDPROVISIONINGEMAIL) && cont.Length == 1)
                     availActionsList.Add(AvailableActions.SENDPROVISIONINGEMAIL);
             }
-            if (CanUndelete(cont) == Response.Succeeded && (!availActionsList.Contains(AvailableActions.UNDELETE)))
-                availActionsList.Add(AvailableActions.UNDELETE);
+            if (CanUndelete(cont) == Response.Success && (!availActionsList.Contains(AvailableActions.Undelete)))
+                availActionsList.Add(AvailableActions.Undelete);
 
             // These three actions are added regardless of the selection's status, and without the
             // Contains check used above.
             availActionsList.Add(AvailableActions.MEMBEROF);
             availActionsList.Add(AvailableActions.URLDISPLAY);
-            availActionsList.Add(AvailableActions.COPY);
+            availActionsList.Add(AvailableActions.Copy);
             
             return availActionsList;
         }
@@ -256,23 +256,23 @@ namespace Lanvivio.Platform.ObjectImpl
         public Response CanDelete(IBusinessObject[] selectedObjects)
         {
             ILCLogging.HandleLogging("Entered AbstractWorkspaceUser CanDelete ", LogMessageType.Diagnostic, LogMessagePriority.Lowest);
-            Response testResponse = Response.Succeeded;
+            Response testResponse = Response.Success;
 
             try
             {
                 foreach (IBusinessObject obj in selectedObjects)
                 {
                     // A single object already marked DELETED blocks the whole selection.
-                    if (obj.hasStatus(ChangeStatus.DELETED))
+                    if (obj.hasStatus(ChangeStatus.Deleted))
                     {
-                        testResponse = Response.SystemError;
+                        testResponse = Response.Failure;
                         break;
                     }
                 }
             }
             catch (Exception exception)
             {
-                testResponse = Response.SystemError;
+                testResponse = Response.Failure;
                 ILCException.HandleException(exception);
             }
 
@@ -289,7 +289,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public Response CanUndelete(IBusinessObject[] selectedObjects)
         {
             ILCLogging.HandleLogging("Entered AbstractWorkspaceUser CanUndelete ", LogMessageType.Diagnostic, LogMessagePriority.Lowest);
-            Response testResponse = Response.Succeeded;
+            Response testResponse = Response.Success;
 
             try
             {
@@ -297,16 +297,16 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     // Every selected object must carry DELETED. One live object blocks undelete
                     // for the whole selection.
-                    if (!obj.hasStatus(ChangeStatus.DELETED))
+                    if (!obj.hasStatus(ChangeStatus.Deleted))
                     {
-                        testResponse = Response.SystemError;
+                        testResponse = Response.Failure;
                         break;
                     }
                 }
             }
             catch (Exception exception)
             {
-                testResponse = Response.SystemError;
+                testResponse = Response.Failure;
                 ILCException.HandleException(exception);
             }
 
@@ -335,20 +335,20 @@ namespace Lanvivio.Platform.ObjectImpl
             // The checks run in priority order. A new object that is also deleted shows as
             // DELETED, ahead of FAILED. Otherwise FAILED outranks NEW, NEW outranks DELETED, and
             // so on down to CONFLICT.
-            if (hasStatus(ChangeStatus.NEW) && hasStatus(ChangeStatus.DELETED))
-                return ChangeStatus.DELETED;
+            if (hasStatus(ChangeStatus.Created) && hasStatus(ChangeStatus.Deleted))
+                return ChangeStatus.Deleted;
 
-            if (hasStatus(ChangeStatus.FAILED))
-                return ChangeStatus.FAILED;
+            if (hasStatus(ChangeStatus.SyncFailed))
+                return ChangeStatus.SyncFailed;
 
-            if (hasStatus(ChangeStatus.NEW))
-                return ChangeStatus.NEW;
+            if (hasStatus(ChangeStatus.Created))
+                return ChangeStatus.Created;
 
-            if (hasStatus(ChangeStatus.DELETED))
-                return ChangeStatus.DELETED;
+            if (hasStatus(ChangeStatus.Deleted))
+                return ChangeStatus.Deleted;
 
-            if (hasStatus(ChangeStatus.UPDATED))
-                return ChangeStatus.UPDATED;
+            if (hasStatus(ChangeStatus.Updated))
+                return ChangeStatus.Updated;
 
             if (hasStatus(ChangeStatus.UPDATED_EXTERNALLY))
                 return ChangeStatus.UPDATED_EXTERNALLY;
@@ -356,7 +356,7 @@ namespace Lanvivio.Platform.ObjectImpl
             if (hasStatus(ChangeStatus.CONFLICT))
                 return ChangeStatus.CONFLICT;
 
-            return ChangeStatus.NONE;
+            return ChangeStatus.NotChanged;
         }
 
         /// <summary>
@@ -387,14 +387,14 @@ namespace Lanvivio.Platform.ObjectImpl
             if (!this.hasStatus(status))
                 aggregateStatus |= (ChangeStatus)status;
 
-            if ((ChangeStatus)status == ChangeStatus.NONE && (this.hasStatus(ChangeStatus.DELETED)))
+            if ((ChangeStatus)status == ChangeStatus.NotChanged && (this.hasStatus(ChangeStatus.Deleted)))
             {
                 // XOR is safe here because DELETED was just confirmed present, so it can only
                 // clear the bit.
-                aggregateStatus ^= ChangeStatus.DELETED;
+                aggregateStatus ^= ChangeStatus.Deleted;
 
-                if (hasStatus(ChangeStatus.FAILED))
-                    aggregateStatus ^= ChangeStatus.FAILED;
+                if (hasStatus(ChangeStatus.SyncFailed))
+                    aggregateStatus ^= ChangeStatus.SyncFailed;
             }
         }
 
@@ -449,7 +449,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse UpdateRoleTypeForCloning(WorkspaceUserRoleType? roleType)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.Succeeded;
+            response.MainResponse = Response.Success;
 
             // This sets only the pending role. OriginalRoleTypeForCloning keeps the last committed
             // value until ApplyChangesForCloning runs.
@@ -496,7 +496,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 MarkDirty();
             }
 
-            response.MainResponse = Response.Succeeded;
+            response.MainResponse = Response.Success;
             return response;
         }
 
@@ -632,7 +632,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // Data saved without a status is loaded as NEW.
                 if (AggregateStatus == null)
                 {
-                    AggregateStatus = ChangeStatus.NEW;
+                    AggregateStatus = ChangeStatus.Created;
                 }
             }
             catch (Exception exception)

@@ -152,7 +152,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
         private Object handleGetStatus(AbstractAction baseAction)
         {
-            BulkOperationStatus returnObject = BulkOperationStatus.NONE;
+            BulkOperationStatus returnObject = BulkOperationStatus.Pending;
             if (baseAction is BulkJobEntryActionGetStatus)
             {
                 returnObject = this.Status;
@@ -378,7 +378,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
         public override ValueType DisplayStatus
         {
-            get { return ChangeStatus.REGULAR; }
+            get { return ChangeStatus.NotChanged; }
         }
 
         /// <summary>
@@ -411,7 +411,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     foreach (IBulkJobDocumentEntry documentEntry in Documents)
                     {
-                        if (documentEntry.Status == BulkOperationStatus.FAILED
+                        if (documentEntry.Status == BulkOperationStatus.Failed
                              && string.Compare(documentEntry.Document.PDFProtection, "NOSAVENOPRINT", true) != 0
                              && string.Compare(documentEntry.Document.PDFProtection, "NOSAVE", true) != 0
                              && ((IContent)documentEntry.Document).DisplayType != TypeCollection.PLACEHOLDER_TYPE)
@@ -445,7 +445,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     foreach (IBulkJobDocumentEntry documentEntry in Documents)
                     {
-                        if (documentEntry.Status == BulkOperationStatus.FAILED)
+                        if (documentEntry.Status == BulkOperationStatus.Failed)
                         {
                             returnObject++;
                         }

@@ -360,7 +360,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // views are still marked dirty.
             switch (resourceType)
             {
-                case DWQueueResourceType.BatchOperation:
+                case DWQueueResourceType.Batch:
                     if (!string.IsNullOrEmpty(resourceId))
                     {
                         this.DownloadQueueHelper.AddObjectToQueueFromBatch(workspace, resourceId);
@@ -372,11 +372,11 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         // For a folder, the subtype chooses between adding its comments, its
                         // publications, or the folder itself by id.
-                        if (resourceSubType == DWQueueResourceType.CommentsFolder)
+                        if (resourceSubType == DWQueueResourceType.Comment)
                         {
                             this.DownloadQueueHelper.AddObjectsToQueueBySubType(workspace, resourceId, TypeCollection.COMMENT_TYPE);
                         }
-                        else if (resourceSubType == DWQueueResourceType.PublicationsFolder)
+                        else if (resourceSubType == DWQueueResourceType.Publication)
                         {
                             this.DownloadQueueHelper.AddObjectsToQueueBySubType(workspace, resourceId, TypeCollection.PUBLICATION_TYPE);
                         }
@@ -387,7 +387,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     }
                     break;
 
-                case DWQueueResourceType.CommentsFolder:
+                case DWQueueResourceType.Comment:
                     // An empty id means every comment in the workspace. A non-empty id adds just
                     // that object.
                     if (string.IsNullOrEmpty(resourceId))
@@ -400,7 +400,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     }
                     break;
 
-                case DWQueueResourceType.PublicationsFolder:
+                case DWQueueResourceType.Publication:
                     // An empty id means every publication in the workspace. A non-empty id adds
                     // just that object.
                     if (string.IsNullOrEmpty(resourceId))
@@ -482,7 +482,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
         public override ValueType DisplayStatus
         {
-            get { return ChangeStatus.Unknown; }
+            get { return ChangeStatus.NotChanged; }
         }
 
         /// <summary>

@@ -49,11 +49,11 @@ namespace Lanvivio.Platform.ObjectImpl
                 // report a note instead. Other entry types get only the name, header and rows.
                 if (jobEntry is DownloadJobEntry)
                 {
-                    reportText.Write(string.Format(ILResources.GetString("DownloadReport_SuccessfullyDownloaded"), GetTotalStatusCount(BulkOperationStatus.Success, jobEntry)));
+                    reportText.Write(string.Format(ILResources.GetString("DownloadReport_SuccessfullyDownloaded"), GetTotalStatusCount(BulkOperationStatus.Completed, jobEntry)));
                     reportText.WriteLine();
                     reportText.Write(string.Format(ILResources.GetString("DownloadReport_Skipped"), GetTotalStatusCount(BulkOperationStatus.Skipped, jobEntry)));
                     reportText.WriteLine();
-                    reportText.Write(string.Format(ILResources.GetString("DownloadReport_DownloadErrors"), GetTotalStatusCount(BulkOperationStatus.Error, jobEntry)));
+                    reportText.Write(string.Format(ILResources.GetString("DownloadReport_DownloadErrors"), GetTotalStatusCount(BulkOperationStatus.Failed, jobEntry)));
                     reportText.WriteLine();
                     reportText.Write(string.Format(ILResources.GetString("DownloadReport_Truncated"), GetTruncatedFileCount(jobEntry)));
                     reportText.WriteLine();
@@ -65,11 +65,11 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
                 else if (jobEntry is PrintJobEntry)
                 {
-                    reportText.Write(string.Format(ILResources.GetString("DownloadReport_SuccessfullyPrinted"), GetTotalStatusCount(BulkOperationStatus.Success, jobEntry)));
+                    reportText.Write(string.Format(ILResources.GetString("DownloadReport_SuccessfullyPrinted"), GetTotalStatusCount(BulkOperationStatus.Completed, jobEntry)));
                     reportText.WriteLine();
                     reportText.Write(string.Format(ILResources.GetString("DownloadReport_Skipped"), GetTotalStatusCount(BulkOperationStatus.Skipped, jobEntry)));
                     reportText.WriteLine();
-                    reportText.Write(string.Format(ILResources.GetString("DownloadReport_PrintingErrors"), GetTotalStatusCount(BulkOperationStatus.Error, jobEntry)));
+                    reportText.Write(string.Format(ILResources.GetString("DownloadReport_PrintingErrors"), GetTotalStatusCount(BulkOperationStatus.Failed, jobEntry)));
                     reportText.WriteLine();
                     reportText.Write(ILResources.GetString("DownloadReport_PrintNote"));
                     reportText.WriteLine();

@@ -166,7 +166,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             get 
             {
-                return ChangeStatus.UNCHANGED;
+                return ChangeStatus.NotChanged;
             }
         }
 
@@ -211,11 +211,11 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 // The result is kept in a field, so each call overwrites the previous one.
                 compareResult = new CompareResult(Id);
-                if (hasStatus(ChangeStatus.IS_CHANGED))
+                if (hasStatus(ChangeStatus.Updated))
                 {
                     compareResult.IsChanged = true;
                 }
-                if (hasStatus(ChangeStatus.IS_NEW))
+                if (hasStatus(ChangeStatus.Created))
                 {
                     compareResult.IsNew = true;
                 }

@@ -84,7 +84,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 return false;
             }
 
-            if (this.ProcessStatus == ProcessingStatus.Complete)
+            if (this.ProcessStatus == ProcessingStatus.Completed)
             {
                 // A completed job stores a success response and marks the result dirty.
                 // CustomFieldsImportResult must be non-null here.
@@ -103,7 +103,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 // The job is marked in error and the exception is rethrown to the poller, after
                 // the running-job id has been removed.
-                this.ProcessStatus = ProcessingStatus.InError;
+                this.ProcessStatus = ProcessingStatus.Failed;
                 isExceptionThrown = true;
                 if (Context.currentContext != null && Context.currentContext.User != null)
                 {
@@ -111,7 +111,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
                 throw jobException;
             }
-            else if (this.ProcessStatus == ProcessingStatus.InError)
+            else if (this.ProcessStatus == ProcessingStatus.Failed)
             {
                 this.CustomFieldsImportResult.MarkDirty();
                 if (Context.currentContext != null && Context.currentContext.User != null)

@@ -24,7 +24,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public override ValueType DisplayStatus
         {
-            get { return ChangeStatus.METIS_VALID; }
+            get { return ChangeStatus.NotChanged; }
         }
 
         public DMSCrmContact CrmContactDetails
@@ -89,10 +89,10 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 this.compareResult = new CompareResult(this.Id);
 
-                if (this.hasStatus(ChangeStatus.METIS_UPDATE))
+                if (this.hasStatus(ChangeStatus.Updated))
                     this.compareResult.IsChanged = true;
 
-                if (this.hasStatus(ChangeStatus.METIS_ADD))
+                if (this.hasStatus(ChangeStatus.Created))
                     this.compareResult.IsNew = true;
             }
             catch (Exception exception)

@@ -128,9 +128,9 @@ namespace Lanvivio.Platform.ObjectImpl
             try
             {
                 this.compareResult = new CompareResult(this.Id);
-                if (this.hasStatus(ChangeStatus.METIS_UPDATE))
+                if (this.hasStatus(ChangeStatus.Updated))
                     this.compareResult.IsChanged = true;
-                if (this.hasStatus(ChangeStatus.METIS_ADD))
+                if (this.hasStatus(ChangeStatus.Created))
                     this.compareResult.IsNew = true;
             }
             catch (Exception exception)
@@ -170,7 +170,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
         public override ValueType DisplayStatus
         {
-            get { return ChangeStatus.METIS_VALID; }
+            get { return ChangeStatus.NotChanged; }
         }
 
         /// <summary>
@@ -306,7 +306,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 CrmContactList.Clear();
             }
             CrmContactList = null;
-            return Response.SUCCESS;
+            return Response.Success;
         }
 
         /// <summary>
@@ -321,7 +321,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 // An organization flagged METIS_ADD is not fetched from the server; callers get
                 // null until a contact is added locally.
-                if (!(this.hasStatus(ChangeStatus.METIS_ADD)))
+                if (!(this.hasStatus(ChangeStatus.Created)))
                 {
                     crmContactList = SynchronizationManager.Instance.GetCrmContacts(this);
                     // A null result leaves the cache null, so the next call asks the server again.
@@ -360,22 +360,22 @@ namespace Lanvivio.Platform.ObjectImpl
                 destCrmContact.Parent = this;
                 // METIS_UPDATE keeps the existing e-mail, because it is the key the contact was
                 // matched on.
-                this.FillCrmContact(destCrmContact, dmsCrmContact, ChangeStatus.METIS_UPDATE);
+                this.FillCrmContact(destCrmContact, dmsCrmContact, ChangeStatus.Updated);
                 //setting the version of crmcontact to existing crmcontact's version
                 destCrmContact.CrmContactDetails.Version = existingCrmContact.CrmContactDetails.Version;
-                destCrmContact.setStatus(ChangeStatus.METIS_UPDATE);
+                destCrmContact.setStatus(ChangeStatus.Updated);
                 return response;
             }
            
             CrmContact newCrmContact = new CrmContact();
             newCrmContact.DMSDealGroup = dealGroup;
             newCrmContact.Parent = this;
-            this.FillCrmContact(newCrmContact, dmsCrmContact, ChangeStatus.METIS_ADD);
+            this.FillCrmContact(newCrmContact, dmsCrmContact, ChangeStatus.Created);
             // online and register run before the contact joins the cached list, and registration
             // uses the workspace of the owning deal group.
             newCrmContact.online();
             newCrmContact.register(this.Parent.Id.WorkspaceId);
-            newCrmContact.setStatus(ChangeStatus.METIS_ADD);
+            newCrmContact.setStatus(ChangeStatus.Created);
             if (CrmContactList == null)
                 CrmContactList = new List<CrmContact>();
             // Adding to the cached list lets later GetCrmContacts calls return the new contact
@@ -395,7 +395,7 @@ namespace Lanvivio.Platform.ObjectImpl
             if (destCrmContact.CrmContactDetails == null)
                 destCrmContact.CrmContactDetails = new DMSCrmContact();
 
-            if (changeStatus == ChangeStatus.METIS_ADD)
+            if (changeStatus == ChangeStatus.Created)
             {
                 destCrmContact.CrmContactDetails.Email = dmsCrmContact.Email;
             }

@@ -16,6 +16,7 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Common.Utilities.Exceptions;
 using System.Security;
+using ObjectId = Lanvivio.Common.BusinessObject.ObjectId;
 
 namespace Lanvivio.Platform.ObjectImpl
 {
@@ -229,7 +230,7 @@ namespace Lanvivio.Platform.ObjectImpl
           /// <summary>
         /// Aggregate status of the custom field
         /// </summary>
-        private ChangeStatus aggregateStatus = ChangeStatus.NONE;
+        private ChangeStatus aggregateStatus = ChangeStatus.NotChanged;
 
         /// <summary>
         /// Maximum String Length of a custom field.
@@ -692,9 +693,9 @@ namespace Lanvivio.Platform.ObjectImpl
             this.DisplayOrder = displayOrder;
             // The status moves to LOCAL_MODIFICATION only from NONE. Fields already carrying other
             // flags keep them.
-            if(hasStatus(ChangeStatus.NONE))
+            if(hasStatus(ChangeStatus.NotChanged))
             {
-                setStatus(ChangeStatus.LOCAL_MODIFICATION);
+                setStatus(ChangeStatus.Updated);
             }
             MarkDirty();
         }
@@ -881,7 +882,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
                 // RULE:If the custom field is read-only and required, 
                 // it must have a default value in order to allow users to apply permissions on the custom field.
-                if ((dataType == DataTypes.TEXT))
+                if ((dataType == DataTypes.STRING))
                 {
                     if ((this.isRequired) && (string.IsNullOrEmpty(this.defaultValue)))
                         return false;
@@ -1028,7 +1029,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // LOCAL is set before permissions are applied, so the LOCAL_MODIFICATION raised by
                 // UpdateCustomFieldPermission is suppressed by setStatus and the copy stays purely
                 // LOCAL.
-                customField.setStatus(ChangeStatus.LOCAL);
+                customField.setStatus(ChangeStatus.Created);
                 CustomFieldPermission[] wbcFieldPerms = sourceCustomField.CustomFieldPermissions as CustomFieldPermission[];
 
                 customField.UpdateCustomFieldPermission(wbcFieldPerms);
@@ -1112,7 +1113,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 this.isRequired = fieldDetails.IsRequired;
                 this.Label = fieldDetails.Label;
                 this.SourceFieldId = fieldDetails.SourceFieldId;
-                this.setStatus(ChangeStatus.LOCAL_MODIFICATION);
+                this.setStatus(ChangeStatus.Updated);
                 MarkDirty();
             }
             // Success is reported even when fieldDetails is null and nothing was changed.
@@ -1151,14 +1152,14 @@ namespace Lanvivio.Platform.ObjectImpl
         public override void setStatus(ValueType status)
         {
             // Don't add more local modification status if already has local status
-            if (this.hasStatus(ChangeStatus.LOCAL))
+            if (this.hasStatus(ChangeStatus.Created))
             {
                 // A field that still carries LOCAL never also gains LOCAL_MODIFICATION or
                 // LOCAL_RENAME through this method. Update calls on a newly added field therefore
                 // leave its status as plain LOCAL. AddField depends on this: it sets LOCAL before
                 // applying permissions, so the LOCAL_MODIFICATION set by
                 // SaveCustomFieldPermissions is dropped.
-                if ((long)((ChangeStatus)status)==(long)ChangeStatus.LOCAL_MODIFICATION|| (ChangeStatus)status == ChangeStatus.LOCAL_RENAME)
+                if ((long)((ChangeStatus)status)==(long)ChangeStatus.Updated|| (ChangeStatus)status == ChangeStatus.Renamed)
                 {
                     return;
                 }
@@ -1242,19 +1243,19 @@ namespace Lanvivio.Platform.ObjectImpl
             // error the client would get if the user toggled that checkbox. The code is sent along
             // so the UI can explain why the toggle is blocked.
             WSBResponse wbRes = ValidateCustomfielActive(!this.IsActive);
-            if(wbRes.MainResponse == Response.Fail)
+            if(wbRes.MainResponse == Response.Failure)
             {
                 proxy.ErrorCodeEnable = wbRes.ErrorCode;
             }
 
             wbRes = ValidateCustomFieldReadOnly(!this.IsReadOnly);
-            if (wbRes.MainResponse == Response.Fail)
+            if (wbRes.MainResponse == Response.Failure)
             {
                 proxy.ErrorCodeReadOnly = wbRes.ErrorCode;
             }
 
             wbRes = ValidateCustomFieldRequired(!this.IsRequired);
-            if (wbRes.MainResponse == Response.Fail)
+            if (wbRes.MainResponse == Response.Failure)
             {
                 proxy.ErrorCodeRequired = wbRes.ErrorCode;
             }
@@ -1341,7 +1342,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse UpdateCustomFieldDefaultValueDateType(CustomFieldDefaultValueDateType defaultValueDateType)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.Fail;
+            response.MainResponse = Response.Failure;
 
             // The date default type applies only to DATE fields; any other type gets a Fail with
             // no change.
@@ -1352,10 +1353,10 @@ namespace Lanvivio.Platform.ObjectImpl
             switch (defaultValueDateType)
             {
                 // In this case, date type does not depend on the default value
-                case CustomFieldDefaultValueDateType.CURRENT_DATE:
+                case CustomFieldDefaultValueDateType.ActualDate:
                     // The default becomes the localised enum text. Because the DefaultValue setter
                     // is used, the current field value changes too.
-                    this.DefaultValue = ILResources.GetEnumString(CustomFieldDefaultValueDateType.CURRENT_DATE);
+                    this.DefaultValue = ILResources.GetEnumString(CustomFieldDefaultValueDateType.ActualDate);
                     break;
 
                 // In this case, date type does not depend on the default value
@@ -1368,7 +1369,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     break;
             }
 
-            this.setStatus(ChangeStatus.LOCAL_MODIFICATION);
+            this.setStatus(ChangeStatus.Updated);
             MarkDirty();
 
             response.MainResponse = Response.Success;
@@ -1383,14 +1384,14 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse UpdateCustomFieldDataType(DataTypes fieldDataType)
         {
             WSBResponse retVal = new WSBResponse();
-            retVal.MainResponse = Response.Fail;
+            retVal.MainResponse = Response.Failure;
 
             // The data type can only change while the field is still LOCAL, meaning before it was
             // ever committed.
-            if (!hasStatus(ChangeStatus.LOCAL))
+            if (!hasStatus(ChangeStatus.Created))
                 return retVal;
             this.DataType = fieldDataType;
-            if (this.DataType == DataTypes.TEXT)
+            if (this.DataType == DataTypes.STRING)
             {
                 MaxStringLength = CustomFieldDefaultValueStringValidation.Length;
                 // Text and number fields drop their options and get a length limit. Dates drop
@@ -1441,13 +1442,13 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             WSBResponse retVal = new WSBResponse();
             retVal = ValidateCustomfielActive(isActive);
-            if(retVal.MainResponse == Response.Fail)
+            if(retVal.MainResponse == Response.Failure)
             {
                 // Status not success
                 return retVal;
             }
             this.isActive = isActive;
-            setStatus(ChangeStatus.LOCAL_MODIFICATION);
+            setStatus(ChangeStatus.Updated);
             MarkDirty();
             retVal.MainResponse = Response.Success;
             return retVal;
@@ -1459,7 +1460,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // A read-only field cannot be deactivated.
             if (this.IsReadOnly && (!isActive))
             {
-                retVal.MainResponse = Response.Fail;
+                retVal.MainResponse = Response.Failure;
                 retVal.ErrorCode = "CF_CanNotDisableReadOnly";
                 return retVal;
             }
@@ -1476,14 +1477,14 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             WSBResponse retVal = new WSBResponse();
             retVal = ValidateCustomFieldRequired(isRequired);
-            if(retVal.MainResponse == Response.Fail)
+            if(retVal.MainResponse == Response.Failure)
             {
                 // validation failed
                 return retVal;
             }
 
             this.IsRequired = isRequired;
-            setStatus(ChangeStatus.LOCAL_MODIFICATION);
+            setStatus(ChangeStatus.Updated);
             MarkDirty();
             retVal.MainResponse = Response.Success;
             return retVal;
@@ -1497,14 +1498,14 @@ namespace Lanvivio.Platform.ObjectImpl
             // turned off.
             if(this.InUse && (Workspace!=null) && (Workspace.IsCustomFieldStatusServerPublished) && (!isRequired))
             {
-                response.MainResponse = Response.Fail;
+                response.MainResponse = Response.Failure;
                 response.ErrorCode = "CF_InUse";
                 return response;
             }
 
             if (this.IsReadOnly)
             {
-                response.MainResponse = Response.Fail;
+                response.MainResponse = Response.Failure;
                 response.ErrorCode = "CF_ReadOnlyCannotMarkRequired";
                 return response;
             }
@@ -1519,7 +1520,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     if(hasAnySeeOrHiddenPermission())
                     {
-                        response.MainResponse = Response.Fail;
+                        response.MainResponse = Response.Failure;
                         response.ErrorCode = "CF_NoDefaultValueWithRestictedPemissionCannotMarkRequired";
                         return response;
                     }
@@ -1560,8 +1561,8 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 foreach (CustomFieldPermission eachPermission in CustomFieldPermissions)
                 {
-                    if ((eachPermission.Permission == CustomFieldPermissionType.SEEDEFINITION) ||
-                        (eachPermission.Permission == CustomFieldPermissionType.HIDDEN))
+                    if ((eachPermission.Permission == CustomFieldPermissionType.See) ||
+                        (eachPermission.Permission == CustomFieldPermissionType.Hidden))
                     {
                         hasPermission = true;
                         break;
@@ -1580,14 +1581,14 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             WSBResponse response = new WSBResponse();
             response = ValidateCustomFieldReadOnly(isReadOnly);
-            if(response.MainResponse == Response.Fail)
+            if(response.MainResponse == Response.Failure)
             {
                 // validation failed
                 return response;
             }
 
             this.isReadOnly = isReadOnly;
-            setStatus(ChangeStatus.LOCAL_MODIFICATION);
+            setStatus(ChangeStatus.Updated);
             MarkDirty();
             response.MainResponse = Response.Success;
             return response;
@@ -1599,7 +1600,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             if (this.InUse && (Workspace != null) && (Workspace.IsCustomFieldStatusServerPublished) && (!isReadOnly))
             {
-                response.MainResponse = Response.Fail;
+                response.MainResponse = Response.Failure;
                 response.ErrorCode = "CF_InUse";
                 return response;
             }
@@ -1608,7 +1609,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // again.
             if (cleanIsReadOnly && isReadOnly)
             {
-                response.MainResponse = Response.Fail;
+                response.MainResponse = Response.Failure;
                 response.ErrorCode = "CF_CanNotChangeReadOnly";
                 return response;
             }
@@ -1672,7 +1673,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                 if (wbCustField.displayOrder >= this.displayOrder && wbCustField.displayOrder <= parDisplayOrder)
                                 {
                                     wbCustField.displayOrder = wbCustField.displayOrder - 1;
-                                    wbCustField.setStatus(ChangeStatus.LOCAL_MODIFICATION);
+                                    wbCustField.setStatus(ChangeStatus.Updated);
                                     wbCustField.MarkDirty();
                                 }
                             }
@@ -1695,7 +1696,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                     if (wbCustField.displayOrder >= parDisplayOrder && wbCustField.displayOrder <= this.displayOrder)
                                     {
                                         wbCustField.displayOrder = wbCustField.displayOrder + 1;
-                                        wbCustField.setStatus(ChangeStatus.LOCAL_MODIFICATION);
+                                        wbCustField.setStatus(ChangeStatus.Updated);
                                         wbCustField.MarkDirty();
                                     }
                                 }
@@ -1704,7 +1705,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         this.DisplayOrder = parDisplayOrder;
                     }
                 }
-                this.setStatus(ChangeStatus.LOCAL_MODIFICATION);
+                this.setStatus(ChangeStatus.Updated);
                 MarkDirty();
                 if (CFParentDetails != null)
                 {
@@ -1785,7 +1786,7 @@ namespace Lanvivio.Platform.ObjectImpl
             else
             {
                 response.ErrorCode = errorCode;
-                response.MainResponse = Response.Fail;
+                response.MainResponse = Response.Failure;
             }
             // Dirty is marked on both success and failure. The false argument is passed to the
             // base class unchanged.
@@ -1809,7 +1810,7 @@ namespace Lanvivio.Platform.ObjectImpl
             else
             {
                 response.ErrorCode = errCode;
-                response.MainResponse = Response.Fail;
+                response.MainResponse = Response.Failure;
             }
             return response;
         }
@@ -1868,7 +1869,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     catch (Exception)
                     { return "CF_InvalidNumber"; }
                 }
-                else if (dataType == DataTypes.TEXT)
+                else if (dataType == DataTypes.STRING)
                 {
                     // A MaxStringLength of zero or less means no length limit.
                     if ((maxStringLength>0)&&(parFieldValue.Length > maxStringLength))
@@ -1878,7 +1879,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
             }
 
-            if (dataType == DataTypes.TEXT && !string.IsNullOrEmpty(parFieldValue))
+            if (dataType == DataTypes.STRING && !string.IsNullOrEmpty(parFieldValue))
             {
                 if ((maxStringLength>0)&&(parFieldValue.Length > maxStringLength))
                 {
@@ -1986,7 +1987,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // code.
                 if (ExcelHelper.ExcelHelper.IsFilePasswordProtected(filePath))
                 {
-                    response.MainResponse = Response.Fail;
+                    response.MainResponse = Response.Failure;
                     response.ErrorCode = "FileSplit_DataFileUnableToLoad";
                     return response;
                 }
@@ -2015,7 +2016,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
 
                         response = ValidateOptionValue(eachRow[0].ToString());
-                        if (response.MainResponse == Response.Fail)
+                        if (response.MainResponse == Response.Failure)
                         {
                             // stop if any one level validation failure
                             return response;
@@ -2058,7 +2059,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 optionValue = GetNextDefaultOptionValue();
             }
 
-            if (ValidateOptionValue(optionValue).MainResponse == Response.Fail)
+            if (ValidateOptionValue(optionValue).MainResponse == Response.Failure)
             {
                 return null;
             }
@@ -2073,9 +2074,9 @@ namespace Lanvivio.Platform.ObjectImpl
             option.DisplayOrder = (OptionsList != null) ? (OptionsList.Length + 1) : 1;
             // The option is LOCAL so that deleting it before commit removes it from memory instead
             // of marking it DENIED.
-            option.setStatus(ChangeStatus.LOCAL);
+            option.setStatus(ChangeStatus.Created);
             AddOptionValues(option);
-            setStatus(ChangeStatus.LOCAL_MODIFICATION);
+            setStatus(ChangeStatus.Updated);
             MarkDirty();
 
             return option;
@@ -2094,7 +2095,7 @@ namespace Lanvivio.Platform.ObjectImpl
             int count = (OptionsList != null) ? (OptionsList.Length + 1) : 1;
             optionValue = ILResources.GetString("CF_DefaultOptionValue") + count.ToString();
 
-            while (ValidateOptionValue(optionValue).MainResponse == Response.Fail)
+            while (ValidateOptionValue(optionValue).MainResponse == Response.Failure)
             {
                 optionValue = ILResources.GetString("CF_DefaultOptionValue") + (count++).ToString();
             }
@@ -2133,7 +2134,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     // An option that was never sent is dropped from memory. One already known to
                     // the service is only marked DENIED, so the deletion can still be sent and
                     // undone.
-                    if (cfValueMappingToBeRemoved.hasStatus(ChangeStatus.LOCAL))
+                    if (cfValueMappingToBeRemoved.hasStatus(ChangeStatus.Created))
                     {
                         // if newly created followed by deletion of the option will remove the options completely from the memory  
                         RemoveOptionValues(cfValueMappingToBeRemoved);
@@ -2210,7 +2211,7 @@ namespace Lanvivio.Platform.ObjectImpl
              response.MainResponse = Response.Success;
             
             response = ValidateFieldName(fieldLabel);
-            if(response.MainResponse == Response.Fail)
+            if(response.MainResponse == Response.Failure)
             {
                 // Validation failed return
                 return response;
@@ -2218,7 +2219,7 @@ namespace Lanvivio.Platform.ObjectImpl
             this.Label = fieldLabel;
             // A rename is flagged LOCAL_RENAME. setStatus drops this while the field is still
             // LOCAL.
-            setStatus(ChangeStatus.LOCAL_RENAME);
+            setStatus(ChangeStatus.Renamed);
             MarkDirty();
             response.MainResponse = Response.Success;
             return response;
@@ -2238,19 +2239,19 @@ namespace Lanvivio.Platform.ObjectImpl
              // case-insensitive duplicate among all options, including DENIED ones.
              if (string.IsNullOrEmpty(optionValue))
             {
-                retVal.MainResponse = Response.Fail;
+                retVal.MainResponse = Response.Failure;
                 retVal.ErrorCode = "CF_OptionValueRequired";
             }
              else if (optionValue.Length > CustomFieldOptionaValueValidation.Length)
             {                
-                retVal.MainResponse = Response.Fail;
+                retVal.MainResponse = Response.Failure;
                 retVal.ErrorCode = "CF_OptionValueMaxLength";
             }
              else if (optionValue.IndexOfAny(CustomFieldOptionaValueValidation.NotAllowedChars) >= 0 || 
                  optionValue.IndexOf(CustomFieldOptionaValueValidation.NotAllowedStr) >= 0 || 
                  optionValue.IndexOf(CustomFieldOptionaValueValidation.NotAllowedStr2) >= 0)
             {
-                retVal.MainResponse = Response.Fail;
+                retVal.MainResponse = Response.Failure;
                 retVal.ErrorCode = "CF_OptionValueInvalidChars";
             }
             else if (this.Options != null)
@@ -2260,7 +2261,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 CFValueMapping optionFoundInList = Array.Find((CFValueMapping[])this.Options, cfValueMapping => cfValueMapping.CFValue.ToLower() == optionValue.ToLower());
                 if (optionFoundInList != null)
                 {
-                    retVal.MainResponse = Response.Fail;
+                    retVal.MainResponse = Response.Failure;
                     retVal.ErrorCode = "CF_OptionValueDuplicate";
                 }
             }            
@@ -2282,23 +2283,23 @@ namespace Lanvivio.Platform.ObjectImpl
              // error.
              if (string.IsNullOrEmpty(fieldName))
             {
-                retVal.MainResponse = Response.Fail;
+                retVal.MainResponse = Response.Failure;
                 retVal.ErrorCode = "CF_LabelRequired";
             }
             else if (fieldName.Length > CustomFieldLabelValidation.Length)
            {
-               retVal.MainResponse = Response.Fail;
+               retVal.MainResponse = Response.Failure;
                retVal.ErrorCode = "CF_LabelMaxLength";
            }
             else if( (fieldName.IndexOfAny(CustomFieldLabelValidation.NotAllowedChars)>-1)
                 || fieldName.IndexOf(CustomFieldLabelValidation.NotAllowedStr)>-1)
             {
-                retVal.MainResponse = Response.Fail;
+                retVal.MainResponse = Response.Failure;
                 retVal.ErrorCode = "CF_LabelInvalidChars";
             }
              else if (IsReadOnly)
                 {
-                    retVal.MainResponse = Response.Fail;
+                    retVal.MainResponse = Response.Failure;
                     retVal.ErrorCode = "CF_ReadOnlyCannotChangeLabel";
                 }
              else if (ParentCustomField != null)
@@ -2317,7 +2318,7 @@ namespace Lanvivio.Platform.ObjectImpl
                      ));
                      if ((siblings != null) && (siblings.Count > 0))
                      {
-                         retVal.MainResponse = Response.Fail;
+                         retVal.MainResponse = Response.Failure;
                          retVal.ErrorCode = "CF_LabelDuplicate";
                      }
                  }
@@ -2334,7 +2335,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         && !(field.Id.Equals(this.Id))));
                      if ((siblings != null) && (siblings.Length > 0))
                      {
-                         retVal.MainResponse = Response.Fail;
+                         retVal.MainResponse = Response.Failure;
                          retVal.ErrorCode = "CF_LabelDuplicate";
                      }
                  }
@@ -2402,11 +2403,11 @@ namespace Lanvivio.Platform.ObjectImpl
                 this.childrens = (List<CustomField>)PersistenceUtility.GetObjectPropertyValue(info, "Childrens", typeof(List<CustomField>));
                 this.AllChildrens = (List<CustomField>)PersistenceUtility.GetObjectPropertyValue(info, "AllChildrens", typeof(List<CustomField>));
                 this.CurrentId = PersistenceUtility.GetStringPropertyValue(info, "CurrentId");
-                this.DataType = (DataTypes)PersistenceUtility.GetEnumPropertyValue(info, "DataType", typeof(DataTypes), DataTypes.TEXT);
+                this.DataType = (DataTypes)PersistenceUtility.GetEnumPropertyValue(info, "DataType", typeof(DataTypes), DataTypes.STRING);
                 this.DefaultValue = PersistenceUtility.GetStringPropertyValue(info, "DefaultValue");
                 this.FieldId = PersistenceUtility.GetStringPropertyValue(info, "FieldId");
                 this.SourceFieldId = PersistenceUtility.GetStringPropertyValue(info, "SourceFieldId");
-                this.FieldType = (CustomFieldType)PersistenceUtility.GetEnumPropertyValue(info, "FieldType", typeof(CustomFieldType), CustomFieldType.DOCUMENT);
+                this.FieldType = (CustomFieldType)PersistenceUtility.GetEnumPropertyValue(info, "FieldType", typeof(CustomFieldType), CustomFieldType.Document);
                 this.FieldValue = PersistenceUtility.GetStringPropertyValue(info, "FieldValue");
                 this.IsActive = PersistenceUtility.SetSerializedBoolValue(info, "IsActive", false);
                 this.IsReadOnly = PersistenceUtility.SetSerializedBoolValue(info, "IsReadOnly", false);
@@ -2421,7 +2422,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 this.Permission = (PermissionType)PersistenceUtility.GetEnumPropertyValue(info, "Permission", typeof(PermissionType), PermissionType.EDIT);
                 // A missing status restores as LOCAL, so a restored field is treated as not yet
                 // committed.
-                this.AggregateStatus = PersistenceUtility.GetEnumPropertyValue(info, "AggregateStatus", typeof(ValueType), ChangeStatus.LOCAL);
+                this.AggregateStatus = (ValueType)PersistenceUtility.GetEnumPropertyValue(info, "AggregateStatus", typeof(ValueType), ChangeStatus.Created);
                 this.DefaultValueDateType = (CustomFieldDefaultValueDateType)PersistenceUtility.GetEnumPropertyValue(info, "DefaultValueDateType", typeof(CustomFieldDefaultValueDateType), CustomFieldDefaultValueDateType.SELECT_SPECFIC_DATE);
 
                 // An object without an Id cannot be restored. The exception is wrapped by the
@@ -2433,7 +2434,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
                 if (this.AggregateStatus == null)
                 {
-                    this.AggregateStatus = ChangeStatus.LOCAL;
+                    this.AggregateStatus = ChangeStatus.Created;
                 }
             }
             catch (Exception exc)
@@ -2467,7 +2468,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse UpdateCustomFieldDefaultValue(string parDefaultValue)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.Fail;
+            response.MainResponse = Response.Failure;
             
             //Save the original value in case of any failovers
             string orgDefaultValue = this.defaultValue;
@@ -2496,7 +2497,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 if (canApplyToAll)
                 {
                     MarkDirty();
-                    this.setStatus(ChangeStatus.LOCAL_MODIFICATION);
+                    this.setStatus(ChangeStatus.Updated);
                     response.MainResponse = Response.Success;
                 }
             }
@@ -2507,7 +2508,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 if (e is ILCBaseApplicationException)
                 {
                     this.defaultValue = orgDefaultValue;
-                    response.MainResponse = Response.Fail;
+                    response.MainResponse = Response.Failure;
                     response.ErrorCode = (e as ILCBaseApplicationException).ErrorCode;
                 }
             }
@@ -2517,7 +2518,7 @@ namespace Lanvivio.Platform.ObjectImpl
        public WSBResponse SaveCustomFieldPermissions()
         {
             WSBResponse response = new WSBResponse();
-            this.setStatus(ChangeStatus.LOCAL_MODIFICATION);
+            this.setStatus(ChangeStatus.Updated);
             this.isPermissionApplied = true;
             MarkDirty();
             response.MainResponse = Response.Success;
@@ -2625,7 +2626,7 @@ namespace Lanvivio.Platform.ObjectImpl
             else
             {
                 response.ErrorCode = errorCode;
-                response.MainResponse = Response.Fail;
+                response.MainResponse = Response.Failure;
             }
             return response;
         }
@@ -2676,8 +2677,8 @@ namespace Lanvivio.Platform.ObjectImpl
                 List<CFValueMapping> optionsToDelete = new List<CFValueMapping>();
                 foreach (CFValueMapping eachOption in options)
                 {
-                    eachOption.removeStatus(ChangeStatus.LOCAL);
-                    eachOption.removeStatus(ChangeStatus.LOCAL_MODIFICATION);
+                    eachOption.removeStatus(ChangeStatus.Created);
+                    eachOption.removeStatus(ChangeStatus.Updated);
                     if (eachOption.hasStatus(ChangeStatus.DENIED))
                     {
                         eachOption.removeStatus(ChangeStatus.DENIED);
@@ -2733,6 +2734,81 @@ namespace Lanvivio.Platform.ObjectImpl
             this.addHandler(typeof(CustomFieldActionAddOptionValues), new ActionHandler(handleCustomFieldActionAddOptionValues));
             this.addHandler(typeof(UpdateCustomFieldDefaultValueDateTypeAction), new ActionHandler(handleUpdateCustomFieldDefaultValueDateTypeAction));
             this.addHandler(typeof(CustomFieldActionDeleteOptionValues), new ActionHandler(handleCustomFieldActionDeleteOptionValues));
+        }
+
+        /// <summary>
+        /// Adds the options read from the action's file. Inside a transaction the options that
+        /// were added are recorded (by reference, as the undo removes them by reference) with the
+        /// old status; the action is queued only when something was added.
+        /// </summary>
+        private object handleCustomFieldActionAddOptionValues(AbstractAction baseAction)
+        {
+            WSBResponse retVal = new WSBResponse();
+            retVal.MainResponse = Response.Failure;
+            CustomFieldActionAddOptionValues action = baseAction as CustomFieldActionAddOptionValues;
+            if (action != null)
+            {
+                ChangeStatus oldStatus = (ChangeStatus)AggregateStatus;
+                bool? workspaceChanged = (Workspace != null) ? (bool?)Workspace.IsContainChanged : null;
+                List<CFValueMapping> newOptions;
+                retVal = AddOptionValues(action.FilePath, out newOptions);
+                if (Context.currentContext.User.IsTransactionalActionsStarted && newOptions != null && newOptions.Count > 0)
+                {
+                    action.ActingObject = this;
+                    action.WorkspaceContentChanged = workspaceChanged;
+                    action.PropertyList = new Dictionary<string, object>();
+                    action.PropertyList.Add("AggregateStatus", oldStatus);
+                    action.PropertyList.Add("NewOptionValues", newOptions);
+                    Context.currentContext.User.PushNextTransactionalAction(action);
+                }
+            }
+            return retVal;
+        }
+
+        /// <summary>
+        /// Deletes the given options. The action carries proxies; each is resolved to this
+        /// field's own option through the registry. Inside a transaction the options, the old
+        /// status and the old default value are recorded for the undo.
+        /// </summary>
+        private object handleCustomFieldActionDeleteOptionValues(AbstractAction baseAction)
+        {
+            WSBResponse retVal = new WSBResponse();
+            retVal.MainResponse = Response.Failure;
+            CustomFieldActionDeleteOptionValues action = baseAction as CustomFieldActionDeleteOptionValues;
+            if (action != null && action.OptionValues != null)
+            {
+                List<CFValueMapping> options = new List<CFValueMapping>();
+                foreach (ICFValueMapping item in action.OptionValues)
+                {
+                    CFValueMapping option = item as CFValueMapping;
+                    if (option == null && item != null)
+                    {
+                        option = ObjectRegistry.getInstance().find(item.Id) as CFValueMapping;
+                    }
+                    if (option != null)
+                    {
+                        options.Add(option);
+                    }
+                }
+                if (Context.currentContext.User.IsTransactionalActionsStarted)
+                {
+                    action.ActingObject = this;
+                    if (Workspace != null)
+                    {
+                        action.WorkspaceContentChanged = Workspace.IsContainChanged;
+                    }
+                    action.PropertyList = new Dictionary<string, object>();
+                    action.PropertyList.Add("OptionValues", options.ToArray());
+                    action.PropertyList.Add("AggregateStatus", AggregateStatus);
+                    action.PropertyList.Add("DefaultValue", DefaultValue);
+                }
+                retVal = DeleteOptionValues(options.ToArray());
+                if (Context.currentContext.User.IsTransactionalActionsStarted)
+                {
+                    Context.currentContext.User.PushNextTransactionalAction(action);
+                }
+            }
+            return retVal;
         }
 
         private object handleCustomFieldActionAddOptionValue(AbstractAction baseAction)
@@ -2825,7 +2901,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 return ValidateCustomFieldValue(validateCFAction.FieldValue);
             }
-            retVal.MainResponse = Response.Fail;
+            retVal.MainResponse = Response.Failure;
             return retVal;
         }
 
@@ -2878,7 +2954,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 return this.ValidateFieldName(validateCustFieldLabelAction.FieldLabel);
             }
-            retVal.MainResponse = Response.Fail;
+            retVal.MainResponse = Response.Failure;
             return retVal;
         }
 
@@ -2912,7 +2988,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
                 return retVal;
             }
-            retVal.MainResponse = Response.Fail;
+            retVal.MainResponse = Response.Failure;
             return retVal;
         }
 
@@ -2945,7 +3021,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
                 return retVal;
             }
-            retVal.MainResponse = Response.Fail;
+            retVal.MainResponse = Response.Failure;
             return retVal;
         }
 
@@ -2957,7 +3033,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {               
                 return this.UpdateCustomFieldValue(customFieldActiveAction.FieldValue);
             }
-            retVal.MainResponse = Response.Fail;
+            retVal.MainResponse = Response.Failure;
             return retVal;
         }
 
@@ -3021,7 +3097,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
                 return retVal;
             }
-            retVal.MainResponse = Response.Fail;
+            retVal.MainResponse = Response.Failure;
             return retVal;
         }
 
@@ -3118,7 +3194,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                 // it is enough.
                                 foreach(CFValueMapping eachOption in cfActionDeleteOptionValues.PropertyList["OptionValues"] as CFValueMapping[])
                                 {
-                                    if (eachOption.hasStatus(ChangeStatus.LOCAL))
+                                    if (eachOption.hasStatus(ChangeStatus.Created))
                                     {
                                         AddOptionValues(eachOption);
                                     }

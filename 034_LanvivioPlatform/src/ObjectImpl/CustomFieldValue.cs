@@ -117,7 +117,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public string ConvertToProperDataType(string fieldValue)
         {
-            if (CustomField.DataType == DataTypes.Date)
+            if (CustomField.DataType == DataTypes.DATE)
             {
                 long convertedValue;
                 if (long.TryParse(fieldValue, out convertedValue))
@@ -127,7 +127,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
 
             }
-            else if (this.CustomField.DataType == DataTypes.SingleList)
+            else if (this.CustomField.DataType == DataTypes.LIST)
             {
                 // Matching ignores case, so "yes" becomes an option stored as "Yes"; a value with
                 // no matching option is kept as given.
@@ -198,7 +198,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // paths.
             if (errorCode == null)
             {
-                if (this.CustomField.DataType == DataTypes.Date && parFieldValue != null)
+                if (this.CustomField.DataType == DataTypes.DATE && parFieldValue != null)
                 {
                     DateTime outParFiledValue;
 
@@ -209,7 +209,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         parFieldValue = outParFiledValue.ToShortDateString();
                     }
                 }
-                else if (this.CustomField.DataType == DataTypes.SingleList && !string.IsNullOrEmpty(parFieldValue) && CustomField.Options != null)
+                else if (this.CustomField.DataType == DataTypes.LIST && !string.IsNullOrEmpty(parFieldValue) && CustomField.Options != null)
                 {
                     foreach (CFValueMapping option in this.CustomField.Options)
                     {
@@ -223,7 +223,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 fieldValue = parFieldValue;
                 // Marks the value dirty without moving OldFieldValue; ConfirmFieldValue or
                 // RevertFieldValue settles it later.
-                setStatus(ChangeStatus.DIRTY_FIELDS);
+                setStatus(ChangeStatus.UpdatedCustomField);
                 AppliedTo.PopulateCustomFieldDictionary(CustomField.FieldId, parFieldValue);
                 result.MainResponse = Response.Success;
             }
@@ -231,7 +231,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
 
                 result.ErrorCode = errorCode;
-                result.MainResponse = Response.Error;
+                result.MainResponse = Response.Failure;
             }
             MarkDirty();
             return result;
@@ -271,7 +271,7 @@ namespace Lanvivio.Platform.ObjectImpl
             else
             {
                 result.ErrorCode = errorCode;
-                result.MainResponse = Response.Error;
+                result.MainResponse = Response.Failure;
             }
             MarkDirty();
             return result;
@@ -291,14 +291,14 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 switch (customField.DataType)
                 {
-                    case DataTypes.Text:
+                    case DataTypes.STRING:
                     case DataTypes.MultipleList:
-                    case DataTypes.SingleList:
+                    case DataTypes.LIST:
                         // FieldValue must not be null here; other data types fall through and
                         // report no match.
                         retVal = FieldValue.Equals(customFieldDetails.FieldValue);                        
                         break;
-                    case DataTypes.Date:
+                    case DataTypes.DATE:
                         retVal = CommonUtilities.CompareDate(FieldValue, customFieldDetails.FieldValue);
                         break;
                 }
@@ -451,7 +451,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     throw new SaveRetrievePersistedDataException("Error retrieving CustomFieldValue");
 
                 if (AggregateStatus == null)
-                    AggregateStatus = ChangeStatus.UNCHANGED;
+                    AggregateStatus = ChangeStatus.NotChanged;
 
                 if (FieldValue == null)
                     FieldValue = string.Empty;
@@ -536,7 +536,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             else
             {
-                result.MainResponse = Response.Error;
+                result.MainResponse = Response.Failure;
             }
             return result;
         }

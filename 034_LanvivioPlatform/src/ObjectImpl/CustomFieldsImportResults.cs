@@ -16,6 +16,7 @@ using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Platform.ObjectImpl.Jobs;
 using Lanvivio.Platform.PersistenceHelper;
 using Lanvivio.Common.Utilities;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 
 namespace Lanvivio.Platform.ObjectImpl
 {
@@ -49,7 +50,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// <summary>
         /// Workspace is used until SetCustomFieldsType or the property changes it.
         /// </summary>
-        private CustomFieldType customFieldType = CustomFieldType.Workspace;
+        private CustomFieldType customFieldType = CustomFieldType.Exchange;
         private AbstractJob currentJob = null;
 
         #region ActionHandler accessors
@@ -94,7 +95,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public override WSBResponse CommitChanges()
         {
             // Nothing is held back for commit or cancel here; both always report OK.
-            return new WSBResponse() { MainResponse = Response.OK };
+            return new WSBResponse() { MainResponse = Response.Success };
         }
 
         /// <summary>
@@ -102,7 +103,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public override WSBResponse CancelChanges()
         {
-            return new WSBResponse() { MainResponse = Response.OK };
+            return new WSBResponse() { MainResponse = Response.Success };
         }
 
         /// <summary>
@@ -147,19 +148,19 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             // Text is the fallback for any unmatched string. The comparison is exact and
             // case-sensitive, unlike the toggles.
-            DataTypes dataTypes = DataTypes.Text;
+            DataTypes dataTypes = DataTypes.STRING;
 
             if (CF_DATATYPES_STRING == dataType)
             {
-                dataTypes = DataTypes.Text;
+                dataTypes = DataTypes.STRING;
             }
             else if (CF_DATATYPES_NUMERIC == dataType)
             {
-                dataTypes = DataTypes.Integer;
+                dataTypes = DataTypes.NUMBER;
             }
             else if (CF_DATATYPES_OPTIONS == dataType)
             {
-                dataTypes = DataTypes.ListOfValues;
+                dataTypes = DataTypes.LIST;
             }
             else if (CF_DATATYPES_DATE == dataType)
             {
@@ -218,7 +219,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                 // UpdatedNotCommitted status. Otherwise parentCF is cleared and
                                 // the break skips every remaining column of this row, so nothing
                                 // in the row is applied.
-                                if (!parentCF.hasStatus(ChangeStatus.UpdatedNotCommitted))
+                                if (!parentCF.hasStatus(ChangeStatus.Updated))
                                 {
                                     //Dont update Custom Field unless successfully validated
                                     parentCF = null;
@@ -255,7 +256,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             // An option is added only if the data type column, which comes
                             // earlier, has already set the type to ListOfValues. Each row adds one
                             // parent option.
-                            if ((parentCF != null) && (parentCF.DataType == DataTypes.ListOfValues))
+                            if ((parentCF != null) && (parentCF.DataType == DataTypes.LIST))
                                 parentCF.AddOptionValue(userRecord[column].ToString().Trim());
                         }
                     }
@@ -301,7 +302,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         if (userRecord[column] != null && !string.IsNullOrEmpty(userRecord[column].ToString().Trim()))
                         {
                             //Child Custom Field should be created only parent Custom Field's datatype is Option
-                            if ((parentCF != null) && (parentCF.DataType == DataTypes.ListOfValues))
+                            if ((parentCF != null) && (parentCF.DataType == DataTypes.LIST))
                             {
                                 // The child is looked up by its own label together with the parent
                                 // option value from the same row.
@@ -312,7 +313,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                     // The same rule as for the parent: an existing child that is
                                     // not UpdatedNotCommitted cancels the rest of the row through
                                     // the break.
-                                    if (!childCF.hasStatus(ChangeStatus.UpdatedNotCommitted))
+                                    if (!childCF.hasStatus(ChangeStatus.Updated))
                                     {
                                         //Dont update Custom Field unless successfully validated
                                         childCF = null;
@@ -477,7 +478,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // and the caller gets false. Without a job, it is thrown as an exception instead.
                 if (CurrentJob != null)
                 {
-                    CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Error, "BulkImportCFs_InvalidColumnHeaders");
+                    CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Failed, "BulkImportCFs_InvalidColumnHeaders");
                 }
                 else
                 {
@@ -496,23 +497,23 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse ValidateLabelName(string labelName)
         {
             WSBResponse validationResponse = new WSBResponse();
-            validationResponse.MainResponse = Response.OK;
+            validationResponse.MainResponse = Response.Success;
 
             if (string.IsNullOrEmpty(labelName))
             {
-                validationResponse.MainResponse = Response.Error;
+                validationResponse.MainResponse = Response.Failure;
                 validationResponse.ErrorCode = "CF_LabelRequired";
             }
             else if (labelName.Length > CustomFieldLabelValidation.Length)
             {
-                validationResponse.MainResponse = Response.Error;
+                validationResponse.MainResponse = Response.Failure;
                 validationResponse.ErrorCode = "CF_LabelMaxLength";
             }
             else if ((labelName.IndexOfAny(CustomFieldLabelValidation.NotAllowedChars) >= 0)
                         || (labelName.IndexOf(CustomFieldLabelValidation.NotAllowedStr) >= 0)
                     )
             {
-                validationResponse.MainResponse = Response.Error;
+                validationResponse.MainResponse = Response.Failure;
                 validationResponse.ErrorCode = "CF_LabelInvalidChars";
             }
             return validationResponse;
@@ -534,7 +535,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // Whitespace is trimmed by the callers, not here.
             if (string.IsNullOrEmpty(dataType) || (!AcceptableDataTypes.Contains(dataType)))
             {
-                validationResponse.MainResponse = Response.Error;
+                validationResponse.MainResponse = Response.Failure;
                 validationResponse.ErrorCode = "CF_InvalidDataType";
             }
             return validationResponse;
@@ -546,19 +547,19 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse ValidateOptionValue(string optionValue)
         {
             WSBResponse validationResponse = new WSBResponse();
-            validationResponse.MainResponse = Response.OK;
+            validationResponse.MainResponse = Response.Success;
 
             // A null value would throw here; the callers always pass the result of ToString().
             if (optionValue.Length > CustomFieldOptionaValueValidation.Length)
             {
-                validationResponse.MainResponse = Response.Error;
+                validationResponse.MainResponse = Response.Failure;
                 validationResponse.ErrorCode = "CF_OptionValueMaxLength";
             }
             else if ((optionValue.IndexOfAny(CustomFieldOptionaValueValidation.NotAllowedChars) >= 0)
                         || (optionValue.IndexOf(CustomFieldOptionaValueValidation.NotAllowedStr) >= 0)
                         || (optionValue.IndexOf(CustomFieldOptionaValueValidation.NotAllowedStr2) >= 0))
             {
-                validationResponse.MainResponse = Response.Error;
+                validationResponse.MainResponse = Response.Failure;
                 validationResponse.ErrorCode = "CF_OptionValueInvalidChars";
             }
 
@@ -581,7 +582,7 @@ namespace Lanvivio.Platform.ObjectImpl
             foreach (string item in rootWords)
             {
                 validationResponse = ValidateOptionValue(item);
-                if (validationResponse.MainResponse == Response.Error)
+                if (validationResponse.MainResponse == Response.Failure)
                 {
                     break;
                 }
@@ -600,7 +601,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             if (!string.IsNullOrEmpty(defaultValue) && (defaultValue.Length > CustomFieldDefaultValueStringValidation.Length))
             {
-                validationResponse.MainResponse = Response.Error;
+                validationResponse.MainResponse = Response.Failure;
                 validationResponse.ErrorCode = "CF_ExceededMaxLength";
             }
             return validationResponse;
@@ -626,7 +627,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception) //System.OverflowException
             {
-                validationResponse.MainResponse = Response.Error;
+                validationResponse.MainResponse = Response.Failure;
                 validationResponse.ErrorCode = "CF_InvalidNumber";
             }
 
@@ -658,7 +659,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // The failing value and culture are logged as a warning before the row error is
                 // set.
                 ILCException.HandleException(new WSBCommunicationException("DateTimeValue:  " + defaultValue + " Culture: " + System.Threading.Thread.CurrentThread.CurrentCulture.ToString(), Ex), LogMessageType.Warning);
-                validationResponse.MainResponse = Response.Error;
+                validationResponse.MainResponse = Response.Failure;
                 validationResponse.ErrorCode = "CF_InvalidDateTime";
             }
 
@@ -678,7 +679,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // The value is compared in lower case, so "YES" and "yes" are both accepted.
             if (string.IsNullOrEmpty(toggleValue) || (!toggleValues.Contains(toggleValue.ToLower())))
             {
-                validationResponse.MainResponse = Response.Error;
+                validationResponse.MainResponse = Response.Failure;
                 validationResponse.ErrorCode = "CF_InvalidToggleValue";
             }
 
@@ -713,7 +714,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 // An unknown data type fails here as well, but the callers only call this after
                 // ValidateDataType has passed.
-                validationResponse.MainResponse = Response.Error;
+                validationResponse.MainResponse = Response.Failure;
                 validationResponse.ErrorCode = "CF_InvalidDataType";
             }
             return validationResponse;
@@ -751,7 +752,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
 
             // This is reached when the option list is empty or when no option equals the default.
-            validationResponse.MainResponse = Response.Error;
+            validationResponse.MainResponse = Response.Failure;
             validationResponse.ErrorCode = "CF_OptionDefaultValueNotExists";
             return validationResponse;
         }
@@ -815,7 +816,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             // The label is trimmed before the checks, so a label made only of
                             // spaces fails as required.
                             WSBResponse labelValidationResponse = ValidateLabelName(userRecord[column].ToString().Trim());
-                            if (labelValidationResponse.MainResponse == Response.Error)
+                            if (labelValidationResponse.MainResponse == Response.Failure)
                             {
                                 //do not validate further even for error for parent cf    
                                 validationStatus = false;
@@ -837,7 +838,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             //do not validate further even for error for datatype validation
                             WSBResponse dataTypeValidationResponse = ValidateDataType(userRecord[column].ToString().Trim());
-                            if (dataTypeValidationResponse.MainResponse == Response.Error)
+                            if (dataTypeValidationResponse.MainResponse == Response.Failure)
                             {
                                 validationStatus = false;
                                 userRecord["ILDIMPORTCOMMENTS"] = AddImportStatusComment(userRecord["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString(dataTypeValidationResponse.ErrorCode), string.Empty);
@@ -856,7 +857,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         if (userRecord[column] != null)
                         {
                             WSBResponse optionListValidationResponse = ValidateOptionValue(userRecord[column].ToString().Trim());
-                            if (optionListValidationResponse.MainResponse == Response.Error)
+                            if (optionListValidationResponse.MainResponse == Response.Failure)
                             {
                                 validationStatus = false;
                                 userRecord["ILDIMPORTCOMMENTS"] = AddImportStatusComment(userRecord["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString(optionListValidationResponse.ErrorCode), string.Empty);
@@ -882,11 +883,11 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             //Validate only when datatype for parent cf is valid dropdown value
                             WSBResponse dataTypeValidationResponse = ValidateDataType(userRecord[ILResources.GetString("BulkImportCFs_ParentCFDataType")].ToString().Trim());
-                            if (dataTypeValidationResponse.MainResponse == Response.OK)
+                            if (dataTypeValidationResponse.MainResponse == Response.Success)
                             {
                                 //do not validate further even for error for parent Default value
                                 WSBResponse parentDefaultValidationResponse = ValidateDefaultValue(userRecord[column].ToString().Trim(), userRecord[ILResources.GetString("BulkImportCFs_ParentCFDataType")].ToString().Trim());
-                                if (parentDefaultValidationResponse.MainResponse == Response.Error)
+                                if (parentDefaultValidationResponse.MainResponse == Response.Failure)
                                 {
                                     userRecord["ILDIMPORTCOMMENTS"] = AddImportStatusComment(userRecord["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString(parentDefaultValidationResponse.ErrorCode),
                                         string.Empty);
@@ -903,7 +904,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         if (userRecord[column] != null && validationStatus && !string.IsNullOrEmpty(userRecord[column].ToString().Trim()))
                         {
                             WSBResponse labelValidationResponse = ValidateLabelName(userRecord[column].ToString().Trim());
-                            if (labelValidationResponse.MainResponse == Response.Error)
+                            if (labelValidationResponse.MainResponse == Response.Failure)
                             {
                                 userRecord["ILDIMPORTCOMMENTS"] = AddImportStatusComment(userRecord["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString(labelValidationResponse.ErrorCode), string.Empty);
                             }
@@ -931,7 +932,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             //do not validate further even for error for child datatype validation
                             WSBResponse dataTypeValidationResponse = ValidateDataType(userRecord[column].ToString().Trim());
-                            if (dataTypeValidationResponse.MainResponse == Response.Error)
+                            if (dataTypeValidationResponse.MainResponse == Response.Failure)
                             {
                                 userRecord["ILDIMPORTCOMMENTS"] = AddImportStatusComment(userRecord["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString(dataTypeValidationResponse.ErrorCode),
                                     string.Empty);
@@ -947,7 +948,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             // Each comma-separated option is checked; see ValidateOptionValues.
                             WSBResponse optionListValidationResponse = ValidateOptionValues(userRecord[column].ToString().Trim());
-                            if (optionListValidationResponse.MainResponse == Response.Error)
+                            if (optionListValidationResponse.MainResponse == Response.Failure)
                             {
                                 userRecord["ILDIMPORTCOMMENTS"] = AddImportStatusComment(userRecord["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString(optionListValidationResponse.ErrorCode), string.Empty);
                             }
@@ -962,7 +963,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             WSBResponse toggleValueValidation = ValidateCustomFieldToggleValue(userRecord[column].ToString().Trim());
 
-                            if (toggleValueValidation.MainResponse == Response.Error)
+                            if (toggleValueValidation.MainResponse == Response.Failure)
                             {
                                 userRecord["ILDIMPORTCOMMENTS"] = AddImportStatusComment(userRecord["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString(toggleValueValidation.ErrorCode), string.Empty);
                             }
@@ -983,7 +984,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             WSBResponse toggleValueValidation = ValidateCustomFieldToggleValue(userRecord[column].ToString().Trim());
 
-                            if (toggleValueValidation.MainResponse == Response.Error)
+                            if (toggleValueValidation.MainResponse == Response.Failure)
                             {
                                 userRecord["ILDIMPORTCOMMENTS"] = AddImportStatusComment(userRecord["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString(toggleValueValidation.ErrorCode), string.Empty);
                             }
@@ -1003,7 +1004,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             WSBResponse toggleValueValidation = ValidateCustomFieldToggleValue(userRecord[column].ToString().Trim());
 
-                            if (toggleValueValidation.MainResponse == Response.Error)
+                            if (toggleValueValidation.MainResponse == Response.Failure)
                             {
                                 userRecord["ILDIMPORTCOMMENTS"] = AddImportStatusComment(userRecord["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString(toggleValueValidation.ErrorCode), string.Empty);
                             }
@@ -1023,10 +1024,10 @@ namespace Lanvivio.Platform.ObjectImpl
                         //Default Field value.
                         //Ignore Data Type validation if option values validation fails
                         WSBResponse dataTypeValidationResponse = ValidateDataType(userRecord[ILResources.GetString("BulkImportCFs_ChildCFDataType")].ToString().Trim());
-                        if (dataTypeValidationResponse.MainResponse == Response.OK)
+                        if (dataTypeValidationResponse.MainResponse == Response.Success)
                         {
                             WSBResponse defaultValidationResponse = ValidateDefaultValue(userRecord[column].ToString().Trim(), userRecord[ILResources.GetString("BulkImportCFs_ChildCFDataType")].ToString().Trim());
-                            if (defaultValidationResponse.MainResponse == Response.Error)
+                            if (defaultValidationResponse.MainResponse == Response.Failure)
                             {
                                 userRecord["ILDIMPORTCOMMENTS"] = AddImportStatusComment(userRecord["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString(defaultValidationResponse.ErrorCode),
                                     string.Empty);
@@ -1034,7 +1035,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             else if (userRecord[ILResources.GetString("BulkImportCFs_ChildCFDataType")].ToString().Trim() == CF_DATATYPES_OPTIONS)
                             {
                                 defaultValidationResponse = ValidateDefaultListValue(userRecord[column].ToString().Trim(), userRecord[ILResources.GetString("BulkImportCFs_ChildCFOptions")].ToString().Trim());
-                                if (defaultValidationResponse.MainResponse == Response.Error)
+                                if (defaultValidationResponse.MainResponse == Response.Failure)
                                 {
                                     userRecord["ILDIMPORTCOMMENTS"] = AddImportStatusComment(userRecord["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString(defaultValidationResponse.ErrorCode),
                                         string.Empty);
@@ -1079,7 +1080,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 //Generate the report and put it in the data store
                 this.ErrorReportPath = GenerateErrorReport();
                 MarkDirty();
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Error, "BulkImportCFs_InvalidData");
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Failed, "BulkImportCFs_InvalidData");
             }
             else
             {

@@ -123,7 +123,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public override ValueType DisplayStatus
         {
             // Ignores AggregateStatus and reports NoChange even for a deal marked New or Changed.
-            get { return ChangeStatus.NoChange; }
+            get { return ChangeStatus.NotChanged; }
         }
 
         #region Constructors (2)
@@ -207,7 +207,7 @@ namespace Lanvivio.Platform.ObjectImpl
             else if (trancheList == null)  //synchronize with the cloud only if it is not available in #trancheList
             {
                 //if there are no new tranches  add the ones from cloud
-                if (!hasStatus(ChangeStatus.New))
+                if (!hasStatus(ChangeStatus.Created))
                 {
                     // Skipped for a deal marked New, so nothing is fetched and trancheList stays
                     // null. A null fetch result also leaves it null, and the next call fetches
@@ -239,12 +239,12 @@ namespace Lanvivio.Platform.ObjectImpl
                 // Replaces any earlier result, so each call reflects only the flags set now.
                 this.compareResult = new CompareResult(this.Id);
 
-                if (this.hasStatus(ChangeStatus.Changed))
+                if (this.hasStatus(ChangeStatus.Updated))
                 {
                     this.compareResult.IsChanged = true;
                 }
 
-                if (this.hasStatus(ChangeStatus.New))
+                if (this.hasStatus(ChangeStatus.Created))
                 {
                     this.compareResult.IsNew = true;
                 }
@@ -307,7 +307,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 DealDetails.WorkingGroupMembers = null;
             }
 
-            return Response.SUCCESS;
+            return Response.Success;
         }
 
         /// <summary>
@@ -322,7 +322,7 @@ namespace Lanvivio.Platform.ObjectImpl
             if (DealDetails.WorkingGroupMembers == null)
             {
                 //if there are no new members  add the ones from cloud
-                if (!hasStatus(ChangeStatus.New))
+                if (!hasStatus(ChangeStatus.Created))
                 {
                     memberList = SynchronizationManager.Instance.GetWorkingGroupMembers(this);
                     if (memberList != null)
@@ -368,14 +368,14 @@ namespace Lanvivio.Platform.ObjectImpl
                         // loop. Two incoming members with the same key are therefore both added as
                         // New.
                         DealDetails.WorkingGroupMembers.Add(member);
-                        member.setStatus(ChangeStatus.New);
+                        member.setStatus(ChangeStatus.Created);
                     }
                     else
                     {
                         // Only IsLead is taken from the incoming member; every other stored field
                         // is kept.
                         dbMember.IsLead = member.IsLead;
-                        dbMember.setStatus(ChangeStatus.Changed);
+                        dbMember.setStatus(ChangeStatus.Updated);
                     }
 
                 }
@@ -386,7 +386,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     // Anything not flagged New or Changed is marked Removed. Flags are never
                     // cleared here, so a member flagged by an earlier call is not marked Removed
                     // now.
-                    foreach (var item in (from item in DealDetails.WorkingGroupMembers where !item.hasStatus(ChangeStatus.New) && !item.hasStatus(ChangeStatus.Changed) select item))
+                    foreach (var item in (from item in DealDetails.WorkingGroupMembers where !item.hasStatus(ChangeStatus.Created) && !item.hasStatus(ChangeStatus.Updated) select item))
                     {
                         item.setStatus(ChangeStatus.Removed);
                     }
@@ -404,7 +404,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 foreach (var member in dmsWorkingGroupMembers)
                 {
                     DealDetails.WorkingGroupMembers.Add(member);
-                    member.setStatus(ChangeStatus.New);
+                    member.setStatus(ChangeStatus.Created);
                 }
             }
 
@@ -429,9 +429,9 @@ namespace Lanvivio.Platform.ObjectImpl
                 if (fromDbTrancheDetail != null)
                 {
                     var trancheDetail = (TrancheDetail)fromDbTrancheDetail;
-                    this.FillTrancheDetail(trancheDetail, tranche, ChangeStatus.Changed);
+                    this.FillTrancheDetail(trancheDetail, tranche, ChangeStatus.Updated);
                     trancheDetail.Tranche.Version = fromDbTrancheDetail.Tranche.Version;   
-                    trancheDetail.setStatus(ChangeStatus.Changed);
+                    trancheDetail.setStatus(ChangeStatus.Updated);
                 
                     return response;
                 }
@@ -443,13 +443,13 @@ namespace Lanvivio.Platform.ObjectImpl
                     trancheDetail.DMSDealGroup = dealGroup;
                     trancheDetail.Parent = this;
                     
-                    this.FillTrancheDetail(trancheDetail, tranche, ChangeStatus.New);
+                    this.FillTrancheDetail(trancheDetail, tranche, ChangeStatus.Created);
 
                     trancheDetail.online();
                     // Requires Parent to be set, since it supplies the workspace to register
                     // under.
                     trancheDetail.register(Parent.Id.WorkspaceId);
-                    trancheDetail.setStatus(ChangeStatus.New);
+                    trancheDetail.setStatus(ChangeStatus.Created);
                     
                     // Safe because a non-empty tList from GetTrancheDetails(true) means
                     // trancheList is loaded.
@@ -465,11 +465,11 @@ namespace Lanvivio.Platform.ObjectImpl
                 trancheDetail.DMSDealGroup = dealGroup;
                 trancheDetail.Parent = this;
 
-                this.FillTrancheDetail(trancheDetail, tranche, ChangeStatus.New);
+                this.FillTrancheDetail(trancheDetail, tranche, ChangeStatus.Created);
 
                 trancheDetail.online();
                 trancheDetail.register(Parent.Id.WorkspaceId);
-                trancheDetail.setStatus(ChangeStatus.New);
+                trancheDetail.setStatus(ChangeStatus.Created);
                                 
                 // trancheList is still null here when the deal is New or the fetch returned
                 // nothing.
@@ -505,7 +505,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
 
             //tranch name is not an updatable attribute
-            if (status == ChangeStatus.New)
+            if (status == ChangeStatus.Created)
             {
                 trancheDetail.Tranche.TrancheName = dmsTranche.TrancheName;
             }

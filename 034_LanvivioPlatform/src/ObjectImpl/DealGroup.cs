@@ -175,7 +175,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 string version = (existing.DealDetails != null) ? existing.DealDetails.Version : dmsDealDetail.Version;
                 existing.DealDetails = dmsDealDetail;
                 existing.DealDetails.Version = version;
-                existing.setStatus(ChangeStatus.Changed);
+                existing.setStatus(ChangeStatus.Updated);
                 return response;
             }
 
@@ -183,9 +183,10 @@ namespace Lanvivio.Platform.ObjectImpl
             deal.DealID = dmsDealDetail.DealID;
             deal.DealDetails = dmsDealDetail;
             deal.Parent = this;
+            deal.DMSDealGroup = this;
             deal.online();
             deal.register(this.Id.WorkspaceId);
-            deal.setStatus(ChangeStatus.New);
+            deal.setStatus(ChangeStatus.Created);
             if (dealList == null)
             {
                 dealList = new List<Deal>();
@@ -214,16 +215,17 @@ namespace Lanvivio.Platform.ObjectImpl
                 string crmOrganizationId = existing.CrmOrganizationDetails.CrmOrganizationId;
                 existing.CrmOrganizationDetails = dmsCrmOrganization;
                 existing.CrmOrganizationDetails.CrmOrganizationId = crmOrganizationId;
-                existing.setStatus(ChangeStatus.Changed);
+                existing.setStatus(ChangeStatus.Updated);
                 return response;
             }
 
             CrmOrganization organization = new CrmOrganization();
             organization.CrmOrganizationDetails = dmsCrmOrganization;
             organization.Parent = this;
+            organization.DMSDealGroup = this;
             organization.online();
             organization.register(this.Id.WorkspaceId);
-            organization.setStatus(ChangeStatus.New);
+            organization.setStatus(ChangeStatus.Created);
             if (crmOrganizationList == null)
             {
                 crmOrganizationList = new List<CrmOrganization>();
@@ -240,13 +242,14 @@ namespace Lanvivio.Platform.ObjectImpl
             WSBResponse response = new WSBResponse();
             Commentary commentary = new Commentary();
             commentary.CommentaryDetails = dmsCommentary;
+            commentary.DMSDealGroup = this;
             if (!string.IsNullOrEmpty(dmsCommentary.DealId))
             {
                 commentary.DealItem = GetDeal(dmsCommentary.DealId) as Deal;
             }
             commentary.online();
             commentary.register(this.Id.WorkspaceId);
-            commentary.setStatus(ChangeStatus.New);
+            commentary.setStatus(ChangeStatus.Created);
             if (commentaryList == null)
             {
                 commentaryList = new List<Commentary>();
@@ -340,6 +343,15 @@ namespace Lanvivio.Platform.ObjectImpl
         private object handleSynchronizeCrmOrganization(AbstractAction baseAction)
         {
             return SynchronizeCrmOrganization((baseAction as DealGroupActionSynchronizeCrmOrganization).DMSCrmOrganization);
+        }
+
+        /// <summary>
+        /// Deal groups are served by the Arc service, so their sync jobs use the Arc communicator
+        /// the synchronization manager holds.
+        /// </summary>
+        public ICommunicator getCommunicator()
+        {
+            return SynchronizationManager.Instance.GetArcCommunicator;
         }
     }
 }

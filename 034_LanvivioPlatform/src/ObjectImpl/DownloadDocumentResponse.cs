@@ -122,7 +122,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             get
             {
-                return ChangeStatus.NEW;
+                return ChangeStatus.Created;
             }
         }
 

@@ -122,7 +122,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 if (documentEntry.Document.DisplayType == TypeCollection.PLACEHOLDER_TYPE)
                 {
-                    DownloadWizardException dwe = new DownloadWizardException(ILResources.ILResources.GetString("DW_CannotDownloadPlaceholder"));
+                    DownloadWizardException dwe = new DownloadWizardException(ILResources.GetString("DW_CannotDownloadPlaceholder"));
                     dwe.ErrorCode = "DW_CannotDownloadPlaceholder";
                     throw (dwe);
                 }
@@ -175,7 +175,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     // does not copy it.
                     documentEntry.ErrorCode = errorCode;
 
-                    DownloadWizardException dwe = new DownloadWizardException(ILResources.ILResources.GetString(errorCode));
+                    DownloadWizardException dwe = new DownloadWizardException(ILResources.GetString(errorCode));
                     throw (dwe);
                 }
 
@@ -184,7 +184,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 if (downloadStream == null)
                 {
                     errorCode = "IL_ARC_400_0_0_0";
-                    DownloadWizardException dwe = new DownloadWizardException(ILResources.ILResources.GetString(errorCode));
+                    DownloadWizardException dwe = new DownloadWizardException(ILResources.GetString(errorCode));
                     throw (dwe);
                 }
 
@@ -254,7 +254,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 if (documentEntry.Document.DisplayType == TypeCollection.PLACEHOLDER_TYPE)
                 {
-                    DownloadWizardException dwe = new DownloadWizardException(ILResources.ILResources.GetString("DW_CannotDownloadPlaceholder"));
+                    DownloadWizardException dwe = new DownloadWizardException(ILResources.GetString("DW_CannotDownloadPlaceholder"));
                     dwe.ErrorCode = "DW_CannotDownloadPlaceholder";
                     throw (dwe);
                 }
@@ -269,7 +269,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         }
                     }
 
-                    DownloadWizardException dwe = new DownloadWizardException(ILResources.ILResources.GetString(errorCode));
+                    DownloadWizardException dwe = new DownloadWizardException(ILResources.GetString(errorCode));
                     dwe.ErrorCode = errorCode;
                     throw (dwe);
                 }
@@ -277,7 +277,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 if (downloadStream == null)
                 {
                     errorCode = "IL_ARC_400_0_0_0";
-                    DownloadWizardException dwe = new DownloadWizardException(ILResources.ILResources.GetString(errorCode));
+                    DownloadWizardException dwe = new DownloadWizardException(ILResources.GetString(errorCode));
                     throw (dwe);
                 }
 
@@ -294,7 +294,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     if (((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsCancelRequested
                         || ((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsRetryCancelRequested
                         || ((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsStopRequested
-                        || nread <= 0 || (documentEntry.Status == BulkOperationStatus.CANCELLED || documentEntry.Status == BulkOperationStatus.FAILED_AND_STOPPED))
+                        || nread <= 0 || (documentEntry.Status == BulkOperationStatus.Cancelled || documentEntry.Status == BulkOperationStatus.FAILED_AND_STOPPED))
                     {
                         break;
                     }
@@ -309,15 +309,15 @@ namespace Lanvivio.Platform.ObjectImpl
                     // top.
                     if (((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsCancelRequested)
                     {
-                        documentEntry.Status = BulkOperationStatus.CANCELLED;
-                        documentEntry.Comment = ILResources.ILResources.GetString("DW_Cancel_Download");
+                        documentEntry.Status = BulkOperationStatus.Cancelled;
+                        documentEntry.Comment = ILResources.GetString("DW_Cancel_Download");
                         break;
                     }
 
                     if (((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsStopRequested)
                     {
                         documentEntry.Status = BulkOperationStatus.FAILED_AND_STOPPED;
-                        documentEntry.Comment = ILResources.ILResources.GetString("DW_Cancel_Download");
+                        documentEntry.Comment = ILResources.GetString("DW_Cancel_Download");
                         break;
                     }
                 }
@@ -327,10 +327,10 @@ namespace Lanvivio.Platform.ObjectImpl
                 if (!((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsCancelRequested
                     && !((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsRetryCancelRequested
                     && !((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsStopRequested
-                    && documentEntry.Status != BulkOperationStatus.CANCELLED
+                    && documentEntry.Status != BulkOperationStatus.Cancelled
                     && documentEntry.Status != BulkOperationStatus.FAILED_AND_STOPPED)
                 {
-                    documentEntry.Status = BulkOperationStatus.COMPLETED;
+                    documentEntry.Status = BulkOperationStatus.Completed;
                     documentEntry.LocalFilePath = pathToDownload;
                     MetadataUtility.WriteMetadata(documentEntry);
                 }
@@ -358,7 +358,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // The path is built again here only to name the missing directory in the user's
                 // message.
                 string dir = Path.GetDirectoryName(GetFilePath(documentEntry));
-                string strComment = string.Format(ILResources.ILResources.GetString("DW_DirectoryNotFound"), dir);
+                string strComment = string.Format(ILResources.GetString("DW_DirectoryNotFound"), dir);
                 documentEntry.Comment = strComment;
                 // With the stop-on-error option, one failed document sets IsStopRequested for the
                 // whole job.
@@ -425,14 +425,14 @@ namespace Lanvivio.Platform.ObjectImpl
                             errorCode = "IL_ARC_400_0_0_0";
                         }
                     }
-                    DownloadWizardException dwe = new DownloadWizardException(ILResources.ILResources.GetString(errorCode));
+                    DownloadWizardException dwe = new DownloadWizardException(ILResources.GetString(errorCode));
                     throw (dwe);
                 }
 
                 if (downloadStream == null)
                 {
                     errorCode = "IL_ARC_400_0_0_0";
-                    DownloadWizardException dwe = new DownloadWizardException(ILResources.ILResources.GetString(errorCode));
+                    DownloadWizardException dwe = new DownloadWizardException(ILResources.GetString(errorCode));
                     throw (dwe);
                 }
 
@@ -445,7 +445,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     nread = downloadStream.Read(buffer, 0, buffer.Length);
                     fileStream.Write(buffer, 0, nread);
                 }
-                documentVersion.DownloadStatus = BulkOperationStatus.COMPLETED;
+                documentVersion.DownloadStatus = BulkOperationStatus.Completed;
                 documentVersion.LocalFilePath = pathToDownload;
             }
             catch (Exception ex)
@@ -488,17 +488,17 @@ namespace Lanvivio.Platform.ObjectImpl
                 // resource text, the generic download error is used.
                 if (downloadStream == null || !string.IsNullOrEmpty(errorCode))
                 {
-                    string strErrorCode = ILResources.ILResources.GetString(errorCode);
+                    string strErrorCode = ILResources.GetString(errorCode);
                     if (string.IsNullOrEmpty(strErrorCode))
                     {
-                        strErrorCode = ILResources.ILResources.GetString("DW_DownloadError");
+                        strErrorCode = ILResources.GetString("DW_DownloadError");
                     }
                     throw (new DownloadWizardException(strErrorCode));
                 }
 
                 if (downloadStream == null)
                 {
-                    throw (new DownloadWizardException(ILResources.ILResources.GetString("DW_DownloadError")));
+                    throw (new DownloadWizardException(ILResources.GetString("DW_DownloadError")));
                 }
                 string localFilePath = string.Empty;
                 long totalSize = 0;
@@ -533,7 +533,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                         if (((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsCancelRequested
                                             || ((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsRetryCancelRequested
                                             || ((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsStopRequested
-                                            || bytesRead <= 0 || (documentEntry.Status == BulkOperationStatus.CANCELLED || documentEntry.Status == BulkOperationStatus.FAILED_AND_STOPPED))
+                                            || bytesRead <= 0 || (documentEntry.Status == BulkOperationStatus.Cancelled || documentEntry.Status == BulkOperationStatus.FAILED_AND_STOPPED))
                                         {
                                             break;
                                         }
@@ -544,15 +544,15 @@ namespace Lanvivio.Platform.ObjectImpl
 
                                         if (((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsCancelRequested)
                                         {
-                                            documentEntry.Status = BulkOperationStatus.CANCELLED;
-                                            documentEntry.Comment = ILResources.ILResources.GetString("DW_Cancel_Download");
+                                            documentEntry.Status = BulkOperationStatus.Cancelled;
+                                            documentEntry.Comment = ILResources.GetString("DW_Cancel_Download");
                                             break;
                                         }
 
                                         if (((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsStopRequested)
                                         {
                                             documentEntry.Status = BulkOperationStatus.FAILED_AND_STOPPED;
-                                            documentEntry.Comment = ILResources.ILResources.GetString("DW_Cancel_Download");
+                                            documentEntry.Comment = ILResources.GetString("DW_Cancel_Download");
                                             break;
                                         }
                                     }
@@ -563,15 +563,15 @@ namespace Lanvivio.Platform.ObjectImpl
                             // the parse even outside the "result" content.
                             if (((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsCancelRequested)
                             {
-                                documentEntry.Status = BulkOperationStatus.CANCELLED;
-                                documentEntry.Comment = ILResources.ILResources.GetString("DW_Cancel_Download");
+                                documentEntry.Status = BulkOperationStatus.Cancelled;
+                                documentEntry.Comment = ILResources.GetString("DW_Cancel_Download");
                                 break;
                             }
 
                             if (((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsStopRequested)
                             {
                                 documentEntry.Status = BulkOperationStatus.FAILED_AND_STOPPED;
-                                documentEntry.Comment = ILResources.ILResources.GetString("DW_Cancel_Download");
+                                documentEntry.Comment = ILResources.GetString("DW_Cancel_Download");
                                 break;
                             }
                         }
@@ -590,7 +590,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     string ilErrorCode = this.GetILErrorCode(exceptionDataInString);
                     // An empty or unknown code gives whatever the resource lookup returns for it,
                     // as the comment text.
-                    documentEntry.Comment = ILResources.ILResources.GetString(ilErrorCode);
+                    documentEntry.Comment = ILResources.GetString(ilErrorCode);
 
                     if (File.Exists(localFilePath))
                         File.Delete(localFilePath);
@@ -599,10 +599,10 @@ namespace Lanvivio.Platform.ObjectImpl
                 if (!((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsCancelRequested
                     && !((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsRetryCancelRequested
                     && !((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsStopRequested
-                    && documentEntry.Status != BulkOperationStatus.CANCELLED
+                    && documentEntry.Status != BulkOperationStatus.Cancelled
                     && documentEntry.Status != BulkOperationStatus.FAILED_AND_STOPPED)
                 {
-                    documentEntry.Status = BulkOperationStatus.COMPLETED;
+                    documentEntry.Status = BulkOperationStatus.Completed;
                     documentEntry.LocalFilePath = localFilePath;
                 }
                 else
@@ -744,17 +744,17 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 if (downloadStream == null || !string.IsNullOrEmpty(errorCode))
                 {
-                    string strErrorCode = ILResources.ILResources.GetString(errorCode);
+                    string strErrorCode = ILResources.GetString(errorCode);
                     if (string.IsNullOrEmpty(strErrorCode))
                     {
-                        strErrorCode = ILResources.ILResources.GetString("DW_DownloadError");
+                        strErrorCode = ILResources.GetString("DW_DownloadError");
                     }
                     throw (new DownloadWizardException(strErrorCode));
                 }
 
                 if (downloadStream == null)
                 {
-                    throw (new DownloadWizardException(ILResources.ILResources.GetString("DW_DownloadError")));
+                    throw (new DownloadWizardException(ILResources.GetString("DW_DownloadError")));
                 }
                 string localFilePath = string.Empty;
                 long totalSize = 0;
@@ -801,14 +801,14 @@ namespace Lanvivio.Platform.ObjectImpl
                     downloadStream.Read(exceptionDataInByte, 0, System.Convert.ToInt32(downloadStream.Length));
                     string exceptionDataInString = System.Text.Encoding.Default.GetString(exceptionDataInByte);
                     string ilErrorCode = this.GetILErrorCode(exceptionDataInString);
-                    attachmentInfo.Comment = ILResources.ILResources.GetString(ilErrorCode);
+                    attachmentInfo.Comment = ILResources.GetString(ilErrorCode);
 
                     if (File.Exists(localFilePath))
                         File.Delete(localFilePath);
                 }
                 else
                 {
-                    attachmentInfo.DownloadStatus = BulkOperationStatus.COMPLETED;
+                    attachmentInfo.DownloadStatus = BulkOperationStatus.Completed;
                     attachmentInfo.LocalSystemPath = localFilePath;
                 }
 
@@ -856,17 +856,17 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 if (downloadStream == null || !string.IsNullOrEmpty(errorCode))
                 {
-                    string strErrorCode = ILResources.ILResources.GetString(errorCode);
+                    string strErrorCode = ILResources.GetString(errorCode);
                     if (string.IsNullOrEmpty(strErrorCode))
                     {
-                        strErrorCode = ILResources.ILResources.GetString("DW_DownloadError");
+                        strErrorCode = ILResources.GetString("DW_DownloadError");
                     }
                     throw (new DownloadWizardException(strErrorCode));
                 }
 
                 if (downloadStream == null)
                 {
-                    throw (new DownloadWizardException(ILResources.ILResources.GetString("DW_DownloadError")));
+                    throw (new DownloadWizardException(ILResources.GetString("DW_DownloadError")));
                 }
                 string localFilePath = string.Empty;
                 long totalSize = 0;
@@ -966,7 +966,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             // The job entry is found by workspace ID. The first document entry
                             // listed under the attachment's parent content is used to build the
                             // workspace folder name.
-                            if (jobEnry.Workspace.getWorkSpaceID() == attachmentInfo.ParentPublicationVersion.ParentContent.Workspace.getWorkSpaceID())
+                            if (jobEnry.Workspace.getWorkSpaceID() == ((AbstractContent)attachmentInfo.ParentPublicationVersion.ParentContent).Workspace.getWorkSpaceID())
                             {
                                 blnFoundJobEntry = true;
                                 BOInterface.IBulkJobDocumentEntry[] matchingDocumentEntries = jobEnry.GetDocumentEntriesByFolder(attachmentInfo.ParentPublicationVersion.ParentContent as BOInterface.IFolder);
@@ -995,8 +995,8 @@ namespace Lanvivio.Platform.ObjectImpl
                     // The layout is DownloadPath\workspace\<previous-versions folder>\<content
                     // name>\<version prefix><version number>\<attachment>.
                     string previousVersionPath = Path.Combine(Path.Combine(Path.Combine(fileDownloadOptions.DownloadPath, workspaceFolder),
-                        ILResources.ILResources.GetString("DW_PreviousVersions")), attachmentInfo.ParentPublicationVersion.ParentContent.getName());
-                    string versionFolderSuffix = ILResources.ILResources.GetString("DW_VersionFolder_Suffix");
+                        ILResources.GetString("DW_PreviousVersions")), attachmentInfo.ParentPublicationVersion.ParentContent.getName());
+                    string versionFolderSuffix = ILResources.GetString("DW_VersionFolder_Suffix");
 
                     strFilePath = Path.Combine(Path.Combine(previousVersionPath,
                         versionFolderSuffix + attachmentInfo.ParentPublicationVersion.VersionNumber.ToString()), attachmentName);
@@ -1019,11 +1019,11 @@ namespace Lanvivio.Platform.ObjectImpl
             documentVersionName = this.ReplaceSpecialCharacters(documentVersionName, true);
 
             string previousVersionPath = Path.Combine(documentEntry.Document.getName(),
-                                ILResources.ILResources.GetString("DW_VersionFolder_Suffix")
+                                ILResources.GetString("DW_VersionFolder_Suffix")
                                 + documentVersion.VersionNumber.ToString());
 
             strFilePath = Path.Combine(Path.Combine(Path.Combine(Path.Combine(fileDownloadOptions.DownloadPath, workspaceFolder),
-                ILResources.ILResources.GetString("DW_PreviousVersions")), previousVersionPath), documentVersionName);
+                ILResources.GetString("DW_PreviousVersions")), previousVersionPath), documentVersionName);
             
             // false leaves out the index option when the length is adjusted, as versions are saved
             // without an index prefix.
@@ -1039,7 +1039,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             // The options are read from the job on each failure, so a change made during the run
             // takes effect on the next error.
-            if ((documentEntry.Parent.Parent as DownloadJob).GetFileDownloadOptions().FileErrorOptions == DownloadFileErrorOptions.STOP_DOWNLOAD)
+            if ((documentEntry.Parent.Parent as DownloadJob).GetFileDownloadOptions().FileErrorOptions == DownloadFileErrorOptions.StopProcess)
             {
                 ((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsStopRequested = true;
             }
@@ -1120,11 +1120,11 @@ namespace Lanvivio.Platform.ObjectImpl
 
             // The untruncated path is built only so that the truncation helper can measure the
             // full length.
-            string unTruncateFilePath = Path.Combine(tempDownloadPath, ILResources.ILResources.GetString("DW_TempDirName") + "\\" + fileName);
+            string unTruncateFilePath = Path.Combine(tempDownloadPath, ILResources.GetString("DW_TempDirName") + "\\" + fileName);
             string truncatedFileName = FileNameUtility.GetTruncatedPrintViewFileName(unTruncateFilePath, Path.GetFileNameWithoutExtension(unTruncateFilePath));
 
 
-            filePathToDownload = Path.Combine(tempDownloadPath, ILResources.ILResources.GetString("DW_TempDirName") + "\\" + truncatedFileName + Path.GetExtension(fileName));
+            filePathToDownload = Path.Combine(tempDownloadPath, ILResources.GetString("DW_TempDirName") + "\\" + truncatedFileName + Path.GetExtension(fileName));
 
             // An earlier view or print copy is replaced. If it cannot be deleted, for example
             // while it is still open, a numbered name is chosen instead.
@@ -1298,11 +1298,11 @@ namespace Lanvivio.Platform.ObjectImpl
                 string tempDownloadPath = Lanvivio.Common.Utilities.BusinessConfiguration.GetTempDataStoragePath();
 
                 string unTruncateFilePath = IOHelper.Path_Combine(tempDownloadPath,
-                    ILResources.ILResources.GetString("DW_TempDirName") + "\\" + fileNameToDownload);
+                    ILResources.GetString("DW_TempDirName") + "\\" + fileNameToDownload);
                 string truncatedFileName = FileNameUtility.GetTruncatedPrintViewFileName(unTruncateFilePath,
                     IOHelper.Path_GetFileNameWithoutExtension(unTruncateFilePath));
 
-                filePathToDownload = IOHelper.Path_Combine(tempDownloadPath, ILResources.ILResources.GetString("DW_TempDirName") + "\\"
+                filePathToDownload = IOHelper.Path_Combine(tempDownloadPath, ILResources.GetString("DW_TempDirName") + "\\"
                     + truncatedFileName + Lanvivio.Common.Utilities.LongPaths.Path.GetExtension(fileNameToDownload));
             }
             else if (fileDownloadOptions.FileOrganizationOptions == DownloadFileOrganizationOptions.SUBFOLDER_PER_WORKSPACE)
@@ -1311,7 +1311,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 filePathToDownload = GeneratePathToDownload(fileNameToDownload, strDownload, documentEntry, fileDownloadOptions);
 
             }
-            else if (fileDownloadOptions.FileOrganizationOptions == DownloadFileOrganizationOptions.WORKSPACE_PATH)
+            else if (fileDownloadOptions.FileOrganizationOptions == DownloadFileOrganizationOptions.RetainFolderStructure)
             {
                 // With the workspace-path option, the server folder structure is kept. Each
                 // segment is cleaned and held to 255 characters, and the whole is placed under the
@@ -1510,7 +1510,7 @@ namespace Lanvivio.Platform.ObjectImpl
             string workspacePath = documentEntry.Document.WorkspacePath;
 
             // Get Workspace path including Index
-            if (downloadOptions.FileIndexOptions == DownloadFileIndexOptions.DOWNLOAD_INDEXED)
+            if (downloadOptions.FileIndexOptions == DownloadFileIndexOptions.IndexAsFileNamePrefix)
             {
                 // With the indexed option, the folder path uses indexed names as well, so folders
                 // keep the same order on disk as on the server.
@@ -1580,7 +1580,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             bool isIndexOption = false;
 
-            if (downloadOptions.FileIndexOptions == DownloadFileIndexOptions.DOWNLOAD_INDEXED)
+            if (downloadOptions.FileIndexOptions == DownloadFileIndexOptions.IndexAsFileNamePrefix)
             {
                 isIndexOption = true;
             }
@@ -1612,7 +1612,7 @@ namespace Lanvivio.Platform.ObjectImpl
             try
             {
                 // Add Indexer value
-                if (downloadOptions.FileIndexOptions == DownloadFileIndexOptions.DOWNLOAD_INDEXED
+                if (downloadOptions.FileIndexOptions == DownloadFileIndexOptions.IndexAsFileNamePrefix
                     && documentEntry.Document.Indexer.IsIndexed
                     && !string.IsNullOrEmpty(documentEntry.Document.Indexer.Index)
                     && documentEntry.Document.Indexer.Index.Length > 0)
@@ -1637,24 +1637,24 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 // NEVER fails the document as soon as a file of that name exists. Nothing on disk
                 // is touched.
-                case DownloadFileOverwriteOptions.NEVER:
+                case DownloadFileOverwriteOptions.DoNotDownload:
                     if (IOHelper.File_Exists(IOHelper.Path_Combine(localFilePath, serverFilename)))
                     {
-                        throw new DownloadWizardException(ILResources.ILResources.GetString("DW_FileExistsError"));
+                        throw new DownloadWizardException(ILResources.GetString("DW_FileExistsError"));
                     }
                     break;
                 // RENAME always looks for a free name on disk, using the "name(1).ext" pattern
                 // from GetFileNameToDownload.
-                case DownloadFileOverwriteOptions.RENAME:
+                case DownloadFileOverwriteOptions.DownloadAndAppendSuffix:
                     resultFileName = GetFileNameToDownload(serverFilename, localFilePath);
                     break;
                 // OVERWRITE keeps the name unless another entry of this same job already saved to
                 // that path. That stops two documents with the same name in one job from
                 // overwriting each other.
-                case DownloadFileOverwriteOptions.OVERWRITE:
+                case DownloadFileOverwriteOptions.Overwrite:
                     resultFileName = GetUniqueFileNameToDownload(documentEntry, serverFilename, localFilePath);
                     break;
-                case DownloadFileOverwriteOptions.ASK:
+                case DownloadFileOverwriteOptions.PromptForResponse:
                     if (File.Exists(Path.Combine(localFilePath, serverFilename)))
                     {
                         if (!downloadOptions.IsEnableConcurrentDownload)
@@ -1680,7 +1680,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         // skip. The caller's catch then marks it FAILED_AND_STOPPED.
                         if (!documentEntry.OverwriteActiveFile)
                         {
-                            throw new DownloadWizardException(ILResources.ILResources.GetString("DW_FileExistsError"));
+                            throw new DownloadWizardException(ILResources.GetString("DW_FileExistsError"));
                         }
                         else
                         {
@@ -1759,7 +1759,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     isChanged = true;
 
                     if (!File.Exists(Path.Combine(localFilePath, fileName))
-                        && !File.Exists(Path.Combine(localFilePath, fileName + ILResources.ILResources.GetString("DW_MetadataFileExtension"))))
+                        && !File.Exists(Path.Combine(localFilePath, fileName + ILResources.GetString("DW_MetadataFileExtension"))))
                     {
                         isChanged = false;
                     }
@@ -1875,7 +1875,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     // The status and percentage are reset before the path is resolved, so a caller
                     // watching the response sees the work start.
-                    downloadDocumentResponse.Status = ProcessingStatus.Started;
+                    downloadDocumentResponse.Status = ProcessingStatus.InProgress;
                     downloadDocumentResponse.Percentage = 0;
 
                     filePathToDownload = GetFilePath(

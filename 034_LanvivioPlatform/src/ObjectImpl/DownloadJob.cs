@@ -128,7 +128,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // marked as a download operation so the client treats it as such.
             DownloadJobProxy proxy = new DownloadJobProxy(Id);
             proxy.Id = Id;
-            proxy.OperationType = BulkOperationType.BULK_OPERATION_TYPE_DOWNLOAD;
+            proxy.OperationType = BulkOperationType.FileDownload;
             return proxy;
         }
 
@@ -228,7 +228,7 @@ namespace Lanvivio.Platform.ObjectImpl
         private object handleContentVersionDownloadStatus(AbstractAction baseAction)
         {
             // Canceled is reported when no action is given.
-            BulkOperationStatus status = BulkOperationStatus.BULK_OPERATION_STATUS_CANCELED;
+            BulkOperationStatus status = BulkOperationStatus.Cancelled;
             if (baseAction != null)
             {
                 status = ContentVersionDownloadStatus;
@@ -627,7 +627,7 @@ namespace Lanvivio.Platform.ObjectImpl
         private object handleGetStatus(AbstractAction baseAction)
         {
             // Not-started is reported for a wrongly typed action instead of the live status.
-            BulkOperationStatus status = BulkOperationStatus.BULK_OPERATION_STATUS_NOT_STARTED;
+            BulkOperationStatus status = BulkOperationStatus.Pending;
             if (baseAction is BulkJobActionGetStatus)
             {
                 status = this.Status;

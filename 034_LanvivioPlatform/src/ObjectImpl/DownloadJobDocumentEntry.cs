@@ -103,14 +103,14 @@ namespace Lanvivio.Platform.ObjectImpl
                 // elapsed time from it.
                 this.StartTime = DateTime.Now;
                 this.Comment = "";
-                this.Status = BulkOperationStatus.OperationInProgress;
+                this.Status = BulkOperationStatus.InProgress;
                 this.DownloadDocument();
                 this.EndTime = System.DateTime.Now;
             }
             catch (System.Exception ex)
             {
                 this.EndTime = System.DateTime.Now;
-                this.Status = BulkOperationStatus.OperationError;
+                this.Status = BulkOperationStatus.Failed;
                 // A failed entry is marked fully transferred so that progress reads 100% and
                 // TimeRemaining reads 0 instead of stalling.
                 this.BytesDownloaded = ((IContent)Document).Size;
@@ -218,7 +218,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     if (options != null && options.DownloadPlaceholderMetadata)
                     {
                         DownloadFileManager downloadFileManager = new DownloadFileManager();
-                        this.Status = BulkOperationStatus.OperationCompleted;
+                        this.Status = BulkOperationStatus.Completed;
                         this.BytesDownloaded = ((IContent)Document).Size;
                         this.EndTime = System.DateTime.Now;
                         this.LocalFilePath = downloadFileManager.GetFilePath(this);

@@ -132,7 +132,7 @@ namespace Lanvivio.Platform.ObjectImpl
             get
             {
                 // Always reports the object as unchanged, whatever its queue status.
-                return ChangeStatus.UnChanged;
+                return ChangeStatus.NotChanged;
             }
         }
 

@@ -171,15 +171,15 @@ namespace Lanvivio.Platform.ObjectImpl
                     }
                     if (nonBlankFolders == totalFolders)
                     {
-                        dirtyObject.DirtyObjectStaus = DownloadQueueDirtyObjectStatus.Queued; //Queued
+                        dirtyObject.DirtyObjectStaus = DownloadQueueDirtyObjectStatus.FullyAdded; //Queued
                     }
                     else if (nonBlankFolders > blankFolders || inProgressFolders > 0)//Some Folders in Queue
                     {
-                        dirtyObject.DirtyObjectStaus = DownloadQueueDirtyObjectStatus.PartiallyQueued;
+                        dirtyObject.DirtyObjectStaus = DownloadQueueDirtyObjectStatus.PartiallyAdded;
                     }
                     else //nothing in the queue
                     {
-                        dirtyObject.DirtyObjectStaus = DownloadQueueDirtyObjectStatus.NeverQueued;
+                        dirtyObject.DirtyObjectStaus = DownloadQueueDirtyObjectStatus.NotAdded;
                     }
                 }
             }
@@ -195,15 +195,15 @@ namespace Lanvivio.Platform.ObjectImpl
             // A queued count above the total matches no branch and leaves the status as it was.
             if (dirtyObject.ChildrenQueueCount == dirtyObject.ChildrenTotalCount)
             {
-                dirtyObject.DirtyObjectStaus = DownloadQueueDirtyObjectStatus.Queued; //Queued
+                dirtyObject.DirtyObjectStaus = DownloadQueueDirtyObjectStatus.FullyAdded; //Queued
             }
             else if (dirtyObject.ChildrenQueueCount > 0 && dirtyObject.ChildrenQueueCount < dirtyObject.ChildrenTotalCount)
             {
-                dirtyObject.DirtyObjectStaus = DownloadQueueDirtyObjectStatus.PartiallyQueued;//Partially Queued
+                dirtyObject.DirtyObjectStaus = DownloadQueueDirtyObjectStatus.PartiallyAdded;//Partially Queued
             }
             else if (dirtyObject.ChildrenQueueCount == 0)
             {
-                dirtyObject.DirtyObjectStaus = DownloadQueueDirtyObjectStatus.NeverQueued;
+                dirtyObject.DirtyObjectStaus = DownloadQueueDirtyObjectStatus.NotAdded;
             }
         }
 

@@ -306,19 +306,19 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             foreach (BulkJobEntry bulkJobEntry in bulkJobEntries)
             {
-                if (bulkJobEntry.Status == Lanvivio.Common.BusinessObject.BulkOperationStatus.IN_PROGRESS
-                     || bulkJobEntry.Status == Lanvivio.Common.BusinessObject.BulkOperationStatus.QUEUED)
+                if (bulkJobEntry.Status == Lanvivio.Common.BusinessObject.BulkOperationStatus.InProgress
+                     || bulkJobEntry.Status == Lanvivio.Common.BusinessObject.BulkOperationStatus.Pending)
                 {
-                    bulkJobEntry.Status = Lanvivio.Common.BusinessObject.BulkOperationStatus.CANCELLED;
+                    bulkJobEntry.Status = Lanvivio.Common.BusinessObject.BulkOperationStatus.Cancelled;
                 }
                 if (bulkJobEntry.Documents != null && bulkJobEntry.Documents.Length != 0)
                 {
                     foreach (BulkJobDocumentEntry downloadJobDocumentEntry in bulkJobEntry.Documents)
                     {
                         //Update the incomplete jobs only
-                        if (downloadJobDocumentEntry.Status == BulkOperationStatus.IN_PROGRESS || downloadJobDocumentEntry.Status == BulkOperationStatus.QUEUED)
+                        if (downloadJobDocumentEntry.Status == BulkOperationStatus.InProgress || downloadJobDocumentEntry.Status == BulkOperationStatus.Pending)
                         {
-                            downloadJobDocumentEntry.Status = BulkOperationStatus.CANCELLED;
+                            downloadJobDocumentEntry.Status = BulkOperationStatus.Cancelled;
                             downloadJobDocumentEntry.Comment = ILResources.GetString("DW_Cancel_Download");
                             downloadJobDocumentEntry.EndTime = DateTime.Now;
                             downloadJobDocumentEntry.BytesDownloaded = downloadJobDocumentEntry.Document.Size;
@@ -337,8 +337,8 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             foreach (BulkJobEntry bulkJobEntry in bulkJobEntries)
             {
-                if (bulkJobEntry.Status == BulkOperationStatus.IN_PROGRESS
-                     || bulkJobEntry.Status == BulkOperationStatus.QUEUED)
+                if (bulkJobEntry.Status == BulkOperationStatus.InProgress
+                     || bulkJobEntry.Status == BulkOperationStatus.Pending)
                 {
                     bulkJobEntry.Status = BulkOperationStatus.CANCEL_PENDING;
                 }
@@ -347,7 +347,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     foreach (BulkJobDocumentEntry downloadJobDocumentEntry in bulkJobEntry.Documents)
                     {
                         //Update the incomplete jobs only
-                        if (downloadJobDocumentEntry.Status == BulkOperationStatus.IN_PROGRESS || downloadJobDocumentEntry.Status == BulkOperationStatus.QUEUED)
+                        if (downloadJobDocumentEntry.Status == BulkOperationStatus.InProgress || downloadJobDocumentEntry.Status == BulkOperationStatus.Pending)
                         {
                             downloadJobDocumentEntry.Status = BulkOperationStatus.CANCEL_PENDING;
                             downloadJobDocumentEntry.Comment = ILResources.GetString("DW_Cancel_Download");
@@ -377,7 +377,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             foreach(IBulkJobEntry bulkJobEntry in bulkJobEntries)
             {
-                if(bulkJobEntry.Status == BulkOperationStatus.COMPLETED)
+                if(bulkJobEntry.Status == BulkOperationStatus.Completed)
                 {
                     jobCompleted++;
                 }
@@ -385,7 +385,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     jobInCancel++;
                 }
-                else if(bulkJobEntry.Status == BulkOperationStatus.PARTIALLY_COMPLETED)
+                else if(bulkJobEntry.Status == BulkOperationStatus.PartiallyCompleted)
                 {
                     jobPartiallyCompleted++;
                 }
@@ -394,7 +394,7 @@ namespace Lanvivio.Platform.ObjectImpl
             BulkOperationJob downloadJob = bulkOperationJob as BulkOperationJob;
             if(jobCompleted == total)
             {
-                downloadJob.Status = BulkOperationStatus.COMPLETED;
+                downloadJob.Status = BulkOperationStatus.Completed;
             }
             else if(jobInCancel == total)
             {
@@ -402,7 +402,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             else if ((jobCompleted > 0 && jobCompleted < total) || jobPartiallyCompleted > 0)
             {
-                downloadJob.Status = BulkOperationStatus.PARTIALLY_COMPLETED;
+                downloadJob.Status = BulkOperationStatus.PartiallyCompleted;
             }
         }
 
@@ -412,7 +412,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         internal void SetBulkJobEntryStatus(BulkJobEntry bulkJobEntry)
         {
-            if(bulkJobEntry.Status == BulkOperationStatus.IN_PROGRESS)
+            if(bulkJobEntry.Status == BulkOperationStatus.InProgress)
             {
                 ResetBulkJobEntryStatus(bulkJobEntry);
             }
@@ -432,11 +432,11 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 foreach (BulkJobDocumentEntry downloadJobDocumentEntry in bulkJobEntry.Documents)
                 {
-                    if (downloadJobDocumentEntry.Status == BulkOperationStatus.COMPLETED)
+                    if (downloadJobDocumentEntry.Status == BulkOperationStatus.Completed)
                     {
                         completedItems ++;
                     }
-                    else if (downloadJobDocumentEntry.Status == BulkOperationStatus.CANCELLED)
+                    else if (downloadJobDocumentEntry.Status == BulkOperationStatus.Cancelled)
                     {
                         cancelledItems ++;
                     }
@@ -444,7 +444,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                        cancelPendingItems ++;
                     }
-                    else if (downloadJobDocumentEntry.Status == BulkOperationStatus.IN_PROGRESS || downloadJobDocumentEntry.Status == BulkOperationStatus.QUEUED)
+                    else if (downloadJobDocumentEntry.Status == BulkOperationStatus.InProgress || downloadJobDocumentEntry.Status == BulkOperationStatus.Pending)
                     {
                         downloadJobDocumentEntry.Status =  BulkOperationStatus.CANCEL_PENDING;
                         downloadJobDocumentEntry.Comment = ILResources.GetString("DW_Cancel_Download");
@@ -465,7 +465,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
                 if(completedItems == bulkJobEntry.Documents.Length)
                 {
-                    bulkJobEntry.Status = BulkOperationStatus.COMPLETED;
+                    bulkJobEntry.Status = BulkOperationStatus.Completed;
                     return;
                 }
 
@@ -473,7 +473,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {                    
                     if(cancelledItems > 0 || cancelPendingItems > 0)
                     {
-                        bulkJobEntry.Status = BulkOperationStatus.PARTIALLY_COMPLETED;
+                        bulkJobEntry.Status = BulkOperationStatus.PartiallyCompleted;
                     }
                 }
             }
@@ -704,7 +704,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             BulkJobEntry printJobEntry = new PrintJobEntry();
             printJobEntry.Parent = printJob;
-            printJobEntry.Status = BulkOperationStatus.QUEUED;
+            printJobEntry.Status = BulkOperationStatus.Pending;
             printJobEntry.Workspace = downloadJobEntry.Workspace;
             if (downloadJobEntry.Documents != null && downloadJobEntry.Documents.Length != 0)
             {
@@ -714,7 +714,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     printJobDocumentEntry.Document = djEntry.Document;
                     printJobDocumentEntry.LocalFilePath = djEntry.LocalFilePath;
                     printJobDocumentEntry.Parent = printJobEntry;
-                    printJobDocumentEntry.Status = BulkOperationStatus.QUEUED;
+                    printJobDocumentEntry.Status = BulkOperationStatus.Pending;
                     if(djEntry.Status == BulkOperationStatus.CANCEL_PENDING)
                     {
                         printJobDocumentEntry.Comment = djEntry.Comment;
@@ -779,7 +779,7 @@ namespace Lanvivio.Platform.ObjectImpl
             bulkJobEntry.AddDocuments(downloadJobDocumentEntry);
 
             // Documents shown as deleted are queued but not tracked in the dirty list.
-            if ((ChangeStatus)documentObject.DisplayStatus != ChangeStatus.DELETED)
+            if ((ChangeStatus)documentObject.DisplayStatus != ChangeStatus.Deleted)
             {
                 AddToDirtyObjectList(downloadJobDocumentEntry as BulkJobDocumentEntry);
             }

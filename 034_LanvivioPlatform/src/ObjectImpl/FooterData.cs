@@ -132,7 +132,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 fimageData.FooterImage = null;
             else
             fimageData.FooterImage = CommonUtilities.FileToByteArray(footerImagePath);
-            setStatus(ChangeStatus.UPDATED);
+            setStatus(ChangeStatus.Updated);
             MarkDirty();
             return response;
         }
@@ -155,7 +155,7 @@ namespace Lanvivio.Platform.ObjectImpl
             if (fimageData.FooterImageURL != footerImageURL)
             {
                 fimageData.FooterImageURL = footerImageURL;
-                setStatus(ChangeStatus.UPDATED);
+                setStatus(ChangeStatus.Updated);
                 MarkDirty();
             }
             return response;
@@ -179,7 +179,7 @@ namespace Lanvivio.Platform.ObjectImpl
             if (ftextData.FooterText != footerText)
             {
                 ftextData.FooterText = footerText;
-                setStatus(ChangeStatus.UPDATED);
+                setStatus(ChangeStatus.Updated);
                 MarkDirty();
             }
             return response;
@@ -202,7 +202,7 @@ namespace Lanvivio.Platform.ObjectImpl
             if (ftextData.FooterURLText != footerTextURL)
             {
                 ftextData.FooterURLText = footerTextURL;
-                setStatus(ChangeStatus.UPDATED);
+                setStatus(ChangeStatus.Updated);
                 MarkDirty();
             }
             return response;
@@ -310,12 +310,12 @@ namespace Lanvivio.Platform.ObjectImpl
 
         private ChangeStatus getDisplayStatus()
         {
-            if (this.hasStatus(ChangeStatus.UPDATED))
+            if (this.hasStatus(ChangeStatus.Updated))
             {
-                return ChangeStatus.UPDATED;
+                return ChangeStatus.Updated;
             }
             else
-                return ChangeStatus.NONE;
+                return ChangeStatus.NotChanged;
         }
         public override ValueType AggregateStatus
         {
@@ -335,11 +335,11 @@ namespace Lanvivio.Platform.ObjectImpl
                 aggregateStatus |= (ChangeStatus)status;
             }
 
-            if (status.Equals(ChangeStatus.NONE))
+            if (status.Equals(ChangeStatus.NotChanged))
             {
-                if (hasStatus(ChangeStatus.DIRTY))
+                if (hasStatus(ChangeStatus.Updated))
                 {
-                    aggregateStatus ^= ChangeStatus.DIRTY;
+                    aggregateStatus ^= ChangeStatus.Updated;
                     if (hasStatus(ChangeStatus.CONTROLLING_DIRTY_WITH_DISPLAY))
                     {
                         aggregateStatus ^= ChangeStatus.CONTROLLING_DIRTY_WITH_DISPLAY;

@@ -153,7 +153,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             if (this.ProcessStatus == ProcessingStatus.Completed)
             {
-                this.JobResult = new WSBResponse() { MainResponse = Response.RESP_SUCCESS };
+                this.JobResult = new WSBResponse() { MainResponse = Response.Success };
                 // Workspace is dereferenced without a null check here, so a completed job must
                 // still hold its workspace.
                 Workspace.MarkDirty();
@@ -170,7 +170,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // takes the retry branch at the top.
                 if (this.jobException != null)
                 {
-                    ProcessStatus = ProcessingStatus.Error;
+                    ProcessStatus = ProcessingStatus.Failed;
                     isExceptionThrown = true;
                     if (Context.currentContext != null && (Context.currentContext.User) != null && Context.currentContext.User.RunningJobIds != null && Context.currentContext.User.RunningJobIds.Contains(this.Id))
                     {
@@ -180,7 +180,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     // running.
                     throw jobException;
                 }
-                else if (this.ProcessStatus == ProcessingStatus.Error)
+                else if (this.ProcessStatus == ProcessingStatus.Failed)
                 {
                     // Error without an exception ends the job the same way as success, minus the
                     // success response.

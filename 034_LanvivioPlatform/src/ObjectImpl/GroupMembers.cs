@@ -82,13 +82,13 @@ namespace Lanvivio.Platform.ObjectImpl
 				aggregateStatus = aggregateStatus | status;
 			// Setting NONE clears DELETED, and GROUP_MEMBER_CHANGES goes with it only when DELETED
 			// was set; XOR is used only after hasStatus confirms the bits are on.
-			if(status == ChangeStatus.NONE)
+			if(status == ChangeStatus.NotChanged)
 			{
-				if(hasStatus(ChangeStatus.DELETED))
+				if(hasStatus(ChangeStatus.Deleted))
 				{
-					aggregateStatus = aggregateStatus ^ ChangeStatus.DELETED;
-					if(hasStatus(ChangeStatus.GROUP_MEMBER_CHANGES))
-						aggregateStatus = aggregateStatus ^ ChangeStatus.GROUP_MEMBER_CHANGES;
+					aggregateStatus = aggregateStatus ^ ChangeStatus.Deleted;
+					if(hasStatus(ChangeStatus.WORKSPACE_USER_GROUP_UPDATE_USER_ROLE))
+						aggregateStatus = aggregateStatus ^ ChangeStatus.WORKSPACE_USER_GROUP_UPDATE_USER_ROLE;
 				}
 			}
 		}

@@ -65,7 +65,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
         }
 
-        private PermissionApplied isInherited = PermissionApplied.Undefined;
+        private PermissionApplied isInherited = PermissionApplied.DEFAULT;
         /// <summary>
         /// gets or sets if the permission for the group is inherited from parent folder.
         /// </summary>
@@ -81,7 +81,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
         }
 
-        private PermissionApplied overridePermission = PermissionApplied.Undefined;
+        private PermissionApplied overridePermission = PermissionApplied.DEFAULT;
         /// <summary>
         /// gets or sets if the permission for the group is overridden.
         /// </summary>
@@ -104,11 +104,11 @@ namespace Lanvivio.Platform.ObjectImpl
             WSBResponse retVal = new WSBResponse();
             // INCORRECT_PARAMETER is the initial value but is always overwritten with SUCCESS,
             // because nothing between the two assignments can fail.
-            retVal.MainResponse = Response.INCORRECT_PARAMETER;
+            retVal.MainResponse = Response.INVALID_PARAMS;
             // Only Set or UnSet can come out of here. Undefined is reachable only through the
             // property or the default value.
-            overridePermission = value ? PermissionApplied.Set : PermissionApplied.UnSet;
-            retVal.MainResponse = Response.SUCCESS;
+            overridePermission = value ? PermissionApplied.Full : PermissionApplied.None;
+            retVal.MainResponse = Response.Success;
             MarkDirty();
             return retVal;
         }
@@ -122,7 +122,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse SetSee(bool value)
         {
             WSBResponse retVal = new Lanvivio.Common.WSBResponse();
-            retVal.MainResponse = Response.INCORRECT_PARAMETER;
+            retVal.MainResponse = Response.INVALID_PARAMS;
             // When no workspace group is attached, neither branch runs, yet SUCCESS is still
             // returned and the object is marked dirty with the permission unchanged.
             if (this.workspaceUserGroup != null && this.workspaceUserGroup.GroupDetails.GroupType != WorkspaceUserGroupType.Invitee)
@@ -131,16 +131,16 @@ namespace Lanvivio.Platform.ObjectImpl
                 // control, while create, folder create and folder CF update keep their current
                 // values. Setting see keeps the current protection type and control value. The new
                 // permission comes from PermissionGenerator rather than being mutated in place.
-                Permission = PermissionGenerator.Instance.GeneratePermission(((WorkspaceUserGroup)this.workspaceUserGroup).Workspace, value ? Permission.ProtectionType : ProtectionType.NONE, value ? PermissionApplied.Set : PermissionApplied.UnSet, value ? Permission.IsControlAllowed : PermissionApplied.UnSet, Permission.IsCreateAllowed, Permission.IsFolderCreateAllowed, Permission.IsFolderCFUpdateAllowed);
+                Permission = PermissionGenerator.Instance.GeneratePermission(((WorkspaceUserGroup)this.workspaceUserGroup).Workspace, value ? Permission.ProtectionType : ProtectionType.Do_Not_Protect, value ? PermissionApplied.Full : PermissionApplied.None, value ? Permission.IsControlAllowed : PermissionApplied.None, Permission.IsCreateAllowed, Permission.IsFolderCreateAllowed, Permission.IsFolderCFUpdateAllowed);
             }
             else if (this.workspaceUserGroup != null && this.workspaceUserGroup.GroupDetails.GroupType == WorkspaceUserGroupType.Invitee)
             {
                 // Invitee groups may only hold see and protection. Every other flag is forced to
                 // UnSet on each call, so an invitee never keeps control or create rights even if
                 // they were set before.
-                Permission = PermissionGenerator.Instance.GeneratePermission(((WorkspaceUserGroup)this.workspaceUserGroup).Workspace, value ? Permission.ProtectionType : ProtectionType.NONE, value ? PermissionApplied.Set : PermissionApplied.UnSet, PermissionApplied.UnSet, PermissionApplied.UnSet, PermissionApplied.UnSet, PermissionApplied.UnSet);
+                Permission = PermissionGenerator.Instance.GeneratePermission(((WorkspaceUserGroup)this.workspaceUserGroup).Workspace, value ? Permission.ProtectionType : ProtectionType.Do_Not_Protect, value ? PermissionApplied.Full : PermissionApplied.None, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None);
             }
-            retVal.MainResponse = Response.SUCCESS;
+            retVal.MainResponse = Response.Success;
             MarkDirty();
             return retVal;
         }
@@ -162,17 +162,17 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse SetControl(bool value)
         {
             WSBResponse retVal = new WSBResponse();
-            retVal.MainResponse = Response.INCORRECT_PARAMETER;
+            retVal.MainResponse = Response.INVALID_PARAMS;
             // Invitee and Team groups can never gain or lose control through this method. For them
             // the call does nothing but still reports SUCCESS and does not mark the object dirty.
             if (this.workspaceUserGroup != null && this.workspaceUserGroup.GroupDetails.GroupType != WorkspaceUserGroupType.Invitee && this.workspaceUserGroup.GroupDetails.GroupType != WorkspaceUserGroupType.Team)
             {
                 // Granting control also forces see to Set, because control implies visibility.
                 // Revoking control leaves see as it was.
-                Permission = PermissionGenerator.Instance.GeneratePermission(((WorkspaceUserGroup)this.workspaceUserGroup).Workspace, Permission.ProtectionType, value ? PermissionApplied.Set : Permission.IsSeeAllowed, value ? PermissionApplied.Set : PermissionApplied.UnSet, Permission.IsCreateAllowed, Permission.IsFolderCreateAllowed, Permission.IsFolderCFUpdateAllowed);
+                Permission = PermissionGenerator.Instance.GeneratePermission(((WorkspaceUserGroup)this.workspaceUserGroup).Workspace, Permission.ProtectionType, value ? PermissionApplied.Full : Permission.IsSeeAllowed, value ? PermissionApplied.Full : PermissionApplied.None, Permission.IsCreateAllowed, Permission.IsFolderCreateAllowed, Permission.IsFolderCFUpdateAllowed);
                 MarkDirty();
             }
-            retVal.MainResponse = Response.SUCCESS;
+            retVal.MainResponse = Response.Success;
             return retVal;
         }
 
@@ -193,17 +193,17 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse SetCreate(bool value)
         {
             WSBResponse retVal = new WSBResponse();
-            retVal.MainResponse = Response.INCORRECT_PARAMETER;
+            retVal.MainResponse = Response.INVALID_PARAMS;
             // Invitee groups are skipped silently, and the method still returns SUCCESS. This
             // matches IsCreateAllowedAvailable.
             if (this.workspaceUserGroup != null && this.workspaceUserGroup.GroupDetails.GroupType != WorkspaceUserGroupType.Invitee)
             {
                 // Turning create off also clears folder create, so folder creation never stays
                 // allowed without item creation. Turning create on leaves folder create unchanged.
-                Permission = PermissionGenerator.Instance.GeneratePermission(((WorkspaceUserGroup)this.workspaceUserGroup).Workspace, Permission.ProtectionType, Permission.IsSeeAllowed, Permission.IsControlAllowed, value ? PermissionApplied.Set : PermissionApplied.UnSet, value ? Permission.IsFolderCreateAllowed : PermissionApplied.UnSet, Permission.IsFolderCFUpdateAllowed);
+                Permission = PermissionGenerator.Instance.GeneratePermission(((WorkspaceUserGroup)this.workspaceUserGroup).Workspace, Permission.ProtectionType, Permission.IsSeeAllowed, Permission.IsControlAllowed, value ? PermissionApplied.Full : PermissionApplied.None, value ? Permission.IsFolderCreateAllowed : PermissionApplied.None, Permission.IsFolderCFUpdateAllowed);
                 MarkDirty();
             }
-            retVal.MainResponse = Response.SUCCESS;
+            retVal.MainResponse = Response.Success;
             return retVal;
         }
 
@@ -213,16 +213,16 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse SetCreateFolder(bool value)
         {
             WSBResponse retVal = new WSBResponse();
-            retVal.MainResponse = Response.INCORRECT_PARAMETER;
+            retVal.MainResponse = Response.INVALID_PARAMS;
             if (this.workspaceUserGroup != null && this.workspaceUserGroup.GroupDetails.GroupType != WorkspaceUserGroupType.Invitee)
             {
                 // Granting folder create also forces create to Set, the reverse of the rule in
                 // SetCreate. Revoking folder create leaves create as it was.
-                Permission = PermissionGenerator.Instance.GeneratePermission(((WorkspaceUserGroup)this.workspaceUserGroup).Workspace, Permission.ProtectionType, Permission.IsSeeAllowed, Permission.IsControlAllowed, value ? PermissionApplied.Set : Permission.IsCreateAllowed, value ? PermissionApplied.Set : PermissionApplied.UnSet, Permission.IsFolderCFUpdateAllowed);
+                Permission = PermissionGenerator.Instance.GeneratePermission(((WorkspaceUserGroup)this.workspaceUserGroup).Workspace, Permission.ProtectionType, Permission.IsSeeAllowed, Permission.IsControlAllowed, value ? PermissionApplied.Full : Permission.IsCreateAllowed, value ? PermissionApplied.Full : PermissionApplied.None, Permission.IsFolderCFUpdateAllowed);
                 
                 MarkDirty();
             }
-            retVal.MainResponse = Response.SUCCESS;
+            retVal.MainResponse = Response.Success;
             return retVal;
         }
 
@@ -232,15 +232,15 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse SetUpdateFolderCF(bool value)
         {
             WSBResponse retVal = new WSBResponse();
-            retVal.MainResponse = Response.INCORRECT_PARAMETER;
+            retVal.MainResponse = Response.INVALID_PARAMS;
             if (this.workspaceUserGroup != null && this.workspaceUserGroup.GroupDetails.GroupType != WorkspaceUserGroupType.Invitee)
             {
                 // Only the folder CF update flag changes here, and it has no coupling to the other
                 // flags.
-                Permission = PermissionGenerator.Instance.GeneratePermission(((WorkspaceUserGroup)this.workspaceUserGroup).Workspace, Permission.ProtectionType, Permission.IsSeeAllowed, Permission.IsControlAllowed, Permission.IsCreateAllowed, Permission.IsFolderCreateAllowed, value ? PermissionApplied.Set : PermissionApplied.UnSet);
+                Permission = PermissionGenerator.Instance.GeneratePermission(((WorkspaceUserGroup)this.workspaceUserGroup).Workspace, Permission.ProtectionType, Permission.IsSeeAllowed, Permission.IsControlAllowed, Permission.IsCreateAllowed, Permission.IsFolderCreateAllowed, value ? PermissionApplied.Full : PermissionApplied.None);
                 MarkDirty();
             }
-            retVal.MainResponse = Response.SUCCESS;
+            retVal.MainResponse = Response.Success;
             return retVal;
         }
 
@@ -281,12 +281,12 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse SetProtectionType(ProtectionType value)
         {
             WSBResponse retVal = new WSBResponse();
-            retVal.MainResponse = Response.INCORRECT_PARAMETER;
+            retVal.MainResponse = Response.INVALID_PARAMS;
             // Unlike the other setters, there is no null or group type check here. A missing
             // workspace group throws, and invitees can change protection type.
             Permission = PermissionGenerator.Instance.GeneratePermission(((WorkspaceUserGroup)this.workspaceUserGroup).Workspace, value, Permission.IsSeeAllowed, Permission.IsControlAllowed, Permission.IsCreateAllowed, Permission.IsFolderCreateAllowed, Permission.IsFolderCFUpdateAllowed);
             MarkDirty();
-            retVal.MainResponse = Response.SUCCESS;
+            retVal.MainResponse = Response.Success;
             return retVal;
         }
 
@@ -343,7 +343,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             // Converts each bool into Set or UnSet in one step with no group type rules, so
             // invitee and team limits are not applied here. MarkDirty is not called.
-            Permission = PermissionGenerator.Instance.GeneratePermission(((WorkspaceUserGroup)this.WorkspaceUserGroup).Workspace, protectionType, isSeeAllowed == true ? PermissionApplied.Set : PermissionApplied.UnSet, isControlAllowed == true ? PermissionApplied.Set : PermissionApplied.UnSet, isCreateAllowed == true ? PermissionApplied.Set : PermissionApplied.UnSet, isFolderCreateAllowed == true ? PermissionApplied.Set : PermissionApplied.UnSet, isFolderCFUpdateAllowed == true ? PermissionApplied.Set : PermissionApplied.UnSet);
+            Permission = PermissionGenerator.Instance.GeneratePermission(((WorkspaceUserGroup)this.WorkspaceUserGroup).Workspace, protectionType, isSeeAllowed == true ? PermissionApplied.Full : PermissionApplied.None, isControlAllowed == true ? PermissionApplied.Full : PermissionApplied.None, isCreateAllowed == true ? PermissionApplied.Full : PermissionApplied.None, isFolderCreateAllowed == true ? PermissionApplied.Full : PermissionApplied.None, isFolderCFUpdateAllowed == true ? PermissionApplied.Full : PermissionApplied.None);
         }
 
         /// <summary>
@@ -437,7 +437,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     return this.workspaceUserGroup.GroupDetails.GroupType;
                 }
                 // Unknown stands for a permission with no workspace group attached.
-                return WorkspaceUserGroupType.Unknown;
+                return WorkspaceUserGroupType.UNKNOWN;
             }
         }
 
@@ -449,7 +449,7 @@ namespace Lanvivio.Platform.ObjectImpl
             get
             {
                 // protection is only available when user has SEE permissions.
-                if (this.SeeAllowed == PermissionApplied.Set)
+                if (this.SeeAllowed == PermissionApplied.Full)
                 {
                     return true;
                 }
@@ -527,7 +527,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public override System.ValueType DisplayStatus
         {
             // Always reports New, whatever the object's actual state.
-            get { return Lanvivio.Common.ChangeStatus.New; }
+            get { return Lanvivio.Common.ChangeStatus.Created; }
         }
 
         #endregion // AbstractBusinessObject
@@ -590,21 +590,21 @@ namespace Lanvivio.Platform.ObjectImpl
                 this.WorkspaceUserGroup = (WorkspaceUserGroup)PersistenceUtility.GetObjectPropertyValue(info, "WorkspaceUserGroup", typeof(WorkspaceUserGroup));
                 // Undefined signals that the value could not be read as the enum, which happens
                 // with older data stored as a bool.
-                OverridePermission = (PermissionApplied)PersistenceUtility.GetEnumPropertyValue(info, "OverridePermission", typeof(PermissionApplied), PermissionApplied.Undefined);
+                OverridePermission = (PermissionApplied)PersistenceUtility.GetEnumPropertyValue(info, "OverridePermission", typeof(PermissionApplied), PermissionApplied.DEFAULT);
                 // If OverridePermission has to be reverted to bool
-                if (OverridePermission == PermissionApplied.Undefined)
+                if (OverridePermission == PermissionApplied.DEFAULT)
                 {
                     // Falls back to reading the same key as a bool, defaulting to false, and maps
                     // it to Set or UnSet. After this step the value is never Undefined.
                     bool overrideBool = PersistenceUtility.SetSerializedBoolValue(info, "OverridePermission", false);
-                    OverridePermission = overrideBool == true ? PermissionApplied.Set : PermissionApplied.UnSet;
+                    OverridePermission = overrideBool == true ? PermissionApplied.Full : PermissionApplied.None;
                 }
-                IsInherited = (PermissionApplied)PersistenceUtility.GetEnumPropertyValue(info, "IsInherited", typeof(PermissionApplied), PermissionApplied.Undefined);
+                IsInherited = (PermissionApplied)PersistenceUtility.GetEnumPropertyValue(info, "IsInherited", typeof(PermissionApplied), PermissionApplied.DEFAULT);
                 // If IsInherited has to be reverted to bool
-                if (IsInherited == PermissionApplied.Undefined)
+                if (IsInherited == PermissionApplied.DEFAULT)
                 {
                     bool inheritedBool = PersistenceUtility.SetSerializedBoolValue(info, "IsInherited", false);
-                    IsInherited = inheritedBool == true ? PermissionApplied.Set : PermissionApplied.UnSet;
+                    IsInherited = inheritedBool == true ? PermissionApplied.Full : PermissionApplied.None;
                 }
                 // Older data may lack this key, in which case it defaults to false.
                 IsOverrideAvailable = PersistenceUtility.SetSerializedBoolValue(info, "IsOverrideAvailable", false);
@@ -670,7 +670,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
         private object handleIsInherited(AbstractAction baseAction)
         {
-            PermissionApplied retVal = PermissionApplied.UnSet;
+            PermissionApplied retVal = PermissionApplied.None;
             if (baseAction != null && baseAction is GroupPermissionActionIsInherited)
             {
                 return IsInherited;

@@ -87,9 +87,9 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             // A group that cannot see gets no protection, so every no-see request shares one
             // pooled entry whatever protection was asked for.
-            if (isSeeAllowed == PermissionApplied.NOT_ALLOWED)
+            if (isSeeAllowed == PermissionApplied.None)
             {
-                protectionType = ProtectionType.NO_PROTECTION;
+                protectionType = ProtectionType.Do_Not_Protect;
             }
 
             // The pool key is the workspace, the group's index and workspace, and all six
@@ -147,8 +147,8 @@ namespace Lanvivio.Platform.ObjectImpl
             // The default grants nothing with no protection, yet its Permission is still pooled
             // and shared.
             groupPermissionObj.Permission = PermissionGenerator.Instance.GeneratePermission(workspace,
-                ProtectionType.NO_PROTECTION, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED, 
-                    PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED);
+                ProtectionType.Do_Not_Protect, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None, 
+                    PermissionApplied.None, PermissionApplied.None);
 
             return groupPermissionObj;
         }

@@ -29,6 +29,7 @@ using Response = Lanvivio.Common.Response;
 using Utilities = Lanvivio.Common.Utilities;
 using VisualBasic = Microsoft.VisualBasic;
 using WSBResponse = Lanvivio.Common.WSBResponse;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 
 namespace Lanvivio.Platform.ObjectImpl
 {
@@ -182,7 +183,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             else if (Workspace != null && importedUsers != null)
             {
-                if (OperationType == OperationType.Add)
+                if (OperationType == OperationType.CREATE)
                 {
                     // Users are added before groups so that members of the new and existing groups
                     // already exist in the workspace.
@@ -247,7 +248,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     Workspace.ImportedResults.Add(this);
                 }
 
-                else if (OperationType == OperationType.Delete)
+                else if (OperationType == OperationType.DELETE)
                 {   
                     List<AbstractWorkspaceUser> usersToDelete = new List<AbstractWorkspaceUser>();
                     // Users whose domain or role is excluded in settings are never deleted; the
@@ -256,7 +257,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         if (CRSettingsCommunicator.Instance.IsUserDomainOrRoleExcluded(deletedUser.UserDetails.EmailId, deletedUser.UserDetails.Role))
                             continue;
-                        if ((deletedUser.IsLogInUser() == false) && (deletedUser.hasStatus(ChangeStatus.DELETABLE) == true))
+                        if ((deletedUser.IsLogInUser() == false) && (deletedUser.hasStatus(ChangeStatus.Removed) == true))
                         {
                             usersToDelete.Add(deletedUser);
                         }
@@ -272,7 +273,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         Workspace.DeleteEmptyWorkspaceGroups();
                     }
                 }
-                else if (OperationType == OperationType.Synchronize)
+                else if (OperationType == OperationType.SYNCHRONIZE)
                 {
                     // Synchronize hands all users and groups to the workspace; settings is passed
                     // as null here.
@@ -280,7 +281,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
             }
 
-            response.MainResponse = Response.Ok;
+            response.MainResponse = Response.Success;
             return response;
         }
 
@@ -325,7 +326,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
         public override WSBResponse CancelChanges()
         {
-            return new WSBResponse() { MainResponse = Response.Ok };
+            return new WSBResponse() { MainResponse = Response.Success };
         }
 
         internal class ImportedUser
@@ -701,7 +702,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                     if (supUserDetails.UserFields == null)
                                         supUserDetails.UserFields = new List<UserField>();
 
-                                    supUserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.SortOrder, dr[dc].ToString()));
+                                    supUserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.Sort, dr[dc].ToString()));
                                 }
                             }
                             else if (mF.ILField == "Sort First Name")
@@ -710,7 +711,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                 {
                                     if (supUserDetails.UserFields == null)
                                         supUserDetails.UserFields = new List<UserField>();
-                                    supUserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.SortOrder, dr[dc].ToString()));
+                                    supUserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.Sort, dr[dc].ToString()));
                                 }
                             }
                         }
@@ -771,7 +772,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             WorkspaceUserDetails userDetails = supUser.UserDetails;
                             // Role and key contact changes to existing users happen only in
                             // Synchronize and only when the row gives a role.
-                            if (supUserDetails.Role != WorkspaceUserRoleType.None && OperationType == OperationType.Synchronize)
+                            if (supUserDetails.Role != WorkspaceUserRoleType.UNKNOWN && OperationType == OperationType.SYNCHRONIZE)
                             {
                                 bool isModified = false;
                                 // Key contact is only allowed for roles at Reader or above.
@@ -805,7 +806,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
                             // In Delete, a row with a group removes the user from that group only;
                             // a row without a group deletes the user.
-                            if (this.OperationType == OperationType.Delete && (supUser.IsLogInUser() == false))
+                            if (this.OperationType == OperationType.DELETE && (supUser.IsLogInUser() == false))
                             {
                                 if (!string.IsNullOrEmpty(groupName) || !string.IsNullOrEmpty(groupId))
                                 {
@@ -835,10 +836,10 @@ namespace Lanvivio.Platform.ObjectImpl
                     // not yet added to the workspace.
                     if (supUser == null)
                     {
-                        supUserDetails.Declaration = UserDeclarationType.Notsigned;
+                        supUserDetails.Declaration = UserDeclarationType.NOTDECLARED;
 
                         // Rows without a role get the default role from settings.
-                        if (supUserDetails.Role == WorkspaceUserRoleType.None)
+                        if (supUserDetails.Role == WorkspaceUserRoleType.UNKNOWN)
                         {
                             supUserDetails.Role = CRSettingsCommunicator.Instance.GetDefaultUserRole();
                         }
@@ -868,14 +869,14 @@ namespace Lanvivio.Platform.ObjectImpl
 
                         // In Delete, a new user made from the row is marked unchanged so it is not
                         // added, and the row says the user was not removed.
-                        if (supUser != null && OperationType == OperationType.Delete && (ChangeStatus)supUser.DisplayStatus == ChangeStatus.ADDABLE)
+                        if (supUser != null && OperationType == OperationType.DELETE && (ChangeStatus)supUser.DisplayStatus == ChangeStatus.ADDABLE)
                         {
-                            supUser.AggregateStatus = ChangeStatus.NOT_CHANGED;
+                            supUser.AggregateStatus = ChangeStatus.NotChanged;
                             dr["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dr["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("PM_PlaceholderNotRemoved"));
                         }
                     }
 
-                    if (this.OperationType == OperationType.Delete)
+                    if (this.OperationType == OperationType.DELETE)
                     {
                         if (masterUserFound)
                         {
@@ -932,7 +933,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
                         // A missing group is created only when settings allow group creation and
                         // the operation is not Delete.
-                        if (userGroup == null && CRSettingsCommunicator.Instance.CreateGroup && this.OperationType != OperationType.Delete)
+                        if (userGroup == null && CRSettingsCommunicator.Instance.CreateGroup && this.OperationType != OperationType.DELETE)
                         {
                             WorkspaceGroupDetails groupDetails = new WorkspaceGroupDetails();
                             groupDetails.GroupName = groupName;
@@ -993,7 +994,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         // A group first seen in this import gets the row's user only when the
                         // assignment changed and the group has no pending change of its own;
                         // otherwise it is kept in populatedGroups without this user.
-                        if (retrieveExisting && (userGroup.hasStatus(ChangeStatus.NOT_CHANGED)))
+                        if (retrieveExisting && (userGroup.hasStatus(ChangeStatus.NotChanged)))
                         {
                             if (groupMemberRoles != null)
                             {
@@ -1179,7 +1180,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public AbstractWorkspaceUser GetWorkspaceUser(List<AbstractWorkspaceUser> workspaceUsers, WorkspaceUserDetails workspaceUserDetails)
         {
-            if (OperationType == OperationType.Delete)
+            if (OperationType == OperationType.DELETE)
             {
                 return null;
             }
@@ -1601,11 +1602,11 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             if (string.IsNullOrEmpty(groupFolder))
                             {
-                                populatedGroup.GroupDetails.DefaultFolderType = GroupDefaultFolderType.RootFolder;
+                                populatedGroup.GroupDetails.DefaultFolderType = GroupDefaultFolderType.None;
                             }
                             else
                             {
-                                populatedGroup.GroupDetails.DefaultFolderType = GroupDefaultFolderType.CustomPath;
+                                populatedGroup.GroupDetails.DefaultFolderType = GroupDefaultFolderType.SelectedFolder;
                             }
                             populatedGroup.GroupDetails.DefaultFolderPath = groupFolder;
                             populatedGroup.setStatus(ChangeStatus.UPDATABLE);
@@ -1663,11 +1664,11 @@ namespace Lanvivio.Platform.ObjectImpl
                             populatedGroup.GroupDetails.DefaultFolderPath = groupFolder;
                             if (string.IsNullOrEmpty(groupFolder))
                             {
-                                populatedGroup.GroupDetails.DefaultFolderType = GroupDefaultFolderType.RootFolder;
+                                populatedGroup.GroupDetails.DefaultFolderType = GroupDefaultFolderType.None;
                             }
                             else
                             {
-                                populatedGroup.GroupDetails.DefaultFolderType = GroupDefaultFolderType.CustomPath;
+                                populatedGroup.GroupDetails.DefaultFolderType = GroupDefaultFolderType.SelectedFolder;
                             }
 
                             populatedGroup.setStatus(ChangeStatus.UPDATABLE);
@@ -1687,11 +1688,11 @@ namespace Lanvivio.Platform.ObjectImpl
                         groupDetails.GroupNote = groupNote;
                         if (string.IsNullOrEmpty(groupFolder))
                         {
-                            groupDetails.DefaultFolderType = GroupDefaultFolderType.RootFolder;
+                            groupDetails.DefaultFolderType = GroupDefaultFolderType.None;
                         }
                         else
                         {
-                            groupDetails.DefaultFolderType = GroupDefaultFolderType.CustomPath;
+                            groupDetails.DefaultFolderType = GroupDefaultFolderType.SelectedFolder;
                         }
 
                         groupDetails.DefaultFolderPath = groupFolder;

@@ -79,7 +79,7 @@ namespace Lanvivio.Platform.ObjectImpl
             WriteValue(metadata, ILResources.GetString("DW_MetadataLastModifiedBy"), document.LastModifiedBy);
 
             // The effective date line is written only when the feature is on and a date exists.
-            if (document.Workspace.IsEffectiveDateEnabled() == Common.Response.YES)
+            if (document.Workspace.IsEffectiveDateEnabled() == Common.Response.Success)
             {
                 if (document.GetEffectiveDate() != null)
                 {

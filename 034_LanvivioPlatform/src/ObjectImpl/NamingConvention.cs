@@ -68,15 +68,15 @@ namespace Lanvivio.Platform.ObjectImpl
 
                 // Group member changes or an item both created and deleted in this session report
                 // nothing.
-                if (hasStatus(ChangeStatus.GROUP_MEMBER_CHANGES))
+                if (hasStatus(ChangeStatus.WORKSPACE_USER_GROUP_UPDATE_USER_ROLE))
                 {
                     return compareResults;
                 }
-                else if (hasStatus(ChangeStatus.NEW) && hasStatus(ChangeStatus.DELETED))
+                else if (hasStatus(ChangeStatus.Created) && hasStatus(ChangeStatus.Deleted))
                 {
                     return compareResults;
                 }
-                else if (hasStatus(ChangeStatus.NEW) && !hasStatus(ChangeStatus.DELETED))
+                else if (hasStatus(ChangeStatus.Created) && !hasStatus(ChangeStatus.Deleted))
                 {
                     CompareResult compareResult = new CompareResult(this.Id);
                     compareResult.IsNew = true;
@@ -85,20 +85,20 @@ namespace Lanvivio.Platform.ObjectImpl
 
                 // Copied takes precedence over deleted and location changes, and can be reported
                 // alongside new.
-                if (hasStatus(ChangeStatus.COPIED))
+                if (hasStatus(ChangeStatus.Cloned))
                 {
                     CompareResult compareResult = new CompareResult(this.Id);
                     compareResult.IsCopied = true;
                     compareResults.Add(compareResult);
                 }
-                else if (hasStatus(ChangeStatus.DELETED) && !hasStatus(ChangeStatus.NEW))
+                else if (hasStatus(ChangeStatus.Deleted) && !hasStatus(ChangeStatus.Created))
                 {
                     CompareResult compareResult = new CompareResult(this.Id);
                     compareResult.IsDeleted = true;
                     compareResults.Add(compareResult);
                 }
                 else
-                    if (hasStatus(ChangeStatus.LOCATION_CHANGED))
+                    if (hasStatus(ChangeStatus.Moved))
                     {
                         CompareResult compareResult = new CompareResult(this.Id);
                         compareResult.IsChanged = true;
@@ -145,11 +145,11 @@ namespace Lanvivio.Platform.ObjectImpl
         private ChangeStatus getDisplayStatus()
         {
             // Only COPIED is shown; every other status displays as NONE.
-            if (hasStatus(ChangeStatus.COPIED))
+            if (hasStatus(ChangeStatus.Cloned))
             {
-                return ChangeStatus.COPIED;
+                return ChangeStatus.Cloned;
             }
-            return ChangeStatus.NONE;
+            return ChangeStatus.NotChanged;
         }
 
         /// <summary>

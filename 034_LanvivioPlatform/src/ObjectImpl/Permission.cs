@@ -71,41 +71,41 @@ namespace Lanvivio.Platform.ObjectImpl
 
                 // APPLICATION_DEFINED is the fallback meaning the stored value is missing or not
                 // an enum, and then the field is read again as an older boolean.
-                this.isSeeAllowed = (PermissionApplied)PersistenceUtility.GetEnumPropertyValue(info, "isSeeAllowed", typeof(PermissionApplied),PermissionApplied.APPLICATION_DEFINED);
-                if (this.isSeeAllowed == PermissionApplied.APPLICATION_DEFINED)
+                this.isSeeAllowed = (PermissionApplied)PersistenceUtility.GetEnumPropertyValue(info, "isSeeAllowed", typeof(PermissionApplied),PermissionApplied.DEFAULT);
+                if (this.isSeeAllowed == PermissionApplied.DEFAULT)
                 {
                     var isSee = PersistenceUtility.SetSerializedBoolValue(info, "isSeeAllowed", false);
                     // An older boolean true becomes ALLOWED and false or missing becomes
                     // NOT_ALLOWED, so a missing field denies access.
-                    this.isSeeAllowed = (isSee == true) ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED;
+                    this.isSeeAllowed = (isSee == true) ? PermissionApplied.Full : PermissionApplied.None;
                 }
 
-                this.isControlAllowed = (PermissionApplied)PersistenceUtility.GetEnumPropertyValue(info, "isControlAllowed", typeof(PermissionApplied), PermissionApplied.APPLICATION_DEFINED);
-                if (this.isControlAllowed == PermissionApplied.APPLICATION_DEFINED)
+                this.isControlAllowed = (PermissionApplied)PersistenceUtility.GetEnumPropertyValue(info, "isControlAllowed", typeof(PermissionApplied), PermissionApplied.DEFAULT);
+                if (this.isControlAllowed == PermissionApplied.DEFAULT)
                 {
                     var isControl = PersistenceUtility.SetSerializedBoolValue(info, "isControlAllowed", false);
-                    this.isControlAllowed = (isControl == true) ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED;
+                    this.isControlAllowed = (isControl == true) ? PermissionApplied.Full : PermissionApplied.None;
                 }
                 // Here the enum fallback is NOT_ALLOWED, so the boolean reread below runs only
                 // when the record itself holds APPLICATION_DEFINED.
-                this.isCreateAllowed = (PermissionApplied)PersistenceUtility.GetEnumPropertyValue(info, "isCreateAllowed", typeof(PermissionApplied), PermissionApplied.NOT_ALLOWED);
-                if(this.isCreateAllowed == PermissionApplied.APPLICATION_DEFINED)
+                this.isCreateAllowed = (PermissionApplied)PersistenceUtility.GetEnumPropertyValue(info, "isCreateAllowed", typeof(PermissionApplied), PermissionApplied.None);
+                if(this.isCreateAllowed == PermissionApplied.DEFAULT)
                 {
                     var isCreateAllowed = PersistenceUtility.SetSerializedBoolValue(info, "isCreateAllowed", false);
-                    this.isCreateAllowed = (isCreateAllowed == true) ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED;
+                    this.isCreateAllowed = (isCreateAllowed == true) ? PermissionApplied.Full : PermissionApplied.None;
                 }
-                this.isFolderCreateAllowed = (PermissionApplied)PersistenceUtility.GetEnumPropertyValue(info, "isFolderCreateAllowed", typeof(PermissionApplied), PermissionApplied.NOT_ALLOWED);
-                if(this.isFolderCreateAllowed == PermissionApplied.APPLICATION_DEFINED)
+                this.isFolderCreateAllowed = (PermissionApplied)PersistenceUtility.GetEnumPropertyValue(info, "isFolderCreateAllowed", typeof(PermissionApplied), PermissionApplied.None);
+                if(this.isFolderCreateAllowed == PermissionApplied.DEFAULT)
                 {
                     var isFolderCreateAllowed = PersistenceUtility.SetSerializedBoolValue(info, "isFolderCreateAllowed", false);
-                    this.isFolderCreateAllowed = (isFolderCreateAllowed == true) ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED;
+                    this.isFolderCreateAllowed = (isFolderCreateAllowed == true) ? PermissionApplied.Full : PermissionApplied.None;
                 }
 
-                this.isFolderCFUpdateAllowed = (PermissionApplied)PersistenceUtility.GetEnumPropertyValue(info, "isFolderCFUpdateAllowed", typeof(PermissionApplied), PermissionApplied.NOT_ALLOWED);
-                if(this.isFolderCFUpdateAllowed == PermissionApplied.APPLICATION_DEFINED)
+                this.isFolderCFUpdateAllowed = (PermissionApplied)PersistenceUtility.GetEnumPropertyValue(info, "isFolderCFUpdateAllowed", typeof(PermissionApplied), PermissionApplied.None);
+                if(this.isFolderCFUpdateAllowed == PermissionApplied.DEFAULT)
                 {
                     var isFolderCFUpdateAllowed = PersistenceUtility.SetSerializedBoolValue(info, "isFolderCFUpdateAllowed", false);
-                    this.isFolderCFUpdateAllowed = (isFolderCFUpdateAllowed == true) ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED;
+                    this.isFolderCFUpdateAllowed = (isFolderCFUpdateAllowed == true) ? PermissionApplied.Full : PermissionApplied.None;
                 }
 
                 try
@@ -116,10 +116,10 @@ namespace Lanvivio.Platform.ObjectImpl
 
                     // Goes through the setters, so CONTROL also sets see to ALLOWED by the setter
                     // rule.
-                    if (permissionTypeObj == PermissionType.SEE)
-                        this.IsSeeAllowed = PermissionApplied.ALLOWED;
-                    else if (permissionTypeObj == PermissionType.CONTROL)
-                        this.IsControlAllowed = PermissionApplied.ALLOWED;
+                    if (permissionTypeObj == PermissionType.See)
+                        this.IsSeeAllowed = PermissionApplied.Full;
+                    else if (permissionTypeObj == PermissionType.Control)
+                        this.IsControlAllowed = PermissionApplied.Full;
 
                 }
                 catch (System.Exception)
@@ -130,7 +130,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
                 // Read last and without a setter rule, so the order of the lines above does not
                 // matter to it.
-                this.protectionType = (ProtectionType)PersistenceUtility.GetEnumPropertyValue(info, "protectionType", typeof(ProtectionType), ProtectionType.NO_PROTECTION);
+                this.protectionType = (ProtectionType)PersistenceUtility.GetEnumPropertyValue(info, "protectionType", typeof(ProtectionType), ProtectionType.Do_Not_Protect);
             }
             catch (System.Exception exep)
             {
@@ -161,8 +161,8 @@ namespace Lanvivio.Platform.ObjectImpl
                 // Control implies see: granting control also grants see, while denying control
                 // leaves see as it was.
                 this.isControlAllowed = value;                
-                if (this.isControlAllowed == PermissionApplied.ALLOWED)
-                    this.isSeeAllowed = PermissionApplied.ALLOWED;
+                if (this.isControlAllowed == PermissionApplied.Full)
+                    this.isSeeAllowed = PermissionApplied.Full;
             }
         }
 
@@ -177,8 +177,8 @@ namespace Lanvivio.Platform.ObjectImpl
                 // Removing see also removes control, which keeps "control without see" from being
                 // stored through the setters.
                 this.isSeeAllowed = value;
-                if (this.isSeeAllowed == PermissionApplied.NOT_ALLOWED)
-                    this.isControlAllowed = PermissionApplied.NOT_ALLOWED;
+                if (this.isSeeAllowed == PermissionApplied.None)
+                    this.isControlAllowed = PermissionApplied.None;
             }
         }
 
@@ -217,18 +217,18 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             string permType = string.Empty;
 
-            if (this.IsSeeAllowed == PermissionApplied.ALLOWED
-                && this.IsControlAllowed == PermissionApplied.NOT_ALLOWED)
+            if (this.IsSeeAllowed == PermissionApplied.Full
+                && this.IsControlAllowed == PermissionApplied.None)
             {
-                permType = PermissionType.SEE.ToString();
+                permType = PermissionType.See.ToString();
             }
-            else if (this.IsControlAllowed == PermissionApplied.ALLOWED)
+            else if (this.IsControlAllowed == PermissionApplied.Full)
             {
-                permType = PermissionType.CONTROL.ToString();
+                permType = PermissionType.Control.ToString();
             }
             else
             {
-                permType = PermissionType.NONE.ToString();
+                permType = PermissionType.No_Permission.ToString();
             }
 
             // This check always passes, since every branch above sets a non-empty name.
@@ -301,7 +301,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public override ValueType DisplayStatus
         {
-            get { return ChangeStatus.NO_MODIFICATION; }
+            get { return ChangeStatus.NotChanged; }
         }
 
         /// <summary>
@@ -354,7 +354,7 @@ namespace Lanvivio.Platform.ObjectImpl
         Object handleCreateAllowed(AbstractAction baseAction)
         {
             // A mismatched action answers NOT_ALLOWED, so a wrong dispatch is read as a refusal.
-            PermissionApplied isCreateAllowed = PermissionApplied.NOT_ALLOWED;
+            PermissionApplied isCreateAllowed = PermissionApplied.None;
             PermissionActionIsCreateAllowed castedAction = baseAction as PermissionActionIsCreateAllowed;
             if (castedAction != null)
             {
@@ -364,7 +364,7 @@ namespace Lanvivio.Platform.ObjectImpl
         }
         Object handleCreateFolderAllowed(AbstractAction baseAction)
         {
-            PermissionApplied isCreateFolderAllowed = PermissionApplied.NOT_ALLOWED;
+            PermissionApplied isCreateFolderAllowed = PermissionApplied.None;
             PermissionActionIsFolderCreateAllowed castedAction = baseAction as PermissionActionIsFolderCreateAllowed;
             if (castedAction != null)
             {
@@ -374,7 +374,7 @@ namespace Lanvivio.Platform.ObjectImpl
         }
         Object handleUpdateFolderCFAllowed(AbstractAction baseAction)
         {
-            PermissionApplied isUpdateFolderCFAllowed = PermissionApplied.NOT_ALLOWED;
+            PermissionApplied isUpdateFolderCFAllowed = PermissionApplied.None;
             PermissionActionIsFolderCFUpdateAllowed castedAction = baseAction as PermissionActionIsFolderCFUpdateAllowed;
             if (castedAction != null)
             {
@@ -390,7 +390,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// <returns>PermissionApplied</returns>
         private Object handleControlAllowed(AbstractAction baseAction)
         {
-            PermissionApplied isControlAllowed = PermissionApplied.NOT_ALLOWED;
+            PermissionApplied isControlAllowed = PermissionApplied.None;
             PermissionActionIsControlAllowed castedAction = baseAction as PermissionActionIsControlAllowed;
             if (castedAction != null)
             {
@@ -406,7 +406,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// <returns>PermissionApplied</returns>
         private Object handleSeeAllowed(AbstractAction baseAction)
         {
-            PermissionApplied isSeeAllowed = PermissionApplied.NOT_ALLOWED;
+            PermissionApplied isSeeAllowed = PermissionApplied.None;
             PermissionActionIsSeeAllowed castedAction = baseAction as PermissionActionIsSeeAllowed;
             if (castedAction != null)
             {
@@ -428,7 +428,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 return this.ProtectionType;
             }
             // A mismatched action answers no protection.
-            return ProtectionType.NO_PROTECTION;
+            return ProtectionType.Do_Not_Protect;
         }
 
         #endregion

@@ -103,7 +103,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             Lanvivio.Common.Protocol.Remoting.Proxy.PrintJobProxy bProx = new Lanvivio.Common.Protocol.Remoting.Proxy.PrintJobProxy(this.Id);
             bProx.Id = this.Id;
-            bProx.OperationType = BulkOperationType.Print;
+            bProx.OperationType = BulkOperationType.FilePrint;
             return bProx;
         }
 
@@ -510,7 +510,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         private object handleGetStatus(AbstractAction baseAction)
         {
-            BulkOperationStatus status = BulkOperationStatus.NotStarted;
+            BulkOperationStatus status = BulkOperationStatus.Pending;
 
             if ((baseAction as BulkJobActionGetStatus) != null)
             {

@@ -44,9 +44,9 @@ namespace Lanvivio.Platform.ObjectImpl
                 StartTime = DateTime.Now;
                 // Status is Active while printing and becomes Complete only if PrintDocument
                 // returns without throwing.
-                Status = BulkOperationStatus.Active;
+                Status = BulkOperationStatus.InProgress;
                 PrintDocument();
-                Status = BulkOperationStatus.Complete;
+                Status = BulkOperationStatus.Completed;
                 EndTime = DateTime.Now;
             }
             catch (Exception exc)
@@ -54,7 +54,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // Any failure ends the entry with Error status and the exception message as its
                 // comment rather than propagating out of the thread.
                 EndTime = DateTime.Now;
-                Status = BulkOperationStatus.Error;
+                Status = BulkOperationStatus.Failed;
                 Comment = exc.Message;
                 ILCException.HandleException(exc);
             }

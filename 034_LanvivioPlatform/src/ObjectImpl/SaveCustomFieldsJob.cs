@@ -6,6 +6,7 @@ using System.Threading;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Platform.ObjectImpl.Jobs;
+using Lanvivio.Common.Utilities.Exceptions;
 
 namespace Lanvivio.Platform.ObjectImpl
 {
@@ -106,7 +107,7 @@ namespace Lanvivio.Platform.ObjectImpl
             if (isExceptionThrown)
             {
                 isExceptionThrown = false;
-                ProcessStatus = ProcessingStatus.None;
+                ProcessStatus = ProcessingStatus.NotStarted;
                 jobException = null;
 
                 if (Workspace != null)

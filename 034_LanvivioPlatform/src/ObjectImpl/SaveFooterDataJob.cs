@@ -100,7 +100,7 @@ namespace Lanvivio.Platform.ObjectImpl
             if (isExceptionThrown == true)
             {
                 isExceptionThrown = false;//To reset the flag.
-                ProcessStatus = ProcessingStatus.NONE;//To guarantee that the condition is not fulfilled again and again in the next request.
+                ProcessStatus = ProcessingStatus.NotStarted;//To guarantee that the condition is not fulfilled again and again in the next request.
                 jobException = null; //To guarantee that the condition is not fulfilled again and again in the next request.
                 if (Workspace != null)//If the error occurs while processing the workspace then retry.
                 {
@@ -112,7 +112,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
                 return false;
             }
-            else if (ProcessStatus == ProcessingStatus.SUCCESS)
+            else if (ProcessStatus == ProcessingStatus.Completed)
             {
                 WSBResponse returnVal = new WSBResponse();
                 returnVal.MainResponse = Response.Success;
@@ -126,7 +126,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             else if (jobException != null)
             {
-                ProcessStatus = ProcessingStatus.EXCEPTION;
+                ProcessStatus = ProcessingStatus.Failed;
                 isExceptionThrown = true;
                 if ((Context.currentContext != null) && (Context.currentContext.User != null))
                     if (Context.currentContext.User.RunningJobIds != null)
@@ -134,7 +134,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             Context.currentContext.User.RunningJobIds.Remove(this.Id);
                 throw jobException;
             }
-            else if (ProcessStatus == ProcessingStatus.EXCEPTION)
+            else if (ProcessStatus == ProcessingStatus.Failed)
             {
                 Workspace.MarkDirty();//Asking this object to be reloaded again
                 if ((Context.currentContext != null) && (Context.currentContext.User != null))
@@ -165,12 +165,12 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             this.DoNotMarkDirty = true;
             SaveFooterDataJob jobObject = new SaveFooterDataJob();
-            jobObject.Id = (string)(this.Id);
+            jobObject.Id = this.Id;
             jobObject.Workspace = this.Workspace;
-            jobObject.ErrorCode = (Response)(this.ErrorCode);
-            jobObject.JobResult = (object)(this.JobResult);
-            jobObject.JobStatus = (object)(this.JobStatus);
-            jobObject.JobThread = (Thread)(this.JobThread);
+            jobObject.ErrorCode = this.ErrorCode;
+            jobObject.JobResult = this.JobResult;
+            jobObject.JobStatus = this.JobStatus;
+            jobObject.JobThread = this.JobThread;
             jobObject.ProcessStatus = (ProcessingStatus)(this.ProcessStatus);
             this.DoNotMarkDirty = false;
             return (AbstractBusinessObject)jobObject;

@@ -91,7 +91,7 @@ namespace Lanvivio.Platform.ObjectImpl
             if (isExceptionThrown == true)
             {
                 this.isExceptionThrown = false;
-                this.ProcessStatus = ProcessingStatus.PENDING;
+                this.ProcessStatus = ProcessingStatus.NotStarted;
                 this.jobException = null;
                 if (Workspace != null)
                 {
@@ -104,10 +104,10 @@ namespace Lanvivio.Platform.ObjectImpl
                 return false;
             }
 
-            if (this.ProcessStatus == ProcessingStatus.COMPLETED)
+            if (this.ProcessStatus == ProcessingStatus.Completed)
             {
                 WSBResponse wsResponse = new WSBResponse();
-                wsResponse.MainResponse = Response.SUCCESS;
+                wsResponse.MainResponse = Response.Success;
                 this.JobResult = wsResponse;
                 Workspace.MarkDirty();
                 if (Context.currentContext != null && Context.currentContext.User != null)
@@ -121,7 +121,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             else if (jobException != null)
             {
-                this.ProcessStatus = ProcessingStatus.ERRONEOUS;
+                this.ProcessStatus = ProcessingStatus.Failed;
                 this.isExceptionThrown = true;
                 if (Context.currentContext != null && Context.currentContext.User != null)
                 {
@@ -132,7 +132,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
                 throw jobException;
             }
-            else if (this.ProcessStatus == ProcessingStatus.ERRONEOUS)
+            else if (this.ProcessStatus == ProcessingStatus.Failed)
             {
                 Workspace.MarkDirty();
                 if (Context.currentContext != null && Context.currentContext.User != null)

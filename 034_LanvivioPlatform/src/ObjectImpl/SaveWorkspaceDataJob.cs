@@ -113,7 +113,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             if (this.ProcessStatus == ProcessingStatus.Completed)
             {
-                this.JobResult = new WSBResponse() { MainResponse = Response.RESP_SUCCESS };
+                this.JobResult = new WSBResponse() { MainResponse = Response.Success };
                 // Workspace must be non-null once completed, as it is used without a check.
                 Workspace.MarkDirty();
 
@@ -128,7 +128,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // The failure is flagged before rethrowing, so the next poll reruns the save.
                 if (this.jobException != null)
                 {
-                    ProcessStatus = ProcessingStatus.Error;
+                    ProcessStatus = ProcessingStatus.Failed;
                     isExceptionThrown = true;
                     if (Context.currentContext != null && (Context.currentContext.User) != null && Context.currentContext.User.RunningJobIds != null && Context.currentContext.User.RunningJobIds.Contains(this.Id))
                     {
@@ -136,7 +136,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     }
                     throw jobException;
                 }
-                else if (this.ProcessStatus == ProcessingStatus.Error)
+                else if (this.ProcessStatus == ProcessingStatus.Failed)
                 {
                     // Error without an exception is treated as finished and removes the running
                     // id.

@@ -99,7 +99,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             if (this.ProcessStatus == ProcessingStatus.Completed)
             {
-                this.JobResult = new WSBResponse() { MainResponse = Response.RESP_SUCCESS };
+                this.JobResult = new WSBResponse() { MainResponse = Response.Success };
                 // Workspace must be non-null on completion, as it is used without a check.
                 Workspace.MarkDirty();
 
@@ -114,7 +114,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 if (this.jobException != null)
                 {
                     // The failure is flagged before rethrowing, so the next poll reruns the save.
-                    ProcessStatus = ProcessingStatus.Error;
+                    ProcessStatus = ProcessingStatus.Failed;
                     isExceptionThrown = true;
                     if (Context.currentContext != null && (Context.currentContext.User) != null && Context.currentContext.User.RunningJobIds != null && Context.currentContext.User.RunningJobIds.Contains(this.Id))
                     {
@@ -122,7 +122,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     }
                     throw jobException;
                 }
-                else if (this.ProcessStatus == ProcessingStatus.Error)
+                else if (this.ProcessStatus == ProcessingStatus.Failed)
                 {
                     // Error without an exception is treated as finished and removes the running
                     // id.

@@ -130,7 +130,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             // Status is set before MarkDirty and unconditionally, even when the path is unchanged,
             // unlike the other Update methods.
-            this.setStatus(ChangeStatus.UpdatedSplashData);
+            this.setStatus(ChangeStatus.Updated);
             this.MarkDirty();
 
             return response;
@@ -147,7 +147,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 this.SplashImageURL = splashImageURL;
 
-                this.setStatus(ChangeStatus.UpdatedSplashData);
+                this.setStatus(ChangeStatus.Updated);
                 this.MarkDirty();
             }
 
@@ -163,7 +163,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 this.SplashOption = splashOption;
 
-                this.setStatus(ChangeStatus.UpdatedSplashData);
+                this.setStatus(ChangeStatus.Updated);
                 this.MarkDirty();
             }
 
@@ -184,7 +184,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     this.SplashPrivateText = splashText;
 
-                    this.setStatus(ChangeStatus.UpdatedSplashData);
+                    this.setStatus(ChangeStatus.Updated);
                     this.MarkDirty();
                 }
             }
@@ -194,7 +194,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     this.SplashPublicText = splashText;
 
-                    this.setStatus(ChangeStatus.UpdatedSplashData);
+                    this.setStatus(ChangeStatus.Updated);
                     this.MarkDirty();
                 }
             }
@@ -211,7 +211,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 this.SplashButtonTitle = splashButtonTitle;
 
-                this.setStatus(ChangeStatus.UpdatedSplashData);
+                this.setStatus(ChangeStatus.Updated);
                 this.MarkDirty();
             }
 
@@ -301,9 +301,9 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         private ChangeStatus getDisplayStatus()
         {
-            if (this.hasStatus(ChangeStatus.UpdatedSplashData))
-                return ChangeStatus.UpdatedSplashData;
-            return ChangeStatus.None;
+            if (this.hasStatus(ChangeStatus.Updated))
+                return ChangeStatus.Updated;
+            return ChangeStatus.NotChanged;
         }
 
         public override ValueType AggregateStatus
@@ -327,13 +327,13 @@ namespace Lanvivio.Platform.ObjectImpl
 
             // XOR clears here only because hasStatus has just confirmed the bit is set; without
             // that check XOR would set it instead.
-            if ((ChangeStatus)status == ChangeStatus.None && hasStatus(ChangeStatus.ContentUploaded))
+            if ((ChangeStatus)status == ChangeStatus.NotChanged && hasStatus(ChangeStatus.Replaced))
             {
-                this.aggregateStatus ^= ChangeStatus.ContentUploaded;
+                this.aggregateStatus ^= ChangeStatus.Replaced;
 
-                if (this.hasStatus(ChangeStatus.LatestVersionChanged))
+                if (this.hasStatus(ChangeStatus.Replaced))
                 {
-                    this.aggregateStatus ^= ChangeStatus.LatestVersionChanged;
+                    this.aggregateStatus ^= ChangeStatus.Replaced;
                 }
             }
 

@@ -55,7 +55,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // This always reports None, whatever flags are set in AggregateStatus.
             get
             {
-                return ChangeStatus.None;
+                return ChangeStatus.NotChanged;
             }
         }
 
@@ -182,7 +182,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     compareResult.IsChanged = true;
                 }
-                if (this.hasStatus(ChangeStatus.New))
+                if (this.hasStatus(ChangeStatus.Created))
                 {
                     compareResult.IsNew = true;
                 }
@@ -251,7 +251,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     // A New allocation does not exist on the server yet, so no server call is
                     // made.
-                    if (!this.hasStatus(ChangeStatus.New))
+                    if (!this.hasStatus(ChangeStatus.Created))
                     {
                         // The server result is returned even though only a copy is cached. Later
                         // changes to the cached list do not appear in this array.
@@ -286,7 +286,7 @@ namespace Lanvivio.Platform.ObjectImpl
             DMSInvestorAllocation item = DMSTrancheAllocationItem.InvestorAllocation.Where(p => string.Compare(p.InvestorOrgName, investorName, true) == 0).FirstOrDefault();
             if (item != null)
             {
-                if (!item.hasStatus(ChangeStatus.New))
+                if (!item.hasStatus(ChangeStatus.Created))
                 {
                     // This may load and cache the server contacts, which fills
                     // item.InvestorContacts before the adds below. Note that the check uses the
@@ -306,7 +306,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                 // GetInvestorContacts only returns an array after the list has
                                 // been set or read.
                                 item.InvestorContacts.Add(contact);
-                                contact.setStatus(ChangeStatus.New);
+                                contact.setStatus(ChangeStatus.Created);
                             }
                             else
                             {
@@ -318,7 +318,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             // This must run after the loop above, so only contacts matched or
                             // added in this pass escape the Deleted mark. Flags from an earlier
                             // sync persist, so a contact marked Updated before stays undeleted.
-                            foreach (var itemx in item.InvestorContacts.Where(p => !p.hasStatus(ChangeStatus.New) && !p.hasStatus(ChangeStatus.Updated)))
+                            foreach (var itemx in item.InvestorContacts.Where(p => !p.hasStatus(ChangeStatus.Created) && !p.hasStatus(ChangeStatus.Updated)))
                             {
                                 itemx.setStatus(ChangeStatus.Deleted);
                             }
@@ -333,7 +333,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         foreach (var contact in dmsInvestorContacts)
                         {
                             item.InvestorContacts.Add(contact);
-                            contact.setStatus(ChangeStatus.New);
+                            contact.setStatus(ChangeStatus.Created);
                         }
                     }
                 }
@@ -346,7 +346,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     foreach (var contact in dmsInvestorContacts)
                     {
                         item.InvestorContacts.Add(contact);
-                        contact.setStatus(ChangeStatus.New);
+                        contact.setStatus(ChangeStatus.Created);
                     }
                 }
             }
@@ -378,7 +378,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 DMSTrancheAllocationItem.InvestorAllocation.Clear();
                 DMSTrancheAllocationItem.InvestorAllocation = null;
             }
-            return Response.OK;
+            return Response.Success;
         }
     }
 }

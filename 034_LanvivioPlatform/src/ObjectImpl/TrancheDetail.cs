@@ -51,7 +51,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             get
             {
-                return ChangeStatus.UNCHANGED;
+                return ChangeStatus.NotChanged;
             }
         }
 
@@ -145,7 +145,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             // The allocation is loaded only once and then cached. A tranche flagged NEW is never
             // loaded, so it returns null until a synchronize call builds an allocation.
-            if (trancheAllocation == null && !hasStatus(ChangeStatus.NEW))
+            if (trancheAllocation == null && !hasStatus(ChangeStatus.Created))
             {
                 trancheAllocation = SynchronizationManager.Instance.GetTrancheAllocation(Parent, this);
             }
@@ -204,13 +204,13 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             DMSInvestorAllocation newInvestorAllocation = new DMSInvestorAllocation();
                             FillInvestorAllocation(newInvestorAllocation, dmsInvestorAllocation);
-                            newInvestorAllocation.setStatus(ChangeStatus.NEW);                            
+                            newInvestorAllocation.setStatus(ChangeStatus.Created);                            
                             destinationTrancheAllocation.DMSTrancheAllocationItem.InvestorAllocation.Add(newInvestorAllocation);
                         }
                         else
                         {
                             FillInvestorAllocation(existingInvestor, dmsInvestorAllocation);
-                            existingInvestor.setStatus(ChangeStatus.CHANGED); 
+                            existingInvestor.setStatus(ChangeStatus.Updated); 
                         }
                     }
                     if (destinationTrancheAllocation.DMSTrancheAllocationItem.InvestorAllocation != null)
@@ -219,9 +219,9 @@ namespace Lanvivio.Platform.ObjectImpl
                         // marked DELETED. Flags are only ever added here, so an entry that was NEW
                         // or CHANGED in an earlier merge keeps that flag and is never marked
                         // DELETED, even if it is absent now.
-                        foreach (DMSInvestorAllocation destinationInvestor in destinationTrancheAllocation.DMSTrancheAllocationItem.InvestorAllocation.Where(item => (item.hasStatus(ChangeStatus.NEW) == false) && (item.hasStatus(ChangeStatus.CHANGED) == false)))
+                        foreach (DMSInvestorAllocation destinationInvestor in destinationTrancheAllocation.DMSTrancheAllocationItem.InvestorAllocation.Where(item => (item.hasStatus(ChangeStatus.Created) == false) && (item.hasStatus(ChangeStatus.Updated) == false)))
                         {
-                            destinationInvestor.setStatus(ChangeStatus.DELETED);
+                            destinationInvestor.setStatus(ChangeStatus.Deleted);
                         }
                     }
                 }
@@ -232,9 +232,9 @@ namespace Lanvivio.Platform.ObjectImpl
                         // An empty or null incoming list deletes every existing investor that
                         // carries no NEW or CHANGED flag. Deleted entries stay in the list with
                         // the DELETED flag rather than being removed.
-                        foreach (DMSInvestorAllocation destinationInvestor in destinationTrancheAllocation.DMSTrancheAllocationItem.InvestorAllocation.Where(item => (item.hasStatus(ChangeStatus.NEW) == false) && (item.hasStatus(ChangeStatus.CHANGED) == false)))
+                        foreach (DMSInvestorAllocation destinationInvestor in destinationTrancheAllocation.DMSTrancheAllocationItem.InvestorAllocation.Where(item => (item.hasStatus(ChangeStatus.Created) == false) && (item.hasStatus(ChangeStatus.Updated) == false)))
                         {
-                            destinationInvestor.setStatus(ChangeStatus.DELETED);
+                            destinationInvestor.setStatus(ChangeStatus.Deleted);
                         }
                     }
                 }
@@ -249,7 +249,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         DMSInvestorAllocation newInvestorAllocation = new DMSInvestorAllocation();
                         FillInvestorAllocation(newInvestorAllocation, dmsInvestorAllocation);
-                        newInvestorAllocation.setStatus(ChangeStatus.NEW);
+                        newInvestorAllocation.setStatus(ChangeStatus.Created);
                         destinationTrancheAllocation.DMSTrancheAllocationItem.InvestorAllocation.Add(newInvestorAllocation);
                     }
                 }
@@ -271,7 +271,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // response object.
                 if (destinationTrancheAllocation.DMSTrancheAllocationItem.InvestorAllocation != null && destinationTrancheAllocation.DMSTrancheAllocationItem.InvestorAllocation.Count > 0)
                 {
-                    destinationTrancheAllocation.setStatus(ChangeStatus.CHANGED);
+                    destinationTrancheAllocation.setStatus(ChangeStatus.Updated);
                     return response;
                 }
             }
@@ -292,7 +292,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     // This needs Parent and Parent.Parent to be set, because the workspace id is
                     // read from the deal's own parent.
                     destinationTrancheAllocation.register(this.Parent.Parent.Id.WorkspaceId);
-                    destinationTrancheAllocation.setStatus(ChangeStatus.NEW);
+                    destinationTrancheAllocation.setStatus(ChangeStatus.Created);
                     trancheAllocation = destinationTrancheAllocation;
                 }
             }
@@ -307,11 +307,11 @@ namespace Lanvivio.Platform.ObjectImpl
                 compareResult = new CompareResult(this.Id);
                 // CHANGED and NEW are checked independently, so a result can be both new and
                 // changed.
-                if (this.hasStatus(ChangeStatus.CHANGED))
+                if (this.hasStatus(ChangeStatus.Updated))
                 {
                     compareResult.IsChanged = true;
                 }
-                if (hasStatus(ChangeStatus.NEW))
+                if (hasStatus(ChangeStatus.Created))
                 {
                     compareResult.IsNew = true;
                 }
@@ -367,7 +367,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // The allocation is cleared first and then the reference is dropped, so the next
             // GetTrancheAllocation reloads it.
             trancheAllocation = null;
-            return Response.SUCCESS;
+            return Response.Success;
         }
 
         protected override void addHandlers()

@@ -15,6 +15,7 @@ using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.PersistenceHelper;
 using Lanvivio.Platform.SyncManager;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 namespace Lanvivio.Platform.ObjectImpl
 {
     #region User
@@ -224,7 +225,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                                 {
                                                     userDetails.UserFields = new List<UserField>();
                                                 }
-                                                userDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.AlphabetFields, row[column].ToString()));
+                                                userDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.Alphabet, row[column].ToString()));
                                             }
                                         }
                                         else if (field.ILField == "Alphabet First Name")
@@ -235,7 +236,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                                 {
                                                     userDetails.UserFields = new List<UserField>();
                                                 }
-                                                userDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.AlphabetFields, row[column].ToString()));
+                                                userDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.Alphabet, row[column].ToString()));
                                             }
                                         }
                                         else if (field.ILField == "Sort Last Name")
@@ -246,7 +247,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                                 {
                                                     userDetails.UserFields = new List<UserField>();
                                                 }
-                                                userDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.SortFields, row[column].ToString()));
+                                                userDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.Sort, row[column].ToString()));
                                             }
                                         }
                                         else if (field.ILField == "Sort First Name")
@@ -257,7 +258,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                                 {
                                                     userDetails.UserFields = new List<UserField> { };
                                                 }
-                                                userDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.SortFields, row[column].ToString()));
+                                                userDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.Sort, row[column].ToString()));
                                             }
                                         }
                                     }                                
@@ -517,7 +518,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 if (syncjob.Workspace.Id == objId)
                 {
-                    if ((SyncJobStatus)syncjob.DisplayStatus == SyncJobStatus.New)
+                    if ((SyncJobStatus)syncjob.DisplayStatus == SyncJobStatus.NotStarted)
                     {
                         return syncjob;
                     }
@@ -534,7 +535,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 if (syncjob.WorkspaceID == workspaceId)
                 {
-                    if ((SyncJobStatus)syncjob.DisplayStatus == SyncJobStatus.New)
+                    if ((SyncJobStatus)syncjob.DisplayStatus == SyncJobStatus.NotStarted)
                     {
                         return syncjob;
                     }
@@ -677,7 +678,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public override System.ValueType DisplayStatus
         {
-            get { return ChangeStatus.None; }
+            get { return ChangeStatus.NotChanged; }
         }
 
         #endregion

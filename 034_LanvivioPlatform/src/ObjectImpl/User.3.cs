@@ -295,7 +295,7 @@ namespace Lanvivio.Platform.ObjectImpl
 					var validationFailureReason = ValidateNetworkSharedModePath(userPreferences.General.FileSplitSharedModePath);
 					if (!string.IsNullOrEmpty(validationFailureReason))
 					{
-						response.MainResponse = Response.Error;
+						response.MainResponse = Response.Failure;
 						response.ErrorCode = validationFailureReason;
 						ILCException.HandleException(new Exception("Selected invalid shared mode path. Error code:" + validationFailureReason), LogMessageType.PRESENTATION_LOGGING);
 						return response;
@@ -315,7 +315,7 @@ namespace Lanvivio.Platform.ObjectImpl
 				// The file-split paths are read and written under the LegacyPlugins configuration.
 				// The configuration must be switched back to ClientPlugins before the user-option
 				// file is persisted.
-				PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.LegacyPlugins);
+				PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
 				// If the file-split default path cannot be read, the existing path stays empty.
 				// Directory.Exists then returns false for it, so no clear happens.
 				try
@@ -373,7 +373,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
 				// The user-option file and its dictionary entry belong to the ClientPlugins
 				// configuration. This switch must come after all file-split work.
-				PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.ClientPlugins);
+				PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.ILCLIENT);
 				string startupLnkPath = string.Format(CultureInfo.CurrentCulture, "{0}\\{1}", PersistenceHelper.PersistenceHelper.GetILClientDefaultPathForUser(name), userOptionFileName + FILEEXT);
 
 				PersistenceHelper.PersistenceHelper.addIntoDictionary(name, userOptionFileName, startupLnkPath, CommonUtilities.GetDictionaryFileName());
@@ -397,8 +397,9 @@ namespace Lanvivio.Platform.ObjectImpl
 				string newShortcutPath = string.Format("{0}\\{1}", startupFolderPath, newShortcutFileName);
 
 				// The shortcut is written only when start-with-Windows is chosen. Otherwise only
-				// the shortcut under the old resource name is removed.
-				if (userPreferences.General.StartWithWindows)
+				// the shortcut under the old resource name is removed. Without a startup folder
+				// there is no shortcut to write.
+				if (userPreferences.General.StartWithWindows && !string.IsNullOrEmpty(startupFolderPath))
 				{
 					IWshRuntimeLibrary.IWshShortcut shortcut = WshShell.CreateShortcut(linkNameChanged ? startupFolderPath : shortcutPath) as IWshRuntimeLibrary.IWshShortcut;
 					shortcut.TargetPath = string.Format(CultureInfo.CurrentCulture, "{0}\\{1}", userPreferences.General.ClientPath, "ILWSBClient.exe");
@@ -425,7 +426,7 @@ namespace Lanvivio.Platform.ObjectImpl
 			}
 			catch (Exception ex)
 			{
-				response.MainResponse = Response.Error;
+				response.MainResponse = Response.Failure;
 				response.ErrorCode = "IL_2_25_202";
 				ILCException.HandleException(ex, LogMessageType.PRESENTATION_LOGGING);
 			}
@@ -521,9 +522,9 @@ namespace Lanvivio.Platform.ObjectImpl
 					// configuration is restored to ClientPlugins immediately afterwards.
 					if (string.IsNullOrEmpty(userOptionObj.General.FileSplitSharedModePath))
 					{
-						PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.LegacyPlugins);
+						PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
 						userOptionObj.General.FileSplitSharedModePath = PersistenceHelper.PersistenceHelper.GetILClientDefaultPathForUser(Name);
-						PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.ClientPlugins);
+						PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.ILCLIENT);
 					}
 					if (userOptionObj.FolderPermissionMessages == null)
 					{
@@ -562,10 +563,10 @@ namespace Lanvivio.Platform.ObjectImpl
 				general.LinkRemappingTempFilesPath = BusinessConfiguration.GetConfigurationValue("LinkRemappingProcessFolderPath");
 				// The data storage path is read under the LegacyPlugins configuration, then
 				// ClientPlugins is restored.
-				PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.LegacyPlugins);
+				PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
 				general.FileSplitSharedModePath = BusinessConfiguration.GetDataStoragePath();
 
-				PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.ClientPlugins);
+				PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.ILCLIENT);
 
 				general.WorkspaceListOnStart = true;
 				general.StartupWorkspace = "";

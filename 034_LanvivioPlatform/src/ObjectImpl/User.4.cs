@@ -193,14 +193,14 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse ValidateWorkspaceDescription(string description)
         {
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.SUCCESS;
+            wsbResponse.MainResponse = Response.Success;
 
             if (!string.IsNullOrEmpty(description))
             {
                 if (description.Contains(@"\") || description.Contains("<") || description.Contains(">")
                     )
                 {
-                    wsbResponse.MainResponse = Response.FAILURE;
+                    wsbResponse.MainResponse = Response.Failure;
                     wsbResponse.ErrorCode = "IL_2_9_12";
                 }
             }
@@ -216,27 +216,27 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse ValidateWorkspaceName(string workspaceName)
         {
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.SUCCESS;
+            wsbResponse.MainResponse = Response.Success;
 
             if (workspaceName == null)
             {
-                wsbResponse.MainResponse = Response.FAILURE;
+                wsbResponse.MainResponse = Response.Failure;
                 wsbResponse.ErrorCode = "IL_2_9_8";
             }
             else if (workspaceName.Contains("//") || workspaceName.Contains(@"\") || workspaceName.Contains("<") || workspaceName.Contains(">")
                 || String.IsNullOrEmpty(workspaceName))
             {
-                wsbResponse.MainResponse = Response.FAILURE;
+                wsbResponse.MainResponse = Response.Failure;
                 wsbResponse.ErrorCode = "IL_2_9_8";
             }
             else if (workspaceName.Trim() == string.Empty)
             {
-                wsbResponse.MainResponse = Response.FAILURE;
+                wsbResponse.MainResponse = Response.Failure;
                 wsbResponse.ErrorCode = "IL_2_9_8";
             }
             else if (workspaceName.Length > 100)
             {
-                wsbResponse.MainResponse = Response.FAILURE;
+                wsbResponse.MainResponse = Response.Failure;
                 wsbResponse.ErrorCode = "IL_2_9_9";
             }
 
@@ -250,26 +250,26 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse ValidateHostName(string hostName)
         {
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.SUCCESS;
+            wsbResponse.MainResponse = Response.Success;
             if (hostName == null)
             {
-                wsbResponse.MainResponse = Response.FAILURE;
+                wsbResponse.MainResponse = Response.Failure;
                 wsbResponse.ErrorCode = "IL_2_9_10";
             }
             else if (hostName.Contains("//") || hostName.Contains(@"\") || hostName.Contains("<") || hostName.Contains(">")
                 || String.IsNullOrEmpty(hostName))
             {
-                wsbResponse.MainResponse = Response.FAILURE;
+                wsbResponse.MainResponse = Response.Failure;
                 wsbResponse.ErrorCode = "IL_2_9_10";
             }
             else if (hostName.Trim() == string.Empty)
             {
-                wsbResponse.MainResponse = Response.FAILURE;
+                wsbResponse.MainResponse = Response.Failure;
                 wsbResponse.ErrorCode = "IL_2_9_10";
             }
             else if (hostName.Length > 49)
             {
-                wsbResponse.MainResponse = Response.FAILURE;
+                wsbResponse.MainResponse = Response.Failure;
                 wsbResponse.ErrorCode = "IL_2_9_11";
             }
 
@@ -372,7 +372,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
         public string GetUserId()
         {
-            return base.getUserID();
+            return getUserID();
         }
 
         public void SetProxyForAnalytics(WebProxy proxy)
@@ -441,7 +441,7 @@ namespace Lanvivio.Platform.ObjectImpl
             UserPreferences userPreferences = this.RetrieveUserOption();
             // The configuration is set on every call, before any mode decision reads the
             // persistence helper.
-            PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.PLATFROM_WPF);
+            PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
 
             if (userPreferences != null && userPreferences.General != null && userPreferences.General.FileSplitSharedModeOn
                 && !String.IsNullOrEmpty(userPreferences.General.FileSplitSharedModePath))
@@ -454,9 +454,9 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         // The null check makes the first call always switch. Later calls do the
                         // expensive swap only on a real change of mode.
-                        if (fileSplitMode == null || fileSplitMode != FileSplitModeType.SHARED)
+                        if (fileSplitMode == null || fileSplitMode != FileSplitModeType.Shared)
                         {
-                            fileSplitMode = FileSplitModeType.SHARED;
+                            fileSplitMode = FileSplitModeType.Shared;
                             fileSplitSharedModePath = userPreferences.General.FileSplitSharedModePath;
 
                             // The user's default dictionary is cleared before the shared path is
@@ -475,9 +475,9 @@ namespace Lanvivio.Platform.ObjectImpl
                     }
                     else
                     {
-                        if (fileSplitMode == null || fileSplitMode != FileSplitModeType.LOCAL)
+                        if (fileSplitMode == null || fileSplitMode != FileSplitModeType.Individual)
                         {
-                            fileSplitMode = FileSplitModeType.LOCAL;
+                            fileSplitMode = FileSplitModeType.Individual;
 
                             // Write access was lost, so the shared dictionary is unloaded and the
                             // user's default path is used instead.
@@ -492,9 +492,9 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
                 else
                 {
-                    if (fileSplitMode == null || fileSplitMode != FileSplitModeType.LOCAL)
+                    if (fileSplitMode == null || fileSplitMode != FileSplitModeType.Individual)
                     {
-                        fileSplitMode = FileSplitModeType.LOCAL;
+                        fileSplitMode = FileSplitModeType.Individual;
 
                         // The shared root doesn't exist, so only this user's entry for that path
                         // is removed from the dictionary file. The whole shared directory is not
@@ -514,9 +514,9 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             else
             {
-                if (fileSplitMode == null || fileSplitMode != FileSplitModeType.ALL_LOCAL)
+                if (fileSplitMode == null || fileSplitMode != FileSplitModeType.Individual)
                 {
-                    fileSplitMode = FileSplitModeType.ALL_LOCAL;
+                    fileSplitMode = FileSplitModeType.Individual;
 
                     // Shared mode is off but a path is still saved. Its dictionary may still be
                     // loaded from an earlier SHARED mode, so it is cleared here.

@@ -52,13 +52,13 @@ namespace Lanvivio.Platform.ObjectImpl
                                 // The role is fetched from the server only when it is still
                                 // Unknown after loading, so it is not re-fetched when it is
                                 // already known.
-                                if (workSpace.WorkspaceUserRole == WorkspaceUserRoleType.Unknown)
+                                if (workSpace.WorkspaceUserRole == WorkspaceUserRoleType.UNKNOWN)
                                 {
                                     workSpace.getCommunicator().GetLoginUserRole(workSpace, Context.currentContext.User.GetUserId());
                                 }
                                 if (workSpace.WorkspaceTemplateId.Equals(template.WorkspaceTemplateId))
                                 {
-                                    if (workSpace.WorkspaceUserRole == WorkspaceUserRoleType.NormalUser || workSpace.WorkspaceUserRole == WorkspaceUserRoleType.WorkspaceAdmin || workSpace.WorkspaceUserRole == WorkspaceUserRoleType.SecuredWorkspaceAdmin)
+                                    if (workSpace.WorkspaceUserRole == WorkspaceUserRoleType.NormalUser || workSpace.WorkspaceUserRole == WorkspaceUserRoleType.ADMINISTRATOR || workSpace.WorkspaceUserRole == WorkspaceUserRoleType.SecuredWorkspaceAdmin)
                                     {
                                         cloneableWorkspaces.Add(workSpace);
                                     }
@@ -84,7 +84,7 @@ namespace Lanvivio.Platform.ObjectImpl
 		{
 			AbstractWorkspace[] workspaceList = getWorkspaceList() as AbstractWorkspace[];
 			WSBResponse response = new WSBResponse();
-			response.MainResponse = Response.OK;
+			response.MainResponse = Response.Success;
 			foreach (AbstractWorkspace workspace in workspaceList)
 			{
 				workspace.CancelCloningWorkspace();
@@ -124,10 +124,10 @@ namespace Lanvivio.Platform.ObjectImpl
                 // Because && binds tighter than ||, this rejects the copy when the template is no
                 // longer offered, or when the role is none of workspace admin, secured workspace
                 // admin and normal user. Both cases report Clone_WS_Template_Deleted.
-                if (!bIsClonedDynamicTemplate || (((workspace as AbstractWorkspace).WorkspaceUserRole != WorkspaceUserRoleType.WorkspaceAdmin) && (workspace as AbstractWorkspace).WorkspaceUserRole != WorkspaceUserRoleType.SecuredWorkspaceAdmin) &&
+                if (!bIsClonedDynamicTemplate || (((workspace as AbstractWorkspace).WorkspaceUserRole != WorkspaceUserRoleType.ADMINISTRATOR) && (workspace as AbstractWorkspace).WorkspaceUserRole != WorkspaceUserRoleType.SecuredWorkspaceAdmin) &&
                     ((workspace as AbstractWorkspace).WorkspaceUserRole != WorkspaceUserRoleType.NormalUser))
                 {
-                    response.MainResponse = Response.NOK;
+                    response.MainResponse = Response.Failure;
                     response.ErrorCode = "Clone_WS_Template_Deleted";
                     return response;
                 }
@@ -146,7 +146,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     foreach (Common.BusinessObject.Workspace.WorkspaceCloningOption option in cloningOptions.WorkspaceCloningOptionList)
                     {
-                        if (option.CloningOptionSelectionType == WorkspaceCloningOptionSelectionType.Selected)
+                        if (option.CloningOptionSelectionType == WorkspaceCloningOptionSelectionType.Partial)
                         {
                             string optionKey = ILResources.GetString("WorkspaceCloningOptionType_" + option.CloningOptionType.ToString());
                             analyticsMap.Add(optionKey, true);
@@ -180,7 +180,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (PermissionException pe)
             {
-                response.MainResponse = Response.NOK;
+                response.MainResponse = Response.Failure;
                 response.ErrorCode = pe.ErrorCode;
                 ILCException.HandleException(pe);
             }
@@ -228,10 +228,10 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse StartTransactionalActions()
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.NOK;
+            response.MainResponse = Response.Failure;
             this.isTransactionalActionsStarted = true;
             this.transactionalActionsStack.Clear();
-            response.MainResponse = Response.OK;
+            response.MainResponse = Response.Success;
             return response;
         }
 
@@ -242,7 +242,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse CancelTransactionalActions()
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.NOK;
+            response.MainResponse = Response.Failure;
             if (this.transactionalActionsStack != null && this.transactionalActionsStack.Count > 0)
             {
                 while (this.transactionalActionsStack.Count > 0)
@@ -256,7 +256,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
             }
             this.isTransactionalActionsStarted = false;
-            response.MainResponse = Response.OK;
+            response.MainResponse = Response.Success;
             return response;
         }
 
@@ -268,7 +268,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse CommitTransactionalActions()
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.NOK;
+            response.MainResponse = Response.Failure;
             if (UndoRedoManager.Instance.IsUndoRedoEnabled() && UndoRedoManager.Instance.AreAllTransactionalActionsUndoable(this.transactionalActionsStack))
             {
                 UndoableTransactionalActionStack toBeUndoneActionStack = new UndoableTransactionalActionStack(); //represents the set of transactions that need to be undone
@@ -290,7 +290,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // stack.
             this.transactionalActionsStack.Clear();
             this.isTransactionalActionsStarted = false;
-            response.MainResponse = Response.OK;
+            response.MainResponse = Response.Success;
             return response;
         }
         /// <summary>
@@ -480,7 +480,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 dealGroup = null;
             }
             dealGroupDMSUsers = null;
-            return Response.OK;
+            return Response.Success;
         }
 
         #region Upload/Download Methods
@@ -609,15 +609,15 @@ namespace Lanvivio.Platform.ObjectImpl
             catch (System.Exception e)
             {
                 ILCException.HandleException(e);
-                return Response.NOK;
+                return Response.Failure;
             }
 
-            return Response.OK;
+            return Response.Success;
         }
 
         public Response PingUrlForNetworkCheck()
         {
-            Response response = Response.NOK;
+            Response response = Response.Failure;
 
            System.Net.WebProxy proxy = null;
            
@@ -631,7 +631,7 @@ namespace Lanvivio.Platform.ObjectImpl
            MaintenanceModeUtility.Instance.SetProxy(proxy);
            if(!MaintenanceModeUtility.Instance.IsILServicesNotReachable()) 
            {
-               response= Response.OK;
+               response= Response.Success;
            }
             return response;
         }
@@ -646,7 +646,7 @@ namespace Lanvivio.Platform.ObjectImpl
             List<DocumentInfo> documentList = new List<DocumentInfo>();
 
             // When services are not reachable, an empty array is returned without any server call.
-            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.ILServicesReachable)
+            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
             {
                 documentList = SynchronizationManager.Instance.GetDocumentListForDownLoad(documentParameterList);
             }
@@ -661,7 +661,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             UDBulkUpdateWorkspacesJob job = new UDBulkUpdateWorkspacesJob() { User = this, WorkspaceList = workspaceList };
             job.online();
-            job.register(Lanvivio.Common.BusinessObject.Id.WorkspaceId);
+            job.register(Id.WorkspaceId);
             job.Process();
             return job;
         }
@@ -689,7 +689,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         (job as AbstractJob).UpdateStatus(desc, percentComplete, Common.ProcessingStatus.InProgress, "", null);
                     }
                     Response syncInternalResponse = workspace.UpdateWorkspace();
-                    if (syncInternalResponse == Response.OK)
+                    if (syncInternalResponse == Response.Success)
                     {
                         ISyncJob syncInternalRecord = null;
                         ISyncJob[] syncInternalRecords = getSyncJobProxyList();
@@ -839,7 +839,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             UDGenerateReviewResultsJob job = new UDGenerateReviewResultsJob() { User = this, InputData = inputData };
             job.online();
-            job.register(Lanvivio.Common.BusinessObject.Id.WorkspaceId);
+            job.register(Id.WorkspaceId);
             job.Process();
             return job;
         }

@@ -67,8 +67,8 @@ namespace Lanvivio.Platform.ObjectImpl
                                         var noCache = false;
                                         if (!((AbstractWorkspace)workspace).isLoaded())
                                         {
-                                            if (((AbstractWorkspace)workspace).IsWorkspaceAvailableLocally() == Response.True
-                                                && workspace.RetrieveWorkspaceFromLocally() == Response.True)
+                                            if (((AbstractWorkspace)workspace).IsWorkspaceAvailableLocally() == Response.Success
+                                                && workspace.RetrieveWorkspaceFromLocally() == Response.Success)
                                             {
                                                 exchangeReload = true;
                                                 noCache = true;
@@ -180,7 +180,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                 // count is at least 1 here because inputData is non-empty, so this
                                 // division never divides by zero.
                                 var perComp = prog * 100 / count;
-                                ((AbstractJob)job).UpdateStatus(status, perComp, Lanvivio.Common.ProcessingStatus.InProcess);
+                                ((AbstractJob)job).UpdateStatus(status, perComp, Lanvivio.Common.ProcessingStatus.InProgress);
                             }
 
                             // This match is case-sensitive, unlike the workspace lookup. Each id
@@ -202,7 +202,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                     if (workspace.IsCustomFieldEnabled)
                                     {
                                         var getCustomFieldStatus = workspace.GetCustomFieldsStatus();
-                                        if (getCustomFieldStatus.HasValue && getCustomFieldStatus.GetValueOrDefault() == CustomFieldStatus.Active)
+                                        if (getCustomFieldStatus.HasValue && getCustomFieldStatus.GetValueOrDefault() == CustomFieldStatus.Publish)
                                         {
                                             customFields = workspace.GetActivePublishedCustomFields();
                                             if (customFields != null && customFields.Length > 0)
@@ -367,7 +367,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                                                 }
 
                                                                 //effective date
-                                                                if (workspace.IsEffectiveDateEnabled() == Response.True)
+                                                                if (workspace.IsEffectiveDateEnabled() == Response.Success)
                                                                 {
                                                                     result.CanApplyEffectiveDate = true;
                                                                 }
@@ -377,7 +377,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                                                 // unparsable date or DateTime.MinValue is reported.
                                                                 if (!string.IsNullOrEmpty(item.EffectiveDate) && workspace != null)
                                                                 {
-                                                                    if (workspace.IsEffectiveDateEnabled() == Response.True)
+                                                                    if (workspace.IsEffectiveDateEnabled() == Response.Success)
                                                                     {
 
                                                                         DateTime effectiveDate = DateTime.MinValue;
@@ -576,7 +576,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                 } else if (notFoundCF != null && string.IsNullOrEmpty(notFoundCF.CustomFieldValue))
                                 {
                                     requiredDataTypeMismatch = true;
-                                } else if (notFoundCF != null && !string.IsNullOrEmpty(notFoundCF.CustomFieldValue) && customField.DataType == DataTypes.SingleSelect)
+                                } else if (notFoundCF != null && !string.IsNullOrEmpty(notFoundCF.CustomFieldValue) && customField.DataType == DataTypes.LIST)
                                 {
                                     // A required single-select whose value equals a placeholder
                                     // default is treated as not chosen.
@@ -610,7 +610,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                                         else if (notFoundChildCF != null && string.IsNullOrEmpty(notFoundChildCF.CustomFieldValue))
                                                         {
                                                             requiredDataTypeMismatch = true;
-                                                        } else if (!string.IsNullOrEmpty(notFoundChildCF.CustomFieldValue) && childCF.DataType == DataTypes.SingleSelect
+                                                        } else if (!string.IsNullOrEmpty(notFoundChildCF.CustomFieldValue) && childCF.DataType == DataTypes.LIST
                                                             && string.Compare(notFoundChildCF.CustomFieldValue, ILResources.GetString("CF_SelectOptionItem"), true) == 0)
                                                         {
                                                             requiredCFMissing = true;
@@ -630,7 +630,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                     }
                                 }
                             }
-                        } else if (customField.IsActive && !customField.IsRequired && customField.DataType == DataTypes.SingleSelect)
+                        } else if (customField.IsActive && !customField.IsRequired && customField.DataType == DataTypes.LIST)
                         {
                             var notFoundCF = copyDocCFs.Find(x => string.Compare(customField.Label, x.CustomFieldName, true) == 0);
                             if ( notFoundCF != null)

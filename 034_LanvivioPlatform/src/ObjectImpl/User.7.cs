@@ -22,6 +22,7 @@ using Lanvivio.Common.Utilities.Exceptions;
 
 using System.Data.SqlClient;
 using System.Linq;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 
 namespace Lanvivio.Platform.ObjectImpl
 {
@@ -152,12 +153,12 @@ namespace Lanvivio.Platform.ObjectImpl
                             string cfValue = "";
                             if (!string.IsNullOrEmpty(inputCfKvp.Value))
                             { // ## isn't empty
-                                if (cfMatched.DataType == DataTypes.String)
+                                if (cfMatched.DataType == DataTypes.STRING)
                                 { // if #21
                                     // is a string
                                     cfValue = inputCfKvp.Value;
                                 } // end if #21
-                                else if (cfMatched.DataType == DataTypes.Integer)
+                                else if (cfMatched.DataType == DataTypes.NUMBER)
                                 { // if #22
                                     // An integer is accepted if it parses to a nonzero value or is
                                     // written exactly as "0". So "007" passes and keeps its
@@ -171,7 +172,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                         cfValue = inputCfKvp.Value;
                                     } // end if #23
                                 } // end if #22
-                                else if (cfMatched.DataType == DataTypes.Date)
+                                else if (cfMatched.DataType == DataTypes.DATE)
                                 { // if #24
                                     // Only a value that parses to something other than
                                     // DateTime.MinValue is accepted, so text that fails to parse
@@ -184,7 +185,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                         cfValue = inputCfKvp.Value;
                                     } // end if #25
                                 } // end if #24
-                                else if (cfMatched.DataType == DataTypes.List)
+                                else if (cfMatched.DataType == DataTypes.LIST)
                                 { // if #26
                                     // its a List
                                     if (cfMatched.Options != null && cfMatched.Options.Length > 0)

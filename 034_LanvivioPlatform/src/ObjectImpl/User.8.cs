@@ -358,11 +358,20 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             return null;
         }
+        private object handleStartBulkImport(AbstractAction baseAction)
+        {
+            if (baseAction is UserActionStartBulkImport)
+            {
+                return StartBulkImport();
+            }
+            return null;
+        }
+
         private object handleUserActionGetWorkingSets(AbstractAction baseAction)
         {
             if (baseAction != null)
             {
-                return GetAllWorkingSets();
+                return GetWorkingSets();
             }
             return null;
         }

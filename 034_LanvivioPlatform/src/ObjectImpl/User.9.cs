@@ -507,7 +507,7 @@ namespace Lanvivio.Platform.ObjectImpl
 		{
 			UserActionDeleteDistribution action = baseAction as UserActionDeleteDistribution;
 			// The fallback is missingRequiredChars when the action is not a delete action.
-			Response retVal = Response.missingRequiredChars;
+			Response retVal = Response.INVALID_PARAMS;
 			if (action != null)
 			{
 				retVal = DeleteDistribution(action.Distribution);
@@ -519,7 +519,7 @@ namespace Lanvivio.Platform.ObjectImpl
 		private Object HandleRollBackDistribution(AbstractAction baseAction)
 		{
 			UserActionRollBackDistribution action = baseAction as UserActionRollBackDistribution;
-			Response retVal = Response.missingRequiredChars;
+			Response retVal = Response.INVALID_PARAMS;
 			if (action != null)
 			{
 				retVal = RollBackDistribution(action.Distribution);

@@ -31,6 +31,7 @@ using DirectoryInfo = Lanvivio.Common.Utilities.LongPaths.DirectoryInfo;
 using Lanvivio.Common.Utilities.WSBException.CustomException;
 using Microsoft.VisualBasic;
 using System.Runtime.Remoting;
+using Logging = Lanvivio.Common.Utilities.Logging;
 
 namespace Lanvivio.Platform.ObjectImpl
 {
@@ -222,7 +223,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             // Only XLS and CSV build a new source. For any other type the previous
             // bulkImportFileSource is reused, or the next line throws when none has been set.
-            if (dataSourceType == DataSourceType.XLS)
+            if (dataSourceType == DataSourceType.EXCEL)
                 bulkImportFileSource = new DataSource.ExcelFileSource();
             else if (dataSourceType == DataSourceType.CSV)
                 bulkImportFileSource = new DataSource.CSVFileSource();
@@ -273,7 +274,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse StartBulkImport()
         {
             WSBResponse bulkImportResponse = new WSBResponse();
-            bulkImportResponse.MainResponse = Response.wFAILED;
+            bulkImportResponse.MainResponse = Response.Failure;
 
             Logging.ILCLogging.HandleLogging("StartBulkImport at platform started at: " + DateTime.Now, LogMessageType.GENERALMESSAGE, LogMessagePriority.HIGH);
 
@@ -343,11 +344,11 @@ namespace Lanvivio.Platform.ObjectImpl
                         // either kind still marks the whole response wOK.
                         if (importedResultDataRow != null)
                         {
-                            if (importedResultDataRow.OperationType == OperationType.ADD)
+                            if (importedResultDataRow.OperationType == OperationType.CREATE)
                             {
                                 importedResults.Add(importedResultDataRow);
                             }
-                            bulkImportResponse.MainResponse = Response.wOK;
+                            bulkImportResponse.MainResponse = Response.Success;
                         }
                     }
 
@@ -357,7 +358,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     }
                 }
                 else
-                    bulkImportResponse.MainResponse = Response.wFAILED;
+                    bulkImportResponse.MainResponse = Response.Failure;
             }
             catch (WSBCommunicationException wsbException)
             {
@@ -385,7 +386,7 @@ namespace Lanvivio.Platform.ObjectImpl
             catch (Exception e)
             {
                 ILCException.HandleException(e);
-                bulkImportResponse.MainResponse = Response.wFAILED;
+                bulkImportResponse.MainResponse = Response.Failure;
             }
             finally
             {
@@ -443,15 +444,15 @@ namespace Lanvivio.Platform.ObjectImpl
                 Thread.Sleep(1000);
                 try
                 {
-                    syncJobs = SynchronizationManager.Instance.GetSyncJobProxyList();
+                    syncJobs = (IList<SyncJob>)SynchronizationManager.Instance.GetSyncJobProxyList();
                     foreach (SyncJob syncJob in syncJobs)
                     {
                        
                         // Only jobs in a final state (FAILED, OK or ERRORS) can mark a tracked
                         // import as completed.
-                        if ((SyncJobStatus)syncJob.DisplayStatus == SyncJobStatus.FAILED 
-                            || (SyncJobStatus)syncJob.DisplayStatus == SyncJobStatus.OK
-                            || (SyncJobStatus)syncJob.DisplayStatus == SyncJobStatus.ERRORS)
+                        if ((SyncJobStatus)syncJob.DisplayStatus == SyncJobStatus.Failed 
+                            || (SyncJobStatus)syncJob.DisplayStatus == SyncJobStatus.Completed
+                            || (SyncJobStatus)syncJob.DisplayStatus == SyncJobStatus.Failed)
                         {
                             bool isJobCompleted = true;
                             foreach (ImportResult importedResult in importedResults)
@@ -795,7 +796,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     GetFileSplitMode();
                 }
-                else if (this.fileSplitMode == FileSplitModeType.SHARED)
+                else if (this.fileSplitMode == FileSplitModeType.Shared)
                 {
                     if (new DirectoryInfo(FileSplitSharedModePath).Root.Exists)
                     {

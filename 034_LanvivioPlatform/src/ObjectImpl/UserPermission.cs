@@ -170,7 +170,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public override ValueType DisplayStatus
         {
-            get { return ChangeStatus.NO_MODIFICATION; }
+            get { return ChangeStatus.NotChanged; }
         }
 
         /// <summary>

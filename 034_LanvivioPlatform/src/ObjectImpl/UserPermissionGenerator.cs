@@ -149,12 +149,12 @@ namespace Lanvivio.Platform.ObjectImpl
 
             userPerm.Permission = PermissionGenerator.Instance.GeneratePermission(
                 workspace
-                , ProtectionType.None
-                , PermissionApplied.NotAllowed
-                , PermissionApplied.NotAllowed
-                , PermissionApplied.NotAllowed
-                , PermissionApplied.NotAllowed
-                , PermissionApplied.NotAllowed);
+                , ProtectionType.Do_Not_Protect
+                , PermissionApplied.None
+                , PermissionApplied.None
+                , PermissionApplied.None
+                , PermissionApplied.None
+                , PermissionApplied.None);
 
             return userPerm;
         }

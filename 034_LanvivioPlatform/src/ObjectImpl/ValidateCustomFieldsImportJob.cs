@@ -88,9 +88,9 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
                 return false;
             }
-            if (this.ProcessStatus == ProcessingStatus.Complete)
+            if (this.ProcessStatus == ProcessingStatus.Completed)
             {
-                JobResult = new WSBResponse { MainResponse = Response.Ok };
+                JobResult = new WSBResponse { MainResponse = Response.Success };
                 // Assumes the results object is set; a Complete status with no results throws a
                 // null reference here.
                 CustomFieldsImportResult.MarkDirty();
@@ -102,7 +102,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             else if (jobException != null)
             {
-                this.ProcessStatus = ProcessingStatus.Error;
+                this.ProcessStatus = ProcessingStatus.Failed;
                 isExceptionThrown = true;
                 // Removal is guarded because the id may never have been added when no user was
                 // present at Process time.
@@ -114,7 +114,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // reset branch above.
                 throw jobException;
             }
-            else if (this.ProcessStatus == ProcessingStatus.Error)
+            else if (this.ProcessStatus == ProcessingStatus.Failed)
             {
                 CustomFieldsImportResult.MarkDirty();
                 if (Context.currentContext != null && Context.currentContext.User != null && Context.currentContext.User.RunningJobIds != null && Context.currentContext.User.RunningJobIds.Contains(Id))

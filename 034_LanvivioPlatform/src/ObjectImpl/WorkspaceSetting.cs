@@ -75,11 +75,11 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse SetSettingValue(string settingValue)
         {
             WSBResponse wsResponse = new WSBResponse();
-            wsResponse.MainResponse = Response.FAILURE;
+            wsResponse.MainResponse = Response.Failure;
             this.WorkspaceSettingData.SettingValue = settingValue;
             NotifyChange(settingValue);
             MarkDirty();
-            wsResponse.MainResponse = Response.SUCCESS;
+            wsResponse.MainResponse = Response.Success;
             return wsResponse;
         }
 
@@ -406,21 +406,21 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse ConfirmSettingValues()
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.SUCCESS;
+            response.MainResponse = Response.Success;
             if (WorkspaceSettingData.SettingOriginalValue != WorkspaceSettingData.SettingValue)
             {
-                this.setStatus(ChangeStatus.DIRTY);
+                this.setStatus(ChangeStatus.Updated);
             }
             else
             {
-                this.removeStatus(ChangeStatus.DIRTY);
+                this.removeStatus(ChangeStatus.Updated);
             }
             if (this.dependentSettings != null)
             {
                 foreach (WorkspaceSetting wsSetting in dependentSettings)
                 {
                     response = wsSetting.ConfirmSettingValues();
-                    if (response.MainResponse == Response.FAILURE)
+                    if (response.MainResponse == Response.Failure)
                     {
                         return response;
                     }
@@ -489,7 +489,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse RevertSettingValues()
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.SUCCESS;
+            response.MainResponse = Response.Success;
             this.WorkspaceSettingData.SettingValue = this.WorkspaceSettingData.SettingOriginalValue;
 
             if (this.dependentSettings != null)
@@ -497,7 +497,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 foreach (WorkspaceSetting wsSetting in dependentSettings)
                 {
                     response = wsSetting.RevertSettingValues();
-                    if (response.MainResponse == Response.FAILURE)
+                    if (response.MainResponse == Response.Failure)
                     {
                         return response;
                     }
@@ -616,13 +616,13 @@ namespace Lanvivio.Platform.ObjectImpl
         private ChangeStatus getDisplayStatus()
         {
 
-            if (this.hasStatus(ChangeStatus.DIRTY))
+            if (this.hasStatus(ChangeStatus.Updated))
             {
-                return ChangeStatus.DIRTY;
+                return ChangeStatus.Updated;
             }
 
 
-            return ChangeStatus.CLEAN;
+            return ChangeStatus.NotChanged;
         }
 
         /// <summary>
@@ -684,7 +684,7 @@ namespace Lanvivio.Platform.ObjectImpl
         private Object handleSetSettingValue(AbstractAction baseAction)
         {
             WSBResponse wsResponse = new WSBResponse();
-            wsResponse.MainResponse = Response.FAILURE;
+            wsResponse.MainResponse = Response.Failure;
 
             if (baseAction is WorkspaceSettingActionSetSettingValue)
             {

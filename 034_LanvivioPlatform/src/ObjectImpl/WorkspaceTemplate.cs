@@ -163,7 +163,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public List<WorkspaceUserGroupType> GetGroupTypes()
         {
             List<WorkspaceUserGroupType> list = new List<WorkspaceUserGroupType>();
-            list.Add(WorkspaceUserGroupType.NONE);
+            list.Add(WorkspaceUserGroupType.UNKNOWN);
 
             GetTemplateDetails();
             if (TemplateSettings != null)
@@ -204,7 +204,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
         public override ValueType DisplayStatus
         {
-            get { return ChangeStatus.Normal; }
+            get { return ChangeStatus.NotChanged; }
         }
         #endregion
 

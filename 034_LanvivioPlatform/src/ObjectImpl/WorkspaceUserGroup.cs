@@ -190,7 +190,7 @@ namespace Lanvivio.Platform.ObjectImpl
             IWorkspaceUser[] users;
             WSBResponse ret;
             ret = new WSBResponse();
-            ret.MainResponse = Response.FAIL;
+            ret.MainResponse = Response.Failure;
 
             // A missing action or user array returns FAIL without calling UnRemoveUsers.
             if (actionUnRemoveUsers != null && actionUnRemoveUsers.Users != null)
@@ -256,7 +256,7 @@ namespace Lanvivio.Platform.ObjectImpl
             IWorkspaceUser[] users;
             WSBResponse ret;
             ret = new WSBResponse();
-            ret.MainResponse = Response.FAIL;
+            ret.MainResponse = Response.Failure;
 
             if (actionRemoveUsers != null && actionRemoveUsers.Users != null)
             {
@@ -282,7 +282,7 @@ namespace Lanvivio.Platform.ObjectImpl
             IWorkspaceUser user = null;
             // AVAILABLE is returned for any other action type. A null user also gives AVAILABLE
             // from getUserGroupStatus.
-            ChangeStatus groupStatus = ChangeStatus.AVAILABLE;
+            ChangeStatus groupStatus = ChangeStatus.NotChanged;
             if (actionGetUserGroupStatus != null)
             {
                 if (actionGetUserGroupStatus.User != null)
@@ -308,7 +308,7 @@ namespace Lanvivio.Platform.ObjectImpl
             IWorkspaceUser[] users;
             WSBResponse ret;
             ret = new WSBResponse();
-            ret.MainResponse = Response.FAIL;
+            ret.MainResponse = Response.Failure;
 
             if (actionAddUsers != null && actionAddUsers.Users != null)
             {
@@ -413,7 +413,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse UpdateGroupTypeForCloning(WorkspaceUserGroupType? groupType)
         {
             WSBResponse retVal = new WSBResponse();
-            retVal.MainResponse = Response.SUCCESS;
+            retVal.MainResponse = Response.Success;
 
             this.GroupTypeForCloning = groupType;
             this.MarkDirty();
@@ -445,19 +445,19 @@ namespace Lanvivio.Platform.ObjectImpl
         public override Response Delete()
         {
             ILCLogging.HandleLogging("Entered WorkspaceUserGroup Delete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
-            Response ret = Response.FAIL;
+            Response ret = Response.Failure;
             try
             {
                 // Deletion only flags the group; it stays in memory and Undelete can reverse it
                 // through setStatus(AVAILABLE).
                 this.setStatus(ChangeStatus.PENDING_WORKSPACE_DELETE);
                 this.MarkDirty();
-                ret = Response.SUCCESS;
+                ret = Response.Success;
             }
             catch (Exception ex)
             {
                 ILCException.HandleException(ex, LogMessageType.ERROR);
-                ret = Response.FAIL;
+                ret = Response.Failure;
             }
             ILCLogging.HandleLogging("Exiting WorkspaceUserGroup Delete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
 
@@ -491,17 +491,17 @@ namespace Lanvivio.Platform.ObjectImpl
         public override Response Undelete()
         {
             ILCLogging.HandleLogging("Entered WorkspaceUserGroup UnDelete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
-            Response ret = Response.FAIL;
+            Response ret = Response.Failure;
             try
             {
                 // setStatus(AVAILABLE) is the call that clears the delete and restored flags.
-                this.setStatus(ChangeStatus.AVAILABLE);
+                this.setStatus(ChangeStatus.NotChanged);
                 this.MarkDirty();
-                ret = Response.SUCCESS;
+                ret = Response.Success;
             }
             catch (Exception ex)
             {
-                ret = Response.FAIL;
+                ret = Response.Failure;
                 ILCException.HandleException(ex, LogMessageType.ERROR);
             }
             ILCLogging.HandleLogging("Exiting WorkspaceUserGroup Undelete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
@@ -573,26 +573,26 @@ namespace Lanvivio.Platform.ObjectImpl
             // added more than once.
             if (this.CanDeleteEditOrCopy(cont))
             {
-                if (!this.availActionsList.Contains(AvailableActions.DELETE))
+                if (!this.availActionsList.Contains(AvailableActions.Delete))
                 {
-                    this.availActionsList.Add(AvailableActions.DELETE);
+                    this.availActionsList.Add(AvailableActions.Delete);
                 }
 
-                if (!this.availActionsList.Contains(AvailableActions.COPY))
+                if (!this.availActionsList.Contains(AvailableActions.Copy))
                 {
-                    this.availActionsList.Add(AvailableActions.COPY);
+                    this.availActionsList.Add(AvailableActions.Copy);
                 }
             }
 
-            if (this.CanUndelete(cont) == Response.SUCCESS)
+            if (this.CanUndelete(cont) == Response.Success)
             {
-                if (!this.availActionsList.Contains(AvailableActions.UNDELETE))
+                if (!this.availActionsList.Contains(AvailableActions.Undelete))
                 {
-                    this.availActionsList.Add(AvailableActions.UNDELETE);
+                    this.availActionsList.Add(AvailableActions.Undelete);
                 }
             }
 
-            if (this.CanAddUser(cont) == Response.SUCCESS)
+            if (this.CanAddUser(cont) == Response.Success)
             {
                 if (!this.availActionsList.Contains(AvailableActions.ADD_USERS_TO_GROUP))
                 {
@@ -619,11 +619,11 @@ namespace Lanvivio.Platform.ObjectImpl
             // ADD_REMOVE_CUSTOM_FIELD needs custom fields enabled, at least one active published
             // permission-group field, a PUBLISHED field status, and a group that is not pending
             // delete.
-            ICustomField[] customFields = this.Workspace.GetActivePublishedCustomFields(CustomFieldType.PERMISSION_GROUP);
+            ICustomField[] customFields = this.Workspace.GetActivePublishedCustomFields(CustomFieldType.Group);
             if (this.Workspace.WorkspaceSettings.CustomFieldEnabled && customFields != null && customFields.Length != 0)
             {
                 CustomFieldStatus? customFieldStatus = this.Workspace.GetCustomFieldsStatus();
-                if (customFieldStatus == CustomFieldStatus.PUBLISHED && !this.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
+                if (customFieldStatus == CustomFieldStatus.Publish && !this.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
                 {
                     availActionsList.Add(AvailableActions.ADD_REMOVE_CUSTOM_FIELD);
                 }
@@ -638,7 +638,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public Response CanAddUser(IBusinessObject[] selectedObjects)
         {
             ILCLogging.HandleLogging("Entered WorkspaceUserGroup CanAddUser ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
-            Response ret = Response.SUCCESS;
+            Response ret = Response.Success;
             try
             {
 
@@ -651,13 +651,13 @@ namespace Lanvivio.Platform.ObjectImpl
                 // Check #1
                 if (selectedObjects == null || selectedObjects.Length == 0)
                 {
-                    ret = Response.FAIL;
+                    ret = Response.Failure;
                     return ret;
                 }
 
                 if (this.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
                 {
-                    ret = Response.FAIL;
+                    ret = Response.Failure;
                     return ret;
                 }
 
@@ -668,7 +668,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         if ((ChangeStatus)((AbstractWorkspaceUser)bo).DisplayStatus == ChangeStatus.PENDING_WORKSPACE_DELETE)
                         {
-                            ret = Response.FAIL;
+                            ret = Response.Failure;
                             return ret;
                         }
                     }
@@ -677,13 +677,13 @@ namespace Lanvivio.Platform.ObjectImpl
                         // Check #3
                         if ((ChangeStatus)((WorkspaceUserGroup)bo).DisplayStatus == ChangeStatus.PENDING_WORKSPACE_DELETE)
                         {
-                            ret = Response.FAIL;
+                            ret = Response.Failure;
                             return ret;
                         }
                     }
                     else
                     {
-                        ret = Response.FAIL;
+                        ret = Response.Failure;
                         return ret;
                     }
 
@@ -699,7 +699,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             if (((AbstractWorkspaceUser)bo).UserDetails.CompareTo(mem.User.UserDetails))
                             {
-                                ret = Response.FAIL;
+                                ret = Response.Failure;
                                 return ret;
                             }
                         }
@@ -708,7 +708,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             catch (Exception e)
             {
-                ret = Response.FAIL;
+                ret = Response.Failure;
                 ILCException.HandleException(e);
             }
             ILCLogging.HandleLogging("Exiting WorkspaceUserGroup CanAddUser ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
@@ -755,7 +755,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
 
             ILCLogging.HandleLogging("Entered WorkspaceUserGroup CanUndelete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
-            Response retVal = Response.SUCCESS;
+            Response retVal = Response.Success;
             try
             {
                 // Undelete action can happen only if the folders are in the deleted state
@@ -763,14 +763,14 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     if (!selectedBO.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
                     {
-                        retVal = Response.FAIL;
+                        retVal = Response.Failure;
                         break;
                     }
                 }
             }
             catch (Exception ex)
             {
-                retVal = Response.FAIL;
+                retVal = Response.Failure;
                 ILCException.HandleException(ex);
             }
             ILCLogging.HandleLogging("Exiting WorkspaceUserGroup CanUndelete ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
@@ -800,24 +800,24 @@ namespace Lanvivio.Platform.ObjectImpl
         {
 
             //Added/Deleted
-            if (this.hasStatus(ChangeStatus.ADDED) && this.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
+            if (this.hasStatus(ChangeStatus.Added) && this.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
             {
                 return ChangeStatus.PENDING_WORKSPACE_DELETE;
             }
 
-            else if (this.hasStatus(ChangeStatus.WORKSPACE_USER_GROUP_RESTORED))
+            else if (this.hasStatus(ChangeStatus.UNDELETE))
             {
 
                 //restored/deleted
-                return ChangeStatus.WORKSPACE_USER_GROUP_RESTORED;
+                return ChangeStatus.UNDELETE;
 
             }
 
-            else if (this.hasStatus(ChangeStatus.ADDED))
+            else if (this.hasStatus(ChangeStatus.Added))
             {
 
                 //Added
-                return ChangeStatus.ADDED;
+                return ChangeStatus.Added;
 
             }
 
@@ -829,27 +829,27 @@ namespace Lanvivio.Platform.ObjectImpl
 
             }
 
-            else if (this.hasStatus(ChangeStatus.MODIFIED))
+            else if (this.hasStatus(ChangeStatus.Updated))
             {
 
                 //Updated
-                return ChangeStatus.MODIFIED;
+                return ChangeStatus.Updated;
             }
-            else if (this.hasStatus(ChangeStatus.UPDATED) ||
+            else if (this.hasStatus(ChangeStatus.Updated) ||
                      this.hasStatus(ChangeStatus.WORKSPACE_USER_GROUP_UPDATE_USER_ROLE) ||
-                     this.hasStatus(ChangeStatus.WORKSPACE_USER_GROUP_REMOVE_USER))
+                     this.hasStatus(ChangeStatus.ChildrenRemoved))
             {
 
                 //Updated - User(s)-Added/Removed
-                return ChangeStatus.UPDATED;
+                return ChangeStatus.Updated;
             }
-            else if (this.hasStatus(ChangeStatus.UPDATED_CUSTOM_FIELDS))
+            else if (this.hasStatus(ChangeStatus.UpdatedCustomField))
             {
-                return ChangeStatus.UPDATED_CUSTOM_FIELDS;
+                return ChangeStatus.UpdatedCustomField;
             }
             else
             {
-                return ChangeStatus.AVAILABLE;
+                return ChangeStatus.NotChanged;
             }
         }
 
@@ -884,19 +884,19 @@ namespace Lanvivio.Platform.ObjectImpl
             // Passing AVAILABLE is the restore path: the OR above leaves the bits unchanged, since
             // AVAILABLE is treated as an empty flag by hasStatus, so the delete bit has to be
             // cleared explicitly here with XOR.
-            if (((ChangeStatus)status == ChangeStatus.AVAILABLE) && this.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
+            if (((ChangeStatus)status == ChangeStatus.NotChanged) && this.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
             {
                 // XOR is safe only because hasStatus has just confirmed the bit is set; on an
                 // unset bit XOR would turn it on instead of clearing it.
                 this.aggregateStatus ^= ChangeStatus.PENDING_WORKSPACE_DELETE;
 
-                if (this.hasStatus(ChangeStatus.WORKSPACE_USER_GROUP_RESTORED))
+                if (this.hasStatus(ChangeStatus.UNDELETE))
                 {
 
                     // Restoring also drops the RESTORED marker, so a group that is deleted,
                     // restored and then made available again goes back to its non-deleted display
                     // state.
-                    this.aggregateStatus ^= ChangeStatus.WORKSPACE_USER_GROUP_RESTORED;
+                    this.aggregateStatus ^= ChangeStatus.UNDELETE;
                 }
             }
         }
@@ -949,11 +949,11 @@ namespace Lanvivio.Platform.ObjectImpl
                 // Name is kept in line with GroupName so that getDisplayName and the base name
                 // agree.
                 Name = inputDetails.GroupName;
-                this.setStatus(ChangeStatus.UPDATED);
+                this.setStatus(ChangeStatus.Updated);
                 this.MarkDirty();
             }
 
-            retVal.MainResponse = Response.SUCCESS;
+            retVal.MainResponse = Response.Success;
             return retVal;
         }
 
@@ -1058,15 +1058,15 @@ namespace Lanvivio.Platform.ObjectImpl
                         // A member that was already persisted (AVAILABLE) becomes UPDATED; any
                         // other state, including a pending removal, is turned back into a pending
                         // add.
-                        if (gMember.Status == ChangeStatus.AVAILABLE)
+                        if (gMember.Status == ChangeStatus.NotChanged)
                         {
-                            gMember.Status = ChangeStatus.UPDATED;
-                            gMember.setStatus(ChangeStatus.UPDATED);
+                            gMember.Status = ChangeStatus.Updated;
+                            gMember.setStatus(ChangeStatus.Updated);
                         }
                         else
                         {
-                            gMember.Status = ChangeStatus.WORKSPACE_USER_GROUP_ADD_USER;
-                            gMember.setStatus(ChangeStatus.WORKSPACE_USER_GROUP_ADD_USER);
+                            gMember.Status = ChangeStatus.ChildrenAdded;
+                            gMember.setStatus(ChangeStatus.ChildrenAdded);
                         }
                     }
                 }
@@ -1084,8 +1084,8 @@ namespace Lanvivio.Platform.ObjectImpl
 
                 // New members start as pending adds. HasChildrenAdded looks for exactly this
                 // status.
-                gMember.Status = ChangeStatus.WORKSPACE_USER_GROUP_ADD_USER;
-                gMember.setStatus(ChangeStatus.WORKSPACE_USER_GROUP_ADD_USER);
+                gMember.Status = ChangeStatus.ChildrenAdded;
+                gMember.setStatus(ChangeStatus.ChildrenAdded);
 
                 // members can be null after ReplaceMembers(null) or after deserialization, so it
                 // is created lazily here.
@@ -1105,7 +1105,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse UpdateGroupMemberRoles(IWorkspaceUser workspaceUser, string[] groupMemberRoles)
         {
             WSBResponse retVal = new WSBResponse();
-            retVal.MainResponse = Response.SUCCESS;
+            retVal.MainResponse = Response.Success;
 
             // This iterates the field directly, not getMembers(), so a null members list throws
             // here.
@@ -1118,21 +1118,21 @@ namespace Lanvivio.Platform.ObjectImpl
                         gMember.groupMemberRolesStrAry = groupMemberRoles;
                         gMember.GroupMemberRoles = ImportResultHelper.GenerateGroupUserRoleSet(groupMemberRoles, this.Workspace);
                     }
-                    if (gMember.Status == ChangeStatus.AVAILABLE)
+                    if (gMember.Status == ChangeStatus.NotChanged)
                     {
-                        gMember.Status = ChangeStatus.UPDATED;
-                        gMember.setStatus(ChangeStatus.UPDATED);
+                        gMember.Status = ChangeStatus.Updated;
+                        gMember.setStatus(ChangeStatus.Updated);
                     }
-                    else if (gMember.Status == ChangeStatus.WORKSPACE_USER_GROUP_ADD_USER)
+                    else if (gMember.Status == ChangeStatus.ChildrenAdded)
                     {
-                        gMember.Status = ChangeStatus.WORKSPACE_USER_GROUP_ADD_USER;
-                        gMember.setStatus(ChangeStatus.WORKSPACE_USER_GROUP_ADD_USER);
+                        gMember.Status = ChangeStatus.ChildrenAdded;
+                        gMember.setStatus(ChangeStatus.ChildrenAdded);
 
 
                     }
                     // The group is flagged UPDATED even when only a member's roles changed, so
                     // getDisplayStatus reports it as updated.
-                    this.setStatus(ChangeStatus.UPDATED);
+                    this.setStatus(ChangeStatus.Updated);
                     this.MarkDirty();
                     break;
                 }
@@ -1143,7 +1143,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse UpdateGroupMemberQuestionSubmitter(IWorkspaceUser workspaceUser, bool questionSubmitter)
         {
             WSBResponse retVal = new WSBResponse();
-            retVal.MainResponse = Response.SUCCESS;
+            retVal.MainResponse = Response.Success;
             // The Q&A guard is applied only when workspace settings are present. With no workspace
             // or settings the update goes ahead unchecked.
             if (this.Workspace != null &&
@@ -1156,7 +1156,7 @@ namespace Lanvivio.Platform.ObjectImpl
                      !this.Workspace.WorkspaceSettings.BuyerGroupEnabled ||
                      this.GroupDetails.GroupType != WorkspaceUserGroupType.QA_PARTICIPANT)
                 {
-                    retVal.MainResponse = Response.FAIL;
+                    retVal.MainResponse = Response.Failure;
                     return retVal;
                 }
             }
@@ -1173,19 +1173,19 @@ namespace Lanvivio.Platform.ObjectImpl
                     }
                     gMember.User.UserDetails.QnAAttributes.QuestionSubmitter = questionSubmitter;
 
-                    if (gMember.Status == ChangeStatus.AVAILABLE)
+                    if (gMember.Status == ChangeStatus.NotChanged)
                     {
-                        gMember.Status = ChangeStatus.UPDATED;
-                        gMember.setStatus(ChangeStatus.UPDATED);
+                        gMember.Status = ChangeStatus.Updated;
+                        gMember.setStatus(ChangeStatus.Updated);
                     }
-                    else if (gMember.Status == ChangeStatus.WORKSPACE_USER_GROUP_ADD_USER)
+                    else if (gMember.Status == ChangeStatus.ChildrenAdded)
                     {
-                        gMember.Status = ChangeStatus.WORKSPACE_USER_GROUP_ADD_USER;
-                        gMember.setStatus(ChangeStatus.WORKSPACE_USER_GROUP_ADD_USER);
+                        gMember.Status = ChangeStatus.ChildrenAdded;
+                        gMember.setStatus(ChangeStatus.ChildrenAdded);
 
 
                     }
-                    this.setStatus(ChangeStatus.UPDATED);
+                    this.setStatus(ChangeStatus.Updated);
                     this.MarkDirty();
                     break;
                 }
@@ -1217,7 +1217,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             ILCLogging.HandleLogging("Entered WorkspaceUserGroup AddUsers ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
             WSBResponse retVal = new WSBResponse();
-            retVal.MainResponse = Response.FAIL;
+            retVal.MainResponse = Response.Failure;
 
             try
             {
@@ -1247,12 +1247,12 @@ namespace Lanvivio.Platform.ObjectImpl
                     // Set the group status only if the group membership has been updated
                     this.setStatus(ChangeStatus.WORKSPACE_USER_GROUP_UPDATE_USER_ROLE);
                     this.MarkDirty();
-                    retVal.MainResponse = Response.SUCCESS;
+                    retVal.MainResponse = Response.Success;
                 }
             }
             catch (Exception e)
             {
-                retVal.MainResponse = Response.FAIL;
+                retVal.MainResponse = Response.Failure;
                 ILCException.HandleException(e, LogMessageType.ERROR);
             }
             ILCLogging.HandleLogging("Exiting WorkspaceUserGroup AddUsers ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
@@ -1327,7 +1327,7 @@ namespace Lanvivio.Platform.ObjectImpl
             ILCLogging.HandleLogging("Entered WorkspaceUserGroup RemoveUsers ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
 
             WSBResponse retVal = new WSBResponse();
-            retVal.MainResponse = Response.FAIL;
+            retVal.MainResponse = Response.Failure;
 
             try
             {
@@ -1351,14 +1351,14 @@ namespace Lanvivio.Platform.ObjectImpl
                     }
 
                     // Set the status on the group
-                    this.setStatus(ChangeStatus.WORKSPACE_USER_GROUP_REMOVE_USER);
+                    this.setStatus(ChangeStatus.ChildrenRemoved);
                     this.MarkDirty();
-                    retVal.MainResponse = Response.SUCCESS;
+                    retVal.MainResponse = Response.Success;
                 }
             }
             catch (Exception e)
             {
-                retVal.MainResponse = Response.FAIL;
+                retVal.MainResponse = Response.Failure;
                 ILCException.HandleException(e, LogMessageType.ERROR);
             }
             ILCLogging.HandleLogging("Exiting WorkspaceUserGroup RemoveUsers ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
@@ -1373,7 +1373,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// <returns>status of user</returns>
         public ChangeStatus getUserGroupStatus(IWorkspaceUser user)
         {
-            ChangeStatus retVal = ChangeStatus.AVAILABLE;
+            ChangeStatus retVal = ChangeStatus.NotChanged;
             if (user != null)
             {
                 // There is no break, so if duplicate entries exist for a user, the last match
@@ -1386,7 +1386,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         // unchanged or the user is deleted workspace-wide. Otherwise the
                         // membership's pending status is returned. If no member matches, the
                         // result is AVAILABLE.
-                        if (gMember.Status == ChangeStatus.AVAILABLE || ChangeStatus.PENDING_WORKSPACE_DELETE == (ChangeStatus)user.DisplayStatus)
+                        if (gMember.Status == ChangeStatus.NotChanged || ChangeStatus.PENDING_WORKSPACE_DELETE == (ChangeStatus)user.DisplayStatus)
                         {
                             retVal = (ChangeStatus)user.DisplayStatus;
                         }
@@ -1409,7 +1409,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             ILCLogging.HandleLogging("Entered WorkspaceUserGroup AddUsersWithoutAddingToWorkspace ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
             WSBResponse retVal = new WSBResponse();
-            retVal.MainResponse = Response.FAIL;
+            retVal.MainResponse = Response.Failure;
             try
             {
                 if (user != null && user.Length != 0)
@@ -1423,7 +1423,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         GroupMembers gMember = new GroupMembers();
                         gMember.User = wsUser;
-                        gMember.Status = ChangeStatus.WORKSPACE_USER_GROUP_ADD_USER;
+                        gMember.Status = ChangeStatus.ChildrenAdded;
                         if (Workspace.WorkspaceSettings.IsGroupMemberRolesEnabled)
                         {
                             gMember.GroupMemberRoles = ImportResultHelper.GenerateGroupUserRoleSet(groupMemberRoles, this.Workspace);
@@ -1439,12 +1439,12 @@ namespace Lanvivio.Platform.ObjectImpl
                     // Set the group status only if the group membership has been updated
                     this.setStatus(ChangeStatus.WORKSPACE_USER_GROUP_UPDATE_USER_ROLE);
                     this.MarkDirty();
-                    retVal.MainResponse = Response.SUCCESS;
+                    retVal.MainResponse = Response.Success;
                 }
             }
             catch (Exception e)
             {
-                retVal.MainResponse = Response.FAIL;
+                retVal.MainResponse = Response.Failure;
                 ILCException.HandleException(e, LogMessageType.ERROR);
             }
             ILCLogging.HandleLogging("Exiting WorkspaceUserGroup AddUsersWithoutAddingToWorkspace ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
@@ -1462,7 +1462,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             // A removal counts only when the member is not itself a workspace-level deletion and
             // was not a pending add, since removing a pending add leaves nothing to delete.
-            if (this.hasStatus(ChangeStatus.WORKSPACE_USER_GROUP_REMOVE_USER))
+            if (this.hasStatus(ChangeStatus.ChildrenRemoved))
             {
                 foreach (GroupMembers gMember in getMembers())
                 {
@@ -1470,7 +1470,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         if (!gMember.User.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
                         {
-                            if (!gMember.hasStatus(ChangeStatus.WORKSPACE_USER_GROUP_ADD_USER))
+                            if (!gMember.hasStatus(ChangeStatus.ChildrenAdded))
                             {
                                 retVal = true;
                                 break;
@@ -1498,7 +1498,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 foreach (GroupMembers gMember in getMembers())
                 {
-                    if (gMember.Status == ChangeStatus.WORKSPACE_USER_GROUP_ADD_USER)
+                    if (gMember.Status == ChangeStatus.ChildrenAdded)
                     {
                         if (!gMember.User.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
                         {
@@ -1524,7 +1524,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 foreach (GroupMembers gMember in getMembers())
                 {
-                    if (gMember.Status == ChangeStatus.UPDATED)
+                    if (gMember.Status == ChangeStatus.Updated)
                     {
                         if (!gMember.User.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
                         {
@@ -1636,9 +1636,9 @@ namespace Lanvivio.Platform.ObjectImpl
             this.availActionsList.Clear();
             if (this.CanDeleteMembers(users))
             {
-                if (!this.availActionsList.Contains(AvailableActions.DELETE))
+                if (!this.availActionsList.Contains(AvailableActions.Delete))
                 {
-                    this.availActionsList.Add(AvailableActions.DELETE);
+                    this.availActionsList.Add(AvailableActions.Delete);
                 }
 
 
@@ -1646,18 +1646,18 @@ namespace Lanvivio.Platform.ObjectImpl
 
             if (this.CanUnDeleteMembers(users))
             {
-                if (!this.availActionsList.Contains(AvailableActions.UNDELETE))
+                if (!this.availActionsList.Contains(AvailableActions.Undelete))
                 {
-                    this.availActionsList.Add(AvailableActions.UNDELETE);
+                    this.availActionsList.Add(AvailableActions.Undelete);
                 }
 
 
             }
             if (this.CanEditGroupMemberRoles(users))
             {
-                if (!this.availActionsList.Contains(AvailableActions.EDIT_GROUP_MEMBER_ROLES))
+                if (!this.availActionsList.Contains(AvailableActions.EditGroupMemberRoles))
                 {
-                    this.availActionsList.Add(AvailableActions.EDIT_GROUP_MEMBER_ROLES);
+                    this.availActionsList.Add(AvailableActions.EditGroupMemberRoles);
                 }
 
 
@@ -1667,9 +1667,9 @@ namespace Lanvivio.Platform.ObjectImpl
             // the users' own deleted state rather than the group's.
             if (this.CanDeleteEditOrCopy(users))
             {
-                if (!this.availActionsList.Contains(AvailableActions.COPY))
+                if (!this.availActionsList.Contains(AvailableActions.Copy))
                 {
-                    this.availActionsList.Add(AvailableActions.COPY);
+                    this.availActionsList.Add(AvailableActions.Copy);
                 }
                 if (!this.availActionsList.Contains(AvailableActions.COPY_USERS_GROUP_MEMBER_ROLES))
                 {
@@ -1687,7 +1687,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             // CanAddUser fails whenever a selected user is already a member, so ADD_USERS_TO_GROUP
             // normally appears only for non-members.
-            if (this.CanAddUser(users) == Response.SUCCESS)
+            if (this.CanAddUser(users) == Response.Success)
             {
                 if (!this.availActionsList.Contains(AvailableActions.ADD_USERS_TO_GROUP))
                 {
@@ -1766,7 +1766,7 @@ namespace Lanvivio.Platform.ObjectImpl
             ILCLogging.HandleLogging("Entered WorkspaceUserGroup UnRemoveUsers ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
 
             WSBResponse retVal = new WSBResponse();
-            retVal.MainResponse = Response.FAIL;
+            retVal.MainResponse = Response.Failure;
 
             try
             {
@@ -1780,17 +1780,17 @@ namespace Lanvivio.Platform.ObjectImpl
                             {
                                 // The prior state is rebuilt from the member's flags in precedence
                                 // order: pending add, then updated, then persisted.
-                                if (gMember.hasStatus(ChangeStatus.WORKSPACE_USER_GROUP_ADD_USER))
+                                if (gMember.hasStatus(ChangeStatus.ChildrenAdded))
                                 {
-                                    gMember.Status = ChangeStatus.WORKSPACE_USER_GROUP_ADD_USER;
+                                    gMember.Status = ChangeStatus.ChildrenAdded;
                                 }
-                                else if (gMember.hasStatus(ChangeStatus.UPDATED))
+                                else if (gMember.hasStatus(ChangeStatus.Updated))
                                 {
-                                    gMember.Status = ChangeStatus.UPDATED;
+                                    gMember.Status = ChangeStatus.Updated;
                                 }
                                 else
                                 {
-                                    gMember.Status = ChangeStatus.AVAILABLE;
+                                    gMember.Status = ChangeStatus.NotChanged;
                                 }
 
                             }
@@ -1800,12 +1800,12 @@ namespace Lanvivio.Platform.ObjectImpl
                     // do not remove WorkspaceUserGroup status since remove status 
                     // only causes the membership records to be deleted
                     this.MarkDirty();
-                    retVal.MainResponse = Response.SUCCESS;
+                    retVal.MainResponse = Response.Success;
                 }
             }
             catch (Exception e)
             {
-                retVal.MainResponse = Response.FAIL;
+                retVal.MainResponse = Response.Failure;
                 ILCException.HandleException(e, LogMessageType.ERROR);
             }
             ILCLogging.HandleLogging("Exiting WorkspaceUserGroup UnRemoveUsers ", LogMessageType.INFORMATIONAL, LogMessagePriority.MEDIUM_PRIORITY);
@@ -1909,7 +1909,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // Data serialized without an AggregateStatus is treated as a newly added group.
                 if (AggregateStatus == null)
                 {
-                    AggregateStatus = ChangeStatus.ADDED;
+                    AggregateStatus = ChangeStatus.Added;
                 }
             }
             catch (Exception e)
@@ -1980,7 +1980,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // The list is applied and status set even when the input is null or empty, which
             // clears all the group's values.
             SetCustomFieldValues(customFieldValueList);
-            this.setStatus(ChangeStatus.UPDATED_CUSTOM_FIELD_VALUES);
+            this.setStatus(ChangeStatus.UpdatedCustomField);
             this.MarkDirty();
         }
 
@@ -2012,11 +2012,11 @@ namespace Lanvivio.Platform.ObjectImpl
                         if (gMember.GroupMemberRoles != null && gMember.GroupMemberRoles.Length > 0)
                         {
 
-                            gMember.Status = ChangeStatus.UPDATED;
+                            gMember.Status = ChangeStatus.Updated;
                             // The pending-add flag is cleared so the member is treated as an
                             // update of a persisted membership.
-                            gMember.removeStatus(ChangeStatus.WORKSPACE_USER_GROUP_ADD_USER);
-                            gMember.setStatus(ChangeStatus.UPDATED);
+                            gMember.removeStatus(ChangeStatus.ChildrenAdded);
+                            gMember.setStatus(ChangeStatus.Updated);
 
                             synchronizedMembers.Add(gMember);
 
@@ -2051,7 +2051,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse UpdateGroupMemberRoles(IWorkspaceUser[] workspaceUsers, string[] groupMemberRoles)
         {
             WSBResponse retVal = new WSBResponse();
-            retVal.MainResponse = Response.SUCCESS;
+            retVal.MainResponse = Response.Success;
             // Each user is handled independently and individual outcomes are ignored; the result
             // is always SUCCESS, and a null array throws.
             foreach(IWorkspaceUser user in workspaceUsers)

@@ -33,14 +33,14 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                 workspace.CreateContent(contentInfos, workspace, ContentLocation.LOCAL, false, false, false);
                 else
                 {
-                    retWSBResponse.MainResponse = Response.Fail;
+                    retWSBResponse.MainResponse = Response.Failure;
                     retWSBResponse.ErrorCode = "LinkRemapping_LinkedFolderAlreadyExist";
 
                 }
             }
             catch (Exception ex)
             {
-                retWSBResponse.MainResponse = Response.Fail;
+                retWSBResponse.MainResponse = Response.Failure;
                 ILCException.HandleException(ex);
             }
 

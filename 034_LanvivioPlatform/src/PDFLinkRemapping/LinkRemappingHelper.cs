@@ -110,7 +110,7 @@ namespace Lanvivio.Platform.PDFLinkRemapping
         public Lanvivio.Common.WSBResponse CopyAllFiles(string sourceDirectory, string targetDirectory, bool recursive)
         {
             Lanvivio.Common.WSBResponse response = new Lanvivio.Common.WSBResponse();
-            response.MainResponse = Lanvivio.Common.Response.FAILED;
+            response.MainResponse = Lanvivio.Common.Response.Failure;
 
             if (sourceDirectory == null) 
             {
@@ -244,7 +244,7 @@ namespace Lanvivio.Platform.PDFLinkRemapping
         public Lanvivio.Common.WSBResponse CopyAllFiles(DirectoryInfo source, DirectoryInfo target, bool recursive)
         {
             Lanvivio.Common.WSBResponse response = new Lanvivio.Common.WSBResponse();
-            response.MainResponse = Lanvivio.Common.Response.SUCCESSFUL;
+            response.MainResponse = Lanvivio.Common.Response.Success;
             try
             {
                 if (source == null)      //Other validations have already done when copied in one format
@@ -304,7 +304,7 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                                 ((Lanvivio.Platform.ObjectImpl.AbstractDocument)content).setDisplayType(ExtensionToDisplayType.GetExtensionToDisplayType(Path.GetExtension(fileInfo.FullName).Replace(".", "")));
                                 ((Lanvivio.Platform.ObjectImpl.AbstractDocument)content).setMimeType(Path.GetExtension(fileInfo.FullName));
                                 ((Lanvivio.Platform.ObjectImpl.AbstractDocument)content).Name = Path.GetFileNameWithoutExtension(fileInfo.FullName);
-                                ((Lanvivio.Platform.ObjectImpl.AbstractDocument)content).setStatus(ChangeStatus.LOCAL_MODIFIED);
+                                ((Lanvivio.Platform.ObjectImpl.AbstractDocument)content).setStatus(ChangeStatus.Updated);
                                 ((Lanvivio.Platform.ObjectImpl.AbstractDocument)content).MarkDirty();
                                 break;
                             }
@@ -365,7 +365,7 @@ namespace Lanvivio.Platform.PDFLinkRemapping
             {
                 // Any exception is wrapped and rethrown. The FAILED response set here is never
                 // returned.
-                response.MainResponse = Lanvivio.Common.Response.FAILED;
+                response.MainResponse = Lanvivio.Common.Response.Failure;
                 ILCException.HandleException(ex);
                 PDFLinkRemappingException pdfLinkRemappingException = new PDFLinkRemappingException("Exception occurred while processing file:" + LinkStatus.FilePath, ex);
                 pdfLinkRemappingException.ErrorCode = "IL_3_46_001";

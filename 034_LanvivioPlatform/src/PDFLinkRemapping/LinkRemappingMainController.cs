@@ -49,12 +49,12 @@ namespace Lanvivio.Platform.PDFLinkRemapping
         public WSBResponse StartLinkRemapping(String[] contentInfo, AbstractWorkspace workspace)
         {
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.FAILURE;
+            wsbResponse.MainResponse = Response.Failure;
             stagedContents = contentInfo;
                         
             // Progress is a percentage within the current stage. Each later stage starts again
             // from 0 or 5.
-            UpdateLinkRemappingStatus(LinkRemappingProcessStage.FIRST_PASS, 5, ProcessingStatus.InProgress, workspace, null);
+            UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_FirstStage, 5, ProcessingStatus.InProgress, workspace, null);
                        
             if (null != contentInfo && null != workspace)
             {
@@ -66,21 +66,21 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                     if (requiredDiskSpace <= 0)
                     {
                         workspace.PDFLinkRemappingEnabled = true;
-                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.FIRST_PASS, Common.PDFLinkRemappingConstants.PROGRESS_25_PERCENT, ProcessingStatus.InProgress, workspace, null);
+                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_FirstStage, Common.PDFLinkRemappingConstants.PROGRESS_25_PERCENT, ProcessingStatus.InProgress, workspace, null);
                         
                         // If the first pass fails, the method returns right away. The status stays
                         // at FIRST_PASS, 25 percent, InProgress.
                         wsbResponse = firstPassController.CreateContents(contentInfo, workspace);// Create first pass folders for  upload
-                        if (Response.FAILURE == wsbResponse.MainResponse)
+                        if (Response.Failure == wsbResponse.MainResponse)
                         {
                             return wsbResponse;
                         }
-                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.FIRST_PASS, Common.PDFLinkRemappingConstants.PROGRESS_50_PERCENT, ProcessingStatus.InProgress, workspace, null);
+                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_FirstStage, Common.PDFLinkRemappingConstants.PROGRESS_50_PERCENT, ProcessingStatus.InProgress, workspace, null);
                         // The first-pass changes are saved locally before the sync job list is
                         // read below.
                         workspace.UpdateWorkspace(); // Update the local workspace
 
-                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.FIRST_PASS, Common.PDFLinkRemappingConstants.PROGRESS_75_PERCENT, ProcessingStatus.InProgress, workspace, null);
+                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_FirstStage, Common.PDFLinkRemappingConstants.PROGRESS_75_PERCENT, ProcessingStatus.InProgress, workspace, null);
                                                 
                         //Starting upload of the first pass contents
                         ISyncJob[] syncJobs = SynchronizationManager.Instance.GetSyncJobProxyList();
@@ -95,21 +95,21 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                             {
                                 if (null != job && job.WorkspaceID == workspace.getWorkSpaceID())
                                 {
-                                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.FIRST_PASS, 100, ProcessingStatus.InProgress, workspace, null);
+                                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_FirstStage, 100, ProcessingStatus.InProgress, workspace, null);
                                     job.addToQueue();
                                     // The stage moves to PDFLINKREMAPPING_UPLOAD only after the
                                     // job is queued. CancelLinkRemapping uses this stage to choose
                                     // between undo and job cancel.
-                                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.PDFLINKREMAPPING_UPLOAD, 0, ProcessingStatus.InProgress, workspace, null);
-                                    StartSyncQueueThread(workspace, LinkRemappingProcessStage.PDFLINKREMAPPING_UPLOAD);
+                                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_SecondStage, 0, ProcessingStatus.InProgress, workspace, null);
+                                    StartSyncQueueThread(workspace, LinkRemappingProcessStage.LinkRemapping_SecondStage);
                                 } 
                             }
                         }
-                        wsbResponse.MainResponse = Response.SUCCESS;
+                        wsbResponse.MainResponse = Response.Success;
                     }
                     else
                     {
-                        wsbResponse.MainResponse = Response.FAILURE;
+                        wsbResponse.MainResponse = Response.Failure;
                         // "{n}" in the resource text is replaced by the shortfall as a readable
                         // size.
                         throw new PDFLinkRemappingException(ILResources.GetString("LinkRemapping_InsufficientDiskSpace").Replace("{n}", CommonUtilities.BytesToString(requiredDiskSpace)));
@@ -117,13 +117,13 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                 }
                 else
                 {
-                    wsbResponse.MainResponse = Response.FAILURE;
+                    wsbResponse.MainResponse = Response.Failure;
                     wsbResponse.ErrorCode = "LinkRemapping_InvalidLinkRemappingFolder"; //NO I18N
                 }
             }
             else
             {
-                wsbResponse.MainResponse = Response.FAILURE;
+                wsbResponse.MainResponse = Response.Failure;
                 wsbResponse.ErrorCode = "LinkRemapping_InvalidLinkRemappingFolder";//NO I18N
             }
             return wsbResponse;
@@ -290,27 +290,27 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                             {
                                 UpdateLinkRemappingStatus(currentStage, job.Progress, ProcessingStatus.InProgress, workspace, null);
                                 // NOT_STARTED and MISSING are handled the same as COMPLETE.
-                                if ((SyncJobStatus)job.DisplayStatus == SyncJobStatus.NOT_STARTED || (SyncJobStatus)job.DisplayStatus == SyncJobStatus.COMPLETE || (SyncJobStatus)job.DisplayStatus == SyncJobStatus.MISSING)
+                                if ((SyncJobStatus)job.DisplayStatus == SyncJobStatus.NotStarted || (SyncJobStatus)job.DisplayStatus == SyncJobStatus.Completed || (SyncJobStatus)job.DisplayStatus == SyncJobStatus.MISSING)
                                 {
                                     //Sync Completely Over
 
-                                    if (currentStage == LinkRemappingProcessStage.PDFLINKREMAPPING_UPLOAD)
+                                    if (currentStage == LinkRemappingProcessStage.LinkRemapping_SecondStage)
                                     {
                                         job.remove();
-                                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.SECOND_PASS, 0, ProcessingStatus.InProgress, workspace, null);
+                                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_ThirdStage, 0, ProcessingStatus.InProgress, workspace, null);
                                         // The workspace is reloaded so the second pass reads the
                                         // state after the first-pass upload.
                                         workspace.RetrieveWorkspaceFromServer();
-                                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.SECOND_PASS, Common.PDFLinkRemappingConstants.PROGRESS_10_PERCENT, ProcessingStatus.InProgress, workspace, null);
+                                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_ThirdStage, Common.PDFLinkRemappingConstants.PROGRESS_10_PERCENT, ProcessingStatus.InProgress, workspace, null);
                                         // The returned response is not checked. Second-pass
                                         // failures arrive as PDFLinkRemappingException and are
                                         // handled by the catch below.
                                         LinkRemappingSecondPass(workspace.stagedPDFLinkRemappingContentInfo, workspace);
-                                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.SECOND_PASS, Common.PDFLinkRemappingConstants.PROGRESS_90_PERCENT, ProcessingStatus.InProgress, workspace, null);
+                                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_ThirdStage, Common.PDFLinkRemappingConstants.PROGRESS_90_PERCENT, ProcessingStatus.InProgress, workspace, null);
 
                                         workspace.UpdateWorkspace(); // Update the local workspace
 
-                                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.SECOND_PASS, 100, ProcessingStatus.InProgress, workspace, null);
+                                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_ThirdStage, 100, ProcessingStatus.InProgress, workspace, null);
 
                                         // Starting upload of second pass contents
                                         ISyncJob[] syncJobsSecondPass = SynchronizationManager.Instance.GetSyncJobProxyList();   //must have SecondPass contents
@@ -325,17 +325,17 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                                                 {
                                                     syncJob.addToQueue();
 
-                                                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.PDFLINKREMAPPING_FINALIZE, 0, ProcessingStatus.InProgress, workspace, null);
+                                                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_FourthStage, 0, ProcessingStatus.InProgress, workspace, null);
                                                     // This thread returns after this pass. A new thread
                                                     // tracks the finalize stage.
-                                                    StartSyncQueueThread(workspace, LinkRemappingProcessStage.PDFLINKREMAPPING_FINALIZE);
+                                                    StartSyncQueueThread(workspace, LinkRemappingProcessStage.LinkRemapping_FourthStage);
 
                                                 }
                                             }
                                         }
                                         else
                                         {
-                                            UpdateLinkRemappingStatus(LinkRemappingProcessStage.PDFLINKREMAPPING_FINALIZE, 100, ProcessingStatus.Success, workspace, null);
+                                            UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_FourthStage, 100, ProcessingStatus.Completed, workspace, null);
                                             //Finally: Cleaning up the copied content
                                             if (null != secondPassController)
                                             {
@@ -343,7 +343,7 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                                             }
                                         }
                                     }
-                                    else if (currentStage == LinkRemappingProcessStage.PDFLINKREMAPPING_FINALIZE)
+                                    else if (currentStage == LinkRemappingProcessStage.LinkRemapping_FourthStage)
                                     {
                                         // The report path is read before the job is removed.
                                         syncReportFilePath = job.getGeneratedSyncReportLogFilePath();
@@ -352,20 +352,20 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                                         workspace.RetrieveWorkspaceFromServer();
                                         workspace.MarkDirty();
 
-                                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.PDFLINKREMAPPING_FINALIZE, 100, ProcessingStatus.Success, workspace, null);
+                                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_FourthStage, 100, ProcessingStatus.Completed, workspace, null);
 
                                         if (null != secondPassController)
                                         {
                                             secondPassController.DeleteCopiedContent();
                                         }
                                     }
-                                    else if (currentStage == LinkRemappingProcessStage.PDFLINKREMAPPING_DELETE)
+                                    else if (currentStage == LinkRemappingProcessStage.LinkRemapping_CancelStage)
                                     {
                                         syncReportFilePath = job.getGeneratedSyncReportLogFilePath();
                                         job.remove();
                                         workspace.RetrieveWorkspaceFromServer();
                                         workspace.MarkDirty();
-                                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.PDFLINKREMAPPING_DELETE, 100, ProcessingStatus.Success, workspace, null);
+                                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_CancelStage, 100, ProcessingStatus.Completed, workspace, null);
 
                                         if (null != secondPassController)
                                         {
@@ -377,16 +377,16 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                                     context.unbind();
                                     return;
                                 }
-                                else if ((SyncJobStatus)job.DisplayStatus == SyncJobStatus.CANCELLED)
+                                else if ((SyncJobStatus)job.DisplayStatus == SyncJobStatus.Cancelled)
                                 {
                                     //Cancelled 
                                     job.remove();
                                     // Only a cancel during the delete stage is marked done here. A
                                     // cancel in other stages goes on to roll back the uploaded
                                     // folders.
-                                    if (currentStage == LinkRemappingProcessStage.PDFLINKREMAPPING_DELETE)
+                                    if (currentStage == LinkRemappingProcessStage.LinkRemapping_CancelStage)
                                     {
-                                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.PDFLINKREMAPPING_DELETE, 100, ProcessingStatus.Success, workspace, null);
+                                        UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_CancelStage, 100, ProcessingStatus.Completed, workspace, null);
                                     }
                                     // This starts a new tracking thread for the delete stage when
                                     // the deletion is saved.
@@ -413,7 +413,7 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                     // A second-pass error rolls back the uploaded top-level folders. The message
                     // is kept in ErrorMessage.
                     DeleteUploadedLinkedFolders(workspace);
-                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.PDFLINKREMAPPING_FINALIZE, 100, ProcessingStatus.Success, workspace, ex.Message);
+                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_FourthStage, 100, ProcessingStatus.Completed, workspace, ex.Message);
                     ILCException.HandleException((Exception)ex, LogMessageType.Error);
                     context.unbind();
                     break;
@@ -421,7 +421,7 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                 catch (Exception ex)
                 {
                     // Any other error ends tracking without a rollback.
-                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.PDFLINKREMAPPING_FINALIZE, 100, ProcessingStatus.Success, workspace, null);
+                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_FourthStage, 100, ProcessingStatus.Completed, workspace, null);
                     ILCException.HandleException(ex, LogMessageType.Error);
                     context.unbind();
                     break;
@@ -447,13 +447,13 @@ namespace Lanvivio.Platform.PDFLinkRemapping
             WSBResponse wsbResponse = new WSBResponse();
             wsbResponse = secondPassController.CreateContents(stagedPDFLinkRemappingContentInfo, workspace);
             
-            if (wsbResponse.MainResponse == Response.SUCCESS)
+            if (wsbResponse.MainResponse == Response.Success)
             {
                 foreach (PDFLinkMappingStatus.LinkReMappingStatus linkRemappingStatus in PDFLinkMappingStatus.pdfLinkRemappingStatus)
                 {
                     if (linkRemappingStatus.workspaceId == workspace.getWorkSpaceID())
                     {
-                        linkRemappingStatus.linkMappingStatus = PDFLinkRemappingStatus.Mapping_Ended;
+                        linkRemappingStatus.linkMappingStatus = PDFLinkRemappingStatus.SecondPassCompleted;
                         break;
                     }
                 }
@@ -477,23 +477,23 @@ namespace Lanvivio.Platform.PDFLinkRemapping
 
             try
             {
-                response.MainResponse = Response.FAILURE;
-                if (workspace.linkRemappingProcessStatus.ProcessStage == ILResources.GetString(LinkRemappingProcessStage.FIRST_PASS.ToString()))
+                response.MainResponse = Response.Failure;
+                if (workspace.linkRemappingProcessStatus.ProcessStage == ILResources.GetString(LinkRemappingProcessStage.LinkRemapping_FirstStage.ToString()))
                 {
-                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.PDFLINKREMAPPING_DELETE, 5, ProcessingStatus.InProgress, workspace, null);
+                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_CancelStage, 5, ProcessingStatus.InProgress, workspace, null);
                     // In FIRST_PASS no job has been queued yet, so undoing the last action and
                     // removing the temp copies is enough.
                     Context.currentContext.User.UndoLastAction();
-                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.PDFLINKREMAPPING_DELETE, 100, ProcessingStatus.Success, workspace, null);
+                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_CancelStage, 100, ProcessingStatus.Completed, workspace, null);
                     if (null != secondPassController)
                     {
                         secondPassController.DeleteCopiedContent();
                     }
                 }
-                else if (workspace.linkRemappingProcessStatus.ProcessStage == ILResources.GetString(LinkRemappingProcessStage.PDFLINKREMAPPING_UPLOAD.ToString())
-                            || workspace.linkRemappingProcessStatus.ProcessStage == ILResources.GetString(LinkRemappingProcessStage.PDFLINKREMAPPING_FINALIZE.ToString()))
+                else if (workspace.linkRemappingProcessStatus.ProcessStage == ILResources.GetString(LinkRemappingProcessStage.LinkRemapping_SecondStage.ToString())
+                            || workspace.linkRemappingProcessStatus.ProcessStage == ILResources.GetString(LinkRemappingProcessStage.LinkRemapping_FourthStage.ToString()))
                 {
-                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.PDFLINKREMAPPING_DELETE, 5, ProcessingStatus.InProgress, workspace, null);
+                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_CancelStage, 5, ProcessingStatus.InProgress, workspace, null);
                     ISyncJob[] syncJobs = Context.currentContext.User.getSyncJobProxyList();
                     if (syncJobs != null)
                     {
@@ -501,7 +501,7 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                         {
                             if (job.WorkspaceID == workspace.getWorkSpaceID())
                             {
-                                UpdateLinkRemappingStatus(LinkRemappingProcessStage.PDFLINKREMAPPING_DELETE, Common.PDFLinkRemappingConstants.PROGRESS_25_PERCENT, ProcessingStatus.InProgress, workspace, null);
+                                UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_CancelStage, Common.PDFLinkRemappingConstants.PROGRESS_25_PERCENT, ProcessingStatus.InProgress, workspace, null);
                                 // This only cancels the job. The tracking thread sees CANCELLED
                                 // and does the rollback.
                                 job.cancel();
@@ -509,25 +509,25 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                         }
                     }
                 }
-                else if (workspace.linkRemappingProcessStatus.ProcessStage == ILResources.GetString(LinkRemappingProcessStage.SECOND_PASS.ToString()))
+                else if (workspace.linkRemappingProcessStatus.ProcessStage == ILResources.GetString(LinkRemappingProcessStage.LinkRemapping_ThirdStage.ToString()))
                 {
-                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.PDFLINKREMAPPING_DELETE, 5, ProcessingStatus.InProgress, workspace, null);
+                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_CancelStage, 5, ProcessingStatus.InProgress, workspace, null);
                     // In SECOND_PASS the rollback happens here: undo, delete the uploaded folders,
                     // reload, then remove the temp copies.
                     Context.currentContext.User.UndoLastAction();
                     DeleteUploadedLinkedFolders(workspace);
                     workspace.RetrieveWorkspaceFromServer();
-                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.PDFLINKREMAPPING_DELETE, 100, ProcessingStatus.Success, workspace, null);
+                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_CancelStage, 100, ProcessingStatus.Completed, workspace, null);
                     if (null != secondPassController)
                     {
                         secondPassController.DeleteCopiedContent();
                     }
                 }
-                response.MainResponse = Response.SUCCESS;
+                response.MainResponse = Response.Success;
             }
             catch (Exception)
             {
-                response.MainResponse = Response.FAILURE;
+                response.MainResponse = Response.Failure;
             }
 
             return response;
@@ -558,9 +558,9 @@ namespace Lanvivio.Platform.PDFLinkRemapping
             }
             // If nothing matched, an empty array is passed.
             workspace.Delete(objectsToDelete.ToArray());
-            if (workspace.UpdateWorkspace() == Response.SUCCESS)
+            if (workspace.UpdateWorkspace() == Response.Success)
             {
-                UpdateLinkRemappingStatus(LinkRemappingProcessStage.PDFLINKREMAPPING_DELETE, Common.PDFLinkRemappingConstants.PROGRESS_50_PERCENT, ProcessingStatus.InProgress, workspace, null);
+                UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_CancelStage, Common.PDFLinkRemappingConstants.PROGRESS_50_PERCENT, ProcessingStatus.InProgress, workspace, null);
                 ISyncJob[] syncJobs = SynchronizationManager.Instance.GetSyncJobProxyList();
                 if (syncJobs != null)
                 {
@@ -569,11 +569,11 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                         if (job.WorkspaceID == workspace.getWorkSpaceID())
                         {
                             // Only jobs shown as QUEUED are queued and tracked again.
-                            if ((SyncJobStatus)job.DisplayStatus == SyncJobStatus.QUEUED)
+                            if ((SyncJobStatus)job.DisplayStatus == SyncJobStatus.Ready)
                             {
                                 job.addToQueue();
-                                UpdateLinkRemappingStatus(LinkRemappingProcessStage.PDFLINKREMAPPING_DELETE, Common.PDFLinkRemappingConstants.PROGRESS_75_PERCENT, ProcessingStatus.InProgress, workspace, null);
-                                StartSyncQueueThread(workspace, LinkRemappingProcessStage.PDFLINKREMAPPING_DELETE);
+                                UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_CancelStage, Common.PDFLinkRemappingConstants.PROGRESS_75_PERCENT, ProcessingStatus.InProgress, workspace, null);
+                                StartSyncQueueThread(workspace, LinkRemappingProcessStage.LinkRemapping_CancelStage);
                             }
                         }
                     }
@@ -582,7 +582,7 @@ namespace Lanvivio.Platform.PDFLinkRemapping
             else
             {                
                 // If saving fails, a delete-stage tracking thread is still started.
-                StartSyncQueueThread(workspace, LinkRemappingProcessStage.PDFLINKREMAPPING_DELETE);
+                StartSyncQueueThread(workspace, LinkRemappingProcessStage.LinkRemapping_CancelStage);
             }
         }
 

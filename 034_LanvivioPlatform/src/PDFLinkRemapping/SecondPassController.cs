@@ -25,7 +25,7 @@ namespace Lanvivio.Platform.PDFLinkRemapping
             WSBResponse wsbResponse = new WSBResponse();
             // The method either returns SUCCESS or throws. The FAILURE values set below never
             // reach the caller.
-            wsbResponse.MainResponse = Response.SUCCESS;
+            wsbResponse.MainResponse = Response.Success;
 
             try
             {
@@ -33,7 +33,7 @@ namespace Lanvivio.Platform.PDFLinkRemapping
             }
             catch (NotSupportedException notSupEx)
             {
-                wsbResponse.MainResponse = Response.FAILURE;
+                wsbResponse.MainResponse = Response.Failure;
                 ILCException.HandleException(notSupEx);                
                 PDFLinkRemappingException pdfExcep = new PDFLinkRemappingException(notSupEx.Message, notSupEx);
                 // A NotSupportedException is reported under its own error code. Any other
@@ -43,7 +43,7 @@ namespace Lanvivio.Platform.PDFLinkRemapping
            }
             catch (Exception exception)
             {
-                wsbResponse.MainResponse = Response.FAILURE;
+                wsbResponse.MainResponse = Response.Failure;
                 ILCException.HandleException(exception);
                 PDFLinkRemappingException pdfExcep = new PDFLinkRemappingException("Unexpected error occured.", exception);
                 pdfExcep.ErrorCode = "IL_3_46_001";

@@ -122,7 +122,7 @@ namespace Lanvivio.Platform.Preprocess
                 //We have to replace the original
                 //If the target result is valid then it will be deleted by the workspace
                 //and we create a new one with the same index
-                if (result.Status == IndexStatus.INDEX_USED)
+                if (result.Status == IndexStatus.INDEX_TAKEN)
                 {
                     processStatus.targetPeer = result.Target;
                 }
@@ -137,7 +137,7 @@ namespace Lanvivio.Platform.Preprocess
                 //The index is free, the content will be attached to the found parent
                 processStatus.targetParent = result.Target as AbstractFolder;
             }
-            else if (result.Status == IndexStatus.INDEX_USED)
+            else if (result.Status == IndexStatus.INDEX_TAKEN)
             {
                 //There is a place whose index is the same as the content
                 processStatus.targetPeer = result.Target;
@@ -200,7 +200,7 @@ namespace Lanvivio.Platform.Preprocess
         public void Ingest(AbstractFolder folder, AbstractWorkspace workspace)
         {
             //If the index is already used, do not create a peer but update the existing placeholder
-            if (GetIndexStatus(workspace) == IndexStatus.INDEX_USED)
+            if (GetIndexStatus(workspace) == IndexStatus.INDEX_TAKEN)
             {
                 IngestOverridePlaceHolder();
                 return;
@@ -272,7 +272,7 @@ namespace Lanvivio.Platform.Preprocess
                     peer.Name = Name;
                     peer.setDisplayName(peer.getDisplayName());
                 }
-                peer.setStatus(ChangeStatus.STATUS_ADDED);
+                peer.setStatus(ChangeStatus.Added);
                 ObjectRegistry.getInstance().register(workspace.Id.WorkspaceId, peer);
                 peer.online();
             }

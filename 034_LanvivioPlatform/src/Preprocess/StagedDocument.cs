@@ -79,7 +79,7 @@ namespace Lanvivio.Platform.Preprocess
         {
             // This content replaces an existing placeholder
             // We want to ensure that we update the placeholder
-            if (!this.IsPlaceHolder && this.ProcessStatus.indexStatus == IndexStatus.INDEX_USED)
+            if (!this.IsPlaceHolder && this.ProcessStatus.indexStatus == IndexStatus.INDEX_TAKEN)
             {
                 AbstractContent target = this.ProcessStatus.targetPeer;
 
@@ -87,7 +87,7 @@ namespace Lanvivio.Platform.Preprocess
                 {
                     this.UpdatePeer(target as AbstractDocument);
                     target.Name = this.Name;
-                    target.setStatus(ChangeStatus.STATUS_UPDATED);
+                    target.setStatus(ChangeStatus.Updated);
                     target.MarkDirty();
 
                     if (LocalInfo != null)

@@ -218,9 +218,9 @@ namespace Lanvivio.Platform.Preprocess
 
                 switch (result)
                 {
-                    case NameValidation.UnkownError:
+                    case NameValidation.UnKnown:
                         break;
-                    case NameValidation.InvalidCharester:
+                    case NameValidation.InvalidCharacters:
                         AbstractWorkspace workspace = target.Workspace;
                         if (target is AbstractDocument)
                         {
@@ -252,7 +252,7 @@ namespace Lanvivio.Platform.Preprocess
                 return null;
             }
             doc.setSize(fileInfo.Size);
-            doc.setStatus(ChangeStatus.STATUS_ADDED);
+            doc.setStatus(ChangeStatus.Added);
             doc.setMimeType(fileInfo.Ext);
             string extension = doc.MimeType.Replace(".", "");
             doc.setDisplayType(ExtensionToDisplayType.GetExtensionToDisplayType(extension));
@@ -291,7 +291,7 @@ namespace Lanvivio.Platform.Preprocess
                 }
             }
             folder.setDisplayType(TypeCollection.FOLDER_TYPE);
-            folder.setStatus(ChangeStatus.STATUS_ADDED);
+            folder.setStatus(ChangeStatus.Added);
 
             ObjectRegistry.getInstance().register(Int64.Parse(workspace.getWorkSpaceID()), folder);
             folder.online();

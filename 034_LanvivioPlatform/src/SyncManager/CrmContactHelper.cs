@@ -115,9 +115,9 @@ namespace Lanvivio.Platform.SyncManager
                 {
                     // Only commands that are ready or paused get a start time; completed ones keep
                     // theirs.
-                    if (command.hasStatus(Lanvivio.Common.SyncCommandStatus.READY_TO_RUN) || command.hasStatus(Lanvivio.Common.SyncCommandStatus.PAUSED))
+                    if (command.hasStatus(Lanvivio.Common.SyncCommandStatus.Pending) || command.hasStatus(Lanvivio.Common.SyncCommandStatus.Suspended))
                     {
-                        if (!command.hasStatus(Lanvivio.Common.SyncCommandStatus.COMPLETED))
+                        if (!command.hasStatus(Lanvivio.Common.SyncCommandStatus.Complete))
                         {
                             // Local time, not UTC.
                             command.StartDateTime = System.DateTime.Now;

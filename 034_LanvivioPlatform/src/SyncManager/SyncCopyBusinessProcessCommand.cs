@@ -27,8 +27,8 @@ namespace Lanvivio.Platform.SyncManager
         /// </summary>
         public SyncCopyBusinessProcessCommand()
         {
-            this.CommandType = CommandType.COPY;
-            this.ItemType = ItemType.BUSINESS_PROCESS;
+            this.CommandType = CommandType.Copy;
+            this.ItemType = ItemType.BusinessProcess;
             this.Progress = 0;
         }
 

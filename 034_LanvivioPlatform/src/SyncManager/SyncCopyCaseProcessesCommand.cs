@@ -17,8 +17,8 @@ namespace Lanvivio.Platform.SyncManager
         public SyncCopyCaseProcessesCommand()
         {
             // Copy command with no item of its own; the target comes from elsewhere.
-            this.CommandType = CommandType.COPY;
-            this.ItemType = ItemType.CASE_PROCESS;
+            this.CommandType = CommandType.Copy;
+            this.ItemType = ItemType.CaseProcess;
             this.Progress = 0;
         }
     }

@@ -17,8 +17,8 @@ namespace Lanvivio.Platform.SyncManager
         public SyncCopyCustomFieldDefinitionCommand()
         {
             // Copy command with no item of its own; the target comes from elsewhere.
-            this.CommandType = CommandType.COPY;
-            this.ItemType = ItemType.CUSTOM_FIELD_DEFINITION;
+            this.CommandType = CommandType.Copy;
+            this.ItemType = ItemType.CustomFields;
             this.Progress = 0;
         }
     }

@@ -28,7 +28,7 @@ namespace Lanvivio.Platform.SyncManager
         public SyncCopyDocumentCommand()
         {
             // Recorded as a create, not a copy, and ItemType is left at its default.
-            this.CommandType = CommandType.CREATE;
+            this.CommandType = CommandType.Add;
             this.Progress = 0;
         }
 

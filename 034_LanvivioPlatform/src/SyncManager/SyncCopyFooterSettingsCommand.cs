@@ -16,8 +16,8 @@ namespace Lanvivio.Platform.SyncManager
         public SyncCopyFooterSettingsCommand()
         {
             // Copy command with no item of its own; the target comes from elsewhere.
-            this.CommandType = CommandType.COPY;
-            this.ItemType = ItemType.FOOTER_SETTINGS;
+            this.CommandType = CommandType.Copy;
+            this.ItemType = ItemType.FooterSettings;
             this.Progress = 0;
         }
     }

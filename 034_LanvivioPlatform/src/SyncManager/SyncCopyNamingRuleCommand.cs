@@ -22,8 +22,8 @@ namespace Lanvivio.Platform.SyncManager
         public SyncCopyNamingRuleCommand()
         {
             // Recorded as a create, though the class copies a rule.
-            this.CommandType = CommandType.CREATE;
-            this.ItemType = ItemType.NAMING_RULE;
+            this.CommandType = CommandType.Add;
+            this.ItemType = ItemType.NamingRule;
             this.Progress = 0;
         }
 

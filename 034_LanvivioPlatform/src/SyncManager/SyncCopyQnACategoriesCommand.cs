@@ -17,8 +17,8 @@ namespace Lanvivio.Platform.SyncManager
         public SyncCopyQnACategoriesCommand()
         {
             // Copy command with no item of its own; the target comes from elsewhere.
-            this.CommandType = CommandType.COPY;
-            this.ItemType = ItemType.QNA_CATEGORIES;
+            this.CommandType = CommandType.Copy;
+            this.ItemType = ItemType.QnA;
             this.Progress = 0;
         }
     }

@@ -16,8 +16,8 @@ namespace Lanvivio.Platform.SyncManager
         public SyncCopySplashSettingsCommand()
         {
             // Copy command with no item of its own; the target comes from elsewhere.
-            this.CommandType = CommandType.COPY;
-            this.ItemType = ItemType.SPLASH_SETTINGS;
+            this.CommandType = CommandType.Copy;
+            this.ItemType = ItemType.SplashSettings;
             this.Progress = 0;
         }
     }

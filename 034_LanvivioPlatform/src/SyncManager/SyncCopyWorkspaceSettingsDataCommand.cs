@@ -15,8 +15,8 @@ namespace Lanvivio.Platform.SyncManager
         /// </summary>
         public SyncCopyWorkspaceSettingsDataCommand()
         {
-            this.CommandType = CommandType.COPY;
-            this.ItemType = ItemType.WorkspaceSettings;
+            this.CommandType = CommandType.Copy;
+            this.ItemType = ItemType.WorkspaceUpdateSettings;
             this.Progress = 0;
         }
     }

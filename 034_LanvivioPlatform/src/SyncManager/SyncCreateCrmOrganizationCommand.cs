@@ -18,8 +18,8 @@ namespace Lanvivio.Platform.SyncManager
         {
             // Fixed to create and CRM organisation so the runner can route this command without
             // inspecting the item.
-            this.CommandType = CommandType.CREATE;
-            this.ItemType = ItemType.CRM_ORGANIZATION;
+            this.CommandType = CommandType.Add;
+            this.ItemType = ItemType.CrmOrganization;
             this.Progress = 0;
         }
 

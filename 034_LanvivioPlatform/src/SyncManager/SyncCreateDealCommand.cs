@@ -18,8 +18,8 @@ namespace Lanvivio.Platform.SyncManager
         {
             // Fixed to create and deal so the runner can route this command without inspecting the
             // item.
-            this.CommandType = CommandType.CREATE;
-            this.ItemType = ItemType.DEAL;
+            this.CommandType = CommandType.Add;
+            this.ItemType = ItemType.Deal;
             this.Progress = 0;
         }
 

@@ -27,7 +27,7 @@ namespace Lanvivio.Platform.SyncManager
         public SyncCreateDocumentCommand()
         {
             // ItemType is left at its default; only the command type is fixed here.
-            this.CommandType = CommandType.CREATE;
+            this.CommandType = CommandType.Add;
             this.Progress = 0;
         }
 

@@ -22,8 +22,8 @@ namespace Lanvivio.Platform.SyncManager
         public SyncCreateFolderCommand()
         {
             // Fixed to create and folder so the runner can route this command.
-            this.CommandType = CommandType.CREATE;
-            this.ItemType = ItemType.FOLDER;
+            this.CommandType = CommandType.Add;
+            this.ItemType = ItemType.Folder;
             this.Progress = 0;
         }
 

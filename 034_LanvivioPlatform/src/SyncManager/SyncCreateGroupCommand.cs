@@ -22,8 +22,8 @@ namespace Lanvivio.Platform.SyncManager
         public SyncCreateGroupCommand()
         {
             // Fixed to create and group so the runner can route this command.
-            this.CommandType = CommandType.CREATE;
-            this.ItemType = ItemType.GROUP;
+            this.CommandType = CommandType.Add;
+            this.ItemType = ItemType.Group;
             this.Progress = 0;
         }
 

@@ -17,8 +17,8 @@ namespace Lanvivio.Platform.SyncManager
         {
             // Investor contacts are recorded as deal members; this command carries no business
             // object override.
-            this.CommandType = CommandType.CREATE;
-            this.ItemType = ItemType.DEAL_MEMBER;
+            this.CommandType = CommandType.Add;
+            this.ItemType = ItemType.WorkingGroupMember;
             this.Progress = 0;
         }
 

@@ -18,8 +18,8 @@ namespace Lanvivio.Platform.SyncManager
         {
             // Fixed to create and tranche allocation so the runner can route this command without
             // inspecting the item.
-            this.CommandType = CommandType.CREATE;
-            this.ItemType = ItemType.TRANCHE_ALLOCATION;
+            this.CommandType = CommandType.Add;
+            this.ItemType = ItemType.TrancheAllocations;
             this.Progress = 0;
         }
 

@@ -17,7 +17,7 @@ namespace Lanvivio.Platform.SyncManager
         /// </summary>
         public SyncCreateTrancheDetailCommand()
         {
-            this.CommandType = CommandType.CREATE;
+            this.CommandType = CommandType.Add;
             this.ItemType = ItemType.TrancheDetail;
             this.Progress = 0;
         }

@@ -22,8 +22,8 @@ namespace Lanvivio.Platform.SyncManager
         public SyncCreateUserCommand()
         {
             // Fixed to create and user so the runner can route this command.
-            this.CommandType = CommandType.CREATE;
-            this.ItemType = ItemType.USER;
+            this.CommandType = CommandType.Add;
+            this.ItemType = ItemType.User;
             this.Progress = 0;
         }
 

@@ -15,7 +15,7 @@ namespace Lanvivio.Platform.SyncManager
         /// </summary>
         public SyncCreateWorkingGroupMemberCommand()
         {
-            this.CommandType = CommandType.CREATE;
+            this.CommandType = CommandType.Add;
             this.ItemType = ItemType.WorkingGroupMember;
             this.Progress = 0;
         }

@@ -21,8 +21,8 @@ namespace Lanvivio.Platform.SyncManager
         public SyncCreateWorkspaceCommand()
         {
             // Workspace creation keeps the base empty ID and version.
-            this.CommandType = CommandType.CREATE;
-            this.ItemType = ItemType.WORKSPACE;
+            this.CommandType = CommandType.Add;
+            this.ItemType = ItemType.Workspace;
             this.Progress = 0;
         }
 

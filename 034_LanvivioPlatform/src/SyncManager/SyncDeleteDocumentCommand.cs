@@ -38,7 +38,7 @@ namespace Lanvivio.Platform.SyncManager
         public SyncDeleteDocumentCommand()
         {
             // ItemType is left at its default; only the command type is fixed here.
-            this.CommandType = CommandType.DELETE;
+            this.CommandType = CommandType.Delete;
             this.Progress = 0;
         }
 

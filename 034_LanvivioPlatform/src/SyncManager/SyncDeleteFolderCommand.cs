@@ -43,8 +43,8 @@ namespace Lanvivio.Platform.SyncManager
         public SyncDeleteFolderCommand()
         {
             // Fixed to delete and folder so the runner can route this command.
-            this.CommandType = CommandType.DELETE;
-            this.ItemType = ItemType.FOLDER;
+            this.CommandType = CommandType.Delete;
+            this.ItemType = ItemType.Folder;
             this.Progress = 0;
         }
 

@@ -22,8 +22,8 @@ namespace Lanvivio.Platform.SyncManager
         public SyncDeleteGroupCommand()
         {
             // Fixed to delete and group so the runner can route this command.
-            this.CommandType = CommandType.DELETE;
-            this.ItemType = ItemType.GROUP;
+            this.CommandType = CommandType.Delete;
+            this.ItemType = ItemType.Group;
             this.Progress = 0;
         }
 

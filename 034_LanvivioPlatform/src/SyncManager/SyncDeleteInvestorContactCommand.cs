@@ -17,8 +17,8 @@ namespace Lanvivio.Platform.SyncManager
         {
             // Deletes are recorded against deal members, the same item type used when the contact
             // was created.
-            this.CommandType = CommandType.DELETE;
-            this.ItemType = ItemType.DEAL_MEMBER;
+            this.CommandType = CommandType.Delete;
+            this.ItemType = ItemType.WorkingGroupMember;
             this.Progress = 0;
         }
 

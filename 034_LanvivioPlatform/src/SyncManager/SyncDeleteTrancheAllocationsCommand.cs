@@ -18,7 +18,7 @@ namespace Lanvivio.Platform.SyncManager
         public SyncDeleteTrancheAllocationsCommand()
         {
             CommandType = CommandType.CLEAR;
-            ItemType = ItemType.TrancheAllocation;
+            ItemType = ItemType.TrancheAllocations;
             Progress = 0;
         }
 

@@ -22,8 +22,8 @@ namespace Lanvivio.Platform.SyncManager
         public SyncDeleteUserCommand()
         {
             // Fixed to delete and user so the runner can route this command.
-            this.CommandType = CommandType.DELETE;
-            this.ItemType = ItemType.USER;
+            this.CommandType = CommandType.Delete;
+            this.ItemType = ItemType.User;
             this.Progress = 0;
         }
         /// <summary>

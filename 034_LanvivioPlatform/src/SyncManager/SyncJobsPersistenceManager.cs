@@ -125,7 +125,7 @@ namespace Lanvivio.Platform.SyncManager
             {
                 // Any failure is logged as a warning and reported to the caller as "no updating
                 // job", so a null result does not prove that no job is running.
-                ILCException ilcException = ILCException.HandleException(ex, LogMessageType.WARN);
+                ILCException.HandleException(ex, LogMessageType.WARN);
                 ILCLogging.HandleLogging("Exit Method: " + METHOD_NAME + " with Exceptions.", LogMessageType.Trace,
                     LogMessagePriority.Debug);
 
@@ -185,7 +185,7 @@ namespace Lanvivio.Platform.SyncManager
             {
                 // A read or cast failure is logged as a warning and returns null, the same result
                 // as "no saved jobs". Callers cannot tell the two apart.
-                ILCException ilcException = ILCException.HandleException(ex, LogMessageType.WARN);
+                ILCException.HandleException(ex, LogMessageType.WARN);
                 ILCLogging.HandleLogging("Exit Method: " + METHOD_NAME + " with Exceptions.", LogMessageType.Trace,
                     LogMessagePriority.Debug);
 

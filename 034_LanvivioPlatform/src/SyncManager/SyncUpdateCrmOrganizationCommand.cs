@@ -18,8 +18,8 @@ namespace Lanvivio.Platform.SyncManager
         {
             // Fixed to update and CRM organisation so the runner can route this command without
             // inspecting the item.
-            this.CommandType = CommandType.UPDATE;
-            this.ItemType = ItemType.CRM_ORGANIZATION;
+            this.CommandType = CommandType.Update;
+            this.ItemType = ItemType.CrmOrganization;
             this.Progress = 0;
         }
 

@@ -18,8 +18,8 @@ namespace Lanvivio.Platform.SyncManager
         {
             // Fixed to update and deal so the runner can route this command without inspecting the
             // item.
-            this.CommandType = CommandType.UPDATE;
-            this.ItemType = ItemType.DEAL;
+            this.CommandType = CommandType.Update;
+            this.ItemType = ItemType.Deal;
             this.Progress = 0;
         }
 

@@ -17,7 +17,7 @@ namespace Lanvivio.Platform.SyncManager
 
         public SyncUpdateGroupCommand()
         {
-            this.CommandType = CommandType.UPDATE;
+            this.CommandType = CommandType.Update;
             this.ItemType = ItemType.Group;
             this.Progress = 0;
         }

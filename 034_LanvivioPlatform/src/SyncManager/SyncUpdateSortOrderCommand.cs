@@ -38,8 +38,8 @@ namespace Lanvivio.Platform.SyncManager
         public SyncUpdateSortOrderCommand()
         {
             // Fixed to update and sort order; the folder is the item whose order changes.
-            this.CommandType = Common.CommandType.UPDATE;
-            this.ItemType = Common.ItemType.SORT_ORDER;
+            this.CommandType = Common.CommandType.Update;
+            this.ItemType = Common.ItemType.SortOrder;
             this.Progress = 0;
         }
 

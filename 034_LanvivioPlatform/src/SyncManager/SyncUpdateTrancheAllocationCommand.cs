@@ -17,8 +17,8 @@ namespace Lanvivio.Platform.SyncManager
         /// </summary>
         public SyncUpdateTrancheAllocationCommand()
         {
-            this.CommandType = CommandType.UPDATE;
-            this.ItemType = ItemType.TrancheAllocation;
+            this.CommandType = CommandType.Update;
+            this.ItemType = ItemType.TrancheAllocations;
             this.Progress = 0;
         }
 

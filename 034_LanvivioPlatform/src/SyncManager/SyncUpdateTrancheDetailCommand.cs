@@ -17,7 +17,7 @@ namespace Lanvivio.Platform.SyncManager
         /// </summary>
         public SyncUpdateTrancheDetailCommand()
         {
-            this.CommandType = CommandType.UPDATE;
+            this.CommandType = CommandType.Update;
             this.ItemType = ItemType.TrancheDetail;
             this.Progress = 0;
         }

@@ -22,8 +22,8 @@ namespace Lanvivio.Platform.SyncManager
         public SyncUpdateTrancheGroupRelationshipCommand()
         {
             // Recorded as an update to a tranche group, not a plain group.
-            this.CommandType = CommandType.UPDATE;
-            this.ItemType = ItemType.TRANCHE_GROUP;
+            this.CommandType = CommandType.Update;
+            this.ItemType = ItemType.TrancheGroup;
             this.Progress = 0;
         }
 

@@ -17,7 +17,7 @@ namespace Lanvivio.Platform.SyncManager
 
         public SyncUpdateUserCommand()
         {
-            this.CommandType = CommandType.UPDATE;
+            this.CommandType = CommandType.Update;
             this.ItemType = ItemType.User;
             this.Progress = 0;
         }

@@ -14,7 +14,7 @@ namespace Lanvivio.Platform.SyncManager
         /// </summary>
         public SyncUpdateWorkingGroupMemberCommand()
         {
-            this.CommandType = CommandType.UPDATE;
+            this.CommandType = CommandType.Update;
             this.ItemType = ItemType.WorkingGroupMember;
             this.Progress = 0;
         }

@@ -31,7 +31,7 @@ namespace Lanvivio.Platform.SyncManager
 		/// </summary>
 		public SyncUpdateWorkspaceCommand()
         {
-            this.CommandType = CommandType.UPDATE;
+            this.CommandType = CommandType.Update;
             this.ItemType = ItemType.Workspace;
             this.Progress = 0;
         }

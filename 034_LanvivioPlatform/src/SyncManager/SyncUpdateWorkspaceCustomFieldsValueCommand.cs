@@ -20,8 +20,8 @@ namespace Lanvivio.Platform.SyncManager
         {
             // ItemType keeps custom field updates apart from plain workspace updates that share
             // the UPDATE command type.
-            this.CommandType = CommandType.UPDATE;
-            this.ItemType = ItemType.WorkspaceCustomFieldsValue;
+            this.CommandType = CommandType.Update;
+            this.ItemType = ItemType.CustomFieldsValue;
             this.Progress = 0;
         }
 

@@ -23,8 +23,8 @@ namespace Lanvivio.Platform.SyncManager
         /// </summary>
         public SyncUpdateWorkspaceDataCommand()
         {
-            this.CommandType = CommandType.UPDATE;
-            this.ItemType = ItemType.WorkspaceData;
+            this.CommandType = CommandType.Update;
+            this.ItemType = ItemType.WorkspaceUpdateData;
             this.Progress = 0;
         }
     }

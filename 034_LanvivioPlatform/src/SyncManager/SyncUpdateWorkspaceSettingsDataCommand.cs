@@ -27,8 +27,8 @@ namespace Lanvivio.Platform.SyncManager
         public SyncUpdateWorkspaceSettingsDataCommand()
         {
             // UPDATE with WorkspaceSettings; the copy command uses COPY with the same item type.
-            this.CommandType = CommandType.UPDATE;
-            this.ItemType = ItemType.WorkspaceSettings;
+            this.CommandType = CommandType.Update;
+            this.ItemType = ItemType.WorkspaceUpdateSettings;
             this.Progress = 0;
         }
     }

@@ -408,7 +408,7 @@ namespace Lanvivio.Platform.ObjectImpl
         /// <summary>
         /// DisplayStatus
         /// </summary>
-        public override ValueType DisplayStatus { get { return ChangeStatus.NONE; } }
+        public override ValueType DisplayStatus { get { return ChangeStatus.NotChanged; } }
         /// <summary>
         /// Every remote query or command type maps to exactly one handler here. A new property
         /// exposed remotely needs both an action type and a registration in this list.
@@ -552,7 +552,7 @@ namespace Lanvivio.Platform.ObjectImpl
         private object handleGetStatus(AbstractAction baseAction)
         {
             // NotSubmitted is the neutral status returned for an action of the wrong type.
-            BulkOperationStatus ret = BulkOperationStatus.NotSubmitted;
+            BulkOperationStatus ret = BulkOperationStatus.Pending;
 
             if (baseAction is BulkJobDocumentEntryGetStatus)
             {

@@ -490,5 +490,32 @@ namespace Lanvivio.Platform.PersistenceHelper
             persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.RetrieveWorkspaceTemplateList(userName);
         }
+
+        /// <summary>
+        /// Saves under the user's default location (no user-defined path, no folder).
+        /// </summary>
+        public static string persistData(object objPersist, string fileName, string userName)
+        {
+            return persistData(objPersist, fileName, userName, "", false, "");
+        }
+
+        /// <summary>
+        /// Saves in the given storage location (the user-defined path), as PersistenceManager does
+        /// for the pending analytics events when WSB_Storage_Path is set.
+        /// </summary>
+        public static string persistData(object objPersist, string fileName, string userName, string customLocation)
+        {
+            return persistData(objPersist, fileName, userName, customLocation, false, "");
+        }
+
+        public static object retrievePersistedData(string fileName, string userName)
+        {
+            return retrievePersistedData(fileName, userName, "");
+        }
+
+        public static bool DeletePersistedData(string fileName, string userName)
+        {
+            return DeletePersistedData(fileName, userName, "");
+        }
     }
 }

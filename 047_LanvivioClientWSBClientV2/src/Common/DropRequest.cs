@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject;
+using Lanvivio.Client.SharePointCommunicator.Common;
 
 namespace Lanvivio.Client.WSBClientV2.Common
 {
@@ -48,6 +49,21 @@ namespace Lanvivio.Client.WSBClientV2.Common
             set
             {
                 downloadedSiteContent = value;
+            }
+        }
+        /// <summary>
+        /// SharePoint items dragged from the site view; null when the drop comes from elsewhere.
+        /// </summary>
+        private IList<ListItem> siteContent;
+        public IList<ListItem> SiteContent
+        {
+            get
+            {
+                return siteContent;
+            }
+            set
+            {
+                siteContent = value;
             }
         }
        

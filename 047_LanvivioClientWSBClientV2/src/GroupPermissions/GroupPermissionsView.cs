@@ -422,14 +422,14 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
 
             //little more special handling since image requires 
             //that item change status is also known
-            if (e.NodeImageIndex == (int)DisplayTypeImages.Folder)
+            if (e.NodeImageIndex == (int)DocImageTypes.CloseFolder)
             {
                 if (currentItem.DisplayStatus == ChangeStatus.DELETED)
                 {
-                    e.NodeImageIndex = (int)DisplayTypeImages.DeletedFolder;
+                    e.NodeImageIndex = (int)DocImageTypes.CloseFolderDel;
                     if (e.Node.Expanded)
                     {
-                        e.NodeImageIndex = (int)DisplayTypeImages.DeletedOpenFolder;
+                        e.NodeImageIndex = (int)DocImageTypes.OpenFolderDel;
                     }
                 }
                 else
@@ -439,20 +439,20 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
                     // expanded folder that is not focused keeps the closed image.
                     if (e.Node.Focused && e.Node.Expanded)
                     {
-                        e.NodeImageIndex = (int)DisplayTypeImages.OpenFolder;
+                        e.NodeImageIndex = (int)DocImageTypes.OpenFolder;
                     }
                 }
             }
-            else if (e.NodeImageIndex == (int)DisplayTypeImages.File
+            else if (e.NodeImageIndex == (int)DocImageTypes.PublicationDoc
                 && currentItem.DisplayStatus == ChangeStatus.DELETED)
             {
-                e.NodeImageIndex = (int)DisplayTypeImages.DeletedFile;
+                e.NodeImageIndex = (int)DocImageTypes.PublicationDocDelete;
             }
             //try to be more safe about imagelist for tree usage
             if (e.NodeImageIndex >= this.typeImageList.Images.Count)
             {
                 //if failed to get valid type then set the default one
-                e.NodeImageIndex = (int)DisplayTypeImages.Folder;
+                e.NodeImageIndex = (int)DocImageTypes.CloseFolder;
             }
         }
 
@@ -576,7 +576,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
             // so a new permission column needs matching branches in both handlers.
             if (tree.FocusedColumn == this.colSee)
             {
-                if (item.See == PermissionApplied.ATTACHMENT)
+                if (item.See == PermissionApplied.NotAvailable)
                 {
                     e.Cancel = true;
                     return;
@@ -584,7 +584,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
             }
             else if (tree.FocusedColumn == this.colControl)
             {
-                if (item.Control == PermissionApplied.ATTACHMENT)
+                if (item.Control == PermissionApplied.NotAvailable)
                 {
                     e.Cancel = true;
                     return;
@@ -592,7 +592,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
             }
             else if (tree.FocusedColumn == this.colProtect)
             {
-                if (item.Protect == PermissionApplied.ATTACHMENT)
+                if (item.Protect == PermissionApplied.NotAvailable)
                 {
                     e.Cancel = true;
                     return;
@@ -600,7 +600,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
             }
             else if (tree.FocusedColumn == this.colPreventPrint)
             {
-                if (item.PreventPrint == PermissionApplied.ATTACHMENT)
+                if (item.PreventPrint == PermissionApplied.NotAvailable)
                 {
                     e.Cancel = true;
                     return;
@@ -608,7 +608,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
             }
             else if (tree.FocusedColumn == this.colAllowCreate)
             {
-                if (item.AllowCreate == PermissionApplied.ATTACHMENT)
+                if (item.AllowCreate == PermissionApplied.NotAvailable)
                 {
                     e.Cancel = true;
                     return;
@@ -706,7 +706,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
                 return;
             if (e.Column == this.colSee)
             {
-                if (item.See == PermissionApplied.ATTACHMENT)
+                if (item.See == PermissionApplied.NotAvailable)
                 {
                     // Clearing the text and marking the event as handled skips the default
                     // painting, so no check box is drawn at all for ATTACHMENT cells.
@@ -716,7 +716,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
             }
             else if (e.Column == this.colControl)
             {
-                if (item.Control == PermissionApplied.ATTACHMENT)
+                if (item.Control == PermissionApplied.NotAvailable)
                 {
                     e.CellText = string.Empty;   
                     e.Handled = true;
@@ -724,7 +724,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
             }
             else if (e.Column == this.colProtect)
             {
-                if (item.Protect == PermissionApplied.ATTACHMENT)
+                if (item.Protect == PermissionApplied.NotAvailable)
                 {
                     e.CellText = string.Empty;   
                     e.Handled = true;
@@ -732,7 +732,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
             }
             else if (e.Column == this.colPreventPrint)
             {
-                if (item.PreventPrint == PermissionApplied.ATTACHMENT)
+                if (item.PreventPrint == PermissionApplied.NotAvailable)
                 {
                     e.CellText = string.Empty;    
                     e.Handled = true;
@@ -740,7 +740,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
             }
             else if (e.Column == this.colAllowCreate)
             {
-                if (item.AllowCreate == PermissionApplied.ATTACHMENT)
+                if (item.AllowCreate == PermissionApplied.NotAvailable)
                 {
                     e.CellText = string.Empty;   
                     e.Handled = true;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Lanvivio.Client.BaseUI;
 using Lanvivio.Client.ClientCommon;
-using Lanvivio.Client.CommonBusinessObject;
 using Lanvivio.Client.WSBClientV2.GroupPermissions;
 using Lanvivio.Client.WSBClientV2.Common;
 using Lanvivio.Client.WSBClientV2.WorkspaceTree;
@@ -177,7 +176,7 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
             // When the Override column applies to a row, every other column stays read-only until
             // that row's AllowOverride is Allow. The Override column is checked just above, so the
             // user can still tick it and unlock the rest.
-            if (groupUIObject.AllowOverrideAvailable && groupUIObject.AllowOverride != PermissionApplied.Allow)
+            if (groupUIObject.AllowOverrideAvailable && groupUIObject.AllowOverride != PermissionApplied.Full)
             {
                 e.Cancel = true;
                 return;
@@ -193,7 +192,7 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
             {
                 // Protection can be edited only when the row's AllowSee is Allow. It reads
                 // AllowSee, not the AllowSee_New field bound to the See column.
-                e.Cancel = !(groupUIObject.AllowSee == PermissionApplied.Allow);
+                e.Cancel = !(groupUIObject.AllowSee == PermissionApplied.Full);
                 return;
             }
 
@@ -276,34 +275,34 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
                 e.NodeImageIndex = (int)DisplayTypes.GetDisplayType(contentUIItem.Type);
 
                 // If it is a folder display the correct "Opened Closed" folder icon
-                if (e.NodeImageIndex == (int)IconType.SelectedFolderClosed)
+                if (e.NodeImageIndex == (int)DocImageTypes.CloseFolder)
                 {
                     // A deleted folder gets the delete icon, in its open form when expanded. Other
                     // folders show the open icon only when both focused and expanded.
                     if (contentUIItem.DisplayStatus == ChangeStatus.Deleted)
                     {
-                        e.NodeImageIndex = (int)IconType.SelectedFolderClosedDelete;
+                        e.NodeImageIndex = (int)DocImageTypes.CloseFolderDel;
                         if (e.Node.Expanded)
                         {
-                            e.NodeImageIndex = (int)IconType.SelectedFolderOpenDelete;
+                            e.NodeImageIndex = (int)DocImageTypes.OpenFolderDel;
                         }
                     }
                     else if (e.Node.Focused && e.Node.Expanded)
                     {
-                        e.NodeImageIndex = (int)IconType.FolderOpen;
+                        e.NodeImageIndex = (int)DocImageTypes.OpenFolder;
                     }
                 }
-                else if (e.NodeImageIndex == (int)IconType.Publication &&
+                else if (e.NodeImageIndex == (int)DocImageTypes.PublicationDoc &&
                         contentUIItem.DisplayStatus == ChangeStatus.Deleted)
                 {
                     // If it is a document that is flagged for delete display the correct icon
-                    e.NodeImageIndex = (int)IconType.PublicationDelete;
+                    e.NodeImageIndex = (int)DocImageTypes.PublicationDocDelete;
                 }
                 // An index past the end of the image list falls back to the closed-folder icon.
                 if (e.NodeImageIndex >= this.ItemTypeImageList.Images.Count)
                 {
                     // If the image chosen in not available default to folder
-                    e.NodeImageIndex = (int)IconType.FolderClosed;
+                    e.NodeImageIndex = (int)DocImageTypes.CloseFolder;
                 }
                 
             }
@@ -648,19 +647,19 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
             // NotApplied hides the band editor.
             switch (protectionPermission)
             {
-                case PermissionApplied.Deny:
+                case PermissionApplied.None:
                     imageComboEdit.EditValue = ProtectionType.None;
                     break;
-                case PermissionApplied.Allow:
-                    if (preventPrintPermission == PermissionApplied.Deny)
+                case PermissionApplied.Full:
+                    if (preventPrintPermission == PermissionApplied.None)
                     {
                         imageComboEdit.EditValue = ProtectionType.SecureZip;
                     }
-                    else if (preventPrintPermission == PermissionApplied.NotApplied)
+                    else if (preventPrintPermission == PermissionApplied.NotAvailable)
                     {
                         imageComboEdit.EditValue = ProtectionType.SecureZip;
                     }
-                    else if (preventPrintPermission == PermissionApplied.Indeterminate)
+                    else if (preventPrintPermission == PermissionApplied.Partial)
                     {
                         //When preventPrintPermission is Indeterminate and
                         //protectionPermission is allow. It can be either AES or PP.
@@ -671,16 +670,16 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
                         // the "select" caption instead of a protection type.
                         imageComboEdit.EditValue = string.Empty;
                     }
-                    else if (preventPrintPermission == PermissionApplied.Allow)
+                    else if (preventPrintPermission == PermissionApplied.Full)
                     {
                         imageComboEdit.EditValue = ProtectionType.PreventPrint;
                     }
                     break;
-                case PermissionApplied.Indeterminate:
+                case PermissionApplied.Partial:
                     this.ProtectionAllImageComboEdit.Properties.Items.Insert(0, this.selectImageComboBoxItem);
                     imageComboEdit.EditValue = string.Empty;
                     break;
-                case PermissionApplied.NotApplied:
+                case PermissionApplied.NotAvailable:
                     imageComboEdit.ShowActiveEditor = false;
                     imageComboEdit.CloseEditor();
                     break;
@@ -703,17 +702,17 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
 
             switch (permissionApplied)
             {
-                case PermissionApplied.Deny:
+                case PermissionApplied.None:
                     checkEdit.EditValue = false;
                     break;
-                case PermissionApplied.Allow:
+                case PermissionApplied.Full:
                     checkEdit.EditValue = true;
                     break;
-                case PermissionApplied.Indeterminate:
+                case PermissionApplied.Partial:
                     // A mixed state is shown as an empty value rather than true or false.
                     checkEdit.EditValue = string.Empty;
                     break;
-                case PermissionApplied.NotApplied:
+                case PermissionApplied.NotAvailable:
                     // NotApplied hides the band header editor, so the band shows no all-rows
                     // control.
                     checkEdit.ShowActiveEditor = false;
@@ -864,14 +863,14 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
             {
                 // Coming from a mixed state, the first click always writes Deny, whatever the
                 // editor now shows. Only later clicks follow the check value.
-                if (aggregatedPermissionSet.See == PermissionApplied.Indeterminate)
+                if (aggregatedPermissionSet.See == PermissionApplied.Partial)
                 {
-                    aggregatedPermissionSet.See = PermissionApplied.Deny;
+                    aggregatedPermissionSet.See = PermissionApplied.None;
                 }
                 else
                 {
                     aggregatedPermissionSet.See = (Convert.ToBoolean(this.SeeBandInPlaceEditor.ActiveEditor.EditValue) ?
-                        PermissionApplied.Allow : PermissionApplied.Deny);
+                        PermissionApplied.Full : PermissionApplied.None);
                 }
             }
         
@@ -887,14 +886,14 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
             if (aggregatedPermissionSet != null)
             {
                
-                if (aggregatedPermissionSet.Control == PermissionApplied.Indeterminate)
+                if (aggregatedPermissionSet.Control == PermissionApplied.Partial)
                 {
-                    aggregatedPermissionSet.Control = PermissionApplied.Deny;
+                    aggregatedPermissionSet.Control = PermissionApplied.None;
                 }
                 else
                 {
                     aggregatedPermissionSet.Control = (Convert.ToBoolean(this.ControlBandInPlaceEditor.ActiveEditor.EditValue) ?
-                        PermissionApplied.Allow : PermissionApplied.Deny);
+                        PermissionApplied.Full : PermissionApplied.None);
                 }
             }
         }
@@ -916,13 +915,13 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
                 switch ((ProtectionType)this.ProtectionBandInPlaceEditor.ActiveEditor.EditValue)
                 {
                     case ProtectionType.None:
-                        aggregatedPermissionSet.Protect = PermissionApplied.Deny;
+                        aggregatedPermissionSet.Protect = PermissionApplied.None;
                         break;
                     case ProtectionType.SecureZip:
-                        aggregatedPermissionSet.Protect = PermissionApplied.Allow;
+                        aggregatedPermissionSet.Protect = PermissionApplied.Full;
                         break;
                     case ProtectionType.PreventPrint:
-                        aggregatedPermissionSet.PreventPrint = PermissionApplied.Allow;
+                        aggregatedPermissionSet.PreventPrint = PermissionApplied.Full;
                         break;
                 }
             }
@@ -937,14 +936,14 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
             }
             if (aggregatedPermissionSet != null)
             {
-                if (aggregatedPermissionSet.AllowCreate == PermissionApplied.Indeterminate)
+                if (aggregatedPermissionSet.AllowCreate == PermissionApplied.Partial)
                 {
-                    aggregatedPermissionSet.AllowCreate = PermissionApplied.Deny;
+                    aggregatedPermissionSet.AllowCreate = PermissionApplied.None;
                 }
                 else
                 {
                     aggregatedPermissionSet.AllowCreate = (Convert.ToBoolean(this.CreateBandInPlaceEditor.ActiveEditor.EditValue) ?
-                        PermissionApplied.Allow : PermissionApplied.Deny);
+                        PermissionApplied.Full : PermissionApplied.None);
                 }
             }
         }
@@ -958,14 +957,14 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
             }
             if (aggregatedPermissionSet != null)
             {
-                if (aggregatedPermissionSet.AllowOverride == PermissionApplied.Indeterminate)
+                if (aggregatedPermissionSet.AllowOverride == PermissionApplied.Partial)
                 {
-                    aggregatedPermissionSet.AllowOverride = PermissionApplied.Deny;
+                    aggregatedPermissionSet.AllowOverride = PermissionApplied.None;
                 }
                 else
                 {
                     aggregatedPermissionSet.AllowOverride = (Convert.ToBoolean(this.OverrideBandInPlaceEditor.ActiveEditor.EditValue) ?
-                        PermissionApplied.Allow : PermissionApplied.Deny);
+                        PermissionApplied.Full : PermissionApplied.None);
                 }
             }
         }

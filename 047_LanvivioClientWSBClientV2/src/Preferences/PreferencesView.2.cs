@@ -1,5 +1,4 @@
 using DevExpress.LookAndFeel;
-using DevExpress.Utils.MVP;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars.Ribbon.Gallery;
 using DevExpress.XtraEditors;
@@ -8,26 +7,18 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using Lanvivio.Client.BaseUI;
-using Lanvivio.Client.Common;
-using Lanvivio.Client.Exceptions.Workspaces;
-using Lanvivio.Client.Preferences;
 using Lanvivio.Client.WSBClientV2.Properties;
 using Lanvivio.Client.WSBClientV2.WorkspaceList;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.ConfigurationUpdate;
 using Lanvivio.Common.Utilities.LongPaths;
-using LogicNP.FileView;
-using LogicNP.FolderView;
-using SystemsBiology.Controls.WorkspaceTree;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using View = DevExpress.Utils.MVP.View;
 
-using Lanvivio.Client.CFController;
 
 namespace Lanvivio.Client.WSBClientV2.Preferences {
 	public partial class PreferencesView : XtraForm, IPreferencesView, Lanvivio.Client.BaseUI.IView {

@@ -16,7 +16,6 @@ using Lanvivio.Common.Utilities.ConfigurationUpdate;
 using LongPath = Lanvivio.Common.Utilities.LongPaths.Path;
 
 using Lanvivio.Client.WSBClientV2.WorkspaceList;
-using Lanvivio.Client.WSBClientV2.Common.Enumerations;
 
 
 #endregion

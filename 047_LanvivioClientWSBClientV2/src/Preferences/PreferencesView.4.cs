@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using Lanvivio.Client.BaseUI;
 using Lanvivio.Client.WSBClientV2.WorkspaceList;
-using Lanvivio.Client.WSBClientV2.Resources;
 using Lanvivio.Client.WSBClientV2.Properties;
 using Lanvivio.Client.WSBClientV2.Preferences;
 using DevExpress.XtraEditors;

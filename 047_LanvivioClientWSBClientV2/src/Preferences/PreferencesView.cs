@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Lanvivio.AutoUpdate;
-using GARRORIX.AdminSettings.Platform.Model;
 using DevExpress.Skins;
 using DevExpress.Utils.Drawing;
 using DevExpress.Utils.Win;
@@ -15,18 +14,13 @@ using DevExpress.XtraEditors;
 using Lanvivio.Client.BaseUI;
 using Lanvivio.Client.CommonBusinessObject;
 using Lanvivio.Client.FileSplit.UI;
-using Lanvivio.Client.WSBClientV2.Logging;
 using Lanvivio.Client.WSBClientV2.WorkspaceList;
-using Lanvivio.Client.WSBClientV2.Localization;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.Constants;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using DocViewMode = Lanvivio.Common.BusinessObject.DocViewMode;
 using Lanvivio.Client.WSBClientV2.Properties;
-using Lanvivio.Client.WSBClientV2.Messages;
 using Lanvivio.Client.WSBClientV2.Common;
-using Lanvivio.Client.WSBClientV2.Icon;
 
 namespace Lanvivio.Client.WSBClientV2.Preferences
 {

@@ -15,7 +15,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList.Helpers;
 using Lanvivio.Client.BaseUI;
 using Lanvivio.Client.BaseUI.Messaging;
 using Lanvivio.Client.ClientCommon;
@@ -37,7 +36,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
         /// A column dragged to a drop position with a negative index is refused, so column headers
         /// cannot be dropped outside the header panel.
         /// </summary>
-        private void OnGridViewDragObjectOver(object sender, DragObjectOverEventArgs e)
+        private void OnGridViewDragObjectOver(object sender, DevExpress.XtraGrid.Views.Base.DragObjectOverEventArgs e)
         {
             if (e.DragObject is GridColumn)
             {

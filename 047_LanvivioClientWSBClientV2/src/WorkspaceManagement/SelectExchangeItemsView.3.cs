@@ -14,22 +14,13 @@ using Lanvivio.Client.WSBClientV2.Properties;
 using Lanvivio.Client.WSBClientV2.Common;
 using Lanvivio.Common;
 using Lanvivio.Common.ILResources;
-using Lanvivio.Common.WSB;
-using DevExpress.XtraGrid.ViewInfo;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Repository;
 using System.Drawing.Design;
 using DevExpress.XtraLayout;
 using DevExpress.Data;
-using DevExpress.Data.Filtering;
-using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using DevExpress.Utils;
-using Lanvivio.Common.UI;
-using Lanvivio.Client.WSBClientV2.ControlModel.UserManagement;
-using Lanvivio.Client.WSBClientV2.ControlModel.GroupManagement;
-using Lanvivio.Client.BaseUI.ServerSideProcessing;
 
 namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
 {

@@ -17,7 +17,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using Lanvivio.Client.WSBClientV2.Common;
 using Lanvivio.Client.ClientCommon;
-using Lanvivio.GlobalHelpSystem;
 using Lanvivio.Client.BaseUI.Messaging;
 namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
 {
@@ -66,7 +65,6 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
 
         #region Designer Fields
 
-        private System.ComponentModel.IContainer components;
         private DevExpress.XtraLayout.LayoutControl CopyExchangeLayoutControl;
         private DevExpress.XtraLayout.LayoutControlGroup CopyExchangeLayoutControlGroup;
         private DevExpress.XtraTab.XtraTabControl CopyExchangeWizardTabControl;

@@ -15,6 +15,8 @@ namespace Lanvivio.Common.BusinessObject.PM
         /// <summary>
         /// if sort then show in entitlement panel
         /// </summary>
-        Sort = 1
+        Sort = 1,
+        Numeric = 2,
+        String = 3
     }
 }

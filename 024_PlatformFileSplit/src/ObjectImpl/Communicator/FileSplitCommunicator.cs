@@ -139,14 +139,14 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
         public Response DeleteDistribution(Lanvivio.Common.BusinessObject.Interface.FileSplit.IDistribution distribution)
         {
             Response response = Response.Failure;
-            PersistenceHelper.SetConfiguration(PlatfromType.Platform);
+            PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
             // The name is dropped from the name cache before the persisted data is deleted, so if
             // the delete fails the name is no longer reserved even though the distribution may
             // still exist.
             DistributionNameCache.Instance.Remove(distribution.Name.ToLower());
             try
             {
-                PersistenceHelper.SetConfiguration(PlatfromType.Platform);
+                PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
                 PersistenceHelper.DeletePersistedData(distribution.Name, Lanvivio.Platform.Context.currentContext.User.Name, CommonUtilities.GetDistributionsFolderPath());
                 // Only Name is used to find the entry to remove, but a full summary is built to
                 // match the shape RemoveDistributionPartial takes.
@@ -411,7 +411,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
                 this.distributionPartialCol = new DistributionCollection();
 
                 // Call standard Load Method for Getting object of DistributionPartial for the current user                      
-                PersistenceHelper.SetConfiguration(PlatfromType.Platform);
+                PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
                 try
                 {
                     // The summary list is stored per user under the fixed key "DistributionList";
@@ -502,7 +502,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
         private bool IsDistributionPartialCountMatching(int distPartialCount)
         {
             bool result = false;
-            PersistenceHelper.SetConfiguration(PlatfromType.Platform);
+            PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
             string userpath = PersistenceHelper.GetFileSplitDefaultPathForUser(Lanvivio.Platform.Context.currentContext.User.Name);
             // This compares the cached count with the number of files in the user's
             // "Distributions" folder; a null file array counts as a mismatch, which makes callers
@@ -560,7 +560,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             // calls below release it, so any new early return must also exit the monitor.
             System.Threading.Monitor.Enter(this.lockObj);
 
-            PersistenceHelper.SetConfiguration(PlatfromType.Platform);
+            PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
             string userpath = PersistenceHelper.GetFileSplitDefaultPathForUser(Lanvivio.Platform.Context.currentContext.User.Name);
             FileInfo[] distFiles = PersistenceHelper.persistenceManager.GetFilesInDirectories(Path.Combine(userpath, "Distributions"));
             
@@ -568,7 +568,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             {
                 try
                 {
-                    PersistenceHelper.SetConfiguration(PlatfromType.Platform);
+                    PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
 					// Each distribution is read from its own file; one that fails to load is
 					// logged and skipped, so the result may hold fewer distributions than there
 					// are files.
@@ -818,7 +818,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
         /// <param name="distributionCol">pass distribution partial collection</param>
         public void SaveDistributionPartialCol(DistributionCollection distributionCol)
         {
-            PersistenceHelper.SetConfiguration(PlatfromType.Platform);
+            PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
             PersistenceHelper.persistData(distributionCol, "DistributionList", Lanvivio.Platform.Context.currentContext.User.Name, string.Empty, false, string.Empty);
         }
 
@@ -853,7 +853,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
         {
             bool toCreatenew = true;
 
-            PersistenceHelper.SetConfiguration(PlatfromType.Platform);
+            PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
 
             // In shared mode the list is first reloaded from disk so entries written by other
             // users are merged before this one is saved; when the collection is not empty the user
@@ -1444,7 +1444,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             FileInfo[] distributionsList = null;
             System.Threading.Monitor.Enter(this.lockObj);
 
-            PersistenceHelper.SetConfiguration(PlatfromType.Platform);
+            PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
             distributionsList = PersistenceHelper.GetDistributionsSettingList(Context.currentContext.User, distSettingType);
             // When no setting of this type exists on disk, a default one is created and saved, so
             // the list is never empty after this call unless that save fails.
@@ -1460,7 +1460,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             {
                 if (null != distributionSettingFileInfo && PersistenceHelper.persistenceManager != null)
                 {
-                    PersistenceHelper.SetConfiguration(PlatfromType.Platform);
+                    PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
                     Lanvivio.Platform.FileSplit.ObjectImpl.DistributionSetting distributionSettingDetails =
                         PersistenceHelper.persistenceManager.retrievePersistedData(Lanvivio.Common.Utilities.LongPaths.Path.GetFileNameWithoutExtension(distributionSettingFileInfo.Name), Context.currentContext.User.Name, CommonUtilities.GetFSdistSettingFolderPath(distSettingType)) as Lanvivio.Platform.FileSplit.ObjectImpl.DistributionSetting;
                     
@@ -1488,7 +1488,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             FileInfo[] distributionsList = null;
             System.Threading.Monitor.Enter(this.lockObj);
 
-            PersistenceHelper.SetConfiguration(PlatfromType.Platform);
+            PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
             distributionsList = PersistenceHelper.GetDistributionsSettingList(Context.currentContext.User, distSettingType);
             if ((distributionsList == null) || (distributionsList.Length == 0))
             {
@@ -1508,7 +1508,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
                         break;
                     }
 
-                    PersistenceHelper.SetConfiguration(PlatfromType.Platform);
+                    PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
                     Lanvivio.Platform.FileSplit.ObjectImpl.DistributionSetting distributionSettingDetails =
                         PersistenceHelper.persistenceManager.retrievePersistedData(Lanvivio.Common.Utilities.LongPaths.Path.GetFileNameWithoutExtension(distSetting.Name), Context.currentContext.User.Name, CommonUtilities.GetFSdistSettingFolderPath(distSettingType)) as Lanvivio.Platform.FileSplit.ObjectImpl.DistributionSetting;
                     if (distributionSettingDetails == null)
@@ -1534,7 +1534,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
         /// <returns>Returns a new empty distributionSetting.</returns>
         public IDistributionSetting CreateDefaultDistributionSetting(DistributionSettingType settingType)
         {
-            PersistenceHelper.SetConfiguration(PlatfromType.Platform);
+            PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
             Lanvivio.Platform.FileSplit.ObjectImpl.DistributionSetting distributionSetting = new Lanvivio.Platform.FileSplit.ObjectImpl.DistributionSetting();
             distributionSetting.CreatedOn = System.DateTime.Now;
             distributionSetting.DateFormat = "dd/mm/yy";

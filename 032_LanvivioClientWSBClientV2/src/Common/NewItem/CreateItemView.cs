@@ -4,7 +4,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Lanvivio.Client.ClientCommon;
-using Lanvivio.Client.BaseUI.Presenters;
 using Lanvivio.Client.BaseUI;
 
 namespace Lanvivio.Client.WSBClientV2.Common.NewItem

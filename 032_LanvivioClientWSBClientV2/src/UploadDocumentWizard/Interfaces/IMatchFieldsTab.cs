@@ -8,7 +8,7 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Interfaces
     /// <summary>
     /// Wizard tab that maps the worksheet columns onto the target fields.
     /// </summary>
-    public interface IMatchFieldsTab
+    public interface IMatchFieldsTab : IUploadDocumentWizardTab
     {
         /// <summary>
         /// Raised when a mapping changes, so the presenter can check the mapping again and call

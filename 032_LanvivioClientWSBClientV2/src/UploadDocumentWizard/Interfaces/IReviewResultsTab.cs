@@ -8,7 +8,7 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Interfaces
     /// <summary>
     /// Last wizard tab. It lists the per-item results and offers edits before saving.
     /// </summary>
-    public interface IReviewResultsTab
+    public interface IReviewResultsTab : IUploadDocumentWizardTab
     {
         void InitializeView();
 

@@ -5,7 +5,7 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Interfaces
     /// <summary>
     /// First wizard tab. It reports whether the chosen file can be used.
     /// </summary>
-    public interface ISelectFileTab
+    public interface ISelectFileTab : IUploadDocumentWizardTab
     {
         Boolean IsValidFileSelected { get;}
         String ErrorMessage { get;set;}

@@ -543,10 +543,10 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Presenters
 
                 // The workspace is looked up from the row's Exchange ID. Rows without a folder
                 // were already skipped above.
-                Common.BusinessObject.Interface.IWorkspace workspace = user.GetWorkspaceById(uireview.ExchangeId);
+                global::Lanvivio.Common.BusinessObject.Interface.IWorkspace workspace = user.GetWorkspaceById(uireview.ExchangeId);
                 if (workspace != null && parentPresenter != null && parentPresenter.ReviewResults != null)
                 {
-                    Common.BusinessObject.CopyDocumentReviewResult reviewResultProcessed = parentPresenter.ReviewResults.Find(x => x.Id == uireview.Id);
+                    global::Lanvivio.Common.BusinessObject.CopyDocumentReviewResult reviewResultProcessed = parentPresenter.ReviewResults.Find(x => x.Id == uireview.Id);
                     if (reviewResultProcessed != null)
                     {
                         string strDate = uireview.GetTempEffectiveDate();
@@ -627,7 +627,7 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Presenters
                 IWorkspace ews = user.GetWorkspaceById(uireview.ExchangeId);
                 if (ews != null && parentPresenter != null && parentPresenter.ReviewResults != null)
                 {
-                    Common.BusinessObject.CopyDocumentReviewResult obj = parentPresenter.ReviewResults.Find(x => x.Id == uireview.Id);
+                    global::Lanvivio.Common.BusinessObject.CopyDocumentReviewResult obj = parentPresenter.ReviewResults.Find(x => x.Id == uireview.Id);
                     if (obj != null)
                     {
                         CustomFieldCancelEventArgs customArgs = new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.BulkReviewResults, CustomFieldType.Documents);

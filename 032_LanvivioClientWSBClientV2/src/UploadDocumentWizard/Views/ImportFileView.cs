@@ -320,7 +320,7 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Views
                 }
 
                 ILMessageBox.Show(this, msg, Resources.PMV_Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                ILCLogging.HandleLogging(msg, Common.Utilities.LogMessageType.Error, Common.Utilities.LogMessagePriority.Low);
+                ILCLogging.HandleLogging(msg, global::Lanvivio.Common.Utilities.LogMessageType.Error, global::Lanvivio.Common.Utilities.LogMessagePriority.Low);
 
                 // The presenter's data source is dropped so a failed load leaves no stale table
                 // behind.
@@ -723,7 +723,7 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Views
                 // code of the current culture. If no file exists for that language, the EN file is
                 // used.
                 string path = ConfigurationManager.AppSettings["BUWSampleFileName"];
-                if (Common.Utilities.LongPaths.File.Exists(string.Format(path, System.Threading.Thread.CurrentThread.CurrentCulture.TwoLetterISOLanguageName.ToUpper())))
+                if (global::Lanvivio.Common.Utilities.LongPaths.File.Exists(string.Format(path, System.Threading.Thread.CurrentThread.CurrentCulture.TwoLetterISOLanguageName.ToUpper())))
                 {
                     path = string.Format(path, System.Threading.Thread.CurrentThread.CurrentCulture.TwoLetterISOLanguageName.ToUpper());
                 }
@@ -760,7 +760,7 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Views
             {
                 string sampleFile = GetDocImportSampleFilePath();
                 // Nothing happens when there is no configured path or the file is missing.
-                if ((string.IsNullOrEmpty(sampleFile) || Common.Utilities.LongPaths.File.Exists(sampleFile) == false) == true)
+                if ((string.IsNullOrEmpty(sampleFile) || global::Lanvivio.Common.Utilities.LongPaths.File.Exists(sampleFile) == false) == true)
                 {
                     return;
                 }
@@ -770,7 +770,7 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Views
                 // any earlier copy. The user then opens that copy rather than the installed
                 // template.
                 string fileName = CommonUtilities.ReplaceNTruncateInvalidChars("TempSampleCF", preferences.General.SynchReportPath, ".xls") + ".xls";
-                Common.Utilities.LongPaths.File.Copy(sampleFile, fileName, true);
+                global::Lanvivio.Common.Utilities.LongPaths.File.Copy(sampleFile, fileName, true);
 
                 // The copy is opened with the shell's default program for .xls files. Any failure,
                 // including the copy, is only logged.

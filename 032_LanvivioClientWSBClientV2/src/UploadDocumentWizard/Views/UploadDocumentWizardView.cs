@@ -225,7 +225,7 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Views
                 // hidden.
                 pnlUserControl.Controls.Clear();
                 pnlUserControl.Controls.Add(m_curTab as Control);
-                m_curTab.Dock = DockStyle.Fill;
+                (m_curTab as Control).Dock = DockStyle.Fill;
 
                 labelStep.Text = String.Format(Resources.BJW_StepInfo, step + 1, m_stepControls.Count, m_curTab.StepName);
 

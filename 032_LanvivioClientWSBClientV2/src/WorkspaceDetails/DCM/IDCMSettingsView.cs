@@ -2,7 +2,6 @@ using Lanvivio.Client.BaseUI;
 using Lanvivio.Client.WSBClientV2;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common;
-using Lanvivio.Common.BusinessObject.Account;
 
 namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails.DCM
 {

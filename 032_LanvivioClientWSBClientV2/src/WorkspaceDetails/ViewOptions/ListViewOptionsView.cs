@@ -17,14 +17,13 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails.ViewOptions
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using DevExpress.XtraLayout;
-    using ClientController;
+    using Lanvivio.Common;
+    using Lanvivio.Common.ILResources;
     using Common;
     using BaseUI;
     using ClientCommon;
-    using Common.ILResources;
     using BaseUI.Messaging;
     using Properties;
-    using DevExpress.Data.Filtering;
 
     public class ListViewOptionsView : XtraForm, IListViewOptions, IView
     {

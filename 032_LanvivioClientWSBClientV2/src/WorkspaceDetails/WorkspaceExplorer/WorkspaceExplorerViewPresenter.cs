@@ -1,6 +1,5 @@
 using Lanvivio.Client.WSBClientV2.Common;
 using System.Windows;
-using Lanvivio.Common.Util;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Client.WSBClientV2.WorkspaceExplorer;
 

@@ -8,8 +8,6 @@ using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Client.ClientCommon.Class;
-using LogicNP.EZOCommonWinForm;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common;
 using System.Linq;

@@ -11,7 +11,8 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Footer
         ImageUrlChange,
         FooterTextChange,
         FooterTextUrlChange,
-        FooterPreview
+        FooterPreview,
+        None
     }
 
     /// <summary>

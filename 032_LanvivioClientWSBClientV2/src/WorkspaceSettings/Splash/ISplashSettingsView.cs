@@ -18,7 +18,8 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Splash
         SplashButtonTypeChange,
         PreviewTypeChange,    
         ShowPreview,
-        TestUrl
+        TestUrl,
+        UnKnown
     }
 
     /// <summary>

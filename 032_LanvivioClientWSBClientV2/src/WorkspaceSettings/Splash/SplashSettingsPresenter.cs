@@ -6,23 +6,15 @@ using System.Management;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Collection;
-using Lanvivio.Common.BusinessObject.Collection.Interface;
 
-using Lanvivio.Client.ClientController;
 using Lanvivio.Client.ClientCommon;
-using Lanvivio.Client.CommonUtilities;
 
 using Lanvivio.Client.WSBClientV2.Common;
-using Lanvivio.Client.WSBClientV2.BaseV2.Windows.Interface;
-using Lanvivio.Client.WSBClientV2.BaseV2.Popup;
-using Lanvivio.Client.WSBClientV2.BaseV2.Popup.Interface;
 using Lanvivio.Client.SharePointCommunicator;
 
 using DevExpress.XtraEditors;
 
 using Aspose.Cells;
-using Lanvivio.File.Splitter;
 using System.Diagnostics;
 
 
@@ -210,7 +202,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Splash
             // private preview type is chosen. Otherwise the public note is shown.
             if (currentSplashData.IsPrivateNoteAvailable)
             {
-                if (splashView.ExchangePreviewType == SplashNoteType.PrivateType)
+                if (splashView.ExchangePreviewType == PreviewType.Private)
                     claim.SplashText = splashView.PrivateTextNote;
                 else
                     claim.SplashText = splashView.PublicTextNote;

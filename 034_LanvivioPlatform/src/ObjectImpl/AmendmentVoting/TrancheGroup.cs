@@ -213,7 +213,7 @@ namespace Lanvivio.Platform.ObjectImpl.AmendmentVoting
                 ConvertedCommitmentAmt = PersistenceUtility.GetDoublePropertyValue(info, nameof(ConvertedCommitmentAmt));
                 TrancheCommitmentAmt = PersistenceUtility.GetDoublePropertyValue(info, nameof(TrancheCommitmentAmt));
                 ProposedCommitmentAmt = PersistenceUtility.GetDoublePropertyValue(info, nameof(ProposedCommitmentAmt));
-                RequestedCommitmentAmt = PersistenceUtility.GetDoublePropertyValue(info, nameof(RequestedCommitmentAmt));
+                RequestedCommitmentAmt = PersistenceUtility.GetDoublePropertyValue(info, nameof(RequestedCommitmentAmt)) ?? 0;
                 TotalCommitmentAmt = PersistenceUtility.GetDoublePropertyValue(info, nameof(TotalCommitmentAmt));
                 CurrencyConversionPercent = PersistenceUtility.GetIntPropertyValue(info, nameof(CurrencyConversionPercent));
                 VotingPercentage = PersistenceUtility.GetIntPropertyValue(info, nameof(VotingPercentage));
@@ -234,7 +234,7 @@ namespace Lanvivio.Platform.ObjectImpl.AmendmentVoting
         {
             return new TrancheGroupProxy(Id)
             {
-                IsTrancheTerminated = TrancheStatus == TrancheStatusType.Closed
+                IsTrancheTerminated = TrancheStatus == TrancheStatusType.Terminated
             };
         }
 
@@ -249,13 +249,13 @@ namespace Lanvivio.Platform.ObjectImpl.AmendmentVoting
 
             // Passing NONE while DELETED is set undoes the deletion. NEW is also cleared, so an
             // object that was new and then deleted goes back to having neither flag.
-            if ((status == ChangeStatus.NONE) && hasStatus(ChangeStatus.DELETED))
+            if ((status == ChangeStatus.NotChanged) && hasStatus(ChangeStatus.Deleted))
             {
                 // XOR clears the flag here only because hasStatus has just confirmed it is set; on
                 // an unset flag it would set it.
-                aggregateStatus = aggregateStatus ^ ChangeStatus.DELETED;
-                if (hasStatus(ChangeStatus.NEW))
-                    aggregateStatus = aggregateStatus ^ ChangeStatus.NEW;
+                aggregateStatus = aggregateStatus ^ ChangeStatus.Deleted;
+                if (hasStatus(ChangeStatus.Created))
+                    aggregateStatus = aggregateStatus ^ ChangeStatus.Created;
             }
         }
 
@@ -285,7 +285,7 @@ namespace Lanvivio.Platform.ObjectImpl.AmendmentVoting
         /// </summary>
         public bool IsTrancheTerminated 
         {
-            get { return this.TrancheStatus == TrancheStatusType.Closed;  }
+            get { return this.TrancheStatus == TrancheStatusType.Terminated;  }
         }
     }
 }

@@ -274,32 +274,32 @@ namespace Lanvivio.Platform.ObjectImpl.BusinessProcesses
                     compareResults.Clear();
 
                     // Placeholder records are never reported.
-                    if (hasStatus(ChangeStatus.PLACEHOLDER_NEW))
+                    if (hasStatus(ChangeStatus.Created))
                         return compareResults;
 
                     // A record created and then deleted in the same session has nothing to sync.
-                    if (hasStatus(ChangeStatus.NEW) && hasStatus(ChangeStatus.DELETE))
+                    if (hasStatus(ChangeStatus.Created) && hasStatus(ChangeStatus.Deleted))
                         return compareResults;  // do nothing no change
 
-                    if (hasStatus(ChangeStatus.NEW) && !hasStatus(ChangeStatus.DELETE))
+                    if (hasStatus(ChangeStatus.Created) && !hasStatus(ChangeStatus.Deleted))
                     {
                         CompareResult cr = new CompareResult(this.Id);
                         cr.IsNew = true;
                         compareResults.Add(cr);
                     }
-                    else if (hasStatus(ChangeStatus.DELETE) && !hasStatus(ChangeStatus.NEW))
+                    else if (hasStatus(ChangeStatus.Deleted) && !hasStatus(ChangeStatus.Created))
                     {
                         CompareResult cr = new CompareResult(this.Id);
                         cr.IsDeleted = true;
                         compareResults.Add(cr);
                     }
-                    else if (hasStatus(ChangeStatus.CF_PERMISSION_CHANGED))
+                    else if (hasStatus(ChangeStatus.PermissionChanged))
                     {
                         CompareResult cr = new CompareResult(this.Id);
                         cr.IsChanged = true;
                         compareResults.Add(cr);
                     }
-                    else if (hasStatus(ChangeStatus.COPIED))
+                    else if (hasStatus(ChangeStatus.Cloned))
                     {
                         CompareResult cr = new CompareResult(this.Id);
                         cr.IsCopied = true;

@@ -82,9 +82,9 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields {
         /// </summary>
         public WSBResponse Delete() {
             WSBResponse wsbResp = new WSBResponse();
-            wsbResp.MainResponse = Response.SUCCESS;
+            wsbResp.MainResponse = Response.Success;
             if (this.IsReadOnly) {
-                wsbResp.MainResponse = Response.ERROR;
+                wsbResp.MainResponse = Response.Failure;
                 return wsbResp;
             }
             this.setStatus(ChangeStatus.Deleted);
@@ -100,7 +100,7 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields {
         /// </summary>
         public WSBResponse UpdateDisplayOrder(int displayOrder) {
             WSBResponse wsbResp = new WSBResponse();
-            wsbResp.MainResponse = Response.SUCCESS;
+            wsbResp.MainResponse = Response.Success;
             if (displayOrder > this.DisplayOrder) {
                 if (Parent != null && Parent.OptionsList != null) {
                     foreach (CFValueMapping cfValueTemp in Parent.OptionsList) {
@@ -142,18 +142,18 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields {
         /// </summary>
         public WSBResponse ValidateOptionValue(string optionValue) {
             WSBResponse wsbResp = new WSBResponse();
-            wsbResp.MainResponse = Response.SUCCESS;
+            wsbResp.MainResponse = Response.Success;
             if (string.IsNullOrEmpty(optionValue)) {
-                wsbResp.MainResponse = Response.ERROR;
+                wsbResp.MainResponse = Response.Failure;
                 wsbResp.ErrorCode = "CF_OptionValueRequired";
             } else if (optionValue.Length > CustomFieldOptionaValueValidation.Length) {
-                wsbResp.MainResponse = Response.ERROR;
+                wsbResp.MainResponse = Response.Failure;
                 wsbResp.ErrorCode = "CF_OptionValueMaxLength";
             } else if (optionValue.IndexOfAny(CustomFieldOptionaValueValidation.NotAllowedChars) >= 0 || optionValue.IndexOf(CustomFieldOptionaValueValidation.NotAllowedStr) >= 0 || optionValue.IndexOf(CustomFieldOptionaValueValidation.NotAllowedStr2) >= 0) {
-                wsbResp.MainResponse = Response.ERROR;
+                wsbResp.MainResponse = Response.Failure;
                 wsbResp.ErrorCode = "CF_OptionValueInvalidChars";
             } else if (Parent != null && Parent.Options != null && Array.Find(Parent.Options, cfValueMapping => cfValueMapping.CFValue.ToLower() == optionValue.ToLower() && !cfValueMapping.Id.Equals(Id)) != null) {
-                wsbResp.MainResponse = Response.ERROR;
+                wsbResp.MainResponse = Response.Failure;
                 wsbResp.ErrorCode = "CF_OptionValueDuplicate";
             }
             return wsbResp;
@@ -162,10 +162,10 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields {
         public WSBResponse UpdateOptionValue(string optionValue) {
 
             WSBResponse wsbResp = new WSBResponse();
-            wsbResp.MainResponse = Response.SUCCESS;
+            wsbResp.MainResponse = Response.Success;
             // The SUCCESS response set above is replaced by the validation result.
             wsbResp = ValidateOptionValue(optionValue);
-            if (wsbResp.MainResponse == Response.ERROR) {
+            if (wsbResp.MainResponse == Response.Failure) {
                 return wsbResp;
             } else {
 
@@ -350,7 +350,7 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields {
                     action.PropertyList.Add("ParentAggregateStatus", this.Parent.AggregateStatus);
                 }
                 actionResult = UpdateDisplayOrder(action.DisplayOrder);
-                if (actionResult.MainResponse == Response.SUCCESS) {
+                if (actionResult.MainResponse == Response.Success) {
                     Context.currentContext.User.PushNextTransactionalAction(action);
                 }
             }
@@ -371,7 +371,7 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields {
                     action.PropertyList.Add("ParentAggregateStatus", this.Parent.AggregateStatus);
                 }
                 actionResult = Delete();
-                if (actionResult.MainResponse == Response.SUCCESS) {
+                if (actionResult.MainResponse == Response.Success) {
                     Context.currentContext.User.PushNextTransactionalAction(action);
                 }
             }
@@ -395,7 +395,7 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields {
                 }
                 actionResult = UpdateOptionValue(action.OptionValue);
 
-                if (actionResult.MainResponse == Response.SUCCESS) {
+                if (actionResult.MainResponse == Response.Success) {
                     Context.currentContext.User.PushNextTransactionalAction(action);
                 }
             }

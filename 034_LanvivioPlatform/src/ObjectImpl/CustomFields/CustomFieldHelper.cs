@@ -178,7 +178,7 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields
             {
                 foreach (CustomField customField in fieldDefinitions)
                 {
-                    if (customField.hasStatus(ChangeStatus.NEW))
+                    if (customField.hasStatus(ChangeStatus.Created))
                     {
                         // A removed NEW field's children are not visited, since the recursion is
                         // only in the else branch.
@@ -186,9 +186,9 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields
                     }
                     else
                     {
-                        if (customField.hasStatus(ChangeStatus.DELETE))
+                        if (customField.hasStatus(ChangeStatus.Deleted))
                         {
-                            customField.removeStatus(ChangeStatus.DELETE);
+                            customField.removeStatus(ChangeStatus.Deleted);
                         }
 
                         customField.DisplayOrder = customField.cleanDisplayOrder;

@@ -293,7 +293,7 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields
         {
             WSBResponse cfPermRes = new WSBResponse();
             // Stays Failed unless validation passes.
-            cfPermRes.MainResponse = Response.Failed;
+            cfPermRes.MainResponse = Response.Failure;
             try
             {
                 if (ValidateCFPermission(parPermission, true))
@@ -302,10 +302,10 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields
                     // The parent field is flagged and statused as well, so the change shows up on
                     // the field and not only on this permission.
                     ParentCustomField.IsPermissionApplied = true;
-                    ParentCustomField.setStatus(ChangeStatus.CF_PERMISSION_CHANGED);
-                    setStatus(ChangeStatus.CF_PERMISSION_CHANGED);
+                    ParentCustomField.setStatus(ChangeStatus.PermissionChanged);
+                    setStatus(ChangeStatus.PermissionChanged);
                     MarkDirty();
-                    cfPermRes.MainResponse = Response.Succeeded;
+                    cfPermRes.MainResponse = Response.Success;
                 }
             }
             catch (Exception ex)
@@ -314,7 +314,7 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields
                 // and still returns Failed with no code.
                 if (ex is ILCBaseApplicationException)
                 {
-                    cfPermRes.MainResponse = Response.Failed;
+                    cfPermRes.MainResponse = Response.Failure;
                     cfPermRes.ErrorCode = (ex as ILCBaseApplicationException).ErrorCode;
                 }
             }
@@ -341,7 +341,7 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields
                         throw new ILCBaseApplicationException() { ErrorCode = "CF_RequiredDefaultValueValidation" };
                     // For Select fields, a default equal to the placeholder option counts as
                     // having no default (case-insensitive).
-                    if (ParentCustomField.DataType == DataTypes.Select && ParentCustomField.DefaultValue.ToUpper() == ILResources.GetString("CF_SelectOptionItem").ToUpper())
+                    if (ParentCustomField.DataType == DataTypes.LIST && ParentCustomField.DefaultValue.ToUpper() == ILResources.GetString("CF_SelectOptionItem").ToUpper())
                         throw new ILCBaseApplicationException() { ErrorCode = "CF_RequiredDefaultValueValidation" };
                     if (ParentCustomField.AllChildrens != null && ParentCustomField.AllChildrens.Count > 0)
                     {
@@ -359,7 +359,7 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields
                                 // When DefaultValue is null, ToUpper here would throw; the
                                 // previous check stops that case only if the child is required.
                                 if (cfColumn.IsRequired && cfColumn.CFParentDetails != null && cfColumn.CFParentDetails.ParentFieldValue == ParentCustomField.DefaultValue
-                                    && cfColumn.DataType == DataTypes.Select && cfColumn.DefaultValue.ToUpper() == ILResources.GetString("CF_SelectOptionItem").ToUpper())
+                                    && cfColumn.DataType == DataTypes.LIST && cfColumn.DefaultValue.ToUpper() == ILResources.GetString("CF_SelectOptionItem").ToUpper())
                                 {
                                     throw new ILCBaseApplicationException() { ErrorCode = "CF_RequiredChildDefaultValueValidation" };
                                 }
@@ -419,7 +419,7 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields
         private object handleCustomFieldActionSetPermission(AbstractAction baseAction)
         {
             WSBResponse cfPermRes = new WSBResponse();
-            cfPermRes.MainResponse = Response.Failed;
+            cfPermRes.MainResponse = Response.Failure;
 
             CustomFieldActionSetPermission actionSetPermission = baseAction as CustomFieldActionSetPermission;
             if (actionSetPermission != null)
@@ -444,7 +444,7 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields
                 // The action is pushed only on success, so a rejected change leaves nothing to
                 // undo.
                 cfPermRes = UpdateCustomFieldPermission(actionSetPermission.Permission);
-                if (cfPermRes.MainResponse == Response.Succeeded)
+                if (cfPermRes.MainResponse == Response.Success)
                 {
                     Context.currentContext.User.PushNextTransactionalAction(actionSetPermission);
                 }

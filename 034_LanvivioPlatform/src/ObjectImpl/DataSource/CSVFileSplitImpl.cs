@@ -422,7 +422,7 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
         /// </summary>
         public override WSBResponse UpdateDataFilePathV2(string filePath)
         {
-            WSBResponse response = new WSBResponse() { MainResponse = Response.FAIL };
+            WSBResponse response = new WSBResponse() { MainResponse = Response.Failure };
             try
             {
                 dataSet = new DataSet();
@@ -431,7 +431,7 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
                 {
                     using (var parser = new TextFieldParser(filePath))
                     {
-                        parser.TextFieldType = FieldType.Delimited;
+                        parser.TextFieldType = Microsoft.VisualBasic.FileIO.FieldType.Delimited;
                         parser.SetDelimiters(",");
                         bool isFirstRow = true;
                         int line = 0;
@@ -523,11 +523,11 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
                         MatchFields();
                         if (ValidateDataFile())
                         {
-                            response.MainResponse = Response.SUCCESS;
+                            response.MainResponse = Response.Success;
                         }
                         else
                         {
-                            response.MainResponse = Response.FAIL;
+                            response.MainResponse = Response.Failure;
                         }
                         #endregion
                         MarkDirty();
@@ -547,7 +547,7 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
         public override WSBResponse UpdateDataFilePath(string dataFilePath)
         {
             WSBResponse DAOResponse = new WSBResponse();
-            DAOResponse.MainResponse = Response.FAIL;
+            DAOResponse.MainResponse = Response.Failure;
             ErrorCode = null;
             InvalidColumnHeader = false;
             try
@@ -605,11 +605,11 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
                     MatchFields();
                     if (ValidateDataFile())
                     {
-                        DAOResponse.MainResponse = Response.SUCCESS;
+                        DAOResponse.MainResponse = Response.Success;
                     }
                     else
                     {
-                        DAOResponse.MainResponse = Response.FAIL;
+                        DAOResponse.MainResponse = Response.Failure;
                     }
                     MarkDirty();
                 }
@@ -668,11 +668,11 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
                 }
 
                 MarkDirty();
-                UpdateColumnHeaderRowresponse.MainResponse = Response.SUCCESS;
+                UpdateColumnHeaderRowresponse.MainResponse = Response.Success;
             }
             else
             {
-                UpdateColumnHeaderRowresponse.MainResponse = Response.FAIL;
+                UpdateColumnHeaderRowresponse.MainResponse = Response.Failure;
             }
             return UpdateColumnHeaderRowresponse;
         }

@@ -132,7 +132,7 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
             // passes ValidateDataFile. A null or empty path therefore returns an error with no
             // ErrorCode set.
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.WS_IL_ERR;
+            response.MainResponse = Response.Failure;
             ErrorCode  = null;
             // Reset per file so a flag from an earlier file does not carry over.
             InvalidColumnHeader = false;
@@ -245,13 +245,13 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
                         if(string.IsNullOrEmpty(ErrorCode))
                         {
                             if(ValidateDataFile())
-                                response.MainResponse = Response.WS_OK;
+                                response.MainResponse = Response.Success;
                             else
-                                response.MainResponse = Response.WS_IL_ERR;
+                                response.MainResponse = Response.Failure;
                         }
                         else
                         {
-                            response.MainResponse = Response.WS_IL_ERR;  
+                            response.MainResponse = Response.Failure;  
                         }
                     }
                     else
@@ -379,7 +379,7 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
 
                     MarkDirty();
 
-                    response.MainResponse = Response.WS_OK;
+                    response.MainResponse = Response.Success;
                 }
             }
             catch (FileLoadException fileLoadException)
@@ -465,11 +465,11 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
                     }
 
                     this.MarkDirty(false);
-                    response.MainResponse = Response.WS_OK;
+                    response.MainResponse = Response.Success;
                 }
                 else
                 {
-                    response.MainResponse = Response.WS_IL_ERR;
+                    response.MainResponse = Response.Failure;
                 }
 
             }

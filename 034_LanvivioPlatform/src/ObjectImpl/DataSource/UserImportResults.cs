@@ -135,7 +135,7 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
 
                                 // WSB08 Workspaces that have upgraded to 8.1 from 8.0 will have no value for default role on the build config, so ignore that picker here, and don't have the user mapping need it.
                                 // For the customer/admins we need to have some defaults, so we will swap this role for the default.
-                                if (user.Role == WorkspaceUserRoleType.None) 
+                                if (user.Role == WorkspaceUserRoleType.UNKNOWN) 
                                     user.Role = CRSettingsCommunicator.Instance.GetDefaultUserRole();
                             }
                                 
@@ -169,7 +169,7 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
                                     if (user.UserFields == null)
                                         user.UserFields = new Collection<UserField>();
 
-                                    user.UserFields.Add(new UserField("Last Name", UserFieldTypes.Name, dr[dc].ToString()));
+                                    user.UserFields.Add(new UserField("Last Name", UserFieldTypes.Alphabet, dr[dc].ToString()));
                                 }
                             }
                             else if (mappingField.ILField == "Alphabet First Name")
@@ -183,7 +183,7 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
                                     if (user.UserFields == null)
                                         user.UserFields = new Collection<UserField>();
                                     
-                                    user.UserFields.Add(new UserField("First Name", UserFieldTypes.Name, dr[dc].ToString()));
+                                    user.UserFields.Add(new UserField("First Name", UserFieldTypes.Alphabet, dr[dc].ToString()));
                                 }
                             }
                             else if (mappingField.ILField == "Sort Last Name")

@@ -124,6 +124,20 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
         #region ISerializable Members
 
         /// <summary>
+        /// Reports progress with no error code or exception.
+        /// </summary>
+        public void UpdateStatus(string m_StatusMessage, int m_PercentCompleted, ProcessingStatus m_status)
+        {
+            UpdateStatus(m_StatusMessage, m_PercentCompleted, m_status, null, null);
+        }
+
+        public void UpdateStatus(string m_StatusMessage, int m_PercentCompleted, ProcessingStatus m_status, string m_ErrorCode)
+        {
+            UpdateStatus(m_StatusMessage, m_PercentCompleted, m_status, m_ErrorCode, null);
+        }
+
+
+        /// <summary>
         /// The Id is read back on deserialization but not written here. JobThread is written as
         /// well, yet JobThread is not marked Serializable.
         /// </summary>
@@ -190,11 +204,11 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
             // Marks the job as modified after each update.
             MarkDirty(false);
 
-            if (processStatus == ProcessingStatus.FAILED)
+            if (processStatus == ProcessingStatus.Failed)
             {
                 // A new response object replaces any earlier one, so the last failure wins.
                 jobResult = new WSBResponse();
-                jobResult.MainResponse = Response.FAILURE;
+                jobResult.MainResponse = Response.Failure;
                 jobResult.ErrorCode = m_ErrorCode;
             }
         }

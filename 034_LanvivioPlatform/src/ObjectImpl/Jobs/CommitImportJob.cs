@@ -88,7 +88,7 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
                 return isExceptionThrown; 
             }
 
-            if (this.ProcessStatus == ProcessingStatus.SUCCESS)
+            if (this.ProcessStatus == ProcessingStatus.Completed)
             {
                 // Both success and failure mark the results as clean and flag their workspace as
                 // modified, then drop the running-job entry for the user.
@@ -106,7 +106,7 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
             // marked FAILED and its id is dropped before the throw.
             if (jobException != null)
             {
-                this.ProcessStatus = ProcessingStatus.FAILED;
+                this.ProcessStatus = ProcessingStatus.Failed;
                 if (Context.currentContext != null && Context.currentContext.User != null)
                 {
                     Context.currentContext.User.RemoveRunningJobId(this.Id);
@@ -115,7 +115,7 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
                 throw jobException;
             }
         
-            if (this.ProcessStatus == ProcessingStatus.FAILED)
+            if (this.ProcessStatus == ProcessingStatus.Failed)
             {
                 ImportResults.MarkDirty(false);
                 ImportResults.Workspace.MarkDirty();

@@ -19,7 +19,7 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
         {
             // Always returns SUCCESS; it does no work.
             WSBResponse returnResponse = new WSBResponse();
-            returnResponse.MainResponse = Response.SUCCESS;
+            returnResponse.MainResponse = Response.Success;
             return returnResponse;
         }
     }

@@ -60,10 +60,10 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
         public override Boolean IsJobCompleted()
         {
             // On success JobReturnValue is replaced with true, whatever RunJob stored there.
-            if (this.ProcessStatus == ProcessingStatus.SUCCESS)
+            if (this.ProcessStatus == ProcessingStatus.Completed)
             {
                 WSBResponse wsbJobResult = new WSBResponse();
-                wsbJobResult.MainResponse = Response.SUCCESS;
+                wsbJobResult.MainResponse = Response.Success;
                 this.JobResult = wsbJobResult;
                 this.JobReturnValue = true;
                 if (Context.currentContext != null && Context.currentContext.User != null)
@@ -76,7 +76,7 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
             // not checked here.
             if (jobException != null)
             {
-                this.ProcessStatus = ProcessingStatus.FAILED;
+                this.ProcessStatus = ProcessingStatus.Failed;
 
                 this.isExceptionThrown = true;
                 if (Context.currentContext != null && Context.currentContext.User != null)
@@ -85,7 +85,7 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
                 }
                 throw jobException;
             }
-            if (this.ProcessStatus == ProcessingStatus.FAILED)
+            if (this.ProcessStatus == ProcessingStatus.Failed)
             {
                 if (Context.currentContext != null && Context.currentContext.User != null)
                 {
@@ -112,7 +112,7 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
                     this.WorkspaceList, this);
 
                 // Set last, so a poll sees SUCCESS only after the return value has been stored.
-                this.ProcessStatus = ProcessingStatus.SUCCESS;
+                this.ProcessStatus = ProcessingStatus.Completed;
             }
         }
 

@@ -57,10 +57,10 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
         {
             // Success publishes ReviewResults as the return value, together with a SUCCESS
             // response.
-            if (this.ProcessStatus == ProcessingStatus.SUCCESS)
+            if (this.ProcessStatus == ProcessingStatus.Completed)
             {
                 WSBResponse wsbJobResult = new WSBResponse();
-                wsbJobResult.MainResponse = Response.SUCCESS;
+                wsbJobResult.MainResponse = Response.Success;
                 this.JobResult = wsbJobResult;
                 this.JobReturnValue = ReviewResults;
                 if (Context.currentContext != null && Context.currentContext.User != null)
@@ -72,7 +72,7 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
             // A stored exception is rethrown on every poll, and the status is forced to FAILED.
             if (jobException != null)
             {
-                this.ProcessStatus = ProcessingStatus.FAILED;
+                this.ProcessStatus = ProcessingStatus.Failed;
 
                 this.isExceptionThrown = true;
                 if (Context.currentContext != null && Context.currentContext.User != null)
@@ -81,7 +81,7 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
                 }
                 throw jobException;
             }
-            if (this.ProcessStatus == ProcessingStatus.FAILED)
+            if (this.ProcessStatus == ProcessingStatus.Failed)
             {
                 if (Context.currentContext != null && Context.currentContext.User != null)
                 {
@@ -109,7 +109,7 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
                 // The results are stored before SUCCESS is set, so a poll that sees SUCCESS also
                 // finds them.
                 this.JobReturnValue = this.ReviewResults;
-                this.ProcessStatus = ProcessingStatus.SUCCESS;
+                this.ProcessStatus = ProcessingStatus.Completed;
             }
         }
 

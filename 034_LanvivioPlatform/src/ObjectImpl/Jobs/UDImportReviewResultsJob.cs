@@ -57,10 +57,10 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
         }
         public override Boolean IsJobCompleted()
         {
-            if (this.ProcessStatus == ProcessingStatus.SUCCESS)
+            if (this.ProcessStatus == ProcessingStatus.Completed)
             {
                 WSBResponse wsbJobResult = new WSBResponse();
-                wsbJobResult.MainResponse = Response.SUCCESS;
+                wsbJobResult.MainResponse = Response.Success;
                 this.JobResult = wsbJobResult;
                 // The workspaces produced by the import become the return value on success.
                 this.JobReturnValue = Workspaces;
@@ -73,7 +73,7 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
             // A stored exception is rethrown on every poll; the running-job id is dropped first.
             if (jobException != null)
             {
-                this.ProcessStatus = ProcessingStatus.FAILED;
+                this.ProcessStatus = ProcessingStatus.Failed;
 
                 this.isExceptionThrown = true;
                 if (Context.currentContext != null && Context.currentContext.User != null)
@@ -82,7 +82,7 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
                 }
                 throw jobException;
             }
-            if (this.ProcessStatus == ProcessingStatus.FAILED)
+            if (this.ProcessStatus == ProcessingStatus.Failed)
             {
                 if (Context.currentContext != null && Context.currentContext.User != null)
                 {
@@ -110,7 +110,7 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
                 // Stored before SUCCESS is set, so a poll that sees success also finds the
                 // workspaces.
                 this.JobReturnValue = this.Workspaces;
-                this.ProcessStatus = ProcessingStatus.SUCCESS;
+                this.ProcessStatus = ProcessingStatus.Completed;
             }
         }
 

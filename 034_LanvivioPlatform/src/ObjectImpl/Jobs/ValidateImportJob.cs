@@ -80,7 +80,7 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
                 }
                 return this.isExceptionThrown;
             }
-            if (this.ProcessStatus == Common.ProcessingStatus.COMPLETED)
+            if (this.ProcessStatus == Common.ProcessingStatus.Completed)
             {
                 if (Context.currentContext != null && Context.currentContext.User != null)
                 {
@@ -91,7 +91,7 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
             }
             else if (this.jobException != null)
             {
-                this.ProcessStatus = Common.ProcessingStatus.FAILED;
+                this.ProcessStatus = Common.ProcessingStatus.Failed;
                 this.isExceptionThrown = true;
                 if (Context.currentContext != null && Context.currentContext.User != null)
                 {
@@ -99,7 +99,7 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
                 }
                 throw jobException;
             }
-            else if (this.ProcessStatus == Common.ProcessingStatus.FAILED)
+            else if (this.ProcessStatus == Common.ProcessingStatus.Failed)
             {
                 this.Validator.MarkDirty(false);
                 if (Context.currentContext != null && Context.currentContext.User != null)

@@ -16,6 +16,7 @@ using Lanvivio.Common.BusinessObject;
 using System.IO;
 using Lanvivio.Platform.ObjectImpl;
 using System.Diagnostics.Eventing.Reader;
+using Lanvivio.Common.ILResources;
 
 namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
 {
@@ -74,9 +75,9 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
                     ((SourceTemplate as WorkspaceTemplate)).GetTemplateDetails();
                     #region  Cloning User
                     WorkspaceCloningOption wsCloningOptions = new WorkspaceCloningOption();
-                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.User;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
-                    wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.Users;
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
+                    wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                     // Users are flagged only when the source template differs from the workspace's
                     // own template. The check counts every cloneable user that is selected for
                     // clone.
@@ -90,9 +91,9 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
 
                     #region  Cloning Group
                     wsCloningOptions = new WorkspaceCloningOption();
-                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.Group;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
-                    wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.Groups;
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
+                    wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                     if (SourceTemplate.WorkspaceTemplateId != Workspace.WorkspaceTemplateId && HasCloneGroupsWithoutTypeAssigned())
                     {
                         wsCloningOptions.HasError = true;
@@ -103,56 +104,56 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
 
                     #region  Cloning Folder
                     wsCloningOptions = new WorkspaceCloningOption();
-                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.Folder;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
-                    wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.Folders;
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
+                    wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                     workspaceCloningOptions.Add(wsCloningOptions);
                     #endregion
 
                     #region  Cloning Level1 Rights
                     wsCloningOptions = new WorkspaceCloningOption();
                     wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.Level1Rights;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
                     // Level1 rights need folder permissioning on both the template and the
                     // workspace; otherwise the option shows NotSupported.
                     if (SourceTemplate.TemplateSettings.FolderPermissioningEnabled && Workspace.WorkspaceSettings.FolderPermissioningEnabled)
-                        wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                        wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                     else
                     {
                         wsCloningOptions.IsApplicable = false;
-                        wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
+                        wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
                     }
                     workspaceCloningOptions.Add(wsCloningOptions);
                     #endregion
 
                     #region  Cloning Document
                     wsCloningOptions = new WorkspaceCloningOption();
-                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.Document;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
-                    wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.Documents;
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
+                    wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                     workspaceCloningOptions.Add(wsCloningOptions);
                     #endregion                    
 
                     #region  Cloning View
                     wsCloningOptions = new WorkspaceCloningOption();
-                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.View;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
-                    wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.ILViewerSettings;
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
+                    wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                     workspaceCloningOptions.Add(wsCloningOptions);
                     #endregion
 
                     #region  Cloning QA
                     wsCloningOptions = new WorkspaceCloningOption();
-                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.QandA;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
+                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.QnA;
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
                     // Q&A needs both Q&A and collaboration groups enabled on both sides.
                     if (SourceTemplate.TemplateSettings.QAEnabled && SourceTemplate.TemplateSettings.CollaborationGroupEnabled
                         && Workspace.WorkspaceSettings.QAEnabled && Workspace.WorkspaceSettings.CollaborationGroupEnabled)
-                        wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                        wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                     else
                     {
                         wsCloningOptions.IsApplicable = false;
-                        wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
+                        wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
                     }
                     workspaceCloningOptions.Add(wsCloningOptions);
                     #endregion
@@ -160,19 +161,19 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
                     #region  Cloning Group Bulk Permissioning
                     wsCloningOptions = new WorkspaceCloningOption();
                     wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.GroupBP;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
                     // The custom field status is read once here and reused by the BPM check below.
                     CustomFieldStatus? getCustomFieldsStatus = Workspace.GetCustomFieldsStatus();
                     // HasValue is checked first, so a null status always makes the option not
                     // applicable.
-                    if (getCustomFieldsStatus.HasValue && getCustomFieldsStatus == CustomFieldStatus.Editable
+                    if (getCustomFieldsStatus.HasValue && getCustomFieldsStatus == CustomFieldStatus.Draft
                         && Workspace.WorkspaceSettings.WorkflowEnabled && SourceTemplate.TemplateSettings.WorkflowEnabled
                     && SourceTemplate.TemplateSettings.CustomFieldEnabled)
-                        wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                        wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                     else
                     {
                         wsCloningOptions.IsApplicable = false;
-                        wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
+                        wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
                     }
                     workspaceCloningOptions.Add(wsCloningOptions);
                     #endregion
@@ -180,18 +181,18 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
                     #region Cloning BPM
                     wsCloningOptions = new WorkspaceCloningOption();
                     wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.BPM;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
                     // BPM is offered only when the workspace is cloned from its own template.
                     // Unlike the other options, it also needs the clone template id to equal the
                     // workspace template id.
-                    if (getCustomFieldsStatus.HasValue && getCustomFieldsStatus == CustomFieldStatus.Editable && Workspace.WorkspaceSettings.BPMEnabled
+                    if (getCustomFieldsStatus.HasValue && getCustomFieldsStatus == CustomFieldStatus.Draft && Workspace.WorkspaceSettings.BPMEnabled
                         && SourceTemplate.TemplateSettings.BPMEnabled
                         && SourceTemplate.TemplateSettings.CustomFieldEnabled && Workspace.CloneWorkspaceTemplateId == Workspace.WorkspaceTemplateId)
-                        wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                        wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                     else
                     {
                         wsCloningOptions.IsApplicable = false;
-                        wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
+                        wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
                     }
                     workspaceCloningOptions.Add(wsCloningOptions);
                     #endregion
@@ -199,105 +200,105 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
                     #region  Cloning Announcement/ Reminder
                     wsCloningOptions = new WorkspaceCloningOption();
                     wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.AnnouncementorReminder;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
                     if (Workspace.WorkspaceSettings.WorkflowEnabled &&
                     SourceTemplate.TemplateSettings.WorkflowEnabled)
-                        wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                        wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                     else
                     {
                         wsCloningOptions.IsApplicable = false;
-                        wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
+                        wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
                     }
                     workspaceCloningOptions.Add(wsCloningOptions);
                     #endregion
 
                     #region  Cloning  Naming Rule
                     wsCloningOptions = new WorkspaceCloningOption();
-                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.NamingRule;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
+                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.NamingConvention;
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
                     // Naming rules need document ownership and custom field settings to match
                     // exactly between workspace and template, and naming rules enabled on both.
                     if (Workspace.WorkspaceSettings.DocumentOwnershipEnabled == SourceTemplate.TemplateSettings.DocumentOwnershipEnabled &&
                     Workspace.WorkspaceSettings.CustomFieldEnabled == SourceTemplate.TemplateSettings.CustomFieldEnabled &&
                     Workspace.WorkspaceSettings.NamingRuleEnabled &&
                     SourceTemplate.TemplateSettings.NamingRuleEnabled)
-                        wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                        wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                     else
                     {
                         wsCloningOptions.IsApplicable = false;
-                        wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
+                        wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
                     }
                     workspaceCloningOptions.Add(wsCloningOptions);
                     #endregion
 
                     #region  Cloning Custom Field
                     wsCloningOptions = new WorkspaceCloningOption();
-                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.CustomField;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
-                    wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.ExchangeSettingsCustomFields;
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
+                    wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                     workspaceCloningOptions.Add(wsCloningOptions);
                     #endregion
 
                     #region  Cloning Banner Message
                     wsCloningOptions = new WorkspaceCloningOption();
                     wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.BannerMessage;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
-                    wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
+                    wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                     workspaceCloningOptions.Add(wsCloningOptions);
                     #endregion
 
                     #region  Cloning User Access Logging
                     wsCloningOptions = new WorkspaceCloningOption();
                     wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.UserAccessLogging;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
-                    wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
+                    wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                     workspaceCloningOptions.Add(wsCloningOptions);
                     #endregion
 
                     #region  Cloning File Usage Logging
                     wsCloningOptions = new WorkspaceCloningOption();
-                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.FileUsageLogging;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
+                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.ActivityHistory;
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
                     // File usage logging, plugin configuration, notifications, ECM and Exchange
                     // are always added as not applicable with NotSupported text.
                     wsCloningOptions.IsApplicable = false;
-                    wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
+                    wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
                     workspaceCloningOptions.Add(wsCloningOptions);
                     #endregion
 
                     #region  Clone Configuration
                     wsCloningOptions = new WorkspaceCloningOption();
                     wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.Plugin;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
                     wsCloningOptions.IsApplicable = false;
-                    wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
+                    wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
                     workspaceCloningOptions.Add(wsCloningOptions);
                     #endregion
 
                     #region Clone Custom Notifications
                     wsCloningOptions = new WorkspaceCloningOption();
-                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.Notifications;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
+                    wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.AlertConfigurationOptions;
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
                     wsCloningOptions.IsApplicable = false;
-                    wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
+                    wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
                     workspaceCloningOptions.Add(wsCloningOptions);
                     #endregion
 
                     #region  Clone ECM Details
                     wsCloningOptions = new WorkspaceCloningOption();
                     wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.ECM;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
                     wsCloningOptions.IsApplicable = false;
-                    wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
+                    wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
                     workspaceCloningOptions.Add(wsCloningOptions);
                     #endregion
 
                     #region  Clone Exchange Settings
                     wsCloningOptions = new WorkspaceCloningOption();
                     wsCloningOptions.CloningOptionType = WorkspaceCloningOptionType.Exchange;
-                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.All;
+                    wsCloningOptions.CloningOptionSelectionType = WorkspaceCloningOptionSelectionType.Full;
                     wsCloningOptions.IsApplicable = false;
-                    wsCloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
+                    wsCloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
                     workspaceCloningOptions.Add(wsCloningOptions);
                     #endregion
                 }
@@ -317,7 +318,7 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
             {
                 switch (cloningOptions.CloningOptionType)
                 {
-                    case WorkspaceCloningOptionType.Group:
+                    case WorkspaceCloningOptionType.Groups:
                         {
                             long numberOfGroups = GetNumberofGroupsSelectedForClone();
                             // The count replaces the All text only when the option is Partial and
@@ -325,9 +326,9 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
                             // the text is "3", two spaces, then the Selected resource string. Any
                             // negative count falls back to the All text.
                             if (numberOfGroups >= 0 && cloningOptions.CloningOptionSelectionType == WorkspaceCloningOptionSelectionType.Partial)
-                                cloningOptions.CloneOptionsSelection = numberOfGroups + "  " + ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_Selected");
+                                cloningOptions.CloneOptionsSelection = numberOfGroups + "  " + ILResources.GetString("WorkspaceCloningOptionSelection_Selected");
                             else
-                                cloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                                cloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                             // The error is cleared before it is checked again, so an error raised
                             // earlier does not stay once the condition no longer holds.
                             cloningOptions.HasError = false;
@@ -339,13 +340,13 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
                             }
                         }
                         break;
-                    case WorkspaceCloningOptionType.User:
+                    case WorkspaceCloningOptionType.Users:
                         {
                             long numberOfUsers = GetNumberofUsersSelectedForClone();
                             if (numberOfUsers >= 0 && cloningOptions.CloningOptionSelectionType == WorkspaceCloningOptionSelectionType.Partial)
-                                cloningOptions.CloneOptionsSelection = numberOfUsers + "  " + ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_Selected");
+                                cloningOptions.CloneOptionsSelection = numberOfUsers + "  " + ILResources.GetString("WorkspaceCloningOptionSelection_Selected");
                             else
-                                cloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                                cloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                             cloningOptions.HasError = false;
                             cloningOptions.ErrorCode = string.Empty;
                             if (SourceTemplate.WorkspaceTemplateId != Workspace.WorkspaceTemplateId && HasCloneUsersWithoutRoelAssigned())
@@ -355,23 +356,23 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
                             }
                         }
                         break;
-                    case WorkspaceCloningOptionType.Document:
+                    case WorkspaceCloningOptionType.Documents:
                         {
                             long numberOfDocs = GetNumberofDocumentsSelectedForClone();
                             if (numberOfDocs >= 0 && cloningOptions.CloningOptionSelectionType == WorkspaceCloningOptionSelectionType.Partial)
-                                cloningOptions.CloneOptionsSelection = numberOfDocs + "  " + ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_Selected");
+                                cloningOptions.CloneOptionsSelection = numberOfDocs + "  " + ILResources.GetString("WorkspaceCloningOptionSelection_Selected");
                             else
-                                cloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                                cloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                         }
                         break;
 
-                    case WorkspaceCloningOptionType.Folder:
+                    case WorkspaceCloningOptionType.Folders:
                         {
                             long numberOfFolders = GetNumberofFolderssSelectedForClone();
                             if (numberOfFolders >= 0 && cloningOptions.CloningOptionSelectionType == WorkspaceCloningOptionSelectionType.Partial)
-                                cloningOptions.CloneOptionsSelection = numberOfFolders + "  " + ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_Selected");
+                                cloningOptions.CloneOptionsSelection = numberOfFolders + "  " + ILResources.GetString("WorkspaceCloningOptionSelection_Selected");
                             else
-                                cloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                                cloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                         }
                         break;
                     case WorkspaceCloningOptionType.GroupBP:
@@ -381,9 +382,9 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
                         {
                             long numberOfBPs = GetNumberofBPsSelectedForClone();
                             if (numberOfBPs >= 0 && cloningOptions.CloningOptionSelectionType == WorkspaceCloningOptionSelectionType.Partial)
-                                cloningOptions.CloneOptionsSelection = numberOfBPs + "  " + ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_Selected");
+                                cloningOptions.CloneOptionsSelection = numberOfBPs + "  " + ILResources.GetString("WorkspaceCloningOptionSelection_Selected");
                             else
-                                cloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                                cloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                         }
                         break;
                     case WorkspaceCloningOptionType.BPM:
@@ -391,18 +392,18 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
                         // BPM is checked again here, because the clone template id can change
                         // after the list is built. If the custom field or BPM conditions fail, the
                         // entry is left exactly as it was.
-                        if (getCustomFieldsStatus.HasValue && getCustomFieldsStatus == CustomFieldStatus.Editable && Workspace.WorkspaceSettings.BPMEnabled && (SourceTemplate.TemplateSettings.BPMEnabled) &&
+                        if (getCustomFieldsStatus.HasValue && getCustomFieldsStatus == CustomFieldStatus.Draft && Workspace.WorkspaceSettings.BPMEnabled && (SourceTemplate.TemplateSettings.BPMEnabled) &&
                             (SourceTemplate.TemplateSettings.CustomFieldEnabled))
                         {
                             if (Workspace.CloneWorkspaceTemplateId != Workspace.WorkspaceTemplateId)
                             {
                                 cloningOptions.IsApplicable = false;
-                                cloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
+                                cloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_NotSupported");
                             }
                             else
                             {
                                 cloningOptions.IsApplicable = true;
-                                cloningOptions.CloneOptionsSelection = ILResources.ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
+                                cloningOptions.CloneOptionsSelection = ILResources.GetString("WorkspaceCloningOptionSelection_ALL");
                             }
                         }
                         break;
@@ -430,8 +431,8 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
         {
             // Only these five types ever change IsEditable. Every other type keeps whatever
             // IsEditable it already had.
-            if (cloningOptionType == WorkspaceCloningOptionType.Group || cloningOptionType == WorkspaceCloningOptionType.User ||
-                cloningOptionType == WorkspaceCloningOptionType.Folder || cloningOptionType == WorkspaceCloningOptionType.Document
+            if (cloningOptionType == WorkspaceCloningOptionType.Groups || cloningOptionType == WorkspaceCloningOptionType.Users ||
+                cloningOptionType == WorkspaceCloningOptionType.Folders || cloningOptionType == WorkspaceCloningOptionType.Documents
                 || cloningOptionType == WorkspaceCloningOptionType.GroupBP)
             {
                 foreach (WorkspaceCloningOption wsCloningOptions in workspaceCloningOptions)
@@ -443,7 +444,7 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
                         {
                             wsCloningOptions.IsEditable = true;
                         }
-                        else if (selection == WorkspaceCloningOptionSelectionType.All)
+                        else if (selection == WorkspaceCloningOptionSelectionType.Full)
                         {
                             wsCloningOptions.IsEditable = false;
                         }
@@ -460,7 +461,7 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
         public WSBResponse SetTemplate(IWorkspaceTemplate sourceTemplate)
         {
             var setTemplateresponse = new WSBResponse();
-            setTemplateresponse.MainResponse = Response.OK;
+            setTemplateresponse.MainResponse = Response.Success;
 
             // A null template returns OK and changes nothing.
             if (sourceTemplate != null)
@@ -489,7 +490,7 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
                 // the problem.
                 if (setWorkspaceUsers || setWorkspaceGroups)
                 {
-                    setTemplateresponse.MainResponse = Response.Error;
+                    setTemplateresponse.MainResponse = Response.Failure;
                     setTemplateresponse.ErrorCode = "WorkspaceSetCloningTemplate_HasErrors";
                 }
                 MarkDirty();
@@ -524,41 +525,41 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
         public WSBResponse SetCloningOption(WorkspaceCloningOptionType cloningOptionType, WorkspaceCloningOptionSelectionType selection)
         {
             var setCloningOptionsresponse = new WSBResponse();
-            setCloningOptionsresponse.MainResponse = Response.OK;
+            setCloningOptionsresponse.MainResponse = Response.Success;
 
             // Dependencies spread in one direction only. All on an option pushes All down to the
             // options that depend on it. Partial on an option pulls the options it depends on to
             // Partial. The opposite choice changes only the option itself.
             switch (cloningOptionType)
             {
-                case WorkspaceCloningOptionType.User:
+                case WorkspaceCloningOptionType.Users:
                     SetCloningOptionValue(cloningOptionType, selection);
                     break;
-                case WorkspaceCloningOptionType.Group:
+                case WorkspaceCloningOptionType.Groups:
                     SetCloningOptionValue(cloningOptionType, selection);
                     // Cloning all groups forces all Level1 rights and views as well.
-                    if (selection == WorkspaceCloningOptionSelectionType.All)
+                    if (selection == WorkspaceCloningOptionSelectionType.Full)
                     {
                         SetCloningOptionValue(WorkspaceCloningOptionType.Level1Rights, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.View, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.ILViewerSettings, selection);
                     }
                     break;
-                case WorkspaceCloningOptionType.Document:
+                case WorkspaceCloningOptionType.Documents:
                     SetCloningOptionValue(cloningOptionType, selection);
                     // A partial document selection makes the folder selection partial too.
                     if (selection == WorkspaceCloningOptionSelectionType.Partial)
                     {
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Folder, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Folders, selection);
                     }
                     break;
-                case WorkspaceCloningOptionType.Folder:
+                case WorkspaceCloningOptionType.Folders:
                     SetCloningOptionValue(cloningOptionType, selection);
                     // Cloning all folders forces all documents, Level1 rights and views.
-                    if (selection == WorkspaceCloningOptionSelectionType.All)
+                    if (selection == WorkspaceCloningOptionSelectionType.Full)
                     {
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Document, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Documents, selection);
                         SetCloningOptionValue(WorkspaceCloningOptionType.Level1Rights, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.View, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.ILViewerSettings, selection);
                     }
                     break;
                 case WorkspaceCloningOptionType.GroupBP:
@@ -566,11 +567,11 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
                     // resulting state is the same as setting the option first.
                     if (selection == WorkspaceCloningOptionSelectionType.Partial)
                     {
-                        SetCloningOptionValue(WorkspaceCloningOptionType.User, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Group, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Folder, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Document, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.CustomField, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Users, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Groups, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Folders, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Documents, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.ExchangeSettingsCustomFields, selection);
                     }
                     SetCloningOptionValue(cloningOptionType, selection);
                     break;
@@ -581,61 +582,61 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
                     SetCloningOptionValue(cloningOptionType, selection);
                     if (selection == WorkspaceCloningOptionSelectionType.Partial)
                     {
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Document, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Documents, selection);
                     }
                     break;
                 case WorkspaceCloningOptionType.AnnouncementorReminder:
                     SetCloningOptionValue(cloningOptionType, selection);
                     if (selection == WorkspaceCloningOptionSelectionType.Partial)
                     {
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Folder, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Document, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Group, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.User, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.CustomField, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Folders, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Documents, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Groups, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Users, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.ExchangeSettingsCustomFields, selection);
                     }
                     break;
-                case WorkspaceCloningOptionType.QandA:
+                case WorkspaceCloningOptionType.QnA:
                     SetCloningOptionValue(cloningOptionType, selection);
                     if (selection == WorkspaceCloningOptionSelectionType.Partial)
                     {
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Folder, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Group, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.User, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Folders, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Groups, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Users, selection);
                     }
                     break;
-                case WorkspaceCloningOptionType.View:
+                case WorkspaceCloningOptionType.ILViewerSettings:
                     SetCloningOptionValue(cloningOptionType, selection);
                     if (selection == WorkspaceCloningOptionSelectionType.Partial)
                     {
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Document, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Folder, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Group, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Documents, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Folders, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Groups, selection);
                     }
                     break;
                 case WorkspaceCloningOptionType.Level1Rights:
                     SetCloningOptionValue(cloningOptionType, selection);
                     if (selection == WorkspaceCloningOptionSelectionType.Partial)
                     {
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Folder, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Group, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Folders, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Groups, selection);
                     }
                     break;
-                case WorkspaceCloningOptionType.NamingRule:
+                case WorkspaceCloningOptionType.NamingConvention:
                     SetCloningOptionValue(cloningOptionType, selection);
                     if (selection == WorkspaceCloningOptionSelectionType.Partial)
                     {
-                        SetCloningOptionValue(WorkspaceCloningOptionType.CustomField, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.ExchangeSettingsCustomFields, selection);
                     }
                     break;
-                case WorkspaceCloningOptionType.CustomField:
+                case WorkspaceCloningOptionType.ExchangeSettingsCustomFields:
                     SetCloningOptionValue(cloningOptionType, selection);
                     // Cloning all custom fields forces All on every option that uses custom
                     // fields: GroupBP, naming rules, announcements or reminders, and BPM.
-                    if (selection == WorkspaceCloningOptionSelectionType.All)
+                    if (selection == WorkspaceCloningOptionSelectionType.Full)
                     {
                         SetCloningOptionValue(WorkspaceCloningOptionType.GroupBP, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.NamingRule, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.NamingConvention, selection);
                         SetCloningOptionValue(WorkspaceCloningOptionType.AnnouncementorReminder, selection);
                         SetCloningOptionValue(WorkspaceCloningOptionType.BPM, selection);
                     }
@@ -649,11 +650,11 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
                 case WorkspaceCloningOptionType.BPM:
                     if (selection == WorkspaceCloningOptionSelectionType.Partial)
                     {
-                        SetCloningOptionValue(WorkspaceCloningOptionType.User, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Group, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Folder, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.Document, selection);
-                        SetCloningOptionValue(WorkspaceCloningOptionType.CustomField, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Users, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Groups, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Folders, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.Documents, selection);
+                        SetCloningOptionValue(WorkspaceCloningOptionType.ExchangeSettingsCustomFields, selection);
                     }
                     SetCloningOptionValue(cloningOptionType, selection);
                     break;
@@ -806,7 +807,7 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
             var response = new WSBResponse();
             // The response starts as Error, so an action of the wrong type reports Error instead
             // of OK.
-            response.MainResponse = Response.Error;
+            response.MainResponse = Response.Failure;
             WorkspaceCloningOptionsActionSetCloningOptions actionSetCloningOptions = baseAction as WorkspaceCloningOptionsActionSetCloningOptions;
             if (actionSetCloningOptions != null)
             {
@@ -817,7 +818,7 @@ namespace Lanvivio.Platform.ObjectImpl.WorkspaceClone
         private object handleSetTemplate(AbstractAction baseAction)
         {
            var response = new WSBResponse();
-            response.MainResponse  = Response.Error; 
+            response.MainResponse  = Response.Failure; 
             WorkspaceCloningOptionsActionSetTemplate actionSetTemplate = baseAction as WorkspaceCloningOptionsActionSetTemplate;
             if (actionSetTemplate != null)
             {

@@ -9,7 +9,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Footer
     public partial class FooterSettingsViewV2 : UserControl, IFooterSettingsViewV2, Lanvivio.Client.BaseUI.IView
     {
         private FooterSettingsPresenterV2 presenter;
-        private FooterSettingsAction currentAction=FooterSettingsAction.Initial;
+        private FooterSettingsAction currentAction=FooterSettingsAction.None;
         public FooterSettingsViewV2() {
             InitializeComponent();
             InitializeResources();

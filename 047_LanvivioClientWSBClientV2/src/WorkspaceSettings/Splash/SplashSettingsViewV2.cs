@@ -9,8 +9,6 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.LongPaths;
-using Lanvivio.Common.Utilities.TranslationSharedCode.Translation;
-using Lanvivio.Logging;
 using System;
 using System.ComponentModel;
 using System.Drawing;

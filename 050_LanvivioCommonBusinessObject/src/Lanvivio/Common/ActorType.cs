@@ -22,6 +22,9 @@ namespace Lanvivio.Common
         /// <summary>
         /// Metadata Actor (ACTOR_METADATA)
         /// </summary>
-        METADATA
+        METADATA,
+        User,
+        WorkspaceGroup,
+        Role
     };
 }

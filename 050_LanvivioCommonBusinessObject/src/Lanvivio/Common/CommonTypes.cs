@@ -10,7 +10,16 @@ namespace Lanvivio.Common
         ContentReconciliation = 1,
         Upload = 2,
         Download = 3,
-        PMContentReconciliation = 4
+        PMContentReconciliation = 4,
+        WORKSPACE_CLONE = 6,
+        USERIMPORT = 5,
+        WSBE = 7,
+        File = 8,
+        RuntimeXslt = 9,
+        LDAP = 10,
+        Local = 11,
+        Process = 12,
+        SFDC_CLIENT = 13
     }
 
     [Serializable]
@@ -180,7 +189,62 @@ namespace Lanvivio.Common
         Email,
         DownloadAll,
         Resend,
-        UpdateDRMRights
+        UpdateDRMRights,
+        UPDATEUSER,
+        SENDPROVISIONINGEMAIL,
+        MEMBEROF,
+        URLDISPLAY,
+        IlcwsbNewWorkspace,
+        IlcwsbOpenWorkspace,
+        IlcwsbSaveOptions,
+        IlcwsbFind,
+        FileSplit,
+        IlcwsbExit,
+        IlcwsbHideOutlineBar,
+        COPY_USERS_GROUP_MEMBER_ROLES,
+        MANAGE_FOLDER_PERMISSIONS,
+        ADD_USERS_TO_GROUP,
+        GROUP_PROPERTIES,
+        GET_GROUP_DETAILS,
+        VIEW_MEMBERS,
+        ADD_REMOVE_CUSTOM_FIELD,
+        enableContentDisplayType,
+        removeAllRestrictions,
+        removeAllGroupRestriction,
+        setPublicAccess,
+        setWorkspaceDownloadOptions,
+        setWorkspaceView,
+        setWorkspaceSort,
+        showWorkspaceDetails,
+        editWorkspaceDetails,
+        setEmailSubscription,
+        checkoutandwork,
+        reorderIndex,
+        expendAll,
+        collapseAll,
+        enablePermissionsForExisting,
+        createArcWorkSpace,
+        editGroupPermission,
+        addCustomFieldToFolder,
+        addExistingCustomFieldToFolder,
+        publishCustomField,
+        moveCFToGlobalUserFields,
+        enableCF,
+        disableCF,
+        configReadOnlyCF,
+        defineReadWriteCF,
+        defineCFRequired,
+        defineCFOptional,
+        Permission,
+        ContentPermissionCopy,
+        ContentPermissionPaste,
+        PermissionNewContent,
+        PrivacySetting,
+        ContentCustomFields,
+        SET_PERMISSION_APPLIED,
+        PASTE_FOLDER_PERMISSIONS,
+        APPLY_NEW_CONTENT_BASEPERMISSIONS,
+        UPDATE_CUSTOM_FIELDS
     }
 
     public enum BusinessProcessStatusType
@@ -270,7 +334,29 @@ namespace Lanvivio.Common
         INVALID = 2199023255552L,
         NOTIFICATION_CHANGED = 4398046511104L,
         forceDeleteStatus = 8796093022208L,
-        fromServerStatus = 17592186044416L
+        fromServerStatus = 17592186044416L,
+        SYNCHRONIZED_CONTENT = 536870912L,
+        NOT_UPLOADED = 35184372088832L,
+        UPDATED_EXTERNALLY = 70368744177664L,
+        DENIED = 140737488355328L,
+        CONTROLLING_DIRTY_WITH_DISPLAY = 281474976710656L,
+        ADDABLE = 562949953421312L,
+        UPDATABLE = 1125899906842624L,
+        WORKSPACE_USER_GROUP_UPDATE_USER_ROLE = 2251799813685248L,
+        PENDING_WORKSPACE_DELETE = 4503599627370496L,
+        STATUS_COMMITTED = 9007199254740992L,
+        RENAME_DELETE = 18014398509481984L,
+        private_new = 36028797018963968L,
+        SELECTED = 72057594037927936L,
+        PlacePromote = 144115188075855872L,
+        UnPlaceUnpromote = 288230376151711744L,
+        NAME_EXISTS_UNDELETE = 576460752303423488L,
+        SPLIT = 1152921504606846976L,
+        CONFLICT = 2305843009213693952L,
+        MAKE_PRIVATE = 4611686018427387904L,
+        MAKE_PUBLIC = long.MinValue,
+        Temp = 3458764513820540928L,
+        Place = 648518346341351424L
     }
 
     public enum CommandType
@@ -280,7 +366,10 @@ namespace Lanvivio.Common
         Copy = 3,
         Move = 4,
         Delete = 5,
-        Permission = 6
+        Permission = 6,
+        CreateCommentary = 7,
+        CopyBPMProcesses = 8,
+        CLEAR = 9
     }
 
     public struct ContentPartial
@@ -295,14 +384,25 @@ namespace Lanvivio.Common
     public enum ContentSort
     {
         AlphaNumeric,
-        EffectiveDate
+        EffectiveDate,
+        CONTENT,
+        ContentSortAlphabaticalOrder,
+        SortDocumentFolderByReferenceId,
+        CreateSort,
+        FirstNumberSort,
+        CUSTOMER_ORDER
     }
 
     public enum CustomFieldDefaultValueDateType
     {
         ActualDate,
         CreateDate,
-        CreateDatePlusOne
+        CreateDatePlusOne,
+        PREVIOUS_DATE,
+        SELECT_SPECFIC_DATE,
+        Day,
+        Month,
+        NextDay
     }
 
     [Serializable]
@@ -313,13 +413,17 @@ namespace Lanvivio.Common
         Control,
         Read,
         ReadWrite,
-        ReadWriteModify
+        ReadWriteModify,
+        Required
     }
 
     public enum CustomFieldStatus
     {
         Publish,
-        Draft
+        Draft,
+        Overwritten,
+        ACTIVE,
+        NONE
     }
 
     public enum CustomFieldType
@@ -327,7 +431,22 @@ namespace Lanvivio.Common
         Group,
         Document,
         Exchange,
-        Folder
+        Folder,
+        DROPDOWN,
+        TEXTBOX,
+        SYSTEM,
+        WORKSPACE,
+        CUSTOM_FIELD_WORKSPACE,
+        BOTH,
+        ORG,
+        DocumentReviewResultCF,
+        newPublished,
+        newOffline,
+        All,
+        CustomField,
+        MNASERVER_CUSTOMFIELD,
+        WORKING_GROUP,
+        CONTENT_TYPE
     }
 
     public enum DataSourceType
@@ -341,7 +460,15 @@ namespace Lanvivio.Common
         NUMBER,
         STRING,
         DATE,
-        LIST
+        LIST,
+        LOOKUP,
+        MultipleList,
+        DateList,
+        Single_Option,
+        ComboBox,
+        Option,
+        SelectOne,
+        SELECT
     }
 
     [Serializable]
@@ -398,7 +525,8 @@ namespace Lanvivio.Common
     {
         Create,
         Update,
-        Bulk
+        Bulk,
+        Mixed
     }
 
     [Serializable]
@@ -406,7 +534,8 @@ namespace Lanvivio.Common
     {
         None,
         Group,
-        Person
+        Person,
+        SYSUSERGROUP
     }
 
     [Serializable]
@@ -453,7 +582,14 @@ namespace Lanvivio.Common
         IL_USER,
         IL_COLLAB,
         IL_WS_ROLE,
-        IL_WS_MEMBER_ROLE
+        IL_WS_MEMBER_ROLE,
+        Group,
+        SYSTEM,
+        User,
+        WorkspaceGroupRole,
+        WorkspaceRole,
+        Workspace_Group,
+        Workspace_Group_User_Role
     }
 
     [Serializable]
@@ -478,7 +614,8 @@ namespace Lanvivio.Common
         Groups,
         Documents,
         CustomFields,
-        CopyDocumentFields
+        CopyDocumentFields,
+        RegiseredUser
     }
 
     /// <summary>
@@ -494,7 +631,9 @@ namespace Lanvivio.Common
         UnKnown = 128,
         TooLong = 2,
         NOT_SUPPORTED = 16,
-        notIndexed = 32
+        notIndexed = 32,
+        ERROR_IS_CONTENT = 64,
+        INVALID_FOLDER_ON_UNINDEX = 256
     }
 
     [Serializable]
@@ -540,7 +679,15 @@ namespace Lanvivio.Common
         WorkingGroupMember = 286,
         InvestorContact = 287,
         SmartFolder = 288,
-        ORDER = 289
+        ORDER = 289,
+        WorkspaceConnections = 290,
+        GroupSharing = 291,
+        TrancheGroupRelationship = 292,
+        ARC = 293,
+        TrancheGroup = 294,
+        MULTIFILEDOCUMENT = 295,
+        DocumentPermission = 296,
+        File = 297
     }
 
     [Serializable]
@@ -557,7 +704,8 @@ namespace Lanvivio.Common
         LinkRemapping_SecondStage,
         LinkRemapping_ThirdStage,
         LinkRemapping_FourthStage,
-        LinkRemapping_CancelStage
+        LinkRemapping_CancelStage,
+        Error
     }
 
     /// <summary>
@@ -574,7 +722,9 @@ namespace Lanvivio.Common
         DuplicateName = 8,
         FreezIndex = 12,
         Failure = 22,
-        UnKnown = 128
+        UnKnown = 128,
+        ERROR_EMPTY_RENAME = 129,
+        NO_NAME = 130
     }
 
     [Serializable]
@@ -597,7 +747,9 @@ namespace Lanvivio.Common
     {
         Online,
         Offline,
-        InvalidResponse
+        InvalidResponse,
+        Default,
+        PROXY
     }
 
     public enum NetworkBandwidthRate
@@ -611,7 +763,8 @@ namespace Lanvivio.Common
     public enum OperationMethod
     {
         Bulk,
-        Batch
+        Batch,
+        All
     }
 
     public enum OperationType
@@ -619,7 +772,8 @@ namespace Lanvivio.Common
         CREATE,
         DELETE,
         SYNCHRONIZE,
-        UPDATE
+        UPDATE,
+        All
     }
 
     [Serializable]
@@ -644,7 +798,9 @@ namespace Lanvivio.Common
     {
         See,
         Control,
-        No_Permission
+        No_Permission,
+        EDIT,
+        Upload
     }
 
     public enum Permissions
@@ -652,7 +808,9 @@ namespace Lanvivio.Common
         PasswordProtectPDFs,
         PreventPrinting,
         PreventSaving,
-        View
+        View,
+        NoSavePrint,
+        NoSaveAllow
     }
 
     public enum ProcessingStatus
@@ -660,7 +818,8 @@ namespace Lanvivio.Common
         InProgress,
         Completed,
         NotStarted,
-        Failed
+        Failed,
+        ErrorNeedResubmission
     }
 
     [Serializable]
@@ -671,7 +830,10 @@ namespace Lanvivio.Common
         NumberText,
         Options,
         MutualSelection,
-        SingleSelection
+        SingleSelection,
+        BOOLEAN,
+        BOOLEAN_GROUP,
+        REF
     }
 
     [Serializable]
@@ -681,7 +843,13 @@ namespace Lanvivio.Common
         Protect,
         Prevent_Print,
         Mixed_Protection,
-        SET_AS_36Publication
+        SET_AS_36Publication,
+        SecureView,
+        InheritedPermissions,
+        VIEW_ONLY_IF_NO_CUSTOM_WATERMARK_WITH_WATERMARK_EGRESS_RESTRICTION,
+        NoDownload,
+        NoDownloadOrPrint,
+        BASE_ON_GA
     }
 
     [Serializable]
@@ -703,6 +871,9 @@ namespace Lanvivio.Common
     {
         SITE_CASE_CREATION_REQUEST,
         PROCESS_OWNER_RULE,
-        TASK_CASE_CREATION_REQUEST
+        TASK_CASE_CREATION_REQUEST,
+        SiteCase,
+        ProcessOwner,
+        TaskOwner
     }
 }

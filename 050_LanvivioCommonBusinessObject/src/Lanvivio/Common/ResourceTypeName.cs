@@ -9,6 +9,8 @@ namespace Lanvivio.Common
 	public enum ResourceTypeName
 	{
 		CASERULE,
-		TASKDEFINITION
+		TASKDEFINITION,
+		Folder,
+		CaseDocumentItem
 	}	
 }

@@ -7,7 +7,12 @@ namespace Lanvivio.Common
 	{
 		Success,
 		Failure,
-		INVALID_PARAMS
+		INVALID_PARAMS,
+		DENIED,
+		INVALID_ACTION,
+		PUBLIC_PRIVATE_ENABLED,
+		RE_INDEXED,
+		NO_CHANGE_NEEDED
 	}
 	
 }

@@ -23,6 +23,8 @@ namespace Lanvivio.Common
 		Retrying = 1024,
 		Waiting = 2048,
 		Suspended = 4096,
-		USER_DELETED = 8192
+		USER_DELETED = 8192,
+		OK = 16384,
+		NO_WORK = 32768
 	}
 }

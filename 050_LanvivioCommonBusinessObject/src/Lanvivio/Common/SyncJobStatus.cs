@@ -16,6 +16,7 @@ namespace Lanvivio.Common
 		Cancelled,
 		Updating,
 		Removed,
-		PartiallyCompleted
+		PartiallyCompleted,
+		MISSING
 	}
 }

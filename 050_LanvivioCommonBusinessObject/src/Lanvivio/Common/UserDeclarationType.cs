@@ -7,6 +7,11 @@ namespace Lanvivio.Common
 	{
 		NOTDECLARED,
 		PUBLIC,
-		PRIVATE
+		PRIVATE,
+		ExceptionApproved,
+		ExceptionItemApproverRequired,
+		NotApplicable,
+		ViewPrivate,
+		DoNotAppear
 	}
 }

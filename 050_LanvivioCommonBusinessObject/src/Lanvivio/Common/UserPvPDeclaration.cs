@@ -10,6 +10,14 @@ namespace Lanvivio.Common
 	{
 		None,
 		Private,
-		Public
+		Public,
+		ShowPrompt,
+		Default,
+		IsPublic,
+		NoAnswer,
+		NoDeclarationDefined,
+		YesViewPrivate,
+		NoDoNotViewPrivate,
+		DEFAULT_PUBLIC
 	}
 }

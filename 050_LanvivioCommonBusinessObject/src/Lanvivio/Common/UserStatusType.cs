@@ -7,6 +7,7 @@ namespace Lanvivio.Common
 	{
 		ACTIVE,
 		INACTIVE,
-		PENDING
+		PENDING,
+		Placeholder
 	}
 }

@@ -4,6 +4,7 @@ using System.Text;
 using Lanvivio.Platform.Arc.CommunicationManager;
 using System.Web;
 using Lanvivio.Common.Utilities.Logging;
+using Lanvivio.Common.Utilities;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;

@@ -11,6 +11,7 @@ using Lanvivio.Platform.Arc.CommunicationManager.Request;
 
 
 using Lanvivio.Common.Utilities;
+using Lanvivio.Common;
 using Lanvivio.Common.Utilities.Exceptions;
 
 
@@ -106,7 +107,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 subCode = "GEN_0000";
                             }
 
-                            syncFolderCmds[i].setStatus(SyncCommandStatus.FAILED);
+                            syncFolderCmds[i].setStatus(SyncCommandStatus.Error);
                             syncFolderCmds[i].Progress = 100;
                             syncFolderCmds[i].ErrorReason = errorMessage;
                             syncFolderCmds[i].WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(webCode, subCode, ErrorCodeDestination.FailedCommands);
@@ -124,9 +125,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // the status code parsed as an integer. A non-numeric code makes
                                 // int.Parse throw, and that lands in the outer catch as a
                                 // WSBCommunicationException.
-                                if (HttpStatusCodeParser.ResponseStatus(int.Parse(subCode)) == HttpStatusCode.OK)
+                                if (HttpStatusCodeParser.ResponseStatus(int.Parse(subCode)) == ILHttpStatusCode.Ok)
                                 {
-                                    syncFolderCmds[i].setStatus(SyncCommandStatus.SUCCEEDED);
+                                    syncFolderCmds[i].setStatus(SyncCommandStatus.Complete);
                                     syncFolderCmds[i].Progress = 100;
                                     // Only the first FolderPartial entry is read. An empty array
                                     // would throw here, so a successful response is expected to
@@ -140,7 +141,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 }
                                 else
                                 {
-                                    syncFolderCmds[i].setStatus(SyncCommandStatus.FAILED);
+                                    syncFolderCmds[i].setStatus(SyncCommandStatus.Error);
                                     syncFolderCmds[i].Progress = 100;
                                 }
                             }
@@ -162,7 +163,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     foreach (SyncUpdateFolderCommand fsCmd in syncFolderCmds)
                     {
                         fsCmd.StartDateTime = DateTime.Now;
-                        fsCmd.setStatus(SyncCommandStatus.IN_PROGRESS);
+                        fsCmd.setStatus(SyncCommandStatus.InProgress);
 
                         AbstractFolder corrFolder = fsCmd.Folder;
 
@@ -230,7 +231,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 subCode = "GEN_0000";
                             }
 
-                            fsCmd.setStatus(SyncCommandStatus.FAILED);
+                            fsCmd.setStatus(SyncCommandStatus.Error);
                             fsCmd.Progress = 100;
                             fsCmd.ErrorReason = errorMessage;
                             if (string.IsNullOrEmpty(wsbErrorCode))
@@ -257,9 +258,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 webCode = wsbResponse.m_updateFolderResponse.Status.code;
                                 errorMessage = wsbResponse.m_updateFolderResponse.Status.message;
 
-                                if (HttpStatusCodeParser.ResponseStatus(int.Parse(subCode)) == HttpStatusCode.OK)
+                                if (HttpStatusCodeParser.ResponseStatus(int.Parse(subCode)) == ILHttpStatusCode.Ok)
                                 {
-                                    fsCmd.setStatus(SyncCommandStatus.SUCCEEDED);
+                                    fsCmd.setStatus(SyncCommandStatus.Complete);
                                     fsCmd.Progress = 100;
                                     if (wsbResponse.m_updateFolderResponse.FolderPartial != null && wsbResponse.m_updateFolderResponse.FolderPartial[0] != null)
                                     {
@@ -270,7 +271,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 }
                                 else
                                 {
-                                    fsCmd.setStatus(SyncCommandStatus.FAILED);
+                                    fsCmd.setStatus(SyncCommandStatus.Error);
                                     fsCmd.Progress = 100;
                                 }
                             }

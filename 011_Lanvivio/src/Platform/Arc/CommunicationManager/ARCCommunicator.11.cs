@@ -114,7 +114,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                             }
 
-                            syncFolderCmds[i].setStatus(SyncCommandStatus.Failure);
+                            syncFolderCmds[i].setStatus(SyncCommandStatus.Error);
                             syncFolderCmds[i].Progress = 100;
                             syncFolderCmds[i].ErrorReason = errorMsg_server;
                             syncFolderCmds[i].WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(wsbcode, errorSubCode_server, ErrorCodeDestination.ARC);
@@ -130,9 +130,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // main code here, and it must parse as an integer; a non-numeric
                                 // code throws, which the outer catch turns into a
                                 // WSBCommunicationException for the whole batch.
-                                if (HttpStatusCodeParser.ResponseStatus(int.Parse(errorSubCode_server)) == Lanvivio.Common.HTTPStatus.OK)
+                                if (HttpStatusCodeParser.ResponseStatus(int.Parse(errorSubCode_server)) == ILHttpStatusCode.Ok)
                                 {
-                                    syncFolderCmds[i].setStatus(SyncCommandStatus.Success);
+                                    syncFolderCmds[i].setStatus(SyncCommandStatus.Complete);
                                     syncFolderCmds[i].Progress = 100;
                                     syncFolderCmds[i].Folder.CurrentID = serverResponse.m_FolderCreateResponse.FolderPartial.id.ToString();
                                     syncFolderCmds[i].NewItemIndex = serverResponse.m_FolderCreateResponse.FolderPartial.indexNumber;
@@ -141,7 +141,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 }
                                 else
                                 {
-                                    syncFolderCmds[i].setStatus(SyncCommandStatus.Failure);
+                                    syncFolderCmds[i].setStatus(SyncCommandStatus.Error);
                                     syncFolderCmds[i].Progress = 100;
                                 }
                             }
@@ -167,7 +167,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // Each command is marked Processing with a start time before its request
                         // is sent, so a command that fails still shows when it began.
                         createFolderCommand.StartDateTime = System.DateTime.Now;
-                        createFolderCommand.setStatus(SyncCommandStatus.Processing);
+                        createFolderCommand.setStatus(SyncCommandStatus.InProgress);
 
                         Lanvivio.Platform.ObjectImpl.AbstractFolder folder = createFolderCommand.Folder;
                         try
@@ -226,7 +226,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 errorSubCode_server = "GEN_0000";
                             }
 
-                            createFolderCommand.setStatus(SyncCommandStatus.Failure);
+                            createFolderCommand.setStatus(SyncCommandStatus.Error);
                             createFolderCommand.Progress = 100;
                             createFolderCommand.ErrorReason = errorMsg_server;
 
@@ -252,9 +252,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             wsbcode = serverResponse.m_FolderCreateResponse.Status.code;
                             errorMsg_server = serverResponse.m_FolderCreateResponse.Status.message;
 
-                            if (HttpStatusCodeParser.ResponseStatus(int.Parse(errorSubCode_server)) == Lanvivio.Common.HTTPStatus.OK)
+                            if (HttpStatusCodeParser.ResponseStatus(int.Parse(errorSubCode_server)) == ILHttpStatusCode.Ok)
                             {
-                                createFolderCommand.setStatus(SyncCommandStatus.Success);
+                                createFolderCommand.setStatus(SyncCommandStatus.Complete);
                                 createFolderCommand.Progress = 100;
                                 createFolderCommand.Folder.CurrentID = serverResponse.m_FolderCreateResponse.FolderPartial.id.ToString();
                                 createFolderCommand.NewItemIndex = serverResponse.m_FolderCreateResponse.FolderPartial.indexNumber;
@@ -268,7 +268,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     {
                                         // Only children still marked New are touched; existing
                                         // content already has a valid parent on the server.
-                                        if (content != null && content.hasStatus(ChangeStatus.New))
+                                        if (content != null && content.hasStatus(ChangeStatus.Created))
                                         {
                                             Lanvivio.Platform.ObjectImpl.AbstractContent childContent = content as Lanvivio.Platform.ObjectImpl.AbstractContent;
                                             if (childContent != null && string.IsNullOrEmpty(childContent.ParentID))
@@ -281,7 +281,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             }
                             else
                             {
-                                createFolderCommand.setStatus(SyncCommandStatus.Failure);
+                                createFolderCommand.setStatus(SyncCommandStatus.Error);
                                 createFolderCommand.Progress = 100;
                             }
 
@@ -472,15 +472,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     // Each flag is sent as "T" or "F" and only when its workspace
                                     // setting is on, so disabled features are omitted from the
                                     // request.
-                                    folderPermissionInfo.GranteeInfo.CreateAllowed = groupPermission.CreateAllowed == PermissionApplied.YES ? "T" : "F";
+                                    folderPermissionInfo.GranteeInfo.CreateAllowed = groupPermission.CreateAllowed == PermissionApplied.Full ? "T" : "F";
                                 }
                                 if (resData.Workspace.WorkspaceSettings.LimitedPublisherFolderEnabled)
                                 {
-                                    folderPermissionInfo.GranteeInfo.FolderCreateAllowed = groupPermission.FolderCreateAllowed == PermissionApplied.YES ? "T" : "F";
+                                    folderPermissionInfo.GranteeInfo.FolderCreateAllowed = groupPermission.FolderCreateAllowed == PermissionApplied.Full ? "T" : "F";
                                 }
                                 if (resData.Workspace.WorkspaceSettings.LimitedPublisherCFEnabled)
                                 {
-                                    folderPermissionInfo.GranteeInfo.FolderCFUpdateAllowed = groupPermission.FolderCFUpdateAllowed == PermissionApplied.YES ? "T" : "F";
+                                    folderPermissionInfo.GranteeInfo.FolderCFUpdateAllowed = groupPermission.FolderCFUpdateAllowed == PermissionApplied.Full ? "T" : "F";
                                 }
                                 folderPermissionInfos.Add(folderPermissionInfo);
                             }
@@ -513,37 +513,37 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     folderPermissionInfo.GranteeInfo.GranteeType = GRANTEETYPE_WORKSPACE;
                                     if (resData.Workspace.WorkspaceSettings.LimitedPublishingEnabled)
                                     {
-                                        folderPermissionInfo.GranteeInfo.CreateAllowed = groupPermission.CreateAllowed == PermissionApplied.YES ? "T" : "F";
+                                        folderPermissionInfo.GranteeInfo.CreateAllowed = groupPermission.CreateAllowed == PermissionApplied.Full ? "T" : "F";
                                     }
                                     if (resData.Workspace.WorkspaceSettings.LimitedPublisherFolderEnabled)
                                     {
-                                        folderPermissionInfo.GranteeInfo.FolderCreateAllowed = groupPermission.FolderCreateAllowed == PermissionApplied.YES ? "T" : "F";
+                                        folderPermissionInfo.GranteeInfo.FolderCreateAllowed = groupPermission.FolderCreateAllowed == PermissionApplied.Full ? "T" : "F";
                                     }
                                     if (resData.Workspace.WorkspaceSettings.LimitedPublisherCFEnabled)
                                     {
-                                        folderPermissionInfo.GranteeInfo.FolderCFUpdateAllowed = groupPermission.FolderCFUpdateAllowed == PermissionApplied.YES ? "T" : "F";
+                                        folderPermissionInfo.GranteeInfo.FolderCFUpdateAllowed = groupPermission.FolderCFUpdateAllowed == PermissionApplied.Full ? "T" : "F";
                                     }
                                     // A group that may not see the folder is sent as REVOKED with
                                     // no protection, inheritance or existing-protection values.
-                                    if (groupPermission.Permission.IsSeeAllowed == PermissionApplied.NO)
+                                    if (groupPermission.Permission.IsSeeAllowed == PermissionApplied.None)
                                     {
                                         folderPermissionInfo.Permission = "REVOKED";
                                     }
                                     else
                                     {
-                                        folderPermissionInfo.Permission = groupPermission.Permission.IsControlAllowed == PermissionApplied.YES ? "CONTROL" : PERMISSION;
+                                        folderPermissionInfo.Permission = groupPermission.Permission.IsControlAllowed == PermissionApplied.Full ? "CONTROL" : PERMISSION;
                                         // Protection is only sent for workspaces with DRM on: None
                                         // maps to DRM_NONE, Drm to DRM_NOSAVENOPRINT and any other
                                         // protection type to DRM_NOSAVE.
                                         if (resData.Workspace.IsDRMEnabled)
                                         {
-                                            if (groupPermission.Permission.ProtectionType == ProtectionType.None)
+                                            if (groupPermission.Permission.ProtectionType == ProtectionType.Do_Not_Protect)
                                             {
                                                 folderPermissionInfo.Drm = DRM_NONE;
                                             }
                                             else
                                             {
-                                                folderPermissionInfo.Drm = groupPermission.Permission.ProtectionType == ProtectionType.Drm ? DRM_NOSAVENOPRINT : DRM_NOSAVE;
+                                                folderPermissionInfo.Drm = groupPermission.Permission.ProtectionType == ProtectionType.Protect ? DRM_NOSAVENOPRINT : DRM_NOSAVE;
                                             }
                                         }
                                         // Existing protection is always replaced by the level sent

@@ -126,7 +126,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             responseCode = "400";
                             responseSubCode = "GEN_0000";
                         }
-                        stgc.setStatus(SyncCommandStatus.Failure);
+                        stgc.setStatus(SyncCommandStatus.Error);
                         stgc.Progress = 100;
                         stgc.ErrorReason = responseMessage;
                         if (string.IsNullOrEmpty(responseErrorID) == true)
@@ -157,7 +157,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         responseSubCode = createVoteCommitmentResponse.m_VoteCommitmentCreateResponse.Status.code;
                         // Int32.Parse throws when the code is not numeric. That exception is
                         // caught by the outer handler and rethrown as a WSBCommunicationException.
-                        if (HttpStatusCodeParser.ResponseStatus(Int32.Parse(responseCode)) == HttpStatusCodeParser.ResponseStatusCode.Success)
+                        if (HttpStatusCodeParser.ResponseStatus(Int32.Parse(responseCode)) == ILHttpStatusCode.Ok)
                         {
                             if (createVoteCommitmentResponse.m_VoteCommitmentCreateResponse.LenderVoteCommitments != null && createVoteCommitmentResponse.m_VoteCommitmentCreateResponse.LenderVoteCommitments.Length > 0)
                             {
@@ -168,14 +168,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // the exact status "SUCCESS" marks the command successful.
                                 if (Array.Find<lenderVoteCommitment>(createVoteCommitmentResponse.m_VoteCommitmentCreateResponse.LenderVoteCommitments, (lender) => lender.lenderId.Equals(stgc.WorkspaceUserGroup.CurrentID)).status == "SUCCESS")
                                 {
-                                    stgc.setStatus(SyncCommandStatus.Success);
+                                    stgc.setStatus(SyncCommandStatus.Complete);
                                     stgc.Progress = 100;
                                     stgc.ErrorReason = responseMessage;
                                     stgc.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(responseCode,responseSubCode , ErrorCodeDestination.Log);
                                 }
                                 else
                                 {
-                                    stgc.setStatus(SyncCommandStatus.Failure);
+                                    stgc.setStatus(SyncCommandStatus.Error);
                                     stgc.Progress = 100;
                                     // A failed lender entry is reported with the generic message
                                     // and the 400 / GEN_0000 code, not with the batch status text.
@@ -190,7 +190,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             {
                                 // A success status that carries no per-lender list counts as
                                 // success for every command.
-                                stgc.setStatus(SyncCommandStatus.Success);
+                                stgc.setStatus(SyncCommandStatus.Complete);
                                 stgc.Progress = 100;
                                 stgc.ErrorReason = responseMessage;
                                 stgc.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(responseCode, responseSubCode, ErrorCodeDestination.Log);
@@ -198,7 +198,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                         else
                         {
-                            stgc.setStatus(SyncCommandStatus.Failure);
+                            stgc.setStatus(SyncCommandStatus.Error);
                             stgc.Progress = 100;
                             stgc.ErrorReason = responseMessage;
                              stgc.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(responseCode, responseSubCode, ErrorCodeDestination.Log);
@@ -318,11 +318,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     voteCommitmenItems[count] = new VoteCommitmentItem();
                     // This cast only works when the interface array is really a TrancheGroup[] at
                     // runtime. A plain ITrancheGroup[] throws an InvalidCastException.
-                    ObjectImpl.AmendmentVoting.TrancheGroup[] tranchesArr = (Lanvivio.Platform.ObjectImpl.AmendmentVoting.TrancheGroup[])((object)tranches);
+                    Lanvivio.Platform.ObjectImpl.AmendmentVoting.TrancheGroup[] tranchesArr = (Lanvivio.Platform.ObjectImpl.AmendmentVoting.TrancheGroup[])((object)tranches);
                     voteCommitmenItems[count].Tranche = new TrancheItem[tranchesArr.Length];
                     int tranchescnt = 0;
 
-                    foreach (ObjectImpl.AmendmentVoting.TrancheGroup tranche in tranchesArr)
+                    foreach (Lanvivio.Platform.ObjectImpl.AmendmentVoting.TrancheGroup tranche in tranchesArr)
                     {
                         voteCommitmenItems[count].Tranche[tranchescnt] = new TrancheItem();
                         voteCommitmenItems[count].Tranche[tranchescnt].TrancheID = tranche.TrancheID;
@@ -431,7 +431,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     foreach (TrancheItem trancheItem in voteCommitmentItem.Tranche)
                                     {
 
-                                        ObjectImpl.AmendmentVoting.TrancheGroup tranche = new ObjectImpl.AmendmentVoting.TrancheGroup();
+                                        Lanvivio.Platform.ObjectImpl.AmendmentVoting.TrancheGroup tranche = new Lanvivio.Platform.ObjectImpl.AmendmentVoting.TrancheGroup();
                                         tranche.TrancheName = trancheItem.TrancheName;
                                         tranche.GroupName = workspaceUserGroup.Name;
                                         // Enum.IsDefined is case-sensitive and throws when

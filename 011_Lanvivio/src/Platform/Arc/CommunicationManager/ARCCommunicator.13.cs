@@ -250,7 +250,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 code = "400";
                                 subCode = "GEN_0000";
                             }
-                            syncFolderCmds[i].setStatus(SyncCommandStatus.Failure);
+                            syncFolderCmds[i].setStatus(SyncCommandStatus.Error);
                             syncFolderCmds[i].Progress = 100;
                             syncFolderCmds[i].ErrorReason = errorReasonmsg;
                             syncFolderCmds[i].WSBErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(code, subCode, ErrorCodeDestination.ARC);
@@ -268,14 +268,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // int.Parse throws if the status code is not numeric; inside this
                                 // method that is caught by the outer handler and rethrown as a
                                 // WSBCommunicationException.
-                                if (HttpStatusCodeParser.ResponseStatus(int.Parse(subCode)).Equals(Lanvivio.Common.Utilities.ResponseStatus.Success))
+                                if (HttpStatusCodeParser.ResponseStatus(int.Parse(subCode)).Equals(ILHttpStatusCode.Ok))
                                 {
-                                    syncFolderCmds[i].setStatus(SyncCommandStatus.Success);
+                                    syncFolderCmds[i].setStatus(SyncCommandStatus.Complete);
                                     syncFolderCmds[i].Progress = 100;
                                 }
                                 else
                                 {
-                                    syncFolderCmds[i].setStatus(SyncCommandStatus.Failure);
+                                    syncFolderCmds[i].setStatus(SyncCommandStatus.Error);
                                     syncFolderCmds[i].Progress = 100;
                                 }
                             }
@@ -358,7 +358,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 code = "400";
                                 subCode = "GEN_0000";
                             }
-                            cmd.setStatus(SyncCommandStatus.Failure);
+                            cmd.setStatus(SyncCommandStatus.Error);
                             cmd.Progress = 100;
                             cmd.ErrorReason = errorReasonmsg;
                             // An error code taken from a caught application exception is preferred
@@ -381,9 +381,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             subCode = response.m_movedContentResponse.m_status.code;
                             code = response.m_movedContentResponse.m_status.code;
                             errorReasonmsg = response.m_movedContentResponse.m_status.message;
-                            if (HttpStatusCodeParser.ResponseStatus(int.Parse(subCode)).Equals(Lanvivio.Common.Utilities.ResponseStatus.Success))
+                            if (HttpStatusCodeParser.ResponseStatus(int.Parse(subCode)).Equals(ILHttpStatusCode.Ok))
                             {
-                                cmd.setStatus(SyncCommandStatus.Success);
+                                cmd.setStatus(SyncCommandStatus.Complete);
                                 cmd.Progress = 100;
                                 // Only the first moved item is read; moveFolder(AbstractFolder)
                                 // puts a single entity in each request, so one item is expected
@@ -393,7 +393,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             }
                             else
                             {
-                                cmd.setStatus(SyncCommandStatus.Failure);
+                                cmd.setStatus(SyncCommandStatus.Error);
                                 cmd.Progress = 100;
                             }
                             cmd.ErrorReason = errorReasonmsg;

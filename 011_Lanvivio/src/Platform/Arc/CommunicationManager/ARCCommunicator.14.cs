@@ -102,7 +102,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 bizLogicErrorCode = "GEN_0000";
                             }
 
-                            syncFolderCmds[i].setStatus(SyncCommandStatus.Failed);
+                            syncFolderCmds[i].setStatus(SyncCommandStatus.Error);
                             syncFolderCmds[i].Progress = 100;
                             syncFolderCmds[i].ErrorReason = message;
                             syncFolderCmds[i].WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(WSBerrorCode, bizLogicErrorCode, ErrorCodeDestination.SaaS);
@@ -121,12 +121,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     // wraps it in a WSBCommunicationException.
                                     if ((int)HttpStatusCodeParser.ResponseStatus(int.Parse(bizLogicErrorCode)) == 200)
                                     {
-                                        syncFolderCmds[i].setStatus(SyncCommandStatus.Done);
+                                        syncFolderCmds[i].setStatus(SyncCommandStatus.Complete);
                                         syncFolderCmds[i].Progress = 100;
                                     }
                                     else
                                     {
-                                        syncFolderCmds[i].setStatus(SyncCommandStatus.Failed);
+                                        syncFolderCmds[i].setStatus(SyncCommandStatus.Error);
                                         syncFolderCmds[i].Progress = 100;
                                     }
 
@@ -150,7 +150,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     {
                         // The command is marked Running before its own request is sent, so its
                         // status changes one folder at a time.
-                        syncCmd.setStatus(SyncCommandStatus.Running);
+                        syncCmd.setStatus(SyncCommandStatus.InProgress);
 
                         AbstractFolder folder = syncCmd.Folder;
                         try
@@ -206,7 +206,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 bizLogicErrorCode = "GEN_0000";
                             }
 
-                            syncCmd.setStatus(SyncCommandStatus.Failed);
+                            syncCmd.setStatus(SyncCommandStatus.Error);
                             syncCmd.Progress = 100;
                             syncCmd.ErrorReason = message;
                             if (String.IsNullOrEmpty(code))
@@ -233,12 +233,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     message = deleteResponse.m_deleteResponse.Status.message;
                                     if ((int)HttpStatusCodeParser.ResponseStatus(int.Parse(bizLogicErrorCode)) == 200)
                                     {
-                                        syncCmd.setStatus(SyncCommandStatus.Done);
+                                        syncCmd.setStatus(SyncCommandStatus.Complete);
                                         syncCmd.Progress = 100;
                                     }
                                     else
                                     {
-                                        syncCmd.setStatus(SyncCommandStatus.Failed);
+                                        syncCmd.setStatus(SyncCommandStatus.Error);
                                         syncCmd.Progress = 100;
                                     }
 

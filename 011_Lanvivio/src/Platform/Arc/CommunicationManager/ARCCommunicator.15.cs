@@ -1,6 +1,7 @@
 using ExcelHelper;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
+using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
@@ -17,6 +18,7 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Xml.Serialization;
+using CommonSerializeClass = Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {
@@ -202,7 +204,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 code = "400";
                                 subCode = "GEN_0000";
                             }
-                            ((AbstractBusinessObject)syncDocumentCmds[count]).setStatus(SyncCommandStatus.Failed);
+                            ((AbstractBusinessObject)syncDocumentCmds[count]).setStatus(SyncCommandStatus.Error);
                             ((AbstractSyncCommand)syncDocumentCmds[count]).Progress = 100;
                             ((AbstractSyncCommand)syncDocumentCmds[count]).ErrorReason = message;
                             ((AbstractSyncCommand)syncDocumentCmds[count]).WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(code, subCode, ErrorCodeDestination.WorkSpaceBuilder);
@@ -223,12 +225,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // to 200.
                                 if ((int)HttpStatusCodeParser.ResponseStatus(int.Parse(subCode)) == 200)
                                 {
-                                    ((AbstractBusinessObject)syncDocumentCmds[count]).setStatus(SyncCommandStatus.Completed);
+                                    ((AbstractBusinessObject)syncDocumentCmds[count]).setStatus(SyncCommandStatus.Complete);
                                     ((AbstractSyncCommand)syncDocumentCmds[count]).Progress = 100;
                                 }
                                 else
                                 {
-                                    ((AbstractBusinessObject)syncDocumentCmds[count]).setStatus(SyncCommandStatus.Failed);
+                                    ((AbstractBusinessObject)syncDocumentCmds[count]).setStatus(SyncCommandStatus.Error);
                                     ((AbstractSyncCommand)syncDocumentCmds[count]).Progress = 100;
                                 }
 
@@ -308,7 +310,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 code = "400";
                                 subCode = "GEN_0000";
                             }
-                            ((AbstractBusinessObject)syncDocumentCmd).setStatus(SyncCommandStatus.Failed);
+                            ((AbstractBusinessObject)syncDocumentCmd).setStatus(SyncCommandStatus.Error);
                             ((AbstractSyncCommand)syncDocumentCmd).Progress = 100;
                             ((AbstractSyncCommand)syncDocumentCmd).ErrorReason = message;
                             if (string.IsNullOrEmpty(errorId))
@@ -331,7 +333,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                                 if ((int)HttpStatusCodeParser.ResponseStatus(int.Parse(subCode)) == 200)
                                 {
-                                    ((AbstractBusinessObject)syncDocumentCmd).setStatus(SyncCommandStatus.Completed);
+                                    ((AbstractBusinessObject)syncDocumentCmd).setStatus(SyncCommandStatus.Complete);
                                     ((AbstractSyncCommand)syncDocumentCmd).Progress = 100;
 
                                     // Only the first DocumentPartial entry is read. The array must
@@ -345,7 +347,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 }
                                 else
                                 {
-                                    ((AbstractBusinessObject)syncDocumentCmd).setStatus(SyncCommandStatus.Failed);
+                                    ((AbstractBusinessObject)syncDocumentCmd).setStatus(SyncCommandStatus.Error);
                                     ((AbstractSyncCommand)syncDocumentCmd).Progress = 100;
 
                                 }
@@ -536,7 +538,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             property.HttpStatus = HTTPSTATUS.Recoverable;
             property.WorkspaceId = workspaceId;
             GetDocumentNotesRequest requestContentNotes = new GetDocumentNotesRequest();
-            SerializedRequestObject.ContentNotesRequest objGetContentNoteRequest = new SerializedRequestObject.ContentNotesRequest();
+            Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.ContentNotesRequest objGetContentNoteRequest = new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.ContentNotesRequest();
             // One CONTENT entity ID is sent per requested document, in list order. An empty list
             // sends an empty array.
             objGetContentNoteRequest.entityIds = new CommonSerializeClass.NoteEntityId[documentNoteIds.Count];
@@ -548,7 +550,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             }
             // The request body is the XML-serialised ContentNotesRequest. The call goes through
             // the shared m_communicator.
-            string XMLRequest = SerializeToXml(objGetContentNoteRequest, typeof(SerializedRequestObject.ContentNotesRequest));
+            string XMLRequest = SerializeToXml(objGetContentNoteRequest, typeof(Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.ContentNotesRequest));
             property.Xml = XMLRequest;
             requestContentNotes.getDocumentNotesRequest(property);
             return m_communicator.Invoke(requestContentNotes);

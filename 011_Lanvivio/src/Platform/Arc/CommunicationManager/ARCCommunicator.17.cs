@@ -96,7 +96,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 //if owner details are enabled
                 if (doc.Workspace.WorkspaceSettings.DocumentOwnershipEnabled
-                    && doc.OwnershipType != DocumentOwnershipType.UnSpecified)
+                    && doc.OwnershipType != DocumentOwnershipType.None)
                 {
                     if (doc.OwningGroup != null || doc.OwningUser != null)
                     {
@@ -287,7 +287,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 //if owner details are enabled
                 if (doc.Workspace.WorkspaceSettings.DocumentOwnershipEnabled
-                    && doc.OwnershipType != DocumentOwnershipType.UnSpecified)
+                    && doc.OwnershipType != DocumentOwnershipType.None)
                 {
                     if (doc.OwningGroup != null || doc.OwningUser != null)
                     {
@@ -498,7 +498,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             if (uploadedFile.Equals(cdcp.syncCreateDoc.Document.SysFilePath))
                             {
                                 cdcp.syncCreateDoc.EndDateTime = DateTime.Now;
-                                cdcp.syncCreateDoc.setStatus(Common.SyncCommandStatus.COMPLETED);
+                                cdcp.syncCreateDoc.setStatus(Common.SyncCommandStatus.Complete);
                                 cdcp.syncCreateDoc.Progress = 50;
                             }
                         }
@@ -520,7 +520,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 foreach (CreateDocCallParam cdcp in docCallParamList)
                 {
                     cdcp.syncCreateDoc.EndDateTime = DateTime.Now;
-                    cdcp.syncCreateDoc.setStatus(Common.SyncCommandStatus.COMPLETED);
+                    cdcp.syncCreateDoc.setStatus(Common.SyncCommandStatus.Complete);
                     cdcp.syncCreateDoc.Progress = 50;
                     cdcp.asperaTransferStatus = "transferCompleted";
                     createDocCallParamList.Add(cdcp);
@@ -549,7 +549,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 SyncCreateDocumentCommand syncCreateDocCmd = FileTransferClient.getInstance().getFileTransferClientConfig().getSyncCreateDocCommandForPath(fileStats.name);
                 if (syncCreateDocCmd != null)
                 {
-                    syncCreateDocCmd.setStatus(Common.SyncCommandStatus.COMPLETED);
+                    syncCreateDocCmd.setStatus(Common.SyncCommandStatus.Complete);
                 }
                 return;
             }
@@ -567,7 +567,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         if (syncCreateDocCmd != null)
                         {
                             syncCreateDocCmd.EndDateTime = DateTime.Now;
-                            syncCreateDocCmd.setStatus(Common.SyncCommandStatus.COMPLETED);
+                            syncCreateDocCmd.setStatus(Common.SyncCommandStatus.Complete);
                             syncCreateDocCmd.Progress = 50;
 
                         }

@@ -355,7 +355,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     {
                         AbstractSyncCommand syncCreateDoc = ((CreateDocCallParam)obj).syncCreateDoc;
                         syncCreateDoc.EndDateTime = DateTime.Now;
-                        syncCreateDoc.setStatus(SyncCommandStatus.ASPERA_FILE_TRANSFER_CANCELLED);
+                        syncCreateDoc.setStatus(SyncCommandStatus.Cancel);
                         syncCreateDoc.Progress = 100;
                     }
                     return false;
@@ -394,7 +394,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                         // Status.code is parsed even when Status was null above, in which case
                         // this line throws and the catch returns false for the batch.
-                        if (HttpStatusCodeParser.ResponseStatus(int.Parse(createDocumentCompletedResponse.documentCreateCompletedResponseAspera.Status.code)) == HttpStatusCode.Success)
+                        if (HttpStatusCodeParser.ResponseStatus(int.Parse(createDocumentCompletedResponse.documentCreateCompletedResponseAspera.Status.code)) == ILHttpStatusCode.Ok)
                         {
                             MnADocument mnadocument = new MnADocument(wSpace);
                             mnadocument.CurrentID = _currentFile.DocumentId;
@@ -446,13 +446,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 SendAlert(successfulyCompletd, groupsToSendAlert, CREATE_ALERT_EVENT_TYPE, customAlertSubject, customAlertNote, WSbodyGroupAlerts, forceImmediateAlert);
                             }
                             syncCreateDoc.EndDateTime = DateTime.Now;
-                            syncCreateDoc.setStatus(SyncCommandStatus.COMPLETED);
+                            syncCreateDoc.setStatus(SyncCommandStatus.Complete);
                             syncCreateDoc.Progress = 100;
                         }
                         else
                         {
                             syncCreateDoc.EndDateTime = DateTime.Now;
-                            syncCreateDoc.setStatus(SyncCommandStatus.FAILED);
+                            syncCreateDoc.setStatus(SyncCommandStatus.Error);
                             syncCreateDoc.Progress = 100;
                         }
                     }

@@ -406,7 +406,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     // Only documents the service answered with OK are considered
                                     // for alerts. A report and an entity id are still recorded for
                                     // every returned document.
-                                    if (HttpStatusCodeParser.ResponseStatus(int.Parse(docCopyResponse.documentCopyResponse.Status.code)) == HttpStatusCode.OK)
+                                    if (HttpStatusCodeParser.ResponseStatus(int.Parse(docCopyResponse.documentCopyResponse.Status.code)) == ILHttpStatusCode.Ok)
                                     {
                                         var mnaDoc = new MnADocument(arcWorkspace);
                                         mnaDoc.CurrentID = docArcResponse.id.ToString();
@@ -489,7 +489,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                                 // This is the same alert rule as for copied documents: OK status,
                                 // present in the converted PDF list, and queued once per id.
-                                if (HttpStatusCodeParser.ResponseStatus(int.Parse(docCreateResponse.documentCreateResponse.Status.code)) == HttpStatusCode.OK)
+                                if (HttpStatusCodeParser.ResponseStatus(int.Parse(docCreateResponse.documentCreateResponse.Status.code)) == ILHttpStatusCode.Ok)
                                 {
                                     var mnaDoc = new MnADocument(arcWorkspace);
                                     mnaDoc.CurrentID = docCreateResponse.documentCreateResponse.DocumentPartial.id.ToString();

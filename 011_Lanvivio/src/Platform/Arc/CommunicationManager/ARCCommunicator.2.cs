@@ -22,6 +22,7 @@ using Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObje
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
 using Lanvivio.Communicator.ARC.Request;
 using Lanvivio.Communicator.ARC.Response;
+using CommonSerializeClass = Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {
@@ -491,7 +492,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                             workspaceSetting.WorkspaceSettingData.Enable = false;
                         }
-                        else if (parentWorkspaceSettings.WorkspaceSettingData.SettingType.Equals(PropertyType.List))
+                        else if (parentWorkspaceSettings.WorkspaceSettingData.SettingType.Equals(PropertyType.Options))
                         {
                             workspaceSetting.WorkspaceSettingData.Enable = parentWorkspaceSettings.WorkspaceSettingData.Enable;
                         }

@@ -400,7 +400,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 serverResponse.WsbErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(createDocResponse.documentCreateResponse.Status.code, createDocResponse.documentCreateResponse.Status.m_subcode, ErrorCodeDestination.WEBAPP);
                             }
                             //This Condition Added For Getting those Documents for Which Permissions are Also Set
-                            if (HttpStatusCodeParser.ResponseStatus(int.Parse(createDocResponse.documentCreateResponse.Status.code)) == HttpStatusCodeParser.EnStatusCode.SUCCESS)
+                            if (HttpStatusCodeParser.ResponseStatus(int.Parse(createDocResponse.documentCreateResponse.Status.code)) == ILHttpStatusCode.Ok)
                             {
                                 MnADocument inBoxDocument = new MnADocument(workspace);
 

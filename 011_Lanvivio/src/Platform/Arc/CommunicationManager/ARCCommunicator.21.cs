@@ -19,6 +19,7 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform.SyncManager;
+using CommonSerializeClass = Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass;
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {
     /// <summary>
@@ -111,7 +112,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 strInnerErrorCode = "GEN_0000";
                             }
 
-                            syncDocumentCmds[i].setStatus(SyncCommandStatus.Failed);
+                            syncDocumentCmds[i].setStatus(SyncCommandStatus.Error);
                             syncDocumentCmds[i].Progress = 100;
                             syncDocumentCmds[i].ErrorReason = strErrorMessage;
                             syncDocumentCmds[i].WSBErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(strSubCode, strInnerErrorCode, Lanvivio.Common.Utilities.ErrorCodeDestination.FileTransfer);
@@ -125,14 +126,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 strErrorMessage = objResponse.m_movedContentResponse.m_status.message;
                                 // Same numeric parse as in the per-document path. A non-numeric
                                 // code ends the whole call rather than failing only this command.
-                                if (Lanvivio.Common.Utilities.HttpStatusCodeParser.ResponseStatus(int.Parse(strInnerErrorCode)) == HttpStatusCode.OK)
+                                if (Lanvivio.Common.Utilities.HttpStatusCodeParser.ResponseStatus(int.Parse(strInnerErrorCode)) == ILHttpStatusCode.Ok)
                                 {
                                     syncDocumentCmds[i].setStatus(SyncCommandStatus.Complete);
                                     syncDocumentCmds[i].Progress = 100;
                                 }
                                 else
                                 {
-                                    syncDocumentCmds[i].setStatus(SyncCommandStatus.Failed);
+                                    syncDocumentCmds[i].setStatus(SyncCommandStatus.Error);
                                     syncDocumentCmds[i].Progress = 100;
                                 }
                             }
@@ -155,7 +156,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     {
                         // Each command is set to Ready before its request is sent. It always ends
                         // as Complete or Failed, with Progress 100 and an end time.
-                        syncMoveDocumentCmd.setStatus(SyncCommandStatus.Ready);
+                        syncMoveDocumentCmd.setStatus(SyncCommandStatus.Pending);
                         AbstractDocument doc = syncMoveDocumentCmd.Document;
                         try
                         {
@@ -205,7 +206,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 strSubCode = "400";
                                 strInnerErrorCode = "GEN_0000";
                             }
-                            syncMoveDocumentCmd.setStatus(SyncCommandStatus.Failed);
+                            syncMoveDocumentCmd.setStatus(SyncCommandStatus.Error);
                             syncMoveDocumentCmd.Progress = 100;
                             syncMoveDocumentCmd.ErrorReason = strErrorMessage;
                             if (string.IsNullOrEmpty(wsbErrorCode))
@@ -235,7 +236,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 strSubCode = objResponse.m_movedContentResponse.m_status.code;
                                 strErrorMessage = objResponse.m_movedContentResponse.m_status.message;
                             }
-                            if (Lanvivio.Common.Utilities.HttpStatusCodeParser.ResponseStatus(statusCode) == HttpStatusCode.OK)
+                            if (Lanvivio.Common.Utilities.HttpStatusCodeParser.ResponseStatus(statusCode) == ILHttpStatusCode.Ok)
                             {
                                 syncMoveDocumentCmd.setStatus(SyncCommandStatus.Complete);
                                 syncMoveDocumentCmd.Progress = 100;
@@ -253,7 +254,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             }
                             else
                             {
-                                syncMoveDocumentCmd.setStatus(SyncCommandStatus.Failed);
+                                syncMoveDocumentCmd.setStatus(SyncCommandStatus.Error);
                                 syncMoveDocumentCmd.Progress = 100;
                             }
                             syncMoveDocumentCmd.ErrorReason = strErrorMessage;

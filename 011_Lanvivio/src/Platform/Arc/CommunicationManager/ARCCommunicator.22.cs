@@ -85,7 +85,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // contact-admin text is used only while nothing has been set yet.
                                 if (message == string.Empty)
                                 {
-                                    message = ILResources.ILResources.GetString("SyncRpt_ContactAdmin");
+                                    message = Lanvivio.Common.ILResources.ILResources.GetString("SyncRpt_ContactAdmin");
                                 }
                                 code = "400";
                                 subCode = "GEN_0000";
@@ -94,7 +94,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             // Failures take the server's failureResponse status when present.
                             // Otherwise they get the generic "400" / "GEN_0000" pair and the
                             // contact-admin message.
-                            syncDocumentCmds[index].setStatus(SyncCommandStatus.Status_Failed);
+                            syncDocumentCmds[index].setStatus(SyncCommandStatus.Error);
                             syncDocumentCmds[index].Progress = 100;
                             syncDocumentCmds[index].ErrorReason = message;
                             syncDocumentCmds[index].WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(code, subCode, ErrorCodeDestination.ProcessStateBroker);
@@ -118,12 +118,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     // Either way Progress reaches 100.
                                     if (Convert.ToInt32(HttpStatusCodeParser.ResponseStatus(Int32.Parse(subCode))) == 200)
                                     {
-                                        syncDocumentCmds[index].setStatus(SyncCommandStatus.Status_Completed);
+                                        syncDocumentCmds[index].setStatus(SyncCommandStatus.Complete);
                                         syncDocumentCmds[index].Progress = 100;
                                     }
                                     else
                                     {
-                                        syncDocumentCmds[index].setStatus(SyncCommandStatus.Status_Failed);
+                                        syncDocumentCmds[index].setStatus(SyncCommandStatus.Error);
                                         syncDocumentCmds[index].Progress = 100;
                                     }
                                 }
@@ -147,7 +147,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // and handled in turn, so a failure on one item does not stop the others.
                     foreach (SyncDeleteDocumentCommand syncCmd in syncDocumentCmds)
                     {
-                        syncCmd.setStatus(SyncCommandStatus.Status_Running);
+                        syncCmd.setStatus(SyncCommandStatus.InProgress);
                         AbstractDocument document = syncCmd.Document;
 
                         //Added as part of PH5 Sync Exp 
@@ -209,13 +209,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             {
                                 if (message == string.Empty)
                                 {
-                                    message = ILResources.ILResources.GetString("SyncRpt_ContactAdmin");
+                                    message = Lanvivio.Common.ILResources.ILResources.GetString("SyncRpt_ContactAdmin");
                                 }
                                 code = "400"; //default
                                 subCode = "GEN_0000"; //default
                             }
 
-                            syncCmd.setStatus(SyncCommandStatus.Status_Failed);
+                            syncCmd.setStatus(SyncCommandStatus.Error);
                             syncCmd.Progress = 100;
                             syncCmd.ErrorReason = message; //Added as part of Marketplace(B3)
 
@@ -248,12 +248,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // item, or parses an empty string and throws.
                                 if (Convert.ToInt32(HttpStatusCodeParser.ResponseStatus(Int32.Parse(subCode))) == 200)
                                 {
-                                    syncCmd.setStatus(SyncCommandStatus.Status_Completed);
+                                    syncCmd.setStatus(SyncCommandStatus.Complete);
                                     syncCmd.Progress = 100;
                                 }
                                 else
                                 {
-                                    syncCmd.setStatus(SyncCommandStatus.Status_Failed);
+                                    syncCmd.setStatus(SyncCommandStatus.Error);
                                     syncCmd.Progress = 100;
                                 }
                             }
@@ -318,7 +318,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     if (isMessageNull)
                     {
                         temp.Code = "400";
-                        temp.Message = ILResources.ILResources.GetString("SyncRpt_ContactAdmin");
+                        temp.Message = Lanvivio.Common.ILResources.ILResources.GetString("SyncRpt_ContactAdmin");
                         temp.ErrorCode = "IL_ARC_GEN_0000";
                         temp.SubCode = "IL_ARC_GEN_0000";
                         temp.ResponseString = "";
@@ -382,7 +382,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             // the request is sent from whatever this call set.
             requestPro.WorkspaceId = long.Parse(Document.Workspace.getWorkSpaceID());
 
-            string DeleteDocumentRequestXML = this.SerializeToXml(deleteDocumentRequest, typeof(DocumentDeleteRequest));
+            string DeleteDocumentRequestXML = SerializeToXml(deleteDocumentRequest, typeof(DocumentDeleteRequest));
             requestPro.Xml = DeleteDocumentRequestXML;
             logInfo("Communication - Delete Document Request XML-> " + DeleteDocumentRequestXML);
 

@@ -124,11 +124,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 {
                                     foreach (IGroupPermission groupPermission in groupPermissions)
                                     {
-                                        if (!groupPermission.WorkspaceUserGroup.hasStatus(Common.ChangeStatus.MARKED_FOR_DELETION) &&
+                                        if (!groupPermission.WorkspaceUserGroup.hasStatus(Common.ChangeStatus.Deleted) &&
                                             !wsGroupsToSendAlert.ContainsKey(groupPermission.WorkspaceUserGroup.CurrentID) &&
                                             IsWSGroupPresentInList(groupsToSendAlert, groupPermission.WorkspaceUserGroup))
                                         {
-                                            if (groupPermission.SeeAllowed == PermissionApplied.ALLOW || groupPermission.CreateAllowed == PermissionApplied.ALLOW)
+                                            if (groupPermission.SeeAllowed == PermissionApplied.Full || groupPermission.CreateAllowed == PermissionApplied.Full)
                                             {
                                                 wsGroupsToSendAlert.Add(groupPermission.WorkspaceUserGroup.CurrentID, groupPermission.WorkspaceUserGroup as Lanvivio.Platform.ObjectImpl.WorkspaceUserGroup);
                                             }

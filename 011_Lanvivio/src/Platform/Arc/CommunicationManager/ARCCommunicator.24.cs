@@ -400,7 +400,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 requestPro.WorkspaceId = long.Parse(workspace.getWorkSpaceID());
                 // Only the bulk type sends its own alert type and the workspace name; new and
                 // update alerts query the combined type.
-                if (documentAlertType == DocumentAlertType.BulkDocumentAlert)
+                if (documentAlertType == DocumentAlertType.Bulk)
                 {
                     requestPro.WorkspaceAlertType = BULK_DOCUMENT_ALERT;
                     getAlertText.WorkspaceName = workspace.getName();
@@ -414,7 +414,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 GetAlertTextResponse GATR = m_communicator.Invoke(getAlertText) as GetAlertTextResponse;
                 if (GATR != null && GATR.getAlertTextResponse != null && GATR.getAlertTextResponse.AlertText != null)
                 {
-                    if (documentAlertType == DocumentAlertType.NewDocAlert)
+                    if (documentAlertType == DocumentAlertType.Create)
                     {
                         if (!workspace.WorkspaceSettings.IsCustomAlertEnable)
                         {
@@ -427,7 +427,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         alertText.DocumentAlertMessageText = GATR.getAlertTextResponse.AlertText.CustomNote;
                         alertText.WorkspaceAlertType = NEW_DOCUMENT_ALERT;
                     }
-                    else if (documentAlertType == DocumentAlertType.UpdateDocAlert)
+                    else if (documentAlertType == DocumentAlertType.Update)
                     {
                         if (!workspace.WorkspaceSettings.IsCustomAlertEnable)
                         {
@@ -555,7 +555,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 element.EndDateTime = System.DateTime.Now;
                                 element.Message = ex.Message;
                                 element.ErrorReason = ex.Message;
-                                element.setStatus(SyncCommandStatus.Failed);
+                                element.setStatus(SyncCommandStatus.Error);
                                 if (!string.IsNullOrEmpty(ex.ErrorCode))
                                 {
                                     // Setting the command's error code from the server

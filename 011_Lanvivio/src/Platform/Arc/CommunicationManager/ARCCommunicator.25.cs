@@ -111,7 +111,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     };
                     if (null == docRes)
                     {
-                        sufc.setStatus(Common.SyncCommandStatus.FAILED);
+                        sufc.setStatus(Common.SyncCommandStatus.Error);
                         sufc.Progress = 100;
                         arcResponseList.Add(arcRespone);
                     }
@@ -122,12 +122,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // other than 200 marks the command FAILED.
                         if (((int)HttpStatusCodeParser.ResponseStatus(int.Parse(docRes.m_updateDocumentResponse.Status.code))) == 200)
                         {
-                            sufc.setStatus(Common.SyncCommandStatus.SUCCEEDED);
+                            sufc.setStatus(Common.SyncCommandStatus.Complete);
                             sufc.Progress = 100;
                         }
                         else
                         {
-                            sufc.setStatus(Common.SyncCommandStatus.FAILED);
+                            sufc.setStatus(Common.SyncCommandStatus.Error);
                             sufc.Progress = 100;
                         }
                         arcResponseList.Add(docRes); break;
@@ -479,7 +479,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     foreach (SyncCreateFolderCommand syncCmd in syncFolderCmds)
                     {
                         syncCmd.StartDateTime = System.DateTime.Now;
-                        syncCmd.setStatus(SyncCommandStatus.PROCESSING); 
+                        syncCmd.setStatus(SyncCommandStatus.InProgress); 
                     }
                     aRCUpdateFolderTreeResponseList = createFolderTreeStructure(syncFolderCmds);
                     for (int i = 0; i < aRCUpdateFolderTreeResponseList.Count; i++)
@@ -553,7 +553,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     foreach (SyncCreateFolderCommand syncCmd in syncFolderCmds)
                     {
 
-                        syncCmd.setStatus(SyncCommandStatus.FAILED);
+                        syncCmd.setStatus(SyncCommandStatus.Error);
                         syncCmd.Progress = 100;
                         syncCmd.ErrorReason = erroMsg;
                         // An error code from a caught application exception is used as is;
@@ -605,7 +605,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // this response.
                         if (((int)HttpStatusCodeParser.ResponseStatus(responsestatusCode)) == 200)
                         {
-                            syncCmd.setStatus(SyncCommandStatus.SUCCEEDED);
+                            syncCmd.setStatus(SyncCommandStatus.Complete);
                             syncCmd.Progress = 100;
                            
 
@@ -613,7 +613,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                         else
                         {
-                            syncCmd.setStatus(SyncCommandStatus.FAILED);
+                            syncCmd.setStatus(SyncCommandStatus.Error);
                             syncCmd.Progress = 100;
                         }
                         syncCmd.ErrorReason = erroMsg;

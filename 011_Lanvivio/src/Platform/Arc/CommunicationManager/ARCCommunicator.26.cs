@@ -9,6 +9,7 @@ using Lanvivio.Platform.Arc.ObjectImpl;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedRequestObject;
 using Lanvivio.Common.Utilities;
+using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common;
 using Lanvivio.Platform.Arc;
@@ -63,7 +64,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         /// </summary>
         private void SetCustomFieldsForFolder(SyncCreateFolderCommand syncFolderCommand)
         {
-            if (syncFolderCommand.Folder.Workspace.IsCustomFieldEnabled && syncFolderCommand.Folder.Workspace.hasStatus(ChangeStatus.DRMChanged))
+            if (syncFolderCommand.Folder.Workspace.IsCustomFieldEnabled && syncFolderCommand.Folder.Workspace.hasStatus(ChangeStatus.PermissionChanged))
             {
                 MnAFolder folder = syncFolderCommand.Folder as MnAFolder;
                 string sourceWorkspaceId = folder.Workspace.getSourceWorkSpaceID();
@@ -186,21 +187,21 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // "F".
                                 if (folder.Workspace.WorkspaceSettings.LimitedPublishingEnabled)
                                 {
-                                    if (permission.CreateAllowed == PermissionApplied.Granted)
+                                    if (permission.CreateAllowed == PermissionApplied.Full)
                                         folderPermInfo.GranteeInfo.CreateAllowed = "T";
                                     else
                                         folderPermInfo.GranteeInfo.CreateAllowed = "F";
                                 }
                                 if (folder.Workspace.WorkspaceSettings.LimitedPublisherFolderEnabled)
                                 {
-                                    if (permission.FolderCreateAllowed == PermissionApplied.Granted)
+                                    if (permission.FolderCreateAllowed == PermissionApplied.Full)
                                         folderPermInfo.GranteeInfo.FolderCreateAllowed = "T";
                                     else
                                         folderPermInfo.GranteeInfo.FolderCreateAllowed = "F";
                                 }
                                 if (folder.Workspace.WorkspaceSettings.LimitedPublisherCFEnabled)
                                 {
-                                    if (permission.FolderCFUpdateAllowed == PermissionApplied.Granted)
+                                    if (permission.FolderCFUpdateAllowed == PermissionApplied.Full)
                                         folderPermInfo.GranteeInfo.FolderCFUpdateAllowed = "T";
                                     else
                                         folderPermInfo.GranteeInfo.FolderCFUpdateAllowed = "F";
@@ -234,46 +235,46 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     folderPermInfo.GranteeInfo.GranteeType = GRANTEETYPE_WORKSPACE;
                                     if (folder.Workspace.WorkspaceSettings.LimitedPublishingEnabled)
                                     {
-                                        if (permission.CreateAllowed == PermissionApplied.Granted)
+                                        if (permission.CreateAllowed == PermissionApplied.Full)
                                             folderPermInfo.GranteeInfo.CreateAllowed = "T";
                                         else
                                             folderPermInfo.GranteeInfo.CreateAllowed = "F";
                                     }
                                     if (folder.Workspace.WorkspaceSettings.LimitedPublisherFolderEnabled)
                                     {
-                                        if (permission.FolderCreateAllowed == PermissionApplied.Granted)
+                                        if (permission.FolderCreateAllowed == PermissionApplied.Full)
                                             folderPermInfo.GranteeInfo.FolderCreateAllowed = "T";
                                         else
                                             folderPermInfo.GranteeInfo.FolderCreateAllowed = "F";
                                     }
                                     if (folder.Workspace.WorkspaceSettings.LimitedPublisherCFEnabled)
                                     {
-                                        if (permission.FolderCFUpdateAllowed == PermissionApplied.Granted)
+                                        if (permission.FolderCFUpdateAllowed == PermissionApplied.Full)
                                             folderPermInfo.GranteeInfo.FolderCFUpdateAllowed = "T";
                                         else
                                             folderPermInfo.GranteeInfo.FolderCFUpdateAllowed = "F";
                                     }
                                     // A revoked See right takes priority. Copy protection,
                                     // KeepExistingProtection and IsInherited are then not set.
-                                    if (permission.Permission.IsSeeAllowed == PermissionApplied.Revoked)
+                                    if (permission.Permission.IsSeeAllowed == PermissionApplied.None)
                                     {
                                         folderPermInfo.Permission = "REVOKED";
                                     }
 
                                     else
-                                    { folderPermInfo.Permission = (permission.Permission.IsControlAllowed == PermissionApplied.Granted) ? "CONTROL" : PERMISSION;                                        
+                                    { folderPermInfo.Permission = (permission.Permission.IsControlAllowed == PermissionApplied.Full) ? "CONTROL" : PERMISSION;                                        
                                         // A copy protection value is sent only for workspaces with
                                         // DRM enabled. NoSaveNoPrint maps to its own constant, and
                                         // every other non-NONE type maps to DRM_NOSAVE.
                                         if (SecFolder.Workspace.IsDRMEnabled)
                                         {
-                                                if (permission.Permission.ProtectionType == ProtectionType.NONE)
+                                                if (permission.Permission.ProtectionType == ProtectionType.Do_Not_Protect)
                                                 {
                                                     folderPermInfo.Drm = DRM_NONE;
                                                 }
                                                 else
                                                 {
-                                                    folderPermInfo.Drm = (permission.Permission.ProtectionType == ProtectionType.NoSaveNoPrint) ? DRM_NOSAVENOPRINT : DRM_NOSAVE;
+                                                    folderPermInfo.Drm = (permission.Permission.ProtectionType == ProtectionType.Prevent_Print) ? DRM_NOSAVENOPRINT : DRM_NOSAVE;
                                                 }
                                         }
                                         folderPermInfo.KeepExistingProtection = "F";
@@ -405,9 +406,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     ResponseError.SubCode = CreateFolderresponse.m_updateFolderResponse.Status.code;
                     ResponseError.Code = CreateFolderresponse.m_updateFolderResponse.Status.code; 
                     ResponseError.Message = CreateFolderresponse.m_updateFolderResponse.Status.message;
-                    if (HttpStatusCodeParser.ResponseStatus(int.Parse(ResponseError.SubCode)) == HttpStatusCode.OK)
+                    if (HttpStatusCodeParser.ResponseStatus(int.Parse(ResponseError.SubCode)) == ILHttpStatusCode.Ok)
                     {
-                        p_command.setStatus(SyncCommandStatus.Success);
+                        p_command.setStatus(SyncCommandStatus.Complete);
                         p_command.Progress = 100;
 						// to populate syncReport grid when command executed successfuly
 

@@ -120,9 +120,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                     // subCode holds Status.code, not the status subcode. int.Parse throws unless
                     // the code is numeric text, so only numeric codes reach the OK check.
-                    if (HttpStatusCodeParser.ResponseStatus(int.Parse(subCode)) == HttpStatusCodeParser.HttpStatusCode.OK)
+                    if (HttpStatusCodeParser.ResponseStatus(int.Parse(subCode)) == ILHttpStatusCode.Ok)
                     {
-                        p_command.setStatus(SyncCommandStatus.Success);
+                        p_command.setStatus(SyncCommandStatus.Complete);
                         p_command.Progress = 100;
 
                         // These values overwrite the document's version, id and name with the
@@ -261,9 +261,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 // int.Parse throws unless SubCode is numeric text. SubCode is copied from
                 // Status.code, so the status code decides success.
-                if (HttpStatusCodeParser.ResponseStatus(int.Parse(ResponseError.SubCode)) == HttpStatusCodeParser.HttpStatusCode.OK)
+                if (HttpStatusCodeParser.ResponseStatus(int.Parse(ResponseError.SubCode)) == ILHttpStatusCode.Ok)
                 {
-                    p_command.setStatus(SyncCommandStatus.Success);
+                    p_command.setStatus(SyncCommandStatus.Complete);
                     p_command.Progress = 100;
                 }
                 else
@@ -400,9 +400,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 ResponseError.Code = delResponse.m_movedContentResponse.m_status.code;
                 ResponseError.Message = delResponse.m_movedContentResponse.m_status.message;
 
-                if (HttpStatusCodeParser.ResponseStatus(int.Parse(ResponseError.SubCode)) == HttpStatusCodeParser.HttpStatusCode.OK)
+                if (HttpStatusCodeParser.ResponseStatus(int.Parse(ResponseError.SubCode)) == ILHttpStatusCode.Ok)
                 {
-                    p_command.setStatus(SyncCommandStatus.Success);
+                    p_command.setStatus(SyncCommandStatus.Complete);
                     p_command.Progress = 100;
                     // Only the first moved entry is read, so a successful move answer is expected
                     // to list at least one entry.

@@ -37,7 +37,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 // The start time and SENT_TO_SERVER status are set before the call, so a command
                 // that fails still carries them when processMove sees it.
                 syncCmd.StartDateTime = DateTime.Now;
-                syncCmd.setStatus(SyncCommandStatus.SENT_TO_SERVER);
+                syncCmd.setStatus(SyncCommandStatus.InProgress);
                 AbstractDocument doc = syncCmd.Document;
                 try
                 {
@@ -85,7 +85,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             foreach (SyncDeleteFolderCommand syncCmd in syncFolderCmds)
             {
                 syncCmd.StartDateTime = DateTime.Now;
-                syncCmd.setStatus(SyncCommandStatus.SENT_TO_SERVER);
+                syncCmd.setStatus(SyncCommandStatus.InProgress);
                 AbstractFolder mnaFolder = syncCmd.Folder;
                 try
                 {
@@ -126,7 +126,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             foreach (SyncDeleteDocumentCommand syncCmd in syncDocuemntCmds)
             {
                 syncCmd.StartDateTime = DateTime.Now;
-                syncCmd.setStatus(SyncCommandStatus.SENT_TO_SERVER);
+                syncCmd.setStatus(SyncCommandStatus.InProgress);
                 AbstractDocument doc = syncCmd.Document;
                 try
                 {
@@ -457,7 +457,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     {
                                         foreach (SyncCommand syncCmd in rollbackList)
                                         {
-                                            syncCmd.removeStatus(SyncCommandStatus.ERRORED);
+                                            syncCmd.removeStatus(SyncCommandStatus.Error);
                                         }
                                     }
 
@@ -495,7 +495,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 {
                                     foreach (SyncCommand syncCmd in rollbackList)
                                     {
-                                        syncCmd.removeStatus(SyncCommandStatus.ERRORED);
+                                        syncCmd.removeStatus(SyncCommandStatus.Error);
                                     }
                                 }
 
@@ -592,7 +592,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // A moved document is alerted only if some of its content is permissioned and
                     // it has none of the listed new, changed, deleted or incomplete statuses. Such
                     // documents are also flagged with Alert.
-                    if (cmd.Document.Workspace.IsAnyContentPermissioned(cmd.Document) && !cmd.Document.hasStatus(ChangeStatus.NEW) && !cmd.Document.hasStatus(ChangeStatus.CHANGED_COPY_TO_MULTIPLE_FOLDERS) && !cmd.Document.hasStatus(ChangeStatus.DELETED) && !cmd.Document.hasStatus(ChangeStatus.RESTORED) && !cmd.Document.hasStatus(ChangeStatus.INTERNAL_SECOND_PASS) && !cmd.Document.hasStatus(ChangeStatus.CHANGED_UPLOAD_REMOTE_INCOMPLETE) && !cmd.Document.hasStatus(ChangeStatus.NEW_ADD_VERSION) && !cmd.Document.hasStatus(ChangeStatus.CHANGED_REMOTE_INCOMPLETE) && !cmd.Document.hasStatus(ChangeStatus.CHANGED) && !syncableDocs.Contains((MnADocument)cmd.Document)) 
+                    if (cmd.Document.Workspace.IsAnyContentPermissioned(cmd.Document) && !cmd.Document.hasStatus(ChangeStatus.Created) && !cmd.Document.hasStatus(ChangeStatus.Updated) && !cmd.Document.hasStatus(ChangeStatus.Deleted) && !cmd.Document.hasStatus(ChangeStatus.UNDELETE) && !cmd.Document.hasStatus(ChangeStatus.Updated) && !cmd.Document.hasStatus(ChangeStatus.Updated) && !cmd.Document.hasStatus(ChangeStatus.Added) && !cmd.Document.hasStatus(ChangeStatus.Updated) && !cmd.Document.hasStatus(ChangeStatus.Updated) && !syncableDocs.Contains((MnADocument)cmd.Document)) 
                     { 
                         syncableDocs.Add((MnADocument)cmd.Document);
                         ((MnADocument)cmd.Document).Alert = true;

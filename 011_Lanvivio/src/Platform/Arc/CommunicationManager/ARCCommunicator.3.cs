@@ -169,7 +169,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             // Although passed as SELECTION, the stored value is remapped by
                             // GetWorkspaceSettingValue: T becomes D and F becomes A. Its option
                             // list is read from the WS_DOC_WATERMARKING_LOCKED_OPTIONS resources.
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 127, PropertyType.SELECTION, 3, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 127, PropertyType.SingleSelection, 3, "", workspace));
                             break;
 
                         //DOC_WATERMARKING_USERNAME
@@ -247,7 +247,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     watermarkDropDownList.Value = newWatermarkText.WorkspaceSettingData.SettingValue == "T" ? allWaterMarkLabelValues[allWaterMarkLabelValues.Count - 1] : allWaterMarkLabelValues[0];
                                     watermarkDropDownList.ReadOnly = tempSetting.ReadOnly;
                                     watermarkDropDownList.CanSet = tempSetting.CanSet;
-                                    WorkspaceSetting wsWatermarkDropDownList = createWSSetting(watermarkDropDownList, WorkspaceSettingType.Documents, watermarkDropDownList.TypeName + "_DESC", 132, PropertyType.SELECTION, 4, "PDFs using:", workspace);
+                                    WorkspaceSetting wsWatermarkDropDownList = createWSSetting(watermarkDropDownList, WorkspaceSettingType.Documents, watermarkDropDownList.TypeName + "_DESC", 132, PropertyType.SingleSelection, 4, "PDFs using:", workspace);
                                     wsWatermarkDropDownList.WorkspaceSettingData.IsSyncable = false;
                                     // The dropdown and text box are editable only while the
                                     // checkbox is checked.
@@ -261,7 +261,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     watermarkLabelTextBox.Value = tempSetting.Value.ToLower().Equals(doNotIndicateMessageHidden) ? string.Empty : tempSetting.Value;
                                     watermarkLabelTextBox.ReadOnly = tempSetting.ReadOnly;
                                     watermarkLabelTextBox.CanSet = tempSetting.CanSet;
-                                    WorkspaceSetting wsWatermarkLabelTextBox = createWSSetting(watermarkLabelTextBox, WorkspaceSettingType.Documents, watermarkLabelTextBox.TypeName + "_DESC", 133, PropertyType.STRING, 4, "PDFs using:", workspace);
+                                    WorkspaceSetting wsWatermarkLabelTextBox = createWSSetting(watermarkLabelTextBox, WorkspaceSettingType.Documents, watermarkLabelTextBox.TypeName + "_DESC", 133, PropertyType.FreeText, 4, "PDFs using:", workspace);
                                     wsWatermarkLabelTextBox.WorkspaceSettingData.Enable = newWatermarkText.WorkspaceSettingData.SettingValue == "T" ? true : false;
                                     wsSettingsList.Add(wsWatermarkLabelTextBox);
                                 }
@@ -274,7 +274,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     watermarkDropDownList.Value = tempSetting.Value;
                                     watermarkDropDownList.ReadOnly = tempSetting.ReadOnly;
                                     watermarkDropDownList.CanSet = tempSetting.CanSet;
-                                    WorkspaceSetting wsWatermarkDropDownList = createWSSetting(watermarkDropDownList, WorkspaceSettingType.Documents, watermarkDropDownList.TypeName + "_DESC", 132, PropertyType.SELECTION, 4, "PDFs using:", workspace);
+                                    WorkspaceSetting wsWatermarkDropDownList = createWSSetting(watermarkDropDownList, WorkspaceSettingType.Documents, watermarkDropDownList.TypeName + "_DESC", 132, PropertyType.SingleSelection, 4, "PDFs using:", workspace);
                                     wsWatermarkDropDownList.WorkspaceSettingData.IsSyncable = false;
                                     wsSettingsList.Add(wsWatermarkDropDownList);
 
@@ -283,7 +283,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     watermarkLabelTextBox.Value = tempSetting.Value;
                                     watermarkLabelTextBox.ReadOnly = tempSetting.ReadOnly;
                                     watermarkLabelTextBox.CanSet = tempSetting.CanSet;
-                                    WorkspaceSetting wsWatermarkLabelTextBox = createWSSetting(watermarkLabelTextBox, WorkspaceSettingType.Documents, watermarkDropDownList.TypeName + "_DESC", 133, PropertyType.STRING, 4, "PDFs using:", workspace);
+                                    WorkspaceSetting wsWatermarkLabelTextBox = createWSSetting(watermarkLabelTextBox, WorkspaceSettingType.Documents, watermarkDropDownList.TypeName + "_DESC", 133, PropertyType.FreeText, 4, "PDFs using:", workspace);
                                     // With a preset selected, the free-text box is kept disabled
                                     // even though it holds the same value.
                                     wsWatermarkLabelTextBox.WorkspaceSettingData.Enable = false;
@@ -296,12 +296,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         case "DOC_WATERMARKING_COLOR":
                             // Group id 0 means no group caption, unlike the other watermark
                             // entries in groups 3 to 5.
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 134, PropertyType.SELECTION, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 134, PropertyType.SingleSelection, 0, "", workspace));
                             break;
 
                         //DOC_WATERMARKING_INTENSITY
                         case "DOC_WATERMARKING_INTENSITY":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 135, PropertyType.SELECTION, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.Documents, tempSetting.TypeName + "_DESC", 135, PropertyType.SingleSelection, 0, "", workspace));
                             break;
 
                         //DOC_WATERMARKING_HEADFOOT
@@ -339,7 +339,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 219, PropertyType.BOOLEAN, 10, "", workspace));
                             break;
                         case "QA_QUESTION_LIMIT":
-                            WorkspaceSetting qaQuestionLimit = createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 220, PropertyType.INT, 10, "", workspace);
+                            WorkspaceSetting qaQuestionLimit = createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 220, PropertyType.NumberText, 10, "", workspace);
                             // MaxLength is a string, so "5" limits the input to five characters,
                             // not to a value of 5.
                             qaQuestionLimit.WorkspaceSettingData.MaxLength = "5"; 
@@ -368,7 +368,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 211, PropertyType.BOOLEAN, 0, "", workspace));
                             break;
                         case "GEO_MOUNTPOINT":
-                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 222, PropertyType.SELECTION, 0, "", workspace));
+                            wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 222, PropertyType.SingleSelection, 0, "", workspace));
                             break;
                         case "PUBLIC_PRIVATE_ENABLED":
                             wsSettingsList.Add(createWSSetting(tempSetting, WorkspaceSettingType.UsersGroups, tempSetting.TypeName + "_DESC", 216, PropertyType.BOOLEAN, 0, "", workspace));
@@ -575,7 +575,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 // Only SELECTION entries get option lists, looked up from resources named
                 // WS_<TypeName>_OPTIONS and WS_<TypeName>_OPTIONS_VAL.
-                if (propertyType == PropertyType.SELECTION)
+                if (propertyType == PropertyType.SingleSelection)
                 {
                     string optionText = ILResources.GetString("WS_" + coreSetting.TypeName + "_OPTIONS");
                     if (!String.IsNullOrEmpty(optionText) && optionText.Trim().Length > 0)

@@ -18,6 +18,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
     using Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject;
     using Lanvivio.Platform.Arc.Interface.ObjectInterface;
     using Lanvivio.Platform.ObjectImpl;
+    using DownloadDocumentResponse = Lanvivio.Platform.ObjectImpl.DownloadDocumentResponse;
     using System;
     using System.Collections.Generic;
     using System.Globalization;
@@ -258,7 +259,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             if (!string.IsNullOrEmpty(filePath))
                             {
                                 ((DownloadDocumentResponse)downloadDocumentResponse).Percentage = 100;
-                                ((DownloadDocumentResponse)downloadDocumentResponse).Status = ProcessingStatus.Success;
+                                ((DownloadDocumentResponse)downloadDocumentResponse).Status = ProcessingStatus.Completed;
                                 ((DownloadDocumentResponse)downloadDocumentResponse).DownloadPath = filePath;
                                 ((DownloadDocumentResponse)downloadDocumentResponse).ErrorCode = string.Empty;
                             }
@@ -524,8 +525,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // labels repeat, so the field type is what tells them apart.
                         userDetail.UserFields.Add(new UserField("First Name", UserFieldTypes.Numeric, (masterUserProfile.FirstNameSort)));
                         userDetail.UserFields.Add(new UserField("Last Name", UserFieldTypes.Numeric, (masterUserProfile.LastNameSort)));
-                        userDetail.UserFields.Add(new UserField("First Name", UserFieldTypes.Alphabetical, (masterUserProfile.FirstNameAlphabetical)));
-                        userDetail.UserFields.Add(new UserField("Last Name", UserFieldTypes.Alphabetical, (masterUserProfile.LastNameAlphabetical)));
+                        userDetail.UserFields.Add(new UserField("First Name", UserFieldTypes.Alphabet, (masterUserProfile.FirstNameAlphabetical)));
+                        userDetail.UserFields.Add(new UserField("Last Name", UserFieldTypes.Alphabet, (masterUserProfile.LastNameAlphabetical)));
 
                         if (!string.IsNullOrEmpty(masterUserProfile.LanguagePreference))
                         {
@@ -603,8 +604,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         userDetail.UserFields = new List<UserField>();
                         userDetail.UserFields.Add(new UserField("First Name", UserFieldTypes.Numeric, (masterUserProfile.FirstNameSort)));
                         userDetail.UserFields.Add(new UserField("Last Name", UserFieldTypes.Numeric, (masterUserProfile.LastNameSort)));
-                        userDetail.UserFields.Add(new UserField("First Name", UserFieldTypes.Alphabetical, (masterUserProfile.FirstNameAlphabetical)));
-                        userDetail.UserFields.Add(new UserField("Last Name", UserFieldTypes.Alphabetical, (masterUserProfile.LastNameAlphabetical)));
+                        userDetail.UserFields.Add(new UserField("First Name", UserFieldTypes.Alphabet, (masterUserProfile.FirstNameAlphabetical)));
+                        userDetail.UserFields.Add(new UserField("Last Name", UserFieldTypes.Alphabet, (masterUserProfile.LastNameAlphabetical)));
 
                         if (!string.IsNullOrEmpty(masterUserProfile.LanguagePreference))
                         {

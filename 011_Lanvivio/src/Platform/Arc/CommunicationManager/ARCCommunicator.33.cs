@@ -17,6 +17,7 @@ using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using ProxyTestUtility;
+using SerializedResponseObject = Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {

@@ -250,7 +250,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // The modified and default flags are sent to the server as "T" or "F"
                         // strings. When custom alerts are off, the note and subject are always
                         // reported as modified and the note as non-default.
-                        if (Context.currentContext.User.GetWorkspaceById(ilAlert.WorkspaceURI).WorkspaceSettings.IsCustomAlertEnable)
+                        if (((AbstractWorkspace)Context.currentContext.User.GetWorkspaceById(ilAlert.WorkspaceURI)).WorkspaceSettings.IsCustomAlertEnable)
                         {
                             documentAlert.IsNoteModified = ilAlert.IsDefaultMessage == true ? "F" : "T";
                             documentAlert.IsSubjectModified = ilAlert.IsDefaultSubject == true ? "F" : "T";
@@ -371,7 +371,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         if (string.IsNullOrEmpty(response.getWorkspaceGroupResponse.WorkspaceGroup[i].GroupType) || !(response.getWorkspaceGroupResponse.WorkspaceGroup[i].GroupType.Trim().ToUpper() == "ALL_PARTICIPANTS"))
                         {
                             ArcWorkspaceUserGroup UserGroup = new ArcWorkspaceUserGroup(absWorkspace);
-                            UserGroup.CreateStatus = Lanvivio.Common.Response.SUCCESS;
+                            UserGroup.CreateStatus = Lanvivio.Common.Response.Success;
                             UserGroup.Name = response.getWorkspaceGroupResponse.WorkspaceGroup[i].GroupName;
                             UserGroup.CurrentID = response.getWorkspaceGroupResponse.WorkspaceGroup[i].Id.ToString();
                             UserGroup.Version = response.getWorkspaceGroupResponse.WorkspaceGroup[i].Version;
@@ -385,11 +385,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             // Default folder type.
                             if (string.IsNullOrEmpty(UserGroup.GroupDetails.DefaultFolderPath))
                             {
-                                UserGroup.GroupDetails.DefaultFolderType = GroupDefaultFolderType.Default;
+                                UserGroup.GroupDetails.DefaultFolderType = GroupDefaultFolderType.None;
                             }
                             else
                             {
-                                UserGroup.GroupDetails.DefaultFolderType = GroupDefaultFolderType.Group;
+                                UserGroup.GroupDetails.DefaultFolderType = GroupDefaultFolderType.CreateWithinFolder;
                             }
                             // The group is marked online and registered under the workspace before
                             // it is returned.

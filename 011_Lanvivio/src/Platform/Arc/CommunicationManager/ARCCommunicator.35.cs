@@ -67,7 +67,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             string err_subcode = string.Empty;
             ILCBaseApplicationException ilcBAExep;
             absworkspace.GetWorkspaceSettings();
-            CustomFieldsSetting.Status customFieldStatus = absworkspace.GetCustomFieldsStatus();
+            CustomFieldStatus? customFieldStatus = absworkspace.GetCustomFieldsStatus();
 
             // The group permission pool is cleared before any response is read, so it is emptied
             // even when the call fails or returns no groups.
@@ -117,7 +117,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                         else
                         {
-                            aUserGroup.GroupDetails.DefaultFolderType = GroupDefaultFolderType.Custom; 
+                            aUserGroup.GroupDetails.DefaultFolderType = GroupDefaultFolderType.SelectedFolder; 
                         }
 
                         // In file split mode custom field values are never read, and group members
@@ -234,7 +234,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                                 //When workspace group is an ALL_PARTICIPANTS group, no need to add the users of the group
                                 //to WorkspaceGroupRole.
-                                if (item.GroupDetails.GroupType != WorkspaceUserGroupType.AllParticipant)
+                                if (item.GroupDetails.GroupType != WorkspaceUserGroupType.ALL_PARTICIPANT)
                                 {
                                     // Users with no AbstractWorkspaceUser behind them have a null
                                     // User and are skipped here.
@@ -287,19 +287,19 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             switch (wsGroupType)
             {
                 case "BUYER":
-                    wsType = WorkspaceUserGroupType.Buyer;
+                    wsType = WorkspaceUserGroupType.BUYER;
                     break;
                 case "COLLABORATION":
-                    wsType = WorkspaceUserGroupType.Collaboration;
+                    wsType = WorkspaceUserGroupType.COLLABORATION;
                     break;
                 case GRANTEETYPE_WORKSPACE:
-                    wsType = WorkspaceUserGroupType.Workspace;
+                    wsType = WorkspaceUserGroupType.WORKSPACE;
                     break;
                 case "ALL_PARTICIPANTS":
-                    wsType = WorkspaceUserGroupType.AllParticipant;
+                    wsType = WorkspaceUserGroupType.ALL_PARTICIPANT;
                     break;
                 default:
-                    wsType = WorkspaceUserGroupType.Workspace;
+                    wsType = WorkspaceUserGroupType.WORKSPACE;
                     break;
             }
             return wsType;
@@ -433,7 +433,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             if(retFlag)
             {
                 localReportInfo.Code = "400";
-                localReportInfo.Message = ILResources.ILResources.GetString("SyncRpt_ContactAdmin");
+                localReportInfo.Message = Lanvivio.Common.ILResources.ILResources.GetString("SyncRpt_ContactAdmin");
                 localReportInfo.ErrorCode = "IL_ARC_GEN_0000";
                 localReportInfo.SubCode = "IL_ARC_GEN_0000";
                 localReportInfo.ResponseString = string.Empty;
@@ -575,7 +575,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             if (retFlag)
             {
                 localReportInfo.Code = "400";
-                localReportInfo.Message = ILResources.ILResources.GetString("SyncRpt_ContactAdmin");
+                localReportInfo.Message = Lanvivio.Common.ILResources.ILResources.GetString("SyncRpt_ContactAdmin");
                 localReportInfo.ErrorCode = "IL_ARC_GEN_0000";
                 localReportInfo.SubCode = "IL_ARC_GEN_0000";
                 localReportInfo.ResponseString = string.Empty;

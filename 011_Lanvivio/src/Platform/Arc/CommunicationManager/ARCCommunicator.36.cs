@@ -116,7 +116,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // Only the exact status "ACTIVE" maps to Active. Every other value,
                         // including null, lowercase "active" or any other state name, maps to
                         // Inactive.
-                        auser.UserDetails.Status = response.getWorkspaceUsersResponse.WorkspaceUsers[i].Status == "ACTIVE" ? UserStatusType.Active : UserStatusType.Inactive;
+                        auser.UserDetails.Status = response.getWorkspaceUsersResponse.WorkspaceUsers[i].Status == "ACTIVE" ? UserStatusType.ACTIVE : UserStatusType.INACTIVE;
 
                         // The user is brought online and registered against the workspace id
                         // before it is placed in the result. Callers therefore get users that are
@@ -277,7 +277,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             auser.UserDetails.Fax = response.m_RemovedWorkspaceUsersResponse.WorkspaceUsers[i].Fax;
                         }
 
-                        auser.UserDetails.Status = response.m_RemovedWorkspaceUsersResponse.WorkspaceUsers[i].Status == "ACTIVE" ? UserStatusType.Active : UserStatusType.Inactive;
+                        auser.UserDetails.Status = response.m_RemovedWorkspaceUsersResponse.WorkspaceUsers[i].Status == "ACTIVE" ? UserStatusType.ACTIVE : UserStatusType.INACTIVE;
 
 
                         auser.online();
@@ -370,7 +370,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                             auser.UserDetails.CreatedDate = response.getWorkspaceUsersResponse.WorkspaceUsers[i].CreatedOn.GetAsDateTime();
                         }
-                        auser.UserDetails.Status = response.getWorkspaceUsersResponse.WorkspaceUsers[i].Status == "ACTIVE" ? UserStatusType.Active : UserStatusType.Inactive;
+                        auser.UserDetails.Status = response.getWorkspaceUsersResponse.WorkspaceUsers[i].Status == "ACTIVE" ? UserStatusType.ACTIVE : UserStatusType.INACTIVE;
                         // Q&A attributes are created only when the response carries them, so
                         // QnAAttributes stays at its default otherwise. Each flag inside is set
                         // only when non-null, and again only "T" means true.

@@ -92,7 +92,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                         // Only the exact string "ACTIVE" maps to Active; every other status
                         // becomes Inactive.
-                        objWorkspaceUser.UserDetails.Status = response.getWorkspaceUsersResponse.WorkspaceUsers[user].Status == "ACTIVE" ? UserStatusType.Active : UserStatusType.Inactive;
+                        objWorkspaceUser.UserDetails.Status = response.getWorkspaceUsersResponse.WorkspaceUsers[user].Status == "ACTIVE" ? UserStatusType.ACTIVE : UserStatusType.INACTIVE;
                         if (response.getWorkspaceUsersResponse.WorkspaceUsers[user].QnAAttributes != null)
                         {
                             objWorkspaceUser.UserDetails.QnAAttributes = new QnAAttributes();
@@ -126,7 +126,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                         else
                         {
-                            objWorkspaceUser.UserDetails.Declaration = UserDeclarationType.None;
+                            objWorkspaceUser.UserDetails.Declaration = UserDeclarationType.NOTDECLARED;
                         }
 
                             // Each user is marked online and registered against the workspace
@@ -259,31 +259,31 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             string role;
             switch (roleType)
             {
-                case WorkspaceUserRoleType.Reviewer:
+                case WorkspaceUserRoleType.REVIEWER:
                     role = "REVIEWER";
                     break;
-                case WorkspaceUserRoleType.Previewer:
+                case WorkspaceUserRoleType.PREVIEWER:
                     role = "PREVIEWER";
                     break;
-                case WorkspaceUserRoleType.Publisher:
+                case WorkspaceUserRoleType.PUBLISHER:
                     role = "PUBLISHER";
                     break;
-                case WorkspaceUserRoleType.ManagerLtd:
+                case WorkspaceUserRoleType.MANAGERLTD:
                     role = "MANAGER_LTD";
                     break;
-                case WorkspaceUserRoleType.Manager:
+                case WorkspaceUserRoleType.MANAGER:
                     role = "MANAGER";
                     break;
-                case WorkspaceUserRoleType.ReviewerPlus:
+                case WorkspaceUserRoleType.REVIEWERPLUS:
                     role = "REVIEWER_PLUS";
                     break;
-                case WorkspaceUserRoleType.PublisherPlus:
+                case WorkspaceUserRoleType.PUBLISHERPLUS:
                     role = "PUBLISHER_PLUS";
                     break;
-                case WorkspaceUserRoleType.HiddenManagerPlus:
+                case WorkspaceUserRoleType.HIDDENMANAGERPLUS:
                     role = "HIDDEN_MANAGER_PLUS";
                     break;
-                case WorkspaceUserRoleType.ManagerPlus:
+                case WorkspaceUserRoleType.MANAGERPLUS:
                     role = "MANAGER_PLUS";
                     break;
                 default:
@@ -302,13 +302,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             string type;
             switch (groupType)
             {
-                case WorkspaceUserGroupType.Buyer:
+                case WorkspaceUserGroupType.BUYER:
                     type = "BUYER";
                     break;
-                case WorkspaceUserGroupType.Collaboration:
+                case WorkspaceUserGroupType.COLLABORATION:
                     type = "COLLABORATION";
                     break;
-                case WorkspaceUserGroupType.Workspace:
+                case WorkspaceUserGroupType.WORKSPACE:
                     type = GRANTEETYPE_WORKSPACE;
                     break;
                 default:
@@ -449,7 +449,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                             {
                                                 if (syncGroupMebers != null)
                                                 {
-                                                    if (syncGroupMebers.Status != ChangeStatus.Remove)
+                                                    if (syncGroupMebers.Status != ChangeStatus.Removed)
                                                     {
                                                         if (!IsMatchingGroupMemberFound(existingGrpMembersList, syncGroupMebers.User.CurrentId))
                                                         {

@@ -28,7 +28,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             foreach (var updateCmd in syncUpdateGroupCmds)
             {
                 updateCmd.EndDateTime = DateTime.Now;
-                updateCmd.setStatus(SyncCommandStatus.FAIL);
+                updateCmd.setStatus(SyncCommandStatus.Error);
                 updateCmd.ErrorReason = message;
                 updateCmd.WSBErrorCode = errorcode;
             }
@@ -39,7 +39,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             foreach (var deleteCmd in syncDeleteGroupCmds)
             {
                 deleteCmd.EndDateTime = DateTime.Now;
-                deleteCmd.setStatus(SyncCommandStatus.FAIL);
+                deleteCmd.setStatus(SyncCommandStatus.Error);
                 deleteCmd.ErrorReason = message;
                 deleteCmd.WSBErrorCode = errorcode;
             }
@@ -50,7 +50,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             foreach (var updateCmd in syncUpdateUserCmds)
             {
                 updateCmd.EndDateTime = DateTime.Now;
-                updateCmd.setStatus(SyncCommandStatus.FAIL);
+                updateCmd.setStatus(SyncCommandStatus.Error);
                 updateCmd.ErrorReason = message;
                 updateCmd.WSBErrorCode = errorcode;
             }
@@ -61,7 +61,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             foreach (var deleteCmd in syncDeleteUserCmds)
             {
                 deleteCmd.EndDateTime = DateTime.Now;
-                deleteCmd.setStatus(SyncCommandStatus.FAIL);
+                deleteCmd.setStatus(SyncCommandStatus.Error);
                 deleteCmd.ErrorReason = message;
                 deleteCmd.WSBErrorCode = errorcode;
             }
@@ -74,7 +74,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         private static void SetUpdateUserCommandErrorOut(UsersManagerResponse usersMgrResponse, int i, SyncUpdateUserCommand updateCmd)
         {
             updateCmd.EndDateTime = DateTime.Now;
-            updateCmd.setStatus(SyncCommandStatus.FAIL);
+            updateCmd.setStatus(SyncCommandStatus.Error);
             updateCmd.ErrorReason = usersMgrResponse.m_userManagementResponse.updateUsersResponse.user[i].status.message;
             // The server's status code is turned into a local code through getCGLErrorCode, so
             // WSBErrorCode holds the mapped value, not the raw one.
@@ -84,7 +84,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         private static void SetDeleteUserCommandErrorOut(UsersManagerResponse usersMgrResponse, int i, SyncDeleteUserCommand deleteCmd)
         {
             deleteCmd.EndDateTime = DateTime.Now;
-            deleteCmd.setStatus(SyncCommandStatus.FAIL);
+            deleteCmd.setStatus(SyncCommandStatus.Error);
             deleteCmd.ErrorReason = usersMgrResponse.m_userManagementResponse.removeUsersResponse.user[i].status.message;
             deleteCmd.WSBErrorCode = getCGLErrorCode(usersMgrResponse.m_userManagementResponse.removeUsersResponse.user[i].status.code);
         }
@@ -92,7 +92,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         private static void SetUpdateGroupCommandErrorOut(GroupsManagerResponse groupsMgrResponse, int i, SyncUpdateGroupCommand updateCmd)
         {
             updateCmd.EndDateTime = DateTime.Now;
-            updateCmd.setStatus(SyncCommandStatus.FAIL);
+            updateCmd.setStatus(SyncCommandStatus.Error);
             updateCmd.ErrorReason = groupsMgrResponse.m_groupManagementResponse.updateGroupsResponse.group[i].status.message;
             updateCmd.WSBErrorCode = getCGLErrorCode(groupsMgrResponse.m_groupManagementResponse.updateGroupsResponse.group[i].status.code);
         }
@@ -100,7 +100,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         private static void SetDeleteGroupCommandErrorOut(GroupsManagerResponse groupsMgrResponse, int i, SyncDeleteGroupCommand deleteCmd)
         {
             deleteCmd.EndDateTime = DateTime.Now;
-            deleteCmd.setStatus(SyncCommandStatus.FAIL);
+            deleteCmd.setStatus(SyncCommandStatus.Error);
             deleteCmd.ErrorReason = groupsMgrResponse.m_groupManagementResponse.deleteGroupsResponse.group[i].status.message;
             deleteCmd.WSBErrorCode = getCGLErrorCode(groupsMgrResponse.m_groupManagementResponse.deleteGroupsResponse.group[i].status.code);
         }
@@ -109,7 +109,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         {
             foreach (var createCmd in syncCreateUserCmds)
             {
-                createCmd.setStatus(SyncCommandStatus.FAIL);
+                createCmd.setStatus(SyncCommandStatus.Error);
                 createCmd.EndDateTime = DateTime.Now;
                 createCmd.ErrorReason = message;
                 createCmd.WSBErrorCode = errorcode;
@@ -120,7 +120,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         {
             foreach (var createCmd in syncCreateGroupCmds)
             {
-                createCmd.setStatus(SyncCommandStatus.FAIL);
+                createCmd.setStatus(SyncCommandStatus.Error);
                 createCmd.EndDateTime = DateTime.Now;
                 createCmd.ErrorReason = message;
                 createCmd.WSBErrorCode = errorcode;
@@ -135,7 +135,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         private static void SetCreateUserCommandErrorOut(UsersManagerResponse usersMgrResponse, int i, SyncCreateUserCommand createCmd)
         {
             createCmd.EndDateTime = DateTime.Now;
-            createCmd.setStatus(SyncCommandStatus.FAIL);
+            createCmd.setStatus(SyncCommandStatus.Error);
             createCmd.ErrorReason = usersMgrResponse.m_userManagementResponse.addUsersResponse.user[i].status.message;
             createCmd.WSBErrorCode = getCGLErrorCode(usersMgrResponse.m_userManagementResponse.addUsersResponse.user[i].status.code);
 
@@ -171,12 +171,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     createCmd.User.UserDetails.UserFields = new List<UserField>();
                 // The sort value is kept only when it differs from the plain name. For example, if
                 // firstName is "Ann" and firstNameSort is also "Ann", an empty string is stored.
-                createCmd.User.UserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.SORT, (usersMgrResponse.m_userManagementResponse.addUsersResponse.user[i].detail.firstNameSort != usersMgrResponse.m_userManagementResponse.addUsersResponse.user[i].detail.firstName) ? usersMgrResponse.m_userManagementResponse.addUsersResponse.user[i].detail.firstNameSort : ""));
-                createCmd.User.UserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.SORT, (usersMgrResponse.m_userManagementResponse.addUsersResponse.user[i].detail.lastNameSort != usersMgrResponse.m_userManagementResponse.addUsersResponse.user[i].detail.lastName) ? usersMgrResponse.m_userManagementResponse.addUsersResponse.user[i].detail.lastNameSort : ""));
+                createCmd.User.UserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.Sort, (usersMgrResponse.m_userManagementResponse.addUsersResponse.user[i].detail.firstNameSort != usersMgrResponse.m_userManagementResponse.addUsersResponse.user[i].detail.firstName) ? usersMgrResponse.m_userManagementResponse.addUsersResponse.user[i].detail.firstNameSort : ""));
+                createCmd.User.UserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.Sort, (usersMgrResponse.m_userManagementResponse.addUsersResponse.user[i].detail.lastNameSort != usersMgrResponse.m_userManagementResponse.addUsersResponse.user[i].detail.lastName) ? usersMgrResponse.m_userManagementResponse.addUsersResponse.user[i].detail.lastNameSort : ""));
                 // The alphabetical forms are stored exactly as returned, with no comparison to the
                 // plain name.
-                createCmd.User.UserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.ALPHABETICAL, usersMgrResponse.m_userManagementResponse.addUsersResponse.user[i].detail.firstNameAlphabetical));
-                createCmd.User.UserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.ALPHABETICAL, usersMgrResponse.m_userManagementResponse.addUsersResponse.user[i].detail.lastNameAlphabetical));
+                createCmd.User.UserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.Alphabet, usersMgrResponse.m_userManagementResponse.addUsersResponse.user[i].detail.firstNameAlphabetical));
+                createCmd.User.UserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.Alphabet, usersMgrResponse.m_userManagementResponse.addUsersResponse.user[i].detail.lastNameAlphabetical));
             }
 
         }
@@ -184,7 +184,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         private static void SetCreateGroupCommandErrorOut(GroupsManagerResponse groupsMgrResponse, int i, SyncCreateGroupCommand createCmd)
         {
             createCmd.EndDateTime = DateTime.Now;
-            createCmd.setStatus(SyncCommandStatus.FAIL);
+            createCmd.setStatus(SyncCommandStatus.Error);
             createCmd.ErrorReason = groupsMgrResponse.m_groupManagementResponse.createGroupsResponse.group[i].status.message;
             createCmd.WSBErrorCode = getCGLErrorCode(groupsMgrResponse.m_groupManagementResponse.createGroupsResponse.group[i].status.code);
         }
@@ -232,7 +232,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 workspaceName.IsReadOnly = false;
                 // MaxLength is held as a string, not a number.
                 workspaceName.MaxLength = "100";
-                workspaceName.PropertyType = PropertyType.STRING;
+                workspaceName.PropertyType = PropertyType.FreeText;
                 workspace.workspaceDatas.Add(workspaceName);
 
                 WorkspaceData workspaceDescription = new WorkspaceData();
@@ -241,7 +241,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 workspaceDescription.PropertyOriginalValue = workspaceMetaDataResponse.getWorkspaceMetaDataResponse.WorkspaceMetadata.Description;
                 workspaceDescription.IsReadOnly = false;
                 workspaceDescription.MaxLength = "500";
-                workspaceDescription.PropertyType = PropertyType.MEMO;
+                workspaceDescription.PropertyType = PropertyType.MultiLineText;
                 workspace.workspaceDatas.Add(workspaceDescription);
 
                 WorkspaceData workSpacePhase = new WorkspaceData();
@@ -263,7 +263,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 workSpaceHost.PropertyValue = workspaceMetaDataResponse.getWorkspaceMetaDataResponse.WorkspaceMetadata.Host;
                 workSpaceHost.PropertyOriginalValue = workspaceMetaDataResponse.getWorkspaceMetaDataResponse.WorkspaceMetadata.Host;
                 workSpaceHost.IsReadOnly = false;
-                workSpaceHost.PropertyType = PropertyType.STRING;
+                workSpaceHost.PropertyType = PropertyType.FreeText;
                 workspace.workspaceDatas.Add(workSpaceHost);
 
                 WorkspaceData workspaceVersion = new WorkspaceData();
@@ -271,7 +271,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 workspaceVersion.PropertyValue = workspaceMetaDataResponse.getWorkspaceMetaDataResponse.WorkspaceMetadata.Version;
                 workspaceVersion.PropertyOriginalValue = workspaceMetaDataResponse.getWorkspaceMetaDataResponse.WorkspaceMetadata.Version;
                 workspaceVersion.IsReadOnly = false;
-                workspaceVersion.PropertyType = PropertyType.STRING;
+                workspaceVersion.PropertyType = PropertyType.FreeText;
                 workspace.workspaceDatas.Add(workspaceVersion);
 
                 WorkspaceData workSpaceNumber = new WorkspaceData();
@@ -281,7 +281,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 workSpaceNumber.PropertyValue = workspace.getWorkSpaceID();
                 workSpaceNumber.PropertyOriginalValue = workspace.getWorkSpaceID();
                 workSpaceNumber.IsReadOnly = true;
-                workSpaceNumber.PropertyType = PropertyType.STRING;
+                workSpaceNumber.PropertyType = PropertyType.FreeText;
                 workspace.workspaceDatas.Add(workSpaceNumber);
 
                 WorkspaceData workspaceTemplateNumber = new WorkspaceData();
@@ -291,7 +291,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 workspaceTemplateNumber.PropertyValue = "urn:Lanvivio:TEMPLATE ." + workspaceMetaDataResponse.getWorkspaceMetaDataResponse.WorkspaceMetadata.ParentTemplateId;
                 workspaceTemplateNumber.PropertyOriginalValue = "urn:Lanvivio:TEMPLATE ." + workspaceMetaDataResponse.getWorkspaceMetaDataResponse.WorkspaceMetadata.ParentTemplateId;
                 workspaceTemplateNumber.IsReadOnly = true;
-                workspaceTemplateNumber.PropertyType = PropertyType.STRING;
+                workspaceTemplateNumber.PropertyType = PropertyType.FreeText;
                 workspace.workspaceDatas.Add(workspaceTemplateNumber);
 
                 // Only add CUSIP property if filled in
@@ -303,7 +303,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     workSpacecusip.PropertyOriginalValue = workspace.CusipId;
                     workSpacecusip.IsReadOnly = false;
                     workSpacecusip.MaxLength = "50";
-                    workSpacecusip.PropertyType = PropertyType.STRING;
+                    workSpacecusip.PropertyType = PropertyType.FreeText;
                     workspace.workspaceDatas.Add(workSpacecusip);
                 }
 
@@ -316,7 +316,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     workSpaceOrg.PropertyValue = workspaceMetaDataResponse.getWorkspaceMetaDataResponse.WorkspaceMetadata.OrganizationName;
                     workSpaceOrg.PropertyOriginalValue = workspaceMetaDataResponse.getWorkspaceMetaDataResponse.WorkspaceMetadata.OrganizationName;
                     workSpaceOrg.IsReadOnly = false;
-                    workSpaceOrg.PropertyType = PropertyType.STRING;
+                    workSpaceOrg.PropertyType = PropertyType.FreeText;
                     workspace.workspaceDatas.Add(workSpaceOrg);
                 }
             }

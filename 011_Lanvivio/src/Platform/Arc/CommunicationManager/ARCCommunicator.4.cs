@@ -276,7 +276,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 switch (response.m_UserDataResponce.GetUserDatas.m_GetUserData[0].roleType)
                 {
                     case "HIDDEN_MANAGER_PLUS":
-                        arcWorkspace.WorkspaceUserRole = WorkspaceUserRoleType.HIDDEN_MANAGER_PLUS;
+                        arcWorkspace.WorkspaceUserRole = WorkspaceUserRoleType.HIDDENMANAGERPLUS;
                         AddAllUserRights(arcWorkspace);
 
                         break;
@@ -286,12 +286,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                         break;
                     case "MANAGER_LTD":
-                        arcWorkspace.WorkspaceUserRole = WorkspaceUserRoleType.MANAGER_LTD;
+                        arcWorkspace.WorkspaceUserRole = WorkspaceUserRoleType.MANAGERLTD;
                         AddAllUserRights(arcWorkspace);
 
                         break;
                     case "MANAGER_PLUS":
-                        arcWorkspace.WorkspaceUserRole = WorkspaceUserRoleType.MANAGER_PLUS;
+                        arcWorkspace.WorkspaceUserRole = WorkspaceUserRoleType.MANAGERPLUS;
                         AddAllUserRights(arcWorkspace);
                         break;
                     case "PREVIEWER":
@@ -303,7 +303,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         AddAllUserRights(arcWorkspace);
                         break;
                     case "PUBLISHER_PLUS":
-                        arcWorkspace.WorkspaceUserRole = WorkspaceUserRoleType.PUBLISHER_PLUS;
+                        arcWorkspace.WorkspaceUserRole = WorkspaceUserRoleType.PUBLISHERPLUS;
                         AddAllUserRights(arcWorkspace);
                         break;
                     
@@ -313,7 +313,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         break;
                     
                     case "REVIEWER_PLUS":
-                        arcWorkspace.WorkspaceUserRole = WorkspaceUserRoleType.REVIEWER_PLUS;
+                        arcWorkspace.WorkspaceUserRole = WorkspaceUserRoleType.REVIEWERPLUS;
                         AddAllUserRights(arcWorkspace);
                         break;
                     // WS_ADMIN gets full rights but does not set WorkspaceUserRole, so the role

@@ -13,7 +13,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
     using Lanvivio.Common.BusinessObject;
     using Common.BusinessObject.PM;
     using Common.Utilities.Exceptions;
-    using ObjectImpl;
+    using Lanvivio.Platform.ObjectImpl;
+    using Lanvivio.Common;
     using Lanvivio.Platform.ObjectImpl.Tags;
     using global::Lanvivio.Communicator.ARC.Request;
     using Lanvivio.Platform.ObjectImpl.BusinessProcesses;
@@ -497,7 +498,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
             else if (response != null && response.deleteCustomFieldDefinitionResponse != null && response.deleteCustomFieldDefinitionResponse.Status != null)
             {
-                serverReport.CommandStatus = SyncCommandStatus.SUCCEEDED;
+                serverReport.CommandStatus = SyncCommandStatus.Complete;
                 serverReport.Code = response.deleteCustomFieldDefinitionResponse.Status.code;
                 serverReport.SubCode = response.deleteCustomFieldDefinitionResponse.Status.subCode;
                 serverReport.ErrorCode = response.deleteCustomFieldDefinitionResponse.Status.errorId;
@@ -580,7 +581,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 else if (response != null && response.getFieldDefinitionsResponse != null && response.getFieldDefinitionsResponse.Status != null)
                 {
 
-                    serverReport.CommandStatus = SyncCommandStatus.SUCCEEDED;
+                    serverReport.CommandStatus = SyncCommandStatus.Complete;
                     serverReport.Code = response.getFieldDefinitionsResponse.Status.code;
                     serverReport.SubCode = response.getFieldDefinitionsResponse.Status.subCode;
                     serverReport.ErrorCode = response.getFieldDefinitionsResponse.Status.errorId;
@@ -590,9 +591,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                     // Int32.Parse throws if the status code is not numeric, after the report
                     // fields are already set.
-                    if (HttpStatusCodeParser.ResponseStatus(Int32.Parse(response.getFieldDefinitionsResponse.Status.code)) == System.Net.HttpStatusCode.OK)
+                    if (HttpStatusCodeParser.ResponseStatus(Int32.Parse(response.getFieldDefinitionsResponse.Status.code)) == Lanvivio.Common.Utilities.ILHttpStatusCode.Ok)
                     {
-                        foreach (ObjectImpl.CustomField ilcField in workspace.FieldDefinitions)
+                        foreach (Lanvivio.Platform.ObjectImpl.CustomField ilcField in workspace.FieldDefinitions)
                         {
                             foreach(Response.SerializedResponseObject.FieldDefinition arcField in response.getFieldDefinitionsResponse.FieldDefinitions)
                             {

@@ -51,10 +51,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             requestPro.WorkspaceId = Int64.Parse(workspace.getWorkSpaceID());
 
             var request = new DeleteCustomFieldDefinitionRequest();
-            var deleteCustomfieldrequest = new SerializedRequestObject.CustomFieldDefinitionRequest();
+            var deleteCustomfieldrequest = new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CustomFieldDefinitionRequest();
 
-            deleteCustomfieldrequest.FieldDefinitionList = new SerializedRequestObject.FieldDefinitionRequestList();
-            List<SerializedRequestObject.FieldDefinitionRequest> lstFieldDefinitionRequests = new List<global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.FieldDefinitionRequest>();
+            deleteCustomfieldrequest.FieldDefinitionList = new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.FieldDefinitionRequestList();
+            List<Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.FieldDefinitionRequest> lstFieldDefinitionRequests = new List<global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.FieldDefinitionRequest>();
             foreach (CustomField cf in workspace.FieldDefinitions)
             {
                 // The helper can yield zero, one or several delete entries per field; only fields
@@ -71,7 +71,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             {
                 deleteCustomfieldrequest.FieldDefinitionList.fields = lstFieldDefinitionRequests.ToArray();
                 string Xml = SerializeToXml(deleteCustomfieldrequest,
-                                                 typeof(SerializedRequestObject.CustomFieldDefinitionRequest));
+                                                 typeof(Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CustomFieldDefinitionRequest));
                 requestPro.Xml = Xml;
                 request.deleteCustomFieldDefinitionRequest(requestPro);
                 DeleteCustomFieldDefinitionResponse deleteCustomfieldresponse = m_communicator.Invoke(request) as DeleteCustomFieldDefinitionResponse;
@@ -93,7 +93,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     // Completed here means a status block came back, not that the server accepted
                     // the deletion; Code and SubCode carry the actual outcome.
-                    objServerReport.CommandStatus = SyncCommandStatus.Completed;
+                    objServerReport.CommandStatus = SyncCommandStatus.Complete;
                     objServerReport.Code = deleteCustomfieldresponse.deleteCustomFieldDefinitionResponse.Status.code;
                     objServerReport.SubCode = deleteCustomfieldresponse.deleteCustomFieldDefinitionResponse.Status.subCode;
                     objServerReport.ErrorCode = deleteCustomfieldresponse.deleteCustomFieldDefinitionResponse.Status.errorId;
@@ -108,7 +108,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     // Reached when the response is null or has neither a failure block nor a
                     // status.
-                    objServerReport.CommandStatus = SyncCommandStatus.Failed;
+                    objServerReport.CommandStatus = SyncCommandStatus.Error;
                 }
             }
             else
@@ -136,11 +136,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             requestPro.WorkspaceId = Int64.Parse(workspace.getWorkSpaceID());
             var request = new CreateCustomFieldDefinitionRequest();
 
-            var customfieldrequest = new SerializedRequestObject.CustomFieldDefinitionRequest();
+            var customfieldrequest = new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CustomFieldDefinitionRequest();
 
-            customfieldrequest.FieldDefinitionList = new SerializedRequestObject.FieldDefinitionRequestList();
+            customfieldrequest.FieldDefinitionList = new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.FieldDefinitionRequestList();
 
-            List<SerializedRequestObject.FieldDefinitionRequest> lstFieldDefinitionRequests = new List<global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.FieldDefinitionRequest>();
+            List<Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.FieldDefinitionRequest> lstFieldDefinitionRequests = new List<global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.FieldDefinitionRequest>();
             foreach (CustomField cf in workspace.FieldDefinitions)
             {
                 var fieldDefinitionRequests = CommunicationHelper.CreateFieldDefinitionRequest(cf);
@@ -156,7 +156,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             if (lstFieldDefinitionRequests.Count > 0)
             {
                 string Xml = SerializeToXml(customfieldrequest,
-                                                typeof(SerializedRequestObject.CustomFieldDefinitionRequest));
+                                                typeof(Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CustomFieldDefinitionRequest));
                 requestPro.Xml = Xml;
 
                 request.CreateCustomFieldDefinition(requestPro);
@@ -178,7 +178,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 else if (customfieldresponse != null && customfieldresponse.getFieldDefinitionsResponse != null 
                     && customfieldresponse.getFieldDefinitionsResponse.Status != null)
                 {
-                    objServerReport.CommandStatus = SyncCommandStatus.Completed;
+                    objServerReport.CommandStatus = SyncCommandStatus.Complete;
                     objServerReport.Code = customfieldresponse.getFieldDefinitionsResponse.Status.code;
                     objServerReport.SubCode = customfieldresponse.getFieldDefinitionsResponse.Status.subCode;
                     objServerReport.ErrorCode = customfieldresponse.getFieldDefinitionsResponse.Status.errorId;
@@ -186,7 +186,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     objServerReport.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(customfieldresponse.getFieldDefinitionsResponse.Status.code, customfieldresponse.getFieldDefinitionsResponse.Status.subCode, ErrorCodeDestination.GlobalErrorPageUrl);
                     // int.Parse throws if the status code is not numeric; local fields are updated
                     // from the server only when the code maps to HTTP OK.
-                    if (HttpStatusCodeParser.ResponseStatus(int.Parse(customfieldresponse.getFieldDefinitionsResponse.Status.code)) == Lanvivio.Communicator.HttpStatus.OK)
+                    if (HttpStatusCodeParser.ResponseStatus(int.Parse(customfieldresponse.getFieldDefinitionsResponse.Status.code)) == ILHttpStatusCode.Ok)
                     {
                         foreach (CustomField cf in workspace.FieldDefinitions)
                         {
@@ -213,7 +213,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 }
                 else
                 {
-                    objServerReport.CommandStatus = SyncCommandStatus.Failed;
+                    objServerReport.CommandStatus = SyncCommandStatus.Error;
                 }
             }
             else
@@ -266,7 +266,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 }
                 else
                 {
-                    workspace.CustomFieldStatus = CustomFieldStatus.Published;
+                    workspace.CustomFieldStatus = CustomFieldStatus.Publish;
                     // The server-published flag is only ever set to true here, never cleared on a
                     // Draft answer.
                     workspace.IsCustomFieldStatusServerPublished = true;
@@ -306,9 +306,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             requestPro.WorkspaceId = Int64.Parse(workspace.getWorkSpaceID());
 
             CollectionsTagsRequest request = new CollectionsTagsRequest();
-            var collectionRequest = new SerializedRequestObject.CollectionsRequest();
+            var collectionRequest = new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CollectionsRequest();
             // A single collection entry is always sent.
-            var col = new SerializedRequestObject.Collection[1];
+            var col = new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.Collection[1];
             // When the workspace has no status, the only element stays null and is serialized as
             // such.
             if (workspace.GetCustomFieldsStatus().HasValue)
@@ -317,15 +317,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     // The id comes from an earlier GetCustomFieldStatus call; without it the
                     // update names no known collection.
-                    col[0] = new SerializedRequestObject.Collection(workspace.CustomFieldCollectionId, "Draft");
+                    col[0] = new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.Collection(workspace.CustomFieldCollectionId, "Draft");
                 }
                 else
                 {
-                    col[0] = new SerializedRequestObject.Collection(workspace.CustomFieldCollectionId, "Published");
+                    col[0] = new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.Collection(workspace.CustomFieldCollectionId, "Published");
                 }
             }
             collectionRequest.Collections = col;
-            string Xml = SerializeToXml(collectionRequest, typeof(SerializedRequestObject.CollectionsRequest));
+            string Xml = SerializeToXml(collectionRequest, typeof(Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CollectionsRequest));
             requestPro.Xml = Xml;
             requestPro.OperationType = "UPDATE";
             // The same endpoint and arguments as the status read; only OperationType and the body
@@ -347,7 +347,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 }
                 else
                 {
-                    workspace.CustomFieldStatus = CustomFieldStatus.Published;
+                    workspace.CustomFieldStatus = CustomFieldStatus.Publish;
                     workspace.IsCustomFieldStatusServerPublished = true;
                 }
             }
@@ -367,7 +367,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             if (ilcCollectionResponse != null && ilcCollectionResponse.collectionsResponse != null
                 && ilcCollectionResponse.collectionsResponse.Collection != null && ilcCollectionResponse.collectionsResponse.Collection.Status != null)
             {
-                objServerReport.CommandStatus = SyncCommandStatus.Completed;
+                objServerReport.CommandStatus = SyncCommandStatus.Complete;
                 objServerReport.Code = ilcCollectionResponse.collectionsResponse.Status.code;
                 objServerReport.SubCode = ilcCollectionResponse.collectionsResponse.Status.subCode;
                 objServerReport.ErrorCode = ilcCollectionResponse.collectionsResponse.Status.errorId;
@@ -376,7 +376,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             }
             else
             {
-                objServerReport.CommandStatus = SyncCommandStatus.Failed;
+                objServerReport.CommandStatus = SyncCommandStatus.Error;
             }
             objServerReport.EndTime = DateTime.Now;
             logInfo("End of UPDATE custom field status comm.");
@@ -515,10 +515,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             }
             CreateWorkspaceResponse createWorkspaceResponse = null;
             string strBSNErrorCode = string.Empty, strBSNDetailErrorCode = string.Empty;
-            SerializedRequestObject.CreateWorkspaceSerializedRequest createWorkspaceSerializedRequest = new SerializedRequestObject.CreateWorkspaceSerializedRequest();
+            Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CreateWorkspaceSerializedRequest createWorkspaceSerializedRequest = new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CreateWorkspaceSerializedRequest();
             // One workspace per call; only the first entry of the response is read back.
-            createWorkspaceSerializedRequest.WorkspacesToCreate = new SerializedRequestObject.WorkspaceToCreate[1];
-            createWorkspaceSerializedRequest.WorkspacesToCreate[0] = new SerializedRequestObject.WorkspaceToCreate
+            createWorkspaceSerializedRequest.WorkspacesToCreate = new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.WorkspaceToCreate[1];
+            createWorkspaceSerializedRequest.WorkspacesToCreate[0] = new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.WorkspaceToCreate
             {
                 HostName = hostName,
                 TemplateId = templateId,
@@ -527,7 +527,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
             try
             {
-                string Xml = SerializeToXml(createWorkspaceSerializedRequest, typeof(SerializedRequestObject.CreateWorkspaceSerializedRequest));
+                string Xml = SerializeToXml(createWorkspaceSerializedRequest, typeof(Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CreateWorkspaceSerializedRequest));
                 requestPro.Xml = Xml;
                 CreateWorkspaceRequest request = new CreateWorkspaceRequest();
                 request.PrepareCreateWorkspaceRequest(requestPro);

@@ -4,6 +4,7 @@ using HighSpeedFileTransfer;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
+using Lanvivio.Common;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Communicator.ARC.Request;
@@ -311,7 +312,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             catch (Exception ex)
             {
                 ILCException.HandleException(ex);
-                contentVersion.DownloadStatus = BulkOperationStatus.FAILURE;
+                contentVersion.DownloadStatus = BulkOperationStatus.Failed;
             }
             finally
             {
@@ -475,14 +476,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             bool download = false;
             bool printing = false;
             ProtectionType protectionType;
-            protectionType = ProtectionType.NONE;
+            protectionType = ProtectionType.Do_Not_Protect;
 
             GroupPermission tempGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(workspace, parentGrpPerm.WorkspaceUserGroup,
-                                        protectionType, read ? PermissionApplied.APPLIED : PermissionApplied.NOT_APPLIED,
-                                        write ? PermissionApplied.APPLIED : PermissionApplied.NOT_APPLIED,
-                                        upload ? PermissionApplied.APPLIED : PermissionApplied.NOT_APPLIED,
-                                        download ? PermissionApplied.APPLIED : PermissionApplied.NOT_APPLIED,
-                                        printing ? PermissionApplied.APPLIED : PermissionApplied.NOT_APPLIED);
+                                        protectionType, read ? PermissionApplied.Full : PermissionApplied.None,
+                                        write ? PermissionApplied.Full : PermissionApplied.None,
+                                        upload ? PermissionApplied.Full : PermissionApplied.None,
+                                        download ? PermissionApplied.Full : PermissionApplied.None,
+                                        printing ? PermissionApplied.Full : PermissionApplied.None);
             if (tempGrpPerm != null)
             {
                 ((AbstractContent)contentObject).GroupPermissionList.Add(tempGrpPerm);

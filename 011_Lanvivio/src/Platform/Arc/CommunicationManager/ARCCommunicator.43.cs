@@ -21,6 +21,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
     using Lanvivio.Platform.SyncManager;
     using FolderPermissionInfo = Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.FolderPermissionInfo;
     using GranteeInfo = Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.GranteeInfo;
+    using SerializedResponseObject = Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject;
 
     public partial class ARCCommunicator : ICommunicator, FileTransferClient_Callback
     {
@@ -86,7 +87,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                             bool canCreateContent = false;
                                             bool canCreateFolder = false;
                                             bool canEditFolderProps = false;
-                                            ProtectionType protection = ProtectionType.None;
+                                            ProtectionType protection = ProtectionType.Do_Not_Protect;
                                             // CONTROL implies see, and an entry without see cannot
                                             // keep control, so only on/on, on/off and off/off can
                                             // reach the generator.
@@ -128,7 +129,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                             canCreateFolder = cpInfo.CanCreateFolder == "T" ? true : false;
                                             canEditFolderProps = cpInfo.CanEditFolderCF == "T" ? true : false;
 
-                                            UserPermission userPerm = UserPermissionGenerator.Instance.GenerateUserPermission(workspace, user, protection, canSee ? PermissionApplied.On : PermissionApplied.Off, canControl ? PermissionApplied.On : PermissionApplied.Off, canCreateContent ? PermissionApplied.On : PermissionApplied.Off, canCreateFolder ? PermissionApplied.On : PermissionApplied.Off, canEditFolderProps ? PermissionApplied.On : PermissionApplied.Off);
+                                            UserPermission userPerm = UserPermissionGenerator.Instance.GenerateUserPermission(workspace, user, protection, canSee ? PermissionApplied.Full : PermissionApplied.None, canControl ? PermissionApplied.Full : PermissionApplied.None, canCreateContent ? PermissionApplied.Full : PermissionApplied.None, canCreateFolder ? PermissionApplied.Full : PermissionApplied.None, canEditFolderProps ? PermissionApplied.Full : PermissionApplied.None);
                                             if (userPerm != null)
                                             {
                                                 (bo as AbstractContent).UserPermissionList.Add(userPerm);
@@ -145,7 +146,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                             bool canCreateContent = false;
                                             bool canCreateFolder = false;
                                             bool canEditFolderProps = false;
-                                            ProtectionType protection = ProtectionType.None;
+                                            ProtectionType protection = ProtectionType.Do_Not_Protect;
                                             if (cpInfo.Permission == "CONTROL")
                                             {
                                                 canControl = true;
@@ -180,7 +181,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                             canCreateFolder = cpInfo.CanCreateFolder == "T";
                                             canEditFolderProps = cpInfo.CanEditFolderCF == "T";
 
-                                            var groupPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(workspace, group, protection, canSee ? PermissionApplied.On : PermissionApplied.Off, canControl ? PermissionApplied.On : PermissionApplied.Off, canCreateContent ? PermissionApplied.On : PermissionApplied.Off, canCreateFolder ? PermissionApplied.On : PermissionApplied.Off, canEditFolderProps ? PermissionApplied.On : PermissionApplied.Off);
+                                            var groupPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(workspace, group, protection, canSee ? PermissionApplied.Full : PermissionApplied.None, canControl ? PermissionApplied.Full : PermissionApplied.None, canCreateContent ? PermissionApplied.Full : PermissionApplied.None, canCreateFolder ? PermissionApplied.Full : PermissionApplied.None, canEditFolderProps ? PermissionApplied.Full : PermissionApplied.None);
                                             // The same instance is added to both lists, so
                                             // changing a field on it rather than replacing it
                                             // changes the original list too.
@@ -298,13 +299,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // the whole batch through the general catch, not just this folder.
                                 info.GranteeInfo.GranteeId = Convert.ToInt64(groupPerm.WorkspaceUserGroup.CurrentID);
                                 info.GranteeInfo.GranteeType = GRANTEETYPE_WORKSPACE;
-                                info.GranteeInfo.CreateAllowed = groupPerm.CreateAllowed == PermissionApplied.On ? "T" : "F";
-                                info.GranteeInfo.FolderCreateAllowed = groupPerm.FolderCreateAllowed == PermissionApplied.On ? "T" : "F";
-                                info.GranteeInfo.FolderCFUpdateAllowed = groupPerm.FolderCFUpdateAllowed == PermissionApplied.On ? "T" : "F";
+                                info.GranteeInfo.CreateAllowed = groupPerm.CreateAllowed == PermissionApplied.Full ? "T" : "F";
+                                info.GranteeInfo.FolderCreateAllowed = groupPerm.FolderCreateAllowed == PermissionApplied.Full ? "T" : "F";
+                                info.GranteeInfo.FolderCFUpdateAllowed = groupPerm.FolderCFUpdateAllowed == PermissionApplied.Full ? "T" : "F";
                                 // A group that cannot see the folder is sent as REVOKED with no
                                 // DRM or inheritance fields; only the create flags set above
                                 // travel with it.
-                                if (groupPerm.Permission.IsSeeAllowed == PermissionApplied.Off)
+                                if (groupPerm.Permission.IsSeeAllowed == PermissionApplied.None)
                                 {
                                     info.Permission = "REVOKED";
                                 }
@@ -313,12 +314,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     // Control is sent in place of the plain permission value,
                                     // never beside it, matching the read side where CONTROL
                                     // implies see.
-                                    info.Permission = groupPerm.Permission.IsControlAllowed == PermissionApplied.On ? "CONTROL" : PERMISSION;
+                                    info.Permission = groupPerm.Permission.IsControlAllowed == PermissionApplied.Full ? "CONTROL" : PERMISSION;
                                     // DRM is sent only when the workspace has it enabled;
                                     // otherwise Drm stays unset on the entry.
                                     if (folder.Workspace.IsDRMEnabled)
                                     {
-                                        if (groupPerm.Permission.ProtectionType == ProtectionType.None)
+                                        if (groupPerm.Permission.ProtectionType == ProtectionType.Do_Not_Protect)
                                         {
                                             info.Drm = DRM_NONE;
                                         }
@@ -426,7 +427,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
 
                     permUpdateRequest.Permissions.PermissionInfo = infoList.ToArray();
-                    string payloadXML = this.SerializeToXml(permUpdateRequest, typeof(FolderPermissionUpdateRequest));
+                    string payloadXML = SerializeToXml(permUpdateRequest, typeof(FolderPermissionUpdateRequest));
                     var requestPro = new Lanvivio.Common.Utilities.RequestProperty();
                     // long.Parse throws on a folder or workspace id that is not a plain number,
                     // which also ends the batch.
@@ -449,7 +450,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // status fails the batch rather than only this command.
                         if (HttpStatusCodeParser.ResponseStatus(int.Parse(status)) == ILHttpStatusCode.Ok)
                         {
-                            syncFolderPermCmd.setStatus(SyncCommandStatus.Completed);
+                            syncFolderPermCmd.setStatus(SyncCommandStatus.Complete);
                             syncFolderPermCmd.Progress = 100;
                             // After a successful update every document under the folder is queued
                             // for the alert once; Contains keeps a document shared by several
@@ -472,7 +473,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                         else
                         {
-                            syncFolderPermCmd.setStatus(SyncCommandStatus.Failed);
+                            syncFolderPermCmd.setStatus(SyncCommandStatus.Error);
                             syncFolderPermCmd.Progress = 100;
                         }
 
@@ -486,7 +487,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         description = ILResources.GetString("SyncRpt_ContactAdmin");
                         code = "400";
                         status = "GEN_0000";
-                        syncFolderPermCmd.setStatus(SyncCommandStatus.Failed);
+                        syncFolderPermCmd.setStatus(SyncCommandStatus.Error);
                         syncFolderPermCmd.Progress = 100;
                         syncFolderPermCmd.ErrorReason = description;
                         // serverErrorMsg is never assigned in this method, so this branch always

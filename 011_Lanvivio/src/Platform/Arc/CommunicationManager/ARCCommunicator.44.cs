@@ -71,7 +71,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     {
                         // Frozen groups are left out entirely, so the server keeps whatever
                         // permission it already holds for them.
-                        if (!groupPerm.WorkspaceUserGroup.hasStatus(ChangeStatus.FROZEN))
+                        if (!groupPerm.WorkspaceUserGroup.hasStatus(ChangeStatus.READONLY))
                         {
                             Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.permissionInfo permissionInfoObj = new Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.permissionInfo();
                             permissionInfoObj.GranteeInfo = new Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.GranteeInfo();
@@ -82,7 +82,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             // A group that cannot see the document is sent as REVOKED regardless
                             // of its control or protection settings; DRM and inheritance flags are
                             // only set for visible groups.
-                            if (groupPerm.Permission.IsSeeAllowed == PermissionApplied.NO)
+                            if (groupPerm.Permission.IsSeeAllowed == PermissionApplied.None)
                             {
                                 permissionInfoObj.Permission = "REVOKED";
                             }
@@ -90,12 +90,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             {
                                 // Control takes precedence over the plain view permission held in
                                 // PERMISSION.
-                                permissionInfoObj.Permission = (groupPerm.Permission.IsControlAllowed == PermissionApplied.YES) ? "CONTROL" : PERMISSION;
+                                permissionInfoObj.Permission = (groupPerm.Permission.IsControlAllowed == PermissionApplied.Full) ? "CONTROL" : PERMISSION;
                                 // Drm stays unset unless the workspace has DRM enabled; with DRM
                                 // on, every visible group gets an explicit value.
                                 if (documentObject.Workspace.IsDRMEnabled)
                                 {
-                                    if (groupPerm.Permission.ProtectionType == ProtectionType.NONE)
+                                    if (groupPerm.Permission.ProtectionType == ProtectionType.Do_Not_Protect)
                                     {
                                         permissionInfoObj.Drm = DRM_NONE;
                                     }
@@ -103,7 +103,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     {
                                         // Any protection type other than NOSAVENOPRINT maps to
                                         // DRM_NOSAVE, so NONE has to be checked first.
-                                        permissionInfoObj.Drm = (groupPerm.Permission.ProtectionType == ProtectionType.NOSAVENOPRINT) ? DRM_NOSAVENOPRINT : DRM_NOSAVE;
+                                        permissionInfoObj.Drm = (groupPerm.Permission.ProtectionType == ProtectionType.Prevent_Print) ? DRM_NOSAVENOPRINT : DRM_NOSAVE;
                                     }
                                     else
                                     {
@@ -135,7 +135,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                    {
                        foreach (GroupPermission groupPerm in documentObject.OriginalPermissionList)
                        {
-                           if (!groupPerm.WorkspaceUserGroup.hasStatus(ChangeStatus.FROZEN))
+                           if (!groupPerm.WorkspaceUserGroup.hasStatus(ChangeStatus.READONLY))
                            {
                                Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.permissionInfo permissionInfoObj = new Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.permissionInfo();
                                permissionInfoObj.GranteeInfo = new Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.GranteeInfo();
@@ -175,11 +175,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                        // call into a WSBCommunicationException.
                        if (HttpStatusCodeParser.ResponseStatus(int.Parse(serverReport.SubCode)) == ILHttpStatusCode.Ok)
                        {
-                           serverReport.CommandStatus = SyncCommandStatus.Successful;
+                           serverReport.CommandStatus = SyncCommandStatus.Complete;
                        }
                        else
                        {
-                           serverReport.CommandStatus = SyncCommandStatus.Failed;
+                           serverReport.CommandStatus = SyncCommandStatus.Error;
                        }
                        //ARC-16701 START
                        serverReport.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(serverReport.ErrorCode, serverReport.SubCode, ErrorCodeDestination.WSB);
@@ -196,11 +196,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                        // success.
                        if (serverReport.ErrorCode == ((int)(ILHttpStatusCode.Ok)).ToString())
                        {
-                           serverReport.CommandStatus = SyncCommandStatus.Successful;
+                           serverReport.CommandStatus = SyncCommandStatus.Complete;
                        }
                        else
                        {
-                           serverReport.CommandStatus = SyncCommandStatus.Failed;
+                           serverReport.CommandStatus = SyncCommandStatus.Error;
                        }
                        //ARC-16701 START
                        serverReport.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(serverReport.ErrorCode, serverReport.SubCode, ErrorCodeDestination.WSB);
@@ -214,7 +214,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                        serverReport.Message = ILResources.GetString("SyncRpt_ContactAdmin");
                        serverReport.ErrorCode= "400";
                        serverReport.SubCode = "GEN_0000";
-                       serverReport.CommandStatus = SyncCommandStatus.Failed;
+                       serverReport.CommandStatus = SyncCommandStatus.Error;
                        // ErrorCode was set to "400" just above, so the else branch always runs and
                        // the raw code becomes the WSB code.
                        if (string.IsNullOrEmpty(serverReport.ErrorCode))
@@ -229,7 +229,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                }
                else
                {
-                   serverReport.CommandStatus = SyncCommandStatus.Successful;
+                   serverReport.CommandStatus = SyncCommandStatus.Complete;
                }
                logInfo("Communication Update Document Permission - End - Time -> ");
               
@@ -328,28 +328,28 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             // Unlike the single-document overload, there is no REVOKED fallback
                             // from the original list, and an empty list is still sent to the
                             // server.
-                            if (!groupPerm.WorkspaceUserGroup.hasStatus(ChangeStatus.FROZEN))
+                            if (!groupPerm.WorkspaceUserGroup.hasStatus(ChangeStatus.READONLY))
                             {
                                 Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.permissionInfo permissionInfoObj = new Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.permissionInfo();
                                 permissionInfoObj.GranteeInfo = new Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.GranteeInfo();
                                 permissionInfoObj.GranteeInfo.GranteeId = Convert.ToInt64(groupPerm.WorkspaceUserGroup.CurrentID);
                                 permissionInfoObj.GranteeInfo.GranteeType = GRANTEETYPE_WORKSPACE;
-                                if (groupPerm.Permission.IsSeeAllowed == PermissionApplied.NO)
+                                if (groupPerm.Permission.IsSeeAllowed == PermissionApplied.None)
                                 {
                                     permissionInfoObj.Permission = "REVOKED";
                                 }
                                 else
                                 {
-                                    permissionInfoObj.Permission = (groupPerm.Permission.IsControlAllowed == PermissionApplied.YES) ? "CONTROL" : PERMISSION;
+                                    permissionInfoObj.Permission = (groupPerm.Permission.IsControlAllowed == PermissionApplied.Full) ? "CONTROL" : PERMISSION;
                                     if (document.Workspace.IsDRMEnabled)
                                     {
-                                        if (groupPerm.Permission.ProtectionType == ProtectionType.NONE)
+                                        if (groupPerm.Permission.ProtectionType == ProtectionType.Do_Not_Protect)
                                         {
                                             permissionInfoObj.Drm = DRM_NONE;
                                         }
                                         else if (document.Workspace.IsDRMEnabled && CommonUtilities.IsValidProtectionDocument(document.MimeType, document.Workspace.IsIRMEnabled))
                                         {
-                                            permissionInfoObj.Drm = (groupPerm.Permission.ProtectionType == ProtectionType.NOSAVENOPRINT) ? DRM_NOSAVENOPRINT : DRM_NOSAVE;
+                                            permissionInfoObj.Drm = (groupPerm.Permission.ProtectionType == ProtectionType.Prevent_Print) ? DRM_NOSAVENOPRINT : DRM_NOSAVE;
                                         }
                                         else
                                         {
@@ -387,7 +387,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             // non-numeric value, aborting the rest of the batch.
                             if (HttpStatusCodeParser.ResponseStatus(int.Parse(errorCode)) == ILHttpStatusCode.Ok)
                             {
-                                item.setStatus(Lanvivio.Common.SyncCommandStatus.Successful);
+                                item.setStatus(Lanvivio.Common.SyncCommandStatus.Complete);
                                 item.Progress = 100;
                                 // The Contains check keeps a document from being alerted twice
                                 // when several commands target it.
@@ -400,7 +400,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             }
                             else
                             {
-                                item.setStatus(Lanvivio.Common.SyncCommandStatus.Failed);
+                                item.setStatus(Lanvivio.Common.SyncCommandStatus.Error);
                                 item.Progress = 100;
                             }
                             item.ErrorReason = errorMessage;
@@ -417,11 +417,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             item.Message = (arcResponse.failureResponse.errors[0]).message;
                             if (item.ErrorCode == ((int)(ILHttpStatusCode.Ok)).ToString())
                             {
-                                item.setStatus(Lanvivio.Common.SyncCommandStatus.Successful);
+                                item.setStatus(Lanvivio.Common.SyncCommandStatus.Complete);
                             }
                             else
                             {
-                                item.setStatus(Lanvivio.Common.SyncCommandStatus.Failed);
+                                item.setStatus(Lanvivio.Common.SyncCommandStatus.Error);
                             }
                             //ARC-16701 START
                             item.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(item.ErrorCode, item.SubCode, ErrorCodeDestination.WSB);
@@ -433,7 +433,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             errorMessage = ILResources.GetString("SyncRpt_ContactAdmin");
                             errorCode = "400";
                             subCode = "GEN_0000";
-                            item.setStatus(Lanvivio.Common.SyncCommandStatus.Failed);
+                            item.setStatus(Lanvivio.Common.SyncCommandStatus.Error);
                             item.Progress = 100;
                             item.ErrorReason = errorMessage;
                             // wsbErrorCode is never assigned in this method, so the converted code
@@ -501,7 +501,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         public Lanvivio.Common.Response GetFolderDetails(Lanvivio.Common.BusinessObject.Interface.IFolder folderObject)
         {
             // Always reports OK without contacting the server.
-            return Lanvivio.Common.Response.OK;
+            return Lanvivio.Common.Response.Success;
         }
 
       
@@ -529,7 +529,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // workspace's ID.
                         createWorkspace.Workspace.ClonedWorkspaceId = createWorkspace.Workspace.getWorkSpaceID();
                         createWorkspace.EndDateTime = DateTime.Now;
-                        createWorkspace.setStatus(SyncCommandStatus.Successful);
+                        createWorkspace.setStatus(SyncCommandStatus.Complete);
                         // A successful clone is reported as 201 for both code and sub-code.
                         createWorkspace.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode("201", "201", ErrorCodeDestination.WSB); //ARC-16701
                         ILCLogging.HandleLogging("ArcCommunicator.CloneExchange - End Create Exchange", LogMessageType.Information, LogMessagePriority.Low);
@@ -541,7 +541,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // Session-expiry and communication errors end the whole loop; any other
                         // application error only fails this command, keeping its own error code.
                         createWorkspace.EndDateTime = DateTime.Now;
-                        createWorkspace.setStatus(SyncCommandStatus.Failed);
+                        createWorkspace.setStatus(SyncCommandStatus.Error);
                         createWorkspace.WSBErrorCode = ilcEx.ErrorCode;
                         createWorkspace.ErrorReason = ilcEx.Message;
                     }
@@ -556,7 +556,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // Unexpected errors fail only this command and leave WSBErrorCode unset.
                         ILCException.HandleException(ex, LogMessageType.Error);
                         createWorkspace.EndDateTime = DateTime.Now;
-                        createWorkspace.setStatus(SyncCommandStatus.Failed);
+                        createWorkspace.setStatus(SyncCommandStatus.Error);
                         createWorkspace.ErrorReason = ex.Message;
                         ILCLogging.HandleLogging("ArcCommunicator.CloneExchange - Failed Create Exchange", LogMessageType.Information, LogMessagePriority.Low);
                     }

@@ -55,7 +55,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 // command.
                 success = true;
                 command.StartDateTime = DateTime.Now;
-                command.setStatus(SyncCommandStatus.Processing);
+                command.setStatus(SyncCommandStatus.InProgress);
                 try
                 {
                     if (command.Workspace != null)
@@ -96,7 +96,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 // status returned by the service is still copied onto it as the reason and code.
                 if (!success)
                 {
-                    command.setStatus(SyncCommandStatus.Completed);
+                    command.setStatus(SyncCommandStatus.Complete);
                     if (response != null && response.Status != null)
                     {
                         // When the service sends no sub code, the main code stands in for it. For
@@ -205,7 +205,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     success = true;
                     command.StartDateTime = DateTime.Now;
-                    command.setStatus(SyncCommandStatus.Processing);
+                    command.setStatus(SyncCommandStatus.InProgress);
                     try
                     {
                         // A command without a workspace skips all work and still ends as
@@ -323,7 +323,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // reason is recorded on success.
                     if (!success)
                     {
-                        command.setStatus(SyncCommandStatus.Completed);
+                        command.setStatus(SyncCommandStatus.Complete);
                     }
                     else
                     {
@@ -355,7 +355,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     success = true;
                     command.StartDateTime = DateTime.Now;
-                    command.setStatus(SyncCommandStatus.Processing);
+                    command.setStatus(SyncCommandStatus.InProgress);
                     try
                     {
                         if (command.Workspace != null)
@@ -404,7 +404,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     command.EndDateTime = DateTime.Now;
                     if (!success)
                     {
-                        command.setStatus(SyncCommandStatus.Completed);
+                        command.setStatus(SyncCommandStatus.Complete);
                     }
                     else
                     {
@@ -438,7 +438,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     success = true;
 
                     command.StartDateTime = DateTime.Now;
-                    command.setStatus(SyncCommandStatus.Processing);
+                    command.setStatus(SyncCommandStatus.InProgress);
                     try
                     {
                         if (command.Workspace != null)
@@ -492,7 +492,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // main code is used as its own sub code.
                     if (!success)
                     {
-                        command.setStatus(SyncCommandStatus.Completed);
+                        command.setStatus(SyncCommandStatus.Complete);
                         if (response != null && response.Status != null)
                         {
                             command.ErrorReason = response.Status.message;
@@ -541,7 +541,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 isCFSuccess = false;
                 isFvsuccess = false;
                 command.StartDateTime = DateTime.Now;
-                command.setStatus(SyncCommandStatus.Processing);
+                command.setStatus(SyncCommandStatus.InProgress);
 
                 //Get source workspace.
                 AbstractWorkspace ws = command.Workspace;
@@ -648,7 +648,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 command.EndDateTime = DateTime.Now;
                 if (isCFSuccess && isFvsuccess)
                 {
-                    command.setStatus(SyncCommandStatus.Completed);
+                    command.setStatus(SyncCommandStatus.Complete);
                     // A full success is given the converted code for "201" in place of a service
                     // status.
                     command.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode("201", "201");

@@ -62,7 +62,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 foreach (SyncCopyBusinessProcessCommand syncCommand in syncCopyBusinessProcessCommands)
                 {
                     syncCommand.StartDateTime = DateTime.Now;
-                    syncCommand.setStatus(SyncCommandStatus.RUNNING);
+                    syncCommand.setStatus(SyncCommandStatus.InProgress);
 
                     BusinessProcess businessProcess = syncCommand.CopyBusinessProcess;
 
@@ -129,7 +129,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             messageCode = ErrorCode.GEN_0000.ToString();
                         }
 
-                        syncCommand.setStatus(SyncCommandStatus.ERROR);
+                        syncCommand.setStatus(SyncCommandStatus.Error);
                         syncCommand.Progress = 100;
 
                         syncCommand.ErrorReason = errorMessage;
@@ -162,12 +162,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // rethrows it as WSBCommunicationException.
                         if (HttpStatusCodeParser.ResponseStatus(int.Parse(messageCode)) == ILHttpStatusCode.Ok)
                         {
-                            syncCommand.setStatus(SyncCommandStatus.COMPLETED);
+                            syncCommand.setStatus(SyncCommandStatus.Complete);
                             syncCommand.Progress = 100;
                         }
                         else
                         {
-                            syncCommand.setStatus(SyncCommandStatus.ERROR);
+                            syncCommand.setStatus(SyncCommandStatus.Error);
                             syncCommand.Progress = 100;
                         }
                         syncCommand.ErrorReason = errorMessage;
@@ -392,7 +392,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     if(wsGroup == null)
                                     {
                                         wsGroup = new ArcWorkspaceUserGroup(workspace);
-                                        (wsGroup as ArcWorkspaceUserGroup).CreateStatus = global::Lanvivio.Common.Response.COMPLETED;
+                                        (wsGroup as ArcWorkspaceUserGroup).CreateStatus = global::Lanvivio.Common.Response.Success;
                                         wsGroup.Name = groupPermissionInfo.GranteeInfo.GroupName;
                                         wsGroup.CurrentID = groupPermissionInfo.GranteeId;
                                         wsGroup.GroupType = groupPermissionInfo.GranteeInfo.GroupType;

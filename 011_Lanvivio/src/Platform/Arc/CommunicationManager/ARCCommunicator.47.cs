@@ -15,11 +15,12 @@ using Lanvivio.Platform.SyncManager;
 
 using HighSpeedFileTransfer;
 using System.Threading;
+using CommonSerializeClass = Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass;
 
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {
-    public partial class ARCCommunicator : Lanvivio.Platform.ObjectImpl.ICommunicator, FileTransferClient_Callback
+    public partial class ARCCommunicator : ICommunicator, FileTransferClient_Callback
     {
         /// <summary>
         /// Sends every command in the list as one batched copy request, so all commands share one
@@ -56,7 +57,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 foreach (SyncCopyDocumentCommand syncCopyDocCommandObject in syncDocumentCmds)
                 {
                     syncCopyDocCommandObject.StartDateTime = DateTime.Now;
-                    syncCopyDocCommandObject.setStatus((int)SyncCommandStatus.IN_PROGRESS);
+                    syncCopyDocCommandObject.setStatus((int)SyncCommandStatus.InProgress);
                     documentCopyRequest.m_documentsCopy[loopIndex] = new documentCreate();
                     documentCreate multiOutput = documentCopyRequest.m_documentsCopy[loopIndex];
                     CommonSerializeClass.document docObject = new CommonSerializeClass.document();
@@ -68,7 +69,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // workspace has custom fields enabled and is flagged SCORECARD_VALUE_CHANGED.
                     // They are copied onto copyDocument so getUpdatedCustomFields below can pick
                     // them up.
-                    if (syncCopyDocCommandObject.Document.Workspace.IsCustomFieldEnabled && syncCopyDocCommandObject.Document.Workspace.hasStatus((int)ChangeStatus.SCORECARD_VALUE_CHANGED))
+                    if (syncCopyDocCommandObject.Document.Workspace.IsCustomFieldEnabled && syncCopyDocCommandObject.Document.Workspace.hasStatus((int)ChangeStatus.Updated))
                     {
                         string SourceWorkSpaceID = copyDocument.Workspace.getSourceWorkSpaceID();
                         AbstractWorkspace sourceWorkspace = Context.currentContext.User.GetWorkspaceById(SourceWorkSpaceID) as AbstractWorkspace;
@@ -146,7 +147,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // The ownership type is set in stages. GROUP is set when only a group is
                     // present, USER when only a user is present, and GROUPUSER when both are
                     // present, because the user block overwrites the group value.
-                    if (copyDocument.Workspace.WorkspaceSettings.DocumentOwnershipEnabled && copyDocument.OwnershipType != DocumentOwnershipType.NULL)
+                    if (copyDocument.Workspace.WorkspaceSettings.DocumentOwnershipEnabled && copyDocument.OwnershipType != DocumentOwnershipType.None)
                     {
                         if (copyDocument.OwningGroup != null || copyDocument.OwningUser != null)
                         {
@@ -239,7 +240,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                     foreach (SyncCopyDocumentCommand syncCopyDocCommandObj in syncDocumentCmds)
                     {
-                        syncCopyDocCommandObj.setStatus((int)SyncCommandStatus.ERROR);
+                        syncCopyDocCommandObj.setStatus((int)SyncCommandStatus.Error);
                         syncCopyDocCommandObj.Progress = 100;
                         syncCopyDocCommandObj.ErrorReason = strEntityErrorCode;
                         syncCopyDocCommandObj.EndDateTime = DateTime.Now;
@@ -255,12 +256,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                     }
                 }//if
-                else if (HttpStatusCodeParser.ResponseStatus(int.Parse(copyDocResponse.documentCopyResponse.Status.code)) == HttpStatusCode.OK)
+                else if (HttpStatusCodeParser.ResponseStatus(int.Parse(copyDocResponse.documentCopyResponse.Status.code)) == ILHttpStatusCode.Ok)
                 {
                     int index = 0;
                     foreach (SyncCopyDocumentCommand syncCopyDocCommandObj in syncDocumentCmds)
                     {
-                        syncCopyDocCommandObj.setStatus((int)SyncCommandStatus.COMPLETED);
+                        syncCopyDocCommandObj.setStatus((int)SyncCommandStatus.Complete);
                         syncCopyDocCommandObj.EndDateTime = DateTime.Now;
                         syncCopyDocCommandObj.Progress = 100;
                         syncCopyDocCommandObj.NewItemIndex = syncCopyDocCommandObj.Document.Indexer.Index;
@@ -284,7 +285,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     foreach (SyncCopyDocumentCommand syncCopyDocCommandObj in syncDocumentCmds)
                     {
-                        syncCopyDocCommandObj.setStatus((int)SyncCommandStatus.ERROR);
+                        syncCopyDocCommandObj.setStatus((int)SyncCommandStatus.Error);
                         syncCopyDocCommandObj.EndDateTime = DateTime.Now;
                         syncCopyDocCommandObj.Progress = 100;
                         syncCopyDocCommandObj.ErrorReason = copyDocResponse.documentCopyResponse.Status.message;
@@ -408,7 +409,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // its end, so a false value here means success. That path is marked COMPLETED.
                     isQnACategoryCopySuccessful = true;
                     syncCopyCommand.StartDateTime = DateTime.Now;
-                    syncCopyCommand.setStatus((int)SyncCommandStatus.IN_PROGRESS);
+                    syncCopyCommand.setStatus((int)SyncCommandStatus.InProgress);
                     try
                     {
                         AbstractWorkspace destinationWorkspace = syncCopyCommand.Workspace;
@@ -487,7 +488,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     syncCopyCommand.EndDateTime = DateTime.Now;
                     if (!isQnACategoryCopySuccessful)
                     {
-                        syncCopyCommand.setStatus((int)SyncCommandStatus.COMPLETED);
+                        syncCopyCommand.setStatus((int)SyncCommandStatus.Complete);
                         syncCopyCommand.WSBErrorCode = "IL_ARC_200_200";
                         if (qnaCategoryCreateResponse != null && qnaCategoryCreateResponse.categroyCreateResponse != null && qnaCategoryCreateResponse.categroyCreateResponse.Status != null)
                         {
@@ -507,7 +508,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                     else
                     {
-                        syncCopyCommand.setStatus((int)SyncCommandStatus.ERROR);
+                        syncCopyCommand.setStatus((int)SyncCommandStatus.Error);
                         syncCopyCommand.WSBErrorCode = exceptionErrorCode;
                         syncCopyCommand.ErrorReason = errorMessage;
                     }

@@ -50,7 +50,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 errorCode = collResponse.failureResponse.m_status.code;
                 errorSubcode = collResponse.failureResponse.m_status.subcode;
                 exception.ErrorCode = Common.Utilities.CommonUtilities.ConvertWSBErrorCode(errorCode, errorSubcode, ErrorCodeDestination.WSB);
-                Exceptions.ILCException.HandleException(exception);
+                Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(exception);
                 throw exception;
             }
 
@@ -78,7 +78,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         errorCode = entityResponse.failureResponse.m_status.code;
                         errorSubcode = entityResponse.failureResponse.m_status.subcode;
                         exception.ErrorCode = Common.Utilities.CommonUtilities.ConvertWSBErrorCode(errorCode, errorSubcode, ErrorCodeDestination.WSB);
-                        Exceptions.ILCException.HandleException(exception);
+                        Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(exception);
                         throw exception;
                     }
 
@@ -141,7 +141,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             exception.ErrorCode = Common.Utilities.CommonUtilities.ConvertWSBErrorCode(errorCode, errorSubcode, ErrorCodeDestination.WSB);
                             // There is no throw, so processing goes on and the null-entity check
                             // below skips this workflow.
-                            Exceptions.ILCException.HandleException(exception);
+                            Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(exception);
                         }
 
                         // Without a source entity nothing is created for this workflow, whether or
@@ -206,7 +206,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 exception.ErrorCode = Common.Utilities.CommonUtilities.ConvertWSBErrorCode(errorCode, errorSubcode, ErrorCodeDestination.WSB);
                                 // There is no throw on failure; the missing ProcessId check below
                                 // leaves this workflow out of the result.
-                                Exceptions.ILCException.HandleException(exception);
+                                Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(exception);
                             }
 
                             // A workflow counts as cloned only when the server returns a non-empty
@@ -375,7 +375,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             exception.ErrorCode = Common.Utilities.CommonUtilities.ConvertWSBErrorCode(errorCode, errorSubcode, ErrorCodeDestination.WSB);
                             // There is no throw on failure; the remap below then writes empty
                             // clone ids, because no copy responses arrive.
-                            Exceptions.ILCException.HandleException(exception);
+                            Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(exception);
                         }
 
                         if (workflowCopyResponse?.workflowDocumentsCopyResponse?.CopyResponses != null && workflowCopyResponse.workflowDocumentsCopyResponse.CopyResponses.Length > 0)

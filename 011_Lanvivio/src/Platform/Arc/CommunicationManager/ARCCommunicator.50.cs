@@ -147,7 +147,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 cloneCaseRules[i].casePermissions[j].GranteeId = ((ArcWorkspace)cloneExchange).getWorkspaceGroupUserRoleId(objCasePermission.GranteeId);
                             }
                             //check for the RoleId, We will do this only for WorkspaceRoleType 
-                            if (objCasePermission.GranteeType == GranteeType.Workspace_Role.ToString())
+                            if (objCasePermission.GranteeType == GranteeType.WorkspaceRole.ToString())
                             {
                                 // Role ids are resolved through the clone's role mapping, which
                                 // relies on CopyWorkspaceRole having set SourceCurrentId
@@ -264,7 +264,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     caseClonePermission.GranteeId = ((ArcWorkspace)cloneExchange).getWorkspaceGroupUserRoleId(objCasePermission.GranteeId);
                                 }
                                 //check for the RoleId, We will do this only for WorkspaceRoleType 
-                                if (objCasePermission.GranteeType == GranteeType.Workspace_Role.ToString())
+                                if (objCasePermission.GranteeType == GranteeType.WorkspaceRole.ToString())
                                 {
                                     caseClonePermission.GranteeId = cloneExchange.getWorkspaceRoleId(objCasePermission.GranteeId);
                                 }
@@ -589,7 +589,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // Each command gets its own start time and is marked in process before any
                     // work, so a failure still leaves its timing recorded.
                     objSyncCopyBPMProcessesCommand.StartDateTime = DateTime.Now;
-                    objSyncCopyBPMProcessesCommand.setStatus(SyncCommandStatus.InProcess);
+                    objSyncCopyBPMProcessesCommand.setStatus(SyncCommandStatus.InProgress);
 
                     try
                     {
@@ -686,7 +686,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     if (!isCallSuccess)
                     {
 
-                        objSyncCopyBPMProcessesCommand.setStatus(SyncCommandStatus.Completed);
+                        objSyncCopyBPMProcessesCommand.setStatus(SyncCommandStatus.Complete);
                         objSyncCopyBPMProcessesCommand.WSBErrorCode = "IL_ARC_200_200";
                         if (response != null && response.caseProcessCreateResponse!=null && response.caseProcessCreateResponse.Status != null)
                         {
@@ -699,7 +699,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                     else
                     {
-                        objSyncCopyBPMProcessesCommand.setStatus(SyncCommandStatus.Failed);
+                        objSyncCopyBPMProcessesCommand.setStatus(SyncCommandStatus.Error);
                         objSyncCopyBPMProcessesCommand.WSBErrorCode = errorCode;
                         objSyncCopyBPMProcessesCommand.ErrorReason = errorReason;
 

@@ -57,7 +57,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 foreach (SyncCopyCaseProcessesCommand currentCopyCaseProcsesDBSyncCommand in syncCopyCaseProcessCommands)
                 {
                     currentCopyCaseProcsesDBSyncCommand.StartDateTime = System.DateTime.Now;
-                    currentCopyCaseProcsesDBSyncCommand.setStatus(SyncCommandStatus.SyncInProgress);
+                    currentCopyCaseProcsesDBSyncCommand.setStatus(SyncCommandStatus.InProgress);
                     try
                     {
                         AbstractWorkspace sourceWorkspace = currentCopyCaseProcsesDBSyncCommand.Workspace;
@@ -80,7 +80,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         requestPro.WorkspaceId = long.Parse(sourceWorkspace.getWorkSpaceID());
 
                         GetCaseProcessCreateRequest request = new GetCaseProcessCreateRequest();
-                        SerializedRequestObject.CaseProcessCreateRequest sendingCaseProcessCreateRequest = new SerializedRequestObject.CaseProcessCreateRequest();
+                        Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CaseProcessCreateRequest sendingCaseProcessCreateRequest = new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CaseProcessCreateRequest();
                         SerializedResponseObject.ILCase[] deletedCaseArray = null;
                         if (serverSourceCaseProcecces.ILCases != null)
                         {
@@ -101,7 +101,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                             }
                         }
-                        string caseProcessCopyRequest = SerializeToXml(sendingCaseProcessCreateRequest, typeof(SerializedRequestObject.CaseProcessCreateRequest));
+                        string caseProcessCopyRequest = SerializeToXml(sendingCaseProcessCreateRequest, typeof(Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CaseProcessCreateRequest));
 
                         requestPro.Xml = caseProcessCopyRequest.Trim();
                         request.getCaseProcessCreateRequest(requestPro);
@@ -149,7 +149,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // ProcessingFailed with the captured code and reason.
                     if (!success)
                     {
-                        currentCopyCaseProcsesDBSyncCommand.setStatus(SyncCommandStatus.SyncComplete);
+                        currentCopyCaseProcsesDBSyncCommand.setStatus(SyncCommandStatus.Complete);
                         // This code is recorded first so the command carries a success code even
                         // when the server response has no Status block to refine it.
                         currentCopyCaseProcsesDBSyncCommand.WSBErrorCode = "IL_ARC_200_200"; //Default Success Response Code
@@ -175,7 +175,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                     else
                     {
-                        currentCopyCaseProcsesDBSyncCommand.setStatus(SyncCommandStatus.ProcessingFailed);
+                        currentCopyCaseProcsesDBSyncCommand.setStatus(SyncCommandStatus.Error);
                         currentCopyCaseProcsesDBSyncCommand.WSBErrorCode = webServiceErrorCode;
                         currentCopyCaseProcsesDBSyncCommand.ErrorReason = errorReason;
                     }
@@ -236,7 +236,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 foreach (SyncCopyNamingRuleCommand currentSyncNamingCommand in syncCopyNamingRuleCommands)
                 {
                     currentSyncNamingCommand.StartDateTime = System.DateTime.Now;
-                    currentSyncNamingCommand.setStatus(SyncCommandStatus.SyncInProgress);
+                    currentSyncNamingCommand.setStatus(SyncCommandStatus.InProgress);
                     try
                     {
                         response = CopyNamingRule(currentSyncNamingCommand.NamingRule, currentSyncNamingCommand.NamingRule.Workspace);
@@ -288,7 +288,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             code = "400";
                             subCode = "GEN_0000";
                         }
-                        currentSyncNamingCommand.setStatus(SyncCommandStatus.ProcessingFailed);
+                        currentSyncNamingCommand.setStatus(SyncCommandStatus.Error);
                         currentSyncNamingCommand.Progress = 100;
                         currentSyncNamingCommand.ErrorReason = errorReason;
                         // An error code already taken from a caught exception is kept as it is.
@@ -315,14 +315,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // Only a status that maps to HTTP 200 OK counts as complete. Any other
                         // parsed status is recorded as ProcessingFailed, but still with the
                         // server's message and code.
-                        if (Lanvivio.Common.Utilities.HttpStatusCodeParser.ResponseStatus(Int32.Parse(subCode)) == System.Net.HttpStatusCode.OK)
+                        if (Lanvivio.Common.Utilities.HttpStatusCodeParser.ResponseStatus(Int32.Parse(subCode)) == ILHttpStatusCode.Ok)
                         {
-                            currentSyncNamingCommand.setStatus(SyncCommandStatus.SyncComplete);
+                            currentSyncNamingCommand.setStatus(SyncCommandStatus.Complete);
                             currentSyncNamingCommand.Progress = 100;
                         }
                         else
                         {
-                            currentSyncNamingCommand.setStatus(SyncCommandStatus.ProcessingFailed);
+                            currentSyncNamingCommand.setStatus(SyncCommandStatus.Error);
                             currentSyncNamingCommand.Progress = 100;
                         }
                         currentSyncNamingCommand.ErrorReason = errorReason;
@@ -449,7 +449,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     foreach (SyncUpdateWorkspaceDataCommand currentSyncUpdateWSDataDBCommand in syncUpdateWSDataCommands)
                     {
                         currentSyncUpdateWSDataDBCommand.StartDateTime = System.DateTime.Now;
-                        currentSyncUpdateWSDataDBCommand.setStatus(SyncCommandStatus.SyncInProgress);
+                        currentSyncUpdateWSDataDBCommand.setStatus(SyncCommandStatus.InProgress);
 
                         List<WorkspaceData> workspaceCompareData = currentSyncUpdateWSDataDBCommand.Workspace.getUpdatedWorkspaceData();
                         string workspaceName = string.Empty;
@@ -483,9 +483,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         this.requestPro = new RequestProperty();
                         UpdateWorkspaceDataRequest updateWorkspaceDataRequest = new UpdateWorkspaceDataRequest();
                         string sendingUpdateWorkspaceDataRequest =
-                              SerializeToXml(new SerializedRequestObject.UpdateWorkspaceDataSerializedRequest()
+                              SerializeToXml(new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.UpdateWorkspaceDataSerializedRequest()
                               {
-                                  WorkspaceData = new SerializedRequestObject.UpdateWorkspaceData()
+                                  WorkspaceData = new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.UpdateWorkspaceData()
                                   {
                                       Description = description,
                                       Host = host,
@@ -495,7 +495,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                       WorkspaceName = workspaceName,
                                       ParentTemplateId = currentSyncUpdateWSDataDBCommand.Workspace.WorkspaceTemplateId
                                   }
-                              }, typeof(SerializedRequestObject.UpdateWorkspaceDataSerializedRequest));
+                              }, typeof(Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.UpdateWorkspaceDataSerializedRequest));
                        
                         this.requestPro.Xml = sendingUpdateWorkspaceDataRequest;
 
@@ -539,7 +539,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 foreach (SyncUpdateWorkspaceDataCommand syncData in syncUpdateWSDataCommands)
                 {
                     syncData.EndDateTime = System.DateTime.Now;
-                    syncData.setStatus(SyncCommandStatus.SyncComplete);
+                    syncData.setStatus(SyncCommandStatus.Complete);
 
                     syncData.Progress = 100;
                 }
@@ -548,7 +548,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             {
                 for (int i = 0; i <= syncUpdateWSDataCommands.Count - 1; i++)
                 {
-                    syncUpdateWSDataCommands[i].setStatus(SyncCommandStatus.ProcessingFailed);
+                    syncUpdateWSDataCommands[i].setStatus(SyncCommandStatus.Error);
                     if (errorReason == string.Empty)
                     {
                         syncUpdateWSDataCommands[i].ErrorReason = ILResources.GetString("SyncRpt_ContactAdmin");
@@ -662,9 +662,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                         UpdateWorkspaceDataRequest updateWorkspaceDataRequest = new UpdateWorkspaceDataRequest();
                         string sendingUpdateWorkspaceDataRequest =
-                              SerializeToXml(new SerializedRequestObject.UpdateWorkspaceDataSerializedRequest()
+                              SerializeToXml(new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.UpdateWorkspaceDataSerializedRequest()
                               {
-                                  WorkspaceData = new SerializedRequestObject.UpdateWorkspaceData()
+                                  WorkspaceData = new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.UpdateWorkspaceData()
                                   {
                                       Description = description,
                                       Host = host,
@@ -675,7 +675,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                       ParentTemplateId = null,
                                       Version = version                                       
                                   }
-                              }, typeof(SerializedRequestObject.UpdateWorkspaceDataSerializedRequest));
+                              }, typeof(Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.UpdateWorkspaceDataSerializedRequest));
 
                         this.requestPro.Xml = sendingUpdateWorkspaceDataRequest;
                         updateWorkspaceDataRequest.PrepareUpdateWorkspaceDataRequest(
@@ -703,7 +703,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 {
                                     foreach (IWorkspaceUser currentUser in currentUsers)
                                     {
-                                        if (currentUser != null && currentUser.UserDetails.Status == Common.UserStatusType.Active)
+                                        if (currentUser != null && currentUser.UserDetails.Status == Common.UserStatusType.ACTIVE)
                                         {
                                             currentUsersIds.Add(currentUser.UserID);
                                         }

@@ -77,7 +77,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     throw new WSBCommunicationException(response.failureResponse.m_status.message)
                     {
-                        ErrorCode = response.failureResponse.m_status.code.ConvertWSBErrorCode(
+                        ErrorCode = CommonUtilities.ConvertWSBErrorCode(response.failureResponse.m_status.code,
                             response.failureResponse.m_status.subcode, ErrorCodeDestination.DataCenter)
                     };
                 }
@@ -88,7 +88,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             // Synthetic success result for the case where nothing was modified.
             var unModifiedResponse = new workspaceSettingsListResponse
             {
-                Status = new status {code = "200"}
+                Status = new Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.status {code = "200"}
             };
 
             return unModifiedResponse;
@@ -124,7 +124,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // later commands as failed.
                     isError = true;
                     syncUpdateWSSettingsDataCommand.StartDateTime = DateTime.Now;
-                    syncUpdateWSSettingsDataCommand.setStatus(SyncCommandStatus.Processing);
+                    syncUpdateWSSettingsDataCommand.setStatus(SyncCommandStatus.InProgress);
 
                     try
                     {
@@ -137,7 +137,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                     catch (ILCBaseApplicationException ex)
                     {
-                        ex.HandleException(LogMessageType.Warning);
+                        ILCException.HandleException(ex, LogMessageType.Warning);
                         // Session, permission and web-service communication errors are rethrown
                         // after logging. This stops the whole loop, so the current command stays
                         // in Processing and later commands are not touched.
@@ -151,11 +151,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     {
                         // The runtime re-raises ThreadAbortException at the end of this catch, so
                         // the status lines below are not reached for an aborted thread.
-                        ex.HandleException();
+                        ILCException.HandleException(ex);
                     }
                     catch (Exception ex)
                     {
-                        ex.HandleException(LogMessageType.Warning);
+                        ILCException.HandleException(ex, LogMessageType.Warning);
 
                         errorReason = ex.Message;
                     }
@@ -166,19 +166,19 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                     if (!isError)
                     {
-                        syncUpdateWSSettingsDataCommand.setStatus(SyncCommandStatus.Completed);
+                        syncUpdateWSSettingsDataCommand.setStatus(SyncCommandStatus.Complete);
                         // Even on success, the server's status message and converted code are
                         // copied onto the command.
                         if (updateWorkspaceSettingsResponse != null && updateWorkspaceSettingsResponse.Status != null)
                         {
                             syncUpdateWSSettingsDataCommand.ErrorReason = updateWorkspaceSettingsResponse.Status.message;
-                            syncUpdateWSSettingsDataCommand.WSBErrorCode = updateWorkspaceSettingsResponse.Status.code.ConvertWSBErrorCode(
+                            syncUpdateWSSettingsDataCommand.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(updateWorkspaceSettingsResponse.Status.code,
                                 updateWorkspaceSettingsResponse.Status.m_subcode, ErrorCodeDestination.DataCenter);
                         }
                     }
                     else
                     {
-                        syncUpdateWSSettingsDataCommand.setStatus(SyncCommandStatus.Failed);
+                        syncUpdateWSSettingsDataCommand.setStatus(SyncCommandStatus.Error);
                         syncUpdateWSSettingsDataCommand.WSBErrorCode = errorCode;
                         syncUpdateWSSettingsDataCommand.ErrorReason = errorReason;
                     }
@@ -226,7 +226,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         foreach (var content in contents)
                         {
                             listOfFolders[index].Items[i] = new Item();
-                            listOfFolders[index].Items[i].EntityId = new entityId.entityId();
+                            listOfFolders[index].Items[i].EntityId = new Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.entityId.entityId();
                             listOfFolders[index].Items[i].EntityId.Id = content.CurrentID;
                             listOfFolders[index].Items[i].EntityId.Version = content.Version;
                             // Each entity is tagged as Folder or Document. Any other content type
@@ -264,7 +264,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     throw new WSBCommunicationException(response.failureResponse.m_status.message)
                     {
-                        ErrorCode = response.failureResponse.m_status.code.ConvertWSBErrorCode(
+                        ErrorCode = CommonUtilities.ConvertWSBErrorCode(response.failureResponse.m_status.code,
                             response.failureResponse.m_status.subcode, ErrorCodeDestination.DataCenter)
                     };
                 }
@@ -297,7 +297,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                         // Every command is marked Processing before the batch is sent.
                         syncUpdateSortOrderCommand.StartDateTime = DateTime.Now;
-                        syncUpdateSortOrderCommand.setStatus(SyncCommandStatus.Processing);
+                        syncUpdateSortOrderCommand.setStatus(SyncCommandStatus.InProgress);
                         // Only folders that actually have reordered contents go into the batch.
                         // Commands without a folder still receive the shared final status.
                         if (syncUpdateSortOrderCommand.Folder != null)
@@ -325,7 +325,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 }
                 catch (ILCBaseApplicationException ilce)
                 {
-                    ilce.HandleException(LogMessageType.Warning);
+                    ILCException.HandleException(ilce, LogMessageType.Warning);
                     // These three exception types propagate after logging. Every command is then
                     // left in Processing.
                     if (ilce is SessionExpiredException || ilce is PermissionException || ilce is WebServiceCommunicationException)
@@ -338,11 +338,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     // The abort is re-raised by the runtime after this block, so the status loop
                     // below does not run.
-                    ex.HandleException();
+                    ILCException.HandleException(ex);
                 }
                 catch (Exception ex)
                 {
-                    ex.HandleException(LogMessageType.Warning);
+                    ILCException.HandleException(ex, LogMessageType.Warning);
 
                     errorReason = ex.Message;
                 }
@@ -353,7 +353,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     syncUpdateSortOrderCommand.EndDateTime = DateTime.Now;
                     if (!isError)
                     {
-                        syncUpdateSortOrderCommand.setStatus(SyncCommandStatus.Completed);
+                        syncUpdateSortOrderCommand.setStatus(SyncCommandStatus.Complete);
                         if (getSortOrderCreateResponse != null && getSortOrderCreateResponse.Status != null)
                         {
                             syncUpdateSortOrderCommand.ErrorReason = getSortOrderCreateResponse.Status.message;
@@ -365,20 +365,20 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 getSortOrderCreateResponse.Status.code == "202")
                             {
                                 syncUpdateSortOrderCommand.WSBErrorCode =
-                                    getSortOrderCreateResponse.Status.code.ConvertWSBErrorCode(
+                                    CommonUtilities.ConvertWSBErrorCode(getSortOrderCreateResponse.Status.code,
                                         getSortOrderCreateResponse.Status.code, ErrorCodeDestination.DataCenter);
                             }
                             else
                             {
                                 syncUpdateSortOrderCommand.WSBErrorCode =
-                                    getSortOrderCreateResponse.Status.code.ConvertWSBErrorCode(
+                                    CommonUtilities.ConvertWSBErrorCode(getSortOrderCreateResponse.Status.code,
                                         getSortOrderCreateResponse.Status.subCode, ErrorCodeDestination.DataCenter);
                             }
                         }
                     }
                     else
                     {
-                        syncUpdateSortOrderCommand.setStatus(SyncCommandStatus.Failed);
+                        syncUpdateSortOrderCommand.setStatus(SyncCommandStatus.Error);
                         syncUpdateSortOrderCommand.WSBErrorCode = errorCode;
                         syncUpdateSortOrderCommand.ErrorReason = errorReason;
                     }
@@ -410,10 +410,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         var error = responseObject.failureResponse.m_status;
                         var ilce = new WSBCommunicationException(error.message)
                         {
-                            ErrorCode = error.code.ConvertWSBErrorCode(error.subcode, ErrorCodeDestination.DataCenter),
+                            ErrorCode = CommonUtilities.ConvertWSBErrorCode(error.code, error.subcode, ErrorCodeDestination.DataCenter),
                             Source = $"Lanvivio.PlatformArc.CommunicationManager.ARCCommunicator  GetDealGroupUsers({dealGroupId},{role})"
                         };
-                        ilce.HandleException();
+                        ILCException.HandleException(ilce);
                     }
 
                     return null;
@@ -482,7 +482,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             {
                 // Any other exception is logged and swallowed. The caller receives whatever the
                 // dictionary holds at that point, possibly empty.
-                ex.HandleException();
+                ILCException.HandleException(ex);
             }
 
             return dmsUsers;

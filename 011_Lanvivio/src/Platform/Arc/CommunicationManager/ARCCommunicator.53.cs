@@ -14,6 +14,7 @@ using System.Xml.Serialization;
 //Namespaces related to Error localization
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Common.BusinessObject.PM;
+using CommonSerializeClass = Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {
@@ -25,7 +26,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         /// TemplateRoles only when it carries at least one role. Otherwise the values already on
         /// the template stay as they were.
         /// </summary>
-        public void getTemplateDetails(ObjectImpl.WorkspaceTemplate template)
+        public void getTemplateDetails(Lanvivio.Platform.ObjectImpl.WorkspaceTemplate template)
         {
             RequestProperty reqPro = new RequestProperty();
             // The template id must be a numeric string; long.Parse throws on null, empty or
@@ -390,7 +391,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     template.TemplateSettings.DocumentWatermarkingColor = WatermarkingColor.Black;
                                     break;
                                 case "2":
-                                    template.TemplateSettings.DocumentWatermarkingColor = WatermarkingColor.Grey;
+                                    template.TemplateSettings.DocumentWatermarkingColor = WatermarkingColor.Gray;
                                     break;
                                 case "3":
                                     template.TemplateSettings.DocumentWatermarkingColor = WatermarkingColor.Blue;
@@ -411,19 +412,19 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             switch (set.Value.ToUpper().Trim())
                             {
                                 case "1":
-                                    template.TemplateSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.One;
+                                    template.TemplateSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Level1;
                                     break;
                                 case "2":
-                                    template.TemplateSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Two;
+                                    template.TemplateSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Level2;
                                     break;
                                 case "3":
-                                    template.TemplateSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Three;
+                                    template.TemplateSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Level3;
                                     break;
                                 case "4":
-                                    template.TemplateSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Four;
+                                    template.TemplateSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Level4;
                                     break;
                                 case "5":
-                                    template.TemplateSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Five;
+                                    template.TemplateSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Level5;
                                     break;
                             }
                             break;
@@ -667,7 +668,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         /// for example an unexpected response type. Throws after localizing when the service
         /// reports a failure.
         /// </summary>
-        public ContentDeclarationDetails GetContentDeclaration(ObjectImpl.AbstractWorkspace workspace)
+        public ContentDeclarationDetails GetContentDeclaration(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace)
         {
             ContentDeclarationDetails contentDeclaration = null;
             // requestPro is an instance field shared by several calls. It is created once and
@@ -723,7 +724,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
         }
 
-        public void UpdateContentDeclaration(ObjectImpl.AbstractWorkspace workspace, UserPvPDeclaration userPvPDeclaration)
+        public void UpdateContentDeclaration(Lanvivio.Platform.ObjectImpl.AbstractWorkspace workspace, UserPvPDeclaration userPvPDeclaration)
         {
             // NoDeclarationDefined cannot be sent as a preference, so it returns without
             // contacting the service. Only YesViewPrivate and NoDoNotViewPrivate reach the
@@ -740,7 +741,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             GetContentDeclarationUpdateRequest getContentDeclarationUpdateRequest = new GetContentDeclarationUpdateRequest();
 
             //Serialize to XML 
-            string requestXML = this.SerializeToXml(new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.ContentDeclarationUpdateRequest() { ViewPrivatePreference = (userPvPDeclaration == UserPvPDeclaration.YesViewPrivate ? "Y" : "N") }, typeof(Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.ContentDeclarationUpdateRequest));
+            string requestXML = SerializeToXml(new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.ContentDeclarationUpdateRequest() { ViewPrivatePreference = (userPvPDeclaration == UserPvPDeclaration.YesViewPrivate ? "Y" : "N") }, typeof(Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.ContentDeclarationUpdateRequest));
 
             // The serialized body is attached to the shared request property and remains on it
             // after this call.

@@ -32,7 +32,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             // Permissions are requested only for folders that already exist on the server, in a
             // lazily loaded workspace, and whose permissions are not yet loaded. Otherwise an
             // empty list is returned.
-            if (null != folderObject && false == folderObject.hasStatus(ChangeStatus.New) && folderObject.Workspace.IsWorkspaceLazyLoaded && !folderObject.IsPermissionLoaded){
+            if (null != folderObject && false == folderObject.hasStatus(ChangeStatus.Created) && folderObject.Workspace.IsWorkspaceLazyLoaded && !folderObject.IsPermissionLoaded){
                 GetPermissionsOnFolderRequest request = new GetPermissionsOnFolderRequest();
                 request.PreparePermissionsRequest(folderObject.Workspace.getWorkSpaceID(), folderObject.CurrentID);
                 ARCResponse response = m_communicator.Invoke(request);
@@ -55,7 +55,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 bool createContentResult = false;
                                 bool createFolderResult = false;
                                 bool updateFolderCFResult = false;
-                                ProtectionType type = ProtectionType.NoProtection;
+                                ProtectionType type = ProtectionType.Do_Not_Protect;
                                 if (permission.Permission == "CONTROL")
                                 { 
                                     controlResult = true;
@@ -78,22 +78,22 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // unprotected.
                                 if (permission.DRM == DRM_NOSAVE)
                                 {
-                                    type = ProtectionType.NoSave;
+                                    type = ProtectionType.Protect;
                                 }
                                 else if (permission.DRM == DRM_NOSAVENOPRINT)
                                 {
-                                    type = ProtectionType.NoSaveNoPrint;
+                                    type = ProtectionType.Prevent_Print;
                                 }
                                 // Each grantee flag counts as granted only when it is exactly "T".
                                 // Any other value, including null, means NO.
                                 createContentResult = permission.GranteeInfo.CreateAllowed == "T";
                                 createFolderResult = permission.GranteeInfo.CreateFolderAllowed == "T";
                                 updateFolderCFResult = permission.GranteeInfo.UpdateFolderCFAllowed == "T";
-                                GroupPermission groupPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(folderObject.Workspace, usergroup, type, seeResult ? Lanvivio.Common.BusinessObject.PermissionApplied.YES : Lanvivio.Common.BusinessObject.PermissionApplied.NO,
-                                    controlResult ? Lanvivio.Common.BusinessObject.PermissionApplied.YES : Lanvivio.Common.BusinessObject.PermissionApplied.NO, createContentResult ? Lanvivio.Common.BusinessObject.PermissionApplied.YES : Lanvivio.Common.BusinessObject.PermissionApplied.NO,
-                                    createFolderResult ? Lanvivio.Common.BusinessObject.PermissionApplied.YES : Lanvivio.Common.BusinessObject.PermissionApplied.NO, updateFolderCFResult ? Lanvivio.Common.BusinessObject.PermissionApplied.YES : Lanvivio.Common.BusinessObject.PermissionApplied.NO);
+                                GroupPermission groupPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(folderObject.Workspace, usergroup, type, seeResult ? Lanvivio.Common.BusinessObject.PermissionApplied.Full : Lanvivio.Common.BusinessObject.PermissionApplied.None,
+                                    controlResult ? Lanvivio.Common.BusinessObject.PermissionApplied.Full : Lanvivio.Common.BusinessObject.PermissionApplied.None, createContentResult ? Lanvivio.Common.BusinessObject.PermissionApplied.Full : Lanvivio.Common.BusinessObject.PermissionApplied.None,
+                                    createFolderResult ? Lanvivio.Common.BusinessObject.PermissionApplied.Full : Lanvivio.Common.BusinessObject.PermissionApplied.None, updateFolderCFResult ? Lanvivio.Common.BusinessObject.PermissionApplied.Full : Lanvivio.Common.BusinessObject.PermissionApplied.None);
                                 // The inherited flag follows the same rule: only "T" gives YES.
-                                groupPermission.IsInherited = permission.IsInherited == "T" ? Lanvivio.Common.BusinessObject.PermissionApplied.YES : Lanvivio.Common.BusinessObject.PermissionApplied.NO;
+                                groupPermission.IsInherited = permission.IsInherited == "T" ? Lanvivio.Common.BusinessObject.PermissionApplied.Full : Lanvivio.Common.BusinessObject.PermissionApplied.None;
                                 groupPermissions.Add(groupPermission);
                             }
                         }
@@ -368,7 +368,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 splashDatas = new SplashDataDetails();
                 // Any accept text other than "agree" (compared case-insensitively) becomes
                 // CONTINUE; a missing accept text becomes AGREE.
-                splashDatas.SplashButtonTitle = getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[0].AcceptText != null ? (getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[0].AcceptText.ToLower().Equals("agree") ? SplashButtonType.AGREE : SplashButtonType.CONTINUE) : SplashButtonType.AGREE;
+                splashDatas.SplashButtonTitle = getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[0].AcceptText != null ? (getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[0].AcceptText.ToLower().Equals("agree") ? SplashButtonType.Agree : SplashButtonType.Continue) : SplashButtonType.Agree;
                 splashDatas.SplashImageURL = getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[0].SplashUrl;
                 splashDatas.SplashImageTitle = getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[0].SplashImageName;
                 
@@ -379,13 +379,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     switch (getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[0].DisplayType.ToUpper())
                     {
                         case "DISPLAY_NEVER":
-                            splashDatas.SplashOption = SplashOptionsType.DISPLAY_NEVER;
+                            splashDatas.SplashOption = SplashOptionsType.Never;
                             break;
                         case "DISPLAY_ONCE":
-                            splashDatas.SplashOption = SplashOptionsType.DISPLAY_ONCE;
+                            splashDatas.SplashOption = SplashOptionsType.Once;
                             break;
                         case "DISPLAY_EVERYTIME":
-                            splashDatas.SplashOption = SplashOptionsType.DISPLAY_EVERYTIME;
+                            splashDatas.SplashOption = SplashOptionsType.Everytime;
                             break;
                     }
                 }
@@ -517,15 +517,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 // request.
                 switch (splashDatas.SplashOption)
                 {
-                    case SplashOptionsType.DISPLAY_NEVER:
+                    case SplashOptionsType.Never:
                         splashUpdateRequest.WorkspaceSplash[0].DisplayType = "DISPLAY_NEVER";
                         splashUpdateRequest.WorkspaceSplash[1].DisplayType = "DISPLAY_NEVER";
                         break;
-                    case SplashOptionsType.DISPLAY_ONCE:
+                    case SplashOptionsType.Once:
                         splashUpdateRequest.WorkspaceSplash[0].DisplayType = "DISPLAY_ONCE";
                         splashUpdateRequest.WorkspaceSplash[1].DisplayType = "DISPLAY_ONCE";
                         break;
-                    case SplashOptionsType.DISPLAY_EVERYTIME:
+                    case SplashOptionsType.Everytime:
                         splashUpdateRequest.WorkspaceSplash[0].DisplayType = "DISPLAY_EVERYTIME";
                         splashUpdateRequest.WorkspaceSplash[1].DisplayType = "DISPLAY_EVERYTIME";
                         break;
@@ -554,8 +554,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     splashUpdateRequest.WorkspaceSplash[0].HasImage = "T";
                     splashUpdateRequest.WorkspaceSplash[1].HasImage = "T";
                 }
-                splashUpdateRequest.WorkspaceSplash[0].AcceptText = splashDatas.SplashButtonTitle == SplashButtonType.AGREE ? "agree" : "continue";
-                splashUpdateRequest.WorkspaceSplash[1].AcceptText = splashDatas.SplashButtonTitle == SplashButtonType.AGREE ? "agree" : "continue";
+                splashUpdateRequest.WorkspaceSplash[0].AcceptText = splashDatas.SplashButtonTitle == SplashButtonType.Agree ? "agree" : "continue";
+                splashUpdateRequest.WorkspaceSplash[1].AcceptText = splashDatas.SplashButtonTitle == SplashButtonType.Agree ? "agree" : "continue";
                 splashUpdateRequest.WorkspaceSplash[0].SplashUrl = splashDatas.SplashImageURL;
                 splashUpdateRequest.WorkspaceSplash[1].SplashUrl = splashDatas.SplashImageURL;
 
@@ -571,13 +571,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 
                 switch (splashDatas.SplashOption)
                 {
-                    case SplashOptionsType.DISPLAY_NEVER:
+                    case SplashOptionsType.Never:
                         splashUpdateRequest.WorkspaceSplash[0].DisplayType = "DISPLAY_NEVER";
                         break;
-                    case SplashOptionsType.DISPLAY_ONCE:
+                    case SplashOptionsType.Once:
                         splashUpdateRequest.WorkspaceSplash[0].DisplayType = "DISPLAY_ONCE";
                         break;
-                    case SplashOptionsType.DISPLAY_EVERYTIME:
+                    case SplashOptionsType.Everytime:
                         splashUpdateRequest.WorkspaceSplash[0].DisplayType = "DISPLAY_EVERYTIME";
                         break;
                 }
@@ -601,7 +601,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     splashUpdateRequest.WorkspaceSplash[0].HasImage = "T";
                 }
 
-                splashUpdateRequest.WorkspaceSplash[0].AcceptText = splashDatas.SplashButtonTitle == SplashButtonType.AGREE ? "agree" : "continue";
+                splashUpdateRequest.WorkspaceSplash[0].AcceptText = splashDatas.SplashButtonTitle == SplashButtonType.Agree ? "agree" : "continue";
                 splashUpdateRequest.WorkspaceSplash[0].SplashUrl = splashDatas.SplashImageURL;
             }
             // The serialized request is trimmed before it is stored on the shared request
@@ -611,7 +611,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             // A workspace that has not yet been saved sends the image from memory. This happens
             // only when both the image title and the bytes are present. Otherwise the request
             // property's file path decides between a plain update and an attachment upload.
-            if(workspace.hasStatus(ChangeStatus.New) && !string.IsNullOrEmpty(splashDatas.SplashImageTitle) && null!=splashDatas.SplashImage)
+            if(workspace.hasStatus(ChangeStatus.Created) && !string.IsNullOrEmpty(splashDatas.SplashImageTitle) && null!=splashDatas.SplashImage)
             {
                 requestPro.FileName = splashDatas.SplashImageTitle;
                 request.UpdateWorkspaceSplashWithContentBytes(requestPro, splashDatas.SplashImage);

@@ -616,7 +616,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 // For a workspace marked USER_ADD, the image bytes held in memory are sent with
                 // the title as the file name. Otherwise the file at FooterImagePath is attached.
-                if (workspace.hasStatus(ChangeStatus.USER_ADD))
+                if (workspace.hasStatus(ChangeStatus.Added))
                 {
                     requestPro.FileName = footerImageData.FooterImageTitle;
                     m_uploadWorkspaceFooterImageRequest.UpdateWorkspaceFooterImageWithContentBytes(requestPro, footerImageData.FooterImage);                                       

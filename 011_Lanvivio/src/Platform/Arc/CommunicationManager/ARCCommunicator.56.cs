@@ -514,17 +514,17 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         {
             Common.BusinessObject.Courier.CourierExchangeAccount courierAccount = new Common.BusinessObject.Courier.CourierExchangeAccount();
             //create a courier account
-            if (account.Status == Common.BusinessObject.Courier.AccountStatus.CREATE)
+            if (account.Status == Common.BusinessObject.Courier.AccountStatus.Create)
             {
                 courierAccount = CreateCourierAccount(account);
             }
             //Update a courier account
-            else if (account.Status == Common.BusinessObject.Courier.AccountStatus.UPDATE)
+            else if (account.Status == Common.BusinessObject.Courier.AccountStatus.Update)
             {
                 courierAccount = UpdateCourierAccount(account);
             }
             //Delete a courier account
-            else if (account.Status == Common.BusinessObject.Courier.AccountStatus.DELETE)
+            else if (account.Status == Common.BusinessObject.Courier.AccountStatus.Remove)
             {
                 courierAccount = RemoveCourierAccount(account);
             }

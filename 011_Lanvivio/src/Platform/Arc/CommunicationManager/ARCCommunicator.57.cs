@@ -191,7 +191,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // Whatever happens afterwards, each command ends up Completed, Error, or still
                     // Processing on the rethrow paths.
                     command.StartDateTime = System.DateTime.Now;
-                    command.setStatus(SyncCommandStatus.Processing);
+                    command.setStatus(SyncCommandStatus.InProgress);
                 }
                 trancheDetailCreateRequest.TrancheItems = trancheRequestList.ToArray();
             }
@@ -287,7 +287,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     trancheCreateResponse.createTrancheDetailResponse.Status.code == "201" ||
                                     trancheCreateResponse.createTrancheDetailResponse.Status.code == "202")
                                 {
-                                    createCmd.setStatus(SyncCommandStatus.Completed);
+                                    createCmd.setStatus(SyncCommandStatus.Complete);
                                     // The status code is passed as both the code and the subcode
                                     // here. The error branch passes m_subcode instead.
                                     createCmd.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(trancheCreateResponse.createTrancheDetailResponse.Status.code, trancheCreateResponse.createTrancheDetailResponse.Status.code, ErrorCodeDestination.Communicator);
@@ -366,7 +366,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // As on the create path, the commands are marked Processing before the call,
                     // so a rethrown session or permission error leaves them in that state.
                     command.StartDateTime = System.DateTime.Now;
-                    command.setStatus(SyncCommandStatus.Processing);
+                    command.setStatus(SyncCommandStatus.InProgress);
                 }
                 trancheDetailUpdateRequest.TrancheItems = trancheRequestList.ToArray();
             }
@@ -440,7 +440,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 trancheUpdateResponse.updateTrancheDetailResponse.Status.code == "201" ||
                                 trancheUpdateResponse.updateTrancheDetailResponse.Status.code == "202")
                             {
-                                updateCmd.setStatus(SyncCommandStatus.Completed);
+                                updateCmd.setStatus(SyncCommandStatus.Complete);
                                 updateCmd.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(trancheUpdateResponse.updateTrancheDetailResponse.Status.code, trancheUpdateResponse.updateTrancheDetailResponse.Status.code, ErrorCodeDestination.Communicator);
                                 // Update responses are matched by TrancheId, not by position, and
                                 // the item count is not checked against the command count. A

@@ -11,6 +11,7 @@ using Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass;
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Utilities;
+using Lanvivio.Common;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
@@ -376,7 +377,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             try
             {
                 // Serializing the object to Xml
-                string trancheAllocationsDeleteRequestXml = this.SerializeToXml(trancheAllocationsDeleteRequest,
+                string trancheAllocationsDeleteRequestXml = SerializeToXml(trancheAllocationsDeleteRequest,
                                                      typeof(TrancheAllocationsDeleteRequest));
 
                 // Setting the serialized input Xml to Request Property Xml
@@ -450,14 +451,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // For example, "204" or "200 " would mark the commands ErrorOut.
                         if (response.deleteTrancheAllocationsResponse.Status.code == "200" || response.deleteTrancheAllocationsResponse.Status.code == "201" || response.deleteTrancheAllocationsResponse.Status.code == "202")
                         {
-                            deleteTrancheAllocationsCommand.setStatus(SyncCommandStatus.Completed);
+                            deleteTrancheAllocationsCommand.setStatus(SyncCommandStatus.Complete);
                             // On success, the status code is passed as both the code and the
                             // subcode when it is converted.
                             deleteTrancheAllocationsCommand.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(response.deleteTrancheAllocationsResponse.Status.code, response.deleteTrancheAllocationsResponse.Status.code, ErrorCodeDestination.IL);
                         }
                         else
                         {
-                            deleteTrancheAllocationsCommand.setStatus(SyncCommandStatus.ErrorOut);
+                            deleteTrancheAllocationsCommand.setStatus(SyncCommandStatus.Error);
                             // On failure, the subcode is passed with the code, so the stored
                             // WSBErrorCode reflects both.
                             deleteTrancheAllocationsCommand.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(response.deleteTrancheAllocationsResponse.Status.code, response.deleteTrancheAllocationsResponse.Status.m_subcode, ErrorCodeDestination.IL);
@@ -488,7 +489,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     foreach (SyncDeleteTrancheAllocationsCommand syncDeleteTrancheAllocationsCommand in syncDeleteTrancheAllocationsCommands)
                     {
-                        syncDeleteTrancheAllocationsCommand.setStatus(SyncCommandStatus.ErrorOut);
+                        syncDeleteTrancheAllocationsCommand.setStatus(SyncCommandStatus.Error);
                         syncDeleteTrancheAllocationsCommand.EndDateTime = System.DateTime.Now;
                         syncDeleteTrancheAllocationsCommand.ErrorReason = message;
                         syncDeleteTrancheAllocationsCommand.WSBErrorCode = errorcode;

@@ -1,6 +1,7 @@
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
+using Lanvivio.Common;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Communicator.ARC.SerializedClass;
 using Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass;
@@ -65,7 +66,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // Start time and in-process status are set while the request is being built,
                     // before anything is sent.
                     createCmd.StartDateTime = DateTime.Now;
-                    createCmd.setStatus(SyncCommandStatus.inProcess);
+                    createCmd.setStatus(SyncCommandStatus.InProgress);
                 }
                 trancheAllocationCreateRequest.TrancheAllocationItems = items.ToArray();
             }
@@ -161,7 +162,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 createTrancheAllocationResponse.createInvestorAllocationResponse.Status.code == "201" ||
                                 createTrancheAllocationResponse.createInvestorAllocationResponse.Status.code == "202")
                             {
-                                createCmd.setStatus(SyncCommandStatus.completed);
+                                createCmd.setStatus(SyncCommandStatus.Complete);
                                 // On success the status code is passed as both code and subcode,
                                 // while the error branch below uses m_subcode as the subcode.
                                 createCmd.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(createTrancheAllocationResponse.createInvestorAllocationResponse.Status.code,
@@ -189,7 +190,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     // stay aligned.
                                     foreach (DMSInvestorAllocation investorAllocationItem in createCmd.TrancheAllocationItem.DMSTrancheAllocationItem.InvestorAllocation)
                                     {
-                                        InvestorAllocationResponse investorAllocationResponseItem = trancheAllocationResponseItem.InvestorAllocationResponseItems.Where(
+                                        InvestorAllocation investorAllocationResponseItem = trancheAllocationResponseItem.InvestorAllocationResponseItems.Where(
                                             item => item.InvestorOrgId == investorAllocationItem.InvestorOrgId).FirstOrDefault();
 
                                         if (investorAllocationResponseItem != null)
@@ -209,7 +210,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             }
                             else
                             {
-                                createCmd.setStatus(SyncCommandStatus.error);
+                                createCmd.setStatus(SyncCommandStatus.Error);
                                 createCmd.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(createTrancheAllocationResponse.createInvestorAllocationResponse.Status.code,
                                                                                              createTrancheAllocationResponse.createInvestorAllocationResponse.Status.m_subcode,
                                                                                              ErrorCodeDestination.UI);
@@ -357,7 +358,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         {
             foreach (SyncCreateTrancheAllocationCommand createCmd in syncCreateTrancheAllocationCmds)
             {
-                createCmd.setStatus(SyncCommandStatus.error);
+                createCmd.setStatus(SyncCommandStatus.Error);
                 createCmd.EndDateTime = DateTime.Now;
                 createCmd.ErrorReason = message;
                 createCmd.WSBErrorCode = errorcode;
@@ -404,7 +405,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     trancheAllocationItem.TrancheId = updateCmd.TrancheAllocationItem.Parent.TrancheId;
                     allocationItems.Add(trancheAllocationItem);
                     updateCmd.StartDateTime = DateTime.Now;
-                    updateCmd.setStatus(SyncCommandStatus.inProcess);
+                    updateCmd.setStatus(SyncCommandStatus.InProgress);
                 }
                 trancheAllocationUpdateRequest.TrancheAllocationItems = allocationItems.ToArray();
             }
@@ -475,7 +476,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 updateTrancheAllocationResponse.updateTrancheAllocatioResponse.Status.code == "201" ||
                                 updateTrancheAllocationResponse.updateTrancheAllocatioResponse.Status.code == "202")
                             {
-                                updateCmd.setStatus(SyncCommandStatus.completed);
+                                updateCmd.setStatus(SyncCommandStatus.Complete);
                                 updateCmd.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(updateTrancheAllocationResponse.updateTrancheAllocatioResponse.Status.code,
                                                                                              updateTrancheAllocationResponse.updateTrancheAllocatioResponse.Status.code,
                                                                                              ErrorCodeDestination.UI);
@@ -489,7 +490,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     int index = 0;
                                     foreach (DMSInvestorAllocation investorAllocationItem in updateCmd.TrancheAllocationItem.DMSTrancheAllocationItem.InvestorAllocation)
                                     {
-                                        InvestorAllocationResponse investorAllocationResponseItem = trancheAllocationResponseItem.InvestorAllocationResponseItems.Where(
+                                        InvestorAllocation investorAllocationResponseItem = trancheAllocationResponseItem.InvestorAllocationResponseItems.Where(
                                             item => item.InvestorOrgId == investorAllocationItem.InvestorOrgId).FirstOrDefault();
 
                                         if (investorAllocationResponseItem != null)
@@ -505,7 +506,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             }
                             else
                             {
-                                updateCmd.setStatus(SyncCommandStatus.error);
+                                updateCmd.setStatus(SyncCommandStatus.Error);
                                 updateCmd.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(updateTrancheAllocationResponse.updateTrancheAllocatioResponse.Status.code,
                                                                                             updateTrancheAllocationResponse.updateTrancheAllocatioResponse.Status.m_subcode,
                                                                                              ErrorCodeDestination.UI);

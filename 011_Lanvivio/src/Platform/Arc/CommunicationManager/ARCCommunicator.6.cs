@@ -309,7 +309,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             //No need to get the custom field all the time on the synch
                             if (appCustomFields == null)
                             {
-                                appCustomFields = workspace.GetActivePublishedCustomFields(CustomFieldType.Documents);
+                                appCustomFields = workspace.GetActivePublishedCustomFields(CustomFieldType.Document);
                             }
 
                             foreach (Field field in m_responses.m_getDocumentResponse.document[i].CustomFields.fields)
@@ -391,7 +391,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                             {
                                                 workspace.GetWorkspaceUsers();
                                             }
-                                            item.OwnershipType = Common.DocumentOwnershipType.User;
+                                            item.OwnershipType = Common.DocumentOwnershipType.Person;
                                             IWorkspaceUser ownerUser = workspace.GetUserById(m_responses.m_getDocumentResponse.document[i].Ownership.OwnershipUser.Id);
                                             if(ownerUser != null)
                                             {
@@ -438,7 +438,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                             {
                                                 workspace.GetWorkspaceUsers();
                                             }
-                                            item.OwnershipType = Common.DocumentOwnershipType.User;
+                                            item.OwnershipType = Common.DocumentOwnershipType.Person;
                                             IWorkspaceUser ownerUser = workspace.GetUserById(m_responses.m_getDocumentResponse.document[i].Ownership.OwnershipUser.Id);
                                             if(ownerUser != null)
                                             {

@@ -218,7 +218,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // other code, including an empty one, marks the command failed.
                                 if (response.createWorkingGroupMembersResponse.Status.code == "200" || response.createWorkingGroupMembersResponse.Status.code == "201" || response.createWorkingGroupMembersResponse.Status.code == "202")
                                 {
-                                    command.setStatus(SyncCommandStatus.Completed);
+                                    command.setStatus(SyncCommandStatus.Complete);
                                     // On success the status code is passed as both the code and
                                     // the subcode.
                                     command.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(response.createWorkingGroupMembersResponse.Status.code, response.createWorkingGroupMembersResponse.Status.code, ErrorCodeDestination.ApplicationError);
@@ -227,16 +227,16 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     // these back.
                                     command.WorkingGroupMemberItem.WorkingGroupMemberId = response.createWorkingGroupMembersResponse.WorkingGroupMembersResponseItems[i].WorkingGroupMemberId;
                                     command.WorkingGroupMemberItem.Version = response.createWorkingGroupMembersResponse.WorkingGroupMembersResponseItems[i].Version;
-                                    command.WorkingGroupMemberItem.SyncStatus = SyncCommandStatus.Completed;
+                                    command.WorkingGroupMemberItem.SyncStatus = SyncCommandStatus.Complete;
                                     command.WorkingGroupMemberItem.WSBErrorCode = command.WSBErrorCode;
                                 }
                                 else
                                 {
-                                    command.setStatus(SyncCommandStatus.Failed);
+                                    command.setStatus(SyncCommandStatus.Error);
                                     // On failure the status subcode is used, so the converted code
                                     // can tell failure kinds apart.
                                     command.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(response.createWorkingGroupMembersResponse.Status.code, response.createWorkingGroupMembersResponse.Status.m_subcode, ErrorCodeDestination.ApplicationError);
-                                    command.WorkingGroupMemberItem.SyncStatus = SyncCommandStatus.Failed;
+                                    command.WorkingGroupMemberItem.SyncStatus = SyncCommandStatus.Error;
                                     command.WorkingGroupMemberItem.WSBErrorCode = command.WSBErrorCode;
                                 }
                             }
@@ -401,18 +401,18 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // completed. The status is shared by every command.
                                 if (response.updateWorkingGroupMembersResponse.Status.code == "200" || response.updateWorkingGroupMembersResponse.Status.code == "201" || response.updateWorkingGroupMembersResponse.Status.code == "202")
                                 {
-                                    command.setStatus(SyncCommandStatus.Completed);
+                                    command.setStatus(SyncCommandStatus.Complete);
                                     command.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(response.updateWorkingGroupMembersResponse.Status.code, response.updateWorkingGroupMembersResponse.Status.code, ErrorCodeDestination.ApplicationError);
                                     command.WorkingGroupMemberItem.WorkingGroupMemberId = response.updateWorkingGroupMembersResponse.WorkingGroupMembersResponseItems[i].WorkingGroupMemberId;
                                     command.WorkingGroupMemberItem.Version = response.updateWorkingGroupMembersResponse.WorkingGroupMembersResponseItems[i].Version;
-                                    command.WorkingGroupMemberItem.SyncStatus = SyncCommandStatus.Completed;
+                                    command.WorkingGroupMemberItem.SyncStatus = SyncCommandStatus.Complete;
                                     command.WorkingGroupMemberItem.WSBErrorCode = command.WSBErrorCode;
                                 }
                                 else
                                 {
-                                    command.setStatus(SyncCommandStatus.Failed);
+                                    command.setStatus(SyncCommandStatus.Error);
                                     command.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(response.updateWorkingGroupMembersResponse.Status.code, response.updateWorkingGroupMembersResponse.Status.m_subcode, ErrorCodeDestination.ApplicationError);
-                                    command.WorkingGroupMemberItem.SyncStatus = SyncCommandStatus.Failed;
+                                    command.WorkingGroupMemberItem.SyncStatus = SyncCommandStatus.Error;
                                     command.WorkingGroupMemberItem.WSBErrorCode = command.WSBErrorCode;
                                 }
                             }
@@ -563,16 +563,16 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // fails all of them.
                         if (response.deleteWorkingGroupMembersResponse.Status.code == "200" || response.deleteWorkingGroupMembersResponse.Status.code == "201" || response.deleteWorkingGroupMembersResponse.Status.code == "202")
                         {
-                            command.setStatus(SyncCommandStatus.Completed);
+                            command.setStatus(SyncCommandStatus.Complete);
                             command.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(response.deleteWorkingGroupMembersResponse.Status.code, response.deleteWorkingGroupMembersResponse.Status.code, ErrorCodeDestination.ApplicationError);
-                            command.WorkingGroupMemberItem.SyncStatus = SyncCommandStatus.Completed;
+                            command.WorkingGroupMemberItem.SyncStatus = SyncCommandStatus.Complete;
                             command.WorkingGroupMemberItem.WSBErrorCode = command.WSBErrorCode;
                         }
                         else
                         {
-                            command.setStatus(SyncCommandStatus.Failed);
+                            command.setStatus(SyncCommandStatus.Error);
                             command.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(response.deleteWorkingGroupMembersResponse.Status.code, response.deleteWorkingGroupMembersResponse.Status.m_subcode, ErrorCodeDestination.ApplicationError);
-                            command.WorkingGroupMemberItem.SyncStatus = SyncCommandStatus.Failed;
+                            command.WorkingGroupMemberItem.SyncStatus = SyncCommandStatus.Error;
                             command.WorkingGroupMemberItem.WSBErrorCode = command.WSBErrorCode;
                         }
                     }
@@ -606,11 +606,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             // identical timestamp.
             foreach (SyncCreateWorkingGroupMemberCommand command in syncCreateWorkingGroupMemberCommands)
             {
-                command.setStatus(SyncCommandStatus.Failed);
+                command.setStatus(SyncCommandStatus.Error);
                 command.EndDateTime = DateTime.Now;
                 command.ErrorReason = message;
                 command.WSBErrorCode = errorcode;
-                command.WorkingGroupMemberItem.SyncStatus = SyncCommandStatus.Failed;
+                command.WorkingGroupMemberItem.SyncStatus = SyncCommandStatus.Error;
                 command.WorkingGroupMemberItem.EndDateTime = command.EndDateTime;
                 command.WorkingGroupMemberItem.ErrorReason = command.ErrorReason;
                 command.WorkingGroupMemberItem.WSBErrorCode = command.WSBErrorCode;
@@ -630,11 +630,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             // with identical status, end time, reason and code.
             foreach (SyncUpdateWorkingGroupMemberCommand command in syncUpdateWorkingGroupMemberCommands)
             {
-                command.setStatus(SyncCommandStatus.Failed);
+                command.setStatus(SyncCommandStatus.Error);
                 command.EndDateTime = DateTime.Now;
                 command.ErrorReason = message;
                 command.WSBErrorCode = errorcode;
-                command.WorkingGroupMemberItem.SyncStatus = SyncCommandStatus.Failed;
+                command.WorkingGroupMemberItem.SyncStatus = SyncCommandStatus.Error;
                 command.WorkingGroupMemberItem.EndDateTime = command.EndDateTime;
                 command.WorkingGroupMemberItem.ErrorReason = command.ErrorReason;
                 command.WorkingGroupMemberItem.WSBErrorCode = command.WSBErrorCode;

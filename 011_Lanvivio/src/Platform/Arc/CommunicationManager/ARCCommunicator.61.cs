@@ -108,7 +108,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             }
             else
             {
-                wsbResponse.MainResponse = Lanvivio.Common.Response.ERROR;
+                wsbResponse.MainResponse = Lanvivio.Common.Response.Failure;
                 return wsbResponse;
             }
             long groupId = dealGroup.DealGroupID;
@@ -199,11 +199,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 // the status subcode.
                 if (objResponse.updateTransferStatusResponse.Status.code == "200" || objResponse.updateTransferStatusResponse.Status.code == "201" || objResponse.updateTransferStatusResponse.Status.code == "202")
                 {
-                    wsbResponse.MainResponse = Lanvivio.Common.Response.SUCCESS;
+                    wsbResponse.MainResponse = Lanvivio.Common.Response.Success;
                 }
                 else
                 {
-                    wsbResponse.MainResponse = Lanvivio.Common.Response.ERROR;
+                    wsbResponse.MainResponse = Lanvivio.Common.Response.Failure;
                     wsbResponse.ErrorCode = CommonUtilities.ConvertWSBErrorCode(objResponse.updateTransferStatusResponse.Status.code, objResponse.updateTransferStatusResponse.Status.m_subcode, ErrorCodeDestination.ClientWebservice);
                 }
             }
@@ -215,7 +215,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     errcode = "IL_ARC_500_999";
                 }
-                wsbResponse.MainResponse = Lanvivio.Common.Response.ERROR;
+                wsbResponse.MainResponse = Lanvivio.Common.Response.Failure;
                 wsbResponse.ErrorCode = errcode;
             }
            
@@ -368,7 +368,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // ids.
                     profileContacts.Add(profileContact);
                     syncCmd.StartDateTime = DateTime.Now;
-                    syncCmd.setStatus(SyncCommandStatus.Processing);
+                    syncCmd.setStatus(SyncCommandStatus.InProgress);
                 }
                 req.ProfileContacts = profileContacts.ToArray();
             }
@@ -515,7 +515,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     profileContacts.Add(profileContact);
 
                     syncCmd.StartDateTime = DateTime.Now;
-                    syncCmd.setStatus(SyncCommandStatus.Processing);
+                    syncCmd.setStatus(SyncCommandStatus.InProgress);
                 }
                 req.ProfileContacts = profileContacts.ToArray();
             }

@@ -16,7 +16,7 @@ using System.Xml;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {
-	public partial class ARCCommunicator : global::Lanvivio.Platform.CommunicationManager.Interface.ICommunicator, global::HighSpeedFileTransfer.FileTransferClient_Callback
+	public partial class ARCCommunicator : ICommunicator, global::HighSpeedFileTransfer.FileTransferClient_Callback
 	{
 		private partial class CreateDocument
 		{
@@ -56,7 +56,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 						foreach (global::Lanvivio.Platform.SyncManager.SyncCreateDocumentCommand syncCreateDocumentCommand in syncDocumentCmds)
 						{
 							syncCreateDocumentCommand.StartDateTime = DateTime.Now;
-							syncCreateDocumentCommand.setStatus(global::Lanvivio.Common.SyncCommandStatus.IN_PROGRESS);
+							syncCreateDocumentCommand.setStatus(global::Lanvivio.Common.SyncCommandStatus.InProgress);
 							documentCopyRequest.m_documentsCopy[num2] = new global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.documentCreate();
 							global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.documentCreate documentCreate = documentCopyRequest.m_documentsCopy[num2];
 							global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.document document = new global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.document();
@@ -109,7 +109,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 							}
 							// Ownership is sent only when the workspace setting allows it, the
 							// type is not NONE, and there is an owning group or user.
-							if (mnADocument.Workspace != null && mnADocument.Workspace.WorkspaceSettings != null && mnADocument.Workspace.WorkspaceSettings.DocumentOwnershipEnabled && mnADocument.OwnershipType != global::Lanvivio.Common.DocumentOwnershipType.NONE && (mnADocument.OwningGroup != null || mnADocument.OwningUser != null))
+							if (mnADocument.Workspace != null && mnADocument.Workspace.WorkspaceSettings != null && mnADocument.Workspace.WorkspaceSettings.DocumentOwnershipEnabled && mnADocument.OwnershipType != global::Lanvivio.Common.DocumentOwnershipType.None && (mnADocument.OwningGroup != null || mnADocument.OwningUser != null))
 							{
 								document.Ownership = new global::Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject.Ownership();
 								if (mnADocument.OwningGroup != null && mnADocument.OwningGroup.GroupDetails != null)
@@ -186,7 +186,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 							int num4 = 0;
 							foreach (global::Lanvivio.Platform.SyncManager.SyncCreateDocumentCommand syncCreateDocumentCommand2 in syncDocumentCmds)
 							{
-								syncCreateDocumentCommand2.setStatus(global::Lanvivio.Common.SyncCommandStatus.SYNCHRONIZED);
+								syncCreateDocumentCommand2.setStatus(global::Lanvivio.Common.SyncCommandStatus.Complete);
 								syncCreateDocumentCommand2.EndDateTime = DateTime.Now;
 								syncCreateDocumentCommand2.Progress = 100;
 								global::Lanvivio.Platform.ObjectImpl.AbstractDocument document2 = syncCreateDocumentCommand2.Document;

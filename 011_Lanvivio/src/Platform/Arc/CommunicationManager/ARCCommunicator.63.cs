@@ -37,8 +37,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 createDocumentThread = Thread.CurrentThread;
                 CreateDocCallParam parameters = objt as CreateDocCallParam;
                 Lanvivio.Platform.SyncManager.SyncCreateDocumentCommand syncCreateDoc = parameters.syncCreateDoc;
-                string permissionedWorkspaceGroup = parameters.permissionedWorkspaceGroup;
-                string permissions = parameters.permissions;
+                var permissionedWorkspaceGroup = parameters.permissionedWorkspaceGroup;
+                var permissions = parameters.permissions;
                 string batchID = parameters.batchID;
                 bool convertOfficeDocsToPDF = parameters.convertOfficeDocsToPDF;
                 bool convertImagesToPDF = parameters.convertImagesToPDF;
@@ -227,7 +227,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             code = "400";
                             subCode = "GEN_0000";
                         }
-                        syncCreateDoc.setStatus(SyncCommandStatus.Failed);
+                        syncCreateDoc.setStatus(SyncCommandStatus.Error);
                         syncCreateDoc.Progress = 100;
                         syncCreateDoc.ErrorReason = errorMessage;
                         syncCreateDoc.EndDateTime = DateTime.Now;
@@ -244,9 +244,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                         docResponse = copyResponse;
                     }
-                    else if (Lanvivio.Common.Utilities.HttpStatusCodeParser.ResponseStatus(int.Parse(copyDocResponse.documentCopyResponse.Status.code)) == System.Net.HttpStatusCode.OK)
+                    else if (Lanvivio.Common.Utilities.HttpStatusCodeParser.ResponseStatus(int.Parse(copyDocResponse.documentCopyResponse.Status.code)) == ILHttpStatusCode.Ok)
                     {
-                        syncCreateDoc.setStatus(SyncCommandStatus.Completed);
+                        syncCreateDoc.setStatus(SyncCommandStatus.Complete);
                         syncCreateDoc.EndDateTime = DateTime.Now;
                         syncCreateDoc.Progress = 100;
                         syncCreateDoc.NewItemIndex = syncCreateDoc.Document.Indexer.Index;
@@ -266,7 +266,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                     else
                     {
-                        syncCreateDoc.setStatus(SyncCommandStatus.Failed);
+                        syncCreateDoc.setStatus(SyncCommandStatus.Error);
                         syncCreateDoc.EndDateTime = DateTime.Now;
                         syncCreateDoc.Progress = 100;
                         syncCreateDoc.ErrorReason = copyDocResponse.documentCopyResponse.Status.message;

@@ -47,7 +47,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // path the call takes.
                     context.bind();
                     syncCreateDocument.StartDateTime = DateTime.Now;
-                    syncCreateDocument.setStatus(SyncCommandStatus.Running);
+                    syncCreateDocument.setStatus(SyncCommandStatus.InProgress);
                     AbstractDocument document = syncCreateDocument.Document;
                     bool addPDFDocumentToList = false;
                     string newWorkspaceGroupId = string.Empty;
@@ -133,7 +133,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                     // Ownership is sent only when the workspace allows it, the document has an
                     // ownership type other than NONE, and at least one owner is set.
-                    if ((mnAdocument.Workspace.WorkspaceSettings.DocumentOwnershipEnabled && mnAdocument.OwnershipType != DocumentOwnershipType.NONE))
+                    if ((mnAdocument.Workspace.WorkspaceSettings.DocumentOwnershipEnabled && mnAdocument.OwnershipType != DocumentOwnershipType.None))
                     {
                         if((mnAdocument.OwningGroup != null) || (mnAdocument.OwningUser != null))
                         { 
@@ -316,7 +316,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             responseStatusCode = "400";
                             responseSubCode = "GEN_0000";
                         }
-                        syncCreateDocument.setStatus(SyncCommandStatus.Failed);
+                        syncCreateDocument.setStatus(SyncCommandStatus.Error);
                         syncCreateDocument.Progress = 100;
                         syncCreateDocument.ErrorReason = errorReason;
                         // An error code taken from a caught exception is kept as is; otherwise one
@@ -339,7 +339,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             == 200)
                         {
 
-                            syncCreateDocument.setStatus(SyncCommandStatus.Completed);
+                            syncCreateDocument.setStatus(SyncCommandStatus.Complete);
                             syncCreateDocument.Progress = 100;
                             syncCreateDocument.NewItemIndex = syncCreateDocument.Document.Indexer.Index;
                             syncCreateDocument.NewItemName = syncCreateDocument.Document.Name;
@@ -364,7 +364,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                         else
                         {
-                            syncCreateDocument.setStatus(SyncCommandStatus.Failed);
+                            syncCreateDocument.setStatus(SyncCommandStatus.Error);
                             syncCreateDocument.Progress = 100;
                             syncCreateDocument.ErrorReason = createResponse.documentCreateResponse.Status.message;
                             syncCreateDocument.WSBErrorCode = Common.Utilities.CommonUtilities.ConvertWSBErrorCode(createResponse.documentCreateResponse.Status.code, createResponse.documentCreateResponse.Status.m_subcode, Common.Utilities.ErrorCodeDestination.SYNC_MANAGER);

@@ -75,7 +75,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
 					context.bind();
 					syncCreateDoc.StartDateTime = DateTime.Now;
-					syncCreateDoc.setStatus(SyncCommandStatus.RUNNING);
+					syncCreateDoc.setStatus(SyncCommandStatus.InProgress);
 					AbstractDocument abstractDocument = syncCreateDoc.Document;
 					string filePath = string.Empty;
 					string wsUri = string.Empty;
@@ -191,7 +191,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 											syncCreateDoc.EndDateTime = DateTime.Now;
 											syncCreateDoc.Progress = 100;
 											syncCreateDoc.NewItemName = syncCreateDoc.Document.Name;
-											syncCreateDoc.setStatus(SyncCommandStatus.FAILED);
+											syncCreateDoc.setStatus(SyncCommandStatus.Error);
 											syncCreateDoc.WSBErrorCode = err_code1 = CommonUtilities.ConvertWSBErrorCode(endChunkStatusOutput.responseData.uploadStatus[0].ErrorCode, endChunkStatusOutput.responseData.uploadStatus[0].ErrorCode, ErrorCodeDestination.PLATFORM);
 											syncCreateDoc.Message = Lanvivio.Common.ILResources.ILResources.GetString(syncCreateDoc.WSBErrorCode);
 											syncCreateDoc.ErrorReason = Lanvivio.Common.ILResources.ILResources.GetString(syncCreateDoc.WSBErrorCode);
@@ -207,7 +207,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 										(syncCreateDoc.Document as MnADocument).Version = documentVersion;
 										syncCreateDoc.EndDateTime = DateTime.Now;
 										syncCreateDoc.WSBErrorCode = "IL_ARC_200_200";
-										syncCreateDoc.setStatus(SyncCommandStatus.SUCCESS);
+										syncCreateDoc.setStatus(SyncCommandStatus.Complete);
 										syncCreateDoc.Progress = 100;
 										syncCreateDoc.NewItemName = syncCreateDoc.Document.Name;
 										syncCreateDoc.Document.Version = documentVersion;
@@ -229,7 +229,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 										syncCreateDoc.EndDateTime = System.DateTime.Now;
 										syncCreateDoc.Message = endChunkOutput.failureResponse.m_status.message;
 										syncCreateDoc.ErrorReason = endChunkOutput.failureResponse.m_status.message;
-										syncCreateDoc.setStatus(SyncCommandStatus.FAILED);
+										syncCreateDoc.setStatus(SyncCommandStatus.Error);
 										if (string.IsNullOrEmpty(endChunkOutput.failureResponse.m_status.code))
 										{
 											syncCreateDoc.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(endChunkOutput.failureResponse.m_status.code, endChunkOutput.failureResponse.m_status.subcode, ErrorCodeDestination.PLATFORM);
@@ -262,7 +262,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 							syncCreateDoc.EndDateTime = System.DateTime.Now;
 							syncCreateDoc.Message = err_msg;
 							syncCreateDoc.ErrorReason = err_msg;
-							syncCreateDoc.setStatus(SyncCommandStatus.FAILED);
+							syncCreateDoc.setStatus(SyncCommandStatus.Error);
 							if (string.IsNullOrEmpty(bcwsbException.ErrorCode) == false)
 							{
 								syncCreateDoc.WSBErrorCode = bcwsbException.ErrorCode;
@@ -397,7 +397,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
 					if (arcDocument.Workspace.WorkspaceSettings.DocumentOwnershipEnabled)
 					{
-						if (arcDocument.OwnershipType != Lanvivio.Common.DocumentOwnershipType.NONE)
+						if (arcDocument.OwnershipType != Lanvivio.Common.DocumentOwnershipType.None)
 						{
 							if (arcDocument.OwningGroup != null || arcDocument.OwningUser != null)
 							{

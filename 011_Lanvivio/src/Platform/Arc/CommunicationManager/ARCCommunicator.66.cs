@@ -76,7 +76,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             {
                                 foreach (SyncCommand l_cmd in l_syncCmds)
                                 {
-                                    l_cmd.removeStatus(SyncCommandStatus.ERRORED);
+                                    l_cmd.removeStatus(SyncCommandStatus.Error);
                                 }
                             }
                             // The 10 second pause also follows the final attempt when retries run
@@ -228,13 +228,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // one is replaced by the generic contact-admin text.
                         if (ARCCommunicator.ResponseError.Message == string.Empty)
                         {
-                            ARCCommunicator.ResponseError.Message = ILResources.ILResources.GetString("SyncRpt_ContactAdmin");
+                            ARCCommunicator.ResponseError.Message = Lanvivio.Common.ILResources.ILResources.GetString("SyncRpt_ContactAdmin");
                         }
                         ARCCommunicator.ResponseError.Code = "400";
                         ARCCommunicator.ResponseError.SubCode = "GEN_0000";
                     }
 
-                    p_command.setStatus(SyncCommandStatus.ERRORED);
+                    p_command.setStatus(SyncCommandStatus.Error);
                     p_command.Progress = 100;
                     p_command.ErrorReason = ARCCommunicator.ResponseError.Message;
                     // A non-empty ErrorCode overrides the converted code, and nothing in this
@@ -263,12 +263,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // deleteDocumentCall.
                     if (HttpStatusCodeParser.ResponseStatus(int.Parse(ARCCommunicator.ResponseError.SubCode)) == 200)
                     {
-                        p_command.setStatus(SyncCommandStatus.COMPLETED);
+                        p_command.setStatus(SyncCommandStatus.Complete);
                         p_command.Progress = 100;
                     }
                     else
                     {
-                        p_command.setStatus(SyncCommandStatus.ERRORED);
+                        p_command.setStatus(SyncCommandStatus.Error);
                         p_command.Progress = 100;
                     }
                     p_command.ErrorReason = ARCCommunicator.ResponseError.Message;
@@ -326,7 +326,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 foreach (SyncCommand syncCommand in SyncCommands)
                 {
                     syncCommand.StartDateTime = DateTime.Now;
-                    syncCommand.setStatus(SyncCommandStatus.IN_PROGRESS);
+                    syncCommand.setStatus(SyncCommandStatus.InProgress);
                 }
             }
             #endregion
@@ -336,14 +336,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
             private List<ServerReport> workspaceAggregator(List<SyncCommand> SyncCommands)
             {
-                List<SerializedRequestObject.request> l_listofRequest = new List<SerializedRequestObject.request>();
+                List<Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedRequestObject.request> l_listofRequest = new List<Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedRequestObject.request>();
                 List<ARCResponse> l_response = new List<ARCResponse>();
                 List<ServerReport> l_serverReport = new List<ServerReport>();
                 StringBuilder l_XmlRequestString = new StringBuilder();
                 AggregatorRequest l_workspaceAggregator = new AggregatorRequest();
-                SerializedRequestObject.aggregatorSerializeRequest l_aggRequest = new aggregatorSerializeRequest();
+                Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedRequestObject.aggregatorSerializeRequest l_aggRequest = new aggregatorSerializeRequest();
 
-                SerializedRequestObject.request l_request = new request();
+                Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedRequestObject.request l_request = new request();
                 CommonUtilities.ValidateParameter("aggregator Method", SyncCommands);
                 RequestProperty l_aggRequestProperty = new RequestProperty();
 

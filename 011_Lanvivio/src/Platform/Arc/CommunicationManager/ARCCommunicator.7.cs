@@ -179,7 +179,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         if (m_response.m_getDocumentResponse.document[i].Ownership != null
                             && (m_response.m_getDocumentResponse.document[i].Ownership.OwnershipGroup != null || m_response.m_getDocumentResponse.document[i].Ownership.OwnershipUser != null))
                         {
-                            document.OwnershipType = DocumentOwnershipType.Undefined;
+                            document.OwnershipType = DocumentOwnershipType.None;
                             switch (m_response.m_getDocumentResponse.document[i].Ownership.OwnershipType)
                             {
                                 // GROUP and GROUPUSER both set the Group type when a group is
@@ -226,7 +226,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                         // For USER the type becomes User only when a user is
                                         // actually given. A group alone still leaves it Undefined
                                         // but sets OwningGroup.
-                                        document.OwnershipType = DocumentOwnershipType.User;
+                                        document.OwnershipType = DocumentOwnershipType.Person;
                                         IWorkspaceUser tmpUser = workspace.GetUserById(m_response.m_getDocumentResponse.document[i].Ownership.OwnershipUser.Id);
                                         if (tmpUser != null)
                                         {
@@ -275,7 +275,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                             workspace.GetWorkspaceUsers();
                                         }
 
-                                        document.OwnershipType = DocumentOwnershipType.User;
+                                        document.OwnershipType = DocumentOwnershipType.Person;
                                         IWorkspaceUser tmpUser = workspace.GetUserById(m_response.m_getDocumentResponse.document[i].Ownership.OwnershipUser.Id);
                                         if (tmpUser != null)
                                         {
@@ -287,7 +287,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                         else if (workspace.WorkspaceSettings.DocumentOwnershipEnabled)
                         {
-                            document.OwnershipType = DocumentOwnershipType.Undefined;
+                            document.OwnershipType = DocumentOwnershipType.None;
                         }
                         // Only the first document seen for an ID is registered. A duplicate ID
                         // later in the list is still stored in downloadedDocuments but does not

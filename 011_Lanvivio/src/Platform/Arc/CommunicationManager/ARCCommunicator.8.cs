@@ -1,5 +1,6 @@
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
+using CommonSerializeClass = Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {
@@ -524,19 +525,19 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             switch (settingsResponse.m_IndexSettingResponse.workspaceSettings[index].Value.ToUpper().Trim())
                             {
                                 case "1":
-                                    workspaceSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Faint;
+                                    workspaceSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Level1;
                                     break;
                                 case "2":
-                                    workspaceSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Light;
+                                    workspaceSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Level2;
                                     break;
                                 case "3":
-                                    workspaceSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Medium;
+                                    workspaceSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Level3;
                                     break;
                                 case "4":
-                                    workspaceSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Dark;
+                                    workspaceSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Level4;
                                     break;
                                 case "5":
-                                    workspaceSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Distinct;
+                                    workspaceSettings.DocumentWatermarkingIntensity = WatermarkingIntensity.Level5;
                                     break;
                             }
                             break;

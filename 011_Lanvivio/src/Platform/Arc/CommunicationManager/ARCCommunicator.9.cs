@@ -222,7 +222,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
             if (freezeUnfreezerResponse != null && freezeUnfreezerResponse.m_workspaceSettingsListResponse != null && freezeUnfreezerResponse.m_workspaceSettingsListResponse.Status != null)
             {
-                reports.CommandStatus = Lanvivio.Common.SyncCommandStatus.Success;
+                reports.CommandStatus = Lanvivio.Common.SyncCommandStatus.Complete;
 
                 reports.Code = freezeUnfreezerResponse.m_workspaceSettingsListResponse.Status.code;
                 reports.SubCode = freezeUnfreezerResponse.m_workspaceSettingsListResponse.Status.m_subcode;
@@ -249,7 +249,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // exception.
                     ILCException.HandleException(cuex);
                 }
-                reports.CommandStatus = Lanvivio.Common.SyncCommandStatus.Failed;
+                reports.CommandStatus = Lanvivio.Common.SyncCommandStatus.Error;
 
             }
 

@@ -70,11 +70,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     createGroupRequest[0].group[i] = new createGroupsRequestGroup();
                     createGroupRequest[0].group[i].name = com.Group.GroupDetails.GroupName;
                     createGroupRequest[0].group[i].note = com.Group.GroupDetails.GroupNote;
-                    if (com.Group.GroupDetails.DefaultFolderType == GroupDefaultFolderType.CUSTOM)
+                    if (com.Group.GroupDetails.DefaultFolderType == GroupDefaultFolderType.SelectedFolder)
                     {
                         createGroupRequest[0].group[i].defaultFolderPath = com.Group.GroupDetails.DefaultFolderPath;
                     }
-                    else if (com.Group.GroupDetails.DefaultFolderType == GroupDefaultFolderType.GROUP_FOLDER)
+                    else if (com.Group.GroupDetails.DefaultFolderType == GroupDefaultFolderType.CreateWithinFolder)
                     {
                         // For example, folder "Projects" and group "Legal" give "Projects/Legal";
                         // an empty folder gives just "Legal".
@@ -126,7 +126,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                             // Members flagged BATCH_ERROR are left out so an earlier batch failure
                             // is not repeated.
-                            if (member.Status == ChangeStatus.ADD && !member.User.hasStatus(ChangeStatus.BATCH_ERROR))
+                            if (member.Status == ChangeStatus.Added && !member.User.hasStatus(ChangeStatus.SyncFailed))
                             {
                                 var eachMemberData = new userData();
                                 // A member without a current id is skipped silently and never
@@ -175,7 +175,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     i++;
                     // Commands are marked PROCESSING as they are added, before the call is made.
                     com.StartDateTime = DateTime.Now;
-                    com.setStatus(SyncCommandStatus.PROCESSING);
+                    com.setStatus(SyncCommandStatus.InProgress);
                 }
             }
 
@@ -193,7 +193,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     deleteGroupRequest[0].group[j].version = com.Group.Version;
                     j++;
                     com.StartDateTime = DateTime.Now;
-                    com.setStatus(SyncCommandStatus.PROCESSING);
+                    com.setStatus(SyncCommandStatus.InProgress);
                 }
             }
 
@@ -215,11 +215,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     updateGroupRequest[0].group[j].note = com.Group.GroupDetails.GroupNote;
 
                     //Update grp default folder
-                    if (com.Group.GroupDetails.DefaultFolderType == GroupDefaultFolderType.CUSTOM)
+                    if (com.Group.GroupDetails.DefaultFolderType == GroupDefaultFolderType.SelectedFolder)
                     {
                         updateGroupRequest[0].group[j].defaultFolderPath = com.Group.GroupDetails.DefaultFolderPath;
                     }
-                    else if (com.Group.GroupDetails.DefaultFolderType == GroupDefaultFolderType.GROUP_FOLDER)
+                    else if (com.Group.GroupDetails.DefaultFolderType == GroupDefaultFolderType.CreateWithinFolder)
                     {
                         if (string.IsNullOrEmpty(com.Group.GroupDetails.DefaultFolderPath))
                         {
@@ -261,7 +261,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     {
                         foreach (GroupMembers member in members)
                         {
-                            if (member.Status == ChangeStatus.ADD && !member.User.hasStatus(ChangeStatus.BATCH_ERROR))
+                            if (member.Status == ChangeStatus.Added && !member.User.hasStatus(ChangeStatus.SyncFailed))
                             {
                                 var eachMemberData = new userData();
                                 if (!string.IsNullOrEmpty(member.User.CurrentId))
@@ -293,7 +293,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     addMembers.Add(eachMemberData);
                                 }
                             }
-                            else if (member.Status == ChangeStatus.DELETE && !member.User.hasStatus(ChangeStatus.BATCH_ERROR))
+                            else if (member.Status == ChangeStatus.Deleted && !member.User.hasStatus(ChangeStatus.SyncFailed))
                             {
                                 var eachMemberData = new UserPartialData();
                                 // Unlike adds and updates, removals do not check for an empty id,
@@ -303,7 +303,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 eachMemberData.version = member.User.Version;
                                 deleteMembers.Add(eachMemberData);
                             }
-                            else if (member.Status == ChangeStatus.UPDATE && !member.User.hasStatus(ChangeStatus.BATCH_ERROR))
+                            else if (member.Status == ChangeStatus.Updated && !member.User.hasStatus(ChangeStatus.SyncFailed))
                             {
                                 var eachMemberData = new userData();
                                 if (!string.IsNullOrEmpty(member.User.CurrentId))
@@ -352,7 +352,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                     j++;
                     com.StartDateTime = DateTime.Now;
-                    com.setStatus(SyncCommandStatus.PROCESSING);
+                    com.setStatus(SyncCommandStatus.InProgress);
                 }
             }
 
@@ -429,7 +429,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             if (CommonUtilities.IsValidCGLSuccessCode(response.m_groupManagementResponse.createGroupsResponse.group[j].status.code))
                             {
                                 com.EndDateTime = System.DateTime.Now;
-                                com.setStatus(SyncCommandStatus.SUCCESS);
+                                com.setStatus(SyncCommandStatus.Complete);
                                 com.ErrorReason = response.m_groupManagementResponse.createGroupsResponse.group[j].status.message;
                                 com.WSBErrorCode = getCGLErrorCode(response.m_groupManagementResponse.createGroupsResponse.group[j].status.code);
                                 com.Group.CurrentID = response.m_groupManagementResponse.createGroupsResponse.group[j].detail.id.ToString();
@@ -461,7 +461,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             if (response.m_groupManagementResponse.deleteGroupsResponse.group[j].status.code == "200")
                             {
                                 com.EndDateTime = System.DateTime.Now;
-                                com.setStatus(SyncCommandStatus.SUCCESS);
+                                com.setStatus(SyncCommandStatus.Complete);
                                 com.ErrorReason = response.m_groupManagementResponse.deleteGroupsResponse.group[j].status.message;
                                 com.WSBErrorCode = getCGLErrorCode(response.m_groupManagementResponse.deleteGroupsResponse.group[j].status.code);
                                 // The id and version returned by the service replace the local
@@ -492,7 +492,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             if (response.m_groupManagementResponse.updateGroupsResponse.group[j].status.code == "200")
                             {
                                 com.EndDateTime = System.DateTime.Now;
-                                com.setStatus(SyncCommandStatus.SUCCESS);
+                                com.setStatus(SyncCommandStatus.Complete);
                                 com.ErrorReason = response.m_groupManagementResponse.updateGroupsResponse.group[j].status.message;
                                 com.WSBErrorCode = getCGLErrorCode(response.m_groupManagementResponse.updateGroupsResponse.group[j].status.code);
                                 com.Group.CurrentID = response.m_groupManagementResponse.updateGroupsResponse.group[j].detail.id.ToString();
@@ -551,13 +551,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             if (!string.IsNullOrEmpty(newUserGroupId))
                             {
                                 com.EndDateTime = System.DateTime.Now;
-                                com.setStatus(SyncCommandStatus.SUCCESS);
+                                com.setStatus(SyncCommandStatus.Complete);
                                 com.Group.CurrentID = newUserGroupId;
                             }
                             else
                             {
                                 com.EndDateTime = System.DateTime.Now;
-                                com.setStatus(SyncCommandStatus.ERROR);
+                                com.setStatus(SyncCommandStatus.Error);
                                 com.ErrorReason = Lanvivio.Common.ILResources.ILResources.GetString("IL_ARC_500_999");
                                 com.WSBErrorCode = "IL_ARC_500_999";
                             }
@@ -574,12 +574,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             if (responseDeleteGrp[com])
                             {
                                 com.EndDateTime = System.DateTime.Now;
-                                com.setStatus(SyncCommandStatus.SUCCESS);
+                                com.setStatus(SyncCommandStatus.Complete);
                             }
                             else
                             {
                                 com.EndDateTime = System.DateTime.Now;
-                                com.setStatus(SyncCommandStatus.ERROR);
+                                com.setStatus(SyncCommandStatus.Error);
                                 com.ErrorReason = Lanvivio.Common.ILResources.ILResources.GetString("IL_ARC_500_999");
                                 com.WSBErrorCode = "IL_ARC_500_999";
                             }
@@ -596,12 +596,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             if (responseUpdateGrp[com])
                             {
                                 com.EndDateTime = System.DateTime.Now;
-                                com.setStatus(SyncCommandStatus.SUCCESS);
+                                com.setStatus(SyncCommandStatus.Complete);
                             }
                             else
                             {
                                 com.EndDateTime = System.DateTime.Now;
-                                com.setStatus(SyncCommandStatus.ERROR);
+                                com.setStatus(SyncCommandStatus.Error);
                                 com.ErrorReason = Lanvivio.Common.ILResources.ILResources.GetString("IL_ARC_500_999");
                                 com.WSBErrorCode = "IL_ARC_500_999";
                             }

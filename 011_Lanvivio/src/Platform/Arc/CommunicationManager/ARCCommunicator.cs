@@ -29,6 +29,7 @@ using System.Threading;
 using Path = Lanvivio.Common.Utilities.LongPaths.Path;
 using SerializedDocument = Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.document;
 using CommonSerializeClass = Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass;
+using SerializedResponseObject = Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject;
 
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
@@ -187,7 +188,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 					// The command is marked in progress before serialization, so a failure later
 					// in this loop leaves it in that state.
 					syncCreateDoc.StartDateTime = DateTime.Now;
-					syncCreateDoc.setStatus(SyncCommandStatus.IN_PROGRESS);
+					syncCreateDoc.setStatus(SyncCommandStatus.InProgress);
 					bool hasWorkspaceGroup = false;
 					string workspaceGroupId = string.Empty;
 					documentCreateAspera documentCreate = new documentCreateAspera();
@@ -249,7 +250,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 					// Ownership is sent only if the workspace enables it, the type is not NONE and
 					// at least one owner is set. With both a group and a user the type ends as
 					// "GROUPUSER"; group only gives "GROUP", user only gives "USER".
-					if (mnaDocument.Workspace.WorkspaceSettings.DocumentOwnershipEnabled && mnaDocument.OwnershipType != DocumentOwnershipType.NONE)
+					if (mnaDocument.Workspace.WorkspaceSettings.DocumentOwnershipEnabled && mnaDocument.OwnershipType != DocumentOwnershipType.None)
 					{
 						if (mnaDocument.OwningGroup != null || mnaDocument.OwningUser != null)
 						{
@@ -307,7 +308,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 						string drm = string.Empty;
 						if (callParam.permissions != null && callParam.permissions.Count > 0 && mnaDocument.Workspace.IsDRMEnabled && CommonUtilities.IsValidProtectionDocument(mnaDocument.MimeType, mnaDocument.Workspace.IsIRMEnabled))
 						{
-							drm = this.GetPermission(callParam.permissions);
+							drm = GetPermission(callParam.permissions);
 						}
 						else if (mnaDocument.Workspace.IsDRMEnabled)
 						{
@@ -457,7 +458,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 			// rebuilt with the real session on success.
 			Context.currentContext = new Context(session, user, proxy);
 			NetWorkStatus networkStatus = NetWorkStatus.PROXY;
-			string text = SerializeToXml(new SerializedRequestObject.LogonRequest(credential), typeof(SerializedRequestObject.LogonRequest));
+			string text = SerializeToXml(new Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedRequestObject.LogonRequest(credential), typeof(Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedRequestObject.LogonRequest));
 			this.requestPro = new RequestProperty();
 			this.requestPro.Xml = text;
 			CreateLogonRequest createLogonRequest = new CreateLogonRequest(this.requestPro, credential);
@@ -465,7 +466,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 			if (createLogonResponse != null && createLogonResponse.logonResponse != null && !string.IsNullOrEmpty(createLogonResponse.logonResponse.SessionId))
 			{
 				session = new ArcSession(createLogonResponse.logonResponse.SessionId, "", "", "", "");
-				networkStatus = NetWorkStatus.NORMAL;
+				networkStatus = NetWorkStatus.Online;
 				Context.currentContext = new Context(session, user, proxy);
 			}
 			string domainNameFromURL = CommonUtilities.GetDomainNameFromURL(createLogonRequest.URI);
@@ -479,7 +480,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 			user.setNetWorkStatus(networkStatus);
 			switch (networkStatus)
 			{
-				case NetWorkStatus.NORMAL:
+				case NetWorkStatus.Online:
 					{
 						WorkspaceUserDetails userData = this.GetUserData(credential.Email);
 						if (userData != null)

@@ -81,6 +81,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         // Contains the request type of the object
         public RequestType RequestType { get; set; }
 
+        // Contains the byte range asked for by a byte-range download
+        public bool IsDownloadByteRangeRequest { get; set; }
+        public long RequestByteRangeStart { get; set; }
+        public long RequestByteRangeEnd { get; set; }
+
         // Contains the File Stream
         public FileStream fs = null;
 
@@ -254,7 +259,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 this.LocalFilePath = filePath;
                 // The file is opened read-only, but FileShare.ReadWrite lets other processes keep
                 // writing to it while the stream is open.
-                fs = LongPaths.File.Create(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                fs = Lanvivio.Common.Utilities.LongPaths.File.Create(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             }
             catch (Exception ex)
             {
@@ -366,7 +371,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 // to appear in the payload.
                 string boundary = "----------------------------" + DateTime.Now.Ticks.ToString("x");
 
-                LongPaths.FileInfo fileInfo = new LongPaths.FileInfo(file);
+                Lanvivio.Common.Utilities.LongPaths.FileInfo fileInfo = new Lanvivio.Common.Utilities.LongPaths.FileInfo(file);
 
                 // Order matters: the form fields and file part header, then the raw file bytes,
                 // then the closing part. The file bytes must sit directly after the part header's
@@ -377,7 +382,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 long length = fileInfo.Length;
                 // The whole file is read into memory before sending.
-                BinaryReader br = new BinaryReader(LongPaths.File.Create(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
+                BinaryReader br = new BinaryReader(Lanvivio.Common.Utilities.LongPaths.File.Create(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
                 byte[] fileBytes = br.ReadBytes((int)length);
                 postBytes = AppendArrays(postBytes, fileBytes);
 

@@ -360,27 +360,27 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     {
                         // Groups in RECOVER status are skipped entirely, so they get neither a
                         // grant nor a revoke in this request.
-                        if (!((IBusinessObject)groupPercommand.WorkspaceUserGroup).hasStatus(ChangeStatus.RECOVER))
+                        if (!((IBusinessObject)groupPercommand.WorkspaceUserGroup).hasStatus(ChangeStatus.UNDELETE))
                         {
                             CommonSerializableClass.FolderPermissionInfo folderpermissioninfo = new CommonSerializableClass.FolderPermissionInfo();
                             folderpermissioninfo.GranteeInfo = new CommonSerializableClass.GranteeInfo();
                             folderpermissioninfo.GranteeInfo.GranteeId = Convert.ToInt64(groupPercommand.WorkspaceUserGroup.CurrentID);
                             folderpermissioninfo.GranteeInfo.GranteeType = GRANTEETYPE_WORKSPACE;
-                            folderpermissioninfo.GranteeInfo.CreateAllowed = groupPercommand.CreateAllowed == PermissionApplied.YES ? "T" : "F";
-                            folderpermissioninfo.GranteeInfo.FolderCreateAllowed = groupPercommand.FolderCreateAllowed == PermissionApplied.YES ? "T" : "F";
-                            folderpermissioninfo.GranteeInfo.FolderCFUpdateAllowed = groupPercommand.FolderCFUpdateAllowed == PermissionApplied.YES ? "T" : "F";
+                            folderpermissioninfo.GranteeInfo.CreateAllowed = groupPercommand.CreateAllowed == PermissionApplied.Full ? "T" : "F";
+                            folderpermissioninfo.GranteeInfo.FolderCreateAllowed = groupPercommand.FolderCreateAllowed == PermissionApplied.Full ? "T" : "F";
+                            folderpermissioninfo.GranteeInfo.FolderCFUpdateAllowed = groupPercommand.FolderCFUpdateAllowed == PermissionApplied.Full ? "T" : "F";
                             // A group that cannot see is sent as REVOKED, and no Drm or
                             // IsInherited value is written for it, even in a DRM workspace.
-                            if (groupPercommand.Permission.IsSeeAllowed == PermissionApplied.NO)
+                            if (groupPercommand.Permission.IsSeeAllowed == PermissionApplied.None)
                             {
                                 folderpermissioninfo.Permission = PERMISSION_REVOKED;
                             }
                             else
                             {
-                                folderpermissioninfo.Permission = groupPercommand.Permission.IsControlAllowed == PermissionApplied.YES ? PERMISSION_CONTROL : PERMISSION;
+                                folderpermissioninfo.Permission = groupPercommand.Permission.IsControlAllowed == PermissionApplied.Full ? PERMISSION_CONTROL : PERMISSION;
                                 if (mnafolder.Workspace.IsDRMEnabled)
                                 {
-                                    if (groupPercommand.Permission.ProtectionType == ProtectionType.NONE)
+                                    if (groupPercommand.Permission.ProtectionType == ProtectionType.Do_Not_Protect)
                                     {
                                         folderpermissioninfo.Drm = DRM_NONE;
                                     }
@@ -389,7 +389,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                         // Unlike documents, folders pass the group's protection
                                         // through without a mime type check. Any type other than
                                         // NOSAVENOPRINT is sent as NOSAVE.
-                                        folderpermissioninfo.Drm = groupPercommand.Permission.ProtectionType == ProtectionType.NOSAVENOPRINT ? DRM_NOSAVENOPRINT : DRM_NOSAVE;
+                                        folderpermissioninfo.Drm = groupPercommand.Permission.ProtectionType == ProtectionType.Prevent_Print ? DRM_NOSAVENOPRINT : DRM_NOSAVE;
                                     }
                                 }
                                 // "F" is always sent for folder grants, and never set for revoked
@@ -426,7 +426,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                             foreach (GroupPermission orginalpermCommand in mnafolder.OriginalPermissionList)
                             {
-                                if (!((IBusinessObject)orginalpermCommand.WorkspaceUserGroup).hasStatus(ChangeStatus.RECOVER))
+                                if (!((IBusinessObject)orginalpermCommand.WorkspaceUserGroup).hasStatus(ChangeStatus.UNDELETE))
                                 {
 
                                     bool perfound = false;
@@ -482,7 +482,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     {
                         foreach (IWorkspaceUserGroup group in groups)
                         {
-                            if (!group.hasStatus(ChangeStatus.RECOVER))
+                            if (!group.hasStatus(ChangeStatus.UNDELETE))
                             {
                                 bool perfound = false;
                                 if (groupPermis != null && groupPermis.Length > 0)
@@ -722,22 +722,22 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     foreach (IGroupPermission groupPercommand in groupPermis)
                     {
-                        if (!((IBusinessObject)groupPercommand.WorkspaceUserGroup).hasStatus(ChangeStatus.RECOVER))
+                        if (!((IBusinessObject)groupPercommand.WorkspaceUserGroup).hasStatus(ChangeStatus.UNDELETE))
                         {
                             CommonSerializableClass.permissionInfo permisinfo = new CommonSerializableClass.permissionInfo();
                             permisinfo.GranteeInfo = new CommonSerializableClass.GranteeInfo();
                             permisinfo.GranteeInfo.GranteeId = Convert.ToInt64(groupPercommand.WorkspaceUserGroup.CurrentID);
                             permisinfo.GranteeInfo.GranteeType = GRANTEETYPE_WORKSPACE;
-                            if (groupPercommand.Permission.IsSeeAllowed == PermissionApplied.NO)
+                            if (groupPercommand.Permission.IsSeeAllowed == PermissionApplied.None)
                             {
                                 permisinfo.Permission = PERMISSION_REVOKED;
                             }
                             else
                             {
-                                permisinfo.Permission = groupPercommand.Permission.IsControlAllowed == PermissionApplied.YES ? PERMISSION_CONTROL : PERMISSION;
+                                permisinfo.Permission = groupPercommand.Permission.IsControlAllowed == PermissionApplied.Full ? PERMISSION_CONTROL : PERMISSION;
                                 if (mnadocument.Workspace.IsDRMEnabled)
                                 {
-                                    if (groupPercommand.Permission.ProtectionType == ProtectionType.NONE)
+                                    if (groupPercommand.Permission.ProtectionType == ProtectionType.Do_Not_Protect)
                                     {
                                         permisinfo.Drm = DRM_NONE;
                                     }
@@ -745,7 +745,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     {
                                         // Any protection type other than NONE or NOSAVENOPRINT is
                                         // mapped to NOSAVE.
-                                        permisinfo.Drm = groupPercommand.Permission.ProtectionType == ProtectionType.NOSAVENOPRINT ? DRM_NOSAVENOPRINT : DRM_NOSAVE;
+                                        permisinfo.Drm = groupPercommand.Permission.ProtectionType == ProtectionType.Prevent_Print ? DRM_NOSAVENOPRINT : DRM_NOSAVE;
                                     }
                                     else
                                     {
@@ -772,7 +772,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     {
                         foreach (GroupPermission orginalpermCommand in mnadocument.OriginalPermissionList)
                         {
-                            if (!((IBusinessObject)orginalpermCommand.WorkspaceUserGroup).hasStatus(ChangeStatus.RECOVER))
+                            if (!((IBusinessObject)orginalpermCommand.WorkspaceUserGroup).hasStatus(ChangeStatus.UNDELETE))
                             {
                                 // If update group is not there existing groups are marked as revoked and included in the xml request
                                 CommonSerializableClass.permissionInfo permisinfo = new CommonSerializableClass.permissionInfo();
@@ -813,9 +813,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     if (p_permissions.Count == 1)
                     {
-                        if (p_permissions[0] == Permissions.NOPRINT)
+                        if (p_permissions[0] == Permissions.PreventPrinting)
                             permission = DRM_NOSAVENOPRINT;
-                        else if (p_permissions[0] == Permissions.NOSAVE)
+                        else if (p_permissions[0] == Permissions.PreventSaving)
                             permission = DRM_NOSAVE;
                     }
                     else if (p_permissions.Count == 2)

@@ -48,11 +48,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             // Any other value, including null, leaves Permission at its default.
             if (srvFieldDefinition.Permission == "SEE")
             {
-                localCustomField.Permission = PermissionType.SEE;
+                localCustomField.Permission = PermissionType.See;
             }
             else if (srvFieldDefinition.Permission == "CONTROL")
             {
-                localCustomField.Permission = PermissionType.CONTROL;
+                localCustomField.Permission = PermissionType.Control;
             }
 
             localCustomField.InUse = (srvFieldDefinition.InUse == "T") ? true : false;
@@ -66,21 +66,21 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                     customFieldPermission.ParentCustomField = localCustomField;
                     // Child permission rows of a SEE-only field cannot be edited.
-                    if (localCustomField.Permission == PermissionType.SEE)
+                    if (localCustomField.Permission == PermissionType.See)
                     {
                         customFieldPermission.IsReadOnly = true;
                     }
                     if (fieldPermissionItem.CustomFieldPermissionType == "SEE")
                     {
-                        customFieldPermission.Permission = CustomFieldPermissionType.SEE;
+                        customFieldPermission.Permission = CustomFieldPermissionType.See;
                     }
                     else if (fieldPermissionItem.CustomFieldPermissionType == "CONTROL")
                     {
-                        customFieldPermission.Permission = CustomFieldPermissionType.CONTROL;
+                        customFieldPermission.Permission = CustomFieldPermissionType.Control;
                     }
                     else
                     {
-                        customFieldPermission.Permission = CustomFieldPermissionType.None;
+                        customFieldPermission.Permission = CustomFieldPermissionType.Hidden;
                     }
                     customFieldPermission.cleanPermission = customFieldPermission.Permission;
                     customFieldPermission.WorkspaceRole = RoleHelper.GetWorkspaceUserRoleFromEngString(fieldPermissionItem.WorkspaceRoleType);
@@ -103,19 +103,19 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
             if (srvFieldDefinition.CustomFieldType == "DOCUMENT")
             {
-                localCustomField.FieldType = CustomFieldType.DOCUMENT;
+                localCustomField.FieldType = CustomFieldType.Document;
             }
             else if (srvFieldDefinition.CustomFieldType == "WSGROUP")
             {
-                localCustomField.FieldType = CustomFieldType.WSGROUP;
+                localCustomField.FieldType = CustomFieldType.Group;
             }
             else if (srvFieldDefinition.CustomFieldType == "EXCHANGE")
             {
-                localCustomField.FieldType = CustomFieldType.EXCHANGE;
+                localCustomField.FieldType = CustomFieldType.Exchange;
             }
             else if (srvFieldDefinition.CustomFieldType == "FOLDER")
             {
-                localCustomField.FieldType = CustomFieldType.FOLDER;
+                localCustomField.FieldType = CustomFieldType.Folder;
             }
 
             localCustomField.CFParentDetails = new CFParentDetails();
@@ -148,7 +148,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 // options. It has no server counterpart of its own, so request building treats a
                 // default equal to its text as no default.
                 CFValueMapping selectValue = new CFValueMapping();
-                selectValue.CFValue = ILResources.ILResources.GetString("CF_SelectOptionItem");
+                selectValue.CFValue = Lanvivio.Common.ILResources.ILResources.GetString("CF_SelectOptionItem");
                 selectValue.DisplayOrder = 0;
                 selectValue.online();
                 selectValue.Parent = localCustomField;
@@ -183,17 +183,17 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             // its default.
             if (srvFieldDefinition.DataType.ToUpper() == "STRING")
             {
-                localCustomField.DataType = DataTypes.String;
+                localCustomField.DataType = DataTypes.STRING;
                 localCustomField.MaxStringLength = CustomFieldDefaultValueStringValidation.Length;
             }
             else if (srvFieldDefinition.DataType.ToUpper() == "NUMBER")
             {
-                localCustomField.DataType = DataTypes.Number;
+                localCustomField.DataType = DataTypes.NUMBER;
                 localCustomField.MaxStringLength = CustomFieldDefaultValueNumberValidation.Length;
             }
             else if (srvFieldDefinition.DataType.ToUpper() == "DATE")
             {
-                localCustomField.DataType = DataTypes.Date;
+                localCustomField.DataType = DataTypes.DATE;
 
                 if (!string.IsNullOrEmpty(srvFieldDefinition.DefaultValue))
                 {
@@ -207,21 +207,21 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     {
                         localCustomField.DefaultValue = (CommonUtilities.ConvertJavaMiliSecondToDateTime(intDefaultDate)).ToShortDateString();
                         localCustomField.cleanDefaultValue = localCustomField.DefaultValue;
-                        localCustomField.DefaultValueDateType = CustomFieldDefaultValueDateType.SpecificDate;
+                        localCustomField.DefaultValueDateType = CustomFieldDefaultValueDateType.SELECT_SPECFIC_DATE;
                     }
                     else
                     {
                         switch (srvFieldDefinition.DefaultValue)
                         {
                             case "CREATION_DATE_PLUS_1":
-                                localCustomField.DefaultValueDateType = CustomFieldDefaultValueDateType.CreationDatePlusOne;
-                                localCustomField.DefaultValue = ILResources.ILResources.GetEnumString(CustomFieldDefaultValueDateType.CreationDatePlusOne);
+                                localCustomField.DefaultValueDateType = CustomFieldDefaultValueDateType.CreateDatePlusOne;
+                                localCustomField.DefaultValue = Lanvivio.Common.ILResources.ILResources.GetEnumString(CustomFieldDefaultValueDateType.CreateDatePlusOne);
                                 localCustomField.cleanDefaultValue = localCustomField.DefaultValue;
                                 break;
 
                             case "CREATION_DATE":
-                                localCustomField.DefaultValueDateType = CustomFieldDefaultValueDateType.CreationDate;
-                                localCustomField.DefaultValue = ILResources.ILResources.GetEnumString(CustomFieldDefaultValueDateType.CreationDate);
+                                localCustomField.DefaultValueDateType = CustomFieldDefaultValueDateType.CreateDate;
+                                localCustomField.DefaultValue = Lanvivio.Common.ILResources.ILResources.GetEnumString(CustomFieldDefaultValueDateType.CreateDate);
                                 localCustomField.cleanDefaultValue = localCustomField.DefaultValue;
                                 break;
                         }
@@ -253,7 +253,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             // The flag only reports this field's own status here; the child loop below can also
             // set it. Callers use it to decide whether the returned request is worth sending,
             // because a request is always built even when nothing changed.
-            if (field.hasStatus(ChangeStatus.PROPERTIES_CHANGED) || field.hasStatus(ChangeStatus.MODIFIED))
+            if (field.hasStatus(ChangeStatus.Updated) || field.hasStatus(ChangeStatus.Updated))
             {
                 isAnyFieldDefinitionModified = true;
             }
@@ -269,13 +269,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 // A default equal to the localized select text, compared ignoring case, means
                 // nothing was chosen, so null is sent. This block runs even without
                 // PROPERTIES_CHANGED, so an option default is always sent for option fields.
-                if (field.DefaultValue.ToUpper() == ILResources.ILResources.GetString("CF_SelectOptionItem").ToUpper())
+                if (field.DefaultValue.ToUpper() == Lanvivio.Common.ILResources.ILResources.GetString("CF_SelectOptionItem").ToUpper())
                     srvFieldDefinitionRequest.DefaultValue = null;
                 else
                     srvFieldDefinitionRequest.DefaultValue = field.DefaultValue;
             }
 
-            if (field.hasStatus(ChangeStatus.PROPERTIES_CHANGED))
+            if (field.hasStatus(ChangeStatus.Updated))
             {
                 if (field.IsActive)
                 {
@@ -306,14 +306,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 if (!string.IsNullOrEmpty(field.DefaultValue))
                 {
-                    if (field.DataType == DataTypes.Date)
+                    if (field.DataType == DataTypes.DATE)
                     {
                         DateTime defaultDateTime;
 
                         // A default that parses as a date is sent as Java milliseconds only when
                         // the type is SpecificDate. Otherwise the keyword is sent. Any other type
                         // leaves DefaultValue unset.
-                        if (DateTime.TryParse(field.DefaultValue, out defaultDateTime) && field.DefaultValueDateType == CustomFieldDefaultValueDateType.SpecificDate)
+                        if (DateTime.TryParse(field.DefaultValue, out defaultDateTime) && field.DefaultValueDateType == CustomFieldDefaultValueDateType.SELECT_SPECFIC_DATE)
                         {
                             String convertedDateTimeValue = Convert.ToString(CommonUtilities.ConvertDateTimeToJavaMiliSecond(defaultDateTime));
                             srvFieldDefinitionRequest.DefaultValue = convertedDateTimeValue;
@@ -322,10 +322,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                             switch (field.DefaultValueDateType)
                             {
-                                case CustomFieldDefaultValueDateType.CreationDate:
+                                case CustomFieldDefaultValueDateType.CreateDate:
                                     srvFieldDefinitionRequest.DefaultValue = "CREATION_DATE";
                                     break;
-                                case CustomFieldDefaultValueDateType.CreationDatePlusOne:
+                                case CustomFieldDefaultValueDateType.CreateDatePlusOne:
                                     srvFieldDefinitionRequest.DefaultValue = "CREATION_DATE_PLUS_1";
                                     break;
                             }
@@ -333,7 +333,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                     else if (field.DataType == DataTypes.Single_Option)
                     {
-                        if (field.DefaultValue.ToUpper() == ILResources.ILResources.GetString("CF_SelectOptionItem").ToUpper())
+                        if (field.DefaultValue.ToUpper() == Lanvivio.Common.ILResources.ILResources.GetString("CF_SelectOptionItem").ToUpper())
                             srvFieldDefinitionRequest.DefaultValue = null;
                         else
                             srvFieldDefinitionRequest.DefaultValue = field.DefaultValue;
@@ -376,7 +376,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 }
             }
 
-            if (field.hasStatus(ChangeStatus.MODIFIED))
+            if (field.hasStatus(ChangeStatus.Updated))
             {
                 srvFieldDefinitionRequest.Label = field.Label;
             }
@@ -396,15 +396,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     srvFieldDefinitionRequest.OptionValues[i].Value = option.CFValue;
                     srvFieldDefinitionRequest.OptionValues[i].SortOrder = option.DisplayOrder.ToString();
 
-                    if (option.hasStatus(ChangeStatus.NEW))
+                    if (option.hasStatus(ChangeStatus.Created))
                     {
                         srvFieldDefinitionRequest.OptionValues[i].MethodToPerform = lanvivio.MethodToPerform.ADD.ToString();
                     }
-                    else if (option.hasStatus(ChangeStatus.PROPERTIES_CHANGED))
+                    else if (option.hasStatus(ChangeStatus.Updated))
                     {
                         srvFieldDefinitionRequest.OptionValues[i].MethodToPerform = lanvivio.MethodToPerform.UPDATE.ToString();
                     }
-                    else if (option.hasStatus(ChangeStatus.DELETED))
+                    else if (option.hasStatus(ChangeStatus.Deleted))
                     {
                         srvFieldDefinitionRequest.OptionValues[i].MethodToPerform = lanvivio.MethodToPerform.DELETE.ToString();
                     }
@@ -501,7 +501,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
             // Only fields the server knows about, meaning they have a CurrentId, produce delete
             // requests. Deleted children are collected at every depth into one flat list.
-            if (field.hasStatus(ChangeStatus.DELETED) && !String.IsNullOrEmpty(field.CurrentId))
+            if (field.hasStatus(ChangeStatus.Deleted) && !String.IsNullOrEmpty(field.CurrentId))
             {
                 request = new lanvivio.FieldDefinitionRequest();
                 request.Id = field.CurrentId;
@@ -541,22 +541,22 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
             // A field that is both new and deleted was never on the server, so no create request
             // is built for it. Its children are still walked below, though.
-            if (field.hasStatus(ChangeStatus.NEW) && !field.hasStatus(ChangeStatus.DELETED))
+            if (field.hasStatus(ChangeStatus.Created) && !field.hasStatus(ChangeStatus.Deleted))
             {
                 request = new lanvivio.FieldDefinitionRequest();
 
                 request.Id = field.CurrentId;
                 request.FieldId = field.FieldId;
 
-                if (field.DataType == DataTypes.String)
+                if (field.DataType == DataTypes.STRING)
                 {
                     request.DataType = "STRING";
                 }
-                else if (field.DataType == DataTypes.Number)
+                else if (field.DataType == DataTypes.NUMBER)
                 {
                     request.DataType = "NUMBER";
                 }
-                else if (field.DataType == DataTypes.Date)
+                else if (field.DataType == DataTypes.DATE)
                 {
                     request.DataType = "DATE";
                 }
@@ -570,31 +570,31 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                  * passing in request, though exchange workspace coming as nextgen, we send
                  * a null in request and its a miss.
                  */
-                if (field.FieldType == CustomFieldType.DOCUMENT)
+                if (field.FieldType == CustomFieldType.Document)
                 {
                     request.CustomFieldType = "DOCUMENT";
                 }
 
                 // DOCUMENT is handled in its own if, so this chain cannot overwrite it. A
                 // FieldType outside these four leaves CustomFieldType null.
-                if (field.FieldType == CustomFieldType.FOLDER)
+                if (field.FieldType == CustomFieldType.Folder)
                 {
                     request.CustomFieldType = "FOLDER";
                 }
-                else if (field.FieldType == CustomFieldType.WSGROUP)
+                else if (field.FieldType == CustomFieldType.Group)
                 {
                     request.CustomFieldType = "WSGROUP";
                 }
-                else if (field.FieldType == CustomFieldType.EXCHANGE)
+                else if (field.FieldType == CustomFieldType.Exchange)
                 {
                     request.CustomFieldType = "EXCHANGE";
                 }
 
-                if (field.Permission == PermissionType.SEE)
+                if (field.Permission == PermissionType.See)
                 {
                     request.Permission = "SEE";
                 }
-                else if (field.Permission == PermissionType.CONTROL)
+                else if (field.Permission == PermissionType.Control)
                 {
                     request.Permission = "CONTROL";
                 }
@@ -620,13 +620,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 if (!string.IsNullOrEmpty(field.DefaultValue) && field.DataType == DataTypes.Single_Option)
                 {
-                    if (field.DefaultValue.ToUpper() == ILResources.ILResources.GetString("CF_SelectOptionItem").ToUpper())
+                    if (field.DefaultValue.ToUpper() == Lanvivio.Common.ILResources.ILResources.GetString("CF_SelectOptionItem").ToUpper())
                         request.DefaultValue = null;
                     else
                         request.DefaultValue = field.DefaultValue;
                 }
 
-                if (field.hasStatus(ChangeStatus.NEW))
+                if (field.hasStatus(ChangeStatus.Created))
                 {
                     request.Label = field.Label;
 
@@ -641,11 +641,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                     if (!string.IsNullOrEmpty(field.DefaultValue))
                     {
-                        if (field.DataType == DataTypes.Date)
+                        if (field.DataType == DataTypes.DATE)
                         {
                             DateTime defaultDateTime;
 
-                            if (DateTime.TryParse(field.DefaultValue, out defaultDateTime) && field.DefaultValueDateType == CustomFieldDefaultValueDateType.SpecificDate)
+                            if (DateTime.TryParse(field.DefaultValue, out defaultDateTime) && field.DefaultValueDateType == CustomFieldDefaultValueDateType.SELECT_SPECFIC_DATE)
                             {
                                 String convertedDateTimeValue = Convert.ToString(CommonUtilities.ConvertDateTimeToJavaMiliSecond(defaultDateTime));
                                 request.DefaultValue = convertedDateTimeValue;
@@ -654,10 +654,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             {
                                 switch (field.DefaultValueDateType)
                                 {
-                                    case CustomFieldDefaultValueDateType.CreationDate:
+                                    case CustomFieldDefaultValueDateType.CreateDate:
                                         request.DefaultValue = "CREATION_DATE";
                                         break;
-                                    case CustomFieldDefaultValueDateType.CreationDatePlusOne:
+                                    case CustomFieldDefaultValueDateType.CreateDatePlusOne:
                                         request.DefaultValue = "CREATION_DATE_PLUS_1";
                                         break;
                                 }
@@ -665,7 +665,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                         else if (field.DataType == DataTypes.Single_Option)
                         {
-                            if (field.DefaultValue.ToUpper() == ILResources.ILResources.GetString("CF_SelectOptionItem").ToUpper())
+                            if (field.DefaultValue.ToUpper() == Lanvivio.Common.ILResources.ILResources.GetString("CF_SelectOptionItem").ToUpper())
                                 request.DefaultValue = null;
                             else
                                 request.DefaultValue = field.DefaultValue;
@@ -1026,7 +1026,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                     // The format gets the first name, then the second name. When the format
                     // resource is empty, the names are joined with a single space.
-                    string format = ILResources.ILResources.GetString("FirstName_LastName_Format");
+                    string format = Lanvivio.Common.ILResources.ILResources.GetString("FirstName_LastName_Format");
                     if (documents[i].LastModifiedOn != null && !string.IsNullOrEmpty(documents[i].LastModifiedOn.Milliseconds))
                     {
                         localDocument.LastModifiedOn = documents[i].LastModifiedOn.GetDateTime();
@@ -1090,16 +1090,16 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
             switch (fieldDataType)
             {
-                case CustomFieldType.WSGROUP:
+                case CustomFieldType.Group:
                     reConstructApiCall = srvCutomDataType == "WSGROUP"? true : false;
                     break;
-                case CustomFieldType.DOCUMENT:
+                case CustomFieldType.Document:
                     reConstructApiCall = srvCutomDataType == "DOCUMENT" ? true : false;
                     break;
-                case CustomFieldType.FOLDER:
+                case CustomFieldType.Folder:
                     reConstructApiCall = srvCutomDataType == "FOLDER" ? true : false;
                     break;
-                case CustomFieldType.EXCHANGE:
+                case CustomFieldType.Exchange:
                     reConstructApiCall = srvCutomDataType == "EXCHANGE" ? true : false;
                     break;
             }

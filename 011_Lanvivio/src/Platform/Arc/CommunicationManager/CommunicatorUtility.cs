@@ -66,8 +66,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             try
             {
                 // Perform operation only for new content or content having GroupPermissionList changes
-                if (documentObject.hasStatus(ChangeStatus.New) || documentObject.hasStatus(ChangeStatus.GROUPPERMISSION) ||
-                    (documentObject.hasStatus(ChangeStatus.NewMSGViewStarted) && documentObject.GroupPermissionList != null && documentObject.GroupPermissionList.Count > 0))
+                if (documentObject.hasStatus(ChangeStatus.Created) || documentObject.hasStatus(ChangeStatus.PermissionChanged) ||
+                    (documentObject.hasStatus(ChangeStatus.Updated) && documentObject.GroupPermissionList != null && documentObject.GroupPermissionList.Count > 0))
                 {
                     // Get group permissions of current document
                     IGroupPermission[] groupPermission = documentObject.GetGroupPermissions();
@@ -90,18 +90,18 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 granteeInfo.GranteeType = GRANTEETYPE_WORKSPACE;
                                 grpPermissionInfo.GranteeInfo = granteeInfo;
                                 // If permission is 'REVOKED' value of child node will only be set, rest will be set to NULL 
-                                if (grpPermission.Permission.IsSeeAllowed != PermissionApplied.Yes)
+                                if (grpPermission.Permission.IsSeeAllowed != PermissionApplied.Full)
                                 {
                                     grpPermissionInfo.Permission = PERMISSION_REVOKED;
                                 }
                                 else
                                 {
                                     // CONTROL wins over SEE when both are allowed.
-                                    grpPermissionInfo.Permission = grpPermission.Permission.IsControlAllowed == PermissionApplied.Yes ? PERMISSION_CONTROL : PERMISSION;
+                                    grpPermissionInfo.Permission = grpPermission.Permission.IsControlAllowed == PermissionApplied.Full ? PERMISSION_CONTROL : PERMISSION;
 
                                     if (documentObject.Workspace.IsDRMEnabled)
                                     {
-                                        if (grpPermission.Permission.ProtectionType == ProtectionType.Normal)
+                                        if (grpPermission.Permission.ProtectionType == ProtectionType.Do_Not_Protect)
                                         {
                                             grpPermissionInfo.Drm = DRM_NONE;
                                         }
@@ -113,7 +113,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                             // DRM falls back to NONE.
                                             if (documentObject.Workspace.IsDRMEnabled && CommonUtilities.IsValidProtectionDocument(documentObject.MimeType, documentObject.Workspace.IsIRMEnabled))
                                             {
-                                                grpPermissionInfo.Drm = (grpPermission.Permission.ProtectionType == ProtectionType.DRM) ? DRM_NOSAVENOPRINT : DRM_NOSAVE;
+                                                grpPermissionInfo.Drm = (grpPermission.Permission.ProtectionType == ProtectionType.Protect) ? DRM_NOSAVENOPRINT : DRM_NOSAVE;
                                             }
                                             else
                                             {

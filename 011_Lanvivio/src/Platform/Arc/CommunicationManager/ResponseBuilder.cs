@@ -180,7 +180,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             StreamReader sr = new StreamReader(p_webResponse.GetResponseStream(), Encoding.ASCII);
             // Every call writes to the same fixed file under TEMP, so concurrent downloads
             // overwrite each other.
-            StreamWriter sw = LongPaths.File.CreateStreamWriter(Environment.GetEnvironmentVariable("TEMP") + "\\Delete.pdf");
+            StreamWriter sw = Lanvivio.Common.Utilities.LongPaths.File.CreateStreamWriter(Environment.GetEnvironmentVariable("TEMP") + "\\Delete.pdf");
             ARCResponse response = p_request.EmptyResponseObject;
             
             try

@@ -179,54 +179,54 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // The paths are relative to the working directory, so the stub only finds its
                     // files when run from the expected build output folder. The readers are never
                     // closed.
-                    strXMLResponse = LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\GetFolder.xml").ReadToEnd();
+                    strXMLResponse = Lanvivio.Common.Utilities.LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\GetFolder.xml").ReadToEnd();
                     break;
 
                 case "Lanvivio.Platform.Arc.CommunicationManager.Request.GetDocumentRequest": 
-                    strXMLResponse = LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\GetDocument.xml").ReadToEnd();
+                    strXMLResponse = Lanvivio.Common.Utilities.LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\GetDocument.xml").ReadToEnd();
                     break;
 
                 case "Lanvivio.Platform.Arc.CommunicationManager.Request.CreateFolderRequest":
-                    strXMLResponse = LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\CreatChildFolder.xml").ReadToEnd();
+                    strXMLResponse = Lanvivio.Common.Utilities.LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\CreatChildFolder.xml").ReadToEnd();
                     break;
 
                 case "Lanvivio.Platform.Arc.CommunicationManager.Request.CreateDocumentRequest":
-                    strXMLResponse = LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\CreateDocument.xml").ReadToEnd();
+                    strXMLResponse = Lanvivio.Common.Utilities.LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\CreateDocument.xml").ReadToEnd();
                     break;
 
                 case "Lanvivio.Platform.Arc.CommunicationManager.Request.MoveContentRequest":
-                    strXMLResponse = LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\MoveDocument.xml").ReadToEnd();
+                    strXMLResponse = Lanvivio.Common.Utilities.LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\MoveDocument.xml").ReadToEnd();
                     break;
                 case "Lanvivio.Platform.Arc.CommunicationManager.Request.UpdateFolderRequest":
-                    strXMLResponse = LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\UpdateFolder.xml").ReadToEnd();
+                    strXMLResponse = Lanvivio.Common.Utilities.LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\UpdateFolder.xml").ReadToEnd();
                     break;
 
                 case "Lanvivio.Platform.Arc.CommunicationManager.Request.UpdateDocumentRequest":
-                    strXMLResponse = LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\UpdateDocument.xml").ReadToEnd();
+                    strXMLResponse = Lanvivio.Common.Utilities.LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\UpdateDocument.xml").ReadToEnd();
                     break;
 
                 case "Lanvivio.Platform.Arc.CommunicationManager.Request.DeleteFolderRequest":
-                    strXMLResponse = LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\DeleteFolder.xml").ReadToEnd();
+                    strXMLResponse = Lanvivio.Common.Utilities.LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\DeleteFolder.xml").ReadToEnd();
                     break;
 
                 case "Lanvivio.Platform.Arc.CommunicationManager.Request.DeleteDocumentRequest":
-                    strXMLResponse = LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\DeleteDocument.xml").ReadToEnd();
+                    strXMLResponse = Lanvivio.Common.Utilities.LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\DeleteDocument.xml").ReadToEnd();
                     break;
 
                 case "Lanvivio.Platform.Arc.CommunicationManager.Request.FreezUnFreezWorkspaceRequest":
-                    strXMLResponse = LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\FreezUnFreezWorkspace.xml").ReadToEnd();
+                    strXMLResponse = Lanvivio.Common.Utilities.LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\FreezUnFreezWorkspace.xml").ReadToEnd();
                     break;
 
                 case "Lanvivio.Communicator.ARC.Request.GetUserDataRequest":
-                    strXMLResponse = LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\GetUserData.xml").ReadToEnd();
+                    strXMLResponse = Lanvivio.Common.Utilities.LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\GetUserData.xml").ReadToEnd();
                     break;
 
                 case "Lanvivio.Platform.Arc.CommunicationManager.Request.GetWorkspaceGroupRequest":
-                    strXMLResponse = LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\GetWorkspaceGroup.xml").ReadToEnd();
+                    strXMLResponse = Lanvivio.Common.Utilities.LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\GetWorkspaceGroup.xml").ReadToEnd();
                     break;
 
                 case "Lanvivio.Communicator.ARC.Request.IndexSettingRequest":
-                    strXMLResponse = LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\GetIndexingSetting.xml").ReadToEnd();
+                    strXMLResponse = Lanvivio.Common.Utilities.LongPaths.File.CreateStreamReader("..\\..\\..\\TestServer\\StubbedXML\\GetIndexingSetting.xml").ReadToEnd();
                     break;
 
             }

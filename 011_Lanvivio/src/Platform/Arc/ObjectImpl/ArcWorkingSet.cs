@@ -6,6 +6,7 @@ using System.Security.Permissions;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
+using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl.WorkingSet;
 using Lanvivio.Platform.Arc.CommunicationManager;
 using Lanvivio.Common;
@@ -60,7 +61,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             }
         }
         
-        public Lanvivio.Platform.ObjectImpl.ICommunicator getCommunicator()
+        public Lanvivio.Platform.ICommunicator getCommunicator()
         {
             return new ARCCommunicator();
         }
@@ -92,7 +93,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             {
                 // Offline, children are rebuilt from the stored ChildrenIds in that order; ids
                 // with no loaded workspace are dropped.
-                if (Context.currentContext.User.NetWorkStatus != Common.NetWorkStatus.AVAILABLE)
+                if (Context.currentContext.User.NetWorkStatus != Common.NetWorkStatus.Online)
                 {
                     if (ChildrenIds != null)
                     {

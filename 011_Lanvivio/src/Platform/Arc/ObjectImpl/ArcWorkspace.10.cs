@@ -24,7 +24,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse SetCustomFieldValuesOnBO(IBusinessObject businessObject, ICustomField[] customFields, string[] fieldValues)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.Fail;
+            response.MainResponse = Response.Failure;
             List<CustomFieldValue> tempCustomFields = new List<CustomFieldValue>();
             var existingCFValues = businessObject.CustomFields;
             if (customFields != null && customFields.Length > 0)
@@ -102,7 +102,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 this.customFields = tempCustomFields;
             }
 
-            (businessObject as AbstractBusinessObject).setStatus(ChangeStatus.Modify);
+            (businessObject as AbstractBusinessObject).setStatus(ChangeStatus.Updated);
             (businessObject as AbstractBusinessObject).MarkDirty();
             response.MainResponse = Response.Success;
             return response;
@@ -126,7 +126,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse UpdateContentDeclaration(UserPvPDeclaration contentDeclaration)
         {
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.Fail;
+            wsbResponse.MainResponse = Response.Failure;
             if (contentDeclaration == UserPvPDeclaration.None)
             {
                 wsbResponse.ErrorCode = "PVP_Cannot_Set_Content_Declartion_None";
@@ -135,7 +135,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
             // When the role is not yet known it is fetched here; the call is expected to fill
             // WorkspaceUserRole before the check below.
-            if (WorkspaceUserRole == WorkspaceUserRoleType.None)
+            if (WorkspaceUserRole == WorkspaceUserRoleType.UNKNOWN)
             {
                 getCommunicator().GetLoginUserRole(this, Context.currentContext.User.GetUserId());
             }
@@ -165,7 +165,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
         public override Response IsPublicPrivateEnabled()
         {
-            Response rs = Response.Fail;
+            Response rs = Response.Failure;
             // Settings are loaded first so the flag reflects the exchange's current configuration.
             LoadExchangeSettings();
             if (WorkspaceSettings.IsPublicPrivateEnable)
@@ -174,7 +174,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             }
             else
             {
-                rs = Response.Fail;
+                rs = Response.Failure;
             }
             return rs;
         }
@@ -182,7 +182,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse SetContentDeclaration(IBusinessObject[] documents, bool isPrivate)
         {
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.Fail;
+            wsbResponse.MainResponse = Response.Failure;
             // This checks the settings as already loaded and does not call LoadExchangeSettings
             // itself.
             if (WorkspaceSettings.IsPublicPrivateEnable == false)
@@ -280,7 +280,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 {
                     // Folders marked for deletion stay in topFolders but are never returned to
                     // callers.
-                    if (!folder.hasStatus(ChangeStatus.Delete))
+                    if (!folder.hasStatus(ChangeStatus.Deleted))
                     {
                         finalList.Add(folder);
                     }
@@ -422,7 +422,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     // The status call is expected to update CustomFieldStatus and
                     // IsCustomFieldStatusServerPublished, which are checked next.
                     communicator.GetCustomFieldStatus(this);
-                    if (this.CustomFieldStatus == Common.CustomFieldStatus.PUBLISHED && this.IsCustomFieldStatusServerPublished)
+                    if (this.CustomFieldStatus == Common.CustomFieldStatus.Publish && this.IsCustomFieldStatusServerPublished)
                     {
                         this.FieldDefinitions = new List<CustomField>();
                         // The agreement flag is set before the definitions are requested.
@@ -502,7 +502,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse PasteContentPermissions(IBusinessObject[] contentObjects)
         {
             // An empty input, or input without any AbstractContent, returns Fail.
-            var response = new WSBResponse() { MainResponse = Response.Fail };
+            var response = new WSBResponse() { MainResponse = Response.Failure };
             if (contentObjects != null && contentObjects.Length > 0)
             {
                 foreach (IBusinessObject subObj in contentObjects)
@@ -512,7 +512,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         // Pasting stops at the first failure, so objects before it keep the pasted
                         // permissions and objects after it are left unchanged.
                         response = (subObj as AbstractContent).PastePermissions();
-                        if (response.MainResponse == Response.Fail)
+                        if (response.MainResponse == Response.Failure)
                             break;
                     }
                 }
@@ -527,7 +527,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         /// <returns>Returns Success if permissions on the folder are copied successfully to the clipboard.</returns>
         internal WSBResponse CopyContentPermissions(AbstractContent contentObject)
         {
-            var response = new WSBResponse() { MainResponse = Response.Fail };
+            var response = new WSBResponse() { MainResponse = Response.Failure };
             if (contentObject == null)
             {
                 return response;
@@ -661,7 +661,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 }
                 // Document fields follow the same rules as the ORG fields above and are added to
                 // the same list.
-                var docCF=this.GetActivePublishedCustomFields(CustomFieldType.DOCUMENT);
+                var docCF=this.GetActivePublishedCustomFields(CustomFieldType.Document);
                 if (docCF != null && docCF.Length > 0)
                 {
                     foreach (ICustomField cField in docCF)

@@ -47,7 +47,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     if (currentCustomField != null)
                     {
                         if (currentCustomField.ValidateCustomFieldValue(reviewResultCF.CustomFieldValue).MainResponse ==
-                            Response.success)
+                            Response.Success)
                         {
                             currentCustomField.UpdateCustomFieldValue(reviewResultCF.CustomFieldValue);
                         }
@@ -73,7 +73,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                     // child with the same label is tried, because the loop breaks
                                     // either way.
                                     if (currentChildCustomField.ValidateCustomFieldValue(t.CustomFieldValue)
-                                            .MainResponse != Response.success)
+                                            .MainResponse != Response.Success)
                                     {
                                         break;
                                     }
@@ -97,15 +97,15 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         /// </summary>
         public override WSBResponse SaveDocumentReviewResultCFChanges(CustomFieldType customFieldType)
         {
-            var wsBResponse = new WSBResponse {MainResponse = Response.internalError};
+            var wsBResponse = new WSBResponse {MainResponse = Response.Failure};
             try
             {
                 ApplyCFValues(this, CustomFields, GetActivePublishedCustomFields(customFieldType));
-                wsBResponse.MainResponse = Response.success;
+                wsBResponse.MainResponse = Response.Success;
             }
             catch (Exception)
             {
-                wsBResponse.MainResponse = Response.internalError;
+                wsBResponse.MainResponse = Response.Failure;
             }
 
             return wsBResponse;

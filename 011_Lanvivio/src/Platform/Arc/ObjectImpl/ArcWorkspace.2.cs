@@ -25,7 +25,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse CreateContent(string contentName, bo.CreateContentType contentType, bi.IBusinessObject destinationObject, bo.ContentLocation contentLocation, bool isIndexed, bool applyCustomFieldValues)
         {
             WSBResponse wsbResponse = new WSBResponse();
-            wsbResponse.MainResponse = Response.SUCCESS;
+            wsbResponse.MainResponse = Response.Success;
             try
             {
                 // This throw is caught by the general handler below, so a null destination gives a
@@ -37,15 +37,15 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                 switch (contentType)
                 {
-                    case bo.CreateContentType.FOLDER:
-                        if (WorkspaceUserRights.Contains(WorkspaceUserRights.CREATEFOLDERS) == false)
+                    case bo.CreateContentType.Folder:
+                        if (WorkspaceUserRights.Contains(Lanvivio.Common.WorkspaceUserRights.FolderCreate) == false)
                         {
                             throw new Lanvivio.Common.Utilities.WSBException.CustomException.CreateContentException(ILResources.GetString("LP_CreateFolNotAllowed_Exception"));
                         }
                         wsbResponse.MainResponse = this.CreateFolder(contentName, destinationObject, contentLocation, isIndexed, applyCustomFieldValues);
                         break;
-                    case bo.CreateContentType.PLACEHOLDER:
-                        if (WorkspaceUserRights.Contains(WorkspaceUserRights.UPLOAD) == false && WorkspaceUserRights.Contains(WorkspaceUserRights.UPDATE) == false)
+                    case bo.CreateContentType.Placeholder:
+                        if (WorkspaceUserRights.Contains(Lanvivio.Common.WorkspaceUserRights.DocumentCreate) == false && WorkspaceUserRights.Contains(Lanvivio.Common.WorkspaceUserRights.DocumentUpdate) == false)
                         {
                             throw new Lanvivio.Common.Utilities.WSBException.CustomException.CreateContentException(ILResources.GetString("LP_CreatePhNotAllowed_Exception"));
                         }
@@ -72,7 +72,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             }
             catch (Exception e)
             {
-                wsbResponse.MainResponse = Response.FAILURE;
+                wsbResponse.MainResponse = Response.Failure;
                 ILCException.HandleException(e);
             }
             return wsbResponse;
@@ -80,7 +80,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
         internal Response CreateFolder(string contentName, Lanvivio.Common.BusinessObject.Interface.IBusinessObject destinationObject, bo.ContentLocation contentLocation, bool isIndexed, bool applyCustomFieldValues)
         {
-            Response response = Response.SUCCESS;
+            Response response = Response.Success;
             try
             {
                 MnAFolderHelper folderHelper = new MnAFolderHelper();
@@ -104,7 +104,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                 switch (contentLocation)
                 {
-                    case bo.ContentLocation.CHILD:
+                    case bo.ContentLocation.Into:
                         {
                             if (destinationObject is MnAFolder)
                             {
@@ -117,7 +117,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             }
                             break;
                         }
-                    case bo.ContentLocation.AFTER:
+                    case bo.ContentLocation.After:
                         {
                             if (destinationObject is MnAFolder)
                             {
@@ -135,7 +135,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             }
                             break;
                         }
-                    case bo.ContentLocation.BEFORE:
+                    case bo.ContentLocation.Before:
                         {
                             if (destinationObject is MnAFolder)
                             {
@@ -218,7 +218,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             {
                 // Any failure, including a CreateContentException for disallowed creation, is
                 // reported as FAILURE instead of being thrown.
-                response = Response.FAILURE;
+                response = Response.Failure;
                 ILCException.HandleException(e);
             }
             return response;
@@ -232,28 +232,28 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse CanCreatePlaceholder(bi.IBusinessObject destinationObject)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.SUCCESS;
+            response.MainResponse = Response.Success;
 
             try
             {
                 // A SUCCESS result from isFreezeIndex means the index is frozen, so placeholder
                 // creation is refused.
-                if (isFreezeIndex() == Response.SUCCESS)
+                if (isFreezeIndex() == Response.Success)
                 {
-                    response.MainResponse = Response.FAILURE;
+                    response.MainResponse = Response.Failure;
                     response.ErrorCode = "IL_2_4_120";
                     return response;
                 }
 
-                if (WorkspaceUserRights.Contains(WorkspaceUserRights.UPLOAD) == false && WorkspaceUserRights.Contains(WorkspaceUserRights.UPDATE) == false)
+                if (WorkspaceUserRights.Contains(Lanvivio.Common.WorkspaceUserRights.DocumentCreate) == false && WorkspaceUserRights.Contains(Lanvivio.Common.WorkspaceUserRights.DocumentUpdate) == false)
                 {
-                    response.MainResponse = Response.FAILURE;
+                    response.MainResponse = Response.Failure;
                     return response;
                 }
 
                 if (destinationObject is MnAFolder && (destinationObject as MnAFolder).CreateAllowed == false)
                 {
-                    response.MainResponse = Response.FAILURE;
+                    response.MainResponse = Response.Failure;
                     return response;
                 }
 
@@ -261,14 +261,14 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 // next to a document.
                 if ((destinationObject is ArcWorkspace) || (destinationObject is MnADocument))
                 {
-                    response.MainResponse = Response.FAILURE;
+                    response.MainResponse = Response.Failure;
                     response.ErrorCode = "IL_2_4_122";
                     return response;
                 }
 
-                if (destinationObject.hasStatus(ChangeStatus.DEACTIVATED))
+                if (destinationObject.hasStatus(ChangeStatus.Deleted))
                 {
-                    response.MainResponse = Response.FAILURE;
+                    response.MainResponse = Response.Failure;
                     response.ErrorCode = "IL_2_8_112";
                     return response;
                 }
@@ -276,7 +276,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             }
             catch (Exception ex)
             {
-                response.MainResponse = Response.FAILURE;
+                response.MainResponse = Response.Failure;
                 ILCException.HandleException(ex);
             }
             return response;
@@ -289,7 +289,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse CanCreatePublication(bi.IBusinessObject destinationObject)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.FAILURE;
+            response.MainResponse = Response.Failure;
             return response;
         }
 
@@ -988,7 +988,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                     namingRule.online();
                     namingRule.register(this.Id.WorkspaceId);
-                    namingRule.setStatus(ChangeStatus.CLONING);
+                    namingRule.setStatus(ChangeStatus.Cloned);
                     namingRules.Add(namingRule);
                 }
             }

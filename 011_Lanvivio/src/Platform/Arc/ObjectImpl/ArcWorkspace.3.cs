@@ -63,7 +63,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             foreach (AbstractFolder folder in topFolders)
             {
                 AbstractFolder curFolder = (AbstractFolder)folder;
-                if (!curFolder.hasStatus(ChangeStatus.DELETED))
+                if (!curFolder.hasStatus(ChangeStatus.Deleted))
                 {
                     AbstractFolder absCurFolder = (AbstractFolder)((AbstractFolder)curFolder).clone();
                     absCurFolder.SetWorkspace(absWs);
@@ -96,9 +96,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     {
                         // The name is lower-cased before comparison, so the match works only when
                         // the resource string is itself lower case.
-                        if (folder.getName().ToLower() == ILResources.ILResources.GetString("DW_ILC_Outbox_Folder"))
+                        if (folder.getName().ToLower() == Lanvivio.Common.ILResources.ILResources.GetString("DW_ILC_Outbox_Folder"))
                         {
-                            folder.Rename(ILResources.ILResources.GetString("DW_ILC_Packages_Folder"));
+                            folder.Rename(Lanvivio.Common.ILResources.ILResources.GetString("DW_ILC_Packages_Folder"));
                             newTopfolders.Add(folder);
                             // The path is reset after the rename so that cached workspace paths
                             // pick up the new folder name.
@@ -240,7 +240,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                 foreach (AbstractFolder folder in topFolders)
                 {
-                    if (!folder.hasStatus(ChangeStatus.DELETED))
+                    if (!folder.hasStatus(ChangeStatus.Deleted))
                     {
                         // For the "ilc-c" client only smart folders and the Packages folder are
                         // returned; other clients get every top folder that is not deleted. The
@@ -252,7 +252,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             {
                                 processedTopFolders.Add(folder);
                             }
-                            else if (folder is MnAFolder && folder.getName() == ILResources.ILResources.GetString("DW_ILC_Packages_Folder"))
+                            else if (folder is MnAFolder && folder.getName() == Lanvivio.Common.ILResources.ILResources.GetString("DW_ILC_Packages_Folder"))
                             {
                                 processedTopFolders.Add(folder);
                             }
@@ -309,7 +309,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                 foreach (AbstractFolder folder in topFolders)
                 {
-                    if (!folder.hasStatus(ChangeStatus.DELETED))
+                    if (!folder.hasStatus(ChangeStatus.Deleted))
                     {
                         if (ConnectionParameters.ClientId.Trim().ToLower() == "ilc-c")
                         {
@@ -317,7 +317,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             {
                                 processedTopFolders.Add(folder);
                             }
-                            else if (folder is MnAFolder && folder.getName() == ILResources.ILResources.GetString("DW_ILC_Packages_Folder"))
+                            else if (folder is MnAFolder && folder.getName() == Lanvivio.Common.ILResources.ILResources.GetString("DW_ILC_Packages_Folder"))
                             {
                                 processedTopFolders.Add(folder);
                             }
@@ -365,7 +365,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                 foreach (AbstractFolder folder in topFolders)
                 {
-                    if (!folder.hasStatus(ChangeStatus.DELETED))
+                    if (!folder.hasStatus(ChangeStatus.Deleted))
                     {
                         processedTopFolders.Add(folder);
                     }
@@ -407,7 +407,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                 foreach (AbstractFolder folder in topFolders)
                 {
-                    if (!folder.hasStatus(ChangeStatus.DELETED))
+                    if (!folder.hasStatus(ChangeStatus.Deleted))
                     {
                         processedTopFolders.Add(folder);
                     }
@@ -425,7 +425,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             return getName();
         }
 
-        public override global::Lanvivio.Platform.ObjectImpl.ICommunicator getCommunicator()
+        public override global::Lanvivio.Platform.ICommunicator getCommunicator()
         {
             return new global::Lanvivio.Platform.Arc.CommunicationManager.ARCCommunicator();
 
@@ -473,69 +473,69 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     compareResult.IsChanged = true;
                 }
 
-                if (hasStatus(ChangeStatus.WS_SEND_REFRESH_REQUEST))
+                if (hasStatus(ChangeStatus.Updated))
                 {
                     compareResult.IsChanged = true;
                 }
 
-                if (hasStatus(ChangeStatus.WS_APPROVE_REFRESH_REQUEST))
+                if (hasStatus(ChangeStatus.Updated))
                 {
                     compareResult.IsChanged = true;
                 }
 
-                if (hasStatus(ChangeStatus.PROCESS_PENDING))
+                if (hasStatus(ChangeStatus.Updated))
                 {
                     compareResult.IsChanged = true;
                 }
 
-                if (hasStatus(ChangeStatus.RESUBMIT_PROCESSCODE))
+                if (hasStatus(ChangeStatus.Updated))
                 {
                     compareResult.IsChanged = true;
                 }
 
-                if (hasStatus(ChangeStatus.NEW))
+                if (hasStatus(ChangeStatus.Created))
                 {
                     compareResult.IsNew = true;
                 }
 
-                if (hasStatus(ChangeStatus.WS_NOTIFICATION_SETTINGS_CHANGED))
+                if (hasStatus(ChangeStatus.UpdatedExchangeSettings))
                 {
                     compareResult.IsChanged = true;
                 }
 
-                if (hasStatus(ChangeStatus.INTEGRATION_ADMINISTRATION_CHANGED))
+                if (hasStatus(ChangeStatus.Updated))
                 {
                     compareResult.IsChanged = true;
                 }
 
-                if (hasStatus(ChangeStatus.ATTENDEES_CHANGED))
+                if (hasStatus(ChangeStatus.Updated))
                 {
                     compareResult.IsChanged = true;
                 }
 
-                if (hasStatus(ChangeStatus.ACTIVITY_RECORD_ITEMS_CHANGED))
+                if (hasStatus(ChangeStatus.Updated))
                 {
                     compareResult.IsChanged = true;
                 }
 
-                if (hasStatus(ChangeStatus.NAME_CHANGED))
+                if (hasStatus(ChangeStatus.Renamed))
                 {
                     compareResult.IsChanged = true;
                 }
 
-                if (hasStatus(ChangeStatus.INDUSTRY_TEMPLATE_CHANGED))
+                if (hasStatus(ChangeStatus.Updated))
                 {
                     compareResult.IsChanged = true;
                 }
 
-                if (hasStatus(ChangeStatus.WS_EXPIRATION_POLICY_CHANGED))
+                if (hasStatus(ChangeStatus.UpdatedExchangeSettings))
                 {
                     compareResult.IsChanged = true;
                 }
 
                 // The settings status alone is not enough; the settings must also differ according
                 // to HasWorkspaceSettingsUpdated.
-                if (hasStatus(ChangeStatus.WORKSPACE_SETTINGS_CHANGED) && HasWorkspaceSettingsUpdated())
+                if (hasStatus(ChangeStatus.UpdatedExchangeSettings) && HasWorkspaceSettingsUpdated())
                 {
                     compareResult.IsChanged = true;
                 }
@@ -832,7 +832,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             WorkspaceSettings = savedWorkspace.WorkspaceSettings;
             WorkspaceUserRights = savedWorkspace.WorkspaceUserRights;
             HasAnyChangesToBeUploaded = savedWorkspace.HasAnyChangesToBeUploaded;
-            return Response.SUCCESS;
+            return Response.Success;
         }
     }
 }

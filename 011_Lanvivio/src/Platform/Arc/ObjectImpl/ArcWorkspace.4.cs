@@ -327,12 +327,12 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
 
             //For Online client ONLY
-            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.online)
+            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
             {
                 availActionsList.Add(AvailableActions.showWorkspaceDetails);
                 availActionsList.Add(AvailableActions.editWorkspaceDetails);
                 availActionsList.Add(AvailableActions.setEmailSubscription);
-                availActionsList.Add(AvailableActions.refresh);
+                availActionsList.Add(AvailableActions.REFRESH);
                 if (Context.currentContext.User.GetWorkspaceTemplates() != null && Context.currentContext.User.GetWorkspaceTemplates().Length > 0)
                     availActionsList.Add(AvailableActions.checkoutandwork);
             }
@@ -344,15 +344,15 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 // When freezing is allowed, the method returns right after adding freezeIndex.
                 // Undo/redo, group-permission and permission actions are added only when the index
                 // cannot be frozen.
-                if (this.isFreezeIndex() == Response.ok)
+                if (this.isFreezeIndex() == Response.Success)
                 {
                     //Freeze the index - not allowed until all top level folders are indexed
-                    availActionsList.Add(AvailableActions.freezeIndex);
+                    availActionsList.Add(AvailableActions.Freeze_Index);
                     return availActionsList;
                 }
                 else
                 {
-                    availActionsList.Add(AvailableActions.unfreezeIndex);
+                    availActionsList.Add(AvailableActions.Unfreeze_Index);
                     availActionsList.Add(AvailableActions.reorderIndex);
                     // Expand and collapse are offered only when there is at least one top-level
                     // folder.
@@ -368,7 +368,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 GetLinkRemappingActions(availActionsList);
 
                 // The Contains check keeps enablePermissionsForExisting from being listed twice.
-                if (this.CanPermissionNewContent() == Response.ok && !availActionsList.Contains(AvailableActions.enablePermissionsForExisting))
+                if (this.CanPermissionNewContent() == Response.Success && !availActionsList.Contains(AvailableActions.enablePermissionsForExisting))
                 {
                     availActionsList.Add(AvailableActions.enablePermissionsForExisting);
                 }
@@ -377,7 +377,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             {                
                     // A workspace that is not loaded gets only the generic actions, plus
                     // createArcWorkSpace when the user is online and has at least one template.
-                    if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.online && Context.currentContext.User.GetWorkspaceTemplates() != null && Context.currentContext.User.GetWorkspaceTemplates().Length > 0)
+                    if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online && Context.currentContext.User.GetWorkspaceTemplates() != null && Context.currentContext.User.GetWorkspaceTemplates().Length > 0)
                         availActionsList.Add(AvailableActions.createArcWorkSpace);
             }
                 return availActionsList;
@@ -397,7 +397,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     {
                         // One group that is not marked for deletion is enough. The action is added
                         // once and the loop stops.
-                        if (!grp.hasStatus(ChangeStatus.markForDeletion))
+                        if (!grp.hasStatus(ChangeStatus.Deleted))
                         {
                             availActionsList.Add(AvailableActions.editGroupPermission);
                             break;
@@ -418,9 +418,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 // Inactive published fields do not count toward offering deleteCustomField, which
                 // also requires server-published status and an online user.
                 publishedCustFields = Array.FindAll<ICustomField>(publishedCustFields, delegate(ICustomField field) { return field.IsActive; });
-                if (publishedCustFields != null && publishedCustFields.Length > 0 && this.IsCustomFieldStatusServerPublished && Context.currentContext.User.NetWorkStatus == NetWorkStatus.online)
+                if (publishedCustFields != null && publishedCustFields.Length > 0 && this.IsCustomFieldStatusServerPublished && Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
                 {
-                    availActionsList.Add(AvailableActions.deleteCustomField);
+                    availActionsList.Add(AvailableActions.DeleteCustomField);
                 }
             }
             
@@ -433,7 +433,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 CustomFieldStatus? status = this.GetCustomFieldsStatus();
                 // publishCustomField is offered only while the status is Unpublished and at least
                 // one offline field is active.
-                if (status == CustomFieldStatus.Unpublished)
+                if (status == Lanvivio.Common.CustomFieldStatus.Draft)
                 {
                     foreach (ICustomField field in offlinefields)
                     {
@@ -463,22 +463,22 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         if (!IsCustomFieldStatusServerPublished && !field.IsActive)
                         availActionsList.Add(AvailableActions.moveCFToGlobalUserFields);
 
-                        if (ValidateCustomFieldsEnable(cont, true).MainResponse == Response.ok && !field.IsActive)
+                        if (ValidateCustomFieldsEnable(cont, true).MainResponse == Response.Success && !field.IsActive)
                             availActionsList.Add(AvailableActions.enableCF);
 
-                        if (ValidateCustomFieldsEnable(cont, false).MainResponse == Response.ok && field.IsActive)
+                        if (ValidateCustomFieldsEnable(cont, false).MainResponse == Response.Success && field.IsActive)
                             availActionsList.Add(AvailableActions.disableCF);
 
-                        if(ValidateCustomFieldsIsReadOnly(cont,true).MainResponse == Response.ok && !field.IsReadOnly)
+                        if(ValidateCustomFieldsIsReadOnly(cont,true).MainResponse == Response.Success && !field.IsReadOnly)
                             availActionsList.Add(AvailableActions.configReadOnlyCF);
 
-                        if (ValidateCustomFieldsIsReadOnly(cont, false).MainResponse == Response.ok && field.IsReadOnly)
+                        if (ValidateCustomFieldsIsReadOnly(cont, false).MainResponse == Response.Success && field.IsReadOnly)
                             availActionsList.Add(AvailableActions.defineReadWriteCF);
 
-                        if (ValidateCustomFieldsIsRequire(cont, true).MainResponse == Response.ok && !field.IsRequired)
+                        if (ValidateCustomFieldsIsRequire(cont, true).MainResponse == Response.Success && !field.IsRequired)
                             availActionsList.Add(AvailableActions.defineCFRequired);
 
-                        if (ValidateCustomFieldsIsRequire(cont, false).MainResponse == Response.ok && field.IsRequired)
+                        if (ValidateCustomFieldsIsRequire(cont, false).MainResponse == Response.Success && field.IsRequired)
                             availActionsList.Add(AvailableActions.defineCFOptional);
 
                     }
@@ -492,22 +492,22 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             availActionsList.Add(AvailableActions.moveCFToGlobalUserFields);
                         }
                         
-                        if (ValidateCustomFieldsEnable(cont, true).MainResponse == Response.ok && CheckAtleastOneCustomFieldEnabled(cont, false).MainResponse == Response.ok)
+                        if (ValidateCustomFieldsEnable(cont, true).MainResponse == Response.Success && CheckAtleastOneCustomFieldEnabled(cont, false).MainResponse == Response.Success)
                             availActionsList.Add(AvailableActions.enableCF);
 
-                        if (ValidateCustomFieldsEnable(cont, false).MainResponse == Response.ok && CheckAtleastOneCustomFieldEnabled(cont, true).MainResponse == Response.ok)
+                        if (ValidateCustomFieldsEnable(cont, false).MainResponse == Response.Success && CheckAtleastOneCustomFieldEnabled(cont, true).MainResponse == Response.Success)
                             availActionsList.Add(AvailableActions.disableCF);
 
-                        if (ValidateCustomFieldsIsReadOnly(cont, true).MainResponse == Response.ok && CheckAtleastOneCustomFieldIsReadOnly(cont, false).MainResponse == Response.ok)
+                        if (ValidateCustomFieldsIsReadOnly(cont, true).MainResponse == Response.Success && CheckAtleastOneCustomFieldIsReadOnly(cont, false).MainResponse == Response.Success)
                             availActionsList.Add(AvailableActions.configReadOnlyCF);
 
-                        if (ValidateCustomFieldsIsReadOnly(cont, false).MainResponse == Response.ok && CheckAtleastOneCustomFieldIsReadOnly(cont, true).MainResponse == Response.ok)
+                        if (ValidateCustomFieldsIsReadOnly(cont, false).MainResponse == Response.Success && CheckAtleastOneCustomFieldIsReadOnly(cont, true).MainResponse == Response.Success)
                             availActionsList.Add(AvailableActions.defineReadWriteCF);
 
-                        if (ValidateCustomFieldsIsRequire(cont, true).MainResponse == Response.ok && CheckAtleastOneCustomFieldIsRequired(cont, false).MainResponse == Response.ok)
+                        if (ValidateCustomFieldsIsRequire(cont, true).MainResponse == Response.Success && CheckAtleastOneCustomFieldIsRequired(cont, false).MainResponse == Response.Success)
                             availActionsList.Add(AvailableActions.defineCFRequired);
 
-                        if (ValidateCustomFieldsIsRequire(cont, false).MainResponse == Response.ok && CheckAtleastOneCustomFieldIsRequired(cont, true).MainResponse == Response.ok)
+                        if (ValidateCustomFieldsIsRequire(cont, false).MainResponse == Response.Success && CheckAtleastOneCustomFieldIsRequired(cont, true).MainResponse == Response.Success)
                             availActionsList.Add(AvailableActions.defineCFOptional);
                     }
                 }
@@ -522,7 +522,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         private WSBResponse CheckAtleastOneCustomFieldEnabled(IBusinessObject[] customFields, bool enable)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.failed;
+            response.MainResponse = Response.Failure;
             if (customFields == null)
                 return response;
 
@@ -531,7 +531,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 if (field != null && field.IsActive == enable)
                 {
                     response = new WSBResponse();
-                    response.MainResponse = Response.ok;
+                    response.MainResponse = Response.Success;
                     return response;
                 }
             }
@@ -545,7 +545,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         private WSBResponse CheckAtleastOneCustomFieldIsReadOnly(IBusinessObject[] customFields, bool isReadOnly)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.failed;
+            response.MainResponse = Response.Failure;
             if (customFields == null)
                 return response;
 
@@ -554,7 +554,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 if (field != null && field.IsReadOnly == isReadOnly)
                 {
                     response = new WSBResponse();
-                    response.MainResponse = Response.ok;
+                    response.MainResponse = Response.Success;
                     return response;
                 }
             }
@@ -568,7 +568,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         private WSBResponse CheckAtleastOneCustomFieldIsRequired(IBusinessObject[] customFields, bool isRequired)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.failed;
+            response.MainResponse = Response.Failure;
             if (customFields == null)
                 return response;
 
@@ -577,7 +577,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 if (field != null && field.IsRequired == isRequired)
                 {
                     response = new WSBResponse();
-                    response.MainResponse = Response.ok;
+                    response.MainResponse = Response.Success;
                     return response;
                 }
             }
@@ -662,20 +662,20 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
         public override Response CanPaste(IBusinessObject[] selectedObjects, IBusinessObject destinationObject, ContentLocation contentLocation)
         {
-            Response response = Response.ok;
+            Response response = Response.Success;
             try
             {
              // Any exception in the checks below is logged and reported as failed, not thrown to
              // the caller.
              response = base.CanPaste(selectedObjects, destinationObject, contentLocation);
-            if (response == Response.failed)
+            if (response == Response.Failure)
                 return response;
 
             AbstractFolder destFolder = null;
             // For inside, the destination folder is the target itself. For other locations it is
             // the parent of the target folder or document. Pasting into or next to content whose
             // folder is marked for deletion is refused.
-            if (contentLocation == ContentLocation.inside)
+            if (contentLocation == ContentLocation.Into)
             {
                 if ((destinationObject as AbstractFolder) != null)
                     destFolder = destinationObject as AbstractFolder;
@@ -688,15 +688,15 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     destFolder = (destinationObject as AbstractDocument).Parent as AbstractFolder;
             }
 
-            if (destFolder != null && destFolder.hasStatus(ChangeStatus.markForDeletion))
+            if (destFolder != null && destFolder.hasStatus(ChangeStatus.Deleted))
             {
-                response = Response.failed;
+                response = Response.Failure;
                 return response;
             }
             }
             catch (Exception exp)
             {
-                response = Response.failed;
+                response = Response.Failure;
                 ILCException.HandleException(exp);
             }
             return response;
@@ -717,7 +717,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override Response CanMove(IBusinessObject[] selectedObjects, IBusinessObject destinationObject, ContentLocation contentLocation)
         {
             Response response = base.CanMove(selectedObjects, destinationObject, contentLocation);
-            if (response == Response.failed)
+            if (response == Response.Failure)
                 return response;
 
             // Documents cannot be placed directly at workspace level, but a selection of folders
@@ -727,14 +727,14 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 //Cannot move docs/folders to Workspace level
                 if (IsSelectedObjectsHavingDocument(selectedObjects))
                 {
-                    response = Response.failed;
+                    response = Response.Failure;
                     return response;
                 }                
             }
-            else if ((destinationObject is MnADocument) && contentLocation == ContentLocation.inside)
+            else if ((destinationObject is MnADocument) && contentLocation == ContentLocation.Into)
             {
                 //Cannot paste 'inside' a document
-                response = Response.failed;
+                response = Response.Failure;
                 return response;
             }
             // A folder cannot be moved into itself or one of its own descendants. One such folder
@@ -747,7 +747,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 {
                     if (obj is AbstractFolder && IsDestinationChildOfSource(destFolder, obj as AbstractFolder))
                     {
-                            response = Response.failed;
+                            response = Response.Failure;
                             break;
                     }
                 }
@@ -775,7 +775,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             WSBResponse response = new WSBResponse();
             // The response stays failed unless the file is written. On an exception it also
             // carries the BulkImport_ExportFailed error code.
-            response.MainResponse = Response.failed;
+            response.MainResponse = Response.Failure;
             try
             {
                 List<string> metaDataRecords = new List<string>();
@@ -830,7 +830,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 }
 
                 ExcelHelper.ExcelHelper.CreateXLSXFile(filePath, metaDataRecords, "DALVIRIA Report");
-                response.MainResponse = Response.ok;
+                response.MainResponse = Response.Success;
             }
             catch (Exception excp)
             {
@@ -848,13 +848,13 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override Response CanIndexFolders(IBusinessObject[] selectedFolders)
         {
             Response response = base.CanIndexFolders(selectedFolders);
-            if (response == Response.failed)
+            if (response == Response.Failure)
                 return response;
 
             // Folders can be indexed only in an indexed workspace, even when the base checks pass.
             if (!this.Indexed)
             {
-                response = Response.failed;
+                response = Response.Failure;
             }
             return response;
         }

@@ -146,8 +146,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         // as a changed source.
                         if (destinationObject is AbstractFolder && (destinationObject as AbstractFolder).Parent as AbstractFolder == sourceFolder)
                         {
-                            (destinationObject as AbstractFolder).setStatus(ChangeStatus.MoveLateralWithinSameParent);
-                            sourceFolder.setStatus(ChangeStatus.Hidden);
+                            (destinationObject as AbstractFolder).setStatus(ChangeStatus.Reordered);
+                            sourceFolder.setStatus(ChangeStatus.READONLY);
                         }
                     }
                     // Permissions pass from the old parent only when folder permissioning is off.
@@ -182,28 +182,28 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                                 grpPermObj.WorkspaceUserGroup.Id.Index == grpPerm.WorkspaceUserGroup.Id.Index &&
                                                     grpPermObj.WorkspaceUserGroup.Id.WorkspaceId == grpPerm.WorkspaceUserGroup.Id.WorkspaceId) == null)
                                             {
-                                                if (grpPerm.CreateAllowed == PermissionApplied.Yes)
+                                                if (grpPerm.CreateAllowed == PermissionApplied.Full)
                                                 {
                                                     content.GroupPermissionList.Add(grpPerm as GroupPermission);
                                                 }
-                                                if (grpPerm.FolderCreateAllowed == PermissionApplied.Yes)
+                                                if (grpPerm.FolderCreateAllowed == PermissionApplied.Full)
                                                 {
                                                     content.GroupPermissionList.Add(grpPerm as GroupPermission);
                                                 }
-                                                if (grpPerm.FolderCFUpdateAllowed == PermissionApplied.Yes)
+                                                if (grpPerm.FolderCFUpdateAllowed == PermissionApplied.Full)
                                                 {
                                                     content.GroupPermissionList.Add(grpPerm as GroupPermission);
                                                 }
-                                                else if (grpPerm.FolderCreateAllowed == PermissionApplied.No ||
-                                                        grpPerm.FolderCFUpdateAllowed == PermissionApplied.No || grpPerm.FolderCreateAllowed == PermissionApplied.No)
+                                                else if (grpPerm.FolderCreateAllowed == PermissionApplied.None ||
+                                                        grpPerm.FolderCFUpdateAllowed == PermissionApplied.None || grpPerm.FolderCreateAllowed == PermissionApplied.None)
                                                 {
                                                     // This builds a fresh permission for the same group
                                                     // that keeps its protection type and its see and
                                                     // control rights, with the three remaining flags
                                                     // passed as Yes.
                                                     GroupPermission workspaceGroupPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(this,
-                                                        grpPerm.WorkspaceUserGroup, grpPerm.ProtectionType, grpPerm.SeeAllowed, grpPerm.ControlAllowed, PermissionApplied.Yes,
-                                                        PermissionApplied.Yes, PermissionApplied.Yes);
+                                                        grpPerm.WorkspaceUserGroup, grpPerm.ProtectionType, grpPerm.SeeAllowed, grpPerm.ControlAllowed, PermissionApplied.Full,
+                                                        PermissionApplied.Full, PermissionApplied.Full);
                                                     content.GroupPermissionList.Add(workspaceGroupPermission);
 
                                                 }
@@ -332,14 +332,14 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 workspaceUser = new ArcWorkspaceUser(this);
                 // A user is active only if its role is valid for the current phase, otherwise
                 // inactive. The status is written back onto the caller's details object.
-                userDetails.Status = this.IsRoleValidForActiveStatus(userDetails.Role, PhaseName) ? UserStatusType.Active : UserStatusType.Inactive;
+                userDetails.Status = this.IsRoleValidForActiveStatus(userDetails.Role, PhaseName) ? UserStatusType.ACTIVE : UserStatusType.INACTIVE;
                 workspaceUser.UserDetails = userDetails;
                 // The order online, register with the workspace id, then mark as New prepares the
                 // object to be saved as an insert. The user is not added to the workspace user
                 // list.
                 workspaceUser.online();
                 workspaceUser.register(this.Id.WorkspaceId);
-                workspaceUser.setStatus(ChangeStatus.New);
+                workspaceUser.setStatus(ChangeStatus.Created);
 
             }
             catch (System.Exception exception)
@@ -369,7 +369,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 workspaceUserGroup.register(this.Id.WorkspaceId);
                 // The group is built the same way as a user but is not added to the workspace
                 // group list, and its Name is not set from the details.
-                workspaceUserGroup.setStatus(ChangeStatus.New);
+                workspaceUserGroup.setStatus(ChangeStatus.Created);
             }
             catch (System.Exception exception)
             {
@@ -423,7 +423,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 groupToBeAdded.Name = groupDetails.GroupName;
                 groupToBeAdded.online();
                 groupToBeAdded.register(this.Id.WorkspaceId);
-                groupToBeAdded.setStatus(ChangeStatus.New);
+                groupToBeAdded.setStatus(ChangeStatus.Created);
                 // The group list is created lazily, so the first group added to a workspace with
                 // no groups still succeeds.
                 if (workspaceGroups == null)
@@ -465,11 +465,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 ArcWorkspaceUser workspaceUser = new ArcWorkspaceUser(this);
                 // Status follows the same rule as in CreateWorkspaceUserWithoutAdd, and it also
                 // changes the caller's details object.
-                userDetails.Status = this.IsRoleValidForActiveStatus(userDetails.Role, PhaseName) ? UserStatusType.Active : UserStatusType.Inactive;
+                userDetails.Status = this.IsRoleValidForActiveStatus(userDetails.Role, PhaseName) ? UserStatusType.ACTIVE : UserStatusType.INACTIVE;
                 workspaceUser.UserDetails = userDetails;
                 workspaceUser.online();
                 workspaceUser.register(this.Id.WorkspaceId);
-                workspaceUser.setStatus(ChangeStatus.New);
+                workspaceUser.setStatus(ChangeStatus.Created);
                 // The user list is not created on demand here the way the group list is, so this
                 // step relies on it already existing.
                 workspaceUsers.Add(workspaceUser);
@@ -653,7 +653,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             definition.register(this.Id.WorkspaceId);
             // The definition is registered and marked New before its fields are set, so it is
             // saved as an insert.
-            definition.setStatus(ChangeStatus.New);
+            definition.setStatus(ChangeStatus.Created);
 
             definition.FieldType = type;
             definition.Label = string.Empty;
@@ -661,11 +661,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
             // The maximum length follows the data type the new definition starts with. Types other
             // than String or Number get no maximum here.
-            if (definition.DataType == DataTypes.String)
+            if (definition.DataType == DataTypes.STRING)
             {
                 definition.MaxStringLength = CustomFieldDefaultValueStringValidation.Length;
             }
-            else if (definition.DataType == DataTypes.Number)
+            else if (definition.DataType == DataTypes.NUMBER)
             {
                 definition.MaxStringLength = CustomFieldDefaultValueNumberValidation.Length;
             }

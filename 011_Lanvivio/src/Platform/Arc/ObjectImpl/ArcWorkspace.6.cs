@@ -38,7 +38,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                     // A field with no parent starts every role except workspace admin with no
                     // permission; child fields start every role at Write.
-                    if (parent == null && fieldPermission.WorkspaceRole != WorkspaceUserRoleType.WorkspaceAdmin)
+                    if (parent == null && fieldPermission.WorkspaceRole != WorkspaceUserRoleType.ADMINISTRATOR)
                     {
                         fieldPermission.Permission = null;
                         // The clean copy matches the current value so a new permission does not
@@ -47,12 +47,12 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     }
                     else
                     {
-                        fieldPermission.Permission = CustomFieldPermissionType.Write;
-                        fieldPermission.cleanPermission = CustomFieldPermissionType.Write;
+                        fieldPermission.Permission = CustomFieldPermissionType.ReadWrite;
+                        fieldPermission.cleanPermission = CustomFieldPermissionType.ReadWrite;
                     }
 
                     //Workspace admin permission is read only
-                    if (fieldPermission.WorkspaceRole == WorkspaceUserRoleType.WorkspaceAdmin)
+                    if (fieldPermission.WorkspaceRole == WorkspaceUserRoleType.ADMINISTRATOR)
                     {
                         // The admin permission is locked so bulk edits cannot lower it.
                         fieldPermission.IsReadOnly = true;
@@ -76,8 +76,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             {
                 //Check if collection object has passes object, if so remove it
                 CustomField field = FieldDefinitions.Find(
-                    delegate(CustomField @field) {
-                        return @field.Id.Equals(fieldDef.Id);
+                    delegate(CustomField @fieldItem) {
+                        return @fieldItem.Id.Equals(fieldDef.Id);
                     });
 
                 if (field != null)
@@ -151,7 +151,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     CustomField fld = FieldDefinitions[i];
                     // Deleted fields stay in FieldDefinitions so they can be tracked, but are
                     // never returned to callers.
-                    if (!fld.hasStatus(ChangeStatus.DELETED))
+                    if (!fld.hasStatus(ChangeStatus.Deleted))
                     {
                         if (fld.DataType == DataTypes.SelectOne)
                         {
@@ -322,7 +322,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             // fails, its error is returned and none are updated.
             resp = ValidateCustomFieldsEnable(customFields, enable);
 
-            if (resp.MainResponse == Response.BusinessError)
+            if (resp.MainResponse == Response.Failure)
             {
                 return resp;
             }
@@ -340,7 +340,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         private WSBResponse ValidateCustomFieldsEnable(IBusinessObject[] customFields, bool enable)
         {
             WSBResponse resp = new WSBResponse();
-            resp.MainResponse = Response.BusinessError;
+            resp.MainResponse = Response.Failure;
             // BusinessError is the default so a null array is rejected; an empty array leaves it
             // unchanged and is also rejected.
             if (customFields == null)
@@ -351,7 +351,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             foreach (IBusinessObject cField in customFields)
             {
                 resp = ((CustomField)cField).ValidateCustomfielActive(enable);
-                if (resp.MainResponse == Response.BusinessError)
+                if (resp.MainResponse == Response.Failure)
                 {
                     return resp;
                 }
@@ -366,7 +366,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             // The update follows the same all-or-nothing validation as UpdateCustomFieldsEnable.
             resp = ValidateCustomFieldsIsRequire(customFields, isRequired);
 
-            if (resp.MainResponse == Response.BusinessError)
+            if (resp.MainResponse == Response.Failure)
             {
                 return resp;
             }
@@ -385,7 +385,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         private WSBResponse ValidateCustomFieldsIsRequire(IBusinessObject[] customFields, bool isRequired)
         {
             WSBResponse resp = new WSBResponse();
-            resp.MainResponse = Response.BusinessError;
+            resp.MainResponse = Response.Failure;
             if (customFields == null)
             {
                 return resp;
@@ -394,7 +394,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             foreach (IBusinessObject cField in customFields)
             {
                 resp = ((CustomField)cField).ValidateCustomFieldRequired(isRequired);
-                if (resp.MainResponse == Response.BusinessError)
+                if (resp.MainResponse == Response.Failure)
                 {
                     return resp;
                 }
@@ -408,7 +408,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             WSBResponse resp = new WSBResponse();
             resp = ValidateCustomFieldsIsReadOnly(customFields, isReadOnly);
 
-            if (resp.MainResponse == Response.BusinessError)
+            if (resp.MainResponse == Response.Failure)
             {
                 return resp;
             }
@@ -425,7 +425,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         private WSBResponse ValidateCustomFieldsIsReadOnly(IBusinessObject[] customFields, bool isReadOnly)
         {
             WSBResponse resp = new WSBResponse();
-            resp.MainResponse = Response.BusinessError;
+            resp.MainResponse = Response.Failure;
             if (customFields == null)
             {
                 return resp;
@@ -434,7 +434,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             foreach (IBusinessObject cField in customFields)
             {
                 resp = ((CustomField)cField).ValidateCustomFieldReadOnly(isReadOnly);
-                if (resp.MainResponse == Response.BusinessError)
+                if (resp.MainResponse == Response.Failure)
                 {
                     return resp;
                 }
@@ -482,7 +482,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             {
                 if (!((CustomField)cField).CanApplyPermissions)
                 {
-                    resp.MainResponse = Response.BusinessError;
+                    resp.MainResponse = Response.Failure;
                     resp.ErrorCode = "CF_Bulk_Permissions_Not_Allowed";
                     return resp;
                 }
@@ -528,7 +528,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                 // default is the select placeholder (compared without regard to
                                 // case). The full field array is passed so dependent fields can be
                                 // resolved.
-                                if (!string.IsNullOrEmpty(cfield.DefaultValue) && string.Compare(cfield.DefaultValue, ILResources.GetString("CF_SelectOptionItem"), true) != 0 && content is MnADocument && content.hasStatus(ChangeStatus.NEW) == true)
+                                if (!string.IsNullOrEmpty(cfield.DefaultValue) && string.Compare(cfield.DefaultValue, ILResources.GetString("CF_SelectOptionItem"), true) != 0 && content is MnADocument && content.hasStatus(ChangeStatus.Created) == true)
                                 {
                                     (content as MnADocument).SetCustomFields(cfield.FieldId, cfield.DefaultValue, cfields);
                                 }
@@ -563,14 +563,14 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         // are still processed.
                         if (!string.IsNullOrEmpty(cfield.DefaultValue))
                         {
-                            if (cfield.DataType == DataTypes.Date)
+                            if (cfield.DataType == DataTypes.DATE)
                             {
                                 switch (cfield.DefaultValueDateType)
                                 {
-                                    case CustomFieldDefaultValueDateType.Exact:
+                                    case CustomFieldDefaultValueDateType.SELECT_SPECFIC_DATE:
                                         (cfield as CustomField).FieldValue = cfield.DefaultValue;
                                         break;
-                                    case CustomFieldDefaultValueDateType.CurrentDate:
+                                    case CustomFieldDefaultValueDateType.ActualDate:
                                         (cfield as CustomField).FieldValue = DateTime.Now.ToShortDateString();
                                         break;
                                     case CustomFieldDefaultValueDateType.NextDay:
@@ -656,7 +656,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 }
                 // Every object is flagged to raise an alert and marked dirty, even when no values
                 // were applied to it.
-                aws.setStatus(ChangeStatus.ALERT_TO_FIRE);
+                aws.setStatus(ChangeStatus.NOTIFICATION_CHANGED);
                 aws.MarkDirty();
             }
 
@@ -696,13 +696,13 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     if (aws is MnAFolder && customFieldType == CustomFieldType.Folder)
                     {
                         ApplyCFValues(aws, aws.CustomFields, GetActivePublishedCustomFields(CustomFieldType.Folder));
-                        aws.setStatus(ChangeStatus.ALERT_TO_FIRE);
+                        aws.setStatus(ChangeStatus.NOTIFICATION_CHANGED);
                         aws.MarkDirty();
                     }
                     else if (aws is MnADocument && customFieldType == CustomFieldType.Document)
                     {
                         ApplyCFValues(aws, aws.CustomFields, GetActivePublishedCustomFields(CustomFieldType.Document));
-                        aws.setStatus(ChangeStatus.ALERT_TO_FIRE);
+                        aws.setStatus(ChangeStatus.NOTIFICATION_CHANGED);
                         aws.MarkDirty();
                     }
                 }
@@ -729,18 +729,18 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             {
                 // Only content still marked NEW is updated, so values are not applied to content
                 // that was already saved.
-                if ((aws.hasStatus(ChangeStatus.NEW)) && aws.CustomFields != null && FieldDefinitions != null)
+                if ((aws.hasStatus(ChangeStatus.Created)) && aws.CustomFields != null && FieldDefinitions != null)
                 {
                     if (aws is MnAFolder)
                     {
                         ApplyCFValues(aws, aws.CustomFields, GetActivePublishedCustomFields(CustomFieldType.Folder));
-                        aws.setStatus(ChangeStatus.ALERT_TO_FIRE);
+                        aws.setStatus(ChangeStatus.NOTIFICATION_CHANGED);
                         aws.MarkDirty();
                     }
                     else if (aws is MnADocument)
                     {
                         ApplyCFValues(aws, aws.CustomFields, GetActivePublishedCustomFields(CustomFieldType.Document));
-                        aws.setStatus(ChangeStatus.ALERT_TO_FIRE);
+                        aws.setStatus(ChangeStatus.NOTIFICATION_CHANGED);
                         aws.MarkDirty();
                     }
                 }
@@ -768,13 +768,13 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     if (aws is MnAFolder)
                     {
                         ApplyCFValues(aws, aws.CustomFields, GetActivePublishedCustomFields(CustomFieldType.Folder));
-                        aws.setStatus(ChangeStatus.ALERT_TO_FIRE);
+                        aws.setStatus(ChangeStatus.NOTIFICATION_CHANGED);
                         aws.MarkDirty();
                     }
                     else if (aws is MnADocument)
                     {
                         ApplyCFValues(aws, aws.CustomFields, GetActivePublishedCustomFields(CustomFieldType.Document));
-                        aws.setStatus(ChangeStatus.ALERT_TO_FIRE);
+                        aws.setStatus(ChangeStatus.NOTIFICATION_CHANGED);
                         aws.MarkDirty();
                     }
                 }
@@ -797,7 +797,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 {
                     if (obj is IDocument)
                     {
-                        if (!obj.hasStatus(ChangeStatus.DELETED))
+                        if (!obj.hasStatus(ChangeStatus.Deleted))
                         {
                             docs.Add(obj as AbstractContent);
                         }
@@ -807,7 +807,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         // Documents found in the folder are added before the folder itself; a
                         // deleted folder still contributes its documents.
                         this.GetWorkspaceHelper().GetDocumentsFromFolder(obj as AbstractFolder, ref docs, false);
-                        if (!obj.hasStatus(ChangeStatus.DELETED))
+                        if (!obj.hasStatus(ChangeStatus.Deleted))
                         {
                             docs.Add(obj as AbstractContent);
                         }

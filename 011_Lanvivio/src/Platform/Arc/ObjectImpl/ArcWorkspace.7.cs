@@ -45,7 +45,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 // real choice yet, so no value is written for it. The match ignores case.
                 if (!((fieldDefinition.FieldValue.ToUpper() ==
                        ILResources.GetString("CF_SelectOptionItem").ToUpper()) &&
-                      fieldDefinition.DataType == DataTypes.SELECTONE))
+                      fieldDefinition.DataType == DataTypes.SelectOne))
                 {
                   // When no existing value matches the field id, a new value object is created
                   // below. Otherwise the existing one is updated in place.
@@ -102,7 +102,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                           string.IsNullOrEmpty(childCustomField.ErrorCode) &&
                           (!(childCustomField.FieldValue.ToUpper() ==
                              ILResources.GetString("CF_SelectOptionItem").ToUpper()) ||
-                           childCustomField.DataType != DataTypes.SELECTONE))
+                           childCustomField.DataType != DataTypes.SelectOne))
                       {
                         if (fieldValues == null || fieldValues.Length == 0)
                         {
@@ -184,7 +184,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
       foreach (ICustomFieldValue fieldValue in fieldValues ?? new ICustomFieldValue[0])
       {
         if (
-          (fieldValue.CustomField.DataType == DataTypes.SELECTONE &&
+          (fieldValue.CustomField.DataType == DataTypes.SelectOne &&
            (string.IsNullOrEmpty(fieldValue.CustomField.FieldValue) ||
             fieldValue.CustomField.FieldValue.ToUpper() ==
             ILResources.GetString("CF_SelectOptionItem").ToUpper())) ||
@@ -194,7 +194,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
           if (item != null && !list.Contains(item))
           {
             item.FieldValue = string.Empty;
-            item.setStatus(ChangeStatus.UPDATED);
+            item.setStatus(ChangeStatus.Updated);
             list.Add(item);
           }
         }
@@ -323,7 +323,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             }
           }
 
-          wSBResponse.MainResponse = Response.FAILURE;
+          wSBResponse.MainResponse = Response.Failure;
           ex.WorkspaceId = getWorkSpaceID();
           throw ex;
         }
@@ -332,7 +332,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         // the server round trip.
         this.is2FAValidated = true;
         this.Is2FAValidatedForClone = true;
-        wSBResponse.MainResponse = Response.SUCCESS;
+        wSBResponse.MainResponse = Response.Success;
         if (Context.currentContext.User != null)
         {
           Context.currentContext.User.AddWorkspaceTo2FAEnteredList(getWorkSpaceID());
@@ -452,7 +452,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
       List<AbstractContent> list = new List<AbstractContent>();
       // Folders and documents are checked only while the workspace custom field status is NONE and
       // that status has been published to the server.
-      if (IsCustomFieldEnabled && CustomFieldStatus == CustomFieldStatus.NONE && IsCustomFieldStatusServerPublished)
+      if (IsCustomFieldEnabled && CustomFieldStatus == Lanvivio.Common.CustomFieldStatus.NONE && IsCustomFieldStatusServerPublished)
       {
         foreach (AbstractContent newlyCreatedFolder in GetWorkspaceHelper().GetNewlyCreatedFolders())
         {
@@ -469,7 +469,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
     public override IBusinessObject[] GetContentWhereCustomFieldsRequire()
     {
       List<AbstractContent> list = new List<AbstractContent>();
-      if (IsCustomFieldEnabled && CustomFieldStatus == CustomFieldStatus.NONE && IsCustomFieldStatusServerPublished)
+      if (IsCustomFieldEnabled && CustomFieldStatus == Lanvivio.Common.CustomFieldStatus.NONE && IsCustomFieldStatusServerPublished)
       {
         foreach (AbstractContent newlyCreatedDocument in GetWorkspaceHelper().GetNewlyCreatedDocuments())
         {
@@ -497,7 +497,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
           documentObject.register(base.Id.WorkspaceId);
           documentObject.setParent(smartFolder);
           documentObject.SetDocumentWorkspacePath(ILResources.GetString("DW_Deleted_Documents"));
-          documentObject.setStatus(ChangeStatus.WITH_DIRECT_MODIFICATION);
+          documentObject.setStatus(ChangeStatus.Updated);
         }
       }
     }

@@ -193,7 +193,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             {
                                 // Folders are deleted one at a time in list order, so a parent is
                                 // checked only after any child placed before it has been deleted.
-                                Delete(folder);
+                                Delete(new IBusinessObject[] { folder });
                                 WSBResponse response = new WSBResponse { MainResponse = Response.Success };
                                 var content = contents.Find(x => x.Id == folder.CurrentID);
                                 contentResponses.Add(content, response);
@@ -412,7 +412,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             {
                 // Nothing is cached for new workspaces or when roles are disabled, so every call
                 // checks again and returns null.
-                if (!this.hasStatus(ChangeStatus.New) && WorkspaceSettings.IsGroupMemberRolesEnabled)
+                if (!this.hasStatus(ChangeStatus.Created) && WorkspaceSettings.IsGroupMemberRolesEnabled)
                 {
                     // Both lists are assigned before any remote call. If a call throws, later
                     // calls see a non-null empty list and return an empty array without retrying.
@@ -518,7 +518,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     // DateTime values are sent as Java millisecond numbers in string form. Empty
                     // values pass through unchanged. Values that fail DateTime.TryParse are left
                     // out of the result.
-                    if (customFieldValue.CustomField.DataType == DataTypes.DateTime)
+                    if (customFieldValue.CustomField.DataType == DataTypes.DATE)
                     {
                         if (string.IsNullOrEmpty(customFieldValue.FieldValue))
                         {
@@ -540,7 +540,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     {
                         // The pick-list placeholder text is compared case-insensitively. It is
                         // cleared on the stored value itself, not just in the returned dictionary.
-                        if (customFieldValue.CustomField.DataType == DataTypes.PickList && customFieldValue.FieldValue != null && 
+                        if (customFieldValue.CustomField.DataType == DataTypes.LIST && customFieldValue.FieldValue != null && 
                             customFieldValue.FieldValue.ToUpper() == ILResources.GetString("CF_SelectOptionItem").ToUpper())
                         {
                             customFieldValue.FieldValue = "";
@@ -581,7 +581,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         cField.DataType = customField.DataType;
                         // A placeholder default on a pick list becomes null, so no option is
                         // preselected.
-                        if (customField.DataType == DataTypes.PickList && customField.DefaultValue != null && customField.DefaultValue.ToUpper() == ILResources.GetString("CF_SelectOptionItem").ToUpper())
+                        if (customField.DataType == DataTypes.LIST && customField.DefaultValue != null && customField.DefaultValue.ToUpper() == ILResources.GetString("CF_SelectOptionItem").ToUpper())
                         {
                             cField.DefaultValue = null;
                         }
@@ -617,7 +617,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             cField.CFParentDetails = customField.CFParentDetails;
                         }
                         // Marked New so that it is treated as a new definition of this workspace.
-                        cField.setStatus(ChangeStatus.New);
+                        cField.setStatus(ChangeStatus.Created);
                         CustomFieldPermission[] cfPermissions = customField.CustomFieldPermissions as CustomFieldPermission[];
                         cField.UpdateCustomFieldPermission(cfPermissions);
 
@@ -650,7 +650,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 // Apply changes on the object
                 ApplyCFValues(this, CustomFields, GetActivePublishedCustomFields(CustomFieldType.CustomField));
                 // Flag is set to save after the updation
-                setStatus(ChangeStatus.UpdateCFValue);
+                setStatus(ChangeStatus.UpdatedCustomField);
                 // The status is set only after ApplyCFValues succeeds. Any exception leaves it
                 // unset and returns Failure without rethrowing.
                 MarkDirty();
@@ -739,14 +739,14 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             {
                 // Only a workspace or a folder can be the starting point. Failures are reported
                 // through the job with progress 1 instead of throwing.
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Failure,
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Failed,
                     "UCR_Select_BO_Error", null);
                 return;
             }
             // Validates the local folder provided by the user
             if (string.IsNullOrEmpty(localSystemPath) || !LongPathDirectory.Exists(localSystemPath))
             {
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Failure,
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Failed,
                     "UCR_Select_InvalidPath_Error", null);
                 return;
             }
@@ -762,7 +762,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             }
             catch (Exception)
             {
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Failure,
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Failed,
                     "UCR_Select_InvalidPath_Error", null);
                 return;
             }
@@ -797,14 +797,14 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 // The report path is returned only after the writer has been closed.
                 CurrentJob.JobReturnValue = reportFilePath;
                 // Updating the result as success
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), (int)100, ProcessingStatus.Success,
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), (int)100, ProcessingStatus.Completed,
                     null, null);
             }
             catch (ILCBaseApplicationException ex)
             {
                 // Only ILCBaseApplicationException is turned into a job failure; other exceptions
                 // propagate.
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Failure,
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 1, ProcessingStatus.Failed,
                     null, ex);
             }
         }

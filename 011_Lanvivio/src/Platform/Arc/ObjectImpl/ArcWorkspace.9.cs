@@ -72,8 +72,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                     // A matched pair is written only when the full report is asked
                                     // for. Mismatches are always written, whatever onlyErrors
                                     // says.
-                                    ComparisonReportEntry _comparisonReportEntry = ComparisonReportUtility.Instance.GenerateComaprisonReportEntry(ComparisonReportEntityType.FOLDER,
-                                        _subDirectory.FullName, ComparisonReportEntityType.FOLDER, _topLevelFolder.GetContentPath());
+                                    ComparisonReportEntry _comparisonReportEntry = ComparisonReportUtility.Instance.GenerateComaprisonReportEntry(ComparisonReportEntityType.Folder,
+                                        _subDirectory.FullName, ComparisonReportEntityType.Folder, _topLevelFolder.GetContentPath());
                                     ComparisonReportUtility.Instance.WriteComparisonEntriesToStream(streamWriter, _comparisonReportEntry);
                                 }
 
@@ -172,8 +172,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                 {
                                     if (!onlyErrors)
                                     {
-                                        ComparisonReportEntry _comparisonReportEntry = ComparisonReportUtility.Instance.GenerateComaprisonReportEntry(ComparisonReportEntityType.FOLDER,
-                                        _subDirectory.FullName, ComparisonReportEntityType.FOLDER, _subDirectoryFolder.GetContentPath());
+                                        ComparisonReportEntry _comparisonReportEntry = ComparisonReportUtility.Instance.GenerateComaprisonReportEntry(ComparisonReportEntityType.Folder,
+                                        _subDirectory.FullName, ComparisonReportEntityType.Folder, _subDirectoryFolder.GetContentPath());
                                         ComparisonReportUtility.Instance.WriteComparisonEntriesToStream(streamWriter, _comparisonReportEntry);
                                     }
 
@@ -216,8 +216,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                 {
                                     if (!onlyErrors)
                                     {
-                                        ComparisonReportEntry _comparisonReportEntry = ComparisonReportUtility.Instance.GenerateComaprisonReportEntry(ComparisonReportEntityType.FILE,
-                                        directoryFile.FullName, ComparisonReportEntityType.DOCUMENT, _documentObj.GetContentPath());
+                                        ComparisonReportEntry _comparisonReportEntry = ComparisonReportUtility.Instance.GenerateComaprisonReportEntry(ComparisonReportEntityType.File,
+                                        directoryFile.FullName, ComparisonReportEntityType.Document, _documentObj.GetContentPath());
                                         ComparisonReportUtility.Instance.WriteComparisonEntriesToStream(streamWriter, _comparisonReportEntry);
                                     }
                                 }
@@ -295,8 +295,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             }
 
             //Error out the missing document.
-            ComparisonReportEntry _comparisonReportEntry = ComparisonReportUtility.Instance.GenerateComaprisonReportEntry(ComparisonReportEntityType.FILE,
-                                string.Empty, ComparisonReportEntityType.DOCUMENT, documentObject.GetContentPath());
+            ComparisonReportEntry _comparisonReportEntry = ComparisonReportUtility.Instance.GenerateComaprisonReportEntry(ComparisonReportEntityType.File,
+                                string.Empty, ComparisonReportEntityType.Document, documentObject.GetContentPath());
             ComparisonReportUtility.Instance.WriteComparisonEntriesToStream(streamWriter, _comparisonReportEntry);
         }
 
@@ -313,8 +313,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             }
 
             //Error out the missing local file.
-            ComparisonReportEntry _comparisonReportEntry = ComparisonReportUtility.Instance.GenerateComaprisonReportEntry(ComparisonReportEntityType.FILE,
-                                fileInfo.FullName, ComparisonReportEntityType.DOCUMENT, string.Empty);
+            ComparisonReportEntry _comparisonReportEntry = ComparisonReportUtility.Instance.GenerateComaprisonReportEntry(ComparisonReportEntityType.File,
+                                fileInfo.FullName, ComparisonReportEntityType.Document, string.Empty);
             ComparisonReportUtility.Instance.WriteComparisonEntriesToStream(streamWriter, _comparisonReportEntry);
         }
 
@@ -331,8 +331,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             }
 
             //Error out the missing folder.
-            ComparisonReportEntry _comparisonReportEntry = ComparisonReportUtility.Instance.GenerateComaprisonReportEntry(ComparisonReportEntityType.FOLDER,
-                                    string.Empty, ComparisonReportEntityType.FOLDER, folderObject.GetContentPath());
+            ComparisonReportEntry _comparisonReportEntry = ComparisonReportUtility.Instance.GenerateComaprisonReportEntry(ComparisonReportEntityType.Folder,
+                                    string.Empty, ComparisonReportEntityType.Folder, folderObject.GetContentPath());
             ComparisonReportUtility.Instance.WriteComparisonEntriesToStream(streamWriter, _comparisonReportEntry);
 
             if (folderObject.ChildrenObjects != null && folderObject.ChildrenObjects.Count > 0)
@@ -348,8 +348,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     else if (abstractContent is AbstractDocument)
                     {
                         //Error out the missing IL documents within a ILfolder.
-                        _comparisonReportEntry = ComparisonReportUtility.Instance.GenerateComaprisonReportEntry(ComparisonReportEntityType.FILE,
-                                string.Empty, ComparisonReportEntityType.DOCUMENT, abstractContent.GetContentPath());
+                        _comparisonReportEntry = ComparisonReportUtility.Instance.GenerateComaprisonReportEntry(ComparisonReportEntityType.File,
+                                string.Empty, ComparisonReportEntityType.Document, abstractContent.GetContentPath());
                         ComparisonReportUtility.Instance.WriteComparisonEntriesToStream(streamWriter, _comparisonReportEntry);
                     }
                 }
@@ -369,8 +369,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             }
 
             //Error out the missing content with respect to an{AbstractContent} object tree.
-            ComparisonReportEntry _comparisonReportEntry = ComparisonReportUtility.Instance.GenerateComaprisonReportEntry(ComparisonReportEntityType.FOLDER,
-                                dirInfo.FullName, ComparisonReportEntityType.FOLDER, string.Empty);
+            ComparisonReportEntry _comparisonReportEntry = ComparisonReportUtility.Instance.GenerateComaprisonReportEntry(ComparisonReportEntityType.Folder,
+                                dirInfo.FullName, ComparisonReportEntityType.Folder, string.Empty);
             ComparisonReportUtility.Instance.WriteComparisonEntriesToStream(streamWriter, _comparisonReportEntry);
 
             // Files are listed before subdirectories, so a directory's files appear in the report
@@ -418,7 +418,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override DocumentOwnership GetDocumentOwnership(IBusinessObject[] businessObjects)
         {
             DocumentOwnership tempDocumentOwnership = new DocumentOwnership();
-            tempDocumentOwnership.OwnershipType = DocumentOwnershipType.NONE;
+            tempDocumentOwnership.OwnershipType = DocumentOwnershipType.None;
 
             if (businessObjects != null && businessObjects.Length > 0)
             {
@@ -458,7 +458,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse SetDocumentOwnershipType(IBusinessObject[] businessObjects, DocumentOwnershipType ownershipType)
         {
             WSBResponse res = new WSBResponse();
-            res.MainResponse = Response.FAILED;
+            res.MainResponse = Response.Failure;
             if (businessObjects != null && businessObjects.Length > 0)
             {
                 foreach (IBusinessObject bo in businessObjects)
@@ -466,7 +466,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     if (bo is MnADocument)
                     {
                         res = (bo as MnADocument).SetOwnershipType(ownershipType);
-                        if (res.MainResponse == Response.FAILED)
+                        if (res.MainResponse == Response.Failure)
                         {
                             return res;
                         }
@@ -483,7 +483,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse SetDocumentOwnershipGroup(IBusinessObject[] businessObjects, IWorkspaceUserGroup owningGroup)
         {
             WSBResponse res = new WSBResponse();
-            res.MainResponse = Response.FAILED;
+            res.MainResponse = Response.Failure;
             if (businessObjects != null && businessObjects.Length > 0)
             {
                 foreach (IBusinessObject bo in businessObjects)
@@ -491,7 +491,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     if (bo is MnADocument)
                     {
                         res = (bo as MnADocument).SetOwningGroup(owningGroup);
-                        if (res.MainResponse == Response.FAILED)
+                        if (res.MainResponse == Response.Failure)
                         {
                             return res;
                         }
@@ -508,7 +508,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse SetDocumentOwnershipUser(IBusinessObject[] businessObjects, IWorkspaceUser owningUser)
         {
             WSBResponse res = new WSBResponse();
-            res.MainResponse = Response.FAILED;
+            res.MainResponse = Response.Failure;
             if (businessObjects != null && businessObjects.Length > 0)
             {
                 foreach (IBusinessObject bo in businessObjects)
@@ -516,7 +516,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     if (bo is MnADocument)
                     {
                         res = (bo as MnADocument).SetOwningUser(owningUser);
-                        if (res.MainResponse == Response.FAILED)
+                        if (res.MainResponse == Response.Failure)
                         {
                             return res;
                         }
@@ -550,14 +550,14 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     }
                 }
             }
-            else if (wsUser != null && ownershipType.Equals(DocumentOwnershipType.USERGROUP))
+            else if (wsUser != null && ownershipType.Equals(DocumentOwnershipType.Group))
             {
                 IWorkspaceUserGroup[] groupsOfUser = wsUser.MembersOf;
                 if (groupsOfUser != null && groupsOfUser.Length > 0)
                 {
                     foreach (IWorkspaceUserGroup grp in groupsOfUser)
                     {
-                        if (!grp.hasStatus(ChangeStatus.DELETED) && grp.GroupDetails.GroupType == WorkspaceUserGroupType.SYSTEM)
+                        if (!grp.hasStatus(ChangeStatus.Deleted) && grp.GroupDetails.GroupType == WorkspaceUserGroupType.SYSTEM)
                         {
                             wsOwningGroups.Add(grp as WorkspaceUserGroup);
                         }
@@ -577,7 +577,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         {
             List<AbstractWorkspaceUser> wsOwningUsers = new List<AbstractWorkspaceUser>();
             IWorkspaceUser[] wsOwningUsersArray = null;
-            if (ownershipType.Equals(DocumentOwnershipType.USERGROUP))
+            if (ownershipType.Equals(DocumentOwnershipType.Group))
             {
                 wsOwningUsersArray = GetWorkspaceUsers();
             }
@@ -590,7 +590,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             {
                 foreach (IWorkspaceUser user in wsOwningUsersArray)
                 {
-                    if (!user.hasStatus(ChangeStatus.DELETED))
+                    if (!user.hasStatus(ChangeStatus.Deleted))
                     {
                         wsOwningUsers.Add(user as AbstractWorkspaceUser);
                     }
@@ -707,7 +707,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             // Fetching happens only when online with a known ILuri; otherwise the result is null
             // or the cached entry. The multi-factor entry, agreement acceptance and settings
             // refresh run first, before the alert text request.
-            if (documentAlertSubjectMessage == null && Context.currentContext.User.NetWorkStatus == NetWorkStatus.ONLINE && !string.IsNullOrEmpty(ILuri))
+            if (documentAlertSubjectMessage == null && Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online && !string.IsNullOrEmpty(ILuri))
             {
                 GetMultiFactorEntry(null, null, null);
                 getCommunicator().acceptWorkspaceAgreement(ILuri);
@@ -747,7 +747,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             // The result is cached after the first non-null fetch. A null reply, or being offline,
             // leaves it unset so a later call tries again, and a cached value is never refreshed
             // here.
-            if (statistics == null && Context.currentContext.User.NetWorkStatus == NetWorkStatus.ONLINE && !string.IsNullOrEmpty(ILuri))
+            if (statistics == null && Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online && !string.IsNullOrEmpty(ILuri))
             {
                 statistics = getCommunicator().GetExchangeStatistics(getWorkSpaceID());
             }

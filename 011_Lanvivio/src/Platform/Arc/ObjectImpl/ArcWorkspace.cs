@@ -177,7 +177,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             }
             else if (!applyCustomFieldValues && IsCFEnabledToApply())
             {
-                ICustomField[] activeCustomFields = GetActivePublishedCustomFields(CustomFieldType.DOCUMENT);
+                ICustomField[] activeCustomFields = GetActivePublishedCustomFields(CustomFieldType.Document);
                 SetDefaultValuesToCustomFields(activeCustomFields);
                 if (activeCustomFields != null && activeCustomFields.Length > 0 && contentList != null)
                 {
@@ -264,21 +264,21 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 if (parentFolder != null && parentFolder is AbstractFolder &&
                     !(parentFolder as AbstractFolder).CreateAllowed)
                     throw new CreateContentException(
-                        ILResources.ILResources.GetString("LP_CreateNotAllowed_Exception"));
+                        Lanvivio.Common.ILResources.ILResources.GetString("LP_CreateNotAllowed_Exception"));
 
                 // Folder content (the check with false) needs either CreateFolder or
                 // CreateFolderandFILE. File content (the check with true, below) needs AddFile or
                 // OpenFileForWrite. Either failure stops the whole batch before anything is
                 // inserted.
-                if (!workspaceUserRights.Contains(WorkspaceUserRights.CreateFolder) && !workspaceUserRights.Contains(WorkspaceUserRights.CreateFolderandFILE) &&
+                if (!WorkspaceUserRights.Contains(Lanvivio.Common.WorkspaceUserRights.FolderCreate) && !WorkspaceUserRights.Contains(Lanvivio.Common.WorkspaceUserRights.CreateFolderandFILE) &&
                     foldHelper.HasContentInfoAnyFileFolder(contentInfo, false))
                     throw new CreateContentException(
-                        ILResources.ILResources.GetString("LP_CreateFolNotAllowed_Exception"));
+                        Lanvivio.Common.ILResources.ILResources.GetString("LP_CreateFolNotAllowed_Exception"));
 
-                if (!workspaceUserRights.Contains(WorkspaceUserRights.AddFile) &&
-                    !workspaceUserRights.Contains(WorkspaceUserRights.OpenFileForWrite) && foldHelper.HasContentInfoAnyFileFolder(contentInfo, true))
+                if (!WorkspaceUserRights.Contains(Lanvivio.Common.WorkspaceUserRights.DocumentCreate) &&
+                    !WorkspaceUserRights.Contains(Lanvivio.Common.WorkspaceUserRights.DocumentUpdate) && foldHelper.HasContentInfoAnyFileFolder(contentInfo, true))
                     throw new CreateContentException(
-                        ILResources.ILResources.GetString("LP_CreateNotAllowed_Exception"));
+                        Lanvivio.Common.ILResources.ILResources.GetString("LP_CreateNotAllowed_Exception"));
 
                 // On a lazily loaded workspace the target folder's children are fetched before
                 // conversion, so the new items are converted against the folder's full contents
@@ -409,8 +409,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         // MarkDirty alone.
                         if (item.Item2 && item.Item1 is MnADocument)
                         {
-                            ((MnADocument)(item.Item1)).setStatus(ChangeStatus.NEW);
-                            ((MnADocument)(item.Item1)).setParentStatus(ChangeStatus.MODIFIED);
+                            ((MnADocument)(item.Item1)).setStatus(ChangeStatus.Created);
+                            ((MnADocument)(item.Item1)).setParentStatus(ChangeStatus.Updated);
                         }
 
                         item.Item1.MarkDirty();
@@ -473,22 +473,22 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     throw new ArgumentNullException("destinationObject", "Argument cannot be null");
                 MnAFolderHelper foldHelper = new MnAFolderHelper();
 
-                var parentFolder = GetParentFolder(destinationObject, contentLocation);
+                AbstractBusinessObject parentFolder = GetParentFolder(destinationObject, contentLocation);
 
                 if (parentFolder != null && parentFolder is AbstractFolder &&
                     !(parentFolder as AbstractFolder).CreateAllowed)
                     throw new CreateContentException(
-                        ILResources.ILResources.GetString("LP_CreateNotAllowed_Exception"));
+                        Lanvivio.Common.ILResources.ILResources.GetString("LP_CreateNotAllowed_Exception"));
 
-                if (!workspaceUserRights.Contains(WorkspaceUserRights.CreateFolder) && !workspaceUserRights.Contains(WorkspaceUserRights.CreateFolderandFILE) &&
+                if (!WorkspaceUserRights.Contains(Lanvivio.Common.WorkspaceUserRights.FolderCreate) && !WorkspaceUserRights.Contains(Lanvivio.Common.WorkspaceUserRights.CreateFolderandFILE) &&
                     foldHelper.HasContentInfoAnyFileFolder(contentInfo, false))
                     throw new CreateContentException(
-                        ILResources.ILResources.GetString("LP_CreateFolNotAllowed_Exception"));
+                        Lanvivio.Common.ILResources.ILResources.GetString("LP_CreateFolNotAllowed_Exception"));
 
-                if (!workspaceUserRights.Contains(WorkspaceUserRights.AddFile) &&
-                    !workspaceUserRights.Contains(WorkspaceUserRights.OpenFileForWrite) && foldHelper.HasContentInfoAnyFileFolder(contentInfo, true))
+                if (!WorkspaceUserRights.Contains(Lanvivio.Common.WorkspaceUserRights.DocumentCreate) &&
+                    !WorkspaceUserRights.Contains(Lanvivio.Common.WorkspaceUserRights.DocumentUpdate) && foldHelper.HasContentInfoAnyFileFolder(contentInfo, true))
                     throw new CreateContentException(
-                        ILResources.ILResources.GetString("LP_CreateNotAllowed_Exception"));
+                        Lanvivio.Common.ILResources.ILResources.GetString("LP_CreateNotAllowed_Exception"));
 
                 if (IsWorkspaceLazyLoaded && parentFolder != null && parentFolder is AbstractFolder &&
                     !(parentFolder as AbstractFolder).IsChildrenLoaded)
@@ -608,8 +608,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         }
                         if (item.Item2 && item.Item1 is MnADocument)
                         {
-                            ((MnADocument)(item.Item1)).setStatus(ChangeStatus.NEW);
-                            ((MnADocument)(item.Item1)).setParentStatus(ChangeStatus.MODIFIED);
+                            ((MnADocument)(item.Item1)).setStatus(ChangeStatus.Created);
+                            ((MnADocument)(item.Item1)).setParentStatus(ChangeStatus.Updated);
                         }
 
                         item.Item1.MarkDirty();
@@ -640,7 +640,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     {
                         if (FieldDefinitions != null && FieldDefinitions.Count > 0 && IsCustomFieldEnabled && IsCustomFieldStatusServerPublished)
                         {
-                            ICustomField[] activeCustomFields = GetActivePublishedCustomFields(CustomFieldType.DOCUMENT);
+                            ICustomField[] activeCustomFields = GetActivePublishedCustomFields(CustomFieldType.Document);
                             if (activeCustomFields != null && activeCustomFields.Length > 0)
                             {
                                 var applyCFValues = new List<CustomFieldValue>();
@@ -735,7 +735,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     }
                     else if (!applyCustomFieldValues && IsCFEnabledToApply())
                     {
-                        ICustomField[] activeCustomFields = GetActivePublishedCustomFields(CustomFieldType.DOCUMENT);
+                        ICustomField[] activeCustomFields = GetActivePublishedCustomFields(CustomFieldType.Document);
                         // A bulk upload with guids sets defaults per document through
                         // SetDocumentDefaultCustomFieldValues. Otherwise the defaults are written
                         // into the active fields and then applied as ordinary values.

@@ -103,8 +103,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         {
             // Group membership is fetched from the server only once, only for saved users with a
             // UserID, and only while online. Otherwise the cached list, or null, is returned.
-            if (membersOf == null && !hasStatus(Common.ChangeStatus.NEW) &&
-                !String.IsNullOrEmpty(UserID) && Context.currentContext.User.NetWorkStatus == Common.NetWorkStatus.AVAILABLE)
+            if (membersOf == null && !hasStatus(Common.ChangeStatus.Created) &&
+                !String.IsNullOrEmpty(UserID) && Context.currentContext.User.NetWorkStatus == Common.NetWorkStatus.Online)
             {
                 membersOf = new System.Collections.Generic.List<WorkspaceUserGroup>();
                 // Workspace groups are loaded first so that AddGroups below merges into a filled
@@ -150,25 +150,25 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 compareResults.Clear();
 
                 //when user is under creation no need to check for changed 
-                if (this.hasStatus(Lanvivio.Common.ChangeStatus.CREATION))
+                if (this.hasStatus(Lanvivio.Common.ChangeStatus.Created))
                 {
                     return compareResults; 
                 }
 
                 //if user is new and deleted
-                else if (this.hasStatus(Lanvivio.Common.ChangeStatus.NEW) && this.hasStatus(Lanvivio.Common.ChangeStatus.DELETED))
+                else if (this.hasStatus(Lanvivio.Common.ChangeStatus.Created) && this.hasStatus(Lanvivio.Common.ChangeStatus.Deleted))
                 {
                     return compareResults;
                 }
 
                 // Add Check
-                else if (this.hasStatus(Lanvivio.Common.ChangeStatus.NEW) && !this.hasStatus(Lanvivio.Common.ChangeStatus.DELETED))
+                else if (this.hasStatus(Lanvivio.Common.ChangeStatus.Created) && !this.hasStatus(Lanvivio.Common.ChangeStatus.Deleted))
                 {
                     CompareResult newEntity = new CompareResult(Id);
                     newEntity.IsNew = true;
                     compareResults.Add(newEntity);
                 }
-                else if (this.hasStatus(Lanvivio.Common.ChangeStatus.DELETED) && !this.hasStatus(Lanvivio.Common.ChangeStatus.NEW))
+                else if (this.hasStatus(Lanvivio.Common.ChangeStatus.Deleted) && !this.hasStatus(Lanvivio.Common.ChangeStatus.Created))
                 {
                     CompareResult deletedEntity = new CompareResult(Id);
                     deletedEntity.IsDeleted = true;
@@ -176,7 +176,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 }
 
 
-                else if (this.hasStatus(Lanvivio.Common.ChangeStatus.CHANGED))
+                else if (this.hasStatus(Lanvivio.Common.ChangeStatus.Updated))
                 {
                     CompareResult changedEntity = new CompareResult(Id);
                     changedEntity.IsChanged = true;

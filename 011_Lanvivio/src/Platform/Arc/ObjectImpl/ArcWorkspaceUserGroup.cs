@@ -201,25 +201,25 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     compareResults.Clear();
 
                     //when group is under creation no need to sync with server 
-                    if (this.hasStatus(Lanvivio.Common.ChangeStatus.CREATION))
+                    if (this.hasStatus(Lanvivio.Common.ChangeStatus.Created))
                     {
                         return compareResults;
                     }
 
                     //if newly created and deleted both then we dont need to sync to server
-                    else if (this.hasStatus(Lanvivio.Common.ChangeStatus.NEW) && this.hasStatus(Lanvivio.Common.ChangeStatus.DELETED))
+                    else if (this.hasStatus(Lanvivio.Common.ChangeStatus.Created) && this.hasStatus(Lanvivio.Common.ChangeStatus.Deleted))
                     {
                         return compareResults;
                     }
 
                     //for new and not deleted
-                    else if (this.hasStatus(Lanvivio.Common.ChangeStatus.NEW) && !this.hasStatus(Lanvivio.Common.ChangeStatus.DELETED))
+                    else if (this.hasStatus(Lanvivio.Common.ChangeStatus.Created) && !this.hasStatus(Lanvivio.Common.ChangeStatus.Deleted))
                     {
                         CompareResult newEntity = new CompareResult(Id);
                         newEntity.IsNew = true;
                         compareResults.Add(newEntity);
                     }
-                    else if (this.hasStatus(Lanvivio.Common.ChangeStatus.DELETED) && !this.hasStatus(Lanvivio.Common.ChangeStatus.NEW))
+                    else if (this.hasStatus(Lanvivio.Common.ChangeStatus.Deleted) && !this.hasStatus(Lanvivio.Common.ChangeStatus.Created))
                     {
                         CompareResult deletedEntity = new CompareResult(Id);
                         deletedEntity.IsDeleted = true;
@@ -229,9 +229,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     {
                         // Member additions, updates and removals count as a change of the group
                         // itself, as do custom field edits.
-                        if (this.hasStatus(Lanvivio.Common.ChangeStatus.CHANGED) ||
+                        if (this.hasStatus(Lanvivio.Common.ChangeStatus.Updated) ||
                             HasChildrenAdded() || HasChildrenUpdated() || HasChildrenRemoved() ||
-                            this.hasStatus(Lanvivio.Common.ChangeStatus.CUSTOMFIELDS_CHANGED))
+                            this.hasStatus(Lanvivio.Common.ChangeStatus.UpdatedCustomField))
                         {
                             CompareResult changedEntity = new CompareResult(Id);
                             changedEntity.IsChanged = true;
@@ -240,7 +240,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                         // A tranche relation change is reported as a separate result, so one group
                         // can produce two entries with the same Id.
-                        if (this.hasStatus(Lanvivio.Common.ChangeStatus.TRANCHES_RELATION_CHANGED))
+                        if (this.hasStatus(Lanvivio.Common.ChangeStatus.UpdateGroupTranche))
                         {
                             CompareResult changedEntity = new CompareResult(Id);
                             changedEntity.IsTranchesRelationChanged = true;
@@ -335,7 +335,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             {
                 foreach (CustomFieldValue cfv in this.CustomFields)
                 {
-                    if (cfv.CustomField.DataType == DataTypes.DATE_TIME)
+                    if (cfv.CustomField.DataType == DataTypes.DATE)
                     {
                         if (String.IsNullOrEmpty(cfv.FieldValue))
                         {
@@ -378,9 +378,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             WSBResponse retVal = Workspace.ApplyGroupCustomFieldValues(new IBusinessObject[] { this });
             // The CUSTOMFIELDS_CHANGED status is set only after the server call returns S_OK, so
             // Compare reports the group as changed only then.
-            if (retVal.MainResponse == Response.S_OK)
+            if (retVal.MainResponse == Response.Success)
             {
-                setStatus(ChangeStatus.CUSTOMFIELDS_CHANGED);
+                setStatus(ChangeStatus.UpdatedCustomField);
                 MarkDirty();
             }
             return retVal;
@@ -397,7 +397,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public WSBResponse ConfirmCustomFieldsChanges()
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.S_OK;
+            response.MainResponse = Response.Success;
             if (this.CustomFields != null)
             {
                 foreach (ICustomFieldValue cfv in this.CustomFields)
@@ -405,7 +405,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     response = ((CustomFieldValue)cfv).ConfirmFieldValue();
                     // Stops at the first value that returns S_FALSE; later values are left
                     // unconfirmed, and that failing response is returned.
-                    if (response.MainResponse == Response.S_FALSE)
+                    if (response.MainResponse == Response.Failure)
                     {
                         break;
                     }

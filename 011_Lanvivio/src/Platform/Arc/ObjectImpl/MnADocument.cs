@@ -66,7 +66,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     if (!EvaluateDuplicateNames(presentName + suffix))
                     {
                         Name = presentName + suffix;
-                        if (this.hasStatus(ChangeStatus.FILE_RENAME))
+                        if (this.hasStatus(ChangeStatus.Renamed))
                         {
                             Name += this.Extension;
                         }
@@ -76,7 +76,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         Name = presentName;
                         if (!EvaluateAndAdjustDuplicateNames(false))
                         {
-                            if (this.hasStatus(ChangeStatus.FILE_RENAME))
+                            if (this.hasStatus(ChangeStatus.Renamed))
                             {
                                 Name += this.Extension;
                             }
@@ -92,7 +92,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                     if (EvaluateDuplicateNames(Name))
                     {
-                        if (this.hasStatus(ChangeStatus.FILE_RENAME))
+                        if (this.hasStatus(ChangeStatus.Renamed))
                         {
                             Name += this.Extension;
                         }
@@ -106,7 +106,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     }
                     else
                     {
-                        if (this.hasStatus(ChangeStatus.FILE_RENAME))
+                        if (this.hasStatus(ChangeStatus.Renamed))
                         {
                             Name += this.Extension;
                         }
@@ -149,7 +149,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             //end to solve the rename limit issue
             newName = newName.TrimEnd();
             NameValidationResponse response = new NameValidationResponse();
-            response.result = NameValidation.SUCCESS;
+            response.result = NameValidation.Success;
             response.ErrorCode = string.Empty;
             response.FolderNameLength = Common.ArcDocumentValidation.Length;
             // After TrimEnd, this is true only for a name with at least one non-space character,
@@ -161,28 +161,28 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 if (Common.ArcDocumentValidation.NotAllowedStartingStr.Contains(newName.Substring(0, 1)))
                 {
                     response.ErrorCode = "IL_2_6_29";
-                    response.result = NameValidation.ERROR_NOT_ALLOWED_CHARACTER;
+                    response.result = NameValidation.InvalidCharacters;
                 }
                 else
                 {
                     if (newName.Length > Common.ArcDocumentValidation.Length)
                     {
                         response.FolderNameLength = Common.ArcDocumentValidation.Length;
-                        response.result = NameValidation.ERROR_MAX_NAME_LIMIT;
+                        response.result = NameValidation.TooLong;
                         response.ErrorCode = "IL_2_6_24";
                     }
                     else if (((newName.IndexOfAny(Common.ArcDocumentValidation.NotAllowedChars) >= 0))
                                 || (newName.Contains(Common.ArcDocumentValidation.NotAllowedStr1))
                                 || (newName.Contains(Common.ArcDocumentValidation.NotAllowedStr2)))
                     {
-                        response.result = NameValidation.ERROR_NOT_ALLOWED_CHARACTER;
+                        response.result = NameValidation.InvalidCharacters;
                         response.ErrorCode = "IL_2_6_25";
                     }
                     else if (this.Parent != null)
                     {
                         if (EvaluateDuplicateNames(newName))
                         {
-                            response.result = NameValidation.ERROR_DUPLICATE_NAME;
+                            response.result = NameValidation.DuplicateName;
                             response.ErrorCode = "IL_2_6_23";
                         }
                     }
@@ -346,7 +346,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         {
             this.Note = note;
             this.NoteRequired = noteRequired;
-            setStatus(ChangeStatus.NOTE_CHANGED);
+            setStatus(ChangeStatus.Updated);
             NoteHasChanged = true;
         }
 
@@ -427,12 +427,12 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         /// <returns></returns>
         public override Response setDCMSettings(IBusinessObject[] items, DateTime? p_EffectiveDate, bool p_privateContent)
         {
-            var response = Response.FAILED;
+            var response = Response.Failure;
             try
             {
                 // Setting the date always flags it as changed, even when the value is the same.
                 effectiveDate = p_EffectiveDate;
-                setStatus(ChangeStatus.EFFECTIVE_DATE_CHANGED);
+                setStatus(ChangeStatus.EffectiveDateTime);
                 EffectiveDateHasChanged = true;
                 IsPrivate = p_privateContent;
 
@@ -447,11 +447,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 }
 
                 MarkDirty();
-                response = Response.SUCCESS;
+                response = Response.Success;
             }
             catch (Exception ex)
             {
-                response = Response.FAILED;
+                response = Response.Failure;
                 ILCException.HandleException(ex, LogMessageType.MESSAGE);
                 DCMSettingsException ilcex = new DCMSettingsException("UNABLE TO SET DCM", ex);
                 ilcex.ErrorCode = "IL_2_6_13";
@@ -576,7 +576,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         ///<returns></returns>
         public override Response Rename(string newName)
         {
-            Response response = Response.FAILED;
+            Response response = Response.Failure;
             ILCLogging.HandleLogging("Entering MnADocument rename ", LogMessageType.DEBUG);
             try
             {
@@ -594,9 +594,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         // recorded.
                         adjustNameForMaxLimit();
 
-                        this.setStatus(ChangeStatus.NAME_CHANGED);
+                        this.setStatus(ChangeStatus.Renamed);
                         MarkDirty();
-                        response = Response.SUCCESS;
+                        response = Response.Success;
                     }
                 }
                 //If name not changed  update workspace ts
@@ -608,7 +608,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
             catch (Exception ex)
             {
-                response = Response.FAILED;
+                response = Response.Failure;
                 ILCException.HandleException(ex, LogMessageType.MESSAGE);
                 RenameException rnex = new RenameException("Unable To Rename", ex);
                 rnex.ErrorCode = "IL_2_6_26";
@@ -830,26 +830,26 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 {
                     this.compareResults.Clear();
                     // A version change suppresses all other results for this document.
-                    if (this.hasStatus(ChangeStatus.VERSION_CHANGED))
+                    if (this.hasStatus(ChangeStatus.Updated))
                     {
                         return this.compareResults;
                     }
 
                     // A document that was both added and deleted in the same session produces no
                     // results, because nothing exists to save.
-                    if (this.hasStatus(ChangeStatus.ADD)
-                        && (this.hasStatus(ChangeStatus.DELETE)))
+                    if (this.hasStatus(ChangeStatus.Added)
+                        && (this.hasStatus(ChangeStatus.Deleted)))
                     {
                         return this.compareResults;
                     }
-                    else if (this.hasStatus(ChangeStatus.DUPLICATE) && (!this.hasStatus(ChangeStatus.DELETE)))
+                    else if (this.hasStatus(ChangeStatus.CONFLICT) && (!this.hasStatus(ChangeStatus.Deleted)))
                     {
                         CompareResult newCompareResult = new CompareResult(this.Id);
                         newCompareResult.IsNew = true;
                         this.compareResults.Add(newCompareResult);
                     }
-                    else if ((this.hasStatus(ChangeStatus.ADD))
-                        && !(this.hasStatus(ChangeStatus.DELETE)))
+                    else if ((this.hasStatus(ChangeStatus.Added))
+                        && !(this.hasStatus(ChangeStatus.Deleted)))
                     {
                         //new document post clone
                         CompareResult newCompareResult = new CompareResult(this.Id);
@@ -858,13 +858,13 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         int multiple = 0;
                         int.TryParse(BusinessConfiguration.GetConfigurationValue("MultiThreadLimit"), out multiple);
                     }
-                    else if (this.hasStatus(ChangeStatus.DELETE) && (!this.hasStatus(ChangeStatus.ADD)))
+                    else if (this.hasStatus(ChangeStatus.Deleted) && (!this.hasStatus(ChangeStatus.Added)))
                     {
                         // A deletion may also report a move, so both results carry the same Id.
                         CompareResult compareResult = new CompareResult(this.Id);
                         compareResult.IsDeleted = true;
                         this.compareResults.Add(compareResult);
-                        if (this.hasStatus(ChangeStatus.MOVED))
+                        if (this.hasStatus(ChangeStatus.Moved))
                         {
                             CompareResult moveCompareResult = new CompareResult(this.Id);
                             moveCompareResult.IsMoved = true;
@@ -873,7 +873,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     }
                     else
                     {
-                        if (this.hasStatus(ChangeStatus.MOVED))
+                        if (this.hasStatus(ChangeStatus.Moved))
                         {
                             CompareResult moveCompareResult = new CompareResult(this.Id);
                             moveCompareResult.IsMoved = true;
@@ -881,11 +881,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         }
                         // Any of these statuses produces one IsChanged result, however many are
                         // set.
-                        if (this.hasStatus(ChangeStatus.NAME_CHANGED) || this.hasStatus(ChangeStatus.PROTECTION_CHANGED)
-                            || this.hasStatus(ChangeStatus.ORDER_CHANGED) || this.hasStatus(ChangeStatus.CONTENT_PERMISSION_CHANGED)
-                            || this.hasStatus(ChangeStatus.EFFECTIVE_DATE_CHANGED)
-                            || this.hasStatus(ChangeStatus.CUSTOM_FIELD_CHANGED)
-                            || this.hasStatus(ChangeStatus.OWNERSHIP_TYPE_CHANGED) || this.hasStatus(ChangeStatus.NOTE_CHANGED))
+                        if (this.hasStatus(ChangeStatus.Renamed) || this.hasStatus(ChangeStatus.PermissionChanged)
+                            || this.hasStatus(ChangeStatus.Reordered) || this.hasStatus(ChangeStatus.PermissionChanged)
+                            || this.hasStatus(ChangeStatus.EffectiveDateTime)
+                            || this.hasStatus(ChangeStatus.UpdatedCustomField)
+                            || this.hasStatus(ChangeStatus.DocumentOwnershipChanged) || this.hasStatus(ChangeStatus.Updated))
                         {
                             CompareResult compareResult = new CompareResult(this.Id);
                             compareResult.IsChanged = true;
@@ -893,14 +893,14 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         }
                         // A security change is reported when there are current entries, or when
                         // original entries were all removed.
-                        if (this.hasStatus(ChangeStatus.SECURITY_CHANGED) && GroupPermissionList != null &&
+                        if (this.hasStatus(ChangeStatus.PermissionChanged) && GroupPermissionList != null &&
                             GroupPermissionList.Count > 0)
                         {
                             CompareResult compareResult = new CompareResult(this.Id);
                             compareResult.IsPermissionChanged = true;
                             this.compareResults.Add(compareResult);
                         }
-                        else if (hasStatus(ChangeStatus.SECURITY_CHANGED) && OriginalPermissionList != null && OriginalPermissionList.Count > 0)
+                        else if (hasStatus(ChangeStatus.PermissionChanged) && OriginalPermissionList != null && OriginalPermissionList.Count > 0)
                         {
                             CompareResult compareResult = new CompareResult(this.Id);
                             compareResult.IsPermissionChanged = true;
@@ -926,7 +926,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             this.availActionsList.Clear();
 
             // If the index is frozen return from here.
-            if (this.Workspace.isFreezeIndex() == Response.SUCCESS)
+            if (this.Workspace.isFreezeIndex() == Response.Success)
             {
                 return this.availActionsList;
             }
@@ -937,7 +937,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             // If workspace In Lazy load mode.
             if (Workspace.IsWorkspaceLazyLoaded)
             {
-                if (this.hasStatus(ChangeStatus.ADD) && !(this.hasStatus(ChangeStatus.DELETE)))
+                if (this.hasStatus(ChangeStatus.Added) && !(this.hasStatus(ChangeStatus.Deleted)))
                 {
                     if (Workspace.WorkspaceSettings.CustomFieldEnabled)
                     {                        
@@ -959,23 +959,23 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
 
             //Setting up the above values only for the selected content
-            if (this.CanDelete(cont) == Response.SUCCESS && !this.availActionsList.Contains(AvailableActions.Delete))
+            if (this.CanDelete(cont) == Response.Success && !this.availActionsList.Contains(AvailableActions.Delete))
             {
                 this.availActionsList.Add(AvailableActions.Delete);
             }
 
-            if (this.CanUndelete(cont) == Response.SUCCESS && !this.availActionsList.Contains(AvailableActions.Undelete))
+            if (this.CanUndelete(cont) == Response.Success && !this.availActionsList.Contains(AvailableActions.Undelete))
             {
                 this.availActionsList.Add(AvailableActions.Undelete);
             }
 
 
-            if (this.CanRename() == Response.SUCCESS && !this.availActionsList.Contains(AvailableActions.Rename))
+            if (this.CanRename() == Response.Success && !this.availActionsList.Contains(AvailableActions.Rename))
             {
                 this.availActionsList.Add(AvailableActions.Rename);
             }
 
-            if (this.CanPermission(cont) == Response.SUCCESS)
+            if (this.CanPermission(cont) == Response.Success)
             {
                 if (!this.availActionsList.Contains(AvailableActions.Permission))
                 {
@@ -997,15 +997,15 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 }
             }
 
-            if (this.Workspace.CanPermissionNewContent() == Response.SUCCESS && !this.availActionsList.Contains(AvailableActions.PermissionNewContent))
+            if (this.Workspace.CanPermissionNewContent() == Response.Success && !this.availActionsList.Contains(AvailableActions.PermissionNewContent))
             {
                 this.availActionsList.Add(AvailableActions.PermissionNewContent);
             }
 
 
-            if (this.canSetDCmSetting(cont) == Response.SUCCESS)
+            if (this.canSetDCmSetting(cont) == Response.Success)
             {
-                this.availActionsList.Add(AvailableActions.DCMSetting);
+                this.availActionsList.Add(AvailableActions.setDCMSettings);
                 this.availActionsList.Add(AvailableActions.PrivacySetting);
             }
 
@@ -1031,7 +1031,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             {
                 CustomFieldStatus? customFieldStatus = Workspace.GetCustomFieldsStatus();
                 if (customFieldStatus == CustomFieldStatus.ACTIVE &&
-                    !hasStatus(ChangeStatus.DELETE))
+                    !hasStatus(ChangeStatus.Deleted))
                 {
                     availActionsList.Add(AvailableActions.ContentCustomFields);
                 }
@@ -1132,7 +1132,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 // Name. If no child matches, the result is the live child count plus one.
                 foreach (AbstractContent child in this.Parent.Children)
                 {
-                    if (!child.hasStatus(ChangeStatus.DELETE))
+                    if (!child.hasStatus(ChangeStatus.Deleted))
                     {
                         if (child.Id != null)
                         {
@@ -1377,7 +1377,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         // is ALLOW or ALLOW_GA. When it is off, every group is applied.
                         if (!Workspace.WorkspaceSettings.FolderPermissioningEnabled ||
                             (Workspace.WorkspaceSettings.FolderPermissioningEnabled &&
-                            (groupPermission.OverridePermission == PermissionApplied.ALLOW ||
+                            (groupPermission.OverridePermission == PermissionApplied.Full ||
                             groupPermission.OverridePermission == PermissionApplied.ALLOW_GA)))
                         {
                             // ALLOW_GA means "keep what the group already has": see, protection
@@ -1410,7 +1410,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                 // Create, override and the last flag are always INHERIT for
                                 // document entries. Only protection, see and control are set per
                                 // document.
-                                newGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup, protection, seeAllow, controlAllow, PermissionApplied.INHERIT, PermissionApplied.INHERIT, PermissionApplied.INHERIT);
+                                newGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup, protection, seeAllow, controlAllow, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf);
 
                                 //fix for bug success message is not displaying when we change editing permissions of content.
                                 if (newGrpPerm != null)
@@ -1451,7 +1451,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                                     if (pGrpPerm.SeeAllowed != seeAllow || pGrpPerm.ControlAllowed != controlAllow || pGrpPerm.ProtectionType != protection)
                                     {
-                                        newGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup, protection, seeAllow, controlAllow, PermissionApplied.INHERIT, PermissionApplied.INHERIT, PermissionApplied.INHERIT);
+                                        newGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup, protection, seeAllow, controlAllow, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf);
 
                                         if (newGrpPerm != null)
                                         {
@@ -1463,11 +1463,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             }
                         }
                     }
-                    else if (groupPermission.SeeAllowed == PermissionApplied.ALLOW)
+                    else if (groupPermission.SeeAllowed == PermissionApplied.Full)
                     {
                         if (!Workspace.WorkspaceSettings.FolderPermissioningEnabled ||
                             (Workspace.WorkspaceSettings.FolderPermissioningEnabled &&
-                            (groupPermission.OverridePermission == PermissionApplied.ALLOW ||
+                            (groupPermission.OverridePermission == PermissionApplied.Full ||
                             groupPermission.OverridePermission == PermissionApplied.ALLOW_GA)))
                         {
                             bool bParentPermFound = false, bInherited = false;
@@ -1490,7 +1490,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                     controlAllow = oldGrpPerm.ControlAllowed;
                                 }
 
-                                newGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup, protection, groupPermission.SeeAllowed, controlAllow, PermissionApplied.INHERIT, PermissionApplied.INHERIT, PermissionApplied.INHERIT);
+                                newGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup, protection, groupPermission.SeeAllowed, controlAllow, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf);
 
                                 if (newGrpPerm != null)
                                 {
@@ -1523,7 +1523,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                                     if (pGrpPerm.SeeAllowed != groupPermission.SeeAllowed || pGrpPerm.ControlAllowed != controlAllow || pGrpPerm.ProtectionType != protection)
                                     {
-                                        newGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup, protection, groupPermission.SeeAllowed, controlAllow, PermissionApplied.INHERIT, PermissionApplied.INHERIT, PermissionApplied.INHERIT);
+                                        newGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup, protection, groupPermission.SeeAllowed, controlAllow, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf);
 
                                         if (newGrpPerm != null)
                                         {
@@ -1545,16 +1545,16 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                 ProtectionType protection = groupPermission.ProtectionType;
                                 if (groupPermission.ProtectionType == ProtectionType.BASE_ON_GA)
                                 {
-                                    protection = ProtectionType.INHERIT;
+                                    protection = ProtectionType.InheritedPermissions;
                                 }
 
                                 PermissionApplied controlAllow = groupPermission.ControlAllowed;
                                 if (groupPermission.ControlAllowed == PermissionApplied.ALLOW_GA)
                                 {
-                                    controlAllow = PermissionApplied.INHERIT;
+                                    controlAllow = PermissionApplied.InheritFromSelf;
                                 }
 
-                                newGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup, protection, groupPermission.SeeAllowed, controlAllow, PermissionApplied.INHERIT, PermissionApplied.INHERIT, PermissionApplied.INHERIT);
+                                newGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup, protection, groupPermission.SeeAllowed, controlAllow, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf);
 
                                 if (newGrpPerm != null)
                                 {
@@ -1563,11 +1563,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             }
                         }
                     }
-                    else if (groupPermission.SeeAllowed == PermissionApplied.INHERIT)
+                    else if (groupPermission.SeeAllowed == PermissionApplied.InheritFromSelf)
                     {
                         if (!Workspace.WorkspaceSettings.FolderPermissioningEnabled ||
                             (Workspace.WorkspaceSettings.FolderPermissioningEnabled &&
-                            (groupPermission.OverridePermission == PermissionApplied.ALLOW ||
+                            (groupPermission.OverridePermission == PermissionApplied.Full ||
                              groupPermission.OverridePermission == PermissionApplied.ALLOW_GA)))
                         {
                             GroupPermission pGroupPermission = parentPermissions.Find(delegate(GroupPermission gp)
@@ -1580,11 +1580,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             // inherit.
                             if (pGroupPermission != null)
                             {
-                                if (pGroupPermission.ProtectionType != ProtectionType.INHERIT ||
-                                    pGroupPermission.SeeAllowed != PermissionApplied.INHERIT ||
-                                    pGroupPermission.ControlAllowed != PermissionApplied.INHERIT)
+                                if (pGroupPermission.ProtectionType != ProtectionType.InheritedPermissions ||
+                                    pGroupPermission.SeeAllowed != PermissionApplied.InheritFromSelf ||
+                                    pGroupPermission.ControlAllowed != PermissionApplied.InheritFromSelf)
                                 {
-                                    newGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup, ProtectionType.INHERIT, groupPermission.SeeAllowed, PermissionApplied.INHERIT, PermissionApplied.INHERIT, PermissionApplied.INHERIT, PermissionApplied.INHERIT);
+                                    newGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup, ProtectionType.InheritedPermissions, groupPermission.SeeAllowed, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf);
 
                                     if (newGrpPerm != null)
                                     {
@@ -1603,14 +1603,14 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
             if (newGrpPermissions != null && newGrpPermissions.Count > 0)
             {
-                this.setStatus(ChangeStatus.SECURITY_CHANGED);
+                this.setStatus(ChangeStatus.PermissionChanged);
                 this.MarkDirty();
             }
             else if (newGrpPermissions == null || newGrpPermissions.Count == 0)
             {
                 if (this.OriginalPermissionList != null && this.OriginalPermissionList.Count > 0)
                 {
-                    this.setStatus(ChangeStatus.SECURITY_CHANGED);
+                    this.setStatus(ChangeStatus.PermissionChanged);
                     this.MarkDirty();
                 }
             }
@@ -1630,20 +1630,20 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 if (workspaceGroup != null)
                 {
                     // Documents never offer a create permission.
-                    perm.CreateAllowedPermission = PermissionApplied.DENY;
+                    perm.CreateAllowedPermission = PermissionApplied.None;
                     
                     // For documents with certain mime types, protection is not allowed
                     if (!CommonUtilities.IsValidProtectionDocument(MimeType, Workspace.IsIRMEnabled))
                     {
-                        perm.ProtectPermission = PermissionApplied.DENY;
-                        perm.PrintProtectPermission = PermissionApplied.DENY;                        
+                        perm.ProtectPermission = PermissionApplied.None;
+                        perm.PrintProtectPermission = PermissionApplied.None;                        
                     }
 
 
                     // Control permission is not offered for administrator and owner groups
-                    if (workspaceGroup.GroupDetails.GroupType == WorkspaceUserGroupType.ADMINISTRATOR_GROUP || workspaceGroup.GroupDetails.GroupType == WorkspaceUserGroupType.OWNER)
+                    if (workspaceGroup.GroupDetails.GroupType == WorkspaceUserGroupType.ADMINISTRATOR || workspaceGroup.GroupDetails.GroupType == WorkspaceUserGroupType.OWNER)
                     {
-                        perm.ControlPermission = PermissionApplied.DENY;                        
+                        perm.ControlPermission = PermissionApplied.None;                        
                     }
 
                     IGroupPermission grpPermission = GetGroupPermissionForGroup(workspaceGroup);
@@ -1652,29 +1652,29 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     {
                         // Control implies see: a group allowed control is reported as allowed to
                         // see.
-                        if ((grpPermission.Permission.IsSeeAllowed == PermissionApplied.ALLOW) ||
-                            (grpPermission.Permission.IsControlAllowed == PermissionApplied.ALLOW))
+                        if ((grpPermission.Permission.IsSeeAllowed == PermissionApplied.Full) ||
+                            (grpPermission.Permission.IsControlAllowed == PermissionApplied.Full))
                         {
-                            perm.SeePermission = PermissionApplied.ALLOW;
+                            perm.SeePermission = PermissionApplied.Full;
                         }
 
-                        if (grpPermission.Permission.IsControlAllowed == PermissionApplied.ALLOW)
+                        if (grpPermission.Permission.IsControlAllowed == PermissionApplied.Full)
                         {
-                            perm.ControlPermission = PermissionApplied.ALLOW;
+                            perm.ControlPermission = PermissionApplied.Full;
                         }
 
                         // Protection is reported only when the mime type supports protection. A
                         // PROTECT_PRINT entry sets both protect and print-protect.
-                        if (perm.PrintProtectPermission != PermissionApplied.DENY && perm.ProtectPermission != PermissionApplied.DENY)
+                        if (perm.PrintProtectPermission != PermissionApplied.None && perm.ProtectPermission != PermissionApplied.None)
                         {
-                            if (grpPermission.Permission.ProtectionType == ProtectionType.PROTECT ||
-                                grpPermission.Permission.ProtectionType == ProtectionType.PROTECT_PRINT)
+                            if (grpPermission.Permission.ProtectionType == ProtectionType.Protect ||
+                                grpPermission.Permission.ProtectionType == ProtectionType.Prevent_Print)
                             {
-                                perm.ProtectPermission = PermissionApplied.ALLOW;
+                                perm.ProtectPermission = PermissionApplied.Full;
                             }
-                            if (grpPermission.Permission.ProtectionType == ProtectionType.PROTECT_PRINT)
+                            if (grpPermission.Permission.ProtectionType == ProtectionType.Prevent_Print)
                             {
-                                perm.PrintProtectPermission = PermissionApplied.ALLOW;
+                                perm.PrintProtectPermission = PermissionApplied.Full;
                             }
                         }
                     }
@@ -1770,9 +1770,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         {
             // The status and dirty flag are set only when the workspace accepted the values.
             var response = Workspace.ApplyContentCustomFieldValues(new IBusinessObject[] { this });
-            if (response.MainResponse == Response.SUCCESS)
+            if (response.MainResponse == Response.Success)
             {
-                setStatus(ChangeStatus.CUSTOM_FIELD_CHANGED);
+                setStatus(ChangeStatus.UpdatedCustomField);
                 MarkDirty();
             }
             return response;
@@ -1793,14 +1793,14 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public WSBResponse ConfirmCustomFieldsChanges()
         {
             WSBResponse retVal = new WSBResponse();
-            retVal.MainResponse = Response.SUCCESS;
+            retVal.MainResponse = Response.Success;
             if (CustomFields != null)
             {
                 // Stops at the first value that fails to confirm and returns that failure.
                 foreach (ICustomFieldValue customFieldVal in CustomFields)
                 {
                     retVal = ((CustomFieldValue)customFieldVal).ConfirmFieldValue();
-                    if (retVal.MainResponse == Response.FAILED)
+                    if (retVal.MainResponse == Response.Failure)
                         break;
                 }
             }
@@ -1900,7 +1900,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 VersionNumber = PersistenceUtility.GetStringPropertyValue(info, "VersionNumber");
                 customFields = (List<CustomFieldValue>)PersistenceUtility.GetObjectPropertyValue(info, "CustomFields", typeof(List<CustomFieldValue>));
 
-                ownershipType = (DocumentOwnershipType)PersistenceUtility.GetEnumPropertyValue(info, "OwnershipType", typeof(DocumentOwnershipType), DocumentOwnershipType.UNKNOWN);
+                ownershipType = (DocumentOwnershipType)PersistenceUtility.GetEnumPropertyValue(info, "OwnershipType", typeof(DocumentOwnershipType), DocumentOwnershipType.None);
                 owningGroup = (IWorkspaceUserGroup)PersistenceUtility.GetObjectPropertyValue(info, "OwningGroup", typeof(IWorkspaceUserGroup));
                 owningUser = (IWorkspaceUser)PersistenceUtility.GetObjectPropertyValue(info, "OwningUser", typeof(IWorkspaceUser));
                 SubmittedOn = PersistenceUtility.GetStringPropertyValue(info, "SubmittedOn");
@@ -1951,8 +1951,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             clonedObject.IsPrivate = this.IsPrivate;
             // DUPLICATE makes Compare report the copy as new. The copy is brought online and
             // registered in the target workspace before permissions are copied.
-            clonedObject.setStatus(ChangeStatus.DUPLICATE);
-            clonedObject.setStatus(ChangeStatus.MODIFY);
+            clonedObject.setStatus(ChangeStatus.CONFLICT);
+            clonedObject.setStatus(ChangeStatus.Updated);
             clonedObject.online();
             clonedObject.register(cloneExchange.Id.WorkspaceId);
 
@@ -2004,14 +2004,14 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse SetOwnershipType(Common.DocumentOwnershipType ownershipType)
         {
             WSBResponse resp = new WSBResponse();
-            resp.MainResponse = Response.FAILED;
+            resp.MainResponse = Response.Failure;
             // Changing the type always clears both owners, so they must be set again afterwards.
             this.ownershipType = ownershipType;
             this.owningGroup = null;
             this.owningUser = null;
-            this.setStatus(ChangeStatus.OWNERSHIP_TYPE_CHANGED);
+            this.setStatus(ChangeStatus.DocumentOwnershipChanged);
             this.MarkDirty();
-            resp.MainResponse = Response.SUCCESS;
+            resp.MainResponse = Response.Success;
             return resp;
         }
 
@@ -2025,11 +2025,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse SetOwningGroup(IWorkspaceUserGroup owningGroup)
         {
             WSBResponse resp = new WSBResponse();
-            resp.MainResponse = Response.FAILED;
+            resp.MainResponse = Response.Failure;
 
             // Nothing can be set while ownership is UNKNOWN. That case returns FAILED with no
             // error code.
-            if (this.ownershipType != DocumentOwnershipType.UNKNOWN)
+            if (this.ownershipType != DocumentOwnershipType.None)
             {
                 // Only ordinary groups can own a document, never administrator or owner groups.
                 if ((owningGroup == null) || (owningGroup.GroupDetails.GroupType != WorkspaceUserGroupType.GROUP))
@@ -2039,12 +2039,12 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     return resp;
                 }
 
-                if (this.ownershipType == DocumentOwnershipType.GROUP)
+                if (this.ownershipType == DocumentOwnershipType.Group)
                 {
                     this.owningGroup = owningGroup;
                     this.owningUser = null;
                 }
-                else if (this.ownershipType == DocumentOwnershipType.USER)
+                else if (this.ownershipType == DocumentOwnershipType.Person)
                 {
                     if (this.owningUser != null)
                     {
@@ -2069,9 +2069,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     }
                 }
 
-                this.setStatus(ChangeStatus.OWNERSHIP_TYPE_CHANGED);
+                this.setStatus(ChangeStatus.DocumentOwnershipChanged);
                 this.MarkDirty();
-                resp.MainResponse = Response.SUCCESS;
+                resp.MainResponse = Response.Success;
             }
 
             return resp;
@@ -2087,9 +2087,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse SetOwningUser(IWorkspaceUser owningUser)
         {
             WSBResponse resp = new WSBResponse();
-            resp.MainResponse = Response.FAILED;
+            resp.MainResponse = Response.Failure;
 
-            if (this.ownershipType != DocumentOwnershipType.UNKNOWN)
+            if (this.ownershipType != DocumentOwnershipType.None)
             {
                 if (owningUser == null)
                 {
@@ -2098,12 +2098,12 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     return resp;
                 }
 
-                if (this.ownershipType == DocumentOwnershipType.USER)
+                if (this.ownershipType == DocumentOwnershipType.Person)
                 {
                     this.owningUser = owningUser;
                     this.owningGroup = null;
                 }
-                else if (this.ownershipType == DocumentOwnershipType.GROUP)
+                else if (this.ownershipType == DocumentOwnershipType.Group)
                 {
                     if (this.owningGroup != null)
                     {
@@ -2129,9 +2129,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     }
                 }
 
-                this.setStatus(ChangeStatus.OWNERSHIP_TYPE_CHANGED);
+                this.setStatus(ChangeStatus.DocumentOwnershipChanged);
                 this.MarkDirty();
-                resp.MainResponse = Response.SUCCESS;
+                resp.MainResponse = Response.Success;
             }
 
             return resp;
@@ -2165,7 +2165,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse SetContentGroupPermissions(GroupPermissionObject[] groupPermissions, bool replace)
         {
             WSBResponse resp = new WSBResponse();
-            resp.MainResponse = Response.FAILED;
+            resp.MainResponse = Response.Failure;
             try
             {
                 List<GroupPermission> newGrpPermissions = new List<GroupPermission>();
@@ -2189,7 +2189,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     {
                         foreach (GroupPermission parentPerm in parentPermissions)
                         {
-                            GroupPermission tempGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, parentPerm.WorkspaceUserGroup, ProtectionType.INHERIT, PermissionApplied.INHERIT, PermissionApplied.INHERIT, PermissionApplied.INHERIT, PermissionApplied.INHERIT, PermissionApplied.INHERIT);
+                            GroupPermission tempGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, parentPerm.WorkspaceUserGroup, ProtectionType.InheritedPermissions, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf);
                             newGrpPermissions.Add(tempGrpPerm);
                         }
                     }
@@ -2219,7 +2219,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                         // The boolean flags map to ALLOW or INHERIT only, so this method never
                         // writes DENY.
-                        GroupPermission newGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, tempGrpPermObj.WorkspaceGroup, tempGrpPermObj.Protection, tempGrpPermObj.SeeAllowed ? PermissionApplied.ALLOW : PermissionApplied.INHERIT, tempGrpPermObj.ControlAllowed ? PermissionApplied.ALLOW : PermissionApplied.INHERIT, PermissionApplied.INHERIT, PermissionApplied.INHERIT, PermissionApplied.INHERIT);
+                        GroupPermission newGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, tempGrpPermObj.WorkspaceGroup, tempGrpPermObj.Protection, tempGrpPermObj.SeeAllowed ? PermissionApplied.Full : PermissionApplied.InheritFromSelf, tempGrpPermObj.ControlAllowed ? PermissionApplied.Full : PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf);
 
                         if (newGrpPerm != null)
                         {
@@ -2229,7 +2229,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 }
 
                 this.SetContentGroupPermissions(newGrpPermissions.ToArray());
-                this.setStatus(ChangeStatus.SECURITY_CHANGED);
+                this.setStatus(ChangeStatus.PermissionChanged);
                 this.MarkDirty();
 
             }
@@ -2352,7 +2352,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     {
                         foreach (var grpPerm in grpPermissions)
                         {
-                            if (grpPerm.ProtectionType == ProtectionType.PROTECT || grpPerm.ProtectionType == ProtectionType.PROTECT_PRINT)
+                            if (grpPerm.ProtectionType == ProtectionType.Protect || grpPerm.ProtectionType == ProtectionType.Prevent_Print)
                             {
                                 isNotSupported = true;
                                 break;
@@ -2368,7 +2368,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse SetContentDeclaration(bool isPrivate)
         {
             WSBResponse resp = new WSBResponse();
-            resp.MainResponse = Response.FAILED;
+            resp.MainResponse = Response.Failure;
 
             // Without a workspace, the public/private check is skipped and the change is applied.
             if (this.Workspace != null && (!this.Workspace.WorkspaceSettings.IsPublicPrivateEnable))
@@ -2382,10 +2382,10 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
             // The privacy change is recorded under the effective-date status, the same status
             // setDCMSettings uses for privacy.
-            this.setStatus(ChangeStatus.EFFECTIVE_DATE_CHANGED);
+            this.setStatus(ChangeStatus.EffectiveDateTime);
             this.MarkDirty();
 
-            resp.MainResponse = Response.SUCCESS;           
+            resp.MainResponse = Response.Success;           
 
             return resp;
         }
@@ -2428,7 +2428,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             var name = Name;
             // Only FILE_RENAME items keep the extension inside Name, so only they have it
             // stripped.
-            if (!string.IsNullOrEmpty(Extension) && hasStatus(ChangeStatus.FILE_RENAME))
+            if (!string.IsNullOrEmpty(Extension) && hasStatus(ChangeStatus.Renamed))
             {
                 if (Name.EndsWith(Extension))
                 {
@@ -2445,7 +2445,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             // becomes "Deal (2)", or "Deal (2).pdf" for a FILE_RENAME item with extension ".pdf".
             Name = GetDocumentNameWithoutExtension() + " (" + suffixVal.ToString() + ")";
 
-            if (hasStatus(ChangeStatus.FILE_RENAME) && !string.IsNullOrEmpty(Extension))
+            if (hasStatus(ChangeStatus.Renamed) && !string.IsNullOrEmpty(Extension))
             {
                 Name += Extension;
             }
@@ -2454,9 +2454,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
             // For FILE_RENAME items, the rename status is not raised here, so the file-rename
             // status is left as the only name change.
-            if (!hasStatus(ChangeStatus.FILE_RENAME))
+            if (!hasStatus(ChangeStatus.Renamed))
             {
-                this.setStatus(ChangeStatus.NAME_CHANGED);
+                this.setStatus(ChangeStatus.Renamed);
             }
         }
 
@@ -2476,7 +2476,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse PastePermissions()
         {
             WSBResponse resp = new WSBResponse();
-            resp.MainResponse = Response.FAILED;
+            resp.MainResponse = Response.Failure;
 
             if (!ContentPermissionsClipboard.Instance.IsClipboardEmpty())
             {
@@ -2517,7 +2517,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             if (!bSameParent)
                             {
                                 // Inherit the permission for the current content if permission is not explicitly set in clipboard.
-                                GroupPermission tempGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, parentPerm.WorkspaceUserGroup, ProtectionType.INHERIT, PermissionApplied.INHERIT, PermissionApplied.INHERIT, PermissionApplied.INHERIT, PermissionApplied.INHERIT, PermissionApplied.INHERIT);
+                                GroupPermission tempGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, parentPerm.WorkspaceUserGroup, ProtectionType.InheritedPermissions, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf);
                                 newGrpPermissions.Add(tempGrpPerm);
                             }
                         }
@@ -2549,7 +2549,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             newGrpPermissions.Remove(tempGrpPerm);
                         }
 
-                        GroupPermission newGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, copiedGrpPermission.WorkspaceUserGroup, copiedGrpPermission.ProtectionType, copiedGrpPermission.SeeAllowed, copiedGrpPermission.ControlAllowed, PermissionApplied.INHERIT, PermissionApplied.INHERIT, PermissionApplied.INHERIT);
+                        GroupPermission newGrpPerm = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, copiedGrpPermission.WorkspaceUserGroup, copiedGrpPermission.ProtectionType, copiedGrpPermission.SeeAllowed, copiedGrpPermission.ControlAllowed, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf, PermissionApplied.InheritFromSelf);
 
                         if (newGrpPerm != null)
                         {
@@ -2558,9 +2558,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     }
 
 
-                    resp.MainResponse = Response.SUCCESS;
+                    resp.MainResponse = Response.Success;
                     this.SetContentGroupPermissions(newGrpPermissions.ToArray());
-                    this.setStatus(ChangeStatus.SECURITY_CHANGED);
+                    this.setStatus(ChangeStatus.PermissionChanged);
                     this.MarkDirty();
                 }
                 else

@@ -40,13 +40,13 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 // The checks short-circuit left to right, so the later workspace queries run only
                 // when the earlier ones are true. Otherwise IsPrivate keeps the value MnADocument
                 // gives it.
-                if (workspace.IsPublicPrivateEnabled() == Response.YES && workspace.IsUserLimitedPublisher()
+                if (workspace.IsPublicPrivateEnabled() == Response.Success && workspace.IsUserLimitedPublisher()
                     && workspace.GetContentDeclaration().ContentDeclaration == UserPvPDeclaration.DEFAULT_PUBLIC)
                 {
                     newPlaceholder.IsPrivate = false;
                 }
 
-                newPlaceholder.setStatus(ChangeStatus.ADDED);
+                newPlaceholder.setStatus(ChangeStatus.Added);
                 newPlaceholder.online();
                 // Registration is under the owning workspace's WorkspaceId, the last step after
                 // status and online state are set.

@@ -45,6 +45,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             get { return Workspace.GetMaxFolderNameLength(); }
         }
 
+        public override bool EffectiveDateHasChanged { get; set; }
+
         protected override void addHandlers()
         {
             base.addHandlers();
@@ -166,7 +168,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override NameValidationResponse validateRename(string newName)
         {
             NameValidationResponse nameValidationResponse = new NameValidationResponse();
-            nameValidationResponse.result = NameValidation.VALID;
+            nameValidationResponse.result = NameValidation.Success;
             nameValidationResponse.ErrorCode = string.Empty;
             if (newName != null)
             {
@@ -182,25 +184,25 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 else if (newName.Trim().Length > Workspace.GetMaxFolderNameLength())
                 {
                     nameValidationResponse.FolderNameLength = Workspace.GetMaxFolderNameLength();
-                    nameValidationResponse.result = NameValidation.LONGNAME;
+                    nameValidationResponse.result = NameValidation.TooLong;
                     nameValidationResponse.ErrorCode = "IL_2_6_17";
                 }
                 else if (newName.IndexOfAny(ArcFolderValidation.NotAllowedChars) >= 0
                     || newName.Contains(ArcFolderValidation.NotAllowedStr1) || newName.Contains(ArcFolderValidation.NotAllowedStr2))
                 {
-                    nameValidationResponse.result = NameValidation.SPL_CHAR_ERROR;
+                    nameValidationResponse.result = NameValidation.InvalidCharacters;
                     nameValidationResponse.ErrorCode = "IL_2_6_16";
                 }
                 else if (newName.Substring(0, 1).ToString() == ".")
                 {
                     nameValidationResponse.ErrorCode = "IL_2_6_29";
-                    nameValidationResponse.result = NameValidation.SPL_CHAR_ERROR;
+                    nameValidationResponse.result = NameValidation.InvalidCharacters;
 
                 }
                 //to Check for Duplicate Names
                 else if (EvaluateDuplicateNames(newName))
                 {
-                    nameValidationResponse.result = NameValidation.DUPLICATE;
+                    nameValidationResponse.result = NameValidation.DuplicateName;
                     nameValidationResponse.ErrorCode = "IL_2_6_18";
                 }
             }
@@ -435,7 +437,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override Response Rename(string newName)
         {
             ILCLogging.HandleLogging("Entered MnAFolder Rename ", LogMessageType.ExceptionLog, LogMessagePriority.High);
-            Response result = Response.FAILURE;
+            Response result = Response.Failure;
             try
             {
                 if ((newName != null) && newName.Length > 0 &&
@@ -445,9 +447,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     newName = newName.Trim(charToTrim);
                     Name = newName;
 
-                    this.setStatus(ChangeStatus.RENAMED);
+                    this.setStatus(ChangeStatus.Renamed);
                     MarkDirty();
-                    result = Response.SUCCESS;
+                    result = Response.Success;
                 }
                 //StackOverFlow Defect Fix in case server times out and user retries
                 else if ((newName != null) && newName.Length > 0 &&
@@ -459,7 +461,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             }
             catch (Exception ex)
             {
-                result = Response.FAILURE;
+                result = Response.Failure;
                 ILCException.HandleException(ex, LogMessageType.EXCEPTION);
                 // The exception is logged and then rethrown as a RenameException with code
                 // IL_2_6_26. Callers see an exception instead of a FAILURE result.
@@ -553,7 +555,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 foreach (AbstractContent childObj in children)
                 {
                     // Skip child objects which have been canceled
-                    if (!childObj.hasStatus(ChangeStatus.CANCELED))
+                    if (!childObj.hasStatus(ChangeStatus.NotChanged))
                     {
                         AbstractContent childClone = (AbstractContent)childObj.clone();
                         clone.addChild(childClone);
@@ -598,28 +600,28 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     // compareResults is a shared field that is cleared on every call, so an
                     // earlier returned list is emptied too.
                     compareResults.Clear();
-                    if (this.hasStatus(ChangeStatus.CANCELED))
+                    if (this.hasStatus(ChangeStatus.NotChanged))
                     {
                         return compareResults;
                     }
-                    if (this.hasStatus(ChangeStatus.ADDED) && this.hasStatus(ChangeStatus.DELETED))
+                    if (this.hasStatus(ChangeStatus.Added) && this.hasStatus(ChangeStatus.Deleted))
                     {
                         return compareResults;
                     }
-                    if (this.hasStatus(ChangeStatus.ADDED) && !this.hasStatus(ChangeStatus.DELETED))
+                    if (this.hasStatus(ChangeStatus.Added) && !this.hasStatus(ChangeStatus.Deleted))
                     {
                         CompareResult newChange = new CompareResult(this.Id);
                         newChange.IsNew = true;
                         compareResults.Add(newChange);
                     }
-                    else if (this.hasStatus(ChangeStatus.DELETED) && !this.hasStatus(ChangeStatus.ADDED))
+                    else if (this.hasStatus(ChangeStatus.Deleted) && !this.hasStatus(ChangeStatus.Added))
                     {
                         CompareResult deleteChange = new CompareResult(this.Id);
                         deleteChange.IsDeleted = true;
                         compareResults.Add(deleteChange);
                         // A deleted item that is also MOVED adds a second entry, but the IsMoved
                         // flag is set on deleteChange, not on the new entry.
-                        if (this.hasStatus(ChangeStatus.MOVED))
+                        if (this.hasStatus(ChangeStatus.Moved))
                         {
                             CompareResult moveChange = new CompareResult(this.Id);
                             deleteChange.IsMoved = true;
@@ -630,18 +632,18 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     else
                     {
                         //Move (or) Paste
-                        if (this.hasStatus(ChangeStatus.MOVED) && this.hasStatus(ChangeStatus.MOVED))
+                        if (this.hasStatus(ChangeStatus.Moved) && this.hasStatus(ChangeStatus.Moved))
                         {
                             CompareResult moveChange = new CompareResult(this.Id);
                             moveChange.IsMoved = true;
                             compareResults.Add(moveChange);
                         }
                         //General Modification
-                        if (this.hasStatus(ChangeStatus.RENAMED) ||
-                                    this.hasStatus(ChangeStatus.ATTRIBUTE) ||
-                                    this.hasStatus(ChangeStatus.DOCINDEX) ||
-                            this.hasStatus(ChangeStatus.CUSTOM_FIELDS_MODIFIED) ||
-                            this.hasStatus(ChangeStatus.NOTE_MODIFIED))
+                        if (this.hasStatus(ChangeStatus.Renamed) ||
+                                    this.hasStatus(ChangeStatus.Updated) ||
+                                    this.hasStatus(ChangeStatus.Reindexed) ||
+                            this.hasStatus(ChangeStatus.UpdatedCustomField) ||
+                            this.hasStatus(ChangeStatus.Updated))
                         {
                             CompareResult changed = new CompareResult(this.Id);
                             changed.IsChanged = true;
@@ -653,7 +655,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                              Workspace.WorkspaceSettings.FolderPermissioningEnabled)
                         {
 
-                            if (this.hasStatus(ChangeStatus.GROUP_PERMISSION_MODIFIED))
+                            if (this.hasStatus(ChangeStatus.PermissionChanged))
                             {
                                 CompareResult permissionsChanges = new CompareResult(this.Id);
                                 permissionsChanges.IsPermissionChanged = true;
@@ -674,7 +676,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         }
                     }
                     //Re-order
-                    if (this.hasStatus(ChangeStatus.REORDERED) && hasChildrensReordered())
+                    if (this.hasStatus(ChangeStatus.Reordered) && hasChildrensReordered())
                     {
                         CompareResult reordered = new CompareResult(this.Id);
                         reordered.IsReOrdered = true;
@@ -749,7 +751,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         /// </summary>
         private Response CanSetReviewerPublishingRights(IBusinessObject[] businessObjects)
         {
-            Response response = Response.FAILURE;
+            Response response = Response.Failure;
             if (businessObjects != null && businessObjects.Length > 0 &&
                  !Workspace.WorkspaceSettings.FolderPermissioningEnabled &&
                  Workspace.WorkspaceSettings.LimitedPublishingEnabled)
@@ -757,7 +759,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 bool bEnabled = true;
                 foreach (IBusinessObject businessObject in businessObjects)
                 {
-                    if (businessObject.hasStatus(ChangeStatus.DELETED) || !(businessObject is MnAFolder))
+                    if (businessObject.hasStatus(ChangeStatus.Deleted) || !(businessObject is MnAFolder))
                     {
                         bEnabled = false;
                         break;
@@ -766,7 +768,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 }
                 if (bEnabled)
                 {
-                    response = Response.SUCCESS;
+                    response = Response.Success;
                 }
             }
             return response;
@@ -780,7 +782,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             availActionsList.Clear();
 
             // No actions available if in freeze indexing mode.
-            if (Workspace.isFreezeIndex() == Response.SUCCESS)
+            if (Workspace.isFreezeIndex() == Response.Success)
             {
                 return availActionsList;
             }
@@ -789,7 +791,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             // skipped.
             if (Workspace.IsWorkspaceLazyLoaded)
             {
-                if (this.hasStatus(ChangeStatus.ADDED) && !this.hasStatus(ChangeStatus.DELETED))  // checking this here because there was an issue with restore when the folder showed in actions list
+                if (this.hasStatus(ChangeStatus.Added) && !this.hasStatus(ChangeStatus.Deleted))  // checking this here because there was an issue with restore when the folder showed in actions list
                 {
                     if (Workspace.WorkspaceUserRights.Contains(WorkspaceUserRights.EXECUTE) ||
                        Workspace.WorkspaceUserRights.Contains(WorkspaceUserRights.MODIFY_CONTENT))
@@ -798,7 +800,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         {
                             if (Workspace.WorkspaceSettings.LimitedPublishingEnabled || Workspace.WorkspaceSettings.LimitedPublisherCFEnabled)
                             {
-                                availActionsList.Add(AvailableActions.SET_REVIEWER_PUBLISHING_RIGHTS);
+                                availActionsList.Add(AvailableActions.SetReviewerPublishingRights);
                             }
                         }
 
@@ -812,27 +814,27 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                 return availActionsList;
             }
-            if (CanDelete(cont) == Response.SUCCESS && !availActionsList.Contains(AvailableActions.DELETE_CONTENT))
+            if (CanDelete(cont) == Response.Success && !availActionsList.Contains(AvailableActions.Delete))
             {
-                availActionsList.Add(AvailableActions.DELETE_CONTENT);
+                availActionsList.Add(AvailableActions.Delete);
             }
-            if (CanUndelete(cont) == Response.SUCCESS && !availActionsList.Contains(AvailableActions.RESTORE_CONTENT))
+            if (CanUndelete(cont) == Response.Success && !availActionsList.Contains(AvailableActions.Undelete))
             {
-                availActionsList.Add(AvailableActions.RESTORE_CONTENT);
+                availActionsList.Add(AvailableActions.Undelete);
             }
-            if (Workspace.CanIndexFolders(cont) == Response.SUCCESS && !availActionsList.Contains(AvailableActions.INDEX_FOLDER))
+            if (Workspace.CanIndexFolders(cont) == Response.Success && !availActionsList.Contains(AvailableActions.AddIndex))
             {
-                availActionsList.Add(AvailableActions.INDEX_FOLDER);
+                availActionsList.Add(AvailableActions.AddIndex);
             }
-            if (Workspace.CanUnindexFolders(cont) == Response.SUCCESS && !availActionsList.Contains(AvailableActions.UNINDEX_FOLDER))
+            if (Workspace.CanUnindexFolders(cont) == Response.Success && !availActionsList.Contains(AvailableActions.UnIndex))
             {
-                availActionsList.Add(AvailableActions.UNINDEX_FOLDER);
+                availActionsList.Add(AvailableActions.UnIndex);
             }
-            if (CanRename() == Response.SUCCESS && !availActionsList.Contains(AvailableActions.RENAME))
+            if (CanRename() == Response.Success && !availActionsList.Contains(AvailableActions.Rename))
             {
-                availActionsList.Add(AvailableActions.RENAME);
+                availActionsList.Add(AvailableActions.Rename);
             }
-            if (CanPermission(cont) == Response.SUCCESS)
+            if (CanPermission(cont) == Response.Success)
             {
                 if (!availActionsList.Contains(AvailableActions.SET_PERMISSION_APPLIED))
                 {
@@ -854,13 +856,13 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     }
                 }
             }
-            if (Workspace.CanPermissionNewContent() == Response.SUCCESS && !availActionsList.Contains(AvailableActions.APPLY_NEW_CONTENT_BASEPERMISSIONS))
+            if (Workspace.CanPermissionNewContent() == Response.Success && !availActionsList.Contains(AvailableActions.APPLY_NEW_CONTENT_BASEPERMISSIONS))
             {
                 availActionsList.Add(AvailableActions.APPLY_NEW_CONTENT_BASEPERMISSIONS);
             }
-            if (CanSetReviewerPublishingRights(cont) == Response.SUCCESS && !availActionsList.Contains(AvailableActions.SET_REVIEWER_PUBLISHING_RIGHTS))
+            if (CanSetReviewerPublishingRights(cont) == Response.Success && !availActionsList.Contains(AvailableActions.SetReviewerPublishingRights))
             {
-                availActionsList.Add(AvailableActions.SET_REVIEWER_PUBLISHING_RIGHTS);
+                availActionsList.Add(AvailableActions.SetReviewerPublishingRights);
             }
 
             bool canCreateFolder = true;
@@ -877,45 +879,45 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     if (cont.Length <= 1)
                     {
 
-                        if (Workspace.CanCreateFolder(obj).MainResponse == Response.FAILURE)
+                        if (Workspace.CanCreateFolder(obj).MainResponse == Response.Failure)
                         {
                             canCreateFolder = false;
                         }
 
-                        if (Workspace.CanCreatePlaceholder(obj).MainResponse == Response.FAILURE)
+                        if (Workspace.CanCreatePlaceholder(obj).MainResponse == Response.Failure)
                         {
                             canCreatePlaceholder = false;
                         }
 
-                        if (Workspace.CanCreateDocument(obj).MainResponse == Response.FAILURE)
+                        if (Workspace.CanCreateDocument(obj).MainResponse == Response.Failure)
                         {
                             canCreateDocument = false;
                         }
 
                         if (canCreateFolder)
                         {
-                            availActionsList.Add(AvailableActions.CREATE_FOLDER);
+                            availActionsList.Add(AvailableActions.AddFolder);
                         }
                         if (canCreatePlaceholder)
                         {
-                            availActionsList.Add(AvailableActions.CREATE_PLACEHOLDER);
+                            availActionsList.Add(AvailableActions.AddPlaceholder);
                         }
 
                         if (canCreateDocument)
                         {
-                            availActionsList.Add(AvailableActions.CREATE_DOCUMENT);
+                            availActionsList.Add(AvailableActions.AddDocument);
                         }
                     }
 
                 }
                 // cut is copy + delete   
-                if (Workspace.CanCopy(cont) == Response.FAILURE)
+                if (Workspace.CanCopy(cont) == Response.Failure)
                 {
                     canCopy = false;
                 }
                 if (canCopy)
                 {
-                    availActionsList.Add(AvailableActions.COPY_CONTENT);
+                    availActionsList.Add(AvailableActions.Copy);
                 }
             }
             getRedoUndoAvailableActions(availActionsList);
@@ -936,21 +938,21 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         private void GetCustomFieldsActions(List<AvailableActions> availActionsList, IBusinessObject[] cont)
         {
             ICustomField[] activeCustomFields = null;
-            activeCustomFields = Workspace.GetActivePublishedCustomFields(CustomFieldType.FOLDER);
+            activeCustomFields = Workspace.GetActivePublishedCustomFields(CustomFieldType.Folder);
 
             if (activeCustomFields == null || (activeCustomFields != null && activeCustomFields.Length == 0))
             {
                 IBusinessObject[] children = Workspace.GetFlatContentList(cont);
                 if (children != null && children.Length > 0)
-                    activeCustomFields = Workspace.GetActivePublishedCustomFields(CustomFieldType.DOCUMENT);
+                    activeCustomFields = Workspace.GetActivePublishedCustomFields(CustomFieldType.Document);
             }
             //Adding the Custom Fields option only,if folder has any active fields
             if (Workspace.WorkspaceSettings.CustomFieldEnabled &&
                 activeCustomFields != null && activeCustomFields.Length > 0)
             {
                 CustomFieldStatus? fieldStatus = Workspace.GetCustomFieldsStatus();
-                if (fieldStatus == CustomFieldStatus.PUBLISHED_TO_SERVER &&
-                                           !this.hasStatus(ChangeStatus.DELETED))
+                if (fieldStatus == CustomFieldStatus.Publish &&
+                                           !this.hasStatus(ChangeStatus.Deleted))
                 {
                     availActionsList.Add(AvailableActions.UPDATE_CUSTOM_FIELDS);
                 }
@@ -1210,7 +1212,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         /// </summary>
         internal Response CreatePlaceholder(IBusinessObject destinationObject, ContentLocation contentLocation, bool applyCustomFields)
         {
-            Response response = Response.SUCCESS;
+            Response response = Response.Success;
             try
             {
                 MnADocumentHelper helper = new MnADocumentHelper();
@@ -1226,11 +1228,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 MnAFolder parentFolder = null;
                 switch (contentLocation)
                 {
-                    case ContentLocation.INSIDE:
+                    case ContentLocation.Into:
                         (destinationObject as MnAFolder).InsertInto(newPlaceholder);
                         parentFolder = destinationObject as MnAFolder;
                         break;
-                    case ContentLocation.AFTER:
+                    case ContentLocation.After:
                         if (destinationObject is MnAFolder)
                         {
                             (destinationObject as MnAFolder).InsertAfter(newPlaceholder);
@@ -1242,7 +1244,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             parentFolder = (destinationObject as MnADocument).Parent as MnAFolder;
                         }
                         break;
-                    case ContentLocation.BEFORE:
+                    case ContentLocation.Before:
                         if (destinationObject is MnAFolder)
                         {
                             (destinationObject as MnAFolder).InsertBefore(newPlaceholder);
@@ -1271,7 +1273,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     if (!applyCustomFields && Workspace.FieldDefinitions != null && Workspace.FieldDefinitions.Count > 0 &&
                         Workspace.IsCustomFieldEnabled && Workspace.IsCustomFieldStatusServerPublished)
                     {
-                        ICustomField[] activeCustomFields = Workspace.GetActivePublishedCustomFields(CustomFieldType.DOCUMENT);
+                        ICustomField[] activeCustomFields = Workspace.GetActivePublishedCustomFields(CustomFieldType.Document);
                         (this.Workspace as ArcWorkspace).SetDefaultValuesToCustomFields(activeCustomFields);
                         if (activeCustomFields != null && activeCustomFields.Length > 0)
                         {
@@ -1281,8 +1283,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 }
                 // PLACEHOLDER status plus a parent REORDERED status, so the sync covers both the
                 // new item and the new sibling order.
-                newPlaceholder.setStatus(ChangeStatus.PLACEHOLDER);
-                newPlaceholder.setParentStatus(ChangeStatus.REORDERED);
+                newPlaceholder.setStatus(ChangeStatus.Created);
+                newPlaceholder.setParentStatus(ChangeStatus.Reordered);
                 newPlaceholder.MarkDirty();
                 if (parentFolder != null)
                 {
@@ -1292,7 +1294,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             }
             catch (Exception ex)
             {
-                response = Response.FAILURE;
+                response = Response.Failure;
                 ILCException.HandleException(ex);
             }
 
@@ -1349,7 +1351,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     if (Workspace.WorkspaceUserRights.Contains(WorkspaceUserRights.EXECUTE) ||
                        Workspace.WorkspaceUserRights.Contains(WorkspaceUserRights.MODIFY_CONTENT))
                     {
-                        if (this.hasStatus(ChangeStatus.ADDED))
+                        if (this.hasStatus(ChangeStatus.Added))
                         {
                             if (Parent != null)
                             {
@@ -1447,15 +1449,15 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             if (!Workspace.WorkspaceSettings.FolderPermissioningEnabled &&
                                 Workspace.WorkspaceSettings.LimitedPublishingEnabled)
                             {
-                                if (grpPermission.CreateAllowed == PermissionApplied.ALLOWED)
+                                if (grpPermission.CreateAllowed == PermissionApplied.Full)
                                 {
-                                    GroupPermission createGroupPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, grpPermission.WorkspaceUserGroup, grpPermission.ProtectionType, grpPermission.SeeAllowed, grpPermission.ControlAllowed, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED);
+                                    GroupPermission createGroupPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, grpPermission.WorkspaceUserGroup, grpPermission.ProtectionType, grpPermission.SeeAllowed, grpPermission.ControlAllowed, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None);
 
                                     groupPermissionList.Add(createGroupPermission);
                                 }
-                                else if (grpPermission.FolderCFUpdateAllowed == PermissionApplied.ALLOWED)
+                                else if (grpPermission.FolderCFUpdateAllowed == PermissionApplied.Full)
                                 {
-                                    GroupPermission cfUpdateGroupPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, grpPermission.WorkspaceUserGroup, grpPermission.ProtectionType, grpPermission.SeeAllowed, grpPermission.ControlAllowed, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED);
+                                    GroupPermission cfUpdateGroupPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, grpPermission.WorkspaceUserGroup, grpPermission.ProtectionType, grpPermission.SeeAllowed, grpPermission.ControlAllowed, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None);
 
                                     groupPermissionList.Add(cfUpdateGroupPermission);
                                 }
@@ -1469,9 +1471,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                 Workspace.WorkspaceSettings.LimitedPublisherCFEnabled)
                             {
                                 //Only cf update permission changes will be considered
-                                if (grpPermission.FolderCFUpdateAllowed == PermissionApplied.ALLOWED)
+                                if (grpPermission.FolderCFUpdateAllowed == PermissionApplied.Full)
                                 {
-                                    GroupPermission cfUpdateGroupPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, grpPermission.WorkspaceUserGroup, grpPermission.ProtectionType, grpPermission.SeeAllowed, grpPermission.ControlAllowed, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED);
+                                    GroupPermission cfUpdateGroupPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, grpPermission.WorkspaceUserGroup, grpPermission.ProtectionType, grpPermission.SeeAllowed, grpPermission.ControlAllowed, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None);
 
                                     groupPermissionList.Add(cfUpdateGroupPermission);
                                 }
@@ -1538,65 +1540,65 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             if (cont is MnADocument)
                             {
                                 GroupPermissionSet tempGroupPermissionSet = ((MnADocument)cont).GetPermissionApplied(workspaceGroup);
-                                if (tempGroupPermissionSet.SeePermission == PermissionApplied.ALLOWED)
+                                if (tempGroupPermissionSet.SeePermission == PermissionApplied.Full)
                                 {
                                     seePermissionCount++;
                                 }
-                                if (tempGroupPermissionSet.ControlPermission == PermissionApplied.ALLOWED)
+                                if (tempGroupPermissionSet.ControlPermission == PermissionApplied.Full)
                                 {
                                     controlPermissionCount++;
                                 }
-                                if (tempGroupPermissionSet.ProtectPermission == PermissionApplied.ALLOWED)
+                                if (tempGroupPermissionSet.ProtectPermission == PermissionApplied.Full)
                                 {
                                     protectPermissionCount++;
                                 }
-                                if (tempGroupPermissionSet.PrintProtectPermission == PermissionApplied.ALLOWED)
+                                if (tempGroupPermissionSet.PrintProtectPermission == PermissionApplied.Full)
                                 {
                                     printProtectPermissinCount++;
                                 }
                                 if (seePermissionCount == content.Length)
                                 {
-                                    groupPermissionSet.SeePermission = PermissionApplied.ALLOWED;
+                                    groupPermissionSet.SeePermission = PermissionApplied.Full;
                                 }
                                 else if (seePermissionCount > 0)
                                 {
-                                    groupPermissionSet.SeePermission = PermissionApplied.CONDITIONALLY_ALLOWED;
+                                    groupPermissionSet.SeePermission = PermissionApplied.Partial;
                                 }
                                 if (controlPermissionCount == content.Length)
                                 {
-                                    groupPermissionSet.ControlPermission = PermissionApplied.ALLOWED;
+                                    groupPermissionSet.ControlPermission = PermissionApplied.Full;
                                 }
                                 else if (controlPermissionCount > 0)
                                 {
-                                    groupPermissionSet.ControlPermission = PermissionApplied.CONDITIONALLY_ALLOWED;
+                                    groupPermissionSet.ControlPermission = PermissionApplied.Partial;
                                 }
                                 if (protectPermissionCount == content.Length)
                                 {
-                                    groupPermissionSet.ProtectPermission = PermissionApplied.ALLOWED;
+                                    groupPermissionSet.ProtectPermission = PermissionApplied.Full;
                                 }
                                 else if (protectPermissionCount > 0)
                                 {
-                                    groupPermissionSet.ProtectPermission = PermissionApplied.CONDITIONALLY_ALLOWED;
+                                    groupPermissionSet.ProtectPermission = PermissionApplied.Partial;
                                 }
                                 if (printProtectPermissinCount == content.Length)
                                 {
-                                    groupPermissionSet.PrintProtectPermission = PermissionApplied.ALLOWED;
+                                    groupPermissionSet.PrintProtectPermission = PermissionApplied.Full;
                                 }
                                 else if (printProtectPermissinCount > 0)
                                 {
-                                    groupPermissionSet.PrintProtectPermission = PermissionApplied.CONDITIONALLY_ALLOWED;
+                                    groupPermissionSet.PrintProtectPermission = PermissionApplied.Partial;
                                 }
                             }
                         }
                         // When no item has protect or print-protect and nothing in the list is
                         // protectable, both are marked INDETERMINATE instead of NOT_ALLOWED.
-                        if (groupPermissionSet.ProtectPermission == PermissionApplied.NOT_ALLOWED &&
-                            groupPermissionSet.PrintProtectPermission == PermissionApplied.NOT_ALLOWED)
+                        if (groupPermissionSet.ProtectPermission == PermissionApplied.None &&
+                            groupPermissionSet.PrintProtectPermission == PermissionApplied.None)
                         {
                             if (Workspace.IsAnyContentToProtect(content) == false)
                             {
-                                groupPermissionSet.ProtectPermission = PermissionApplied.INDETERMINATE;
-                                groupPermissionSet.PrintProtectPermission = PermissionApplied.INDETERMINATE;
+                                groupPermissionSet.ProtectPermission = PermissionApplied.Partial;
+                                groupPermissionSet.PrintProtectPermission = PermissionApplied.Partial;
                             }
                         }
                         // Control does not apply to individual or all-user groups, so it is always
@@ -1604,21 +1606,21 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         if (workspaceGroup.GroupDetails.GroupType == WorkspaceUserGroupType.INDIVIDUAL
                                     || workspaceGroup.GroupDetails.GroupType == WorkspaceUserGroupType.ALL)
                         {
-                            groupPermissionSet.ControlPermission = PermissionApplied.INDETERMINATE;
+                            groupPermissionSet.ControlPermission = PermissionApplied.Partial;
                         }
 
                     }
                     else
                     {
-                        groupPermissionSet.SeePermission = PermissionApplied.INDETERMINATE;
-                        groupPermissionSet.ControlPermission = PermissionApplied.INDETERMINATE;
-                        groupPermissionSet.ProtectPermission = PermissionApplied.INDETERMINATE;
-                        groupPermissionSet.PrintProtectPermission = PermissionApplied.INDETERMINATE;
+                        groupPermissionSet.SeePermission = PermissionApplied.Partial;
+                        groupPermissionSet.ControlPermission = PermissionApplied.Partial;
+                        groupPermissionSet.ProtectPermission = PermissionApplied.Partial;
+                        groupPermissionSet.PrintProtectPermission = PermissionApplied.Partial;
                     }
 
 
                     //Check for folder create add permission
-                    groupPermissionSet.CreateAllowedPermission = PermissionApplied.INDETERMINATE;
+                    groupPermissionSet.CreateAllowedPermission = PermissionApplied.Partial;
 
                     // Create rights only matter under limited publishing for non-individual
                     // groups. For those groups they default to NOT_ALLOWED unless the staging list
@@ -1627,7 +1629,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                         workspaceGroup.GroupDetails.GroupType != WorkspaceUserGroupType.INDIVIDUAL)
                     {
                         //Default Setting
-                        groupPermissionSet.CreateAllowedPermission = PermissionApplied.NOT_ALLOWED;
+                        groupPermissionSet.CreateAllowedPermission = PermissionApplied.None;
 
                         if (StagingGroupPermissionList != null && StagingGroupPermissionList.Count > 0)
                         {
@@ -1637,9 +1639,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                                 (grpPerm.WorkspaceUserGroup.Id.WorkspaceId ==
                                                  workspaceGroup.Id.WorkspaceId));
 
-                            if (grpPermission != null && grpPermission.CreateAllowed == PermissionApplied.ALLOWED)
+                            if (grpPermission != null && grpPermission.CreateAllowed == PermissionApplied.Full)
                             {
-                                groupPermissionSet.CreateAllowedPermission = PermissionApplied.ALLOWED;
+                                groupPermissionSet.CreateAllowedPermission = PermissionApplied.Full;
                             }
                         }
                     }
@@ -1693,9 +1695,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse SaveCustomFieldsChanges()
         {
             WSBResponse response = Workspace.ApplyContentCustomFieldValues(new IBusinessObject[] { this });
-            if (response.MainResponse == Response.SUCCESS)
+            if (response.MainResponse == Response.Success)
             {
-                this.setStatus(ChangeStatus.CUSTOM_FIELDS_MODIFIED);
+                this.setStatus(ChangeStatus.UpdatedCustomField);
                 this.MarkDirty();
             }
             return response;
@@ -1734,7 +1736,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     else
                     {
                         //conversion of 'Select' choice option back to empty value before sending to server
-                        if (val.CustomField.DataType == DataTypes.CHOICE_LIST)
+                        if (val.CustomField.DataType == DataTypes.LIST)
                         {
                             if (val.FieldValue != null && val.FieldValue.ToUpper() == ILResources.GetString("CF_SelectOptionItem").ToUpper())
                             {
@@ -1755,13 +1757,13 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public WSBResponse ConfirmCustomFieldsChanges()
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.SUCCESS;
+            response.MainResponse = Response.Success;
             if (CustomFields != null)
             {
                 foreach (ICustomFieldValue fieldVal in CustomFields)
                 {
                     response = ((CustomFieldValue)fieldVal).ConfirmFieldValue();
-                    if (response.MainResponse == Response.FAILURE)
+                    if (response.MainResponse == Response.Failure)
                     {
                         break;
                     }
@@ -1800,7 +1802,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             if (sourceCustomFieldsValue != null && sourceCustomFieldsValue.Length > 0)
             {
                 ICustomField[] availableFields =
-                    Workspace.GetActivePublishedCustomFields(CustomFieldType.FOLDER);
+                    Workspace.GetActivePublishedCustomFields(CustomFieldType.Folder);
 
                 if (availableFields != null && availableFields.Length > 0)
                 {
@@ -1957,45 +1959,45 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             {
                 bool groupPermissionFound = false;
                 //Check Permissions
-                if (groupPermission.SeeAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                if (groupPermission.SeeAllowed == PermissionApplied.Partial)
                 {
                     //Check if new permissions are to be added as per older permissions
                     if (!Workspace.WorkspaceSettings.FolderPermissioningEnabled ||
-                        (Workspace.WorkspaceSettings.FolderPermissioningEnabled && (groupPermission.OverridePermission == PermissionApplied.CONDITIONALLY_ALLOWED
-                        || groupPermission.OverridePermission == PermissionApplied.ALLOWED || Parent == null)))
+                        (Workspace.WorkspaceSettings.FolderPermissioningEnabled && (groupPermission.OverridePermission == PermissionApplied.Partial
+                        || groupPermission.OverridePermission == PermissionApplied.Full || Parent == null)))
                     {
                         GroupPermission oldPermission = existigPermissions.Find(gp => gp.WorkspaceUserGroup.Id.Index == groupPermission.WorkspaceUserGroup.Id.Index && (gp.WorkspaceUserGroup.Id.WorkspaceId == groupPermission.WorkspaceUserGroup.Id.WorkspaceId));
                         if (oldPermission != null)
                         {
                             ProtectionType prType = groupPermission.ProtectionType;
-                            if (groupPermission.ProtectionType == ProtectionType.INHERIT)
+                            if (groupPermission.ProtectionType == ProtectionType.InheritedPermissions)
                             {
                                 prType = oldPermission.ProtectionType;
                             }
                             PermissionApplied ctrlApplied = groupPermission.ControlAllowed;
-                            if (groupPermission.ControlAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                            if (groupPermission.ControlAllowed == PermissionApplied.Partial)
                             {
                                 ctrlApplied = oldPermission.ControlAllowed;
                             }
                             PermissionApplied seeApplied = groupPermission.SeeAllowed;
-                            if (groupPermission.SeeAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                            if (groupPermission.SeeAllowed == PermissionApplied.Partial)
                             {
                                 seeApplied = oldPermission.SeeAllowed;
                             }
                             PermissionApplied createApplied = groupPermission.CreateAllowed;
-                            if (groupPermission.CreateAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                            if (groupPermission.CreateAllowed == PermissionApplied.Partial)
                             {
                                 createApplied = oldPermission.CreateAllowed;
                             }
                             PermissionApplied folderCreateAppplied = groupPermission.FolderCreateAllowed;
-                            if (groupPermission.FolderCreateAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                            if (groupPermission.FolderCreateAllowed == PermissionApplied.Partial)
                             {
                                 folderCreateAppplied = oldPermission.FolderCreateAllowed;
                             }
 
                             //Folder CF Update Added
                             PermissionApplied folderCFUpdateApplied = groupPermission.FolderCFUpdateAllowed;
-                            if (groupPermission.FolderCFUpdateAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                            if (groupPermission.FolderCFUpdateAllowed == PermissionApplied.Partial)
                             {
                                 folderCFUpdateApplied = oldPermission.FolderCFUpdateAllowed;
                             }
@@ -2014,34 +2016,34 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             if (oldGroupPermission != null)
                             {
                                 ProtectionType prType = groupPermission.ProtectionType;
-                                if (groupPermission.ProtectionType == ProtectionType.INHERIT)
+                                if (groupPermission.ProtectionType == ProtectionType.InheritedPermissions)
                                 {
                                     prType = oldGroupPermission.ProtectionType;
                                 }
                                 PermissionApplied seeApplied = groupPermission.SeeAllowed;
-                                if (groupPermission.SeeAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                                if (groupPermission.SeeAllowed == PermissionApplied.Partial)
                                 {
                                     seeApplied = oldGroupPermission.SeeAllowed;
                                 }
                                 PermissionApplied ctrlApplied = groupPermission.ControlAllowed;
-                                if (groupPermission.ControlAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                                if (groupPermission.ControlAllowed == PermissionApplied.Partial)
                                 {
                                     ctrlApplied = oldGroupPermission.ControlAllowed;
                                 }
                                 PermissionApplied createApplied = groupPermission.CreateAllowed;
-                                if (groupPermission.CreateAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                                if (groupPermission.CreateAllowed == PermissionApplied.Partial)
                                 {
                                     createApplied = oldGroupPermission.CreateAllowed;
                                 }
                                 PermissionApplied folderCreateApplied = groupPermission.FolderCreateAllowed;
-                                if (groupPermission.FolderCreateAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                                if (groupPermission.FolderCreateAllowed == PermissionApplied.Partial)
                                 {
                                     folderCreateApplied = oldGroupPermission.FolderCreateAllowed;
                                 }
 
                                 //Folder CF Update Allowed added
                                 PermissionApplied folderCFUpdateAllowed = groupPermission.FolderCFUpdateAllowed;
-                                if (groupPermission.FolderCFUpdateAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                                if (groupPermission.FolderCFUpdateAllowed == PermissionApplied.Partial)
                                 {
                                     folderCFUpdateAllowed = oldGroupPermission.FolderCFUpdateAllowed;
                                 }
@@ -2073,27 +2075,27 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                 bool isCreateSetting = false;
                                 bool isFolderCreateSetting = false;
                                 bool isFolderCFSetting = false;
-                                if (Workspace.WorkspaceSettings.LimitedPublishingEnabled && groupPermission.CreateAllowed == PermissionApplied.ALLOWED)
+                                if (Workspace.WorkspaceSettings.LimitedPublishingEnabled && groupPermission.CreateAllowed == PermissionApplied.Full)
                                 {
                                     isCreateSetting = true;
                                 }
-                                if (Workspace.WorkspaceSettings.LimitedPublisherFolderEnabled && groupPermission.FolderCreateAllowed == PermissionApplied.ALLOWED)
+                                if (Workspace.WorkspaceSettings.LimitedPublisherFolderEnabled && groupPermission.FolderCreateAllowed == PermissionApplied.Full)
                                 {
                                     isFolderCreateSetting = true;
                                 }
-                                if (Workspace.WorkspaceSettings.LimitedPublisherCFEnabled && groupPermission.FolderCFUpdateAllowed == PermissionApplied.ALLOWED)
+                                if (Workspace.WorkspaceSettings.LimitedPublisherCFEnabled && groupPermission.FolderCFUpdateAllowed == PermissionApplied.Full)
                                 {
                                     isFolderCFSetting = true;
                                 }
                                 if (isCreateSetting || isFolderCreateSetting || isFolderCFSetting)
                                 {
                                     GroupPermission newGroupPermissionForPublishers = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup,
-                                                                                        ProtectionType.NO_PROTECTION,
-                                                                                        PermissionApplied.NOT_ALLOWED,
-                                                                                        PermissionApplied.NOT_ALLOWED,
-                                                                                        isCreateSetting ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED,
-                                                                                        isFolderCreateSetting ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED,
-                                                                                        isFolderCFSetting ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED);
+                                                                                        ProtectionType.Do_Not_Protect,
+                                                                                        PermissionApplied.None,
+                                                                                        PermissionApplied.None,
+                                                                                        isCreateSetting ? PermissionApplied.Full : PermissionApplied.None,
+                                                                                        isFolderCreateSetting ? PermissionApplied.Full : PermissionApplied.None,
+                                                                                        isFolderCFSetting ? PermissionApplied.Full : PermissionApplied.None);
                                     if (newGroupPermissionForPublishers != null)
                                     {
                                         grpPermissionList.Add(newGroupPermissionForPublishers);
@@ -2104,12 +2106,12 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         }
                     }
                 }
-                else if (groupPermission.SeeAllowed == PermissionApplied.ALLOWED)
+                else if (groupPermission.SeeAllowed == PermissionApplied.Full)
                 {
                     //Check if new permissions are to be added as per older permissions
                     if (!Workspace.WorkspaceSettings.FolderPermissioningEnabled ||
-                        (Workspace.WorkspaceSettings.FolderPermissioningEnabled && (groupPermission.OverridePermission == PermissionApplied.CONDITIONALLY_ALLOWED
-                        || groupPermission.OverridePermission == PermissionApplied.ALLOWED || Parent == null)))
+                        (Workspace.WorkspaceSettings.FolderPermissioningEnabled && (groupPermission.OverridePermission == PermissionApplied.Partial
+                        || groupPermission.OverridePermission == PermissionApplied.Full || Parent == null)))
                     {
                         bool foundPermissionsFromExisting = false;
                         bool foundPermissionsFromParent = false;
@@ -2117,35 +2119,35 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         if (oldPermission != null)
                         {
                             ProtectionType prType = groupPermission.ProtectionType;
-                            if (groupPermission.ProtectionType == ProtectionType.INHERIT)
+                            if (groupPermission.ProtectionType == ProtectionType.InheritedPermissions)
                             {
                                 prType = oldPermission.ProtectionType;
                             }
                             PermissionApplied ctrlApplied = groupPermission.ControlAllowed;
-                            if (groupPermission.ControlAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                            if (groupPermission.ControlAllowed == PermissionApplied.Partial)
                             {
                                 ctrlApplied = oldPermission.ControlAllowed;
                             }
                             PermissionApplied createApplied = groupPermission.CreateAllowed;
                            
-                            if (groupPermission.CreateAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                            if (groupPermission.CreateAllowed == PermissionApplied.Partial)
                             {
                                 createApplied = oldPermission.CreateAllowed;
                             }
                             PermissionApplied folderCreateApplied = groupPermission.FolderCreateAllowed;
-                            if (groupPermission.FolderCreateAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                            if (groupPermission.FolderCreateAllowed == PermissionApplied.Partial)
                             {
                                 folderCreateApplied = oldPermission.FolderCreateAllowed;
                             }
 
                             //Folder CF update Add 
                             PermissionApplied folderCFUpdateApplied = groupPermission.FolderCFUpdateAllowed;
-                            if (groupPermission.FolderCFUpdateAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                            if (groupPermission.FolderCFUpdateAllowed == PermissionApplied.Partial)
                             {
                                 folderCFUpdateApplied = oldPermission.FolderCFUpdateAllowed;
                             }
 
-                            grpPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup, prType, PermissionApplied.ALLOWED, ctrlApplied, createApplied, folderCreateApplied, folderCFUpdateApplied);
+                            grpPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup, prType, PermissionApplied.Full, ctrlApplied, createApplied, folderCreateApplied, folderCFUpdateApplied);
                             if (grpPermission != null)
                             {
                                 grpPermissionList.Add(grpPermission);
@@ -2159,29 +2161,29 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             if (parentPermission != null)
                             {
                                 ProtectionType prType = groupPermission.ProtectionType;
-                                if (groupPermission.ProtectionType == ProtectionType.INHERIT)
+                                if (groupPermission.ProtectionType == ProtectionType.InheritedPermissions)
                                 {
                                     prType = parentPermission.ProtectionType;
                                 }
                                 PermissionApplied ctrlApplied = groupPermission.ControlAllowed;
-                                if (groupPermission.ControlAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                                if (groupPermission.ControlAllowed == PermissionApplied.Partial)
                                 {
                                     ctrlApplied = parentPermission.ControlAllowed;
                                 }
                                 PermissionApplied createApplied = groupPermission.CreateAllowed;
-                                if (groupPermission.CreateAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                                if (groupPermission.CreateAllowed == PermissionApplied.Partial)
                                 {
                                     createApplied = parentPermission.CreateAllowed;
                                 }
                                 PermissionApplied folderCreateApplied = groupPermission.FolderCreateAllowed;
-                                if (groupPermission.FolderCreateAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                                if (groupPermission.FolderCreateAllowed == PermissionApplied.Partial)
                                 {
                                     folderCreateApplied = parentPermission.FolderCreateAllowed;
                                 }
 
                                 //Folder CF Update Add 
                                 PermissionApplied folderCFUpdateApplied = groupPermission.FolderCFUpdateAllowed;
-                                if (groupPermission.FolderCFUpdateAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                                if (groupPermission.FolderCFUpdateAllowed == PermissionApplied.Partial)
                                 {
                                     folderCFUpdateApplied = parentPermission.FolderCFUpdateAllowed;
                                 }
@@ -2210,29 +2212,29 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         if (!foundPermissionsFromParent && !foundPermissionsFromExisting && !groupPermissionFound)   //Would normally never be executed 
                         {
                             ProtectionType prType = groupPermission.ProtectionType;
-                            if (groupPermission.ProtectionType == ProtectionType.INHERIT)
+                            if (groupPermission.ProtectionType == ProtectionType.InheritedPermissions)
                             {
-                                prType = ProtectionType.NO_PROTECTION;
+                                prType = ProtectionType.Do_Not_Protect;
                             }
                             PermissionApplied ctrlApplied = groupPermission.ControlAllowed;
-                            if (groupPermission.ControlAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                            if (groupPermission.ControlAllowed == PermissionApplied.Partial)
                             {
-                                ctrlApplied = PermissionApplied.NOT_ALLOWED;
+                                ctrlApplied = PermissionApplied.None;
                             }
                             PermissionApplied createApplied = groupPermission.CreateAllowed;
-                            if (groupPermission.CreateAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                            if (groupPermission.CreateAllowed == PermissionApplied.Partial)
                             {
-                                createApplied = PermissionApplied.NOT_ALLOWED;
+                                createApplied = PermissionApplied.None;
                             }
                             PermissionApplied folderCreateApplied = groupPermission.FolderCreateAllowed;
-                            if (groupPermission.FolderCreateAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                            if (groupPermission.FolderCreateAllowed == PermissionApplied.Partial)
                             {
-                                folderCreateApplied = PermissionApplied.NOT_ALLOWED;
+                                folderCreateApplied = PermissionApplied.None;
                             }
                             PermissionApplied folderCFUpdateApplied = groupPermission.FolderCFUpdateAllowed;
-                            if (groupPermission.FolderCFUpdateAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                            if (groupPermission.FolderCFUpdateAllowed == PermissionApplied.Partial)
                             {
-                                folderCFUpdateApplied = PermissionApplied.NOT_ALLOWED;
+                                folderCFUpdateApplied = PermissionApplied.None;
                             }
 
                             grpPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup, prType, groupPermission.SeeAllowed, ctrlApplied, createApplied, folderCreateApplied, folderCFUpdateApplied);
@@ -2243,39 +2245,39 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         }
                     }
                 }
-                else if (groupPermission.SeeAllowed == PermissionApplied.NOT_ALLOWED)
+                else if (groupPermission.SeeAllowed == PermissionApplied.None)
                 {
                     if (!Workspace.WorkspaceSettings.FolderPermissioningEnabled ||
-                        (Workspace.WorkspaceSettings.FolderPermissioningEnabled && (groupPermission.OverridePermission == PermissionApplied.CONDITIONALLY_ALLOWED
-                        || groupPermission.OverridePermission == PermissionApplied.ALLOWED || Parent == null)))
+                        (Workspace.WorkspaceSettings.FolderPermissioningEnabled && (groupPermission.OverridePermission == PermissionApplied.Partial
+                        || groupPermission.OverridePermission == PermissionApplied.Full || Parent == null)))
                     {
                         GroupPermission oldPermission = mergedPermissions.Find(gp => (gp.WorkspaceUserGroup.Id.Index == groupPermission.WorkspaceUserGroup.Id.Index) && ((gp.WorkspaceUserGroup.Id.WorkspaceId == groupPermission.WorkspaceUserGroup.Id.WorkspaceId)));
                         if (oldPermission != null)
                         {
                             PermissionApplied createApplied = groupPermission.CreateAllowed;
-                            if (groupPermission.CreateAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                            if (groupPermission.CreateAllowed == PermissionApplied.Partial)
                             {
-                                createApplied = PermissionApplied.NOT_ALLOWED;
+                                createApplied = PermissionApplied.None;
                             }
                             PermissionApplied folderCreateApplied = groupPermission.FolderCreateAllowed;
-                            if (groupPermission.FolderCreateAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                            if (groupPermission.FolderCreateAllowed == PermissionApplied.Partial)
                             {
-                                folderCreateApplied = PermissionApplied.NOT_ALLOWED;
+                                folderCreateApplied = PermissionApplied.None;
                             }
                             PermissionApplied folderCFUpdateApplied = groupPermission.FolderCFUpdateAllowed;
-                            if (groupPermission.FolderCFUpdateAllowed == PermissionApplied.CONDITIONALLY_ALLOWED)
+                            if (groupPermission.FolderCFUpdateAllowed == PermissionApplied.Partial)
                             {
-                                folderCFUpdateApplied = PermissionApplied.NOT_ALLOWED;
+                                folderCFUpdateApplied = PermissionApplied.None;
                             }
                             // A NOT_ALLOWED request writes an entry only when it would change what
                             // is inherited. Partial create values are treated as NOT_ALLOWED.
-                            if ((oldPermission.SeeAllowed != PermissionApplied.NOT_ALLOWED) || (oldPermission.ControlAllowed != PermissionApplied.NOT_ALLOWED)
-                                || (oldPermission.ProtectionType != ProtectionType.NO_PROTECTION) || (oldPermission.CreateAllowed != createApplied) ||
+                            if ((oldPermission.SeeAllowed != PermissionApplied.None) || (oldPermission.ControlAllowed != PermissionApplied.None)
+                                || (oldPermission.ProtectionType != ProtectionType.Do_Not_Protect) || (oldPermission.CreateAllowed != createApplied) ||
                                     (oldPermission.FolderCreateAllowed != folderCreateApplied) || (oldPermission.FolderCFUpdateAllowed != folderCFUpdateApplied))
                             {
                                 grpPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup,
-                                    ProtectionType.NO_PROTECTION, PermissionApplied.NOT_ALLOWED,
-                                    PermissionApplied.NOT_ALLOWED, createApplied, folderCreateApplied, folderCFUpdateApplied);
+                                    ProtectionType.Do_Not_Protect, PermissionApplied.None,
+                                    PermissionApplied.None, createApplied, folderCreateApplied, folderCFUpdateApplied);
                                 if (grpPermission != null)
                                 {
                                     grpPermissionList.Add(grpPermission);
@@ -2285,14 +2287,14 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         else
                         {
                             if (Workspace.WorkspaceSettings.LimitedPublishingEnabled &&
-                                    ((groupPermission.CreateAllowed == PermissionApplied.ALLOWED) ||
-                                    (groupPermission.FolderCreateAllowed == PermissionApplied.ALLOWED)))
+                                    ((groupPermission.CreateAllowed == PermissionApplied.Full) ||
+                                    (groupPermission.FolderCreateAllowed == PermissionApplied.Full)))
                             {
                                 GroupPermission createGroupPermission =
                                     GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup,
-                                    ProtectionType.NO_PROTECTION, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED, PermissionApplied.ALLOWED,
-                                    groupPermission.FolderCreateAllowed == PermissionApplied.ALLOWED ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED,
-                                    groupPermission.FolderCFUpdateAllowed == PermissionApplied.ALLOWED ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED);
+                                    ProtectionType.Do_Not_Protect, PermissionApplied.None, PermissionApplied.None, PermissionApplied.Full,
+                                    groupPermission.FolderCreateAllowed == PermissionApplied.Full ? PermissionApplied.Full : PermissionApplied.None,
+                                    groupPermission.FolderCFUpdateAllowed == PermissionApplied.Full ? PermissionApplied.Full : PermissionApplied.None);
                                 if (createGroupPermission != null)
                                 {
                                     grpPermissionList.Add(createGroupPermission);
@@ -2300,22 +2302,22 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             }
                             else
                             {
-                                if (!Workspace.WorkspaceSettings.LimitedPublishingEnabled && (groupPermission.FolderCFUpdateAllowed == PermissionApplied.ALLOWED))
+                                if (!Workspace.WorkspaceSettings.LimitedPublishingEnabled && (groupPermission.FolderCFUpdateAllowed == PermissionApplied.Full))
                                 {
                                     GroupPermission cfUpdateGroupPermission =
                                       GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup,
-                                      ProtectionType.NO_PROTECTION, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED,
+                                      ProtectionType.Do_Not_Protect, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None,
                                       groupPermission.FolderCFUpdateAllowed);
                                     if (cfUpdateGroupPermission != null)
                                     {
                                         grpPermissionList.Add(cfUpdateGroupPermission);
                                     }
                                 }
-                                else if (Workspace.WorkspaceSettings.LimitedPublishingEnabled && (groupPermission.FolderCFUpdateAllowed == PermissionApplied.ALLOWED))
+                                else if (Workspace.WorkspaceSettings.LimitedPublishingEnabled && (groupPermission.FolderCFUpdateAllowed == PermissionApplied.Full))
                                 {
                                     GroupPermission cfUpdateGroupPermission =
                                       GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup,
-                                      ProtectionType.NO_PROTECTION, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED,
+                                      ProtectionType.Do_Not_Protect, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None,
                                       groupPermission.FolderCFUpdateAllowed);
                                     if (cfUpdateGroupPermission != null)
                                     {
@@ -2338,14 +2340,14 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             {
                 if (grpPermissionList != null && grpPermissionList.Count > 0)
                 {
-                    setStatus(ChangeStatus.GROUP_PERMISSION_MODIFIED);
+                    setStatus(ChangeStatus.PermissionChanged);
                     MarkDirty();
                 }
                 else if (grpPermissionList == null || grpPermissionList.Count == 0)
                 {
                     if (OriginalPermissionList != null && OriginalPermissionList.Count > 0)
                     {
-                        setStatus(ChangeStatus.GROUP_PERMISSION_MODIFIED);
+                        setStatus(ChangeStatus.PermissionChanged);
                         MarkDirty();
                     }
                 }
@@ -2360,9 +2362,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     //Addition of checks for see or control permission
                     foreach (IGroupPermission groupPermission in groupPermissions)
                     {
-                        if (groupPermission.SeeAllowed == PermissionApplied.CONDITIONALLY_ALLOWED
-                            || groupPermission.ControlAllowed == PermissionApplied.CONDITIONALLY_ALLOWED
-                            || groupPermission.ProtectionType == ProtectionType.INHERIT)
+                        if (groupPermission.SeeAllowed == PermissionApplied.Partial
+                            || groupPermission.ControlAllowed == PermissionApplied.Partial
+                            || groupPermission.ProtectionType == ProtectionType.InheritedPermissions)
                         {
                             newPermissionList.Add(groupPermission as GroupPermission);
                         }
@@ -2384,7 +2386,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                 // rights change.
                                 if (IsAnySeePermissionApplied(grpPermissionList)  || ((AbstractDocument)businessObject).OriginalPermissionList != null && ((AbstractDocument)businessObject).OriginalPermissionList.Count > 0)
                                 {
-                                    ((AbstractDocument)businessObject).setStatus(ChangeStatus.GROUP_PERMISSION_MODIFIED);
+                                    ((AbstractDocument)businessObject).setStatus(ChangeStatus.PermissionChanged);
                                 }
                                 (businessObject as AbstractDocument).MarkDirty();
                             }
@@ -2415,7 +2417,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             bool isAnySeePermissionApplied = false;
             if (groupPermissionList != null && groupPermissionList.Count > 0)
             {
-                if (groupPermissionList.FindLast(gp => gp.SeeAllowed == PermissionApplied.ALLOWED) != null)
+                if (groupPermissionList.FindLast(gp => gp.SeeAllowed == PermissionApplied.Full) != null)
                 {
                     isAnySeePermissionApplied = true;
                 }
@@ -2593,7 +2595,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             folder.IsPublic = this.IsPublic;
             folder.Indexer.OriginalIndex = this.Indexer.OriginalIndex;
             folder.OriginalName = this.OriginalName;
-            folder.setStatus(ChangeStatus.ADDED);
+            folder.setStatus(ChangeStatus.Added);
             folder.online(); //SASTRA-245: If removed cloning fails
             // Registering with the target workspace Id makes the copy belong there, not to the
             // source workspace.
@@ -2633,7 +2635,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         // their order.
                         if (clone is AbstractDocument)    //Task #6727: To handle bulk download in clone workspace
                         {
-                            ((AbstractDocument)clone).setParentStatus(ChangeStatus.REORDERED);
+                            ((AbstractDocument)clone).setParentStatus(ChangeStatus.Reordered);
                         }
                     }
 
@@ -2699,7 +2701,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse SetContentGroupPermissions(GroupPermissionObject[] groupPermissions, bool replace)
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.SUCCESS;
+            response.MainResponse = Response.Success;
             try
             {
                 List<GroupPermission> existingPermissionList = new List<GroupPermission>();
@@ -2720,7 +2722,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         {
                             //Enhancing by copy and setting all protection and see , create settings to false
                             GroupPermission noPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace,
-                                grpPermission.WorkspaceUserGroup, ProtectionType.NO_PROTECTION, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED);
+                                grpPermission.WorkspaceUserGroup, ProtectionType.Do_Not_Protect, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None, PermissionApplied.None);
                             existingPermissionList.Add(noPermission);
                         }
                     }
@@ -2741,7 +2743,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                     if (((MnADocument)child).GroupPermissionList.Count > 0)
                                     {
                                         ((MnADocument)child).GroupPermissionList.Clear();
-                                        ((MnADocument)child).setStatus(ChangeStatus.GROUP_PERMISSION_MODIFIED);
+                                        ((MnADocument)child).setStatus(ChangeStatus.PermissionChanged);
                                         ((MnADocument)child).MarkDirty();
                                     }
                                 }
@@ -2761,7 +2763,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                 if (folder.GroupPermissionList.Count > 0)
                                 {
                                     folder.GroupPermissionList.Clear();
-                                    folder.setStatus(ChangeStatus.GROUP_PERMISSION_MODIFIED);
+                                    folder.setStatus(ChangeStatus.PermissionChanged);
                                     folder.MarkDirty();
                                 }
                             }
@@ -2789,11 +2791,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                         GroupPermission grpPermission =
                             GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, tempGrpPermObj.WorkspaceGroup, tempGrpPermObj.Protection,
-                            tempGrpPermObj.SeeAllowed ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED,
-                            tempGrpPermObj.ControlAllowed ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED,
-                            tempGrpPermObj.CreateAllowed ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED,
-                            tempGrpPermObj.FolderCreateAllowed ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED,
-                            tempGrpPermObj.FolderCFUpdateAllowed ? PermissionApplied.ALLOWED : PermissionApplied.NOT_ALLOWED);
+                            tempGrpPermObj.SeeAllowed ? PermissionApplied.Full : PermissionApplied.None,
+                            tempGrpPermObj.ControlAllowed ? PermissionApplied.Full : PermissionApplied.None,
+                            tempGrpPermObj.CreateAllowed ? PermissionApplied.Full : PermissionApplied.None,
+                            tempGrpPermObj.FolderCreateAllowed ? PermissionApplied.Full : PermissionApplied.None,
+                            tempGrpPermObj.FolderCFUpdateAllowed ? PermissionApplied.Full : PermissionApplied.None);
 
                         if (grpPermission != null)
                         {
@@ -2803,7 +2805,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 }
 
                 SetContentGroupPermissions(existingPermissionList.ToArray());
-                setStatus(ChangeStatus.GROUP_PERMISSION_MODIFIED);
+                setStatus(ChangeStatus.PermissionChanged);
                 MarkDirty();
                 //Edge case in case of limited publishing open doc does not change group permission since this call to cascade down is absent
                 if (!replace && !Workspace.WorkspaceSettings.FolderPermissioningEnabled)
@@ -2832,7 +2834,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                         }
                                     }
                                     document.SetContentGroupPermissions(childGroupPermissionList.ToArray());
-                                    document.setStatus(ChangeStatus.GROUP_PERMISSION_MODIFIED);
+                                    document.setStatus(ChangeStatus.PermissionChanged);
                                     document.MarkDirty();
                                 }
                             }
@@ -2844,7 +2846,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             catch (Exception ex)
             {
                 ILCException.HandleException(ex);
-                response.MainResponse = Response.FAILURE;
+                response.MainResponse = Response.Failure;
             }
             return response;
         }
@@ -2858,7 +2860,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         {
             WSBResponse response = base.SetNote(note);
             this.Note = note;
-            setStatus(ChangeStatus.NOTE_MODIFIED);
+            setStatus(ChangeStatus.Updated);
             NoteHasChanged = true;
             return response;
         }
@@ -2886,11 +2888,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         }
                     }
                     else if ((child is AbstractDocument) && Workspace.IsAnyContentPermissioned(child) &&
-                           (!child.hasStatus(ChangeStatus.RENAMED)) && (!child.hasStatus(ChangeStatus.ATTRIBUTE)) &&
-                           (!child.hasStatus(ChangeStatus.DOCINDEX)) && (!child.hasStatus(ChangeStatus.RE_INDEXED)) &&
-                           (!child.hasStatus(ChangeStatus.ITEM_CHECKED_OUT)) && (!child.hasStatus(ChangeStatus.CUSTOM_FIELDS_MODIFIED)) &&
-                           (!child.hasStatus(ChangeStatus.CONTENT_REPLACED)) && (!child.hasStatus(ChangeStatus.NOTE_MODIFIED)) &&
-                           (!child.hasStatus(ChangeStatus.MOVED)) && (!child.hasStatus(ChangeStatus.DELETED)) &&
+                           (!child.hasStatus(ChangeStatus.Renamed)) && (!child.hasStatus(ChangeStatus.Updated)) &&
+                           (!child.hasStatus(ChangeStatus.Reindexed)) && (!child.hasStatus(ChangeStatus.Reindexed)) &&
+                           (!child.hasStatus(ChangeStatus.READONLY)) && (!child.hasStatus(ChangeStatus.UpdatedCustomField)) &&
+                           (!child.hasStatus(ChangeStatus.Replaced)) && (!child.hasStatus(ChangeStatus.Updated)) &&
+                           (!child.hasStatus(ChangeStatus.Moved)) && (!child.hasStatus(ChangeStatus.Deleted)) &&
                            (!mnADocumentList.Contains((MnADocument)child)))
                     {
                         mnADocumentList.Add((MnADocument)child);
@@ -2910,7 +2912,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         /// </summary>
         public override IContent[] GetFolderContents()
         {
-            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.OFFLINE &&
+            if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.Offline &&
                 Workspace.IsWorkspaceLazyLoaded && !IsChildrenLoaded)
             {
                 Workspace.getCommunicator().GetFolderChildrens(Workspace, long.Parse(CurrentID));
@@ -2955,7 +2957,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override WSBResponse PastePermissions()
         {
             WSBResponse response = new WSBResponse();
-            response.MainResponse = Response.FAILURE;
+            response.MainResponse = Response.Failure;
             if (!ContentPermissionsClipboard.Instance.IsClipboardEmpty())
             {
                 // Pasting onto the copied item itself fails with its own error code.
@@ -2988,10 +2990,10 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             {
                                 GroupPermission noPermission =
                                     GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace,
-                                    grpPermission.WorkspaceUserGroup, ProtectionType.NO_PROTECTION,
-                                    PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED,
-                                    PermissionApplied.NOT_ALLOWED, PermissionApplied.NOT_ALLOWED,
-                                    PermissionApplied.NOT_ALLOWED);
+                                    grpPermission.WorkspaceUserGroup, ProtectionType.Do_Not_Protect,
+                                    PermissionApplied.None, PermissionApplied.None,
+                                    PermissionApplied.None, PermissionApplied.None,
+                                    PermissionApplied.None);
 
                                 existingPermissionList.Add(noPermission);
                             }
@@ -3016,7 +3018,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                     if (((MnADocument)child).GroupPermissionList.Count > 0)
                                     {
                                         ((MnADocument)child).GroupPermissionList.Clear();
-                                        ((MnADocument)child).setStatus(ChangeStatus.GROUP_PERMISSION_MODIFIED);
+                                        ((MnADocument)child).setStatus(ChangeStatus.PermissionChanged);
                                         ((MnADocument)child).MarkDirty();
                                     }
                                 }
@@ -3036,7 +3038,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                 if (folder.GroupPermissionList.Count > 0)
                                 {
                                     folder.GroupPermissionList.Clear();
-                                    folder.setStatus(ChangeStatus.GROUP_PERMISSION_MODIFIED);
+                                    folder.setStatus(ChangeStatus.PermissionChanged);
                                     folder.MarkDirty();
                                 }
                             }
@@ -3081,10 +3083,10 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                     }
 
-                    response.MainResponse = Response.SUCCESS;
+                    response.MainResponse = Response.Success;
 
                     SetContentGroupPermissions(existingPermissionList.ToArray());
-                    setStatus(ChangeStatus.GROUP_PERMISSION_MODIFIED);
+                    setStatus(ChangeStatus.PermissionChanged);
                     MarkDirty();
 
                 }

@@ -28,7 +28,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             {   
                 mnAFolder.Name = folderName;  
                 mnAFolder.setDisplayType(TypeCollection.FOLDER_TYPE);
-                mnAFolder.setStatus(ChangeStatus.NEW);
+                mnAFolder.setStatus(ChangeStatus.Created);
                 mnAFolder.setLastUpdatedDate(DateTime.Now);
                 mnAFolder.Workspace = workspace;
                 mnAFolder.online();
@@ -168,7 +168,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                 {
                                     // A matched item that is still unsaved (NEW) counts as new, so
                                     // the caller's flags stay true.
-                                    if (matchingFolder.hasStatus(ChangeStatus.NEW))
+                                    if (matchingFolder.hasStatus(ChangeStatus.Created))
                                         anyNewFolder = true;
 
                                     DirectoryInfo dirInfo = new DirectoryInfo(fileInfoPath);
@@ -198,7 +198,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                                                               trimIndexes);
                                 if (matchingDoc != null)
                                 {
-                                    if (matchingDoc.hasStatus(ChangeStatus.NEW))
+                                    if (matchingDoc.hasStatus(ChangeStatus.Created))
                                         anyNewDoc = true;
 
                                     FileInfo fInfo = new FileInfo(fileInfoPath);
@@ -219,7 +219,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                         matchingDoc.SysFilePath = fileInfoPath;
                                         // SOURCECHANGED marks that the existing document should
                                         // take its content from SysFilePath.
-                                        matchingDoc.setStatus(ChangeStatus.SOURCECHANGED);
+                                        matchingDoc.setStatus(ChangeStatus.Updated);
 
                                     }
 
@@ -303,11 +303,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                {
                   //this will return the first matching object
                   matchingDoc = (MnADocument)Array.Find(children, x => x is IDocument
-                                                                       && (!x.hasStatus(ChangeStatus.DELETED) &&
-                                                                       ((!x.hasStatus(ChangeStatus.NEW) &&
+                                                                       && (!x.hasStatus(ChangeStatus.Deleted) &&
+                                                                       ((!x.hasStatus(ChangeStatus.Created) &&
                                                                        string.Compare((x as IDocument).Extension, fileExt, true) == 0
                                                                        && string.Compare(x.getName(), fileName, true) == 0) 
-                                                                       || (x.hasStatus(ChangeStatus.NEW) &&
+                                                                       || (x.hasStatus(ChangeStatus.Created) &&
                                                                        string.Compare(x.getName(), fileNameWithExt, true) == 0))));
                }
             }
@@ -336,7 +336,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 if (topLevelFolders != null && topLevelFolders.Length > 0)
                 {
                     //this will return the first matching object
-                    matchingFolder = (MnAFolder)Array.Find(topLevelFolders, x =>  !x.hasStatus(ChangeStatus.DELETED) &&
+                    matchingFolder = (MnAFolder)Array.Find(topLevelFolders, x =>  !x.hasStatus(ChangeStatus.Deleted) &&
                                                            string.Compare(x.getName(), dirName, true) == 0);
                 }
             }
@@ -348,7 +348,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 {
                     //this will return the first matching object
                     matchingFolder = (MnAFolder)Array.Find(children, x => x is IFolder
-                                                                        && !x.hasStatus(ChangeStatus.DELETED) &&
+                                                                        && !x.hasStatus(ChangeStatus.Deleted) &&
                                                                         string.Compare(x.getName(), dirName, true) == 0);
                 }
             }
@@ -418,7 +418,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             // ILname starts equal to the final display name.
             mnAFolder.ILname = mnAFolder.Name;
             mnAFolder.setLastUpdatedDate(DateTime.Now);
-            mnAFolder.setStatus(ChangeStatus.NEW);
+            mnAFolder.setStatus(ChangeStatus.Created);
             mnAFolder.register((workspace).Id.WorkspaceId);
             mnAFolder.online();
 
@@ -486,7 +486,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                     // setParent and addChild are skipped to avoid adding it twice.
                                     alreadyHookedToParent = true;
                                     //if ANYThing is new, the anynew flag gets set
-                                    if (subFolder.hasStatus(ChangeStatus.NEW))
+                                    if (subFolder.hasStatus(ChangeStatus.Created))
                                        anyNewFolder = true;
 
                                  }
@@ -556,11 +556,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                            mnADocument.setParent(parentFolder);
                            // Children created here are set to ADDED, while top-level items created
                            // by ConvertFileInfoToBusinessObjects stay NEW.
-                           mnADocument.setStatus(ChangeStatus.ADDED);
+                           mnADocument.setStatus(ChangeStatus.Added);
                            //
                            // This should set the parent folder as CHANGED so it will be submitted and the child holder will get the parent id. 
                            //
-                           mnADocument.setParentStatus(ChangeStatus.CHANGED);
+                           mnADocument.setParentStatus(ChangeStatus.Updated);
                            parentFolder.addChild(mnADocument);
                         }
                         else
@@ -571,11 +571,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                               anyNewDoc = true;
 
                               mnADocument.setParent(parentFolder);
-                              mnADocument.setStatus(ChangeStatus.ADDED);
+                              mnADocument.setStatus(ChangeStatus.Added);
                               //
                               // This should set the parent folder as CHANGED so it will be submitted and the child holder will get the parent id. 
                               //
-                              mnADocument.setParentStatus(ChangeStatus.CHANGED);
+                              mnADocument.setParentStatus(ChangeStatus.Updated);
                               parentFolder.addChild(mnADocument);
                            }
                         }
@@ -585,7 +585,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         // A matched document is only refreshed from a non-empty file.
                         if (fileInfo.Length > 0 && mnADocument != null)
                         {
-                           if (mnADocument.hasStatus(ChangeStatus.NEW))
+                           if (mnADocument.hasStatus(ChangeStatus.Created))
                               anyNewDoc = true;
 
                            mnADocument.setSize(fileInfo.Length);
@@ -597,7 +597,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                            }
 
                            mnADocument.SysFilePath = fileInfo.FullName;
-                           mnADocument.setStatus(ChangeStatus.SOURCECHANGED);
+                           mnADocument.setStatus(ChangeStatus.Updated);
                         }
                      }
                   }
@@ -620,12 +620,12 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             
             mnADocument.setSize(fileInfo.Length);
             mnADocument.setLastUpdatedDate(DateTime.Now);
-            mnADocument.setStatus(ChangeStatus.NEW);
+            mnADocument.setStatus(ChangeStatus.Created);
 
             // DE53326
             // For Clients having Doc Level Pvp as "No Declaration" and PvP switched off, the files will be tagged as Public only.
-            if ((workspace.IsPublicPrivateEnabled() == Response.FAIL) && (workspace.IsUserLimitedPublisher() == true)
-                && (workspace.GetContentDeclaration().ContentDeclaration == UserPvPDeclaration.none))
+            if ((workspace.IsPublicPrivateEnabled() == Response.Failure) && (workspace.IsUserLimitedPublisher() == true)
+                && (workspace.GetContentDeclaration().ContentDeclaration == UserPvPDeclaration.None))
             {
                 mnADocument.IsPrivate = false;
             }
@@ -660,12 +660,12 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 mnADocument.setDisplayType(TypeCollection.PLACEHOLDER_TYPE);
                 // DE53326
                 // For Clients having Doc Level Pvp as "No Declaration" and PvP switched off, the files will be tagged as Public only.
-                if ((workspace.IsPublicPrivateEnabled() == Response.FAIL) && (workspace.IsUserLimitedPublisher() == true)
-                    && (workspace.GetContentDeclaration().ContentDeclaration == UserPvPDeclaration.none))
+                if ((workspace.IsPublicPrivateEnabled() == Response.Failure) && (workspace.IsUserLimitedPublisher() == true)
+                    && (workspace.GetContentDeclaration().ContentDeclaration == UserPvPDeclaration.None))
                 {
                     mnADocument.IsPrivate = false;
                 }
-                mnADocument.setStatus(ChangeStatus.NEW);
+                mnADocument.setStatus(ChangeStatus.Created);
                 mnADocument.online();
 
                 mnADocument.register((workspace).Id.WorkspaceId);
@@ -688,7 +688,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 mnADocument.SysFilePath = fileInfo.FullName;
                 mnADocument.setMimeType(extn);
                 mnADocument.Extension = extn;
-                mnADocument.setStatus(ChangeStatus.NEW);
+                mnADocument.setStatus(ChangeStatus.Created);
                 // The stored name is the validated base name plus the original extension, for
                 // example "Report?" + ".pdf" after validation.
                 mnADocument.Name = mnADocument.ValidateDocumentName(Lanvivio.Common.Utilities.LongPaths.Path.GetFileNameWithoutExtension(fileInfo.FullName)) + extn;
@@ -700,8 +700,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 }
                 // DE53326
                 // For Clients having Doc Level Pvp as "No Declaration" and PvP switched off, the files will be tagged as Public only.
-                if ((workspace.IsPublicPrivateEnabled() == Response.FAIL) && (workspace.IsUserLimitedPublisher() == true)
-                    && (workspace.GetContentDeclaration().ContentDeclaration == UserPvPDeclaration.none))
+                if ((workspace.IsPublicPrivateEnabled() == Response.Failure) && (workspace.IsUserLimitedPublisher() == true)
+                    && (workspace.GetContentDeclaration().ContentDeclaration == UserPvPDeclaration.None))
                 {
                     mnADocument.IsPrivate = false;
                 }
@@ -740,7 +740,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             
            mnADocument.setSize(fileInfo.Length);
            mnADocument.setLastUpdatedDate(DateTime.Now);
-           mnADocument.setStatus(ChangeStatus.NEW);
+           mnADocument.setStatus(ChangeStatus.Created);
            mnADocument.Name = mnADocument.ValidateDocumentName(Lanvivio.Common.Utilities.LongPaths.Path.GetFileNameWithoutExtension(fileInfo.FullName));
            mnADocument.register(workspace.Id.WorkspaceId);
            mnADocument.online();

@@ -164,7 +164,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         /// </summary>
         public override Response Rename(string newName)
         {
-            return Response.FALSE;
+            return Response.Failure;
         }
 
 
@@ -252,7 +252,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                    
                     // Unpublished children are left out of the copy, so a clone can hold fewer
                     // documents than the source.
-                    if (!content.hasStatus(ChangeStatus.UNPUBLISHED))
+                    if (!content.hasStatus(ChangeStatus.Updated))
                     {
                         AbstractContent clone = (AbstractContent)content.clone();
                         // addChild throws for anything that is not an MnADocument, so one
@@ -308,7 +308,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             this.availActionsList.Clear();
             // While the index is frozen the list is cleared and returned empty, so callers see no
             // actions at all.
-            if (this.Workspace.isFreezeIndex() == Response.TRUE)
+            if (this.Workspace.isFreezeIndex() == Response.Success)
             {
                 return availActionsList;
             }
@@ -413,6 +413,58 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         {
             GroupPermissionSet permSet = new GroupPermissionSet();
             return permSet;
+        }
+
+        public override bool EffectiveDateHasChanged { get; set; }
+
+        /// <summary>
+        /// A smart folder cannot be renamed, so every new name is refused.
+        /// </summary>
+        public override NameValidationResponse validateRename(string newName)
+        {
+            NameValidationResponse nameValidationResponse = new NameValidationResponse();
+            nameValidationResponse.result = NameValidation.Failure;
+            nameValidationResponse.ErrorCode = string.Empty;
+            return nameValidationResponse;
+        }
+
+        /// <summary>
+        /// A smart folder is not part of the index.
+        /// </summary>
+        public override IndexingErrorResponce validateIndexing(string newName)
+        {
+            IndexingErrorResponce indexErrorResponce = new IndexingErrorResponce();
+            indexErrorResponce.reasult = IndexValidation.NOT_SUPPORTED;
+            return indexErrorResponce;
+        }
+
+        /// <summary>
+        /// Permissions belong to the documents in their own folders, so none are set here.
+        /// </summary>
+        public override WSBResponse SetContentGroupPermissions(GroupPermissionObject[] groupPermissions, bool replace)
+        {
+            WSBResponse response = new WSBResponse();
+            response.MainResponse = Response.Failure;
+            return response;
+        }
+
+        public override int getOrderNumberRelativeToCollection()
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// The name is fixed and the children keep the names of their own folders, so nothing is
+        /// shortened here.
+        /// </summary>
+        public override void adjustNameForMaxLimit()
+        {
+
+        }
+
+        public override void adjustChildrenNamesForMaxLimit()
+        {
+
         }
     }
 

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using FaspManager;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.DMS;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.ObjectInterface;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform.ObjectImpl;
@@ -17,8 +15,6 @@ using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
 using Newtonsoft.Json;
 using System;
 using System.Threading;
-using IPair = Lanvivio.Common.Utilities.Pair<double, string>;
-using Lanvivio.Platform.Arc.CommunicationManager.Response.HighSpeedLogging;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {
@@ -446,7 +442,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         /// </summary>
         private Common.BusinessObject.Interface.ICrmOrganization GetCrmOrganization(string organizationName)
         {
-            Common.BusinessObject.Interface.ICrmOrganization[] crmOrganizations = ((Common.BusinessObject.Interface.IDealGroup) Context.currentContext.User.GetDealGroup() as ObjectImpl.DealGroup).GetCrmOrganizations();
+            Common.BusinessObject.Interface.ICrmOrganization[] crmOrganizations = ((Common.BusinessObject.Interface.IDealGroup) Context.currentContext.User.GetDealGroup() as Lanvivio.Platform.ObjectImpl.DealGroup).GetCrmOrganizations();
             Common.BusinessObject.Interface.ICrmOrganization crmOrganization = null;
 
             if (crmOrganizations != null && !string.IsNullOrEmpty(organizationName))
@@ -481,7 +477,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // The array has one slot per returned detail, filled in the same order.
                     crmContacts = new CrmContact[GetCrmContactResponse.getCrmContactListGetResponse.CrmContactDetailItem.Length];
                     int i = 0;
-                    foreach (CrmContactDetail contactDetail in GetCrmContactResponse.getCrmContactListGetResponse.CrmContactDetailItem)
+                    foreach (DMSCrmContact contactDetail in GetCrmContactResponse.getCrmContactListGetResponse.CrmContactDetailItem)
                     {
                         CrmContact individualCrmContact = new CrmContact();
                         GetContactInfo(individualCrmContact, contactDetail);
@@ -505,7 +501,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         /// Replaces CrmContactDetails with a new object and copies every field from the service
         /// detail.
         /// </summary>
-        public void GetContactInfo(CrmContact crmContact, CrmContactDetail contactDetail)
+        public void GetContactInfo(CrmContact crmContact, DMSCrmContact contactDetail)
         {
             crmContact.CrmContactDetails               = new DMSCrmContact();
 

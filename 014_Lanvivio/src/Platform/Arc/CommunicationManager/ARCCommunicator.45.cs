@@ -3,7 +3,6 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
     using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CGLRequest;
     using Lanvivio.Common.BusinessObject;
     using Lanvivio.Common.BusinessObject.PM;
-    using Lanvivio.Common.Interfaces;
     using Lanvivio.Common.Utilities;
     using Lanvivio.Common.Utilities.Exceptions;
     using Lanvivio.Platform.Arc.CommunicationManager.Request;
@@ -112,7 +111,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // qnaAttributes element is built; true gives "T" and false gives "F".
                     if (null != eachSyncCreateUserCommand.User.UserDetails.QnAAttributes && eachSyncCreateUserCommand.User.UserDetails.QnAAttributes.QnACoordinator != null)
                     {
-                       addUsersRequestData[0].user[iCounter].qnaAttributes = new qnaAttributesData();
+                       addUsersRequestData[0].user[iCounter].qnaAttributes = new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CGL.GroupRequest.qnaAttributesData();
                        addUsersRequestData[0].user[iCounter].qnaAttributes.qnaCoordinator = (bool)eachSyncCreateUserCommand.User.UserDetails.QnAAttributes.QnACoordinator == true ? "T" : "F";
                     }
 
@@ -126,7 +125,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                             if(userField != null)
                             {
-                                if(userField.FieldType==UserFieldTypes.Alphabetical && !string.IsNullOrEmpty(userField.FieldValue))
+                                if(userField.FieldType==UserFieldTypes.Alphabet && !string.IsNullOrEmpty(userField.FieldValue))
                                 {
                                     switch (userField.FieldName)
                                     {
@@ -140,7 +139,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                             break;
                                     }
                                 }
-                                if(userField.FieldType==UserFieldTypes.Sortable && !string.IsNullOrEmpty(userField.FieldValue))
+                                if(userField.FieldType==UserFieldTypes.Sort && !string.IsNullOrEmpty(userField.FieldValue))
                                 {
                                     switch (userField.FieldName)
                                     {
@@ -179,7 +178,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // Start time and INPROGRESS are set while building, before anything is sent. A
                     // failure at any later point leaves at least this status.
                     eachSyncCreateUserCommand.StartDateTime = System.DateTime.Now;
-                    eachSyncCreateUserCommand.setStatus(Lanvivio.Common.SyncCommandStatus.INPROGRESS);
+                    eachSyncCreateUserCommand.setStatus(Lanvivio.Common.SyncCommandStatus.InProgress);
                 }
             }
 			#endregion
@@ -211,7 +210,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     removeUsersRequestData[0].user[iCounter].idSpecified = true;
                     iCounter++;
                     eachSyncDeleteUserCommand.StartDateTime = System.DateTime.Now;
-                    eachSyncDeleteUserCommand.setStatus(Lanvivio.Common.SyncCommandStatus.INPROGRESS);
+                    eachSyncDeleteUserCommand.setStatus(Lanvivio.Common.SyncCommandStatus.InProgress);
                 }
             }
 			#endregion
@@ -238,12 +237,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     updateUsersRequestData[0].user[iCounter].role = GetWorkspaceUserRole(eachSyncUpdtUsrcmd.User.UserDetails.Role);
                     if (null != eachSyncUpdtUsrcmd.User.UserDetails.QnAAttributes && eachSyncUpdtUsrcmd.User.UserDetails.QnAAttributes.QnACoordinator != null)
                     {
-                        updateUsersRequestData[0].user[iCounter].qnaAttributes = new qnaAttributesData();
+                        updateUsersRequestData[0].user[iCounter].qnaAttributes = new Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CGL.GroupRequest.qnaAttributesData();
                         updateUsersRequestData[0].user[iCounter].qnaAttributes.qnaCoordinator = (bool)eachSyncUpdtUsrcmd.User.UserDetails.QnAAttributes.QnACoordinator == true ? "T" : "F";
                     }
                     iCounter++;
                     eachSyncUpdtUsrcmd.StartDateTime = System.DateTime.Now;
-                    eachSyncUpdtUsrcmd.setStatus(Lanvivio.Common.SyncCommandStatus.INPROGRESS);
+                    eachSyncUpdtUsrcmd.setStatus(Lanvivio.Common.SyncCommandStatus.InProgress);
                 }
             }
 			#endregion
@@ -342,7 +341,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 if (Lanvivio.Common.Utilities.CommonUtilities.IsValidCGLSuccessCode(responseObject.m_userManagementResponse.addUsersResponse.user[iUserCounter].status.code))
                                 {
                                     eachSyncCreateUserCommand.EndDateTime = System.DateTime.Now;
-                                    eachSyncCreateUserCommand.setStatus(Lanvivio.Common.SyncCommandStatus.SUCCESS);
+                                    eachSyncCreateUserCommand.setStatus(Lanvivio.Common.SyncCommandStatus.Complete);
                                     // On success, ErrorReason still receives the server's status
                                     // message, and WSBErrorCode receives the mapped status code.
                                     eachSyncCreateUserCommand.ErrorReason = responseObject.m_userManagementResponse.addUsersResponse.user[iUserCounter].status.message;
@@ -384,20 +383,20 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     }
 
                                     // Populating user sortable fields in Return object.
-                                    eachSyncCreateUserCommand.User.UserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.Sortable, (responseObject.m_userManagementResponse.addUsersResponse.user[iUserCounter].detail.firstNameSort!=responseObject.m_userManagementResponse.addUsersResponse.user[iUserCounter].detail.firstName ? responseObject.m_userManagementResponse.addUsersResponse.user[iUserCounter].detail.firstNameSort : "" )))
+                                    eachSyncCreateUserCommand.User.UserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.Sort, (responseObject.m_userManagementResponse.addUsersResponse.user[iUserCounter].detail.firstNameSort!=responseObject.m_userManagementResponse.addUsersResponse.user[iUserCounter].detail.firstName ? responseObject.m_userManagementResponse.addUsersResponse.user[iUserCounter].detail.firstNameSort : "" )))
                                     ;                                    
                                     // A sortable value is kept only when it differs from the plain
                                     // name; otherwise an empty string is stored. For example,
                                     // lastName "Li" with lastNameSort "Li" gives "", and with
                                     // lastNameSort "LI" gives "LI". The first-name entry above
                                     // follows the same rule.
-                                    eachSyncCreateUserCommand.User.UserDetails.UserFields.Add(new UserField("Last Name" , UserFieldTypes.Sortable, responseObject.m_userManagementResponse.addUsersResponse.user[iUserCounter].detail.lastNameSort!=responseObject.m_userManagementResponse.addUsersResponse.user[iUserCounter].detail.lastName ? responseObject.m_userManagementResponse.addUsersResponse.user[iUserCounter].detail.lastNameSort : "" ));
+                                    eachSyncCreateUserCommand.User.UserDetails.UserFields.Add(new UserField("Last Name" , UserFieldTypes.Sort, responseObject.m_userManagementResponse.addUsersResponse.user[iUserCounter].detail.lastNameSort!=responseObject.m_userManagementResponse.addUsersResponse.user[iUserCounter].detail.lastName ? responseObject.m_userManagementResponse.addUsersResponse.user[iUserCounter].detail.lastNameSort : "" ));
 
                                     //Populating alphabetic user fields in Return object.
-                                    eachSyncCreateUserCommand.User.UserDetails.UserFields.Add(new UserField("First Name" , UserFieldTypes.Alphabetical, responseObject.m_userManagementResponse.addUsersResponse.user[iUserCounter].detail.firstNameAlphabetical));
+                                    eachSyncCreateUserCommand.User.UserDetails.UserFields.Add(new UserField("First Name" , UserFieldTypes.Alphabet, responseObject.m_userManagementResponse.addUsersResponse.user[iUserCounter].detail.firstNameAlphabetical));
                                     // Alphabetical values are stored exactly as returned, even
                                     // when null or empty, unlike the sortable ones.
-                                    eachSyncCreateUserCommand.User.UserDetails.UserFields.Add(new UserField("Last Name" , UserFieldTypes.Alphabetical, responseObject.m_userManagementResponse.addUsersResponse.user[iUserCounter].detail.lastNameAlphabetical));
+                                    eachSyncCreateUserCommand.User.UserDetails.UserFields.Add(new UserField("Last Name" , UserFieldTypes.Alphabet, responseObject.m_userManagementResponse.addUsersResponse.user[iUserCounter].detail.lastNameAlphabetical));
                                 }
                                 else
                                 {
@@ -427,7 +426,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 if (responseObject.m_userManagementResponse.removeUsersResponse.user[iUserCounter].status.code == "200")
                                 {
                                     eachSyncDeleteUserCommand.EndDateTime = System.DateTime.Now;
-                                    eachSyncDeleteUserCommand.setStatus(Lanvivio.Common.SyncCommandStatus.SUCCESS);
+                                    eachSyncDeleteUserCommand.setStatus(Lanvivio.Common.SyncCommandStatus.Complete);
                                     eachSyncDeleteUserCommand.ErrorReason = responseObject.m_userManagementResponse.removeUsersResponse.user[iUserCounter].status.message;
                                     eachSyncDeleteUserCommand.WSBErrorCode = getCGLErrorCode(responseObject.m_userManagementResponse.removeUsersResponse.user[iUserCounter].status.code);
                                     // populate userDetails of each command to return current id back to calling application.
@@ -463,7 +462,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 if (responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].status.code == "200")
                                 {
                                     eachSyncUpdtUsrcmd.EndDateTime = System.DateTime.Now;
-                                    eachSyncUpdtUsrcmd.setStatus(Lanvivio.Common.SyncCommandStatus.SUCCESS);
+                                    eachSyncUpdtUsrcmd.setStatus(Lanvivio.Common.SyncCommandStatus.Complete);
                                     eachSyncUpdtUsrcmd.ErrorReason = responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].status.message;
                                     eachSyncUpdtUsrcmd.WSBErrorCode = getCGLErrorCode(responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].status.code);
                                     // populate userDetails of each command to return current id back to calling application.
@@ -497,15 +496,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     }
 
                                     // Populating user sortable fields in Return object.
-                                    eachSyncUpdtUsrcmd.User.UserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.Sortable, (responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].detail.firstNameSort!=responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].detail.firstName ? responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].detail.firstNameSort : "")))
+                                    eachSyncUpdtUsrcmd.User.UserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.Sort, (responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].detail.firstNameSort!=responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].detail.firstName ? responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].detail.firstNameSort : "")))
                                     ;
                                     // The same sortable rule as for creates applies, so a value
                                     // equal to the plain name is stored as an empty string.
-                                    eachSyncUpdtUsrcmd.User.UserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.Sortable, responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].detail.lastNameSort!=responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].detail.lastName? responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].detail.lastNameSort : ""));
+                                    eachSyncUpdtUsrcmd.User.UserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.Sort, responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].detail.lastNameSort!=responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].detail.lastName? responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].detail.lastNameSort : ""));
 
                                     //Populating alphabetic user fields in Return object.
-                                    eachSyncUpdtUsrcmd.User.UserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.Alphabetical, responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].detail.firstNameAlphabetical));
-                                    eachSyncUpdtUsrcmd.User.UserDetails.UserFields.Add(new UserField("Last Name" , UserFieldTypes.Alphabetical, responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].detail.lastNameAlphabetical));
+                                    eachSyncUpdtUsrcmd.User.UserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.Alphabet, responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].detail.firstNameAlphabetical));
+                                    eachSyncUpdtUsrcmd.User.UserDetails.UserFields.Add(new UserField("Last Name" , UserFieldTypes.Alphabet, responseObject.m_userManagementResponse.updateUsersResponse.user[iUserCounter].detail.lastNameAlphabetical));
 
                                 }
                                 else
@@ -579,7 +578,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // direct path. User fields, however, are copied entry by entry
                                 // rather than rebuilt with the sortable rule used there.
                                 createCommand.EndDateTime = System.DateTime.Now;
-                                createCommand.setStatus(Lanvivio.Common.SyncCommandStatus.SUCCESS);
+                                createCommand.setStatus(Lanvivio.Common.SyncCommandStatus.Complete);
                                 createCommand.User.CurrentId = user.CurrentId;
                                 createCommand.User.Version = user.Version;
                                 createCommand.User.UserDetails.EmailId = user.UserDetails.EmailId;
@@ -629,7 +628,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // A user not found after the wait counts as failed, with the
                                 // generic code IL_ARC_500_999 and its resource text.
                                 createCommand.EndDateTime = System.DateTime.Now;
-                                createCommand.setStatus(Lanvivio.Common.SyncCommandStatus.ERROR_OUT);
+                                createCommand.setStatus(Lanvivio.Common.SyncCommandStatus.Error);
                                 createCommand.ErrorReason = Lanvivio.Common.ILResources.ILResources.GetString("IL_ARC_500_999");
                                 createCommand.WSBErrorCode = "IL_ARC_500_999";
                             }
@@ -654,12 +653,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             if (deleteCommandUserDictionary[deleteCommand])
                             {
                                 deleteCommand.EndDateTime = System.DateTime.Now;
-                                deleteCommand.setStatus(Lanvivio.Common.SyncCommandStatus.SUCCESS);
+                                deleteCommand.setStatus(Lanvivio.Common.SyncCommandStatus.Complete);
                             }
                             else
                             {
                                 deleteCommand.EndDateTime = System.DateTime.Now;
-                                deleteCommand.setStatus(Lanvivio.Common.SyncCommandStatus.ERROR_OUT);
+                                deleteCommand.setStatus(Lanvivio.Common.SyncCommandStatus.Error);
                                 deleteCommand.ErrorReason = Lanvivio.Common.ILResources.ILResources.GetString("IL_ARC_500_999");
                                 deleteCommand.WSBErrorCode = "IL_ARC_500_999";
                             }
@@ -681,12 +680,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             if (updateCommandUserDictionary[updateCommand])
                             {
                                 updateCommand.EndDateTime = System.DateTime.Now;
-                                updateCommand.setStatus(Lanvivio.Common.SyncCommandStatus.SUCCESS);
+                                updateCommand.setStatus(Lanvivio.Common.SyncCommandStatus.Complete);
                             }
                             else
                             {
                                 updateCommand.EndDateTime = System.DateTime.Now;
-                                updateCommand.setStatus(Lanvivio.Common.SyncCommandStatus.ERROR_OUT);
+                                updateCommand.setStatus(Lanvivio.Common.SyncCommandStatus.Error);
                                 updateCommand.ErrorReason = Lanvivio.Common.ILResources.ILResources.GetString("IL_ARC_500_999");
                                 updateCommand.WSBErrorCode = "IL_ARC_500_999";
                             }

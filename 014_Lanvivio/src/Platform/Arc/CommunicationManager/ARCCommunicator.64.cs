@@ -10,7 +10,6 @@ using System.Linq;
 using System.Threading;
 
 using ObjectImpl = Lanvivio.Platform.ObjectImpl;
-using Proxy = Lanvivio.Communicator.ARC.Proxy;
 using Request = Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
 using Response = Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject;
 using SerializeClass = Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass;
@@ -416,8 +415,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             string subCode = string.Empty;
             string EerrorCode = string.Empty;
             string eErrorDesc = string.Empty;
-            List<Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.CrmOrganizationItem> listCrmOrg = new List<Communicator.ARC.SerializedClass.CommonSerializeClass.CrmOrganizationItem>();
-            Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CrmOrganizationCreateRequest crmOrgCreateRequest = new Communicator.ARC.SerializedClass.SerializedRequestObject.CrmOrganizationCreateRequest();
+            List<Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.CrmOrganizationItem> listCrmOrg = new List<global::Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.CrmOrganizationItem>();
+            Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CrmOrganizationCreateRequest crmOrgCreateRequest = new global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CrmOrganizationCreateRequest();
             if (syncCreateCrmOrganizationCmds.Count > 0)
             {
                 // Builds the organization cache from the names of all queued organizations before
@@ -438,7 +437,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // single batched request is sent, so a command left without a result keeps
                     // this state.
                     commnds.StartDateTime = DateTime.Now;
-                    commnds.setStatus(Lanvivio.Common.SyncCommandStatus.INPROGRESS);
+                    commnds.setStatus(Lanvivio.Common.SyncCommandStatus.InProgress);
                 }
                 crmOrgCreateRequest.CrmOrganizationItems = listCrmOrg.ToArray();
             }
@@ -533,7 +532,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 if ((response.createCrmOrganizationResponse.Status.code == "200") || (response.createCrmOrganizationResponse.Status.code == "201") || (response.createCrmOrganizationResponse.Status.code == "202"))
                                 {
                                     //response successful check the status
-                                    syncCmd.setStatus(Lanvivio.Common.SyncCommandStatus.COMPLETED);
+                                    syncCmd.setStatus(Lanvivio.Common.SyncCommandStatus.Complete);
                                     // The success path passes the status code as both the code and
                                     // the subcode to the converter, while the failure path below
                                     // passes the real subcode.
@@ -552,7 +551,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 else
                                 {
                                     //response fail check which error has occurred
-                                    syncCmd.setStatus(Lanvivio.Common.SyncCommandStatus.FAILED);
+                                    syncCmd.setStatus(Lanvivio.Common.SyncCommandStatus.Error);
                                     syncCmd.WSBErrorCode = Utilities.CommonUtilities.ConvertWSBErrorCode(response.createCrmOrganizationResponse.Status.code, response.createCrmOrganizationResponse.Status.m_subcode, Utilities.ErrorCodeDestination.GUI);
                                 }
                             }

@@ -4,7 +4,6 @@ using System.Linq;
 using Lanvivio.Common;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.Serializer;
 using Lanvivio.Communicator.ARC;
 using Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass;
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
@@ -70,7 +69,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // request is sent. Only the result handling below moves a command on from that
                     // status.
                     gsUpdateCrmOrganizationCommand.StartDateTime = DateTime.Now;
-                    gsUpdateCrmOrganizationCommand.setStatus(SyncCommandStatus.In_Process);
+                    gsUpdateCrmOrganizationCommand.setStatus(SyncCommandStatus.InProgress);
                 }
                 gsCrmOrganizationUpdateRequest.CrmOrganizationItems = gsConvertedCrmItems.ToArray();
             }
@@ -188,7 +187,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     gsUpdateCrmOrganizationResponse.updateCrmOrganizationResponse.Status.code == "202")
                                 
                                 {
-                                    gsUpdateCrmOrganizationCommand.setStatus(SyncCommandStatus.Successful);
+                                    gsUpdateCrmOrganizationCommand.setStatus(SyncCommandStatus.Complete);
                                     // On success the status code is passed as both the code and
                                     // the subcode. On failure, the subcode field is used instead.
                                     gsUpdateCrmOrganizationCommand.WSBErrorCode =
@@ -205,7 +204,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 }
                                 else
                                 {
-                                    gsUpdateCrmOrganizationCommand.setStatus(SyncCommandStatus.Failed);
+                                    gsUpdateCrmOrganizationCommand.setStatus(SyncCommandStatus.Error);
                                     gsUpdateCrmOrganizationCommand.WSBErrorCode =
                                         CommonUtilities.ConvertWSBErrorCode(gsUpdateCrmOrganizationResponse.updateCrmOrganizationResponse.Status.code,
                                                                                                 gsUpdateCrmOrganizationResponse.updateCrmOrganizationResponse.Status.m_subcode
@@ -339,7 +338,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         {
             foreach (var gsItem in syncUpdateCrmOrganizationCommands)
             {
-                gsItem.setStatus(SyncCommandStatus.Failed);
+                gsItem.setStatus(SyncCommandStatus.Error);
                 gsItem.EndDateTime = DateTime.Now;
                 gsItem.ErrorReason = message;
                 gsItem.WSBErrorCode = errorcode;
@@ -438,7 +437,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         {
             foreach (var gsItem in syncCreateCrmOrganizationCmds)
             {
-                gsItem.setStatus(SyncCommandStatus.Failed);
+                gsItem.setStatus(SyncCommandStatus.Error);
                 gsItem.EndDateTime = DateTime.Now;
                 gsItem.ErrorReason = message;
                 gsItem.WSBErrorCode = errorcode;

@@ -2,7 +2,6 @@ using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
 using Lanvivio.Platform.Arc.CommunicationManager;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
-using Lanvivio.Platform.CommunicationManager;
 using System;
 using System.Collections.Generic;
 using Lanvivio.Common;
@@ -10,12 +9,8 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.Parameter;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.SyncManager;
-using Lanvivio.Platform.Utilities.Parameters;
-using com.lanvivio.filetransfer.api;
-using Lanvivio.Platform.Search;
 using System.Web;
 using Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass;
 using Fee = Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.Fee;
@@ -240,7 +235,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     DealContent dealcontent = CreateDealRequest(sourceDeal);
                     lCDealContents.Add(dealcontent);
                     syncCreateDealCmd.StartDateTime = System.DateTime.Now;
-                    syncCreateDealCmd.setStatus(SyncCommandStatus.IN_PROGRESS);
+                    syncCreateDealCmd.setStatus(SyncCommandStatus.InProgress);
                 }
                 request.DealContent = lCDealContents.ToArray();
             }
@@ -321,7 +316,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // same outcome. Only "200", "201" and "202" count as success.
                                 if (response.createDealResponse.Status.code == "200" || response.createDealResponse.Status.code == "201" || response.createDealResponse.Status.code == "202")
                                 {
-                                    item.setStatus(SyncCommandStatus.SUCCESSFUL);
+                                    item.setStatus(SyncCommandStatus.Complete);
                                     item.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(response.createDealResponse.Status.code, response.createDealResponse.Status.code, ErrorCodeDestination.ARC);
                                     // On success the service-assigned id and version replace the
                                     // local ones. Both DealDetails.DealID and Deal.DealID are set,
@@ -332,7 +327,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 }
                                 else
                                 {
-                                    item.setStatus(SyncCommandStatus.FAILED);
+                                    item.setStatus(SyncCommandStatus.Error);
                                     item.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(response.createDealResponse.Status.code, response.createDealResponse.Status.m_subcode, ErrorCodeDestination.ARC);
                                 }
                             }
@@ -389,7 +384,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     DealContent dealcontent = UpdateDealRequest(sourceDeal);
                     lCDealContents.Add(dealcontent);
                     syncUpdateDealCmd.StartDateTime = System.DateTime.Now;
-                    syncUpdateDealCmd.setStatus(SyncCommandStatus.IN_PROGRESS);
+                    syncUpdateDealCmd.setStatus(SyncCommandStatus.InProgress);
                 }
                 request.DealContent = lCDealContents.ToArray();
             }
@@ -454,7 +449,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 item.ErrorReason = response.updateDealResponse.Status.message;
                                 if (response.updateDealResponse.Status.code == "200" || response.updateDealResponse.Status.code == "201" || response.updateDealResponse.Status.code == "202")
                                 {
-                                    item.setStatus(SyncCommandStatus.SUCCESSFUL);
+                                    item.setStatus(SyncCommandStatus.Complete);
                                     item.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(response.updateDealResponse.Status.code, response.updateDealResponse.Status.code, ErrorCodeDestination.ARC);
                                     // Only DealDetails.DealID and Version are taken from the
                                     // response here. Deal.DealID is left as it was.
@@ -463,7 +458,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 }
                                 else
                                 {
-                                    item.setStatus(SyncCommandStatus.FAILED);
+                                    item.setStatus(SyncCommandStatus.Error);
                                     item.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(response.updateDealResponse.Status.code, response.updateDealResponse.Status.m_subcode, ErrorCodeDestination.ARC);
                                 }
                             }
@@ -499,7 +494,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         {
             foreach (SyncCreateDealCommand item in syncCreateDealCommands)
             {
-                item.setStatus(SyncCommandStatus.FAILED);
+                item.setStatus(SyncCommandStatus.Error);
                 item.EndDateTime = System.DateTime.Now;
                 item.ErrorReason = message;
                 item.WSBErrorCode = errorcode;
@@ -513,7 +508,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         {
             foreach (SyncUpdateDealCommand item in syncUpdateDealCommands)
             {
-                item.setStatus(SyncCommandStatus.FAILED);
+                item.setStatus(SyncCommandStatus.Error);
                 item.EndDateTime = System.DateTime.Now;
                 item.ErrorReason = message;
                 item.WSBErrorCode = errorcode;

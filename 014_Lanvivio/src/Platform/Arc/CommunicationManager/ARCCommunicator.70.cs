@@ -5,8 +5,8 @@ using System.Threading;
 using HighSpeedFileTransfer;
 
 using Lanvivio.Common.BusinessObject;
+using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.Operations.DMS;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 
@@ -51,12 +51,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             // and the result loop then has nothing to update.
             if (syncCreateCrmContactCommands.Count > 0)
             {
-                List<CrmContactDetail> CrmContacts = new List<CrmContactDetail>();
+                List<DMSCrmContact> CrmContacts = new List<DMSCrmContact>();
                 foreach (SyncCreateCrmContactCommand crmContactCommand in syncCreateCrmContactCommands)
                 {
                     CrmContact sourCrmDetails = crmContactCommand.CrmContactItem;
 
-                    CrmContactDetail request1 = FillCrmContactRequest(sourCrmDetails);
+                    DMSCrmContact request1 = FillCrmContactRequest(sourCrmDetails);
 
 					// A contact whose parent organization has no id fails the whole batch, not
 					// just itself, and nothing is sent. Commands already marked IN_PROGRESS
@@ -80,7 +80,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // Commands become IN_PROGRESS before the call, so every exit below must move
                     // them to COMMITTED or ERROR_OUT.
                     crmContactCommand.StartDateTime = DateTime.Now;
-                    crmContactCommand.setStatus(SyncCommandStatus.IN_PROGRESS);
+                    crmContactCommand.setStatus(SyncCommandStatus.InProgress);
 
                 }
                 request.CrmContactDetailItem = CrmContacts.ToArray();
@@ -168,7 +168,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     response.createCrmContactResponse.Status.code == "201" ||
                                     response.createCrmContactResponse.Status.code == "202")
                                 {
-                                    syncCreateCrmContactCommand.setStatus(SyncCommandStatus.COMMITTED);
+                                    syncCreateCrmContactCommand.setStatus(SyncCommandStatus.Complete);
                                     // The status code is passed as both code and subcode here,
                                     // unlike the failure branch, which passes the real subcode.
                                     syncCreateCrmContactCommand.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(response.createCrmContactResponse.Status.code, response.createCrmContactResponse.Status.code, ErrorCodeDestination.DEAL_SERVICES);
@@ -180,7 +180,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 }
                                 else
                                 {
-                                    syncCreateCrmContactCommand.setStatus(SyncCommandStatus.ERROR_OUT);
+                                    syncCreateCrmContactCommand.setStatus(SyncCommandStatus.Error);
                                     syncCreateCrmContactCommand.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(response.createCrmContactResponse.Status.code, response.createCrmContactResponse.Status.m_subcode, ErrorCodeDestination.DEAL_SERVICES);
                                 }
                             }
@@ -227,12 +227,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             CrmContactUpdateRequest request = new CrmContactUpdateRequest();
             if (syncUpdateCrmContactCommands.Count > 0)
             {
-                List<CrmContactDetail> CrmContacts = new List<CrmContactDetail>();
+                List<DMSCrmContact> CrmContacts = new List<DMSCrmContact>();
                 foreach (SyncUpdateCrmContactCommand updCrmContactCommand in syncUpdateCrmContactCommands)
                 {
                     CrmContact sourCrmDetails = updCrmContactCommand.CrmContactItem;
 
-                    CrmContactDetail request1 = FillCrmContactRequest(sourCrmDetails);
+                    DMSCrmContact request1 = FillCrmContactRequest(sourCrmDetails);
 
                     // Unlike create, an empty organization id is sent as is and does not fail the
                     // batch.
@@ -245,7 +245,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     CrmContacts.Add(request1);
 
                     updCrmContactCommand.StartDateTime = DateTime.Now;
-                    updCrmContactCommand.setStatus(SyncCommandStatus.IN_PROGRESS);
+                    updCrmContactCommand.setStatus(SyncCommandStatus.InProgress);
 
                 }
                 request.CrmContactDetailItem = CrmContacts.ToArray();
@@ -314,7 +314,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     response.updateCrmContactResponse.Status.code == "201" ||
                                     response.updateCrmContactResponse.Status.code == "202")
                                 {
-                                    updateCrmContactCommand.setStatus(SyncCommandStatus.COMMITTED);
+                                    updateCrmContactCommand.setStatus(SyncCommandStatus.Complete);
                                     updateCrmContactCommand.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(response.updateCrmContactResponse.Status.code, response.updateCrmContactResponse.Status.code, ErrorCodeDestination.DEAL_SERVICES);
 
                                     updateCrmContactCommand.CrmContactItem.CrmContactDetails.CrmContactId = response.updateCrmContactResponse.CrmContactDetailItem[itemCount].CrmContactId;
@@ -322,7 +322,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 }
                                 else
                                 {
-                                    updateCrmContactCommand.setStatus(SyncCommandStatus.ERROR_OUT);
+                                    updateCrmContactCommand.setStatus(SyncCommandStatus.Error);
                                     updateCrmContactCommand.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(response.updateCrmContactResponse.Status.code, response.updateCrmContactResponse.Status.m_subcode, ErrorCodeDestination.DEAL_SERVICES);
                                 }
                             }
@@ -356,7 +356,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         {
             foreach (SyncCreateCrmContactCommand syncCreateCrmContactCommand in syncCreateCrmContactCommands)
             {
-                syncCreateCrmContactCommand.setStatus(SyncCommandStatus.ERROR_OUT);
+                syncCreateCrmContactCommand.setStatus(SyncCommandStatus.Error);
                 syncCreateCrmContactCommand.EndDateTime = DateTime.Now;
                 syncCreateCrmContactCommand.ErrorReason = message;
                 syncCreateCrmContactCommand.WSBErrorCode = errorcode;
@@ -367,7 +367,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         {
             foreach (SyncUpdateCrmContactCommand syncUpdateCrmContactCommand in syncUpdateCrmContactCommands)
             {
-                syncUpdateCrmContactCommand.setStatus(SyncCommandStatus.ERROR_OUT);
+                syncUpdateCrmContactCommand.setStatus(SyncCommandStatus.Error);
                 syncUpdateCrmContactCommand.EndDateTime = DateTime.Now;
                 syncUpdateCrmContactCommand.ErrorReason = message;
                 syncUpdateCrmContactCommand.WSBErrorCode = errorcode;
@@ -379,9 +379,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         /// </summary>
         /// <param name="sourceCrmContact"></param>
         /// <returns></returns>
-        private CrmContactDetail FillCrmContactRequest(CrmContact sourceCrmContact)
+        private DMSCrmContact FillCrmContactRequest(CrmContact sourceCrmContact)
         {
-            CrmContactDetail crmDetails = new CrmContactDetail();
+            DMSCrmContact crmDetails = new DMSCrmContact();
             crmDetails.Email = sourceCrmContact.CrmContactDetails.Email;
             crmDetails.FirstName = sourceCrmContact.CrmContactDetails.FirstName;
             crmDetails.LastName = sourceCrmContact.CrmContactDetails.LastName;

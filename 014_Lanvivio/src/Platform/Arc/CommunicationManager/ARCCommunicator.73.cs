@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanvivio.Platform.RestServiceProvider;
-using Lanvivio.Common.Configuration;
 using System.Xml;
 using System.IO;
 using System.Net;
@@ -11,36 +9,19 @@ using System.Security.Cryptography.X509Certificates;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Platform.Common;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Communicator.ARC.SerializedClass;
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
-using Lanvivio.Platform.Exchange.DataManagement.Response;
-using Lanvivio.ILDataTransferLib;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.ExchangeBusinessObject;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject;
 using Lanvivio.Common;
-using Lanvivio.ILResources;
-using Lanvivio.Common.BusinessObject.Approval;
-using Lanvivio.Platform.Arc.CommunicationManager.Request.UsageUploadRequests;
-using Lanvivio.Platform.Arc.CommunicationManager.Request.UsageUploadRequests.Parameters;
 using System.Security.Cryptography;
-using Lanvivio.Common.BusinessException;
 using Lanvivio.Platform.SyncManager;
-using Lanvivio.Platform.Common.Persistence;
-using Lanvivio.Common.BusinessObject.TermsOfUse;
-using Lanvivio.Common.BusinessObject.ProvisionAnalytics;
 using Newtonsoft.Json.Linq;
-using Lanvivio.Common.BusinessObject.DealPageLandingTemplates;
-using Lanvivio.BusinessHelper.Helpers;
-using Lanvivio.Common.BusinessObject.CapitalMarketCrm;
-using Lanvivio.Platform.CapitalMarketCrm.DataManagement.Handlers.SyncProcessor;
-using Lanvivio.EntityLinkage.Services.ServiceProvider;
 using CommonSerializeClass = Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass;
 namespace Lanvivio.Platform.Arc.CommunicationManager
 {
@@ -52,12 +33,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         {
             foreach (SyncCreateInvestorContactCommand syncCreateInvestorContactCommand in syncCreateInvestorContactCommands)
             {
-                syncCreateInvestorContactCommand.setStatus(SyncCommandStatus.FAILED);
+                syncCreateInvestorContactCommand.setStatus(SyncCommandStatus.Error);
                 syncCreateInvestorContactCommand.EndDateTime = DateTime.Now;
                 syncCreateInvestorContactCommand.ErrorReason = message;
                 syncCreateInvestorContactCommand.WSBErrorCode = errorcode;
 
-                syncCreateInvestorContactCommand.InvestorContactItem.SyncStatus = SyncCommandStatus.FAILED;
+                syncCreateInvestorContactCommand.InvestorContactItem.SyncStatus = SyncCommandStatus.Error;
                 syncCreateInvestorContactCommand.InvestorContactItem.EndDateTime = syncCreateInvestorContactCommand.EndDateTime;
                 syncCreateInvestorContactCommand.InvestorContactItem.ErrorReason = syncCreateInvestorContactCommand.ErrorReason;
                 syncCreateInvestorContactCommand.InvestorContactItem.WSBErrorCode = syncCreateInvestorContactCommand.WSBErrorCode;
@@ -73,12 +54,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         {
             foreach (SyncDeleteInvestorContactCommand syncDeleteInvestorContactCommand in syncDeleteInvestorContactCommands)
             {
-                syncDeleteInvestorContactCommand.setStatus(SyncCommandStatus.FAILED);
+                syncDeleteInvestorContactCommand.setStatus(SyncCommandStatus.Error);
                 syncDeleteInvestorContactCommand.EndDateTime = DateTime.Now;
                 syncDeleteInvestorContactCommand.ErrorReason = message;
                 syncDeleteInvestorContactCommand.WSBErrorCode = errorcode;
 
-                syncDeleteInvestorContactCommand.InvestorContactItem.SyncStatus = SyncCommandStatus.FAILED;
+                syncDeleteInvestorContactCommand.InvestorContactItem.SyncStatus = SyncCommandStatus.Error;
                 syncDeleteInvestorContactCommand.InvestorContactItem.EndDateTime = syncDeleteInvestorContactCommand.EndDateTime;
                 syncDeleteInvestorContactCommand.InvestorContactItem.ErrorReason = syncDeleteInvestorContactCommand.ErrorReason;
                 syncDeleteInvestorContactCommand.InvestorContactItem.WSBErrorCode = syncDeleteInvestorContactCommand.WSBErrorCode;
@@ -162,7 +143,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             errorCode = createGudUserResponse.failureResponse.m_status.code;
                             errorSubCode = createGudUserResponse.failureResponse.m_status.subcode;
 
-                            ex.ErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(errorCode, errorSubCode, ErrorCodeDestination.Platform);
+                            ex.ErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(errorCode, errorSubCode, ErrorCodeDestination.PLATFORM);
                             ILCException.HandleException(ex);
                             // This exception is thrown inside the try and handled by the outer
                             // catch below. If its type is not one of the rethrown kinds, it ends
@@ -467,7 +448,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 errorCode = arcResponse.failureResponse.m_status.code;
                 errorSubCode = arcResponse.failureResponse.m_status.subcode;
 
-                ex.ErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(errorCode, errorSubCode, ErrorCodeDestination.Platform);
+                ex.ErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(errorCode, errorSubCode, ErrorCodeDestination.PLATFORM);
                 // A service failure is logged but not thrown, so callers receive null, the same as
                 // when no organizations matched.
                 ILCException.HandleException(ex);
@@ -544,8 +525,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // default WSBResponse.
                         if (getAssetLocationResponse.failureResponse != null)
                         {
-                            wsbResponse.MainResponse = Lanvivio.Common.Response.Error;
-                            wsbResponse.ErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(getAssetLocationResponse.failureResponse.m_status.code, getAssetLocationResponse.failureResponse.m_status.subcode, ErrorCodeDestination.Platform);
+                            wsbResponse.MainResponse = Lanvivio.Common.Response.Failure;
+                            wsbResponse.ErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(getAssetLocationResponse.failureResponse.m_status.code, getAssetLocationResponse.failureResponse.m_status.subcode, ErrorCodeDestination.PLATFORM);
                         }
                     }
                 }
@@ -579,7 +560,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             // The response starts as Error, so only status "1-0-1" produces Success. Statuses
             // 1-0-2 to 1-0-4 also attach a specific error code. Any other status, an empty body or
             // an empty exchangeId returns a plain Error with no code.
-            WSBResponse wsbResponse = new WSBResponse { MainResponse = Lanvivio.Common.Response.Error };
+            WSBResponse wsbResponse = new WSBResponse { MainResponse = Lanvivio.Common.Response.Failure };
             try
             {
                 if (!string.IsNullOrEmpty(exchangeId))

@@ -17,6 +17,7 @@ using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 using ExcelHelper;
 using Microsoft.VisualBasic.FileIO;
 using System.Text;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 
 namespace Lanvivio.Platform.ObjectImpl.BulkImports.Documents
 {
@@ -240,7 +241,7 @@ namespace Lanvivio.Platform.ObjectImpl.BulkImports.Documents
                 return;
             }
 
-            CurrentJob.UpdateStatus(ILResources.GetString("BulkImport_Validating").Replace("{1}", this.DataSource.Rows.Count.ToString()).Replace("{2}", this.DataSource.Rows.Count.ToString()), 100, ProcessingStatus.Done, null, null);
+            CurrentJob.UpdateStatus(ILResources.GetString("BulkImport_Validating").Replace("{1}", this.DataSource.Rows.Count.ToString()).Replace("{2}", this.DataSource.Rows.Count.ToString()), 100, ProcessingStatus.Completed, null, null);
         }
 
             /// <summary>
@@ -352,7 +353,7 @@ namespace Lanvivio.Platform.ObjectImpl.BulkImports.Documents
         /// </summary>
         public string ValidateParentCFValue(string cfName, string cfValue, out string cfId)
         {
-            var cf = this.Workspace.FindParentCustomField(cfName.Trim(),CustomFieldType.Content);
+            var cf = this.Workspace.FindParentCustomField(cfName.Trim(),CustomFieldType.Document);
             
             if(cf != null)
             {
@@ -623,8 +624,8 @@ namespace Lanvivio.Platform.ObjectImpl.BulkImports.Documents
                             foreach(var cfValue in obj.Value.cfValues)
                             {
                                 var doc = obj.Value.content as AbstractDocument;
-                                doc.SetCustomFields(cfValue.Key, cfValue.Value, Workspace.GetActivePublishedCustomFields(CustomFieldType.Content));
-                                doc.setStatus(ChangeStatus.CUSTOMFIELDVALUE);
+                                doc.SetCustomFields(cfValue.Key, cfValue.Value, Workspace.GetActivePublishedCustomFields(CustomFieldType.Document));
+                                doc.setStatus(ChangeStatus.UpdatedCustomField);
                                 doc.MarkDirty();
                             }
                         }
@@ -634,7 +635,7 @@ namespace Lanvivio.Platform.ObjectImpl.BulkImports.Documents
 
             // The map is cleared so the same changes cannot be applied a second time.
             dictionary = null;
-            CurrentJob.UpdateStatus(ILResources.GetString("BulkImport_ApplyingChanges").Replace("{1}", this.DataSource.Rows.Count.ToString()).Replace("{2}", this.DataSource.Rows.Count.ToString()), 100, ProcessingStatus.Done, null, null);
+            CurrentJob.UpdateStatus(ILResources.GetString("BulkImport_ApplyingChanges").Replace("{1}", this.DataSource.Rows.Count.ToString()).Replace("{2}", this.DataSource.Rows.Count.ToString()), 100, ProcessingStatus.Completed, null, null);
         }
     }
 }

@@ -20,9 +20,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Exceptions
         {
             string logFilePath = Environment.GetEnvironmentVariable("TEMP");
 
-            if (!LongPaths.Directory.Exists(logFilePath + "\\WSB\\ERROR"))
+            if (!Lanvivio.Common.Utilities.LongPaths.Directory.Exists(logFilePath + "\\WSB\\ERROR"))
             {
-                LongPaths.Directory.CreateDirectory(logFilePath + "\\WSB\\ERROR\\");
+                Lanvivio.Common.Utilities.LongPaths.Directory.CreateDirectory(logFilePath + "\\WSB\\ERROR\\");
             }
             // The file name is hardcoded here and does not read logFileName, so changing that
             // constant has no effect on this path.
@@ -47,7 +47,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Exceptions
             {
                 System.DateTime dt = DateTime.Now;
                 // true appends, so each entry is added to the end of the existing file.
-                System.IO.StreamWriter sw = LongPaths.File.CreateStreamWriter(p_strFilePath, true);
+                System.IO.StreamWriter sw = Lanvivio.Common.Utilities.LongPaths.File.CreateStreamWriter(p_strFilePath, true);
                 sw.Write(dt);
                 sw.Write("\r\n");
                 sw.Write(p_strMessage);

@@ -35,7 +35,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
         internal void deleteFolderRequest(RequestProperty p_request)
         {
             m_url = m_url + DELETE_FOLDER_URI;
-            Method = Common.BusinessObject.HTTPTransferMethod.POST.ToString();
+            Method = HTTPTransferMethod.POST.ToString();
             StringBuilder sb = new StringBuilder();
             // Any value other than T is sent as F, so the server only ever receives T or F. The
             // caller's RequestProperty is changed in place.

@@ -37,7 +37,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
         internal void deleteGroupRequest(RequestProperty p_request, string wsGrpId)
         {
             m_url = m_url + CREATE_GROUP_URI;
-            Method = Common.BusinessObject.HTTPTransferMethod.POST.ToString();
+            Method = HTTPTransferMethod.POST.ToString();
             StringBuilder sb = new StringBuilder();
             // Any flag value other than T is forced to F on the caller's RequestProperty.
             if (p_request.ProvideContext != PROVIDECONTEXT.T)

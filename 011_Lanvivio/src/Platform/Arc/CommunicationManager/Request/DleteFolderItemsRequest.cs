@@ -35,7 +35,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
         internal void deleteFolderItems(RequestProperty p_request)
         {
             m_url = m_url + DELETE_FOLDER_ITEMS_URI;
-            Method = Common.BusinessObject.HTTPTransferMethod.POST.ToString();
+            Method = HTTPTransferMethod.POST.ToString();
             data.Append(WRKSPC_ID + p_request.WorkspaceId.ToString());
             data.Append(CLIENT + ConnectionParameters.GetClientId());
             // Unlike the other requests, the flag values are not normalised to T or F here and are

@@ -74,7 +74,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // The boundary is built from the current tick count in hex, so it differs between
             // calls. For example, ticks 0x8D9 give a dash prefix followed by "8d9".
             String boundary = "----------------------------" + DateTime.Now.Ticks.ToString("x");
-            LongPaths.FileInfo fileInfo = new LongPaths.FileInfo(p_request.FilePath);
+            Lanvivio.Common.Utilities.LongPaths.FileInfo fileInfo = new Lanvivio.Common.Utilities.LongPaths.FileInfo(p_request.FilePath);
             // The XML goes in the part before the file, and the file name is taken from the path.
             FileHeaderData = CreateBeforeFilePostDataString(boundary, p_request.Xml, fileInfo.Name);
             FileFooterData = CreateAfterFilePostDataString(boundary);

@@ -146,7 +146,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // The hex tick count makes the boundary differ between calls. The same boundary must
             // be used in the header, the footer and the content type.
             String boundary = "----------------------------" + DateTime.Now.Ticks.ToString("x");
-            LongPaths.FileInfo fileInfo = new LongPaths.FileInfo(p_request.FilePath);
+            Lanvivio.Common.Utilities.LongPaths.FileInfo fileInfo = new Lanvivio.Common.Utilities.LongPaths.FileInfo(p_request.FilePath);
             FileHeaderData = CreateBeforeFilePostDataString(boundary, p_request.Xml, fileInfo.Name);
             FileFooterData = CreateAfterFilePostDataString(boundary);
             contentType = "multipart/form-data; boundary=" + boundary;

@@ -22,17 +22,17 @@ namespace Lanvivio.Platform.Arc.ObjectImpl.WorkspaceClone
 
             if (cloningOptions.HasOptionSelected(WorkspaceCloningOptionType.GeneralSettings))
             {
-                cloneExchange.setStatus(Lanvivio.Common.ChangeStatus.statusGeneralSettings);
+                cloneExchange.setStatus(Lanvivio.Common.ChangeStatus.CopyWorkspaceSettings);
             }
 
             if (cloningOptions.HasOptionSelected(WorkspaceCloningOptionType.BankingSettings))
             {
-                cloneExchange.setStatus(Lanvivio.Common.ChangeStatus.statusAdvancedSettings);
+                cloneExchange.setStatus(Lanvivio.Common.ChangeStatus.CopyWorkspaceSettings);
             }
 
             if (cloningOptions.HasOptionSelected(WorkspaceCloningOptionType.PermissionSettings))
             {
-                cloneExchange.setStatus(Lanvivio.Common.ChangeStatus.statusPermissionSettings);
+                cloneExchange.setStatus(Lanvivio.Common.ChangeStatus.PermissionChanged);
             }
 
             // Set the clone block setting
@@ -47,7 +47,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl.WorkspaceClone
             // Set the Custom field settings
             if (sourceExchange.WorkspaceSettings.CustomFieldEnabled && cloneExchange.CloneWorkspaceTemplateSettings.CustomFieldEnabled && cloningOptions.HasOptionSelected(WorkspaceCloningOptionType.GeneralSettings))
             {
-                cloneExchange.setStatus(Lanvivio.Common.ChangeStatus.statusCustomFieldSettings);
+                cloneExchange.setStatus(Lanvivio.Common.ChangeStatus.CopyFieldDefinition);
 
                 var fieldDefinitions = sourceExchange.GetFieldDefinitions() as CustomField[];
 
@@ -114,20 +114,20 @@ namespace Lanvivio.Platform.Arc.ObjectImpl.WorkspaceClone
                 cloneExchange.IsIRMEnabled = sourceExchange.IsIRMEnabled;
 
                 if (cloningOptions.HasOptionSelected(WorkspaceCloningOptionType.Tasks))
-                    cloneExchange.setStatus(ChangeStatus.statusTask);
+                    cloneExchange.setStatus(ChangeStatus.CopyBusinessProcesses);
 
                 if (cloningOptions.HasOptionSelected(WorkspaceCloningOptionType.SplashScreen))
-                    cloneExchange.setStatus(ChangeStatus.statusSplashScreen);
+                    cloneExchange.setStatus(ChangeStatus.CopySplashSettings);
 
                 #endregion
 
                 #region Templates
 
                 if (cloningOptions.HasOptionSelected(WorkspaceCloningOptionType.EmailTemplate))
-                    cloneExchange.setStatus(ChangeStatus.statusMailTemplate);
+                    cloneExchange.setStatus(ChangeStatus.UpdatedExchangeSettings);
 
                 if (cloningOptions.HasOptionSelected(WorkspaceCloningOptionType.TOCTemplate))
-                    cloneExchange.setStatus(ChangeStatus.statusTocTemplate);
+                    cloneExchange.setStatus(ChangeStatus.UpdatedExchangeSettings);
 
                 #endregion
 

@@ -1,5 +1,6 @@
 using System.Text;
 using Lanvivio.Common.Utilities;
+using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 
@@ -48,7 +49,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
         }
         public override ARCResponse EmptyResponseObject
         {
-            get { return new DeleteFolderItemsResponse(); }
+            get { return new ContentDeleteResponse(); }
         }
     }
 }

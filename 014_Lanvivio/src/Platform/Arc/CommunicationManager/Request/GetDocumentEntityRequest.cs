@@ -63,7 +63,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             
             // The log is written before the query is added to the path, so only the parameters
             // appear after "XML -".
-            Logging.ILCLogging.HandleLogging("API - " + this.m_url + System.Environment.NewLine
+            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + this.m_url + System.Environment.NewLine
                 + "XML - " + data.ToString(), LogMessageType.APIRequest, LogMessagePriority.Low);
             
             // The path and query are joined with "?", e.g.

@@ -71,7 +71,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
 
             LoadBytes(data.ToString());
             // Only the path is logged; the body is left out.
-            Logging.ILCLogging.HandleLogging("API - " + this.m_url, LogMessageType.APIRequest, LogMessagePriority.Low);
+            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + this.m_url, LogMessageType.APIRequest, LogMessagePriority.Low);
         }
 
         /// <summary>

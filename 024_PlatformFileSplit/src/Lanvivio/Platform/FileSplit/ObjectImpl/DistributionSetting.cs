@@ -218,7 +218,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
             Monitor.Enter(lockObj);
             // Persistence configuration is set before each file operation in this class. Save,
             // rename and delete do the same.
-            PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.Android);
+            PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
             foreach (FileInfo FileInfo in PersistenceHelper.PersistenceHelper.GetDistributionsSettingList(Context.currentContext.User, this.distSettingType))
             {
                 // A file name matches when it equals the setting name plus ".dat", lowercased. For
@@ -1381,7 +1381,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
             string userName = Context.currentContext.User.Name;
             //Loading expected CustomFieldValues before saving the Distribution Setting.
             PopulateCustomFieldDictionary(this.CustomFieldsList);
-            PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.Android);
+            PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
             setUserDistributionSettingList(this);
             DistributionSettingFullFilePath = PersistenceHelper.PersistenceHelper.persistData(this, this.getDisplayName(), userName, string.Empty, false, CommonUtilities.GetFSdistSettingFolderPath(this.DistSettingType));
             
@@ -1549,7 +1549,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         {
             // The name is validated before anything is touched. An invalid name returns the error
             // response and leaves the file and the list unchanged.
-            PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.Android);
+            PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
             WSBResponse response = Context.currentContext.User.ValidateDistributionSettingName(newName, oldName, DistSettingType);
             if (response.MainResponse == Response.Failure)
             {
@@ -1589,7 +1589,7 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         {
             // The default is moved to "None" before the file is deleted, so the type is never left
             // pointing at a deleted setting. This happens even when the delete then fails.
-            PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.Android);
+            PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
             if (this.IsDefault)
             {
                 Context.currentContext.User.GetFileSplitCommunicator().SetDefaultDistributionSetting(ILResources.GetString("FileSplit_DistributionSetting_None"), DistSettingType);

@@ -160,7 +160,7 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation
             string adapterFilePath = m_adapterPath;
             if (string.IsNullOrEmpty(adapterFilePath))
             {
-                adapterFilePath = Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
+                adapterFilePath = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory);
                 m_adapterPath = adapterFilePath;
             }
             if (!adapterFilePath.EndsWith("\\"))
@@ -181,12 +181,12 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation
             this.userName = userName;
             FileInfo fInfo = null;
             PersistenceManager persistenceManager = new PersistenceManager(userName);
-            if(adapterType == AdapterType.ConfigSaver)
+            if(adapterType == AdapterType.File)
             {
                 string saverAdapterFilePath = m_adapterPath;
                 if (string.IsNullOrEmpty(saverAdapterFilePath))
                 {
-                    saverAdapterFilePath = Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
+                    saverAdapterFilePath = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory);
                     m_adapterPath = saverAdapterFilePath;
                     RemoveGARRORIXAdaptorfilesFromHistory(m_adapterPath);
                 }
@@ -326,7 +326,7 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation
 
         private void populateMissingOptions(AdapterType adapterType, IAdapter adapter)
         {
-            if (adapterType == AdapterType.ConfigSaver)
+            if (adapterType == AdapterType.File)
             {
                 if (adapter.GetConfigOption(typeof(ExecutionOptions)) == null)
                 {

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CGL.GroupRequest;
 
 namespace Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.CGLRequest
 {

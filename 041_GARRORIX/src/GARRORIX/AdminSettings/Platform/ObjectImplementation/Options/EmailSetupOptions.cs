@@ -74,7 +74,7 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation.Options
                 // that fails ValidEmail keeps the previous SendFrom and only sets the error code.
                 if (!string.IsNullOrEmpty(value))
                 {
-                    if (!value.ValidEmail())
+                    if (!Common.ValidEmail(value))
                     {
                         this.emailFromErrorCd = Properties.Resources.GARRORIX_FromEMailInvalid;
                         return;
@@ -97,7 +97,7 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation.Options
                 // stored, the previous value stays, and EmailCredErrorCd is set.
                 if (!string.IsNullOrEmpty(value))
                 {
-                    if (!value.ValidEmail())
+                    if (!Common.ValidEmail(value))
                     {
                         this.emailCredErrorCd = Properties.Resources.GARRORIX_CredEMailInvalid;
                         return;

@@ -51,7 +51,7 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation.Options
                 return false;
             }
 
-            if (!email.ValidEmail())
+            if (!Common.ValidEmail(email))
             {
                 this.eMailListErrorCd = Properties.Resources.GARRORIX_EMailInvalid;
                 return false;

@@ -1,0 +1,15 @@
+namespace Lanvivio.Common
+{
+    /// <summary>
+    /// Rules for the option values of a list custom field: length limit, forbidden characters and
+    /// two forbidden strings. The limits follow CustomFieldLabelValidation; the source that held
+    /// the original values is not in the tree.
+    /// </summary>
+    public static class CustomFieldOptionaValueValidation
+    {
+        public static int Length = 255;
+        public static char[] NotAllowedChars = new char[] { ',', ':', '*', '"', '<', '>', '&', '?', '|', '%' };
+        public static string NotAllowedStr = @"\";
+        public static string NotAllowedStr2 = "//";
+    }
+}

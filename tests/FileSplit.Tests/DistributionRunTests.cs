@@ -1,0 +1,167 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
+using Lanvivio.Common;
+using Lanvivio.Common.BusinessObject.Interface;
+using Lanvivio.Common.Utilities;
+using Lanvivio.Platform;
+using Lanvivio.Platform.ObjectImpl;
+using PlatformFileSplit.ObjectImpl;
+using FileSplitCommunicator = PlatformFileSplit.ObjectImpl.Communicator.FileSplitCommunicator;
+using UglyToad.PdfPig;
+using UglyToad.PdfPig.Core;
+using UglyToad.PdfPig.Fonts.Standard14Fonts;
+using UglyToad.PdfPig.Writer;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace FileSplit.Tests
+{
+    /// <summary>
+    /// The distribution wizard's stage run as the platform executes it: a signed-in user's
+    /// distribution is moved stage by stage through UpdateStage, and the job is polled until done.
+    /// </summary>
+    public class DistributionRunTests : IDisposable
+    {
+        private const string Delimiter = "URL:LanviVio:PDFDocumentDelimiter";
+        private readonly string previousDirectory = Environment.CurrentDirectory;
+        private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly string userName = "fs" + Path.GetRandomFileName().Replace(".", string.Empty);
+
+        public DistributionRunTests()
+        {
+            // The platform reads Config/WSB.config from its own folder.
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            Directory.CreateDirectory(folder);
+
+            User user = new User();
+            user.Name = userName;
+            ObjectRegistry.getInstance().registerUser(user);
+            user.online();
+            // The signed-in user holds no workspaces, so items are only saved locally.
+            typeof(User).GetField("workspaceList", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(user, new IWorkspace[0]);
+            new Context(null, user, null).bind();
+        }
+
+        public void Dispose()
+        {
+            Context.currentContext.unbind();
+            // The user's settings and temporary files are kept under the data storage folder.
+            string userData = Path.Combine(Path.Combine(BusinessConfiguration.GetDataStoragePath(), "ILClient"), userName);
+            if (Directory.Exists(userData))
+            {
+                Directory.Delete(userData, true);
+            }
+            Environment.CurrentDirectory = previousDirectory;
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void APdfWithADelimiterLinePerRecipientIsSplitIntoOneFileEach()
+        {
+            string template = WritePdf(
+                "Cover letter",
+                Marker("Alice") + "\nStatement for Alice",
+                "Alice, page two",
+                Marker("Bob") + "\nStatement for Bob",
+                Marker("Carol") + "\nStatement for Carol",
+                "Carol, page two");
+            string local = Directory.CreateDirectory(Path.Combine(folder, "local")).FullName;
+
+            Distribution distribution = (Distribution)new FileSplitCommunicator().CreateDistribution("Statements", DistributionType.Custom);
+            distribution.TemplateFileSource.UpdateTemplateFilePath(template, DistributionType.PDF);
+            distribution.DistributionSettings.UpdateLocalPath(local);
+            distribution.DistributionSettings.UpdateIsSaveLocally(true);
+
+            Run(distribution.UpdateStage(DistributionStage.Document));
+            Run(distribution.UpdateStage(DistributionStage.Preview));
+
+            Assert.Equal(new[] { "Alice", "Bob", "Carol" }, distribution.DistributionItems.Select(item => item.FileName).ToArray());
+            // The cover page before the first delimiter goes to nobody; each recipient's pages run
+            // up to the next delimiter page.
+            Assert.Equal(new[] { "Statement for Alice|Alice, page two", "Statement for Bob", "Statement for Carol|Carol, page two" },
+                new[] { "Alice", "Bob", "Carol" }.Select(name => PageTexts(Path.Combine(local, name + ".pdf"))).ToArray());
+        }
+
+        /// <summary>
+        /// The Word component is licensed from Aspose.Total.lic beside the program, which the
+        /// project does not ship: the template is refused before any merge, and the distribution
+        /// cannot go on.
+        /// </summary>
+        [Fact]
+        public void AWordTemplateForTheMailMergeIsRefusedWithoutTheComponentLicence()
+        {
+            string template = WriteWordTemplate("Recipient");
+            Distribution distribution = (Distribution)new FileSplitCommunicator().CreateDistribution("Letters", DistributionType.SpreadSheet);
+
+            WSBResponse response = distribution.TemplateFileSource.UpdateTemplateFilePath(template, DistributionType.WORD_DOCUMENT);
+
+            Assert.Equal(Response.Failure, response.MainResponse);
+            Assert.Equal("FileSplit_TemplateFileInvalidFileFormat", distribution.TemplateFileSource.ErrorCode);
+            Assert.False(distribution.IsValid);
+        }
+
+        private string WriteWordTemplate(string field)
+        {
+            string path = Path.Combine(folder, "letter.docx");
+            using (WordprocessingDocument word = WordprocessingDocument.Create(path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+            {
+                MainDocumentPart main = word.AddMainDocumentPart();
+                main.Document = new Document(new Body(
+                    new Paragraph(new Run(new Text("Dear "))),
+                    new Paragraph(new SimpleField(new Run(new Text("\u00ab" + field + "\u00bb"))) { Instruction = " MERGEFIELD " + field + " " })));
+            }
+            return path;
+        }
+
+        private static string Marker(string recipient)
+        {
+            return Delimiter + "?" + recipient + "_URL?DONOTUPLOAD";
+        }
+
+        private string WritePdf(params string[] pages)
+        {
+            PdfDocumentBuilder builder = new PdfDocumentBuilder();
+            PdfDocumentBuilder.AddedFont font = builder.AddStandard14Font(Standard14Font.Helvetica);
+            foreach (string pageText in pages)
+            {
+                PdfPageBuilder page = builder.AddPage(595, 842);
+                double top = 780;
+                foreach (string line in pageText.Split('\n'))
+                {
+                    page.AddText(line, 10, new PdfPoint(40, top), font);
+                    top -= 20;
+                }
+            }
+            string path = Path.Combine(folder, "template.pdf");
+            File.WriteAllBytes(path, builder.Build());
+            return path;
+        }
+
+        /// <summary>
+        /// The words of each page without its delimiter line, pages joined with '|'.
+        /// </summary>
+        private static string PageTexts(string path)
+        {
+            using (PdfDocument document = PdfDocument.Open(path))
+            {
+                return string.Join("|", document.GetPages().Select(page => string.Join(" ", page.GetWords().Where(word => !word.Text.Contains(Delimiter)).Select(word => word.Text))));
+            }
+        }
+
+        private static void Run(IJob job)
+        {
+            DateTime until = DateTime.Now.AddMinutes(2);
+            while (!job.IsJobCompleted())
+            {
+                Assert.True(DateTime.Now < until, "The stage job did not finish.");
+                Thread.Sleep(100);
+            }
+        }
+    }
+}
