@@ -754,7 +754,7 @@ namespace Lanvivio.Client.WSBClientV2
         /// </summary>
         public void CreateGroupPermissionsView()
         {
-            groupPermissionsViewer = new GroupPermissionsView(this);
+            groupPermissionsViewer = new GroupPermissionsView(this, null);
         }
 
         /// <summary>

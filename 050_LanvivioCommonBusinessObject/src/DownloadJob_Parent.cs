@@ -248,7 +248,8 @@ namespace Lanvivio.Common.BusinessObject
         Dutch,
         Swedish,
         Turkish ,
-        Greek
+        Greek,
+        None
     }
     
     public enum WatermarkPosition

@@ -41,6 +41,21 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
         /// Contents are left unloaded so that the first GroupChange action builds the tree rather
         /// than updating it.
         /// </summary>
+        /// <summary>
+        /// Group arguments the view was opened with, if any.
+        /// </summary>
+        public WorkspaceGroupArgs WSGroupArgs { get; set; }
+
+        /// <summary>
+        /// Launches the screen for the arguments the view was opened with. A view opened without
+        /// arguments is launched through CommonData.LaunchGroupPermissions instead.
+        /// </summary>
+        public void OnLaunchGroupPermissions() {
+            if (WSGroupArgs != null) {
+                OnLaunchGroupPermissions(this, WSGroupArgs);
+            }
+        }
+
         private void OnLaunchGroupPermissions(object sender, WorkspaceGroupArgs e) {
             UnbindAll();
             isUpdating = false;

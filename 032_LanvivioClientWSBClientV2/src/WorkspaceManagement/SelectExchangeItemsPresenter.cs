@@ -302,6 +302,17 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
 		}
 
 		/// <summary>
+		/// Passes the send welcome alert choice to the workspace being cloned.
+		/// </summary>
+		public void UpdateSendWelcomeAlertsToUser(bool sendAlert)
+		{
+			if (_cloningWorkspace != null)
+			{
+				_cloningWorkspace.UpdateWelcomeAlertForUsers(sendAlert);
+			}
+		}
+
+		/// <summary>
 		/// Returns false as soon as any non-null entry in the checking list is selected for clone.
 		/// A missing workspace, a null list or an empty list gives true.
 		/// </summary>

@@ -544,7 +544,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
                     chkEdit.Checked = (wsSettingItem.SettingValue.ToLower() == "t") ? true : false;
                     // DevExpress check edits that share a RadioGroupIndex behave as a radio group,
                     // so checking one unchecks the others in the same group.
-                    chkEdit.Properties.RadioGroupIndex = wsSettingItem.GroupSettingId;
+                    chkEdit.Properties.RadioGroupIndex = (int)wsSettingItem.GroupSettingId;
                     chkEdit.CheckedChanged += new EventHandler(chkSettingEdit_CheckedChanged);
                     chkEdit.Enabled = wsSettingItem.Enable;
                     secondControl = chkEdit;

@@ -530,6 +530,31 @@ namespace Lanvivio.Platform.ObjectImpl
             }
         }
 
+        /// <summary>
+        /// Adds PDFLinkRemapping when the workspace has PDF link remapping turned on.
+        /// </summary>
+        protected void GetPDFLinkRemappingActions(List<AvailableActions> actions)
+        {
+            if (Workspace != null && Workspace.PDFLinkRemappingEnabled
+                && !actions.Contains(AvailableActions.PDFLinkRemapping))
+            {
+                actions.Add(AvailableActions.PDFLinkRemapping);
+            }
+        }
+
+        /// <summary>
+        /// Adds PrintItems while the user is online; printing downloads the documents first.
+        /// </summary>
+        protected void GetPrintAvailableActions(List<AvailableActions> actions)
+        {
+            if (Context.currentContext != null && Context.currentContext.User != null
+                && Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online
+                && !actions.Contains(AvailableActions.PrintItems))
+            {
+                actions.Add(AvailableActions.PrintItems);
+            }
+        }
+
         private object handleGetAvailActions(AbstractAction baseAction)
         {
             IBusinessObject[] actionContents = (baseAction as ContentActionGetAvailActions).ContentIds;

@@ -144,6 +144,13 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
         /// <returns></returns>
         public bool ShowGroupPermissions()
         {
+            // Load runs on the first launch only; later launches reuse this view.
+            if (this.IsHandleCreated)
+            {
+                this.firstMouseDown = true;
+                this.viewLoaded = true;
+            }
+            this.ShowDialog(this.parentForm);
             return true;
         }
 

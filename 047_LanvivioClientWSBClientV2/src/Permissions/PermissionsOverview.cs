@@ -752,12 +752,12 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
             {
                 if (buttonText == null || buttonText.Length < 2)
                 {
-                    return (ILMessageBox.DialogResult.OK == ILMessageBox.Show(this, message,
+                    return (DialogResult.OK == ILMessageBox.Show(this, message,
                             Lanvivio.Common.ILResources.ILResources.ILWorkspaceBuilder,
                             MessageBoxButtons.OKCancel, isError ? MessageBoxIcon.Error : MessageBoxIcon.Warning));    
                 }
 
-                return (ILMessageBox.DialogResult.OK == ILMessageBox.Show(this, message,
+                return (DialogResult.OK == ILMessageBox.Show(this, message,
                         Lanvivio.Common.ILResources.ILResources.ILWorkspaceBuilder,
                         MessageBoxButtons.OKCancel, isError ? MessageBoxIcon.Error : MessageBoxIcon.Warning, buttonText));
 
@@ -765,12 +765,12 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
 
             if (buttonText == null || buttonText.Length < 1)
             {
-                return (ILMessageBox.DialogResult.OK == ILMessageBox.Show(this, message, Lanvivio.Common.ILResources.ILResources.ILWorkspaceBuilder,
+                return (DialogResult.OK == ILMessageBox.Show(this, message, Lanvivio.Common.ILResources.ILResources.ILWorkspaceBuilder,
                          MessageBoxButtons.OK, isError ? MessageBoxIcon.Error : MessageBoxIcon.Warning));
 
             }
 
-            return (ILMessageBox.DialogResult.OK == ILMessageBox.Show(this, message,
+            return (DialogResult.OK == ILMessageBox.Show(this, message,
                         Lanvivio.Common.ILResources.ILResources.ILWorkspaceBuilder,
                         MessageBoxButtons.OK, isError ? MessageBoxIcon.Error : MessageBoxIcon.Warning, buttonText));
 

@@ -12,13 +12,11 @@ using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraTab;
 using DevExpress.XtraEditors;
 using Lanvivio.Client.BaseUI;
-using Lanvivio.Client.CommonBusinessObject;
 using Lanvivio.Client.FileSplit.UI;
 using Lanvivio.Client.WSBClientV2.WorkspaceList;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using DocViewMode = Lanvivio.Common.BusinessObject.DocViewMode;
 using Lanvivio.Client.WSBClientV2.Properties;
 using Lanvivio.Client.WSBClientV2.Common;
 

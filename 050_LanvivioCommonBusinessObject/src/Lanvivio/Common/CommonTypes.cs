@@ -244,7 +244,8 @@ namespace Lanvivio.Common
         SET_PERMISSION_APPLIED,
         PASTE_FOLDER_PERMISSIONS,
         APPLY_NEW_CONTENT_BASEPERMISSIONS,
-        UPDATE_CUSTOM_FIELDS
+        UPDATE_CUSTOM_FIELDS,
+        PDFLinkRemapping
     }
 
     public enum BusinessProcessStatusType
@@ -559,7 +560,8 @@ namespace Lanvivio.Common
         TruncName,
         RemoveName,
         MoveFile,
-        SkipFile
+        SkipFile,
+        Fail
     }
 
     public enum FileSplitModeType

@@ -60,6 +60,14 @@ namespace Lanvivio.Common
 		BOTextFactor,
 		PublicCollaborator,
 		Viewer2,
-		ASSIGNED
+		ASSIGNED,
+		None,
+		DataRoom,
+		ViewOnly,
+		IMX,
+		SingleView,
+		SingleEdit,
+		MultiEdit,
+		Encrypted
 	}
 }

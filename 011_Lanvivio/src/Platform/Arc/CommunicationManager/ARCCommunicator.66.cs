@@ -261,7 +261,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // code having been stored by this or an earlier response; a non-numeric or
                     // empty SubCode throws a FormatException that escapes to the outer catch in
                     // deleteDocumentCall.
-                    if (HttpStatusCodeParser.ResponseStatus(int.Parse(ARCCommunicator.ResponseError.SubCode)) == 200)
+                    if (HttpStatusCodeParser.ResponseStatus(int.Parse(ARCCommunicator.ResponseError.SubCode)) == ILHttpStatusCode.Ok)
                     {
                         p_command.setStatus(SyncCommandStatus.Complete);
                         p_command.Progress = 100;

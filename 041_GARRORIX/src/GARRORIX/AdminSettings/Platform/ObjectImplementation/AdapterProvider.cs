@@ -314,9 +314,9 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation
             ProcessingOptions processingOptions = m_adapter.GetConfigOption(typeof(ProcessingOptions)) as ProcessingOptions;
             if (processingOptions.DeleteGroupOption)
             {
-                if ((processingOptions.BuyerGroup && workspaceUserGroupType == WorkspaceUserGroupType.Buyer)
-                    || (processingOptions.CollaborationGroup && workspaceUserGroupType == WorkspaceUserGroupType.Collaboration)
-                    || (processingOptions.WorkspaceGroup && workspaceUserGroupType == WorkspaceUserGroupType.Workspace))
+                if ((processingOptions.BuyerGroup && workspaceUserGroupType == WorkspaceUserGroupType.BUYER)
+                    || (processingOptions.CollaborationGroup && workspaceUserGroupType == WorkspaceUserGroupType.COLLABORATION)
+                    || (processingOptions.WorkspaceGroup && workspaceUserGroupType == WorkspaceUserGroupType.WORKSPACE))
                 {
                     return true;
                 }
@@ -384,9 +384,9 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation
                 {
                     adapter.ConfigOptionList.Add(new EmailCompleteOptions());
                 }
-                if (adapter.GetConfigOption(typeof(FileDownloadOptions)) == null)
+                if (adapter.GetConfigOption(typeof(Options.FileDownloadOptions)) == null)
                 {
-                    adapter.ConfigOptionList.Add(new FileDownloadOptions());
+                    adapter.ConfigOptionList.Add(new Options.FileDownloadOptions());
                 }
                 if (adapter.GetConfigOption(typeof(EmailSetupOptions)) == null)
                 {

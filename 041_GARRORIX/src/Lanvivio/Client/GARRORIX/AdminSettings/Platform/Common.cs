@@ -38,7 +38,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
                 Lanvivio.Common.WorkspaceUserRoleType.SingleView,
                 Lanvivio.Common.WorkspaceUserRoleType.SingleEdit,
                 Lanvivio.Common.WorkspaceUserRoleType.MultiEdit,
-                Lanvivio.Common.WorkspaceUserRoleType.Editor,
+                Lanvivio.Common.WorkspaceUserRoleType.EDITOR,
                 Lanvivio.Common.WorkspaceUserRoleType.Viewer,
                 Lanvivio.Common.WorkspaceUserRoleType.Encrypted
             };
