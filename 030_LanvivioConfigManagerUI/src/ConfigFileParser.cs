@@ -10,6 +10,7 @@ using System.Xml;
 using System.IO;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.BusinessObject;
+using FileDownloadOptions = GARRORIX.AdminSettings.Platform.ObjectImplementation.Options.FileDownloadOptions;
 
 namespace Lanvivio.ConfigManagerUI
 {
@@ -279,7 +280,7 @@ namespace Lanvivio.ConfigManagerUI
                             // Only the Attribute type writes GroupAttributes, and only the
                             // ConsumerType type writes the Is* flags. The All type writes no extra
                             // data.
-                            if (((ProcessingOptions)(procOptions)).GroupReconcileSettings.ReconcileType == GroupReconciliationTypes.Attribute)
+                            if (((ProcessingOptions)(procOptions)).GroupReconcileSettings.ReconcileType == GroupReconciliationTypes.Attributes)
                             {
                                 // Each attribute's label and values are written as siblings inside
                                 // one GroupAttributes element. The import reads back only the
@@ -314,12 +315,12 @@ namespace Lanvivio.ConfigManagerUI
                                     xmlWriter.WriteEndElement();
                                 }
                             }
-                            else if (((ProcessingOptions)(procOptions)).GroupReconcileSettings.ReconcileType == GroupReconciliationTypes.ConsumerType)
+                            else if (((ProcessingOptions)(procOptions)).GroupReconcileSettings.ReconcileType == GroupReconciliationTypes.GroupTypes)
                             {
                                 xmlWriter.WriteStartElement("IsWorkspace");
                                 // GroupTypeFilters is a flag set. Each flag is written as its own
                                 // boolean so the import can set or clear it one at a time.
-                                xmlWriter.WriteString(((ProcessingOptions)(procOptions)).GroupReconcileSettings.GroupTypeFilters.HasFlag(GroupFilterTypes.Workspace).ToString());
+                                xmlWriter.WriteString(((ProcessingOptions)(procOptions)).GroupReconcileSettings.GroupTypeFilters.HasFlag(GroupFilterTypes.Exchange).ToString());
                                 xmlWriter.WriteEndElement();
                                 xmlWriter.WriteStartElement("IsBuyer");
                                 xmlWriter.WriteString(((ProcessingOptions)(procOptions)).GroupReconcileSettings.GroupTypeFilters.HasFlag(GroupFilterTypes.Buyer).ToString());
@@ -1234,15 +1235,15 @@ namespace Lanvivio.ConfigManagerUI
                         case GroupReconciliationTypes.All:
                             groupReconcileSettings.ReconcileType = grpReconcileType;
                             break;
-                        case GroupReconciliationTypes.ConsumerType:
+                        case GroupReconciliationTypes.GroupTypes:
                             groupReconcileSettings.ReconcileType = grpReconcileType;
                             XElement IsWorkspace = (from item in GroupReconcileSetting.Descendants("IsWorkspace") select item).FirstOrDefault();
                             // Each consumer-type flag is set on "true" and cleared otherwise, so a
                             // missing element clears that flag.
                             if (IsWorkspace != null && IsWorkspace.Value == "true")
-                                groupReconcileSettings.GroupTypeFilters |= GroupFilterTypes.Workspace;
+                                groupReconcileSettings.GroupTypeFilters |= GroupFilterTypes.Exchange;
                             else
-                                groupReconcileSettings.GroupTypeFilters &= ~GroupFilterTypes.Workspace;
+                                groupReconcileSettings.GroupTypeFilters &= ~GroupFilterTypes.Exchange;
 
                             XElement IsBuyer = (from item in GroupReconcileSetting.Descendants("IsBuyer") select item).FirstOrDefault();
                             if (IsBuyer != null && IsBuyer.Value == "true")
@@ -1257,7 +1258,7 @@ namespace Lanvivio.ConfigManagerUI
                                 groupReconcileSettings.GroupTypeFilters &= ~GroupFilterTypes.Collaboration;
 
                             break;
-                        case GroupReconciliationTypes.Attribute:
+                        case GroupReconciliationTypes.Attributes:
                             XElement GroupAttribute = (from item in GroupReconcileSetting.Descendants("GroupAttributes") select item).FirstOrDefault();
                             if (GroupAttribute != null)
                             {
@@ -1687,13 +1688,13 @@ namespace Lanvivio.ConfigManagerUI
                 OutputOptions validOption = (OutputOptions)Enum.Parse(typeof(OutputOptions), ValidOption.Value, true);
                 switch (validOption)
                 {
-                    case OutputOptions.KeepSame:
+                    case OutputOptions.FileName:
                         OutOptions.ValidOutputStaticOption = validOption;
                         break;
-                    case OutputOptions.AppendDate:
+                    case OutputOptions.UserId:
                         OutOptions.ValidOutputStaticOption = validOption;
                         break;
-                    case OutputOptions.Static:
+                    case OutputOptions.NotSet:
                         OutOptions.ValidOutputStaticOption = validOption;
                         // A missing static name is passed as an empty string, and the option's
                         // ErrorCd then decides whether that is allowed.
@@ -1711,10 +1712,10 @@ namespace Lanvivio.ConfigManagerUI
                 InvalidOutputFileNameOptions inValidOption = (InvalidOutputFileNameOptions)Enum.Parse(typeof(InvalidOutputFileNameOptions), InvalidOption.Value, true);
                 switch (inValidOption)
                 {
-                    case InvalidOutputFileNameOptions.KeepSame:
+                    case InvalidOutputFileNameOptions.FileNameWithTimeStamp:
                         OutOptions.InValidOutputStaticOption = inValidOption;
                         break;
-                    case InvalidOutputFileNameOptions.Static:
+                    case InvalidOutputFileNameOptions.CustomWithTimeStamp:
                         OutOptions.InValidOutputStaticOption = inValidOption;
                         OutOptions.InvalidOutputStaticName = (InvalidName != null) ? InvalidName.Value : string.Empty;
                         if (!string.IsNullOrEmpty(OutOptions.InvalidOutputStaticNameErrorCd))

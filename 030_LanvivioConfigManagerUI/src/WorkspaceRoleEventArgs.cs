@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Resources;
-using Lanvivio.ClientController;
 using Lanvivio.Common;
 namespace Lanvivio.ConfigManagerUI
 {

@@ -7,7 +7,6 @@ using System;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface.Adapters;
-using Lanvivio.Common.Exceptions;
 using Lanvivio.Client.GARRORIX.AdminSettings.Platform;
 using Lanvivio.Common.Utilities;
 using ILResources = Lanvivio.ConfigManagerUI.Properties.Resources;

@@ -13,7 +13,6 @@ using Lanvivio.ConfigManagerUI.Interfaces;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Logging;
-using Lanvivio.Client.CommonUtilities;
 using Lanvivio.Client.GARRORIX.AdminSettings.Platform;
 using Lanvivio.ConfigManagerUI.Properties;
 

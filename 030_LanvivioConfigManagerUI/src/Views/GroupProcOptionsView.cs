@@ -136,14 +136,14 @@ namespace Lanvivio.ConfigManagerUI.Views
         {
             switch (GroupReconcileSettings.ReconcileType) 
             {
-                case GroupReconciliationTypes.ByGroupAttributes:
+                case GroupReconciliationTypes.Attributes:
                     radioButtonGrpAttribs.Checked = true;
                     if (GroupReconcileSettings.First != null)
                     {
                         groupAttributesControl1.GroupReconcileAttr = GroupReconcileSettings.First;
                     }
                     break;
-                case GroupReconciliationTypes.ByGroupTypes:
+                case GroupReconciliationTypes.GroupTypes:
                     radioButtonGrpType.Checked = true;
                     break;
                 default:
@@ -219,7 +219,7 @@ namespace Lanvivio.ConfigManagerUI.Views
             {
                 if (radioButtonGrpType.Checked)
                 {
-                    this.GroupReconcileSettings.ReconcileType = GroupReconciliationTypes.ByGroupTypes;
+                    this.GroupReconcileSettings.ReconcileType = GroupReconciliationTypes.GroupTypes;
 
                     if (hasBeenLoaded)
                     {
@@ -254,7 +254,7 @@ namespace Lanvivio.ConfigManagerUI.Views
             {
                 if (radioButtonGrpAttribs.Checked)
                 {
-                    this.GroupReconcileSettings.ReconcileType = GroupReconciliationTypes.ByGroupAttributes;
+                    this.GroupReconcileSettings.ReconcileType = GroupReconciliationTypes.Attributes;
                 }
                 groupAttributesControl1.SetEnabled(radioButtonGrpAttribs.Checked);
             }

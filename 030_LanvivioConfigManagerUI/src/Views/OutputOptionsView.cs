@@ -212,18 +212,18 @@ namespace Lanvivio.ConfigManagerUI.Views
 			{
 				if (rbnInvalidFixed.Checked)
 				{
-					return InvalidOutputFileNameOptions.DEFAULT;
+					return InvalidOutputFileNameOptions.FileNameWithTimeStamp;
 				}
 				else if (rbnInvalidStatic.Checked)
 				{
-					return InvalidOutputFileNameOptions.CUST_STATIC;
+					return InvalidOutputFileNameOptions.CustomWithTimeStamp;
 				}
-				return InvalidOutputFileNameOptions.UNKNOWN;
+				return InvalidOutputFileNameOptions.NotSet;
 			}
 			set
 			{
 				// Any value other than CUST_STATIC, UNKNOWN included, selects the fixed naming.
-				if (value == InvalidOutputFileNameOptions.CUST_STATIC)
+				if (value == InvalidOutputFileNameOptions.CustomWithTimeStamp)
 				{
 					rbnInvalidStatic.Checked = true;
 				}

@@ -1,6 +1,5 @@
 namespace Lanvivio.ConfigManagerUI.Views
 {
-    using Lanvivio.Common.Base;
     using Lanvivio.Common.ILResources;
     using Lanvivio.Common.Utilities;
     using Lanvivio.Common.Utilities.Exceptions;

@@ -133,7 +133,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "Delete Request Sucess Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                     return true;
                 }
-                else if (response == Response.Event_Failure)
+                else if (response == Response.Failure)
                 {
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "Delete Request Failure Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                     return false;
@@ -190,7 +190,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "UnDelete Request Sucess Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                     return true;
                 }
-                else if (response == Response.Event_Failure)
+                else if (response == Response.Failure)
                 {
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "UnDelete Request Failure Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                     return false;
@@ -239,7 +239,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
             {
                 // isFreezeIndex returns Event_Failure when the index is not frozen, so external
                 // paste is blocked while the index is frozen.
-                if (SelectedWorkspace != null && SelectedWorkspace.isFreezeIndex() == Response.Event_Failure)
+                if (SelectedWorkspace != null && SelectedWorkspace.isFreezeIndex() == Response.Failure)
                 {
                     String[] dataFormat = (String[])ILClipBoard.GetData(DataFormats.FileDrop);
 
@@ -287,7 +287,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "Rename Request Sucess Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                     return true;
                 }
-                else if (response == Response.Event_Failure)
+                else if (response == Response.Failure)
                 {
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "Rename Request Failure Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                     return false;
@@ -364,7 +364,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "CreatePlaceholder Request Sucess Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                     return true;
                 }
-                else if (response.MainResponse == Response.Event_Failure)
+                else if (response.MainResponse == Response.Failure)
                 {
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "CreatePlaceholder Request Failure Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                     return false;
@@ -434,7 +434,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "CreateFolder Request Sucess Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                     return true;
                 }
-                else if (response.MainResponse == Response.Event_Failure)
+                else if (response.MainResponse == Response.Failure)
                 {
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "CreateFolder Request Failure Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                     return false;
@@ -492,7 +492,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "CreatePublication Request Sucess Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                     return true;
                 }
-                else if (response.MainResponse == Response.Event_Failure)
+                else if (response.MainResponse == Response.Failure)
                 {
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "CreatePublication Request Failure Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                     return false;
@@ -673,7 +673,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                 {
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "UnIndex Request Sucess Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                 }
-                else if (response == Response.Event_Failure)
+                else if (response == Response.Failure)
                 {
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "UnIndex Request Failure Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                     modified = false;
@@ -706,7 +706,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                         Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "SetPreProcessingFlag Request Sucess Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                         return true;
                     }
-                    else if (response.MainResponse == Response.Event_Failure)
+                    else if (response.MainResponse == Response.Failure)
                     {
                         Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "SetPreProcessingFlag Request Failure Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                         return false;
@@ -751,7 +751,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                             Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "Index Request Sucess Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                             return true;
                         }
-                        else if (response == Response.Event_Failure)
+                        else if (response == Response.Failure)
                         {
                             Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "Index Request Failure Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                             return false;
@@ -847,7 +847,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                                 {
                                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "Pre-Processing Request success Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                                 }
-                                else if (response.MainResponse == Response.Event_Failure)
+                                else if (response.MainResponse == Response.Failure)
                                 {
                                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "Pre-Processing Request failure Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                                 }
@@ -1120,13 +1120,13 @@ namespace Lanvivio.Client.WSBClientV2.Common
                         {
                             Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "Pre-Processing Request Sucess Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                         }
-                        else if (response.MainResponse == Response.Event_Failure)
+                        else if (response.MainResponse == Response.Failure)
                         {
                             Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "Pre-Processing Request Sucess Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                         }
                     }
                 }
-                else if (preProcResponse.MainResponse == Response.Event_Failure)
+                else if (preProcResponse.MainResponse == Response.Failure)
                 {
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "Regular Processing Request Placed to PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                     Response response;
@@ -1146,7 +1146,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                     {
                         Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "Regular Processing Request Sucess Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                     }
-                    else if (response == Response.Event_Failure)
+                    else if (response == Response.Failure)
                     {
                         Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "Regular Processing Request Sucess Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                     }
@@ -1851,7 +1851,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "CreateNewItem Request Sucess Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                     return true;
                 }
-                else if (response.MainResponse == Response.Event_Failure)
+                else if (response.MainResponse == Response.Failure)
                 {
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "CreateNewItem Request Failure Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                     return false;

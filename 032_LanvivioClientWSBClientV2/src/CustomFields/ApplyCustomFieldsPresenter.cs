@@ -240,7 +240,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                     }
                     
 
-                    if (response.MainResponse == Response.ServerError && !string.IsNullOrEmpty(response.ErrorCode))
+                    if (response.MainResponse == Response.Failure && !string.IsNullOrEmpty(response.ErrorCode))
                     {
                         view.ShowErrorMessage(GetErrorMessage(response.ErrorCode), false);
                         if (e == EventArgs.Empty)
@@ -261,7 +261,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                     if (args.ApplyMode == ApplyCustomFieldsMode.Edit)
                     {
                         response = CommonData.Instance().CurrentWorkspace.DiscardCustomFieldValues();
-                        if (response.MainResponse == Response.ServerError && !string.IsNullOrEmpty(response.ErrorCode))
+                        if (response.MainResponse == Response.Failure && !string.IsNullOrEmpty(response.ErrorCode))
                         {
                             view.ShowErrorMessage(GetErrorMessage(response.ErrorCode), false);
                         }
@@ -283,7 +283,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                         }
 
                         response = CommonData.Instance().CurrentWorkspace.DiscardCustomFieldValues();
-                        if (response.MainResponse == Response.ServerError && !string.IsNullOrEmpty(response.ErrorCode))
+                        if (response.MainResponse == Response.Failure && !string.IsNullOrEmpty(response.ErrorCode))
                         {
                             view.ShowErrorMessage(GetErrorMessage(response.ErrorCode), false);
                         }
@@ -521,7 +521,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
             }
 
             // On a server error the master row refresh is skipped.
-            if (response.MainResponse == Response.ServerError && !string.IsNullOrEmpty(response.ErrorCode))
+            if (response.MainResponse == Response.Failure && !string.IsNullOrEmpty(response.ErrorCode))
             {
                 view.ShowErrorMessage(GetErrorMessage(response.ErrorCode), false);
                 return;

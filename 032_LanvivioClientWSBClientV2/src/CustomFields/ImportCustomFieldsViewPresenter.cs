@@ -66,7 +66,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
 
                         // When the data path is rejected, the dialog returns to its starting
                         // state: Finish disabled, errors hidden and the selection cleared.
-                        if (customFieldImportTask.UpdateDataFilePath(view.SourceFilePath).MainResponse == Response.Error)
+                        if (customFieldImportTask.UpdateDataFilePath(view.SourceFilePath).MainResponse == Response.Failure)
                         {
                             view.ShowErrorMessage(GetErrorMessage(customFieldImportTask.ErrorCode),
                                                   customFieldImportTask.ErrorCode);
@@ -101,7 +101,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                         // Any validation error disables Finish. Only invalid data shows the
                         // error-report link, and bad headers also clear the selection. Any other
                         // code leaves the errors panel as it was.
-                        if (jobImportFromSourceFile.JobResult.MainResponse == Response.Error)
+                        if (jobImportFromSourceFile.JobResult.MainResponse == Response.Failure)
                         {
                             //IL-9648
                             view.EnableImport = false;
@@ -193,7 +193,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                     IJob commitTask = importResult.GetCommitImportJob();
 
                     if (commitTask != null
-                        && commitTask.JobResult.MainResponse == Response.Error)
+                        && commitTask.JobResult.MainResponse == Response.Failure)
                     {
                         if (!string.IsNullOrEmpty(commitTask.JobResult.ErrorCode))
                         {

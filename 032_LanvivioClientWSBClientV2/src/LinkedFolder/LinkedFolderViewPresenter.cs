@@ -98,7 +98,7 @@ namespace Lanvivio.Client.WSBClientV2.LinkedFolder
                             var folderResponse = currentWorkspace.PDFLinkRemappingFirstPass(selectedFolders.ToArray());
                             // Only StartFailed counts as failure here; every other response goes
                             // on to show progress and start polling.
-                            if (folderResponse.MainResponse == Lanvivio.Common.Response.StartFailed)
+                            if (folderResponse.MainResponse == Lanvivio.Common.Response.Failure)
                             {
                                 this.mView.ShowErrorMessage(Lanvivio.Common.ILResources.ILResources.GetString(folderResponse.ErrorCode));
                             }

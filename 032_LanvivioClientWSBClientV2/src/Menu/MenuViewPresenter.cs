@@ -1057,7 +1057,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                 menuView.ShowMenuItem(CommandTypes.Action_EditPublicationSettingMenu, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
                 menuView.ShowMenuItem(CommandTypes.Action_EditCustomFieldValues, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
                 // The freeze toggle reflects the workspace's index freeze state on every open.
-                menuView.FreezeStatus = WorkspacePresenter.SelectedWorkspace.isFreezeIndex() == Response.SUCCESS;
+                menuView.FreezeStatus = WorkspacePresenter.SelectedWorkspace.isFreezeIndex() == Response.Success;
 
                 ICollection<AvailableActions> workspaceActions = WorkspacePresenter.SelectedWorkspace.getAvailableActions(WorkspacePresenter.SelectedWorkspace);
 
@@ -1142,7 +1142,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
             {
                 // Each branch enables one item without disabling the other. An item enabled on an
                 // earlier call stays enabled.
-                if (currentWorkspace.IsPreprocessingEnable().MainResponse == Response.SUCCESS)
+                if (currentWorkspace.IsPreprocessingEnable().MainResponse == Response.Success)
                 {
                     menuView.EnableMenuItem(CommandTypes.PreProcessingON, true);
                 }

@@ -60,11 +60,11 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
         {
             try
             {
-                Response response = Response.Successful;
+                Response response = Response.Success;
                 bool isSuccess = false;
 
                 DialogResult dialogResult = DialogResult.OK;
-                if (workspace.IsWorkspaceAvailableLocally() == Response.Successful)
+                if (workspace.IsWorkspaceAvailableLocally() == Response.Success)
                 {
                     // If we're in offline mode, there's no need to ask user whether they want to open the cached workspace. Just retrieve data from local directly.
                     dialogResult = AbstractController.m_instance.User.NetWorkStatus == NetWorkStatus.Offline ? DialogResult.Yes : m_view.CheckOpenWorkspace(workspace);
@@ -81,7 +81,7 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
                             String strMsg = ILResources.GetString(e.ErrorCode);
                             ILMessageBox.Show(m_view.ParentWindow, strMsg, 
                                 ILResources.ILWorkspaceBuilder, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            response = Response.UnSuccessful;
+                            response = Response.Failure;
                         }
                     }
                     else if (dialogResult == DialogResult.OK)
@@ -102,7 +102,7 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
 
                             response = dialogResult == DialogResult.OK
                                            ? workspace.RetrieveWorkspaceFromLocally()
-                                           : Response.UnSuccessful;
+                                           : Response.Failure;
                         }
                         catch (PermissionException ex)
                         {
@@ -117,14 +117,14 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
 
                             ILMessageBox.Show(m_view.ParentWindow, strMsg, ILResources.ILWorkspaceBuilder,
                                               MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            response = Response.UnSuccessful;
+                            response = Response.Failure;
                         }
 
-                        isSuccess = response == Response.Successful;
+                        isSuccess = response == Response.Success;
                     }
                     else if (dialogResult == DialogResult.Cancel)
                     {
-                        response = Response.UnSuccessful;
+                        response = Response.Failure;
                     }
                 }
                 else
@@ -141,13 +141,13 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
                         response = this.HasContentDeclaration(workspace);
                     }
 
-                    if (response == Response.Successful)
+                    if (response == Response.Success)
                     {
                         response = this.hasWorkspaceAgreement(workspace);
                     }
                 }
 
-                if (response == Response.Successful)
+                if (response == Response.Success)
                 {
                     DialogResult rest = DialogResult.OK;
                     //Check the Memory before the open a workspace
@@ -186,12 +186,12 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
                             } 
                             if (rest == DialogResult.OK)
                             {
-                                if (response == Response.Successful)
+                                if (response == Response.Success)
                                 {
                                     response = hasIndexErrorReport(workspace);
                                 }
 
-                                if (response == Response.Successful)
+                                if (response == Response.Success)
                                 {
                                     CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(workspace));
                                 }
@@ -205,12 +205,12 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
                                     ILResources.ILWorkspaceBuilder, MessageBoxButtons.OKCancel, 
                                     MessageBoxIcon.Exclamation) == DialogResult.OK)
                             {
-                                if (response == Response.Successful)
+                                if (response == Response.Success)
                                 {
                                     response = hasIndexErrorReport(workspace);
                                 }
 
-                                if (response == Response.Successful)
+                                if (response == Response.Success)
                                 {
                                     CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(workspace));
                                 }
@@ -223,12 +223,12 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
                             // message.
                             if (!(ex is PermissionException))
                             {
-                                if (response == Response.Successful)
+                                if (response == Response.Success)
                                 {
                                     response = hasIndexErrorReport(workspace);
                                 }
 
-                                if (response == Response.Successful)
+                                if (response == Response.Success)
                                 {
                                     CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(workspace));
                                 }
@@ -237,7 +237,7 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
                     }
                 }
 
-                return response == Response.Successful;
+                return response == Response.Success;
             }
             catch (UserCancelledException e)
             {
@@ -259,7 +259,7 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
         /// </summary>
         private Response HasContentDeclaration(IWorkspace workspace)
         {
-            Response response = Response.Successful;
+            Response response = Response.Success;
 
             if (!workspace.ArcEnabled)
             {
@@ -284,7 +284,7 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
         /// </summary>
         private Response hasWorkspaceAgreement(IWorkspace workspace)
         {
-            Response response = Response.Successful;
+            Response response = Response.Success;
             if (!workspace.NeedToAcceptWorkspaceAgreement())
             {
                 return response;
@@ -307,7 +307,7 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
                     workspace.CancelWorkspaceAgreement();
                 }
 
-                response = Response.UnSuccessful;
+                response = Response.Failure;
             }
 
             return response;
@@ -319,13 +319,13 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
         /// </summary>
         private Response hasIndexErrorReport(IWorkspace workspace)
         {
-            Response response = Response.Successful;
+            Response response = Response.Success;
             try
             {
                 IndexErrorReport indexErrorReport = workspace.GetIndexErrorReport();
                 if (indexErrorReport is null)
                 {
-                    response = Response.UnSuccessful;
+                    response = Response.Failure;
                 }
                 else if (indexErrorReport.Count > 0)
                 {
@@ -333,7 +333,7 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
                     var result = indexErrorReportView.Presenter.ShowIndexErrorReport(m_view.ParentWindow, indexErrorReport);
                     if (result == false)
                     {
-                        response = Response.UnSuccessful;
+                        response = Response.Failure;
                     }
                 }
             }
@@ -345,7 +345,7 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
 
                 ILMessageBox.Show(m_view.ParentWindow, strMsg, ILResources.ILWorkspaceBuilder, MessageBoxButtons.OK,
                                   MessageBoxIcon.Error);
-                response = Response.UnSuccessful;
+                response = Response.Failure;
             }
 
             return response;

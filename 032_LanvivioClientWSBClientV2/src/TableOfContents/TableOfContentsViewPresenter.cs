@@ -31,11 +31,11 @@ namespace Lanvivio.Client.WSBClientV2.TableOfContents
 		/// </summary>
 		public void ShowTOC(Control parent)
 		{
-			this.m_view.SetMenuItemsStatus(WorkspacePresenter.SelectedWorkspace.ArcEnabled, WorkspacePresenter.SelectedWorkspace.IsEffectiveDateEnabled() == Response._NODOPT, WorkspacePresenter.SelectedWorkspace.IsPublicPrivateEnabled() == Response._NODOPT);
+			this.m_view.SetMenuItemsStatus(WorkspacePresenter.SelectedWorkspace.ArcEnabled, WorkspacePresenter.SelectedWorkspace.IsEffectiveDateEnabled() == Response.Success, WorkspacePresenter.SelectedWorkspace.IsPublicPrivateEnabled() == Response.Success);
 
 			TOCTaskInfo tocTaskInfo = new TOCTaskInfo();
 			tocTaskInfo.Workspace = WorkspacePresenter.SelectedWorkspace;
-			tocTaskInfo.Response = Response._OK;
+			tocTaskInfo.Response = Response.Success;
 			tocTaskInfo.DataSource = this.dataSource;
 			tocTaskInfo.AutoEvent = new AutoResetEvent(false);
 
@@ -112,7 +112,7 @@ namespace Lanvivio.Client.WSBClientV2.TableOfContents
 			if (folderName == null)
 				return;
 
-			bool isPublicPrivateEnabled = (ti.Workspace != null && ti.Workspace.ArcEnabled && ti.Workspace.IsPublicPrivateEnabled() == Response._NODOPT);
+			bool isPublicPrivateEnabled = (ti.Workspace != null && ti.Workspace.ArcEnabled && ti.Workspace.IsPublicPrivateEnabled() == Response.Success);
 			PubsDeclaration? isPublic = PubsDeclaration.PUBLIC;
 
 			IContent[] folderChildren = folderName.Children;

@@ -488,11 +488,11 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
             // The response is read without a null check, so CopyPermissions must always return a
             // response. A failure shows a message only when the platform sent an error code.
             WSBResponse response = (contentObject as IContent).CopyPermissions();
-            if (response.MainResponse == Response.SUCCESS)
+            if (response.MainResponse == Response.Success)
             {
                 ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "Copy Content Permissions Request Sucess Response from Platform at  {0} ", DateTime.Now), LogMessageType.INFO, LogMessagePriority.INFO);    
             }
-            else if (response.MainResponse == Response.FAILURE)
+            else if (response.MainResponse == Response.Failure)
             {
                 ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "Copy Content Permissions Request Failure Response from Platform at  {0} ", DateTime.Now), LogMessageType.INFO, LogMessagePriority.INFO);
                 if (!String.IsNullOrEmpty(response.ErrorCode))
@@ -513,11 +513,11 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
             if (mView.ShowConfirmationMessage(GetErrorMessage("WS_Paste_Permissions_Confirmation")))
             {
                 WSBResponse response = CommonData.Instance().CurrentWorkspace.PasteContentPermissions(contentObjects);
-                if (response.MainResponse == Response.SUCCESS)
+                if (response.MainResponse == Response.Success)
                 {
                     ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "Paste Content Permissions Request Sucess Response from Platform at  {0} ", DateTime.Now), LogMessageType.INFO, LogMessagePriority.INFO);
                 }
-                else if (response.MainResponse == Response.FAILURE)
+                else if (response.MainResponse == Response.Failure)
                 {
                     ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "Paste Content Permissions Request Failure Response from Platform at  {0} ", DateTime.Now), LogMessageType.INFO, LogMessagePriority.INFO);
                     if (!String.IsNullOrEmpty(response.ErrorCode))
@@ -754,8 +754,8 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
             if (e.CurrentWorkSpace != null)
             {
                 // These flags follow the server's SUCCESS response, not a stored setting.
-                mView.EffectiveDateEnabled = e.CurrentWorkSpace.IsEffectiveDateEnabled() == Response.SUCCESS;
-                mView.DeclarationEnabled = e.CurrentWorkSpace.IsPublicPrivateEnabled() == Response.SUCCESS;
+                mView.EffectiveDateEnabled = e.CurrentWorkSpace.IsEffectiveDateEnabled() == Response.Success;
+                mView.DeclarationEnabled = e.CurrentWorkSpace.IsPublicPrivateEnabled() == Response.Success;
                 mView.ArcEnable = e.CurrentWorkSpace.ArcEnabled;
 
                 // Opening a workspace makes it the shown parent and lists its top-level folders.
@@ -1375,7 +1375,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                     // Only width changes are saved. A failure with an error code is shown as a
                     // bubble, and the column keeps its new width.
                     var response = bizObject.UpdateCustomFieldDisplayWidth(Convert.ToInt32(customFieldColumn.DisplayWidth));
-                    if(response.MainResponse == Response.FAILURE && !string.IsNullOrEmpty(response.ErrorCode))
+                    if(response.MainResponse == Response.Failure && !string.IsNullOrEmpty(response.ErrorCode))
                     {
                         mView.ShowBubble(GetErrorMessage(response.ErrorCode), Lanvivio.Common.ILResources.ILResources.ILWorkspaceBuilder);
                     }

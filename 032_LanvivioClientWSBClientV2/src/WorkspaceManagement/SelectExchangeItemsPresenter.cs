@@ -558,7 +558,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
 					}
 
 					// evaluate to see if the Response has an error and has an error code
-					if (response.MainResponse == Response.ERROR && !string.IsNullOrEmpty(response.ErrorCode))
+					if (response.MainResponse == Response.Failure && !string.IsNullOrEmpty(response.ErrorCode))
 					{
 						// show an error message since the response shows an error
 						_view.ShowErrorMessage(GetErrorMessage(response.ErrorCode));
@@ -748,7 +748,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
 
 						// On failure the checkbox is reset to the object's real state. _isUpdating
 						// is already set, so the reset does not re-enter this handler.
-						if (response.MainResponse == Response.ERROR)
+						if (response.MainResponse == Response.Failure)
 						{
 							uiObject.SelectedForCloning = bo.IsSelectedForClone;
 						}
@@ -784,7 +784,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
 			}
 
 			// evaluate to see if the Response has an error and has an error code
-			if (response.MainResponse == Response.ERROR && !string.IsNullOrEmpty(response.ErrorCode))
+			if (response.MainResponse == Response.Failure && !string.IsNullOrEmpty(response.ErrorCode))
 			{
 				// show an error message since the response shows an error
 				_view.ShowErrorMessage(GetErrorMessage(response.ErrorCode));

@@ -209,7 +209,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
 
 			// Only a CantDo result with an error code shows a message; changes to other properties
 			// keep the default response and show nothing.
-			if (checkResult.MainResponse == Response.CantDo && !string.IsNullOrEmpty(checkResult.ErrorCode))
+			if (checkResult.MainResponse == Response.Failure && !string.IsNullOrEmpty(checkResult.ErrorCode))
 			{
 				view.ShowErrorMessage(GetErrorMessage(checkResult.ErrorCode));
 			}
@@ -320,7 +320,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
 							// error code, leaving later steps unsaved and the form open with its
 							// action reset; a CantDo result without an error code is treated as
 							// success.
-							if (saveWsDataJob != null && saveWsDataJob.JobResult.MainResponse == Response.CantDo && !string.IsNullOrEmpty(saveWsDataJob.JobResult.ErrorCode))
+							if (saveWsDataJob != null && saveWsDataJob.JobResult.MainResponse == Response.Failure && !string.IsNullOrEmpty(saveWsDataJob.JobResult.ErrorCode))
 							{
 								view.ShowErrorMessage(GetErrorMessage(saveWsDataJob.JobResult.ErrorCode));
 								((WorkspaceSettingsView)this.view).CurrentAction = WorkspaceSettingAction.None;
@@ -329,7 +329,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
 
                             //2. Footer Settings
                             saveChangesJob = currentWorkspace.SaveFooterDataChanges();
-                            if (saveChangesJob != null && saveChangesJob.JobResult.MainResponse == Response.CantDo && !string.IsNullOrEmpty(saveChangesJob.JobResult.ErrorCode))
+                            if (saveChangesJob != null && saveChangesJob.JobResult.MainResponse == Response.Failure && !string.IsNullOrEmpty(saveChangesJob.JobResult.ErrorCode))
                             {
                                 view.ShowErrorMessage(GetErrorMessage(saveChangesJob.JobResult.ErrorCode));
                                 ((WorkspaceSettingsView)this.view).CurrentAction = WorkspaceSettingAction.None;
@@ -338,7 +338,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
 
                             //3. Splash Settings
                             saveChangesJob = currentWorkspace.SaveSplashDataChanges();
-                            if (saveChangesJob != null && saveChangesJob.JobResult.MainResponse == Response.CantDo && !string.IsNullOrEmpty(saveChangesJob.JobResult.ErrorCode))
+                            if (saveChangesJob != null && saveChangesJob.JobResult.MainResponse == Response.Failure && !string.IsNullOrEmpty(saveChangesJob.JobResult.ErrorCode))
                             {
                                 view.ShowErrorMessage(GetErrorMessage(saveChangesJob.JobResult.ErrorCode));
                                 ((WorkspaceSettingsView)this.view).CurrentAction = WorkspaceSettingAction.None;
@@ -347,7 +347,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
 
 							//4. Workspace Settings
                             saveChangesJob = currentWorkspace.SaveWorkspaceSettingsChanges();
-							if (saveChangesJob != null && saveChangesJob.JobResult.MainResponse == Response.CantDo && !string.IsNullOrEmpty(saveChangesJob.JobResult.ErrorCode))
+							if (saveChangesJob != null && saveChangesJob.JobResult.MainResponse == Response.Failure && !string.IsNullOrEmpty(saveChangesJob.JobResult.ErrorCode))
 							{
 								view.ShowErrorMessage(GetErrorMessage(saveChangesJob.JobResult.ErrorCode));
 								((WorkspaceSettingsView)this.view).CurrentAction = WorkspaceSettingAction.None;

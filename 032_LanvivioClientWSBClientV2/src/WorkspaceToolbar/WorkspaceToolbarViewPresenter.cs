@@ -350,7 +350,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
             {
                 // Any response other than WS_COMPLETED counts as a failure. The list and the
                 // "updated" event are raised only on success.
-                if (SelectedWorkspace.UpdateWorkspace() == Response.WS_COMPLETED)
+                if (SelectedWorkspace.UpdateWorkspace() == Response.Success)
                 {
                     CommonData.Instance().RaiseGetWorkspaceList(sender, e);
                     CommonData.Instance().RaiseWorkspaceUpdated(sender, e);

@@ -77,7 +77,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                 if (this.importResult != null)
                 {
                     WSBResponse jobResult = this.importResult.GetCommitImportJob().JobResult;
-                    if (jobResult.MainResponse == Response.Error)
+                    if (jobResult.MainResponse == Response.Failure)
                     {
                         // A specific error code takes precedence. The return keeps the generic
                         // commit-failed message from being shown as well.
@@ -145,7 +145,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                         {
                             // A failure to load the file shows its specific error code when there
                             // is one, and a generic unable-to-load message otherwise.
-                            if (this.m_fileSource.UpdateDataFilePath(this.mView.SelectedFile).MainResponse == Response.Error)
+                            if (this.m_fileSource.UpdateDataFilePath(this.mView.SelectedFile).MainResponse == Response.Failure)
                             {
                                 if (!string.IsNullOrEmpty(this.m_fileSource.ErrorCode))
                                 {

@@ -402,7 +402,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                     if (job != null)
                     {
                         WSBResponse jobResult = job.JobResult;
-                        if (jobResult.MainResponse == Response.eError)
+                        if (jobResult.MainResponse == Response.Failure)
                         {
                             if (jobResult.ErrorCode != null)
                                 mView.ShowErrorMessage(GetErrorMessage(jobResult.ErrorCode), true);

@@ -485,7 +485,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                                     { "Action", "Export Document And Folder Details" }, { "Feature", "Export Document And Folder Details" },{ "Exchange ID", CommonData.Instance().CurrentWorkspace.WorkSpaceID }});
                                     WSBResponse response = CommonData.Instance().CurrentWorkspace.ExportDocumentMetaData(mView.DocReportPath);
                                     // A failure with no error code shows no message.
-                                    if (response.MainResponse == Response.FAILURE)
+                                    if (response.MainResponse == Response.Failure)
                                     {
                                         if (!String.IsNullOrEmpty(response.ErrorCode))
                                         {
@@ -528,10 +528,10 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
 
             WSBResponse response = (contentObject as IContent).CopyPermissions();
 
-            if (response.MainResponse == Response.SUCCESS)
+            if (response.MainResponse == Response.Success)
                 ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture,"Copy Content Permissions Request Sucess Response from Platform at  {0} ",
                     DateTime.Now), LogMessageType.DEBUG, LogMessagePriority.Low);
-            else if (response.MainResponse == Response.FAILURE)
+            else if (response.MainResponse == Response.Failure)
             {
                 ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture,"Copy Content Permissions Request Failure Response from Platform at  {0} ",
                     DateTime.Now), LogMessageType.DEBUG, LogMessagePriority.Low);
@@ -553,10 +553,10 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
             {
                 WSBResponse response = (contentObject as IContent).PastePermissions();
 
-                if (response.MainResponse == Response.SUCCESS)
+                if (response.MainResponse == Response.Success)
                     ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture,"Paste Content Permissions Request Sucess Response from Platform at  {0} ", DateTime.Now),
                         LogMessageType.DEBUG, LogMessagePriority.Low);
-                else if (response.MainResponse == Response.FAILURE)
+                else if (response.MainResponse == Response.Failure)
                 {
                     ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture,"Paste Content Permissions Request Failure Response from Platform at  {0} ", DateTime.Now),
                         LogMessageType.DEBUG, LogMessagePriority.Low);

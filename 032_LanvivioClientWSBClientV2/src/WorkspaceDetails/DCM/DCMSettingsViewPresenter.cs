@@ -23,7 +23,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails.DCM
             System.Collections.Generic.List<IBusinessObject> selectedObjects = e.SelectedObjects as System.Collections.Generic.List<IBusinessObject>;
             if (((selectedObjects != null) && (selectedObjects.Count >= 1)) && (WorkspacePresenter.SelectedWorkspace != null))
             {
-                DCMSettings settings = this.view.ShowUserInputWindow(WorkspacePresenter.SelectedWorkspace.IsPublicPrivateEnabled() == Lanvivio.Common.Response.Yes, WorkspacePresenter.SelectedWorkspace.IsEffectiveDateEnabled() == Lanvivio.Common.Response.Yes);
+                DCMSettings settings = this.view.ShowUserInputWindow(WorkspacePresenter.SelectedWorkspace.IsPublicPrivateEnabled() == Lanvivio.Common.Response.Success, WorkspacePresenter.SelectedWorkspace.IsEffectiveDateEnabled() == Lanvivio.Common.Response.Success);
                 // Null means the user did not confirm, so nothing is updated.
                 if (settings != null)
                 {

@@ -51,14 +51,14 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails.ViewOptions
             if (view.ShowListViewOptions())
             {
                 WSBResponse response = CommonData.Instance().CurrentWorkspace.SaveCustomFieldPreferences();
-                if (response.MainResponse == Response.ERROR && !String.IsNullOrEmpty(response.ErrorCode))
+                if (response.MainResponse == Response.Failure && !String.IsNullOrEmpty(response.ErrorCode))
                     view.ShowErrorMessage(GetErrorMessage(response.ErrorCode));                
                 CommonData.Instance().UpdateListViewOptions(this, EventArgs.Empty);
             }
             else
             {
                 WSBResponse response = CommonData.Instance().CurrentWorkspace.DiscardCustomFieldPreferences();
-                if (response.MainResponse == Response.ERROR && !String.IsNullOrEmpty(response.ErrorCode))
+                if (response.MainResponse == Response.Failure && !String.IsNullOrEmpty(response.ErrorCode))
                     view.ShowErrorMessage(GetErrorMessage(response.ErrorCode));
             }
         }

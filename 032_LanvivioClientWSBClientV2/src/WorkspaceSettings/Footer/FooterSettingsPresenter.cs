@@ -73,7 +73,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Footer
         private void ProcessWSBResponse(WSBResponse response)
         {
             // Only Invalid responses are shown, with an empty title; any other outcome is silent.
-            if (response.MainResponse == Response.Invalid)
+            if (response.MainResponse == Response.Failure)
             {
                 footerView.ShowErrorMessage(string.Empty, GetErrorMessage(response.ErrorCode));
             }

@@ -95,9 +95,9 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Splash
         /// <param name="response">Response from WSB</param>
         private void ProcessWSBResponse(WSBResponse response)
         {
-            // Only Response.Error is surfaced to the user; any other response is treated as
+            // Only Response.Failure is surfaced to the user; any other response is treated as
             // success.
-            if (response.MainResponse == Response.Error)
+            if (response.MainResponse == Response.Failure)
             {
                 splashView.ShowErrorMessage(string.Empty, GetErrorMessage(response.ErrorCode));
             }
