@@ -713,7 +713,7 @@ namespace Lanvivio.Client.WSBClientV2
         /// </summary>
         public void ShowPMSettings()
         {
-            ConfigManagerUI.MainForm frm = new ConfigManagerUI.MainForm(AdapterType.POTOMAC1098, AbstractController.m_instance.User.Name) { IsChildLaunch = true };
+            ConfigManagerUI.MainForm frm = new ConfigManagerUI.MainForm(AdapterType.LDAP, AbstractController.m_instance.User.Name) { IsChildLaunch = true };
             frm.ShowDialog(this);
         }
 

@@ -162,7 +162,7 @@ namespace Lanvivio.Client.WSBClientV2
         {
             // A HorizonDocs launch raises the view-mode toggle with Status true, which
             // OnToggleViewMode stores as m_showParticipants.
-            if (ConnectionParameters.Context == LaunchContext.HorizonDocs)
+            if (ConnectionParameters.Context == LaunchContext.Participants)
                 CommonData.Instance().RaiseToggleViewMode(this, new StatusEventArgs(true));
         }
 
@@ -729,7 +729,7 @@ namespace Lanvivio.Client.WSBClientV2
                 case FolderPermissionWarningTypes.MoveDocuments: return fpMessages.MoveDocuments;
                 case FolderPermissionWarningTypes.MoveContent: return fpMessages.MoveContent;
                 case FolderPermissionWarningTypes.PasteFolder: return fpMessages.PasteFolder;
-                case FolderPermissionWarningTypes.PermissionMultidocs: return fpMessages.PermissionMultiDocs;
+                case FolderPermissionWarningTypes.PermissionMultiDocs: return fpMessages.PermissionMultiDocs;
                 default: return false;
             }
         }
@@ -764,7 +764,7 @@ namespace Lanvivio.Client.WSBClientV2
                 case FolderPermissionWarningTypes.MoveDocuments: fpMessages.MoveDocuments = preferenceValue; break;
                 case FolderPermissionWarningTypes.MoveContent: fpMessages.MoveContent = preferenceValue; break;
                 case FolderPermissionWarningTypes.PasteFolder: fpMessages.PasteFolder = preferenceValue; break;
-                case FolderPermissionWarningTypes.PermissionMultidocs: fpMessages.PermissionMultiDocs = preferenceValue; break;
+                case FolderPermissionWarningTypes.PermissionMultiDocs: fpMessages.PermissionMultiDocs = preferenceValue; break;
             }
 
             CurrentUser.SaveUserOption(prefCollection);

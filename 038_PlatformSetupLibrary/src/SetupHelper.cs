@@ -1,15 +1,7 @@
 using Lanvivio.Platform.Arc.CommunicationManager;
-using Lanvivio.Platform.SQLiteStorage;
 using System;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Platform.Utils;
-using Lanvivio.Platform.Common.Constants;
-using Lanvivio.Platform.Common.LogMetaData;
-using Lanvivio.Common.Utilities.Logger;
-using Lanvivio.Platform.Arc.CommunicationManager.Core;
 using Lanvivio.Platform.Arc;
-using Lanvivio.Platform.LoginWithoutNativeUI;
-using Lanvivio.Platform.DBMigration;
 using Lanvivio.Common.Utilities.ConfigurationUpdate;
 using Lanvivio.Common.Utilities;
 

@@ -33,7 +33,6 @@ namespace Lanvivio.Platform.PrivoNo
                 WellKnownServiceTypeEntry wellKnownServiceData = new WellKnownServiceTypeEntry(typeof(SessionManager), "SessionManager", WellKnownObjectMode.Singleton);
 
                 RemotingConfiguration.ApplicationName = "PrivoNo";
-                RemotingConfiguration.RegisterWellKnownServiceType(wellKnownServiceData);
               
                 Common.Utilities.PDFLib.InitPDFLib();
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -7,6 +8,7 @@ using System.Threading;
 using System.Xml;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
+using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform;
 using Lanvivio.Platform.ObjectImpl;
@@ -19,7 +21,8 @@ namespace X5.Tests
 {
     /// <summary>
     /// Password sign-in through the login communicator, as SessionManager.login calls it, against a
-    /// SOAP authentication service on 127.0.0.1 that knows one user.
+    /// SOAP authentication service on 127.0.0.1 that knows one user, and the Arc session and user
+    /// services the sign-in reads that user's profile from.
     /// </summary>
     public class X5LoginTests : IDisposable
     {
@@ -36,6 +39,11 @@ namespace X5.Tests
             // The configuration is read from Config/WSB.config under the working folder.
             previousFolder = Environment.CurrentDirectory;
             Environment.CurrentDirectory = ProgramFolder;
+
+            // Under Mono the appSettings of a test domain read empty once the SOAP client has
+            // loaded its own configuration section, so the server error codes the sign-in compares
+            // with are read first, as a program has them from its start.
+            RuntimeHelpers.RunClassConstructor(typeof(MessageErrorCode).TypeHandle);
 
             int port = FreePort();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -70,6 +78,7 @@ namespace X5.Tests
             Assert.Equal("GSID-ann", session.getGlobalSessionID());
             Assert.Equal("SID-ann", session.getSessionID());
             Assert.Equal(NetWorkStatus.Online, user.NetWorkStatus);
+            Assert.Equal("Ann", user.FirstName);
             Assert.NotNull(proxy);
         }
 
@@ -106,7 +115,8 @@ namespace X5.Tests
         /// <summary>
         /// Answers the Authentication operation of /ILCGLServices/ilauthentication: the session ids
         /// for the known user and password, otherwise a SOAP fault "code###text" without detail.
-        /// Every other request gets 404.
+        /// The Arc /services/sessions and /services/users calls of that session get the user's id
+        /// and profile. Every other request gets 404.
         /// </summary>
         private void Serve()
         {
@@ -156,12 +166,38 @@ namespace X5.Tests
                     response.ContentLength64 = bytes.Length;
                     response.OutputStream.Write(bytes, 0, bytes.Length);
                 }
+                else if (context.Request.HttpMethod == "POST" && context.Request.Url.AbsolutePath.EndsWith("/services/sessions", StringComparison.OrdinalIgnoreCase) && SignedIn(context.Request))
+                {
+                    ArcReply(response, "<sessionsGetResponse><status><code>200</code></status>"
+                        + "<authenticatedUserId><userId>7</userId></authenticatedUserId></sessionsGetResponse>");
+                }
+                else if (context.Request.HttpMethod == "POST" && context.Request.Url.AbsolutePath.EndsWith("/services/users", StringComparison.OrdinalIgnoreCase) && SignedIn(context.Request))
+                {
+                    ArcReply(response, "<userResponse><status><code>200</code></status><users><user>"
+                        + "<userId>7</userId><firstName>Ann</firstName><lastName>Lee</lastName><emailId>" + UserName + "</emailId><userLocale />"
+                        + "</user></users></userResponse>");
+                }
                 else
                 {
                     response.StatusCode = 404;
                 }
                 response.Close();
             }
+        }
+
+        private static bool SignedIn(HttpListenerRequest request)
+        {
+            string cookies = request.Headers["Cookie"];
+            return cookies != null && cookies.Contains("ssoGlobalSessionID=GSID-ann");
+        }
+
+        private static void ArcReply(HttpListenerResponse response, string xml)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + xml);
+            response.StatusCode = 200;
+            response.ContentType = "text/xml; charset=utf-8";
+            response.ContentLength64 = bytes.Length;
+            response.OutputStream.Write(bytes, 0, bytes.Length);
         }
 
         private static string Element(XmlDocument document, string localName)

@@ -143,7 +143,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         /// </summary>
         public override long MaxNameLength
         {
-            get { return ArcDocumentValidation.Length; }
+            get { return X5AttachmentValidation.Length; }
         }
 
         /// <summary>
@@ -890,18 +890,18 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                         // way as the display name.
                         completeName = completeName + Indexer.Index.Length + 2 + 1;
                     }
-                    if (completeName > ArcDocumentValidation.Length)
+                    if (completeName > X5AttachmentValidation.Length)
                     {
-                        response.FolderNameLength = ArcDocumentValidation.Length;
+                        response.FolderNameLength = X5AttachmentValidation.Length;
                         response.result = NameValidation.TooLong;
                         response.ErrorCode = "";
                     }
-                    else if ((newName.IndexOfAny(ArcDocumentValidation.NotAllowedChars)) >= 0 || newName.Contains(X5FolderValidation.NotAllowedStr2))
+                    else if ((newName.IndexOfAny(X5AttachmentValidation.NotAllowedChars)) >= 0 || newName.Contains(X5FolderValidation.NotAllowedStr2))
                     {
                         response.result = NameValidation.InvalidCharacters;
                         response.ErrorCode = "IL_2_6_27";
                     }
-                    else if ((ArcDocumentValidation.NotAllowedStartingStr.Contains(newName.Substring(0, 1).ToString())))
+                    else if ((X5AttachmentValidation.NotAllowedStartingStr.Contains(newName.Substring(0, 1).ToString())))
                     {
 
                         response.ErrorCode = "IL_2_6_29"; ;
@@ -922,9 +922,9 @@ namespace Lanvivio.Platform.X5.ObjectImpl
 
         internal string ValidateAttachmentName(string attachmentName)
         {
-            char[] notAllowedCharsWithoutSpace = new char[ArcDocumentValidation.NotAllowedChars.Length + ArcDocumentValidation.NotAllowedStr2.Length];
-            ArcDocumentValidation.NotAllowedChars.CopyTo(notAllowedCharsWithoutSpace, 0);
-            ArcDocumentValidation.NotAllowedStr2.ToCharArray().CopyTo(notAllowedCharsWithoutSpace, ArcDocumentValidation.NotAllowedChars.Length);
+            char[] notAllowedCharsWithoutSpace = new char[X5AttachmentValidation.NotAllowedChars.Length + X5AttachmentValidation.NotAllowedStr2.Length];
+            X5AttachmentValidation.NotAllowedChars.CopyTo(notAllowedCharsWithoutSpace, 0);
+            X5AttachmentValidation.NotAllowedStr2.ToCharArray().CopyTo(notAllowedCharsWithoutSpace, X5AttachmentValidation.NotAllowedChars.Length);
             string copyAttachmentName = attachmentName;
             // Disallowed characters are removed. If nothing is left, they are replaced with "_"
             // instead, so the name never becomes empty at this step.
@@ -944,7 +944,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             // Disallowed leading characters are stripped one at a time. If the name empties, it
             // becomes "_". That would loop forever if "_" were itself a disallowed first
             // character.
-            while (ArcDocumentValidation.NotAllowedStartingStr.Contains(firstChar))
+            while (X5AttachmentValidation.NotAllowedStartingStr.Contains(firstChar))
             {
                 attachmentName = attachmentName.Remove(0, 1);
                 if (attachmentName.Length == 0)

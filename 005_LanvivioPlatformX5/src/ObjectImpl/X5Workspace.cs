@@ -225,28 +225,28 @@ namespace Lanvivio.Platform.X5.ObjectImpl
         /// <returns>Valid Attachment name</returns>
         private string replaceAttachmentInvalidCharacters(string attachmentName)
         {
-            // Same rules, using ArcDocumentValidation. Attachment names carry their file
+            // Same rules, using X5AttachmentValidation. Attachment names carry their file
             // extension (IsAnyContentToProtect reads it from the name), and truncation keeps the
             // leading characters, so a name over the limit loses its end, extension included.
-            if (attachmentName.IndexOfAny(ArcDocumentValidation.NotAllowedChars) >= 0)
+            if (attachmentName.IndexOfAny(X5AttachmentValidation.NotAllowedChars) >= 0)
             {
                 string oldAttachmentName = attachmentName;
-                foreach (char aChar in ArcDocumentValidation.NotAllowedChars)
+                foreach (char aChar in X5AttachmentValidation.NotAllowedChars)
                 {
                     attachmentName = attachmentName.Replace(Convert.ToString(aChar), "");
                 }
                 if (attachmentName.Length == 0)
                 {
                     attachmentName = oldAttachmentName;
-                    foreach (char aChar in ArcDocumentValidation.NotAllowedChars)
+                    foreach (char aChar in X5AttachmentValidation.NotAllowedChars)
                     {
                         attachmentName = attachmentName.Replace(Convert.ToString(aChar), "_");
                     }
                 }
             }
-            if (attachmentName.Length > ArcDocumentValidation.Length)
+            if (attachmentName.Length > X5AttachmentValidation.Length)
             {
-                attachmentName = attachmentName.Remove(Convert.ToInt32(ArcDocumentValidation.Length));
+                attachmentName = attachmentName.Remove(Convert.ToInt32(X5AttachmentValidation.Length));
             }
             return attachmentName;
         }

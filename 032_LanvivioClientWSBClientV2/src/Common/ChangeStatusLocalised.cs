@@ -39,7 +39,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
 				case ChangeStatus.Deleted:
 					retValue = Resources.WDV_Deleted;
 					break;
-				case ChangeStatus.EffectiveDate:
+				case ChangeStatus.EffectiveDateTime:
 					retValue = Resources.WDV_EffectiveDate;
 					break;
 				case ChangeStatus.Indexed:
@@ -72,7 +72,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
 				case ChangeStatus.Replaced:
 					retValue = Resources.WDV_Replaced;
 					break;
-				case ChangeStatus.SortOrderRemoved:
+				case ChangeStatus.SortOrderChanged:
 					retValue = Resources.WDV_SortOrderRemoved;
 					break;
 				case ChangeStatus.SyncFailed:
@@ -84,7 +84,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                 case ChangeStatus.UpdatedCustomField:
                     retValue = Resources.WDV_UpdatedCustomField;
                     break;
-                case ChangeStatus.UpdateDocOwnership:
+                case ChangeStatus.DocumentOwnershipChanged:
                     retValue = Resources.WDV_UpdateDocOwnership;
                     break;
 			}

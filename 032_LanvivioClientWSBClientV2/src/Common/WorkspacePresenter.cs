@@ -585,7 +585,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                 // Exceptions become Unknown_Error, so the caller shows the unknown-error bubble.
                 // Null or non-content objects return the default response instead.
                 NameValidationResponse nr = new NameValidationResponse();
-                nr.result = NameValidation.Unknown_Error;
+                nr.result = NameValidation.UnKnown;
                 return nr;
             }
             finally
@@ -627,7 +627,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                 if (businessObjectCollection.Length != 0)
                 {
                     // Declared means fixed. Any other declaration sends false.
-                    bool isFixed = (pubsDeclaration == PubsDeclaration.Declared) ? true : false;
+                    bool isFixed = (pubsDeclaration == PubsDeclaration.Public) ? true : false;
                     Response response = CommonData.Instance().CurrentWorkspace.setDCMSettings(businessObjectCollection, dateTime, isFixed);
                     if (response == Response.Success)
                     {
@@ -822,7 +822,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                         // level. It is informational and cannot cancel the drop.
                         if (CommonData.Instance().ParentItem != selectedWorkSpace && IsParentItemFolderPermissionsApplied(selectedWorkSpace))
                         {
-                            CommonData.Instance().RequestShowWarningMessage(null, new WarningMessageEventArgs(FolderPermissionWarningTypes.CreateNewContent, Properties.Resources.FP_CreateContent, Properties.Resources.FP_DonotShowAgain, Properties.Resources.FP_OK));
+                            CommonData.Instance().RequestShowWarningMessage(null, new WarningMessageEventArgs(FolderPermissionWarningTypes.AddContent, Properties.Resources.FP_CreateContent, Properties.Resources.FP_DonotShowAgain, Properties.Resources.FP_OK));
                         }
 
                         WSBResponse isPreProcessingEnable = selectedWorkSpace.IsPreprocessingEnable();
@@ -1026,7 +1026,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                                     // Folders are compared after the same illegal-character and
                                     // index trimming that creation applies. This way "A:B" on disk
                                     // matches an existing folder saved as "AB".
-                                    IContent matchedFolder = Array.Find(children, x => (x is IFolder) && !x.hasStatus(ChangeStatus.DELETED) && (string.Compare(contentName, (x as IFolder).getName(), true) == 0));
+                                    IContent matchedFolder = Array.Find(children, x => (x is IFolder) && !x.hasStatus(ChangeStatus.Deleted) && (string.Compare(contentName, (x as IFolder).getName(), true) == 0));
                                     if (matchedFolder != null)
                                     {
                                         duplicateFound = true;
@@ -1052,9 +1052,9 @@ namespace Lanvivio.Client.WSBClientV2.Common
                                     // Documents still marked NEW hold the full "name.ext" in their
                                     // name, so the combined string is compared. All comparisons
                                     // ignore case.
-                                    IContent matchedDocument = Array.Find(children, x => (x is IDocument) && !x.hasStatus(ChangeStatus.DELETED) && (
-                                            (!x.hasStatus(ChangeStatus.NEW) && string.Compare(fsExt, (x as IDocument).Extension, true) == 0 && string.Compare(contentName, (x as IDocument).getName(), true) == 0)
-                                            || (x.hasStatus(ChangeStatus.NEW) && string.Compare(contentNameWithExt, (x as IDocument).getName(), true) == 0))
+                                    IContent matchedDocument = Array.Find(children, x => (x is IDocument) && !x.hasStatus(ChangeStatus.Deleted) && (
+                                            (!x.hasStatus(ChangeStatus.Created) && string.Compare(fsExt, (x as IDocument).Extension, true) == 0 && string.Compare(contentName, (x as IDocument).getName(), true) == 0)
+                                            || (x.hasStatus(ChangeStatus.Created) && string.Compare(contentNameWithExt, (x as IDocument).getName(), true) == 0))
                                         );
                                     if (matchedDocument != null)
                                     {
@@ -1087,7 +1087,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                 Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "CreateContentFromDeskTop Entered  at {0}  ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
                 if (CommonData.Instance().ParentItem != selectedWorkSpace && IsParentItemFolderPermissionsApplied(selectedWorkSpace))
                 {
-                    CommonData.Instance().RequestShowWarningMessage(null, new WarningMessageEventArgs(FolderPermissionWarningTypes.CreateNewContent, Properties.Resources.FP_CreateContent, Properties.Resources.FP_DonotShowAgain, Properties.Resources.FP_OK));
+                    CommonData.Instance().RequestShowWarningMessage(null, new WarningMessageEventArgs(FolderPermissionWarningTypes.AddContent, Properties.Resources.FP_CreateContent, Properties.Resources.FP_DonotShowAgain, Properties.Resources.FP_OK));
                 }
                 Boolean custFieldEnabled = false;
                 if (ShowCustomFields(selectedWorkSpace) && ContentHasAnyDocument(fileSystemContent))
@@ -1770,7 +1770,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
             {
                 if (IsParentItemFolderPermissionsApplied(SelectedWorkspace) && HasContent(selectedItems))
                 {
-                    CommonData.Instance().RequestShowWarningMessage(null, new WarningMessageEventArgs(FolderPermissionWarningTypes.CopyChildren, Properties.Resources.FP_CopyFolder, Properties.Resources.FP_DonotShowAgain, Properties.Resources.FP_OK));
+                    CommonData.Instance().RequestShowWarningMessage(null, new WarningMessageEventArgs(FolderPermissionWarningTypes.CopyFolder, Properties.Resources.FP_CopyFolder, Properties.Resources.FP_DonotShowAgain, Properties.Resources.FP_OK));
                 }
                 // Copied items replace any previous candidates. A desktop file list is then
                 // cleared so that Paste uses these items rather than the files.
@@ -1840,7 +1840,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                 // and it does not stop creation.
                 if (contentType == CreateContentType.Folder && CommonData.Instance().ParentItem != SelectedWorkspace && IsParentItemFolderPermissionsApplied(SelectedWorkspace))
                 {
-                    CommonData.Instance().RequestShowWarningMessage(null, new WarningMessageEventArgs(FolderPermissionWarningTypes.CreateNewFolder, Properties.Resources.FP_CreateFolder, Properties.Resources.FP_DonotShowAgain, Properties.Resources.FP_OK));
+                    CommonData.Instance().RequestShowWarningMessage(null, new WarningMessageEventArgs(FolderPermissionWarningTypes.CreateFolder, Properties.Resources.FP_CreateFolder, Properties.Resources.FP_DonotShowAgain, Properties.Resources.FP_OK));
                 }
 
                 // The direction comes from CurrentGesture, not from TargetGesture. The None check
@@ -1920,7 +1920,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                 // the paste before CopyPaste is called.
                 if (IsParentItemFolderPermissionsApplied(SelectedWorkspace))
                 {
-                    WarningMessageEventArgs wArgs = new WarningMessageEventArgs(FolderPermissionWarningTypes.PasteContent, Properties.Resources.FP_PasteFoldersMessage, Properties.Resources.FP_DonotShowAgain, new string[] { Properties.Resources.FP_PasteFolders, Properties.Resources.FP_Cancel });
+                    WarningMessageEventArgs wArgs = new WarningMessageEventArgs(FolderPermissionWarningTypes.PasteFolder, Properties.Resources.FP_PasteFoldersMessage, Properties.Resources.FP_DonotShowAgain, new string[] { Properties.Resources.FP_PasteFolders, Properties.Resources.FP_Cancel });
                     CommonData.Instance().RequestShowWarningMessage(null, wArgs);
                     if (wArgs.Cancel)
                     {
@@ -2169,7 +2169,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
 
                 switch (nameResult)
                 {
-                    case NameValidation.Duplicate_Name:
+                    case NameValidation.DuplicateName:
                         if (keyDownCheck)
                         {
                             KeyDownCheck(false);
@@ -2180,10 +2180,10 @@ namespace Lanvivio.Client.WSBClientV2.Common
                             ShowBubble(Properties.Resources.WTLV_DUPLICATENAME, Properties.Resources.TITLE_DUPLICATENAME);
                             return false;
                         }
-                    case NameValidation.CanBeEmpty:
+                    case NameValidation.ShouldBeGTZero:
                         ShowBubble(Properties.Resources.WTLV_GTZero, Properties.Resources.TITLE_BLANK);
                         return false;
-                    case NameValidation.Invalid_Char:
+                    case NameValidation.InvalidCharacters:
                         if (nameVal.ErrorCode == "IL_2_6_29")
                         {
                             if (keyDownCheck)
@@ -2204,14 +2204,14 @@ namespace Lanvivio.Client.WSBClientV2.Common
                             ShowBubble(Properties.Resources.WTLV_IC, Properties.Resources.TITLE_INVALIDCHARACTERS);
                         }
                         return false;
-                    case NameValidation.LengthTooLong:
+                    case NameValidation.TooLong:
                         string name_Length = Properties.Resources.WTLV_TOOLONG;
                         // WTLV_TOOLONG is a format string whose {0} receives the limit reported by
                         // the platform.
                         name_Length = string.Format(name_Length, nameVal.FolderNameLength);
                         ShowBubble(name_Length, Properties.Resources.TITLE_TOOLONG);
                         return false;
-                    case NameValidation.Unknown_Error:
+                    case NameValidation.UnKnown:
                         ShowBubble(Properties.Resources.WTLV_UNKNOWN, Properties.Resources.TITLE_UNKNOWNERROR);
                         return false;
 
@@ -2289,7 +2289,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                         }
                         else if (!foldersIncluded && docsIncluded)
                         {
-                            warningType = FolderPermissionWarningTypes.MoveDocument;
+                            warningType = FolderPermissionWarningTypes.MoveDocuments;
                             message = Properties.Resources.FP_MoveDocuments;
                             buttons = new string[] { Properties.Resources.FP_MoveDocs, Properties.Resources.FP_Cancel };
                         }

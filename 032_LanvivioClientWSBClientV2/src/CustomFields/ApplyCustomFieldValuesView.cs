@@ -170,7 +170,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                     // deleted, modified), so the index is DisplayType * 4 plus the status offset;
                     // for example, DisplayType 1 with Modified gives 1 * 4 + 3 = 7, which is
                     // GroupBuyerMod. Changing the order of imagesGroups breaks this mapping.
-                    e.NodeImageIndex = item.DisplayType * 4 + (item.DisplayStatus == ChangeStatus.New ? 1 : (item.DisplayStatus == ChangeStatus.Deleted ? 2 : (item.DisplayStatus == ChangeStatus.Modified ? 3 : 0)));
+                    e.NodeImageIndex = item.DisplayType * 4 + (item.DisplayStatus == ChangeStatus.Created ? 1 : (item.DisplayStatus == ChangeStatus.Deleted ? 2 : (item.DisplayStatus == ChangeStatus.Updated ? 3 : 0)));
                 }
                 else
                 {
@@ -226,7 +226,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                     return;
                 }
 
-                if (item.DisplayStatus == ChangeStatus.New)
+                if (item.DisplayStatus == ChangeStatus.Created)
                 {
                     e.Graphics.DrawImage(Resources.NewContent, new Point(e.Bounds.Location.X, e.Bounds.Y + 3));
                 }
@@ -432,7 +432,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                     //based on the data type load different kinds of editor
                     switch (groupItem.DataType)
                     {
-                        case DataTypes.INTEGER:
+                        case DataTypes.NUMBER:
                             if (!string.IsNullOrEmpty(groupItem.MaxLength))
                             {
                                 CustomFieldValueNumberEditor.MaxLength = int.Parse(groupItem.MaxLength);
@@ -447,12 +447,12 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                             }
                             e.RepositoryItem = CustomFieldValueEditor;
                             break;
-                        case DataTypes.DATETIME:
+                        case DataTypes.DATE:
                             e.RepositoryItem = CustomFieldValueDateEditor;
                             break;
                         // The shared option editor is cleared and refilled for each row. If
                         // OptionsString is null, no repository item is assigned.
-                        case DataTypes.OPTIONS:
+                        case DataTypes.LIST:
                             if (groupItem.OptionsString != null)
                             {
                                 string[] options = groupItem.OptionsString;
@@ -615,7 +615,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                         // The number and text editors are shared by all rows. MaxLength and Tag
                         // are reassigned on each call, and int.Parse throws if MaxLength is not a
                         // whole number.
-                        case DataTypes.INTEGER:
+                        case DataTypes.NUMBER:
                             if (!string.IsNullOrEmpty(item.MaxLength))
                             {
                                 CustomFieldValueNumberEditor.MaxLength = int.Parse(item.MaxLength);
@@ -632,10 +632,10 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                             }
                             e.RepositoryItem = CustomFieldValueEditor;
                             break;
-                        case DataTypes.DATETIME:
+                        case DataTypes.DATE:
                             e.RepositoryItem = CustomFieldValueDateEditor;
                             break;
-                        case DataTypes.OPTIONS:
+                        case DataTypes.LIST:
                             if (item.OptionsString != null)
                             {
                                 // A fresh combo item is built for each node so that every row
@@ -881,7 +881,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                 {
                     DataTypes dataType = item.DataType;
 
-                    if (dataType == DataTypes.OPTIONS && item.OptionsString != null)
+                    if (dataType == DataTypes.LIST && item.OptionsString != null)
                     {
                         string[] options = item.OptionsString;
                         this.CustomFieldValueOptionEditor.Items.Clear();

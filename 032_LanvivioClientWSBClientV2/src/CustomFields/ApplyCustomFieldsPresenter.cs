@@ -186,7 +186,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                 // launch mode.
                 if (selectedItem != null && selectedItem is IWorkspaceUserGroup)
                 {
-                    if (selectedItem.hasStatus(ChangeStatus.New))
+                    if (selectedItem.hasStatus(ChangeStatus.Created))
                         mode = "New Content";
                     else
                         mode = "Edit";
@@ -223,19 +223,19 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                     {
                         response = selectedItem.SaveDocumentReviewResultCFChanges(args.CustomFieldType);
                     }
-                    else if ((selectedItem != null) && (args.CustomFieldType == CustomFieldType.Folder || args.CustomFieldType == CustomFieldType.Content))
+                    else if ((selectedItem != null) && (args.CustomFieldType == CustomFieldType.Folder || args.CustomFieldType == CustomFieldType.Document))
                     {
                         response = CommonData.Instance().CurrentWorkspace.ApplyContentCustomFieldValues(tempSelectedItems == null ? null : tempSelectedItems.ToArray(), args.CustomFieldType);
                     }
                     else
                     {
-                        if (selectedItem != null && (args.CustomFieldType == CustomFieldType.Workspace || args.CustomFieldType == CustomFieldType.GroupMetaData))
+                        if (selectedItem != null && (args.CustomFieldType == CustomFieldType.Exchange || args.CustomFieldType == CustomFieldType.Group))
                             response = selectedItem.SaveCustomFieldsChanges();
-                        else if (args.CustomFieldType == CustomFieldType.Content)
+                        else if (args.CustomFieldType == CustomFieldType.Document)
                             response = CommonData.Instance().CurrentWorkspace.ApplyContentCustomFieldValues(tempSelectedItems == null ? null : tempSelectedItems.ToArray(), args.CustomFieldType);
                         else if (args.CustomFieldType == CustomFieldType.Folder)
                             response = CommonData.Instance().CurrentWorkspace.ApplyContentCustomFieldValues(tempSelectedItems == null ? null : tempSelectedItems.ToArray(), args.CustomFieldType);
-                        else if (args.CustomFieldType == CustomFieldType.GroupMetaData)
+                        else if (args.CustomFieldType == CustomFieldType.Group)
                             response = CommonData.Instance().CurrentWorkspace.ApplyGroupCustomFieldValues(tempSelectedItems == null ? null : tempSelectedItems.ToArray());
                     }
                     
@@ -391,7 +391,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                     UICustomFieldItem columnItem;
                     // Date and DateTime fields use the overload that also takes the maximum string
                     // length.
-                    if (customField.DataType == DataTypes.DateTime || customField.DataType == DataTypes.Date)
+                    if (customField.DataType == DataTypes.DATE || customField.DataType == DataTypes.DATE)
                     {
                         columnItem = new UICustomFieldItem(customField.Label, customField.DataType, customField.FieldId, customField.FieldType, Convert.ToInt32(customField.DisplayOrder),
                                                            customField.IsActive, customField.IsReadOnly, customField.IsRequired, GetOptionsCSVString(customField.Options), customField.IsUserSelected,
@@ -441,7 +441,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                     ICustomField customField = customFieldValue.CustomField;
                     if (customField != null)
                     {
-                        if (customField.DataType == DataTypes.DateTime || customField.DataType == DataTypes.Date)
+                        if (customField.DataType == DataTypes.DATE || customField.DataType == DataTypes.DATE)
                         {
                             columnItem = new UICustomFieldItem(customField.Label, customField.DataType, customField.FieldId, customField.FieldType, Convert.ToInt32(customField.DisplayOrder),
                                                                customField.IsActive, customField.IsReadOnly, customField.IsRequired, GetOptionsCSVString(customField.Options), customField.IsUserSelected,

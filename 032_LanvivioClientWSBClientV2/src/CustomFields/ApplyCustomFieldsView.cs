@@ -151,7 +151,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                     // 4 plus the status offset. For example, DisplayType 1 with status Modified
                     // gives 1 * 4 + 3 = 7, which is GroupBuyerMod. This only matches when
                     // ContextCustomFieldType has switched the tree to imagesGroups.
-                    e.NodeImageIndex = contentItem.DisplayType * 4 + (contentItem.DisplayStatus == ChangeStatus.New ? 1 : contentItem.DisplayStatus == ChangeStatus.MarkedForDeletion ? 2 : (contentItem.DisplayStatus == ChangeStatus.Modified ? 3 : 0));
+                    e.NodeImageIndex = contentItem.DisplayType * 4 + (contentItem.DisplayStatus == ChangeStatus.Created ? 1 : contentItem.DisplayStatus == ChangeStatus.Deleted ? 2 : (contentItem.DisplayStatus == ChangeStatus.Updated ? 3 : 0));
                 }
                 else
                 {
@@ -159,7 +159,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
 
                     if ( e.NodeImageIndex == (int)DocImageTypes.CloseFolder )
                     {
-                        if ( contentItem.DisplayStatus == ChangeStatus.MarkedForDeletion )
+                        if ( contentItem.DisplayStatus == ChangeStatus.Deleted )
                         {
                             e.NodeImageIndex = (int)DocImageTypes.CloseFolderDel;
 
@@ -173,7 +173,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                             e.NodeImageIndex = (int)DocImageTypes.OpenFolder;
                         }
                     }
-                    else if (e.NodeImageIndex == (int)DocImageTypes.PublicationDoc && contentItem.DisplayStatus == ChangeStatus.MarkedForDeletion)
+                    else if (e.NodeImageIndex == (int)DocImageTypes.PublicationDoc && contentItem.DisplayStatus == ChangeStatus.Deleted)
                     {
                         e.NodeImageIndex = (int)DocImageTypes.PublicationDocDelete;
                     }
@@ -208,7 +208,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                 // Only new items get the marker, drawn 3 pixels below the indicator's top. Every
                 // node with an item is marked handled, so the default indicator is never drawn for
                 // it.
-                if ( contentItem.DisplayStatus == ChangeStatus.New )
+                if ( contentItem.DisplayStatus == ChangeStatus.Created )
                 {
                     e.Graphics.DrawImage( Resources.NewContent, new Point( e.Bounds.Location.X, e.Bounds.Y + 3 ) );
                 }
@@ -268,17 +268,17 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                 // the label text unchanged.
                 switch ( this.contextCustomFieldType )
                 {
-                    case CustomFieldType.Groups:
+                    case CustomFieldType.Group:
                     {
                         this.ItemForCustomFieldValues.Text = string.Format( messageString, Resources.ACV_Groups );
                         break;
                     }
-                    case CustomFieldType.Documents:
+                    case CustomFieldType.Document:
                     {
                         this.ItemForCustomFieldValues.Text = string.Format( messageString, Resources.ACV_Documents );
                         break;
                     }
-                    case CustomFieldType.Folders:
+                    case CustomFieldType.Folder:
                     {
                         this.ItemForCustomFieldValues.Text = string.Format( messageString, Resources.ACV_Folders );
                         break;
@@ -395,7 +395,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                 {
                     switch ( item.DataType )
                     {
-                        case DataTypes.NumericCF:
+                        case DataTypes.NUMBER:
                         {
                             if ( !string.IsNullOrEmpty( item.MaxLength ) )
                             {
@@ -409,7 +409,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                             CustomFieldValueNumberEditor.Tag = item;
                             break;
                         }
-                        case DataTypes.TextCF:
+                        case DataTypes.STRING:
                         {
                             if ( !string.IsNullOrEmpty( item.MaxLength ) )
                             {
@@ -420,12 +420,12 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                             
                             break;
                         }
-                        case DataTypes.DateCF:
+                        case DataTypes.DATE:
                         {
                             e.RepositoryItem = CustomFieldValueDateEditor;
                             break;
                         }
-                        case DataTypes.OptionCF:
+                        case DataTypes.LIST:
                         {
                             // With no option list the cell keeps the column's default editor
                             // instead of a combo box.
@@ -637,7 +637,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                 {
                     switch ( item.DataType )
                     {
-                        case DataTypes.NumericCF:
+                        case DataTypes.NUMBER:
                         {
                             if ( !string.IsNullOrEmpty( item.MaxLength ) )
                             {
@@ -648,7 +648,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                             CustomFieldValueNumberEditor.Tag = item;
                             break;
                         }
-                        case DataTypes.TextCF:
+                        case DataTypes.STRING:
                         {
                             if ( !string.IsNullOrEmpty( item.MaxLength ) )
                             {
@@ -658,12 +658,12 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                             e.RepositoryItem = CustomFieldValueEditor;
                             break;
                         }
-                        case DataTypes.DateCF:
+                        case DataTypes.DATE:
                         {
                             e.RepositoryItem = CustomFieldValueDateEditor;
                             break;
                         }
-                        case DataTypes.OptionCF:
+                        case DataTypes.LIST:
                         {
                             if ( item.OptionsString != null )
                             {
@@ -794,7 +794,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
 
                 // Group contexts switch the tree to the group image list so the four-per-kind
                 // index formula applies. Every other context uses the type image list.
-                this.ContentsTree.StateImageList = ( value == CustomFieldType.Groups ? this.imagesGroups : this.typeImageList );
+                this.ContentsTree.StateImageList = ( value == CustomFieldType.Group ? this.imagesGroups : this.typeImageList );
             }
         }
 

@@ -478,8 +478,8 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                     break;
                 
                 case "DefaultValue":
-                    if (cfield.DataType == DataTypes.Date &&
-                        customField.DefaultValueDateType == CustomFieldDefaultValueDateType.Other &&
+                    if (cfield.DataType == DataTypes.DATE &&
+                        customField.DefaultValueDateType == CustomFieldDefaultValueDateType.SELECT_SPECFIC_DATE &&
                         String.IsNullOrEmpty(customField.DefaultValue) == false)
                     {
                         // A date entered under the Other date type is stored in the short date

@@ -107,8 +107,8 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
             AccessTextBlock.Text = Properties.Resources.CFDV_Access;
             ValuesInfoMessage.Text = Properties.Resources.CFDV_ValuesInfoMessage;
             ActualDateTimeRadioButton.Content = Properties.Resources.CFDV_DefaultDateFormat;
-            CreateDateTimeRadioButton.Content = ILResources.GetEnumString(CustomFieldDefaultValueDateType.Create);
-            CreateDateTimePlusOneRadioButton.Content = ILResources.GetEnumString(CustomFieldDefaultValueDateType.CreatePlusOne);
+            CreateDateTimeRadioButton.Content = ILResources.GetEnumString(CustomFieldDefaultValueDateType.CreateDate);
+            CreateDateTimePlusOneRadioButton.Content = ILResources.GetEnumString(CustomFieldDefaultValueDateType.CreateDatePlusOne);
             CFLabel.Content = Properties.Resources.CFDV_Label;
             CFLabelHint.Text = Properties.Resources.CFDV_LabelNote1;
             CFLabelHint2.Text = Properties.Resources.CFDV_LabelNote2;
@@ -307,10 +307,10 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
 
 
                     UpdateControlsByDataType(currentCustomField.DataType);
-                    if (currentCustomField.DataType == DataTypes.Date)
+                    if (currentCustomField.DataType == DataTypes.DATE)
                     {
                         if (!string.IsNullOrEmpty(currentCustomField.DefaultValue) &&
-                            currentCustomField.DefaultValueDateType == CustomFieldDefaultValueDateType.Actual)
+                            currentCustomField.DefaultValueDateType == CustomFieldDefaultValueDateType.ActualDate)
                         {
                             DateTime dt;
                             // The stored default is parsed with the current culture. It is written
@@ -511,7 +511,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
         {
             switch (cfDatatype)
             {
-                case DataTypes.Number:
+                case DataTypes.NUMBER:
                     DefaultValueTextBox.Visibility = Visibility.Collapsed;
                     DefaultValueNumberBox.Visibility = Visibility.Visible;
                     ValueListStackPanel.Visibility = Visibility.Collapsed;
@@ -520,7 +520,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                     DefaultValueLabel.Content = Properties.Resources.CFDV_DefaultValue;
                     break;
 
-                case DataTypes.String:
+                case DataTypes.STRING:
                     DefaultValueTextBox.Visibility = Visibility.Visible;
                     DefaultValueNumberBox.Visibility = Visibility.Collapsed;
                     ValueListStackPanel.Visibility = Visibility.Collapsed;
@@ -529,7 +529,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                     DefaultValueLabel.Content = Properties.Resources.CFDV_DefaultValue;
                     break;
 
-                case DataTypes.Date:
+                case DataTypes.DATE:
                     DefaultValueTextBox.Visibility = Visibility.Collapsed;
                     DefaultValueNumberBox.Visibility = Visibility.Collapsed;
                     ValueListStackPanel.Visibility = Visibility.Collapsed;
@@ -538,7 +538,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                     DefaultValueLabel.Content = Properties.Resources.CFDV_DefaultDate;
                     break;
 
-                case DataTypes.List:
+                case DataTypes.LIST:
                     DefaultValueTextBox.Visibility = Visibility.Collapsed;
                     DefaultValueNumberBox.Visibility = Visibility.Collapsed;
                     ValueListStackPanel.Visibility = Visibility.Visible;
@@ -640,7 +640,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
 
         private void DefaultDateActualDateValue_EditValueChanged(object sender, EventArgs e)
         {
-            if (currentCustomField != null && currentCustomField.DataType == DataTypes.Date)
+            if (currentCustomField != null && currentCustomField.DataType == DataTypes.DATE)
                 currentCustomField.DefaultValue = Convert.ToString(DefaultDateActualDateValue.EditValue);
         }
 

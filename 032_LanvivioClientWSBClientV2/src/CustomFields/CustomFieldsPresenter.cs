@@ -57,7 +57,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
             // Only a parent of data type List shows the child-value view. Any other parent, or no
             // parent at all, goes back to the top-level list for the current view type.
             ICustomField customField = findBusinessObject(view.CurrentParentCustomField) as ICustomField;
-            if (customField != null && customField.DataType == DataTypes.List)
+            if (customField != null && customField.DataType == DataTypes.LIST)
             {
                 view.ShowListValueTypeSelectons = true;
                 view.IsChildCustomFieldContext = true;
@@ -139,7 +139,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
             {
                 view.IsChildCustomFieldContext = false;
                 // The first load always shows Standard fields, whatever view type was chosen last.
-                view.ShowItemsForCustomFields(GetCustomFieldUIColumns(GetCustomFieldsByType(currentWorkspace, CustomFieldType.Standard)));
+                view.ShowItemsForCustomFields(GetCustomFieldUIColumns(GetCustomFieldsByType(currentWorkspace, CustomFieldType.Document)));
                 this.view.CollectionStatus = currentWorkspace.GetCustomFieldsStatus();
                 // Once the server has published the status, it can no longer be edited here.
                 this.view.DisableCollectionStatusEdit = currentWorkspace.IsCustomFieldStatusServerPublished;

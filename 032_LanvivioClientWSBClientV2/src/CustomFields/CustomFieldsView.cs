@@ -101,7 +101,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
             // first and Draft second, because CollectionStatus maps by index rather than by item
             // value.
             this.CollectionStatusRadioGroup.Properties.Items.Clear();
-            this.CollectionStatusRadioGroup.Properties.Items.Add(new RadioGroupItem((int)CustomFieldStatus.Published, Properties.Resources.CFV_Published));
+            this.CollectionStatusRadioGroup.Properties.Items.Add(new RadioGroupItem((int)CustomFieldStatus.Publish, Properties.Resources.CFV_Published));
             this.CollectionStatusRadioGroup.Properties.Items.Add(new RadioGroupItem((int)CustomFieldStatus.Draft, Properties.Resources.CFV_Draft));
 
             // disable column menu
@@ -142,12 +142,12 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                 // The getter never returns null. Index 0 maps to Published and any other index
                 // maps to Draft, including -1 when nothing is selected. This depends on the item
                 // order built in InitResources.
-                return this.CollectionStatusRadioGroup.SelectedIndex == 0 ? CustomFieldStatus.Published : CustomFieldStatus.Draft;
+                return this.CollectionStatusRadioGroup.SelectedIndex == 0 ? CustomFieldStatus.Publish : CustomFieldStatus.Draft;
             }
             set
             {
                 // Null and every status other than Published select Draft (index 1).
-                if (value == CustomFieldStatus.Published)
+                if (value == CustomFieldStatus.Publish)
                 {
                     this.CollectionStatusRadioGroup.SelectedIndex = 0;
                 }
@@ -489,7 +489,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
         {
             get
             {
-                return CustomFieldType.Attribute;
+                return CustomFieldType.Document;
             }
         }
 

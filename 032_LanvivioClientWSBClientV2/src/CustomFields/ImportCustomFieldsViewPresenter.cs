@@ -177,9 +177,9 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
             view.EnableImport = false;
 
             this.customFieldImportTask = currentWorkspace.CreateImportTask(
-                            DataSourceType.LocalFileSystem,
+                            DataSourceType.EXCEL,
                             OperationType.ExportConfigurationFromXLSheet,
-                            ImportObjectTypes.CustomField);
+                            ImportObjectTypes.CustomFields);
 
             if (customFieldImportTask == null)
                 return;

@@ -92,19 +92,19 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                         // and ListOfValues, a new value that is not a string is stored as null.
                         switch (item.DataType)
                         {
-                            case DataTypes.Text:
+                            case DataTypes.STRING:
                                 do
                                 {
                                     item.FieldValue = info.NewCellData as string;
                                 } while (false);
                                 break;
-                            case DataTypes.Number:
+                            case DataTypes.NUMBER:
                                 do
                                 {
                                     item.FieldValue = info.NewCellData as string;
                                 } while (false);
                                 break;
-                            case DataTypes.Date:
+                            case DataTypes.DATE:
                                 do
                                 {
                                     // The date is stored as text in the current culture's format.
@@ -113,7 +113,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                                     item.FieldValue = Convert.ToDateTime(info.NewCellData).ToString();
                                 } while (false);
                                 break;
-                            case DataTypes.ListOfValues:
+                            case DataTypes.LIST:
                                 do
                                 {
                                     item.FieldValue = info.NewCellData as string;

@@ -137,7 +137,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
 				// Public and all-users groups cannot be given control, so that column is hidden
 				// for them.
 				if (selectedGroup.GroupDetails != null && (selectedGroup.GroupDetails.GroupType == WorkspaceUserGroupType.PUBLIC ||
-					selectedGroup.GroupDetails.GroupType == WorkspaceUserGroupType.ALL_USERS_CURRENT_FUTURE))
+					selectedGroup.GroupDetails.GroupType == WorkspaceUserGroupType.ALL_PARTICIPANT))
 				{
 					mView.ShowControlColumn = false;
 				}
@@ -147,7 +147,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
 				}
 
 				// Enable the create column only if the group get any create permission on workspace's top level folders also, else disable
-				if (selectedGroup.GroupDetails != null && selectedGroup.GroupDetails.GroupType == WorkspaceUserGroupType.ALL_USERS_CURRENT_FUTURE)
+				if (selectedGroup.GroupDetails != null && selectedGroup.GroupDetails.GroupType == WorkspaceUserGroupType.ALL_PARTICIPANT)
 				{
 					mView.ShowCreateColumn = false;
 				}
@@ -250,23 +250,23 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
 				{
 					case "See":
 						// 0 for See
-						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.SEE, permissionUIContentItem.See == PermissionApplied.Full ? true : false);
+						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.See, permissionUIContentItem.See == PermissionApplied.Full ? true : false);
 						break;
 					case "Control":
 						// 1 for Control
-						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.CONTROL, permissionUIContentItem.Control == PermissionApplied.Full ? true : false);
+						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.Control, permissionUIContentItem.Control == PermissionApplied.Full ? true : false);
 						break;
 					case "Protect":
 						// 2 for Protect
-						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.PROTECT, permissionUIContentItem.Protect == PermissionApplied.Full ? true : false);
+						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.Protect, permissionUIContentItem.Protect == PermissionApplied.Full ? true : false);
 						break;
 					case "PreventPrint":
 						// 3 for Print protect
-						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.PRINT_PROTECT, permissionUIContentItem.PreventPrint == PermissionApplied.Full ? true : false);
+						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.PrintProtect, permissionUIContentItem.PreventPrint == PermissionApplied.Full ? true : false);
 						break;
 					case "AllowCreate":
 						// 4 for Create
-						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.ALLOWCREATE, permissionUIContentItem.AllowCreate == PermissionApplied.Full ? true : false);
+						workspaceBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.AllowCreate, permissionUIContentItem.AllowCreate == PermissionApplied.Full ? true : false);
 						break;
 				}
 			}
@@ -284,23 +284,23 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
 				{
 					case "See":
 						// 0 for See
-						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.SEE, permissionUIContentItem.See == PermissionApplied.Full ? true : false);
+						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.See, permissionUIContentItem.See == PermissionApplied.Full ? true : false);
 						break;
 					case "Control":
 						// 1 for Control
-						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.CONTROL, permissionUIContentItem.Control == PermissionApplied.Full ? true : false);
+						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.Control, permissionUIContentItem.Control == PermissionApplied.Full ? true : false);
 						break;
 					case "Protect":
 						// 2 for Protect
-						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.PROTECT, permissionUIContentItem.Protect == PermissionApplied.Full ? true : false);
+						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.Protect, permissionUIContentItem.Protect == PermissionApplied.Full ? true : false);
 						break;
 					case "PreventPrint":
 						// 3 for Print protect
-						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.PRINT_PROTECT, permissionUIContentItem.PreventPrint == PermissionApplied.Full ? true : false);
+						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.PrintProtect, permissionUIContentItem.PreventPrint == PermissionApplied.Full ? true : false);
 						break;
 					case "AllowCreate":
 						// 4 for Create
-						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.ALLOWCREATE, permissionUIContentItem.AllowCreate == PermissionApplied.Full ? true : false);
+						contentBizObject.SetPermissionApplied(currentWorkspaceGroup, PermissionOptionType.AllowCreate, permissionUIContentItem.AllowCreate == PermissionApplied.Full ? true : false);
 						break;
 				}
 			}
@@ -319,7 +319,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
                 if (childList != null && childList.Length > 0) {
                     foreach (IContent child in childList) {
                         if (child != null) {
-                            if (child.DisplayStatus != ChangeStatus.DELETE) {
+                            if (child.DisplayStatus != ChangeStatus.Deleted) {
                                 GroupPermissionSet permission = child.GetPermissionApplied(selectedGroup);
 
                                 if (child is IFolder) {
@@ -371,10 +371,10 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
                         {
                             if (workspaceGroup.GroupDetails != null)
                             {
-                                if (workspaceGroup.DisplayStatus != ChangeStatus.DELETE)
+                                if (workspaceGroup.DisplayStatus != ChangeStatus.Deleted)
                                 {
                                     GroupUIObject groupObject = new GroupUIObject(workspaceGroup.GroupDetails.GroupType ==
-                                        WorkspaceUserGroupType.ALL_USERS_CURRENT_FUTURE ? GetErrorMessage("ALL_USERS_CURRENT_FUTURE_GROUP") : workspaceGroup.GroupDetails.GroupName, ILResources.GetEnumString(workspaceGroup.GroupDetails.GroupType));
+                                        WorkspaceUserGroupType.ALL_PARTICIPANT ? GetErrorMessage("ALL_USERS_CURRENT_FUTURE_GROUP") : workspaceGroup.GroupDetails.GroupName, ILResources.GetEnumString(workspaceGroup.GroupDetails.GroupType));
                                     unbind(workspaceGroup);
                                     bind(groupObject, workspaceGroup);
 
@@ -474,7 +474,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
                 }
 
                 if (selectedGroup.GroupDetails != null && (selectedGroup.GroupDetails.GroupType == WorkspaceUserGroupType.PUBLIC ||
-                selectedGroup.GroupDetails.GroupType == WorkspaceUserGroupType.ALL_USERS_CURRENT_FUTURE)) {
+                selectedGroup.GroupDetails.GroupType == WorkspaceUserGroupType.ALL_PARTICIPANT)) {
                     mView.ShowControlColumn = false;
                 }
                 else {
@@ -482,7 +482,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
                 }
 
                 // Enable the create column only if the group get any create permission on workspace's top level folders also, else disable
-                if (selectedGroup.GroupDetails != null && selectedGroup.GroupDetails.GroupType == WorkspaceUserGroupType.ALL_USERS_CURRENT_FUTURE) {
+                if (selectedGroup.GroupDetails != null && selectedGroup.GroupDetails.GroupType == WorkspaceUserGroupType.ALL_PARTICIPANT) {
                     mView.ShowCreateColumn = false;
                 }
                 else
@@ -502,7 +502,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
                 if (topLevelFolders != null && topLevelFolders.Length > 0) {
                     foreach (IFolder topLevelFolder in topLevelFolders) {
                         if (topLevelFolder != null) {
-                            if (topLevelFolder.DisplayStatus != ChangeStatus.DELETE) {
+                            if (topLevelFolder.DisplayStatus != ChangeStatus.Deleted) {
                                 GroupPermissionSet permission = topLevelFolder.GetPermissionApplied(selectedGroup);
 
                                 // Children are updated before their folder. Only rows that were
@@ -549,7 +549,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
                 if (childList != null && childList.Length > 0) {
                     foreach (IContent child in childList) {
                         if (child != null) {
-                            if (child.DisplayStatus != ChangeStatus.DELETE) {
+                            if (child.DisplayStatus != ChangeStatus.Deleted) {
                                 GroupPermissionSet permission = child.GetPermissionApplied(selectedGroup);
 
                                 if (child is IFolder) {
@@ -622,7 +622,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
             if (childList != null && childList.Length > 0) {
                 foreach (IFolder child in childList) {
                     if (child != null) {
-                        if (child.DisplayStatus != ChangeStatus.DELETE) {
+                        if (child.DisplayStatus != ChangeStatus.Deleted) {
                             GroupPermissionSet permission = child.GetPermissionApplied(selectedGroup);
 
                             UIPermissionContentItem childAsItem = new UIPermissionContentItem(child.DisplayName, CheckFolderHasUndeletedChildren(child), child.DisplayStatus, child.DisplayType,
@@ -659,7 +659,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
 
             foreach (IContent content in folderChildren)
             {
-                if (content != null && content.DisplayStatus != ChangeStatus.DELETE)
+                if (content != null && content.DisplayStatus != ChangeStatus.Deleted)
                 {
                     return true;
                 }

@@ -283,7 +283,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                 case CommandTypes.Action_ConfigureCustomFields_Menu:
                     {
                         // None configures both folder and document custom fields.
-                        CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.Edit, CustomFieldType.None));  //If custom field Type is none folder and doc both will be configured
+                        CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.Edit, CustomFieldType.BOTH));  //If custom field Type is none folder and doc both will be configured
                         break;
                     }
 
@@ -372,12 +372,12 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                             bool proceedDownload = true;
                             // Deleted, newly created and placeholder documents have no server copy
                             // to fetch. Only the first matching reason is reported.
-                            if (document.hasStatus(ChangeStatus.DELETED))
+                            if (document.hasStatus(ChangeStatus.Deleted))
                             {
                                 ILMessageBox.Show(Resources.DL_File_Deleted, Resources.ABV_Title);
                                 proceedDownload = false;
                             }
-                            else if (document.hasStatus(ChangeStatus.CREATED))
+                            else if (document.hasStatus(ChangeStatus.Created))
                             {
                                 ILMessageBox.Show(Resources.DL_File_Created, Resources.ABV_Title);
                                 proceedDownload = false;
@@ -462,13 +462,13 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                 // operation type: NEW, UPDATE or OVERWRITE.
                 case CommandTypes.Action_Import_Menu://This is used from menu.xml for as Menu item of action tab.
                     {
-                        CommonData.Instance().RaiseImportParticipants(sender, new BulkOperationArgs(Lanvivio.Common.OperationType.NEW));
+                        CommonData.Instance().RaiseImportParticipants(sender, new BulkOperationArgs(Lanvivio.Common.OperationType.CREATE));
                         break;
                     }
 
                 case CommandTypes.Action_ImportGroups:
                     {
-                        CommonData.Instance().RaiseImportGroups(sender, new BulkOperationArgs(Lanvivio.Common.OperationType.NEW));
+                        CommonData.Instance().RaiseImportGroups(sender, new BulkOperationArgs(Lanvivio.Common.OperationType.CREATE));
                         break;
                     }
 
@@ -480,7 +480,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
 
                 case CommandTypes.Action_Import:
                     {
-                        CommonData.Instance().RaiseImportParticipants(sender, new BulkOperationArgs(Lanvivio.Common.OperationType.OVERWRITE));
+                        CommonData.Instance().RaiseImportParticipants(sender, new BulkOperationArgs(Lanvivio.Common.OperationType.SYNCHRONIZE));
                         break;
                     }
 
@@ -828,7 +828,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                 // to any views opened above.
                 if (pub is IWorkspaceUserGroup)
                 {
-                    CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.Edit, CustomFieldType.None));
+                    CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.Edit, CustomFieldType.BOTH));
                 }
                 else if (pub is IWorkspace)
                 {
@@ -1107,19 +1107,19 @@ namespace Lanvivio.Client.WSBClientV2.Menu
         /// <param name="e">Event arguments</param>
         private void OnNetworkStatusChange(object sender, NetStatusChangeArg e)
         {
-            menuView.EnableMenuItem(CommandTypes.ViewRefreshWorkspaceList, e.User.NetWorkStatus == NetWorkStatus.ONLINE);
+            menuView.EnableMenuItem(CommandTypes.ViewRefreshWorkspaceList, e.User.NetWorkStatus == NetWorkStatus.Online);
             // Passing null asks the user for actions without a target. Only VIEW_DISTRIBUTIONS is
             // read from the result.
             ICollection<AvailableActions> allowedOfflineActions = ((IBusinessObject)this.CurrentUser).getAvailableActions(null);
             menuView.EnableMenuItem(CommandTypes.ViewDistributions, allowedOfflineActions != null && allowedOfflineActions.Contains(AvailableActions.VIEW_DISTRIBUTIONS));
             // Matches the visibility rule in the constructor, and additionally needs the client to
             // be online.
-            menuView.EnableMenuItem(CommandTypes.Help_CheckForUpdates, e.User.NetWorkStatus == NetWorkStatus.ONLINE && BusinessConfiguration.GetConfigurationValue("AdminCheckForUpdates") == "1" && CommonUtilities.HasWriteAccess(Application.StartupPath));
-            menuView.EnableMenuItem(CommandTypes.File_Import_ExcelTemplate, e.User.NetWorkStatus == NetWorkStatus.ONLINE);
+            menuView.EnableMenuItem(CommandTypes.Help_CheckForUpdates, e.User.NetWorkStatus == NetWorkStatus.Online && BusinessConfiguration.GetConfigurationValue("AdminCheckForUpdates") == "1" && CommonUtilities.HasWriteAccess(Application.StartupPath));
+            menuView.EnableMenuItem(CommandTypes.File_Import_ExcelTemplate, e.User.NetWorkStatus == NetWorkStatus.Online);
             // Copy Doc follows the network state only while the workspace list is shown. Opening a
             // workspace hides it.
             if (refreshExchangelistShown)
-                menuView.EnableMenuItem(CommandTypes.Action_CopyDoc, e.User.NetWorkStatus == NetWorkStatus.ONLINE);
+                menuView.EnableMenuItem(CommandTypes.Action_CopyDoc, e.User.NetWorkStatus == NetWorkStatus.Online);
         }
 
         /// <summary>

@@ -167,8 +167,8 @@ namespace Lanvivio.Client.WSBClientV2.OfflineMode
             ILServicesStatus iLServicesStatus = AbstractController.m_instance.User.ILServicesStatus;
 
             //Client application is offline mode because of emergency server maintenance
-            if ((netWorkStatus == NetWorkStatus.SignOn) &&
-                (iLServicesStatus == ILServicesStatus.emergencyMaintenance))
+            if ((netWorkStatus == NetWorkStatus.Online) &&
+                (iLServicesStatus == ILServicesStatus.Offline))
             {
 
                 string emergencyMaintenanceTime = AbstractController.m_instance.User.ILServicesMaintenanceEndTime;
@@ -203,8 +203,8 @@ namespace Lanvivio.Client.WSBClientV2.OfflineMode
             }
 
             //Client application is offline mode because of scheduled server maintenance
-            if ((netWorkStatus == NetWorkStatus.SignedOff) &&
-                (iLServicesStatus == ILServicesStatus.scheduledMaintenance))
+            if ((netWorkStatus == NetWorkStatus.Offline) &&
+                (iLServicesStatus == ILServicesStatus.ScheduledOffline))
             {
                 string scheduleMaintenaceTime = AbstractController.m_instance.User.ILServicesScheduleMaintenanceTime;
                 // With no scheduled time the banner text is left unchanged, but this still reports

@@ -272,7 +272,7 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
                 return response;
             }
 
-            response = workspace.UpdateContentDeclaration(UserPvPDeclaration.Content).MainResponse;
+            response = workspace.UpdateContentDeclaration(UserPvPDeclaration.ShowPrompt).MainResponse;
 
             return response;
         }

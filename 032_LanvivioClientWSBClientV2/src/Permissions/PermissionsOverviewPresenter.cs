@@ -253,13 +253,13 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
                     exchange.SetPermissionApplied(groupPermissonBizObjectList, PermissionOptionType.Protect, permissionUIContentItem.Protect == PermissionApplied.Full ? true : false);
                     break;
                 case "PreventPrint":
-                    exchange.SetPermissionApplied(groupPermissonBizObjectList, PermissionOptionType.PreventPrint, permissionUIContentItem.PreventPrint == PermissionApplied.Full ? true : false);
+                    exchange.SetPermissionApplied(groupPermissonBizObjectList, PermissionOptionType.PrintProtect, permissionUIContentItem.PreventPrint == PermissionApplied.Full ? true : false);
                     break;
                 case "AllowCreate":
                     exchange.SetPermissionApplied(groupPermissonBizObjectList, PermissionOptionType.AllowCreate, permissionUIContentItem.AllowCreate == PermissionApplied.Full ? true : false);
                     break;
                 case "AllowOverride":
-                    exchange.SetPermissionApplied(groupPermissonBizObjectList, PermissionOptionType.AllowOverride, permissionUIContentItem.AllowOverride == PermissionApplied.Full ? true : false);
+                    exchange.SetPermissionApplied(groupPermissonBizObjectList, PermissionOptionType.Override, permissionUIContentItem.AllowOverride == PermissionApplied.Full ? true : false);
                     break;
             }
         }
@@ -331,7 +331,7 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
                         GroupPermissionDetails groupPermissionDetails = bizPermissionsObject.GetGroupPermissionDetails();
 
                         GroupPermissionUIObject uiPermissionsObject = new GroupPermissionUIObject(
-                            (bizPermissionsObject.GroupType == WorkspaceUserGroupType.AllEnterpriseUsers) ? GetErrorMessage("ALL_USERS_CURRENT_FUTURE_GROUP") : groupPermissionDetails.DisplayName,
+                            (bizPermissionsObject.GroupType == WorkspaceUserGroupType.ALL_PARTICIPANT) ? GetErrorMessage("ALL_USERS_CURRENT_FUTURE_GROUP") : groupPermissionDetails.DisplayName,
                             groupPermissionDetails.ControlAllowed,
                             groupPermissionDetails.ProtectionType,
                             groupPermissionDetails.WorkspaceGroupType,

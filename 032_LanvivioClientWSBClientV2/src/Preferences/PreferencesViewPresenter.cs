@@ -270,15 +270,15 @@ namespace Lanvivio.Client.WSBClientV2.Preferences
             // ARCwithHtmlView even if it is also a secured workspace. A workspace that is not
             // ARC-enabled is always WorkSpace, whatever its other flags.
             if(workspace.ArcEnabled && workspace.IsHTMLViewEnabledWorkspace && workspace.IsHTMLViewEnabledSecuredWorkspace)
-                return ExchangeItemTypes.ARCwithHtmlViewAndHtmlPrintView;
+                return ExchangeItemTypes.ArcHTMLViewSecure;
             if (workspace.ArcEnabled && workspace.IsHTMLViewEnabledWorkspace)
-                return ExchangeItemTypes.ARCwithHtmlView;
+                return ExchangeItemTypes.ArcHTMLView;
             else if (workspace.ArcEnabled && workspace.IsSecuredWorkspace)
-                return ExchangeItemTypes.ARCSupportedForSecuredWorkspace;
+                return ExchangeItemTypes.ArcSecure;
             else if (workspace.ArcEnabled )
-                return ExchangeItemTypes.ARCSupported;
+                return ExchangeItemTypes.Arc;
             else
-                return ExchangeItemTypes.WorkSpace;
+                return ExchangeItemTypes.X5;
         }
         /// <summary>
         /// event handler for event on save workspace user preference

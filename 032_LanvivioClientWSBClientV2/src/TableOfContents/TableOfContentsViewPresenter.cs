@@ -113,7 +113,7 @@ namespace Lanvivio.Client.WSBClientV2.TableOfContents
 				return;
 
 			bool isPublicPrivateEnabled = (ti.Workspace != null && ti.Workspace.ArcEnabled && ti.Workspace.IsPublicPrivateEnabled() == Response.Success);
-			PubsDeclaration? isPublic = PubsDeclaration.PUBLIC;
+			PubsDeclaration? isPublic = PubsDeclaration.Public;
 
 			IContent[] folderChildren = folderName.Children;
 			// Null children end the walk for this folder. An empty array adds nothing.

@@ -133,7 +133,7 @@ namespace Lanvivio.Client.WSBClientV2.UnProtectedItems
                     // Each display type owns four consecutive images, offset by status: 0 other, 1
                     // New, 2 Open, 3 Deleted. For example, DisplayType 2 with Open gives 2 * 4 + 2
                     // = 10.
-                    e.NodeImageIndex = uIContent.DisplayType * 4 + (uIContent.DisplayStatus == Lanvivio.Common.ChangeStatus.New ? 1 : (uIContent.DisplayStatus == Lanvivio.Common.ChangeStatus.Open ? 2 : (uIContent.DisplayStatus == Lanvivio.Common.ChangeStatus.Deleted ? 3 : 0)));
+                    e.NodeImageIndex = uIContent.DisplayType * 4 + (uIContent.DisplayStatus == Lanvivio.Common.ChangeStatus.Created ? 1 : (uIContent.DisplayStatus == Lanvivio.Common.ChangeStatus.Deleted ? 2 : (uIContent.DisplayStatus == Lanvivio.Common.ChangeStatus.Deleted ? 3 : 0)));
                     return;
                 }
 
@@ -143,7 +143,7 @@ namespace Lanvivio.Client.WSBClientV2.UnProtectedItems
                 // shows 7 only when it is both focused and expanded, and 6 otherwise.
                 if (e.NodeImageIndex == 6) //in case of a folder, check for the expansion, focus and status to decide on the correct indexes
                 {
-                    if (uIContent.DisplayStatus == Lanvivio.Common.ChangeStatus.Open)
+                    if (uIContent.DisplayStatus == Lanvivio.Common.ChangeStatus.Deleted)
                     {
                         e.NodeImageIndex = e.Node.Expanded ? 9 : 8;
                     }
@@ -152,7 +152,7 @@ namespace Lanvivio.Client.WSBClientV2.UnProtectedItems
                         e.NodeImageIndex = (e.Node.Focused && e.Node.Expanded) ? 7 : 6;
                     }
                 }
-                else if (e.NodeImageIndex == 3 && uIContent.DisplayStatus == Lanvivio.Common.ChangeStatus.Open)
+                else if (e.NodeImageIndex == 3 && uIContent.DisplayStatus == Lanvivio.Common.ChangeStatus.Deleted)
                 {
                     //in case of a Publication that is open
                     e.NodeImageIndex = 4;
@@ -183,7 +183,7 @@ namespace Lanvivio.Client.WSBClientV2.UnProtectedItems
                     return;
                 }
 
-                if (uIContent.DisplayStatus == Lanvivio.Common.ChangeStatus.New)
+                if (uIContent.DisplayStatus == Lanvivio.Common.ChangeStatus.Created)
                 {
                     // The badge is drawn 3 pixels below the top of the indicator cell.
                     e.Graphics.DrawImage(Properties.Resources.NewContent, new Point(e.Bounds.Location.X, e.Bounds.Y + 3));

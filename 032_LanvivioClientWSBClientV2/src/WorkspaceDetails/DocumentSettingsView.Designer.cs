@@ -306,8 +306,8 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
             this.declarationImageComboEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.declarationImageComboEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Resources.DCM_Private, PubsDeclaration.PrivateSide, 0),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Resources.DCM_Public, PubsDeclaration.PublicSide, 1)});
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Resources.DCM_Private, PubsDeclaration.Private, 0),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Resources.DCM_Public, PubsDeclaration.Public, 1)});
             this.declarationImageComboEdit.Properties.SmallImages = Resources.DCM_DeclationLabel;
             this.declarationImageComboEdit.Size = new System.Drawing.Size(208, 20);
             this.declarationImageComboEdit.StyleController = this.dcmLayoutControl;

@@ -47,7 +47,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
             // Person. Their positions 0, 1 and 2 must match the enum values, because
             // UpdateOwnershipSelections switches on SelectedIndex cast from DocumentOwnershipType.
             OwnerTypeImageComboBoxEdit.Properties.Items.Clear();
-            OwnerTypeImageComboBoxEdit.Properties.Items.Add(new ImageComboBoxItem(ILResources.GetEnumString(DocumentOwnershipType.Choose), DocumentOwnershipType.Choose, 0));
+            OwnerTypeImageComboBoxEdit.Properties.Items.Add(new ImageComboBoxItem(ILResources.GetEnumString(DocumentOwnershipType.None), DocumentOwnershipType.None, 0));
             OwnerTypeImageComboBoxEdit.Properties.Items.Add(new ImageComboBoxItem(ILResources.GetEnumString(DocumentOwnershipType.Group), DocumentOwnershipType.Group, 1));
             OwnerTypeImageComboBoxEdit.Properties.Items.Add(new ImageComboBoxItem(ILResources.GetEnumString(DocumentOwnershipType.Person), DocumentOwnershipType.Person, 2));
             OwnerTypeImageComboBoxEdit.SelectedIndex = 0;
@@ -65,8 +65,8 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
             // Index 0 is PrivateSide and index 1 is PublicSide. Declaration and IsPrivate read and
             // write by index, so this order must not change.
             DeclarationRadioGroup.Properties.Items.Clear();
-            DeclarationRadioGroup.Properties.Items.Add(new RadioGroupItem(PubsDeclaration.PrivateSide, Resources.DCM_PrivateSide));
-            DeclarationRadioGroup.Properties.Items.Add(new RadioGroupItem(PubsDeclaration.PublicSide, Resources.DCM_PublicSide));
+            DeclarationRadioGroup.Properties.Items.Add(new RadioGroupItem(PubsDeclaration.Private, Resources.DCM_PrivateSide));
+            DeclarationRadioGroup.Properties.Items.Add(new RadioGroupItem(PubsDeclaration.Public, Resources.DCM_PublicSide));
             DeclarationRadioGroup.SelectedIndex = 0;
             dcmLayoutControl.AllowCustomizationMenu = false;
             ReplaceButton.Text = Resources.DCM_Replace;
@@ -116,7 +116,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
         {
             switch (this.OwnerTypeImageComboBoxEdit.SelectedIndex)
             {
-                case (int)DocumentOwnershipType.Choose:
+                case (int)DocumentOwnershipType.None:
                     {
                         OwnerShipControlsGroup.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                         break;
@@ -430,14 +430,14 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
             {
                 // Any index other than 1, including -1 after BulkSelectionMode, reads as
                 // PrivateSide.
-                return this.DeclarationRadioGroup.SelectedIndex == 1 ? PubsDeclaration.PublicSide : PubsDeclaration.PrivateSide;
+                return this.DeclarationRadioGroup.SelectedIndex == 1 ? PubsDeclaration.Public : PubsDeclaration.Private;
             }
             set
             {
                 // Null leaves the current selection unchanged.
                 if (value.HasValue)
                 {
-                    this.DeclarationRadioGroup.SelectedIndex = value.Value == PubsDeclaration.PublicSide ? 1 : 0;
+                    this.DeclarationRadioGroup.SelectedIndex = value.Value == PubsDeclaration.Public ? 1 : 0;
                 }
             }
         }

@@ -205,10 +205,10 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             publicDeclarationItem.Description = global::Lanvivio.Client.WSBClientV2.Properties.Resources.WDV_Public;
             publicDeclarationItem.ImageIndex = 0;
-            publicDeclarationItem.Value = global::Lanvivio.Common.PubsDeclaration.PublicDeclaration;
+            publicDeclarationItem.Value = global::Lanvivio.Common.PubsDeclaration.Public;
             privateDeclarationItem.Description = global::Lanvivio.Client.WSBClientV2.Properties.Resources.WDV_Private;
             privateDeclarationItem.ImageIndex = 1;
-            privateDeclarationItem.Value = global::Lanvivio.Common.PubsDeclaration.PrivateDeclaration;
+            privateDeclarationItem.Value = global::Lanvivio.Common.PubsDeclaration.Private;
             this.declarationEditor.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
             publicDeclarationItem,
             privateDeclarationItem});

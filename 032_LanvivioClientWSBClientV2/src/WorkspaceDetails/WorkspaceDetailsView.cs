@@ -532,7 +532,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
 
                 if ((itemType != "Publication") && (itemType != "File Folder") && (itemType != "Placeholder"))
                 {
-                    if (item.DisplayStatus == ChangeStatus.New || !isArcWorkspace)
+                    if (item.DisplayStatus == ChangeStatus.Created || !isArcWorkspace)
                     {
                         if (!String.IsNullOrEmpty(filename))
                         {
@@ -1043,7 +1043,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                 if (!uiContentItem.Declaration.HasValue)
                 {
                     // A missing declaration is shown as private.
-                    e.CellValue = PubsDeclaration.PrivateDeclaration;
+                    e.CellValue = PubsDeclaration.Private;
                 }
             }
             else if (string.Compare(e.Column.FieldName, "Type") == 0)
@@ -1990,11 +1990,11 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                 var declaration = e.Value.ToString();
                 if (declaration == "Public")
                 {
-                    this.UpdateDeclaration(node, PubsDeclaration.PublicDeclaration);
+                    this.UpdateDeclaration(node, PubsDeclaration.Public);
                 }
                 else if (declaration == "Private")
                 {
-                    this.UpdateDeclaration(node, PubsDeclaration.PrivateDeclaration);
+                    this.UpdateDeclaration(node, PubsDeclaration.Private);
                 }
             }
             else if (e.Column == effectiveDateColumn && e.Value != null)
@@ -2414,31 +2414,31 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
             var status = (Lanvivio.Common.ChangeStatus)e.CellValue;
             switch (status)
             {
-                case Lanvivio.Common.ChangeStatus.Indexing:
+                case Lanvivio.Common.ChangeStatus.Indexed:
                     img = this.imageCollection_Actions.Images[4];
                     break;
-                case Lanvivio.Common.ChangeStatus.Modified:
+                case Lanvivio.Common.ChangeStatus.Updated:
                     img = this.imageCollection_Actions.Images[5];
                     break;
-                case Lanvivio.Common.ChangeStatus.Move:
+                case Lanvivio.Common.ChangeStatus.Moved:
                     img = this.imageCollection_Actions.Images[2];
                     break;
-                case Lanvivio.Common.ChangeStatus.New:
+                case Lanvivio.Common.ChangeStatus.Created:
                     img = this.imageCollection_Actions.Images[1];
                     break;
-                case Lanvivio.Common.ChangeStatus.Purge:
+                case Lanvivio.Common.ChangeStatus.Deleted:
                     img = this.imageCollection_Actions.Images[3];
                     break;
                 case Lanvivio.Common.ChangeStatus.RemarkModified:
                     img = this.imageCollection_Actions.Images[6];
                     break;
-                case Lanvivio.Common.ChangeStatus.ReName:
+                case Lanvivio.Common.ChangeStatus.Renamed:
                     img = this.imageCollection_Actions.Images[7];
                     break;
-                case Lanvivio.Common.ChangeStatus.Replace:
+                case Lanvivio.Common.ChangeStatus.Replaced:
                     img = this.imageCollection_Actions.Images[8];
                     break;
-                case Lanvivio.Common.ChangeStatus.Unindexing:
+                case Lanvivio.Common.ChangeStatus.IndexRemoved:
                     img = this.imageCollection_Actions.Images[9];
                     break;
             }

@@ -174,7 +174,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                 if (doc != null && String.Compare(doc.DisplayType, "PLACEHOLDER", true) != 0)
                 {
                     //Check if the document is in the Created status
-                    if (doc.hasStatus(ChangeStatus.Create))
+                    if (doc.hasStatus(ChangeStatus.Created))
                     {
                         //Open the file from local path
                         if(!string.IsNullOrEmpty(doc.SysFilePath) 
@@ -861,7 +861,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                     {
                         IFolder fld = childern[intCount] as IFolder;
                         // Items in Remove_IL_Only status are never shown.
-                        if (fld != null && (ChangeStatus)((IBusinessObject)fld).DisplayStatus != ChangeStatus.Remove_IL_Only)
+                        if (fld != null && (ChangeStatus)((IBusinessObject)fld).DisplayStatus != ChangeStatus.Removed)
                         {
                             oCI = new UIContentItem(intCount, fld.Indexer.Index
                                                 , fld.getName(), fld.LastUpdatedDate, fld.Size
@@ -875,7 +875,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                     else if (childern[intCount] is IDocument)
                     {
                         IDocument doc = childern[intCount] as IDocument;
-                        if (doc != null && (ChangeStatus)((IBusinessObject)doc).DisplayStatus != ChangeStatus.Remove_IL_Only)
+                        if (doc != null && (ChangeStatus)((IBusinessObject)doc).DisplayStatus != ChangeStatus.Removed)
                         {
                             oCI = new UIContentItem(intCount, doc.Indexer.Index
                                                 , doc.getName(), doc.LastUpdatedDate
@@ -885,7 +885,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                                                 doc.CustomFieldsList, doc.IsPrivate);
                             // Only a Placeholder in Create status is remembered as the new
                             // placeholder. If several qualify, the last one in the array wins.
-                            if (newPlaceHolderRequested && oCI.Type == "Placeholder" && oCI.StatusAction == ChangeStatus.Create)
+                            if (newPlaceHolderRequested && oCI.Type == "Placeholder" && oCI.StatusAction == ChangeStatus.Created)
                             {
                                 createdPlaceHolder = oCI;
                             }
@@ -924,7 +924,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
             for (int intCount = 0; intCount <= topLevelChildern.Length - 1; intCount++)
             {
                 IFolder fld = topLevelChildern[intCount];
-                if (fld != null && (ChangeStatus)((IBusinessObject)fld).DisplayStatus != ChangeStatus.Remove_IL_Only)
+                if (fld != null && (ChangeStatus)((IBusinessObject)fld).DisplayStatus != ChangeStatus.Removed)
                 {
                     oCI = new UIContentItem(intCount, fld.Indexer.Index,
                         fld.getName(), fld.LastUpdatedDate ,fld.Size, fld.DisplayType, (ChangeStatus)((IBusinessObject)fld).DisplayStatus
@@ -1112,13 +1112,13 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                 var doc = bizObjList[0] as IDocument;
                 bool displayMsgBox = true;
 
-                if (doc.hasStatus(ChangeStatus.Delete))
+                if (doc.hasStatus(ChangeStatus.Deleted))
                 {
                     ILMessageBox.Show(Properties.Resources.DL_File_Deleted, 
                         Properties.Resources.ABV_Title);
                     displayMsgBox = false;
                 }
-                else if (doc.hasStatus(ChangeStatus.Create))
+                else if (doc.hasStatus(ChangeStatus.Created))
                 {
                     ILMessageBox.Show(Properties.Resources.DL_File_Created, 
                         Properties.Resources.ABV_Title);

@@ -349,23 +349,23 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceList
         {
             if (workspace.ArcEnabled && workspace.IsHTMLViewEnabledWorkspace && workspace.IsHTMLViewEnabledSecuredWorkspace)
             {
-                return ExchangeItemTypes.HTMLViewSecuredArcoWorkspace;
+                return ExchangeItemTypes.ArcHTMLViewSecure;
             }
             else if (workspace.ArcEnabled && workspace.IsHTMLViewEnabledWorkspace)
             {
-                return ExchangeItemTypes.HTMLViewArcoWorkspace;
+                return ExchangeItemTypes.ArcHTMLView;
             }
             else if (workspace.ArcEnabled && workspace.IsSecuredWorkspace)
             {
-                return ExchangeItemTypes.SecuredArcoWorkspace;
+                return ExchangeItemTypes.ArcSecure;
             }
             else if (workspace.ArcEnabled)
             {
-                return ExchangeItemTypes.ArcoWorkspace;
+                return ExchangeItemTypes.Arc;
             }
             else
             {
-                return ExchangeItemTypes.Workspace;
+                return ExchangeItemTypes.X5;
             }
         }
 
@@ -436,7 +436,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceList
                             {
                                 // A template is shown as WorkspaceTemplate when ArcEnabled is set
                                 // and as TrueSyncTemplate otherwise.
-                                UIWorkspaceItem workspaceTemplateObj = new UIWorkspaceItem(workspaceTemplate.DisplayName, workspaceTemplate.Host, null, workspaceTemplate.WorkspaceTemplateId, workspaceTemplate.ArcEnabled ? ExchangeItemTypes.WorkspaceTemplate : ExchangeItemTypes.TrueSyncTemplate, false, string.Empty);
+                                UIWorkspaceItem workspaceTemplateObj = new UIWorkspaceItem(workspaceTemplate.DisplayName, workspaceTemplate.Host, null, workspaceTemplate.WorkspaceTemplateId, workspaceTemplate.ArcEnabled ? ExchangeItemTypes.ArcTemplate : ExchangeItemTypes.X5Template, false, string.Empty);
                                 this.unbind(exchangeItem);
                                 this.bind(workspaceTemplateObj, exchangeItem);
                                 exchangeUIItems.Add(workspaceTemplateObj);

@@ -270,21 +270,21 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
         {
             if (workspace.ArcEnabled && workspace.IsHTMLViewEnabledWorkspace && workspace.IsHTMLViewEnabledSecuredWorkspace)
             {
-                return ExchangeItemTypes.HTMLViewEnabledSecurityImposedWorkspace;
+                return ExchangeItemTypes.ArcHTMLViewSecure;
             }
             if (workspace.ArcEnabled && workspace.IsHTMLViewEnabledWorkspace)
             {
-                return ExchangeItemTypes.HTMLViewEnabledWorkspace;
+                return ExchangeItemTypes.ArcHTMLView;
             }
             if (workspace.ArcEnabled && workspace.IsSecuredWorkspace)
             {
-                return ExchangeItemTypes.SecurityImposedWorkspace;
+                return ExchangeItemTypes.ArcSecure;
             }
             if (workspace.ArcEnabled)
             {
-                return ExchangeItemTypes.Workspace;
+                return ExchangeItemTypes.Arc;
             }
-            return ExchangeItemTypes.Exchange;
+            return ExchangeItemTypes.X5;
         }
 
 
@@ -300,7 +300,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
 
             switch (currentAction)
             {
-                case CloningAction.SelectExchangeTemplate:
+                case CloningAction.ExchangeSelected:
                     if (ValidateExchangeTemplate())
                     {
                         // The name is checked again here, once the template is valid, because the
@@ -314,15 +314,15 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
                         view.AllowCreate = false;
                     }
                     break;
-                case CloningAction.EditExchangeHostName:
+                case CloningAction.ValidateHostName:
                     ValidateHostName();
                     AllowCreate();
                     break;
-                case CloningAction.EditExchangeDescription:
+                case CloningAction.ValidateExchangeDescription:
                     ValidateDescription();
                     AllowCreate();
                     break;
-                case CloningAction.EditOptionSelection:
+                case CloningAction.EditSelections:
                     if (currentExchange != null)
                     {
                         EditCloningOptionSelectionArgs e1 = new EditCloningOptionSelectionArgs(view.EditOptionType, currentExchange, view.EditOption != null ? view.EditOption.HasErrors : false,
@@ -341,7 +341,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
                         AllowCreate();
                     }
                     break;
-                case CloningAction.EditPreviewOption:
+                case CloningAction.ShowExchangeSettingsCopyStatus:
                     if (currentExchange != null)
                     {
                         EditCloningOptionSelectionArgs e1 = new EditCloningOptionSelectionArgs(view.EditOptionType, currentExchange, view.EditOption != null ? view.EditOption.HasErrors : false,
@@ -349,7 +349,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
                         CommonData.Instance().ShowSelectExchangeItemsView(this, e1);
                     }
                     break;
-                case CloningAction.SelectWorkspaceTemplate:
+                case CloningAction.AssignTemplate:
                     // This action also fires when Initialize or the mismatch branch below sets
                     // SelectedTemplate itself. The isUpdating guard stops that from re-entering
                     // the template change.
@@ -563,7 +563,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
                     // The display text comes from a resource key built from the option type name,
                     // for example WorkspaceCloningOptionType_ plus the enum member.
                     string optionText = ILResources.GetString("WorkspaceCloningOptionType_" + option.CloningOptionType.ToString());
-                    bool isOneOfMany = (option.CloningOptionSelectionType == WorkspaceCloningOptionSelectionType.OneOfMany);
+                    bool isOneOfMany = (option.CloningOptionSelectionType == WorkspaceCloningOptionSelectionType.Partial);
                     CloningOptionUIObject optionUIObject = new CloningOptionUIObject(optionText, isOneOfMany, option.CloningOptionType, option.CloneOptionsSelection, option.IsEditable,
                                                             option.IsApplicable, option.HasError, GetErrorMessage(option.ErrorCode));
                     optionUIObject.PropertyChanged +=new PropertyChangedEventHandler(OnCloneOptionPropertyChanged);
@@ -586,7 +586,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
             }
             CloningOptionUIObject eventSender = sender as CloningOptionUIObject;
             IWorkspaceCloningOptions cloneOptions = (findBusinessObject(view.CurrentExchange) as IWorkspace).GetApplicableCloningOptions();
-            WorkspaceCloningOptionSelectionType selectionType = eventSender.Selected ? WorkspaceCloningOptionSelectionType.Enabled : WorkspaceCloningOptionSelectionType.Unchecked;
+            WorkspaceCloningOptionSelectionType selectionType = eventSender.Selected ? WorkspaceCloningOptionSelectionType.Full : WorkspaceCloningOptionSelectionType.None;
             // The guard covers change events that SetCloningOption may raise back on these rows,
             // for example through a dirty-object refresh.
             isUpdating = true;

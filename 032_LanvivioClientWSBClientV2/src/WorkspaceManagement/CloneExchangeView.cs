@@ -195,7 +195,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
         /// </summary>
         private int GetImageIndex(ExchangeItemTypes type)
         {
-            if (type == ExchangeItemTypes.SecuredArcWorkspace || type == ExchangeItemTypes.HtmlEnabledSecuredArcWorkspace)
+            if (type == ExchangeItemTypes.ArcSecure || type == ExchangeItemTypes.ArcHTMLViewSecure)
                 return (int)type - 1;
             else
             return (int)type;
@@ -469,7 +469,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
         #endregion
         private void CloningExchangeLookUpEdit_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.CurrentAction = CloningAction.ClonableExchangeSelected;
+            this.CurrentAction = CloningAction.ExchangeSelected;
         }
 
         /// <summary>
@@ -519,7 +519,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
             // call the presenter can set it back to true through ShowExchangeNameErrorMessage. A
             // stale true left here would keep the dialog open even for a valid name.
             this.invalidExchangeName = false;
-            this.CurrentAction = CloningAction.ExchangeNameChanged;
+            this.CurrentAction = CloningAction.ExchangeNameChange;
             // Reached only after the presenter has handled ExchangeNameChanged, so a rejection it
             // made during that call keeps the dialog open.
             if (!this.invalidExchangeName)
@@ -536,7 +536,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
             if (!string.IsNullOrEmpty(e.NewValue as string))
             {
                 this.invalidExchangeName = false;
-                this.CurrentAction = CloningAction.ExchangeNameChanged;
+                this.CurrentAction = CloningAction.ExchangeNameChange;
             }
             else
             { 
@@ -574,7 +574,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
             if (!string.IsNullOrEmpty(e.NewValue as string))
             {
                 this.invalidExchangeDescription = false;
-                this.CurrentAction = CloningAction.ExchangeDescriptionChanged;
+                this.CurrentAction = CloningAction.ValidateExchangeDescription;
                 // The presenter may call ShowExchangeDescriptionErrorMessage during the action,
                 // and that rejects the keystroke. Clearing the description to empty raises no
                 // action at all.
@@ -690,7 +690,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
                             // further clicks cannot reach it until the presenter returns.
                             this.Cursor = Cursors.WaitCursor;
                             this.ListOptionsGrid.Enabled = false;
-                            this.CurrentAction = CloningAction.Edit;
+                            this.CurrentAction = CloningAction.EditSelections;
                             this.ListOptionsGrid.Enabled = true;
                             this.Cursor = Cursors.Default;
                         }
@@ -786,7 +786,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
             // TemplateChanged is raised before the host and labels are updated. Setting
             // HostTextEdit.Text afterwards raises HostChanged, so the presenter sees the template
             // change first and the host change second.
-            this.CurrentAction = CloningAction.TemplateChanged;
+            this.CurrentAction = CloningAction.AssignTemplate;
             this.Cursor = Cursors.Default;
 
              UIWorkspaceTemplateItem selectedWorkspaceTemplate = this.TemplateLookUpEdit.EditValue as UIWorkspaceTemplateItem;
@@ -803,7 +803,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
             // An empty host is flagged before the presenter is notified. The presenter can also
             // flag the host through ShowHostNameErrorMessage.
             this.invalidHostName = string.IsNullOrEmpty(this.HostTextEdit.Text) ? true : false;
-            this.CurrentAction = CloningAction.HostChanged;
+            this.CurrentAction = CloningAction.ValidateHostName;
         }
 
         public void ShowHostNameErrorMessage(string errorMessage)
@@ -860,7 +860,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
 
         private void DetailsHyperLink_OpenLink(object sender, OpenLinkEventArgs e)
         {
-            this.CurrentAction = CloningAction.DetailsLinkClick;
+            this.CurrentAction = CloningAction.ShowExchangeSettingsCopyStatus;
         }
 
         protected override void Dispose(bool disposing)

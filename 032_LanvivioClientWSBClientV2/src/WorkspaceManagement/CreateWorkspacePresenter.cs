@@ -35,7 +35,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
         {
             switch (view.CurrentAction)
             {
-                case CreateExchangeAction.ValidateWorkspaceName:
+                case CreateExchangeAction.ValidateExchangeName:
                     ValidateWorkspaceName();
                     break;
                 case CreateExchangeAction.ValidateHostName:

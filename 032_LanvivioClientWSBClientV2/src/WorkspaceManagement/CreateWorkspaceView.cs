@@ -157,7 +157,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
             if (string.IsNullOrEmpty(HostName) == false)
             {
                 invalidHostName = false;
-                CurrentAction = CreateExchangeAction.EnterHost;
+                CurrentAction = CreateExchangeAction.ValidateHostName;
             }
             ValidateWorkspaceCreation();
         }
@@ -280,7 +280,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
             if (string.IsNullOrEmpty(newValue) == false)
             {
                 invalidExchangeName = false;
-                CurrentAction = CreateExchangeAction.EnterExchName;
+                CurrentAction = CreateExchangeAction.ValidateExchangeName;
             }
             ValidateWorkspaceCreation();
         }

@@ -201,21 +201,21 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
 		{
 			if (workspace.ArcEnabled && workspace.IsHTMLViewEnabledWorkspace && workspace.IsHTMLViewEnabledSecuredWorkspace)
 			{
-				return ExchangeItemTypes.HtmlDMAndSecure;
+				return ExchangeItemTypes.ArcHTMLViewSecure;
 			}
 			if (workspace.ArcEnabled && workspace.IsHTMLViewEnabledWorkspace)
 			{
-				return ExchangeItemTypes.HtmlDM;
+				return ExchangeItemTypes.ArcHTMLView;
 			}
 			if (workspace.ArcEnabled && workspace.IsSecuredWorkspace)
 			{
-				return ExchangeItemTypes.Secure;
+				return ExchangeItemTypes.ArcSecure;
 			}
 			if (workspace.ArcEnabled)
 			{
-				return ExchangeItemTypes.DM;
+				return ExchangeItemTypes.Arc;
 			}
-			return ExchangeItemTypes.VDR;
+			return ExchangeItemTypes.X5;
 		}
 
 		private void OnProcessAction(object sender, EventArgs e)
@@ -225,28 +225,28 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
 				case CopyExchangeWizardAction.UpdateExchangeSettingsCopyStatus:
 					ProcessUpdateExchangeSettingsCopyStatus();
 					break;
-				case CopyExchangeWizardAction.UpdateFolderList:
+				case CopyExchangeWizardAction.UpdateFolders:
 					ProcessUpdateFolders();
 					break;
-				case CopyExchangeWizardAction.UpdateDocumentList:
+				case CopyExchangeWizardAction.UpdateDocuments:
 					ProcessUpdateDocuments();
 					break;
-				case CopyExchangeWizardAction.UpdateGroupList:
+				case CopyExchangeWizardAction.UpdateGroups:
 					ProcessUpdateGroups();
 					break;
-				case CopyExchangeWizardAction.UpdateUserList:
+				case CopyExchangeWizardAction.UpdateUsers:
 					ProcessUpdateUsers();
 					break;
-				case CopyExchangeWizardAction.UpdateBusinessProcessList:
+				case CopyExchangeWizardAction.UpdateBusinessProcess:
 					ProcessUpdateBusinessProcesses();
 					break;
-				case CopyExchangeWizardAction.UpdateGroupsSelectionValidStatus:
+				case CopyExchangeWizardAction.ValidateGroupsSelection:
 					_view.GroupsSelectionValid = ValidateGroupsSelections();
 					break;
-				case CopyExchangeWizardAction.UpdateUsersSelectionValidStatus:
+				case CopyExchangeWizardAction.ValidateUsersSelection:
 					_view.UsersSelectionValid = ValidateUsersSelections();
 					break;
-				case CopyExchangeWizardAction.UpdateRootSelectAllStatus:
+				case CopyExchangeWizardAction.FilterChanged:
 					if (_currentEditOptionType == WorkspaceCloningOptionType.Groups)
 					{
 						_view.AllGroupsSelected = _cloningWorkspace.IsSelectedAllForCloning(WorkspaceCloningOptionType.Groups, _view.FilterUnAssignedItems);
@@ -280,7 +280,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
 						_isUpdating = false;
 					}
 					break;
-				case CopyExchangeWizardAction.UpdateSelectedExchangeGroupType:
+				case CopyExchangeWizardAction.AssignBulkGroupType:
 					if (_cloningWorkspace != null)
 					{
 						_isUpdating = true;
@@ -289,7 +289,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
 						_isUpdating = false;
 					}
 					break;
-				case CopyExchangeWizardAction.UpdateSelectedExchangeUserRole:
+				case CopyExchangeWizardAction.AssignBulkUserRole:
 					if (_cloningWorkspace != null)
 					{
 						_isUpdating = true;

@@ -260,13 +260,13 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
 				switch (action)
 				{
 					case WorkspaceSettingAction.AdvancedSettings:
-						IWorkspaceSetting[] advSettings = currentWorkspace.GetWorkspaceSettings(WorkspaceSettingType.ADVANCED_SETTING);
+						IWorkspaceSetting[] advSettings = currentWorkspace.GetWorkspaceSettings(WorkspaceSettingType.Advanced);
 						List<UIWorkspaceSettingItem> uiWSSettingItems = GetUIWorkspaceSettingItems(advSettings);
 						view.ShowWorkspaceSettings(uiWSSettingItems);
 						break;
 
 					case WorkspaceSettingAction.DocAndFolSettings:
-						IWorkspaceSetting[] docFolderSettings = currentWorkspace.GetWorkspaceSettings(WorkspaceSettingType.DOCUMENT_AND_FOLDER_SETTING);
+						IWorkspaceSetting[] docFolderSettings = currentWorkspace.GetWorkspaceSettings(WorkspaceSettingType.Documents);
 						uiWSSettingItems = GetUIWorkspaceSettingItems(docFolderSettings);
 						view.ShowWorkspaceSettings(uiWSSettingItems);
 						break;
@@ -274,7 +274,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
 					case WorkspaceSettingAction.UserAndGroupSettings:
 						// Each group action rebuilds the item list and rebinds each business
 						// object, so switching groups never leaves a stale binding behind.
-						IWorkspaceSetting[] userAndGroupSettings = currentWorkspace.GetWorkspaceSettings(WorkspaceSettingType.USER_AND_GROUP_SETTING);
+						IWorkspaceSetting[] userAndGroupSettings = currentWorkspace.GetWorkspaceSettings(WorkspaceSettingType.UsersGroups);
 						uiWSSettingItems = GetUIWorkspaceSettingItems(userAndGroupSettings);
 						view.ShowWorkspaceSettings(uiWSSettingItems);
 						break;

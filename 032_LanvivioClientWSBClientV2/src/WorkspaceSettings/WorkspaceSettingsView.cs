@@ -258,7 +258,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
             lblTitle.Text = ILResources.GetString("WD_" + wsDataItem.PropertyName);
             switch (wsDataItem.PropertyType)
             {
-                case PropertyType.Text:
+                case PropertyType.FreeText:
                     {
                         LabelControl txtReadOnlyEdit;
                         if (wsDataItem.IsReadOnly)
@@ -287,7 +287,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
                             break;
                         }
                     }
-                case PropertyType.MultiLine:
+                case PropertyType.MultiLineText:
                     {
                         MemoEdit memoEdit = new MemoEdit();
                         memoEdit.Height = 100;
@@ -311,7 +311,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
                         secondControl = memoEdit;
                         break;
                     }
-                case PropertyType.DropDown:
+                case PropertyType.SingleSelection:
                     {
                         ComboBoxEdit cmbEdit = new ComboBoxEdit();
                         cmbEdit.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
@@ -436,7 +436,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
         {
             switch (wsSettingItem.SettingType)
             {
-                case PropertyType.Text:
+                case PropertyType.FreeText:
                     lblTitle = new LabelControl();
                     lblTitle.Text = ILResources.GetString("WS_" + wsSettingItem.SettingName);
                     lblTitle.Font = new Font(lblTitle.Font, FontStyle.Bold);
@@ -451,7 +451,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
                     txtEdit.Enabled = wsSettingItem.Enable;
                     secondControl = txtEdit;
                     break;
-                case PropertyType.Number:
+                case PropertyType.NumberText:
                     lblTitle = new LabelControl();
                     lblTitle.AutoSizeMode = LabelAutoSizeMode.Default;
                     lblTitle.Text = ILResources.GetString("WS_" + wsSettingItem.SettingName);
@@ -467,7 +467,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
                     txtNumEdit.KeyPress += new KeyPressEventHandler(this.txtNumEdit_KeyPress);
                     secondControl = txtNumEdit;
                     break;
-                case PropertyType.MultiLine:
+                case PropertyType.MultiLineText:
                     lblTitle = new LabelControl();
                     lblTitle.AutoSizeMode = LabelAutoSizeMode.Default;
                     lblTitle.Text = ILResources.GetString("WS_" + wsSettingItem.SettingName);
@@ -481,7 +481,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
                     memoEdit.Enabled = wsSettingItem.Enable;
                     secondControl = memoEdit;
                     break;
-                case PropertyType.DropDown:
+                case PropertyType.SingleSelection:
                     lblTitle = new LabelControl();
                     lblTitle.AutoSizeMode = LabelAutoSizeMode.Default;
                     // The GEO_MOUNTPOINT combo gets no label text, so the empty-label branches
@@ -517,7 +517,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
                     cmbEdit.Enabled = wsSettingItem.Enable;
                     secondControl = cmbEdit;
                     break;
-                case PropertyType.CheckBox:
+                case PropertyType.BOOLEAN:
                     CheckEdit chkEdit = new CheckEdit();
                     chkEdit.Dock = DockStyle.Fill;
                     chkEdit.Anchor = AnchorStyles.Top | AnchorStyles.Left;
@@ -732,7 +732,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
                 tblLayoutPanel.Controls.Add(secondControl, indent + 7, counter - 1);
                 tblLayoutPanel.SetColumnSpan(secondControl, tblLayoutPanel.ColumnCount - (indent + 7));
             }
-            else if (wsSettingItem.SettingType == PropertyType.Text)
+            else if (wsSettingItem.SettingType == PropertyType.FreeText)
             {
                 tblLayoutPanel.Controls.Add(secondControl, indent + 3, counter - 1);
                 tblLayoutPanel.SetColumnSpan(secondControl, tblLayoutPanel.ColumnCount - (indent + 3));

@@ -173,7 +173,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
             lblTitle.Text = ILResources.GetString("WD_" + wsDataItem.PropertyName);
             switch (wsDataItem.PropertyType)
             {
-                case PropertyType.STRING:
+                case PropertyType.FreeText:
                     {
                         TextEdit textEdit = new TextEdit();
                         textEdit.Dock = DockStyle.Fill;
@@ -187,7 +187,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
                         secondControl = textEdit;
                         break;
                     }
-                case PropertyType.STRINGPARAGRAPH:
+                case PropertyType.MultiLineText:
                     {
                         MemoEdit memoEdit = new MemoEdit();
                         memoEdit.Dock = DockStyle.Fill;
@@ -209,7 +209,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
                         secondControl = memoEdit;
                         break;
                     }
-                case PropertyType.DROPDOWN:
+                case PropertyType.SingleSelection:
                     {
                         ComboBoxEdit cmbEdit = new ComboBoxEdit();
                         cmbEdit.Dock = DockStyle.Fill;
@@ -472,7 +472,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
         {
             switch (wsSettingItem.SettingType)
             {
-                case PropertyType.STRING:
+                case PropertyType.FreeText:
                     lblTitle = new LabelControl();
                     lblTitle.AutoSizeMode = LabelAutoSizeMode.None;
                     lblTitle.Text = ILResources.GetString(String.Concat("WS_", wsSettingItem.SettingName));
@@ -482,7 +482,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
                     textEdit.Enabled = wsSettingItem.Enable;
                     secondControl = textEdit;
                     break;
-                case PropertyType.STRINGPARAGRAPH:
+                case PropertyType.MultiLineText:
                     lblTitle = new LabelControl();
                     lblTitle.AutoSizeMode = LabelAutoSizeMode.None;
                     lblTitle.Text = ILResources.GetString(String.Concat("WS_", wsSettingItem.SettingName));
@@ -494,7 +494,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
                     memoEdit.Enabled = wsSettingItem.Enable;
                     secondControl = memoEdit;
                     break;
-                case PropertyType.DROPDOWN:
+                case PropertyType.SingleSelection:
                     lblTitle = new LabelControl();
                     lblTitle.AutoSizeMode = LabelAutoSizeMode.None;
                     lblTitle.Text = ILResources.GetString(String.Concat("WS_", wsSettingItem.SettingName));
@@ -532,7 +532,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
                     cmbEdit.Enabled = wsSettingItem.Enable;
                     secondControl = cmbEdit;
                     break;
-                case PropertyType.DEPENDENT:
+                case PropertyType.BOOLEAN_GROUP:
                     CheckEdit chkEdit = new CheckEdit();
                     chkEdit.Dock = DockStyle.Fill;
                     chkEdit.Anchor = AnchorStyles.Top | AnchorStyles.Left;
@@ -549,7 +549,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
                     chkEdit.Enabled = wsSettingItem.Enable;
                     secondControl = chkEdit;
                     break;
-                case PropertyType.BOOL:
+                case PropertyType.BOOLEAN:
                     chkEdit = new CheckEdit();
                     chkEdit.Dock = DockStyle.Fill;
                     chkEdit.Anchor = AnchorStyles.Top | AnchorStyles.Left;

@@ -87,7 +87,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
 
             // Row 0 is the "All" entry with value -1 and no image. The change handler relies on
             // that -1 to send the return-to-main-folder command.
-            ExchangeListImageComboEdit.Properties.Items.Add(new ImageComboBoxItem(ILResources.GetEnumString(FilterTypes.All), -1, -1));
+            ExchangeListImageComboEdit.Properties.Items.Add(new ImageComboBoxItem(ILResources.GetEnumString(FilterTypes.AllItems), -1, -1));
             if (m_workspaceList != null)
             {
                 foreach (UIWorkspaceItem item in m_workspaceList)
@@ -161,7 +161,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
             UserItemsFilterImageComboEdit.Properties.Items.Clear();
             // Values must stay FilterTypes, because the filter change handler casts EditValue
             // straight to FilterTypes.
-            UserItemsFilterImageComboEdit.Properties.Items.Add(new ImageComboBoxItem(ILResources.GetEnumString(FilterTypes.All), FilterTypes.All, (int)FilterTypes.All));
+            UserItemsFilterImageComboEdit.Properties.Items.Add(new ImageComboBoxItem(ILResources.GetEnumString(FilterTypes.AllItems), FilterTypes.AllItems, (int)FilterTypes.AllItems));
             UserItemsFilterImageComboEdit.Properties.Items.Add(new ImageComboBoxItem(ILResources.GetEnumString(FilterTypes.Created), FilterTypes.Created, (int)FilterTypes.Created));
             UserItemsFilterImageComboEdit.Properties.Items.Add(new ImageComboBoxItem(ILResources.GetEnumString(FilterTypes.Subscribed), FilterTypes.Subscribed, (int)FilterTypes.Subscribed));
             UserItemsFilterImageComboEdit.Properties.Items.Add(new ImageComboBoxItem(ILResources.GetEnumString(FilterTypes.Disabled), FilterTypes.Disabled, (int)FilterTypes.Disabled));

@@ -186,18 +186,18 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
         private ExchangeItemTypes GetWorkspaceType(IWorkspace workspace)
         {
             if (!workspace.ArcEnabled)
-                return ExchangeItemTypes.VERSION2;
+                return ExchangeItemTypes.X5;
             
             if (workspace.IsSecuredWorkspace && !workspace.IsHTMLViewEnabledSecuredWorkspace)
-                return ExchangeItemTypes.VERSION3;
+                return ExchangeItemTypes.ArcSecure;
             
             if (workspace.IsHTMLViewEnabledWorkspace && !workspace.IsHTMLViewEnabledSecuredWorkspace)
-                return ExchangeItemTypes.VERSION3HTMLVIEW;
+                return ExchangeItemTypes.ArcHTMLView;
 
             if (workspace.IsHTMLViewEnabledSecuredWorkspace)
-                return ExchangeItemTypes.VERSION3HTMLVIEWSECURED; 
+                return ExchangeItemTypes.ArcHTMLViewSecure; 
 
-            return ExchangeItemTypes.VERSION3ENCRYPTED;
+            return ExchangeItemTypes.Arc;
         }
 
         private void WorkspaceToolbarView_SelectionChanged(object sender, SelectedWorkspaceEventArg swea)
@@ -268,13 +268,13 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
 			// returns, the same batch is shown again.
 			while ((folderWithValuesList != null) && (folderWithValuesList.Length > 0))
 			{
-				CustomFieldCancelEventArgs args = new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.MODIFY, CustomFieldType.FOLDER, folderWithValuesList);
+				CustomFieldCancelEventArgs args = new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.MODIFY, CustomFieldType.Folder, folderWithValuesList);
 				CommonData.Instance().ShowApplyCustomFieldsView(this, args);
 				if (args.Cancel == true)
 				{
 					return;
 				}
-				SelectedWorkspace.ApplyContentCustomFieldValues(folderWithValuesList, CustomFieldType.FOLDER);
+				SelectedWorkspace.ApplyContentCustomFieldValues(folderWithValuesList, CustomFieldType.Folder);
 
 				// get another bulk, this is present to break up possible big update of many custom fields
 				folderWithValuesList = SelectedWorkspace.GetFolderWhereCustomFieldsRequire();
@@ -286,13 +286,13 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
 			// before the group loop and before the upload.
 			while ((contentWithValuesList != null) && (contentWithValuesList.Length > 0))
 			{
-				CustomFieldCancelEventArgs args = new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.MODIFY, CustomFieldType.CONTENT, contentWithValuesList);
+				CustomFieldCancelEventArgs args = new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.MODIFY, CustomFieldType.Document, contentWithValuesList);
 				CommonData.Instance().ShowApplyCustomFieldsView(this, args);
 				if (args.Cancel == true)
 				{
 					return;
 				}
-				SelectedWorkspace.ApplyContentCustomFieldValues(contentWithValuesList, CustomFieldType.CONTENT);
+				SelectedWorkspace.ApplyContentCustomFieldValues(contentWithValuesList, CustomFieldType.Document);
 
 				// get another bulk, this is present to break up possible big update of many custom fields
 				contentWithValuesList = SelectedWorkspace.GetContentWhereCustomFieldsRequire();
@@ -304,7 +304,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
 			// of the content overload.
 			while ((groupWithValuesList != null) && (groupWithValuesList.Length > 0))
 			{
-				CustomFieldCancelEventArgs args = new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.MODIFY, CustomFieldType.WORKSPACEUSERGROUP, groupWithValuesList);
+				CustomFieldCancelEventArgs args = new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.MODIFY, CustomFieldType.Group, groupWithValuesList);
 				CommonData.Instance().ShowApplyCustomFieldsView(this, args);
 				if (args.Cancel == true)
 				{

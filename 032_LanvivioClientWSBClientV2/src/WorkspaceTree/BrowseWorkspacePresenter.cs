@@ -125,7 +125,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                     for (int ix = 0; ix < iContents.Length; ix++)
                     {
                         if (iContents[ix] is IFolder
-                            && iContents[ix].DisplayStatus != ChangeStatus.DELETED)
+                            && iContents[ix].DisplayStatus != ChangeStatus.Deleted)
                         {
                             UITreeNodeItem uiFolder = mView.createUIObject();
                             uiFolder.DisplayStatus = iContents[ix].DisplayStatus;
@@ -541,7 +541,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                             uiObject.DisplayStatus = folder.DisplayStatus;
                             // A deleted folder is unbound but still returned, so the view can
                             // redraw it in its deleted state.
-                            if (folder.DisplayStatus == ChangeStatus.DELETED)
+                            if (folder.DisplayStatus == ChangeStatus.Deleted)
                             {
                                 unbind(item);
                             }

@@ -123,10 +123,10 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                     {
                         // Anything past the check that isn't .csv is .xls or .xlsx, so Excel is
                         // the default.
-                        DataSourceType csv = Lanvivio.Common.DataSourceType.Excel;
+                        DataSourceType csv = Lanvivio.Common.DataSourceType.EXCEL;
                         if (str == ".csv")
                         {
-                            csv = Lanvivio.Common.DataSourceType.Csv;
+                            csv = Lanvivio.Common.DataSourceType.CSV;
                         }
                         OperationType bulkContentMetadataImport = Lanvivio.Common.OperationType.BulkContentMetadataImport;
                         // A workspace from the launch event takes precedence. Otherwise the task

@@ -84,9 +84,9 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
             ComparisionTypeRadioGroup.Properties.Items.Clear();
             // Item values are enum values because ComparisonType casts EditValue back to
             // UploadComparisonType.
-            ComparisionTypeRadioGroup.Properties.Items.Add(new DevExpress.XtraEditors.Controls.RadioGroupItem(UploadComparisonType.UpdatedFiles, Lanvivio.Common.ILResources.ILResources.GetEnumString(UploadComparisonType.UpdatedFiles)));
-            ComparisionTypeRadioGroup.Properties.Items.Add(new DevExpress.XtraEditors.Controls.RadioGroupItem(UploadComparisonType.AllFiles, Lanvivio.Common.ILResources.ILResources.GetEnumString(UploadComparisonType.AllFiles)));
-            // Defaults the report to the first item, UploadComparisonType.UpdatedFiles.
+            ComparisionTypeRadioGroup.Properties.Items.Add(new DevExpress.XtraEditors.Controls.RadioGroupItem(UploadComparisonType.ErrorsOnly, Lanvivio.Common.ILResources.ILResources.GetEnumString(UploadComparisonType.ErrorsOnly)));
+            ComparisionTypeRadioGroup.Properties.Items.Add(new DevExpress.XtraEditors.Controls.RadioGroupItem(UploadComparisonType.FullComparison, Lanvivio.Common.ILResources.ILResources.GetEnumString(UploadComparisonType.FullComparison)));
+            // Defaults the report to the first item, UploadComparisonType.ErrorsOnly.
             ComparisionTypeRadioGroup.SelectedIndex = 0;
             ComparisonHelpLabel.Text= Lanvivio.Client.WSBClientV2.Properties.Resources.UCV_ComparisionHelp;
         }
@@ -558,7 +558,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                 // expanded.
                 if (e.NodeImageIndex == 6)
                 {
-                    if (uiTreeNodeItem.DisplayStatus == ChangeStatus.C)
+                    if (uiTreeNodeItem.DisplayStatus == ChangeStatus.Deleted)
                     {
                         e.NodeImageIndex = 8;
                         if (e.Node.Expanded)
@@ -573,7 +573,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                 }
                 else if (e.NodeImageIndex == 3)
                 {
-                    if (uiTreeNodeItem.DisplayStatus == ChangeStatus.C)
+                    if (uiTreeNodeItem.DisplayStatus == ChangeStatus.Deleted)
                     {
                         e.NodeImageIndex = 4;
 
@@ -626,7 +626,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                 // Editing is refused for these workspace-level types and for status C items.
                 if (item.Type == "Arc" || item.Type == "ArcSecure"
                      || item.Type == "ArcHTMLView" || item.Type == "ArcHTMLViewSecure" || item.Type == "5X" ||
-                        item.DisplayStatus == ChangeStatus.C)
+                        item.DisplayStatus == ChangeStatus.Deleted)
                 {
                     e.Cancel = true;
                 }            
@@ -738,7 +738,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
             }
             // Visibility is decided while the cell is drawn, so a change to MarkDeleted only shows
             // on the next repaint; only status C nodes are ever hidden here.
-            if (uiTreeNodeItem.DisplayStatus != ChangeStatus.C)
+            if (uiTreeNodeItem.DisplayStatus != ChangeStatus.Deleted)
             {
                 return;
             }

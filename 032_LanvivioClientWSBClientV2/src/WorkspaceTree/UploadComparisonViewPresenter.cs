@@ -118,7 +118,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                             // binding, and non-folder content is never shown in this tree. The
                             // Publication check runs after the node is filled in, so that node is
                             // simply discarded.
-                            if (nodeChild[i].DisplayStatus != ChangeStatus.eDeleted)
+                            if (nodeChild[i].DisplayStatus != ChangeStatus.Deleted)
                             {
                                 UITreeNodeItem TempItem = mView.createUIObject();
 
@@ -350,7 +350,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                             // A deleted folder still keeps its node's data, so the view can show
                             // the deleted status, but its binding is dropped. Later lookups for it
                             // return null.
-                            if (folder.DisplayStatus == ChangeStatus.eDeleted)
+                            if (folder.DisplayStatus == ChangeStatus.Deleted)
                                 unbind(bizObject);
                             // Duplicate entries in the input map to the same node, and each node
                             // is refreshed only once.
@@ -398,7 +398,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                     // ClientGetTopLevelFolder has just set it to the workspace node, so unless the
                     // user changes focus inside ShowBrowser, the comparison covers the whole
                     // workspace.
-                    IJob job = currentWorkspaceCopy.GenerateUploadComparisonReport(findBusinessObject(selectedUITreeNodeItem), mView.LocalFolderPath, mView.ComparisonType == UploadComparisonType.Content);
+                    IJob job = currentWorkspaceCopy.GenerateUploadComparisonReport(findBusinessObject(selectedUITreeNodeItem), mView.LocalFolderPath, mView.ComparisonType == UploadComparisonType.ErrorsOnly);
                     if (job != null)
                     {
                         WSBResponse jobResult = job.JobResult;

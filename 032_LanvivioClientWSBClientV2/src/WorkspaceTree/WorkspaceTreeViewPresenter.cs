@@ -135,7 +135,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                     {
                         // Only folders get tree nodes, and deleted folders are skipped. Documents
                         // are never shown in this tree.
-                        if (children[i] is IFolder && children[i].DisplayStatus != ChangeStatus.DELETED)
+                        if (children[i] is IFolder && children[i].DisplayStatus != ChangeStatus.Deleted)
                         {
                             UITreeNodeItem tItem = mView.createUIObject();
                             tItem.DisplayStatus = (ChangeStatus)children[i].DisplayStatus;
@@ -380,7 +380,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                         // so a mixed selection opens both in turn.
                         if (CommonData.Instance().ParentItem is IWorkspace)
                         {
-                            CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.EditCustom, Lanvivio.Common.CustomFieldType.WorkSpace));
+                            CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.EditCustom, Lanvivio.Common.CustomFieldType.Exchange));
                             break;
                         }
                         ICollection<IBusinessObject> selectedBizObjects = CommonData.Instance().SelectedItems;
@@ -764,7 +764,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                             tItem.DisplayStatus = (ChangeStatus)folder.DisplayStatus;
                             // A deleted folder's binding is removed after its node has been
                             // updated. The node is still returned, so the view can refresh it.
-                            if (folder.DisplayStatus == ChangeStatus.DELETED)
+                            if (folder.DisplayStatus == ChangeStatus.Deleted)
                             {
                                 // not yet viewed
                                 unbind(businessObject);
@@ -933,12 +933,12 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                 bool status = true;
                 // Deleted documents, documents not yet uploaded, and placeholders cannot be
                 // downloaded. Each case shows its own message, checked in this order.
-                if (selectedDoc.hasStatus(ChangeStatus.DELETED))
+                if (selectedDoc.hasStatus(ChangeStatus.Deleted))
                 {
                     ILMessageBox.Show(Resources.DL_File_Deleted, Resources.ABV_Title);
                     status = false;
                 }
-                else if (selectedDoc.hasStatus(ChangeStatus.CREATED)) // Forbid download when selected file is local pending
+                else if (selectedDoc.hasStatus(ChangeStatus.Created)) // Forbid download when selected file is local pending
                 {
                     ILMessageBox.Show(Resources.DL_File_Created, Resources.ABV_Title);
                     status = false;

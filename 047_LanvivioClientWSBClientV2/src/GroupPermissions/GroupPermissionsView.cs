@@ -431,7 +431,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
             //that item change status is also known
             if (e.NodeImageIndex == (int)DocImageTypes.CloseFolder)
             {
-                if (currentItem.DisplayStatus == ChangeStatus.DELETED)
+                if (currentItem.DisplayStatus == ChangeStatus.Deleted)
                 {
                     e.NodeImageIndex = (int)DocImageTypes.CloseFolderDel;
                     if (e.Node.Expanded)
@@ -451,7 +451,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
                 }
             }
             else if (e.NodeImageIndex == (int)DocImageTypes.PublicationDoc
-                && currentItem.DisplayStatus == ChangeStatus.DELETED)
+                && currentItem.DisplayStatus == ChangeStatus.Deleted)
             {
                 e.NodeImageIndex = (int)DocImageTypes.PublicationDocDelete;
             }

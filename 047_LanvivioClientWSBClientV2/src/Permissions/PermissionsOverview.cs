@@ -325,7 +325,7 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
                 }
 
 
-                if (contentUIItem.DisplayStatus == ChangeStatus.New)
+                if (contentUIItem.DisplayStatus == ChangeStatus.Created)
                 {
                     e.Graphics.DrawImage(Resources.NewContent, new Point(e.Bounds.Location.X, e.Bounds.Y + 3));
                 }
@@ -505,23 +505,23 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
                 this.ProtectionAllImageComboEdit.Properties.Items.Clear();
                 if (!this.isArcExchange)
                 {
-                    this.ProtectionsComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(ProtectionType.None), ProtectionType.None, 0));
-                    this.ProtectionsComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetString("ProtectionType_5x_BlockPrint"), ProtectionType.PreventPrint, 1));
-                    this.ProtectionsComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetString("ProtectionType_5x_PasswordProtect"), ProtectionType.SecureZip, 2));
+                    this.ProtectionsComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(ProtectionType.Do_Not_Protect), ProtectionType.Do_Not_Protect, 0));
+                    this.ProtectionsComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetString("ProtectionType_5x_BlockPrint"), ProtectionType.Prevent_Print, 1));
+                    this.ProtectionsComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetString("ProtectionType_5x_PasswordProtect"), ProtectionType.Protect, 2));
 
-                    this.ProtectionAllImageComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(ProtectionType.None), ProtectionType.None, 0));
-                    this.ProtectionAllImageComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetString("ProtectionType_5x_BlockPrint"), ProtectionType.PreventPrint, 1));
-                    this.ProtectionAllImageComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetString("ProtectionType_5x_PasswordProtect"), ProtectionType.SecureZip, 2));
+                    this.ProtectionAllImageComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(ProtectionType.Do_Not_Protect), ProtectionType.Do_Not_Protect, 0));
+                    this.ProtectionAllImageComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetString("ProtectionType_5x_BlockPrint"), ProtectionType.Prevent_Print, 1));
+                    this.ProtectionAllImageComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetString("ProtectionType_5x_PasswordProtect"), ProtectionType.Protect, 2));
                 }
                 else
                 {
-                    this.ProtectionsComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(ProtectionType.None), ProtectionType.None, 0));
-                    this.ProtectionsComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(ProtectionType.PreventPrint), ProtectionType.PreventPrint, 1));
-                    this.ProtectionsComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(ProtectionType.SecureZip), ProtectionType.SecureZip, 2));
+                    this.ProtectionsComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(ProtectionType.Do_Not_Protect), ProtectionType.Do_Not_Protect, 0));
+                    this.ProtectionsComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(ProtectionType.Prevent_Print), ProtectionType.Prevent_Print, 1));
+                    this.ProtectionsComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(ProtectionType.Protect), ProtectionType.Protect, 2));
 
-                    this.ProtectionAllImageComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(ProtectionType.None), ProtectionType.None, 0));
-                    this.ProtectionAllImageComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(ProtectionType.PreventPrint), ProtectionType.PreventPrint, 1));
-                    this.ProtectionAllImageComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(ProtectionType.SecureZip), ProtectionType.SecureZip, 2));
+                    this.ProtectionAllImageComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(ProtectionType.Do_Not_Protect), ProtectionType.Do_Not_Protect, 0));
+                    this.ProtectionAllImageComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(ProtectionType.Prevent_Print), ProtectionType.Prevent_Print, 1));
+                    this.ProtectionAllImageComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(ProtectionType.Protect), ProtectionType.Protect, 2));
                 }
             }
         }
@@ -648,16 +648,16 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
             switch (protectionPermission)
             {
                 case PermissionApplied.None:
-                    imageComboEdit.EditValue = ProtectionType.None;
+                    imageComboEdit.EditValue = ProtectionType.Do_Not_Protect;
                     break;
                 case PermissionApplied.Full:
                     if (preventPrintPermission == PermissionApplied.None)
                     {
-                        imageComboEdit.EditValue = ProtectionType.SecureZip;
+                        imageComboEdit.EditValue = ProtectionType.Protect;
                     }
                     else if (preventPrintPermission == PermissionApplied.NotAvailable)
                     {
-                        imageComboEdit.EditValue = ProtectionType.SecureZip;
+                        imageComboEdit.EditValue = ProtectionType.Protect;
                     }
                     else if (preventPrintPermission == PermissionApplied.Partial)
                     {
@@ -672,7 +672,7 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
                     }
                     else if (preventPrintPermission == PermissionApplied.Full)
                     {
-                        imageComboEdit.EditValue = ProtectionType.PreventPrint;
+                        imageComboEdit.EditValue = ProtectionType.Prevent_Print;
                     }
                     break;
                 case PermissionApplied.Partial:
@@ -827,7 +827,7 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
                     return;
                 }
 
-                if (contentUIItem.DisplayStatus == ChangeStatus.New)
+                if (contentUIItem.DisplayStatus == ChangeStatus.Created)
                 {
                     e.Graphics.DrawImage(Resources.NewContent, new Point(e.Bounds.Location.X, e.Bounds.Y + 3));
                 }
@@ -914,13 +914,13 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
                 // the other flag keeps whatever value it already had.
                 switch ((ProtectionType)this.ProtectionBandInPlaceEditor.ActiveEditor.EditValue)
                 {
-                    case ProtectionType.None:
+                    case ProtectionType.Do_Not_Protect:
                         aggregatedPermissionSet.Protect = PermissionApplied.None;
                         break;
-                    case ProtectionType.SecureZip:
+                    case ProtectionType.Protect:
                         aggregatedPermissionSet.Protect = PermissionApplied.Full;
                         break;
-                    case ProtectionType.PreventPrint:
+                    case ProtectionType.Prevent_Print:
                         aggregatedPermissionSet.PreventPrint = PermissionApplied.Full;
                         break;
                 }
@@ -1012,8 +1012,8 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
                 GroupPermissionUIObject groupUIObject = gridView.GetRow(e.RowHandle) as GroupPermissionUIObject;
                 // Anonymous and workspace-owner rows show a blank Control cell with no check box.
                 if (groupUIObject != null &&
-                    (groupUIObject.GroupType == WorkspaceUserGroupType.Anonymous ||
-                    groupUIObject.GroupType == WorkspaceUserGroupType.WorkspaceOwner))
+                    (groupUIObject.GroupType == WorkspaceUserGroupType.PUBLIC ||
+                    groupUIObject.GroupType == WorkspaceUserGroupType.OWNER))
                 {
                     e.RepositoryItem = emptyEditor;
                 }

@@ -121,7 +121,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
                     ItemForUserCount.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                     ItemForInformationPanel.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                     Text = Resources.SEIV_ExchangeSettingsDetails;
-                    CurrentAction = CopyExchangeWizardAction.CloneStatus;
+                    CurrentAction = CopyExchangeWizardAction.UpdateExchangeSettingsCopyStatus;
                     labelControl_Info.Text = Resources.SEIV_CopySettingsInfo;
                     ItemForNextButton.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                     CancelButton.Text = Resources.SEIV_Close;
@@ -147,7 +147,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
                         refreshcountMessage = Resources.SEIV_UsersCount;
                         ErrorMessageLabel.Text = Resources.SEIV_UsersErrorMessage;
                         ItemForInformationPanel.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
-                        CurrentAction = CopyExchangeWizardAction.ShowUserListNextButtonEnabled;
+                        CurrentAction = CopyExchangeWizardAction.UpdateUsers;
                         CopyExchangeWizardTabControl.SelectedTabPageIndex = 3;
                         FilterUnAssignedCheckEdit.Text = Resources.SEIV_UsersFilter;
                         Text = Resources.SEIV_SelectUsersTitle;
@@ -158,7 +158,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
                         ErrorMessageLabel.Text = Resources.SEIV_GroupsErrorMessage;
                         ItemForInformationPanel.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                         Text = Resources.SEIV_SelectGroups;
-                        CurrentAction = CopyExchangeWizardAction.ShowGroupListNextButtonEnabled;
+                        CurrentAction = CopyExchangeWizardAction.UpdateGroups;
                         labelControl_Info.Text = Resources.SEIV_SelectGroupsHint;
                         FilterUnAssignedCheckEdit.Text = Resources.SEIV_GroupsFilter;
                         CopyExchangeWizardTabControl.SelectedTabPageIndex = 1;
@@ -166,32 +166,32 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
                         Text = Resources.SEIV_SelectGroupsTitle;
                         ItemForNextButton.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                         break;
-                    case WorkspaceCloningOptionType.CustomWSB:
+                    case WorkspaceCloningOptionType.Documents:
                         ItemForBatchErrors.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                         ItemForUserCount.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                         ItemForInformationPanel.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                         Text = Resources.SEIV_SelectFoldersDocs;
-                        CurrentAction = CopyExchangeWizardAction.ShowFolderAndDocumentList;
+                        CurrentAction = CopyExchangeWizardAction.UpdateDocuments;
                         labelControl_Info.Text = Resources.SEIV_SelectFoldersDocsHint;
                         CopyExchangeWizardTabControl.SelectedTabPageIndex = 0;
                         ItemForNextButton.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                         break;
-                    case WorkspaceCloningOptionType.CopyStructureOnly:
+                    case WorkspaceCloningOptionType.Folders:
                         ItemForBatchErrors.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                         ItemForUserCount.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                         ItemForInformationPanel.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                         Text = Resources.SEIV_SelectFolders;
-                        CurrentAction = CopyExchangeWizardAction.ShowFolderList;
+                        CurrentAction = CopyExchangeWizardAction.UpdateFolders;
                         labelControl_Info.Text = Resources.SEIV_SelectFoldersHint;
                         CopyExchangeWizardTabControl.SelectedTabPageIndex = 0;
                         ItemForNextButton.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                         break;
-                    case WorkspaceCloningOptionType.PCArchives:
+                    case WorkspaceCloningOptionType.BPM:
                         ItemForBatchErrors.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                         ItemForUserCount.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                         ItemForInformationPanel.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                         Text = Resources.SEIV_SelectProcConfigs;
-                        CurrentAction = CopyExchangeWizardAction.ShowBizProcList;
+                        CurrentAction = CopyExchangeWizardAction.UpdateBusinessProcess;
                         labelControl_Info.Text = Resources.SEIV_SelectProcConfigsHint;
                         CopyExchangeWizardTabControl.SelectedTabPageIndex = 2;
                         ItemForNextButton.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
@@ -495,7 +495,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
                         (WorkspaceUserRoleType)((ComboBoxItem)UserRoleImageComboBox.Items[index]).Value;
                     // The unassigned filter is cleared and its check box unticked after the batch
                     // action, so every row shows again with its new value.
-                    this.CurrentAction = CopyExchangeWizardAction.BatchAssignUserRole;
+                    this.CurrentAction = CopyExchangeWizardAction.AssignBulkUserRole;
                     UsersGridView.ActiveFilter.NonColumnFilter = "";
                     FilterUnAssignedCheckEdit.Checked = false;
                     UsersGridView.RefreshData();
@@ -511,7 +511,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
                     this.selectedExchangeGroupType =
                         (WorkspaceUserGroupType)((ComboBoxItem)GroupTypeImageComboBox.Items[index]).Value;
 
-                    this.CurrentAction = CopyExchangeWizardAction.BatchAssignGroupType;
+                    this.CurrentAction = CopyExchangeWizardAction.AssignBulkGroupType;
                     GroupsGridView.ActiveFilter.NonColumnFilter = "";
                     FilterUnAssignedCheckEdit.Checked = false;
                     GroupsGridView.RefreshData();
@@ -530,14 +530,14 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
                 GroupsGridView.ActiveFilter.NonColumnFilter = FilterUnAssignedCheckEdit.Checked
                     ? "[DisplayType] == 4"
                     : "";
-                this.CurrentAction = CopyExchangeWizardAction.FilterEnabled;
+                this.CurrentAction = CopyExchangeWizardAction.FilterChanged;
                 RefreshGridCount(GroupsGridView);
                 return;
             }
             if (CopyExchangeWizardTabControl.SelectedTabPageIndex == 3)
             {
                 UsersGridView.ActiveFilter.NonColumnFilter = FilterUnAssignedCheckEdit.Checked ? "[UserRole] == 0" : "";
-                this.CurrentAction = CopyExchangeWizardAction.FilterEnabled;
+                this.CurrentAction = CopyExchangeWizardAction.FilterChanged;
                 RefreshGridCount(UsersGridView);
             }
         }
@@ -551,7 +551,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
         {
             if (CopyExchangeWizardTabControl.SelectedTabPageIndex == 3)
             {
-                this.CurrentAction = CopyExchangeWizardAction.UserSelectionSubmitted;
+                this.CurrentAction = CopyExchangeWizardAction.ValidateUsersSelection;
                 if (!usersSelectionValid)
                 {
                     return;
@@ -559,7 +559,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
             }
             else if (CopyExchangeWizardTabControl.SelectedTabPageIndex == 1)
             {
-                this.CurrentAction = CopyExchangeWizardAction.GroupSelectionSubmitted;
+                this.CurrentAction = CopyExchangeWizardAction.ValidateGroupsSelection;
                 if (!groupsSelectionValid)
                 {
                     return;

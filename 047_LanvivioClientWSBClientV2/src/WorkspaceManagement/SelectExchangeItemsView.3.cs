@@ -101,7 +101,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
         checkEditUserViewInfo.CalcViewInfo(graphics);
         if (checkEditUserViewInfo.CheckInfo.GlyphRect.Contains(gridHitInfo.HitPoint))
         {
-          CurrentAction = CopyExchangeWizardAction.SelectAllGroupsForCloning;
+          CurrentAction = CopyExchangeWizardAction.SelectAllGroups;
         }
         graphics.Dispose();
       }
@@ -178,7 +178,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
         checkEditUserViewInfo.CalcViewInfo(graphics);
         if (checkEditUserViewInfo.CheckInfo.GlyphRect.Contains(gridHitInfo.HitPoint))
         {
-          CurrentAction = CopyExchangeWizardAction.SelectAllUsersForCloning;
+          CurrentAction = CopyExchangeWizardAction.SelectAllUsers;
         }
         graphics.Dispose();
       }

@@ -615,7 +615,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
                 Image displayImage = Lanvivio.Client.WSBClientV2.Common.DisplayTypes.GetDisplayTypeImage(row.Type);
                 // Everyone groups skip the group icon set and fall through to the generic
                 // display-type image below.
-                if (row.Type == "WorkspaceUserGroup" && row.DisplayType != (int)WorkspaceUserGroupType.Everyone)
+                if (row.Type == "WorkspaceUserGroup" && row.DisplayType != (int)WorkspaceUserGroupType.UNKNOWN)
                 {
                     // Picks the group icon from imagesGroups, which LoadImages fills in blocks of
                     // four per group type, so the index is DisplayType * 4 plus a status slot
@@ -624,7 +624,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
                     // for the index to fall inside the images added there.
                     int offset = (int)row.DisplayType * 4 +
                         (row.DisplayStatus == ChangeStatus.Added ? 1 :
-                        (row.DisplayStatus == ChangeStatus.Modified ? 2 :
+                        (row.DisplayStatus == ChangeStatus.Updated ? 2 :
                         (row.DisplayStatus == ChangeStatus.Deleted ? 3 : 0)));
                     // The icon is drawn at the cell's top-left corner at the image's own size.
                     e.Graphics.DrawImage(this.imagesGroups.Images[offset], e.Bounds.Location);
@@ -652,7 +652,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
                 // Everyone is treated as "no group type chosen" and is shown as the not-assigned
                 // text in red. Handled stays false, so the grid draws the replaced text and colour
                 // itself.
-                if (row.DisplayType == (int)WorkspaceUserGroupType.Everyone)
+                if (row.DisplayType == (int)WorkspaceUserGroupType.UNKNOWN)
                 {
                     // if user type is NONE - show red colored value to indicate the user
                     // should provide a value here.

@@ -630,7 +630,7 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Presenters
                     global::Lanvivio.Common.BusinessObject.CopyDocumentReviewResult obj = parentPresenter.ReviewResults.Find(x => x.Id == uireview.Id);
                     if (obj != null)
                     {
-                        CustomFieldCancelEventArgs customArgs = new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.BulkReviewResults, CustomFieldType.Documents);
+                        CustomFieldCancelEventArgs customArgs = new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.BulkReviewResults, CustomFieldType.Document);
                         customArgs.ExchangeName = obj.ExchangeName;
                         customArgs.FolderPath = obj.FolderPath;
 

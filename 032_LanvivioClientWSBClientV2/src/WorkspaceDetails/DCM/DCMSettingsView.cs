@@ -124,7 +124,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails.DCM
             this.declarationImageComboEdit.Location = new Point(0x55, 0x15);
             this.declarationImageComboEdit.Name = "declarationImageComboEdit";
             this.declarationImageComboEdit.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
-            this.declarationImageComboEdit.Properties.Items.AddRange(new ImageComboBoxItem[] { new ImageComboBoxItem(Resources.DCM_Private, PubsDeclaration.Undetermined, 0), new ImageComboBoxItem(Resources.DCM_Public, PubsDeclaration.Public, 1) });
+            this.declarationImageComboEdit.Properties.Items.AddRange(new ImageComboBoxItem[] { new ImageComboBoxItem(Resources.DCM_Private, PubsDeclaration.Private, 0), new ImageComboBoxItem(Resources.DCM_Public, PubsDeclaration.Public, 1) });
             this.declarationImageComboEdit.Properties.SmallImages = "";
             this.declarationImageComboEdit.Size = new Size(0x8b, 20);
             this.declarationImageComboEdit.StyleController = this.dcmLayoutControl;
@@ -251,10 +251,10 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails.DCM
                 // Index 0 is the item labelled private, which maps to Undetermined. No selection
                 // (index -1) also gives Undetermined. These indices follow the item order set in
                 // InitializeComponent.
-                PubsDeclaration declaration = PubsDeclaration.Undetermined;
+                PubsDeclaration declaration = PubsDeclaration.Private;
                 if (this.declarationImageComboEdit.SelectedIndex == 0)
                 {
-                    declaration = PubsDeclaration.Undetermined;
+                    declaration = PubsDeclaration.Private;
                 }
                 else if (this.declarationImageComboEdit.SelectedIndex == 1)
                 {

@@ -134,7 +134,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails.ViewOptions
             MoveDownButton.Enabled = false;
             // The title text depends on the presenter's field type: workspace custom fields get
             // one message, any other type gets the folder message.
-            TitleLabel.Text = presenter.GetCustomFieldType() == CustomFieldType.WorkspaceCustomField ? Resources.LVOV_InfoMessage : Resources.LVOV_InfoMessageFolder;
+            TitleLabel.Text = presenter.GetCustomFieldType() == CustomFieldType.Exchange ? Resources.LVOV_InfoMessage : Resources.LVOV_InfoMessageFolder;
         }
 
         public int ColumnWidth

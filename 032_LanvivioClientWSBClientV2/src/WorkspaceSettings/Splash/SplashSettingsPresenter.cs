@@ -115,7 +115,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Splash
 
             // Choosing DisableAlwaysExchangeFiles disables the rest of the splash settings in the
             // view. The option itself is still saved below.
-            if (splashView.ExchangeSplashType == SplashOptionsType.DisableAlwaysExchangeFiles)
+            if (splashView.ExchangeSplashType == SplashOptionsType.Never)
                 splashView.EnableSplashSettings = false;
             else
                 splashView.EnableSplashSettings = true;
@@ -287,7 +287,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Splash
             else
                 splashView.EnableSplashSettings = true;
 
-            if (currentSplashData.SplashOption == SplashOptionsType.DisableAlwaysExchangeFiles)
+            if (currentSplashData.SplashOption == SplashOptionsType.Never)
                 splashView.EnableSplashControls = false;
             else
                 splashView.EnableSplashControls = true;

@@ -64,12 +64,12 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Splash
             // entries. Each item's value is the enum itself, which the Exchange properties cast
             // back from EditValue.
             this.SpashOptionComboEdit.Properties.Items.Clear();
-            this.SpashOptionComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(SplashOptionsType.DisplayAlways.GetEnumString(), SplashOptionsType.DisplayAlways));
-            this.SpashOptionComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(SplashOptionsType.DisplayOnce.GetEnumString(), SplashOptionsType.DisplayOnce));
-            this.SpashOptionComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(SplashOptionsType.LockUser.GetEnumString(), SplashOptionsType.LockUser));
+            this.SpashOptionComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(SplashOptionsType.Everytime.GetEnumString(), SplashOptionsType.Everytime));
+            this.SpashOptionComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(SplashOptionsType.Once.GetEnumString(), SplashOptionsType.Once));
+            this.SpashOptionComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(SplashOptionsType.Never.GetEnumString(), SplashOptionsType.Never));
             this.SplashButtonTypeComboEdit.Properties.Items.Clear();
             this.SplashButtonTypeComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(SplashButtonType.Agree.GetEnumString(), SplashButtonType.Agree));
-            this.SplashButtonTypeComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(SplashButtonType.AgreeOrCancelCheckbox.GetEnumString(), SplashButtonType.AgreeOrCancelCheckbox));
+            this.SplashButtonTypeComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(SplashButtonType.Continue.GetEnumString(), SplashButtonType.Continue));
             this.PreviewTypeComboEdit.Properties.Items.Clear();
             this.PreviewTypeComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Resources.PreviewType_Private, PreviewType.Private));
             this.PreviewTypeComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Resources.PreviewType_Public, PreviewType.Public));

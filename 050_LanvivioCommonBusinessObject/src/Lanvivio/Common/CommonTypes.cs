@@ -775,7 +775,9 @@ namespace Lanvivio.Common
         DELETE,
         SYNCHRONIZE,
         UPDATE,
-        All
+        All,
+        ExportConfigurationFromXLSheet,
+        BulkContentMetadataImport
     }
 
     [Serializable]
@@ -821,7 +823,8 @@ namespace Lanvivio.Common
         Completed,
         NotStarted,
         Failed,
-        ErrorNeedResubmission
+        ErrorNeedResubmission,
+        Partially
     }
 
     [Serializable]
@@ -835,7 +838,8 @@ namespace Lanvivio.Common
         SingleSelection,
         BOOLEAN,
         BOOLEAN_GROUP,
-        REF
+        REF,
+        WatermarkAction
     }
 
     [Serializable]

@@ -30,6 +30,7 @@ namespace Lanvivio.Common
 		OWNER,
 		GROUP,
 		INDIVIDUAL,
-		ALL
+		ALL,
+		PUBLIC
 	}
 }
