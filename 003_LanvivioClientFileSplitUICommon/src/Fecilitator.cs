@@ -7,7 +7,6 @@ using Lanvivio.Client.FileSplit.UI.Common.EventArgClasses;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Client.CommonUtilities;
 
 namespace Lanvivio.Client.FileSplit.UI.Common
 {

@@ -7,10 +7,8 @@ using Lanvivio.Common.Utilities;
 using Lanvivio.Client.FileSplit.UI.Interface;
 using Lanvivio.Client.FileSplit.UI.Common;
 using Lanvivio.Client.FileSplit.UI.Common.DataClasses;
-using Lanvivio.InterApp.ClientController;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Client.ClientCommon;
-using Lanvivio.Common.BusinessObject.Settings;
 
 namespace Lanvivio.Client.FileSplit.UI.Presenters
 {

@@ -184,17 +184,4 @@ namespace Lanvivio.Client.WSBUpdater
 
         #endregion
     }
-
-    /// <summary>
-    /// Exposes the child presenters so that WSBUpdateQueuePresenter can connect their events
-    /// without knowing the concrete views.
-    /// </summary>
-    public interface IWSBUpdateQueueView : IView
-    {
-        UpdateWorkspacePresenter WorkspacePresenter { get; }
-
-        UpdateDetailsPresenter DetailsPresenter { get; }
-
-        UpdateToolbarPresenter ToolbarPresenter { get; }
-    }
 }

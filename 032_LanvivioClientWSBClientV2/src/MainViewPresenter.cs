@@ -668,7 +668,7 @@ namespace Lanvivio.Client.WSBClientV2
                 // The current workspace is selected again so that views depending on the selection
                 // follow the new layout.
                 CommonData.Instance().UpdateSelections(new List<IBusinessObject> { CommonData.Instance().CurrentWorkspace },
-                    CommonData.Instance().CurrentWorkspace, UserGesture.Workspace);
+                    CommonData.Instance().CurrentWorkspace, UserGesture.Into);
             }
         }
 

@@ -1,12 +1,17 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using Lanvivio.Client;
 using Lanvivio.Client.ClientCommon;
+using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Protocol.Remoting;
+using Lanvivio.Common.Utilities;
+using Lanvivio.Platform;
+using Lanvivio.Platform.Arc.CommunicationManager;
+using Lanvivio.Platform.X5.CommunicationManager;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -14,44 +19,43 @@ using Xunit;
 namespace Client.Tests
 {
     /// <summary>
-    /// The login dialog's presenter against the ClientManager with the platform in process, as the
-    /// client starts it; the platform talks to the stand-in content server on the configured port.
+    /// The login dialog's presenter against the ClientManager over the platform in process, joined
+    /// as PlatformSetup.StartPlatform joins them: password sign-in through the X5 login
+    /// communicator, data through the Arc communicator, against the stand-in content server on the
+    /// configured port.
     /// </summary>
-    public class LoginTests : IClassFixture<LoginTests.Platform>
+    public class LoginTests : IClassFixture<LoginTests.Server>, IDisposable
     {
-        public class Platform : IDisposable
+        public class Server : IDisposable
         {
-            private const int ServerPort = 8642;
+            private const int Port = 8642;
             private readonly Process server;
             private readonly string previousFolder;
 
-            public Platform()
+            public Server()
             {
                 string programFolder = AppDomain.CurrentDomain.BaseDirectory;
                 previousFolder = Environment.CurrentDirectory;
                 Environment.CurrentDirectory = programFolder;
 
-                server = Process.Start(new ProcessStartInfo("mono", "ContentServer.exe " + ServerPort)
+                // The server error codes the sign-in compares with are read from the appSettings
+                // first, as a program has them from its start.
+                RuntimeHelpers.RunClassConstructor(typeof(MessageErrorCode).TypeHandle);
+
+                server = Process.Start(new ProcessStartInfo("mono", "ContentServer.exe " + Port)
                 {
                     WorkingDirectory = programFolder,
                     UseShellExecute = false,
                     RedirectStandardOutput = true,
                     RedirectStandardError = true
                 });
-                WaitForPort(ServerPort);
-
-                AbstractController.m_instance = new ClientManager(new DirtyObjectsRenderer());
-            }
-
-            private static void WaitForPort(int port)
-            {
                 for (int i = 0; i < 100; i++)
                 {
                     try
                     {
-                        using (TcpClient client = new TcpClient("127.0.0.1", port))
+                        using (new TcpClient("127.0.0.1", Port))
                         {
-                            return;
+                            break;
                         }
                     }
                     catch (SocketException)
@@ -63,7 +67,6 @@ namespace Client.Tests
 
             public void Dispose()
             {
-                AbstractController.CloseInstance();
                 if (!server.HasExited)
                 {
                     server.Kill();
@@ -75,36 +78,60 @@ namespace Client.Tests
 
         private const string UserId = "ana.lopez@example.com";
 
+        public LoginTests(Server server)
+        {
+        }
+
+        /// <summary>
+        /// The view becomes the ClientManager's authenticator, which hands the ClientManager's login
+        /// handler to the presenter.
+        /// </summary>
+        private static void StartClient(LoginView view)
+        {
+            new LoginPopUpPresenter(view);
+            SessionManager sessionManager = new SessionManager(typeof(X5Communicator));
+            SynchronizationManager.Instance.setLoginCommunicator(new X5Communicator());
+            SynchronizationManager.Instance.SetArcCommunicator(new ARCCommunicator());
+            AbstractController.m_instance = new ClientManager(new DirtyObjectsRenderer(), view, sessionManager);
+        }
+
+        public void Dispose()
+        {
+            AbstractController.CloseInstance();
+        }
+
         [Fact]
         public void RightPasswordLogsTheUserIn()
         {
             LoginView view = new LoginView { UserID = UserId, Password = "Alpha-2024" };
-            new LoginPopUpPresenter(view);
+            StartClient(view);
 
             view.SubmitAndWait();
 
             Assert.Null(view.Error);
             Assert.Equal(LoginPopUpPresenter.eLoginResult.OK, view.LoginResult);
-            Assert.NotNull(AbstractController.m_instance.User);
+            Assert.Equal(UserId, AbstractController.m_instance.User.Name);
+            Assert.Equal(NetWorkStatus.Online, AbstractController.m_instance.User.NetWorkStatus);
         }
 
         [Fact]
         public void WrongPasswordShowsTheLoginError()
         {
             LoginView view = new LoginView { UserID = UserId, Password = "Wrong-2024" };
-            new LoginPopUpPresenter(view);
+            StartClient(view);
 
             view.SubmitAndWait();
 
-            Assert.False(string.IsNullOrEmpty(view.Error));
+            Assert.False(string.IsNullOrEmpty(view.Error), "Login result " + view.LoginResult + ", error \"" + view.Error + "\"");
             Assert.Equal(LoginPopUpPresenter.eLoginResult.NONE, view.LoginResult);
+            Assert.Null(AbstractController.m_instance.User);
         }
 
         /// <summary>
         /// The login dialog as its presenter sees it: the user's entries, and what the presenter
         /// shows back.
         /// </summary>
-        internal class LoginView : ILoginPopUp
+        internal class LoginView : ILoginPopUp, IAuthenticator
         {
             private readonly ManualResetEvent done = new ManualResetEvent(false);
 
@@ -122,6 +149,14 @@ namespace Client.Tests
             public event EventHandler<StatusEventArgs> ValidateLoginFields;
             public event EventHandler<StatusEventArgs> ValidateInitialEmail;
 
+            public void Login(LoginHandler handler, bool endSession, string fingerPrint)
+            {
+                LoginCredEventArgs args = new LoginCredEventArgs();
+                args.Handler = handler;
+                args.EndSession = endSession;
+                InitLogin(this, args);
+            }
+
             /// <summary>
             /// Checks the entries as the login button does.
             /// </summary>
@@ -133,7 +168,8 @@ namespace Client.Tests
             }
 
             /// <summary>
-            /// Presses login and waits until the presenter hands the controls back.
+            /// Presses login and waits until the presenter shows the result: the login result, or
+            /// the login error.
             /// </summary>
             public void SubmitAndWait()
             {
@@ -142,17 +178,12 @@ namespace Client.Tests
                 Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)));
             }
 
-            public void EnableLoginControls(bool enable)
-            {
-                if (enable)
-                {
-                    done.Set();
-                }
-            }
+            public void EnableLoginControls(bool enable) { }
 
             public void ShowLoginEexception(bool showMessagebox, string msg)
             {
                 Error = msg;
+                done.Set();
             }
 
             public void ShowUserIDError(string toolTip, string error)
@@ -188,7 +219,17 @@ namespace Client.Tests
             public void UpdateViewForWebLogin() { }
 
             public LoginMode LoginMode { get; set; }
-            public LoginPopUpPresenter.eLoginResult LoginResult { get; set; }
+            private LoginPopUpPresenter.eLoginResult loginResult = LoginPopUpPresenter.eLoginResult.NONE;
+
+            public LoginPopUpPresenter.eLoginResult LoginResult
+            {
+                get { return loginResult; }
+                set
+                {
+                    loginResult = value;
+                    done.Set();
+                }
+            }
             public string UserID { get; set; }
             public string UserPassword { get { return Password; } }
             public bool RememberMe { get; set; }

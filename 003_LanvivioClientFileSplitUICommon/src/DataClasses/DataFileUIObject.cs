@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using Lanvivio.Client.BaseUI;
 using Lanvivio.Common.Utilities;
 using FileSplit = Lanvivio.Common.Utilities;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
-using Lanvivio.Client.FileSplit.UI.Common.ViewModel;
 
 
 namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses

@@ -2,7 +2,6 @@ using System;
 using FileSplit = Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Client.BaseUI;
-using Lanvivio.Client.CommonUtilities;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.BusinessObject.Interface;
 

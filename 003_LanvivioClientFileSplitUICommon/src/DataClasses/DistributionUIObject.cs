@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Lanvivio.Common.BusinessObject.Impl.FileSplit;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Client.BaseUI;

@@ -1,6 +1,5 @@
 using System;
 
-using Lanvivio.Common.BusinessObject.Impl.FileSplit;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Client.BaseUI;

@@ -2,7 +2,6 @@
 using Lanvivio.Client.BaseUI;
 using System.IO;
 using System.Globalization;
-using Lanvivio.Client.CommonUtilities;
 using Lanvivio.Common;
 namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
 {

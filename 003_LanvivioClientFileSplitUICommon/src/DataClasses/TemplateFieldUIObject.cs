@@ -1,4 +1,3 @@
-using Lanvivio.Common.BusinessObject.Impl.FileSplit;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Client.BaseUI;

@@ -50,11 +50,11 @@ namespace Lanvivio.Client.WSBClientV2.Common
 
                 if (selectedItems != null && selectedItems.Count == 1 && selectedItems[0] == parentItem)
                 {
-                    return UserGesture.Inside;
+                    return UserGesture.Into;
                 }
                 else if (selectedItems == null || selectedItems.Count == 0)
                 {
-                    return UserGesture.Inside;
+                    return UserGesture.Into;
                 }
                 else if (selectedItems.Count > 1)
                 {
@@ -62,11 +62,11 @@ namespace Lanvivio.Client.WSBClientV2.Common
                 }
                 else
                 {
-                    return UserGesture.Outside;
+                    return UserGesture.After;
                 }
             }
 
-            return UserGesture.Inside;
+            return UserGesture.Into;
         }
         /// <summary>
         /// Must stay in step with TargetGesture. It returns the parent for the Inside cases, the
@@ -245,8 +245,8 @@ namespace Lanvivio.Client.WSBClientV2.Common
 
                     if ((ValidateExternalPaste(bizObject, dataFormat, availableActions)))
                     {
-                        if (availableActions != null && !availableActions.Contains(AvailableActions.paste))
-                            availableActions.Add(AvailableActions.paste);
+                        if (availableActions != null && !availableActions.Contains(AvailableActions.Paste))
+                            availableActions.Add(AvailableActions.Paste);
                     }
                 }
             }
@@ -256,7 +256,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                 // is current.
                 if (SelectedWorkspace.CanPaste(ILClipBoard.PasteCandidates, bizObject, ContentLocation.Into).Equals(Response.Success))
                 {
-                    availableActions.Add(AvailableActions.paste);
+                    availableActions.Add(AvailableActions.Paste);
                 }
             }
             return availableActions;
@@ -1296,15 +1296,15 @@ namespace Lanvivio.Client.WSBClientV2.Common
                 }
                 // A mixed drop needs both createfolder and createpublication. A drop of only
                 // folders needs createfolder, and a drop of only files needs createpublication.
-                if (CheckForFolderObject(files) && CheckForFileObject(files) && availableActions.Contains(AvailableActions.createfolder) && availableActions.Contains(AvailableActions.createpublication))
+                if (CheckForFolderObject(files) && CheckForFileObject(files) && availableActions.Contains(AvailableActions.AddFolder) && availableActions.Contains(AvailableActions.AddPublication))
                 {
                     return true;
                 }
-                else if (CheckForFolderObject(files) && availableActions.Contains(AvailableActions.createfolder) && !CheckForFileObject(files))
+                else if (CheckForFolderObject(files) && availableActions.Contains(AvailableActions.AddFolder) && !CheckForFileObject(files))
                 {
                     return true;
                 }
-                else if (CheckForFileObject(files) && availableActions.Contains(AvailableActions.createpublication) && !CheckForFolderObject(files))
+                else if (CheckForFileObject(files) && availableActions.Contains(AvailableActions.AddPublication) && !CheckForFolderObject(files))
                 {
                     return true;
                 }
@@ -1326,15 +1326,15 @@ namespace Lanvivio.Client.WSBClientV2.Common
                 bool isFile = CheckForFileObject(files);
                 bool isFolder = CheckForFolderObject(files);
 
-                if (isFolder && isFile && availableActions.Contains(AvailableActions.createfolder) && availableActions.Contains(AvailableActions.createpublication))
+                if (isFolder && isFile && availableActions.Contains(AvailableActions.AddFolder) && availableActions.Contains(AvailableActions.AddPublication))
                 {
                     return true;
                 }
-                else if (isFolder && availableActions.Contains(AvailableActions.createfolder) && !isFile)
+                else if (isFolder && availableActions.Contains(AvailableActions.AddFolder) && !isFile)
                 {
                     return true;
                 }
-                else if (isFile && availableActions.Contains(AvailableActions.createpublication) && !isFolder)
+                else if (isFile && availableActions.Contains(AvailableActions.AddPublication) && !isFolder)
                 {
                     return true;
                 }
@@ -1621,15 +1621,15 @@ namespace Lanvivio.Client.WSBClientV2.Common
         {
             if (targetObject != null && files != null && files.Length != 0)
             {
-                if (CheckForFolderObject(files) && CheckForFileObject(files) && targetActions.Contains(AvailableActions.createfolder) && targetActions.Contains(AvailableActions.createpublication))
+                if (CheckForFolderObject(files) && CheckForFileObject(files) && targetActions.Contains(AvailableActions.AddFolder) && targetActions.Contains(AvailableActions.AddPublication))
                 {
                     return true;
                 }
-                else if (CheckForFolderObject(files) && targetActions.Contains(AvailableActions.createfolder) && !CheckForFileObject(files))
+                else if (CheckForFolderObject(files) && targetActions.Contains(AvailableActions.AddFolder) && !CheckForFileObject(files))
                 {
                     return true;
                 }
-                else if (CheckForFileObject(files) && targetActions.Contains(AvailableActions.createpublication) && !CheckForFolderObject(files))
+                else if (CheckForFileObject(files) && targetActions.Contains(AvailableActions.AddPublication) && !CheckForFolderObject(files))
                 {
                     return true;
                 }
@@ -1760,7 +1760,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
         {
             // In Multiple gesture mode the copy is of edited text, not of items, so item copying
             // is skipped.
-            if (CommonData.Instance().CurrentGesture == UserGesture.Multiple)
+            if (CommonData.Instance().CurrentGesture == UserGesture.Editing)
             {
                 CommonData.Instance().RaiseCopyEditText(this, EventArgs.Empty);
                 return;
@@ -1845,7 +1845,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
 
                 // The direction comes from CurrentGesture, not from TargetGesture. The None check
                 // above only blocks multi-selection.
-                WSBResponse response = (CommonData.Instance().CurrentGesture == UserGesture.Outside) ? CommonData.Instance().CurrentWorkspace.CreateContent(newName, contentType, target, ContentLocation.After, indexed, false) : CommonData.Instance().CurrentWorkspace.CreateContent(newName, contentType, target, ContentLocation.Into, indexed, false);
+                WSBResponse response = (CommonData.Instance().CurrentGesture == UserGesture.After) ? CommonData.Instance().CurrentWorkspace.CreateContent(newName, contentType, target, ContentLocation.After, indexed, false) : CommonData.Instance().CurrentWorkspace.CreateContent(newName, contentType, target, ContentLocation.Into, indexed, false);
                 if (response.MainResponse == Response.Success)
                 {
                     Logging.ILCLogging.HandleLogging(string.Format(CultureInfo.CurrentCulture, "CreateNewItem Request Sucess Response from PlatForm at  {0} ", DateTime.Now), LogMessageType.Info, LogMessagePriority.Medium);
@@ -1873,7 +1873,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
         protected void EnableUpdateCommand()
         {
             MenuStatusEventArg e = new MenuStatusEventArg();
-            e.CommandName = CommandTypes.update;
+            e.CommandName = CommandTypes.Update;
             e.Status = SelectedWorkspace != null;
             CommonData.Instance().RaiseUpdateCommandItem(this, e);
         }
@@ -1884,7 +1884,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
             {
                 // Outside maps to false, meaning beside the target. Every other gesture maps to
                 // true, meaning inside it.
-                NewItemArgs nArgs = new NewItemArgs(SelectedWorkspace, newItemType, TargetItem(), TargetGesture() == UserGesture.Outside ? false : true);
+                NewItemArgs nArgs = new NewItemArgs(SelectedWorkspace, newItemType, TargetItem(), TargetGesture() == UserGesture.After ? false : true);
                 CommonData.Instance().RaiseRequestNewItem(this, nArgs);
             }
         }
@@ -1930,14 +1930,14 @@ namespace Lanvivio.Client.WSBClientV2.Common
 
                 // A paste Inside needs a folder or workspace target, and a paste Outside needs a
                 // content target. Any other combination does nothing.
-                if (TargetGesture() == UserGesture.Inside)
+                if (TargetGesture() == UserGesture.Into)
                 {
                     if (target is IFolder || target is IWorkspace)
                     {
                         SelectedWorkspace.CopyPaste(ILClipBoard.PasteCandidates, target, ILClipBoard.CopiedIds, ContentLocation.Into);
                     }
                 }
-                else if (TargetGesture() == UserGesture.Outside)
+                else if (TargetGesture() == UserGesture.After)
                 {
                     if (target is IContent)
                     {
@@ -1952,7 +1952,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
             // The paste is beside the target unless the gesture resolves to Inside. Entries on the
             // file list that no longer exist on disk are dropped.
             ContentLocation linkOption = ContentLocation.After;
-            if (TargetGesture() == UserGesture.Inside)
+            if (TargetGesture() == UserGesture.Into)
             {
                 linkOption = ContentLocation.Into;
             }

@@ -234,7 +234,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                 }
                 else
                 {
-                    view.InitialView = InitialViewTypes.NoAccess;
+                    view.InitialView = InitialViewTypes.PermissionsError;
                 }
             }
             else

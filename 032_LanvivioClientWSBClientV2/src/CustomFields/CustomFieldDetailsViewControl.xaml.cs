@@ -419,7 +419,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                     case InitialViewTypes.InvalidPermissions:
                         CustomFieldDetailsTypeTabControl.SelectedIndex = 0;
                         break;
-                    case InitialViewTypes.InvalidPermissionsNoEdit:
+                    case InitialViewTypes.PermissionsError:
                         CustomFieldDetailsTypeTabControl.SelectedIndex = 0;
                         PermissionsErrorGrid.Visibility = Visibility.Visible;
                         PermissionsListView.Visibility = Visibility.Collapsed;

@@ -528,7 +528,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                     case CustomFieldPropertiesMode.EditValues:
                         if (customField == null) return;
                         CurrentUser.StartTransactionalActions();
-                        args = new CustomFieldPropertiesEventArgs(new ICustomField[] {customField }, false, InitialViewTypes.EditValues);
+                        args = new CustomFieldPropertiesEventArgs(new ICustomField[] {customField }, false, InitialViewTypes.Values);
                         CommonData.Instance().ShowCustomFieldPermissionsView(this, args);
                         if (args.HasSavedChanges)
                         {

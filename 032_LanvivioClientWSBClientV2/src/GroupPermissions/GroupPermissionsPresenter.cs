@@ -319,7 +319,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
                 if (childList != null && childList.Length > 0) {
                     foreach (IContent child in childList) {
                         if (child != null) {
-                            if (child.DisplayStatus != ChangeStatus.Deleted) {
+                            if ((ChangeStatus)child.DisplayStatus != ChangeStatus.Deleted) {
                                 GroupPermissionSet permission = child.GetPermissionApplied(selectedGroup);
 
                                 if (child is IFolder) {
@@ -371,7 +371,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
                         {
                             if (workspaceGroup.GroupDetails != null)
                             {
-                                if (workspaceGroup.DisplayStatus != ChangeStatus.Deleted)
+                                if ((ChangeStatus)workspaceGroup.DisplayStatus != ChangeStatus.Deleted)
                                 {
                                     GroupUIObject groupObject = new GroupUIObject(workspaceGroup.GroupDetails.GroupType ==
                                         WorkspaceUserGroupType.ALL_PARTICIPANT ? GetErrorMessage("ALL_USERS_CURRENT_FUTURE_GROUP") : workspaceGroup.GroupDetails.GroupName, ILResources.GetEnumString(workspaceGroup.GroupDetails.GroupType));
@@ -502,7 +502,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
                 if (topLevelFolders != null && topLevelFolders.Length > 0) {
                     foreach (IFolder topLevelFolder in topLevelFolders) {
                         if (topLevelFolder != null) {
-                            if (topLevelFolder.DisplayStatus != ChangeStatus.Deleted) {
+                            if ((ChangeStatus)topLevelFolder.DisplayStatus != ChangeStatus.Deleted) {
                                 GroupPermissionSet permission = topLevelFolder.GetPermissionApplied(selectedGroup);
 
                                 // Children are updated before their folder. Only rows that were
@@ -549,7 +549,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
                 if (childList != null && childList.Length > 0) {
                     foreach (IContent child in childList) {
                         if (child != null) {
-                            if (child.DisplayStatus != ChangeStatus.Deleted) {
+                            if ((ChangeStatus)child.DisplayStatus != ChangeStatus.Deleted) {
                                 GroupPermissionSet permission = child.GetPermissionApplied(selectedGroup);
 
                                 if (child is IFolder) {
@@ -622,7 +622,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
             if (childList != null && childList.Length > 0) {
                 foreach (IFolder child in childList) {
                     if (child != null) {
-                        if (child.DisplayStatus != ChangeStatus.Deleted) {
+                        if ((ChangeStatus)child.DisplayStatus != ChangeStatus.Deleted) {
                             GroupPermissionSet permission = child.GetPermissionApplied(selectedGroup);
 
                             UIPermissionContentItem childAsItem = new UIPermissionContentItem(child.DisplayName, CheckFolderHasUndeletedChildren(child), child.DisplayStatus, child.DisplayType,
@@ -659,7 +659,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
 
             foreach (IContent content in folderChildren)
             {
-                if (content != null && content.DisplayStatus != ChangeStatus.Deleted)
+                if (content != null && (ChangeStatus)content.DisplayStatus != ChangeStatus.Deleted)
                 {
                     return true;
                 }

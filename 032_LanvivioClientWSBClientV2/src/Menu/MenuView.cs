@@ -16,52 +16,52 @@ namespace Lanvivio.Client.WSBClientV2.Menu
     {
         private static readonly CommandTypes[] FileCommands =
         {
-            CommandTypes.File_Save, CommandTypes.File_Update, CommandTypes.File_Download, CommandTypes.File_Import_ExcelTemplate,
-            CommandTypes.PrintWizardMenu, CommandTypes.PreviewFileInLocalMenu, CommandTypes.File_Exit
+            CommandTypes.Save, CommandTypes.UpdateWorkspace, CommandTypes.Download, CommandTypes.File_Import_ExcelTemplate,
+            CommandTypes.Print, CommandTypes.ShowPDFViewer, CommandTypes.ExitWorkspaceBuilder
         };
 
         private static readonly CommandTypes[] EditCommands =
         {
-            CommandTypes.EditUndo, CommandTypes.EditRedo, CommandTypes.EditCutMenuItem, CommandTypes.EditCopy, CommandTypes.Paste,
-            CommandTypes.EditDeleteMenuItem, CommandTypes.UndeleteMenuItem, CommandTypes.NewFolder, CommandTypes.NewDocument,
-            CommandTypes.NewHyperLink, CommandTypes.IndexFolderandContents, CommandTypes.UnIndexFolderandContents,
-            CommandTypes.EditConfigureListView_Menu, CommandTypes.ShowOptions
+            CommandTypes.Undo, CommandTypes.Redo, CommandTypes.Cut, CommandTypes.Copy, CommandTypes.Paste,
+            CommandTypes.Delete, CommandTypes.DoNotDelete, CommandTypes.NewFolder, CommandTypes.NewPublication,
+            CommandTypes.NewPlaceholder, CommandTypes.IndexFolderandContents, CommandTypes.DoNotIndexFolderandContents,
+            CommandTypes.DocumentViewOptions, CommandTypes.Options
         };
 
         private static readonly CommandTypes[] ViewCommands =
         {
-            CommandTypes.ViewRefreshWorkspaceList, CommandTypes.ViewShowItemsToBeDeleted, CommandTypes.ViewShowTableOfContents,
-            CommandTypes.View_ToggleFileSysView, CommandTypes.ViewDistributions, CommandTypes.PreProcessingON, CommandTypes.PreProcessingOFF
+            CommandTypes.RefreshWorkspaceList, CommandTypes.ShowItemsToBeDeleted, CommandTypes.TableOfContents,
+            CommandTypes.ShowComputerView, CommandTypes.ViewDistributions, CommandTypes.ProcessingOn, CommandTypes.ProcessingOff
         };
 
         private static readonly CommandTypes[] SkinCommands =
         {
-            CommandTypes.Caramel, CommandTypes.Black, CommandTypes.iMaginary, CommandTypes.AsphaltWorld, CommandTypes.Blue,
-            CommandTypes.Lilian, CommandTypes.MoneyTwins
+            CommandTypes.SkinItemCaramel, CommandTypes.SkinItemBlack, CommandTypes.SkinItemImaginary, CommandTypes.SkinItemAsphalt, CommandTypes.SkinItemBlue,
+            CommandTypes.SkinItemLilian, CommandTypes.SkinItemMoneyTwins
         };
 
         private static readonly CommandTypes[] DocumentActionCommands =
         {
-            CommandTypes.Action_CreateWorkspace, CommandTypes.Action_Clone, CommandTypes.Action_CopyDoc, CommandTypes.Launch_ExchangeSettings,
-            CommandTypes.Action_FreezeWorkspaceItems, CommandTypes.Action_Update_Menu, CommandTypes.Action_EditPublicationSettingMenu,
-            CommandTypes.Action_SetPermissionsMenuItem, CommandTypes.SetDocumentPermissions_Menu, CommandTypes.Action_SetMasterDocumentPermissions_Menu,
-            CommandTypes.ShowSetDefaultGroupPermissions, CommandTypes.Action_ConfigureCustomFields_Menu, CommandTypes.Action_EditCustomFieldValues,
-            CommandTypes.ActionEditCustomFieldValues_Menu, CommandTypes.Action_EditExchangeCustomFieldValues, CommandTypes.Action_Import_Menu,
-            CommandTypes.Action_ImportTemplate, CommandTypes.ActionDownloadWizard, CommandTypes.UploadComparisonTool
+            CommandTypes.NewExchange, CommandTypes.NewExchangeFromExisting, CommandTypes.CopyDocumentWizard, CommandTypes.ViewUpdateExchangeSettings,
+            CommandTypes.FreezeWorkspaceItems, CommandTypes.Action_Update_Menu, CommandTypes.EditPublicationSettings,
+            CommandTypes.Action_SetPermissionsMenuItem, CommandTypes.SetPermissionToNewContent, CommandTypes.SetDocumentCreationRights,
+            CommandTypes.GroupPermissionManager, CommandTypes.Action_ConfigureCustomFields_Menu, CommandTypes.EditCustomFieldValues,
+            CommandTypes.ConfigureCustomFields, CommandTypes.EditExchangeCustomFieldValues, CommandTypes.BulkAddParticipants,
+            CommandTypes.Action_ImportTemplate, CommandTypes.ActionDownloadWizard, CommandTypes.LaunchUploadComparisonTool
         };
 
         private static readonly CommandTypes[] ParticipantActionCommands =
         {
-            CommandTypes.Action_AddGroup, CommandTypes.Action_AddParticipant, CommandTypes.Action_EditParticipant, CommandTypes.Action_RemoveParticipant,
-            CommandTypes.Action_UndeleteParticipant, CommandTypes.Action_CopyParticipant_Menu, CommandTypes.Action_PasteParticipants_Menu,
-            CommandTypes.Action_Import, CommandTypes.Action_ImportGroups, CommandTypes.Action_Export_Menu, CommandTypes.Action_SetMembershipRights,
-            CommandTypes.Action_ShowPMSettings_Menu
+            CommandTypes.AddGroup, CommandTypes.AddParticipant, CommandTypes.EditParticipant, CommandTypes.RemoveParticipant,
+            CommandTypes.UnDelete, CommandTypes.CopyParticipant, CommandTypes.PasteParticipant,
+            CommandTypes.BulkSyncParticipants, CommandTypes.BulkAddGroups, CommandTypes.ExportParticipants, CommandTypes.SetPermission,
+            CommandTypes.ShowPMSettings
         };
 
         private static readonly CommandTypes[] HelpCommands =
         {
-            CommandTypes.Help_OnlineHelp, CommandTypes.Help_GettingStartedWithWSB, CommandTypes.Help_GettingStartedWithArc,
-            CommandTypes.Help_ILSupport, CommandTypes.Help_GenerateReport, CommandTypes.Help_CheckForUpdates, CommandTypes.Help_About
+            CommandTypes.WorkspaceBuilderHelp, CommandTypes.GettingStarted, CommandTypes.GettingStartedArc,
+            CommandTypes.ContactLanviVioSupport, CommandTypes.SendErrorLog, CommandTypes.CheckForUpdates, CommandTypes.AboutWorkspaceBuilder
         };
 
         private readonly MenuStrip mainMenu;
@@ -100,7 +100,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
         /// </summary>
         public bool MarkDeleted
         {
-            set { SetChecked(CommandTypes.ViewShowItemsToBeDeleted, value); }
+            set { SetChecked(CommandTypes.ShowItemsToBeDeleted, value); }
         }
 
         /// <summary>
@@ -111,9 +111,9 @@ namespace Lanvivio.Client.WSBClientV2.Menu
             get
             {
                 ToolStripMenuItem item;
-                return this.menuItems.TryGetValue(CommandTypes.Action_FreezeWorkspaceItems, out item) && item.Checked;
+                return this.menuItems.TryGetValue(CommandTypes.FreezeWorkspaceItems, out item) && item.Checked;
             }
-            set { SetChecked(CommandTypes.Action_FreezeWorkspaceItems, value); }
+            set { SetChecked(CommandTypes.FreezeWorkspaceItems, value); }
         }
 
         public void EnableMenuItem(CommandTypes menuID, bool value)

@@ -22,7 +22,6 @@ namespace Lanvivio.Client.WSBClientV2.Menu
     using Lanvivio.Common.Protocol.Remoting;
     using Lanvivio.Common.Utilities;
     using LongPaths = Lanvivio.Common.Utilities.LongPaths;
-    using Lanvivio.Common.Utilities.Config;
     using Lanvivio.Common.Utilities.Exceptions;
     #endregion Using Directives
     /// <summary>
@@ -86,7 +85,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
             CommonData.Instance().ToggleViewMode += new EventHandler<StatusEventArgs>(OnToggleViewMode);
             // Check For Updates is shown only when the admin setting is exactly "1" and the
             // application folder is writable. Any other value hides it.
-            menuView.ShowMenuItem(CommandTypes.Help_CheckForUpdates, BusinessConfiguration.GetConfigurationValue("AdminCheckForUpdates") == "1" && CommonUtilities.HasWriteAccess(Application.StartupPath));
+            menuView.ShowMenuItem(CommandTypes.CheckForUpdates, BusinessConfiguration.GetConfigurationValue("AdminCheckForUpdates") == "1" && CommonUtilities.HasWriteAccess(Application.StartupPath));
         }
 
         /// <summary>
@@ -100,14 +99,14 @@ namespace Lanvivio.Client.WSBClientV2.Menu
 
             switch (cmdType)
             {
-                case CommandTypes.EditCutMenuItem:
+                case CommandTypes.Cut:
                     {
                             CommonData.Instance().RaiseRenameItem(menuView, EventArgs.Empty);
                             break;
                         
                     }
 
-                case CommandTypes.EditUndo:
+                case CommandTypes.Undo:
                     {
                         WorkspacePresenter.Undo();
                         // Re-announcing the unchanged selection after undo makes listeners
@@ -116,7 +115,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                         break;
                     }
 
-                case CommandTypes.EditRedo:
+                case CommandTypes.Redo:
                     {
                         WorkspacePresenter.Redo();
                         CommonData.Instance().UpdateSelections(CommonData.Instance().SelectedItems, CommonData.Instance().ParentItem, CommonData.Instance().CurrentGesture);
@@ -136,19 +135,19 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                         break;
                     }
 
-                case CommandTypes.ShowOptions:
+                case CommandTypes.Options:
                     {
                         this.ExecuteOptions();
                         break;
                     }
 
-                case CommandTypes.NewDocument:
+                case CommandTypes.NewPublication:
                     {
-                        this.RequestNewItem(NewItemType.File);
+                        this.RequestNewItem(NewItemType.Publication);
                         break;
                     }
 
-                case CommandTypes.NewHyperLink:
+                case CommandTypes.NewPlaceholder:
                     {
                         WorkspacePresenter.CreateNewPlaceholder();
                         break;
@@ -160,121 +159,121 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                         break;
                     }
 
-                case CommandTypes.UnIndexFolderandContents:
+                case CommandTypes.DoNotIndexFolderandContents:
                     {
                         WorkspacePresenter.UnIndexFolderandContents();
                         break;
                     }
-                case CommandTypes.Help_About:
+                case CommandTypes.AboutWorkspaceBuilder:
                     {
                         AboutView aboutDlg = new AboutView();
                         aboutDlg.ShowDialog();
                         break;
                     }
 
-                case CommandTypes.Caramel:
+                case CommandTypes.SkinItemCaramel:
                     {
                         this.RaiseSkinChanged("Caramel");
                         break;
                     }
 
-                case CommandTypes.Black:
+                case CommandTypes.SkinItemBlack:
                     {
                         this.RaiseSkinChanged("Black");
                         break;
                     }
 
-                case CommandTypes.iMaginary:
+                case CommandTypes.SkinItemImaginary:
                     {
                         this.RaiseSkinChanged("iMaginary");
                         break;
                     }
 
-                case CommandTypes.AsphaltWorld:
+                case CommandTypes.SkinItemAsphalt:
                     {
                         this.RaiseSkinChanged("The Asphalt World");
                         break;
                     }
 
-                case CommandTypes.Blue:
+                case CommandTypes.SkinItemBlue:
                     {
                         this.RaiseSkinChanged("Blue");
                         break;
                     }
 
-                case CommandTypes.Lilian:
+                case CommandTypes.SkinItemLilian:
                     {
                         this.RaiseSkinChanged("Lilian");
                         break;
                     }
 
-                case CommandTypes.MoneyTwins:
+                case CommandTypes.SkinItemMoneyTwins:
                     {
                         this.RaiseSkinChanged("Money Twins");
                         break;
                     }
 
-                case CommandTypes.ViewShowItemsToBeDeleted:
+                case CommandTypes.ShowItemsToBeDeleted:
                     {
                         this.ExecuteShowItemsToBeDeleted();
                         break;
                     }
 
-                case CommandTypes.EditDeleteMenuItem:
+                case CommandTypes.Delete:
                     {
                         WorkspacePresenter.Delete();
                         break;
                     }
 
-                case CommandTypes.UndeleteMenuItem:
+                case CommandTypes.DoNotDelete:
                     {
                         WorkspacePresenter.UnDelete();
                         break;
                     }
 
-                case CommandTypes.Help_OnlineHelp:
+                case CommandTypes.WorkspaceBuilderHelp:
                     {
                         this.ExecuteWorkspaceBuilderHelp();
                         break;
                     }
 
-                case CommandTypes.Help_GettingStartedWithArc:
+                case CommandTypes.GettingStartedArc:
                     {
                         this.ExecuteGettingStartedArc();
                         break;
                     }
 
-                case CommandTypes.Help_GettingStartedWithWSB:
+                case CommandTypes.GettingStarted:
                     {
                         this.ExecuteGettingStarted5X();
                         break;
                     }
 
-                case CommandTypes.Help_ILSupport:
+                case CommandTypes.ContactLanviVioSupport:
                     {
                         this.ExecuteContactLanviVioSupport();
                         break;
                     }
 
-                case CommandTypes.File_Save:
+                case CommandTypes.Save:
                     {
                         CommonData.Instance().RaiseSaveWorkspace(this, new WorkspaceEventArgs(WorkspacePresenter.SelectedWorkspace));
                         break;
                     }
 
-                case CommandTypes.Action_FreezeWorkspaceItems:
+                case CommandTypes.FreezeWorkspaceItems:
                     {
                         this.ExecuteFreezeWorkspaceItems();
                         break;
                     }
 
-                case CommandTypes.Action_EditPublicationSettingMenu:
+                case CommandTypes.EditPublicationSettings:
                     {
                         CommonData.Instance().RaiseEditPublicationSettings(this, EventArgs.Empty);
                         break;
                     }
 
-                case CommandTypes.Action_EditCustomFieldValues:
+                case CommandTypes.EditCustomFieldValues:
                     {
                         this.LaunchEditCustomFieldValues();
                         break;
@@ -287,43 +286,43 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                         break;
                     }
 
-                case CommandTypes.View_ToggleFileSysView:
+                case CommandTypes.ShowComputerView:
                     {
                         CommonData.Instance().RaiseToggleFileSysView(this, EventArgs.Empty);
                         break;
                     }
 
-                case CommandTypes.ViewRefreshWorkspaceList:
+                case CommandTypes.RefreshWorkspaceList:
                     {
                         CommonData.Instance().RaiseRefreshWorkspaceList(sender, EventArgs.Empty);
                         break;
                     }
 
-                case CommandTypes.ViewShowTableOfContents:
+                case CommandTypes.TableOfContents:
                     {
                         this.ExecuteTableOfContents();
                         break;
                     }
 
-                case CommandTypes.PreviewFileInLocalMenu:
+                case CommandTypes.ShowPDFViewer:
                     {
                         CommonData.Instance().RaisePreviewFile(sender, new FileSysSelectedArgs(this.m_selLocalFile));
                         break;
                     }
 
-                case CommandTypes.File_Update:
+                case CommandTypes.UpdateWorkspace:
                     {
                         CommonData.Instance().RaiseUpdateWorkspace(sender, EventArgs.Empty);
                         break;
                     }
 
-                case CommandTypes.File_Exit:
+                case CommandTypes.ExitWorkspaceBuilder:
                     {
                         CommonData.Instance().RaiseExitApp(sender, new FormClosingEventArgs(CloseReason.ApplicationExitCall, false));
                         break;
                     }
 
-                case CommandTypes.EditCopy:
+                case CommandTypes.Copy:
                     {
                         // In participant mode Copy copies participants. Otherwise it runs the
                         // workspace copy.
@@ -357,7 +356,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                         break;
                     }
 
-                case CommandTypes.File_Download:
+                case CommandTypes.Download:
                     {
                         ICollection<IBusinessObject> selItems = CommonData.Instance().SelectedItems;
                         // The collection is used only if it is a List. Any other collection type
@@ -401,7 +400,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                         break;
                     }
 
-                case CommandTypes.PrintWizardMenu:
+                case CommandTypes.Print:
                     {
                         SelectedPubEventArgs DriverSettingsEventArg = new SelectedPubEventArgs(CommonData.Instance().SelectedItems as List<IBusinessObject>, WorkspacePresenter.SelectedWorkspace);
                         CommonData.Instance().RaisePrintWizard(sender, DriverSettingsEventArg);
@@ -416,43 +415,43 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                         break;
                     }
 
-                case CommandTypes.Action_SetMembershipRights:
+                case CommandTypes.SetPermission:
                     {
                         this.LaunchPermissions();
                         break;
                     }
 
-                case CommandTypes.SetDocumentPermissions_Menu:
+                case CommandTypes.SetPermissionToNewContent:
                     {
                         CommonData.Instance().ShowPermissions(this, true, false);
                         break;
                     }
 
-                case CommandTypes.Action_AddGroup:
+                case CommandTypes.AddGroup:
                     {
                         CommonData.Instance().RaiseAddGroup(sender, null);
                         break;
                     }
 
-                case CommandTypes.Action_AddParticipant:
+                case CommandTypes.AddParticipant:
                     {
                         CommonData.Instance().RaiseAddParticipant(sender, null);
                         break;
                     }
 
-                case CommandTypes.Action_RemoveParticipant:
+                case CommandTypes.RemoveParticipant:
                     {
                         CommonData.Instance().RaiseRemoveParticipant(sender, null);
                         break;
                     }
 
-                case CommandTypes.Action_UndeleteParticipant:
+                case CommandTypes.UnDelete:
                     {
                         CommonData.Instance().RaiseUndeleteParticipant(sender, null);
                         break;
                     }
 
-                case CommandTypes.Action_EditParticipant:
+                case CommandTypes.EditParticipant:
                     {
                         CommonData.Instance().RaiseEditParticipant(sender, null);
                         break;
@@ -460,13 +459,13 @@ namespace Lanvivio.Client.WSBClientV2.Menu
 
                 // Import Menu, Update Menu and Import share one event and differ only in the
                 // operation type: NEW, UPDATE or OVERWRITE.
-                case CommandTypes.Action_Import_Menu://This is used from menu.xml for as Menu item of action tab.
+                case CommandTypes.BulkAddParticipants://This is used from menu.xml for as Menu item of action tab.
                     {
                         CommonData.Instance().RaiseImportParticipants(sender, new BulkOperationArgs(Lanvivio.Common.OperationType.CREATE));
                         break;
                     }
 
-                case CommandTypes.Action_ImportGroups:
+                case CommandTypes.BulkAddGroups:
                     {
                         CommonData.Instance().RaiseImportGroups(sender, new BulkOperationArgs(Lanvivio.Common.OperationType.CREATE));
                         break;
@@ -478,37 +477,37 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                         break;
                     }
 
-                case CommandTypes.Action_Import:
+                case CommandTypes.BulkSyncParticipants:
                     {
                         CommonData.Instance().RaiseImportParticipants(sender, new BulkOperationArgs(Lanvivio.Common.OperationType.SYNCHRONIZE));
                         break;
                     }
 
-                case CommandTypes.Action_Export_Menu:
+                case CommandTypes.ExportParticipants:
                     {
                         CommonData.Instance().RaiseExportParticipants(sender, null);
                         break;
                     }
 
-                case CommandTypes.Action_ShowPMSettings_Menu:
+                case CommandTypes.ShowPMSettings:
                     {
                         CommonData.Instance().RaiseShowPMSettings(this, EventArgs.Empty);
                         break;
                     }
 
-                case CommandTypes.Action_CopyParticipant_Menu:
+                case CommandTypes.CopyParticipant:
                     {
                         this.ExecuteCopy();
                         break;
                     }
 
-                case CommandTypes.Action_PasteParticipants_Menu:
+                case CommandTypes.PasteParticipant:
                     {
                         CommonData.Instance().RaisePasteParticipants(sender, EventArgs.Empty);
                         break;
                     }
 
-                case CommandTypes.Help_GenerateReport:
+                case CommandTypes.SendErrorLog:
                     {
                         try
                         {
@@ -534,19 +533,19 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                         break;
                     }
 
-                case CommandTypes.ShowSetDefaultGroupPermissions:
+                case CommandTypes.GroupPermissionManager:
                     {
                         CommonData.Instance().ShowGroupPermissions(this, new WorkspaceGroupArgs(CommonData.Instance().CurrentWorkspace, null));
                         break;
                     }
 
-                case CommandTypes.Action_CreateWorkspace:
+                case CommandTypes.NewExchange:
                     {
                         CommonData.Instance().ShowCreateWorkspaceView(this, EventArgs.Empty);
                         break;
                     }
 
-                case CommandTypes.ActionEditCustomFieldValues_Menu:
+                case CommandTypes.ConfigureCustomFields:
                     {
                         if (CommonData.Instance().CurrentWorkspace == null)
                         {
@@ -587,25 +586,25 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                         break;
                     }
 
-                case CommandTypes.Action_CopyDoc:
+                case CommandTypes.CopyDocumentWizard:
                     {
                         CommonData.Instance().ShowCopyDocWizard(this, EventArgs.Empty);
                         break;
                     }
 
-                case CommandTypes.EditConfigureListView_Menu:
+                case CommandTypes.DocumentViewOptions:
                     {
                         CommonData.Instance().ShowListViewOptions(this, new CustomFieldViewOptionsEventArgs(CustomFieldType.Document));
                         break;
                     }
 
-                case CommandTypes.Action_Clone:
+                case CommandTypes.NewExchangeFromExisting:
                     {
                         CommonData.Instance().ShowCloneExchangeView(this, new WorkspaceEventArgs(WorkspacePresenter.SelectedWorkspace));
                         break;
                     }
 
-                case CommandTypes.Help_CheckForUpdates:
+                case CommandTypes.CheckForUpdates:
                     {
                         AbstractController.m_instance.User.TrackAnalytics(AnalyticsEventType_DALVIRIA.ButtonClicked,
                                                                  new System.Collections.Generic.Dictionary<string, object>
@@ -627,7 +626,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                         break;
                     }
 
-                case CommandTypes.UploadComparisonTool:
+                case CommandTypes.LaunchUploadComparisonTool:
                     {
                         WorkspaceEventArgs e1 = new WorkspaceEventArgs(CommonData.Instance().CurrentWorkspace);
                         CommonData.Instance().ShowUploadComparisonTool(sender, e1);
@@ -635,7 +634,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                     }
 
                 // This case has no braces, so its breaks leave the switch directly.
-                case CommandTypes.Launch_ExchangeSettings:
+                case CommandTypes.ViewUpdateExchangeSettings:
                     if (CommonData.Instance().CurrentWorkspace == null)
                     {
                         break;
@@ -656,26 +655,26 @@ namespace Lanvivio.Client.WSBClientV2.Menu
 
                     break;
 
-                case CommandTypes.Action_EditExchangeCustomFieldValues:
+                case CommandTypes.EditExchangeCustomFieldValues:
                     {
                         CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.Edit, CustomFieldType.Exchange));
                         break;
                     }
 
-                case CommandTypes.Action_SetMasterDocumentPermissions_Menu:
+                case CommandTypes.SetDocumentCreationRights:
                     {
                         CommonData.Instance().ShowPermissions(this.View, false, true);
                         break;
                     }
 
-                case CommandTypes.PreProcessingOFF:
+                case CommandTypes.ProcessingOff:
                     {
                         WorkspacePresenter.SetPreProcessingFlag(false, WorkspacePresenter.SelectedWorkspace);
                         this.ResetPreProcessingButtons(WorkspacePresenter.SelectedWorkspace);
                         break;
                     }
 
-                case CommandTypes.PreProcessingON:
+                case CommandTypes.ProcessingOn:
                     {
                         WorkspacePresenter.SetPreProcessingFlag(true, WorkspacePresenter.SelectedWorkspace);
                         this.ResetPreProcessingButtons(WorkspacePresenter.SelectedWorkspace);
@@ -868,7 +867,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
 
             // Preview follows the last local file selected. The same path is used when the preview
             // command runs.
-            menuView.EnableMenuItem(CommandTypes.PreviewFileInLocalMenu, isPdf);
+            menuView.EnableMenuItem(CommandTypes.ShowPDFViewer, isPdf);
         }
 
         /// <summary>
@@ -879,9 +878,9 @@ namespace Lanvivio.Client.WSBClientV2.Menu
         private void OnUpdateMenuItemState(object sender, MenuStatusEventArg e)
         {
             // Only the status-change command is handled. It drives just the Update item.
-            if (e.CommandName == CommandTypes.OnUpdateStatusChange)
+            if (e.CommandName == CommandTypes.Update)
             {
-                menuView.EnableMenuItem(CommandTypes.File_Update, e.Status);
+                menuView.EnableMenuItem(CommandTypes.UpdateWorkspace, e.Status);
             }
         }
 
@@ -896,62 +895,62 @@ namespace Lanvivio.Client.WSBClientV2.Menu
             // false.
             if (availableActions == null || availableActions.Count < 1)
             {
-                menuView.EnableMenuItem(CommandTypes.EditDeleteMenuItem, false);
-                menuView.EnableMenuItem(CommandTypes.UndeleteMenuItem, false);
+                menuView.EnableMenuItem(CommandTypes.Delete, false);
+                menuView.EnableMenuItem(CommandTypes.DoNotDelete, false);
             }
 
             // For a null list only Delete and Undelete change; every other item keeps its previous
             // state.
             if (availableActions != null)
             {
-                menuView.EnableMenuItem(CommandTypes.EditDeleteMenuItem, availableActions.Contains(AvailableActions.DELETE));
-                menuView.EnableMenuItem(CommandTypes.EditCopy, availableActions.Contains(AvailableActions.COPY));
-                menuView.EnableMenuItem(CommandTypes.EditUndo, !showParticipants && availableActions.Contains(AvailableActions.UNDO));
-                menuView.EnableMenuItem(CommandTypes.EditRedo, !showParticipants && availableActions.Contains(AvailableActions.REDO));
-                menuView.EnableMenuItem(CommandTypes.UndeleteMenuItem, availableActions.Contains(AvailableActions.UNDELETE));
-                menuView.EnableMenuItem(CommandTypes.NewHyperLink, availableActions.Contains(AvailableActions.NEW_PLACEHOLDER));
-                menuView.EnableMenuItem(CommandTypes.NewFolder, availableActions.Contains(AvailableActions.NEW_FOLDER));
-                menuView.EnableMenuItem(CommandTypes.NewDocument, availableActions.Contains(AvailableActions.NEW_DOCUMENT));
-                menuView.EnableMenuItem(CommandTypes.UnIndexFolderandContents, availableActions.Contains(AvailableActions.UNINDEX_CONTENT));
-                menuView.EnableMenuItem(CommandTypes.IndexFolderandContents, availableActions.Contains(AvailableActions.INDEX_CONTENT));             
-                menuView.EnableMenuItem(CommandTypes.Action_EditPublicationSettingMenu, availableActions.Contains(AvailableActions.EDIT_PUBLICATION_SETTING));
-                menuView.EnableMenuItem(CommandTypes.ActionEditCustomFieldValues_Menu, !refreshExchangelistShown && !showParticipants && availableActions.Contains(AvailableActions.CONFIGURE_CUSTOM_FIELDS));
+                menuView.EnableMenuItem(CommandTypes.Delete, availableActions.Contains(AvailableActions.Delete));
+                menuView.EnableMenuItem(CommandTypes.Copy, availableActions.Contains(AvailableActions.Copy));
+                menuView.EnableMenuItem(CommandTypes.Undo, !showParticipants && availableActions.Contains(AvailableActions.UndoAvailable));
+                menuView.EnableMenuItem(CommandTypes.Redo, !showParticipants && availableActions.Contains(AvailableActions.RedoAvailable));
+                menuView.EnableMenuItem(CommandTypes.DoNotDelete, availableActions.Contains(AvailableActions.Undelete));
+                menuView.EnableMenuItem(CommandTypes.NewPlaceholder, availableActions.Contains(AvailableActions.AddPlaceholder));
+                menuView.EnableMenuItem(CommandTypes.NewFolder, availableActions.Contains(AvailableActions.AddFolder));
+                menuView.EnableMenuItem(CommandTypes.NewPublication, availableActions.Contains(AvailableActions.AddDocument));
+                menuView.EnableMenuItem(CommandTypes.DoNotIndexFolderandContents, availableActions.Contains(AvailableActions.UnIndex));
+                menuView.EnableMenuItem(CommandTypes.IndexFolderandContents, availableActions.Contains(AvailableActions.AddIndex));             
+                menuView.EnableMenuItem(CommandTypes.EditPublicationSettings, availableActions.Contains(AvailableActions.setDCMSettings));
+                menuView.EnableMenuItem(CommandTypes.ConfigureCustomFields, !refreshExchangelistShown && !showParticipants && availableActions.Contains(AvailableActions.DefineCustomFields));
                 // Paste follows the participant rule in participant mode and the document rule
                 // otherwise, so the same menu item tracks two different actions.
                 if (showParticipants)
                 {
-                    menuView.EnableMenuItem(CommandTypes.Paste, availableActions.Contains(AvailableActions.PARTICIPANT_PASTE));
+                    menuView.EnableMenuItem(CommandTypes.Paste, availableActions.Contains(AvailableActions.PasteParticipants));
                 }
                 else
                 {
-                    menuView.EnableMenuItem(CommandTypes.Paste, availableActions.Contains(AvailableActions.PASTE));
+                    menuView.EnableMenuItem(CommandTypes.Paste, availableActions.Contains(AvailableActions.Paste));
                 }
-                menuView.EnableMenuItem(CommandTypes.EditCutMenuItem, availableActions.Contains(AvailableActions.RENAME));
-                menuView.EnableMenuItem(CommandTypes.Action_SetMasterDocumentPermissions_Menu, availableActions.Contains(AvailableActions.SETPERMISSIONS));
+                menuView.EnableMenuItem(CommandTypes.Cut, availableActions.Contains(AvailableActions.Rename));
+                menuView.EnableMenuItem(CommandTypes.SetDocumentCreationRights, availableActions.Contains(AvailableActions.SetPermissionToContent));
 
                 // Download and Print stay visible in the workspace list or the document view, and
                 // are hidden only in participant mode inside an open workspace.
-                menuView.ShowMenuItem(CommandTypes.File_Download, refreshExchangelistShown || !showParticipants);
-                menuView.ShowMenuItem(CommandTypes.PrintWizardMenu, refreshExchangelistShown || !showParticipants);
-                menuView.EnableMenuItem(CommandTypes.Action_RemoveParticipant, availableActions.Contains(AvailableActions.DELETE));
-                menuView.EnableMenuItem(CommandTypes.Action_UndeleteParticipant, availableActions.Contains(AvailableActions.UNDELETE));
+                menuView.ShowMenuItem(CommandTypes.Download, refreshExchangelistShown || !showParticipants);
+                menuView.ShowMenuItem(CommandTypes.Print, refreshExchangelistShown || !showParticipants);
+                menuView.EnableMenuItem(CommandTypes.RemoveParticipant, availableActions.Contains(AvailableActions.Delete));
+                menuView.EnableMenuItem(CommandTypes.UnDelete, availableActions.Contains(AvailableActions.Undelete));
 
-                menuView.EnableMenuItem(CommandTypes.Action_AddGroup, !refreshExchangelistShown && showParticipants && availableActions.Contains(AvailableActions.ADD_GROUP));
-                menuView.EnableMenuItem(CommandTypes.Action_AddParticipant, !refreshExchangelistShown && showParticipants && availableActions.Contains(AvailableActions.ADD_PARTICIPANTS));
-                menuView.EnableMenuItem(CommandTypes.Action_EditParticipant, availableActions.Contains(AvailableActions.EDIT_PARTICIPANT));
-                menuView.EnableMenuItem(CommandTypes.Action_CopyParticipant_Menu, availableActions.Contains(AvailableActions.COPY));
-                menuView.EnableMenuItem(CommandTypes.Action_PasteParticipants_Menu, availableActions.Contains(AvailableActions.PASTE));
+                menuView.EnableMenuItem(CommandTypes.AddGroup, !refreshExchangelistShown && showParticipants && availableActions.Contains(AvailableActions.AddGroup));
+                menuView.EnableMenuItem(CommandTypes.AddParticipant, !refreshExchangelistShown && showParticipants && availableActions.Contains(AvailableActions.AddUser));
+                menuView.EnableMenuItem(CommandTypes.EditParticipant, availableActions.Contains(AvailableActions.UPDATEUSER));
+                menuView.EnableMenuItem(CommandTypes.CopyParticipant, availableActions.Contains(AvailableActions.Copy));
+                menuView.EnableMenuItem(CommandTypes.PasteParticipant, availableActions.Contains(AvailableActions.Paste));
 
-                menuView.EnableMenuItem(CommandTypes.Action_SetMembershipRights, !refreshExchangelistShown && (availableActions.Contains(AvailableActions.SETWORKSPACEPERMISSIONS) || availableActions.Contains(AvailableActions.SETPARTICIPANTPERMISSIONS)));
-                menuView.EnableMenuItem(CommandTypes.Action_EditCustomFieldValues, availableActions.Contains(AvailableActions.EDIT_GROUP_CUSTOM_FIELD) || availableActions.Contains(AvailableActions.EDIT_USER_CUSTOM_FIELD));
-                menuView.EnableMenuItem(CommandTypes.Action_CreateWorkspace, (refreshExchangelistShown || !showParticipants) && availableActions.Contains(AvailableActions.CREATE_EXCHANGE));
-                menuView.EnableMenuItem(CommandTypes.Action_Import_Menu, availableActions.Contains(AvailableActions.IMPORT_PARTICIPANT));
+                menuView.EnableMenuItem(CommandTypes.SetPermission, !refreshExchangelistShown && (availableActions.Contains(AvailableActions.SetGroupPermissions) || availableActions.Contains(AvailableActions.SetGroupPermissions)));
+                menuView.EnableMenuItem(CommandTypes.EditCustomFieldValues, availableActions.Contains(AvailableActions.UpdateCustomFieldValues) || availableActions.Contains(AvailableActions.UpdateCustomFieldValues));
+                menuView.EnableMenuItem(CommandTypes.NewExchange, (refreshExchangelistShown || !showParticipants) && availableActions.Contains(AvailableActions.CreateWorkspace));
+                menuView.EnableMenuItem(CommandTypes.BulkAddParticipants, availableActions.Contains(AvailableActions.IMPORT_PARTICIPANT));
                 menuView.EnableMenuItem(CommandTypes.Action_Update_Menu, availableActions.Contains(AvailableActions.IMPORT_UPDATE));
-                menuView.EnableMenuItem(CommandTypes.Action_Import, availableActions.Contains(AvailableActions.IMPORT_OVERWRITE));
+                menuView.EnableMenuItem(CommandTypes.BulkSyncParticipants, availableActions.Contains(AvailableActions.IMPORT_OVERWRITE));
                 menuView.EnableMenuItem(CommandTypes.Action_ImportTemplate, showParticipants && !refreshExchangelistShown && availableActions.Contains(AvailableActions.IMPORT_EXCEL_TEMPLATE));
-                menuView.EnableMenuItem(CommandTypes.Action_ImportGroups, showParticipants && !refreshExchangelistShown && availableActions.Contains(AvailableActions.IMPORT_GROUPS));
-                menuView.EnableMenuItem(CommandTypes.Action_Export_Menu, showParticipants && !refreshExchangelistShown && availableActions.Contains(AvailableActions.IMPORT_EXCEL_TEMPLATE));
-                bool downEnabled = availableActions.Contains(AvailableActions.DOWNLOAD);
+                menuView.EnableMenuItem(CommandTypes.BulkAddGroups, showParticipants && !refreshExchangelistShown && availableActions.Contains(AvailableActions.IMPORT_GROUPS));
+                menuView.EnableMenuItem(CommandTypes.ExportParticipants, showParticipants && !refreshExchangelistShown && availableActions.Contains(AvailableActions.IMPORT_EXCEL_TEMPLATE));
+                bool downEnabled = availableActions.Contains(AvailableActions.DownloadDocuments);
 
                 // An Arc-enabled workspace turns Download on even when the action list lacks
                 // DOWNLOAD.
@@ -968,9 +967,9 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                     downEnabled = false;
                 }
 
-                menuView.EnableMenuItem(CommandTypes.File_Download, downEnabled);
+                menuView.EnableMenuItem(CommandTypes.Download, downEnabled);
 
-                bool printEnabled = availableActions.Contains(AvailableActions.PRINT_WIZARD);
+                bool printEnabled = availableActions.Contains(AvailableActions.PrintItems);
                 // Once a workspace is selected, print depends only on its Arc flag (enabled when
                 // Arc, disabled otherwise). The PRINT_WIZARD action counts only when no workspace
                 // is selected.
@@ -988,7 +987,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                     printEnabled = false;
                 }
 
-                menuView.EnableMenuItem(CommandTypes.PrintWizardMenu, printEnabled);
+                menuView.EnableMenuItem(CommandTypes.Print, printEnabled);
             }
         }
 
@@ -1024,7 +1023,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
             {
                 // In the workspace list the actions come from the user object itself, not from the
                 // current selection.
-                this.SetAvailableActions(((IBusinessObject)this.CurrentUser).getAvailableActions(this.CurrentUser));
+                this.SetAvailableActions(((IBusinessObject)this.CurrentUser).getAvailableActions(new IBusinessObject[] { (IBusinessObject)this.CurrentUser }));
             }
 
             this.workspacesLoaded = true;
@@ -1038,56 +1037,56 @@ namespace Lanvivio.Client.WSBClientV2.Menu
         private void OnOpenWorkspace(object sender, WorkspaceEventArgs ea)
         {
             menuView.MarkDeleted = Settings.Default.ShowDeleted;
-            menuView.EnableMenuItem(CommandTypes.Action_FreezeWorkspaceItems, true);
-            menuView.EnableMenuItem(CommandTypes.ViewShowTableOfContents, true);
-            menuView.EnableMenuItem(CommandTypes.File_Save, true);
+            menuView.EnableMenuItem(CommandTypes.FreezeWorkspaceItems, true);
+            menuView.EnableMenuItem(CommandTypes.TableOfContents, true);
+            menuView.EnableMenuItem(CommandTypes.Save, true);
             // Update is allowed only with a selected workspace, even though Save is always enabled
             // here.
-            menuView.EnableMenuItem(CommandTypes.File_Update, WorkspacePresenter.SelectedWorkspace != null);
+            menuView.EnableMenuItem(CommandTypes.UpdateWorkspace, WorkspacePresenter.SelectedWorkspace != null);
 
             if (WorkspacePresenter.SelectedWorkspace != null)
             {
                 // Inside a workspace Copy Doc is hidden. It reappears only through the workspace
                 // list state.
-                menuView.ShowMenuItem(CommandTypes.Action_CopyDoc, false);
+                menuView.ShowMenuItem(CommandTypes.CopyDocumentWizard, false);
                 // Arc workspaces offer placeholders instead of new documents. Exactly one of the
                 // two items is visible.
-                menuView.ShowMenuItem(CommandTypes.NewHyperLink, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
-                menuView.ShowMenuItem(CommandTypes.NewDocument, !WorkspacePresenter.SelectedWorkspace.ArcEnabled);
-                menuView.ShowMenuItem(CommandTypes.Action_EditPublicationSettingMenu, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
-                menuView.ShowMenuItem(CommandTypes.Action_EditCustomFieldValues, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
+                menuView.ShowMenuItem(CommandTypes.NewPlaceholder, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
+                menuView.ShowMenuItem(CommandTypes.NewPublication, !WorkspacePresenter.SelectedWorkspace.ArcEnabled);
+                menuView.ShowMenuItem(CommandTypes.EditPublicationSettings, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
+                menuView.ShowMenuItem(CommandTypes.EditCustomFieldValues, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
                 // The freeze toggle reflects the workspace's index freeze state on every open.
                 menuView.FreezeStatus = WorkspacePresenter.SelectedWorkspace.isFreezeIndex() == Response.Success;
 
-                ICollection<AvailableActions> workspaceActions = WorkspacePresenter.SelectedWorkspace.getAvailableActions(WorkspacePresenter.SelectedWorkspace);
+                ICollection<AvailableActions> workspaceActions = WorkspacePresenter.SelectedWorkspace.getAvailableActions(new IBusinessObject[] { WorkspacePresenter.SelectedWorkspace });
 
                 if (workspaceActions != null)
                 {
-                    menuView.EnableMenuItem(CommandTypes.UploadComparisonTool, workspaceActions.Contains(AvailableActions.SHOW_UPLOAD_TOOL));
-                    menuView.EnableMenuItem(CommandTypes.ActionEditCustomFieldValues_Menu, workspaceActions.Contains(AvailableActions.CONFIGURE_CUSTOM_FIELDS));
-                    menuView.EnableMenuItem(CommandTypes.EditConfigureListView_Menu, workspaceActions.Contains(AvailableActions.CONFIGURE_LIST_VIEW));
+                    menuView.EnableMenuItem(CommandTypes.LaunchUploadComparisonTool, workspaceActions.Contains(AvailableActions.UploadComparisonReport));
+                    menuView.EnableMenuItem(CommandTypes.ConfigureCustomFields, workspaceActions.Contains(AvailableActions.DefineCustomFields));
+                    menuView.EnableMenuItem(CommandTypes.DocumentViewOptions, workspaceActions.Contains(AvailableActions.CONFIGURE_LIST_VIEW));
                 }
                 else
                 {
-                    menuView.EnableMenuItem(CommandTypes.UploadComparisonTool, false);
-                    menuView.EnableMenuItem(CommandTypes.ActionEditCustomFieldValues_Menu, false);
-                    menuView.EnableMenuItem(CommandTypes.EditConfigureListView_Menu, false);
+                    menuView.EnableMenuItem(CommandTypes.LaunchUploadComparisonTool, false);
+                    menuView.EnableMenuItem(CommandTypes.ConfigureCustomFields, false);
+                    menuView.EnableMenuItem(CommandTypes.DocumentViewOptions, false);
                 }
 
                 // With no workspace actions, Exchange Settings is disabled.
-                menuView.EnableMenuItem(CommandTypes.Launch_ExchangeSettings, workspaceActions != null? workspaceActions.Contains(AvailableActions.UPDATE_EXCHANGE_SETTINGS) : false);
+                menuView.EnableMenuItem(CommandTypes.ViewUpdateExchangeSettings, workspaceActions != null? workspaceActions.Contains(AvailableActions.ViewUpdateWorkspaceSettings) : false);
             }
 
             // These unconditional enables and disables run before SetAvailableActions below. Items
             // that SetAvailableActions also sets, such as AddGroup and CreateWorkspace, end up
             // with its values, so this order must stay.
-            menuView.EnableMenuItem(CommandTypes.Action_Export_Menu, true);
-            menuView.EnableMenuItem(CommandTypes.Action_AddGroup, true);
-            menuView.EnableMenuItem(CommandTypes.Action_ImportGroups, true);
-            menuView.EnableMenuItem(CommandTypes.Action_AddParticipant, true);
-            menuView.EnableMenuItem(CommandTypes.Action_CreateWorkspace, false);
-            menuView.EnableMenuItem(CommandTypes.Action_Clone, false);
-            menuView.EnableMenuItem(CommandTypes.ShowSetDefaultGroupPermissions, false);
+            menuView.EnableMenuItem(CommandTypes.ExportParticipants, true);
+            menuView.EnableMenuItem(CommandTypes.AddGroup, true);
+            menuView.EnableMenuItem(CommandTypes.BulkAddGroups, true);
+            menuView.EnableMenuItem(CommandTypes.AddParticipant, true);
+            menuView.EnableMenuItem(CommandTypes.NewExchange, false);
+            menuView.EnableMenuItem(CommandTypes.NewExchangeFromExisting, false);
+            menuView.EnableMenuItem(CommandTypes.GroupPermissionManager, false);
 
             ResetPreProcessingButtons(WorkspacePresenter.SelectedWorkspace);
             menuView.ToggleActionMenu(showParticipants);
@@ -1107,19 +1106,19 @@ namespace Lanvivio.Client.WSBClientV2.Menu
         /// <param name="e">Event arguments</param>
         private void OnNetworkStatusChange(object sender, NetStatusChangeArg e)
         {
-            menuView.EnableMenuItem(CommandTypes.ViewRefreshWorkspaceList, e.User.NetWorkStatus == NetWorkStatus.Online);
+            menuView.EnableMenuItem(CommandTypes.RefreshWorkspaceList, e.User.NetWorkStatus == NetWorkStatus.Online);
             // Passing null asks the user for actions without a target. Only VIEW_DISTRIBUTIONS is
             // read from the result.
             ICollection<AvailableActions> allowedOfflineActions = ((IBusinessObject)this.CurrentUser).getAvailableActions(null);
-            menuView.EnableMenuItem(CommandTypes.ViewDistributions, allowedOfflineActions != null && allowedOfflineActions.Contains(AvailableActions.VIEW_DISTRIBUTIONS));
+            menuView.EnableMenuItem(CommandTypes.ViewDistributions, allowedOfflineActions != null && allowedOfflineActions.Contains(AvailableActions.ViewDistributionOption));
             // Matches the visibility rule in the constructor, and additionally needs the client to
             // be online.
-            menuView.EnableMenuItem(CommandTypes.Help_CheckForUpdates, e.User.NetWorkStatus == NetWorkStatus.Online && BusinessConfiguration.GetConfigurationValue("AdminCheckForUpdates") == "1" && CommonUtilities.HasWriteAccess(Application.StartupPath));
+            menuView.EnableMenuItem(CommandTypes.CheckForUpdates, e.User.NetWorkStatus == NetWorkStatus.Online && BusinessConfiguration.GetConfigurationValue("AdminCheckForUpdates") == "1" && CommonUtilities.HasWriteAccess(Application.StartupPath));
             menuView.EnableMenuItem(CommandTypes.File_Import_ExcelTemplate, e.User.NetWorkStatus == NetWorkStatus.Online);
             // Copy Doc follows the network state only while the workspace list is shown. Opening a
             // workspace hides it.
             if (refreshExchangelistShown)
-                menuView.EnableMenuItem(CommandTypes.Action_CopyDoc, e.User.NetWorkStatus == NetWorkStatus.Online);
+                menuView.EnableMenuItem(CommandTypes.CopyDocumentWizard, e.User.NetWorkStatus == NetWorkStatus.Online);
         }
 
         /// <summary>
@@ -1135,7 +1134,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
 
             // Only the OFF item's visibility follows the setting. The ON item's visibility is not
             // changed here.
-            menuView.ShowMenuItem(CommandTypes.PreProcessingOFF, isPreprocessFeatureOn);
+            menuView.ShowMenuItem(CommandTypes.ProcessingOff, isPreprocessFeatureOn);
             // Pre-processing can be switched only on an Arc-enabled, indexed workspace. Otherwise
             // both items are disabled.
             if (currentWorkspace != null && currentWorkspace.ArcEnabled && currentWorkspace.Indexed)
@@ -1144,17 +1143,17 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                 // earlier call stays enabled.
                 if (currentWorkspace.IsPreprocessingEnable().MainResponse == Response.Success)
                 {
-                    menuView.EnableMenuItem(CommandTypes.PreProcessingON, true);
+                    menuView.EnableMenuItem(CommandTypes.ProcessingOn, true);
                 }
                 else
                 {
-                    menuView.EnableMenuItem(CommandTypes.PreProcessingOFF, true);
+                    menuView.EnableMenuItem(CommandTypes.ProcessingOff, true);
                 }
             }
             else
             {
-                menuView.EnableMenuItem(CommandTypes.PreProcessingON, false);
-                menuView.EnableMenuItem(CommandTypes.PreProcessingOFF, false);
+                menuView.EnableMenuItem(CommandTypes.ProcessingOn, false);
+                menuView.EnableMenuItem(CommandTypes.ProcessingOff, false);
             }
         }
 
@@ -1165,7 +1164,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
         {
             // A pasted description edit takes priority over participant mode. Only when neither
             // applies does the base workspace paste run.
-            if (CommonData.Instance().CurrentGesture == UserGesture.EditDescription)
+            if (CommonData.Instance().CurrentGesture == UserGesture.Editing)
             {
                 CommonData.Instance().RaisePasteEditText(this, EventArgs.Empty);
             }

@@ -258,7 +258,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                     // Null, detail-less and deleted users are skipped. A null or empty input gives
                     // an empty array.
                     if (wsUser == null || wsUser.UserDetails == null ||
-                        wsUser.DisplayStatus == ChangeStatus.Deleted)
+                        (ChangeStatus)wsUser.DisplayStatus == ChangeStatus.Deleted)
                         continue;
                     // The detail string reads "<name>, <organization>, <phone>, <email>".
                     // String.Format turns a null field into an empty string.
@@ -285,7 +285,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                 foreach (IWorkspaceUserGroup wsGroup in currentWorkspaceGroups)
                 {
                     if (wsGroup == null || wsGroup.GroupDetails == null ||
-                        wsGroup.DisplayStatus == ChangeStatus.Deleted)
+                        (ChangeStatus)wsGroup.DisplayStatus == ChangeStatus.Deleted)
                         continue;
                     var groupDetailsObject = new GroupUIObject(wsGroup.GroupDetails.GroupName, Lanvivio.Common.ILResources.ILResources.GetEnumString(wsGroup.GroupDetails.GroupType));
                     // Rebind the business object to its UI object

@@ -400,30 +400,30 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
             if (availableActions != null && availableActions.Count > 0)
             {
                 this.deleteContextItem.Enabled = availableActions.Contains(AvailableActions.Delete);
-                this.undeleteContextItem.Enabled = availableActions.Contains(AvailableActions.UnDelete);
+                this.undeleteContextItem.Enabled = availableActions.Contains(AvailableActions.Undelete);
                 this.copyContextItem.Enabled = availableActions.Contains(AvailableActions.Copy);
                 this.renameContextItem.Enabled = availableActions.Contains(AvailableActions.Rename);
-                this.newFolderContextItem.Enabled = availableActions.Contains(AvailableActions.NewFolder);
+                this.newFolderContextItem.Enabled = availableActions.Contains(AvailableActions.AddFolder);
                 this.newPublicationContextItem.Enabled = availableActions.Contains(AvailableActions.Publish);
-                this.printFolderContextItem.Enabled = availableActions.Contains(AvailableActions.Print);
-                this.printFoldersContextItem.Enabled = availableActions.Contains(AvailableActions.Print);
-                this.printDocumentContextItem.Enabled = availableActions.Contains(AvailableActions.Print);
-                this.printDocumentsContextItem.Enabled = availableActions.Contains(AvailableActions.Print);
-                this.printItemsContextItem.Enabled = availableActions.Contains(AvailableActions.Print);
-                this.printExchangeContextItem.Enabled = availableActions.Contains(AvailableActions.Print);
+                this.printFolderContextItem.Enabled = availableActions.Contains(AvailableActions.PrintDocuments);
+                this.printFoldersContextItem.Enabled = availableActions.Contains(AvailableActions.PrintDocuments);
+                this.printDocumentContextItem.Enabled = availableActions.Contains(AvailableActions.PrintDocuments);
+                this.printDocumentsContextItem.Enabled = availableActions.Contains(AvailableActions.PrintDocuments);
+                this.printItemsContextItem.Enabled = availableActions.Contains(AvailableActions.PrintDocuments);
+                this.printExchangeContextItem.Enabled = availableActions.Contains(AvailableActions.PrintDocuments);
 
-                this.printDocumentsInViewContextItem.Enabled = availableActions.Contains(AvailableActions.Print);
+                this.printDocumentsInViewContextItem.Enabled = availableActions.Contains(AvailableActions.PrintDocuments);
 
                 this.pasteContextItem.Enabled = availableActions.Contains(AvailableActions.Paste);
-                this.newPlaceHolderContextItem.Enabled = availableActions.Contains(AvailableActions.NewPlaceHolder);
-                this.editPubSettingsContextItem.Enabled = availableActions.Contains(AvailableActions.EditPubSettings);
+                this.newPlaceHolderContextItem.Enabled = availableActions.Contains(AvailableActions.AddPlaceholder);
+                this.editPubSettingsContextItem.Enabled = availableActions.Contains(AvailableActions.setDCMSettings);
                 this.replaceDocumentContextItem.Enabled = availableActions.Contains(AvailableActions.ReplaceDocument);
-                this.indexFolderNContentsContextItem.Enabled = availableActions.Contains(AvailableActions.Index);
+                this.indexFolderNContentsContextItem.Enabled = availableActions.Contains(AvailableActions.AddIndex);
                 this.unIndexFolderNContentsContextItem.Enabled = availableActions.Contains(AvailableActions.UnIndex);
-                this.newPlaceHolderContextItem.Enabled = availableActions.Contains(AvailableActions.NewPlaceHolder);
-                this.permissionsContextItem.Enabled = availableActions.Contains(AvailableActions.SetPermissions);
+                this.newPlaceHolderContextItem.Enabled = availableActions.Contains(AvailableActions.AddPlaceholder);
+                this.permissionsContextItem.Enabled = availableActions.Contains(AvailableActions.SetPermissionToContent);
                 this.SetAllowAddContextItem.Enabled = availableActions.Contains(AvailableActions.AllowAdd);
-                this.EditCustomFieldsContextItem.Enabled = availableActions.Contains(AvailableActions.EditCustomFieldValues);
+                this.EditCustomFieldsContextItem.Enabled = availableActions.Contains(AvailableActions.UpdateCustomFieldValues);
                 this.indexFolderNContentsContextItem.Visibility = (indexFolderNContentsContextItem.Enabled) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
                 this.unIndexFolderNContentsContextItem.Visibility = (unIndexFolderNContentsContextItem.Enabled) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
                 this.deleteContextItem.Visibility = (deleteContextItem.Enabled) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
@@ -625,15 +625,15 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
 
             switch (action)
             {
-                case AvailableActions.NewFolder:
+                case AvailableActions.AddFolder:
                     this.newFolderContextItem.Visibility = barItemVisibility;
                     break;
 
-                case AvailableActions.NewPlaceHolder:
+                case AvailableActions.AddPlaceholder:
                     this.newPlaceHolderContextItem.Visibility = barItemVisibility;
                     break;
 
-                case AvailableActions.Index:
+                case AvailableActions.AddIndex:
                     this.indexFolderNContentsContextItem.Visibility = barItemVisibility;
                     break;
 
@@ -645,11 +645,11 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                     this.newPublicationContextItem.Visibility = barItemVisibility;
                     break;
 
-                case AvailableActions.EditPubSettings:
+                case AvailableActions.setDCMSettings:
                     this.editPubSettingsContextItem.Visibility = barItemVisibility;
                     break;
 
-                case AvailableActions.EditCustomFieldValues:
+                case AvailableActions.UpdateCustomFieldValues:
                     this.EditCustomFieldsContextItem.Visibility = barItemVisibility;
                     break;
 
@@ -661,7 +661,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                     this.renameContextItem.Visibility = barItemVisibility;
                     break;
 
-                case AvailableActions.SetPermissions:
+                case AvailableActions.SetPermissionToContent:
                     this.permissionsContextItem.Visibility = barItemVisibility;
                     break;
 
@@ -673,7 +673,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                     this.pasteContextItem.Visibility = barItemVisibility;
                     break;
 
-                case AvailableActions.Download:
+                case AvailableActions.DownloadDocuments:
                     this.downloadContextItem.Visibility = barItemVisibility;
                     break;
 
@@ -701,7 +701,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                     this.printDocumentContextItem.Visibility = barItemVisibility;
                     break;
 
-                case AvailableActions.Print:
+                case AvailableActions.PrintDocuments:
                     this.printDocumentsContextItem.Visibility = barItemVisibility;
                     break;
 
@@ -713,7 +713,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                     this.printExchangeContextItem.Visibility = barItemVisibility;
                     break;
 
-                case AvailableActions.PrintDocumentsInView:
+                case AvailableActions.PrintDocumentsInThisView:
                     this.printDocumentsInViewContextItem.Visibility = barItemVisibility;
                     break;
 

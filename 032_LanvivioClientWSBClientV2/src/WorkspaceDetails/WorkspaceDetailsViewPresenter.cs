@@ -254,7 +254,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
             if (selectedObjects != null && selectedObjects.Count > 0
             	&& IsDirtyItemSelected(bizObjectList, selectedObjects))
             {
-				CommonData.Instance().UpdateSelections(selectedObjects, parentItem, UserGesture.Details);
+				CommonData.Instance().UpdateSelections(selectedObjects, parentItem, UserGesture.After);
             }
         }
 
@@ -604,7 +604,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
             if (e.Data == null || e.Data.Count == 0)
             {
                 //select parent.
-				CommonData.Instance().UpdateSelections(businessObjectList, parentItem, UserGesture.Details);
+				CommonData.Instance().UpdateSelections(businessObjectList, parentItem, UserGesture.After);
             }
             else
             {
@@ -623,7 +623,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
 
                 if (businessObjectList != null && businessObjectList.Count > 0)
                 {
-					CommonData.Instance().UpdateSelections(businessObjectList, parentItem, UserGesture.Details);
+					CommonData.Instance().UpdateSelections(businessObjectList, parentItem, UserGesture.After);
                 
                     bool hasDocument = HasAnyDocument(businessObjectList);
                     bool hasFolder = HasAnyFolder(businessObjectList);
@@ -634,44 +634,44 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                     // are hidden.
                     if (hasDocument && hasFolder)
                     {
-                        mView.ShowContextMenuItem(AvailableActions.Download, true);
+                        mView.ShowContextMenuItem(AvailableActions.DownloadDocuments, true);
                         mView.ShowContextMenuItem(AvailableActions.CopyContentPermissions, true);
-                        mView.ShowContextMenuItem(AvailableActions.EditCustomFieldValues, true);
+                        mView.ShowContextMenuItem(AvailableActions.UpdateCustomFieldValues, true);
                         mView.ShowContextMenuItem(AvailableActions.MarkAsModified, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
                         mView.ShowContextMenuItem(AvailableActions.MarkAsRead, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
                         mView.ShowContextMenuItem(AvailableActions.MarkAsFavourite, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
                         mView.ShowContextMenuItem(AvailableActions.IndexAll, false);
                         mView.ShowContextMenuItem(AvailableActions.AllowAdd_FldrNode, false);
                         mView.ShowContextMenuItem(AvailableActions.AllowAdd_all, false);
-                        mView.ShowContextMenuItem(AvailableActions.SetPermissions, false);
+                        mView.ShowContextMenuItem(AvailableActions.SetPermissionToContent, false);
                         mView.ShowContextMenuItem(AvailableActions.SetPermissionsBulk, false);
                         mView.ShowContextMenuItem(AvailableActions.Paste, false);
                         mView.ShowContextMenuItem(AvailableActions.MenuEditPublicationSettings, false);
                         mView.ShowContextMenuItem(AvailableActions.MenuMarkAs, false);
                         mView.ShowContextMenuItem(AvailableActions.MenuSetPermissions, false);
-                        mView.ShowContextMenuItem(AvailableActions.Index, false);
+                        mView.ShowContextMenuItem(AvailableActions.AddIndex, false);
                         mView.ShowContextMenuItem(AvailableActions.AddedTO, false);
                         mView.ShowContextMenuItem(AvailableActions.Cut, false);
                         mView.ShowContextMenuItem(AvailableActions.Delete, false);
-                        mView.ShowContextMenuItem(AvailableActions.UnDelete, false);
-                        mView.ShowContextMenuItem(AvailableActions.MenuRename, false);
+                        mView.ShowContextMenuItem(AvailableActions.Undelete, false);
+                        mView.ShowContextMenuItem(AvailableActions.Rename, false);
                     }
                     else if (hasDocument && !hasFolder)
                     {
-                        mView.ShowContextMenuItem(AvailableActions.Download, true);
+                        mView.ShowContextMenuItem(AvailableActions.DownloadDocuments, true);
                         mView.ShowContextMenuItem(AvailableActions.Cut, true);
                         mView.ShowContextMenuItem(AvailableActions.Delete, true);
-                        mView.ShowContextMenuItem(AvailableActions.UnDelete, true);
+                        mView.ShowContextMenuItem(AvailableActions.Undelete, true);
                         mView.ShowContextMenuItem(AvailableActions.CopyContentPermissions, true);
-                        mView.ShowContextMenuItem(AvailableActions.MenuRename, true);
-                        mView.ShowContextMenuItem(AvailableActions.EditCustomFieldValues, true);
+                        mView.ShowContextMenuItem(AvailableActions.Rename, true);
+                        mView.ShowContextMenuItem(AvailableActions.UpdateCustomFieldValues, true);
                         if (isMultiSelect)
                         {
                             mView.ShowContextMenuItem(AvailableActions.SetPermissionsBulk, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
                         }
                         else
                         {
-                            mView.ShowContextMenuItem(AvailableActions.SetPermissions, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
+                            mView.ShowContextMenuItem(AvailableActions.SetPermissionToContent, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
                         }
                         mView.ShowContextMenuItem(AvailableActions.MarkAsRead, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
                         mView.ShowContextMenuItem(AvailableActions.MarkAsFavourite, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
@@ -680,7 +680,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                         mView.ShowContextMenuItem(AvailableActions.AllowAdd_all, false);
                         if (isMultiSelect)
                         {
-                            mView.ShowContextMenuItem(AvailableActions.SetPermissions, false);
+                            mView.ShowContextMenuItem(AvailableActions.SetPermissionToContent, false);
                         }
                         else
                         {
@@ -691,20 +691,20 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                         mView.ShowContextMenuItem(AvailableActions.MenuEditPublicationSettings, false);
                         mView.ShowContextMenuItem(AvailableActions.MenuMarkAs, false);
                         mView.ShowContextMenuItem(AvailableActions.MenuSetPermissions, false);
-                        mView.ShowContextMenuItem(AvailableActions.Index, false);
+                        mView.ShowContextMenuItem(AvailableActions.AddIndex, false);
                         mView.ShowContextMenuItem(AvailableActions.AddedTO, false);
                     }
                     else if (!hasDocument && hasFolder)
                     {
-                        mView.ShowContextMenuItem(AvailableActions.Download, true);
+                        mView.ShowContextMenuItem(AvailableActions.DownloadDocuments, true);
                         mView.ShowContextMenuItem(AvailableActions.Cut, true);
                         // Folders only: delete and undelete are offered only when ArcEnabled is
                         // false.
                         mView.ShowContextMenuItem(AvailableActions.Delete, !WorkspacePresenter.SelectedWorkspace.ArcEnabled);
-                        mView.ShowContextMenuItem(AvailableActions.UnDelete, !WorkspacePresenter.SelectedWorkspace.ArcEnabled);
+                        mView.ShowContextMenuItem(AvailableActions.Undelete, !WorkspacePresenter.SelectedWorkspace.ArcEnabled);
                         mView.ShowContextMenuItem(AvailableActions.CopyContentPermissions, true);
-                        mView.ShowContextMenuItem(AvailableActions.MenuRename, true);
-                        mView.ShowContextMenuItem(AvailableActions.EditCustomFieldValues, true);
+                        mView.ShowContextMenuItem(AvailableActions.Rename, true);
+                        mView.ShowContextMenuItem(AvailableActions.UpdateCustomFieldValues, true);
 
                         // Folders only: the AllowAdd variant follows the selection size in the
                         // same way as permissions do for documents.
@@ -720,7 +720,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                         mView.ShowContextMenuItem(AvailableActions.MarkAsRead, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
                         mView.ShowContextMenuItem(AvailableActions.MarkAsFavourite, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
                         mView.ShowContextMenuItem(AvailableActions.IndexAll, true);
-                        mView.ShowContextMenuItem(AvailableActions.SetPermissions, false);
+                        mView.ShowContextMenuItem(AvailableActions.SetPermissionToContent, false);
                         mView.ShowContextMenuItem(AvailableActions.SetPermissionsBulk, false);
 
                         if (isMultiSelect)
@@ -737,7 +737,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                         mView.ShowContextMenuItem(AvailableActions.MenuEditPublicationSettings, true);
                         mView.ShowContextMenuItem(AvailableActions.MenuMarkAs, true);
                         mView.ShowContextMenuItem(AvailableActions.MenuSetPermissions, true);
-                        mView.ShowContextMenuItem(AvailableActions.Index, true);
+                        mView.ShowContextMenuItem(AvailableActions.AddIndex, true);
                         mView.ShowContextMenuItem(AvailableActions.AddedTO, true);
                     }
                 }
@@ -1008,7 +1008,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
 			if(preferenceArgs == null )
 					return;
 			
-			if(preferenceArgs.Preference ==  Preference.View_DisplayRemoved )
+			if(preferenceArgs.Preference ==  Preference.ShowDeleted )
 				mView.MarkDeleted = preferenceArgs.ToggleOption;
 		}
 
@@ -1031,7 +1031,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
 
         private void OnRenameRequested(object sender, EventArgs args)
         {
-            if (CommonData.Instance().CurrentGesture == UserGesture.Details)
+            if (CommonData.Instance().CurrentGesture == UserGesture.After)
                 mView.Rename();
         }
 

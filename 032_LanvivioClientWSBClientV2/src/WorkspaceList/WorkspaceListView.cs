@@ -74,10 +74,10 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceList
             this.workspaceGrid.MouseUp += new MouseEventHandler(this.WorkspaceGrid_MouseUp);
             this.workspaceGrid.DoubleClick += new EventHandler(this.WorkspaceGrid_DoubleClick);
 
-            AddCommandItem(CommandTypes.CLONE_WORKSPACE, AvailableActions.CopyWorkspace);
-            AddCommandItem(CommandTypes.DOWNLOAD_EXTERNAL_FILE, AvailableActions.DownloadDocuments);
-            AddCommandItem(CommandTypes.PRINT_DOCUMENT, AvailableActions.PrintDocument);
-            AddCommandItem(CommandTypes.EDIT_WORKSPACE, AvailableActions.ViewUpdateWorkspaceSettings);
+            AddCommandItem(CommandTypes.NewExchangeFromExisting, AvailableActions.CopyWorkspace);
+            AddCommandItem(CommandTypes.Download, AvailableActions.DownloadDocuments);
+            AddCommandItem(CommandTypes.Print, AvailableActions.PrintDocument);
+            AddCommandItem(CommandTypes.ViewUpdateExchangeSettings, AvailableActions.ViewUpdateWorkspaceSettings);
 
             this.Controls.Add(this.workspaceGrid);
             this.presenter = new WorkspaceListViewPresenter(this);

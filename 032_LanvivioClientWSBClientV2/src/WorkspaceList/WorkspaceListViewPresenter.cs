@@ -144,7 +144,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceList
             CommonData.Instance().UpdateSelections(
                 new List<IBusinessObject> {workspace},
                 CurrentUser,
-                UserGesture.MouseClick);
+                UserGesture.List);
 
             // This must run after UpdateSelections, because CurrentActions is recomputed there.
             SetAvailableActions(CommonData.Instance().CurrentActions);
@@ -154,8 +154,8 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceList
         {
             if (availableActions != null && workspaceListView != null)
             {
-                workspaceListView.EnableMenuItem(CommandTypes.CLONE_WORKSPACE, availableActions.Contains(Lanvivio.Common.AvailableActions.ManageWorkspace));
-                workspaceListView.EnableMenuItem(CommandTypes.DOWNLOAD_EXTERNAL_FILE, availableActions.Contains(Lanvivio.Common.AvailableActions.DownloadExternalFile));
+                workspaceListView.EnableMenuItem(CommandTypes.NewExchangeFromExisting, availableActions.Contains(Lanvivio.Common.AvailableActions.ManageWorkspace));
+                workspaceListView.EnableMenuItem(CommandTypes.Download, availableActions.Contains(Lanvivio.Common.AvailableActions.DownloadExternalFile));
                 // Download is shown for any workspace whose ArcEnabled is set, even without the
                 // DownloadExternalFile right, but it is hidden when items are selected and no
                 // workspace is.
@@ -173,11 +173,11 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceList
                 workspaceListView.ShowContextMenuItem(Lanvivio.Common.AvailableActions.DownloadExternalFile, enableDownloadDocuments);
                 // Printing needs the CreateWorkspace right and a selected workspace whose
                 // ArcEnabled is set.
-                workspaceListView.EnableMenuItem(CommandTypes.PRINT_DOCUMENT, (availableActions.Contains(Lanvivio.Common.AvailableActions.CreateWorkspace) && SelectedWorkspace != null && SelectedWorkspace.ArcEnabled));
-                workspaceListView.ShowContextMenuItem(Lanvivio.Common.AvailableActions.CloneWorkspace, (SelectedWorkspace != null && SelectedWorkspace.ArcEnabled));
+                workspaceListView.EnableMenuItem(CommandTypes.Print, (availableActions.Contains(Lanvivio.Common.AvailableActions.CreateWorkspace) && SelectedWorkspace != null && SelectedWorkspace.ArcEnabled));
+                workspaceListView.ShowContextMenuItem(Lanvivio.Common.AvailableActions.CopyWorkspace, (SelectedWorkspace != null && SelectedWorkspace.ArcEnabled));
                 // Editing is tied to the GetExternalFile right rather than to a
                 // workspace-management right.
-                workspaceListView.EnableMenuItem(CommandTypes.EDIT_WORKSPACE, availableActions.Contains(Lanvivio.Common.AvailableActions.GetExternalFile));
+                workspaceListView.EnableMenuItem(CommandTypes.ViewUpdateExchangeSettings, availableActions.Contains(Lanvivio.Common.AvailableActions.GetExternalFile));
             }
         }
 
@@ -187,7 +187,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceList
             {
                 switch (e.CommandName)
                 {
-                    case CommandTypes.DOWNLOAD_EXTERNAL_FILE:
+                    case CommandTypes.Download:
                         // The download command only takes the single-document path when exactly
                         // one item is selected and it is a document; anything else, including a
                         // null or empty selection, goes to the download wizard.
@@ -223,11 +223,11 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceList
                             CommonData.Instance().RaiseShowDownloadWizard(sender, eventArg);
                         }
                         break;
-                    case CommandTypes.PRINT_DOCUMENT:
+                    case CommandTypes.Print:
                         SelectedPubEventArgs printEventArg = new SelectedPubEventArgs(CommonData.Instance().SelectedItems as List<IBusinessObject>, SelectedWorkspace);
                         CommonData.Instance().RaisePrintWizard(sender, printEventArg);
                         break;
-                    case CommandTypes.CLONE_WORKSPACE:
+                    case CommandTypes.NewExchangeFromExisting:
                         // The pre-call check runs before the clone view opens. A
                         // UserCancelledException raised by it, or by any other command, is logged
                         // by the catch below and not shown as an error.

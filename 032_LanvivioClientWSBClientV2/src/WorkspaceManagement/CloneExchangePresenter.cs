@@ -326,7 +326,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
                     if (currentExchange != null)
                     {
                         EditCloningOptionSelectionArgs e1 = new EditCloningOptionSelectionArgs(view.EditOptionType, currentExchange, view.EditOption != null ? view.EditOption.HasErrors : false,
-                                                            findBusinessObject(view.SelectedTemplate) as IWorkspaceTemplate);
+                                                            findBusinessObject(view.SelectedTemplate) as IWorkspaceTemplate, false);
                         CommonData.Instance().ShowSelectExchangeItemsView(this, e1);
                         // The selection dialog edits the option set in place. Its result decides
                         // whether those edits are committed or rolled back for that option type.

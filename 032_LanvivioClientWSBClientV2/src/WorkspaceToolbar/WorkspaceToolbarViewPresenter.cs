@@ -93,13 +93,13 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
         {
             switch (e.CommandName)
             {
-                case CommandTypes.SEARCH:
+                case CommandTypes.Search:
                 {
                     CommonData.Instance().RaiseSearchActions(sender, null);
                     break;
                 }
 
-				case CommandTypes.REFRESHWORKSPACELIST:
+				case CommandTypes.RefreshWorkspaceList:
 					// The flag has to be cleared before the raise, or a true left over from an
 					// earlier refresh would skip restoring the selection.
 					refreshExchangeListComplete = false;
@@ -115,13 +115,13 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
 					}
 					break;
 
-                case CommandTypes.UPDATEWORKSPACE:
+                case CommandTypes.UpdateWorkspace:
                 {
                     OnUpdateWorkspace(sender, null);                            
                     break;
                 }
 
-                case CommandTypes.PERMISSIONS:
+                case CommandTypes.SetPermissionToNewContent:
                 {
                 	CommonData.Instance().ShowPermissions(this, true, false);
                     break;
@@ -260,7 +260,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
 				}
             }
 			// Apply Folder Custom fields changes that are require by Exchange
-			IFolder[] folderWithValuesList = SelectedWorkspace.GetFolderWhereCustomFieldsRequire();
+			IBusinessObject[] folderWithValuesList = SelectedWorkspace.GetFolderWhereCustomFieldsRequire();
 			// Each pass takes one batch. The loop asks for folders again after applying values and
 			// ends only when none are left or the user cancels. A cancel returns from the whole
 			// update, so nothing is uploaded, though batches applied earlier stay applied. If
@@ -281,7 +281,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
 			}
 
 			// Apply Content Custom fields changes that are require by Exchange
-			IContent[] contentWithValuesList = SelectedWorkspace.GetContentWhereCustomFieldsRequire();
+			IBusinessObject[] contentWithValuesList = SelectedWorkspace.GetContentWhereCustomFieldsRequire();
 			// Same batching as the folder loop, for content items. A cancel stops the update
 			// before the group loop and before the upload.
 			while ((contentWithValuesList != null) && (contentWithValuesList.Length > 0))
@@ -299,7 +299,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
 			}
 
 			// Apply Group Custom fields changes that are require by Exchange
-			IWorkspaceUserGroup[] groupWithValuesList = SelectedWorkspace.GetGroupWhereCustomFieldsRequire();
+			IBusinessObject[] groupWithValuesList = SelectedWorkspace.GetGroupWhereCustomFieldsRequire();
 			// Same batching for workspace groups. Groups use ApplyGroupCustomFieldValues instead
 			// of the content overload.
 			while ((groupWithValuesList != null) && (groupWithValuesList.Length > 0))
@@ -385,12 +385,12 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
             // UPDATEWORKSPACE follows ParentItem. In participants view, when a workspace is open
             // rather than the list shown, SelectedGroups being set also enables it.
             if (!showingExchangeList && m_showParticipants)
-            	workspaceToolbarView.EnableToolbarItem(CommandTypes.UPDATEWORKSPACE, ((CommonData.Instance().ParentItem != null) || (CommonData.Instance().SelectedGroups != null)));
+            	workspaceToolbarView.EnableToolbarItem(CommandTypes.UpdateWorkspace, ((CommonData.Instance().ParentItem != null) || (CommonData.Instance().SelectedGroups != null)));
             else
-                workspaceToolbarView.EnableToolbarItem(CommandTypes.UPDATEWORKSPACE, ((CommonData.Instance().ParentItem != null)));
+                workspaceToolbarView.EnableToolbarItem(CommandTypes.UpdateWorkspace, ((CommonData.Instance().ParentItem != null)));
 			// PERMISSIONS needs a ParentItem, the folder view (not participants), and
 			// FOLDERPERMISSION in the given actions. A null collection disables it.
-			workspaceToolbarView.EnableToolbarItem(CommandTypes.PERMISSIONS, ((CommonData.Instance().ParentItem != null) && (m_showParticipants == false && availableActions != null && availableActions.Contains(AvailableActions.FOLDERPERMISSION))));
+			workspaceToolbarView.EnableToolbarItem(CommandTypes.SetPermissionToNewContent, ((CommonData.Instance().ParentItem != null) && (m_showParticipants == false && availableActions != null && availableActions.Contains(AvailableActions.MANAGE_FOLDER_PERMISSIONS))));
         }
 
         private void UpdateToolbarButtonState(object sender, MenuStatusEventArg e)

@@ -73,7 +73,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                     sourceObjects.Add(findBusinessObject(item));
                 }
             }
-            WorkspacePresenter.ProcessMove(sourceObjects, target);
+            WorkspacePresenter.ProcessMove(sourceObjects, target, ContentLocation.DayLightContent);
         }
         private void OnTreeExpanded(object sender, TreeExpandedEventArgs e)
         {
@@ -125,10 +125,10 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                     for (int ix = 0; ix < iContents.Length; ix++)
                     {
                         if (iContents[ix] is IFolder
-                            && iContents[ix].DisplayStatus != ChangeStatus.Deleted)
+                            && (ChangeStatus)iContents[ix].DisplayStatus != ChangeStatus.Deleted)
                         {
                             UITreeNodeItem uiFolder = mView.createUIObject();
-                            uiFolder.DisplayStatus = iContents[ix].DisplayStatus;
+                            uiFolder.DisplayStatus = (ChangeStatus)iContents[ix].DisplayStatus;
                             // The node shows an expander if it has any container children, deleted
                             // or not. Whether deleted ones are drawn is the view's MarkDeleted
                             // concern.
@@ -290,7 +290,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                     ProcessValidateRename(GetBusinessObject(e.Item), e.NewName, mView.KeyDownCheck);
                     break;
                 case Action.CreateFromDeskTop:
-                    ProcessCreateFromDeskTop(e.FileSystemContent, GetBusinessObject(e.Item));
+                    ProcessCreateFromDeskTop(e.FileSystemContent, GetBusinessObject(e.Item), ContentLocation.DayLightContent);
                     break;
                 case Action.Index:
                 {
@@ -310,7 +310,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                             // checked as a move. Otherwise the drag carries external content such
                             // as files.
                             mView.DropAllowed = WorkspacePresenter.AllowMove
-                                (e.DropRequest, GetBusinessObject(e.Item));
+                                (e.DropRequest, GetBusinessObject(e.Item), ContentLocation.DayLightContent);
                         }
                         else
                         {
@@ -405,7 +405,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                         LogMessageType.Error);
                 }
                 UITreeNodeItem uiWorkspace = mView.createUIObject();
-                uiWorkspace.DisplayStatus = workspace.DisplayStatus;
+                uiWorkspace.DisplayStatus = (ChangeStatus)workspace.DisplayStatus;
                 uiWorkspace.HasChildern = (iContents != null && iContents.Length > 0 ? true : false);
                 uiWorkspace.DisplayName = workspace.DisplayName;
                 uiWorkspace.Type = GetExchangeType(workspace);
@@ -464,7 +464,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
             {
                 // Toggling the show-deleted preference rebuilds the whole tree from the workspace
                 // root. Any expanded state and the current selection are reset.
-                if (preferenceArgs.Preference == Preference.PublicationsDeleted)
+                if (preferenceArgs.Preference == Preference.ShowDeleted)
                 {
                     mView.MarkDeleted = preferenceArgs.ToggleOption;
                     ClientGetTopLevelFolder(SelectedWorkspace);
@@ -538,10 +538,10 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                             uiObject.Name = folder.getName();
                             uiObject.Type = folder.DisplayType;
                             uiObject.HasChildern = folder.HasNotDeletedContainerChildrens || folder.HasDeletedContainerChildrens;
-                            uiObject.DisplayStatus = folder.DisplayStatus;
+                            uiObject.DisplayStatus = (ChangeStatus)folder.DisplayStatus;
                             // A deleted folder is unbound but still returned, so the view can
                             // redraw it in its deleted state.
-                            if (folder.DisplayStatus == ChangeStatus.Deleted)
+                            if ((ChangeStatus)folder.DisplayStatus == ChangeStatus.Deleted)
                             {
                                 unbind(item);
                             }
@@ -557,7 +557,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                             uiObject.Type = WorkspacePresenter.GetExchangeType(workspace);
                             // A workspace node always shows an expander, whatever its contents.
                             uiObject.HasChildern = true;
-                            uiObject.DisplayStatus = workspace.DisplayStatus;
+                            uiObject.DisplayStatus = (ChangeStatus)workspace.DisplayStatus;
                             if (!uiList.Contains(uiObject))
                             {
                                 uiList.Add(uiObject);

@@ -335,11 +335,11 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                 undeleteContextItem.Enabled = availableActions.Contains(AvailableActions.Undelete);
                 copyContextItem.Enabled = availableActions.Contains(AvailableActions.Copy);
                 renameContextItem.Enabled = availableActions.Contains(AvailableActions.Rename);
-                newFolderContextItem.Enabled = availableActions.Contains(AvailableActions.NewFolder);
-                newPublicationContextItem.Enabled = availableActions.Contains(AvailableActions.NewPublication);
+                newFolderContextItem.Enabled = availableActions.Contains(AvailableActions.AddFolder);
+                newPublicationContextItem.Enabled = availableActions.Contains(AvailableActions.AddPublication);
                 pasteContextItem.Enabled = availableActions.Contains(AvailableActions.Paste);
-                newPlaceHolderContextItem.Enabled = availableActions.Contains(AvailableActions.NewPlaceholder);
-                indexFolderNContentsContextItem.Enabled = availableActions.Contains(AvailableActions.Index);
+                newPlaceHolderContextItem.Enabled = availableActions.Contains(AvailableActions.AddPlaceholder);
+                indexFolderNContentsContextItem.Enabled = availableActions.Contains(AvailableActions.AddIndex);
                 unIndexFolderNContentsContextItem.Enabled = availableActions.Contains(AvailableActions.UnIndex);
             }
             else
@@ -546,10 +546,10 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
             DevExpress.XtraBars.BarItemVisibility visibility = value ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
             switch (action)
             {
-                case AvailableActions.NewPublication:
+                case AvailableActions.AddPublication:
                     newPublicationContextItem.Visibility = visibility;
                     break;
-                case AvailableActions.NewPlaceholder:
+                case AvailableActions.AddPlaceholder:
                     newPlaceHolderContextItem.Visibility = visibility;
                     break;
             }

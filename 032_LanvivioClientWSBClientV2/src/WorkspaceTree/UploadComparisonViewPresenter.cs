@@ -118,11 +118,11 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                             // binding, and non-folder content is never shown in this tree. The
                             // Publication check runs after the node is filled in, so that node is
                             // simply discarded.
-                            if (nodeChild[i].DisplayStatus != ChangeStatus.Deleted)
+                            if ((ChangeStatus)nodeChild[i].DisplayStatus != ChangeStatus.Deleted)
                             {
                                 UITreeNodeItem TempItem = mView.createUIObject();
 
-                                TempItem.DisplayStatus = nodeChild[i].DisplayStatus;
+                                TempItem.DisplayStatus = (ChangeStatus)nodeChild[i].DisplayStatus;
 
                                 // The expand marker is shown when the folder has any container
                                 // children, deleted ones included.
@@ -249,7 +249,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                     ILCLogging.HandleLogging("getTopLevelFolders returned null for " + (((IBusinessObject)workspace).DisplayName), LogMessageType.Error, LogMessagePriority.None);
                 }
                 UITreeNodeItem tItem = mView.createUIObject();
-                tItem.DisplayStatus = (workspace as IBusinessObject).DisplayStatus;
+                tItem.DisplayStatus = (ChangeStatus)(workspace as IBusinessObject).DisplayStatus;
                 // A null result is logged, and the workspace node is still shown, but without an
                 // expand marker.
                 if (topFolders == null || topFolders.Length == 0)
@@ -346,11 +346,11 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                             dirtyUITreeNodeItem.Name = folder.getName();
                             dirtyUITreeNodeItem.Type = folder.DisplayType;
                             dirtyUITreeNodeItem.HasChildern = folder.HasNotDeletedContainerChildrens || folder.HasDeletedContainerChildrens;
-                            dirtyUITreeNodeItem.DisplayStatus = folder.DisplayStatus;
+                            dirtyUITreeNodeItem.DisplayStatus = (ChangeStatus)folder.DisplayStatus;
                             // A deleted folder still keeps its node's data, so the view can show
                             // the deleted status, but its binding is dropped. Later lookups for it
                             // return null.
-                            if (folder.DisplayStatus == ChangeStatus.Deleted)
+                            if ((ChangeStatus)folder.DisplayStatus == ChangeStatus.Deleted)
                                 unbind(bizObject);
                             // Duplicate entries in the input map to the same node, and each node
                             // is refreshed only once.
@@ -365,7 +365,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                             // A workspace node always shows the expand marker, whatever its
                             // contents.
                             dirtyUITreeNodeItem.HasChildern = true;
-                            dirtyUITreeNodeItem.DisplayStatus = exchange.DisplayStatus;
+                            dirtyUITreeNodeItem.DisplayStatus = (ChangeStatus)exchange.DisplayStatus;
                             if (!dirtyUiTreeNodeItemList.Contains(dirtyUITreeNodeItem))
                                 dirtyUiTreeNodeItemList.Add(dirtyUITreeNodeItem);
                         }

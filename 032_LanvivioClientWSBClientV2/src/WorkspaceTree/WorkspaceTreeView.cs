@@ -113,7 +113,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
             AddContextItem(AvailableActions.PasteContentPermissions, Action.PasteContentPermissions, ILResources.GetEnumString(Action.PasteContentPermissions));
             AddContextItem(AvailableActions.UpdateCustomFieldValues, Action.EditCustomFieldValues, ILResources.GetEnumString(Action.EditCustomFieldValues));
             AddContextItem(AvailableActions.DefineCustomFields, Action.ConfigureCustomFields, ILResources.GetEnumString(Action.ConfigureCustomFields));
-            AddContextItem(AvailableActions.FreezeExchangeItems, Action.FreezeExchangeItems, ILResources.GetEnumString(Action.FreezeExchangeItems));
+            AddContextItem(AvailableActions.Freeze_Index, Action.FreezeExchangeItems, ILResources.GetEnumString(Action.FreezeExchangeItems));
             AddContextItem(AvailableActions.ViewUpdateWorkspaceSettings, Action.ViewUpdateSettings, ILResources.GetEnumString(Action.ViewUpdateSettings));
             AddContextItem(AvailableActions.CopyWorkspace, Action.CopyExchange, ILResources.GetEnumString(Action.CopyExchange));
             AddContextItem(AvailableActions.ExportExchangeView, Action.ExportDocMetadata, ILResources.GetEnumString(Action.ExportDocMetadata));

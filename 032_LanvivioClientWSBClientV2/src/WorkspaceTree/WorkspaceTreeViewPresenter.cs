@@ -135,7 +135,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                     {
                         // Only folders get tree nodes, and deleted folders are skipped. Documents
                         // are never shown in this tree.
-                        if (children[i] is IFolder && children[i].DisplayStatus != ChangeStatus.Deleted)
+                        if (children[i] is IFolder && (ChangeStatus)children[i].DisplayStatus != ChangeStatus.Deleted)
                         {
                             UITreeNodeItem tItem = mView.createUIObject();
                             tItem.DisplayStatus = (ChangeStatus)children[i].DisplayStatus;
@@ -287,12 +287,12 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                     }
                 case Common.Action.NewFolder:
                     {
-                        RequestNewItem(NewItemType.NewEmptyFolder);
+                        RequestNewItem(NewItemType.Folder);
                         break;
                     }
                 case Common.Action.NewPublication:
                     {
-                        RequestNewItem(NewItemType.NewPublication);
+                        RequestNewItem(NewItemType.Publication);
                         break;
                     }
                 case Common.Action.ValidateRename:
@@ -406,7 +406,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                         // The freeze status event is raised as true only when APPLY_FREEZE is
                         // among the current actions. The analytics entry always records the
                         // exchange as frozen.
-                        CommonData.Instance().RaiseFreezeStatusChange(this, new StatusEventArgs(CommonData.Instance().CurrentActions != null && CommonData.Instance().CurrentActions.Contains(AvailableActions.APPLY_FREEZE)));
+                        CommonData.Instance().RaiseFreezeStatusChange(this, new StatusEventArgs(CommonData.Instance().CurrentActions != null && CommonData.Instance().CurrentActions.Contains(AvailableActions.Freeze_Index)));
 						AbstractController.m_instance.User.TrackAnalytics( AnalyticsEventType_DALVIRIA.EXCHANGE_FEATURE, new Dictionary<string, object>{
                                     { "Action", "Freeze Exchange" }, { "Feature", "Exchange Freeze" },{ "Exchange Frozen", true },{ "Exchange ID", CommonData.Instance().CurrentWorkspace.WorkSpaceID }});
                         break;
@@ -599,8 +599,8 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                 }
                 ILClipBoard.ClearDocObjects();
                 ClientGetTopLevelFolder();
-                mView.ShowContextMenuItem(AvailableActions.NEW_LINKED_FOLDER, e.CurrentWorkSpace.ArcEnabled);
-                mView.ShowContextMenuItem(AvailableActions.NEW_FOLDER, !e.CurrentWorkSpace.ArcEnabled);
+                mView.ShowContextMenuItem(AvailableActions.AddLinkedFolder, e.CurrentWorkSpace.ArcEnabled);
+                mView.ShowContextMenuItem(AvailableActions.AddFolder, !e.CurrentWorkSpace.ArcEnabled);
             }
         }
 
@@ -718,7 +718,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
         }
         private void OnRenameRequested(object sender, EventArgs args)
         {
-            if (CommonData.Instance().CurrentGesture == UserGesture.KeyBoard)
+            if (CommonData.Instance().CurrentGesture == UserGesture.Into)
             {
                 mView.Rename();
             }
@@ -764,7 +764,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                             tItem.DisplayStatus = (ChangeStatus)folder.DisplayStatus;
                             // A deleted folder's binding is removed after its node has been
                             // updated. The node is still returned, so the view can refresh it.
-                            if (folder.DisplayStatus == ChangeStatus.Deleted)
+                            if ((ChangeStatus)folder.DisplayStatus == ChangeStatus.Deleted)
                             {
                                 // not yet viewed
                                 unbind(businessObject);
@@ -835,71 +835,71 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
             {
                 if (businessObject is IWorkspace)
                 {
-                    mView.ShowContextMenuItem(AvailableActions.REMOVE_FREEZE, false);
-                    mView.ShowContextMenuItem(AvailableActions.APPLY_FREEZE, true);
-                    mView.ShowContextMenuItem(AvailableActions.RENAME, true);
-                    mView.ShowContextMenuItem(AvailableActions.PRINT_EXCHANGE, true);
+                    mView.ShowContextMenuItem(AvailableActions.Unfreeze_Index, false);
+                    mView.ShowContextMenuItem(AvailableActions.Freeze_Index, true);
+                    mView.ShowContextMenuItem(AvailableActions.Rename, true);
+                    mView.ShowContextMenuItem(AvailableActions.PrintExchange, true);
                     mView.ShowContextMenuItem(AvailableActions.ALLOW_ADD, true);
-                    mView.ShowContextMenuItem(AvailableActions.COPY_EXCHANGE, true);
+                    mView.ShowContextMenuItem(AvailableActions.CopyWorkspace, true);
                     mView.ShowContextMenuItem(AvailableActions.DELETE_EXCHANGE, true);
-                    mView.ShowContextMenuItem(AvailableActions.VIEW_UPDATE_SETTINGS, true);
-                    mView.ShowContextMenuItem(AvailableActions.CONFIGURE_CUSTOM_FIELDS, true);
-                    mView.ShowContextMenuItem(AvailableActions.IMPORT_DOC_METADATA, true);
-                    mView.ShowContextMenuItem(AvailableActions.PRINT_FOLDER, true);
-                    mView.ShowContextMenuItem(AvailableActions.EXPORT_DOC_METADATA, true);
-                    mView.ShowContextMenuItem(AvailableActions.SET_PERMISSIONS, true);
-                    mView.ShowContextMenuItem(AvailableActions.INDEX, false);
-                    mView.ShowContextMenuItem(AvailableActions.DOWNLOAD, true);
+                    mView.ShowContextMenuItem(AvailableActions.ViewUpdateWorkspaceSettings, true);
+                    mView.ShowContextMenuItem(AvailableActions.DefineCustomFields, true);
+                    mView.ShowContextMenuItem(AvailableActions.ImportDocumentUpdates, true);
+                    mView.ShowContextMenuItem(AvailableActions.PrintFolder, true);
+                    mView.ShowContextMenuItem(AvailableActions.ExportExchangeView, true);
+                    mView.ShowContextMenuItem(AvailableActions.SetPermissionToContent, true);
+                    mView.ShowContextMenuItem(AvailableActions.AddIndex, false);
+                    mView.ShowContextMenuItem(AvailableActions.DownloadDocuments, true);
                     if (WorkspacePresenter.SelectedWorkspace != null)
                     {
-                        mView.ShowContextMenuItem(AvailableActions.EDIT_CUSTOM_FIELD_VALUES, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
-                        mView.ShowContextMenuItem(AvailableActions.PASTE_CONTENT_PERMISSIONS, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
+                        mView.ShowContextMenuItem(AvailableActions.UpdateCustomFieldValues, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
+                        mView.ShowContextMenuItem(AvailableActions.PasteContentPermissions, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
                     }
 
-                    mView.ShowContextMenuItem(AvailableActions.COPY_CONTENT_PERMISSIONS, false);
-                    mView.ShowContextMenuItem(AvailableActions.PASTE, false);
+                    mView.ShowContextMenuItem(AvailableActions.CopyContentPermissions, false);
+                    mView.ShowContextMenuItem(AvailableActions.Paste, false);
                     mView.ShowContextMenuItem(AvailableActions.MOVE, false);
-                    mView.ShowContextMenuItem(AvailableActions.COPY, false);
-                    mView.ShowContextMenuItem(AvailableActions.DELETE, false);
-                    mView.ShowContextMenuItem(AvailableActions.NEW_DOCUMENT, false);
-                    mView.ShowContextMenuItem(AvailableActions.NEW_PLACEHOLDER, false);
+                    mView.ShowContextMenuItem(AvailableActions.Copy, false);
+                    mView.ShowContextMenuItem(AvailableActions.Delete, false);
+                    mView.ShowContextMenuItem(AvailableActions.AddDocument, false);
+                    mView.ShowContextMenuItem(AvailableActions.AddPlaceholder, false);
                     mView.ShowContextMenuItem(AvailableActions.CREATE_FROM_DESKTOP, false);
-                    mView.ShowContextMenuItem(AvailableActions.NEW_LINKED_FOLDER, false);
-                    mView.ShowContextMenuItem(AvailableActions.UNDO_DELETE, false);
+                    mView.ShowContextMenuItem(AvailableActions.AddLinkedFolder, false);
+                    mView.ShowContextMenuItem(AvailableActions.Undelete, false);
                 }
                 else if (businessObject is IFolder)
                 {
-                    mView.ShowContextMenuItem(AvailableActions.RENAME, true);
-                    mView.ShowContextMenuItem(AvailableActions.NEW_LINKED_FOLDER, true);
-                    mView.ShowContextMenuItem(AvailableActions.PASTE, true);
-                    mView.ShowContextMenuItem(AvailableActions.UNDO_DELETE, true);
-                    mView.ShowContextMenuItem(AvailableActions.PRINT_FOLDER, true);
+                    mView.ShowContextMenuItem(AvailableActions.Rename, true);
+                    mView.ShowContextMenuItem(AvailableActions.AddLinkedFolder, true);
+                    mView.ShowContextMenuItem(AvailableActions.Paste, true);
+                    mView.ShowContextMenuItem(AvailableActions.Undelete, true);
+                    mView.ShowContextMenuItem(AvailableActions.PrintFolder, true);
                     mView.ShowContextMenuItem(AvailableActions.MOVE, true);
-                    mView.ShowContextMenuItem(AvailableActions.SET_PERMISSIONS, true);
-                    mView.ShowContextMenuItem(AvailableActions.COPY, true);
-                    mView.ShowContextMenuItem(AvailableActions.DELETE, true);
-                    mView.ShowContextMenuItem(AvailableActions.NEW_DOCUMENT, true);
-                    mView.ShowContextMenuItem(AvailableActions.NEW_PLACEHOLDER, true);
+                    mView.ShowContextMenuItem(AvailableActions.SetPermissionToContent, true);
+                    mView.ShowContextMenuItem(AvailableActions.Copy, true);
+                    mView.ShowContextMenuItem(AvailableActions.Delete, true);
+                    mView.ShowContextMenuItem(AvailableActions.AddDocument, true);
+                    mView.ShowContextMenuItem(AvailableActions.AddPlaceholder, true);
                     mView.ShowContextMenuItem(AvailableActions.CREATE_FROM_DESKTOP, true);
-                    mView.ShowContextMenuItem(AvailableActions.DOWNLOAD, true);
+                    mView.ShowContextMenuItem(AvailableActions.DownloadDocuments, true);
                     if (WorkspacePresenter.SelectedWorkspace != null)
                     {
-                        mView.ShowContextMenuItem(AvailableActions.COPY_CONTENT_PERMISSIONS, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
-                        mView.ShowContextMenuItem(AvailableActions.EDIT_CUSTOM_FIELD_VALUES, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
-                        mView.ShowContextMenuItem(AvailableActions.PASTE_CONTENT_PERMISSIONS, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
+                        mView.ShowContextMenuItem(AvailableActions.CopyContentPermissions, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
+                        mView.ShowContextMenuItem(AvailableActions.UpdateCustomFieldValues, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
+                        mView.ShowContextMenuItem(AvailableActions.PasteContentPermissions, WorkspacePresenter.SelectedWorkspace.ArcEnabled);
                     }
-                    mView.ShowContextMenuItem(AvailableActions.REMOVE_FREEZE, false);
-                    mView.ShowContextMenuItem(AvailableActions.APPLY_FREEZE, false);
-                    mView.ShowContextMenuItem(AvailableActions.COPY_EXCHANGE, false);
+                    mView.ShowContextMenuItem(AvailableActions.Unfreeze_Index, false);
+                    mView.ShowContextMenuItem(AvailableActions.Freeze_Index, false);
+                    mView.ShowContextMenuItem(AvailableActions.CopyWorkspace, false);
                     mView.ShowContextMenuItem(AvailableActions.DELETE_EXCHANGE, false);
-                    mView.ShowContextMenuItem(AvailableActions.VIEW_UPDATE_SETTINGS, false);
-                    mView.ShowContextMenuItem(AvailableActions.CONFIGURE_CUSTOM_FIELDS, false);
-                    mView.ShowContextMenuItem(AvailableActions.IMPORT_DOC_METADATA, false);
-                    mView.ShowContextMenuItem(AvailableActions.EXPORT_DOC_METADATA, false);
-                    mView.ShowContextMenuItem(AvailableActions.INDEX, false);
+                    mView.ShowContextMenuItem(AvailableActions.ViewUpdateWorkspaceSettings, false);
+                    mView.ShowContextMenuItem(AvailableActions.DefineCustomFields, false);
+                    mView.ShowContextMenuItem(AvailableActions.ImportDocumentUpdates, false);
+                    mView.ShowContextMenuItem(AvailableActions.ExportExchangeView, false);
+                    mView.ShowContextMenuItem(AvailableActions.AddIndex, false);
                 }
             }
-            CommonData.Instance().UpdateSelections(businessObjects, businessObject, UserGesture.KeyBoard);
+            CommonData.Instance().UpdateSelections(businessObjects, businessObject, UserGesture.Into);
         }
         #endregion
 

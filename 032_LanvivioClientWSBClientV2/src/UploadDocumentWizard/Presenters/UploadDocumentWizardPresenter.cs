@@ -513,7 +513,7 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Presenters
 		{
 			foreach (ISyncJob job in syncJobList)
 			{
-				if (job.WorkspaceID == workspaceId && job.DisplayStatus == SyncJobStatus.Staged)
+				if (job.WorkspaceID == workspaceId && (SyncJobStatus)job.DisplayStatus == SyncJobStatus.Staged)
 				{
 					return job;
 				}

@@ -25,6 +25,7 @@ namespace Lanvivio.Common
 		Suspended = 4096,
 		USER_DELETED = 8192,
 		OK = 16384,
-		NO_WORK = 32768
+		NO_WORK = 32768,
+		ResumeFromPause = 65536
 	}
 }

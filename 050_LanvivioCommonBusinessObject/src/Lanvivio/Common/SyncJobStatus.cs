@@ -17,6 +17,7 @@ namespace Lanvivio.Common
 		Updating,
 		Removed,
 		PartiallyCompleted,
-		MISSING
+		MISSING,
+		Suspended
 	}
 }

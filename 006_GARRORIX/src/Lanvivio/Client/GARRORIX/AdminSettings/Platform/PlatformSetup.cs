@@ -17,17 +17,16 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using System.Text;
 using Lanvivio.Client.ClientCommon;
-using Lanvivio.Client.ClientCommon.Containers;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.DMS;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.Constants;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Protocol.Remoting;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 using Lanvivio.Platform;
 using Lanvivio.Platform.Arc.CommunicationManager;
 using Lanvivio.Platform.Notifications;
@@ -424,7 +423,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
                 {
                     if (sJob.WorkspaceID == workspaceId || string.Compare(sJob.WorkspaceName, workspaceName, true) == 0)
                     {
-                        if ((SyncJobStatus)sJob.DisplayStatus == SyncJobStatus.Processing)
+                        if ((SyncJobStatus)sJob.DisplayStatus == SyncJobStatus.Updating)
                         {
                             return sJob;
                         }
@@ -443,7 +442,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
                 {
                     if (sJob.DealGroupID == dealGroupId)
                     {
-                        if ((SyncJobStatus)sJob.DisplayStatus == SyncJobStatus.Processing)
+                        if ((SyncJobStatus)sJob.DisplayStatus == SyncJobStatus.Updating)
                         {
                             return sJob;
                         }
@@ -514,7 +513,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
                     {
                         foreach (SyncCommand command in commands)
                         {
-                            if ((SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.Processing || (SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.Queued
+                            if ((SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.InProgress || (SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.Pending
                                 || (SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.ResumeFromPause || (SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.Suspended)
                             {
                                 command.setStatus(SyncCommandStatus.Suspended);
@@ -532,10 +531,10 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
                         {
                             if (commands != null && commands.Count() > 0)
                             {
-                                if (commands.Where(command => (SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.Cancelled).FirstOrDefault() != null)
+                                if (commands.Where(command => (SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.Cancel).FirstOrDefault() != null)
                                 {
-                                    if (commands.Where(command => (SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.Processing 
-                                        || (SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.Queued 
+                                    if (commands.Where(command => (SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.InProgress 
+                                        || (SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.Pending 
                                         || (SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.ResumeFromPause 
                                         || (SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.Suspended).FirstOrDefault() != null)
                                     {                                        
@@ -676,7 +675,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
             {
                 int port = retrieveCurrentPortNumber();
 
-                AbstractController.m_instance = new ClientManager((IDirtyObjectsConsumer)new DirtyObjectsRenderer(), (IAuthenticator)m_loginObj, port);
+                AbstractController.m_instance = new ClientManager((IDirtyObjectsConsumer)new DirtyObjectsRenderer(), (IAuthenticator)m_loginObj);
             }
         }
 
@@ -1015,7 +1014,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
                     //Update the status from Downloaded to DataReceivedByDownloadDMS
                     WSBResponse response = UpdateTransferStatusMessageReceived(args, null);
 
-                    if (response.MainResponse == Response.Successful)
+                    if (response.MainResponse == Response.Success)
                     {
                         //Send notification to go for copying data to DMS
                         IDeal deal = GetDealByNotification(args);
@@ -1035,22 +1034,22 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
 
         public static WSBResponse UpdateTransferStatusMessageReceived(FinalAllocationNotificationEventArgs args, string error)
         {
-            return UpdateTransferStatus(args.TransferStatusId, TransferStatus.DataReceivedByDownloadDMS.ToString(), error);
+            return UpdateTransferStatus(args.TransferStatusId, TransferStatus.SENT_TO_MELTEVEL.ToString(), error);
         }
 
         public static void UpdateTransferStatusIntegrationFileWritten(FinalAllocationEventArgs args, string error)
         {
-            UpdateTransferStatus(args.TransferStatusId, TransferStatus.IntegrationFileWritten.ToString(), error);
+            UpdateTransferStatus(args.TransferStatusId, TransferStatus.SENT_TO_LOAN_IQ.ToString(), error);
         }
 
         public static void UpdateTransferStatusLoanIQSuccess(string transferStatusId, string error)
         {
-            UpdateTransferStatus(transferStatusId, TransferStatus.LoanIQSuccess.ToString(), error);
+            UpdateTransferStatus(transferStatusId, TransferStatus.LOAN_IQ_SUCCESS.ToString(), error);
         }
 
         public static void UpdateTransferStatusLoanIQError(string transferStatusId, string error)
         {
-            UpdateTransferStatus(transferStatusId, TransferStatus.LoanIQError.ToString(), error);
+            UpdateTransferStatus(transferStatusId, TransferStatus.LOAN_IQ_ERROR.ToString(), error);
         }
 
         public static WSBResponse UpdateTransferStatus(string transferStatusId, string transferStatus, string error)
@@ -1181,7 +1180,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
                         sessions.iamRefreshToken = tokenInfo.Item2;
 
                         LoginResponse lResp = ((ClientManager)AbstractController.m_instance).LoginWithSession(credential, sessions);
-                        if (lResp.Status == LoginStatus.Successful)
+                        if (lResp.Status == LoginStatus.Success)
                         {
                             if (AbstractController.m_instance != null && AbstractController.m_instance.User != null)
                             {
@@ -1341,7 +1340,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
                 };
 
                 var resp = ((ClientManager)AbstractController.m_instance).LoginWithSession(credential, iamSession);
-                if (resp.Status == LoginStatus.Failed)
+                if (resp.Status == LoginStatus.Failure)
                 {
                     returnValue = ILResources.GetString("GARRORIX_ClientIdSecret_Failure");
                 }
@@ -1522,7 +1521,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
 
             int port = retrieveCurrentPortNumber();
             AbstractController.m_instance = new ClientManager((IDirtyObjectsConsumer)new DirtyObjectsRenderer(),
-                                                              (IAuthenticator)m_loginObj, port);
+                                                              (IAuthenticator)m_loginObj);
         }
 
 

@@ -28,7 +28,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
             {
                 loginResponse = m_handler(creds, endSessions, null);
 
-                if (loginResponse.Status == LoginStatus.SUCCESS)
+                if (loginResponse.Status == LoginStatus.Success)
                 {
                     errorMsg = null;
                 }
