@@ -29,6 +29,14 @@ namespace Win32.Tests
         }
 
         [Fact]
+        public void WorkspaceNamesSortWithNumbersInNumericOrder()
+        {
+            var names = new System.Collections.Generic.List<string> { "Deal 10", "deal 2", "Deal 1" };
+            names.Sort(new Lanvivio.Platform.Arc.ObjectImpl.FileFolderComparer());
+            Assert.Equal(new[] { "Deal 1", "deal 2", "Deal 10" }, names);
+        }
+
+        [Fact]
         public void FileKeepsItsUniqueIdWhenMovedAndOtherFilesDiffer()
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
