@@ -9,6 +9,22 @@ namespace Lanvivio.Client.ClientCommon
         Upload,
         Edit,
         NewContentUpdated,
-        MultiDocumentCF
+        MultiDocumentCF,
+        Create,
+        Direct,
+        TargetItem,
+        PostItemCreation,
+        ReviewResult,
+        BulkReviewResults,
+        MODIFY,
+        EditCustom,
+        BULK,
+        Add,
+        Profile,
+        ShareFolder,
+        NewWorkspace,
+        NewFolder,
+        NewDocument,
+        NewExchange
     }
 }

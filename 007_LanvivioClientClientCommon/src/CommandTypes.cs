@@ -121,6 +121,17 @@ namespace Lanvivio.Client.ClientCommon
         LaunchUploadComparisonTool,
         Open,
         Print,
-        CopyDocumentWizard
+        CopyDocumentWizard,
+        Action_Update_Menu,
+        File_Import_ExcelTemplate,
+        Action_ImportTemplate,
+        Action_SetPermissionsMenuItem,
+        Action_ConfigureCustomFields_Menu,
+        ActionDownloadWizard,
+        VIRTUAL_APPLY_CHANGES_ALL_QUEUED_EXCHANGES,
+        VIRTUAL_PERMISSION_NEW_CONTENT,
+        VIRTUAL_CHANGE_TO_MAIN_FOLDER,
+        OnActiveActionChange,
+        OnActionChange
     }
 }

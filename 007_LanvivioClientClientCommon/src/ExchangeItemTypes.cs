@@ -12,6 +12,12 @@ namespace Lanvivio.Client.ClientCommon
         ArcTemplate,
         ArcHTMLView,
         ArcHTMLViewSecure,
-        X5Template
+        X5Template,
+        LIGHT_COLLABORATION,
+        ACEXCHANGE,
+        QUESTIONNAIRE,
+        QUESTIONNAIRE_EXCHANGE,
+        SIMPLE_WORKSPACE,
+        SIMPLEWORKSPACE
     }
 }

@@ -8,6 +8,9 @@ namespace Lanvivio.Client.ClientCommon
         AllItems = 0,
         Exchanges,
         Workingsets,
-        Templates
+        Templates,
+        Created,
+        Subscribed,
+        Disabled
     }
 }

@@ -64,6 +64,7 @@ namespace Lanvivio.Client.ClientCommon
 		Permissions = 2,
 		BulkPermissions = 3,
 		PermissionsError = 4,
+		InvalidPermissions = 5,
 	}
 
 	/// <summary>
@@ -88,6 +89,7 @@ namespace Lanvivio.Client.ClientCommon
 	{
 		Folder = 0,
 		Publication = 1,
+		PublicationFromDeskTop = 2,
 	}
 
 	public enum Preference : int
@@ -102,5 +104,7 @@ namespace Lanvivio.Client.ClientCommon
 		After = 2,
 		Editing = 3,
 		List = 4,
+		dropDownSelection = 5,
+		ContextMenuClick = 6,
 	}
 }

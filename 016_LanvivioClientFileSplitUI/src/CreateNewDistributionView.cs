@@ -160,7 +160,7 @@ namespace Lanvivio.Client.FileSplit.UI
         {
             // The action is set before DialogResult so the ProcessAction handlers run while the
             // dialog is still open. Setting DialogResult then closes the modal form.
-            this.CurrentAction = DistributionAction.OK;
+            this.CurrentAction = DistributionAction.CreateDistribution;
             this.DialogResult = DialogResult.OK;
         }
 
@@ -212,7 +212,7 @@ namespace Lanvivio.Client.FileSplit.UI
         {
             // The ProcessAction handlers run synchronously inside this setter, so the value
             // returned is whatever validName holds once they have finished.
-            this.CurrentAction = DistributionAction.ValidateDistribName;
+            this.CurrentAction = DistributionAction.ValidateName;
 
             return this.validName;
         }

@@ -278,12 +278,12 @@ namespace Lanvivio.Client.FileSplit.UI
 
         void OnNameChanging(object sender, EventArgs e)
         {
-            this.CurrentAction = DistributionAction.CheckUniqueDistributionName;
+            this.CurrentAction = DistributionAction.ValidateName;
         }
 
         void OnNameChanged(object sender, EventArgs e)
         {
-            this.CurrentAction = DistributionAction.CheckUniqueDistributionName;
+            this.CurrentAction = DistributionAction.ValidateName;
         }
 
         void OnDistributionTypeChanged(object sender, EventArgs e)
@@ -308,28 +308,28 @@ namespace Lanvivio.Client.FileSplit.UI
             // Same as for the data file path: Next stays off until a setter reads IsValid again.
             this.nextButton.Enabled = false;
 
-            this.CurrentAction = DistributionAction.TemplateFileChanged;
+            this.CurrentAction = DistributionAction.UpdateTemplateFilePath;
         }
 
         void OnTemplateFileStartPageChanged(object sender, EventArgs e)
         {
-            this.CurrentAction = DistributionAction.TemplateFileChanged;
+            this.CurrentAction = DistributionAction.UpdateTemplateFilePath;
         }
 
         void OnTemplateFilePagesInEachDocumentChanged(object sender, EventArgs e)
         {
-            this.CurrentAction = DistributionAction.TemplateFileChanged;
+            this.CurrentAction = DistributionAction.UpdateTemplateFilePath;
         }
 
 
         void OnDataFileChanged(object sender, EventArgs e)
         {
-            this.CurrentAction = DistributionAction.DataFileChanged;
+            this.CurrentAction = DistributionAction.UpdateDataFilePath;
         }
 
         void OnDataFileColumnIdentifierChanged(object sender, EventArgs e)
         {
-            this.CurrentAction = DistributionAction.DataFileChanged;
+            this.CurrentAction = DistributionAction.UpdateDataFilePath;
         }
 
         private void DistributionWizardView_Load(object sender, EventArgs e)
@@ -340,14 +340,14 @@ namespace Lanvivio.Client.FileSplit.UI
                 // stage layout only use it when it is non-null. Any earlier preview is disposed
                 // first.
                 this.InitializePDFViewControlV2();
-                this.CurrentAction = DistributionAction.DistributionWizardStarted;
+                this.CurrentAction = DistributionAction.LoadDistribution;
                 this.correctionsView1.Data.Clear();
 
                 if (this.CurrentDistribution.DistributionStatus == DistributionStatus.Draft)
                 {
                     // A draft gets a second action after the start action, so loading the draft
                     // runs on top of the initial setup.
-                    this.CurrentAction = DistributionAction.LoadDraftDistribution;
+                    this.CurrentAction = DistributionAction.LoadDistributionItems;
                 }
 
                 if (null != this.CurrentDistribution)
@@ -399,36 +399,36 @@ namespace Lanvivio.Client.FileSplit.UI
                 // path can change whether both files are valid, so both views recompute their
                 // selections.
                 case "FilePath":
-                    this.CurrentAction = DistributionAction.TemplateFileChanged;
+                    this.CurrentAction = DistributionAction.UpdateTemplateFilePath;
                     this.templateFileView.EnableSelections = this.ValidateTemplateAndDataFile();
                     this.dataFileView.EnableSelections = this.ValidateTemplateAndDataFile();
 
                     break;
 
                 case "FirstPage":
-                    this.CurrentAction = DistributionAction.TemplateFileFirstPageChanged;
+                    this.CurrentAction = DistributionAction.UpdateTemplateFileFirstPage;
 
                     break;
 
                 case "PagesInEachDocument":
-                    this.CurrentAction = DistributionAction.TemplateFilePagesInEachDocumentChanged;
+                    this.CurrentAction = DistributionAction.UpdateTemplateFilePagesInDoc;
 
                     break;
 
                 case "DownloadFileNamesToExcel":
-                    this.CurrentAction = DistributionAction.ExportDistriubtionItems;
+                    this.CurrentAction = DistributionAction.DownloadFileNamesToExcel;
                     break;
 
                 case "DelimiterString":
-                    this.CurrentAction = DistributionAction.Delimiter_TextChanged;
+                    this.CurrentAction = DistributionAction.DelimiterStringChanged;
                     break;
 
                 case "ValidateDelimiterString":
-                    this.CurrentAction = DistributionAction.Delimiter_ValidateProceed_ButtonClicked;
+                    this.CurrentAction = DistributionAction.ValidateDelimiterString;
                     break;
 
                 case "SplitType":
-                    this.CurrentAction = DistributionAction.Datasource_CheckBox_SelectedType;
+                    this.CurrentAction = DistributionAction.SplittingTypeChanged;
                     break;
             }
 
@@ -444,29 +444,29 @@ namespace Lanvivio.Client.FileSplit.UI
                     // Next is turned off before the action. It comes back when the distribution or
                     // file setters read IsValid again.
                     this.nextButton.Enabled = false;
-                    this.CurrentAction = DistributionAction.DataFileChanged;
+                    this.CurrentAction = DistributionAction.UpdateDataFilePath;
                     this.templateFileView.EnableSelections = this.ValidateTemplateAndDataFile();
                     this.dataFileView.EnableSelections = this.ValidateTemplateAndDataFile();
                     break;
 
                 case "FirstLinetoImport":
-                    this.CurrentAction = DistributionAction.DataFileFirstLineChanged;
+                    this.CurrentAction = DistributionAction.UpdateDataFileFirstLinetoImport;
 
                     break;
                 case "LastLinetoImport":
-                    this.CurrentAction = DistributionAction.DataFileLastLineChanged;
+                    this.CurrentAction = DistributionAction.UpdateDataFileLastLinetoImport;
                     break;
 
                 case "WorkSheetNumber":
-                    this.CurrentAction = DistributionAction.DataFileWorkSheetNumberChanged;
+                    this.CurrentAction = DistributionAction.UpdateDataFileWorkSheetNumber;
                     break;
 
                 case "ColumnIdentifier":
-                    this.CurrentAction = DistributionAction.DataFileColumnIdentifierChanged;
+                    this.CurrentAction = DistributionAction.UpdateDataFileColumnIdentifier;
 
                     break;
                 case "HeadersLineNo":
-                    this.CurrentAction = DistributionAction.DataFileHeaderLinenoChanged;
+                    this.CurrentAction = DistributionAction.UpdateDataFileHeaderLineNo;
 
                     break;
             }
@@ -481,7 +481,7 @@ namespace Lanvivio.Client.FileSplit.UI
                 case "UniqueExcelHeader":
                     if (null != this.CurrentDataFile)
                         this.CurrentDataFile.UniqueExcelHeader = matchFieldsView.UniqueIdentifier;
-                    this.CurrentAction = DistributionAction.UniqueExcelFlieldChanged;
+                    this.CurrentAction = DistributionAction.UpdateDataFileUniqueExcelField;
 
                     break;
             }
@@ -519,7 +519,7 @@ namespace Lanvivio.Client.FileSplit.UI
                             this.currentTemplateField = this.matchFieldsView.Data[index];
                             if (null != this.currentTemplateField)
                             {
-                                this.CurrentAction = DistributionAction.TemplateFieldSelectedChanged;
+                                this.CurrentAction = DistributionAction.UpdateTemplateField;
                             }
                         }
                         break;
@@ -899,7 +899,7 @@ namespace Lanvivio.Client.FileSplit.UI
             this.correctionsView1.DeleteItem += new EventHandler<EventArgs>(OnDeleteDistributionItem);
             this.correctionsView1.ReplaceDocumentsOptionChanged += new EventHandler<EventArgs>(OnReplaceDocumentsOptionChanged);
 
-            this.defaultValuesView1.SettingsContext = ShowDistributionSettings.DistributionSettings;
+            this.defaultValuesView1.SettingsContext = ShowDistributionSettings.Wizard;
 
             this.Text = Resources.DWV_Title;
 
@@ -926,7 +926,7 @@ namespace Lanvivio.Client.FileSplit.UI
             // the IsLoading toggle, and passes this form as sender rather than the owner. The
             // presenter answers through ValidName, which updates the rename control.
             this.newName = renameControl.NewName;
-            this.currentAction = DistributionAction.CheckUniqueDistributionName;
+            this.currentAction = DistributionAction.ValidateName;
 
             if (this.ProcessAction != null)
             {
@@ -1075,7 +1075,7 @@ namespace Lanvivio.Client.FileSplit.UI
 
             // Raised for every stage, including Upload. Upload has no case above, so the target
             // stage keeps its previous value.
-            this.CurrentAction = DistributionAction.DistributionWizardNextStep;
+            this.CurrentAction = DistributionAction.UpdateStage;
 
             return true;
         }
@@ -1129,7 +1129,7 @@ namespace Lanvivio.Client.FileSplit.UI
                     break;
             }
 
-            this.CurrentAction = DistributionAction.DistributionWizardNextStep;
+            this.CurrentAction = DistributionAction.UpdateStage;
 
             return true;
         }
@@ -1701,10 +1701,10 @@ namespace Lanvivio.Client.FileSplit.UI
 
         private void saveAsDraftButton_Click(object sender, EventArgs e)
         {
-            this.CurrentAction = DistributionAction.SaveAsDraftDistribution;
+            this.CurrentAction = DistributionAction.SaveAsDraft;
 
             // Close this form if action is processed successfully.
-            if (this.ActionResponse.MainResponse == Response.OK)
+            if (this.ActionResponse.MainResponse == Response.Success)
             {
                 this.DialogResult = DialogResult.OK;
             }
@@ -1738,7 +1738,7 @@ namespace Lanvivio.Client.FileSplit.UI
 
             this.currentEditItem = this.correctionsView1.CurrentItem;
 
-            this.CurrentAction = DistributionAction.ShowEditDistributionItem;
+            this.CurrentAction = DistributionAction.EditCurrentDistributionItem;
         }
 
         private void OnDeleteDistributionItem(object sender, EventArgs e)
@@ -1754,7 +1754,7 @@ namespace Lanvivio.Client.FileSplit.UI
 
             this.deletePostingItemList = this.correctionsView1.DeleteDistributionItemList;
 
-            this.CurrentAction = DistributionAction.DeleteDistributionItems;
+            this.CurrentAction = DistributionAction.DeleteCurrentDistributionItem;
         }
 
         private void OnReplaceDocumentsOptionChanged(object sender, EventArgs e)
@@ -1904,7 +1904,7 @@ namespace Lanvivio.Client.FileSplit.UI
 
             if (!this.isStartPostingEnabled)
             {
-                this.CurrentAction = DistributionAction.StartDistribution;
+                this.CurrentAction = DistributionAction.CreateDistribution;
             }
         }
 
@@ -1970,7 +1970,7 @@ namespace Lanvivio.Client.FileSplit.UI
 
                 // The presenter handles this action before the flag is read, so it can set
                 // IsDistributionContentChanged. With no changes, the form closes without asking.
-                this.CurrentAction = DistributionAction.BeforeCloseDistribution;
+                this.CurrentAction = DistributionAction.CheckIsContentChanged;
 
                 if (!this.isDistributionContentChanged)
                 {
@@ -1985,13 +1985,13 @@ namespace Lanvivio.Client.FileSplit.UI
                     // Yes saves a draft and No reverts. Both set OK, so the caller treats the
                     // wizard as finished.
                     case DialogResult.Yes:
-                        this.CurrentAction = DistributionAction.SaveAsDraftDistribution;
+                        this.CurrentAction = DistributionAction.SaveAsDraft;
                         this.RemovePDFViewControlV2();
                         this.DialogResult = DialogResult.OK;
                         break;
 
                     case DialogResult.No:
-                        this.CurrentAction = DistributionAction.RevertDistributionChanges;
+                        this.CurrentAction = DistributionAction.CancelChanges;
                         this.RemovePDFViewControlV2();
                         this.DialogResult = DialogResult.OK;
                         break;
@@ -2074,7 +2074,7 @@ namespace Lanvivio.Client.FileSplit.UI
                     this.newName = renameControl.NewName;
                     // Raised directly like OnValidateNameRequested, with the chosen name stored in
                     // NewName first.
-                    this.currentAction = DistributionAction.DistributionWizardSaveDraftBeforeYesClick;
+                    this.currentAction = DistributionAction.Rename;
 
                     if (this.ProcessAction != null)
                     {

@@ -316,7 +316,7 @@ namespace Lanvivio.Client.FileSplit.UI
             // alone.
             if (isCaptionRequired)
             {
-                ILMessageBox.Show(caption, Resources.ILFileSplit, errorMessage, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ILMessageBox.Show(caption, Resources.ILFileSplit, errorMessage, MessageBoxButtons.OK, MessageBoxIcon.Error, null);
             }
             else
             {

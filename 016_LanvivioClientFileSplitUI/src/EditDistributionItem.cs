@@ -49,7 +49,7 @@ namespace Lanvivio.Client.FileSplit.UI
         private void EditDistributionItem_Load(object sender, EventArgs e)
         {
             // Raises EditItem once the form loads so the presenter can fill the dialog.
-            CurrentAction = DistributionAction.EditItem;
+            CurrentAction = DistributionAction.LoadDistributionItems;
         }
 
         public BindingList<DistributionItemUIObject> CurrentItems
@@ -183,7 +183,7 @@ namespace Lanvivio.Client.FileSplit.UI
         {
             // While a save is being prepared, position changes do not re-select an item or raise
             // further actions.
-            if (this.CurrentAction != DistributionAction.PrepareUploadReport)
+            if (this.CurrentAction != DistributionAction.SaveDistributionItem)
             {
                 if ((itemsDataNavigator.Position < currentItems.Count) &&
                     (itemsDataNavigator.Position >= 0))
@@ -199,10 +199,10 @@ namespace Lanvivio.Client.FileSplit.UI
                         // given the item.
                         if (!selectedItem.IsFlupEnabled)
                         {
-                            this.CurrentAction = DistributionAction.ArchiveItem;
+                            this.CurrentAction = DistributionAction.LoadGroups;
                         }
 
-                        CurrentAction = DistributionAction.SelectItemToEdit;
+                        CurrentAction = DistributionAction.EditCurrentDistributionItem;
                         itemSettingsControl.CurrentData = selectedItem;
                         uniqueIdentifierName.Text = selectedItem.MappingColumnName;
 
@@ -256,10 +256,10 @@ namespace Lanvivio.Client.FileSplit.UI
                             currentItem = selectedItem;
                             if (!selectedItem.IsFlupEnabled)
                             {
-                                this.CurrentAction = DistributionAction.ArchiveItem;
+                                this.CurrentAction = DistributionAction.LoadGroups;
                             }
 
-                            CurrentAction = DistributionAction.SelectItemToEdit;
+                            CurrentAction = DistributionAction.EditCurrentDistributionItem;
                             itemSettingsControl.CurrentData = selectedItem;
                             uniqueIdentifierName.Text = selectedItem.MappingColumnName;
 
@@ -283,18 +283,18 @@ namespace Lanvivio.Client.FileSplit.UI
         {
             // The presenter handles the save while the dialog is still open. Setting DialogResult
             // afterwards closes the modal dialog.
-            CurrentAction = DistributionAction.PrepareUploadReport;
+            CurrentAction = DistributionAction.SaveDistributionItem;
             DialogResult = DialogResult.OK;
         }
 
         private void OnItemBrowseFolderRequested(object sender, EventArgs args)
         {
-            CurrentAction = DistributionAction.RequestDestinationFolder;
+            CurrentAction = DistributionAction.BrowseExampleFolder;
         }
 
         private void cancelButton_Click(object sender, EventArgs e)
         {
-            CurrentAction = DistributionAction.CancelEditItem;
+            CurrentAction = DistributionAction.CancelChanges;
             DialogResult = DialogResult.Cancel;
         }
 
@@ -307,7 +307,7 @@ namespace Lanvivio.Client.FileSplit.UI
             {
                 if (DialogResult != DialogResult.OK)
                 {
-                    CurrentAction = DistributionAction.CancelEditItem;
+                    CurrentAction = DistributionAction.CancelChanges;
                 }
             }
         }

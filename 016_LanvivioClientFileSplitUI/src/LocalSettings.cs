@@ -35,16 +35,16 @@ namespace Lanvivio.Client.FileSplit.UI
         {
             // Only LocalSetting shows the distribution settings. Every other option falls through
             // to the value set editor.
-            if (option.Equals(SettingOption.LocalSetting))
+            if (option.Equals(SettingOption.One))
             {
-                this.valueSetListView1.LoadDefault = SettingOption.LocalSetting;
+                this.valueSetListView1.LoadDefault = SettingOption.One;
                 this.editValueSet1.Visible = false;
                 this.localSettingsView.Visible = true;
                 this.Text = Properties.Resources.LSV_SettingsOne;
             }
             else
             {
-                this.valueSetListView1.LoadDefault = SettingOption.DefaultSetting;
+                this.valueSetListView1.LoadDefault = SettingOption.Two;
                 this.editValueSet1.Visible = true;
                 this.editValueSet1.InWizard = false;
                 this.localSettingsView.Visible = false;

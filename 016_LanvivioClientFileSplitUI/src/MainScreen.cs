@@ -138,7 +138,7 @@ namespace Lanvivio.Client.FileSplit.UI
 
         public void RefreshPostings()
         {
-            distributionsView1.CurrentAction = DistributionAction.Init;
+            distributionsView1.CurrentAction = DistributionAction.ShowAll;
         }
 
         private void CreateNewDistributionView_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
@@ -152,7 +152,7 @@ namespace Lanvivio.Client.FileSplit.UI
         private void MainView_Shown(object sender, EventArgs e)
         {
             // Shown fires once, so the list loads after the window first appears.
-            distributionsView1.CurrentAction = DistributionAction.RefreshData;
+            distributionsView1.CurrentAction = DistributionAction.LoadDistribution;
         }
     }
 }

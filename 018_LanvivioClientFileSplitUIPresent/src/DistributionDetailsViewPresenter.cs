@@ -5,6 +5,7 @@ using Lanvivio.Client.FileSplit.UI.Interface;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.ILResources;
+using Lanvivio.Common;
 using Lanvivio.Client.FileSplit.UI.Common.DataClasses;
 using Lanvivio.Client.FileSplit.UI.Common.EventArgClasses;
 
@@ -84,7 +85,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                 WSBResponse response = job.JobResult;
                 // On a failed job the method returns before Data and DistributionName are set, so
                 // the view keeps whatever it showed before.
-                if (response.MainResponse == Response.Fail)
+                if (response.MainResponse == Response.Failure)
                 {
                     GetErrorMessage(response.ErrorCode);
                     return;
@@ -133,7 +134,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
         private void OnProcessAction(object sender, EventArgs e)
         {
             UI.Common.DataClasses.DistributionAction action = mView.CurrentAction;
-            if (action == UI.Common.DataClasses.DistributionAction.PublishSubmitted)
+            if (action == UI.Common.DataClasses.DistributionAction.LoadDistributionItems)
             {
                 // After a publish the list is shown and reloaded for the current distribution,
                 // even if it was hidden as a follow-up.

@@ -7,6 +7,7 @@ using Lanvivio.Client.FileSplit.UI.Interface;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.FileSplit;
+using MappingColumn = Lanvivio.Common.BusinessObject.FileSplit.MappingColumn;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
@@ -147,14 +148,14 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
         {
             // Value-set events are ignored unless the view shows the ValueSets context.
             // SelectedSettingChanged handles the DistributionSettings context instead.
-            if (mView.SettingsContext != ShowDistributionSettings.ValueSets)
+            if (mView.SettingsContext != ShowDistributionSettings.LocalSetting)
                 return;
 
             if (e.SelectedDistributionSetting == null)
             {
                 // A null selection clears the view only for the ValueSet option. Other setting
                 // types leave the current display as it is.
-                if (e.SettingType == SettingOption.ValueSet)
+                if (e.SettingType == SettingOption.One)
                 {
                     mView.ClearSelections();
                 }
@@ -259,17 +260,17 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                         break;
 
                     // Save as Distribution Settings
-                    case DistributionSettingsAction.SaveAsCurrent:
+                    case DistributionSettingsAction.SaveAsDefault:
                         OnSaveAsDefaultDistributionSetting();
                         break;
 
                     // Save the modified Custom Fields
-                    case DistributionSettingsAction.SaveCustomfields:
+                    case DistributionSettingsAction.SaveModifiedCF:
                         OnSaveModifiedCFs();
                         break;
 
                     //Refresh
-                    case DistributionSettingsAction.SetData:
+                    case DistributionSettingsAction.Load:
                         // Reloads the list first, because UnbindAll clears the bindings the later
                         // steps look up.
                         LoadPostingSettings();
@@ -289,24 +290,24 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                         break;
 
                     // Validate New Name, if duplicate reset the message
-                    case DistributionSettingsAction.ValidateNewName:
+                    case DistributionSettingsAction.ValidateName:
                         ValidateNewName();
                         break;
 
                     // Validate New Name, if duplicate reset the message
-                    case DistributionSettingsAction.ValidateNewNameShared:
+                    case DistributionSettingsAction.ValidateNameShared:
                         ValidateNewNameShared();
                         break;
 
                     // Save as Distribution Settings
 
-                    case DistributionSettingsAction.SaveAsWebAdmin:
+                    case DistributionSettingsAction.SaveNew:
                         OnSaveAsDefaultDistributionSetting();
                         break;
 
                     // Cancel detaches this presenter from the shared Fecilitator events so a
                     // closed settings screen no longer reacts to them.
-                    case DistributionSettingsAction.CancelDistributionSetting:
+                    case DistributionSettingsAction.DetachHandlers:
                         RemoveHandlers();
                         break;
                 }
@@ -365,7 +366,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             var response = CurrentUser.ValidateDistributionSettingName(mView.NewName,
                 mView.SelectedDistributionSetting.Name, currentDistributionSetting.DistSettingType);
 
-            if (response.MainResponse == Response.Fail)
+            if (response.MainResponse == Response.Failure)
             {
                 mView.ErrorMessage = GetErrorMessage(response.ErrorCode);
             }
@@ -387,7 +388,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             var response = CurrentUser.ValidateDistributionSettingName(mView.NewName,
                 mView.SelectedDistributionSetting.Name, currentDistributionSetting.DistSettingType);
 
-            if (response.MainResponse == Response.Fail)
+            if (response.MainResponse == Response.Failure)
             {
                 // Unlike ValidateNewName, this version shows the error and sets HasError, so the
                 // caller can block saving until the name is valid.
@@ -405,7 +406,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
         /// </summary>
         private void SelectedSettingChanged()
         {
-            if (mView.SettingsContext != ShowDistributionSettings.DistributionSettings)
+            if (mView.SettingsContext != ShowDistributionSettings.Wizard)
                 return;
 
             // Selection changes made while the presenter is updating the view come from code, not
@@ -664,7 +665,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
 
                     if (distributionSetting.IsCustomFieldsAvailable)
                     {
-                        mView.ShowItemsForCustomFields(GetCustomFieldUIColumns(GetActivePublishedCustomFields(distributionSetting, CustomFieldType.Label, false)));
+                        mView.ShowItemsForCustomFields(GetCustomFieldUIColumns(GetActivePublishedCustomFields(distributionSetting, CustomFieldType.Document, false)));
                     }
                 }
             }
@@ -724,7 +725,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             {
                                 var res = Fecilitator.Instance.CurrentDistribution.ValidateFileSplitTotalRowsLimit();
 
-                                if (res.MainResponse == Response.Fail)
+                                if (res.MainResponse == Response.Failure)
                                 {
                                     // Both row-limit codes share the same message template. Only
                                     // the configuration key that fills the <ROWLIMIT> placeholder
@@ -1073,7 +1074,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             // DistributionSettings context.
             if (Fecilitator.Instance.CurrentDistributionSetting != null &&
                 Fecilitator.Instance.CurrentDistributionSetting.DistSettingType == DistributionSettingType.PostingSetting &&
-                mView.SettingsContext == ShowDistributionSettings.DistributionSettings)
+                mView.SettingsContext == ShowDistributionSettings.Wizard)
             {
                 // Get the UI object from the hash table
                 DistributionSettingsUIObject distributionSettingsUIObject =
@@ -1104,7 +1105,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
         {
             // Save-as only works in the DistributionSettings context. The current setting must
             // then be non-null.
-            if (mView.SettingsContext != ShowDistributionSettings.DistributionSettings)
+            if (mView.SettingsContext != ShowDistributionSettings.Wizard)
                 return;
 
             // The new name is taken from the view as entered. Name checks are done separately by
@@ -1141,7 +1142,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                     // split mode to be on.
                     fileSplitSharedModeEnabled =
                         settings.General.FileSplitSharedModeOn
-                        && (CurrentUser.FileSplitMode == FileSplitModeType.DefaultShared);
+                        && (CurrentUser.FileSplitMode == FileSplitModeType.Shared);
                 }
             }
 

@@ -89,10 +89,10 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
 
                 switch (action)
                 {
-                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.LoadDistributionData:
+                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.LoadDistribution:
                         LoadDistributionData();
                         break;
-                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.UpdateTemplateFile:
+                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.UpdateTemplateFilePath:
                         if ((null == mView.CurrentTemplateFile) ||
                             (String.IsNullOrEmpty(mView.CurrentTemplateFile.FilePath)))
                             return;
@@ -120,7 +120,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             mView.CurrentTemplateFile.MaxPagesAllowedInEachDocument = currentTemplateFileSource.MaxPagesAllowedInEachDocument;
                         }
                         break;
-                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.UpdateDataFile:
+                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.UpdateDataFilePath:
                         if ((null == mView.CurrentDataFile) || (dataFileLoading))
                             return;
 
@@ -141,7 +141,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                         }
 
                         break;
-                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.UpdateSelectedWorkSheet:
+                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.UpdateDataFileWorkSheetNumber:
                         if ((null == mView.CurrentDataFile) || (dataFileLoading))
                             return;
 
@@ -153,7 +153,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                         }
 
                         break;
-                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.FirstRowToImport:
+                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.UpdateDataFileFirstLinetoImport:
                         if ((null == mView.CurrentDataFile) || (dataFileLoading))
                             return;
 
@@ -165,7 +165,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                         }
 
                         break;
-                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.HeaderLine:
+                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.UpdateDataFileHeaderLineNo:
                         if ((null == mView.CurrentDataFile) || (dataFileLoading))
                             return;
 
@@ -180,7 +180,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                         }
                         break;
 
-                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.LastLineToImport:
+                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.UpdateDataFileLastLinetoImport:
                         if ((null == mView.CurrentDataFile) || (dataFileLoading))
                             return;
 
@@ -194,7 +194,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             }
                         }
                         break;
-                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.ExcelUniqueHeader:
+                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.UpdateDataFileUniqueExcelField:
                         if ((null == mView.CurrentDataFile) || (dataFileLoading))
                             return;
 
@@ -207,7 +207,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                         break;
 
 
-                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.MappingColumn:
+                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.UpdateDataFileColumnIdentifier:
                         if ((null == mView.CurrentDataFile) || (dataFileLoading))
                             return;
 
@@ -293,7 +293,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                                 // loaded at construction.
                                 hasFolderPermission = currentDistributionWorkspace.GetWorkspaceSettings().FolderPermissioningEnabled;
                                 CustomFieldStatus? customFieldStatus = currentDistributionWorkspace.GetCustomFieldsStatus();
-                                if (customFieldStatus == CustomFieldStatus.Visible) hasCustomFields = true;
+                                if (customFieldStatus == CustomFieldStatus.Publish) hasCustomFields = true;
                             }
 
 
@@ -301,7 +301,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             // Execute is not an available action, the user is stopped before any
                             // save or execute call.
                             if (mView.SharedMode &&
-                                !Fecilitator.Instance.CurrentDistribution.IsActionAvailable(AvailableActions.Execute))
+                                !Fecilitator.Instance.CurrentDistribution.IsActionAvailable(AvailableActions.ExecutePosting))
                             {
                                 mView.ShowErrorMessage(GetErrorMessage("FileSplit_PostingInProgress"));
                                 return;
@@ -386,7 +386,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                                 // both failed and successful postings are recorded.
                                 customParemeters.Clear();
 
-                                if (response.MainResponse == Response.Fail)
+                                if (response.MainResponse == Response.Failure)
                                 {
                                     // When there is nothing to upload, the user is offered a
                                     // recreate message. The method returns without the
@@ -448,24 +448,24 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             showUpdaterWindow = true;
                         }
                         break;
-                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.RenameDistribution:
+                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.Rename:
 
                         if (Fecilitator.Instance.CurrentDistribution != null)
                             Fecilitator.Instance.CurrentDistribution.Rename(mView.NewName);
                         break;
 
-                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.StateRenameSharedPosting:
+                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.RenameSharedPosting:
 
                         if (Fecilitator.Instance.CurrentDistribution != null)
                             Fecilitator.Instance.CurrentDistribution.RenameSharedPosting(mView.NewName);
                         break;
-                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.ValidateDistributionName:
+                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.ValidateName:
                         ValidateDistributionName();
                         break;
-                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.DeleteDistributionItem:
+                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.DeleteCurrentDistributionItem:
                         DeleteCurrentDistributionItem();
                         break;
-                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.EditDistributionItem:
+                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.EditCurrentDistributionItem:
                         EditCurrentDistributionItem();
                         break;
                     case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.UpdateStage:
@@ -479,7 +479,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             if (null != job)
                             {
                                 WSBResponse response = job.JobResult;
-                                if (response.MainResponse == Response.Fail)
+                                if (response.MainResponse == Response.Failure)
                                 {
                                     bool showDataFile = true;
                                     string error = string.Empty;
@@ -579,7 +579,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             Fecilitator.Instance.RequestAfterSaveAsDraft();
                         }
                         break;
-                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.DiscardChanges:
+                    case Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.CancelChanges:
                         if (Fecilitator.Instance.CurrentDistribution != null)
                         {
                             Fecilitator.Instance.CurrentDistribution.DiscardCurrentStageChanges();
@@ -593,7 +593,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                     case DistributionAction.LoadDistributionItems:
                         LoadDistributionItems();
                         break;
-                    case DistributionAction.UpdateFirstPage:
+                    case DistributionAction.UpdateTemplateFileFirstPage:
                         {
                             if (null == mView.CurrentTemplateFile)
                                 return;
@@ -601,7 +601,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                                 Fecilitator.Instance.CurrentDistribution.GetTemplateFileSource().UpdateFirstPage(mView.CurrentTemplateFile.FirstPage);
                             break;
                         }
-                    case DistributionAction.UpdatePagesInEachDocument:
+                    case DistributionAction.UpdateTemplateFilePagesInDoc:
                         {
                             if (null == mView.CurrentTemplateFile)
                                 return;
@@ -609,7 +609,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                                 Fecilitator.Instance.CurrentDistribution.GetTemplateFileSource().UpdatePagesInEachDocument(mView.CurrentTemplateFile.PagesInEachDocument);
                             break;
                         }
-                    case DistributionAction.CheckContentChanged:
+                    case DistributionAction.CheckIsContentChanged:
                         {
                             if (null != Fecilitator.Instance.CurrentDistribution)
                             {
@@ -617,7 +617,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             }
                             break;
                         }
-                    case DistributionAction.DownloadAllExcelColumns:
+                    case DistributionAction.DownloadFileNamesToExcel:
                         // This reads CurrentTemplateFile.FilePath directly, so the template file
                         // must be set when this action is raised.
                         string fileName = CurrentUser.ExportSystemCodes(SystemCodesLookupsType.FileSplitExcelHeaders, ReportFormat.REPORT_EXCELFORMAT, null, mView.CurrentTemplateFile.FilePath);
@@ -626,7 +626,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                         else
                             mView.ShowDownloadExcelFileMessage(fileName);
                         break;
-                    case DistributionAction.ValidateDelimter:
+                    case DistributionAction.ValidateDelimiterString:
                         if (null == mView.CurrentTemplateFile)
                             return;
                         if (null != Fecilitator.Instance.CurrentDistribution && Fecilitator.Instance.CurrentDistribution.GetTemplateFileSource() != null)
@@ -634,23 +634,23 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             // Validation only reports errors to the view. It does not change the
                             // stored delimiter, which UpdateDelimter does.
                             WSBResponse response = Fecilitator.Instance.CurrentDistribution.GetTemplateFileSource().ValidateDelimiter(mView.CurrentTemplateFile.EditingDelimiterString);
-                            if (response.MainResponse == Response.Fail)
+                            if (response.MainResponse == Response.Failure)
                                 mView.ShowDelimiterErrorMessage(GetErrorMessage(response.ErrorCode));
                         }
                         break;
-                    case DistributionAction.UpdateDelimter:
+                    case DistributionAction.DelimiterStringChanged:
                         if (null == mView.CurrentTemplateFile)
                             return;
                         if (null != Fecilitator.Instance.CurrentDistribution && Fecilitator.Instance.CurrentDistribution.GetTemplateFileSource() != null)
                             Fecilitator.Instance.CurrentDistribution.GetTemplateFileSource().UpdateDelimiter(mView.CurrentTemplateFile.EditingDelimiterString);
                         break;
-                    case DistributionAction.UpdateSplittingType:
+                    case DistributionAction.SplittingTypeChanged:
                         if (null == mView.CurrentTemplateFile)
                             return;
                         if (null != Fecilitator.Instance.CurrentDistribution && Fecilitator.Instance.CurrentDistribution.GetTemplateFileSource() != null)
                             Fecilitator.Instance.CurrentDistribution.GetTemplateFileSource().UpdateSplittingType(mView.CurrentTemplateFile.SplitType);
                         break;
-                    case DistributionAction.UpdateReplaceExistingDocuments:
+                    case DistributionAction.ReplaceDocumentsOptionChanged:
                         if (null != Fecilitator.Instance.CurrentDistribution)
                         {
                             Fecilitator.Instance.CurrentDistribution.ReplaceExistingDocuments = mView.ReplaceExistingDocuments;
@@ -826,7 +826,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             // new distribution passes null.
             WSBResponse response = CurrentUser.IsValidDistributionName(Fecilitator.Instance.CurrentDistribution != null ? Fecilitator.Instance.CurrentDistribution.Name : null, mView.NewName);
 
-            if (response.MainResponse == Response.Fail)
+            if (response.MainResponse == Response.Failure)
             {
                 mView.ValidName = false;
                 mView.ShowErrorMessage(GetErrorMessage(response.ErrorCode));
@@ -846,7 +846,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
 
             // Only failures are surfaced. A failure code without resource text produces no
             // message.
-            if (response.MainResponse == Response.Fail)
+            if (response.MainResponse == Response.Failure)
             {
                 string error = GetErrorMessage(response.ErrorCode);
                 if (!String.IsNullOrEmpty(error))
@@ -873,7 +873,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                 {
                     // Shared posting applies only in CMode. The preference alone does not enable
                     // it.
-                    allowSharedFilePosting = userPreferences.General.FileSplitSharedModeOn && CurrentUser.FileSplitMode == FileSplitModeType.CMode;
+                    allowSharedFilePosting = userPreferences.General.FileSplitSharedModeOn && CurrentUser.FileSplitMode == FileSplitModeType.Shared;
                 }
             }
 
@@ -933,7 +933,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
 
             WSBResponse response = Fecilitator.Instance.CurrentDistribution.SaveAsDraft(false);
             mView.ActionResponse = response;
-            if (response.MainResponse == Response.Fail)
+            if (response.MainResponse == Response.Failure)
             {
                 if (!string.IsNullOrEmpty(response.ErrorCode))
                 {
@@ -992,7 +992,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             // Dirty notifications raised while saving or discarding are ignored, so the view is
             // not rebuilt in the middle of those actions.
             if (mView.CurrentAction == DistributionAction.SaveAsDraft ||
-                mView.CurrentAction == DistributionAction.DiscardChanges)
+                mView.CurrentAction == DistributionAction.CancelChanges)
             {
                 return;
             }
@@ -1004,7 +1004,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                 {
                     // While an item is being edited, only the distribution header is refreshed, so
                     // the item grid is not rebuilt under the editor.
-                    if (mView.CurrentAction == DistributionAction.EditDistributionItem)
+                    if (mView.CurrentAction == DistributionAction.EditCurrentDistributionItem)
                     {
                         UpdateDistributionMetada();
                         return;
@@ -1025,7 +1025,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                 Fecilitator.Instance.CurrentDistribution = distribution;
                 // After a delete, the item list is reloaded from the distribution so removed rows
                 // disappear.
-                if (mView.CurrentAction == DistributionAction.DeleteDistributionItem)
+                if (mView.CurrentAction == DistributionAction.DeleteCurrentDistributionItem)
                 {
                     LoadDistributionItems();
                 }
@@ -1533,7 +1533,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                 {
                     // Shared mode requires both the preference and CMode. When preferences are
                     // unavailable, the view keeps its previous shared mode values.
-                    mView.SharedMode = userPreferences.General.FileSplitSharedModeOn && CurrentUser.FileSplitMode == FileSplitModeType.CMode;
+                    mView.SharedMode = userPreferences.General.FileSplitSharedModeOn && CurrentUser.FileSplitMode == FileSplitModeType.Shared;
                     mView.SharedModeLocation = userPreferences.General.FileSplitSharedModePath;
                 }
             }

@@ -94,7 +94,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             // shared-mode preference being on, or a shared-mode path being set.
             if (CurrentUser != null)
             {
-                if (CurrentUser.FileSplitMode == FileSplitModeType.SharedMode || CurrentUser.FileSplitMode == FileSplitModeType.TransferMode)
+                if (CurrentUser.FileSplitMode == FileSplitModeType.Shared || CurrentUser.FileSplitMode == FileSplitModeType.FallbackIndividual)
                 {
                     IsIndividualMode = true;                    
                 }
@@ -165,7 +165,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                 DistributionAction action = mView.CurrentAction;
                 switch (action)
                 {
-                    case DistributionAction.ActivateAlert:
+                    case DistributionAction.ActivateAlerts:
                         this.OnActivateAlerts();
                         #region AnalyticsEvent
                         {
@@ -174,7 +174,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                         IWorkspace workspace = this.GetWorkspaceById(Fecilitator.Instance.CurrentDistribution.WorkspaceId, workspaces);
                         if (workspace != null)
                         {
-                            if (workspace.GetCustomFieldsStatus() == CustomFieldStatus.None)
+                            if (workspace.GetCustomFieldsStatus() == CustomFieldStatus.NONE)
                             {
                                 CFAttribValues = true;
                             }
@@ -218,9 +218,9 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                         // actions are shown.
                         GetAllDistribution(false);
                         break;
-                    case DistributionAction.DeleteDistribution:
+                    case DistributionAction.Delete:
                         //Check if the distribution now exists or not in shared mode
-                        if (this.mView.FileSplitMode == FileSplitModeType.SharedMode)
+                        if (this.mView.FileSplitMode == FileSplitModeType.Shared)
                         {
                             if (!Fecilitator.Instance.CurrentDistribution.IsDistributionExisting)
                             {
@@ -228,7 +228,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                                 this.GetAllDistribution(true);
                                 return;
                             }
-                            if (!Fecilitator.Instance.CurrentDistribution.IsActionAvailable(AvailableActions.Delete))
+                            if (!Fecilitator.Instance.CurrentDistribution.IsActionAvailable(AvailableActions.DeleteDistribution))
                             {
                                 this.mView.ShowErrorMessage(GetErrorMessage("FileSplit_PostingInProgress"));
                                 this.GetAllDistribution(true);
@@ -241,7 +241,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             GetAllDistribution(false);
                         }
                         break;
-                    case DistributionAction.LaundryListDistribution:
+                    case DistributionAction.Edit:
                         // Keeps the current posting's details before a new posting is requested,
                         // then opens the wizard.
                         if (Fecilitator.Instance.CurrentDistribution != null)
@@ -251,10 +251,10 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                         Fecilitator.Instance.RequestNewDistribution();
                         Fecilitator.Instance.RequestStartDistributionWizard();
                         break;
-                    case DistributionAction.NewDistribution:
+                    case DistributionAction.CreateDistribution:
                         this.mView.LaunchNewDistribution();
                         break;
-                    case DistributionAction.StartNewPosting:
+                    case DistributionAction.BeginDistribution:
                         Fecilitator.Instance.RequestStartDistributionWizard();
                         break;
                     case DistributionAction.Rename:
@@ -264,7 +264,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             GetAllDistribution(false);
                         }
                         break;                    
-                    case DistributionAction.ResumeExecution:
+                    case DistributionAction.ResumePostingExecution:
                         if (Fecilitator.Instance.CurrentDistribution != null)
                         {
                             #region AnalyticsEvent
@@ -284,7 +284,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                                 // Clears cached workspace settings so the freeze check below reads
                                 // the current state before the posting resumes.
                                 workspace.ResetWorkSpaceSettingLoad();
-                                if (workspace.isFreezeIndex() == Response.True)
+                                if (workspace.isFreezeIndex() == Response.Success)
                                 {
                                     // Resuming on a frozen exchange needs the user's agreement,
                                     // which also marks the workspace for a rollback; declining
@@ -299,7 +299,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             }
                             // In shared mode another client may hold the posting, so resume is
                             // refused unless the server still allows it.
-                            if (this.mView.SharedMode && !Fecilitator.Instance.CurrentDistribution.IsActionAvailable(AvailableActions.resume))
+                            if (this.mView.SharedMode && !Fecilitator.Instance.CurrentDistribution.IsActionAvailable(AvailableActions.ResumePostingExecution))
                             {
                                 this.mView.ShowErrorMessage(GetErrorMessage("FileSplit_PostingInProgress"));
                                 return;
@@ -309,7 +309,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             // The error code is first looked up as a localized message; if the
                             // lookup gives nothing, the raw code is shown instead, and nothing is
                             // shown when both are empty.
-                            if (wsbResponse.MainResponse == Response.False)
+                            if (wsbResponse.MainResponse == Response.Failure)
                             {
                                 string errorMessage = GetErrorMessage(wsbResponse.ErrorCode);
                                 if (string.IsNullOrEmpty(errorMessage))
@@ -323,7 +323,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             Fecilitator.Instance.RequestAfterSaveAsDraft();
                         }
                         break;
-                    case DistributionAction.SaveAsDraft:
+                    case DistributionAction.Rollback:
                         // Rollback is blocked while any of the named services are in maintenance;
                         // the names are placed into the localized warning text.
                         if (MaintenanceModeUtility.Instance.IsILServicesInMaintenance())
@@ -352,7 +352,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                                 // A frozen exchange is rolled back only if the user agrees; the
                                 // agreement marks the workspace so it can be frozen again
                                 // afterwards. Declining ends the action before any change is made.
-                                if (workspace.isFreezeIndex() == Response.True)
+                                if (workspace.isFreezeIndex() == Response.Success)
                                 {
                                     if (this.mView.ShowWorkspaceFrozenMessage())
                                         workspace.SetFreezeIndexRollbackRequired(true);
@@ -361,7 +361,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                                         return;
                                     }
                                 }                      
-                                if (workspace.GetCustomFieldsStatus() == CustomFieldStatus.None)
+                                if (workspace.GetCustomFieldsStatus() == CustomFieldStatus.NONE)
                                 {
                                     CFAttribValues = true;
                                 }
@@ -374,14 +374,14 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             // In shared mode another client may be working on the same posting, so
                             // rollback is refused unless the server still lists it as an available
                             // action.
-                            if (this.mView.FileSplitMode == FileSplitModeType.SharedMode && !Fecilitator.Instance.CurrentDistribution.IsActionAvailable(AvailableActions.Rolledback))
+                            if (this.mView.FileSplitMode == FileSplitModeType.Shared && !Fecilitator.Instance.CurrentDistribution.IsActionAvailable(AvailableActions.RollBackDistribution))
                             {
                                 this.mView.ShowErrorMessage(GetErrorMessage("FileSplit_PostingInProgress"));
                                 return;
                             }
 
                             bool result = true;
-                            if (this.mView.FileSplitMode == FileSplitModeType.SharedMode)
+                            if (this.mView.FileSplitMode == FileSplitModeType.Shared)
                             {
                                 result = Fecilitator.Instance.CurrentDistribution.CanSaveDistribution();
                             }
@@ -396,7 +396,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             // A true result opens the log normally. Any other result checks
                             // whether an exchange freeze was pending and passes that to the log
                             // handling so the freeze failure can be reported.
-                            if (Fecilitator.Instance.CurrentDistribution.RollBack().JobResult.MainResponse == Response.True)
+                            if (Fecilitator.Instance.CurrentDistribution.RollBack().JobResult.MainResponse == Response.Success)
                             {
                                 ProcessActionOnRollbackLog(false);
                             }
@@ -477,32 +477,32 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             GetAllDistribution(false);
                         }
                         break;
-                    case DistributionAction.SetDistribution:
+                    case DistributionAction.Select:
                         this.OnSelect();
                         break;
                     case DistributionAction.ValidateName:
                         this.ValidateDistributionName();
                         break;
-                    case DistributionAction.OnLoad:
+                    case DistributionAction.LoadDistribution:
                         this.OnLoad();
                         break;
-                    case DistributionAction.VerifyUnfreeze:
+                    case DistributionAction.ValidateAndShowUnFreezeMessage:
                         this.OnValidateAndShowUnFreezeMessage();
                         break;
-                    case DistributionAction.OnDistributionSelected:
+                    case DistributionAction.DistributionSelected:
                         this.OnDistributionSelected();
                         break;
-                    case DistributionAction.OnManualRefresh:
+                    case DistributionAction.ShowAll:
                         this.GetAllDistribution(false);
                         break;
-                    case DistributionAction.ManualRefreshFromServer:
+                    case DistributionAction.RefreshPostingList:
                         this.GetAllDistribution(true);
                         break;
-                    case DistributionAction.StartEditToggledOn:
+                    case DistributionAction.LoadSettings:
                         Fecilitator.Instance.RequestLoadSettings();
                         break;
                     case DistributionAction.ActivatePermissions:
-                        if(this.mView.FileSplitMode == FileSplitModeType.SharedMode && !Fecilitator.Instance.CurrentDistribution.IsActionAvailable(AvailableActions.ActivatePermissions))
+                        if(this.mView.FileSplitMode == FileSplitModeType.Shared && !Fecilitator.Instance.CurrentDistribution.IsActionAvailable(AvailableActions.ActivateDistributionPermissions))
                         {
                             this.mView.ShowErrorMessage(GetErrorMessage("FileSplit_PostingInProgress"));
                             return;
@@ -528,7 +528,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             }
 
                             bool result = true;
-                            if (this.mView.FileSplitMode == FileSplitModeType.SharedMode)
+                            if (this.mView.FileSplitMode == FileSplitModeType.Shared)
                             {
                                 result = Fecilitator.Instance.CurrentDistribution.CanSaveDistribution();
                             }
@@ -548,7 +548,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                                 bool CFAttribValues = false;
                                 if (workspace != null)
                                 {
-                                    if (workspace.GetCustomFieldsStatus() == CustomFieldStatus.None)
+                                    if (workspace.GetCustomFieldsStatus() == CustomFieldStatus.NONE)
                                     {
                                         CFAttribValues = true;
                                     }
@@ -596,7 +596,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                         if (permissionsResponse != null)
                         {
                             WSBResponse response = permissionsResponse.JobResult;
-                            if (response.MainResponse != Response.True)
+                            if (response.MainResponse != Response.Success)
                             {
                                 // Falls back to the generic activation error key when the server
                                 // result carries no error code.
@@ -616,7 +616,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                         }
                         this.GetAllDistribution(false);
                         break;
-                    case DistributionAction.ViewStatusReport:
+                    case DistributionAction.AlertStatusReport:
                         this.mView.LaunchDocumentAlertStatusReportView();
                         break;
                 }
@@ -775,7 +775,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                 UserPreferences upref = base.GetUserPreferences();
                 if (upref != null && upref.General != null)
                 {
-                    this.mView.SharedMode = upref.General.FileSplitSharedModeOn && this.CurrentUser.FileSplitMode == FileSplitModeType.SharedMode;
+                    this.mView.SharedMode = upref.General.FileSplitSharedModeOn && this.CurrentUser.FileSplitMode == FileSplitModeType.Shared;
                 }
             }
         }
@@ -791,7 +791,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                 return;
             }
 
-            if (this.mView.FileSplitMode == FileSplitModeType.SharedMode && !Fecilitator.Instance.CurrentDistribution.IsActionAvailable(AvailableActions.RaiseAlert))
+            if (this.mView.FileSplitMode == FileSplitModeType.Shared && !Fecilitator.Instance.CurrentDistribution.IsActionAvailable(AvailableActions.ActivateDistributionAlert))
             {
                 this.mView.ShowErrorMessage(GetErrorMessage("FileSplit_PostingInProgress"));
                 return;
@@ -818,7 +818,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                     }
                 }
                 bool result = true;
-                if (this.mView.FileSplitMode == FileSplitModeType.SharedMode)
+                if (this.mView.FileSplitMode == FileSplitModeType.Shared)
                 {
                     result = distribution.CanSaveDistribution();
                 }
@@ -853,14 +853,14 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
 
             if (distribution == null)
             {
-                availableActions = new List<AvailableActions>() { AvailableActions.ResetDistribution };
+                availableActions = new List<AvailableActions>() { AvailableActions.NewDistribution };
             }
             availableActions = this.GetAvailableActions(distribution);
             
             // Alerts are not offered for a posting whose settings have folder-level permissioning
             // enabled.
             if (distribution != null && distribution.GetDistributionSettings().IsFLUPEnabled)
-                availableActions.Remove(AvailableActions.RaiseAlert);
+                availableActions.Remove(AvailableActions.ActivateDistributionAlert);
             
             mView.SetAvailableActions(availableActions);
         }
@@ -876,7 +876,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
 
             if (distribution == null)
             {
-                mView.SetAvailableActions(new List<AvailableActions>() { AvailableActions.ResetDistribution });
+                mView.SetAvailableActions(new List<AvailableActions>() { AvailableActions.NewDistribution });
             }
             Fecilitator.Instance.CurrentDistribution = distribution;
             Fecilitator.Instance.RequestDistributionSelected(distribution);
@@ -920,7 +920,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                         // Freezing is offered only when the exchange is not already frozen; the
                         // flag is cleared only after a successful freeze so the offer comes back
                         // next time otherwise.
-                        if (workspace.isFreezeIndex() != Response.True)
+                        if (workspace.isFreezeIndex() != Response.Success)
                         {
                             if (this.mView.ShowFreezeExchangeMessage())
                             {
@@ -1022,23 +1022,23 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
         {
             if (workspace.ArcEnabled && workspace.IsHTMLViewEnabledWorkspace && workspace.IsHTMLViewEnabledSecuredWorkspace)
             {
-                return WorkspaceType.ARC_Enabled_HTMLViewSecured_Workspace;
+                return WorkspaceType.ArcHTMLViewSecure;
             }
             else if (workspace.ArcEnabled && workspace.IsHTMLViewEnabledWorkspace)
             {
-                return WorkspaceType.ARC_Enabled_HTMLView_Workspace;
+                return WorkspaceType.ArcHTMLView;
             }
             else if (workspace.ArcEnabled && workspace.IsSecuredWorkspace)
             {
-                return WorkspaceType.ARC_Enabled_Secured_Workspace;
+                return WorkspaceType.ArcSecure;
             }
             else if (workspace.ArcEnabled)
             {
-                return WorkspaceType.ARC_Enabled_Workspace;
+                return WorkspaceType.Arc;
             }
             else
             {
-                return WorkspaceType.Non_ARC_Enabled_Workspace;
+                return WorkspaceType.X5;
             }
         }
 
@@ -1054,7 +1054,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             }
 
             WSBResponse response = this.CurrentUser.IsValidDistributionName(this.mView.ValueBeforeRename, mView.NewDistributionName);
-            if (response.MainResponse == Response.False)
+            if (response.MainResponse == Response.Failure)
             {
                 mView.IsDuplicateName = false;
                 // A duplicate name is told apart by its error code so the view can handle it
@@ -1152,7 +1152,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             // GetAvailableActions (empty for null) replaces it.
             if (distribution1 == null)
             {
-                mView.SetAvailableActions(new List<AvailableActions>() { AvailableActions.ResetDistribution });
+                mView.SetAvailableActions(new List<AvailableActions>() { AvailableActions.NewDistribution });
             }
             Fecilitator.Instance.RequestDistributionSelected(distribution1);
 

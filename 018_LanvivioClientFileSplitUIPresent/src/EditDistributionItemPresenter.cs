@@ -51,22 +51,22 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             {
                 switch (mView.CurrentAction)
                 {
-                    case DistributionAction.GetDistributionItems:
+                    case DistributionAction.LoadDistributionItems:
                         LoadDistributionItems();
                         break;
                     case DistributionAction.SaveDistributionItem:
                         SaveDistributionItem();
                         break;
-                    case DistributionAction.BrowseFolder:
+                    case DistributionAction.BrowseExampleFolder:
                         BrowseFolder(sender);
                         break;
-                    case DistributionAction.LoadWorkspaceGroups:
+                    case DistributionAction.LoadGroups:
                         LoadItemWorkspaceGroups();
                         break;
-                    case DistributionAction.CancelDistributionItem:
+                    case DistributionAction.CancelChanges:
                         CancelDistributionItemChanges();
                         break;
-                    case DistributionAction.UpdateEDDTemplateFieldValues:
+                    case DistributionAction.EditCurrentDistributionItem:
                         // The current item is re-resolved from the selected UI row before the
                         // template values are rebuilt, so the values shown belong to that row's
                         // business item.
@@ -340,7 +340,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             // While a save or cancel is in progress, dirty-object notifications are not pushed
             // back into the UI. This keeps SaveChanges and DiscardChanges from rebuilding the row
             // in the middle of the action that caused them.
-            if (mView.CurrentAction == DistributionAction.SaveDistributionItem || mView.CurrentAction == DistributionAction.CancelDistributionItem)
+            if (mView.CurrentAction == DistributionAction.SaveDistributionItem || mView.CurrentAction == DistributionAction.CancelChanges)
             {
                 return;
             }
@@ -448,21 +448,21 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
         {
             if (workspace.ArcEnabled && workspace.IsHTMLViewEnabledWorkspace && workspace.IsHTMLViewEnabledSecuredWorkspace)
             {
-                return WorkspaceType.ArcEnabledHTMLViewEnabledSecuredWorkspace;
+                return WorkspaceType.ArcHTMLViewSecure;
             }
             if (workspace.ArcEnabled && workspace.IsHTMLViewEnabledWorkspace)
             {
-                return WorkspaceType.ArcEnabledHTMLViewEnabledWorkspace;
+                return WorkspaceType.ArcHTMLView;
             }
             if (workspace.ArcEnabled && workspace.IsSecuredWorkspace)
             {
-                return WorkspaceType.ArcEnabledSecuredWorkspace;
+                return WorkspaceType.ArcSecure;
             }
             if (workspace.ArcEnabled)
             {
-                return WorkspaceType.ArcEnabledNormalWorkspace;
+                return WorkspaceType.Arc;
             }
-            return WorkspaceType.NotArcsEnabledNormalWorkspac;
+            return WorkspaceType.X5;
         }
 
         private void SaveDistributionItem()

@@ -30,10 +30,10 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
         {
             switch (this.mView.CurrentAction)
             {
-                case DistributionAction.CreateNewDistribution:
+                case DistributionAction.CreateDistribution:
                     this.CreateDistribution();
                     break;
-                case DistributionAction.ValidateDistributionName:
+                case DistributionAction.ValidateName:
                     this.ValidateDistributionName();
                     break;
             }
@@ -62,7 +62,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
            // Passes null as the first argument and only the proposed name. Any response other than
            // NotSuccess counts as valid.
            Lanvivio.Common.WSBResponse response = this.CurrentUser.IsValidDistributionName(null, this.mView.NewDistributionName);
-           if (response.MainResponse == Lanvivio.Common.Response.NotSuccess)
+           if (response.MainResponse == Lanvivio.Common.Response.Failure)
            {
                // The error message is set only on failure, so a later valid result leaves the
                // previous message on the view.

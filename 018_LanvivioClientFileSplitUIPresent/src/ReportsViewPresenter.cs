@@ -77,7 +77,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                 case ReportsAction.Load:
                     OnLoad();
                     break;
-                case ReportsAction.DownloadTemplateFile:
+                case ReportsAction.ImportFileNames:
                     // The template export passes no workspace id; an empty result is reported as
                     // an error instead of being offered for download.
                     string finalSourceFileName = CurrentUser.ExportSystemCodes(SystemCodesLookupsType.WorkspaceFileNameFormat, ReportFormat.Excel, null, mView.FolderContentsPath);
@@ -214,7 +214,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             {
                 return WorkspaceType.Arc;                
             }
-            return WorkspaceType.FIVEX;
+            return WorkspaceType.X5;
 
         }
 

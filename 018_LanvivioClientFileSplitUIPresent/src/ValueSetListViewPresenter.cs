@@ -1,4 +1,3 @@
-using Lanvivio.Client.ILResources;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -97,7 +96,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                 case ValueSetsListViewAction.Rename:
                     OnRename();
                     break;
-                case ValueSetsListViewAction.ValueSetsSelectChanged:
+                case ValueSetsListViewAction.SelecetionChange:
                     OnSelectionChange();
                     break;
                 case ValueSetsListViewAction.Load:
@@ -122,7 +121,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             WSBResponse responseObj = CurrentUser.ValidateDistributionSettingName(mView.NewName, currentSetting.Name, currentSetting.DistSettingType);
             // An error code is shown inline through ErrorMessage. On success the existing message
             // is left as it is.
-            if (responseObj.MainResponse == Response.ERROR)
+            if (responseObj.MainResponse == Response.Failure)
             {
                 mView.ErrorMessage = GetErrorMessage(responseObj.ErrorCode);
             }
@@ -142,7 +141,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             // The chosen setting option decides which kind is listed. DefaultImportActions loads
             // name/product value sets, and any other option loads document-settings value sets.
             // OnNew uses the same mapping, and the two must stay in step.
-            if (mView.LoadDefault.Equals(SettingOption.DefaultImportActions))
+            if (mView.LoadDefault.Equals(SettingOption.Two))
             {
                 responseObj = blockingLayer.GetDistributionsSettingList(DistributionSettingType.NameProductValueSetType, false);
             }
@@ -197,7 +196,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             // The current name is passed alongside the new one. The list is not reloaded here.
             // Failures are shown in a message box rather than inline.
             var objWSbResponse = objDistributionSetting.Rename(mView.NewName, objDistributionSetting.Name);
-            if (objWSbResponse.MainResponse == Response.ERROR)
+            if (objWSbResponse.MainResponse == Response.Failure)
             {
                 mView.ShowErrorMessage(GetErrorMessage(objWSbResponse.ErrorCode));
             }
@@ -217,7 +216,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
         private void OnNew()
         {
             // The setting is created with an empty name, using the same kind mapping as OnLoad.
-            if (mView.LoadDefault.Equals(SettingOption.DefaultImportActions))
+            if (mView.LoadDefault.Equals(SettingOption.Two))
             {
                 CurrentUser.CreateNewDistributionSetting("", DistributionSettingType.NameProductValueSetType);
             }

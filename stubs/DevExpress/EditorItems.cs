@@ -388,6 +388,11 @@ namespace DevExpress.XtraEditors.Controls
         }
     }
 
+    public class ListBoxItem
+    {
+        public object Value { get; set; }
+    }
+
     public class ComboBoxItem
     {
         public ComboBoxItem()

@@ -209,6 +209,10 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; private set; }
 
         public FormIconOptions IconOptions { get; private set; }
+
+        public ImageLayout BackgroundImageLayoutStore { get { return BackgroundImageLayout; } set { BackgroundImageLayout = value; } }
+
+        public Image BackgroundImageStore { get { return BackgroundImage; } set { BackgroundImage = value; } }
     }
 
     public class FormIconOptions

@@ -63,6 +63,7 @@ namespace PlatformJobs.Tests
                 Assert.NotNull(user);
                 Assert.Equal(UserEmail, user.Name);
                 Assert.Equal("Ana Lopez", user.FullName);
+                Assert.Equal(NetWorkStatus.Online, user.NetWorkStatus);
             }
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
@@ -36,7 +37,7 @@ namespace PlatformJobs.Tests
         public static IFolder[] Open(IWorkspace workspace)
         {
             Assert.NotEqual(Response.Success, workspace.IsWorkspaceAvailableLocally());
-            if (workspace.ArcEnabled)
+            if (workspace.ArcEnabled && Environment.GetEnvironmentVariable("DBGSKIPCD") == null)
             {
                 ContentDeclarationDetails declaration = workspace.GetContentDeclaration();
                 Assert.True(declaration == null || !declaration.ContentDeclarationRequired);

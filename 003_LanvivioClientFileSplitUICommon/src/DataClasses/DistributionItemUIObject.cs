@@ -45,6 +45,8 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
 
         private bool matchingDocumentFound;
         private bool uniqueDocumentFound;
+        private bool sendMeAlertCopy;
+        private string generatedFilePath;
         private string alertSubject;
         private string alertNote;
         private bool useDefaultAlertSubject;
@@ -152,7 +154,7 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             bool noPrinting, bool noSaving, SendAlertType sendAlert, string errorMessage, bool effectiveDateEnabled, bool drmEnabled, bool overrideAlertPreference,
             bool overrideAlertPreferenceEnabled, bool canAssignPermissionsOnExecution, bool canApplyPermissions, bool showApplyFolderPermissionsOption,
             bool assignPermissionsOnExecution, bool applyPermissions, bool applyFolderPermissions, bool matchingDocumentFound, string alertSubject, string alertNote, bool useDefaultAlertSubject, bool useDefaultAlertNote,
-            string alertSubjectError, string alertNoteError, string modifiedFileName, bool showCustomizingAlertsOption, bool showDelayPermissionsOption, bool isRowDataInValid, bool allowWorkspaceSelection, bool isFlupEnabled, bool showAlertSection, bool allowFolderSelection, bool uniqueDocumentFound)
+            string alertSubjectError, string alertNoteError, string modifiedFileName, bool showCustomizingAlertsOption, bool showDelayPermissionsOption, bool isRowDataInValid, bool allowWorkspaceSelection, bool isFlupEnabled, bool showAlertSection, bool allowFolderSelection, bool uniqueDocumentFound, bool sendMeAlertCopy, string generatedFilePath)
         {
             this.mappingColumnName = mappingColumnName;
             this.group = group;
@@ -182,6 +184,8 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             this.applyFolderPermissions = applyFolderPermissions;
             this.matchingDocumentFound = matchingDocumentFound;
             this.uniqueDocumentFound = uniqueDocumentFound;
+            this.sendMeAlertCopy = sendMeAlertCopy;
+            this.generatedFilePath = generatedFilePath;
             this.alertSubject = alertSubject;
             this.alertNote = alertNote;
             this.useDefaultAlertSubject = useDefaultAlertSubject;
@@ -219,7 +223,7 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
         /// </summary>
         public DistributionItemUIObject(string mappingColumnName, string group, string workspaceName, bool isValid, string fileName, string folderName,
          string groupName, string publicationTitle, bool upload, string workspaceID, string errorMessage, bool isRowDataInValid, bool allowWorkspaceSelection,
-			bool isFlupEnabled, bool showAlertSection, bool allowFolderSelection, bool matchingDocumentFound, string modifiedName, bool uniqueDocumentFound)
+			bool isFlupEnabled, bool showAlertSection, bool allowFolderSelection, bool matchingDocumentFound, string modifiedName, bool uniqueDocumentFound, bool sendMeAlertCopy, string generatedFilePath)
         {
             this.mappingColumnName = mappingColumnName;
             this.group = group;
@@ -239,6 +243,8 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             this.allowFolderSelection = allowFolderSelection;
             this.matchingDocumentFound = matchingDocumentFound;
             this.uniqueDocumentFound = uniqueDocumentFound;
+            this.sendMeAlertCopy = sendMeAlertCopy;
+            this.generatedFilePath = generatedFilePath;
             this.ModifiedFileName=modifiedName;
             this.modifiedFileName = modifiedName;
             this.propertyErrors = new Hashtable();
@@ -265,7 +271,7 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             bool overrideAlertPreferenceEnabled, bool canAssignPermissionsOnExecution, bool canApplyPermissions, bool showApplyFolderPermissionsOption,
             bool assignPermissionsOnExecution, bool applyPermissions, bool applyFolderPermissions, bool matchingDocumentFound, string alertSubject, string alertNote,
             bool useDefaultAlertSubject, bool useDefaultAlertNote, string alertSubjectError, string alertNoteError, string modifiedFileName, bool showCustomizingAlertsOption,
-            bool showDelayPermissionsOption, bool isFlupEnabled, bool uniqueDocumentFound)
+            bool showDelayPermissionsOption, bool isFlupEnabled, bool uniqueDocumentFound, bool sendMeAlertCopy)
         {
             // Effective-date and DRM flags, row-invalid, workspace and folder selection, and the
             // alert-section flag are not among the parameters and keep their current values.
@@ -295,6 +301,7 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             this.applyFolderPermissions = applyFolderPermissions;
             this.matchingDocumentFound = matchingDocumentFound;
             this.uniqueDocumentFound = uniqueDocumentFound;
+            this.sendMeAlertCopy = sendMeAlertCopy;
             this.alertSubject = alertSubject;
             this.alertNote = alertNote;
             this.useDefaultAlertSubject = useDefaultAlertSubject;
@@ -553,6 +560,21 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
         {
             get { return uniqueDocumentFound; }
             set { uniqueDocumentFound = value; }
+        }
+
+        public bool SendMeAlertCopy
+        {
+            get { return this.sendMeAlertCopy; }
+            set
+            {
+                this.sendMeAlertCopy = value;
+                this.FirePropertyChanged("SendMeAlertCopy");
+            }
+        }
+
+        public string GeneratedFilePath
+        {
+            get { return generatedFilePath; }
         }
 
         public string AlertSubject

@@ -911,5 +911,30 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
         }
 
         #endregion Properties
+
+        #region Methods
+
+        /// <summary>
+        /// The error shown beside the named column: the local path, exchange and alert text
+        /// carry one; any other column has none.
+        /// </summary>
+        public string GetColumnError(string columnName)
+        {
+            switch (columnName)
+            {
+                case "LocalPath":
+                    return LocalPathError ?? string.Empty;
+                case "ExchangeID":
+                    return ExchangeError ?? string.Empty;
+                case "AlertSubject":
+                    return AlertSubjectError ?? string.Empty;
+                case "AlertNote":
+                    return AlertNoteError ?? string.Empty;
+                default:
+                    return string.Empty;
+            }
+        }
+
+        #endregion Methods
     }
 }

@@ -498,7 +498,12 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
         ValidateName,
         ValidateNameShared,
         SaveNew,
-        DetachHandlers
+        DetachHandlers,
+        SelectedSettingChanged,
+        Refresh,
+        FillSettingSets,
+        None,
+        DiasbleEdit
 
     }
 

@@ -19,7 +19,6 @@ using Lanvivio.Client.FileSplit.UI.Interface;
 using Lanvivio.Client.FileSplit.UI.Presenters;
 using Lanvivio.Client.FileSplit.UI.Properties;
 using Lanvivio.Common;
-using Lanvivio.Common.DataClasses;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.ILResources;
 
@@ -339,7 +338,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         private void btnSaveAsSet_Click(object sender, EventArgs e)
         {
             // Unlike Save, this button stays enabled after the event is raised.
-            this.CurrentAction = DistributionSettingsAction.SaveAsSet;
+            this.CurrentAction = DistributionSettingsAction.SaveNew;
 
             if (this.ProcessAction != null)
             {

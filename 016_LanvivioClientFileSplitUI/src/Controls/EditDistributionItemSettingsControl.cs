@@ -10,7 +10,6 @@ using Lanvivio.Client.FileSplit.UI.Properties;
 using System.ComponentModel;
 using System.Text;
 using Lanvivio.Common;
-using Lanvivio.Presentation.TreeList.Nodes;
 using DevExpress.XtraTreeList.Nodes;
 using Lanvivio.Client.FileSplit.UI.Presenters;
 using Lanvivio.Common.Utilities;

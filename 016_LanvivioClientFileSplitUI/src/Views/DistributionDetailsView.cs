@@ -423,7 +423,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         private void lnkViewPostingItems_Click(object sender, EventArgs e)
         {
             // Setting the action is what makes the presenter's load request fire.
-            CurrentAction = DistributionAction.LoadPostingDetailsAction;
+            CurrentAction = DistributionAction.LoadDistributionItems;
         }
     }
 }

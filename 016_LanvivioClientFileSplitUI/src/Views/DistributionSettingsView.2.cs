@@ -10,9 +10,7 @@ using Lanvivio.Client.FileSplit.UI.Interface;
 using Lanvivio.Client.FileSplit.UI.Models;
 using Lanvivio.Client.FileSplit.UI.Presenters;
 using Lanvivio.Common;
-using Lanvivio.Common.Calculate;
 using Lanvivio.Common.ILResources;
-using Lanvivio.Common.SendMail;
 using Lanvivio.Common.Utilities;
 using System;
 using System.Collections.Generic;
@@ -26,10 +24,6 @@ namespace Lanvivio.Client.FileSplit.UI.Views
 		#region Private Members
 
 		private string[] dataSourceColumns = new string[0];
-		List<Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionSettingsUIObject> distributionSettingsUI = null;
-		DistributionSettingsUIObject selectedDistributionSetting = null;
-		private bool isLoading = false;
-		private DistributionSettingsAction currentAction = DistributionSettingsAction.Unknown;
 
 		public event System.EventHandler<System.EventArgs> ProcessAction;
 
@@ -149,9 +143,9 @@ namespace Lanvivio.Client.FileSplit.UI.Views
 			// text are both the localized enum string.
 			DataTypeRepositoryEditItem.Items.Clear();
 			DataTypeRepositoryEditItem.Items.Add(new ImageComboBoxItem(ILResources.GetEnumString(DataTypes.None), ILResources.GetEnumString(DataTypes.None), 0));
-			DataTypeRepositoryEditItem.Items.Add(new ImageComboBoxItem(ILResources.GetEnumString(DataTypes.Date), ILResources.GetEnumString(DataTypes.Date), 1));
-			DataTypeRepositoryEditItem.Items.Add(new ImageComboBoxItem(ILResources.GetEnumString(DataTypes.DateTime), ILResources.GetEnumString(DataTypes.DateTime), 2));
-			DataTypeRepositoryEditItem.Items.Add(new ImageComboBoxItem(ILResources.GetEnumString(DataTypes.Number), ILResources.GetEnumString(DataTypes.Number), 3));
+			DataTypeRepositoryEditItem.Items.Add(new ImageComboBoxItem(ILResources.GetEnumString(DataTypes.DATE), ILResources.GetEnumString(DataTypes.DATE), 1));
+			DataTypeRepositoryEditItem.Items.Add(new ImageComboBoxItem(ILResources.GetEnumString(DataTypes.DATETIME), ILResources.GetEnumString(DataTypes.DATETIME), 2));
+			DataTypeRepositoryEditItem.Items.Add(new ImageComboBoxItem(ILResources.GetEnumString(DataTypes.NUMBER), ILResources.GetEnumString(DataTypes.NUMBER), 3));
 
 			// Clearing BackColor2 stops a gradient, so the tree rows, header and empty area blend
 			// with the control background.
@@ -251,7 +245,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
 		public bool ShowMessageSettingModified(string errorMessage)
 		{
 			return (DialogResult.OK == ILMessageBox.Show(errorMessage, Lanvivio.Client.FileSplit.UI.Properties.Resources.ILFileSplit, MessageBoxButtons.OKCancel, MessageBoxIcon.Question,
-					Lanvivio.Client.FileSplit.UI.Properties.Resources.WDV_Replace, Lanvivio.Client.FileSplit.UI.Properties.Resources.TV_Cancel));
+					new string[] { Lanvivio.Client.FileSplit.UI.Properties.Resources.WDV_Replace, Lanvivio.Client.FileSplit.UI.Properties.Resources.TV_Cancel }));
 		}
 
 		private void FillComboBoxValues(ComboBoxEdit cmbSavedDefaultValue, List<ExchangeUIObject> bos)
@@ -351,7 +345,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
 			btnSelectFolder.Enabled = false;
 			isLoading = true;
 			this.Cursor = Cursors.WaitCursor;
-			CurrentAction = DistributionSettingsAction.LoadNewFolder;
+			CurrentAction = DistributionSettingsAction.SelectFolder;
 			if (ProcessAction != null)
 				ProcessAction(this.Parent != null ? this.Parent : this, new EventArgs());
 

@@ -21,7 +21,6 @@ using Lanvivio.Client.FileSplit.UI.Common;
 using Lanvivio.Client.FileSplit.UI.Presenters;
 using Lanvivio.Client.FileSplit.UI.Interface;
 using Lanvivio.Client.BaseUI;
-using Lanvivio.Client.FileSplit.UI.Common.Modals;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using Lanvivio.Client.FileSplit.UI.Properties;
@@ -71,7 +70,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             }
 
             //set the current action
-            CurrentAction = DistributionSettingsAction.ApplySetting;
+            CurrentAction = DistributionSettingsAction.SelectedSettingChanged;
             if (ProcessAction != null)
             {
                 ProcessAction(this, new EventArgs());
@@ -97,7 +96,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             //set the current action
             if (inManageSettings)
                 return;
-            CurrentAction = DistributionSettingsAction.ApplySetting;
+            CurrentAction = DistributionSettingsAction.SelectedSettingChanged;
             if (ProcessAction != null)
             {
                 ProcessAction(this, new EventArgs());
@@ -108,7 +107,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         {
             if (CheckValidation())
             {
-                PromptForSettingName(DistributionSettingsAction.SaveSetting);
+                PromptForSettingName(DistributionSettingsAction.SaveAsDefault);
             }
         }
 
@@ -126,7 +125,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         {
             HelpView helpView = new HelpView
             {
-                CurrentHelpType = HelpType.NamingTokens
+                CurrentHelpType = HelpType.NamingConnventions
             };
             helpView.ShowDialog(this);
         }
@@ -142,7 +141,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         {
             switch (this.settingsContext)
             {
-                case ShowDistributionSettings.Workspace:
+                case ShowDistributionSettings.Wizard:
                     {
                         this.ItemForSave.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                         this.ItemForDefaultButton.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
@@ -150,7 +149,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                         this.ItemForSave.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                         break;
                     }
-                case ShowDistributionSettings.LocalApplication:
+                case ShowDistributionSettings.LocalSetting:
                     {
                         this.ItemForValueSets.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                         this.ItemForSaveAsButton.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
@@ -233,12 +232,12 @@ namespace Lanvivio.Client.FileSplit.UI.Views
 
             // Alert subject and note errors are shown only in the Workspace context, where the
             // custom alert fields can be visible.
-            if (settingsContext == ShowDistributionSettings.Workspace && !string.IsNullOrEmpty(selectedDistributionSetting.AlertSubjectError))
+            if (settingsContext == ShowDistributionSettings.Wizard && !string.IsNullOrEmpty(selectedDistributionSetting.AlertSubjectError))
             {
                 settingsErrorProvider.SetError(CustomAlertSubjectTextEdit, selectedDistributionSetting.AlertSubjectError);
             }
 
-            if (settingsContext == ShowDistributionSettings.Workspace &&  !string.IsNullOrEmpty(selectedDistributionSetting.AlertNoteError))
+            if (settingsContext == ShowDistributionSettings.Wizard &&  !string.IsNullOrEmpty(selectedDistributionSetting.AlertNoteError))
             {
                  settingsErrorProvider.SetError(CustomAlertMessageMemoEdit, selectedDistributionSetting.AlertNoteError);
             }
@@ -283,7 +282,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             settingsErrorProvider.ClearErrors();
             // In the LocalApplication context, clearing the fields also disables the whole layout
             // until settings are loaded again.
-            if (settingsContext == ShowDistributionSettings.LocalApplication)
+            if (settingsContext == ShowDistributionSettings.LocalSetting)
             {
                 settingsControlLayout.Enabled = false;
             }
@@ -309,7 +308,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
 
             // In the Workspace context the saved-sets group is shown only when more than one item
             // exists. A single item counts as "no saved sets".
-            if (settingsContext == ShowDistributionSettings.Workspace)
+            if (settingsContext == ShowDistributionSettings.Wizard)
             {
                 if (this.imagecmbSavedDefaultValue.Properties.Items.Count > 1)
                 {
@@ -332,7 +331,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         private void SaveButton_Click(object sender, EventArgs e)
         {
             // Save/change settings
-            PromptForSettingName(DistributionSettingsAction.SaveNewSetting);
+            PromptForSettingName(DistributionSettingsAction.SaveNew);
         }
 
         /// <summary>
@@ -352,7 +351,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             {
                 // Step1: validate the name
                 this.newName = this.renameControl.NewName;
-                this.currentAction = DistributionSettingsAction.Validate;
+                this.currentAction = DistributionSettingsAction.ValidateNameShared;
                 if (ProcessAction != null)
                 {
                     ProcessAction(this, EventArgs.Empty);
@@ -422,7 +421,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         {
             HelpView helpView = new HelpView
             {
-                CurrentHelpType = HelpType.Settings
+                CurrentHelpType = HelpType.SettingsHelp
             };
             helpView.ShowDialog(this);
         }
@@ -443,10 +442,10 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             }
             // ShowDialog blocks here. The flag is reset and the Idle action is sent only after the
             // dialog closes.
-            LocalSettings localSettings = new LocalSettings(SettingOption.Manage);
+            LocalSettings localSettings = new LocalSettings(SettingOption.One);
             localSettings.ShowDialog(base.ParentForm);
             inManageSettings = false;
-            CurrentAction = DistributionSettingsAction.Idle;
+            CurrentAction = DistributionSettingsAction.None;
             if (ProcessAction != null)
             {
                 ProcessAction(this, new EventArgs());
@@ -460,7 +459,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         {
             if (newSetting)
             {
-                PromptForSettingName(DistributionSettingsAction.SaveNewSetting);
+                PromptForSettingName(DistributionSettingsAction.SaveNew);
             }
             else
             {
@@ -569,7 +568,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
 
                 DataTypes dataType = item.DataType;
 
-                if (dataType == DataTypes.List
+                if (dataType == DataTypes.LIST
                     && item.OptionsString != null)
                 {
                     string[] options = item.OptionsString;
@@ -774,7 +773,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             {
                 switch (item.DataType)
                 {
-                    case DataTypes.Number:
+                    case DataTypes.NUMBER:
                         if (!string.IsNullOrEmpty(item.MaxLength))
                         {
                             this.CustomFieldValueNumberEditor.MaxLength = Int32.Parse(item.MaxLength);
@@ -783,19 +782,19 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                         e.RepositoryItem = CustomFieldValueNumberEditor;
                         CustomFieldValueNumberEditor.Tag = item;
                         break;
-                    case DataTypes.Text:
+                    case DataTypes.STRING:
                         if (!string.IsNullOrEmpty(item.MaxLength))
                         {
                             this.CustomFieldValueEditor.MaxLength = Int32.Parse(item.MaxLength);
                         }
                         e.RepositoryItem = CustomFieldValueEditor;
                         break;
-                    case DataTypes.Date:
+                    case DataTypes.DATE:
                         e.RepositoryItem = CustomFieldValueDateEditor;
                         break;
                     // A new combo is built per request with the item's non-empty options. List
                     // items with null options keep the default editor.
-                    case DataTypes.List:
+                    case DataTypes.LIST:
                         if (item.OptionsString != null)
                         {
                             DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox editorOption =

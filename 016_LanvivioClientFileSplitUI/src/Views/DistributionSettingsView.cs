@@ -16,7 +16,6 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraEditors.Repository;
-using static Lanvivio.Client.FileSplit.UI.Common.DataClasses.Constants;
 
 namespace Lanvivio.Client.FileSplit.UI.Views
 {

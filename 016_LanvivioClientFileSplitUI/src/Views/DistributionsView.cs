@@ -421,7 +421,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             this.distributionsGridView.ClearSelection();
             // ViewLoad is raised after the selection is cleared, so the presenter sets actions for
             // the no-selection state.
-            CurrentAction = DistributionAction.ViewLoad;
+            CurrentAction = DistributionAction.Select;
         }
 
         /// <summary>
@@ -493,7 +493,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         /// <param name="e">The <see cref="DevExpress.XtraBars.ItemClickEventArgs"/> instance containing the event data.</param>
         private void editDistribContextItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            this.CurrentAction = DistributionAction.OpenDistributionWizard;
+            this.CurrentAction = DistributionAction.Edit;
         }
 
         /// <summary>
@@ -517,7 +517,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                 return;
             }
 
-            this.CurrentAction = DistributionAction.DeleteDistribution;
+            this.CurrentAction = DistributionAction.Delete;
             // After the delete has been processed, the selection is read again so the presenter
             // gets whatever row is now selected.
             RaiseSelectionChanged();
@@ -570,7 +570,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                 return;
             }
 
-            this.CurrentAction = DistributionAction.RestartPosting;
+            this.CurrentAction = DistributionAction.ResumePostingExecution;
         }
 
 
@@ -603,7 +603,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                 return;
             }
 
-            this.CurrentAction = DistributionAction.ActivateAlert;
+            this.CurrentAction = DistributionAction.ActivateAlerts;
         }
 
         /// <summary>
@@ -615,7 +615,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         {
            
 
-            this.CurrentAction = DistributionAction.AlertStatusReportView;
+            this.CurrentAction = DistributionAction.AlertStatusReport;
         }
 
         /// <summary>
@@ -671,7 +671,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                 distributionsGridView.OptionsSelection.EnableAppearanceFocusedRow = true;
                 // ViewLoad gives the presenter the chance to call SetAvailableActions before the
                 // popup opens.
-                CurrentAction = DistributionAction.ViewLoad;
+                CurrentAction = DistributionAction.Select;
                 popupDistribGridMenu.ShowPopup(PointToScreen(e.Point));
                 return;
             }
@@ -687,7 +687,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                     selectedDistribution = null;
                 }
 
-                CurrentAction = DistributionAction.ViewLoad;
+                CurrentAction = DistributionAction.Select;
                 popupDistribGridMenu.ShowPopup(PointToScreen(e.Point));
             }
         }
@@ -701,7 +701,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             // GotoAPI is raised only when the user confirms the dialog.
             if (createNewDistribution.ShowDialog(this) == DialogResult.OK)
             {
-                this.CurrentAction = DistributionAction.GotoAPI;
+                this.CurrentAction = DistributionAction.BeginDistribution;
             }
         }
 
@@ -745,13 +745,13 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             if (LocalSettingsFirstType == null)
             {
                 // The dialog is created once and reused on later clicks.
-                LocalSettingsFirstType = new LocalSettings(SettingOption.SettingsDialogTypeOne);                
+                LocalSettingsFirstType = new LocalSettings(SettingOption.One);                
             }
             
             if (LocalSettingsFirstType != null)
             {
                 // The action is raised before the modal dialog opens, so the presenter acts first.
-                CurrentAction = DistributionAction.ViewLocalSetting;
+                CurrentAction = DistributionAction.LoadSettings;
                 LocalSettingsFirstType.ShowDialog(this.Parent);
             }
         }
@@ -765,7 +765,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         {
             if (LocalSettingsSecondType == null)
             {
-                LocalSettingsSecondType = new LocalSettings(SettingOption.SettingsDialogTypeTwo);
+                LocalSettingsSecondType = new LocalSettings(SettingOption.Two);
                 if (LocalSettingsSecondType != null)
                 {
                     // The size is applied only when the dialog is first created.
@@ -776,7 +776,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             if (LocalSettingsSecondType != null)
             {
                 // The action is raised before the modal dialog opens, so the presenter acts first.
-                CurrentAction = DistributionAction.ViewLocalSetting;
+                CurrentAction = DistributionAction.LoadSettings;
                 LocalSettingsSecondType.ShowDialog(this.Parent);
             }
         }    
@@ -842,7 +842,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                 selectedDistribution = distributionsGridView.GetRow(selectedRows[0]) as DistributionUIObject;
                 // Has the same effect as assigning CurrentAction: the field is set and
                 // ProcessAction is raised.
-                currentAction = DistributionAction.SelectedDistributionChanged;
+                currentAction = DistributionAction.DistributionSelected;
                 if (ProcessAction != null)
                 {
                     ProcessAction.Invoke(this, EventArgs.Empty);
@@ -860,22 +860,22 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             // previous state. The alert report's visibility is also left unchanged in that case.
             if (availableActions != null && availableActions.Count > 0)
             {             
-                this.newDistribContextItem.Enabled = availableActions.Contains(AvailableActions.WCAddPosting_API_Enabled);
-                this.editDistribContextItem.Enabled = availableActions.Contains(AvailableActions.ISGetPostingWizardViews_API_Enabled);
-                this.deleteDistribContextItem.Enabled = availableActions.Contains(AvailableActions.WCRemovePosting_API_Enable);
-                this.rollbackDistribContextItem.Enabled = availableActions.Contains(AvailableActions.ISRollbackDistribution_API_Enabled);
-                this.resumePostingExecutionContextItem.Enabled = availableActions.Contains(AvailableActions.ResumePostingExecution_API_Enabled);
-                this.renameDistribContextItem.Enabled = availableActions.Contains(AvailableActions.WCUpdateDistribution_API_Enabled);
-                this.activateAlertsContextItem.Enabled = availableActions.Contains(AvailableActions.WCApplyAlert_API_Enabled);
-                this.viewOptionsContextItem.Enabled = availableActions.Contains(AvailableActions.ISGetDistributionSettings_API_Enabled);
-                this.saveAsNewContextItem.Enabled = availableActions.Contains(AvailableActions.ISUpdatePostingDetails_API_Enabled);
-                this.ActivatePermissionsContextItem.Enabled = availableActions.Contains(AvailableActions.WC_POST_Apply_Permissions_Enabled);
+                this.newDistribContextItem.Enabled = availableActions.Contains(AvailableActions.NewDistribution);
+                this.editDistribContextItem.Enabled = availableActions.Contains(AvailableActions.EditDistribution);
+                this.deleteDistribContextItem.Enabled = availableActions.Contains(AvailableActions.DeleteDistribution);
+                this.rollbackDistribContextItem.Enabled = availableActions.Contains(AvailableActions.RollBackDistribution);
+                this.resumePostingExecutionContextItem.Enabled = availableActions.Contains(AvailableActions.ResumePostingExecution);
+                this.renameDistribContextItem.Enabled = availableActions.Contains(AvailableActions.RenameDistribution);
+                this.activateAlertsContextItem.Enabled = availableActions.Contains(AvailableActions.ActivateDistributionAlert);
+                this.viewOptionsContextItem.Enabled = availableActions.Contains(AvailableActions.ViewDistributionOption);
+                this.saveAsNewContextItem.Enabled = availableActions.Contains(AvailableActions.SaveAsNew);
+                this.ActivatePermissionsContextItem.Enabled = availableActions.Contains(AvailableActions.ActivateDistributionPermissions);
                 // The alert report item is hidden, not just disabled, when its action is not
                 // offered.
-                if (availableActions.Contains(AvailableActions.WCGetAlertPostingAggregatedDetails_API_Enabled))
+                if (availableActions.Contains(AvailableActions.AlertStatusReport))
                 {
                     alertStatusReportContextItem.Visibility = BarItemVisibility.Always;
-                    this.alertStatusReportContextItem.Enabled = availableActions.Contains(AvailableActions.WCGetAlertPostingAggregatedDetails_API_Enabled);
+                    this.alertStatusReportContextItem.Enabled = availableActions.Contains(AvailableActions.AlertStatusReport);
                 }
                 else
                 {
@@ -934,7 +934,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                 return;
             }        
             selectedDistribution = this.distributionsGridView.GetRow(selectedRows[0]) as DistributionUIObject;
-            currentAction = DistributionAction.SelectedDistributionChanged;
+            currentAction = DistributionAction.DistributionSelected;
             if (ProcessAction != null)
             {
                 ProcessAction.Invoke(this, EventArgs.Empty);
@@ -1179,7 +1179,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                 // presenter rejects the name, it sets ErrorMessage, which reaches ShowSuperTip and
                 // clears validNewName. The flag read on the next line therefore holds the
                 // presenter's verdict, so callers must set validNewName to true before calling.
-                CurrentAction = DistributionAction.RenameValidation;  // call for rename validation
+                CurrentAction = DistributionAction.ValidateName;  // call for rename validation
                 return this.validNewName;
             }
             return false;
@@ -1254,7 +1254,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             // only run after that call.
             if (ProcessAction != null && renameItem != null)
             {
-                CurrentAction = DistributionAction.RenamePosting;
+                CurrentAction = DistributionAction.Rename;
             }
         }
 
@@ -1335,7 +1335,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                 // A press on the empty area tells the presenter nothing is selected, but the
                 // grid's own selection is not cleared here.
                 selectedDistribution = null;
-                currentAction = DistributionAction.SelectedDistributionChanged;
+                currentAction = DistributionAction.DistributionSelected;
                 if (ProcessAction != null)
                 {
                     ProcessAction.Invoke(this, EventArgs.Empty);
@@ -1411,7 +1411,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         {
             // GetItemData fires just before the Actions submenu opens, so the presenter can
             // refresh item states first.
-            CurrentAction = DistributionAction.ViewLoad;
+            CurrentAction = DistributionAction.Select;
         }
 
         private void DistributionsView_Enter(object sender, EventArgs e)
@@ -1453,7 +1453,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             // presenter sees no selected rows afterwards.
             this.distributionsGridView.ClearSelection();
            
-            CurrentAction = DistributionAction.ViewLoad;
+            CurrentAction = DistributionAction.Select;
         }
 
       
@@ -1477,7 +1477,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             // so it follows the same permission as the menu item.
             if (hitInfo.InRow && editDistribContextItem.Enabled == true)
             {
-                this.CurrentAction = DistributionAction.OpenDistributionWizard;
+                this.CurrentAction = DistributionAction.Edit;
             }
         }
 
@@ -1507,7 +1507,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         #region Button Click Events
         private void saveAsNewContextItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            this.CurrentAction = DistributionAction.SaveDistributionAsNew;
+            this.CurrentAction = DistributionAction.SaveAsNew;
         }
         #endregion
 

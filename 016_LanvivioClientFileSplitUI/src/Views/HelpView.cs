@@ -72,7 +72,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         {
             switch (currentHelpType)
             {
-                case HelpType.NewBatchHelp:
+                case HelpType.ExampleFolder:
                     DescriptionLabel.Visible = true;
                     LongHelpTextLabel.Visible = false;
                     BackgroundImage = Resources.FolderHelp;
@@ -91,7 +91,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                     ResultsLabel.Visible = false;
                     break;
 
-                case HelpType.BatchSplitHelp:
+                case HelpType.NamingConnventions:
                     DescriptionLabel.Visible = true; 
                     LongHelpTextLabel.Visible = false;
                     BackgroundImage = Resources.NamingHelp;
@@ -112,7 +112,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
 
                 // This topic and SplitSettingsHelp hide DescriptionLabel without changing its text
                 // and show LongHelpTextLabel in its place.
-                case HelpType.SingleSplitHelp:
+                case HelpType.SplittingHelp:
                     BackgroundImage = Resources.SplittingHelp;
                     SelectFolderTitle.Text = Resources.TV_SplitHint;
                     FolderLabel.Visible = false;
@@ -130,7 +130,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                     MappingColumnLabel.Visible = false;
                     ResultsLabel.Visible = false;
                     break;
-                case HelpType.SplitSettingsHelp:
+                case HelpType.SettingsHelp:
                     BackgroundImage = Resources.SettingsHelp;
                     SelectFolderTitle.Text = Resources.DSV_SettingsHelpLinkTitle;
                     FolderLabel.Visible = false;

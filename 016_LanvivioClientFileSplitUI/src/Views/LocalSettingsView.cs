@@ -5,10 +5,6 @@ using DevExpress.XtraDataLayout;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using Lanvivio.Client.FileSplit.UI.Common.DataClasses;
-using Lanvivio.Client.FileSplit.UI.Common.Other;
-using Lanvivio.Client.FileSplit.UI.Common.UIEventArgs;
-using Lanvivio.Client.FileSplit.UI.Common.UIObjects;
-using Lanvivio.Client.FileSplit.UI.Presenters.Events;
 
 namespace Lanvivio.Client.FileSplit.UI.Views
 {

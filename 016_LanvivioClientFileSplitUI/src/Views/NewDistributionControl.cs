@@ -216,7 +216,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         public bool ValidateInput()
         {
             // Sets the action to Create even when the check below fails.
-            this.CurrentAction = DistributionAction.Create;
+            this.CurrentAction = DistributionAction.CreateDistribution;
 
             // validName starts as false, so this returns false until the ValidName property has
             // been set to true.

@@ -91,7 +91,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             // call.
             if (propertyName == "DownloadFileNamesToExcel")
             {
-                this.currentAction = ReportsAction.DownloadFileNames;
+                this.currentAction = ReportsAction.ImportFileNames;
                 this.selectedType = SystemCodesLookupsType.Folder;
                 this.reportFormatType = ReportFormat.Excel;
                 if (this.templateFileControl.CurrentFile != null)
@@ -407,7 +407,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                 reportFormatType = ReportFormat.Excel;
             }
             // Export Access to Db codes tab
-            this.currentAction = ReportsAction.ExportFile;
+            this.currentAction = ReportsAction.Export;
             ListBoxItem selectedItem = this.iLstDBCodes.SelectedItem as ListBoxItem;
             if (selectedItem == null)
             {
@@ -483,7 +483,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         {
             // Loading raises the bind action, so the presenter can fill the code list through
             // BindAccessCodes.
-            this.currentAction = ReportsAction.BindAccessCodes;
+            this.currentAction = ReportsAction.Load;
             if (this.ProcessAction != null)
             {
                 this.ProcessAction(this, System.EventArgs.Empty);
@@ -497,7 +497,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         /// <param name="e">Event Argument.</param>
         private void btnExit_Click(object sender, System.EventArgs e)
         {
-            this.currentAction = ReportsAction.ExitAction;
+            this.currentAction = ReportsAction.Exit;
             if (this.ProcessAction != null)
             {
                 this.ProcessAction(this, System.EventArgs.Empty);

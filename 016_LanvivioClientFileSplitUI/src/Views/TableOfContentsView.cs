@@ -20,7 +20,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList.Localization;
 using DevExpress.XtraEditors.Controls;
 using Lanvivio.Common.ILResources;
 

@@ -8,6 +8,7 @@ using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.LongPaths;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 using Microsoft.Win32.SafeHandles;
 using System;
 using System.ComponentModel;
@@ -768,7 +769,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             // it closes.
             this.Enabled = false;
             HelpView helpView = new HelpView();
-            helpView.CurrentHelpType = Common.DataClasses.HelpType.PDFSplitterHelp;
+            helpView.CurrentHelpType = Common.DataClasses.HelpType.SplittingHelp;
             helpView.ShowDialog(this);
             this.Enabled = true;
         }

@@ -78,17 +78,17 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                             item.FieldValue = info.NewCellData as string;
                             break;
 
-                        case DataTypes.Decimal:
+                        case DataTypes.NUMBER:
                             item.FieldValue = info.NewCellData as string;
                             break;
 
-                        case DataTypes.Datetime:
+                        case DataTypes.DATETIME:
                             // Convert.ToDateTime fails on a value that cannot be read as a date,
                             // and ToString() writes the date in the current culture's format.
                             item.FieldValue = System.Convert.ToDateTime(info.NewCellData).ToString();
                             break;
 
-                        case DataTypes.String:
+                        case DataTypes.STRING:
                             item.FieldValue = info.NewCellData as string;
                             break;
 

@@ -6,7 +6,6 @@ using Lanvivio.Client.BaseUI;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.BusinessObject.Logic;
 using Lanvivio.Common.Utilities.Exceptions;
 
 using Lanvivio.Common.Utilities;
@@ -236,7 +235,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
             // Wakes the worker so the newly selected job is fetched and shown at least once, even
             // if the job is not updating.
             m_cmdWait.Set();
-            m_view.SetSummaryStatus(m_curSyncJob.DisplayStatus);
+            m_view.SetSummaryStatus((SyncJobStatus)m_curSyncJob.DisplayStatus);
             //Code to hide or enable the options tab
             if(m_curSyncJob.ClientType != ClientType.DirectToS3 &&  m_curSyncJob.HasAnyDocumentCommand)
                 EnableOptionsTab(m_curSyncJob.IsPDFConversionAvailable,m_curSyncJob.SendAlertEnabled,m_curSyncJob.ArcEnabled);
@@ -246,7 +245,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
             // For a job that is not Updating the event is closed again, so the worker blocks after
             // its single refresh instead of spinning. PendingRetry jobs are also reset here, but
             // the worker still sleeps and polls them while it finds that status.
-            if (m_curSyncJob.DisplayStatus != SyncJobStatus.Updating)
+            if ((SyncJobStatus)m_curSyncJob.DisplayStatus != SyncJobStatus.Updating)
             {
                 m_cmdWait.Reset();
             }
@@ -334,7 +333,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
 
             switch (m_curSyncJob.DisplayStatus)
             {
-                case SyncJobStatus.Original:
+                case SyncJobStatus.NotStarted:
                 case SyncJobStatus.Staged:
                     {
                         m_view.SetStagedSummaryInfo(getStagedSumStats(cmmds));
@@ -352,7 +351,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
                 case SyncJobStatus.Cancelled:
                 case SyncJobStatus.Completed:
                 case SyncJobStatus.Conflicted:
-                case SyncJobStatus.Error:
+                case SyncJobStatus.Failed:
                     {
                         m_view.SetCompletedSummaryInfo(getCompletedSummaryInfo(cmmds, m_curSyncJob), m_curSyncJob);
                     // The lock together with the per-job flag makes each finished job report to
@@ -443,8 +442,8 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
                         // DisplayStatus is read again after the report, so a job that finishes
                         // during this pass falls through to the wait instead of sleeping once
                         // more.
-                        if (m_curSyncJob.DisplayStatus == SyncJobStatus.Updating ||
-                            m_curSyncJob.DisplayStatus == SyncJobStatus.PendingRetry)
+                        if ((SyncJobStatus)m_curSyncJob.DisplayStatus == SyncJobStatus.Updating ||
+                            (SyncJobStatus)m_curSyncJob.DisplayStatus == SyncJobStatus.PendingRetry)
                         {
                             Thread.Sleep(500);
                         }
@@ -499,7 +498,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
                             case ItemType.Publication:
                                 ret.AddPubs++;
                                 break;
-                            case ItemType.Original:
+                            case ItemType.Document:
                             case ItemType.Rendition:
                                 ret.AddDocs++;
                                 ret.TotalFiles++;
@@ -529,7 +528,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
                             case ItemType.Publication:
                                 ret.UpdPubs++;
                                 break;
-                            case ItemType.Original:
+                            case ItemType.Document:
                             case ItemType.Rendition:
                                 ret.UpdDocs++;
                                 ret.TotalFiles++;
@@ -560,7 +559,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
                             case ItemType.Publication:
                                 ret.DelPubs++;
                                 break;
-                            case ItemType.Original:
+                            case ItemType.Document:
                             case ItemType.Rendition:
                                 ret.DelDocs++;
                                 break;
@@ -581,7 +580,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
                             case ItemType.Publication:
                                 ret.MovePubs++;
                                 break;
-                            case ItemType.Original:
+                            case ItemType.Document:
                             case ItemType.Rendition:
                                 ret.MoveDocs++;
                                 break;
@@ -607,13 +606,13 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
             foreach (ISyncCommand cmmd in commands)
             {
                 if (cmmd == null) continue;
-                if (cmmd.DisplayStatus == SyncCommandStatus.Complete ||
-                    cmmd.DisplayStatus == SyncCommandStatus.Error ||
-                    cmmd.DisplayStatus == SyncCommandStatus.ItemCancelled)
+                if ((SyncCommandStatus)cmmd.DisplayStatus == SyncCommandStatus.Complete ||
+                    (SyncCommandStatus)cmmd.DisplayStatus == SyncCommandStatus.Error ||
+                    (SyncCommandStatus)cmmd.DisplayStatus == SyncCommandStatus.Stopped)
                 {
                     totalComplete++;
                 }
-                else if (cmmd.DisplayStatus == SyncCommandStatus.Processing && cmdInUse == null)
+                else if ((SyncCommandStatus)cmmd.DisplayStatus == SyncCommandStatus.InProgress && cmdInUse == null)
                 {
                     cmdInUse = cmmd;
                 }
@@ -638,16 +637,16 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
             foreach (ISyncCommand cmmd in commands)
             {
                 if (cmmd == null) continue;
-                if (cmmd.DisplayStatus == SyncCommandStatus.Complete)
+                if ((SyncCommandStatus)cmmd.DisplayStatus == SyncCommandStatus.Complete)
                 {
                     sStats.CompleteItems++;
                 }
-                else if (cmmd.DisplayStatus == SyncCommandStatus.Error)
+                else if ((SyncCommandStatus)cmmd.DisplayStatus == SyncCommandStatus.Error)
                 {
                     sStats.ErrorItems++;
                 }
-                else if (cmmd.DisplayStatus == SyncCommandStatus.Original ||
-                    cmmd.DisplayStatus == SyncCommandStatus.Processing)
+                else if ((SyncCommandStatus)cmmd.DisplayStatus == SyncCommandStatus.Pending ||
+                    (SyncCommandStatus)cmmd.DisplayStatus == SyncCommandStatus.InProgress)
                 {
                     sStats.PendingItems++;
                 }

@@ -194,7 +194,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
             // show/hide status pictures
             switch ( (SyncJobStatus)job.DisplayStatus )
                 {
-                case SyncJobStatus.Complete:
+                case SyncJobStatus.Completed:
                     panelComplete.Visible = true;
                     panelWarning.Visible = false;
                     panelIncomplete.Visible = false;
@@ -207,7 +207,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
                     labelIncomplete.Text = String.Format( CultureInfo.CurrentCulture, IL_WSBResources.UDV_ErrorItems, stats.ErrorItems );
                     break;
                 case SyncJobStatus.PostComplete:
-                case SyncJobStatus.Partial:
+                case SyncJobStatus.PartiallyCompleted:
                     panelComplete.Visible = false;
                     panelWarning.Visible = true;
                     panelIncomplete.Visible = false;
@@ -343,7 +343,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
 							// of the current culture.
 							str = str + " " + curCommand.EndDateTime.ToString( "G", CultureInfo.CurrentCulture );
 							break;
-						case SyncCommandStatus.Failed:
+						case SyncCommandStatus.Error:
 							{
 							img = IL_WSBResources.error_16;
 
@@ -375,7 +375,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
 								}
 							break;
 							}
-						case SyncCommandStatus.Executing:
+						case SyncCommandStatus.InProgress:
 							img = IL_WSBResources.inprogress_16;
 							// Running steps show their start time instead, because no end time
 							// exists yet.
@@ -416,7 +416,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
 							break;
 							}
                         // These statuses draw only the status name, with no icon and no time.
-                        case SyncCommandStatus.Cancelled:
+                        case SyncCommandStatus.Stopped:
                         case SyncCommandStatus.Retrying:
                         case SyncCommandStatus.Waiting:
                             break;
@@ -492,7 +492,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
                 // left Pending and Executing, so queued or running steps show a blank error.
                 if ( String.IsNullOrEmpty( str ) && 
                      (SyncCommandStatus)cmd.DisplayStatus != SyncCommandStatus.Pending && 
-                     (SyncCommandStatus)cmd.DisplayStatus != SyncCommandStatus.Executing   )
+                     (SyncCommandStatus)cmd.DisplayStatus != SyncCommandStatus.InProgress   )
                     {
                     str = cmd.ErrorReason;
                     }

@@ -64,7 +64,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdatePermission
 
             if (m_curSyncJob != null)
             {
-                m_view.EnablePanel = m_curSyncJob.DisplayStatus == SyncJobStatus.Pending;
+                m_view.EnablePanel = (SyncJobStatus)m_curSyncJob.DisplayStatus == SyncJobStatus.Staged;
                 // Drop clients and jobs with no document command hide the panel and disable the
                 // options tab. HidePanel is not reset to false for other jobs, so it stays set
                 // until no job is selected.
@@ -174,7 +174,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdatePermission
         {
             // Only pending jobs are written back, matching the panel being enabled only for
             // pending jobs.
-            if (m_curSyncJob != null && m_curSyncJob.DisplayStatus == SyncJobStatus.Pending)
+            if (m_curSyncJob != null && (SyncJobStatus)m_curSyncJob.DisplayStatus == SyncJobStatus.Staged)
             {
                 IWorkspace ws = GetWorkspaceById(m_curSyncJob.WorkspaceID);
                 if (ws != null)

@@ -111,8 +111,8 @@ namespace Lanvivio.Client.WSBUpdater.UpdateWorkspace
                             {
                                 // Only terminal states are removed. Queued and running jobs stay
                                 // in the queue.
-                                if ((job.DisplayStatus == SyncJobStatus.WSBComplete) || (job.DisplayStatus == SyncJobStatus.Cancelled) || 
-                                        (job.DisplayStatus == SyncJobStatus.WSBAborted) || (job.DisplayStatus == SyncJobStatus.WSBError))
+                                if (((SyncJobStatus)job.DisplayStatus == SyncJobStatus.Completed) || ((SyncJobStatus)job.DisplayStatus == SyncJobStatus.Cancelled) || 
+                                        ((SyncJobStatus)job.DisplayStatus == SyncJobStatus.PartiallyCompleted) || ((SyncJobStatus)job.DisplayStatus == SyncJobStatus.Failed))
                                 {
                                     job.remove();
                                 }
@@ -230,7 +230,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateWorkspace
                                             JobStat st = new JobStat();
                                             st.jobID = job.Id.Index;
                                             st.progress = job.Progress;
-                                            st.status = job.DisplayStatus;
+                                            st.status = (SyncJobStatus)job.DisplayStatus;
                                             m_lastJobStatus.Add(st);
                                         }
                                     }
@@ -327,7 +327,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateWorkspace
             {
                 var js = m_lastJobStatus[i];
                 ISyncJob job = jobs[i];
-                if (js.status != job.DisplayStatus|| js.progress != job.Progress || js.jobID != job.Id.Index)
+                if (js.status != (SyncJobStatus)job.DisplayStatus|| js.progress != job.Progress || js.jobID != job.Id.Index)
                 {
                     return true;
                 }

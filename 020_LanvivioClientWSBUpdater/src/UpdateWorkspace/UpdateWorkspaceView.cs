@@ -353,7 +353,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateWorkspace
                 {
                     // Is job movable?
                     var job = this.gridView1.GetRow(this.gridView1.FocusedRowHandle) as ISyncJob;
-                    if (job == null || (SyncJobStatus)job.DisplayStatus != SyncJobStatus.WaitingForUpload)
+                    if (job == null || (SyncJobStatus)job.DisplayStatus != SyncJobStatus.Ready)
                     {
                         return;
                     }
@@ -443,7 +443,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateWorkspace
             {
                 // A drop is allowed only onto a waiting job other than the dragged one. Rows that
                 // hold no job pass this check.
-                if ((SyncJobStatus)rowJob.DisplayStatus != SyncJobStatus.WaitingForUpload || job == rowJob)
+                if ((SyncJobStatus)rowJob.DisplayStatus != SyncJobStatus.Ready || job == rowJob)
                 {
                     this.labelMoveTo.Visible = false;
                     return;
@@ -455,7 +455,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateWorkspace
             for (int i = 0; i < hitInfo.RowHandle; i++)
             {
                 var scanJob = this.gridView1.GetRow(i) as ISyncJob;
-                if (scanJob != null && (SyncJobStatus)scanJob.DisplayStatus == SyncJobStatus.WaitingForUpload)
+                if (scanJob != null && (SyncJobStatus)scanJob.DisplayStatus == SyncJobStatus.Ready)
                 {
                     this.m_newQueuePos++;
                 }

@@ -4,7 +4,6 @@ using Lanvivio.FileDownloadWizard.Common;
 using System.Collections.Generic;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Utilities;
-using Lanvivio.Common.Utilities.Interface;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Client.BaseUI.Messaging;
 using Lanvivio.Common.BusinessObject.Interface;

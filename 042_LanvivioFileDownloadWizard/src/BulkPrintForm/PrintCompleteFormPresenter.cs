@@ -3,7 +3,6 @@ using Lanvivio.FileDownloadWizard.Common;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject;
 using System.Diagnostics;
-using Lanvivio.Common.Utilities.Interface;
 
 namespace Lanvivio.FileDownloadWizard.BulkPrintForm
 {

@@ -2,11 +2,8 @@ using System;
 using System.Text;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Common.Request;
-using Lanvivio.Client.Common;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Common.ILResources;
-using Application = Lanvivio.Client.Common.Application;
 
 namespace Lanvivio.FileDownloadWizard.Common
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Lanvivio.FileDownloadWizard.Properties;
-using Lanvivio.CommonBusinessObject;
 using System.ComponentModel;
 using Lanvivio.FileDownloadWizard.Common;
 

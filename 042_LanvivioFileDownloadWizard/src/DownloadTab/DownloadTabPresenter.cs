@@ -8,7 +8,6 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.ILResources;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Client.BaseUI.Messaging;
 using Lanvivio.Common.Utilities.Logging;

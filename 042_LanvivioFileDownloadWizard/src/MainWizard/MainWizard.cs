@@ -1,18 +1,11 @@
 using Lanvivio.Client.BaseUI.Messaging;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Client.ClientCommon.Authentication;
-using Lanvivio.Client.ClientManager;
 using Lanvivio.Common.Protocol.Remoting;
-using Lanvivio.Common.Protocol.Remoting.Async;
 using Lanvivio.Common.Utilities;
 using Lanvivio.FileDownloadWizard.Common;
-using Lanvivio.FileDownloadWizard.DeleteConfirmationTab;
 using Lanvivio.FileDownloadWizard.DownloadTab;
-using Lanvivio.FileDownloadWizard.DownloadTab.DataObj;
-using Lanvivio.FileDownloadWizard.LogProcess;
-using Lanvivio.FileDownloadWizard.OptionsTab;
 using Lanvivio.FileDownloadWizard.Properties;
-using Lanvivio.FileDownloadWizard.SelectionTab;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -268,7 +261,7 @@ namespace Lanvivio.FileDownloadWizard.MainWizard
             {
 
                 // This is required to show correct dialog for logging - we use ILCversion for communication with Controller at the client so it takes some time.
-                CommonUtilities.IsNewIAMAuthServiceAvailable = ((Client.ClientManager.Controller)Lanvivio.Common.Protocol.Remoting.AbstractController.m_instance).IsNewIAMAuthServiceAvailable();
+                CommonUtilities.IsNewIAMAuthServiceAvailable = ((Client.ClientManager)Lanvivio.Common.Protocol.Remoting.AbstractController.m_instance).IsNewIAMAuthServiceAvailable();
             }
             // Null counts as false here, so an unknown service state falls back to the older login
             // dialog.

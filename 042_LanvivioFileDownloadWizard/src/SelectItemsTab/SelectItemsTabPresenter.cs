@@ -7,11 +7,10 @@ using System.Windows.Forms;
 
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.Exceptions;
-using Lanvivio.Common.Utilities.Trace;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Common.BusinessObject.Interface;
-using Lanvivio.Client.ClientManager;
+using Lanvivio.Client;
 using Lanvivio.Common.ILResources;
 
 using Lanvivio.FileDownloadWizard.Common;

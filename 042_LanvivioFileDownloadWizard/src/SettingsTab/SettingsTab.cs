@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.ClientController.Settings;
 using Lanvivio.Common.Utilities;
 using Lanvivio.FileDownloadWizard.Common;
-using Lanvivio.BaseUI.Utilities;
 
 namespace Lanvivio.FileDownloadWizard.SettingsTab
 {

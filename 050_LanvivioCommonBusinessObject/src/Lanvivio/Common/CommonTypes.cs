@@ -384,7 +384,8 @@ namespace Lanvivio.Common
         MAKE_PRIVATE = 4611686018427387904L,
         MAKE_PUBLIC = long.MinValue,
         Temp = 3458764513820540928L,
-        Place = 648518346341351424L
+        Place = 648518346341351424L,
+        RemarkModified = 5764607523034234880L
     }
 
     public enum CommandType
@@ -496,7 +497,10 @@ namespace Lanvivio.Common
         ComboBox,
         Option,
         SelectOne,
-        SELECT
+        SELECT,
+        DATETIME,
+        None,
+        Boolean
     }
 
     [Serializable]
@@ -716,7 +720,8 @@ namespace Lanvivio.Common
         TrancheGroup = 294,
         MULTIFILEDOCUMENT = 295,
         DocumentPermission = 296,
-        File = 297
+        File = 297,
+        Rendition = 298
     }
 
     [Serializable]

@@ -12,7 +12,8 @@ namespace Lanvivio.Common
 		INVALID_ACTION,
 		PUBLIC_PRIVATE_ENABLED,
 		RE_INDEXED,
-		NO_CHANGE_NEEDED
+		NO_CHANGE_NEEDED,
+		CacheOnly
 	}
 	
 }

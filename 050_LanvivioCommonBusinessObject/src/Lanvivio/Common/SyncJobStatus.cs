@@ -18,6 +18,11 @@ namespace Lanvivio.Common
 		Removed,
 		PartiallyCompleted,
 		MISSING,
-		Suspended
+		Suspended,
+		Staging,
+		Cancelling,
+		PendingRetry,
+		Conflicted,
+		PostComplete
 	}
 }

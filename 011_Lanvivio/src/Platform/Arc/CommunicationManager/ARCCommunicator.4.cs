@@ -396,6 +396,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             {
                 workspace.WorkspaceUserRights.Add(WorkspaceUserRights.MANAGE_WORKSPACE_GROUP);
             }
+            //Create folders and documents
+            workspace.WorkspaceUserRights.Add(WorkspaceUserRights.FolderCreate);
+            workspace.WorkspaceUserRights.Add(WorkspaceUserRights.DocumentCreate);
         }
         /// <summary>
         /// Download Smart Folder

@@ -155,7 +155,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     user = factory.createUser();
                 }
-                user.setNetWorkStatus(NetWorkStatus.Default);
+                user.setNetWorkStatus(NetWorkStatus.Online);
                 // The Context is bound before the user-data lookup, so the communicator called
                 // next can already reach this session, user and proxy.
                 session = new ArcSession(sessions.globalSessionID, sessions.iamToken, sessions.connectsid, sessions.iamAccessToken, sessions.iamRefreshToken);

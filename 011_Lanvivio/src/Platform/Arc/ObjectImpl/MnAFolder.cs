@@ -600,21 +600,21 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     // compareResults is a shared field that is cleared on every call, so an
                     // earlier returned list is emptied too.
                     compareResults.Clear();
-                    if (this.hasStatus(ChangeStatus.NotChanged))
+                    if ((ChangeStatus)this.AggregateStatus == ChangeStatus.NotChanged)
                     {
                         return compareResults;
                     }
-                    if (this.hasStatus(ChangeStatus.Added) && this.hasStatus(ChangeStatus.Deleted))
+                    if (this.hasStatus(ChangeStatus.Created) && this.hasStatus(ChangeStatus.Deleted))
                     {
                         return compareResults;
                     }
-                    if (this.hasStatus(ChangeStatus.Added) && !this.hasStatus(ChangeStatus.Deleted))
+                    if (this.hasStatus(ChangeStatus.Created) && !this.hasStatus(ChangeStatus.Deleted))
                     {
                         CompareResult newChange = new CompareResult(this.Id);
                         newChange.IsNew = true;
                         compareResults.Add(newChange);
                     }
-                    else if (this.hasStatus(ChangeStatus.Deleted) && !this.hasStatus(ChangeStatus.Added))
+                    else if (this.hasStatus(ChangeStatus.Deleted) && !this.hasStatus(ChangeStatus.Created))
                     {
                         CompareResult deleteChange = new CompareResult(this.Id);
                         deleteChange.IsDeleted = true;
