@@ -184,6 +184,8 @@ namespace Lanvivio.Client.ClientCommon
         public event EventHandler<EventArgs> CreateSelectExchangeItemsView;
         public event EventHandler<EventArgs> LaunchExchangeSettingsView;
         public event EventHandler<EventArgs> CreateExchangeSettingsView;
+        public event EventHandler<EventArgs> LaunchCloseExchangeView;
+        public event EventHandler<EventArgs> CreateCloseExchangeView;
         public event EventHandler<CustomFieldCancelEventArgs> LaunchApplyCustomFieldsView;
         public event EventHandler<EventArgs> CreateApplyCustomFieldsView;
         public event EventHandler<EventArgs> CreateUnProtectedItemsView;
@@ -1778,6 +1780,22 @@ namespace Lanvivio.Client.ClientCommon
             if (this.LaunchExchangeSettingsView != null)
             {
                 this.LaunchExchangeSettingsView(sender, args);
+            }
+        }
+
+        /// <summary>
+        /// check if create close exchange view has been called. if not, create it.
+        /// </summary>
+        public void ShowCloseExchangeView(object sender, EventArgs args)
+        {
+            if (this.LaunchCloseExchangeView == null && this.CreateCloseExchangeView != null)
+            {
+                this.CreateCloseExchangeView(sender, EventArgs.Empty);
+            }
+
+            if (this.LaunchCloseExchangeView != null)
+            {
+                this.LaunchCloseExchangeView(sender, args);
             }
         }
 

@@ -106,5 +106,8 @@ namespace Lanvivio.Client.ClientCommon
 		List = 4,
 		dropDownSelection = 5,
 		ContextMenuClick = 6,
+		NoPopView = 7,
+		SelectSingle = 8,
+		Load = 9,
 	}
 }

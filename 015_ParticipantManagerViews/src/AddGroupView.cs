@@ -22,7 +22,7 @@ namespace ParticipantManager.Views {
 			// The designer items are replaced with items whose values are GroupDefaultFolderType,
 			// so that the DefaultFolderType cast can read EditValue.
 			this.DefaultFolderTypeRadioGroup.Properties.Items.Clear();
-			this.DefaultFolderTypeRadioGroup.Properties.Items.Add( new RadioGroupItem( GroupDefaultFolderType.Normal, ILResources.GetEnumString( GroupDefaultFolderType.Normal ) ) );
+			this.DefaultFolderTypeRadioGroup.Properties.Items.Add( new RadioGroupItem( GroupDefaultFolderType.None, ILResources.GetEnumString( GroupDefaultFolderType.None ) ) );
 			this.DefaultFolderTypeRadioGroup.Properties.Items.Add( new RadioGroupItem( GroupDefaultFolderType.CurrentUserPrivate, ILResources.GetEnumString( GroupDefaultFolderType.CurrentUserPrivate ) ) );
 			this.DefaultFolderTypeRadioGroup.Properties.Items.Add( new RadioGroupItem( GroupDefaultFolderType.CurrentUserInbox, ILResources.GetEnumString( GroupDefaultFolderType.CurrentUserInbox ) ) );
 			// Index 0 is Normal, the type the selection handler treats as needing no folder path.

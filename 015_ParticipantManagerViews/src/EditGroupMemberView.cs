@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Lanvivio.Client.BaseUI;
-using Lanvivio.Util;
 
 using ParticipantManager.Presenters;
 

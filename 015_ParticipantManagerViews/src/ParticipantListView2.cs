@@ -513,16 +513,16 @@ namespace ParticipantManager.Views
                 switch (info.Action)
                 {
                     case ChangeStatus.Added:
-                    case ChangeStatus.Deployed:
+                    case ChangeStatus.Created:
                         image = imagesActions.Images[0];
                         break;
 
                     case ChangeStatus.Updated:
-                    case ChangeStatus.Modified:
+                    case ChangeStatus.WORKSPACE_USER_GROUP_UPDATE_USER_ROLE:
                         image = imagesActions.Images[1];
                         break;
 
-                    case ChangeStatus.Copied:
+                    case ChangeStatus.Cloned:
                         image = imagesActions.Images[2];
                         break;
                 }
@@ -551,11 +551,11 @@ namespace ParticipantManager.Views
             {
                 // Any declaration other than Private or Public shows the warning icon.
                 Image image = Properties.Resources.warningPvP;
-                if (info.Declaration == UserDeclarationType.Private)
+                if (info.Declaration == UserDeclarationType.PRIVATE)
                 {
                     image = Properties.Resources.privatePvP;
                 }
-                else if (info.Declaration == UserDeclarationType.Public)
+                else if (info.Declaration == UserDeclarationType.PUBLIC)
                 {
                     image = Properties.Resources.publicPvP;
                 }
@@ -592,11 +592,11 @@ namespace ParticipantManager.Views
 
                 // Each item is enabled from CommonData's current actions when the menu opens.
                 // Undelete depends on AddUser and Copy on InviteUser.
-                barmenu_Copy.Enabled = availableActions.Contains(AvailableActions.InviteUser);
-                barmenu_Edit.Enabled = availableActions.Contains(AvailableActions.EditUserRole);
-                barmenu_Delete.Enabled = availableActions.Contains(AvailableActions.RemoveUser);
+                barmenu_Copy.Enabled = availableActions.Contains(AvailableActions.Copy);
+                barmenu_Edit.Enabled = availableActions.Contains(AvailableActions.UPDATEUSER);
+                barmenu_Delete.Enabled = availableActions.Contains(AvailableActions.Delete);
                 barmenu_Undelete.Enabled = availableActions.Contains(AvailableActions.AddUser);
-                barmenu_EditMemberRole.Enabled = availableActions.Contains(AvailableActions.EditGroupMemberRole);
+                barmenu_EditMemberRole.Enabled = availableActions.Contains(AvailableActions.EditGroupMemberRoles);
 
                 // e.Point is relative to the grid, but it is converted through this control. That
                 // works because the grid is docked Fill at (0,0), so both use the same
@@ -668,7 +668,7 @@ namespace ParticipantManager.Views
             }
 
             // Double-click edit needs the same EditUserRole action as the Edit menu item.
-            if (CommonData.Instance().CurrentActions.Contains(AvailableActions.EditUserRole) && EditUser != null)
+            if (CommonData.Instance().CurrentActions.Contains(AvailableActions.UPDATEUSER) && EditUser != null)
             {
                 EditUser(sender, e);
             }
@@ -756,11 +756,11 @@ namespace ParticipantManager.Views
                 {
                     // Set tooltip text
                     string text = string.Empty;
-                    if (row.Declaration == UserDeclarationType.Private)
+                    if (row.Declaration == UserDeclarationType.PRIVATE)
                     {
                         text = ParticipantManager.Views.Properties.Resources.PLV_PrivateToolTip;
                     }
-                    else if (row.Declaration == UserDeclarationType.Public)
+                    else if (row.Declaration == UserDeclarationType.PUBLIC)
                     {
                         text = ParticipantManager.Views.Properties.Resources.PLV_PublicToolTip;
                     }

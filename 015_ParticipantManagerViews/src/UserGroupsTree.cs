@@ -110,7 +110,7 @@ namespace ParticipantManager.Views
             if (!string.IsNullOrEmpty(errorMessage))
             {
                 ILMessageBox.Show(errorMessage, Lanvivio.Common.ILResources.ILResources.ILWorkspaceBuilder, title,
-                    MessageBoxButtons.OK, MessageBoxIcon.Error, Lanvivio.Common.ILResources.ILResources.MB_BtnOk);
+                    MessageBoxButtons.OK, MessageBoxIcon.Error, new string[] { Lanvivio.Common.ILResources.ILResources.MB_BtnOk });
             }
         }
 
@@ -175,7 +175,7 @@ namespace ParticipantManager.Views
                     // Modified. This formula is repeated in UpdateGroup, and both copies must stay
                     // the same.
                     node.StateImageIndex = (group.GroupType * 4) +
-                                   (group.DisplayStatus == ChangeStatus.Added ? 1 : group.DisplayStatus == ChangeStatus.Deleted ? 2 : group.DisplayStatus == ChangeStatus.Modified ? 3 : 0);
+                                   (group.DisplayStatus == ChangeStatus.Added ? 1 : group.DisplayStatus == ChangeStatus.Deleted ? 2 : group.DisplayStatus == ChangeStatus.Updated ? 3 : 0);
                     // Deleted groups are hidden unless MarkDeleted was set to true before this
                     // call.
                     if (group.DisplayStatus == ChangeStatus.Deleted) node.Visible = markDeleted;
@@ -235,7 +235,7 @@ namespace ParticipantManager.Views
                     node.SetValue(0, (group.GroupName != null ? group.GroupName : group.Name));
 
                     node.StateImageIndex = (group.GroupType * 4) +
-                                   (group.DisplayStatus == ChangeStatus.Added ? 1 : group.DisplayStatus == ChangeStatus.Deleted ? 2 : group.DisplayStatus == ChangeStatus.Modified ? 3 : 0);
+                                   (group.DisplayStatus == ChangeStatus.Added ? 1 : group.DisplayStatus == ChangeStatus.Deleted ? 2 : group.DisplayStatus == ChangeStatus.Updated ? 3 : 0);
                     if (group.DisplayStatus == ChangeStatus.Deleted) node.Visible = markDeleted;
                     // The tree is refocused only when the updated node is the focused one.
                     if (selectedNode != node)
@@ -328,7 +328,7 @@ namespace ParticipantManager.Views
         /// <param name="name">The name of the selected entity</param>
         public void ShowSettings(string name)
         {
-            var settingsForm = new MainForm(AdapterType.Adapter, name);
+            var settingsForm = new MainForm(AdapterType.LDAP, name);
             // IsChildLaunch is set before the settings form is shown.
             settingsForm.IsChildLaunch = true;
             settingsForm.ShowDialog(this);
@@ -506,26 +506,26 @@ namespace ParticipantManager.Views
                 // right-click. Which items are visible at all is set separately through
                 // ShowContextMenuItem.
                 var grps = CommonData.Instance().CurrentActions;
-                barmenu_AddUser.Enabled = grps.Contains(AvailableActions.WorkspaceAddParticipant);
-                barmenu_AddGroup.Enabled = grps.Contains(AvailableActions.WorkspaceAddUserGroup);
-                barmenu_DeleteGroup.Enabled = grps.Contains(AvailableActions.WorkspaceDeleteUserGroup);
-                barmenu_UndelGroup.Enabled = grps.Contains(AvailableActions.WorkspaceUnDeleteUserGroup);
-                barmenu_EditGroup.Enabled = grps.Contains(AvailableActions.WorkspaceEditUserGroup);
-                barmenu_PasteUsers.Enabled = grps.Contains(AvailableActions.WorkspaceCutCopyPasteUser);
-                barmenu_SetPermission.Enabled = grps.Contains(AvailableActions.WorkspaceSetPermissions);
+                barmenu_AddUser.Enabled = grps.Contains(AvailableActions.AddUser);
+                barmenu_AddGroup.Enabled = grps.Contains(AvailableActions.AddGroup);
+                barmenu_DeleteGroup.Enabled = grps.Contains(AvailableActions.Delete);
+                barmenu_UndelGroup.Enabled = grps.Contains(AvailableActions.Undelete);
+                barmenu_EditGroup.Enabled = grps.Contains(AvailableActions.GROUP_PROPERTIES);
+                barmenu_PasteUsers.Enabled = grps.Contains(AvailableActions.PasteParticipants);
+                barmenu_SetPermission.Enabled = grps.Contains(AvailableActions.SetGroupPermissions);
                 // This item is enabled when either the workspace action or the exchange action for
                 // custom field values is available.
-                barmenu_EditGroupOrExchangeCustomFieldValues.Enabled = grps.Contains(AvailableActions.WorkspaceEditCustomFieldValues) || grps.Contains(AvailableActions.ExchangeEditCustomFieldValues);
+                barmenu_EditGroupOrExchangeCustomFieldValues.Enabled = grps.Contains(AvailableActions.UpdateCustomFieldValues) || grps.Contains(AvailableActions.UpdateExchangeCustomFieldValues);
 
                 // Import is enabled only on the root node, whose Tag is the workspace.
                 barmenu_Import.Enabled = hi.Node.Tag is IUIWorkspace;
 
-                barItem_FreezeExchange.Enabled = grps.Contains(AvailableActions.ExchangeFreezeItems);
-                barItem_ConfigureCustomFields.Enabled = grps.Contains(AvailableActions.WorkspaceConfigureCustomFields);
-                barItem_RemoveUsers.Enabled = grps.Contains(AvailableActions.WorkspaceRemoveExternalUsers);
-                barItem_SynchronizeUsers.Enabled = grps.Contains(AvailableActions.WorkspaceUpdateExternalUsers);
-                barItem_ViewUpdateSettings.Enabled = grps.Contains(AvailableActions.ViewUpdateSettings);
-                barItem_CloseExchange.Enabled = grps.Contains(AvailableActions.ExchangeClose);
+                barItem_FreezeExchange.Enabled = grps.Contains(AvailableActions.FreezeExchangeItems);
+                barItem_ConfigureCustomFields.Enabled = grps.Contains(AvailableActions.DefineCustomFields);
+                barItem_RemoveUsers.Enabled = grps.Contains(AvailableActions.RemoveUsersAcrossExchange);
+                barItem_SynchronizeUsers.Enabled = grps.Contains(AvailableActions.SynchronizeUsersAcrossExchange);
+                barItem_ViewUpdateSettings.Enabled = grps.Contains(AvailableActions.ViewUpdateWorkspaceSettings);
+                barItem_CloseExchange.Enabled = grps.Contains(AvailableActions.CloseExchangeWizard);
 
                 // Delete and undelete are hidden, not just greyed out, when they are not allowed.
                 // The other items stay visible but disabled.
@@ -640,57 +640,57 @@ namespace ParticipantManager.Views
             BarButtonItem item = null;
             switch(action)
             {
-                case AvailableActions.WorkspaceCreateNewFolder:
+                case AvailableActions.AddFolder:
                     item = barItem_NewFolder;
                     break;
-                case AvailableActions.WorkspaceCreateExchangeFolder:
+                case AvailableActions.AddLinkedFolder:
                     item = barItem_NewLinkedFolder;
                     break;
-                case AvailableActions.WorkspaceAddParticipant:
+                case AvailableActions.AddUser:
                     item = barmenu_AddUser;
                     break;
-                case AvailableActions.WorkspaceAddUserGroup:
+                case AvailableActions.AddGroup:
                     item = barmenu_AddGroup;
                     break;
-                case AvailableActions.WorkspaceRemoveExternalUsers:
+                case AvailableActions.RemoveUsersAcrossExchange:
                     item = barItem_RemoveUsers;
                     break;
-                case AvailableActions.WorkspaceUpdateExternalUsers:
+                case AvailableActions.SynchronizeUsersAcrossExchange:
                     item = barItem_SynchronizeUsers;
                     break;
-                case AvailableActions.WorkspacePasteUser:
+                case AvailableActions.PasteParticipants:
                     item = barmenu_PasteUsers;
                     break;
-                case AvailableActions.ExchangeDownloadAll:
+                case AvailableActions.DownloadDocuments:
                     item = barItem_DownloadAllFiles;
                     break;
-                case AvailableActions.ExchangeOpen:
+                case AvailableActions.Open:
                     item = barItem_Open;
                     break;
-                case AvailableActions.ExchangeFreezeItems:
+                case AvailableActions.FreezeExchangeItems:
                     item = barItem_FreezeExchange;
                     break;
                 // WorkspaceSetPermissions toggles the Edit Group item, and
                 // WorkspaceEditPermissions toggles the Set Permission item.
-                case AvailableActions.WorkspaceSetPermissions:
+                case AvailableActions.SetGroupPermissions:
                     item = barmenu_EditGroup;
                     break;
-                case AvailableActions.ExchangeClose:
+                case AvailableActions.CloseExchangeWizard:
                     item = barItem_CloseExchange;
                     break;
-                case AvailableActions.ViewUpdateSettings:
+                case AvailableActions.ViewUpdateWorkspaceSettings:
                     item = barItem_ViewUpdateSettings;
                     break;
-                case AvailableActions.WorkspaceEditPermissions:
+                case AvailableActions.SetPermissionToContent:
                     item = barmenu_SetPermission;
                     break;
-                case AvailableActions.WorkspaceConfigureCustomFields:
+                case AvailableActions.DefineCustomFields:
                     item = barItem_ConfigureCustomFields;
                     break;
-                case AvailableActions.WorkspaceEditCustomFieldValues:
+                case AvailableActions.UpdateCustomFieldValues:
                     item = barmenu_EditGroupOrExchangeCustomFieldValues;
                     break;
-                case AvailableActions.ExchangeCopy:
+                case AvailableActions.CopyWorkspace:
                     item = barItem_CopyThisExchange;
                     break;
             }
@@ -703,32 +703,32 @@ namespace ParticipantManager.Views
         {
             // These items have no events of their own. They report the action through
             // CurrentAction, which raises ProcessAction.
-            CurrentAction = AvailableActions.ExchangeFreezeItems;
+            CurrentAction = AvailableActions.FreezeExchangeItems;
         }
 
         private void barItem_ConfigureCustomFields_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            CurrentAction = AvailableActions.WorkspaceConfigureCustomFields;
+            CurrentAction = AvailableActions.DefineCustomFields;
         }
 
         private void barItem_RemoveUsers_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            CurrentAction = AvailableActions.WorkspaceRemoveExternalUsers;
+            CurrentAction = AvailableActions.RemoveUsersAcrossExchange;
         }
 
         private void barItem_SynchronizeUsers_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            CurrentAction = AvailableActions.WorkspaceUpdateExternalUsers;
+            CurrentAction = AvailableActions.SynchronizeUsersAcrossExchange;
         }
 
         private void barItem_ViewUpdateSettings_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            CurrentAction = AvailableActions.ViewUpdateSettings;
+            CurrentAction = AvailableActions.ViewUpdateWorkspaceSettings;
         }
 
         private void barItem_CloseExchange_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            CurrentAction = AvailableActions.ExchangeClose;
+            CurrentAction = AvailableActions.CloseExchangeWizard;
         }
 
         private void treeListGroups_SelectionChanged(object sender, EventArgs e)

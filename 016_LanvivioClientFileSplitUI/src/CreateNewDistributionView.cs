@@ -188,16 +188,16 @@ namespace Lanvivio.Client.FileSplit.UI
             switch (this.distribTypeRadioGroup.SelectedIndex)
             {
                 case 0:
-                    distType=DistributionType.FromTemplate;
+                    distType=DistributionType.SpreadSheet;
                     break;
                 case 1:
-                    distType = DistributionType.PdfByTextSearch;
+                    distType = DistributionType.FlatFile;
                     break;
                 case 2:
-                    distType = DistributionType.PdfByDelimitors;
+                    distType = DistributionType.Custom;
                     break;
                 case 3:
-                    distType = DistributionType.PdfByExisting;
+                    distType = DistributionType.Letter;
                     break;
             }
 

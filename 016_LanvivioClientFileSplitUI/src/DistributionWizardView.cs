@@ -361,7 +361,7 @@ namespace Lanvivio.Client.FileSplit.UI
                 this.loadFilesTabPage.Text = Convert.ToString("1.", CultureInfo.CurrentCulture) + Resources.DWV_LoadFiles;
                 this.matchFieldsTabPage.Text = Convert.ToString("2.", CultureInfo.CurrentCulture) + Resources.DWV_MatchFields;
 
-                if ((null != this.CurrentDistribution) && (this.CurrentDistribution.DistributionType == DistributionType.SendFiles))
+                if ((null != this.CurrentDistribution) && (this.CurrentDistribution.DistributionType == DistributionType.SpreadSheet))
                 {
                     this.settingsTabPage.Text = Convert.ToString("3.", CultureInfo.CurrentCulture) + Resources.DWV_DefaultValues;
                     this.correctionsTabPage.Text = Convert.ToString("4.", CultureInfo.CurrentCulture) + Resources.DWV_Corrections;
@@ -682,18 +682,18 @@ namespace Lanvivio.Client.FileSplit.UI
                 // Both views are unbound first. The list is then bound to the grid only at
                 // DefineSettings and to the preview only at Correct, so at other stages neither
                 // view shows it. CurrentDistribution must be set before assigning.
-                if (this.CurrentDistribution.Stage == DistributionStage.DefineSettings)
+                if (this.CurrentDistribution.Stage == DistributionStage.Document)
                 {
                     this.correctionsView1.Data = this.distributionItems;
                 }
-                else if (this.CurrentDistribution.Stage == DistributionStage.Correct)
+                else if (this.CurrentDistribution.Stage == DistributionStage.Preview)
                 {
                     if (null != this.previewControlV2)
                     {
                         this.previewControlV2.Data = this.distributionItems;
                         this.previewControlV2.DistributionType = this.CurrentDistribution.DistributionType;
                         // The identifier column is shown only for SendAlerts and SendFiles.
-                        this.previewControlV2.ShowUniqueIdentifier = (null != this.CurrentDistribution) && (this.CurrentDistribution.DistributionType == DistributionType.SendAlerts || this.CurrentDistribution.DistributionType == DistributionType.SendFiles);
+                        this.previewControlV2.ShowUniqueIdentifier = (null != this.CurrentDistribution) && (this.CurrentDistribution.DistributionType == DistributionType.SendAlerts || this.CurrentDistribution.DistributionType == DistributionType.SpreadSheet);
                     }
                 }
             }
@@ -1030,20 +1030,20 @@ namespace Lanvivio.Client.FileSplit.UI
 
             switch (this.CurrentDistribution.Stage)
             {
-                case DistributionStage.Create: //1
-                    this.newDistributionStage = DistributionStage.LoadFiles;//2
+                case DistributionStage.CREATED: //1
+                    this.newDistributionStage = DistributionStage.FILE_SELECTION;//2
                     break;
 
-                case DistributionStage.LoadFiles://2
-                    if (this.CurrentDistribution.DistributionType == DistributionType.SendFiles)
+                case DistributionStage.FILE_SELECTION://2
+                    if (this.CurrentDistribution.DistributionType == DistributionType.SpreadSheet)
                     {
-                        this.newDistributionStage = DistributionStage.MatchFields; //3
+                        this.newDistributionStage = DistributionStage.Data; //3
                     }
                     else if (this.CurrentDistribution.DistributionType == DistributionType.SendAlertsWithDocuments)
                     {
                         if (this.editValueSet1.ValidateAlerts())
                         {
-                            this.newDistributionStage = DistributionStage.DefineSettings;//4
+                            this.newDistributionStage = DistributionStage.Document;//4
                         }
                         else
                         {
@@ -1052,24 +1052,24 @@ namespace Lanvivio.Client.FileSplit.UI
                     }
                     else
                     {
-                        this.newDistributionStage = DistributionStage.DefineSettings;//4
+                        this.newDistributionStage = DistributionStage.Document;//4
                     }
                     break;
 
-                case DistributionStage.MatchFields://3
-                    this.newDistributionStage = DistributionStage.DefineSettings;//4
+                case DistributionStage.Data://3
+                    this.newDistributionStage = DistributionStage.Document;//4
                     break;
 
-                case DistributionStage.DefineSettings://4
-                    this.newDistributionStage = DistributionStage.Correct;//5
+                case DistributionStage.Document://4
+                    this.newDistributionStage = DistributionStage.Preview;//5
                     break;
 
-                case DistributionStage.Correct://5
-                    this.newDistributionStage = DistributionStage.Confirm;//6
+                case DistributionStage.Preview://5
+                    this.newDistributionStage = DistributionStage.Final;//6
                     break;
 
-                case DistributionStage.Confirm://6
-                    this.newDistributionStage = DistributionStage.Upload;//7
+                case DistributionStage.Final://6
+                    this.newDistributionStage = DistributionStage.Uploaded;//7
                     break;
             }
 
@@ -1094,38 +1094,38 @@ namespace Lanvivio.Client.FileSplit.UI
 
             switch (this.CurrentDistribution.Stage)
             {
-                case DistributionStage.LoadFiles: //2
-                    this.newDistributionStage = DistributionStage.Create; //1
+                case DistributionStage.FILE_SELECTION: //2
+                    this.newDistributionStage = DistributionStage.CREATED; //1
                     break;
 
-                case DistributionStage.MatchFields://3
-                    this.newDistributionStage = DistributionStage.LoadFiles;
+                case DistributionStage.Data://3
+                    this.newDistributionStage = DistributionStage.FILE_SELECTION;
                     break;
 
-                case DistributionStage.DefineSettings://4
+                case DistributionStage.Document://4
                     // Mirrors the forward path: only SendFiles has a MatchFields step to return
                     // to.
-                    if (this.CurrentDistribution.DistributionType == DistributionType.SendFiles)
+                    if (this.CurrentDistribution.DistributionType == DistributionType.SpreadSheet)
                     {
-                        this.newDistributionStage = DistributionStage.MatchFields;
+                        this.newDistributionStage = DistributionStage.Data;
                     }
                     else
                     {
-                        this.newDistributionStage = DistributionStage.LoadFiles;
+                        this.newDistributionStage = DistributionStage.FILE_SELECTION;
                     }
                     break;
 
-                case DistributionStage.Correct://5
-                    this.newDistributionStage = DistributionStage.DefineSettings;
+                case DistributionStage.Preview://5
+                    this.newDistributionStage = DistributionStage.Document;
                     break;
 
-                case DistributionStage.Confirm://6
-                    this.newDistributionStage = DistributionStage.Correct;
+                case DistributionStage.Final://6
+                    this.newDistributionStage = DistributionStage.Preview;
                     break;
 
                 // Upload goes back to Correct and skips Confirm, the same target as from Confirm.
-                case DistributionStage.Upload://7
-                    this.newDistributionStage = DistributionStage.Correct;
+                case DistributionStage.Uploaded://7
+                    this.newDistributionStage = DistributionStage.Preview;
                     break;
             }
 
@@ -1174,7 +1174,7 @@ namespace Lanvivio.Client.FileSplit.UI
             // for SendFilesWithProfileInfo.
             this.startDistributionButton.Text = Resources.DWV_StartDistribution;
 
-            if (this.CurrentDistribution.Stage == DistributionStage.Create)
+            if (this.CurrentDistribution.Stage == DistributionStage.CREATED)
             {
                 this.newDistribTabControl.SelectedTabPage = this.loadFilesTabPage;
                 this.loadFilesTabPage.PageEnabled = true;
@@ -1192,8 +1192,8 @@ namespace Lanvivio.Client.FileSplit.UI
                 UpdateLayoutVisibility(this.identifiersNotFoundLayout, false);
                 UpdateLayoutVisibility(this.conflictedIdentifiersLayout, false);
             }
-            else if ((this.CurrentDistribution.Stage == DistributionStage.LoadFiles) &&
-                     (this.CurrentDistribution.DistributionType == DistributionType.SendFiles))
+            else if ((this.CurrentDistribution.Stage == DistributionStage.FILE_SELECTION) &&
+                     (this.CurrentDistribution.DistributionType == DistributionType.SpreadSheet))
             {
                 this.newDistribTabControl.SelectedTabPage = this.matchFieldsTabPage;
                 this.matchFieldsTabPage.PageEnabled = true;
@@ -1211,8 +1211,8 @@ namespace Lanvivio.Client.FileSplit.UI
                 UpdateLayoutVisibility(this.identifiersNotFoundLayout, false);
                 UpdateLayoutVisibility(this.conflictedIdentifiersLayout, false);
             }
-            else if ((this.CurrentDistribution.Stage == DistributionStage.LoadFiles) ||
-                     (this.CurrentDistribution.Stage == DistributionStage.MatchFields))
+            else if ((this.CurrentDistribution.Stage == DistributionStage.FILE_SELECTION) ||
+                     (this.CurrentDistribution.Stage == DistributionStage.Data))
             {
                 this.newDistribTabControl.SelectedTabPage = this.settingsTabPage;
                 this.settingsTabPage.PageEnabled = true;
@@ -1244,7 +1244,7 @@ namespace Lanvivio.Client.FileSplit.UI
                 UpdateLayoutVisibility(this.identifiersNotFoundLayout, false);
                 UpdateLayoutVisibility(this.conflictedIdentifiersLayout, false);
             }
-            else if (this.CurrentDistribution.Stage == DistributionStage.DefineSettings)
+            else if (this.CurrentDistribution.Stage == DistributionStage.Document)
             {
                 this.newDistribTabControl.SelectedTabPage = this.correctionsTabPage;
                 this.correctionsTabPage.PageEnabled = true;
@@ -1309,9 +1309,9 @@ namespace Lanvivio.Client.FileSplit.UI
                     UpdateLayoutVisibility(this.nextLayout, true);
                 }
             }
-            else if ((this.CurrentDistribution.Stage == DistributionStage.Correct) ||
-                     (this.CurrentDistribution.Stage == DistributionStage.Confirm) ||
-                     (this.CurrentDistribution.Stage == DistributionStage.Upload))
+            else if ((this.CurrentDistribution.Stage == DistributionStage.Preview) ||
+                     (this.CurrentDistribution.Stage == DistributionStage.Final) ||
+                     (this.CurrentDistribution.Stage == DistributionStage.Uploaded))
             {
                 this.newDistribTabControl.SelectedTabPage = this.confirmationTabPage;
                 this.confirmationTabPage.PageEnabled = true;
@@ -1785,7 +1785,7 @@ namespace Lanvivio.Client.FileSplit.UI
 
             switch (this.CurrentDistribution.DistributionType)
             {
-                case DistributionType.SendFiles:
+                case DistributionType.SpreadSheet:
                     if (!this.newDistribTabControl.TabPages.Contains(this.matchFieldsTabPage))
                         this.newDistribTabControl.TabPages.Insert(1, this.matchFieldsTabPage);
                     break;

@@ -164,7 +164,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             }
 
             // Only posting settings are shown here. Other setting types are ignored.
-            if (e.SelectedDistributionSetting == null || e.SelectedDistributionSetting.DistSettingType != DistributionSettingType.PostingSetting)
+            if (e.SelectedDistributionSetting == null || e.SelectedDistributionSetting.DistSettingType != DistributionSettingType.Ls2)
                 return;
 
             // Loads workspaces on demand, so the exchange list exists before a setting that refers
@@ -993,7 +993,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             isUpdating = true;
             // Only posting settings are loaded. The two boolean flags are passed to the user's
             // list query as they are.
-            var settigns = CurrentUser.GetDistributionsSettingList(DistributionSettingType.PostingSetting, true, false);
+            var settigns = CurrentUser.GetDistributionsSettingList(DistributionSettingType.Ls2, true, false);
 
             // Clear all the items
             this.UnbindAll();
@@ -1067,13 +1067,13 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             {
                 // Flags whether the distribution posts existing files instead of split output, so
                 // the view can adjust.
-                mView.PostingExistingFiles = Fecilitator.Instance.CurrentDistribution.DistributionType == DistributionType.PostExistingFiles;
+                mView.PostingExistingFiles = Fecilitator.Instance.CurrentDistribution.DistributionType == DistributionType.Letter;
             }
 
             // The current setting is selected only for posting settings shown in the
             // DistributionSettings context.
             if (Fecilitator.Instance.CurrentDistributionSetting != null &&
-                Fecilitator.Instance.CurrentDistributionSetting.DistSettingType == DistributionSettingType.PostingSetting &&
+                Fecilitator.Instance.CurrentDistributionSetting.DistSettingType == DistributionSettingType.Ls2 &&
                 mView.SettingsContext == ShowDistributionSettings.Wizard)
             {
                 // Get the UI object from the hash table
@@ -1484,7 +1484,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             if (Fecilitator.Instance.CurrentDistribution != null)
             {
                 // Only the stage changes. The distribution's data stays as it is.
-                Fecilitator.Instance.CurrentDistribution.UpdateStage(DistributionStage.SelectData);
+                Fecilitator.Instance.CurrentDistribution.UpdateStage(DistributionStage.FILE_SELECTION);
             }
         }
     }

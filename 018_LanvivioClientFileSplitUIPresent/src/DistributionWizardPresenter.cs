@@ -519,7 +519,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                                             response.ErrorCode == "FileSplit_Flup_TotalRowsExceedsLimit")
                                         {
                                             Fecilitator.Instance.CurrentDistribution.PreCallCheck();
-                                            Fecilitator.Instance.CurrentDistribution.UpdateStage(DistributionStage.TemplateFile);
+                                            Fecilitator.Instance.CurrentDistribution.UpdateStage(DistributionStage.CREATED);
                                         }
                                     }
                                     return;
@@ -528,26 +528,26 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             // The stage is read back from the distribution after the update, not
                             // from the requested stage, so the view follows the stage the backend
                             // actually reached.
-                            if (Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.DataSource)
+                            if (Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.FILE_SELECTION)
                                 LoadDistributionData();
-                            if (Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.Review)
+                            if (Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.Document)
                             {
                                 UpdateDistributionMetada();
                                 LoadDistributionItems();
                             }
                             else
                                 if (Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.Preview ||
-                                    (Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.DataSource &&
-                                    Fecilitator.Instance.CurrentDistribution.DistributionType == DistributionType.DataFileToDocs))
+                                    (Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.FILE_SELECTION &&
+                                    Fecilitator.Instance.CurrentDistribution.DistributionType == DistributionType.SpreadSheet))
                                 UpdateDistributionMetada();
                             // This is the same stage condition used in UpdateUIObject for loading
                             // settings. DataFileToDocs needs settings at MetaData, and the other
                             // types need them at DataSource.
-                            if ((Fecilitator.Instance.CurrentDistribution != null && Fecilitator.Instance.CurrentDistribution.DistributionType == DistributionType.DataFileToDocs &&
-                                Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.MetaData)
+                            if ((Fecilitator.Instance.CurrentDistribution != null && Fecilitator.Instance.CurrentDistribution.DistributionType == DistributionType.SpreadSheet &&
+                                Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.Data)
                                 ||
-                                (Fecilitator.Instance.CurrentDistribution.DistributionType != DistributionType.DataFileToDocs &&
-                                Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.DataSource))
+                                (Fecilitator.Instance.CurrentDistribution.DistributionType != DistributionType.SpreadSheet &&
+                                Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.FILE_SELECTION))
                                 Fecilitator.Instance.RequestUpdateDistributionSetting();
 
                             if (Fecilitator.Instance.CurrentDistribution != null &&
@@ -1032,11 +1032,11 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
 
                 // Settings are fetched only at the stage where each distribution type edits them,
                 // matching the condition used after a stage change.
-                if (null != distribution && ((null != Fecilitator.Instance.CurrentDistribution && Fecilitator.Instance.CurrentDistribution.DistributionType == DistributionType.DataFileToDocs &&
-                                    Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.MetaData)
+                if (null != distribution && ((null != Fecilitator.Instance.CurrentDistribution && Fecilitator.Instance.CurrentDistribution.DistributionType == DistributionType.SpreadSheet &&
+                                    Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.Data)
                                     ||
-                                    (Fecilitator.Instance.CurrentDistribution.DistributionType != DistributionType.DataFileToDocs &&
-                                    Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.DataSource)))
+                                    (Fecilitator.Instance.CurrentDistribution.DistributionType != DistributionType.SpreadSheet &&
+                                    Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.FILE_SELECTION)))
                     Fecilitator.Instance.CurrentDistributionSetting = distribution.GetDistributionSettings();
 
             }
@@ -1201,8 +1201,8 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                 // DataFileToDocs loads settings only for stages strictly between DataSource and
                 // Preview. Other types also include DataSource itself. The stages are compared by
                 // their enum values, so their order in the enum matters.
-                if (Fecilitator.Instance.CurrentDistribution.DistributionType == DistributionType.DataFileToDocs &&
-                    (int)Fecilitator.Instance.CurrentDistribution.Stage > (int)DistributionStage.DataSource &&
+                if (Fecilitator.Instance.CurrentDistribution.DistributionType == DistributionType.SpreadSheet &&
+                    (int)Fecilitator.Instance.CurrentDistribution.Stage > (int)DistributionStage.FILE_SELECTION &&
                     (int)Fecilitator.Instance.CurrentDistribution.Stage < (int)DistributionStage.Preview)
                 {
                     Fecilitator.Instance.CurrentDistributionSetting = currentDistribution.GetDistributionSettings();
@@ -1212,8 +1212,8 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                     Fecilitator.Instance.RequestUpdateDistributionSetting(); //Merge action if required
                 }
                 else
-                    if (Fecilitator.Instance.CurrentDistribution.DistributionType != DistributionType.DataFileToDocs &&
-                        (int)Fecilitator.Instance.CurrentDistribution.Stage >= (int)DistributionStage.DataSource &&
+                    if (Fecilitator.Instance.CurrentDistribution.DistributionType != DistributionType.SpreadSheet &&
+                        (int)Fecilitator.Instance.CurrentDistribution.Stage >= (int)DistributionStage.FILE_SELECTION &&
                         (int)Fecilitator.Instance.CurrentDistribution.Stage < (int)DistributionStage.Preview)
                 {
                     Fecilitator.Instance.CurrentDistributionSetting = currentDistribution.GetDistributionSettings();
@@ -1236,7 +1236,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             {
                 // Template fields are listed only for DataFileToDocs. Other types leave the
                 // cleared list empty.
-                if (Fecilitator.Instance.CurrentDistribution.DistributionType == DistributionType.DataFileToDocs && null != currentDistribution.GetTemplateFileSource())
+                if (Fecilitator.Instance.CurrentDistribution.DistributionType == DistributionType.SpreadSheet && null != currentDistribution.GetTemplateFileSource())
                 {
                     ICollection<ITemplateField> templateFields = currentDistribution.GetTemplateFileSource().GetTemplateFields();
                     if (null != templateFields && templateFields.Count > 0)

@@ -7,10 +7,8 @@ using Lanvivio.Common.BusinessObject.FileSplit;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Client.BaseUI.Widgets.FileBrowser;
 using Lanvivio.Client.BaseUI;
 using Workspace = Lanvivio.Common.BusinessObject.Interface.IWorkspace;
-using Lanvivio.Common.BusinessObject.Cabinet;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 using P = Lanvivio.Common.Protocol;
@@ -46,22 +44,22 @@ namespace ParticipantManager.Presenters
             // group always first and the optional types only when their workspace feature is on.
             List<string> types = new List<string>();
             // types.add(Participant Group)
-            types.Add(ILResources.ILResources.GetEnumString(WorkspaceUserGroupType.USER_GROUP));
+            types.Add(ILResources.ILResources.GetEnumString(WorkspaceUserGroupType.WORKSPACE));
             //types.add(Buyer Group) if buyer feature enabled
             if (m_workspace.BuyerGroupEnabled)
             {
-                types.Add(ILResources.ILResources.GetEnumString(WorkspaceUserGroupType.BUYER_GROUP));
+                types.Add(ILResources.ILResources.GetEnumString(WorkspaceUserGroupType.BUYER));
             }
             //types.add(Colaboration Group) if Collboration feature enabled
             if (m_workspace.CollaborationGroupEnabled)
             {
-                types.Add(ILResources.ILResources.GetEnumString(WorkspaceUserGroupType.COLLABORATION_GROUP));
+                types.Add(ILResources.ILResources.GetEnumString(WorkspaceUserGroupType.COLLABORATION));
             }
             // Types must be set before Type so the default selection names an entry already in the
             // list.
             m_view.Types = types.ToArray();
             //Enabled the default type
-            m_view.Type = convertWorkspaceTypeToUIType(WorkspaceUserGroupType.USER_GROUP);
+            m_view.Type = convertWorkspaceTypeToUIType(WorkspaceUserGroupType.WORKSPACE);
 
             if(m_workspace != null)
                 m_view.ShowDefaultFolderPath = m_workspace.ArcEnabled;
@@ -94,7 +92,7 @@ namespace ParticipantManager.Presenters
                 }
                 
                 // switch to edit mode unless the group is newly added
-                if(m_group.DisplayStatus != ChangeStatus.ADD)
+                if((ChangeStatus)m_group.DisplayStatus != ChangeStatus.Added)
                 {
                     m_view.EditMode();
                 }
@@ -118,17 +116,17 @@ namespace ParticipantManager.Presenters
             // Matching is done on the localized display strings, so it only works while they are
             // distinct and come from the same resources used to fill the view; any unknown string
             // falls back to USER_GROUP.
-            if (wrkspcType == ILResources.ILResources.GetEnumString(WorkspaceUserGroupType.COLLABORATION_GROUP))
+            if (wrkspcType == ILResources.ILResources.GetEnumString(WorkspaceUserGroupType.COLLABORATION))
             {
-                return WorkspaceUserGroupType.COLLABORATION_GROUP;
+                return WorkspaceUserGroupType.COLLABORATION;
             }
-            else if (wrkspcType == ILResources.ILResources.GetEnumString(WorkspaceUserGroupType.BUYER_GROUP))
+            else if (wrkspcType == ILResources.ILResources.GetEnumString(WorkspaceUserGroupType.BUYER))
             {
-                return WorkspaceUserGroupType.BUYER_GROUP;
+                return WorkspaceUserGroupType.BUYER;
             }
             else
             {
-                return WorkspaceUserGroupType.USER_GROUP;
+                return WorkspaceUserGroupType.WORKSPACE;
             }
         }
 
@@ -145,12 +143,12 @@ namespace ParticipantManager.Presenters
             // mirroring the fallback in convertUITypeToWorkspaceType.
             switch (wrkspcType)
             {
-                case WorkspaceUserGroupType.BUYER_GROUP:
-                    return ILResources.ILResources.GetEnumString(WorkspaceUserGroupType.BUYER_GROUP);
-                case WorkspaceUserGroupType.COLLABORATION_GROUP:
-                    return ILResources.ILResources.GetEnumString(WorkspaceUserGroupType.COLLABORATION_GROUP);
+                case WorkspaceUserGroupType.BUYER:
+                    return ILResources.ILResources.GetEnumString(WorkspaceUserGroupType.BUYER);
+                case WorkspaceUserGroupType.COLLABORATION:
+                    return ILResources.ILResources.GetEnumString(WorkspaceUserGroupType.COLLABORATION);
                 default: 
-                    return ILResources.ILResources.GetEnumString(WorkspaceUserGroupType.USER_GROUP);
+                    return ILResources.ILResources.GetEnumString(WorkspaceUserGroupType.WORKSPACE);
             }
         }
 
@@ -216,8 +214,8 @@ namespace ParticipantManager.Presenters
                                 new List<IBusinessObject>() {  group },
                                 null, UserGesture.NoPopView);
                         // Notifying the view with mode and object to prepare the UI
-                        CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.PostCreationTransactionalInterface, 
-                                        CustomFieldType.User));
+                        CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.PostItemCreation, 
+                                        CustomFieldType.Group));
                     }
                     P.Remoting.AbstractController.m_instance.User.TrackAnalytics(AnalyticsEventType_DALVIRIA.SelectionMade, new Dictionary<string, object>{
                         {"Feature", "Add Group"} ,
@@ -237,7 +235,7 @@ namespace ParticipantManager.Presenters
                 // reset to default
                 m_view.GroupName = string.Empty;
                 m_view.Note = string.Empty;
-                m_view.Type = convertWorkspaceTypeToUIType(WorkspaceUserGroupType.USER_GROUP);
+                m_view.Type = convertWorkspaceTypeToUIType(WorkspaceUserGroupType.WORKSPACE);
             }
         }
 
@@ -257,7 +255,7 @@ namespace ParticipantManager.Presenters
             }
 
             // Check if there are active Group custom fields to display
-            ICustomField[] userCustomFields = workspace.GetActivePublishedCustomFields(CustomFieldType.User);
+            ICustomField[] userCustomFields = workspace.GetActivePublishedCustomFields(CustomFieldType.Group);
 
             if (userCustomFields == null || userCustomFields.Length < 1)
             {

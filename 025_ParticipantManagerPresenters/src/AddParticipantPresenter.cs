@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using Lanvivio.Client.BaseUI;
-using Lanvivio.Client.BaseUI.Data;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
@@ -162,7 +161,7 @@ namespace ParticipantManager.Presenters
         {
             List<string> roles = new List<string>();
             // set the default role with least privilege
-            WorkspaceUserRoleType defRole = WorkspaceUserRoleType.L8;
+            WorkspaceUserRoleType defRole = WorkspaceUserRoleType.HIDDENMANAGERPLUS;
             string[] workspaceRoles = m_workspace.GetWorkspaceRoles();
             if (workspaceRoles != null && workspaceRoles.Length > 0)
             {
@@ -231,7 +230,7 @@ namespace ParticipantManager.Presenters
                 }
 
                 // switch to edit mode unless the user is newly added
-                if(m_participant.Action != ChangeStatus.ADD)
+                if(m_participant.Action != ChangeStatus.Added)
                 {
                     m_view.EditMode(true);
                 }
@@ -246,7 +245,7 @@ namespace ParticipantManager.Presenters
                         // Memberships pending deletion are left out, so the view shows only the
                         // groups the user will still belong to.
                         if (group.getUserGroupStatus(
-                            m_participant.User) != ChangeStatus.DELETE)
+                            m_participant.User) != ChangeStatus.Deleted)
                         {
                             uiGroupList.Add(new IUIWorkspaceUserGroup(group));
                         }
@@ -309,41 +308,41 @@ namespace ParticipantManager.Presenters
         {
             // Matching uses localized display strings; any string not matching L1 to L8 becomes
             // L0, including null or empty.
-            if (role == ILResources.ILResources.GetEnumString(WorkspaceUserRoleType.L8))
+            if (role == ILResources.ILResources.GetEnumString(WorkspaceUserRoleType.HIDDENMANAGERPLUS))
             {
-                return WorkspaceUserRoleType.L8;
+                return WorkspaceUserRoleType.HIDDENMANAGERPLUS;
             }
-            else if (role == ILResources.ILResources.GetEnumString(WorkspaceUserRoleType.L7))
+            else if (role == ILResources.ILResources.GetEnumString(WorkspaceUserRoleType.PUBLISHERPLUS))
             {
-                return WorkspaceUserRoleType.L7;
+                return WorkspaceUserRoleType.PUBLISHERPLUS;
             }
-            else if (role == ILResources.ILResources.GetEnumString(WorkspaceUserRoleType.L6))
+            else if (role == ILResources.ILResources.GetEnumString(WorkspaceUserRoleType.REVIEWERPLUS))
             {
-                return WorkspaceUserRoleType.L6;
+                return WorkspaceUserRoleType.REVIEWERPLUS;
             }
-            else if (role == ILResources.ILResources.GetEnumString(WorkspaceUserRoleType.L5))
+            else if (role == ILResources.ILResources.GetEnumString(WorkspaceUserRoleType.MANAGER))
             {
-                return WorkspaceUserRoleType.L5;
+                return WorkspaceUserRoleType.MANAGER;
             }
-            else if (role == ILResources.ILResources.GetEnumString(WorkspaceUserRoleType.L4))
+            else if (role == ILResources.ILResources.GetEnumString(WorkspaceUserRoleType.MANAGERLTD))
             {
-                return WorkspaceUserRoleType.L4;
+                return WorkspaceUserRoleType.MANAGERLTD;
             }
-            else if (role == ILResources.ILResources.GetEnumString(WorkspaceUserRoleType.L3))
+            else if (role == ILResources.ILResources.GetEnumString(WorkspaceUserRoleType.PUBLISHER))
             {
-                return WorkspaceUserRoleType.L3;
+                return WorkspaceUserRoleType.PUBLISHER;
             }
-            else if (role == ILResources.ILResources.GetEnumString(WorkspaceUserRoleType.L2))
+            else if (role == ILResources.ILResources.GetEnumString(WorkspaceUserRoleType.PREVIEWER))
             {
-                return WorkspaceUserRoleType.L2;
+                return WorkspaceUserRoleType.PREVIEWER;
             }
-            else if (role == ILResources.ILResources.GetEnumString(WorkspaceUserRoleType.L1))
+            else if (role == ILResources.ILResources.GetEnumString(WorkspaceUserRoleType.REVIEWER))
             {
-                return WorkspaceUserRoleType.L1;
+                return WorkspaceUserRoleType.REVIEWER;
             }
             else
             {
-                return WorkspaceUserRoleType.L0;
+                return WorkspaceUserRoleType.UNKNOWN;
             }
         }
 
@@ -451,7 +450,7 @@ namespace ParticipantManager.Presenters
                         {
                             foreach (IWorkspaceUserGroup grp in memberOfGroups)
                             {
-                                if (grp.getUserGroupStatus(dupUser) != ChangeStatus.DELETE)
+                                if (grp.getUserGroupStatus(dupUser) != ChangeStatus.Deleted)
                                 {
                                     groupList.Add(grp);
                                 }
@@ -544,11 +543,11 @@ namespace ParticipantManager.Presenters
             {
                 m_view.EnableKeyContact = false;
             }
-            else if (selectedRole == WorkspaceUserRoleType.L7)
+            else if (selectedRole == WorkspaceUserRoleType.PUBLISHERPLUS)
             {
                 m_view.EnableKeyContact = false;
             }
-            else if (selectedRole == WorkspaceUserRoleType.L3)
+            else if (selectedRole == WorkspaceUserRoleType.PUBLISHER)
             {
                 m_view.EnableKeyContact = true;
             }
@@ -556,7 +555,7 @@ namespace ParticipantManager.Presenters
             {
                 // Any other role qualifies when its value is L4 or higher; L7 is excluded above
                 // and L3 is allowed even though it is below L4.
-                m_view.EnableKeyContact = selectedRole >= WorkspaceUserRoleType.L4;
+                m_view.EnableKeyContact = selectedRole >= WorkspaceUserRoleType.MANAGERLTD;
             }
         }
 

@@ -1,6 +1,5 @@
 using System;
 using Lanvivio.Common;
-using Lanvivio.Common.BusinessObject.KeyValue;
 using Lanvivio.Common.BusinessObject.PM;
 
 namespace ParticipantManager.Presenters

@@ -108,7 +108,7 @@ namespace ParticipantManager.Presenters
         {
             get
             {
-                return m_status.GetEnumString();
+                return Lanvivio.Common.ILResources.ILResources.GetEnumString(m_status);
             }
         }
 
@@ -238,7 +238,7 @@ namespace ParticipantManager.Presenters
         {
             get
             {
-                return m_role.GetEnumString();
+                return Lanvivio.Common.ILResources.ILResources.GetEnumString(m_role);
             }
             // Parses a display string back into a role. The accepted strings depend on
             // UserRoleConvert.

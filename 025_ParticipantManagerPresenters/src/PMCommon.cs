@@ -1,14 +1,10 @@
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
-using Lanvivio.Common.BusinessObject.KeyValue;
 using Lanvivio.Common.BusinessObject.PM;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Protocol.Remoting;
-using Lanvivio.Common.SystemUtilities;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
-using Lanvivio.Common.Utilities.Utilities;
-using Lanvivio.Common.WebServices;
 
 namespace ParticipantManager.Presenters
 {

@@ -63,7 +63,7 @@ namespace ParticipantManager.Presenters
 
         private void OnPreferenceChanged(object sender, PreferenceEventArgs preferenceArgs)
         {
-            if (preferenceArgs != null && preferenceArgs.Preference == Preference.AllowUserRemoval)
+            if (preferenceArgs != null && preferenceArgs.Preference == Preference.ShowDeleted)
             {
                 m_view.MarkDeleted = preferenceArgs.ToggleOption;
             }
@@ -170,7 +170,7 @@ namespace ParticipantManager.Presenters
 
             // Assumes an open workspace is always supplied. A null CurrentWorkSpace would throw
             // here.
-            m_view.DeclarationEnabled = (m_curWorkspace.IsPublicPrivateEnabled() == Response.Enabled);
+            m_view.DeclarationEnabled = (m_curWorkspace.IsPublicPrivateEnabled() == Response.PUBLIC_PRIVATE_ENABLED);
             m_view.IsArcEnabled = m_curWorkspace.ArcEnabled;
         }
 
@@ -240,7 +240,7 @@ namespace ParticipantManager.Presenters
 
                 if (m_view.PromptDeleteUsers(users))
                 {
-                    m_curWorkspace.DeleteWorkspaceUsers(ps);
+                    m_curWorkspace.DeleteWorkspaceUsers(ps, null);
                 }
             }
             else
@@ -505,7 +505,7 @@ namespace ParticipantManager.Presenters
                             users.Add(new IUIParticipant(user));
 
                         }
-                        else if (ud.Role.GetEnumString().ToLower().IndexOf(filter) != -1)
+                        else if (Lanvivio.Common.ILResources.ILResources.GetEnumString(ud.Role).ToLower().IndexOf(filter) != -1)
                         {
                             users.Add(new IUIParticipant(user));
                         }

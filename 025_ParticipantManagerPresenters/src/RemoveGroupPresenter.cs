@@ -1,7 +1,5 @@
-using BaseUI;
 using Lanvivio.Common.BusinessObject.Interface;
 using System;
-using UI;
 
 namespace ParticipantManager.Presenters
 {

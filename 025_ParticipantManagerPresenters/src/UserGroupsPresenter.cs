@@ -4,13 +4,10 @@ using System.Text;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common;
 using Lanvivio.Common.Protocol.Remoting;
-using BaseUI;
-using Lanvivio.Common.Security;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Common.Utilities;
 using System.Configuration;
 using Lanvivio.Common.ILResources;
-using UI;
 using Lanvivio.Client.BaseUI;
 
 namespace ParticipantManager.Presenters
@@ -82,7 +79,7 @@ namespace ParticipantManager.Presenters
             // Actions not listed here fall to the default branch and do nothing.
             switch (m_view.CurrentAction)
             {
-                case AvailableActions.ACTION_FREEZE_EXCHANGE:
+                case AvailableActions.FreezeExchangeItems:
                     CommonData.Instance().RaiseFreezeStatusChange(this, new StatusEventArgs(true));
                     // CurrentWorkspace is read here without a null check, unlike the other
                     // branches.
@@ -95,7 +92,7 @@ namespace ParticipantManager.Presenters
                                                                                {"Exchange ID", CommonData.Instance().CurrentWorkspace.WorkSpaceID}
                                                                            });
                     break;
-                case AvailableActions.ACTION_CUSTOM_FIELD_SETTINGS:
+                case AvailableActions.DefineCustomFields:
                     // Custom field settings, exchange settings and close all refuse to open while
                     // the workspace has unsaved or unuploaded changes and show a warning instead;
                     // with no current workspace they do nothing.
@@ -111,15 +108,15 @@ namespace ParticipantManager.Presenters
                         }
                     }
                     break;
-                case AvailableActions.ACTION_PM_IMPORT:
+                case AvailableActions.IMPORT_PARTICIPANT:
                     // Import and export share RaiseImportParticipants and differ only in the
                     // operation type in the arguments.
-                    CommonData.Instance().RaiseImportParticipants(sender, new BulkOperationArgs(OperationType.IMPORT));
+                    CommonData.Instance().RaiseImportParticipants(sender, new BulkOperationArgs(OperationType.CREATE));
                     break;
                 case AvailableActions.ACTION_PM_EXPORT:
                     CommonData.Instance().RaiseImportParticipants(sender, new BulkOperationArgs(OperationType.EXPORT));
                     break;
-                case AvailableActions.ACTION_EXCHANGE_SETTINGS:
+                case AvailableActions.ViewUpdateWorkspaceSettings:
                     if (CommonData.Instance().CurrentWorkspace != null)
                     {
                         if (CommonData.Instance().CurrentWorkspace.IsContainChanged || CommonData.Instance().CurrentWorkspace.HasAnyChangesToBeUploaded)
@@ -133,7 +130,7 @@ namespace ParticipantManager.Presenters
                     }
                     break;
 
-                case AvailableActions.ACTION_CLOSE_EXCHANGE:
+                case AvailableActions.CloseExchangeWizard:
                     if (CommonData.Instance().CurrentWorkspace != null)
                     {
                         if (CommonData.Instance().CurrentWorkspace.IsContainChanged || CommonData.Instance().CurrentWorkspace.HasAnyChangesToBeUploaded)
@@ -146,7 +143,7 @@ namespace ParticipantManager.Presenters
                         }
                     }
                     break;
-                case AvailableActions.ACTION_CLONE_EXCHANGE:
+                case AvailableActions.CopyWorkspace:
                     CommonData.Instance().ShowCloneExchangeView(this, new WorkspaceEventArgs(CommonData.Instance().CurrentWorkspace));
                     break;
                 default:
@@ -162,14 +159,14 @@ namespace ParticipantManager.Presenters
         protected void EnableUpdateCommand()
         {
             MenuStatusEventArg updatestatusargs = new MenuStatusEventArg();
-            updatestatusargs.CommandName = CommandTypes.SaveChanges;
+            updatestatusargs.CommandName = CommandTypes.Save;
             updatestatusargs.Status = (CommonData.Instance().CurrentWorkspace != null);
             CommonData.Instance().RaiseUpdateCommandItem(this, updatestatusargs);
         }
 
         private void OnPreferenceChanged(object sender, PreferenceEventArgs preferenceArgs)
         {
-            if (preferenceArgs != null && preferenceArgs.Preference == Preference.MarkDeleted)
+            if (preferenceArgs != null && preferenceArgs.Preference == Preference.ShowDeleted)
             {
                 m_view.MarkDeleted = preferenceArgs.ToggleOption;
                 // Marked as pending so the groups are shown again once loading is allowed, even if
@@ -393,12 +390,12 @@ namespace ParticipantManager.Presenters
             // multi-selection opens the group custom field view.
             if (CommonData.Instance().ParentItem is IWorkspace)
             {
-                CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.APPLY_CUSTOM_FIELD_VALUES, CustomFieldType.WORKSPACE));
+                CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.Edit, CustomFieldType.WORKSPACE));
                 EnableUpdateCommand();
             }
             else if (m_curSelectedTreeObj is IWorkspaceUserGroup || m_curSelectedTreeObjects != null)
             {
-                CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.APPLY_CUSTOM_FIELD_VALUES, CustomFieldType.GROUP));
+                CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.Edit, CustomFieldType.Group));
                 EnableUpdateCommand();
             }
         }
@@ -414,14 +411,14 @@ namespace ParticipantManager.Presenters
                  m_curSelectedTreeObj = ((IUIWorkspace)e.ContainerSelections[0]).Workspace;
                  m_curSelectedTreeObjects = null;
 
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_UNFREEZE_EXCHANGE, true);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_FREEZE_EXCHANGE, true);
+                 m_view.ShowContextMenuItem(AvailableActions.UnFreezeExchangeItems, true);
+                 m_view.ShowContextMenuItem(AvailableActions.FreezeExchangeItems, true);
                  m_view.ShowContextMenuItem(AvailableActions.ACTION_EXCHANGE_ACCESS_INFO, true);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_SHARE_EXCHANGE, true);
+                 m_view.ShowContextMenuItem(AvailableActions.ADD_USERS_TO_GROUP, true);
                  m_view.ShowContextMenuItem(AvailableActions.ACTION_SHARE_EXCHANGE_NEW_EMAIL, true);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_PM_IMPORT, true);
+                 m_view.ShowContextMenuItem(AvailableActions.IMPORT_PARTICIPANT, true);
                  m_view.ShowContextMenuItem(AvailableActions.ACTION_PM_EXPORT, true);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_EXCHANGE_SETTINGS, true);
+                 m_view.ShowContextMenuItem(AvailableActions.ViewUpdateWorkspaceSettings, true);
                  // Exchange settings was enabled just above; this second call overrides it,
                  // enabling it only when the workspace offers the close-exchange action.
                  bool bAllowGroupAction = false;
@@ -430,46 +427,46 @@ namespace ParticipantManager.Presenters
                      IBusinessObject wo = (m_curSelectedTreeObj as IBusinessObject);
                      System.Collections.Generic.List<AvailableActions> availableList = wo.getAvailableActions(new IBusinessObject[] { wo });
 
-                     if ((availableList != null) && (availableList.Contains(AvailableActions.ACTION_CLOSE_EXCHANGE)))
+                     if ((availableList != null) && (availableList.Contains(AvailableActions.CloseExchangeWizard)))
                      {
                          bAllowGroupAction = true;
                      }
                  }
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_EXCHANGE_SETTINGS, bAllowGroupAction);
+                 m_view.ShowContextMenuItem(AvailableActions.ViewUpdateWorkspaceSettings, bAllowGroupAction);
 
                  m_view.ShowContextMenuItem(AvailableActions.ACTION_PM_SETTINGS, true);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_CUSTOM_FIELD_SETTINGS, true);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_REMOVE_PARTICIPANT, true);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_CLONE_EXCHANGE, true);
+                 m_view.ShowContextMenuItem(AvailableActions.DefineCustomFields, true);
+                 m_view.ShowContextMenuItem(AvailableActions.RemoveUsersWithinExchange, true);
+                 m_view.ShowContextMenuItem(AvailableActions.CopyWorkspace, true);
                  m_view.ShowContextMenuItem(AvailableActions.ACTION_SHOW_HELP, true);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_ADD_PARTICIPANT, true);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_SET_GROUP_PERMISSIONS, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_SEND_EMAIL, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_EDIT_GROUP_CUSTOM_FIELD_VALUES, false);
+                 m_view.ShowContextMenuItem(AvailableActions.AddUser, true);
+                 m_view.ShowContextMenuItem(AvailableActions.SetGroupPermissions, false);
+                 m_view.ShowContextMenuItem(AvailableActions.Email, false);
+                 m_view.ShowContextMenuItem(AvailableActions.UpdateCustomFieldValues, false);
              }
              else if (e.ContainerSelections != null && e.ContainerSelections.Length == 1 && e.ContainerSelections[0] is IUIWorkspaceUserGroup)
              {
                  m_curSelectedTreeObj = ((IUIWorkspaceUserGroup)e.ContainerSelections[0]).Group;
                  m_curSelectedTreeObjects = null;
 
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_ADD_PARTICIPANT, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_UNFREEZE_EXCHANGE, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_FREEZE_EXCHANGE, false);
+                 m_view.ShowContextMenuItem(AvailableActions.AddUser, false);
+                 m_view.ShowContextMenuItem(AvailableActions.UnFreezeExchangeItems, false);
+                 m_view.ShowContextMenuItem(AvailableActions.FreezeExchangeItems, false);
                  m_view.ShowContextMenuItem(AvailableActions.ACTION_EXCHANGE_ACCESS_INFO, false);
                  m_view.ShowContextMenuItem(AvailableActions.ACTION_SHARE_EXCHANGE_NEW_EMAIL, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_PM_IMPORT, false);
+                 m_view.ShowContextMenuItem(AvailableActions.IMPORT_PARTICIPANT, false);
                  m_view.ShowContextMenuItem(AvailableActions.ACTION_PM_EXPORT, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_EXCHANGE_SETTINGS, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_CLOSE_EXCHANGE, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_CUSTOM_FIELD_SETTINGS, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_CLONE_EXCHANGE, false);
+                 m_view.ShowContextMenuItem(AvailableActions.ViewUpdateWorkspaceSettings, false);
+                 m_view.ShowContextMenuItem(AvailableActions.CloseExchangeWizard, false);
+                 m_view.ShowContextMenuItem(AvailableActions.DefineCustomFields, false);
+                 m_view.ShowContextMenuItem(AvailableActions.CopyWorkspace, false);
                  m_view.ShowContextMenuItem(AvailableActions.ACTION_SHOW_HELP, false);
 
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_SHARE_EXCHANGE, true);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_SET_GROUP_PERMISSIONS, true);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_SEND_EMAIL, true);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_REMOVE_PARTICIPANT, true);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_EDIT_GROUP_CUSTOM_FIELD_VALUES, true);
+                 m_view.ShowContextMenuItem(AvailableActions.ADD_USERS_TO_GROUP, true);
+                 m_view.ShowContextMenuItem(AvailableActions.SetGroupPermissions, true);
+                 m_view.ShowContextMenuItem(AvailableActions.Email, true);
+                 m_view.ShowContextMenuItem(AvailableActions.RemoveUsersWithinExchange, true);
+                 m_view.ShowContextMenuItem(AvailableActions.UpdateCustomFieldValues, true);
                  m_view.ShowContextMenuItem(AvailableActions.ACTION_PM_SETTINGS, true);
              }
              else if (e.ContainerSelections != null && e.ContainerSelections.Length > 1 && e.ContainerSelections[0] is IUIWorkspaceUserGroup)
@@ -478,23 +475,23 @@ namespace ParticipantManager.Presenters
                  // Items that are not groups are dropped, so the array may be shorter than the
                  // selection.
                  m_curSelectedTreeObjects = GetWorkspaceGroupsFromGroupUIObjects(e.ContainerSelections);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_REMOVE_PARTICIPANT, true);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_ADD_PARTICIPANT, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_UNFREEZE_EXCHANGE, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_FREEZE_EXCHANGE, false);
+                 m_view.ShowContextMenuItem(AvailableActions.RemoveUsersWithinExchange, true);
+                 m_view.ShowContextMenuItem(AvailableActions.AddUser, false);
+                 m_view.ShowContextMenuItem(AvailableActions.UnFreezeExchangeItems, false);
+                 m_view.ShowContextMenuItem(AvailableActions.FreezeExchangeItems, false);
                  m_view.ShowContextMenuItem(AvailableActions.ACTION_EXCHANGE_ACCESS_INFO, false);
                  m_view.ShowContextMenuItem(AvailableActions.ACTION_SHARE_EXCHANGE_NEW_EMAIL, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_PM_IMPORT, false);
+                 m_view.ShowContextMenuItem(AvailableActions.IMPORT_PARTICIPANT, false);
                  m_view.ShowContextMenuItem(AvailableActions.ACTION_PM_EXPORT, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_EXCHANGE_SETTINGS, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_CLOSE_EXCHANGE, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_CUSTOM_FIELD_SETTINGS, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_CLONE_EXCHANGE, false);
+                 m_view.ShowContextMenuItem(AvailableActions.ViewUpdateWorkspaceSettings, false);
+                 m_view.ShowContextMenuItem(AvailableActions.CloseExchangeWizard, false);
+                 m_view.ShowContextMenuItem(AvailableActions.DefineCustomFields, false);
+                 m_view.ShowContextMenuItem(AvailableActions.CopyWorkspace, false);
                  m_view.ShowContextMenuItem(AvailableActions.ACTION_SHOW_HELP, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_SHARE_EXCHANGE, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_SET_GROUP_PERMISSIONS, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_SEND_EMAIL, false);
-                 m_view.ShowContextMenuItem(AvailableActions.ACTION_EDIT_GROUP_CUSTOM_FIELD_VALUES, false);
+                 m_view.ShowContextMenuItem(AvailableActions.ADD_USERS_TO_GROUP, false);
+                 m_view.ShowContextMenuItem(AvailableActions.SetGroupPermissions, false);
+                 m_view.ShowContextMenuItem(AvailableActions.Email, false);
+                 m_view.ShowContextMenuItem(AvailableActions.UpdateCustomFieldValues, false);
                  m_view.ShowContextMenuItem(AvailableActions.ACTION_PM_SETTINGS, false);
              }
              else
@@ -521,7 +518,7 @@ namespace ParticipantManager.Presenters
 
                  if (m_curSelectedTreeObjects != null) CommonData.Instance().UpdateGroupSelections(m_curSelectedTreeObjects);
 
-                 CommonData.Instance().UpdateSelections(curSeletions, m_curSelectedTreeObj, UserGesture.Single);
+                 CommonData.Instance().UpdateSelections(curSeletions, m_curSelectedTreeObj, UserGesture.SelectSingle);
         }
         private IBusinessObject[] GetWorkspaceGroupsFromGroupUIObjects(IUIObject[] groupUIObjects)
         {
@@ -568,7 +565,7 @@ namespace ParticipantManager.Presenters
 
                 // A drop is allowed only when the target offers the share-exchange action for the
                 // dragged users.
-                e.Allow = availableList.Contains(AvailableActions.ACTION_SHARE_EXCHANGE);
+                e.Allow = availableList.Contains(AvailableActions.ADD_USERS_TO_GROUP);
             }
         }
 

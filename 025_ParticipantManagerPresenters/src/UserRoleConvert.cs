@@ -26,44 +26,44 @@ namespace ParticipantManager.Presenters
             {
                 case "reviewer":
                 case "REVIEWER":
-                    result = WorkspaceUserRoleType.Reviewer;
+                    result = WorkspaceUserRoleType.REVIEWER;
                     break;
                 case "previewer":
                 case "PREVIEWER":
-                    result = WorkspaceUserRoleType.Previewer;
+                    result = WorkspaceUserRoleType.PREVIEWER;
                     break;
                 case "publisher":
                 case "PUBLISHER":
-                    result = WorkspaceUserRoleType.Publisher;
+                    result = WorkspaceUserRoleType.PUBLISHER;
                     break;
                 // The lower-case input "manager ltd" has a space, but
                 // ConvertRoleToWorkspaceRoleString writes "manager_ltd". That output therefore
                 // reads back as None.
                 case "manager ltd":
                 case "MANAGER_LTD":
-                    result = WorkspaceUserRoleType.Manager_Limited;
+                    result = WorkspaceUserRoleType.MANAGERLTD;
                     break;
                 case "manager":
                 case "MANAGER":
-                    result = WorkspaceUserRoleType.Manager;
+                    result = WorkspaceUserRoleType.MANAGER;
                     break;
                 case "reviewer+":
                 case "REVIEWER_PLUS":
-                    result = WorkspaceUserRoleType.Reviewer_Plus;
+                    result = WorkspaceUserRoleType.REVIEWERPLUS;
                     break;
                 case "publisher+":
                 case "PUBLISHER_PLUS":
-                    result = WorkspaceUserRoleType.Publisher_Plus;
+                    result = WorkspaceUserRoleType.PUBLISHERPLUS;
                     break;
                 // The parenthesized "(manager+)" is a different role from "manager+". Each string
                 // matches only its own case label.
                 case "(manager+)":
                 case "HIDDEN_MANAGER_PLUS":
-                    result = WorkspaceUserRoleType.Hidden_Manager_Plus;
+                    result = WorkspaceUserRoleType.HIDDENMANAGERPLUS;
                     break;
                 case "manager+":
                 case "MANAGER_PLUS":
-                    result = WorkspaceUserRoleType.Manager_Plus;
+                    result = WorkspaceUserRoleType.MANAGERPLUS;
                     break;
             }
             return result;
@@ -78,31 +78,31 @@ namespace ParticipantManager.Presenters
             string result = string.Empty;
             switch (role)
             {
-                case WorkspaceUserRoleType.Reviewer:
+                case WorkspaceUserRoleType.REVIEWER:
                     result = IsArc ? "REVIEWER" : "reviewer";
                     break;
-                case WorkspaceUserRoleType.Previewer:
+                case WorkspaceUserRoleType.PREVIEWER:
                     result = IsArc ? "PREVIEWER" : "previewer";
                     break;
-                case WorkspaceUserRoleType.Publisher:
+                case WorkspaceUserRoleType.PUBLISHER:
                     result = IsArc ? "PUBLISHER" : "publisher";
                     break;
-                case WorkspaceUserRoleType.Manager_Limited:
+                case WorkspaceUserRoleType.MANAGERLTD:
                     result = IsArc ? "MANAGER_LTD" : "manager_ltd";
                     break;
-                case WorkspaceUserRoleType.Manager:
+                case WorkspaceUserRoleType.MANAGER:
                     result = IsArc ? "MANAGER" : "manager";
                     break;
-                case WorkspaceUserRoleType.Reviewer_Plus:
+                case WorkspaceUserRoleType.REVIEWERPLUS:
                     result = IsArc ? "REVIEWER_PLUS" : "reviewer+";
                     break;
-                case WorkspaceUserRoleType.Publisher_Plus:
+                case WorkspaceUserRoleType.PUBLISHERPLUS:
                     result = IsArc ? "PUBLISHER_PLUS" : "publisher+";
                     break;
-                case WorkspaceUserRoleType.Hidden_Manager_Plus:
+                case WorkspaceUserRoleType.HIDDENMANAGERPLUS:
                     result = IsArc ? "HIDDEN_MANAGER_PLUS" : "(manager+)";
                     break;
-                case WorkspaceUserRoleType.Manager_Plus:
+                case WorkspaceUserRoleType.MANAGERPLUS:
                     result = IsArc ? "MANAGER_PLUS" : "manager+";
                     break;
             }
@@ -115,41 +115,41 @@ namespace ParticipantManager.Presenters
         /// </summary>
         public static WorkspaceUserRoleType ConvertUIToRole(string strRole)
         {
-            if (string.Compare(strRole, ILResources.GetEnumString(WorkspaceUserRoleType.Hidden_Manager_Plus), true) == 0)
+            if (string.Compare(strRole, ILResources.GetEnumString(WorkspaceUserRoleType.HIDDENMANAGERPLUS), true) == 0)
             {
-                return WorkspaceUserRoleType.Hidden_Manager_Plus;
+                return WorkspaceUserRoleType.HIDDENMANAGERPLUS;
             }
-            else if (string.Compare(strRole, ILResources.GetEnumString(WorkspaceUserRoleType.Manager), true) == 0)
+            else if (string.Compare(strRole, ILResources.GetEnumString(WorkspaceUserRoleType.MANAGER), true) == 0)
             {
-                return WorkspaceUserRoleType.Manager;
+                return WorkspaceUserRoleType.MANAGER;
             }
-            else if (string.Compare(strRole, ILResources.GetEnumString(WorkspaceUserRoleType.Manager_Limited), true) == 0)
+            else if (string.Compare(strRole, ILResources.GetEnumString(WorkspaceUserRoleType.MANAGERLTD), true) == 0)
             {
-                return WorkspaceUserRoleType.Manager_Limited;
+                return WorkspaceUserRoleType.MANAGERLTD;
             }
-            else if (string.Compare(strRole, ILResources.GetEnumString(WorkspaceUserRoleType.Manager_Plus), true) == 0)
+            else if (string.Compare(strRole, ILResources.GetEnumString(WorkspaceUserRoleType.MANAGERPLUS), true) == 0)
             {
-                return WorkspaceUserRoleType.Manager_Plus;
+                return WorkspaceUserRoleType.MANAGERPLUS;
             }
-            else if (string.Compare(strRole, ILResources.GetEnumString(WorkspaceUserRoleType.Previewer), true) == 0)
+            else if (string.Compare(strRole, ILResources.GetEnumString(WorkspaceUserRoleType.PREVIEWER), true) == 0)
             {
-                return WorkspaceUserRoleType.Previewer;
+                return WorkspaceUserRoleType.PREVIEWER;
             }
-            else if (string.Compare(strRole, ILResources.GetEnumString(WorkspaceUserRoleType.Publisher), true) == 0)
+            else if (string.Compare(strRole, ILResources.GetEnumString(WorkspaceUserRoleType.PUBLISHER), true) == 0)
             {
-                return WorkspaceUserRoleType.Publisher;
+                return WorkspaceUserRoleType.PUBLISHER;
             }
-            else if (string.Compare(strRole, ILResources.GetEnumString(WorkspaceUserRoleType.Publisher_Plus), true) == 0)
+            else if (string.Compare(strRole, ILResources.GetEnumString(WorkspaceUserRoleType.PUBLISHERPLUS), true) == 0)
             {
-                return WorkspaceUserRoleType.Publisher_Plus;
+                return WorkspaceUserRoleType.PUBLISHERPLUS;
             }
-            else if (string.Compare(strRole, ILResources.GetEnumString(WorkspaceUserRoleType.Reviewer), true) == 0)
+            else if (string.Compare(strRole, ILResources.GetEnumString(WorkspaceUserRoleType.REVIEWER), true) == 0)
             {
-                return WorkspaceUserRoleType.Reviewer;
+                return WorkspaceUserRoleType.REVIEWER;
             }
-            else if (string.Compare(strRole, ILResources.GetEnumString(WorkspaceUserRoleType.Reviewer_Plus), true) == 0)
+            else if (string.Compare(strRole, ILResources.GetEnumString(WorkspaceUserRoleType.REVIEWERPLUS), true) == 0)
             {
-                return WorkspaceUserRoleType.Reviewer_Plus;
+                return WorkspaceUserRoleType.REVIEWERPLUS;
             }
             // Null or unrecognized text falls through to None.
             return WorkspaceUserRoleType.None;

@@ -91,7 +91,7 @@ namespace Lanvivio.Client.SystemTray
 			UserPreferences userPreferences = null;
 			string RememberLogoutCloseSetting = "";
 
-			if (CurrentUser == null || (CurrentUser.NetWorkStatus == NetWorkStatus.Disconnected) || (m_view.Connected == false))
+			if (CurrentUser == null || (CurrentUser.NetWorkStatus == NetWorkStatus.Offline) || (m_view.Connected == false))
 				return;
 
 			StringBuilder jobNames = new StringBuilder();
@@ -110,7 +110,7 @@ namespace Lanvivio.Client.SystemTray
 				{
 					foreach (ISyncJob job in jobArr)
 					{
-						if (job.DisplayStatus == SyncJobStatus.Running || job.DisplayStatus == SyncJobStatus.Queued)
+						if ((SyncJobStatus)job.DisplayStatus == SyncJobStatus.Updating || (SyncJobStatus)job.DisplayStatus == SyncJobStatus.Ready)
 						{
 							string jobstr = string.Format(CultureInfo.CurrentCulture,
 								"{0}{1}",
@@ -194,11 +194,11 @@ namespace Lanvivio.Client.SystemTray
 						}
 						if (!enableClearRememberedSettings)
 						{
-							enableClearRememberedSettings = TicketStorage.RetrieveCurrentTicketNumber(ref otpToken, ref userName);
+							enableClearRememberedSettings = TicketStorage.RetrieveCurrentTicketNumber(out otpToken, out userName);
 						}
 						if (!enableClearRememberedSettings)
 						{
-							enableClearRememberedSettings = UsernameStorage.RetrieveCurrentUsername(ref userName);
+							enableClearRememberedSettings = UsernameStorage.RetrieveCurrentUsername(out userName);
 						}
 					}
 					LogoutOptionsForm logoutOptionsForm = new LogoutOptionsForm();
@@ -220,8 +220,8 @@ namespace Lanvivio.Client.SystemTray
 						}
 						if (logoutOptionsForm.ClearRememberSettings)
 						{
-							ConfigurationUpdate.ConfigurationUpdateHelper.UpdateSSOPartnerIdpId(string.Empty);
-							ConfigurationUpdate.ConfigurationUpdateHelper.UpdateIAMSSORedirectUrl(string.Empty);
+							Lanvivio.Common.Utilities.ConfigurationUpdate.ConfigurationUpdateHelper.UpdateSSOPartnerIdpId(string.Empty);
+							Lanvivio.Common.Utilities.ConfigurationUpdate.ConfigurationUpdateHelper.UpdateIAMSSORedirectUrl(string.Empty);
 							TicketStorage.DeleteCurrentTicketNumber();
 							UsernameStorage.DeleteCurrentUsername();
 						}
@@ -282,7 +282,7 @@ namespace Lanvivio.Client.SystemTray
 
 			// Any status other than Connected, including states other than Disconnected, shows as
 			// logged out.
-			bool bConnected = (e.User.NetWorkStatus == NetWorkStatus.Connected);
+			bool bConnected = (e.User.NetWorkStatus == NetWorkStatus.Online);
 			m_view.Connected = bConnected;
 
 			string loggedInAsMessage = bConnected ?
@@ -315,8 +315,8 @@ namespace Lanvivio.Client.SystemTray
 				{
 					// Cancelled commands count as finished along with Completed ones. For example,
 					// 3 completed and 1 cancelled out of 5 gives "4 of 5".
-					if (cmd.DisplayStatus == SyncCommandStatus.Completed ||
-						cmd.DisplayStatus == SyncCommandStatus.Cancelled)
+					if ((SyncCommandStatus)cmd.DisplayStatus == SyncCommandStatus.Complete ||
+						(SyncCommandStatus)cmd.DisplayStatus == SyncCommandStatus.Stopped)
 					{
 						total++;
 					}
@@ -342,10 +342,10 @@ namespace Lanvivio.Client.SystemTray
 							// In file-split mode, jobs in cancel, remove or delete states are
 							// removed once any job completes. The loop checks every job, not only
 							// the one in the event.
-							if (job.DisplayStatus == SyncJobStatus.Canceling ||
-								job.DisplayStatus == SyncJobStatus.Removing ||
-								job.DisplayStatus == SyncJobStatus.Deleting ||
-								job.DisplayStatus == SyncJobStatus.Cancelled)
+							if ((SyncJobStatus)job.DisplayStatus == SyncJobStatus.Cancelling ||
+								(SyncJobStatus)job.DisplayStatus == SyncJobStatus.Removed ||
+								(SyncJobStatus)job.DisplayStatus == SyncJobStatus.Removed ||
+								(SyncJobStatus)job.DisplayStatus == SyncJobStatus.Cancelled)
 							{
 								job.remove();
 							}

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Lanvivio.Client.BaseUI;
 using Lanvivio.Client.ClientCommon;
-using Lanvivio.Client.ClientController;
 using Lanvivio.Common.Protocol.Remoting;
 using DevExpress.XtraEditors;
 using Lanvivio.Client.SystemTray.Properties;

@@ -96,7 +96,8 @@ namespace Lanvivio.Common.BusinessObject
 	{
 		RetainFolderStructure,
 		ArrangeInFlatList,
-		SUBFOLDER_PER_WORKSPACE
+		SUBFOLDER_PER_WORKSPACE,
+		SkipSystemFolders
 	};
 
     /// <summary>

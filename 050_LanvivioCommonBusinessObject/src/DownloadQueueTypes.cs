@@ -12,7 +12,11 @@ namespace Lanvivio.Common.BusinessObject
         Folder,
         Publication,
         Comment,
-        Batch
+        Batch,
+        Workspace,
+        Binder,
+        Inbox,
+        Document
     }
 
     /// <summary>

@@ -156,7 +156,9 @@ namespace DevExpress.XtraEditors
             {
                 appearance = item.AppearanceFocused;
             }
-            control.BackColor = appearance.BackColor.IsEmpty ? DefaultBackColor(control) : appearance.BackColor;
+            Color back = appearance.BackColor.IsEmpty ? DefaultBackColor(control) : appearance.BackColor;
+            // Text boxes take no transparent colour; they show their parent's instead.
+            control.BackColor = back.A < 255 && control is TextBoxBase ? (control.Parent != null ? control.Parent.BackColor : SystemColors.Control) : back;
             control.ForeColor = appearance.ForeColor.IsEmpty ? SystemColors.WindowText : appearance.ForeColor;
             if (item.Appearance.HasFont)
             {

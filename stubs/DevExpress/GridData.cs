@@ -47,6 +47,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 notifying = null;
             }
             source = null;
+            order.Clear();
             properties = PropertyDescriptorCollection.Empty;
             if (dataSource != null)
             {
@@ -156,7 +157,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public object this[int index]
         {
-            get { return source[order[index]]; }
+            get { return order[index] < source.Count ? source[order[index]] : null; }
             set { throw new NotSupportedException(); }
         }
 

@@ -727,7 +727,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public GridColumn Column { get; private set; }
 
-        public object CellValue { get; private set; }
+        public object CellValue { get; set; }
 
         public string DisplayText
         {

@@ -1999,6 +1999,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             return new GridViewInfo(this);
         }
 
+        public GridHitInfo CalcHitInfo(int x, int y)
+        {
+            return CalcHitInfo(new Point(x, y));
+        }
+
         /// <summary>
         /// What is under a point given in the grid control's coordinates.
         /// </summary>
@@ -2929,6 +2934,14 @@ namespace DevExpress.XtraGrid
             if (View != null)
             {
                 View.ExportToText(filePath);
+            }
+        }
+
+        public void ExportToText(string filePath, string separator, bool quoteStringsWithSeparators)
+        {
+            if (View != null)
+            {
+                View.ExportToText(filePath, separator, quoteStringsWithSeparators);
             }
         }
 

@@ -252,7 +252,7 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>
         /// Creates the editor control these settings belong to, sharing this item.
         /// </summary>
-        internal virtual Control CreateEditor()
+        public virtual Control CreateEditor()
         {
             TextEdit edit = new TextEdit();
             edit.AttachProperties(this as RepositoryItemTextEdit ?? new RepositoryItemTextEdit());
@@ -435,7 +435,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool ValidateOnEnterKey { get; set; }
 
-        internal override Control CreateEditor()
+        public override Control CreateEditor()
         {
             TextEdit edit = new TextEdit();
             edit.AttachProperties(this);
@@ -481,7 +481,7 @@ namespace DevExpress.XtraEditors.Repository
             }
         }
 
-        internal override Control CreateEditor()
+        public override Control CreateEditor()
         {
             ButtonEdit edit = new ButtonEdit();
             edit.AttachProperties(this);
@@ -503,7 +503,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool WordWrap { get; set; } = true;
 
-        internal override Control CreateEditor()
+        public override Control CreateEditor()
         {
             MemoEdit edit = new MemoEdit();
             edit.AttachProperties(this);
@@ -573,7 +573,7 @@ namespace DevExpress.XtraEditors.Repository
             }
         }
 
-        internal override Control CreateEditor()
+        public override Control CreateEditor()
         {
             ComboBoxEdit edit = new ComboBoxEdit();
             edit.AttachProperties(this);
@@ -623,7 +623,7 @@ namespace DevExpress.XtraEditors.Repository
             return base.GetDisplayText(editValue);
         }
 
-        internal override Control CreateEditor()
+        public override Control CreateEditor()
         {
             ImageComboBoxEdit edit = new ImageComboBoxEdit();
             edit.AttachProperties(this);
@@ -675,7 +675,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool AutoWidth { get; set; }
 
-        internal override Control CreateEditor()
+        public override Control CreateEditor()
         {
             LookUpEdit edit = new LookUpEdit();
             edit.AttachProperties(this);
@@ -712,7 +712,7 @@ namespace DevExpress.XtraEditors.Repository
             }
         }
 
-        internal override Control CreateEditor()
+        public override Control CreateEditor()
         {
             DateEdit edit = new DateEdit();
             edit.AttachProperties(this);
@@ -751,7 +751,7 @@ namespace DevExpress.XtraEditors.Repository
             set { isFloatValue = value; OnPropertiesChanged(); }
         }
 
-        internal override Control CreateEditor()
+        public override Control CreateEditor()
         {
             SpinEdit edit = new SpinEdit();
             edit.AttachProperties(this);
@@ -868,7 +868,7 @@ namespace DevExpress.XtraEditors.Repository
             }
         }
 
-        internal override Control CreateEditor()
+        public override Control CreateEditor()
         {
             CheckEdit edit = new CheckEdit();
             edit.AttachProperties(this);
@@ -951,7 +951,7 @@ namespace DevExpress.XtraEditors.Repository
             return e.Handled;
         }
 
-        internal override Control CreateEditor()
+        public override Control CreateEditor()
         {
             HyperLinkEdit edit = new HyperLinkEdit();
             edit.AttachProperties(this);

@@ -975,7 +975,7 @@ namespace DevExpress.XtraTreeList
 
         public TreeListColumn Column { get; private set; }
 
-        public object Value { get; private set; }
+        public object Value { get; set; }
     }
 
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);

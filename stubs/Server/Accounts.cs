@@ -30,6 +30,7 @@ namespace ContentServer
             router.Add("GET", "/masterUsers", MasterUsers);
             router.Add("GET", "/delta-services/user/partnerIdpId", PartnerIdpId);
             router.Add("GET", "/config", ConfigValues);
+            router.Add("GET", "/assetLocations", AssetLocations);
         }
 
         /// <summary>
@@ -212,6 +213,30 @@ namespace ContentServer
                 return;
             }
             Ok(call, new SerializedGetFlagResponse());
+        }
+
+        /// <summary>
+        /// Where a workspace's content is kept. Every workspace lives on this server, so the asset
+        /// carries no URLs and the client keeps using its usual addresses (no smart mount point).
+        /// </summary>
+        private void AssetLocations(ServerCall call)
+        {
+            Logon logon = Caller(call);
+            if (logon == null)
+            {
+                return;
+            }
+            string assetId = call["assetId"];
+            if (CallerWorkspace(call, logon, assetId) == null)
+            {
+                return;
+            }
+            AssetLocationResponse reply = new AssetLocationResponse();
+            reply.Assets = new List<Asset>
+            {
+                new Asset { AssetId = assetId, AssetType = call["assetType"] ?? "il.workspace", Location = "LOCAL" }
+            };
+            Ok(call, reply);
         }
 
         /// <summary>

@@ -34,11 +34,11 @@ namespace PlatformJobs.Tests
             Assert.Equal(Response.Success, workspace.UpdateWorkspace());
             ISyncJob job = user.getSyncJobProxyList().Single(j => j.WorkspaceID == workspace.WorkSpaceID && (SyncJobStatus)j.DisplayStatus == SyncJobStatus.Staged);
             job.addToQueue();
-            SyncJobStatus status = (SyncJobStatus)job.DisplayStatus;
+            SyncJobStatus status = SyncJobStatus.Ready;
             for (int i = 0; i < 600 && status != SyncJobStatus.Completed && status != SyncJobStatus.Failed && status != SyncJobStatus.PartiallyCompleted && status != SyncJobStatus.Cancelled; i++)
             {
                 Thread.Sleep(100);
-                status = (SyncJobStatus)job.DisplayStatus;
+                status = (SyncJobStatus)user.getSyncJobProxyList().Single(j => j.Id.Index == job.Id.Index).DisplayStatus;
             }
             return status;
         }

@@ -55,7 +55,7 @@ namespace PlatformJobs.Tests
         {
             try
             {
-                if (Environment.GetEnvironmentVariable("DBGKEEP") == null) Directory.Delete(Path, true);
+                Directory.Delete(Path, true);
             }
             catch (IOException)
             {

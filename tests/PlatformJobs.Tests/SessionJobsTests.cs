@@ -66,5 +66,18 @@ namespace PlatformJobs.Tests
                 Assert.Equal(NetWorkStatus.Online, user.NetWorkStatus);
             }
         }
+
+        [Fact]
+        public void LogOutEndsTheSession()
+        {
+            using (RunningProgram server = platform.StartServer())
+            {
+                Assert.NotNull(LogIn(platform.ClientManager, UserEmail, UserPassword));
+
+                Assert.True(platform.ClientManager.LogOut(), server.Output);
+
+                Assert.Equal(NetWorkStatus.Offline, platform.ClientManager.GetUser.NetWorkStatus);
+            }
+        }
     }
 }

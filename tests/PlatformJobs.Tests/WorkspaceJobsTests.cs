@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
@@ -37,7 +36,7 @@ namespace PlatformJobs.Tests
         public static IFolder[] Open(IWorkspace workspace)
         {
             Assert.NotEqual(Response.Success, workspace.IsWorkspaceAvailableLocally());
-            if (workspace.ArcEnabled && Environment.GetEnvironmentVariable("DBGSKIPCD") == null)
+            if (workspace.ArcEnabled)
             {
                 ContentDeclarationDetails declaration = workspace.GetContentDeclaration();
                 Assert.True(declaration == null || !declaration.ContentDeclarationRequired);

@@ -8,7 +8,8 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
     /// <summary>
     /// Bound to the distribution settings screens: one saved setting (value set) with its naming
     /// rules, upload, permission and alert options and the errors found in them. Each edit is raised
-    /// by property name so the presenter can hand it to the business object.
+    /// by property name so the presenter can hand it to the business object. The naming texts and
+    /// the example folder are shown in text editors, so they hold an empty string for no text.
     /// </summary>
     [Serializable]
     public class DistributionSettingsUIObject : NotifyPropertyChangedBase, IUIObject
@@ -129,18 +130,18 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             this.name = name;
             this.dateFormat = dateFormat;
             this.effectiveDate = effectiveDate;
-            this.fileNameAfterMappingColumnText = fileNameAfterMappingColumnText;
-            this.fileNameBeforeMappingColumnText = fileNameBeforeMappingColumnText;
-            this.fileNameUseMapingColumn = fileNameUseMapingColumn;
-            this.folderNameAfterMappingColumnText = folderNameAfterMappingColumnText;
-            this.folderNameBeforeMappingColumnText = folderNameBeforeMappingColumnText;
-            this.folderNameUseMapingColumn = folderNameUseMapingColumn;
-            this.groupAfterMappingColumnText = groupAfterMappingColumnText;
-            this.groupBeforeMappingColumnText = groupBeforeMappingColumnText;
-            this.groupUseMapingColumn = groupUseMapingColumn;
-            this.publicationAfterMappingColumnText = publicationAfterMappingColumnText;
-            this.publicationBeforeMappingColumnText = publicationBeforeMappingColumnText;
-            this.publicationUseMapingColumn = publicationUseMapingColumn;
+            this.fileNameAfterMappingColumnText = fileNameAfterMappingColumnText ?? string.Empty;
+            this.fileNameBeforeMappingColumnText = fileNameBeforeMappingColumnText ?? string.Empty;
+            this.fileNameUseMapingColumn = fileNameUseMapingColumn ?? string.Empty;
+            this.folderNameAfterMappingColumnText = folderNameAfterMappingColumnText ?? string.Empty;
+            this.folderNameBeforeMappingColumnText = folderNameBeforeMappingColumnText ?? string.Empty;
+            this.folderNameUseMapingColumn = folderNameUseMapingColumn ?? string.Empty;
+            this.groupAfterMappingColumnText = groupAfterMappingColumnText ?? string.Empty;
+            this.groupBeforeMappingColumnText = groupBeforeMappingColumnText ?? string.Empty;
+            this.groupUseMapingColumn = groupUseMapingColumn ?? string.Empty;
+            this.publicationAfterMappingColumnText = publicationAfterMappingColumnText ?? string.Empty;
+            this.publicationBeforeMappingColumnText = publicationBeforeMappingColumnText ?? string.Empty;
+            this.publicationUseMapingColumn = publicationUseMapingColumn ?? string.Empty;
             this.upload = upload;
             this.isCreateFolder = isCreateFolder;
             this.isCreateGroup = isCreateGroup;
@@ -162,7 +163,7 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             this.applyPermissions = applyPermissions;
             this.permission = permission;
             this.localPath = localPath;
-            this.exampleFolderPath = exampleFolderPath;
+            this.exampleFolderPath = exampleFolderPath ?? string.Empty;
             this.enableAlerts = enableAlerts;
             this.enableOverrideAlertPreference = enableOverrideAlertPreference;
             this.enablePreventPrint = enablePreventPrint;
@@ -229,11 +230,11 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             get { return fileNameAfterMappingColumnText; }
             set
             {
-                if (fileNameAfterMappingColumnText == value)
+                if (fileNameAfterMappingColumnText == (value ?? string.Empty))
                 {
                     return;
                 }
-                fileNameAfterMappingColumnText = value;
+                fileNameAfterMappingColumnText = value ?? string.Empty;
                 FirePropertyChanged("FileNameAfterMappingColumnText");
             }
         }
@@ -243,11 +244,11 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             get { return fileNameBeforeMappingColumnText; }
             set
             {
-                if (fileNameBeforeMappingColumnText == value)
+                if (fileNameBeforeMappingColumnText == (value ?? string.Empty))
                 {
                     return;
                 }
-                fileNameBeforeMappingColumnText = value;
+                fileNameBeforeMappingColumnText = value ?? string.Empty;
                 FirePropertyChanged("FileNameBeforeMappingColumnText");
             }
         }
@@ -257,11 +258,11 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             get { return fileNameUseMapingColumn; }
             set
             {
-                if (fileNameUseMapingColumn == value)
+                if (fileNameUseMapingColumn == (value ?? string.Empty))
                 {
                     return;
                 }
-                fileNameUseMapingColumn = value;
+                fileNameUseMapingColumn = value ?? string.Empty;
                 FirePropertyChanged("FileNameUseMapingColumn");
             }
         }
@@ -271,11 +272,11 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             get { return folderNameAfterMappingColumnText; }
             set
             {
-                if (folderNameAfterMappingColumnText == value)
+                if (folderNameAfterMappingColumnText == (value ?? string.Empty))
                 {
                     return;
                 }
-                folderNameAfterMappingColumnText = value;
+                folderNameAfterMappingColumnText = value ?? string.Empty;
                 FirePropertyChanged("FolderNameAfterMappingColumnText");
             }
         }
@@ -285,11 +286,11 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             get { return folderNameBeforeMappingColumnText; }
             set
             {
-                if (folderNameBeforeMappingColumnText == value)
+                if (folderNameBeforeMappingColumnText == (value ?? string.Empty))
                 {
                     return;
                 }
-                folderNameBeforeMappingColumnText = value;
+                folderNameBeforeMappingColumnText = value ?? string.Empty;
                 FirePropertyChanged("FolderNameBeforeMappingColumnText");
             }
         }
@@ -299,11 +300,11 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             get { return folderNameUseMapingColumn; }
             set
             {
-                if (folderNameUseMapingColumn == value)
+                if (folderNameUseMapingColumn == (value ?? string.Empty))
                 {
                     return;
                 }
-                folderNameUseMapingColumn = value;
+                folderNameUseMapingColumn = value ?? string.Empty;
                 FirePropertyChanged("FolderNameUseMapingColumn");
             }
         }
@@ -313,11 +314,11 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             get { return groupAfterMappingColumnText; }
             set
             {
-                if (groupAfterMappingColumnText == value)
+                if (groupAfterMappingColumnText == (value ?? string.Empty))
                 {
                     return;
                 }
-                groupAfterMappingColumnText = value;
+                groupAfterMappingColumnText = value ?? string.Empty;
                 FirePropertyChanged("GroupAfterMappingColumnText");
             }
         }
@@ -327,11 +328,11 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             get { return groupBeforeMappingColumnText; }
             set
             {
-                if (groupBeforeMappingColumnText == value)
+                if (groupBeforeMappingColumnText == (value ?? string.Empty))
                 {
                     return;
                 }
-                groupBeforeMappingColumnText = value;
+                groupBeforeMappingColumnText = value ?? string.Empty;
                 FirePropertyChanged("GroupBeforeMappingColumnText");
             }
         }
@@ -341,11 +342,11 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             get { return groupUseMapingColumn; }
             set
             {
-                if (groupUseMapingColumn == value)
+                if (groupUseMapingColumn == (value ?? string.Empty))
                 {
                     return;
                 }
-                groupUseMapingColumn = value;
+                groupUseMapingColumn = value ?? string.Empty;
                 FirePropertyChanged("GroupUseMapingColumn");
             }
         }
@@ -355,11 +356,11 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             get { return publicationAfterMappingColumnText; }
             set
             {
-                if (publicationAfterMappingColumnText == value)
+                if (publicationAfterMappingColumnText == (value ?? string.Empty))
                 {
                     return;
                 }
-                publicationAfterMappingColumnText = value;
+                publicationAfterMappingColumnText = value ?? string.Empty;
                 FirePropertyChanged("PublicationAfterMappingColumnText");
             }
         }
@@ -369,11 +370,11 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             get { return publicationBeforeMappingColumnText; }
             set
             {
-                if (publicationBeforeMappingColumnText == value)
+                if (publicationBeforeMappingColumnText == (value ?? string.Empty))
                 {
                     return;
                 }
-                publicationBeforeMappingColumnText = value;
+                publicationBeforeMappingColumnText = value ?? string.Empty;
                 FirePropertyChanged("PublicationBeforeMappingColumnText");
             }
         }
@@ -383,11 +384,11 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             get { return publicationUseMapingColumn; }
             set
             {
-                if (publicationUseMapingColumn == value)
+                if (publicationUseMapingColumn == (value ?? string.Empty))
                 {
                     return;
                 }
-                publicationUseMapingColumn = value;
+                publicationUseMapingColumn = value ?? string.Empty;
                 FirePropertyChanged("PublicationUseMapingColumn");
             }
         }
@@ -691,11 +692,11 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             get { return exampleFolderPath; }
             set
             {
-                if (exampleFolderPath == value)
+                if (exampleFolderPath == (value ?? string.Empty))
                 {
                     return;
                 }
-                exampleFolderPath = value;
+                exampleFolderPath = value ?? string.Empty;
                 FirePropertyChanged("ExampleFolderPath");
             }
         }

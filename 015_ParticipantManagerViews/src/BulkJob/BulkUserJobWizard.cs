@@ -13,7 +13,6 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Client.ClientCommon;
 
-using CommonControls = Lanvivio.BaseUI.Controls;
 using ParticipantManager.Presenters.BulkJob;
 using ParticipantManager.Views.Properties;
 
@@ -35,22 +34,22 @@ namespace ParticipantManager.Views.BulkJob
         protected override void InitializeWizard(IWorkspace workspace, OperationType opType)
         {
             // Any operation other than Remove or Add takes the Sync title.
-            Text = (opType == OperationType.Remove) ? Resources.BJW_Title_Remove
-                    : (opType == OperationType.Add) ? Resources.BJW_Title_Add : Resources.BJW_Title_Sync;
+            Text = (opType == OperationType.DELETE) ? Resources.BJW_Title_Remove
+                    : (opType == OperationType.CREATE) ? Resources.BJW_Title_Add : Resources.BJW_Title_Sync;
 
-            IWizardTab tab = new SelectFileTab(this, ImportObjectTypes.UserAttributes);
+            IWizardTab tab = new SelectFileTab(this, ImportObjectTypes.Users);
             AddTab(tab);
             tab = new MatchFieldsTab(this);
             AddTab(tab);
 
             if (workspace != null)
             {
-                tab = new GroupResultsTab(this, ImportObjectTypes.UserAttributes);
+                tab = new GroupResultsTab(this, ImportObjectTypes.Users);
                 AddTab(tab);
                 tab = new MatchResultsTab(this);
                 AddTab(tab);
             }
-            else if (opType == OperationType.Add)
+            else if (opType == OperationType.CREATE)
             {
                 tab = new MatchBulkResultsTab(this);
                 AddTab(tab);

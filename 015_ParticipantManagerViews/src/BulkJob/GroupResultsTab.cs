@@ -87,8 +87,8 @@ namespace ParticipantManager.Views.BulkJob
                 {
                     // Item values are the enum's int values. The third argument is the image
                     // index, fixed per type.
-                    if (value.Contains(WorkspaceUserGroupType.Basic))
-                        GroupTypeComboEdit.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(ILResources.GetEnumString(WorkspaceUserGroupType.Basic), (int)WorkspaceUserGroupType.Basic, 0));
+                    if (value.Contains(WorkspaceUserGroupType.PUBLIC))
+                        GroupTypeComboEdit.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(ILResources.GetEnumString(WorkspaceUserGroupType.PUBLIC), (int)WorkspaceUserGroupType.PUBLIC, 0));
 
                     if (value.Contains(WorkspaceUserGroupType.Category))
                         GroupTypeComboEdit.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(ILResources.GetEnumString(WorkspaceUserGroupType.Category), (int)WorkspaceUserGroupType.Category, 1));
@@ -136,15 +136,15 @@ namespace ParticipantManager.Views.BulkJob
                 System.Drawing.Image image = null;
                 switch (group.DisplayStatus)
                 {
-                    case ChangeStatus.Unchanged:
+                    case ChangeStatus.NotChanged:
                     case ChangeStatus.Updated:
                         image = this.imagesActions.Images[0];
                         break;
-                    case ChangeStatus.Skipped:
-                    case ChangeStatus.Error:
+                    case ChangeStatus.INVALID:
+                    case ChangeStatus.SyncFailed:
                         image = this.imagesActions.Images[1];
                         break;
-                    case ChangeStatus.Success:
+                    case ChangeStatus.ADDABLE:
                         image = this.imagesActions.Images[2];
                         break;
                 }

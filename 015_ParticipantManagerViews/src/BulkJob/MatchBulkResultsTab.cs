@@ -14,6 +14,7 @@ using Lanvivio.Client.BaseUI.Messaging;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Common.ILResources;
 using Lanvivio.Common.Utilities;
+using LongPaths = Lanvivio.Common.Utilities.LongPaths;
 using ParticipantManager.Presenters.BulkJob;
 using ParticipantManager.Views.Properties;
 
@@ -209,7 +210,7 @@ namespace ParticipantManager.Views.BulkJob
             var sd = ILMessageBox.Show(Resources.MBRT_OpenSaveMessage,
                 Resources.MBRT_DownloadTitle,
                 MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question,
-                Resources.MBRT_Open, Resources.MBRT_Save, Resources.MBRT_Cancel);
+                new string[] { Resources.MBRT_Open, Resources.MBRT_Save, Resources.MBRT_Cancel });
             // Yes and No stand for the custom Open and Save buttons, in the order their texts are
             // passed.
             if (sd == DialogResult.Yes)

@@ -9,7 +9,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 
 using Lanvivio.Common;
 using Lanvivio.Client.ClientCommon;
@@ -17,7 +16,6 @@ using Lanvivio.Common.BusinessObject.Interface;
 
 using ParticipantManager.Presenters;
 using ParticipantManager.Presenters.BulkJob;
-using CommonControls = Lanvivio.BaseUI.Controls;
 using ParticipantManager.Views.Properties;
 using System.ComponentModel;
 
@@ -128,20 +126,20 @@ namespace ParticipantManager.Views.BulkJob
                 Image image = null;
                 switch (participant.Action)
                 {
-                    case ChangeStatus.Insert:
-                    case ChangeStatus.ChangeRolePerm:
+                    case ChangeStatus.ADDABLE:
+                    case ChangeStatus.WORKSPACE_USER_GROUP_UPDATE_USER_ROLE:
                         // Image indices follow the order of imagesActions: 0 for additions and
                         // role changes, 1 for removals and deletions, 2 for updates. Other
                         // statuses get no icon.
                         image = imagesActions.Images[0];
                         break;
 
-                    case ChangeStatus.Remove:
-                    case ChangeStatus.Delete:
+                    case ChangeStatus.Removed:
+                    case ChangeStatus.Deleted:
                         image = imagesActions.Images[1];
                         break;
 
-                    case ChangeStatus.Update:
+                    case ChangeStatus.UPDATABLE:
                         image = imagesActions.Images[2];
                         break;
                 }
@@ -170,13 +168,13 @@ namespace ParticipantManager.Views.BulkJob
             if (participant == null) return;
 
             // A placeholder user that is about to be inserted keeps its e-mail as it is.
-            if (gridViewParticipants.FocusedColumn == colEmail && participant.IsPlaceHolderUser && participant.Action == ChangeStatus.Insert)
+            if (gridViewParticipants.FocusedColumn == colEmail && participant.IsPlaceHolderUser && participant.Action == ChangeStatus.ADDABLE)
             {
                 e.Cancel = true;
                 return;
             }
 
-            if (participant.Action != ChangeStatus.NoAction) return;
+            if (participant.Action != ChangeStatus.NotChanged) return;
 
             if (gridViewParticipants.FocusedColumn == colRole) return;
 

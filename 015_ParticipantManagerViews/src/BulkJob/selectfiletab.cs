@@ -191,12 +191,12 @@ namespace ParticipantManager.Views.BulkJob
 
                 // The count label is shown only for create/add and delete/remove; other operations
                 // leave it hidden.
-                if ((this.m_parent.Presenter.OpType == OperationType.CreateAdd) || (this.m_parent.Presenter.OpType == OperationType.DeleteRemove))
+                if ((this.m_parent.Presenter.OpType == OperationType.CREATE) || (this.m_parent.Presenter.OpType == OperationType.DELETE))
                 {
                     this.labelImportCount.Visible = true;
                     string format = importObjectContext == ImportObjectTypes.Groups ? Properties.Resources.SFT_NumGroups : Properties.Resources.SFT_NumUsers;
                     // The row range is inclusive. First row 2 and last row 11 give 10 records.
-                    this.labelImportCount.Text = string.Format(format, ((this.m_parent.Presenter.OpType == OperationType.CreateAdd) ? Properties.Resources.SFT_Created : Properties.Resources.SFT_Deleted), ((lastRow - firstRow)+1));
+                    this.labelImportCount.Text = string.Format(format, ((this.m_parent.Presenter.OpType == OperationType.CREATE) ? Properties.Resources.SFT_Created : Properties.Resources.SFT_Deleted), ((lastRow - firstRow)+1));
                 }
 
                 // Columns were cleared above, so the grid builds its columns from this table.

@@ -377,7 +377,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             switch (distributionType)
             {
                 // Excel
-                case DistributionType.Excel:
+                case DistributionType.SpreadSheet:
 
                     // Load Excel
                     this.headerLabel.Text = Resources.DFV_ExcelHeader;
@@ -396,8 +396,8 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                     break;
 
                 // Identifiers
-                case DistributionType.Xml:
-                case DistributionType.DelimitedTextFile:
+                case DistributionType.FlatFile:
+                case DistributionType.Letter:
                     // Load Identifiers
                     this.headerLabel.Text = Resources.DFV_DataFileHeader;
                     this.headerLabel.Appearance.Image = Resources.ExcelDoc;

@@ -196,13 +196,13 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             switch (this.distribTypeRadioGroup.SelectedIndex)
             {
                 case 0:
-                    newDistributionType = DistributionType.TempleExcel;
+                    newDistributionType = DistributionType.SpreadSheet;
                     break;
                 case 1:
-                    newDistributionType = DistributionType.PdfTextualSearch;
+                    newDistributionType = DistributionType.FlatFile;
                     break;
                 case 2:
-                    newDistributionType = DistributionType.PdfDelimiter;
+                    newDistributionType = DistributionType.Custom;
                     break;
             }
 

@@ -100,7 +100,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         /// </summary>
         private void browseButton_Click(object sender, EventArgs e)
         {
-            if (distributionType == DistributionType.SourceFolderPath)
+            if (distributionType == DistributionType.Letter)
             {
                 OpenFolderDialog();
             }
@@ -386,7 +386,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                     {
                         FileCountLabel.Text = string.Empty;
                     }
-                    else if (distributionType == DistributionType.SourceFolderPath)
+                    else if (distributionType == DistributionType.Letter)
                     {
                         // Stays null when the folder is missing, which shows a count of 0.
                         LongPaths.FileInfo[] listOfFiles = null;
@@ -429,7 +429,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
 
                 // Split mode controls apply to PDF only. Every other type just has its hint
                 // hidden.
-                if (currentFile != null && distributionType == DistributionType.PDF)
+                if (currentFile != null && distributionType == DistributionType.Custom)
                 {
                     if (string.IsNullOrEmpty(currentFile.DelimiterString))
                     {
@@ -514,7 +514,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             PDFDelimiterControlsGroup.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
             switch (distributionType)
             {
-                case DistributionType.Word:
+                case DistributionType.SpreadSheet:
                     templateHeaderLabel.Text = Resources.TV_WordHeader;
                     templateHeaderLabel.Appearance.Image = Resources.WordDoc;
                     startPageComboBox.Visible = false;
@@ -525,7 +525,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                     ItemForFileCount.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                     break;
                 // Only PDF shows the page spinners and the split mode controls.
-                case DistributionType.PDF:
+                case DistributionType.Custom:
                     templateHeaderLabel.Text = Resources.TV_PdfHeader;
                     templateHeaderLabel.Appearance.Image = Resources.PdfDoc;
                     startPageComboBox.Visible = true;
@@ -536,7 +536,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                     ItemForFileCount.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                     PDFDelimiterControlsGroup.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                     break;
-                case DistributionType.PDFDelimiterMerge:
+                case DistributionType.FlatFile:
                     templateHeaderLabel.Text = Resources.TV_PdfHeader;
                     templateHeaderLabel.Appearance.Image = Resources.PdfDoc;
                     startPageComboBox.Visible = false;
@@ -546,7 +546,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                     templateFileDialog.Filter = Resources.TV_PdfFilter;
                     ItemForFileCount.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                     break;
-                case DistributionType.SourceFolderPath:
+                case DistributionType.Letter:
                     fileLabel.Text = Resources.TV_Folder;
                     templateHeaderLabel.Text = Resources.TV_SelectSourceFolder;
                     templateHeaderLabel.Appearance.Image = Resources.FolderClosed;

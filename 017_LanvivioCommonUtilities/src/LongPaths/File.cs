@@ -182,5 +182,10 @@ namespace Lanvivio.Common.Utilities.LongPaths
         {
             return System.IO.File.GetLastWriteTime(path);
         }
+
+        public static DateTime GetCreationTime(string path)
+        {
+            return System.IO.File.GetCreationTime(path);
+        }
     }
 }

@@ -44,16 +44,16 @@ namespace ParticipantManager.Presenters.BulkJob
             IWorkspace currWSpace = CommonData.Instance().CurrentWorkspace;
             if (currWSpace != null)
             {
-                grpTypes.Add(WorkspaceUserGroupType.Public);
+                grpTypes.Add(WorkspaceUserGroupType.PUBLIC);
 
                 if (currWSpace.BuyerGroupEnabled)
                 {
-                    grpTypes.Add(WorkspaceUserGroupType.Buyer);
+                    grpTypes.Add(WorkspaceUserGroupType.BUYER);
                 }
 
                 if (currWSpace.CollaborationGroupEnabled)
                 {
-                    grpTypes.Add(WorkspaceUserGroupType.Collaboration);
+                    grpTypes.Add(WorkspaceUserGroupType.COLLABORATION);
                 }
 
                 this.m_view.GroupTypes = grpTypes;
@@ -61,7 +61,7 @@ namespace ParticipantManager.Presenters.BulkJob
             else
             {
                 // With no current workspace, the list is built but not given to the view.
-                grpTypes.Add(WorkspaceUserGroupType.Public);
+                grpTypes.Add(WorkspaceUserGroupType.PUBLIC);
             }
         }
 
@@ -88,15 +88,15 @@ namespace ParticipantManager.Presenters.BulkJob
         {
             if (this.m_importData != null)
             {
-                if (this.importObjectContext == ImportObjectTypes.WORKSPACE_USERGROUPS)
+                if (this.importObjectContext == ImportObjectTypes.Groups)
                 {
                     WSBResponse response = this.m_importData.CommitChanges();
 
-                    if (response.MainResponse == Response.ERROR)
+                    if (response.MainResponse == Response.Failure)
                     {
                         this.m_view.ShowMessage(ILResources.GetString(response.ErrorCode));
                     }
-                    else if (response.MainResponse == Response.OK && this.m_importData.NoOfSkippedGroups > 0)
+                    else if (response.MainResponse == Response.Success && this.m_importData.NoOfSkippedGroups > 0)
                     {
                         this.m_view.ShowMessage(string.Format(ILResources.GetString("GroupImport_SkippedGroups"), this.m_importData.NoOfSkippedGroups));
                     }
@@ -137,7 +137,7 @@ namespace ParticipantManager.Presenters.BulkJob
                 //when file has no valid data
                 if (this.m_importData.ImportedGroups == null)
                 {
-                    if (this.importObjectContext == ImportObjectTypes.WORKSPACE_USERGROUPS)
+                    if (this.importObjectContext == ImportObjectTypes.Groups)
                     {
                         if (this.m_importData.NoOfSkippedGroups > 0)
                         {
@@ -225,7 +225,7 @@ namespace ParticipantManager.Presenters.BulkJob
                 // because that view works on the selection.
                 CommonData.Instance().UpdateSelections(sel, null, UserGesture.Load);
 
-                CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.UserGroups, CustomFieldType.None));
+                CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.PostItemCreation, CustomFieldType.Group));
             }
         }
 
@@ -239,7 +239,7 @@ namespace ParticipantManager.Presenters.BulkJob
             {
                 return false;
             }
-            ICustomField[] fields = workspace.GetActivePublishedCustomFields(CustomFieldType.None);
+            ICustomField[] fields = workspace.GetActivePublishedCustomFields(CustomFieldType.Group);
             if (fields == null || fields.Length < 1)
             {
                 return false;

@@ -8,7 +8,7 @@ namespace ParticipantManager.Presenters.BulkJob
 	/// <summary>
 	/// Step that reviews imported groups before they are committed.
 	/// </summary>
-	public interface IGroupResultsTab
+	public interface IGroupResultsTab : IWizardTab
 	{
 		event EventHandler<EventArgs> GroupUpdated;
 		event EventHandler<EventArgs> EditGroupCustomFields;

@@ -10,7 +10,7 @@ namespace ParticipantManager.Presenters.BulkJob
     /// <summary>
     /// Review step for bulk imports that shows valid and invalid rows as two separate tables.
     /// </summary>
-    public interface IMatchBulkResultsTab
+    public interface IMatchBulkResultsTab : IWizardTab
     {
         /// <summary>
         /// Asks for the input file with its errors added so the user can fix it.

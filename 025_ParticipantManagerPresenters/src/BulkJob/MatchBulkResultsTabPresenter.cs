@@ -90,7 +90,7 @@ namespace ParticipantManager.Presenters.BulkJob
                 // Validation runs again every time the tab is activated. On an error response, the
                 // row lists are not updated.
                 WSBResponse response = impTask.ValidateUserDetails();
-                if (response.MainResponse == Response.ERROR)
+                if (response.MainResponse == Response.Failure)
                 {
                     string strError = ILResources.GetString(response.ErrorCode);
                     if (!string.IsNullOrEmpty(strError))
@@ -127,7 +127,7 @@ namespace ParticipantManager.Presenters.BulkJob
                 {
                     try
                     {
-                        if (AbstractController.m_instance.User.StartBulkImport().MainResponse != Response.OK)
+                        if (AbstractController.m_instance.User.StartBulkImport().MainResponse != Response.Success)
                         {
                             m_view.ShowNoChangesMessage();
                             return false;

@@ -7,14 +7,10 @@ namespace ParticipantManager.Presenters.BulkJob
     using Lanvivio.Common.BusinessObject.Interface;
     using Lanvivio.Common.BusinessObject.Interface.DataSource;
     using Lanvivio.Common.BusinessObject.PM;
-    using Lanvivio.Common.Protocol.Messages.Response;
     using Lanvivio.Common.Protocol.Remoting;
     using Lanvivio.Common.Utilities;
-    using Lanvivio.Common.Utilities.Collection;
     using Lanvivio.Common.Utilities.Exceptions;
     using Lanvivio.Common.Utilities.Logging;
-    using Lanvivio.Common.Utilities.Utilities;
-    using Lanvivio.Common.WebServices.Messages;
     using Lanvivio.Client.ClientCommon;
 
     /// <summary>
@@ -71,7 +67,7 @@ namespace ParticipantManager.Presenters.BulkJob
                     // Only a workspace-less import starts a bulk import here; any non-success
                     // response keeps the wizard on this step.
                     Response response = AbstractController.m_instance.User.StartBulkImport().MainResponse;
-                    if (response != Response.SUCCESS)
+                    if (response != Response.Success)
                     {
                         m_view.ShowNoChangesMessage();
                         return false;

@@ -7,7 +7,6 @@ namespace ParticipantManager.Presenters.BulkJob
     using Lanvivio.Common.BusinessObject;
     using Lanvivio.Common.BusinessObject.Interface;
     using Lanvivio.Common.ILResources;
-    using Lanvivio.Common.Utilities.Collection;
     using Lanvivio.Client.ClientCommon;
 
     /// <summary>

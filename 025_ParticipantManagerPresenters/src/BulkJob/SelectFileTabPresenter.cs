@@ -9,7 +9,6 @@ using Lanvivio.Common.Protocol.Remoting;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common.Utilities.LongPaths;
-using Lanvivio.Common.Utilities.Properties;
 
 namespace ParticipantManager.Presenters.BulkJob
 {
@@ -153,7 +152,7 @@ namespace ParticipantManager.Presenters.BulkJob
 			// A default response is used when nothing changed. On failure the view is reset to the
 			// values the task still holds; on success the fields are refreshed through the
 			// dirty-object event.
-			if (response.MainResponse == Response.FAILURE)
+			if (response.MainResponse == Response.Failure)
 			{
 				m_view.SetFileSourceFields(m_fileSource.ColumnHeaderRow, m_fileSource.FirstRowToImport, m_fileSource.LastRow, m_fileSource.TotalRows, m_fileSource.GetPreviewData(), m_fileSource.ErrorCode);
 			}

@@ -22,8 +22,13 @@ namespace Lanvivio.MELTEVEL.CheckUpdate.UpdateForms
             this.Text = Resources.GARRORIX_ConfigMngr;
             btnUpgrade.Text = Resources.MOV_Upgrade;
             btnLater.Text = Resources.MOV_Later;
-            // The text is the server's forced-update message for the current language.
-            labelMessage.Text = autoUpdater.GetUpdateMessage(UpdateMessageType.ForceUpdate);
+            // The server's forced-update message for the current language replaces the default text
+            // when the server has one.
+            string message = autoUpdater.GetUpdateMessage(UpdateMessageType.ForceUpdate);
+            if (!string.IsNullOrEmpty(message))
+            {
+                labelMessage.Text = message;
+            }
         }
 
         private void InitializeComponent()
@@ -39,6 +44,7 @@ namespace Lanvivio.MELTEVEL.CheckUpdate.UpdateForms
             this.labelMessage.Name = "labelMessage";
             this.labelMessage.Size = new Size(360, 90);
             this.labelMessage.TabIndex = 0;
+            this.labelMessage.Text = "A newer version of this program must be installed before it can be used.";
             // 
             // btnUpgrade
             // 

@@ -210,7 +210,6 @@ namespace Lanvivio.ConfigManagerUI.Views
             // 
             // OptionsErrorProvider
             // 
-            this.OptionsErrorProvider.BlinkRate = 0;
             this.OptionsErrorProvider.BlinkStyle = System.Windows.Forms.ErrorBlinkStyle.NeverBlink;
             this.OptionsErrorProvider.ContainerControl = this;
             // 

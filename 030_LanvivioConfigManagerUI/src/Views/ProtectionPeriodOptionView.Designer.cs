@@ -54,7 +54,6 @@ namespace Lanvivio.ConfigManagerUI.Views
             // 
             // OptionsErrorProvider
             // 
-            this.OptionsErrorProvider.BlinkRate = 0;
             this.OptionsErrorProvider.BlinkStyle = System.Windows.Forms.ErrorBlinkStyle.NeverBlink;
             this.OptionsErrorProvider.ContainerControl = this;
             // 
@@ -70,7 +69,7 @@ namespace Lanvivio.ConfigManagerUI.Views
             // 
             // updnProtectDaysAdd
             // 
-            this.updnProtectDaysAdd.Location = new System.Drawing.Point(51, 185);
+            this.updnProtectDaysAdd.Location = new System.Drawing.Point(51, 91);
             this.updnProtectDaysAdd.Maximum = new decimal(new int[] {
             1000,
             0,
@@ -83,7 +82,7 @@ namespace Lanvivio.ConfigManagerUI.Views
             // 
             // updnProtectDaysRemove
             // 
-            this.updnProtectDaysRemove.Location = new System.Drawing.Point(51, 91);
+            this.updnProtectDaysRemove.Location = new System.Drawing.Point(51, 185);
             this.updnProtectDaysRemove.Maximum = new decimal(new int[] {
             1000,
             0,

@@ -115,7 +115,6 @@ namespace Lanvivio.ConfigManagerUI.Views
             // 
             // OptionsErrorProvider
             // 
-            this.OptionsErrorProvider.BlinkRate = 0;
             this.OptionsErrorProvider.BlinkStyle = System.Windows.Forms.ErrorBlinkStyle.NeverBlink;
             this.OptionsErrorProvider.ContainerControl = this;
             // 

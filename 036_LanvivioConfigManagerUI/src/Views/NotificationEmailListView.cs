@@ -446,7 +446,6 @@ namespace Lanvivio.ConfigManagerUI.Views
             // 
             // OptionsErrorProvider
             // 
-            this.OptionsErrorProvider.BlinkRate = 0;
             this.OptionsErrorProvider.BlinkStyle = ErrorBlinkStyle.NeverBlink;
             this.OptionsErrorProvider.ContainerControl = this;
             // 

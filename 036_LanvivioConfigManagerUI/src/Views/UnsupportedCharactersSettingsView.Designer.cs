@@ -339,7 +339,6 @@ namespace Lanvivio.ConfigManagerUI.Views
             // 
             // UnsupportedCharactersErrorProvider
             // 
-            this.UnsupportedCharactersErrorProvider.BlinkRate = 0;
             this.UnsupportedCharactersErrorProvider.BlinkStyle = System.Windows.Forms.ErrorBlinkStyle.NeverBlink;
             this.UnsupportedCharactersErrorProvider.ContainerControl = this;
             // 

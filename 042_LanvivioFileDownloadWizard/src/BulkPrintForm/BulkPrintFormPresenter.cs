@@ -116,7 +116,7 @@ namespace Lanvivio.FileDownloadWizard.BulkPrintForm
                     // returns non-null.
                     if (OpenWorkspace(currentWorkspace, ref downloadState) != null)
                     {
-                        DWQueueResourceType source = DWQueueResourceType.WorkSpace;
+                        DWQueueResourceType source = DWQueueResourceType.Workspace;
                         DWQueueResourceType target = DWQueueResourceType.Binder;
                         string batchId = ConnectionParameters.BatchId;
                         m_downloadJob.AddObjectsToDWQueue(target, source, batchId, currentWorkspace);
@@ -223,7 +223,7 @@ namespace Lanvivio.FileDownloadWizard.BulkPrintForm
 
             if (OpenWorkspace(currentWorkspace, ref downloadState) != null)
             {
-                DWQueueResourceType source = DWQueueResourceType.WorkSpace;
+                DWQueueResourceType source = DWQueueResourceType.Workspace;
                 DWQueueResourceType target = DWQueueResourceType.Binder;
                 string batchId = ConnectionParameters.BatchId;
                 m_downloadJob.AddObjectsToDWQueue(target, source, batchId, currentWorkspace);
@@ -346,7 +346,7 @@ namespace Lanvivio.FileDownloadWizard.BulkPrintForm
                 bool proceedPrint = true;
 
                 // Only entries that have not started yet are checked.
-                if (m_downloadJob.IsAnySuspiciousFileType(BulkOperationStatus.Not_Started))
+                if (m_downloadJob.IsAnySuspiciousFileType(BulkOperationStatus.Pending))
                 {
                     proceedPrint = ((IBulkPrintForm)View).ShowSuspiciousWarningMessage();
                 }

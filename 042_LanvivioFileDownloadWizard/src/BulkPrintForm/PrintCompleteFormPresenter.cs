@@ -68,7 +68,7 @@ namespace Lanvivio.FileDownloadWizard.BulkPrintForm
                     case BulkOperationStatus.PartiallyCompleted:
                         ret = FileDownloadWizard.Properties.Resources.PRCF_PrintPartiallyCompleted;
                         break;
-                    case BulkOperationStatus.UserCancelled:
+                    case BulkOperationStatus.Cancelled:
                         ret = FileDownloadWizard.Properties.Resources.PRCF_PrintCancelled;
                         break;
                 }

@@ -63,7 +63,7 @@ namespace Lanvivio.FileDownloadWizard.BulkPrintForm
       ((IPrintProgressForm) this.View).Progress = bulkOperationJob.PercentageComplete;
       // Closes only at exactly 100 percent with a terminal status. A job stopped short of 100 is
       // completed by OnStopPrint instead.
-      if (bulkOperationJob.PercentageComplete != 100 || bulkOperationJob.Status != BulkOperationStatus.Completed && bulkOperationJob.Status != BulkOperationStatus.Cancelled && (bulkOperationJob.Status != BulkOperationStatus.CompleteWithErrors && bulkOperationJob.Status != BulkOperationStatus.Failed))
+      if (bulkOperationJob.PercentageComplete != 100 || bulkOperationJob.Status != BulkOperationStatus.Completed && bulkOperationJob.Status != BulkOperationStatus.Cancelled && (bulkOperationJob.Status != BulkOperationStatus.PartiallyCompleted && bulkOperationJob.Status != BulkOperationStatus.Failed))
         return;
       ((IPrintProgressForm) this.View).Complete();
     }
@@ -89,7 +89,7 @@ namespace Lanvivio.FileDownloadWizard.BulkPrintForm
       {
         Thread.Sleep(200);
       }
-      while (bulkOperationJob.Status != BulkOperationStatus.Cancelled && bulkOperationJob.Status != BulkOperationStatus.Completed && (bulkOperationJob.Status != BulkOperationStatus.CompleteWithErrors && bulkOperationJob.Status != BulkOperationStatus.Failed));
+      while (bulkOperationJob.Status != BulkOperationStatus.Cancelled && bulkOperationJob.Status != BulkOperationStatus.Completed && (bulkOperationJob.Status != BulkOperationStatus.PartiallyCompleted && bulkOperationJob.Status != BulkOperationStatus.Failed));
       ((IPrintProgressForm) this.View).Complete();
     }
   }

@@ -52,7 +52,7 @@ namespace Lanvivio.FileDownloadWizard.Common
         /// </summary>
         protected Response HasWorkspaceAgreement(IWorkspace workspace)
         {
-            Response response = Response.OK;
+            Response response = Response.Success;
             if (!workspace.ArcEnabled)
             {
                 return response;

@@ -168,7 +168,7 @@ namespace Lanvivio.FileDownloadWizard.DownloadTab
                     {
                         labelDownComplete.Text = Resources.DOT_DownFailed;
                     }
-                    else if (status == BulkOperationStatus.PartialSuccess)
+                    else if (status == BulkOperationStatus.PartiallyCompleted)
                     {
                         labelDownComplete.Text = Resources.DOT_DownPartial;
                     }
@@ -562,7 +562,7 @@ namespace Lanvivio.FileDownloadWizard.DownloadTab
                     string resourceStatus = "";
                     switch (docEntry.Status)
                     {
-                        case BulkOperationStatus.Success:
+                        case BulkOperationStatus.Completed:
                             resourceStatus = "complete_16";
                             break;
                         case BulkOperationStatus.Failed:

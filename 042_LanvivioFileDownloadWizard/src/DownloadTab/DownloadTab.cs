@@ -149,7 +149,7 @@ namespace Lanvivio.FileDownloadWizard.DownloadTab
                     panelDownloading.Visible = false;
                     panelComplete.Visible = true;
 
-                    if (status == BulkOperationStatus.Canceled)
+                    if (status == BulkOperationStatus.Cancelled)
                     {
                         labelDownComplete.Text = Resources.DOT_DownCanceled;
                     }
@@ -157,7 +157,7 @@ namespace Lanvivio.FileDownloadWizard.DownloadTab
                     {
                         labelDownComplete.Text = Resources.DOT_DownFailed;
                     }
-                    else if (status == BulkOperationStatus.PartialSuccess)
+                    else if (status == BulkOperationStatus.PartiallyCompleted)
                     {
                         labelDownComplete.Text = Resources.DOT_DownPartial;
                     }
@@ -528,7 +528,7 @@ namespace Lanvivio.FileDownloadWizard.DownloadTab
                         case BulkOperationStatus.Failed:
                         // Canceled items share the error icon with failed ones, so the four legend
                         // states cover every status.
-                        case BulkOperationStatus.Canceled:
+                        case BulkOperationStatus.Cancelled:
                             imgId1 = "error_16"; break;
                         case BulkOperationStatus.InProgress: imgId1 = "inprogress_16"; break;
                         case BulkOperationStatus.Pending:

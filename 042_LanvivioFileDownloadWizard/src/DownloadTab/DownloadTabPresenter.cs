@@ -91,7 +91,7 @@ namespace Lanvivio.FileDownloadWizard.DownloadTab
                 }
                 // Going back is only allowed before the download starts; a job without a current
                 // job never goes back.
-                return (m_curJob.Status == BulkOperationStatus.NotStarted);
+                return (m_curJob.Status == BulkOperationStatus.Pending);
              }
         }
 
@@ -111,12 +111,12 @@ namespace Lanvivio.FileDownloadWizard.DownloadTab
         {
             // One button does two things: it starts the job when the job has not started, and it
             // asks for confirmation and cancels when the job is running. Other states do nothing.
-            if (m_curJob.Status == BulkOperationStatus.NotStarted)
+            if (m_curJob.Status == BulkOperationStatus.Pending)
             {
                 bool proceed = true;
                 // The user must confirm before any document is fetched when a pending file has a
                 // suspicious type; declining leaves the job unstarted.
-                if (m_curJob.IsAnySuspiciousFileType(BulkOperationStatus.NotStarted))
+                if (m_curJob.IsAnySuspiciousFileType(BulkOperationStatus.Pending))
                 {
                     proceed = ((IDownloadTab)this.View).ShowSuspiciousWarningMessage();
                 }
@@ -345,7 +345,7 @@ namespace Lanvivio.FileDownloadWizard.DownloadTab
             {
                 // Cancelled, Completed, CompletedWithErrors and Failed are the terminal states;
                 // any other status counts as still running.
-                if ((m_curJob.Status == BulkOperationStatus.Cancelled) || (m_curJob.Status == BulkOperationStatus.Completed) || (m_curJob.Status == BulkOperationStatus.CompletedWithErrors) || (m_curJob.Status == BulkOperationStatus.Failed))
+                if ((m_curJob.Status == BulkOperationStatus.Cancelled) || (m_curJob.Status == BulkOperationStatus.Completed) || (m_curJob.Status == BulkOperationStatus.PartiallyCompleted) || (m_curJob.Status == BulkOperationStatus.Failed))
                 {
                     return true;
                 }

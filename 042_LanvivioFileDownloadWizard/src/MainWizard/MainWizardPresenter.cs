@@ -34,6 +34,14 @@ namespace Lanvivio.FileDownloadWizard.MainWizard
         /// </summary>
         private bool m_showSessLogin;
 
+        /// <summary>
+        /// The view of this presenter is always the main wizard window.
+        /// </summary>
+        private new IMainWizard View
+        {
+            get { return (IMainWizard)base.View; }
+        }
+
         public MainWizardPresenter(IWizView view)
             : base(view)
         {

@@ -203,7 +203,7 @@ namespace Lanvivio.FileDownloadWizard.PrintWizard
             // NewDownload gets null event args, and the message still goes on to base.WndProc.
             if (m.Msg == Win32NativeMethods.WM_SHOWDW)
             {
-                Win32NativeMethods.ShowWindow(this.Handle, Win32NativeMethods.WindowShowStyle.SW_SHOW);
+                Win32NativeMethods.ShowWindow(this.Handle, Win32NativeMethods.WindowShowStyle.Show);
                 Win32NativeMethods.SetForegroundWindow(this.Handle);
                 if (NewDownload != null)
                 {
@@ -362,7 +362,7 @@ namespace Lanvivio.FileDownloadWizard.PrintWizard
             string LogFilesFolderPath = CommonUtilities.GetPlatformLogFilesFolder();
             // The folder path must be non-empty and the folder must exist; otherwise only an error
             // message is shown.
-            if (!string.IsNullOrEmpty(LogFilesFolderPath) && LongPaths.Directory.Exists(LogFilesFolderPath))
+            if (!string.IsNullOrEmpty(LogFilesFolderPath) && Lanvivio.Common.Utilities.LongPaths.Directory.Exists(LogFilesFolderPath))
             {
                 string strExtraInfo = string.Format(Resources.MV_SupportInfo, Environment.OSVersion,
                   CommonUtilities.GetAllFrameWorkVersions(), Resources.DW_ILDownloadWizard

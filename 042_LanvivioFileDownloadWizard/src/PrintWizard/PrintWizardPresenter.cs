@@ -252,8 +252,8 @@ namespace Lanvivio.FileDownloadWizard.PrintWizard
             // ShowLoginScreen blocks until the user finishes, so the flag stays set for the whole
             // time the screen is shown.
             bool retVal = ((IPrintWizard)View).ShowLoginScreen(
-                    hasSessionExpired: true,
-                    userDisplayName: client.User.DisplayName);
+                    reLogin: true,
+                    userName: client.User.DisplayName);
 
             m_showSessLogin = false;
 

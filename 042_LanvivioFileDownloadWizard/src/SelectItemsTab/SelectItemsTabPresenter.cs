@@ -68,7 +68,7 @@ namespace Lanvivio.FileDownloadWizard.SelectItemsTab
             m_loadWorkspaces.RunWorkerCompleted += m_loadWorkspaces_RunWorkerCompleted;
 
             // Get a new download job .
-            User user = (AbstractController.m_instance as ClientManager).User;
+            IUser user = (AbstractController.m_instance as ClientManager).User;
             // The job is stored in the shared wizard data before the page loads, because every
             // handler below reads CurDownloadJob from there and casts it to IBulkOperationJob.
             IDownloadJob currentJob = user.GetDownloadJob();

@@ -234,26 +234,26 @@ namespace Lanvivio.FileDownloadWizard.SettingsTab
 					rbnRetainStruct.Checked = true;
 					rbnRetainStructILC.Checked = true;
 					break;
-				case DownloadFileOrganizationOptions.ArrangeFileOnFlatList:
+				case DownloadFileOrganizationOptions.ArrangeInFlatList:
 					rbnArrangeFlat.Checked = true;
 					rbnArrangeFlatILC.Checked = true;
 					break;
 			}
 			switch (m_downloadOptions.X5FileOrganizationOptions)
 			{
-				case X5FileOrganizationOptions.ReplacePublicationWithFolder:
+				case X5FileOrganizationOptions.AlwaysReplacePublicationsWithFolders:
 					rbn5xReplacePubs.Checked = true;
 					break;
-				case X5FileOrganizationOptions.ReplacePublicationWithAttachment:
+				case X5FileOrganizationOptions.ConditionalReplacePublicationsWithFolders:
 					rbn5xReplacePubsAttach.Checked = true;
 					break;
-				case X5FileOrganizationOptions.RemovePublication:
+				case X5FileOrganizationOptions.RemovePublications:
 					rbn5xRemovePubs.Checked = true;
 					break;
 			}
 			switch (m_downloadOptions.FileOverwriteOptions)
 			{
-				case DownloadFileOverwriteOptions.DonotDownLoad:
+				case DownloadFileOverwriteOptions.DoNotDownload:
 					rbnDoNotDownload.Checked = true;
 					rbnDoNotDownloadILC.Checked = true;
 					break;
@@ -261,11 +261,11 @@ namespace Lanvivio.FileDownloadWizard.SettingsTab
 					rbnOverwrite.Checked = true;
 					rbnOverwriteILC.Checked = true;
 					break;
-				case DownloadFileOverwriteOptions.AppendSuffix  :
+				case DownloadFileOverwriteOptions.DownloadAndAppendSuffix  :
 					rbnAppendSuffix.Checked = true;
 					rbnAppendSuffixILC.Checked = true;
 					break;
-				case DownloadFileOverwriteOptions.Prompt   :
+				case DownloadFileOverwriteOptions.PromptForResponse   :
 					rbnPrompt.Checked = true;
 					rbnPromptILC.Checked = true;
 					break;
@@ -295,22 +295,22 @@ namespace Lanvivio.FileDownloadWizard.SettingsTab
 				case DownloadCommentsOptions.ReplaceWithFolder: 
 					rbnReplaceComments.Checked = true;
 					break;
-				case DownloadCommentsOptions.AttachToFile:
+				case DownloadCommentsOptions.AttachFilesToParentFolder:
 					rbnAttachComments.Checked = true;
 					break;
 			}
 			// Any value other than UseIndexAsPrefix shows the box unchecked and is saved back as
 			// DoNotUseIndex.
-			checkUseIndex.Checked =  m_downloadOptions.FileIndexOptions == DownloadFileIndexOptions.UseIndexAsPrefix;
-			checkUseIndexILC.Checked =  m_downloadOptions.FileIndexOptions == DownloadFileIndexOptions.UseIndexAsPrefix;
+			checkUseIndex.Checked =  m_downloadOptions.FileIndexOptions == DownloadFileIndexOptions.IndexAsFileNamePrefix;
+			checkUseIndexILC.Checked =  m_downloadOptions.FileIndexOptions == DownloadFileIndexOptions.IndexAsFileNamePrefix;
 
 			switch (m_downloadOptions.FileErrorOptions)
 			{
-				case DownloadFileErrorOptions.IgnoreAndMoveNext: 
+				case DownloadFileErrorOptions.IgnoreAndMoveToNextFile: 
 					rbnIgnoreError.Checked = true;
 					rbnIgnoreErrorILC.Checked = true;
 					break;
-				case DownloadFileErrorOptions.StopProcessing:
+				case DownloadFileErrorOptions.StopProcess:
 					rbnStopProcess.Checked = true;
 					rbnStopProcessILC.Checked = true;
 					break;
@@ -340,27 +340,27 @@ namespace Lanvivio.FileDownloadWizard.SettingsTab
 			}
 			else
 			{
-				m_downloadOptions.FileOrganizationOptions = DownloadFileOrganizationOptions.ArrangeFileOnFlatList;
+				m_downloadOptions.FileOrganizationOptions = DownloadFileOrganizationOptions.ArrangeInFlatList;
 			}
 
 			// The 5X and comment controls have no ILC twins and sit on pages removed for "ilc-c".
 			// For that client these values simply round-trip what showOptions loaded.
 			if (rbn5xReplacePubs.Checked)
 			{
-				m_downloadOptions.X5FileOrganizationOptions = X5FileOrganizationOptions.ReplacePublicationWithFolder;
+				m_downloadOptions.X5FileOrganizationOptions = X5FileOrganizationOptions.AlwaysReplacePublicationsWithFolders;
 			}
 			else if (rbn5xReplacePubsAttach.Checked)
 			{
-				m_downloadOptions.X5FileOrganizationOptions = X5FileOrganizationOptions.ReplacePublicationWithAttachment;
+				m_downloadOptions.X5FileOrganizationOptions = X5FileOrganizationOptions.ConditionalReplacePublicationsWithFolders;
 			}
 			else
 			{
-				m_downloadOptions.X5FileOrganizationOptions = X5FileOrganizationOptions.RemovePublication;
+				m_downloadOptions.X5FileOrganizationOptions = X5FileOrganizationOptions.RemovePublications;
 			}
 
 			if (!ilc && rbnDoNotDownload.Checked || ilc && rbnDoNotDownloadILC.Checked)
 			{
-				m_downloadOptions.FileOverwriteOptions = DownloadFileOverwriteOptions.DonotDownLoad ;
+				m_downloadOptions.FileOverwriteOptions = DownloadFileOverwriteOptions.DoNotDownload ;
 			}
 			else if (!ilc && rbnOverwrite.Checked || ilc && rbnOverwriteILC.Checked)
 			{
@@ -368,11 +368,11 @@ namespace Lanvivio.FileDownloadWizard.SettingsTab
 			}
 			else if (!ilc && rbnAppendSuffix.Checked || ilc && rbnAppendSuffixILC.Checked)
 			{
-				m_downloadOptions.FileOverwriteOptions = DownloadFileOverwriteOptions.AppendSuffix;
+				m_downloadOptions.FileOverwriteOptions = DownloadFileOverwriteOptions.DownloadAndAppendSuffix;
 			}
 			else
 			{
-				m_downloadOptions.FileOverwriteOptions = DownloadFileOverwriteOptions.Prompt ;
+				m_downloadOptions.FileOverwriteOptions = DownloadFileOverwriteOptions.PromptForResponse ;
 			}
 
 			m_downloadOptions.RememberMyOptions = (!ilc && chkUseSettings.Checked || ilc && chkUseSettingsILC.Checked) ? true : false;
@@ -383,7 +383,7 @@ namespace Lanvivio.FileDownloadWizard.SettingsTab
 
 			if (rbnAttachComments.Checked)
 			{	
-				m_downloadOptions.CommentsOptions = DownloadCommentsOptions.AttachToFile;
+				m_downloadOptions.CommentsOptions = DownloadCommentsOptions.AttachFilesToParentFolder;
 			}
 			else
 			{
@@ -392,20 +392,20 @@ namespace Lanvivio.FileDownloadWizard.SettingsTab
 
 			if (!ilc && checkUseIndex.Checked || ilc && checkUseIndexILC.Checked)
 			{
-				m_downloadOptions.FileIndexOptions = DownloadFileIndexOptions.UseIndexAsPrefix;
+				m_downloadOptions.FileIndexOptions = DownloadFileIndexOptions.IndexAsFileNamePrefix;
 			}
 			else
 			{
-				m_downloadOptions.FileIndexOptions = DownloadFileIndexOptions.DoNotUseIndex;
+				m_downloadOptions.FileIndexOptions = DownloadFileIndexOptions.IgnoreIndex;
 			}
 
 			if (!ilc && rbnIgnoreError.Checked || ilc && rbnIgnoreErrorILC.Checked)
 			{
-				m_downloadOptions.FileErrorOptions = DownloadFileErrorOptions.IgnoreAndMoveNext;
+				m_downloadOptions.FileErrorOptions = DownloadFileErrorOptions.IgnoreAndMoveToNextFile;
 			}
 			else
 			{
-				m_downloadOptions.FileErrorOptions = DownloadFileErrorOptions.StopProcessing;
+				m_downloadOptions.FileErrorOptions = DownloadFileErrorOptions.StopProcess;
 			}
 
 			m_downloadOptions.AlwaysDownloadMetadata = (!ilc && checkDownloadMetadata.Checked || ilc && checkDownloadMetadataILC.Checked) ? true : false;

@@ -29,10 +29,10 @@ namespace Lanvivio.FileDownloadWizard.SettingsTab
                 if (fDownloadOptions != null)
                 {
                     fDownloadOptions.FileOrganizationOptions = DownloadFileOrganizationOptions.SkipSystemFolders;
-                    fDownloadOptions.FileOverwriteOptions = DownloadFileOverwriteOptions.DoNotOverwrite;
+                    fDownloadOptions.FileOverwriteOptions = DownloadFileOverwriteOptions.DoNotDownload;
                     fDownloadOptions.DownloadComments = false;
-                    fDownloadOptions.FileIndexOptions = DownloadFileIndexOptions.DoNotIndex;
-                    fDownloadOptions.FileErrorOptions = DownloadFileErrorOptions.SkipFile;
+                    fDownloadOptions.FileIndexOptions = DownloadFileIndexOptions.IgnoreIndex;
+                    fDownloadOptions.FileErrorOptions = DownloadFileErrorOptions.IgnoreAndMoveToNextFile;
                 }
             }
 

@@ -279,6 +279,8 @@ namespace Lanvivio.Client.Surrogate
             return getCore().GetDownloadJob();
         }
 
+        public IWorkspace[] GetILCWorkspaces(IWorkspace workspaceToInclude) { return getCore().GetILCWorkspaces(workspaceToInclude); }
+
 
         public string GetSessionToken()
         {

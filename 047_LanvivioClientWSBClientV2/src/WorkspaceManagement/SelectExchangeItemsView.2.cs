@@ -578,7 +578,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
         {
             if (ILMessageBox.Show(Resources.SEIV_GroupMissingTypeMessage, Resources.SEIV_InfoRequired,
                     Resources.SEIV_GroupMissingType, MessageBoxButtons.OKCancel, MessageBoxIcon.Error,
-                    Resources.SEIV_ShowMe) == DialogResult.OK)
+                    new string[] { Resources.SEIV_ShowMe }) == DialogResult.OK)
             {
                 if (!FilterUnAssignedCheckEdit.Checked)
                 {
@@ -591,7 +591,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
         {
             if (ILMessageBox.Show(Resources.SEIV_UserProfileMissingRoleMessage, Resources.SEIV_InfoRequired,
                     Resources.SEIV_UserProfileMissingRole, MessageBoxButtons.OKCancel, MessageBoxIcon.Error,
-                    Resources.SEIV_ShowMe) == DialogResult.OK)
+                    new string[] { Resources.SEIV_ShowMe }) == DialogResult.OK)
             {
                 if (!FilterUnAssignedCheckEdit.Checked)
                 {

@@ -84,6 +84,7 @@ namespace Lanvivio.Common.BusinessObject.Interface
         UserPreferences RetrieveUserOption();
         UserPreferences RetrieveDefaultUserOption();
         IDownloadJob GetDownloadJob();
+        IWorkspace[] GetILCWorkspaces(IWorkspace workspaceToInclude);
         IPrintJob GetPrintJob(IDownloadJob downloadJob);
         string GetBatchId(string workspaceId, IList<IBusinessObject> selectedObjects);
         DateTime LastLoginDate { get; }

@@ -463,7 +463,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Footer
         public void ShowErrorMessage(string title, string message)
         {
             ILMessageBox.Show(message, ILResources.ILWorkspaceBuilder,
-                             title, MessageBoxButtons.OK, MessageBoxIcon.Error, ILResources.MB_BtnOk);
+                             title, MessageBoxButtons.OK, MessageBoxIcon.Error, new string[] { ILResources.MB_BtnOk });
         }
 
         public bool AllowChanges

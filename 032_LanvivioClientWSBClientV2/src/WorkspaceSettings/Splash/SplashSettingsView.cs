@@ -64,12 +64,12 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Splash
             // entries. Each item's value is the enum itself, which the Exchange properties cast
             // back from EditValue.
             this.SpashOptionComboEdit.Properties.Items.Clear();
-            this.SpashOptionComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(SplashOptionsType.Everytime.GetEnumString(), SplashOptionsType.Everytime));
-            this.SpashOptionComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(SplashOptionsType.Once.GetEnumString(), SplashOptionsType.Once));
-            this.SpashOptionComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(SplashOptionsType.Never.GetEnumString(), SplashOptionsType.Never));
+            this.SpashOptionComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(SplashOptionsType.Everytime), SplashOptionsType.Everytime));
+            this.SpashOptionComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(SplashOptionsType.Once), SplashOptionsType.Once));
+            this.SpashOptionComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(SplashOptionsType.Never), SplashOptionsType.Never));
             this.SplashButtonTypeComboEdit.Properties.Items.Clear();
-            this.SplashButtonTypeComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(SplashButtonType.Agree.GetEnumString(), SplashButtonType.Agree));
-            this.SplashButtonTypeComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(SplashButtonType.Continue.GetEnumString(), SplashButtonType.Continue));
+            this.SplashButtonTypeComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(SplashButtonType.Agree), SplashButtonType.Agree));
+            this.SplashButtonTypeComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Lanvivio.Common.ILResources.ILResources.GetEnumString(SplashButtonType.Continue), SplashButtonType.Continue));
             this.PreviewTypeComboEdit.Properties.Items.Clear();
             this.PreviewTypeComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Resources.PreviewType_Private, PreviewType.Private));
             this.PreviewTypeComboEdit.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(Resources.PreviewType_Public, PreviewType.Public));
@@ -315,7 +315,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Splash
         {
 
             ILMessageBox.Show(message, Lanvivio.Common.ILResources.ILResources.ILWorkspaceBuilder, title,
-                              MessageBoxButtons.OK, MessageBoxIcon.Error, Lanvivio.Common.ILResources.ILResources.MB_BtnOk);
+                              MessageBoxButtons.OK, MessageBoxIcon.Error, new string[] { Lanvivio.Common.ILResources.ILResources.MB_BtnOk });
         }
         /// <summary>
         /// Setter suppress any changes if this view is display not in editable mode

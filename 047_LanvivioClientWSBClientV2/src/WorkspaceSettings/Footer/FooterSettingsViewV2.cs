@@ -298,7 +298,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Footer
         {
             // The dialog always shows a single OK button and the error icon, with the caller's
             // title and message.
-            ILMessageBox.Show(message, ILResources.ILWorkspaceBuilder, title, MessageBoxButtons.OK, MessageBoxIcon.Error, ILResources.MB_BtnOk);
+            ILMessageBox.Show(message, ILResources.ILWorkspaceBuilder, title, MessageBoxButtons.OK, MessageBoxIcon.Error, new string[] { ILResources.MB_BtnOk });
         }
 
         private void textLinkURLControl1_ControlTextChanged(object sender, EventArgs e)

@@ -19,7 +19,8 @@ namespace Lanvivio.Common
         LDAP = 10,
         Local = 11,
         Process = 12,
-        SFDC_CLIENT = 13
+        SFDC_CLIENT = 13,
+        REMOTING = 14
     }
 
     [Serializable]
@@ -272,7 +273,12 @@ namespace Lanvivio.Common
         IMPORT_OVERWRITE,
         IMPORT_GROUPS,
         CONFIGURE_LIST_VIEW,
-        ManageWorkspace
+        ManageWorkspace,
+        ACTION_PM_EXPORT,
+        ACTION_PM_SETTINGS,
+        ACTION_EXCHANGE_ACCESS_INFO,
+        ACTION_SHARE_EXCHANGE_NEW_EMAIL,
+        ACTION_SHOW_HELP
     }
 
     public enum BusinessProcessStatusType
@@ -630,7 +636,9 @@ namespace Lanvivio.Common
     {
         None,
         SelectedFolder,
-        CreateWithinFolder
+        CreateWithinFolder,
+        CurrentUserPrivate,
+        CurrentUserInbox
     }
 
     [Serializable]
@@ -809,7 +817,9 @@ namespace Lanvivio.Common
         UPDATE,
         All,
         ExportConfigurationFromXLSheet,
-        BulkContentMetadataImport
+        BulkContentMetadataImport,
+        NONE,
+        EXPORT
     }
 
     [Serializable]

@@ -13,7 +13,8 @@ namespace Lanvivio.Common
 		PUBLIC_PRIVATE_ENABLED,
 		RE_INDEXED,
 		NO_CHANGE_NEEDED,
-		CacheOnly
+		CacheOnly,
+		Cancel
 	}
 	
 }

@@ -31,6 +31,7 @@ namespace Lanvivio.Common
 		GROUP,
 		INDIVIDUAL,
 		ALL,
-		PUBLIC
+		PUBLIC,
+		Category
 	}
 }

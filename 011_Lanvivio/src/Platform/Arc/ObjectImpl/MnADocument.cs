@@ -837,7 +837,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                     // A document that was both added and deleted in the same session produces no
                     // results, because nothing exists to save.
-                    if (this.hasStatus(ChangeStatus.Added)
+                    if (this.hasStatus(ChangeStatus.Created)
                         && (this.hasStatus(ChangeStatus.Deleted)))
                     {
                         return this.compareResults;
@@ -848,7 +848,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         newCompareResult.IsNew = true;
                         this.compareResults.Add(newCompareResult);
                     }
-                    else if ((this.hasStatus(ChangeStatus.Added))
+                    else if ((this.hasStatus(ChangeStatus.Created))
                         && !(this.hasStatus(ChangeStatus.Deleted)))
                     {
                         //new document post clone
@@ -858,7 +858,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         int multiple = 0;
                         int.TryParse(BusinessConfiguration.GetConfigurationValue("MultiThreadLimit"), out multiple);
                     }
-                    else if (this.hasStatus(ChangeStatus.Deleted) && (!this.hasStatus(ChangeStatus.Added)))
+                    else if (this.hasStatus(ChangeStatus.Deleted) && (!this.hasStatus(ChangeStatus.Created)))
                     {
                         // A deletion may also report a move, so both results carry the same Id.
                         CompareResult compareResult = new CompareResult(this.Id);

@@ -1,0 +1,33 @@
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using Lanvivio.Client.FileSplit.UI.Views;
+using Xunit;
+
+namespace FileSplitUI.Tests
+{
+    /// <summary>
+    /// The reports form, whose presenter lists the system codes that can be exported.
+    /// </summary>
+    [Collection("Platform")]
+    public class ReportsTests
+    {
+        private readonly SignedInPlatform platform;
+
+        public ReportsTests(SignedInPlatform platform)
+        {
+            this.platform = platform;
+        }
+
+        [Fact]
+        public void TheReportsFormListsTheCodesToExport()
+        {
+            using (ReportsView reports = new ReportsView())
+            {
+                Screen.ShowModal(reports, form =>
+                {
+                    Assert.True(Screen.Find<ImageListBoxControl>(reports, "iLstDBCodes").Items.Count > 0);
+                });
+            }
+        }
+    }
+}

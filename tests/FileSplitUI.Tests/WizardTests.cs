@@ -1,0 +1,110 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using Lanvivio.Client.FileSplit.UI;
+using Lanvivio.Client.FileSplit.UI.Common;
+using Lanvivio.Client.FileSplit.UI.Common.DataClasses;
+using Lanvivio.Client.FileSplit.UI.Views;
+using Lanvivio.Common.Utilities;
+using Xunit;
+
+namespace FileSplitUI.Tests
+{
+    /// <summary>
+    /// The distribution wizard run as the program shows it: a modal form whose steps hand the
+    /// chosen files, the stage moves and the start of the posting to its presenter.
+    /// </summary>
+    [Collection("Platform")]
+    public class WizardTests
+    {
+        private readonly SignedInPlatform platform;
+
+        public WizardTests(SignedInPlatform platform)
+        {
+            this.platform = platform;
+        }
+
+        private string StatementsPdf(string target)
+        {
+            return Screen.WritePdf(platform.Folder.Path,
+                "Cover letter",
+                Screen.Delimiter + "?Alice_URL?" + target.Replace("{group}", "8001") + "\nStatement for Alice",
+                "Alice, page two",
+                Screen.Delimiter + "?Bob_URL?" + target.Replace("{group}", "8002") + "\nStatement for Bob");
+        }
+
+        [Fact]
+        public void APdfWithADelimiterLinePerRecipientIsSplitIntoOneDocumentEach()
+        {
+            string pdf = StatementsPdf("DONOTUPLOAD");
+            Screen.CreateDistribution("Statements April", 2);
+
+            using (MessageWatcher watcher = new MessageWatcher(DialogResult.No))
+            using (DistributionWizardView wizard = new DistributionWizardView(null))
+            {
+                Screen.ShowModal(wizard, form =>
+                {
+                    SimpleButton next = Screen.Find<SimpleButton>(wizard, "nextButton");
+                    wizard.CurrentTemplateFile.FilePath = pdf;
+                    Assert.True(next.Enabled, string.Join(" | ", watcher.Messages));
+                    next.PerformClick();
+                    next.PerformClick();
+
+                    Assert.Equal(DistributionStage.Document, wizard.CurrentDistribution.Stage);
+                    Assert.Equal(new[] { "Alice", "Bob" }, wizard.DistributionItems.Select(item => item.FileName).ToArray());
+
+                    next.PerformClick();
+
+                    Assert.Equal(DistributionStage.Preview, wizard.CurrentDistribution.Stage);
+                    PreviewControl preview = Screen.Find<PreviewControl>(wizard, "previewControl");
+                    Assert.Equal(2, preview.Data.Count);
+                    Assert.All(preview.Data, item => Assert.True(File.Exists(item.GeneratedFilePath), item.GeneratedFilePath));
+                    Assert.NotNull(preview.PDFDocument);
+                });
+            }
+        }
+
+        [Fact]
+        public void WithoutATemplateTheWizardDoesNotGoOn()
+        {
+            Screen.CreateDistribution("Statements without file", 2);
+
+            using (DistributionWizardView wizard = new DistributionWizardView(null))
+            {
+                Screen.ShowModal(wizard, form =>
+                {
+                    Assert.False(Screen.Find<SimpleButton>(wizard, "nextButton").Enabled);
+                });
+            }
+        }
+
+        [Fact]
+        public void StartingThePostingUploadsEachRecipientsDocumentToTheWorkspace()
+        {
+            platform.ClientManager.GetWorkspaces();
+            string pdf = StatementsPdf("101,2001,GRP.PRV.{group},SEE,Statement");
+            Screen.CreateDistribution("Statements posted", 2);
+
+            using (MessageWatcher watcher = new MessageWatcher())
+            using (DistributionWizardView wizard = new DistributionWizardView(null))
+            {
+                DialogResult result = Screen.ShowModal(wizard, form =>
+                {
+                    SimpleButton next = Screen.Find<SimpleButton>(wizard, "nextButton");
+                    wizard.CurrentTemplateFile.FilePath = pdf;
+                    next.PerformClick();
+                    next.PerformClick();
+                    next.PerformClick();
+                    Screen.Find<SimpleButton>(wizard, "startDistributionButton").PerformClick();
+                });
+
+                Assert.Equal(DialogResult.OK, result);
+                Assert.Empty(watcher.Messages);
+                Assert.All(Fecilitator.Instance.CurrentDistribution.GetDistributionItems(),
+                    item => Assert.NotEqual(DistributionItemStatus.Error, item.Status));
+                Assert.Contains("/workspaces/documents", platform.Server.Output);
+            }
+        }
+    }
+}
