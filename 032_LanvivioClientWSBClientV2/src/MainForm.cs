@@ -526,6 +526,8 @@ namespace Lanvivio.Client.WSBClientV2
         /// <param name="e"></param>
         private void MainForm_Load(object sender, EventArgs e)
         {
+            // The form loads once; Mono raises Load again for each new window handle.
+            this.Load -= new EventHandler(this.MainForm_Load);
             // The tray menu stays disabled while the MainLoad subscribers run and is re-enabled
             // afterwards.
             this.m_sysTray.EnableMenu = false;

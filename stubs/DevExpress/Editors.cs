@@ -662,6 +662,8 @@ namespace DevExpress.XtraEditors
 
         public TextEdit()
         {
+            // An editor takes a transparent background, which shows its parent through.
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             AttachProperties(CreateProperties());
         }
 
@@ -823,6 +825,15 @@ namespace DevExpress.XtraEditors
         {
             get { return properties.ReadOnly; }
             set { properties.ReadOnly = value; }
+        }
+
+        /// <summary>
+        /// A text box paints no transparent colour: it takes its parent's instead.
+        /// </summary>
+        public override Color BackColor
+        {
+            get { return base.BackColor; }
+            set { base.BackColor = (value.A < 255 && !value.IsEmpty) ? (Parent != null ? Parent.BackColor : SystemColors.Control) : value; }
         }
 
         protected override void OnEnabledChanged(EventArgs e)
@@ -1266,6 +1277,15 @@ namespace DevExpress.XtraEditors
         {
             add { Properties.SelectedIndexChanged += value; }
             remove { Properties.SelectedIndexChanged -= value; }
+        }
+
+        /// <summary>
+        /// An index outside the items selects nothing.
+        /// </summary>
+        public new int SelectedIndex
+        {
+            get { return base.SelectedIndex; }
+            set { base.SelectedIndex = (value >= 0 && value < Items.Count) ? value : -1; }
         }
 
         internal override void OnPropertiesChanged()

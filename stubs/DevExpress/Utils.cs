@@ -300,7 +300,8 @@ namespace DevExpress.Utils
         /// </summary>
         internal void ApplyTo(Control control)
         {
-            if (!backColor.IsEmpty)
+            // A form takes no transparent colour; it keeps its own.
+            if (!backColor.IsEmpty && !(backColor.A < 255 && control is Form))
             {
                 control.BackColor = backColor;
             }
@@ -465,9 +466,12 @@ namespace DevExpress.Utils
             get { return list.Count; }
         }
 
+        /// <summary>
+        /// Null for an index beyond the images loaded; the designer image streams are not shipped.
+        /// </summary>
         public Image this[int index]
         {
-            get { return list[index]; }
+            get { return (index >= 0 && index < list.Count) ? list[index] : null; }
         }
 
         public int Add(Image image)

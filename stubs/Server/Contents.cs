@@ -113,7 +113,13 @@ namespace ContentServer
             IEnumerable<Folder> folders = workspace.Folders.Where(f => !f.Deleted && Sees(workspace, participant, f));
             if (under != 0)
             {
-                folders = folders.Where(f => f.Id != under && workspace.IsWithin(f.Id, under));
+                // With a folder id the reply describes that folder alone, as it stands on the server now.
+                folders = folders.Where(f => f.Id == under).ToList();
+                if (!folders.Any())
+                {
+                    Fail(call, "404", "1-5-2-1", "Folder " + under + " does not exist.");
+                    return;
+                }
             }
             ArcReply.FolderListResponse reply = new ArcReply.FolderListResponse();
             reply.Folders = folders.OrderBy(f => f.ParentId).ThenBy(f => f.OrderNumber)

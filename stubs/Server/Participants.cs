@@ -14,7 +14,7 @@ namespace ContentServer
         /// <summary>
         /// The workspace roles a participant can hold, with the ids the server gives them.
         /// </summary>
-        private static readonly string[] RoleTypes =
+        internal static readonly string[] RoleTypes =
         {
             "MANAGER", "MANAGER_PLUS", "MANAGER_LTD", "HIDDEN_MANAGER_PLUS", "PUBLISHER", "PUBLISHER_PLUS",
             "REVIEWER", "REVIEWER_PLUS", "PREVIEWER"
@@ -282,12 +282,13 @@ namespace ContentServer
         private void WorkspaceRoles(ServerCall call)
         {
             Logon logon = Caller(call);
-            if (logon == null || CallerWorkspace(call, logon) == null)
+            Workspace workspace = logon != null ? CallerWorkspace(call, logon) : null;
+            if (workspace == null)
             {
                 return;
             }
             ArcReply.GetWorkspaceRolesResponse reply = new ArcReply.GetWorkspaceRolesResponse();
-            reply.WorkspaceRole = RoleTypes.Select((type, index) => new ArcCommon.workspaceRole { Id = index + 1, Type = type }).ToArray();
+            reply.WorkspaceRole = workspace.AllowedRoles(RoleTypes).Select(type => new ArcCommon.workspaceRole { Id = Array.IndexOf(RoleTypes, type) + 1, Type = type }).ToArray();
             Ok(call, reply);
         }
 

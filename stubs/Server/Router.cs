@@ -21,6 +21,8 @@ namespace ContentServer
             new Identity(store).Register(this);
             new SignIn(store).Register(this);
             new Workspaces(store).Register(this);
+            new Templates(store).Register(this);
+            new WorkingSets(store).Register(this);
             new Contents(store).Register(this);
             new Participants(store).Register(this);
             new Permissions(store).Register(this);

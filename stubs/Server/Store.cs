@@ -34,6 +34,17 @@ namespace ContentServer
         [XmlArrayItem("workspace")]
         public List<Workspace> Workspaces = new List<Workspace>();
 
+        /// <summary>
+        /// Business groups of the organizations, each with the templates its users create workspaces from.
+        /// </summary>
+        [XmlArray("businessGroups")]
+        [XmlArrayItem("businessGroup")]
+        public List<BusinessGroup> BusinessGroups = new List<BusinessGroup>();
+
+        [XmlArray("workingSets")]
+        [XmlArrayItem("workingSet")]
+        public List<WorkingSet> WorkingSets = new List<WorkingSet>();
+
         [XmlArray("updates")]
         [XmlArrayItem("application")]
         public List<UpdateRelease> Updates = new List<UpdateRelease>();
@@ -79,7 +90,16 @@ namespace ContentServer
             {
                 maxId = Math.Max(maxId, account.Id);
             }
-            foreach (Workspace workspace in Workspaces)
+            List<Workspace> all = Workspaces.Concat(BusinessGroups.SelectMany(g => g.Templates)).ToList();
+            foreach (BusinessGroup group in BusinessGroups)
+            {
+                maxId = Math.Max(maxId, group.Id);
+            }
+            foreach (WorkingSet set in WorkingSets)
+            {
+                maxId = Math.Max(maxId, set.Id);
+            }
+            foreach (Workspace workspace in all)
             {
                 maxId = Math.Max(maxId, workspace.Id);
                 foreach (Participant participant in workspace.Participants)
@@ -144,6 +164,24 @@ namespace ContentServer
                 return null;
             }
             return Workspaces.FirstOrDefault(w => w.Id == workspaceId && !w.Deleted);
+        }
+
+        /// <summary>
+        /// The template with the given id when a business group of the user's organization offers it; else null.
+        /// </summary>
+        public Workspace FindTemplate(string id, Account account)
+        {
+            long templateId;
+            if (account == null || !long.TryParse(id, out templateId))
+            {
+                return null;
+            }
+            return GroupsOf(account).SelectMany(g => g.Templates).FirstOrDefault(t => t.Id == templateId);
+        }
+
+        public IEnumerable<BusinessGroup> GroupsOf(Account account)
+        {
+            return BusinessGroups.Where(g => account != null && g.OrganizationId == account.OrganizationId);
         }
 
         public string SystemSetting(string name)
@@ -299,6 +337,55 @@ namespace ContentServer
         public string OperationType;
         public long Size;
         public List<long> DocumentIds = new List<long>();
+    }
+
+    /// <summary>
+    /// A business group of one organization; its users may create workspaces from its templates.
+    /// </summary>
+    public class BusinessGroup
+    {
+        [XmlAttribute("id")]
+        public long Id;
+
+        [XmlAttribute("name")]
+        public string Name;
+
+        [XmlAttribute("orgName")]
+        public string OrgName = "";
+
+        [XmlAttribute("organizationId")]
+        public string OrganizationId = "";
+
+        [XmlElement("template")]
+        public List<Workspace> Templates = new List<Workspace>();
+    }
+
+    /// <summary>
+    /// A user's own named set of workspaces.
+    /// </summary>
+    public class WorkingSet
+    {
+        [XmlAttribute("id")]
+        public long Id;
+
+        [XmlAttribute("ownerId")]
+        public long OwnerId;
+
+        [XmlAttribute("name")]
+        public string Name;
+
+        [XmlAttribute("description")]
+        public string Description = "";
+
+        /// <summary>
+        /// What the set holds: WORKSPACE, GROUP, USER or DOCUMENT.
+        /// </summary>
+        [XmlAttribute("type")]
+        public string SetType = "WORKSPACE";
+
+        [XmlArray("workspaces")]
+        [XmlArrayItem("workspace")]
+        public List<long> WorkspaceIds = new List<long>();
     }
 
     public class Maintenance

@@ -43,6 +43,12 @@ namespace ContentServer
         public long Version = 1;
 
         /// <summary>
+        /// Comma-separated role types participants may hold; empty for all of them.
+        /// </summary>
+        [XmlAttribute("workspaceRoles")]
+        public string RoleTypes = "";
+
+        /// <summary>
         /// Draft or Published: whether the custom field definitions are in use yet.
         /// </summary>
         [XmlAttribute("fieldCollectionStatus")]
@@ -100,6 +106,12 @@ namespace ContentServer
         [XmlIgnore]
         public List<long> AcceptedUsers = new List<long>();
 
+        /// <summary>
+        /// Each user's answer to the content declaration (Y views private content, N does not).
+        /// </summary>
+        [XmlIgnore]
+        public Dictionary<long, string> PrivatePreferences = new Dictionary<long, string>();
+
         [XmlIgnore]
         public DateTime CreatedOn = DateTime.UtcNow.AddDays(-30);
 
@@ -130,6 +142,23 @@ namespace ContentServer
                 Settings.Add(setting);
             }
             setting.Value = value ?? "";
+        }
+
+        /// <summary>
+        /// The role types of this workspace, or the given full list when it names none.
+        /// </summary>
+        public string[] AllowedRoles(string[] all)
+        {
+            string[] own = RoleTypes.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(r => r.Trim()).ToArray();
+            return own.Length > 0 ? own : all;
+        }
+
+        /// <summary>
+        /// With public and private sides on, a user must declare which side he views before working in the workspace.
+        /// </summary>
+        public bool DeclarationRequired(long userId)
+        {
+            return IsOn("PUBLIC_PRIVATE_ENABLED") && !PrivatePreferences.ContainsKey(userId);
         }
 
         public Participant FindParticipantForUser(long userId)

@@ -23,6 +23,8 @@ namespace ContentServer
             router.Add("PUT", "/workspaces", UpdateData);
             router.Add("GET", "/workspaces/entry", Entry);
             router.Add("POST", "/workspaces/entry", Enter);
+            router.Add("GET", "/workspaces/contentDeclaration", ContentDeclaration);
+            router.Add("PUT", "/workspaces/contentDeclaration", UpdateContentDeclaration);
             router.Add("GET", "/workspaces/workspaceStatistics", Statistics);
             router.Add("GET", "/workspaces/workspaceSettings", Settings);
             router.Add("PUT", "/workspaces/workspaceSettings", UpdateSettings);
@@ -197,7 +199,7 @@ namespace ContentServer
 
         /// <summary>
         /// What the caller must do before entering: the agreement while it is required and not yet
-        /// accepted, and the content declaration (never required here).
+        /// accepted, and the content declaration while he has not made it.
         /// </summary>
         private void Entry(ServerCall call)
         {
@@ -228,10 +230,11 @@ namespace ContentServer
                     reply.SplashDetails = new ArcReply.SplashDetails[] { splash };
                 }
             }
-            if (call["contentDeclarationReturn"] == "A" && workspace.IsOn("PUBLIC_PRIVATE_ENABLED"))
+            bool declarationRequired = workspace.DeclarationRequired(logon.UserId);
+            if ((call["contentDeclarationReturn"] == "A" && workspace.IsOn("PUBLIC_PRIVATE_ENABLED")) || (call["contentDeclarationReturn"] != "N" && declarationRequired))
             {
                 reply.ContentDeclaration = new ArcReply.ContentDeclaration();
-                reply.ContentDeclaration.ContentDeclarationRequired = "F";
+                reply.ContentDeclaration.ContentDeclarationRequired = Replies.Flag(declarationRequired);
                 reply.ContentDeclaration.WorkspaceId = workspace.Id.ToString();
                 reply.ContentDeclaration.WorkspaceName = workspace.Name;
                 reply.ContentDeclaration.PublicSideSelectable = "T";
@@ -239,6 +242,63 @@ namespace ContentServer
                 reply.ContentDeclaration.PublicSideForcedByCG = "F";
             }
             Ok(call, reply);
+        }
+
+        /// <summary>
+        /// Whether the caller still has to declare which side he views, and his answer once made.
+        /// </summary>
+        private void ContentDeclaration(ServerCall call)
+        {
+            Logon logon = Caller(call);
+            if (logon == null)
+            {
+                return;
+            }
+            Workspace workspace = CallerWorkspace(call, logon);
+            if (workspace == null)
+            {
+                return;
+            }
+            bool sides = workspace.IsOn("PUBLIC_PRIVATE_ENABLED");
+            string preference;
+            workspace.PrivatePreferences.TryGetValue(logon.UserId, out preference);
+            WireReply.ContentDeclarationResponse reply = new WireReply.ContentDeclarationResponse();
+            reply.ContentDeclarationRequired = Replies.Flag(workspace.DeclarationRequired(logon.UserId));
+            reply.ViewPrivatePreference = preference ?? "";
+            reply.PublicSideSelectable = Replies.Flag(sides);
+            reply.PrivateSideSelectable = Replies.Flag(sides);
+            reply.PublicSideForcedByCG = "F";
+            Ok(call, reply);
+        }
+
+        /// <summary>
+        /// Stores the caller's answer: Y to view private content, N not to.
+        /// </summary>
+        private void UpdateContentDeclaration(ServerCall call)
+        {
+            Logon logon = Caller(call);
+            if (logon == null)
+            {
+                return;
+            }
+            Workspace workspace = CallerWorkspace(call, logon);
+            if (workspace == null)
+            {
+                return;
+            }
+            WireRequest.ContentDeclarationUpdateRequest request = Replies.Read<WireRequest.ContentDeclarationUpdateRequest>(call["xml"]);
+            if (request == null || (request.ViewPrivatePreference != "Y" && request.ViewPrivatePreference != "N"))
+            {
+                Fail(call, "400", "1-2-5-1", "The content declaration must be Y or N.");
+                return;
+            }
+            if (!workspace.IsOn("PUBLIC_PRIVATE_ENABLED"))
+            {
+                Fail(call, "400", "1-2-5-2", "Workspace " + workspace.Id + " has no private side.");
+                return;
+            }
+            workspace.PrivatePreferences[logon.UserId] = request.ViewPrivatePreference;
+            Ok(call, new WireReply.ContentDeclarationUpdateResponse());
         }
 
         /// <summary>
@@ -309,6 +369,9 @@ namespace ContentServer
             Ok(call, reply);
         }
 
+        /// <summary>
+        /// A workspace's settings, or those of a template the caller may create workspaces from.
+        /// </summary>
         private void Settings(ServerCall call)
         {
             Logon logon = Caller(call);
@@ -316,7 +379,7 @@ namespace ContentServer
             {
                 return;
             }
-            Workspace workspace = CallerWorkspace(call, logon);
+            Workspace workspace = Store.FindTemplate(call["workspaceId"], UserOf(logon)) ?? CallerWorkspace(call, logon);
             if (workspace == null)
             {
                 return;

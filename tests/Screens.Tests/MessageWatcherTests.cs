@@ -37,7 +37,28 @@ namespace Screens.Tests
             {
                 Control[] memo = box.Controls.Find("memoMessage", true);
                 Messages.Add(box.Text + ": " + (memo.Length > 0 ? memo[0].Text : string.Empty));
-                box.DialogResult = answer;
+                // The answer is given by its button, as a click gives it.
+                Button button = Controls(box).OfType<Button>().FirstOrDefault(b => b.Visible && b.DialogResult == answer);
+                if (button != null)
+                {
+                    button.PerformClick();
+                }
+                else
+                {
+                    box.DialogResult = answer;
+                }
+            }
+        }
+
+        private static IEnumerable<Control> Controls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in Controls(child))
+                {
+                    yield return grandChild;
+                }
             }
         }
 

@@ -1,55 +1,335 @@
 using System;
+using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using Lanvivio.Client.BaseUI;
 using Lanvivio.Client.ClientCommon;
+using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 using ParticipantManager.Presenters;
 using ParticipantManager.Views;
+using ParticipantManager.Views.BulkJob;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Screens.Tests
 {
+    /// <summary>
+    /// The participant manager as the client shows it: the group tree and the participant list of
+    /// the open workspace, and the dialogs they open. Changes are staged in the workspace until
+    /// Update sends them.
+    /// </summary>
     [Collection("Platform")]
     public class ParticipantScreensTests
     {
-        private readonly SignedInPlatform platform;
-        private readonly ITestOutputHelper output;
+        private static Form screen;
+        private static UserGroupsTree tree;
+        private static ParticipantListView2 list;
+        private static IWorkspace workspace;
 
-        public ParticipantScreensTests(SignedInPlatform platform, ITestOutputHelper output)
+        private readonly SignedInPlatform platform;
+
+        public ParticipantScreensTests(SignedInPlatform platform)
         {
             this.platform = platform;
-            this.output = output;
+            if (screen == null)
+            {
+                // The main window holds one tree and one list for the whole session, and shows
+                // each workspace in them as it is opened.
+                workspace = platform.ClientManager.RefreshUserRootItems().OfType<IWorkspace>().Single(w => w.DisplayName == "Project Atlas");
+                workspace.getTopLevelFolders();
+                screen = new Form();
+                screen.Size = new Size(1000, 600);
+                tree = new UserGroupsTree();
+                list = new ParticipantListView2();
+                tree.Dock = DockStyle.Left;
+                tree.Width = 300;
+                list.Dock = DockStyle.Fill;
+                screen.Controls.Add(list);
+                screen.Controls.Add(tree);
+                screen.Show();
+                CommonData.Instance().RaiseToggleViewMode(this, new StatusEventArgs(true));
+                CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(workspace));
+            }
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        private static TreeList GroupTree
+        {
+            get { return Find<TreeList>(tree, "treeListGroups"); }
+        }
+
+        private static TreeListNode Node(string name)
+        {
+            TreeListNode root = GroupTree.Nodes[0];
+            return name == null ? root : root.Nodes.Cast<TreeListNode>().Single(n => (string)n.GetValue(0) == name);
+        }
+
+        /// <summary>
+        /// Selects a node of the group tree as a click does; the list then shows its members.
+        /// </summary>
+        private static void SelectNode(string name)
+        {
+            GroupTree.FocusedNode = Node(name);
+            Application.DoEvents();
+        }
+
+        private static string[] ListedEmails()
+        {
+            return list.Participants == null ? new string[0] : list.Participants.Select(p => p.EmailID).OrderBy(e => e).ToArray();
+        }
+
+        private static void SelectParticipant(string email)
+        {
+            GridView view = (GridView)Find<DevExpress.XtraGrid.GridControl>(list, "gridParticipants").MainView;
+            int row = Array.FindIndex(list.Participants, p => p.EmailID == email);
+            view.ClearSelection();
+            view.FocusedRowHandle = row;
+            view.SelectRow(row);
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// A click on a context menu item.
+        /// </summary>
+        private static void Click(Control view, string itemName)
+        {
+            BarItem item = (BarItem)view.GetType().GetField(itemName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            typeof(BarItem).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, null);
+            Application.DoEvents();
+        }
+
+        private static IWorkspaceUser User(string email)
+        {
+            return workspace.GetWorkspaceUsers().Single(u => u.UserDetails.EmailId == email);
+        }
+
+        /// <summary>
+        /// File › Update: the staged changes become a job, which the update queue submits and runs
+        /// to its end.
+        /// </summary>
+        private SyncJobStatus Update()
+        {
+            Assert.Equal(Response.Success, workspace.UpdateWorkspace());
+            ISyncJob job = platform.ClientManager.User.getSyncJobProxyList().Single(j => j.WorkspaceID == workspace.WorkSpaceID && (SyncJobStatus)j.DisplayStatus == SyncJobStatus.Staged);
+            job.addToQueue();
+            SyncJobStatus status = SyncJobStatus.Ready;
+            for (int i = 0; i < 600 && status != SyncJobStatus.Completed && status != SyncJobStatus.Failed && status != SyncJobStatus.PartiallyCompleted; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                status = (SyncJobStatus)platform.ClientManager.User.getSyncJobProxyList().Single(j => j.Id.Index == job.Id.Index).DisplayStatus;
+            }
+            return status;
+        }
+
+        private static void Fill(AddParticipantView view, string email, string firstName, string lastName, string organization, string phone)
+        {
+            Find<TextEdit>(view, "editEMail").Text = email;
+            Find<TextEdit>(view, "editFName").Text = firstName;
+            Find<TextEdit>(view, "editLName").Text = lastName;
+            Find<TextEdit>(view, "editOrg").Text = organization;
+            Find<TextEdit>(view, "editPhone").Text = phone;
+            view.ValidateChildren();
         }
 
         [Fact]
         public void ListTheGroupsAndParticipantsOfAWorkspace()
         {
-            IWorkspace workspace = platform.ClientManager.RefreshUserRootItems().OfType<IWorkspace>().Single(w => w.DisplayName == "Project Atlas");
-            workspace.getTopLevelFolders();
-            using (Form form = new Form())
+            string[] groups = GroupTree.Nodes[0].Nodes.Cast<TreeListNode>().Select(n => (string)n.GetValue(0)).ToArray();
+            Assert.Equal("Project Atlas", GroupTree.Nodes[0].GetValue(0));
+            Assert.Contains("Deal Team", groups);
+            Assert.Contains("Bidder A", groups);
+
+            SelectNode("Deal Team");
+            Assert.Contains("ana.lopez@example.com", ListedEmails());
+            Assert.DoesNotContain("ben.okafor@example.com", ListedEmails());
+
+            SelectNode(null);
+            Assert.Contains("ben.okafor@example.com", ListedEmails());
+        }
+
+        [Fact]
+        public void AddAParticipantWhoseEmailTheViewAccepts()
+        {
+            using (AddParticipantView view = new AddParticipantView(workspace))
             {
-                UserGroupsTree tree = new UserGroupsTree();
-                ParticipantListView2 list = new ParticipantListView2();
-                tree.Dock = DockStyle.Left;
-                list.Dock = DockStyle.Fill;
-                form.Controls.Add(list);
-                form.Controls.Add(tree);
-                form.Show();
-                CommonData.Instance().RaiseToggleViewMode(this, new StatusEventArgs(true));
-                CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(workspace));
-                TreeList treeList = (TreeList)tree.Controls.Find("treeListGroups", true)[0];
-                output.WriteLine("nodes " + treeList.Nodes.Count);
-                foreach (TreeListNode n in treeList.Nodes) { output.WriteLine("root " + n.GetValue(0)); foreach (TreeListNode c in n.Nodes) output.WriteLine(" child " + c.GetValue(0)); }
-                treeList.FocusedNode = treeList.Nodes[0].Nodes[0];
-                Application.DoEvents();
-                output.WriteLine("participants " + (list.Participants == null ? -1 : list.Participants.Length));
-                if (list.Participants != null) foreach (var p in list.Participants) output.WriteLine(" p " + p.EmailID);
-                Assert.True(false);
+                view.Show();
+                SimpleButton addClose = Find<SimpleButton>(view, "btnAddClose");
+
+                Fill(view, "carol.diaz@example", "Carol", "Diaz", "Diaz Legal", "+1 415 555 0144");
+                Assert.False(addClose.Enabled);
+                addClose.PerformClick();
+                Assert.DoesNotContain(workspace.GetWorkspaceUsers(), u => u.UserDetails.EmailId.StartsWith("carol.diaz"));
+
+                Fill(view, "carol.diaz@example.com", "Carol", "Diaz", "Diaz Legal", "+1 415 555 0144");
+                Assert.True(addClose.Enabled);
+                addClose.PerformClick();
             }
+
+            IWorkspaceUser carol = User("carol.diaz@example.com");
+            Assert.Equal("Diaz Legal", carol.UserDetails.Organization);
+            SelectNode(null);
+            Assert.Contains("carol.diaz@example.com", ListedEmails());
+        }
+
+        [Fact]
+        public void EditAParticipantFromTheList()
+        {
+            SelectNode(null);
+            SelectParticipant("ben.okafor@example.com");
+            IUIParticipant ben = list.Participants.Single(p => p.EmailID == "ben.okafor@example.com");
+            using (AddParticipantView view = new AddParticipantView(workspace, ben))
+            {
+                view.Show();
+                Assert.Equal("ben.okafor@example.com", Find<TextEdit>(view, "editEMail").Text);
+                Find<TextEdit>(view, "editPhone").Text = "+44 20 7946 0999";
+                view.ValidateChildren();
+                Find<SimpleButton>(view, "btnAddClose").PerformClick();
+            }
+
+            Assert.Equal("+44 20 7946 0999", User("ben.okafor@example.com").UserDetails.Phone);
+        }
+
+        [Fact]
+        public void RemoveAParticipantFromTheWorkspace()
+        {
+            SelectNode(null);
+            SelectParticipant("sync.service@example.com");
+            using (MessageWatcher watcher = new MessageWatcher(DialogResult.Yes))
+            {
+                Click(list, "barmenu_Delete");
+                Assert.Single(watcher.Messages);
+            }
+
+            Assert.True(User("sync.service@example.com").hasStatus(ChangeStatus.Deleted));
+
+            // Update sends the removal to the server.
+            Assert.Equal(SyncJobStatus.Completed, Update());
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            Assert.DoesNotContain(workspace.GetWorkspaceUsers(), u => u.UserDetails.EmailId == "sync.service@example.com");
+        }
+
+        [Fact]
+        public void DropParticipantsOnAGroup()
+        {
+            SelectNode(null);
+            IUIParticipant ana = list.Participants.Single(p => p.EmailID == "ana.lopez@example.com");
+            TreeListNode bidder = Node("Bidder A");
+            Rectangle row = bidder.Bounds;
+            Point target = GroupTree.PointToScreen(new Point(row.Left + 5, row.Top + row.Height / 2));
+            DataObject data = new DataObject();
+            data.SetData(typeof(IUIParticipant[]), new[] { ana });
+            DragEventArgs drag = new DragEventArgs(data, 0, target.X, target.Y, DragDropEffects.Copy, DragDropEffects.None);
+            MethodInfo over = typeof(Control).GetMethod("OnDragOver", BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo drop = typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            over.Invoke(GroupTree, new object[] { drag });
+            Assert.Equal(DragDropEffects.Copy, drag.Effect);
+            drop.Invoke(GroupTree, new object[] { drag });
+
+            IWorkspaceUserGroup group = workspace.GetWorkspaceGroups(false).Single(g => g.DisplayName == "Bidder A");
+            Assert.Contains(group.Members, u => u.UserDetails.EmailId == "ana.lopez@example.com");
+            SelectNode("Bidder A");
+            Assert.Contains("ana.lopez@example.com", ListedEmails());
+        }
+
+        [Fact]
+        public void AddAGroupToTheWorkspace()
+        {
+            using (AddGroupView view = new AddGroupView(new IUIWorkspace(workspace)))
+            {
+                view.Show();
+                Find<TextEdit>(view, "editName").Text = "Bidder B";
+                view.ValidateChildren();
+                Find<SimpleButton>(view, "btnAddClose").PerformClick();
+            }
+
+            Assert.Contains(workspace.GetWorkspaceGroups(false), g => g.DisplayName == "Bidder B");
+            CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(workspace));
+            Assert.NotNull(Node("Bidder B"));
+
+        }
+
+        /// <summary>
+        /// Raises an event of a view as its control raises it, for a step whose control is a
+        /// system dialog (the open file dialog).
+        /// </summary>
+        private static void Raise(object view, string eventName, EventArgs args)
+        {
+            Delegate handler = (Delegate)view.GetType().GetField(eventName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            handler.DynamicInvoke(view, args);
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// The import wizard reads the chosen workbook through the spreadsheet component, which is
+        /// licensed from Aspose.Total.lic beside the program; that file is not shipped, so the
+        /// wizard reports that the file cannot be loaded and goes no further.
+        /// </summary>
+        [Fact]
+        public void ImportParticipantsFromAFileStopsWithoutTheSpreadsheetLicence()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "participants-" + Path.GetRandomFileName() + ".xlsx");
+            string[][] rows =
+            {
+                new[] { "Email", "First Name", "Last Name", "Organization", "Phone", "Role" },
+                new[] { "dan.evans@example.com", "Dan", "Evans", "Evans Advisory", "+1 617 555 0150", "REVIEWER" }
+            };
+            XSSFWorkbook book = new XSSFWorkbook();
+            ISheet sheet = book.CreateSheet("Participants");
+            for (int r = 0; r < rows.Length; r++)
+            {
+                IRow row = sheet.CreateRow(r);
+                for (int c = 0; c < rows[r].Length; c++)
+                {
+                    row.CreateCell(c).SetCellValue(rows[r][c]);
+                }
+            }
+            using (FileStream stream = File.Create(file))
+            {
+                book.Write(stream);
+            }
+            try
+            {
+                using (BulkUserJobWizard wizard = new BulkUserJobWizard(workspace, OperationType.CREATE))
+                using (MessageWatcher watcher = new MessageWatcher())
+                {
+                    wizard.Show();
+                    Application.DoEvents();
+                    SelectFileTab selectFile = (SelectFileTab)wizard.CurrentTab;
+                    Find<ButtonEdit>(selectFile, "editbtnSearch").Text = file;
+                    Raise(selectFile, "OpenFile", new FileSysSelectedArgs(file));
+                    for (int i = 0; i < 20 && watcher.Messages.Count == 0; i++)
+                    {
+                        System.Threading.Thread.Sleep(100);
+                        Application.DoEvents();
+                    }
+
+                    Assert.Equal(new[] { "Replace Warning: " + Lanvivio.Common.ILResources.ILResources.GetString("FileSplit_DataFileUnableToLoad") }, watcher.Messages);
+                    Assert.False(Find<SimpleButton>(wizard, "btnNext").Enabled);
+                    Assert.Same(selectFile, wizard.CurrentTab);
+                    Find<SimpleButton>(wizard, "btnCancel").PerformClick();
+                    Assert.Equal(DialogResult.Cancel, wizard.DialogResult);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+
+            Assert.DoesNotContain(workspace.GetWorkspaceUsers(), u => u.UserDetails.EmailId == "dan.evans@example.com");
         }
     }
 }

@@ -169,6 +169,7 @@ namespace Screens.Tests
 
         public void Dispose()
         {
+            TrayScreen.Close();
             AbstractController.CloseInstance();
             Lanvivio.Platform.SynchronizationManager.StopInstance();
             Server.Dispose();

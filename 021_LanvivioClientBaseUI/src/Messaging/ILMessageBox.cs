@@ -455,7 +455,7 @@ namespace Lanvivio.Client.BaseUI.Messaging
         /// </summary>
         private void ILMessageBox_FormClosed(object sender, FormClosedEventArgs e)
         {
-            if (e.CloseReason == CloseReason.UserClosing)
+            if (e.CloseReason == CloseReason.UserClosing && this.DialogResult == DialogResult.Cancel)
             {
                 // The Buttons setter assigns CancelButton in every case, including the default, so
                 // it is set once Show has run.

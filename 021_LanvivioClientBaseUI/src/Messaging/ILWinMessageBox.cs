@@ -468,7 +468,7 @@ namespace Lanvivio.Client.BaseUI.Messaging
         /// </summary>
         private void ILWinMessageBox_FormClosed(object sender, FormClosedEventArgs e)
         {
-            if ( e.CloseReason == CloseReason.UserClosing )
+            if ( e.CloseReason == CloseReason.UserClosing && DialogResult == DialogResult.Cancel )
             {
                 // Get value of form-level cancel button
                 DialogResult = CancelButton.DialogResult;

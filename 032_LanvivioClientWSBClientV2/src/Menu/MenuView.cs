@@ -142,7 +142,8 @@ namespace Lanvivio.Client.WSBClientV2.Menu
         {
             foreach (CommandTypes command in EditCommands)
             {
-                EnableMenuItem(command, false);
+                // The options are the user's, not the exchange's.
+                EnableMenuItem(command, command == CommandTypes.Options);
             }
             foreach (CommandTypes command in DocumentActionCommands)
             {

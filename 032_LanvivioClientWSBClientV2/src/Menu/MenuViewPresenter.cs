@@ -943,7 +943,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
 
                 menuView.EnableMenuItem(CommandTypes.SetPermission, !refreshExchangelistShown && (availableActions.Contains(AvailableActions.SetGroupPermissions) || availableActions.Contains(AvailableActions.SetGroupPermissions)));
                 menuView.EnableMenuItem(CommandTypes.EditCustomFieldValues, availableActions.Contains(AvailableActions.UpdateCustomFieldValues) || availableActions.Contains(AvailableActions.UpdateCustomFieldValues));
-                menuView.EnableMenuItem(CommandTypes.NewExchange, (refreshExchangelistShown || !showParticipants) && availableActions.Contains(AvailableActions.CreateWorkspace));
+                menuView.EnableMenuItem(CommandTypes.NewExchange, (refreshExchangelistShown || !showParticipants) && availableActions.Contains(AvailableActions.IlcwsbNewWorkspace));
                 menuView.EnableMenuItem(CommandTypes.BulkAddParticipants, availableActions.Contains(AvailableActions.IMPORT_PARTICIPANT));
                 menuView.EnableMenuItem(CommandTypes.Action_Update_Menu, availableActions.Contains(AvailableActions.IMPORT_UPDATE));
                 menuView.EnableMenuItem(CommandTypes.BulkSyncParticipants, availableActions.Contains(AvailableActions.IMPORT_OVERWRITE));
@@ -1074,7 +1074,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                 }
 
                 // With no workspace actions, Exchange Settings is disabled.
-                menuView.EnableMenuItem(CommandTypes.ViewUpdateExchangeSettings, workspaceActions != null? workspaceActions.Contains(AvailableActions.ViewUpdateWorkspaceSettings) : false);
+                menuView.EnableMenuItem(CommandTypes.ViewUpdateExchangeSettings, workspaceActions != null? workspaceActions.Contains(AvailableActions.editWorkspaceDetails) : false);
             }
 
             // These unconditional enables and disables run before SetAvailableActions below. Items

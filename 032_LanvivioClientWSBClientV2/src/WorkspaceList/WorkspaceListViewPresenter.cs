@@ -154,7 +154,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceList
         {
             if (availableActions != null && workspaceListView != null)
             {
-                workspaceListView.EnableMenuItem(CommandTypes.NewExchangeFromExisting, availableActions.Contains(Lanvivio.Common.AvailableActions.ManageWorkspace));
+                workspaceListView.EnableMenuItem(CommandTypes.NewExchangeFromExisting, availableActions.Contains(Lanvivio.Common.AvailableActions.createArcWorkSpace));
                 workspaceListView.EnableMenuItem(CommandTypes.Download, availableActions.Contains(Lanvivio.Common.AvailableActions.DownloadExternalFile));
                 // Download is shown for any workspace whose ArcEnabled is set, even without the
                 // DownloadExternalFile right, but it is hidden when items are selected and no

@@ -132,7 +132,9 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
         {
             switch (ToolbarID)
             {
-                case CommandTypes.VIRTUAL_APPLY_CHANGES_ALL_QUEUED_EXCHANGES:
+                case CommandTypes.UpdateWorkspace:
+                case CommandTypes.Update:
+                case CommandTypes.Save:
 
                     this.AddToQueueButton.Enabled = value;
 
@@ -143,7 +145,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
 
                     break;
 
-                case CommandTypes.VIRTUAL_PERMISSION_NEW_CONTENT:
+                case CommandTypes.SetPermissionToNewContent:
                        
                        // The designer starts this item hidden, so the button stays invisible until
                        // this command is enabled.
@@ -283,7 +285,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
 
         private void AddToQueueButton_Click(object sender, EventArgs e)
         {
-            CommandItemClickEventArgs commandItemClickEventArgs = new CommandItemClickEventArgs(CommandTypes.VIRTUAL_APPLY_CHANGES_ALL_QUEUED_EXCHANGES);
+            CommandItemClickEventArgs commandItemClickEventArgs = new CommandItemClickEventArgs(CommandTypes.UpdateWorkspace);
             CommandItemClick(this, commandItemClickEventArgs);
         }
 
@@ -297,7 +299,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
 
         private void PermissionNewContentButton_Click(object sender, EventArgs e)
         {
-                CommandItemClickEventArgs commandItemClickEventArgs = new CommandItemClickEventArgs(CommandTypes.VIRTUAL_PERMISSION_NEW_CONTENT);
+                CommandItemClickEventArgs commandItemClickEventArgs = new CommandItemClickEventArgs(CommandTypes.SetPermissionToNewContent);
                 CommandItemClick(this, commandItemClickEventArgs);
 
         }

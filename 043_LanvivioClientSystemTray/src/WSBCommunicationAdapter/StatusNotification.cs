@@ -12,7 +12,8 @@ namespace WSBCommunicationAdapter
 {
     /// <summary>
     /// Watches the status of all the user's sync jobs on a background thread and raises
-    /// CommonData.SyncJobComplete once for each job that is seen to reach a final status.
+    /// CommonData.SyncJobComplete once for each job that is seen to reach a final status, on the
+    /// thread that started the watch.
     /// </summary>
     public class StatusNotification
     {
@@ -24,6 +25,7 @@ namespace WSBCommunicationAdapter
         private readonly ManualResetEvent m_stop = new ManualResetEvent(false);
         private readonly Dictionary<long, SyncJobStatus> m_lastStatus = new Dictionary<long, SyncJobStatus>();
         private readonly Thread m_thread;
+        private readonly SynchronizationContext m_context;
 
         /// <summary>
         /// Returns the running instance, and starts a new one when none runs.
@@ -42,6 +44,7 @@ namespace WSBCommunicationAdapter
 
         private StatusNotification()
         {
+            m_context = SynchronizationContext.Current;
             m_thread = new Thread(WatchJobs);
             m_thread.IsBackground = true;
             m_thread.Name = "StatusNotification";
@@ -67,6 +70,18 @@ namespace WSBCommunicationAdapter
         {
             return status == SyncJobStatus.Completed || status == SyncJobStatus.Failed ||
                 status == SyncJobStatus.PartiallyCompleted || status == SyncJobStatus.Cancelled;
+        }
+
+        private void RaiseJobComplete(ISyncJob job)
+        {
+            if (m_context != null)
+            {
+                m_context.Post(state => CommonData.Instance().RaiseSyncJobComplete(this, new JobSelectArgs(job)), null);
+            }
+            else
+            {
+                CommonData.Instance().RaiseSyncJobComplete(this, new JobSelectArgs(job));
+            }
         }
 
         private void WatchJobs()
@@ -99,7 +114,7 @@ namespace WSBCommunicationAdapter
                         // Jobs already finished when first seen are not reported.
                         if (known && IsFinished(status) && !IsFinished(lastStatus) && !m_stop.WaitOne(0))
                         {
-                            CommonData.Instance().RaiseSyncJobComplete(this, new JobSelectArgs(job));
+                            RaiseJobComplete(job);
                         }
                     }
                 }

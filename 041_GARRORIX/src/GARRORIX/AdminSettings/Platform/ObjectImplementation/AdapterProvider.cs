@@ -160,7 +160,7 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation
             string adapterFilePath = m_adapterPath;
             if (string.IsNullOrEmpty(adapterFilePath))
             {
-                adapterFilePath = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory);
+                adapterFilePath = AppDomain.CurrentDomain.BaseDirectory;
                 m_adapterPath = adapterFilePath;
             }
             if (!adapterFilePath.EndsWith("\\"))
@@ -186,7 +186,7 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation
                 string saverAdapterFilePath = m_adapterPath;
                 if (string.IsNullOrEmpty(saverAdapterFilePath))
                 {
-                    saverAdapterFilePath = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory);
+                    saverAdapterFilePath = AppDomain.CurrentDomain.BaseDirectory;
                     m_adapterPath = saverAdapterFilePath;
                     RemoveGARRORIXAdaptorfilesFromHistory(m_adapterPath);
                 }

@@ -646,7 +646,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
 
         public static string GetClusterModeSharedPath()
         {
-            string path = LongPaths.Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory);
+            string path = AppDomain.CurrentDomain.BaseDirectory;
             if (!path.EndsWith("\\"))
                 path += "\\";
             LongPaths.FileInfo sharedPathFile = new LongPaths.FileInfo(path + "MELTEVELSharedPath.txt");

@@ -1,0 +1,286 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using Lanvivio.Client;
+using Lanvivio.Client.BaseUI;
+using Lanvivio.Client.BaseUI.Messaging;
+using Lanvivio.Client.ClientCommon;
+using Lanvivio.Client.WSBClientV2;
+using Lanvivio.Client.WSBClientV2.OpenWorkspace;
+using Lanvivio.Common;
+using Lanvivio.Common.BusinessObject;
+using Lanvivio.Common.BusinessObject.Interface;
+using Lanvivio.Common.Protocol.Remoting;
+using Lanvivio.Common.Utilities;
+using Lanvivio.Common.Utilities.ConfigurationUpdate;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Content.Tests
+{
+    /// <summary>
+    /// A program folder of its own: the shipped Config/WSB.config pointed at the given port, with
+    /// the components it loads by file name given in full and the user data kept in the folder,
+    /// stamped into Template.dat the way the updater stamps a config.
+    /// </summary>
+    public sealed class ProgramFolder : IDisposable
+    {
+        public static readonly string BinFolder = AppDomain.CurrentDomain.BaseDirectory;
+
+        public ProgramFolder(int port)
+        {
+            Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "content-" + System.IO.Path.GetRandomFileName());
+            Directory.CreateDirectory(System.IO.Path.Combine(Path, "Config"));
+            string config = System.IO.Path.Combine(Path, "Config", "WSB.config");
+            string text = File.ReadAllText(System.IO.Path.Combine(BinFolder, "Config", "WSB.config"));
+            text = Regex.Replace(text, "127\\.0\\.0\\.1:\\d+", "127.0.0.1:" + port);
+            text = Regex.Replace(text, "value=\"([^\"/\\\\]+\\.dll)\"", m => "value=\"" + System.IO.Path.Combine(BinFolder, m.Groups[1].Value) + "\"");
+            text = Regex.Replace(text, "<add key=\"WSB_Storage_Path\" value=\"[^\"]*\" />", "<add key=\"WSB_Storage_Path\" value=\"" + Path + "\" />");
+            File.WriteAllText(config, text);
+            File.WriteAllText(System.IO.Path.Combine(Path, "Template.dat"), CRCAlgoritham.FileCRC(config).ToString());
+        }
+
+        public string Path { get; private set; }
+
+        public static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                Directory.Delete(Path, true);
+            }
+            catch (IOException)
+            {
+            }
+            catch (UnauthorizedAccessException)
+            {
+            }
+        }
+    }
+
+    /// <summary>
+    /// The stand-in content server run under Mono from bin/ until it is disposed; its log lines
+    /// are kept.
+    /// </summary>
+    public sealed class RunningServer : IDisposable
+    {
+        private readonly Process process;
+        private readonly StringBuilder output = new StringBuilder();
+
+        public RunningServer(int port)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + (Environment.GetEnvironmentVariable("SCRATCH_SERVER") ?? System.IO.Path.Combine(ProgramFolder.BinFolder, "ContentServer.exe")) + "\" " + port)
+            {
+                WorkingDirectory = ProgramFolder.BinFolder,
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            process = Process.Start(start);
+            process.OutputDataReceived += (sender, e) => { lock (output) { output.AppendLine(e.Data); } };
+            process.ErrorDataReceived += (sender, e) => { lock (output) { output.AppendLine(e.Data); } };
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+            for (int i = 0; i < 300; i++)
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", port))
+                    {
+                        return;
+                    }
+                }
+                catch (SocketException)
+                {
+                    Assert.False(process.HasExited, "ContentServer stopped: " + Output);
+                    Thread.Sleep(100);
+                }
+            }
+            Assert.True(false, "ContentServer does not listen on port " + port + ": " + Output);
+        }
+
+        public string Output
+        {
+            get { lock (output) { return output.ToString(); } }
+        }
+
+        public void Dispose()
+        {
+            if (!process.HasExited)
+            {
+                process.Kill();
+                process.WaitForExit();
+            }
+            process.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Answers the dialogs the screens open while a step runs. Each open form of the given type
+    /// is handed to the answer once; message boxes are kept and closed with OK.
+    /// </summary>
+    public sealed class DialogWatcher : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+        private readonly Dictionary<Type, Action<Form>> answers = new Dictionary<Type, Action<Form>>();
+        private readonly HashSet<Form> answered = new HashSet<Form>();
+
+        public DialogWatcher()
+        {
+            Messages = new List<string>();
+            timer.Interval = 200;
+            timer.Tick += OnTick;
+            timer.Start();
+        }
+
+        public List<string> Messages { get; private set; }
+
+        public DialogWatcher Answer<T>(Action<T> answer) where T : Form
+        {
+            answers[typeof(T)] = form => answer((T)form);
+            return this;
+        }
+
+        private void OnTick(object sender, EventArgs e)
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !answered.Contains(f)).ToList())
+            {
+                Action<Form> answer;
+                if (form is ILMessageBox)
+                {
+                    answered.Add(form);
+                    Control[] memo = form.Controls.Find("memoMessage", true);
+                    Messages.Add(form.Text + ": " + (memo.Length > 0 ? memo[0].Text : string.Empty));
+                    form.DialogResult = DialogResult.OK;
+                }
+                else if (answers.TryGetValue(form.GetType(), out answer))
+                {
+                    answered.Add(form);
+                    answer(form);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The client as it runs after sign-in: the platform in this process, signed in against the
+    /// stand-in content server (run for the whole collection), and the main window with its
+    /// presenters.
+    /// </summary>
+    public sealed class SignedInClient : IDisposable
+    {
+        public const string UserEmail = "ana.lopez@example.com";
+        public const string UserPassword = "Alpha-2024";
+
+        private readonly string previousFolder;
+
+        public SignedInClient()
+        {
+            Port = ProgramFolder.FreePort();
+            Folder = new ProgramFolder(Port);
+            previousFolder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Folder.Path;
+            AbstractController.m_instance = new ClientManager(new DirtyObjectsRenderer());
+            Server = new RunningServer(Port);
+            Tuple<string, string, List<List<Tuple<string, string>>>> authentication = ClientManager.DoIAMAuthentication(UserEmail, UserPassword, string.Empty);
+            Tuple<string, string> tokens = ClientManager.DoIAMProviderCallback(CommonUtilities.IAM_ProviderId, authentication.Item2);
+            Credential cred = new Credential();
+            cred.Email = UserEmail;
+            Sessions sessions = new Sessions();
+            sessions.iamAccessToken = tokens.Item1;
+            sessions.iamRefreshToken = tokens.Item2;
+            LoginResponse response = ClientManager.LoginWithSession(cred, sessions);
+            Assert.Equal(LoginStatus.Success, response.Status);
+
+            Main = new MainForm();
+            Main.Show();
+            Application.DoEvents();
+        }
+
+        public int Port { get; private set; }
+
+        public ProgramFolder Folder { get; private set; }
+
+        public RunningServer Server { get; private set; }
+
+        public MainForm Main { get; private set; }
+
+        public ClientManager ClientManager
+        {
+            get { return (ClientManager)AbstractController.m_instance; }
+        }
+
+        /// <summary>
+        /// Opens the workspace as a double-click in the workspace list does, and lets the screens
+        /// show it.
+        /// </summary>
+        public IWorkspace Open(string name)
+        {
+            IWorkspace workspace = ClientManager.RefreshUserRootItems().OfType<IWorkspace>().Single(w => w.DisplayName == name);
+            WorkspaceEventArgs e = new WorkspaceEventArgs(workspace);
+            OpenWorkspacePresenter.OnOpenWorkspace(this, e);
+            Assert.False(e.Cancel, Server.Output);
+            Application.DoEvents();
+            Assert.Same(workspace, CommonData.Instance().CurrentWorkspace);
+            return workspace;
+        }
+
+        /// <summary>
+        /// Lets the screens run until the condition holds or a minute has passed.
+        /// </summary>
+        public static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 600; i++)
+            {
+                Application.DoEvents();
+                if (condition())
+                {
+                    return true;
+                }
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+
+        public void Dispose()
+        {
+            Main.Dispose();
+            AbstractController.CloseInstance();
+            Lanvivio.Platform.SynchronizationManager.StopInstance();
+            Server.Dispose();
+            Environment.CurrentDirectory = previousFolder;
+            Folder.Dispose();
+        }
+    }
+
+    [CollectionDefinition("Client")]
+    public class ClientCollection : ICollectionFixture<SignedInClient>
+    {
+    }
+}
