@@ -1031,13 +1031,13 @@ namespace Lanvivio.Client.FileSplit.UI
             switch (this.CurrentDistribution.Stage)
             {
                 case DistributionStage.CREATED: //1
-                    this.newDistributionStage = DistributionStage.FILE_SELECTION;//2
+                    this.newDistributionStage = DistributionStage.Data;//2
                     break;
 
-                case DistributionStage.FILE_SELECTION://2
+                case DistributionStage.Data://2
                     if (this.CurrentDistribution.DistributionType == DistributionType.SpreadSheet)
                     {
-                        this.newDistributionStage = DistributionStage.Data; //3
+                        this.newDistributionStage = DistributionStage.Settings; //3
                     }
                     else if (this.CurrentDistribution.DistributionType == DistributionType.SendAlertsWithDocuments)
                     {
@@ -1056,7 +1056,7 @@ namespace Lanvivio.Client.FileSplit.UI
                     }
                     break;
 
-                case DistributionStage.Data://3
+                case DistributionStage.Settings://3
                     this.newDistributionStage = DistributionStage.Document;//4
                     break;
 
@@ -1094,12 +1094,12 @@ namespace Lanvivio.Client.FileSplit.UI
 
             switch (this.CurrentDistribution.Stage)
             {
-                case DistributionStage.FILE_SELECTION: //2
+                case DistributionStage.Data: //2
                     this.newDistributionStage = DistributionStage.CREATED; //1
                     break;
 
-                case DistributionStage.Data://3
-                    this.newDistributionStage = DistributionStage.FILE_SELECTION;
+                case DistributionStage.Settings://3
+                    this.newDistributionStage = DistributionStage.Data;
                     break;
 
                 case DistributionStage.Document://4
@@ -1107,11 +1107,11 @@ namespace Lanvivio.Client.FileSplit.UI
                     // to.
                     if (this.CurrentDistribution.DistributionType == DistributionType.SpreadSheet)
                     {
-                        this.newDistributionStage = DistributionStage.Data;
+                        this.newDistributionStage = DistributionStage.Settings;
                     }
                     else
                     {
-                        this.newDistributionStage = DistributionStage.FILE_SELECTION;
+                        this.newDistributionStage = DistributionStage.Data;
                     }
                     break;
 
@@ -1192,7 +1192,7 @@ namespace Lanvivio.Client.FileSplit.UI
                 UpdateLayoutVisibility(this.identifiersNotFoundLayout, false);
                 UpdateLayoutVisibility(this.conflictedIdentifiersLayout, false);
             }
-            else if ((this.CurrentDistribution.Stage == DistributionStage.FILE_SELECTION) &&
+            else if ((this.CurrentDistribution.Stage == DistributionStage.Data) &&
                      (this.CurrentDistribution.DistributionType == DistributionType.SpreadSheet))
             {
                 this.newDistribTabControl.SelectedTabPage = this.matchFieldsTabPage;
@@ -1211,8 +1211,8 @@ namespace Lanvivio.Client.FileSplit.UI
                 UpdateLayoutVisibility(this.identifiersNotFoundLayout, false);
                 UpdateLayoutVisibility(this.conflictedIdentifiersLayout, false);
             }
-            else if ((this.CurrentDistribution.Stage == DistributionStage.FILE_SELECTION) ||
-                     (this.CurrentDistribution.Stage == DistributionStage.Data))
+            else if ((this.CurrentDistribution.Stage == DistributionStage.Data) ||
+                     (this.CurrentDistribution.Stage == DistributionStage.Settings))
             {
                 this.newDistribTabControl.SelectedTabPage = this.settingsTabPage;
                 this.settingsTabPage.PageEnabled = true;

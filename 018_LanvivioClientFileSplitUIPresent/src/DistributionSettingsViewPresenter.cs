@@ -1484,7 +1484,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             if (Fecilitator.Instance.CurrentDistribution != null)
             {
                 // Only the stage changes. The distribution's data stays as it is.
-                Fecilitator.Instance.CurrentDistribution.UpdateStage(DistributionStage.FILE_SELECTION);
+                Fecilitator.Instance.CurrentDistribution.UpdateStage(DistributionStage.Data);
             }
         }
     }

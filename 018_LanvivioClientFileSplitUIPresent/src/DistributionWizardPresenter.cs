@@ -528,7 +528,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             // The stage is read back from the distribution after the update, not
                             // from the requested stage, so the view follows the stage the backend
                             // actually reached.
-                            if (Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.FILE_SELECTION)
+                            if (Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.Data)
                                 LoadDistributionData();
                             if (Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.Document)
                             {
@@ -537,17 +537,17 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             }
                             else
                                 if (Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.Preview ||
-                                    (Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.FILE_SELECTION &&
+                                    (Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.Data &&
                                     Fecilitator.Instance.CurrentDistribution.DistributionType == DistributionType.SpreadSheet))
                                 UpdateDistributionMetada();
                             // This is the same stage condition used in UpdateUIObject for loading
                             // settings. DataFileToDocs needs settings at MetaData, and the other
                             // types need them at DataSource.
                             if ((Fecilitator.Instance.CurrentDistribution != null && Fecilitator.Instance.CurrentDistribution.DistributionType == DistributionType.SpreadSheet &&
-                                Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.Data)
+                                Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.Settings)
                                 ||
                                 (Fecilitator.Instance.CurrentDistribution.DistributionType != DistributionType.SpreadSheet &&
-                                Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.FILE_SELECTION))
+                                Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.Data))
                                 Fecilitator.Instance.RequestUpdateDistributionSetting();
 
                             if (Fecilitator.Instance.CurrentDistribution != null &&
@@ -1033,10 +1033,10 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                 // Settings are fetched only at the stage where each distribution type edits them,
                 // matching the condition used after a stage change.
                 if (null != distribution && ((null != Fecilitator.Instance.CurrentDistribution && Fecilitator.Instance.CurrentDistribution.DistributionType == DistributionType.SpreadSheet &&
-                                    Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.Data)
+                                    Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.Settings)
                                     ||
                                     (Fecilitator.Instance.CurrentDistribution.DistributionType != DistributionType.SpreadSheet &&
-                                    Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.FILE_SELECTION)))
+                                    Fecilitator.Instance.CurrentDistribution.Stage == DistributionStage.Data)))
                     Fecilitator.Instance.CurrentDistributionSetting = distribution.GetDistributionSettings();
 
             }
@@ -1202,7 +1202,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                 // Preview. Other types also include DataSource itself. The stages are compared by
                 // their enum values, so their order in the enum matters.
                 if (Fecilitator.Instance.CurrentDistribution.DistributionType == DistributionType.SpreadSheet &&
-                    (int)Fecilitator.Instance.CurrentDistribution.Stage > (int)DistributionStage.FILE_SELECTION &&
+                    (int)Fecilitator.Instance.CurrentDistribution.Stage > (int)DistributionStage.Data &&
                     (int)Fecilitator.Instance.CurrentDistribution.Stage < (int)DistributionStage.Preview)
                 {
                     Fecilitator.Instance.CurrentDistributionSetting = currentDistribution.GetDistributionSettings();
@@ -1213,7 +1213,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                 }
                 else
                     if (Fecilitator.Instance.CurrentDistribution.DistributionType != DistributionType.SpreadSheet &&
-                        (int)Fecilitator.Instance.CurrentDistribution.Stage >= (int)DistributionStage.FILE_SELECTION &&
+                        (int)Fecilitator.Instance.CurrentDistribution.Stage >= (int)DistributionStage.Data &&
                         (int)Fecilitator.Instance.CurrentDistribution.Stage < (int)DistributionStage.Preview)
                 {
                     Fecilitator.Instance.CurrentDistributionSetting = currentDistribution.GetDistributionSettings();

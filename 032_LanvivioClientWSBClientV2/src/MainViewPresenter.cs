@@ -239,7 +239,8 @@ namespace Lanvivio.Client.WSBClientV2
             // This path is reached only when the close was not cancelled, the tray reports no
             // connection, and the reason is not UserClosing. It is the only place that sets
             // killPlatform, which is what makes mainView_AppClosed stop the platform.
-            if (!e.Cancel && !m_mainView.SystemTray.Connected)
+            // Application.Exit below closes this form again; that second pass finds killPlatform set.
+            if (!e.Cancel && !m_mainView.SystemTray.Connected && !killPlatform)
             {                
                 WorkspaceEventArgs saveArg = new WorkspaceEventArgs(SelectedWorkspace);
                 saveArg.BusinessObject = SelectedWorkspace;

@@ -38,7 +38,7 @@ namespace Lanvivio.Client.WSBClientV2
 
             PlatformSetup.StartPlatform();
 
-            Lanvivio.Client.ClientCommon.LoginPopUp dialog = new Lanvivio.Client.ClientCommon.LoginPopUp(true, true);
+            Lanvivio.Client.ClientCommon.LoginPopUp dialog = new Lanvivio.Client.ClientCommon.LoginPopUp(false, true);
             if (DialogResult.OK != dialog.ShowDialog())
             {
                 PlatformSetup.StopPlatform(true);
@@ -56,7 +56,10 @@ namespace Lanvivio.Client.WSBClientV2
                 }
             }
 
-            Application.Run(new MainForm());
+            // As after a re-login, the tray shows the session as connected.
+            MainForm mainForm = new MainForm();
+            mainForm.SystemTray.Connected = true;
+            Application.Run(mainForm);
         }
 
         /// <summary>

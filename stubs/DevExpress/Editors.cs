@@ -3059,8 +3059,44 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>
+    /// Items added to the list are selected as list box items holding them; a list bound to a
+    /// data source selects its records.
+    /// </summary>
     public class ImageListBoxControl : BaseListBoxControl
     {
+        public new object SelectedItem
+        {
+            get
+            {
+                if (DataSource != null || base.SelectedItem == null)
+                {
+                    return base.SelectedItem;
+                }
+                return new ListBoxItem { Value = base.SelectedItem };
+            }
+            set
+            {
+                ListBoxItem item = value as ListBoxItem;
+                base.SelectedItem = item != null ? item.Value : value;
+            }
+        }
+
+        public new object SelectedValue
+        {
+            get { return DataSource != null ? base.SelectedValue : base.SelectedItem; }
+            set
+            {
+                if (DataSource != null)
+                {
+                    base.SelectedValue = value;
+                }
+                else
+                {
+                    base.SelectedItem = value;
+                }
+            }
+        }
     }
 
     public class ListBoxDrawItemEventArgs : EventArgs

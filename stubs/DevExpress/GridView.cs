@@ -179,6 +179,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public event SelectionChangedEventHandler SelectionChanged;
 
+        private bool changingFocusedColumn;
+
         public event CancelEventHandler ShowingEditor;
 
         public event EventHandler ShownEditor;
@@ -373,7 +375,15 @@ namespace DevExpress.XtraGrid.Views.Base
                 {
                     return;
                 }
-                Grid.CurrentCell = Grid.Rows[Grid.CurrentCell.RowIndex].Cells[value.GridColumnControl.Index];
+                changingFocusedColumn = true;
+                try
+                {
+                    Grid.CurrentCell = Grid.Rows[Grid.CurrentCell.RowIndex].Cells[value.GridColumnControl.Index];
+                }
+                finally
+                {
+                    changingFocusedColumn = false;
+                }
             }
         }
 
@@ -447,6 +457,11 @@ namespace DevExpress.XtraGrid.Views.Base
                     SyncColumnsIfNeeded();
                 }
                 Grid.Invalidate();
+                return;
+            }
+            // A change to a column that stays hidden leaves the shown columns as they are.
+            if (!IsUpdating && Grid != null && !columnsDirty && ColumnsMatch())
+            {
                 return;
             }
             columnsDirty = true;
@@ -1453,6 +1468,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal void OnGridSelectionChanged()
         {
+            // Rows are selected, not cells: moving the focus to another column of the row changes nothing.
+            if (changingFocusedColumn)
+            {
+                return;
+            }
             SelectionChangedEventHandler handler = SelectionChanged;
             if (handler != null)
             {

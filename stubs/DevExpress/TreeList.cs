@@ -585,7 +585,8 @@ namespace DevExpress.XtraTreeList
                     {
                         PopulateColumns();
                     }
-                    foreach (object child in VirtualChildren(dataSource))
+                    // A list source is the top level itself; its rows give their children.
+                    foreach (object child in virtualList ?? VirtualChildren(dataSource))
                     {
                         AddVirtualNode(child, rootNodes);
                     }

@@ -87,7 +87,7 @@ namespace Content.Tests
 
         public RunningServer(int port)
         {
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + (Environment.GetEnvironmentVariable("SCRATCH_SERVER") ?? System.IO.Path.Combine(ProgramFolder.BinFolder, "ContentServer.exe")) + "\" " + port)
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(ProgramFolder.BinFolder, "ContentServer.exe") + "\" " + port)
             {
                 WorkingDirectory = ProgramFolder.BinFolder,
                 UseShellExecute = false,

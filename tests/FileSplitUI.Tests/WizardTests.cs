@@ -6,6 +6,7 @@ using Lanvivio.Client.FileSplit.UI;
 using Lanvivio.Client.FileSplit.UI.Common;
 using Lanvivio.Client.FileSplit.UI.Common.DataClasses;
 using Lanvivio.Client.FileSplit.UI.Views;
+using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.Utilities;
 using Xunit;
 
@@ -52,7 +53,7 @@ namespace FileSplitUI.Tests
                     next.PerformClick();
 
                     Assert.Equal(DistributionStage.Document, wizard.CurrentDistribution.Stage);
-                    Assert.Equal(new[] { "Alice", "Bob" }, wizard.DistributionItems.Select(item => item.FileName).ToArray());
+                    Assert.Equal(new[] { "Alice", "Bob" }, wizard.DistributionItems.Select(item => item.ModifiedFileName).ToArray());
 
                     next.PerformClick();
 
@@ -86,9 +87,11 @@ namespace FileSplitUI.Tests
             string pdf = StatementsPdf("101,2001,GRP.PRV.{group},SEE,Statement");
             Screen.CreateDistribution("Statements posted", 2);
 
-            using (MessageWatcher watcher = new MessageWatcher())
+            // The update log offered at the end of the posting is closed without opening it.
+            using (MessageWatcher watcher = new MessageWatcher(DialogResult.Cancel))
             using (DistributionWizardView wizard = new DistributionWizardView(null))
             {
+                IDistribution posted = Fecilitator.Instance.CurrentDistribution;
                 DialogResult result = Screen.ShowModal(wizard, form =>
                 {
                     SimpleButton next = Screen.Find<SimpleButton>(wizard, "nextButton");
@@ -100,8 +103,9 @@ namespace FileSplitUI.Tests
                 });
 
                 Assert.Equal(DialogResult.OK, result);
-                Assert.Empty(watcher.Messages);
-                Assert.All(Fecilitator.Instance.CurrentDistribution.GetDistributionItems(),
+                Assert.Single(watcher.Messages);
+                Assert.Equal(DistributionStatus.Completed, posted.Status);
+                Assert.All(posted.GetDistributionItems(),
                     item => Assert.NotEqual(DistributionItemStatus.Error, item.Status));
                 Assert.Contains("/workspaces/documents", platform.Server.Output);
             }

@@ -33,7 +33,7 @@ namespace Screens.Tests
 
         private void OnTick(object sender, EventArgs e)
         {
-            foreach (ILMessageBox box in Application.OpenForms.OfType<ILMessageBox>().Where(f => f.Visible).ToList())
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => (f is ILMessageBox || f is ILWinMessageBox) && f.Visible).ToList())
             {
                 Control[] memo = box.Controls.Find("memoMessage", true);
                 Messages.Add(box.Text + ": " + (memo.Length > 0 ? memo[0].Text : string.Empty));

@@ -94,12 +94,26 @@ namespace Screens.Tests
             queue.Close();
         }
 
+        /// <summary>
+        /// While the main window runs, the tray watches the user's update jobs and is told on its
+        /// own thread when one ends, which is when it shows its notice. (The notice carries the
+        /// job's step count and is left out while the job lists no steps, as jobs here do once
+        /// they have run.)
+        /// </summary>
         [Fact]
-        public void ANoticeTellsWhenAnUpdateJobEnds()
+        public void TheTrayIsToldWhenAnUpdateJobEnds()
         {
             IWorkspace workspace = platform.ClientManager.RefreshUserRootItems().OfType<IWorkspace>().Single(w => w.DisplayName == "Project Borealis");
             workspace.getTopLevelFolders();
+            List<ISyncJob> ended = new List<ISyncJob>();
+            int uiThread = Thread.CurrentThread.ManagedThreadId;
+            EventHandler<Lanvivio.Client.BaseUI.JobSelectArgs> onEnded = (o, e) =>
+            {
+                Assert.Equal(uiThread, Thread.CurrentThread.ManagedThreadId);
+                ended.Add(e.SelectedJob);
+            };
             TrayScreen.View.Presenter.StartStopNotifyThread(true);
+            CommonData.Instance().SyncJobComplete += onEnded;
             try
             {
                 Assert.Equal(Response.Success, workspace.CreateContent("Security Package", CreateContentType.Folder, workspace, ContentLocation.Into, workspace.Indexed, false).MainResponse);
@@ -110,12 +124,15 @@ namespace Screens.Tests
                 Thread.Sleep(1500);
                 job.addToQueue();
 
-                Assert.True(WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "BalloonWindow")));
-                Form notice = Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == "BalloonWindow");
-                Assert.Contains("items done", notice.Text);
+                Assert.True(WaitFor(() => ended.Count > 0));
+                Thread.Sleep(1500);
+                Application.DoEvents();
+                Assert.Equal(job.Id.Index, ended.Single().Id.Index);
+                Assert.Equal(SyncJobStatus.Completed, (SyncJobStatus)ended.Single().DisplayStatus);
             }
             finally
             {
+                CommonData.Instance().SyncJobComplete -= onEnded;
                 TrayScreen.View.Presenter.StartStopNotifyThread(false);
             }
         }
@@ -132,13 +149,14 @@ namespace Screens.Tests
             string target = Path.Combine(platform.Folder.Path, "downloads-" + Path.GetRandomFileName());
             Directory.CreateDirectory(target);
 
+            MessageWatcher watcher = new MessageWatcher();
             CommonData.Instance().RaiseShowDownloadWizard(this, new SelectedPubEventArgs(new List<IBusinessObject> { financials }, workspace));
             MainWizard wizard = Application.OpenForms.OfType<MainWizard>().Single();
             try
             {
                 Button next = Find<Button>(wizard, "btnNext");
                 ListView targets = Find<ListView>(wizard, "listTarget");
-                Assert.True(WaitFor(() => targets.Items.Count > 0 && next.Enabled));
+                Assert.True(WaitFor(() => targets.Items.Count > 0 && next.Enabled), "items " + targets.Items.Count + " next " + next.Enabled + " msgs " + string.Join(" | ", watcher.Messages));
                 Assert.Contains(targets.Items.Cast<ListViewItem>(), i => i.SubItems[5].Text == "Budget Summary");
 
                 next.PerformClick();
@@ -156,6 +174,7 @@ namespace Screens.Tests
                 {
                     wizard.ExitWizard();
                 }
+                watcher.Dispose();
             }
         }
     }

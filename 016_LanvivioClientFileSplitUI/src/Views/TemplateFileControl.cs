@@ -429,7 +429,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
 
                 // Split mode controls apply to PDF only. Every other type just has its hint
                 // hidden.
-                if (currentFile != null && distributionType == DistributionType.Custom)
+                if (currentFile != null && distributionType == DistributionType.FlatFile)
                 {
                     if (string.IsNullOrEmpty(currentFile.DelimiterString))
                     {
@@ -525,7 +525,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                     ItemForFileCount.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                     break;
                 // Only PDF shows the page spinners and the split mode controls.
-                case DistributionType.Custom:
+                case DistributionType.FlatFile:
                     templateHeaderLabel.Text = Resources.TV_PdfHeader;
                     templateHeaderLabel.Appearance.Image = Resources.PdfDoc;
                     startPageComboBox.Visible = true;
@@ -536,7 +536,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                     ItemForFileCount.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                     PDFDelimiterControlsGroup.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                     break;
-                case DistributionType.FlatFile:
+                case DistributionType.Custom:
                     templateHeaderLabel.Text = Resources.TV_PdfHeader;
                     templateHeaderLabel.Appearance.Image = Resources.PdfDoc;
                     startPageComboBox.Visible = false;

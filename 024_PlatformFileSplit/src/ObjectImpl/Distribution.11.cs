@@ -164,8 +164,10 @@ namespace PlatformFileSplit.ObjectImpl
                     }
                 }
                 // Reached when the workspace is missing, there are no items, or no item has a
-                // document id. The job status is not set to a final state and the response stays
-                // SUCCESS.
+                // document id. The job is completed with no alert data added and the response
+                // stays SUCCESS.
+                CurrentJob.UpdateStatus(ILResources.GetString("AlertStatusReport_PreparingAlertsStatusReport"), 100,
+                                                      ProcessingStatus.Completed, null);
                 return response;
             }
             catch (WebServiceCommunicationException webServiceCommException)

@@ -20,7 +20,11 @@ namespace PlatformFileSplit.ObjectImpl
         /// </summary>
         private string GetPersistedDataFilePath()
         {
-            return Lanvivio.Platform.PersistenceHelper.PersistenceHelper.GetPersistencePath(this.Name, Context.currentContext.User.Name, "", false, CommonUtilities.GetDistributionsFolderPath());
+            // The path depends on the persistence folder chosen, as in SaveAsDraft.
+            Lanvivio.Platform.PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
+            string path = Lanvivio.Platform.PersistenceHelper.PersistenceHelper.GetPersistencePath(this.Name, Context.currentContext.User.Name, "", false, CommonUtilities.GetDistributionsFolderPath());
+            Lanvivio.Platform.PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.ILCLIENT);
+            return path;
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace PlatformFileSplit.ObjectImpl
     public partial class Distribution : AbstractFileSplitBusinessObject, IDistribution
     {
         /// <summary>
-        /// Returns the first job that is both for this workspace and Active, or null if none is.
+        /// Returns the first job that is both for this workspace and Staged, or null if none is.
         /// The cast throws if an element is not a Lanvivio.Platform.SyncJob.
         /// </summary>
         public Lanvivio.Platform.SyncJob GetSyncJob(Lanvivio.Common.BusinessObject.Interface.ISyncJob[] syncJobList, string workspaceId)
@@ -43,7 +43,7 @@ namespace PlatformFileSplit.ObjectImpl
             foreach (Lanvivio.Common.BusinessObject.Interface.ISyncJob syncJob in syncJobList)
             {
                 Lanvivio.Platform.SyncJob toSyncJob = (Lanvivio.Platform.SyncJob)syncJob;
-                if (toSyncJob.WorkspaceID == workspaceId && (Lanvivio.Common.SyncJobStatus)toSyncJob.DisplayStatus == Lanvivio.Common.SyncJobStatus.Updating)
+                if (toSyncJob.WorkspaceID == workspaceId && (Lanvivio.Common.SyncJobStatus)toSyncJob.DisplayStatus == Lanvivio.Common.SyncJobStatus.Staged)
                 {
                     return toSyncJob;
                 }

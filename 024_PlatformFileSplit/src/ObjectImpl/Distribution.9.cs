@@ -242,7 +242,7 @@ namespace PlatformFileSplit.ObjectImpl
                                 // doc is null and the lines after this fail.
                                 doc = WSBHelper.GetMappedChildDocument(targetFolder, docName, Path.GetExtension(fileToBePosted[0]));
 
-                                doc.setParentStatus(ChangeStatus.Created);
+                                doc.setParentStatus(ChangeStatus.ChildrenAdded);
                                 doc.setStatus(ChangeStatus.UpdatedCustomField);
 
                                 // EDAP items keep their file name as it is. Other items get a

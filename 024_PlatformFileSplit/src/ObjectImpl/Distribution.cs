@@ -171,6 +171,7 @@ namespace PlatformFileSplit.ObjectImpl
                                             wsSettings = ws.GetWorkspaceSettings();
 
                                             DistributionSettings.WorkspaceID = item.WorkspaceId;
+                                            workspaceId = item.WorkspaceId;
                                             workspaceName = ws.DisplayName;
                                             item.WorkspaceName = ws.DisplayName;
 

@@ -40,7 +40,7 @@ namespace PlatformFileSplit.ObjectImpl
         /// delimiter message can be shown on its own.
         /// </summary>
         string delimiterErrorCode = null; // delimiter error code
-        SplittingOptions splittingType;
+        SplittingOptions splittingType = SplittingOptions.ManualSplit; // as for data saved without one
         int firstPage;
         int pagesInEachDocument;
         /// <summary>

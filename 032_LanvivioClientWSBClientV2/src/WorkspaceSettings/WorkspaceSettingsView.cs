@@ -311,6 +311,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
                         secondControl = memoEdit;
                         break;
                     }
+                case PropertyType.REF:
                 case PropertyType.SingleSelection:
                     {
                         ComboBoxEdit cmbEdit = new ComboBoxEdit();
@@ -517,6 +518,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
                     cmbEdit.Enabled = wsSettingItem.Enable;
                     secondControl = cmbEdit;
                     break;
+                case PropertyType.BOOLEAN_GROUP:
                 case PropertyType.BOOLEAN:
                     CheckEdit chkEdit = new CheckEdit();
                     chkEdit.Dock = DockStyle.Fill;

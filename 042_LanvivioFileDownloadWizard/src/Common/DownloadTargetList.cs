@@ -90,6 +90,7 @@ namespace Lanvivio.FileDownloadWizard.Common
         /// </summary>
         public event EventHandler<ListViewItemSelectionChangedEventArgs> ViewDocument;
         private IContainer components;
+        private int m_lastFillKey = -1;
         private ColumnHeader colWorkspace;
         private ColumnHeader colLocked;
         private ColumnHeader colDocType;
@@ -387,8 +388,22 @@ namespace Lanvivio.FileDownloadWizard.Common
                 {
                     // ListView is using Details view - You should update
                     // last column to use max available width.
+                    // Mono's ColumnHeader resolves -2 to a pixel width and redraws on every
+                    // set, which queues another WM_PAINT; the fill is therefore redone only
+                    // when the client width or the other columns have changed since the last
+                    // fill, otherwise the paint messages never end.
                     if (this.Columns.Count > 0)
-                        this.Columns[this.Columns.Count - 1].Width = -2;
+                    {
+                        int otherWidths = 0;
+                        for (int i = 0; i < this.Columns.Count - 1; i++)
+                            otherWidths += this.Columns[i].Width;
+                        int fillKey = this.ClientSize.Width * 65536 + otherWidths;
+                        if (fillKey != m_lastFillKey)
+                        {
+                            m_lastFillKey = fillKey;
+                            this.Columns[this.Columns.Count - 1].Width = -2;
+                        }
+                    }
                 }
             }
             // Any exception thrown by the base message handling is discarded here and does not

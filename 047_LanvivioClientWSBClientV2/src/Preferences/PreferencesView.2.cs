@@ -395,10 +395,10 @@ namespace Lanvivio.Client.WSBClientV2.Preferences {
                 bool enableConcurrentUploads = false;
                 bool enableConcurrentDownloads = false;
                 bool checkNetworkBandWidth = false;
-                // Reads appSettings from ValnoRel.exe.config next to the entry assembly. A missing
+                // Reads appSettings from ValnoRelV3.exe.config next to the entry assembly. A missing
                 // file, missing keys or unparsable values leave all three transfer options
                 // unchecked.
-                string configFileName = "ValnoRel.exe.config";
+                string configFileName = "ValnoRelV3.exe.config";
                 string configFilePath = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
                 configFilePath = Path.Combine(configFilePath, configFileName);
                 if (File.Exists(configFilePath))

@@ -210,7 +210,7 @@ namespace Lanvivio.Client.WSBClientV2.Preferences
                     // The path is the entry assembly's directory joined with the fixed config file
                     // name. Each block sets the target file again before its own SetValue, so the
                     // blocks do not depend on one another's order.
-                    var clientConfigFile = LongPath.Combine(LongPath.GetDirectoryName(Assembly.GetEntryAssembly().Location), "ValnoRel.exe.config");
+                    var clientConfigFile = LongPath.Combine(LongPath.GetDirectoryName(Assembly.GetEntryAssembly().Location), "ValnoRelV3.exe.config");
                     AppConfigUpdate.setAppConfigFile(clientConfigFile);
 
                     AppConfigUpdate.SetValue("EnableConcurrentUploads", this.ChkAllowConcurrentDocumentUploads.Checked.ToString().ToLower());
@@ -223,7 +223,7 @@ namespace Lanvivio.Client.WSBClientV2.Preferences
                 // the value loaded at startup.
                 if (isConcurrentDownloadsOn != this.ChkAllowConcurrentDocumentDownloads.Checked)
                 {
-                    var clientConfigFile = LongPath.Combine(LongPath.GetDirectoryName(Assembly.GetEntryAssembly().Location), "ValnoRel.exe.config");
+                    var clientConfigFile = LongPath.Combine(LongPath.GetDirectoryName(Assembly.GetEntryAssembly().Location), "ValnoRelV3.exe.config");
                     AppConfigUpdate.setAppConfigFile(clientConfigFile);
 
                     AppConfigUpdate.SetValue("EnableConcurrentDownloads", this.ChkAllowConcurrentDocumentDownloads.Checked.ToString().ToLower());
@@ -236,7 +236,7 @@ namespace Lanvivio.Client.WSBClientV2.Preferences
                 // handlers, and that cleared state is what gets written here.
                 if (isUseNWBandwidthOn != this.ChkUseNWBandwidth.Checked)
                 {
-                    var clientConfigFile = LongPath.Combine(LongPath.GetDirectoryName(Assembly.GetEntryAssembly().Location), "ValnoRel.exe.config");
+                    var clientConfigFile = LongPath.Combine(LongPath.GetDirectoryName(Assembly.GetEntryAssembly().Location), "ValnoRelV3.exe.config");
                     AppConfigUpdate.setAppConfigFile(clientConfigFile);
 
                     AppConfigUpdate.SetValue("CheckNetworkBandwidthForFileTransfer", this.ChkUseNWBandwidth.Checked.ToString().ToLower());

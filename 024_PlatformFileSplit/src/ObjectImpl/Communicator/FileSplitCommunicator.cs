@@ -91,7 +91,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             {
                 distribution.Name = name.Trim();
                 distribution.DistributionType = distributionType;
-                distribution.Stage = DistributionStage.ProviderSelection;
+                distribution.Stage = DistributionStage.CREATED;
                 distribution.CreateDateTime = DateTime.Now;
                 distribution.LastUpdateDateTime = DateTime.Now;
                 distribution.Size = CommonUtilities.BytesToString(0);
