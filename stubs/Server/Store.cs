@@ -102,6 +102,10 @@ namespace ContentServer
             foreach (Workspace workspace in all)
             {
                 maxId = Math.Max(maxId, workspace.Id);
+                foreach (Footer footer in workspace.Footers)
+                {
+                    maxId = Math.Max(maxId, Math.Max(footer.Id, footer.ImageId));
+                }
                 foreach (Participant participant in workspace.Participants)
                 {
                     maxId = Math.Max(maxId, participant.Id);

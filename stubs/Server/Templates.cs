@@ -86,7 +86,7 @@ namespace ContentServer
         }
 
         /// <summary>
-        /// Each asked workspace is made from its template (settings, roles, agreement, field
+        /// Each asked workspace is made from its template (settings, roles, agreement, footer, field
         /// definitions and folders) with the caller as its manager. A template the caller's
         /// organization does not offer, or a workspace without a name, refuses the whole request.
         /// </summary>
@@ -148,7 +148,21 @@ namespace ContentServer
             workspace.LastModifiedOn = DateTime.UtcNow;
             if (template.Splash != null)
             {
-                workspace.Splash = new Splash { Required = template.Splash.Required, AcceptText = template.Splash.AcceptText, Text = template.Splash.Text };
+                workspace.Splash = new Splash
+                {
+                    Required = template.Splash.Required,
+                    AcceptText = template.Splash.AcceptText,
+                    DisplayType = template.Splash.DisplayType,
+                    PrivateText = template.Splash.PrivateText,
+                    Url = template.Splash.Url,
+                    ImageName = template.Splash.ImageName,
+                    Text = template.Splash.Text,
+                    Image = template.Splash.Image
+                };
+            }
+            foreach (Footer footer in template.Footers)
+            {
+                workspace.Footers.Add(new Footer { Id = Store.NewId(), FooterType = footer.FooterType, OrderNo = footer.OrderNo, Name = footer.Name, Url = footer.Url, ImageId = footer.FooterType == "IMAGE" ? Store.NewId() : 0, ImageName = footer.ImageName, Image = footer.Image });
             }
             foreach (SettingValue setting in template.Settings)
             {

@@ -64,6 +64,10 @@ namespace ContentServer
         [XmlArrayItem("setting")]
         public List<SettingValue> Settings = new List<SettingValue>();
 
+        [XmlArray("footers")]
+        [XmlArrayItem("footer")]
+        public List<Footer> Footers = new List<Footer>();
+
         [XmlArray("participants")]
         [XmlArrayItem("participant")]
         public List<Participant> Participants = new List<Participant>();
@@ -302,8 +306,74 @@ namespace ContentServer
         [XmlAttribute("acceptText")]
         public string AcceptText = "I accept";
 
+        /// <summary>
+        /// DISPLAY_NEVER, DISPLAY_ONCE or DISPLAY_EVERYTIME; empty follows Required.
+        /// </summary>
+        [XmlAttribute("displayType")]
+        public string DisplayType = "";
+
+        /// <summary>
+        /// The text shown to users who view the private side, where the workspace has one.
+        /// </summary>
+        [XmlAttribute("privateText")]
+        public string PrivateText = "";
+
+        [XmlAttribute("url")]
+        public string Url = "";
+
+        [XmlAttribute("imageName")]
+        public string ImageName = "";
+
         [XmlText]
         public string Text = "";
+
+        [XmlIgnore]
+        public byte[] Image;
+
+        public string Display
+        {
+            get
+            {
+                if (!string.IsNullOrEmpty(DisplayType))
+                {
+                    return DisplayType;
+                }
+                return Required == "T" ? "DISPLAY_ONCE" : "DISPLAY_NEVER";
+            }
+        }
+    }
+
+    /// <summary>
+    /// One footer entry: a text (positions 1-3) or an image (positions 1-5), each with an optional link.
+    /// </summary>
+    public class Footer
+    {
+        [XmlAttribute("id")]
+        public long Id;
+
+        /// <summary>
+        /// TEXT or IMAGE.
+        /// </summary>
+        [XmlAttribute("type")]
+        public string FooterType = "TEXT";
+
+        [XmlAttribute("orderNo")]
+        public int OrderNo = 1;
+
+        [XmlAttribute("name")]
+        public string Name = "";
+
+        [XmlAttribute("url")]
+        public string Url = "";
+
+        [XmlAttribute("imageId")]
+        public long ImageId;
+
+        [XmlAttribute("imageName")]
+        public string ImageName = "";
+
+        [XmlIgnore]
+        public byte[] Image = new byte[0];
     }
 
     public class SettingValue

@@ -225,7 +225,8 @@ namespace ContentServer
                     splash.AcceptText = workspace.Splash.AcceptText;
                     splash.SplashType = "TEXT";
                     splash.DisplayType = "TEXT";
-                    splash.HasImage = "F";
+                    splash.HasImage = Replies.Flag(workspace.Splash.Image != null);
+                    splash.SplashUrl = workspace.Splash.Url;
                     splash.WorkspaceName = workspace.Name;
                     reply.SplashDetails = new ArcReply.SplashDetails[] { splash };
                 }

@@ -10,7 +10,9 @@ using Lanvivio.Client.WSBUpdater;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
+using Lanvivio.FileDownloadWizard.BulkPrintForm;
 using Lanvivio.FileDownloadWizard.MainWizard;
+using Lanvivio.FileDownloadWizard.PrintWizard;
 using Xunit;
 
 namespace Screens.Tests
@@ -164,12 +166,91 @@ namespace Screens.Tests
                 next.PerformClick();
 
                 Find<Button>(wizard, "btnStart").PerformClick();
-                Assert.True(WaitFor(() => next.Enabled));
-                Assert.Equal("Atlas Holdings budget summary", File.ReadAllLines(Directory.GetFiles(target, "Budget Summary*", SearchOption.AllDirectories).Single())[0]);
+                Assert.True(WaitFor(() => next.Enabled && Directory.GetFiles(target, "*Budget Summary*", SearchOption.AllDirectories).Length > 0));
+                string[] downloaded = Directory.GetFiles(target, "*", SearchOption.AllDirectories);
+                string budget = downloaded.SingleOrDefault(f => Path.GetFileName(f).Contains("Budget Summary"));
+                Assert.True(budget != null, "downloaded: " + string.Join(" | ", downloaded) + " status: " + string.Join(" | ", Find<ListView>(wizard, "listDetails").Items.Cast<ListViewItem>().Select(i => string.Join(",", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text)))));
+                Assert.Equal("Atlas Holdings budget summary", File.ReadAllLines(budget)[0]);
                 next.PerformClick();
             }
             finally
             {
+                if (!wizard.IsDisposed)
+                {
+                    wizard.ExitWizard();
+                }
+                watcher.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// File › Print with a folder selected: the print wizard lists the folder's documents,
+        /// the print list takes them and Print downloads them and hands each to the system's
+        /// print handler. Mono has no file-type print handler, so the run ends in the completion
+        /// screen reporting the print as failed.
+        /// </summary>
+        [Fact]
+        public void PrintTheSelectedFolderAsFarAsMonoPrints()
+        {
+            IWorkspace workspace = platform.ClientManager.RefreshUserRootItems().OfType<IWorkspace>().Single(w => w.DisplayName == "Project Atlas");
+            IFolder financials = workspace.getTopLevelFolders().Single(f => f.Name == "Financials");
+
+            MessageWatcher watcher = new MessageWatcher();
+            CommonData.Instance().RaisePrintWizard(this, new SelectedPubEventArgs(new List<IBusinessObject> { financials }, workspace));
+            PrintWizard wizard = Application.OpenForms.OfType<PrintWizard>().Single();
+            List<string> printList = new List<string>();
+            List<string> seenForms = new List<string>();
+            string completion = null;
+            System.Windows.Forms.Timer driver = new System.Windows.Forms.Timer { Interval = 200 };
+            try
+            {
+                Button launch = Find<Button>(wizard, "btnLaunchPrint");
+                ListView targets = Find<ListView>(wizard, "listTarget");
+                Assert.True(WaitFor(() => targets.Items.Count > 0 && launch.Enabled), "items " + targets.Items.Count + " launch " + launch.Enabled + " msgs " + string.Join(" | ", watcher.Messages));
+                Assert.Contains(targets.Items.Cast<ListViewItem>(), i => i.SubItems[5].Text == "Budget Summary");
+
+                // The print list, the progress and the completion screens are modal; they are
+                // answered from the message loop that each of them runs.
+                bool printClicked = false;
+                driver.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                    {
+                        if (!seenForms.Contains(form.GetType().Name))
+                        {
+                            seenForms.Add(form.GetType().Name);
+                        }
+                        if (form is BulkPrintForm && !printClicked)
+                        {
+                            ListView list = Find<ListView>(form, "ilPrintListView");
+                            Button print = Find<Button>(form, "btnPrint");
+                            if (list.Items.Count > 0 && print.Enabled)
+                            {
+                                printClicked = true;
+                                printList.AddRange(list.Items.Cast<ListViewItem>().SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text)));
+                                print.PerformClick();
+                            }
+                        }
+                        else if (form is PrintCompleteForm && completion == null)
+                        {
+                            completion = Find<Label>(form, "labelStatus").Text;
+                            Find<Button>(form, "btnClose").PerformClick();
+                        }
+                    }
+                };
+                driver.Start();
+                launch.PerformClick();
+                Assert.True(WaitFor(() => completion != null || (printClicked && !Application.OpenForms.OfType<BulkPrintForm>().Any())), "forms " + string.Join(",", seenForms));
+                driver.Stop();
+
+                Assert.Contains("Budget Summary", printList);
+                Assert.Contains("PrintProgressForm", seenForms);
+                Assert.Equal("Print Failed", completion);
+            }
+            finally
+            {
+                driver.Stop();
+                driver.Dispose();
                 if (!wizard.IsDisposed)
                 {
                     wizard.ExitWizard();

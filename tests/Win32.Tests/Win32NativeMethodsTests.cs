@@ -112,5 +112,14 @@ namespace Win32.Tests
             setErrorMode.Invoke(null, new object[] { 0x0003 });
             Assert.Equal(0x0003, setErrorMode.Invoke(null, new object[] { 0 }));
         }
+
+        [Fact]
+        public void ConfigManagerAttachesToTheLaunchingConsole()
+        {
+            // The first call of ConfigManagerUIV2's Main; its declaration is private to Program.
+            MethodInfo attachConsole = Type.GetType("Lanvivio.ConfigManagerUI.Program, ConfigManagerUIV2", true)
+                .GetMethod("AttachConsole", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.True((bool)attachConsole.Invoke(null, new object[] { -1 }));
+        }
     }
 }

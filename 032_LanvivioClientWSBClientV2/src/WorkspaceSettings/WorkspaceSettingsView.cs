@@ -875,6 +875,8 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
             // The flag is true only for the duration of Close, which lets FormClosing tell this
             // close apart from the user closing the window.
             this.formClosing = true;
+            // Save disables the form while it runs; a disabled form is not closed under Mono.
+            Enabled = true;
             Close();
             this.formClosing = false;
         }

@@ -453,8 +453,10 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             // Read-only properties are never overwritten. Unchanged values do not
                             // set dataToUpdate, so a call where nothing differs skips the server.
+                            // Compared with the value last read from the server: in process the
+                            // caller may hand back this very list, already edited.
                             if (wsData.PropertyName == wsDataToUpdate.PropertyName &&
-                                wsData.PropertyValue != wsDataToUpdate.PropertyValue &&
+                                wsData.PropertyValue != wsDataToUpdate.PropertyOriginalValue &&
                                 wsDataToUpdate.IsReadOnly == false)
                             {
                                 wsDataToUpdate.PropertyValue = wsData.PropertyValue;

@@ -8,6 +8,7 @@ namespace Lanvivio.FileDownloadWizard.Common
     public class ILListView : ListView
     {
         private System.ComponentModel.IContainer components;
+        private int m_lastFillKey = -1;
 
         public ILListView()
         {
@@ -23,8 +24,21 @@ namespace Lanvivio.FileDownloadWizard.Common
             {
                 if (View == View.Details)
                 {
+                    // Mono resolves -2 to a pixel width and redraws on every set, which queues
+                    // another WM_PAINT; the fill is redone only when the client width or the
+                    // other columns have changed, otherwise the paint messages never end.
                     if (Columns.Count > 0)
-                        Columns[Columns.Count - 1].Width = -2;
+                    {
+                        int otherWidths = 0;
+                        for (int i = 0; i < Columns.Count - 1; i++)
+                            otherWidths += Columns[i].Width;
+                        int fillKey = ClientSize.Width * 65536 + otherWidths;
+                        if (fillKey != m_lastFillKey)
+                        {
+                            m_lastFillKey = fillKey;
+                            Columns[Columns.Count - 1].Width = -2;
+                        }
+                    }
                 }
             }
             // Exceptions from the base message handling are discarded.
