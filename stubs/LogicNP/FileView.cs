@@ -191,6 +191,21 @@ namespace LogicNP.FileViewControl
             }
         }
 
+        protected override void OnItemDrag(ItemDragEventArgs e)
+        {
+            base.OnItemDrag(e);
+            // The selected files leave the list as a shell file drop.
+            string[] paths = new string[SelectedItems.Count];
+            for (int i = 0; i < paths.Length; i++)
+            {
+                paths[i] = ((FileViewItem)SelectedItems[i].Tag).Path;
+            }
+            if (paths.Length > 0)
+            {
+                DoDragDrop(new DataObject(DataFormats.FileDrop, paths), DragDropEffects.Copy | DragDropEffects.Move);
+            }
+        }
+
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
             base.OnMouseDoubleClick(e);

@@ -24,6 +24,7 @@ namespace ContentServer
             new Templates(store).Register(this);
             new WorkingSets(store).Register(this);
             new FooterAndSplash(store).Register(this);
+            new SharePoint(store).Register(this);
             new Contents(store).Register(this);
             new Participants(store).Register(this);
             new Permissions(store).Register(this);

@@ -45,6 +45,13 @@ namespace ContentServer
         [XmlArrayItem("workingSet")]
         public List<WorkingSet> WorkingSets = new List<WorkingSet>();
 
+        /// <summary>
+        /// The sites of the SharePoint site collection the client can browse and upload from.
+        /// </summary>
+        [XmlArray("sharePoint")]
+        [XmlArrayItem("site")]
+        public List<SharePointWeb> SharePointSites = new List<SharePointWeb>();
+
         [XmlArray("updates")]
         [XmlArrayItem("application")]
         public List<UpdateRelease> Updates = new List<UpdateRelease>();

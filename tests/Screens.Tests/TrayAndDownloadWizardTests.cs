@@ -185,9 +185,12 @@ namespace Screens.Tests
 
         /// <summary>
         /// File › Print with a folder selected: the print wizard lists the folder's documents,
-        /// the print list takes them and Print downloads them and hands each to the system's
-        /// print handler. Mono has no file-type print handler, so the run ends in the completion
-        /// screen reporting the print as failed.
+        /// the print list takes them, and Print downloads them for printing and hands each file
+        /// to the system's print handler. Mono has no file-type print handler, so every document
+        /// fails with "File type not supported"; the platform leaves a job whose documents all
+        /// failed in progress (034 DownloadQueueHelper.SetBulkOperationJobStatus has no
+        /// all-failed branch), so the progress window is closed with its title bar button and the
+        /// completion screen follows.
         /// </summary>
         [Fact]
         public void PrintTheSelectedFolderAsFarAsMonoPrints()
@@ -199,7 +202,8 @@ namespace Screens.Tests
             CommonData.Instance().RaisePrintWizard(this, new SelectedPubEventArgs(new List<IBusinessObject> { financials }, workspace));
             PrintWizard wizard = Application.OpenForms.OfType<PrintWizard>().Single();
             List<string> printList = new List<string>();
-            List<string> seenForms = new List<string>();
+            List<string> progressTitles = new List<string>();
+            List<string> printed = new List<string>();
             string completion = null;
             System.Windows.Forms.Timer driver = new System.Windows.Forms.Timer { Interval = 200 };
             try
@@ -210,16 +214,14 @@ namespace Screens.Tests
                 Assert.Contains(targets.Items.Cast<ListViewItem>(), i => i.SubItems[5].Text == "Budget Summary");
 
                 // The print list, the progress and the completion screens are modal; they are
-                // answered from the message loop that each of them runs.
+                // answered from the message loop each of them runs. Clicks are posted so that
+                // they run after the tick returns: Mono does not tick a timer again while its
+                // handler is still running.
                 bool printClicked = false;
                 driver.Tick += (sender, e) =>
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
                     {
-                        if (!seenForms.Contains(form.GetType().Name))
-                        {
-                            seenForms.Add(form.GetType().Name);
-                        }
                         if (form is BulkPrintForm && !printClicked)
                         {
                             ListView list = Find<ListView>(form, "ilPrintListView");
@@ -228,24 +230,42 @@ namespace Screens.Tests
                             {
                                 printClicked = true;
                                 printList.AddRange(list.Items.Cast<ListViewItem>().SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text)));
-                                print.PerformClick();
+                                form.BeginInvoke((Action)(() => print.PerformClick()));
+                            }
+                        }
+                        else if (form is PrintProgressForm)
+                        {
+                            if (!progressTitles.Contains(form.Text))
+                            {
+                                progressTitles.Add(form.Text);
+                            }
+                            IPrintJob job = Field<IPrintJob>(((PrintProgressForm)form).Presenter, "m_printJob");
+                            if (job != null && printed.Count == 0)
+                            {
+                                IBulkJobDocumentEntry[] documents = ((IBulkOperationJob)job).GetBulkJobEntries().SelectMany(entry => entry.Documents).ToArray();
+                                if (documents.All(d => d.Status == BulkOperationStatus.Completed || d.Status == BulkOperationStatus.Failed))
+                                {
+                                    printed.AddRange(documents.Select(d => d.Document.Name + ": " + d.Status + " " + d.Comment));
+                                    form.BeginInvoke((Action)(() => form.Close()));
+                                }
                             }
                         }
                         else if (form is PrintCompleteForm && completion == null)
                         {
                             completion = Find<Label>(form, "labelStatus").Text;
-                            Find<Button>(form, "btnClose").PerformClick();
+                            Button close = Find<Button>(form, "btnClose");
+                            form.BeginInvoke((Action)(() => close.PerformClick()));
                         }
                     }
                 };
                 driver.Start();
                 launch.PerformClick();
-                Assert.True(WaitFor(() => completion != null || (printClicked && !Application.OpenForms.OfType<BulkPrintForm>().Any())), "forms " + string.Join(",", seenForms));
-                driver.Stop();
+                Assert.True(WaitFor(() => completion != null), "progress " + string.Join(",", progressTitles) + " printed " + string.Join(" | ", printed));
 
                 Assert.Contains("Budget Summary", printList);
-                Assert.Contains("PrintProgressForm", seenForms);
-                Assert.Equal("Print Failed", completion);
+                Assert.Contains("Audit Letter", printList);
+                Assert.Equal(2, progressTitles.Count);
+                Assert.Equal(new[] { "Audit Letter: Failed File type not supported", "Budget Summary: Failed File type not supported" }, printed.OrderBy(p => p));
             }
             finally
             {

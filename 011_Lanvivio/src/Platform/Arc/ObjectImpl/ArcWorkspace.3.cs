@@ -464,11 +464,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 {
                     compareResult.IsChanged = true;
                 }
-                else if (isFreezeIndex() == Response.NO_CHANGE_NEEDED && !WasIndexFrozen)
+                else if (isFreezeIndex() == Response.Success && !WasIndexFrozen)
                 {
                     compareResult.IsChanged = true;
                 }
-                else if (isFreezeIndex() == Response.RE_INDEXED && WasIndexFrozen)
+                else if (isFreezeIndex() == Response.Failure && WasIndexFrozen)
                 {
                     compareResult.IsChanged = true;
                 }
