@@ -9,6 +9,7 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Xunit;
+using ClientFixture;
 
 namespace Content.Tests
 {

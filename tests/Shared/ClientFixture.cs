@@ -26,7 +26,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-namespace Content.Tests
+namespace ClientFixture
 {
     /// <summary>
     /// A program folder of its own: the shipped Config/WSB.config pointed at the given port, with
@@ -39,7 +39,7 @@ namespace Content.Tests
 
         public ProgramFolder(int port)
         {
-            Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "content-" + System.IO.Path.GetRandomFileName());
+            Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "client-" + System.IO.Path.GetRandomFileName());
             Directory.CreateDirectory(System.IO.Path.Combine(Path, "Config"));
             string config = System.IO.Path.Combine(Path, "Config", "WSB.config");
             string text = File.ReadAllText(System.IO.Path.Combine(BinFolder, "Config", "WSB.config"));
