@@ -564,6 +564,13 @@ namespace Lanvivio.Client.WSBClientV2
                 // when absent.
                 if (this.LocalViewsTabControl.TabPages != null && !this.LocalViewsTabControl.TabPages.Contains(MySharepointTabPage))
                     this.LocalViewsTabControl.TabPages.Add(this.MySharepointTabPage);
+                // The site view of the tab reads the configured site collection when it is made.
+                if (this.spSiteView1 == null)
+                {
+                    this.spSiteView1 = new Lanvivio.Client.WSBClientV2.SharePointSiteView.SPSiteView();
+                    this.spSiteView1.Dock = System.Windows.Forms.DockStyle.Fill;
+                    this.MySharepointTabPage.Controls.Add(this.spSiteView1);
+                }
             }
             else
             {

@@ -158,7 +158,7 @@ namespace DevExpress.XtraEditors
             }
             Color back = appearance.BackColor.IsEmpty ? DefaultBackColor(control) : appearance.BackColor;
             // Text boxes take no transparent colour; they show their parent's instead.
-            control.BackColor = back.A < 255 && control is TextBoxBase ? (control.Parent != null ? control.Parent.BackColor : SystemColors.Control) : back;
+            control.BackColor = back.A < 255 && (control is TextBoxBase || control is ComboBox) ? (control.Parent != null ? control.Parent.BackColor : SystemColors.Control) : back;
             control.ForeColor = appearance.ForeColor.IsEmpty ? SystemColors.WindowText : appearance.ForeColor;
             if (item.Appearance.HasFont)
             {
@@ -1428,6 +1428,11 @@ namespace DevExpress.XtraEditors
             else if (SelectedIndex != lastIndex)
             {
                 lastIndex = SelectedIndex;
+                if (SelectedIndex < 0)
+                {
+                    // Selecting nothing clears the value.
+                    editValue = null;
+                }
                 Properties.RaiseSelectedIndexChanged(this);
             }
         }

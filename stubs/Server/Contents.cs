@@ -699,6 +699,8 @@ namespace ContentServer
             }
             workspace.Renumber();
             workspace.Touch();
+            Console.WriteLine("Document {0} {1} in folder {2} of workspace {3} permissioned to: {4}", document.Id, document.Name, document.ParentId, workspace.Id,
+                string.Join(", ", workspace.Permissions.Where(p => p.ContentId == document.Id).Select(p => p.GranteeId + " " + p.Permission)));
             WireReply.DocumentCreateResponse reply = new WireReply.DocumentCreateResponse();
             reply.DocumentPartial = DocumentPartial(document);
             Ok(call, reply);

@@ -5,6 +5,10 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Lanvivio.Client.ClientCommon;
+using DevExpress.XtraGrid.Views.Grid;
+using Lanvivio.Client.WSBClientV2.Common;
+using Lanvivio.Client.WSBClientV2.Common.NewItem;
+using Lanvivio.Client.WSBClientV2.CustomFields;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
@@ -13,6 +17,137 @@ using ClientFixture;
 
 namespace Content.Tests
 {
+    /// <summary>
+    /// The steps the content jobs share: choosing a menu command of the main window, selecting
+    /// items as the tree and details views announce them, and File › Update until the staged
+    /// job has run.
+    /// </summary>
+    public static class Steps
+    {
+        public static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(owner);
+        }
+
+        public static void Menu(SignedInClient client, CommandTypes command)
+        {
+            object menuView = Field(client.Main, "menuView1");
+            Dictionary<CommandTypes, ToolStripMenuItem> items = (Dictionary<CommandTypes, ToolStripMenuItem>)Field(menuView, "menuItems");
+            Assert.True(items[command].Enabled, command + " is disabled");
+            items[command].PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Watches the dialogs of a step; the custom field values asked for new content are
+        /// saved as shown.
+        /// </summary>
+        public static DialogWatcher Watch()
+        {
+            return new DialogWatcher()
+                .Answer<ApplyCustomFieldValuesView>(view => ((Button)view.Controls.Find("SaveButton", true)[0]).PerformClick())
+                .Answer<AcceptAgreeForm>(view => ((Button)view.Controls.Find("btnAgree", true)[0]).PerformClick());
+        }
+
+        /// <summary>
+        /// Raises an action of the details view as the view raises it from its grid.
+        /// </summary>
+        public static void Details(SignedInClient client, ActionEventArgs action)
+        {
+            Raise(client, "workspaceDetailsView1", action);
+        }
+
+        /// <summary>
+        /// Raises an action of the named view of the main window as the view raises it.
+        /// </summary>
+        public static void Raise(SignedInClient client, string viewName, ActionEventArgs action)
+        {
+            object view = Field(client.Main, viewName);
+            Delegate handler = (Delegate)view.GetType().GetField("ProcessAction", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            handler.DynamicInvoke(view, action);
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// The row of the details grid that shows the named item.
+        /// </summary>
+        public static UIContentItem Row(SignedInClient client, string title)
+        {
+            GridView grid = (GridView)Field(Field(client.Main, "workspaceDetailsView1"), "detailGridView");
+            for (int i = 0; i < grid.RowCount; i++)
+            {
+                UIContentItem row = grid.GetRow(i) as UIContentItem;
+                if (row != null && row.Title == title)
+                {
+                    return row;
+                }
+            }
+            return null;
+        }
+
+        public static void Select(IBusinessObject parent, params IBusinessObject[] items)
+        {
+            CommonData.Instance().UpdateSelections(items.ToList(), parent, items.Length == 1 && items[0] == parent ? UserGesture.Into : UserGesture.After);
+            Application.DoEvents();
+        }
+
+        public static IFolder TopFolder(IWorkspace workspace, string name)
+        {
+            return workspace.getTopLevelFolders().Single(f => f.Name == name);
+        }
+
+        public static IContent Child(IBusinessObject parent, string name)
+        {
+            IContent[] children = parent is IFolder ? ((IFolder)parent).Children : ((IWorkspace)parent).getTopLevelFolders();
+            return children.SingleOrDefault(c => c.Name == name);
+        }
+
+        /// <summary>
+        /// Opens the workspace as a double-click in the workspace list does, agreeing to its
+        /// entry page when it is shown.
+        /// </summary>
+        public static IWorkspace Open(SignedInClient client, string name)
+        {
+            using (Watch())
+            {
+                return client.Open(name);
+            }
+        }
+
+        /// <summary>
+        /// File › Update: the toolbar presenter stages the changes as a job and shows the update
+        /// queue, where the job is submitted and runs to its end. The workspace is then opened
+        /// again as the server has it.
+        /// </summary>
+        public static SyncJobStatus Update(SignedInClient client, ref IWorkspace workspace)
+        {
+            string name = workspace.DisplayName;
+            IUser user = client.ClientManager.User;
+            string id = workspace.WorkSpaceID;
+            using (DialogWatcher watcher = Watch())
+            {
+                Menu(client, CommandTypes.UpdateWorkspace);
+                Assert.True(user.getSyncJobProxyList() != null, "nothing staged: " + string.Join(" | ", watcher.Messages));
+            }
+            ISyncJob job = user.getSyncJobProxyList().Single(j => j.WorkspaceID == id && (SyncJobStatus)j.DisplayStatus == SyncJobStatus.Staged);
+            job.addToQueue();
+            SyncJobStatus status = SyncJobStatus.Ready;
+            for (int i = 0; i < 600 && status != SyncJobStatus.Completed && status != SyncJobStatus.Failed && status != SyncJobStatus.PartiallyCompleted && status != SyncJobStatus.Cancelled; i++)
+            {
+                Thread.Sleep(100);
+                Application.DoEvents();
+                status = (SyncJobStatus)user.getSyncJobProxyList().Single(j => j.Id.Index == job.Id.Index).DisplayStatus;
+            }
+            foreach (Form queue in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "WSBSyncQueueForm").ToList())
+            {
+                queue.Close();
+            }
+            Application.DoEvents();
+            workspace = Open(client, name);
+            return status;
+        }
+    }
+
     [Collection("Client")]
     public class NewItemJobsTests
     {
@@ -23,31 +158,41 @@ namespace Content.Tests
             this.client = client;
         }
 
-        static object F(object o, string n) { return o.GetType().GetField(n, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o); }
+        [Fact]
+        public void NewFolderFromTheEditMenuReachesTheServerOnUpdate()
+        {
+            IWorkspace workspace = Steps.Open(client, "Project Atlas");
+            IFolder legal = Steps.TopFolder(workspace, "Legal");
+            Steps.Select(legal, legal);
+            using (Steps.Watch().Answer<CreateItemView>(view =>
+            {
+                view.Controls.Find("newItemTextEdit", true)[0].Text = "Board Minutes";
+                ((Button)view.Controls.Find("createItemButton", true)[0]).PerformClick();
+            }))
+            {
+                Steps.Menu(client, CommandTypes.NewFolder);
+            }
+            Assert.NotNull(Steps.Child(legal, "Board Minutes"));
+
+            Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
+            Assert.NotNull(Steps.Child(Steps.TopFolder(workspace, "Legal"), "Board Minutes"));
+        }
 
         [Fact]
-        public void Explore()
+        public void NewPlaceholderInAFolderReachesTheServerOnUpdate()
         {
-            IWorkspace workspace = client.Open("Project Atlas");
-            IFolder fin = workspace.getTopLevelFolders().Single(f => f.Name == "Financials");
-            IBusinessObject doc = fin.Children.Single(c => c.Name == "Budget Summary");
-            CommonData.Instance().UpdateSelections(new List<IBusinessObject> { fin }, fin, UserGesture.Into);
-            Application.DoEvents();
-            var details = F(client.Main, "workspaceDetailsView1");
-            var gv = (DevExpress.XtraGrid.Views.Grid.GridView)F(details, "detailGridView");
-            Console.WriteLine("ROWS " + gv.RowCount);
-            gv.ClearSelection(); gv.FocusedRowHandle = 0; gv.SelectRow(0);
-            Application.DoEvents();
-            Console.WriteLine("SEL " + string.Join(",", CommonData.Instance().SelectedItems.Select(s => s.DisplayName)) + " gesture " + CommonData.Instance().CurrentGesture);
-            CommonData.Instance().RaiseRenameItem(this, EventArgs.Empty);
-            Application.DoEvents();
-            Console.WriteLine("EDITOR " + (gv.ActiveEditor == null ? "null" : gv.ActiveEditor.GetType().Name + " " + gv.ActiveEditor.EditValue));
-            gv.ActiveEditor.Text = "Budget 2024";
-            gv.CloseEditor();
-            Application.DoEvents();
-            Console.WriteLine("NAME " + ((IContent)doc).Name + " status " + doc.DisplayStatus);
-            var title = (DevExpress.XtraGrid.Columns.GridColumn)F(details, "titleColumn");
-            Console.WriteLine("TITLE " + title.FieldName + " allowedit=" + title.OptionsColumn.AllowEdit + " focus=" + title.OptionsColumn.AllowFocus + " vis=" + title.Visible + " ctl=" + (typeof(DevExpress.XtraGrid.Columns.GridColumn).GetProperty("GridColumnControl", BindingFlags.NonPublic|BindingFlags.Instance|BindingFlags.Public).GetValue(title) != null) + " editable=" + gv.OptionsBehavior.Editable + " focusedcol=" + (gv.FocusedColumn == null ? "null" : gv.FocusedColumn.FieldName));
+            IWorkspace workspace = Steps.Open(client, "Project Atlas");
+            IFolder legal = Steps.TopFolder(workspace, "Legal");
+            int before = legal.Children.Length;
+            Steps.Select(legal, legal);
+            using (Steps.Watch())
+            {
+                Steps.Menu(client, CommandTypes.NewPlaceholder);
+            }
+            Assert.Equal(before + 1, legal.Children.Length);
+
+            Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
+            Assert.Equal(before + 1, Steps.TopFolder(workspace, "Legal").Children.Length);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace FileSplitUI.Tests
     public sealed class MessageWatcher : IDisposable
     {
         private readonly Timer timer = new Timer();
-        private readonly DialogResult answer;
+        private readonly Func<string, DialogResult> answer;
 
         public MessageWatcher()
             : this(DialogResult.OK)
@@ -21,6 +21,14 @@ namespace FileSplitUI.Tests
         }
 
         public MessageWatcher(DialogResult answer)
+            : this(text => answer)
+        {
+        }
+
+        /// <summary>
+        /// Each box is answered by what the function gives for its title and text.
+        /// </summary>
+        public MessageWatcher(Func<string, DialogResult> answer)
         {
             this.answer = answer;
             Messages = new List<string>();
@@ -36,8 +44,9 @@ namespace FileSplitUI.Tests
             foreach (ILMessageBox box in Application.OpenForms.OfType<ILMessageBox>().Where(f => f.Visible).ToList())
             {
                 Control[] memo = box.Controls.Find("memoMessage", true);
-                Messages.Add(box.Text + ": " + (memo.Length > 0 ? memo[0].Text : string.Empty));
-                box.DialogResult = answer;
+                string message = box.Text + ": " + (memo.Length > 0 ? memo[0].Text : string.Empty);
+                Messages.Add(message);
+                box.DialogResult = answer(message);
             }
         }
 

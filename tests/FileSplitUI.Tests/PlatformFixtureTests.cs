@@ -154,6 +154,8 @@ namespace FileSplitUI.Tests
             sessions.iamRefreshToken = tokens.Item2;
             LoginResponse response = ClientManager.LoginWithSession(cred, sessions);
             Assert.Equal(LoginStatus.Success, response.Status);
+            // The client turns file split mode on while its distributions screen is open.
+            ClientManager.User.SetFileSplitMode(true);
         }
 
         public int Port { get; private set; }

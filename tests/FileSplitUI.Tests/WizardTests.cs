@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Lanvivio.Client.FileSplit.UI;
@@ -81,34 +82,17 @@ namespace FileSplitUI.Tests
         }
 
         [Fact]
-        public void StartingThePostingUploadsEachRecipientsDocumentToTheWorkspace()
+        public void StartingThePostingUploadsEachRecipientsDocumentWithItsGroupsPermissionAndAlertsTheGroup()
         {
-            platform.ClientManager.GetWorkspaces();
-            string pdf = StatementsPdf("101,2001,GRP.PRV.{group},SEE,Statement");
-            Screen.CreateDistribution("Statements posted", 2);
+            int before = platform.Server.Output.Length;
+            IDistribution posted = Screen.Post(platform, "Statements posted", "Carmen", "Dmitri");
 
-            // The update log offered at the end of the posting is closed without opening it.
-            using (MessageWatcher watcher = new MessageWatcher(DialogResult.Cancel))
-            using (DistributionWizardView wizard = new DistributionWizardView(null))
-            {
-                IDistribution posted = Fecilitator.Instance.CurrentDistribution;
-                DialogResult result = Screen.ShowModal(wizard, form =>
-                {
-                    SimpleButton next = Screen.Find<SimpleButton>(wizard, "nextButton");
-                    wizard.CurrentTemplateFile.FilePath = pdf;
-                    next.PerformClick();
-                    next.PerformClick();
-                    next.PerformClick();
-                    Screen.Find<SimpleButton>(wizard, "startDistributionButton").PerformClick();
-                });
-
-                Assert.Equal(DialogResult.OK, result);
-                Assert.Single(watcher.Messages);
-                Assert.Equal(DistributionStatus.Completed, posted.Status);
-                Assert.All(posted.GetDistributionItems(),
-                    item => Assert.NotEqual(DistributionItemStatus.Error, item.Status));
-                Assert.Contains("/workspaces/documents", platform.Server.Output);
-            }
+            Assert.Equal(DistributionStatus.Completed, posted.Status);
+            Assert.All(posted.GetDistributionItems(), item => Assert.Equal(DistributionItemStatus.SUCCESS, item.Status));
+            string server = platform.Server.Output.Substring(before);
+            Assert.Matches("Document \\d+ Carmen in folder 2001 of workspace 101 permissioned to: 8001 SEE", server);
+            Assert.Matches("Document \\d+ Dmitri in folder 2001 of workspace 101 permissioned to: 8002 SEE", server);
+            Assert.Equal(2, Regex.Matches(server, "NEW_DOCUMENT_ALERT in workspace 101 on 1 document\\(s\\) to 1 group\\(s\\)").Count);
         }
     }
 }

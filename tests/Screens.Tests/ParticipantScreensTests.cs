@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -58,6 +59,48 @@ namespace Screens.Tests
                 screen.Show();
                 CommonData.Instance().RaiseToggleViewMode(this, new StatusEventArgs(true));
                 CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(workspace));
+            }
+            else if (CommonData.Instance().CurrentWorkspace != workspace)
+            {
+                CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(workspace));
+            }
+        }
+
+        /// <summary>
+        /// Runs a step that opens a modal screen of the given type and answers it from the screen's
+        /// message loop; a screen still open after a minute is closed, so the step returns.
+        /// </summary>
+        private static void Answering<T>(System.Action step, Func<T, bool> ready, Action<T> answer) where T : Form
+        {
+            Timer timer = new Timer { Interval = 200 };
+            Stopwatch elapsed = Stopwatch.StartNew();
+            bool answered = false;
+            timer.Tick += (sender, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && ready(f));
+                if (form == null)
+                {
+                    return;
+                }
+                if (!answered)
+                {
+                    answered = true;
+                    form.BeginInvoke((System.Action)(() => answer(form)));
+                }
+                else if (elapsed.Elapsed > TimeSpan.FromMinutes(1))
+                {
+                    form.BeginInvoke((System.Action)(() => form.Close()));
+                }
+            };
+            timer.Start();
+            try
+            {
+                step();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
             }
         }
 
@@ -260,6 +303,94 @@ namespace Screens.Tests
             CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(workspace));
             Assert.NotNull(Node("Bidder B"));
 
+        }
+
+        /// <summary>
+        /// Delete group in the group tree's menu: the remove dialog stages the removal of the group
+        /// alone, to be sent on Update.
+        /// </summary>
+        [Fact]
+        public void RemoveAGroupFromTheWorkspace()
+        {
+            IWorkspace borealis = platform.ClientManager.RefreshUserRootItems().OfType<IWorkspace>().Single(w => w.DisplayName == "Project Borealis");
+            borealis.getTopLevelFolders();
+            try
+            {
+                CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(borealis));
+                SelectNode("Lenders");
+                screen.Activate();
+                GroupTree.Focus();
+                Application.DoEvents();
+                Assert.True(tree.HasFocus);
+                bool asked = false;
+                using (new MessageWatcher(DialogResult.Yes))
+                {
+                    Answering<RemoveGroupView>(() => Click(tree, "barmenu_DeleteGroup"), view => true, view =>
+                    {
+                        asked = true;
+                        Find<SimpleButton>(view, "btnRemove").PerformClick();
+                    });
+                }
+                Assert.True(asked);
+                IWorkspaceUserGroup lenders = borealis.GetWorkspaceGroups(true).Single(g => g.DisplayName == "Lenders");
+                Assert.True(lenders.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE));
+            }
+            finally
+            {
+                workspace.getTopLevelFolders();
+                CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(workspace));
+            }
+        }
+
+        /// <summary>
+        /// Export participants in the group tree's menu: the participants the list shows are
+        /// written to the file chosen in the save dialog, one line each.
+        /// </summary>
+        [Fact]
+        public void ExportTheListedParticipantsToAFile()
+        {
+            SelectNode("Deal Team");
+            string file = Path.Combine(platform.Folder.Path, "participants-" + Path.GetRandomFileName() + ".csv");
+            SaveFileDialog save = (SaveFileDialog)list.GetType().GetField("savefileExport", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
+            Answering<Form>(() => Click(tree, "barmenu_Export"), form => form.GetType().DeclaringType == typeof(CommonDialog), form =>
+            {
+                // The save dialog's own name box and button.
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(save)).Text = file;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(save)).PerformClick();
+            });
+
+            string[] lines = File.ReadAllLines(file);
+            Assert.Contains(lines, l => l.Contains("ana.lopez@example.com") && l.Contains("Northbridge Capital"));
+            Assert.DoesNotContain(lines, l => l.Contains("ben.okafor@example.com"));
+        }
+
+        /// <summary>
+        /// Copy participants in the list's menu and Paste participants in the group tree's menu
+        /// of another workspace: the copied participant is added there with the same details.
+        /// </summary>
+        [Fact]
+        public void CopyAParticipantIntoAnotherWorkspace()
+        {
+            SelectNode(null);
+            SelectParticipant("ben.okafor@example.com");
+            Click(list, "barmenu_Copy");
+
+            IWorkspace borealis = platform.ClientManager.RefreshUserRootItems().OfType<IWorkspace>().Single(w => w.DisplayName == "Project Borealis");
+            borealis.getTopLevelFolders();
+            try
+            {
+                CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(borealis));
+                SelectNode(null);
+                Click(tree, "barmenu_PasteUsers");
+                Assert.True(borealis.GetWorkspaceUsers().Single(u => u.UserDetails.EmailId == "ben.okafor@example.com").hasStatus(ChangeStatus.Created));
+                Assert.Contains("ben.okafor@example.com", ListedEmails());
+                Assert.Equal("Okafor Partners", list.Participants.Single(p => p.EmailID == "ben.okafor@example.com").Organization);
+            }
+            finally
+            {
+                workspace.getTopLevelFolders();
+                CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(workspace));
+            }
         }
 
         /// <summary>

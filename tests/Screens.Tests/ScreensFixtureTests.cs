@@ -37,6 +37,9 @@ namespace Screens.Tests
             text = Regex.Replace(text, "127\\.0\\.0\\.1:\\d+", "127.0.0.1:" + port);
             text = Regex.Replace(text, "value=\"([^\"/\\\\]+\\.dll)\"", m => "value=\"" + System.IO.Path.Combine(BinFolder, m.Groups[1].Value) + "\"");
             text = text.Replace("<add key=\"WSB_Storage_Path\" value=\"\" />", "<add key=\"WSB_Storage_Path\" value=\"" + Path + "\" />");
+            // The My SharePoint tab, on the stand-in server's site collection.
+            text = text.Replace("<add key=\"ShowSharePointView\" value=\"false\" />", "<add key=\"ShowSharePointView\" value=\"true\" />");
+            text = text.Replace("<add key=\"SharePointHostName\" value=\"\" />", "<add key=\"SharePointHostName\" value=\"http://127.0.0.1:" + port + "/sites\" />");
             File.WriteAllText(config, text);
             File.WriteAllText(System.IO.Path.Combine(Path, "Template.dat"), CRCAlgoritham.FileCRC(config).ToString());
         }

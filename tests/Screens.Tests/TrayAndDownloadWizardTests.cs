@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Lanvivio.Client.BaseUI;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Client.SystemTray;
+using Lanvivio.Client.WSBClientV2.Menu;
 using Lanvivio.Client.WSBUpdater;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
@@ -29,6 +32,7 @@ namespace Screens.Tests
         public TrayAndDownloadWizardTests(SignedInPlatform platform)
         {
             this.platform = platform;
+            MessageLoop.Install();
             TrayScreen.Open();
         }
 
@@ -152,7 +156,7 @@ namespace Screens.Tests
             Directory.CreateDirectory(target);
 
             MessageWatcher watcher = new MessageWatcher();
-            CommonData.Instance().RaiseShowDownloadWizard(this, new SelectedPubEventArgs(new List<IBusinessObject> { financials }, workspace));
+            MainMenu.Choose(CommandTypes.Download, workspace, financials);
             MainWizard wizard = Application.OpenForms.OfType<MainWizard>().Single();
             try
             {
@@ -199,7 +203,7 @@ namespace Screens.Tests
             IFolder financials = workspace.getTopLevelFolders().Single(f => f.Name == "Financials");
 
             MessageWatcher watcher = new MessageWatcher();
-            CommonData.Instance().RaisePrintWizard(this, new SelectedPubEventArgs(new List<IBusinessObject> { financials }, workspace));
+            MainMenu.Choose(CommandTypes.Print, workspace, financials);
             PrintWizard wizard = Application.OpenForms.OfType<PrintWizard>().Single();
             List<string> printList = new List<string>();
             List<string> progressTitles = new List<string>();
@@ -218,15 +222,23 @@ namespace Screens.Tests
                 // they run after the tick returns: Mono does not tick a timer again while its
                 // handler is still running.
                 bool printClicked = false;
+                Stopwatch elapsed = Stopwatch.StartNew();
                 driver.Tick += (sender, e) =>
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
                     {
+                        // A screen that never gets its answer is closed after a while, so that
+                        // the click that opened it returns.
+                        if (elapsed.Elapsed > TimeSpan.FromSeconds(90) && (form is BulkPrintForm || form is PrintProgressForm || form is PrintCompleteForm))
+                        {
+                            form.BeginInvoke((Action)(() => form.Close()));
+                            continue;
+                        }
                         if (form is BulkPrintForm && !printClicked)
                         {
                             ListView list = Find<ListView>(form, "ilPrintListView");
                             Button print = Find<Button>(form, "btnPrint");
-                            if (list.Items.Count > 0 && print.Enabled)
+                            if (list.Items.Count >= 2 && print.Enabled)
                             {
                                 printClicked = true;
                                 printList.AddRange(list.Items.Cast<ListViewItem>().SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text)));
@@ -276,6 +288,53 @@ namespace Screens.Tests
                     wizard.ExitWizard();
                 }
                 watcher.Dispose();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The main window's menu, held for the session as the main window holds it; its commands act
+    /// on the open workspace and the items selected in the tree.
+    /// </summary>
+    public static class MainMenu
+    {
+        private static Form host;
+        private static MenuView view;
+
+        public static void Choose(CommandTypes command, IWorkspace workspace, params IBusinessObject[] selection)
+        {
+            if (view == null)
+            {
+                host = new Form();
+                view = new MenuView();
+                view.Dock = DockStyle.Top;
+                host.Controls.Add(view);
+                host.Show();
+            }
+            if (CommonData.Instance().CurrentWorkspace != workspace)
+            {
+                CommonData.Instance().RaiseOpenWorkspace(host, new WorkspaceEventArgs(workspace));
+            }
+            CommonData.Instance().UpdateSelections(selection.ToList(), workspace, UserGesture.After);
+            Application.DoEvents();
+            ToolStripMenuItem item = ((Dictionary<CommandTypes, ToolStripMenuItem>)typeof(MenuView).GetField("menuItems", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view))[command];
+            Assert.True(item.Enabled, command + " is disabled");
+            item.PerformClick();
+            Application.DoEvents();
+        }
+    }
+
+    /// <summary>
+    /// The screens run on the main thread's message loop, as under Application.Run: what their
+    /// background workers and watchers post comes back to that thread.
+    /// </summary>
+    public static class MessageLoop
+    {
+        public static void Install()
+        {
+            if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             }
         }
     }

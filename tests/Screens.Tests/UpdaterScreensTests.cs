@@ -27,6 +27,7 @@ namespace Screens.Tests
         public UpdaterScreensTests(SignedInPlatform platform)
         {
             this.platform = platform;
+            MessageLoop.Install();
         }
 
         private static T Find<T>(Control parent, string name) where T : Control
@@ -63,6 +64,7 @@ namespace Screens.Tests
             Assert.True(workspace.CreateContentWithDragAndDrop(new[] { file }, folder, ContentLocation.Into, false, false).Item3);
             // File › Update stages the changes as a job in the queue.
             Assert.Equal(Response.Success, workspace.UpdateWorkspace());
+            long staged = platform.ClientManager.User.getSyncJobProxyList().Single(j => j.WorkspaceID == workspace.WorkSpaceID && (SyncJobStatus)j.DisplayStatus == SyncJobStatus.Staged).Id.Index;
 
             WSBSyncQueueForm form = WSBSyncQueueForm.showForm();
             try
@@ -70,7 +72,7 @@ namespace Screens.Tests
                 GridView jobs = (GridView)Find<GridControl>(form, "gridJobs").MainView;
                 SimpleButton submit = Find<SimpleButton>(form, "btnSubmit");
                 UpdatePermissionView permissions = Find<UpdatePermissionView>(form, "updatePermissionView1");
-                Func<ISyncJob> row = () => Enumerable.Range(0, jobs.RowCount).Select(i => jobs.GetRow(i) as ISyncJob).FirstOrDefault(j => j != null && j.WorkspaceID == workspace.WorkSpaceID);
+                Func<ISyncJob> row = () => Enumerable.Range(0, jobs.RowCount).Select(i => jobs.GetRow(i) as ISyncJob).FirstOrDefault(j => j != null && j.Id.Index == staged);
 
                 Assert.True(WaitFor(() => row() != null && (SyncJobStatus)row().DisplayStatus == SyncJobStatus.Staged));
                 int handle = Enumerable.Range(0, jobs.RowCount).First(i => jobs.GetRow(i) == row());

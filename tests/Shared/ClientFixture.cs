@@ -270,6 +270,11 @@ namespace ClientFixture
 
         public void Dispose()
         {
+            // The tray icon is not a control of the main window; a balloon it still shows must be
+            // closed while the display is there.
+            Main.SystemTray.ShowSystemTrayIcon = false;
+            Application.DoEvents();
+            ((IDisposable)Main.SystemTray).Dispose();
             Main.Dispose();
             AbstractController.CloseInstance();
             Lanvivio.Platform.SynchronizationManager.StopInstance();

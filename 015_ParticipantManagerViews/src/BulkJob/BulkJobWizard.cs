@@ -90,9 +90,13 @@ namespace ParticipantManager.Views.BulkJob
             }
         }
 
+        /// <summary>
+        /// False once the wizard is closed: the controller's progress events still reach its
+        /// presenter, which then leaves them alone.
+        /// </summary>
         public bool ViewInvokeRequired
         {
-            get { return InvokeRequired; }
+            get { return InvokeRequired && !IsDisposed; }
         }
 
         public void ShowStep(int step)

@@ -300,7 +300,7 @@ namespace PlatformFileSplit.ObjectImpl
                         {
                             // Items that already had an alert sent are skipped, so running
                             // activation again does not alert the same groups twice.
-                            if (di.SendAlert == SendAlertType.IMMEDIATE && !di.AlertSend)
+                            if (di.SendAlert == SendAlertType.SendAlertDelay && !di.AlertSend)
                             {
                                 if (string.IsNullOrEmpty(di.Subject))
                                 {
@@ -462,7 +462,7 @@ namespace PlatformFileSplit.ObjectImpl
                         // that only items that were attempted get a success or failure status.
                         foreach (var distributionItem in distributionItems)
                         {
-                            if (distributionItem.SendAlert == SendAlertType.IMMEDIATE && !distributionItem.AlertSend)
+                            if (distributionItem.SendAlert == SendAlertType.SendAlertDelay && !distributionItem.AlertSend)
                             {
                                 if (IsSuccessfulAlertActivation(distributionItem, reportsList, alerts, currentWorkspace.ArcEnabled, alertDetails))
                                 {

@@ -48,13 +48,13 @@ namespace PlatformFileSplit.ObjectImpl
                 // Rollback only proceeds from these finished, failed, cancelled or preparing
                 // states. Any other status returns SUCCESS at once, leaving the posting untouched,
                 // and reports the job as finished.
-                if (this.Status != DistributionStatus.COMPLETED &&
+                if (this.Status != DistributionStatus.Completed &&
                     this.Status != DistributionStatus.COMPLETED_WITH_ERROR &&
                     this.Status != DistributionStatus.CANCELLED &&
                     this.Status != DistributionStatus.FAILED &&
                     this.Status != DistributionStatus.PARTIALLY_FAILED &&
                     this.Status != DistributionStatus.PREPARING_FOR_ROLLBACK &&
-                    this.Status != DistributionStatus.PARTIALLY_COMPLETED)
+                    this.Status != DistributionStatus.PartiallyCompleted)
                 {
                     fileSplitResponse.MainResponse = Response.Success;
                     this.CurrentJob.UpdateStatus(ILResources.GetString("FS_ProgressMessagePreparingForRollback"), 100, Lanvivio.Common.ProcessingStatus.Completed, null, null);
@@ -62,11 +62,11 @@ namespace PlatformFileSplit.ObjectImpl
                 }
 
                 this.CurrentJob.UpdateStatus(ILResources.GetString("DistributionStatus_PreparingForRollback"), 25, Lanvivio.Common.ProcessingStatus.InProgress, null, null);
-                // A SUCCESS here means the rollback must not go further for this workspace. The
+                // A FAILURE here means the rollback must not go further for this workspace. The
                 // job is closed with that error code, and the workspace's rollback-required entry
                 // is removed so it is not offered again.
                 WSBResponse canJobMoveForward = CheckIfWorkspaceInQueue();
-                if (canJobMoveForward.MainResponse == Response.Success)
+                if (canJobMoveForward.MainResponse == Response.Failure)
                 {
                     fileSplitResponse.MainResponse = canJobMoveForward.MainResponse;
                     fileSplitResponse.ErrorCode = canJobMoveForward.ErrorCode;

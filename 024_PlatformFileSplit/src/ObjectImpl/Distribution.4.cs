@@ -235,13 +235,17 @@ namespace PlatformFileSplit.ObjectImpl
                                 }
                             }
                         }
-                        else if (command.ItemType == ItemType.ORDER && command as SyncCreateDocumentCommand != null)
+                        else if (command.ItemType == ItemType.ARC && command as SyncCreateDocumentCommand != null)
                         {
-                            // An ORDER item never becomes COMPLETED. On success it is always
+                            // An ARC item never becomes COMPLETED. On success it is always
                             // SUCCESS, whatever its permission or flup settings.
                             SyncCreateDocumentCommand commandCast = command as SyncCreateDocumentCommand;
                             if (commandCast.Document.Id.Index.Equals(item.documentIndex))
                             {
+                                if (!String.IsNullOrEmpty(commandCast.Document.CurrentID) && !item.documentList.ContainsKey(commandCast.Document.CurrentID))
+                                {
+                                    item.documentList.Add(commandCast.Document.CurrentID, commandCast.Document.Name);
+                                }
                                 item.documentId = commandCast.Document.CurrentID;
                                 item.documentVersion = commandCast.Document.Version;
                                 item.documentName = commandCast.Document.Name;
@@ -375,7 +379,7 @@ namespace PlatformFileSplit.ObjectImpl
                     // In Arc file-split mode, the folders and documents for all qualifying items
                     // are loaded in one go instead of once per item. Duplicate folder IDs are
                     // removed before the query.
-                    folderIdList = distributionItems.Where(originalItem => originalItem.Status == DistributionItemStatus.SUCCESS && originalItem.SendAlert == SendAlertType.YES && originalItem.AlertSend == false && !String.IsNullOrEmpty(originalItem.documentId)).Select(originalItem => originalItem.folderId).ToList();
+                    folderIdList = distributionItems.Where(originalItem => originalItem.Status == DistributionItemStatus.SUCCESS && originalItem.SendAlert == SendAlertType.SendAlertTrue && originalItem.AlertSend == false && !String.IsNullOrEmpty(originalItem.documentId)).Select(originalItem => originalItem.folderId).ToList();
                     if (folderIdList != null && folderIdList.Count() > 0)
                     {
                         ws.GetOnlyFolders(false);
@@ -387,7 +391,7 @@ namespace PlatformFileSplit.ObjectImpl
 
                 foreach (DistributionItem item in distributionItems)
                 {
-                    if (item.Status == DistributionItemStatus.SUCCESS && item.SendAlert == SendAlertType.YES && item.AlertSend == false && !String.IsNullOrEmpty(item.documentId))
+                    if (item.Status == DistributionItemStatus.SUCCESS && item.SendAlert == SendAlertType.SendAlertTrue && item.AlertSend == false && !String.IsNullOrEmpty(item.documentId))
                     {
                         
                         AbstractDocument doc = ws.GetContentAsBusinessObject(item.documentId) as AbstractDocument;
@@ -580,7 +584,7 @@ namespace PlatformFileSplit.ObjectImpl
             {
                 // This filter must stay the same as the one used to build the alerts, or results
                 // would be checked against items that were never sent.
-                if (item.Status == DistributionItemStatus.SUCCESS && item.SendAlert == SendAlertType.YES && item.AlertSend == false && !String.IsNullOrEmpty(item.documentId))
+                if (item.Status == DistributionItemStatus.SUCCESS && item.SendAlert == SendAlertType.SendAlertTrue && item.AlertSend == false && !String.IsNullOrEmpty(item.documentId))
                 {
                     if (IsSuccessfulAlertActivation(item, results, ALERTList, ws.ArcEnabled, archDocumentIDList))
                     {

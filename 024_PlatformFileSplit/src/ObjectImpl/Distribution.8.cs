@@ -214,7 +214,7 @@ namespace PlatformFileSplit.ObjectImpl
                 foreach (DistributionItem dItem in distributionItems)
                 {
                     if (dItem != null
-                        && (dItem.SendAlert == SendAlertType.SendAlertButDelay))
+                        && (dItem.SendAlert == SendAlertType.SendAlertDelay))
                     {
                         isAnyDelayAlert = true;
                         break;

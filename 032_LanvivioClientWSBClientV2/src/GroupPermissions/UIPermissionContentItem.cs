@@ -74,6 +74,10 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
             get { return this.preventPrint; }
             set
             {
+                if (this.preventPrint == value)
+                {
+                    return;
+                }
                 this.preventPrint = value;
                 FirePropertyChanged("PreventPrint");
             }
@@ -84,6 +88,10 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
             get { return this.protect; }
             set
             {
+                if (this.protect == value)
+                {
+                    return;
+                }
                 this.protect = value;
                 FirePropertyChanged("Protect");
             }
@@ -94,6 +102,10 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
             get { return this.see; }
             set
             {
+                if (this.see == value)
+                {
+                    return;
+                }
                 this.see = value;
                 FirePropertyChanged("See");
             }
@@ -104,6 +116,10 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
             get { return this.control; }
             set
             {
+                if (this.control == value)
+                {
+                    return;
+                }
                 this.control = value;
                 FirePropertyChanged("Control");
             }
@@ -114,6 +130,10 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
             get { return this.allowCreate; }
             set
             {
+                if (this.allowCreate == value)
+                {
+                    return;
+                }
                 this.allowCreate = value;
                 FirePropertyChanged("AllowCreate");
             }
@@ -124,6 +144,10 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
             get { return this.allowOverride; }
             set
             {
+                if (this.allowOverride == value)
+                {
+                    return;
+                }
                 this.allowOverride = value;
                 FirePropertyChanged("AllowOverride");
             }

@@ -1143,11 +1143,11 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                 // earlier call stays enabled.
                 if (currentWorkspace.IsPreprocessingEnable().MainResponse == Response.Success)
                 {
-                    menuView.EnableMenuItem(CommandTypes.ProcessingOn, true);
+                    menuView.EnableMenuItem(CommandTypes.ProcessingOff, true);
                 }
                 else
                 {
-                    menuView.EnableMenuItem(CommandTypes.ProcessingOff, true);
+                    menuView.EnableMenuItem(CommandTypes.ProcessingOn, true);
                 }
             }
             else

@@ -334,11 +334,11 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                     // Folder destinations become Children for moves, so dropped items go inside
                     // the target folder rather than next to it.
                     if(!e.IsWorkspaceMove)
-                        ProcessMove(GetBusinessObjectList(e.Data), destination, contentLocation == ContentLocation.Folder ? ContentLocation.Children : contentLocation);
+                        ProcessMove(GetBusinessObjectList(e.Data), destination, contentLocation == ContentLocation.Folder ? ContentLocation.Into : contentLocation);
                     else
                     {
                         if (e.DropRequest != null)
-                            ProcessMove(e.DropRequest.BusinessObjectList, destination, contentLocation == ContentLocation.Folder ? ContentLocation.Children : contentLocation);
+                            ProcessMove(e.DropRequest.BusinessObjectList, destination, contentLocation == ContentLocation.Folder ? ContentLocation.Into : contentLocation);
                     }
                 	break;
                 case Action.RefreshActions:

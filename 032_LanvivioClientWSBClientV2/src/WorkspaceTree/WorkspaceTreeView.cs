@@ -42,6 +42,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
         private bool markDeleted;
         private bool validNewName;
         private string valueBeforeRename;
+        private bool refreshingItems;
         private string docReportPath;
 
         public event EventHandler<ActionEventArgs> ProcessAction;
@@ -231,7 +232,9 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
             {
                 if (boundItem.TreeNode.TreeList != null)
                 {
+                    this.refreshingItems = true;
                     boundItem.TreeNode.SetValue(0, newItem.DisplayName != null ? newItem.DisplayName : newItem.Name);
+                    this.refreshingItems = false;
                 }
                 BoundUITreeNodeItem boundNewItem = newItem as BoundUITreeNodeItem;
                 if (boundNewItem != null)
@@ -353,7 +356,10 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                 {
                     continue;
                 }
+                // The shown title is refreshed, not renamed by the user.
+                this.refreshingItems = true;
                 boundItem.TreeNode.SetValue(0, boundItem.DisplayName != null ? boundItem.DisplayName : boundItem.Name);
+                this.refreshingItems = false;
                 RepaintItem(boundItem);
             }
         }
@@ -609,7 +615,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
 
         private void WorkspaceTree_CellValueChanged(object sender, CellValueChangedEventArgs e)
         {
-            if (e.Column != this.titleColumn || e.Value == null)
+            if (e.Column != this.titleColumn || e.Value == null || this.refreshingItems)
             {
                 return;
             }

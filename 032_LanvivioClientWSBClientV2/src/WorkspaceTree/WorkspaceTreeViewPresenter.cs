@@ -87,7 +87,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                     }
                 }
 
-                ProcessMove(SourceINodeItem, targetINode, ContentLocation.DayLightContent);
+                ProcessMove(SourceINodeItem, targetINode, ContentLocation.Into);
             }
         }
 

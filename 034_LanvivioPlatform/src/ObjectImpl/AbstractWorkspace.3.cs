@@ -553,7 +553,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         SetParentPropertiesForMovedChild(parentForFullPathMove, selectedObject as AbstractContent, destinationObject, contentLocation);
                     }
-                    (selectedObject as AbstractBusinessObject).setStatus(ChangeStatus.Updated);
+                    (selectedObject as AbstractBusinessObject).setStatus(ChangeStatus.Updated | ChangeStatus.Moved);
                     checkNameForDupAndAdjustIfNeeded(selectedObject as AbstractContent);
                     (selectedObject as AbstractBusinessObject).MarkDirty();
 

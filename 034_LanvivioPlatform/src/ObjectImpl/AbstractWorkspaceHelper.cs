@@ -307,9 +307,9 @@ namespace Lanvivio.Platform.ObjectImpl
         /// Permissions of the selected content as each item holds them, one per group; where the
         /// items disagree for a group the first item's permission is kept.
         /// </summary>
-        public List<IGroupPermission> GetNonAggregatedGroupPermissions(IBusinessObject[] contentObjects)
+        public List<GroupPermission> GetNonAggregatedGroupPermissions(IBusinessObject[] contentObjects)
         {
-            List<IGroupPermission> permissions = new List<IGroupPermission>();
+            List<GroupPermission> permissions = new List<GroupPermission>();
             foreach (AbstractContent content in GetPermissionContents(contentObjects))
             {
                 if (content.GroupPermissionList == null)
@@ -331,9 +331,9 @@ namespace Lanvivio.Platform.ObjectImpl
         /// Permissions of the selected content with the staged changes of the items and their
         /// parent folders merged in, one per group.
         /// </summary>
-        public List<IGroupPermission> GetGroupPermissions(IBusinessObject[] contentObjects)
+        public List<GroupPermission> GetGroupPermissions(IBusinessObject[] contentObjects)
         {
-            List<IGroupPermission> permissions = new List<IGroupPermission>();
+            List<GroupPermission> permissions = new List<GroupPermission>();
             foreach (AbstractContent content in GetPermissionContents(contentObjects))
             {
                 List<GroupPermission> contentPermissions = new List<GroupPermission>();
@@ -354,7 +354,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     if (!permissions.Any(item => IsSameGroup(item.WorkspaceUserGroup, permission.WorkspaceUserGroup)))
                     {
-                        permissions.Add(permission);
+                        permissions.Add(Copy(permission, permission.WorkspaceUserGroup));
                     }
                 }
             }
@@ -362,16 +362,32 @@ namespace Lanvivio.Platform.ObjectImpl
         }
 
         /// <summary>
+        /// A new permission of the group with the given one's rights, to be edited without changing
+        /// the permission the content holds.
+        /// </summary>
+        private GroupPermission Copy(GroupPermission permission, IWorkspaceUserGroup workspaceGroup)
+        {
+            GroupPermission copy = GroupPermissionGenerator.Instance.GetDefaultGroupPermission(workspace, workspaceGroup);
+            if (permission != null)
+            {
+                copy.Permission = permission.Permission;
+                copy.OverridePermission = permission.OverridePermission;
+                copy.IsOverrideAvailable = permission.IsOverrideAvailable;
+            }
+            return copy;
+        }
+
+        /// <summary>
         /// The workspace groups, not deleted, that hold no permission on any of the selected items.
         /// </summary>
-        public List<IWorkspaceUserGroup> GetNonPermissionedGroups(IBusinessObject[] contentObjects)
+        public List<WorkspaceUserGroup> GetNonPermissionedGroups(IBusinessObject[] contentObjects)
         {
-            List<IWorkspaceUserGroup> groups = new List<IWorkspaceUserGroup>();
-            List<IGroupPermission> permissions = GetGroupPermissions(contentObjects);
+            List<WorkspaceUserGroup> groups = new List<WorkspaceUserGroup>();
+            List<GroupPermission> permissions = GetGroupPermissions(contentObjects);
             IWorkspaceUserGroup[] workspaceGroups = workspace.GetWorkspaceGroups(false);
             if (workspaceGroups != null)
             {
-                foreach (IWorkspaceUserGroup group in workspaceGroups)
+                foreach (WorkspaceUserGroup group in workspaceGroups)
                 {
                     if (!group.hasStatus(ChangeStatus.Deleted) && !permissions.Any(permission => IsSameGroup(permission.WorkspaceUserGroup, group)))
                     {
@@ -422,10 +438,10 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 return false;
             }
-            List<IGroupPermission> first = GetGroupPermissions(new IBusinessObject[] { contents[0] });
+            List<GroupPermission> first = GetGroupPermissions(new IBusinessObject[] { contents[0] });
             for (int i = 1; i < contents.Count; i++)
             {
-                List<IGroupPermission> other = GetGroupPermissions(new IBusinessObject[] { contents[i] });
+                List<GroupPermission> other = GetGroupPermissions(new IBusinessObject[] { contents[i] });
                 if (other.Count != first.Count)
                 {
                     return true;
@@ -456,16 +472,37 @@ namespace Lanvivio.Platform.ObjectImpl
         }
 
         /// <summary>
-        /// Sets one permission option for the group on the content; on a folder the change is
-        /// carried down to every item below it.
+        /// Sets one permission option for the group on the content's staged permissions (a copy of
+        /// its current one, so the saved permission stays as it was until the staging is saved); on
+        /// a folder the change is carried down to every item below it.
         /// </summary>
         public void SetContentGroupPermission(AbstractContent content, IWorkspaceUserGroup workspaceGroup, PermissionOptionType permissionOptionType, bool optionValue)
         {
-            if (content == null)
+            if (content == null || workspaceGroup == null)
             {
                 return;
             }
-            content.SetPermissionApplied(workspaceGroup, permissionOptionType, optionValue);
+            if (content.StagingGroupPermissionList == null)
+            {
+                content.StagingGroupPermissionList = new List<GroupPermission>();
+            }
+            GroupPermission staged = content.StagingGroupPermissionList.Find(permission => IsSameGroup(permission.WorkspaceUserGroup, workspaceGroup));
+            if (staged == null || (content.GroupPermissionList != null && content.GroupPermissionList.Contains(staged)))
+            {
+                GroupPermission current = staged ?? (content.GroupPermissionList != null ? content.GroupPermissionList.Find(permission => IsSameGroup(permission.WorkspaceUserGroup, workspaceGroup)) : null);
+                GroupPermission copy = Copy(current, workspaceGroup);
+                content.StagingGroupPermissionList.Remove(staged);
+                content.StagingGroupPermissionList.Add(copy);
+                staged = copy;
+            }
+            if (permissionOptionType == PermissionOptionType.AllowCreate)
+            {
+                staged.SetCreate(optionValue);
+            }
+            else
+            {
+                workspace.SetPermissionApplied(new IGroupPermission[] { staged }, permissionOptionType, optionValue);
+            }
             AbstractFolder folder = content as AbstractFolder;
             if (folder != null && folder.ChildrenObjects != null)
             {

@@ -85,7 +85,7 @@ namespace Lanvivio.Platform.SyncManager
         /// <returns>Display Name.</returns>
         public override string getDisplayName()
         {
-            return this.DisplayName;
+            return base.getDisplayName();
         }
 
         /// <summary>

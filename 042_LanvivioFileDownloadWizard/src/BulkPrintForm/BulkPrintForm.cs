@@ -353,6 +353,17 @@ namespace Lanvivio.FileDownloadWizard.BulkPrintForm
                 InitForm(sender, e);
         }
 
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // The form runs inside the client, whose controller outlives it.
+            if (AbstractController.getInstance() != null)
+            {
+                AbstractController.m_instance.StartProgress -= OnStartProgress;
+                AbstractController.m_instance.FinishProgress -= OnFinishProgress;
+            }
+            base.OnFormClosed(e);
+        }
+
         /// <summary>
         /// void btnCancel_Click()
         /// </summary>

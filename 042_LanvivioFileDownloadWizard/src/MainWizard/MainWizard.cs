@@ -573,6 +573,12 @@ namespace Lanvivio.FileDownloadWizard.MainWizard
             {
                 DoCleanup(sender, e);
             }
+            // The wizard runs inside the client, whose controller outlives it.
+            if (AbstractController.getInstance() != null)
+            {
+                AbstractController.m_instance.StartProgress -= OnStartProgress;
+                AbstractController.m_instance.FinishProgress -= OnFinishProgress;
+            }
         }
 
         private void emailLogFilesToolStripMenuItem_Click(object sender, EventArgs e)

@@ -352,6 +352,12 @@ namespace Lanvivio.FileDownloadWizard.PrintWizard
             {
                 DoCleanup(sender, e);
             }
+            // The wizard runs inside the client, whose controller outlives it.
+            if (AbstractController.getInstance() != null)
+            {
+                AbstractController.m_instance.StartProgress -= OnStartProgress;
+                AbstractController.m_instance.FinishProgress -= OnFinishProgress;
+            }
         }
 
         /// <summary>

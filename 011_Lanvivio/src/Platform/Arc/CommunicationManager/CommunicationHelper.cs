@@ -230,7 +230,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             }
             else if (srvFieldDefinition.DataType.ToUpper() == "OPTIONS")
             {
-                localCustomField.DataType = DataTypes.Single_Option;                
+                localCustomField.DataType = DataTypes.LIST;                
             }
 
             localCustomField.SetWorkspace(workspace);
@@ -264,7 +264,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             srvFieldDefinitionRequest.FieldId = field.FieldId;
 
 
-            if (!string.IsNullOrEmpty(field.DefaultValue) && field.DataType == DataTypes.Single_Option)
+            if (!string.IsNullOrEmpty(field.DefaultValue) && field.DataType == DataTypes.LIST)
             {
                 // A default equal to the localized select text, compared ignoring case, means
                 // nothing was chosen, so null is sent. This block runs even without
@@ -331,7 +331,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             }
                         }
                     }
-                    else if (field.DataType == DataTypes.Single_Option)
+                    else if (field.DataType == DataTypes.LIST)
                     {
                         if (field.DefaultValue.ToUpper() == Lanvivio.Common.ILResources.ILResources.GetString("CF_SelectOptionItem").ToUpper())
                             srvFieldDefinitionRequest.DefaultValue = null;
@@ -560,7 +560,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     request.DataType = "DATE";
                 }
-                else if (field.DataType == DataTypes.Single_Option)
+                else if (field.DataType == DataTypes.LIST)
                 {
                     request.DataType = "OPTIONS";
                 }
@@ -618,7 +618,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 request.IsRequired = field.IsRequired ? "T" : "F";
                 request.WorkflowEnabled = field.WorkflowEnabled ? "T" : "F";
 
-                if (!string.IsNullOrEmpty(field.DefaultValue) && field.DataType == DataTypes.Single_Option)
+                if (!string.IsNullOrEmpty(field.DefaultValue) && field.DataType == DataTypes.LIST)
                 {
                     if (field.DefaultValue.ToUpper() == Lanvivio.Common.ILResources.ILResources.GetString("CF_SelectOptionItem").ToUpper())
                         request.DefaultValue = null;
@@ -663,7 +663,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 }
                             }
                         }
-                        else if (field.DataType == DataTypes.Single_Option)
+                        else if (field.DataType == DataTypes.LIST)
                         {
                             if (field.DefaultValue.ToUpper() == Lanvivio.Common.ILResources.ILResources.GetString("CF_SelectOptionItem").ToUpper())
                                 request.DefaultValue = null;

@@ -656,7 +656,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 }
                 // Every object is flagged to raise an alert and marked dirty, even when no values
                 // were applied to it.
-                aws.setStatus(ChangeStatus.NOTIFICATION_CHANGED);
+                aws.setStatus(ChangeStatus.UpdatedCustomField);
                 aws.MarkDirty();
             }
 
@@ -696,13 +696,13 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     if (aws is MnAFolder && customFieldType == CustomFieldType.Folder)
                     {
                         ApplyCFValues(aws, aws.CustomFields, GetActivePublishedCustomFields(CustomFieldType.Folder));
-                        aws.setStatus(ChangeStatus.NOTIFICATION_CHANGED);
+                        aws.setStatus(ChangeStatus.UpdatedCustomField);
                         aws.MarkDirty();
                     }
                     else if (aws is MnADocument && customFieldType == CustomFieldType.Document)
                     {
                         ApplyCFValues(aws, aws.CustomFields, GetActivePublishedCustomFields(CustomFieldType.Document));
-                        aws.setStatus(ChangeStatus.NOTIFICATION_CHANGED);
+                        aws.setStatus(ChangeStatus.UpdatedCustomField);
                         aws.MarkDirty();
                     }
                 }
@@ -734,13 +734,13 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     if (aws is MnAFolder)
                     {
                         ApplyCFValues(aws, aws.CustomFields, GetActivePublishedCustomFields(CustomFieldType.Folder));
-                        aws.setStatus(ChangeStatus.NOTIFICATION_CHANGED);
+                        aws.setStatus(ChangeStatus.UpdatedCustomField);
                         aws.MarkDirty();
                     }
                     else if (aws is MnADocument)
                     {
                         ApplyCFValues(aws, aws.CustomFields, GetActivePublishedCustomFields(CustomFieldType.Document));
-                        aws.setStatus(ChangeStatus.NOTIFICATION_CHANGED);
+                        aws.setStatus(ChangeStatus.UpdatedCustomField);
                         aws.MarkDirty();
                     }
                 }
@@ -768,13 +768,13 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     if (aws is MnAFolder)
                     {
                         ApplyCFValues(aws, aws.CustomFields, GetActivePublishedCustomFields(CustomFieldType.Folder));
-                        aws.setStatus(ChangeStatus.NOTIFICATION_CHANGED);
+                        aws.setStatus(ChangeStatus.UpdatedCustomField);
                         aws.MarkDirty();
                     }
                     else if (aws is MnADocument)
                     {
                         ApplyCFValues(aws, aws.CustomFields, GetActivePublishedCustomFields(CustomFieldType.Document));
-                        aws.setStatus(ChangeStatus.NOTIFICATION_CHANGED);
+                        aws.setStatus(ChangeStatus.UpdatedCustomField);
                         aws.MarkDirty();
                     }
                 }

@@ -830,7 +830,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 {
                     this.compareResults.Clear();
                     // A version change suppresses all other results for this document.
-                    if (this.hasStatus(ChangeStatus.Updated))
+                    if (this.hasStatus(ChangeStatus.Replaced))
                     {
                         return this.compareResults;
                     }
@@ -947,9 +947,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     if (Workspace.WorkspaceUserRights.Contains(WorkspaceUserRights.Content_Permission_Rights) || 
                         Workspace.WorkspaceUserRights.Contains(WorkspaceUserRights.Content_Control_Permission_Rights))
                     {
-                        if (!availActionsList.Contains(AvailableActions.Permission))
+                        if (!availActionsList.Contains(AvailableActions.SetPermissionToContent))
                         {
-                            availActionsList.Add(AvailableActions.Permission);
+                            availActionsList.Add(AvailableActions.SetPermissionToContent);
                         }
                     }
                 }
@@ -977,29 +977,29 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
             if (this.CanPermission(cont) == Response.Success)
             {
-                if (!this.availActionsList.Contains(AvailableActions.Permission))
+                if (!this.availActionsList.Contains(AvailableActions.SetPermissionToContent))
                 {
-                    this.availActionsList.Add(AvailableActions.Permission);
+                    this.availActionsList.Add(AvailableActions.SetPermissionToContent);
                 }
 
                 // Copying permissions needs exactly one selected item with its own group
                 // permissions applied.
-                if (IsGroupPermissionApplied() && cont != null && cont.Length == 1 && !this.availActionsList.Contains(AvailableActions.ContentPermissionCopy))
+                if (IsGroupPermissionApplied() && cont != null && cont.Length == 1 && !this.availActionsList.Contains(AvailableActions.CopyContentPermissions))
                 {
-                    this.availActionsList.Add(AvailableActions.ContentPermissionCopy);
+                    this.availActionsList.Add(AvailableActions.CopyContentPermissions);
                 }
 
                 // Paste is offered whenever the shared clipboard has content, including on the
                 // source document. PastePermissions rejects that case.
-                if(!ContentPermissionsClipboard.Instance.IsClipboardEmpty() && !this.availActionsList.Contains(AvailableActions.ContentPermissionPaste))
+                if(!ContentPermissionsClipboard.Instance.IsClipboardEmpty() && !this.availActionsList.Contains(AvailableActions.PasteContentPermissions))
                 {
-                    this.availActionsList.Add(AvailableActions.ContentPermissionPaste);
+                    this.availActionsList.Add(AvailableActions.PasteContentPermissions);
                 }
             }
 
-            if (this.Workspace.CanPermissionNewContent() == Response.Success && !this.availActionsList.Contains(AvailableActions.PermissionNewContent))
+            if (this.Workspace.CanPermissionNewContent() == Response.Success && !this.availActionsList.Contains(AvailableActions.PermissionNewContents))
             {
-                this.availActionsList.Add(AvailableActions.PermissionNewContent);
+                this.availActionsList.Add(AvailableActions.PermissionNewContents);
             }
 
 
@@ -1026,14 +1026,14 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         {
             // The custom-fields action needs custom fields enabled, at least one active published
             // content field, an active field status, and a document that is not deleted.
-            var publishedCustomFields = Workspace.GetActivePublishedCustomFields(CustomFieldType.CONTENT_TYPE);
+            var publishedCustomFields = Workspace.GetActivePublishedCustomFields(CustomFieldType.Document);
             if (Workspace.WorkspaceSettings.CustomFieldEnabled && publishedCustomFields != null && publishedCustomFields.Length > 0)
             {
                 CustomFieldStatus? customFieldStatus = Workspace.GetCustomFieldsStatus();
-                if (customFieldStatus == CustomFieldStatus.ACTIVE &&
+                if (customFieldStatus == CustomFieldStatus.Publish &&
                     !hasStatus(ChangeStatus.Deleted))
                 {
-                    availActionsList.Add(AvailableActions.ContentCustomFields);
+                    availActionsList.Add(AvailableActions.UpdateCustomFieldValues);
                 }
             }            
         }
@@ -2286,7 +2286,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         {
             if (sourceCustomFieldsValue != null && sourceCustomFieldsValue.Length > 0)
             {
-                ICustomField[] toCustomFields = Workspace.GetActivePublishedCustomFields(CustomFieldType.CONTENT_TYPE);
+                ICustomField[] toCustomFields = Workspace.GetActivePublishedCustomFields(CustomFieldType.Document);
                 if (toCustomFields != null && toCustomFields.Length > 0)
                 {
                     foreach (CustomFieldValue cf in sourceCustomFieldsValue)

@@ -804,7 +804,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             }
                         }
 
-                        availActionsList.Add(AvailableActions.SET_PERMISSION_APPLIED);
+                        availActionsList.Add(AvailableActions.SetPermissionToContent);
                     }
                     if (Workspace.WorkspaceSettings.CustomFieldEnabled)
                     {
@@ -836,9 +836,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             }
             if (CanPermission(cont) == Response.Success)
             {
-                if (!availActionsList.Contains(AvailableActions.SET_PERMISSION_APPLIED))
+                if (!availActionsList.Contains(AvailableActions.SetPermissionToContent))
                 {
-                    availActionsList.Add(AvailableActions.SET_PERMISSION_APPLIED);
+                    availActionsList.Add(AvailableActions.SetPermissionToContent);
                 }
                 if (Workspace.GetWorkspaceSettings().FolderPermissioningEnabled && IsGroupPermissionApplied() &&
                     cont != null && cont.Length == 1 &&
@@ -847,12 +847,12 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     availActionsList.Add(AvailableActions.MANAGE_FOLDER_PERMISSIONS);
                 }
                 if (!ContentPermissionsClipboard.Instance.IsClipboardEmpty() &&
-                    !availActionsList.Contains(AvailableActions.PASTE_FOLDER_PERMISSIONS))
+                    !availActionsList.Contains(AvailableActions.PasteContentPermissions))
                 {
                     if (Workspace.WorkspaceSettings.FolderPermissioningEnabled ||
                         !Workspace.WorkspaceSettings.LimitedPublishingEnabled)
                     {
-                        availActionsList.Add(AvailableActions.PASTE_FOLDER_PERMISSIONS);
+                        availActionsList.Add(AvailableActions.PasteContentPermissions);
                     }
                 }
             }
@@ -954,7 +954,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 if (fieldStatus == CustomFieldStatus.Publish &&
                                            !this.hasStatus(ChangeStatus.Deleted))
                 {
-                    availActionsList.Add(AvailableActions.UPDATE_CUSTOM_FIELDS);
+                    availActionsList.Add(AvailableActions.UpdateCustomFieldValues);
                 }
             }
         }

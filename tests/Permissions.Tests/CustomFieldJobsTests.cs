@@ -1,0 +1,314 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Lanvivio.Client.ClientCommon;
+using Lanvivio.Client.WSBClientV2.CustomFields;
+using Lanvivio.Common;
+using Lanvivio.Common.BusinessObject.Interface;
+using Lanvivio.Common.BusinessObject.Interface.CustomFields;
+using Xunit;
+using ClientFixture;
+
+namespace Permissions.Tests
+{
+    /// <summary>
+    /// The custom field screens host their lists in WPF controls, which Mono does not run; their
+    /// presenters are driven here through the screens' interfaces, as the program launches them.
+    /// </summary>
+    [Collection("Client")]
+    public class CustomFieldJobsTests
+    {
+        private static FieldListScreen fieldList;
+        private static FieldPropertiesScreen fieldProperties;
+        private static ImportFieldsScreen importFields;
+
+        private readonly SignedInClient client;
+
+        public CustomFieldJobsTests(SignedInClient client)
+        {
+            this.client = client;
+            if (fieldList == null)
+            {
+                // The main window makes each screen once, and its presenter answers every later
+                // launch.
+                fieldList = new FieldListScreen();
+                new CustomFieldsPresenter(fieldList);
+                fieldProperties = new FieldPropertiesScreen();
+                new CustomFieldDefinationViewPresenter(fieldProperties);
+                importFields = new ImportFieldsScreen();
+                new ImportCustomFieldsViewPresenter(importFields);
+            }
+        }
+
+        /// <summary>
+        /// The configure custom fields screen: the list of fields of the kind shown, and what the
+        /// user does while it is open.
+        /// </summary>
+        private sealed class FieldListScreen : ICustomFieldsView
+        {
+            public Action<FieldListScreen> WhileShown;
+            public ICollection<UICustomFieldItem> Items;
+            public List<string> Errors = new List<string>();
+            public bool SaveEnabled;
+            public bool Shown;
+
+            public event EventHandler<EventArgs> NewCustomField;
+            public event EventHandler<ChangePropertiesArgs> EditCustomFieldProperties;
+            public event EventHandler<SaveChangesArgs> SaveChanges;
+            public event EventHandler<EventArgs> CustomFieldViewTypeChanged;
+            public event EventHandler<EventArgs> RefreshFocusedItemActions;
+            public event EventHandler<EventArgs> CurrentParentCustomFieldChanged;
+            public event EventHandler<EventArgs> CurrentParentCustomFieldValueChanged;
+
+            public bool ShowCustomFieldsView()
+            {
+                Shown = true;
+                Saved = false;
+                CurrentCustomFieldView = CustomFieldType.Document;
+                Errors.Clear();
+                if (WhileShown != null)
+                {
+                    WhileShown(this);
+                }
+                return Saved;
+            }
+
+            public bool Saved { get; private set; }
+
+            public UICustomFieldItem Item(string label)
+            {
+                return Items.Single(i => i.FieldName == label);
+            }
+
+            public void Save()
+            {
+                SaveChangesArgs save = new SaveChangesArgs(true);
+                SaveChanges(this, save);
+                Saved = save.IsChangesSaved;
+            }
+
+            public void ShowKind(CustomFieldType kind)
+            {
+                CurrentCustomFieldView = kind;
+                CustomFieldViewTypeChanged(this, EventArgs.Empty);
+            }
+
+            public void Edit(string label, CustomFieldPropertiesMode mode)
+            {
+                FocusedCustomField = Item(label);
+                EditCustomFieldProperties(this, new ChangePropertiesArgs(mode));
+            }
+
+            public void ShowItemsForCustomFields(ICollection<UICustomFieldItem> columnsList) { Items = columnsList; }
+            public void ShowErrorMessage(string message) { Errors.Add(message); }
+            public void RefreshData() { }
+            public CustomFieldType CurrentCustomFieldView { get; private set; }
+            public CustomFieldStatus? CollectionStatus { get; set; }
+            public bool DisableCollectionStatusEdit { set { } }
+            public void SetAvailableActions(ICollection<AvailableActions> availableActions, bool focusedItemActions) { }
+            public UICustomFieldItem[] SelectedCustomFields { get { return new UICustomFieldItem[0]; } }
+            public UICustomFieldItem CurrentParentCustomField { get { return null; } }
+            public string CurrentParentCustomFieldValue { get { return null; } }
+            public UICustomFieldItem FocusedCustomField { get; set; }
+            public bool ShowListValueTypeSelectons { set { } }
+            public bool IsChildCustomFieldContext { set { } }
+            public bool EnableSave { set { SaveEnabled = value; } }
+            public void ShowFinishImportPopup(bool hasError) { }
+            public string ImportErrorFilePath { set { } }
+            public bool ViewInvokeRequired { get { return false; } }
+            public bool ShowWaitWindow { get; set; }
+            public object ViewInvoke(Delegate method, params object[] args) { return method.DynamicInvoke(args); }
+            public string StatusMessage { set { } }
+            public string StatusMessageTitle { set { } }
+            public int ProgressCompleted { set { } }
+        }
+
+        /// <summary>
+        /// The custom field properties screen: one field with its options and role permissions.
+        /// </summary>
+        private sealed class FieldPropertiesScreen : ICustomFieldDefinationView
+        {
+            public Func<FieldPropertiesScreen, bool> WhileShown;
+            public UICustomFieldItem Field;
+            public ICollection<UICustomFieldPermission> Permissions;
+            public ICollection<UICustomFieldListValueItem> Values;
+            public List<string> Errors = new List<string>();
+            public bool SaveShown;
+
+            public event EventHandler<CustomFieldOptionArgs> ProcessCustomFieldOptionAction;
+
+            public bool ShowCustomFieldPermissionsView()
+            {
+                Errors.Clear();
+                return WhileShown(this);
+            }
+
+            public void Option(CustomFieldOptionActions action)
+            {
+                ProcessCustomFieldOptionAction(this, new CustomFieldOptionArgs(action, null, null));
+            }
+
+            public UICustomFieldItem CurrentCustomField { set { Field = value; } }
+            public ICollection<UICustomFieldPermission> CustomFieldPermissions { set { Permissions = value; } }
+            public ICollection<UICustomFieldListValueItem> CustomFieldValues { set { Values = value; } }
+            public bool ShowErrorMessage(string message, bool confirm) { Errors.Add(message); return false; }
+            public void RefreshData() { }
+            public bool ShowSaveOptions { set { SaveShown = value; } }
+            public bool ShowPermissionsOnly { set { } }
+            public bool IsNewCustomField { set { } }
+            public InitialViewTypes InitialView { set { } }
+        }
+
+        /// <summary>
+        /// The import custom field definitions screen: the file chosen and the messages shown.
+        /// </summary>
+        private sealed class ImportFieldsScreen : IImportCustomFieldsView
+        {
+            public Func<ImportFieldsScreen, bool> WhileShown;
+            public List<string> Errors = new List<string>();
+            public bool ImportEnabled;
+
+            public event EventHandler<EventArgs> ProcessAction;
+
+            public bool ShowImportCustomFieldsView()
+            {
+                Errors.Clear();
+                return WhileShown(this);
+            }
+
+            public void Import(string path)
+            {
+                SourceFilePath = path;
+                CurrentAction = ImportCustomFieldsAction.ImportFromSourceFile;
+                ProcessAction(this, EventArgs.Empty);
+            }
+
+            public string SourceFilePath { get; set; }
+            public string SampleFileSavePath { get { return null; } }
+            public string ErrorFileSavePath { get { return null; } }
+            public bool ShowErrors { set { } }
+            public bool EnableImport { set { ImportEnabled = value; } }
+            public ImportCustomFieldsAction CurrentAction { get; private set; }
+            public void ShowErrorMessage(string message, string errorCode) { Errors.Add(errorCode + ": " + message); }
+            public void ResetImportFileSelection() { SourceFilePath = null; }
+            public bool ViewInvokeRequired { get { return false; } }
+            public bool ShowWaitWindow { get; set; }
+            public object ViewInvoke(Delegate method, params object[] args) { return method.DynamicInvoke(args); }
+            public string StatusMessage { set { } }
+            public string StatusMessageTitle { set { } }
+            public int ProgressCompleted { set { } }
+        }
+
+        private static ICustomField Field(IWorkspace workspace, string label)
+        {
+            return workspace.GetFieldDefinitions().Single(f => f.Label == label);
+        }
+
+        /// <summary>
+        /// Configure custom fields: making a document field required and saving sends the field
+        /// definition to the server at once.
+        /// </summary>
+        [Fact]
+        public void RequiredFieldIsSavedOnTheServer()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            FieldListScreen screen = fieldList;
+            bool requiredBefore = true;
+            screen.WhileShown = s =>
+            {
+                UICustomFieldItem region = s.Item("Region");
+                requiredBefore = region.Required;
+                region.Required = true;
+                Assert.True(s.SaveEnabled);
+                s.Save();
+            };
+
+            CommonData.Instance().ShowCustomFieldsView(this, EventArgs.Empty);
+
+            Assert.True(screen.Shown);
+            Assert.Empty(screen.Errors);
+            Assert.False(requiredBefore);
+            Assert.True(screen.Saved);
+            Assert.Contains("/services/workspaces/fieldDefinitions [PUT] -> 200", client.Server.Output);
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            Assert.True(Field(workspace, "Region").IsRequired);
+        }
+
+        /// <summary>
+        /// Edit custom field properties from the configure screen: a new option on a list field,
+        /// kept when the properties screen closes with OK, goes to the server with the save.
+        /// </summary>
+        [Fact]
+        public void NewOptionOfAListFieldIsSavedOnTheServer()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            string[] optionsBefore = null;
+            fieldProperties.WhileShown = s =>
+            {
+                optionsBefore = s.Values.Select(v => v.FieldValueName).ToArray();
+                s.Option(CustomFieldOptionActions.AddOption);
+                s.Values.Single(v => v.FieldValueName != "Public" && v.FieldValueName != "Restricted").FieldValueName = "Internal";
+                Assert.Empty(s.Errors);
+                return s.SaveShown;
+            };
+            fieldList.WhileShown = s =>
+            {
+                s.ShowKind(CustomFieldType.Folder);
+                s.Edit("Confidentiality", CustomFieldPropertiesMode.Properties);
+                Assert.True(s.SaveEnabled);
+                s.Save();
+            };
+
+            CommonData.Instance().ShowCustomFieldsView(this, EventArgs.Empty);
+
+            Assert.Equal(new[] { "Public", "Restricted" }, optionsBefore);
+            Assert.Empty(fieldList.Errors);
+            Assert.True(fieldList.Saved);
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            Assert.Contains("Internal", Field(workspace, "Confidentiality").OptionsList.Select(o => o.CFValue));
+        }
+
+        /// <summary>
+        /// Import custom field definitions from a workbook: the workbook is read through the
+        /// spreadsheet library, whose licence file is not installed, so the import is refused and
+        /// no field is added.
+        /// </summary>
+        [Fact]
+        public void ImportOfFieldDefinitionsStopsAtTheSpreadsheetLicence()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            string book = System.IO.Path.Combine(client.Folder.Path, "Fields.xlsx");
+            using (NPOI.XSSF.UserModel.XSSFWorkbook workbook = new NPOI.XSSF.UserModel.XSSFWorkbook())
+            {
+                NPOI.SS.UserModel.IRow header = workbook.CreateSheet("Fields").CreateRow(0);
+                header.CreateCell(0).SetCellValue("Field Name");
+                header.CreateCell(1).SetCellValue("Data Type");
+                NPOI.SS.UserModel.IRow row = workbook.GetSheet("Fields").CreateRow(1);
+                row.CreateCell(0).SetCellValue("Counterparty");
+                row.CreateCell(1).SetCellValue("Text");
+                using (System.IO.FileStream stream = System.IO.File.Create(book))
+                {
+                    workbook.Write(stream);
+                }
+            }
+            bool importEnabled = true;
+            List<string> errors = null;
+            importFields.WhileShown = s =>
+            {
+                s.Import(book);
+                importEnabled = s.ImportEnabled;
+                errors = s.Errors.ToList();
+                return false;
+            };
+            fieldList.WhileShown = s => s.Edit("Region", CustomFieldPropertiesMode.ImportCustomFields);
+
+            CommonData.Instance().ShowCustomFieldsView(this, EventArgs.Empty);
+
+            Assert.Equal(new[] { "FileSplit_DataFileUnableToLoad: File split data file unable to load" }, errors);
+            Assert.False(importEnabled);
+            Exception refused = Assert.Throws<TypeInitializationException>(() => ExcelHelper.ExcelHelper.GetSheetNames(book));
+            Assert.Contains("Aspose.Total.lic", refused.InnerException.Message);
+            Assert.DoesNotContain(workspace.GetFieldDefinitions(), f => f.Label == "Counterparty");
+        }
+    }
+}

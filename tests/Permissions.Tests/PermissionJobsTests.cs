@@ -1,0 +1,376 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using Lanvivio.Client.BaseUI.Messaging;
+using Lanvivio.Client.ClientCommon;
+using Lanvivio.Client.WSBClientV2.Common;
+using Lanvivio.Client.WSBClientV2.CustomFields;
+using Lanvivio.Client.WSBClientV2.GroupPermissions;
+using Lanvivio.Client.WSBClientV2.Permissions;
+using Lanvivio.Client.WSBClientV2.WorkspaceDetails.ViewOptions;
+using Lanvivio.Common;
+using Lanvivio.Common.BusinessObject;
+using Lanvivio.Common.BusinessObject.Interface;
+using Xunit;
+using ClientFixture;
+using Timer = System.Windows.Forms.Timer;
+
+namespace Permissions.Tests
+{
+    /// <summary>
+    /// Permissions, custom field values and list columns as the client sets them: through the
+    /// main window's list, menu and dialogs, against the stand-in server.
+    /// </summary>
+    [Collection("Client")]
+    public class PermissionJobsTests
+    {
+        private readonly SignedInClient client;
+        private Exception answerFailure;
+
+        public PermissionJobsTests(SignedInClient client)
+        {
+            this.client = client;
+        }
+
+        /// <summary>
+        /// A control or component a screen keeps in a field of its own.
+        /// </summary>
+        private static object F(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(owner);
+        }
+
+        /// <summary>
+        /// A click on a context menu item of a screen.
+        /// </summary>
+        private static void Click(object view, string itemName)
+        {
+            BarItem item = (BarItem)F(view, itemName);
+            typeof(BarItem).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, null);
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Shows the folder's contents in the list, as choosing it in the tree does, and selects
+        /// the named rows.
+        /// </summary>
+        private void SelectRows(IBusinessObject parent, params string[] titles)
+        {
+            CommonData.Instance().UpdateSelections(new List<IBusinessObject> { parent }, parent, UserGesture.Into);
+            Application.DoEvents();
+            GridView list = (GridView)F(F(client.Main, "workspaceDetailsView1"), "detailGridView");
+            list.ClearSelection();
+            for (int i = 0; i < list.RowCount; i++)
+            {
+                if (titles.Contains(((UIContentItem)list.GetRow(i)).Title))
+                {
+                    list.FocusedRowHandle = i;
+                    list.SelectRow(i);
+                }
+            }
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// The steps taken in a dialog; the dialog is closed whatever they do, and what failed is
+        /// reported once it has closed.
+        /// </summary>
+        private Action<T> Closing<T>(Action<T> steps) where T : Form
+        {
+            return view =>
+            {
+                try
+                {
+                    steps(view);
+                }
+                catch (Exception ex)
+                {
+                    answerFailure = ex;
+                }
+                finally
+                {
+                    if (view.Visible && view.DialogResult == DialogResult.None)
+                    {
+                        view.DialogResult = DialogResult.Cancel;
+                    }
+                }
+            };
+        }
+
+        private void ThrowAnswerFailure()
+        {
+            if (answerFailure != null)
+            {
+                throw new Exception("A step in the dialog failed", answerFailure);
+            }
+        }
+
+        /// <summary>
+        /// File › Update: the staged changes become a job, which the update queue submits and runs
+        /// to its end.
+        /// </summary>
+        private SyncJobStatus Update(IWorkspace workspace)
+        {
+            Assert.Equal(Response.Success, workspace.UpdateWorkspace());
+            ISyncJob job = client.ClientManager.User.getSyncJobProxyList().Single(j => j.WorkspaceID == workspace.WorkSpaceID && (SyncJobStatus)j.DisplayStatus == SyncJobStatus.Staged);
+            job.addToQueue();
+            SyncJobStatus status = SyncJobStatus.Ready;
+            for (int i = 0; i < 600 && status != SyncJobStatus.Completed && status != SyncJobStatus.Failed && status != SyncJobStatus.PartiallyCompleted; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                status = (SyncJobStatus)client.ClientManager.User.getSyncJobProxyList().Single(j => j.Id.Index == job.Id.Index).DisplayStatus;
+            }
+            return status;
+        }
+
+        /// <summary>
+        /// The row of the permissions grid that shows the group.
+        /// </summary>
+        private static int RowHandle(GridView grid, string groupName)
+        {
+            return Enumerable.Range(0, grid.RowCount).Single(i => ((GroupPermissionUIObject)grid.GetRow(i)).GroupName == groupName);
+        }
+
+        /// <summary>
+        /// The group's permission on the content as the workspace has it now, or null.
+        /// </summary>
+        private static IGroupPermission Permission(IWorkspace workspace, IBusinessObject content, string groupName)
+        {
+            return (workspace.GetGroupPermissions(new[] { content }) ?? new IGroupPermission[0]).SingleOrDefault(p => p.GetGroupPermissionDetails().DisplayName == groupName);
+        }
+
+        /// <summary>
+        /// Set permissions from the list's context menu: the dialog lists the groups with their
+        /// rights on the document; taking Control from a group and applying stages the change,
+        /// which Update sends to the server.
+        /// </summary>
+        [Fact]
+        public void SetDocumentPermissionsReachTheServerOnUpdate()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            IFolder legal = workspace.getTopLevelFolders().Single(f => f.Name == "Legal");
+            SelectRows(legal, "NDA Template");
+            IBusinessObject nda = CommonData.Instance().SelectedItems.Single();
+            object details = F(client.Main, "workspaceDetailsView1");
+            string[] before = null;
+            using (new DialogWatcher().Answer<PermissionsOverview>(Closing<PermissionsOverview>(view =>
+            {
+                GridView grid = (GridView)F(view, "PermissionsGridView");
+                before = Enumerable.Range(0, grid.RowCount).Select(i => ((GroupPermissionUIObject)grid.GetRow(i)).GroupName + " " + ((GroupPermissionUIObject)grid.GetRow(i)).GroupPermission).ToArray();
+                grid.SetRowCellValue(RowHandle(grid, "Deal Team"), (GridColumn)F(view, "colGroupPermission"), false);
+                ((SimpleButton)F(view, "ApplyButton")).PerformClick();
+            })))
+            {
+                Assert.True(((BarItem)F(details, "permissionsContextItem")).Enabled);
+                Click(details, "permissionsContextItem");
+            }
+            ThrowAnswerFailure();
+
+            Assert.Contains("Deal Team Full", before);
+            Assert.True(nda.hasStatus(ChangeStatus.PermissionChanged));
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Contains("/services/workspaces/permissions [PUT] -> 200", client.Server.Output);
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            legal = workspace.getTopLevelFolders().Single(f => f.Name == "Legal");
+            nda = legal.Children.Single(c => c.Name == "NDA Template");
+            IGroupPermission dealTeam = Permission(workspace, nda, "Deal Team");
+            Assert.Equal(PermissionApplied.Full, dealTeam.Permission.IsSeeAllowed);
+            Assert.Equal(PermissionApplied.None, dealTeam.Permission.IsControlAllowed);
+        }
+
+        /// <summary>
+        /// The group permissions screen: for the chosen group, ticking See on a folder stages the
+        /// right on the folder and what it holds; Apply saves the staging and Update sends it.
+        /// </summary>
+        [Fact]
+        public void GroupPermissionsGrantAGroupAFolderOnUpdate()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            IWorkspaceUserGroup bidder = workspace.GetWorkspaceGroups(false).Single(g => g.DisplayName == "Bidder A");
+            object seeBefore = null;
+            using (new DialogWatcher().Answer<GroupPermissionsView>(Closing<GroupPermissionsView>(view =>
+            {
+                TreeListNode root = ((TreeList)F(view, "ContentsTree")).Nodes[0];
+                root.Expanded = true;
+                TreeListNode legalNode = root.Nodes.Cast<TreeListNode>().Single(n => ((string)n.GetValue("Title")).EndsWith("Legal"));
+                seeBefore = legalNode.GetValue("See");
+                legalNode.SetValue("See", true);
+                ((SimpleButton)F(view, "ApplyButton")).PerformClick();
+            })))
+            {
+                CommonData.Instance().ShowGroupPermissions(this, new WorkspaceGroupArgs(workspace, bidder));
+            }
+            ThrowAnswerFailure();
+
+            Assert.Equal(false, seeBefore);
+            Assert.Equal(new[] { "Financials", "Legal" }, workspace.getTopLevelFolders().Select(f => f.Name).ToArray());
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            IFolder legal = workspace.getTopLevelFolders().Single(f => f.Name == "Legal");
+            Assert.Equal(PermissionApplied.Full, Permission(workspace, legal, "Bidder A").Permission.IsSeeAllowed);
+            Assert.Equal(PermissionApplied.Full, Permission(workspace, legal.Children.Single(c => c.Name == "NDA Template"), "Bidder A").Permission.IsSeeAllowed);
+        }
+
+        /// <summary>
+        /// Answers every message box the screens open with the given button while it is alive.
+        /// </summary>
+        private sealed class MessageAnswer : IDisposable
+        {
+            private readonly Timer timer = new Timer();
+
+            public MessageAnswer(DialogResult result)
+            {
+                Messages = new List<string>();
+                timer.Interval = 200;
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (ILMessageBox box in Application.OpenForms.OfType<ILMessageBox>().Where(f => f.Visible && f.DialogResult == DialogResult.None).ToList())
+                    {
+                        Messages.Add(box.Text);
+                        box.DialogResult = result;
+                    }
+                };
+                timer.Start();
+            }
+
+            public List<string> Messages { get; private set; }
+
+            public void Dispose()
+            {
+                timer.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Copy permissions on one document and paste them on another in the list: after the
+        /// confirmation the second document holds the first one's group rights, and Update sends
+        /// them.
+        /// </summary>
+        [Fact]
+        public void CopiedPermissionsPastedOnADocumentReachTheServerOnUpdate()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            IFolder legal = workspace.getTopLevelFolders().Single(f => f.Name == "Legal");
+            IFolder financials = workspace.getTopLevelFolders().Single(f => f.Name == "Financials");
+            object details = F(client.Main, "workspaceDetailsView1");
+            SelectRows(legal, "NDA Template");
+            PermissionApplied control = Permission(workspace, CommonData.Instance().SelectedItems.Single(), "Deal Team").Permission.IsControlAllowed;
+            Assert.True(((BarItem)F(details, "CopyPermissionsBarButtonItem")).Enabled);
+            Click(details, "CopyPermissionsBarButtonItem");
+
+            SelectRows(financials, "Budget Summary");
+            IBusinessObject budget = CommonData.Instance().SelectedItems.Single();
+            Assert.Null(Permission(workspace, budget, "Deal Team"));
+            using (MessageAnswer answer = new MessageAnswer(DialogResult.Yes))
+            {
+                Click(details, "PastePermissionsBarButtonItem");
+                Assert.Single(answer.Messages);
+            }
+
+            Assert.True(budget.hasStatus(ChangeStatus.PermissionChanged));
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            financials = workspace.getTopLevelFolders().Single(f => f.Name == "Financials");
+            IGroupPermission pasted = Permission(workspace, financials.Children.Single(c => c.Name == "Budget Summary"), "Deal Team");
+            Assert.Equal(PermissionApplied.Full, pasted.Permission.IsSeeAllowed);
+            Assert.Equal(control, pasted.Permission.IsControlAllowed);
+        }
+
+        /// <summary>
+        /// Edit custom field values from the menu for the selected document: the new value is
+        /// staged on the document and Update sends it.
+        /// </summary>
+        [Fact]
+        public void EditedDocumentFieldValueReachesTheServerOnUpdate()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            SelectRows(workspace.getTopLevelFolders().Single(f => f.Name == "Financials"), "Budget Summary");
+            ToolStripMenuItem menuItem = (ToolStripMenuItem)((System.Collections.IDictionary)F(F(client.Main, "menuView1"), "menuItems"))[CommandTypes.EditCustomFieldValues];
+            string[] shown = null;
+            Assert.True(menuItem.Enabled);
+            using (new DialogWatcher().Answer<ApplyCustomFieldValuesView>(Closing<ApplyCustomFieldValuesView>(view =>
+            {
+                TreeList tree = (TreeList)F(view, "CustomFieldsTree");
+                UICustomFieldItem[] items = tree.Nodes.Cast<TreeListNode>().Select(n => (UICustomFieldItem)tree.GetDataRecordByNode(n)).ToArray();
+                shown = items.Select(i => i.FieldName + "=" + i.FieldValue).ToArray();
+                items.Single(i => i.FieldName == "Region").FieldValue = "APAC";
+                ((SimpleButton)F(view, "SaveButton")).PerformClick();
+            })))
+            {
+                menuItem.PerformClick();
+            }
+            ThrowAnswerFailure();
+
+            Assert.Equal(new[] { "Region=EMEA" }, shown);
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            IContent budget = workspace.getTopLevelFolders().Single(f => f.Name == "Financials").Children.Single(c => c.Name == "Budget Summary");
+            Assert.Equal("APAC", budget.CustomFields.Single(v => v.CustomField.Label == "Region").FieldValue);
+        }
+
+        /// <summary>
+        /// Document view options: ticking a custom field and saving keeps the choice in the
+        /// user's workspace options and shows the field as a column of the list.
+        /// </summary>
+        [Fact]
+        public void ChosenFieldBecomesAColumnOfTheList()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            SelectRows(workspace.getTopLevelFolders().Single(f => f.Name == "Financials"), "Budget Summary");
+            GridView list = (GridView)F(F(client.Main, "workspaceDetailsView1"), "detailGridView");
+            Assert.DoesNotContain(list.Columns.Cast<GridColumn>(), c => c.Visible && c.Caption == "Region");
+            string[] offered = null;
+            using (new DialogWatcher().Answer<ListViewOptionsView>(Closing<ListViewOptionsView>(view =>
+            {
+                GridView grid = (GridView)F(view, "ListOptionsGridView");
+                UICustomFieldItem[] items = Enumerable.Range(0, grid.RowCount).Select(i => (UICustomFieldItem)grid.GetRow(i)).ToArray();
+                offered = items.Select(i => i.FieldName + (i.Selected ? "+" : "-")).ToArray();
+                items.Single(i => i.FieldName == "Region").Selected = true;
+                ((SimpleButton)F(view, "SaveButton")).PerformClick();
+            })))
+            {
+                CommonData.Instance().ShowListViewOptions(this, new CustomFieldViewOptionsEventArgs(CustomFieldType.Document));
+            }
+            ThrowAnswerFailure();
+
+            Assert.Equal(new[] { "Region-" }, offered);
+            Assert.Contains(list.Columns.Cast<GridColumn>(), c => c.Visible && c.Caption == "Region");
+            Assert.True(workspace.GetFieldDefinitions().Single(f => f.Label == "Region").IsUserSelected);
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(client.Folder.Path, "ILClient", SignedInClient.UserEmail, "ILC-WSB", "WorkspaceOptions_" + SignedInClient.UserEmail + "_101.dat")));
+        }
+
+        /// <summary>
+        /// Cancel in the permissions dialog puts the staged rights back: the document keeps its
+        /// permission and has nothing to send.
+        /// </summary>
+        [Fact]
+        public void CancelledPermissionsDialogLeavesTheDocumentAsItWas()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            SelectRows(workspace.getTopLevelFolders().Single(f => f.Name == "Legal"), "NDA Template");
+            IBusinessObject nda = CommonData.Instance().SelectedItems.Single();
+            PermissionApplied control = Permission(workspace, nda, "Deal Team").Permission.IsControlAllowed;
+            using (new DialogWatcher().Answer<PermissionsOverview>(Closing<PermissionsOverview>(view =>
+            {
+                GridView grid = (GridView)F(view, "PermissionsGridView");
+                grid.SetRowCellValue(RowHandle(grid, "Deal Team"), (GridColumn)F(view, "colGroupPermission"), control != PermissionApplied.Full);
+                ((SimpleButton)F(view, "Cancel_Button")).PerformClick();
+            })))
+            {
+                Click(F(client.Main, "workspaceDetailsView1"), "permissionsContextItem");
+            }
+            ThrowAnswerFailure();
+
+            Assert.False(nda.hasStatus(ChangeStatus.PermissionChanged));
+            Assert.Equal(control, Permission(workspace, nda, "Deal Team").Permission.IsControlAllowed);
+        }
+    }
+}
