@@ -115,11 +115,6 @@ namespace ContentServer
                 {
                     Store.Logons.RemoveAll(l => l.UserId == account.Id);
                 }
-                else if (account.SingleSession == "T" && Store.Logons.Any(l => l.UserId == account.Id))
-                {
-                    Fault(call, "MULTI_LOGON_EXCEPTION", "The user is already signed in on another computer.");
-                    return;
-                }
                 logon = Store.StartLogon(account);
             }
             AuthenticationReply reply = new AuthenticationReply();

@@ -316,13 +316,6 @@ namespace ContentServer
 
         [XmlAttribute("phoneFactor")]
         public string FactorPhone = "";
-
-        /// <summary>
-        /// "T": a second password sign-in while the user is signed in is refused with a
-        /// multiple-logon fault unless it asks to end the other sessions.
-        /// </summary>
-        [XmlAttribute("singleSession")]
-        public string SingleSession = "";
     }
 
     /// <summary>

@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ClientFixture;
+using Lanvivio.Client.ClientCommon;
+using Lanvivio.Client.GARRORIX.AdminSettings.Platform;
+using Lanvivio.Client.SystemTray;
+using Lanvivio.Client.WSBClientV2;
+using Lanvivio.Client.WSBClientV2.About;
+using Lanvivio.Common;
+using Lanvivio.Common.Protocol.Remoting;
+using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
+
+namespace Session.Tests
+{
+    /// <summary>
+    /// The main window as the client's Main opens it after sign-in.
+    /// </summary>
+    public sealed class MainWindow : IDisposable
+    {
+        public MainWindow()
+        {
+            SessionServer.SignIn("ana.lopez@example.com", "Alpha-2024");
+            Main = new MainForm();
+            Main.SystemTray.Connected = true;
+            Main.Show();
+            Application.DoEvents();
+        }
+
+        public MainForm Main { get; private set; }
+
+        /// <summary>
+        /// Chooses the command in the window's menu bar, as the user does.
+        /// </summary>
+        public void Click(CommandTypes command)
+        {
+            MenuStrip menu = Main.Controls.Find("menuView1", true)[0].Controls.OfType<MenuStrip>().Single();
+            ToolStripMenuItem item = Items(menu.Items).Single(i => command.Equals(i.Tag));
+            item.PerformClick();
+            Application.DoEvents();
+        }
+
+        private static IEnumerable<ToolStripMenuItem> Items(ToolStripItemCollection items)
+        {
+            foreach (ToolStripMenuItem item in items.OfType<ToolStripMenuItem>())
+            {
+                yield return item;
+                foreach (ToolStripMenuItem inner in Items(item.DropDownItems))
+                {
+                    yield return inner;
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            if (!Main.IsDisposed)
+            {
+                Main.Dispose();
+            }
+            if (AbstractController.m_instance != null && SessionServer.Client.User != null)
+            {
+                SessionServer.Client.LogOut();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Exit closes the window and the platform, so it runs after the other steps on the window.
+    /// </summary>
+    public class ExitLastOrderer : ITestCaseOrderer
+    {
+        public IEnumerable<TTestCase> OrderTestCases<TTestCase>(IEnumerable<TTestCase> testCases) where TTestCase : ITestCase
+        {
+            return testCases.OrderBy(t => t.TestMethod.Method.Name.StartsWith("Exit", StringComparison.Ordinal)).ThenBy(t => t.TestMethod.Method.Name);
+        }
+    }
+
+    [Collection("Session")]
+    [TestCaseOrderer("Session.Tests.ExitLastOrderer", "Session.Tests")]
+    public class ApplicationTests : IClassFixture<MainWindow>
+    {
+        private readonly SessionServer server;
+        private readonly MainWindow window;
+
+        public ApplicationTests(SessionServer server, MainWindow window)
+        {
+            this.server = server;
+            this.window = window;
+        }
+
+        [Fact]
+        public void AboutShowsTheProductAndItsVersion()
+        {
+            List<string> texts = new List<string>();
+            using (DialogWatcher watcher = new DialogWatcher())
+            {
+                watcher.Answer<AboutView>(about =>
+                {
+                    texts.AddRange(new[] { "AppTitleLabel", "wsbVersionLabel" }.Select(n => about.Controls.Find(n, true)[0].Text));
+                    about.Close();
+                });
+                window.Click(CommandTypes.AboutWorkspaceBuilder);
+            }
+
+            Assert.Equal(2, texts.Count);
+            Assert.False(string.IsNullOrEmpty(texts[0]));
+            Assert.Contains(typeof(MainForm).Assembly.GetName().Version.Major.ToString(), texts[1]);
+        }
+
+        [Fact]
+        public void SkinMenuChangesTheSkinOfTheWindows()
+        {
+            window.Click(CommandTypes.SkinItemBlack);
+
+            Assert.Equal("Black", DevExpress.LookAndFeel.UserLookAndFeel.Default.SkinName);
+        }
+
+        [Fact]
+        public void ComputerViewHidesAndShowsTheLocalFilePane()
+        {
+            Control pane = window.Main.Controls.Find("localFileSystemView1", true)[0];
+            bool shown = pane.Visible;
+
+            window.Click(CommandTypes.ShowComputerView);
+            Assert.NotEqual(shown, pane.Visible);
+
+            window.Click(CommandTypes.ShowComputerView);
+            Assert.Equal(shown, pane.Visible);
+        }
+
+        /// <summary>
+        /// Help › Send error log packs the log folder into a zip in the temp folder and tells the
+        /// user where it is.
+        /// </summary>
+        [Fact]
+        public void SendErrorLogPacksTheLogFilesIntoAZip()
+        {
+            string[] before = Directory.GetFiles(Path.GetTempPath(), "*.zip");
+            bool told = false;
+            Timer answer = new Timer { Interval = 200 };
+            answer.Tick += (sender, e) =>
+            {
+                // The framework's own message box.
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                if (box != null)
+                {
+                    answer.Stop();
+                    told = true;
+                    box.Close();
+                }
+            };
+            answer.Start();
+            try
+            {
+                window.Click(CommandTypes.SendErrorLog);
+            }
+            finally
+            {
+                answer.Stop();
+                answer.Dispose();
+            }
+
+            Assert.True(told);
+            string zip = Directory.GetFiles(Path.GetTempPath(), "*.zip").Except(before).Single();
+            try
+            {
+                using (System.IO.Compression.ZipArchive archive = System.IO.Compression.ZipFile.OpenRead(zip))
+                {
+                    Assert.NotEmpty(archive.Entries);
+                }
+            }
+            finally
+            {
+                File.Delete(zip);
+            }
+        }
+
+        /// <summary>
+        /// After the session was lost the offline view's reconnect asks for the password again and
+        /// the window is connected once more.
+        /// </summary>
+        [Fact]
+        public void ReconnectSignsInAgainAndConnectsTheWindow()
+        {
+            SessionServer.Client.LogOut();
+            window.Main.SystemTray.Connected = false;
+            bool reLogin = false;
+            using (DialogWatcher watcher = new DialogWatcher())
+            {
+                watcher.Answer<LoginPopUp>(dialog =>
+                {
+                    reLogin = dialog.LoginMode == LoginMode.LoginWithPassword;
+                    SessionServer.Enter("ana.lopez@example.com", "Alpha-2024")(dialog);
+                });
+                CommonData.Instance().RaiseReconnect(this, EventArgs.Empty);
+            }
+
+            Assert.True(reLogin);
+            Assert.True(window.Main.SystemTray.Connected);
+            Assert.Equal(NetWorkStatus.Online, SessionServer.Client.User.NetWorkStatus);
+        }
+
+        /// <summary>
+        /// Exit with "log out" ends the session on the server and stops the platform.
+        /// </summary>
+        [Fact]
+        public void ExitLogsOutAndStopsThePlatform()
+        {
+            using (DialogWatcher watcher = new DialogWatcher())
+            {
+                // The tray's own logout options form (ClientCommon has one of the same name).
+                Type options = typeof(WSBSystemTrayView).Assembly.GetType("WSBCommunicationAdapter.LogoutOptionsForm", true);
+                Action<Form> logOut = form => form.DialogResult = DialogResult.Yes;
+                typeof(DialogWatcher).GetMethod("Answer").MakeGenericMethod(options).Invoke(watcher, new object[] { logOut });
+                window.Click(CommandTypes.ExitWorkspaceBuilder);
+            }
+
+            Assert.Contains("POST /services/logon [DELETE] -> 200", server.Server.Output);
+            Assert.Null(AbstractController.m_instance);
+        }
+    }
+}

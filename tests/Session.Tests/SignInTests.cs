@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using ClientFixture;
+using Lanvivio.Client;
+using Lanvivio.Client.ClientCommon;
+using Lanvivio.Client.GARRORIX.AdminSettings.Platform;
+using Lanvivio.Common;
+using Lanvivio.Common.BusinessObject;
+using Lanvivio.Common.Protocol.Remoting;
+using Lanvivio.Common.Utilities;
+using Xunit;
+
+namespace Session.Tests
+{
+    /// <summary>
+    /// One program folder and one stand-in server for the whole run: the program reads its
+    /// configuration once, so every test talks to the same server. The platform runs in this
+    /// process, started as the client's Main starts it.
+    /// </summary>
+    public sealed class SessionServer : IDisposable
+    {
+        private readonly string previousFolder;
+
+        public SessionServer()
+        {
+            Port = ProgramFolder.FreePort();
+            Folder = new ProgramFolder(Port);
+            previousFolder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Folder.Path;
+            Server = new RunningServer(Port);
+        }
+
+        public int Port { get; private set; }
+
+        public ProgramFolder Folder { get; private set; }
+
+        public RunningServer Server { get; private set; }
+
+        public static ClientManager Client
+        {
+            get { return (ClientManager)AbstractController.m_instance; }
+        }
+
+        /// <summary>
+        /// The login dialog as the client shows it at start and on re-login: the dialog becomes the
+        /// controller's authenticator, the answer fills in the fields and presses Login.
+        /// The dialog is cancelled if it is still open after a minute.
+        /// </summary>
+        public static DialogResult ShowLogin(LoginPopUp dialog, Action<LoginPopUp> answer, DialogWatcher watcher)
+        {
+            PlatformSetup.StartPlatform();
+            Client.SetAuthenticator(dialog);
+            watcher.Answer<LoginPopUp>(answer);
+            Timer limit = new Timer { Interval = 60000 };
+            limit.Tick += (sender, e) => { limit.Stop(); dialog.DialogResult = DialogResult.Cancel; };
+            limit.Start();
+            try
+            {
+                return dialog.ShowDialog();
+            }
+            finally
+            {
+                limit.Stop();
+                limit.Dispose();
+            }
+        }
+
+        public static Action<LoginPopUp> Enter(string userId, string password)
+        {
+            return dialog =>
+            {
+                dialog.UserID = userId;
+                dialog.Controls.Find("txtPassword", true)[0].Text = password;
+                ((Button)dialog.Controls.Find("btnLogin", true)[0]).PerformClick();
+            };
+        }
+
+        /// <summary>
+        /// Signs the user in through the login dialog as the client does at start.
+        /// </summary>
+        public static void SignIn(string userId, string password)
+        {
+            using (DialogWatcher watcher = new DialogWatcher())
+            using (LoginPopUp dialog = new LoginPopUp(false, true))
+            {
+                Assert.Equal(DialogResult.OK, ShowLogin(dialog, Enter(userId, password), watcher));
+            }
+        }
+
+        public void Dispose()
+        {
+            PlatformSetup.StopPlatform(true);
+            Server.Dispose();
+            Environment.CurrentDirectory = previousFolder;
+            Folder.Dispose();
+        }
+    }
+
+    [CollectionDefinition("Session")]
+    public class SessionCollection : ICollectionFixture<SessionServer>
+    {
+    }
+
+    [Collection("Session")]
+    public class SignInTests : IDisposable
+    {
+        private const string Ana = "ana.lopez@example.com";
+        private const string Ben = "ben.okafor@example.com";
+
+        private readonly SessionServer server;
+
+        public SignInTests(SessionServer server)
+        {
+            this.server = server;
+        }
+
+        public void Dispose()
+        {
+            if (AbstractController.m_instance != null && SessionServer.Client.User != null)
+            {
+                SessionServer.Client.LogOut();
+            }
+        }
+
+        [Fact]
+        public void PasswordSignInFromTheLoginDialog()
+        {
+            SessionServer.SignIn(Ana, "Alpha-2024");
+
+            Assert.Equal(Ana, SessionServer.Client.User.Name);
+            Assert.Equal(NetWorkStatus.Online, SessionServer.Client.User.NetWorkStatus);
+            Assert.Contains("POST /ILCGLServices/ilauthentication -> 200", server.Server.Output);
+        }
+
+        /// <summary>
+        /// The identity service asks for the second factor; the factor presenter checks the code
+        /// and the provider's tokens open the session.
+        /// </summary>
+        [Fact]
+        public void IdentitySignInWithTextMessageCode()
+        {
+            PlatformSetup.StartPlatform();
+            ClientManager client = SessionServer.Client;
+            Tuple<string, string, List<List<Tuple<string, string>>>> first = client.DoIAMAuthentication(Ben, "Bravo-2024", string.Empty);
+            Assert.Equal("MFA_REQUIRED", first.Item1);
+            List<Tuple<string, string>> sms = first.Item3.Single(f => f.Any(p => p.Item1 == "factorType" && p.Item2.ToLowerInvariant() == "sms"));
+
+            // The text message step (factors/{id}/challenge) is a POST without a body; Mono sends
+            // it without Content-Length and its listener answers 411, so the dialog's SMS panel
+            // cannot be shown here. The code check and the provider call are the presenter's own.
+            Tuple<string, string> tokens;
+            using (LoginMFAOptions dialog = new LoginMFAOptions(null, sms, null, first.Item2))
+            {
+                LoginMFAOptionsPresenter presenter = new LoginMFAOptionsPresenter(dialog, null, sms, null, first.Item2);
+                string proof = presenter.SMSVerify("246810");
+                Assert.False(string.IsNullOrEmpty(proof), server.Server.Output);
+                tokens = presenter.ProviderCallback(proof);
+            }
+            Assert.NotNull(tokens);
+
+            Credential cred = new Credential();
+            cred.Email = Ben;
+            Sessions sessions = new Sessions();
+            sessions.iamAccessToken = tokens.Item1;
+            sessions.iamRefreshToken = tokens.Item2;
+            Assert.Equal(LoginStatus.Success, client.LoginWithSession(cred, sessions).Status);
+            Assert.Equal(Ben, client.User.Name);
+        }
+    }
+}
