@@ -173,7 +173,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
 
         /// <summary>
-        /// Sets the workspace freeze setting to "T" for FREEZINDEX and to "F" for any other enum
+        /// Sets the workspace freeze setting to "T" for FREEZE and to "F" for any other enum
         /// value. A response carrying any Status counts as Success, even when the status code
         /// reports an error, so callers should also check Code and SubCode.
         /// </summary>
@@ -200,7 +200,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             workspaceSetting workspaceSeting = new workspaceSetting();
 
             workspaceSeting.TypeName = WORKSPACE_SETTING_FREEZE;
-            if (wsFreezeSetting == FREEZEUNFREEZEINDEX.FREEZINDEX)
+            if (wsFreezeSetting == FREEZEUNFREEZEINDEX.FREEZE)
             {
                 workspaceSeting.Value = "T";
             }

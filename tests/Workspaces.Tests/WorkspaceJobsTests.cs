@@ -1,0 +1,346 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Lanvivio.Client.BaseUI;
+using Lanvivio.Client.ClientCommon;
+using Lanvivio.Client.WSBClientV2.OpenWorkspace;
+using Lanvivio.Client.WSBClientV2.WorkspaceList;
+using Lanvivio.Client.WSBClientV2.WorkspaceSettings;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using Lanvivio.Client.WSBClientV2.WorkspaceManagement;
+using Lanvivio.Common;
+using Lanvivio.Common.ILResources;
+using Lanvivio.Common.BusinessObject;
+using Lanvivio.Common.BusinessObject.Interface;
+using Xunit;
+using ClientFixture;
+
+namespace Workspaces.Tests
+{
+    /// <summary>
+    /// The workspace jobs of the client, run through its menu commands and presenters against the
+    /// stand-in server.
+    /// </summary>
+    [Collection("Client")]
+    public class WorkspaceJobsTests : IDisposable
+    {
+        private readonly SignedInClient client;
+        private readonly List<Exception> failures = new List<Exception>();
+        private readonly DialogWatcher messages = new DialogWatcher()
+            .Answer<AcceptAgreeForm>(form => form.DialogResult = DialogResult.OK)
+            .Answer<OpenWorkspaceView>(form => form.DialogResult = DialogResult.OK);
+
+        public WorkspaceJobsTests(SignedInClient client)
+        {
+            this.client = client;
+        }
+
+        public void Dispose()
+        {
+            messages.Dispose();
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+            {
+                form.DialogResult = DialogResult.Cancel;
+            }
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures.Select(f => f.ToString()).Concat(messages.Messages)));
+        }
+
+        [Fact]
+        public void RefreshingTheListShowsTheUsersWorkspaces()
+        {
+            object listView = Screens.Field<object>(client.Main, "workspaceListView1");
+
+            Assert.True(Screens.Click(client, CommandTypes.RefreshWorkspaceList));
+
+            string[] shown = ((WorkspaceListView)listView).Workspaces.Select(i => i.Name).ToArray();
+            Assert.Contains("Project Atlas", shown);
+            Assert.Contains("Project Borealis", shown);
+        }
+
+        [Fact]
+        public void OpeningAWorkspaceShowsItsTopLevelFolders()
+        {
+            Screens.Click(client, CommandTypes.RefreshWorkspaceList);
+
+            Screens.ClickInList(client, "Project Atlas", true);
+
+            Assert.Equal("Project Atlas", CommonData.Instance().CurrentWorkspace.DisplayName);
+            string[] nodes = Screens.TreeNodes(client);
+            Assert.Equal(2, nodes.Length);
+            Assert.Equal("1 Financials", nodes[0]);
+        }
+
+        [Fact]
+        public void SelectingAFolderShowsItsContents()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            IFolder financials = workspace.getTopLevelFolders().Single(f => f.Name == "Financials");
+
+            CommonData.Instance().UpdateSelections(new List<IBusinessObject> { financials }, financials, UserGesture.Into);
+            Application.DoEvents();
+
+            object details = Screens.Field<object>(client.Main, "workspaceDetailsView1");
+            DevExpress.XtraGrid.Views.Grid.GridView grid = Screens.Field<DevExpress.XtraGrid.Views.Grid.GridView>(details, "detailGridView");
+            string[] rows = Enumerable.Range(0, grid.RowCount).Select(r => Convert.ToString(grid.GetRowCellDisplayText(r, Screens.Field<DevExpress.XtraGrid.Columns.GridColumn>(details, "titleColumn")))).ToArray();
+            Assert.Equal(new[] { "2023 Accounts", "Budget Summary" }, rows.OrderBy(r => r).ToArray());
+        }
+
+        [Fact]
+        public void CreatingAWorkspaceFromATemplateAddsItOnTheServer()
+        {
+            Screens.Click(client, CommandTypes.RefreshWorkspaceList);
+            Screens.ClickInList(client, "Project Atlas", false);
+            string name = "Project Cygnus";
+            using (DialogWatcher watcher = new DialogWatcher().Answer<CreateWorkspaceView>(Screens.Guarded<CreateWorkspaceView>(failures, view =>
+            {
+                DevExpress.XtraEditors.LookUpEdit templates = Screens.Field<DevExpress.XtraEditors.LookUpEdit>(view, "TemplateLookUpEdit");
+                templates.EditValue = ((IEnumerable<UIWorkspaceTemplateItem>)templates.Properties.DataSource).First();
+                Screens.Field<DevExpress.XtraEditors.TextEdit>(view, "WorkspaceTextEdit").Text = name;
+                Screens.Field<DevExpress.XtraEditors.TextEdit>(view, "HostTextEdit").Text = "Cygnus Ltd";
+                Assert.True(Screens.Field<SimpleButton>(view, "CreateButton").Enabled, "create stays disabled");
+                Screens.Field<DevExpress.XtraEditors.SimpleButton>(view, "CreateButton").PerformClick();
+            })))
+            {
+                Assert.True(Screens.Click(client, CommandTypes.NewExchange));
+                Assert.Empty(watcher.Messages);
+            }
+
+            Assert.Contains(name, client.ClientManager.RefreshUserRootItems().OfType<IWorkspace>().Select(w => w.DisplayName));
+            Assert.Equal(name, CommonData.Instance().CurrentWorkspace.DisplayName);
+        }
+
+        [Fact]
+        public void RenamingAFolderAndUpdatingSendsTheNewNameToTheServer()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            IFolder legal = workspace.getTopLevelFolders().Single(f => f.Name == "Legal");
+            CommonData.Instance().UpdateSelections(new List<IBusinessObject> { legal }, workspace, UserGesture.Into);
+            Assert.Equal(Response.Success, legal.Rename("Legal and Tax"));
+            Application.DoEvents();
+
+            Screens.UpdateAndWait(client, "/workspaces/folders [PUT] -> 200");
+
+            Assert.Contains("Legal and Tax", client.Open("Project Atlas").getTopLevelFolders().Select(f => f.Name));
+        }
+
+        [Fact]
+        public void UndoAndRedoTakeBackAndRepeatARename()
+        {
+            Screens.WithSetting("EnabledUndoRedo", "true", () =>
+            {
+                IWorkspace workspace = client.Open("Project Borealis");
+                IFolder folder = workspace.getTopLevelFolders().First();
+                string name = folder.Name;
+                Assert.Equal(Response.Success, folder.Rename("Renamed " + name));
+                CommonData.Instance().UpdateSelections(new List<IBusinessObject> { folder }, workspace, UserGesture.Into);
+                Application.DoEvents();
+
+                Assert.True(Screens.Click(client, CommandTypes.Undo));
+                Assert.Equal(name, folder.Name);
+
+                Assert.True(Screens.Click(client, CommandTypes.Redo));
+                Assert.Equal("Renamed " + name, folder.Name);
+
+                Assert.True(Screens.Click(client, CommandTypes.Undo));
+                Assert.Equal(name, folder.Name);
+            });
+        }
+
+        [Fact]
+        public void UndoStaysOffWithTheShippedSettings()
+        {
+            IWorkspace workspace = client.Open("Project Borealis");
+            IFolder folder = workspace.getTopLevelFolders().First();
+            string name = folder.Name;
+            Assert.Equal(Response.Success, folder.Rename("Renamed " + name));
+            CommonData.Instance().UpdateSelections(new List<IBusinessObject> { folder }, workspace, UserGesture.Into);
+            Application.DoEvents();
+
+            Assert.False(Screens.Click(client, CommandTypes.Undo));
+
+            Assert.Equal("Renamed " + name, folder.Name);
+            Assert.Equal(Response.Success, folder.Rename(name));
+        }
+
+        [Fact]
+        public void PreProcessingIsSwitchedOffAndOnForTheWorkspace()
+        {
+            Screens.WithSetting("PreProcessingSupport", "true", () =>
+            {
+                IWorkspace workspace = client.Open("Project Atlas");
+                Assert.Equal(Response.Failure, workspace.IsPreprocessingEnable().MainResponse);
+
+                Assert.True(Screens.Click(client, CommandTypes.ProcessingOn));
+                Assert.Equal(Response.Success, workspace.IsPreprocessingEnable().MainResponse);
+
+                Assert.True(Screens.Click(client, CommandTypes.ProcessingOff));
+                Assert.Equal(Response.Failure, workspace.IsPreprocessingEnable().MainResponse);
+            });
+        }
+
+        [Fact]
+        public void SavingTheWorkspaceKeepsALocalCopy()
+        {
+            IWorkspace workspace = client.Open("Project Borealis");
+            Assert.NotEqual(Response.Success, workspace.IsWorkspaceAvailableLocally());
+
+            Assert.True(Screens.Click(client, CommandTypes.Save));
+
+            Assert.Equal(Response.Success, workspace.IsWorkspaceAvailableLocally());
+            Assert.Single(Directory.GetFiles(client.Folder.Path, "WorkSpace_*_" + workspace.WorkSpaceID + ".dat", SearchOption.AllDirectories));
+        }
+
+        [Fact]
+        public void FreezingAndUnfreezingTheIndexIsStoredOnTheServerOnUpdate()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            Assert.Equal(Response.Failure, workspace.isFreezeIndex());
+
+            Assert.True(Screens.Click(client, CommandTypes.FreezeWorkspaceItems), "freeze entry disabled");
+            Assert.True(workspace.isFreezeIndex() == Response.Success, "not frozen by the menu");
+            Screens.UpdateAndWait(client, "/workspaces/workspaceSettings [PUT] -> 200");
+
+            workspace = client.Open("Project Atlas");
+            Assert.True(workspace.isFreezeIndex() == Response.Success, "the server does not hold the freeze");
+
+            Assert.True(Screens.Click(client, CommandTypes.FreezeWorkspaceItems), "freeze entry disabled");
+            Assert.True(workspace.isFreezeIndex() == Response.Failure, "still frozen");
+            Screens.UpdateAndWait(client, "/workspaces/workspaceSettings [PUT] -> 200");
+
+            Assert.True(client.Open("Project Atlas").isFreezeIndex() == Response.Failure, "the server still holds the freeze");
+        }
+
+        [Fact]
+        public void ChangingTheDescriptionInTheSettingsSavesItOnTheServer()
+        {
+            client.Open("Project Borealis");
+            using (DialogWatcher watcher = new DialogWatcher().Answer<WorkspaceSettingsView>(Screens.Guarded<WorkspaceSettingsView>(failures, view =>
+            {
+                Screens.EditWorkspaceData(view, "WorkSpaceDescription", "Refinancing of the senior loan");
+                Screens.Field<SimpleButton>(view, "SaveButton").PerformClick();
+            })))
+            {
+                Assert.True(Screens.Click(client, CommandTypes.ViewUpdateExchangeSettings));
+                Assert.True(SignedInClient.WaitFor(() => !Application.OpenForms.OfType<WorkspaceSettingsView>().Any(f => f.Visible)));
+            }
+
+            Assert.Contains("Refinancing of the senior loan", client.Open("Project Borealis").GetWorkspaceData().Select(d => Convert.ToString(d.PropertyValue)));
+        }
+
+        [Fact]
+        public void ChangingTheFooterTextSavesItOnTheServer()
+        {
+            client.Open("Project Atlas");
+            using (DialogWatcher watcher = new DialogWatcher().Answer<WorkspaceSettingsView>(Screens.Guarded<WorkspaceSettingsView>(failures, view =>
+            {
+                ButtonEdit text = Screens.FindAll<ButtonEdit>(view).FirstOrDefault(b => b.Text == "Strictly confidential");
+                Assert.True(text != null, string.Join("; ", Screens.FindAll<ButtonEdit>(view).Select(b => b.Name + "=" + b.Text)));
+                text.Text = "Strictly private and confidential";
+                // Save goes ahead only when the workspace data changed (a footer change alone
+                // gets "no changes"), so the description changes with it.
+                Screens.EditWorkspaceData(view, "WorkSpaceDescription", "Sale of the Atlas logistics group");
+                Screens.Field<SimpleButton>(view, "SaveButton").PerformClick();
+            })))
+            {
+                Assert.True(Screens.Click(client, CommandTypes.ViewUpdateExchangeSettings));
+                Assert.True(SignedInClient.WaitFor(() => !Application.OpenForms.OfType<WorkspaceSettingsView>().Any(f => f.Visible)));
+            }
+
+            string[] footers = null;
+            using (DialogWatcher watcher = new DialogWatcher().Answer<WorkspaceSettingsView>(Screens.Guarded<WorkspaceSettingsView>(failures, view =>
+            {
+                footers = Screens.FindAll<ButtonEdit>(view).Select(b => b.Text).ToArray();
+                Screens.Field<SimpleButton>(view, "CancelButton").PerformClick();
+            })))
+            {
+                Assert.True(Screens.Click(client, CommandTypes.ViewUpdateExchangeSettings));
+            }
+            Assert.Contains("Strictly private and confidential", footers);
+        }
+
+        [Fact]
+        public void SettingASplashPageSavesItOnTheServer()
+        {
+            client.Open("Project Atlas");
+            using (DialogWatcher watcher = new DialogWatcher().Answer<WorkspaceSettingsView>(Screens.Guarded<WorkspaceSettingsView>(failures, view =>
+            {
+                ImageComboBoxEdit options = Screens.FindAll<ImageComboBoxEdit>(view).Single(c => c.Name == "SpashOptionComboEdit");
+                options.SelectedIndex = options.Properties.Items.Cast<ImageComboBoxItem>().ToList().FindIndex(i => SplashOptionsType.Once.Equals(i.Value));
+                Screens.FindAll<MemoEdit>(view).Single(m => m.Name == "PublicNoteMemoEdit").Text = "Access to Project Atlas is confidential.";
+                // As with the footer, Save needs a workspace data change to go ahead.
+                Screens.EditWorkspaceData(view, "WorkSpaceDescription", "Sale of the Atlas logistics business, second round");
+                Screens.Field<SimpleButton>(view, "SaveButton").PerformClick();
+            })))
+            {
+                Assert.True(Screens.Click(client, CommandTypes.ViewUpdateExchangeSettings));
+                Assert.True(SignedInClient.WaitFor(() => !Application.OpenForms.OfType<WorkspaceSettingsView>().Any(f => f.Visible)));
+            }
+
+            string splash = null;
+            object option = null;
+            using (DialogWatcher watcher = new DialogWatcher().Answer<WorkspaceSettingsView>(Screens.Guarded<WorkspaceSettingsView>(failures, view =>
+            {
+                splash = Screens.FindAll<MemoEdit>(view).Single(m => m.Name == "PublicNoteMemoEdit").Text;
+                option = Screens.FindAll<ImageComboBoxEdit>(view).Single(c => c.Name == "SpashOptionComboEdit").EditValue;
+                Screens.Field<SimpleButton>(view, "CancelButton").PerformClick();
+            })))
+            {
+                Assert.True(Screens.Click(client, CommandTypes.ViewUpdateExchangeSettings));
+            }
+            Assert.Equal("Access to Project Atlas is confidential.", splash);
+            Assert.Equal(SplashOptionsType.Once, option);
+        }
+
+        /// <summary>
+        /// Copying needs the deal owner's role (or a delegated owner's, or a system
+        /// administrator's) in the workspace; the workspace's manager is refused before the copy
+        /// window opens, and nothing is created.
+        /// </summary>
+        [Fact]
+        public void CloningIsRefusedToAWorkspaceManager()
+        {
+            Screens.Click(client, CommandTypes.RefreshWorkspaceList);
+            Screens.ClickInList(client, "Project Atlas", false);
+            int before = client.ClientManager.RefreshUserRootItems().OfType<IWorkspace>().Count();
+
+            Screens.ClickListCommand(client, CommandTypes.NewExchangeFromExisting);
+
+            Assert.Single(messages.Messages, m => m.EndsWith(ILResources.GetString("CloneExchange_NotPermissioned")));
+            messages.Messages.Clear();
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is CloneExchangeView && f.Visible);
+            Assert.Equal(before, client.ClientManager.RefreshUserRootItems().OfType<IWorkspace>().Count());
+        }
+
+        /// <summary>
+        /// The update queue window lists the commands of the selected update by their names
+        /// (read from the commands' copies on a worker thread).
+        /// </summary>
+        [Fact]
+        public void TheUpdateQueueListsTheCommandsOfTheStagedUpdate()
+        {
+            IWorkspace workspace = client.Open("Project Borealis");
+            IFolder folder = workspace.getTopLevelFolders().First();
+            Assert.Equal(Response.Success, folder.Rename(folder.Name + " (final)"));
+            Application.DoEvents();
+            string[] steps = null;
+            int sent = Screens.Count(client, "/workspaces/folders [PUT] -> 200");
+
+            Assert.True(Screens.Click(client, CommandTypes.UpdateWorkspace));
+            Screens.SubmitFromUpdateQueue(queue =>
+            {
+                Control details = Screens.FindAll<Control>(queue).First(c => c.GetType().Name == "UpdateDetailsView");
+                DevExpress.XtraGrid.Views.Grid.GridView commands = Screens.Field<DevExpress.XtraGrid.Views.Grid.GridView>(details, "gridDetails");
+                DevExpress.XtraGrid.Columns.GridColumn name = Screens.Field<DevExpress.XtraGrid.Columns.GridColumn>(details, "colDesc");
+                Assert.True(SignedInClient.WaitFor(() => commands.RowCount > 0), "no commands shown");
+                steps = Enumerable.Range(0, commands.RowCount).Select(r => commands.GetRowCellDisplayText(r, name)).ToArray();
+            });
+
+            Assert.Contains(steps, step => step.Contains(folder.Name));
+            Assert.True(SignedInClient.WaitFor(() => Screens.Count(client, "/workspaces/folders [PUT] -> 200") > sent), client.Server.Output);
+            Assert.True(SignedInClient.WaitFor(() => !workspace.IsInSynchQueue()));
+        }
+    }
+}
