@@ -1191,7 +1191,7 @@ namespace Lanvivio.Client.ClientCommon
                     }
                     else if (selectedWorkspace != null)
                     {
-                        if (selectedWorkspace.CanPaste(ILClipBoard.PasteCandidates, sourceObject,  ContentLocation.TARGET_IS_SOURCE).Equals(Response.Failure))
+                        if (selectedWorkspace.CanPaste(ILClipBoard.PasteCandidates, sourceObject,  ContentLocation.TARGET_IS_SOURCE).Equals(Response.Success))
                         {
                             availableActions.Add(AvailableActions.Paste);
                         }
@@ -1241,7 +1241,7 @@ namespace Lanvivio.Client.ClientCommon
             else if (availableActions != null && 
                 !availableActions.Contains(AvailableActions.Paste) &&
                 selectedWorkspace != null &&
-                (selectedWorkspace.CanPaste(ILClipBoard.PasteCandidates, bizObject, ContentLocation.TARGET_IS_TARGET).Equals(Response.Failure) &&
+                (selectedWorkspace.CanPaste(ILClipBoard.PasteCandidates, bizObject, ContentLocation.TARGET_IS_TARGET).Equals(Response.Success) &&
                 ILClipBoard.PasteCandidates != null &&
                 ILClipBoard.PasteCandidates.Length != 0))
             {

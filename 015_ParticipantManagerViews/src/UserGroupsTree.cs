@@ -175,10 +175,10 @@ namespace ParticipantManager.Views
                     // Modified. This formula is repeated in UpdateGroup, and both copies must stay
                     // the same.
                     node.StateImageIndex = (group.GroupType * 4) +
-                                   (group.DisplayStatus == ChangeStatus.Added ? 1 : group.DisplayStatus == ChangeStatus.Deleted ? 2 : group.DisplayStatus == ChangeStatus.Updated ? 3 : 0);
+                                   (group.DisplayStatus == ChangeStatus.Added ? 1 : group.DisplayStatus == ChangeStatus.PENDING_WORKSPACE_DELETE ? 2 : group.DisplayStatus == ChangeStatus.Updated ? 3 : 0);
                     // Deleted groups are hidden unless MarkDeleted was set to true before this
                     // call.
-                    if (group.DisplayStatus == ChangeStatus.Deleted) node.Visible = markDeleted;
+                    if (group.DisplayStatus == ChangeStatus.PENDING_WORKSPACE_DELETE) node.Visible = markDeleted;
                 }
                 // The tree is expanded only when a group list was supplied.
                 rootNode.ExpandAll();
@@ -235,8 +235,8 @@ namespace ParticipantManager.Views
                     node.SetValue(0, (group.GroupName != null ? group.GroupName : group.Name));
 
                     node.StateImageIndex = (group.GroupType * 4) +
-                                   (group.DisplayStatus == ChangeStatus.Added ? 1 : group.DisplayStatus == ChangeStatus.Deleted ? 2 : group.DisplayStatus == ChangeStatus.Updated ? 3 : 0);
-                    if (group.DisplayStatus == ChangeStatus.Deleted) node.Visible = markDeleted;
+                                   (group.DisplayStatus == ChangeStatus.Added ? 1 : group.DisplayStatus == ChangeStatus.PENDING_WORKSPACE_DELETE ? 2 : group.DisplayStatus == ChangeStatus.Updated ? 3 : 0);
+                    if (group.DisplayStatus == ChangeStatus.PENDING_WORKSPACE_DELETE) node.Visible = markDeleted;
                     // The tree is refocused only when the updated node is the focused one.
                     if (selectedNode != node)
                     {

@@ -109,6 +109,11 @@ namespace ContentServer
                 Fault(call, AuthenticationFault, "Invalid user name or password.");
                 return;
             }
+            if (logon == null && account.SingleSession == "T" && !request.EndOtherSessions && Store.Logons.Any(l => l.UserId == account.Id))
+            {
+                Fault(call, "MULTI_LOGON_EXCEPTION", "The user is already signed in elsewhere.");
+                return;
+            }
             if (logon == null)
             {
                 if (request.EndOtherSessions)

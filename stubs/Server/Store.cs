@@ -316,6 +316,12 @@ namespace ContentServer
 
         [XmlAttribute("phoneFactor")]
         public string FactorPhone = "";
+
+        /// <summary>
+        /// When T, a password sign-in is refused while the user has another session, unless it ends the others.
+        /// </summary>
+        [XmlAttribute("singleSession")]
+        public string SingleSession = "F";
     }
 
     /// <summary>

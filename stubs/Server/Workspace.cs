@@ -111,6 +111,12 @@ namespace ContentServer
         public List<long> AcceptedUsers = new List<long>();
 
         /// <summary>
+        /// Users who passed the one-time password entry of a secured workspace (security level other than 1).
+        /// </summary>
+        [XmlIgnore]
+        public List<long> VerifiedUsers = new List<long>();
+
+        /// <summary>
         /// Each user's answer to the content declaration (Y views private content, N does not).
         /// </summary>
         [XmlIgnore]

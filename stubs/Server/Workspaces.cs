@@ -327,6 +327,17 @@ namespace ContentServer
             Lanvivio.Platform.Arc.CommunicationManager.Response.GetWorkspaceEntryResponse reply = new Lanvivio.Platform.Arc.CommunicationManager.Response.GetWorkspaceEntryResponse();
             bool mustAccept = workspace.Splash != null && IsTrue(workspace.Splash.Required) && !workspace.AcceptedUsers.Contains(logon.UserId);
             reply.State = mustAccept ? "ACCEPT_SPLASH" : "ALLOW";
+            // A secured workspace is entered with the user's one-time password (the seed's verification code).
+            Account account = Store.FindUser(logon.UserId);
+            if (workspace.SecurityLevel != "1" && request != null && !string.IsNullOrEmpty(request.OneTimePassword) && request.OneTimePassword == account.VerificationCode && !workspace.VerifiedUsers.Contains(logon.UserId))
+            {
+                workspace.VerifiedUsers.Add(logon.UserId);
+            }
+            if (workspace.SecurityLevel != "1" && !workspace.VerifiedUsers.Contains(logon.UserId))
+            {
+                reply.State = "ONE_TIME_PASSWORD";
+                reply.Email = account.Email;
+            }
             Ok(call, reply);
         }
 

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Client.WSBClientV2.Common;
+using Lanvivio.Client.WSBClientV2.WorkspaceDetails;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
@@ -155,6 +156,98 @@ namespace Content.Tests
 
             Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
             Assert.Equal(new DateTime(2024, 6, 30), Steps.Child(Steps.TopFolder(workspace, "Term Sheets"), "Indicative Terms").EffectiveDate.Value.Date);
+        }
+
+        [Fact]
+        public void CopiedFolderIsPastedIntoAnotherFolderWithItsSubfoldersOnUpdate()
+        {
+            IWorkspace workspace = Steps.Open(client, "Project Atlas");
+            IFolder financials = Steps.TopFolder(workspace, "Financials");
+            Steps.Select(workspace, financials);
+            Steps.Menu(client, CommandTypes.Copy);
+            IFolder legal = Steps.TopFolder(workspace, "Legal");
+            Steps.Select(legal, legal);
+            using (Steps.Watch())
+            {
+                Steps.Menu(client, CommandTypes.Paste);
+            }
+            IFolder copy = (IFolder)Steps.Child(legal, "Financials");
+            Assert.NotNull(Steps.Child(copy, "2023 Accounts"));
+            Assert.Null(Steps.Child(copy, "Budget Summary"));
+
+            Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
+            copy = (IFolder)Steps.Child(Steps.TopFolder(workspace, "Legal"), "Financials");
+            Assert.NotNull(Steps.Child(copy, "2023 Accounts"));
+            Assert.NotNull(Steps.Child(Steps.TopFolder(workspace, "Financials"), "2023 Accounts"));
+        }
+
+        [Fact]
+        public void ReplacedDocumentGetsTheChosenFileAsItsNewVersionOnUpdate()
+        {
+            IWorkspace workspace = Steps.Open(client, "Project Atlas");
+            IFolder folder = workspace.getTopLevelFolders().Concat(workspace.getTopLevelFolders().SelectMany(f => f.Children.OfType<IFolder>())).First(f => Steps.Child(f, "Audit Letter") != null);
+            string file = Path.Combine(client.Folder.Path, "signed-" + Path.GetRandomFileName(), "Audit Letter.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "The accounts for 2023 give a true and fair view. Signed for the auditors.");
+            Steps.Select(folder, folder);
+            ActionEventArgs replace = new ActionEventArgs();
+            replace.Command = Lanvivio.Client.WSBClientV2.Common.Action.ReplaceDocument;
+            replace.Data = new List<UIContentItem> { Steps.Row(client, "Audit Letter") };
+            using (Steps.Watch())
+            using (Steps.ChooseFile(file))
+            {
+                Steps.Details(client, replace);
+            }
+            Assert.True(Steps.Child(folder, "Audit Letter").hasStatus(ChangeStatus.Replaced));
+
+            Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
+            IDocument replaced = (IDocument)workspace.getTopLevelFolders().Concat(workspace.getTopLevelFolders().SelectMany(f => f.Children.OfType<IFolder>())).Select(f => Steps.Child(f, "Audit Letter")).Single(c => c != null);
+            Assert.Equal("2", replaced.VersionNumber);
+            Assert.Equal(new FileInfo(file).Length, replaced.Size);
+        }
+
+        [Fact]
+        public void UnindexedFolderIsKeptWithoutIndexByTheServer()
+        {
+            IWorkspace workspace = Steps.Open(client, "Project Atlas");
+            Steps.Select(workspace, Steps.TopFolder(workspace, "Legal"));
+            using (Steps.Watch())
+            {
+                Steps.Menu(client, CommandTypes.DoNotIndexFolderandContents);
+            }
+            Assert.False(Steps.TopFolder(workspace, "Legal").Indexer.IsIndexed);
+
+            Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
+            IFolder legal = Steps.TopFolder(workspace, "Legal");
+            Assert.False(legal.Indexer.IsIndexed);
+            Assert.Equal("Legal", legal.DisplayName);
+        }
+
+        [Fact]
+        public void GroupChosenAsOwnerInTheDocumentSettingsIsKeptByTheServer()
+        {
+            IWorkspace workspace = Steps.Open(client, "Project Borealis");
+            IFolder terms = Steps.TopFolder(workspace, "Term Sheets");
+            Steps.Select(terms, terms);
+            ActionEventArgs settings = new ActionEventArgs();
+            settings.Command = Lanvivio.Client.WSBClientV2.Common.Action.EditPublicationSettings;
+            settings.Data = new List<UIContentItem> { Steps.Row(client, "Indicative Terms") };
+            using (Steps.Watch().Answer<DocumentSettingsView>(view =>
+            {
+                ((DevExpress.XtraEditors.ComboBoxEdit)Steps.Field(view, "OwnerTypeImageComboBoxEdit")).SelectedIndex = (int)DocumentOwnershipType.Group;
+                ((DevExpress.XtraEditors.ComboBoxEdit)Steps.Field(view, "GroupOwnerImageComboEdit")).SelectedIndex = 0;
+                ((Button)Steps.Field(view, "okButton")).PerformClick();
+            }))
+            {
+                Steps.Details(client, settings);
+            }
+            IDocument terms1 = (IDocument)Steps.Child(terms, "Indicative Terms");
+            Assert.Equal(DocumentOwnershipType.Group, terms1.OwnershipType);
+
+            Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
+            terms1 = (IDocument)Steps.Child(Steps.TopFolder(workspace, "Term Sheets"), "Indicative Terms");
+            Assert.Equal(DocumentOwnershipType.Group, terms1.OwnershipType);
+            Assert.Equal("Lenders", terms1.OwningGroup.DisplayName);
         }
     }
 }

@@ -50,6 +50,36 @@ namespace Content.Tests
         }
 
         /// <summary>
+        /// Answers the next file or folder dialog (the window the dialog shows while it is open)
+        /// with the given path: a file is typed into the name box and opened, a folder is chosen.
+        /// </summary>
+        public static IDisposable ChooseFile(string file)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 200;
+            timer.Tick += (sender, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().DeclaringType == typeof(CommonDialog));
+                if (form != null)
+                {
+                    timer.Stop();
+                    FolderBrowserDialog folders = Field(form, "owner") as FolderBrowserDialog;
+                    if (folders != null)
+                    {
+                        folders.SelectedPath = file;
+                        ((Button)typeof(FolderBrowserDialog).GetField("okButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(folders)).PerformClick();
+                        return;
+                    }
+                    FileDialog dialog = (FileDialog)Field(form, "owner");
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>
         /// Raises an action of the details view as the view raises it from its grid.
         /// </summary>
         public static void Details(SignedInClient client, ActionEventArgs action)

@@ -163,10 +163,10 @@ namespace Screens.Tests
         /// File › Update: the staged changes become a job, which the update queue submits and runs
         /// to its end.
         /// </summary>
-        private SyncJobStatus Update()
+        private SyncJobStatus Update(IWorkspace updated)
         {
-            Assert.Equal(Response.Success, workspace.UpdateWorkspace());
-            ISyncJob job = platform.ClientManager.User.getSyncJobProxyList().Single(j => j.WorkspaceID == workspace.WorkSpaceID && (SyncJobStatus)j.DisplayStatus == SyncJobStatus.Staged);
+            Assert.Equal(Response.Success, updated.UpdateWorkspace());
+            ISyncJob job = platform.ClientManager.User.getSyncJobProxyList().Single(j => j.WorkspaceID == updated.WorkSpaceID && (SyncJobStatus)j.DisplayStatus == SyncJobStatus.Staged);
             job.addToQueue();
             SyncJobStatus status = SyncJobStatus.Ready;
             for (int i = 0; i < 600 && status != SyncJobStatus.Completed && status != SyncJobStatus.Failed && status != SyncJobStatus.PartiallyCompleted; i++)
@@ -174,6 +174,8 @@ namespace Screens.Tests
                 System.Threading.Thread.Sleep(100);
                 status = (SyncJobStatus)platform.ClientManager.User.getSyncJobProxyList().Single(j => j.Id.Index == job.Id.Index).DisplayStatus;
             }
+            // The finished job is taken off the update list, as Remove in the sync dialog does.
+            job.remove();
             return status;
         }
 
@@ -259,7 +261,7 @@ namespace Screens.Tests
             Assert.True(User("sync.service@example.com").hasStatus(ChangeStatus.Deleted));
 
             // Update sends the removal to the server.
-            Assert.Equal(SyncJobStatus.Completed, Update());
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
             Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
             Assert.DoesNotContain(workspace.GetWorkspaceUsers(), u => u.UserDetails.EmailId == "sync.service@example.com");
         }
@@ -299,10 +301,14 @@ namespace Screens.Tests
                 Find<SimpleButton>(view, "btnAddClose").PerformClick();
             }
 
-            Assert.Contains(workspace.GetWorkspaceGroups(false), g => g.DisplayName == "Bidder B");
+            Assert.Equal(ChangeStatus.Added, (ChangeStatus)workspace.GetWorkspaceGroups(false).Single(g => g.DisplayName == "Bidder B").DisplayStatus);
             CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(workspace));
             Assert.NotNull(Node("Bidder B"));
 
+            // Update creates the group on the server.
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            Assert.Single(workspace.GetWorkspaceGroups(false), g => g.DisplayName == "Bidder B" && (ChangeStatus)g.DisplayStatus == ChangeStatus.NotChanged);
         }
 
         /// <summary>
@@ -334,6 +340,46 @@ namespace Screens.Tests
                 Assert.True(asked);
                 IWorkspaceUserGroup lenders = borealis.GetWorkspaceGroups(true).Single(g => g.DisplayName == "Lenders");
                 Assert.True(lenders.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE));
+
+                // Update deletes the group on the server; a workspace without groups lists none.
+                Assert.Equal(SyncJobStatus.Completed, Update(borealis));
+                Assert.Equal(Response.Success, borealis.RetrieveWorkspaceFromServer());
+                Assert.DoesNotContain(borealis.GetWorkspaceGroups(true) ?? new IWorkspaceUserGroup[0], g => g.DisplayName == "Lenders");
+            }
+            finally
+            {
+                workspace.getTopLevelFolders();
+                CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(workspace));
+            }
+        }
+
+        /// <summary>
+        /// A group added and removed again before Update has nothing to send: Update stages no
+        /// job and the server never gets the group.
+        /// </summary>
+        [Fact]
+        public void AGroupAddedAndRemovedBeforeUpdateIsNotSent()
+        {
+            IWorkspace borealis = platform.ClientManager.RefreshUserRootItems().OfType<IWorkspace>().Single(w => w.DisplayName == "Project Borealis");
+            borealis.getTopLevelFolders();
+            try
+            {
+                CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(borealis));
+                using (AddGroupView view = new AddGroupView(new IUIWorkspace(borealis)))
+                {
+                    view.Show();
+                    Find<TextEdit>(view, "editName").Text = "Arrangers";
+                    view.ValidateChildren();
+                    Find<SimpleButton>(view, "btnAddClose").PerformClick();
+                }
+                IWorkspaceUserGroup arrangers = borealis.GetWorkspaceGroups(true).Single(g => g.DisplayName == "Arrangers");
+                Assert.Equal(Response.Success, borealis.DeleteWorkspaceGroups(new[] { arrangers }, false).MainResponse);
+                Assert.Equal(ChangeStatus.PENDING_WORKSPACE_DELETE, (ChangeStatus)borealis.GetWorkspaceGroups(true).Single(g => g.DisplayName == "Arrangers").DisplayStatus);
+
+                Assert.Equal(Response.Failure, borealis.UpdateWorkspace());
+                Assert.DoesNotContain(platform.ClientManager.User.getSyncJobProxyList() ?? new ISyncJob[0], j => j.WorkspaceID == borealis.WorkSpaceID && (SyncJobStatus)j.DisplayStatus == SyncJobStatus.Staged);
+                Assert.Equal(Response.Success, borealis.RetrieveWorkspaceFromServer());
+                Assert.DoesNotContain(borealis.GetWorkspaceGroups(true) ?? new IWorkspaceUserGroup[0], g => g.DisplayName == "Arrangers");
             }
             finally
             {
@@ -385,6 +431,13 @@ namespace Screens.Tests
                 Assert.True(borealis.GetWorkspaceUsers().Single(u => u.UserDetails.EmailId == "ben.okafor@example.com").hasStatus(ChangeStatus.Created));
                 Assert.Contains("ben.okafor@example.com", ListedEmails());
                 Assert.Equal("Okafor Partners", list.Participants.Single(p => p.EmailID == "ben.okafor@example.com").Organization);
+
+                // Update adds the participant to the other workspace on the server.
+                Assert.Equal(SyncJobStatus.Completed, Update(borealis));
+                Assert.Equal(Response.Success, borealis.RetrieveWorkspaceFromServer());
+                IWorkspaceUser pasted = borealis.GetWorkspaceUsers().Single(u => u.UserDetails.EmailId == "ben.okafor@example.com");
+                Assert.Equal(ChangeStatus.NotChanged, (ChangeStatus)pasted.DisplayStatus);
+                Assert.Equal("Okafor Partners", pasted.UserDetails.Organization);
             }
             finally
             {

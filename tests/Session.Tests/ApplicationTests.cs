@@ -83,7 +83,7 @@ namespace Session.Tests
 
     [Collection("Session")]
     [TestCaseOrderer("Session.Tests.ExitLastOrderer", "Session.Tests")]
-    public class ApplicationTests : IClassFixture<MainWindow>
+    public partial class ApplicationTests : IClassFixture<MainWindow>
     {
         private readonly SessionServer server;
         private readonly MainWindow window;

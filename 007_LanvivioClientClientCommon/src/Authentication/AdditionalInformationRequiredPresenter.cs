@@ -84,7 +84,7 @@ namespace Lanvivio.Client.ClientCommon.Authentication
 
                 // A code is sent only in RequestPhoneNumber mode. In any other mode the prefilled
                 // Success is returned without a server call.
-                if (workspace.GetMultiFactorAuthenticationMode() == WorkspaceEntryResponse.RequestPhoneNumber)
+                if (workspace.GetMultiFactorAuthenticationMode() == WorkspaceEntryResponse.SELECT_OTP_DELIVERY_OPTION)
                 {
                     response = workspace.SendOneTimePasswordToDeliveryMethod(view.MobileNumber, true);
                 }

@@ -62,11 +62,11 @@ namespace Lanvivio.Client.ClientCommon.Authentication
             // Modes other than these two leave both groups at their current visibility.
             switch (authenticationMethod)
             {
-                case WorkspaceEntryResponse.SecChallengeRequired:
+                case WorkspaceEntryResponse.ASK_QUESTION:
                     view.ChallengeMode = true;
                     view.PasswordMode = false;
                     break;
-                case WorkspaceEntryResponse.OtpAuthentication:
+                case WorkspaceEntryResponse.OTP:
                     view.PasswordMode = true;
                     view.ChallengeMode = false;
                     break;
@@ -110,12 +110,12 @@ namespace Lanvivio.Client.ClientCommon.Authentication
             response.MainResponse = Response.Success;
 
             // Security Challenge
-            if (workspace.GetMultiFactorAuthenticationMode() == WorkspaceEntryResponse.SecChallengeRequired)
+            if (workspace.GetMultiFactorAuthenticationMode() == WorkspaceEntryResponse.ASK_QUESTION)
             {
                 response = workspace.ValidateChallengeAnswer(view.ChallengeAnswer);
             }
             // Otp Authentication
-            else if (workspace.GetMultiFactorAuthenticationMode() == WorkspaceEntryResponse.OtpAuthentication)
+            else if (workspace.GetMultiFactorAuthenticationMode() == WorkspaceEntryResponse.OTP)
             {
                 response = workspace.ValidateOneTimePassword(view.InputPassword);
             }

@@ -60,7 +60,7 @@ namespace Lanvivio.Client.ClientCommon.Authentication
             // default.
             switch (authenticationMethod)
             {
-                case WorkspaceEntryResponse.OtpAuthentication:
+                case WorkspaceEntryResponse.OTP:
                     view.PasswordMode = true;
                     break;
             }
@@ -108,7 +108,7 @@ namespace Lanvivio.Client.ClientCommon.Authentication
             response.MainResponse = Response.Success;
 
             // Otp Authentication
-            if (workspace.GetMultiFactorAuthenticationMode() == WorkspaceEntryResponse.OtpAuthentication)
+            if (workspace.GetMultiFactorAuthenticationMode() == WorkspaceEntryResponse.OTP)
             {
                 // The mobile number in the view is sent along with the code.
                 response = workspace.ValidateOneTimePasswordByDeliveryMethod(view.InputPassword, view.MobileNumber);
@@ -141,7 +141,7 @@ namespace Lanvivio.Client.ClientCommon.Authentication
 
                 // A new code is requested only in OtpAuthentication mode. This passes false where
                 // the first send in AdditionalInformationRequiredPresenter passes true.
-                if (workspace.GetMultiFactorAuthenticationMode() == WorkspaceEntryResponse.OtpAuthentication)
+                if (workspace.GetMultiFactorAuthenticationMode() == WorkspaceEntryResponse.OTP)
                 {
                     response = workspace.SendOneTimePasswordToDeliveryMethod(view.MobileNumber, false);
                 }

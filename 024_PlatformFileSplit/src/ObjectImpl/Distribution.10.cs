@@ -229,10 +229,10 @@ namespace PlatformFileSplit.ObjectImpl
                     communicator.acceptWorkspaceAgreement(currentWorkspace.ILuri);
                 }
 
-                // Status was set to the ARCV2 queued value just above, so this check passes unless
-                // SaveAsDraft or the workspace refresh changed it; when it fails, the response is
-                // Fail and no items are touched.
-                if (this.Status == DistributionStatus.JOB_PENDING_FOR_ALERT_ACTIVATION || this.Status == DistributionStatus.JOB_ARCV2_PENDING_ON_QUEUE_FOR_ALERT_ACTIVATION)
+                // Status was set to the ARCV2 queued value just above, or to in-process by the
+                // client's job check meanwhile; when SaveAsDraft or the workspace refresh changed
+                // it otherwise, the response is Fail and no items are touched.
+                if (this.Status == DistributionStatus.JOB_PENDING_FOR_ALERT_ACTIVATION || this.Status == DistributionStatus.JOB_ARCV2_PENDING_ON_QUEUE_FOR_ALERT_ACTIVATION || this.Status == DistributionStatus.ALERT_ACTIVATION_IN_PROCESS)
                 {
                     //2. Process the distribution item by sending alert
                     var distributionItems = new List<DistributionItem>();

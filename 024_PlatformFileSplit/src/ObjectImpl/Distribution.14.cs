@@ -70,10 +70,10 @@ namespace PlatformFileSplit.ObjectImpl
                     commObj.acceptWorkspaceAgreement(workspaceObj.ILuri);
                 }
                 List<string> filteredFolderIds = new List<string>();
-                // Status was set to ActivatingPermissions a few lines above, so this branch always
-                // runs and the fail branch below is unreachable unless LoadDistribution or
-                // SaveAsDraft changes Status.
-                if (Status == DistributionStatus.ActivatingPermissions || Status == DistributionStatus.CreatingAlerts)
+                // Status was set to ActivatingPermissions a few lines above, or to in-process by
+                // the client's job check meanwhile; the fail branch below is taken only when
+                // LoadDistribution or SaveAsDraft changes Status otherwise.
+                if (Status == DistributionStatus.ActivatingPermissions || Status == DistributionStatus.CreatingAlerts || Status == DistributionStatus.ACTIVATION_IN_PROCESS)
                 {
                     List<DistributionItem> distItemsToCreatePermission = new List<DistributionItem>();
                     if (distributionItems != null && workspaceObj.ArcEnabled)

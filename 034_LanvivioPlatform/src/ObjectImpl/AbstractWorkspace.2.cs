@@ -762,7 +762,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         sourceFolder.ILorderNumber = string.Empty;
                         switch (contentLocation)
                      {
-                            case ContentLocation.WORKSPACE:
+                            case ContentLocation.Into:
                                 if (destinationObject is AbstractWorkspace)
                              {
                                     // A folder pasted at the top level gets the starting index
@@ -1012,7 +1012,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
                 // With WORKSPACE the item would go inside the destination, and a document cannot
                 // hold children.
-                if (contentLocation == ContentLocation.WORKSPACE && destinationObject is AbstractDocument)
+                if (contentLocation == ContentLocation.Into && destinationObject is AbstractDocument)
                 {
                     response = Response.Failure;
                     return response;
@@ -1043,7 +1043,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public static AbstractFolder GetParentFolder(IBusinessObject destinationObject, ContentLocation contentLocation)
         {
             AbstractFolder parentFolder = null;
-            if (contentLocation == ContentLocation.WORKSPACE)
+            if (contentLocation == ContentLocation.Into)
             {
                 if (destinationObject is AbstractFolder)
                     parentFolder = destinationObject as AbstractFolder;

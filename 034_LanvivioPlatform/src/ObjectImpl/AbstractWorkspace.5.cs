@@ -863,7 +863,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 foreach (WorkspaceUserGroup group in workspaceGroups)
                 {
-                    if (group.hasStatus(ChangeStatus.Created) && !group.hasStatus(ChangeStatus.Deleted))
+                    if (group.hasStatus(ChangeStatus.Created) && !group.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
                     {
                         if (newGroups == null)
                         {

@@ -800,7 +800,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
 
             //Added/Deleted
-            if (this.hasStatus(ChangeStatus.Added) && this.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
+            if (this.hasStatus(ChangeStatus.Created) && this.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE))
             {
                 return ChangeStatus.PENDING_WORKSPACE_DELETE;
             }
@@ -813,7 +813,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
             }
 
-            else if (this.hasStatus(ChangeStatus.Added))
+            else if (this.hasStatus(ChangeStatus.Created))
             {
 
                 //Added
@@ -1909,7 +1909,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // Data serialized without an AggregateStatus is treated as a newly added group.
                 if (AggregateStatus == null)
                 {
-                    AggregateStatus = ChangeStatus.Added;
+                    AggregateStatus = ChangeStatus.Created;
                 }
             }
             catch (Exception e)

@@ -30,7 +30,7 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                 // Creation happens only when none of the names clash; with several paths, one
                 // clash refuses all of them.
                 if(!this.IsFolderAlreadyExists(contentInfos, workspace))
-                workspace.CreateContent(contentInfos, workspace, ContentLocation.LOCAL, false, false, false);
+                workspace.CreateContent(contentInfos, workspace, ContentLocation.Into, false, false, false);
                 else
                 {
                     retWSBResponse.MainResponse = Response.Failure;

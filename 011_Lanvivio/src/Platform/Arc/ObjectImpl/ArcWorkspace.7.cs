@@ -264,17 +264,17 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         // The communicator reports the outcome through the user's WorkspaceEntryState rather than
         // through a return value, so it must be read right after the call.
         WorkspaceEntryResponse workspaceEntryState = Context.currentContext.User.WorkspaceEntryState;
-        if (workspaceEntryState != WorkspaceEntryResponse.WS_SUCCESS)
+        if (workspaceEntryState != WorkspaceEntryResponse.ALLOW)
         {
           MarkDirty();
           MultiFactorAuthenticationException ex = new MultiFactorAuthenticationException();
-          if (workspaceEntryState == WorkspaceEntryResponse.WS_FEATURE_DISABLED)
+          if (workspaceEntryState == WorkspaceEntryResponse.ACCEPT_SPLASH)
           {
             ((ILCBaseApplicationException)ex).ErrorCode = "MultiFactorAuthentication_AcceptSplash";
           }
           else
           {
-            if (workspaceEntryState == WorkspaceEntryResponse.FailUnauthorized)
+            if (workspaceEntryState == WorkspaceEntryResponse.BLOCK)
             {
               // The user's error code is cleared before throwing, so a stale code does not steer
               // the next entry attempt.
@@ -298,22 +298,22 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
               throw ex3;
             }
 
-            if (workspaceEntryState == WorkspaceEntryResponse.Offline)
+            if (workspaceEntryState == WorkspaceEntryResponse.OFFLINE)
             {
               PermissionException ex4 = new PermissionException();
               ((ILCBaseApplicationException)ex4).ErrorCode = "MultiFactorAuthentication_Offline";
               throw ex4;
             }
 
-            if (workspaceEntryState == WorkspaceEntryResponse.WS_CHALLENGE_QUESTION)
+            if (workspaceEntryState == WorkspaceEntryResponse.ASK_QUESTION)
             {
               ((ILCBaseApplicationException)ex).ErrorCode = "MultiFactorAuthentication_OneTimePassword";
             }
-            else if (workspaceEntryState == WorkspaceEntryResponse.WS_ONETIMEPASSWORD)
+            else if (workspaceEntryState == WorkspaceEntryResponse.OTP)
             {
               ((ILCBaseApplicationException)ex).ErrorCode = "MultiFactorAuthentication_SecurityQuestion";
             }
-            else if (workspaceEntryState == WorkspaceEntryResponse.WS_OTP_DELIVERY_OPTIONS)
+            else if (workspaceEntryState == WorkspaceEntryResponse.SELECT_OTP_DELIVERY_OPTION)
             {
               ((ILCBaseApplicationException)ex).ErrorCode = "MultiFactorAuthentication_OtpDeliveryOption";
               // For delivery options the caller needs the user's phone numbers and email to offer

@@ -534,14 +534,14 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         public override IWorkspaceUserGroup[] GetAvailableOwningGroups(IWorkspaceUser wsUser, DocumentOwnershipType ownershipType)
         {
             List<WorkspaceUserGroup> wsOwningGroups = new List<WorkspaceUserGroup>();
-            if (ownershipType.Equals(DocumentOwnershipType.SYSUSERGROUP))
+            if (ownershipType.Equals(DocumentOwnershipType.Group))
             {
                 IWorkspaceUserGroup[] wsGroups = GetWorkspaceGroups(true, false);
                 if (wsGroups != null && wsGroups.Length > 0)
                 {
                     foreach (IWorkspaceUserGroup grp in wsGroups)
                     {
-                        if (grp.GroupDetails.GroupType == WorkspaceUserGroupType.SYSTEM)
+                        if (grp.GroupDetails.GroupType == WorkspaceUserGroupType.WORKSPACE)
                         {
                             // An "as" cast yields null for a group that is not a
                             // WorkspaceUserGroup, so the returned array can hold nulls.
@@ -550,14 +550,14 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     }
                 }
             }
-            else if (wsUser != null && ownershipType.Equals(DocumentOwnershipType.Group))
+            else if (wsUser != null && ownershipType.Equals(DocumentOwnershipType.Person))
             {
                 IWorkspaceUserGroup[] groupsOfUser = wsUser.MembersOf;
                 if (groupsOfUser != null && groupsOfUser.Length > 0)
                 {
                     foreach (IWorkspaceUserGroup grp in groupsOfUser)
                     {
-                        if (!grp.hasStatus(ChangeStatus.Deleted) && grp.GroupDetails.GroupType == WorkspaceUserGroupType.SYSTEM)
+                        if (!grp.hasStatus(ChangeStatus.Deleted) && grp.GroupDetails.GroupType == WorkspaceUserGroupType.WORKSPACE)
                         {
                             wsOwningGroups.Add(grp as WorkspaceUserGroup);
                         }
@@ -577,11 +577,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         {
             List<AbstractWorkspaceUser> wsOwningUsers = new List<AbstractWorkspaceUser>();
             IWorkspaceUser[] wsOwningUsersArray = null;
-            if (ownershipType.Equals(DocumentOwnershipType.Group))
+            if (ownershipType.Equals(DocumentOwnershipType.Person))
             {
                 wsOwningUsersArray = GetWorkspaceUsers();
             }
-            else if (wsGroup != null && ownershipType.Equals(DocumentOwnershipType.SYSUSERGROUP))
+            else if (wsGroup != null && ownershipType.Equals(DocumentOwnershipType.Group))
             {
                 wsOwningUsersArray = wsGroup.Members;
             }

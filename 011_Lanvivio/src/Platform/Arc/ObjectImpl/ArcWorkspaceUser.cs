@@ -150,7 +150,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 compareResults.Clear();
 
                 //when user is under creation no need to check for changed 
-                if (this.hasStatus(Lanvivio.Common.ChangeStatus.Created))
+                if (this.hasStatus(Lanvivio.Common.ChangeStatus.private_new))
                 {
                     return compareResults; 
                 }

@@ -201,25 +201,25 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     compareResults.Clear();
 
                     //when group is under creation no need to sync with server 
-                    if (this.hasStatus(Lanvivio.Common.ChangeStatus.Created))
+                    if (this.hasStatus(Lanvivio.Common.ChangeStatus.private_new))
                     {
                         return compareResults;
                     }
 
                     //if newly created and deleted both then we dont need to sync to server
-                    else if (this.hasStatus(Lanvivio.Common.ChangeStatus.Created) && this.hasStatus(Lanvivio.Common.ChangeStatus.Deleted))
+                    else if (this.hasStatus(Lanvivio.Common.ChangeStatus.Created) && this.hasStatus(Lanvivio.Common.ChangeStatus.PENDING_WORKSPACE_DELETE))
                     {
                         return compareResults;
                     }
 
                     //for new and not deleted
-                    else if (this.hasStatus(Lanvivio.Common.ChangeStatus.Created) && !this.hasStatus(Lanvivio.Common.ChangeStatus.Deleted))
+                    else if (this.hasStatus(Lanvivio.Common.ChangeStatus.Created) && !this.hasStatus(Lanvivio.Common.ChangeStatus.PENDING_WORKSPACE_DELETE))
                     {
                         CompareResult newEntity = new CompareResult(Id);
                         newEntity.IsNew = true;
                         compareResults.Add(newEntity);
                     }
-                    else if (this.hasStatus(Lanvivio.Common.ChangeStatus.Deleted) && !this.hasStatus(Lanvivio.Common.ChangeStatus.Created))
+                    else if (this.hasStatus(Lanvivio.Common.ChangeStatus.PENDING_WORKSPACE_DELETE) && !this.hasStatus(Lanvivio.Common.ChangeStatus.Created))
                     {
                         CompareResult deletedEntity = new CompareResult(Id);
                         deletedEntity.IsDeleted = true;

@@ -830,7 +830,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 {
                     this.compareResults.Clear();
                     // A version change suppresses all other results for this document.
-                    if (this.hasStatus(ChangeStatus.Replaced))
+                    if (this.hasStatus(ChangeStatus.UPDATED_EXTERNALLY))
                     {
                         return this.compareResults;
                     }
@@ -885,7 +885,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                             || this.hasStatus(ChangeStatus.Reordered) || this.hasStatus(ChangeStatus.PermissionChanged)
                             || this.hasStatus(ChangeStatus.EffectiveDateTime)
                             || this.hasStatus(ChangeStatus.UpdatedCustomField)
-                            || this.hasStatus(ChangeStatus.DocumentOwnershipChanged) || this.hasStatus(ChangeStatus.Updated))
+                            || this.hasStatus(ChangeStatus.DocumentOwnershipChanged) || this.hasStatus(ChangeStatus.Updated) || this.hasStatus(ChangeStatus.Replaced))
                         {
                             CompareResult compareResult = new CompareResult(this.Id);
                             compareResult.IsChanged = true;
@@ -2032,7 +2032,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             if (this.ownershipType != DocumentOwnershipType.None)
             {
                 // Only ordinary groups can own a document, never administrator or owner groups.
-                if ((owningGroup == null) || (owningGroup.GroupDetails.GroupType != WorkspaceUserGroupType.GROUP))
+                if ((owningGroup == null) || (owningGroup.GroupDetails.GroupType != WorkspaceUserGroupType.WORKSPACE))
                 {
                     resp.ErrorCode = "DO_No_Group_Error";
 
@@ -2117,7 +2117,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         {
                             IWorkspaceUserGroup group = Array.Find(userMemberOfGroupColl, (IWorkspaceUserGroup wsGrp) => wsGrp.Id == owningGroup.Id);
 
-                            if (group == null || group.GroupDetails.GroupType != WorkspaceUserGroupType.GROUP)
+                            if (group == null || group.GroupDetails.GroupType != WorkspaceUserGroupType.WORKSPACE)
                             {
                                 resp.ErrorCode = "DO_No_Group_Error";
 

@@ -555,7 +555,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 foreach (AbstractContent childObj in children)
                 {
                     // Skip child objects which have been canceled
-                    if (!childObj.hasStatus(ChangeStatus.NotChanged))
+                    if (!childObj.hasStatus(ChangeStatus.Deleted))
                     {
                         AbstractContent childClone = (AbstractContent)childObj.clone();
                         clone.addChild(childClone);
@@ -641,7 +641,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         //General Modification
                         if (this.hasStatus(ChangeStatus.Renamed) ||
                                     this.hasStatus(ChangeStatus.Updated) ||
-                                    this.hasStatus(ChangeStatus.Reindexed) ||
+                                    this.hasStatus(ChangeStatus.Reindexed) || this.hasStatus(ChangeStatus.IndexRemoved) || this.hasStatus(ChangeStatus.Indexed) ||
                             this.hasStatus(ChangeStatus.UpdatedCustomField) ||
                             this.hasStatus(ChangeStatus.Updated))
                         {

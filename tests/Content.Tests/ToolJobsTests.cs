@@ -1,0 +1,114 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Lanvivio.Client.BaseUI;
+using Lanvivio.Client.ClientCommon;
+using Lanvivio.Client.WSBClientV2.Common;
+using Lanvivio.Client.WSBClientV2.LinkedFolder;
+using Lanvivio.Client.WSBClientV2.WorkspaceTree;
+using Lanvivio.Common.BusinessObject;
+using Lanvivio.Common.BusinessObject.Interface;
+using Xunit;
+using ClientFixture;
+
+namespace Content.Tests
+{
+    /// <summary>
+    /// The tools of the main window that compare or prepare local files against the open workspace.
+    /// </summary>
+    [Collection("Client")]
+    public class ToolJobsTests
+    {
+        private readonly SignedInClient client;
+
+        public ToolJobsTests(SignedInClient client)
+        {
+            this.client = client;
+        }
+
+        [Fact]
+        public void UploadComparisonReportListsTheLocalFileTheWorkspaceLacks()
+        {
+            IWorkspace workspace = Steps.Open(client, "Project Borealis");
+            string local = Path.Combine(client.Folder.Path, "compare-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(local, "Term Sheets"));
+            File.WriteAllText(Path.Combine(local, "Term Sheets", "Indicative Terms.txt"), "Facility: 250m revolving credit, 5 years.");
+            File.WriteAllText(Path.Combine(local, "Term Sheets", "Fee Letter.txt"), "Arrangement fee 1%.");
+            string reports = Path.Combine(Path.GetTempPath(), workspace.WorkSpaceID + " Upload Comparison Reports");
+            string[] before = Directory.Exists(reports) ? Directory.GetFiles(reports) : new string[0];
+
+            Steps.Select(workspace, workspace);
+            using (DialogWatcher watcher = Steps.Watch().Answer<UploadComparisionView>(view =>
+            {
+                DevExpress.XtraTreeList.TreeList tree = (DevExpress.XtraTreeList.TreeList)Steps.Field(view, "workspaceTree");
+                tree.FocusedNode = tree.Nodes.First();
+                using (Steps.ChooseFile(local))
+                {
+                    ((Button)Steps.Field(view, "browseButton")).PerformClick();
+                }
+                ((Button)Steps.Field(view, "OKButton")).PerformClick();
+            }))
+            {
+                // The menu item stays disabled: no workspace offers the action that enables it, so
+                // the tool is launched as the menu command launches it.
+                CommonData.Instance().ShowUploadComparisonTool(this, new WorkspaceEventArgs(workspace));
+                Assert.True(SignedInClient.WaitFor(() => watcher.Messages.Count > 0));
+            }
+            string report = Directory.GetFiles(reports).Except(before).Single();
+            string[] lines = File.ReadAllLines(report, new UTF32Encoding());
+            Assert.Contains(lines, l => l.Contains("Fee Letter"));
+            Assert.Contains(lines, l => l.Contains("Indicative Terms"));
+            File.Delete(report);
+        }
+
+        [Fact]
+        public void LinkedFolderOfPdfsIsUploadedIntoTheWorkspace()
+        {
+            IWorkspace workspace = Steps.Open(client, "Project Atlas");
+            string name = "Site Surveys " + Path.GetRandomFileName().Substring(0, 4);
+            string local = Path.Combine(client.Folder.Path, "linked-" + Path.GetRandomFileName(), name);
+            Directory.CreateDirectory(local);
+            Assembly sharp = Assembly.LoadFrom(Path.Combine(ProgramFolder.BinFolder, "PdfSharp.dll"));
+            foreach (string file in new[] { "North Site.pdf", "South Site.pdf" })
+            {
+                object document = Activator.CreateInstance(sharp.GetType("PdfSharp.Pdf.PdfDocument"));
+                document.GetType().GetMethod("AddPage", Type.EmptyTypes).Invoke(document, null);
+                document.GetType().GetMethod("Save", new[] { typeof(string) }).Invoke(document, new object[] { Path.Combine(local, file) });
+            }
+
+            Steps.Select(workspace, workspace);
+            ActionEventArgs linked = new ActionEventArgs();
+            linked.Command = Lanvivio.Client.WSBClientV2.Common.Action.NewLinkedFolder;
+            bool completed = false;
+            using (Steps.Watch().Answer<LinkedFolderView>(view =>
+            {
+                using (Steps.ChooseFile(local))
+                {
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Steps.Field(view, "LinkedFolderButtonEdit"), new object[] { EventArgs.Empty });
+                }
+                ((Button)Steps.Field(view, "CreateButton")).PerformClick();
+                object group = Steps.Field(view, "CompletedActionGroup");
+                completed = SignedInClient.WaitFor(() => group.GetType().GetProperty("Visibility").GetValue(group).ToString() == "Always");
+                if (completed)
+                {
+                    ((Button)Steps.Field(view, "CloseButton")).PerformClick();
+                }
+                else
+                {
+                    view.DialogResult = DialogResult.Cancel;
+                }
+            }))
+            {
+                Steps.Raise(client, "workspaceTreeView1", linked);
+            }
+            Assert.True(completed);
+
+            workspace = Steps.Open(client, "Project Atlas");
+            IFolder folder = Steps.TopFolder(workspace, name);
+            Assert.Equal(new[] { "North Site", "South Site" }, folder.Children.Select(c => c.Name).OrderBy(n => n).ToArray());
+        }
+    }
+}
