@@ -288,6 +288,13 @@ namespace Screens.Tests
             Assert.Contains(group.Members, u => u.UserDetails.EmailId == "ana.lopez@example.com");
             SelectNode("Bidder A");
             Assert.Contains("ana.lopez@example.com", ListedEmails());
+
+            // Update adds the member to the group on the server.
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            group = workspace.GetWorkspaceGroups(false).Single(g => g.DisplayName == "Bidder A");
+            Assert.Equal(ChangeStatus.NotChanged, (ChangeStatus)group.DisplayStatus);
+            Assert.Contains(group.Members, u => u.UserDetails.EmailId == "ana.lopez@example.com");
         }
 
         [Fact]

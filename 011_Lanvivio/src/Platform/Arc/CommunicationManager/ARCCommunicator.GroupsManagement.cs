@@ -126,7 +126,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                             // Members flagged BATCH_ERROR are left out so an earlier batch failure
                             // is not repeated.
-                            if (member.Status == ChangeStatus.Added && !member.User.hasStatus(ChangeStatus.SyncFailed))
+                            if (member.Status == ChangeStatus.ChildrenAdded && !member.User.hasStatus(ChangeStatus.SyncFailed))
                             {
                                 var eachMemberData = new userData();
                                 // A member without a current id is skipped silently and never
@@ -261,7 +261,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     {
                         foreach (GroupMembers member in members)
                         {
-                            if (member.Status == ChangeStatus.Added && !member.User.hasStatus(ChangeStatus.SyncFailed))
+                            if (member.Status == ChangeStatus.ChildrenAdded && !member.User.hasStatus(ChangeStatus.SyncFailed))
                             {
                                 var eachMemberData = new userData();
                                 if (!string.IsNullOrEmpty(member.User.CurrentId))
@@ -293,7 +293,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     addMembers.Add(eachMemberData);
                                 }
                             }
-                            else if (member.Status == ChangeStatus.Deleted && !member.User.hasStatus(ChangeStatus.SyncFailed))
+                            else if (member.Status == ChangeStatus.PENDING_WORKSPACE_DELETE && !member.User.hasStatus(ChangeStatus.SyncFailed))
                             {
                                 var eachMemberData = new UserPartialData();
                                 // Unlike adds and updates, removals do not check for an empty id,
