@@ -13,59 +13,12 @@ using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Protocol.Remoting;
 using Lanvivio.Common.Utilities.ConfigurationUpdate;
 using Xunit;
+using ClientFixture;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace PlatformJobs.Tests
 {
-    /// <summary>
-    /// A program folder of its own: the shipped Config/WSB.config pointed at the given port, with
-    /// the components it loads by file name given in full and the user data kept in the folder,
-    /// stamped into Template.dat the way the updater stamps a config.
-    /// </summary>
-    public sealed class ProgramFolder : IDisposable
-    {
-        public static readonly string BinFolder = AppDomain.CurrentDomain.BaseDirectory;
-
-        public ProgramFolder(int port)
-        {
-            Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "platformjobs-" + System.IO.Path.GetRandomFileName());
-            Directory.CreateDirectory(System.IO.Path.Combine(Path, "Config"));
-            string config = System.IO.Path.Combine(Path, "Config", "WSB.config");
-            string text = File.ReadAllText(System.IO.Path.Combine(BinFolder, "Config", "WSB.config"));
-            text = Regex.Replace(text, "127\\.0\\.0\\.1:\\d+", "127.0.0.1:" + port);
-            text = Regex.Replace(text, "value=\"([^\"/\\\\]+\\.dll)\"", m => "value=\"" + System.IO.Path.Combine(BinFolder, m.Groups[1].Value) + "\"");
-            text = text.Replace("<add key=\"WSB_Storage_Path\" value=\"\" />", "<add key=\"WSB_Storage_Path\" value=\"" + Path + "\" />");
-            File.WriteAllText(config, text);
-            File.WriteAllText(System.IO.Path.Combine(Path, "Template.dat"), CRCAlgoritham.FileCRC(config).ToString());
-        }
-
-        public string Path { get; private set; }
-
-        public static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
-        public void Dispose()
-        {
-            try
-            {
-                Directory.Delete(Path, true);
-            }
-            catch (IOException)
-            {
-            }
-            catch (UnauthorizedAccessException)
-            {
-            }
-        }
-    }
-
     /// <summary>
     /// A program of the suite (or the stand-in content server) run under Mono from bin/, until it
     /// is disposed. Its output is kept, so that a failing test can show what the program did.

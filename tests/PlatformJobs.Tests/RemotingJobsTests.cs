@@ -7,6 +7,7 @@ using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Protocol.Remoting;
 using Lanvivio.Common.Utilities.Exceptions;
 using Xunit;
+using ClientFixture;
 
 namespace PlatformJobs.Tests
 {
