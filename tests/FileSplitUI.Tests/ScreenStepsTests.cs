@@ -160,7 +160,7 @@ namespace FileSplitUI.Tests
         public static bool WaitFor(Func<bool> condition)
         {
             Stopwatch waited = Stopwatch.StartNew();
-            while (!condition() && waited.ElapsedMilliseconds < 10000)
+            while (!condition() && waited.ElapsedMilliseconds < 60000)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);

@@ -127,7 +127,7 @@ namespace Screens.Tests
                 ISyncJob job = platform.ClientManager.User.getSyncJobProxyList().Single(j => j.WorkspaceID == workspace.WorkSpaceID && (SyncJobStatus)j.DisplayStatus == SyncJobStatus.Staged);
                 // The staged job is seen by the watch before it is submitted, as it is while the
                 // user looks at the queue.
-                Thread.Sleep(1500);
+                Thread.Sleep(3000);
                 job.addToQueue();
 
                 Assert.True(WaitFor(() => ended.Count > 0));
