@@ -147,9 +147,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // Existing entries win: an id already present keeps its earlier object, so
                         // a second download does not replace it in ServerObjectList even though
                         // the new object still lands in downloadedFolders.
-                        if (!workspace.ServerObjectList.ContainsKey(l_folder.CurrentID))
+                        // The documents are downloaded into the same list on another thread.
+                        lock (workspace.ServerObjectList)
                         {
-                            workspace.ServerObjectList.Add(l_folder.CurrentID, l_folder);
+                            if (!workspace.ServerObjectList.ContainsKey(l_folder.CurrentID))
+                            {
+                                workspace.ServerObjectList.Add(l_folder.CurrentID, l_folder);
+                            }
                         }
 
                         // downloadedFolders is indexed in server order, so position i always
@@ -270,9 +274,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 l_folder.FolderCFUpdateAllowed = true;
                         }
 
-                        if (!workspace.ServerObjectList.ContainsKey(l_folder.CurrentID))
+                        // The documents are downloaded into the same list on another thread.
+                        lock (workspace.ServerObjectList)
                         {
-                            workspace.ServerObjectList.Add(l_folder.CurrentID, l_folder);
+                            if (!workspace.ServerObjectList.ContainsKey(l_folder.CurrentID))
+                            {
+                                workspace.ServerObjectList.Add(l_folder.CurrentID, l_folder);
+                            }
                         }
 
                         downloadedFolders[i] = l_folder;

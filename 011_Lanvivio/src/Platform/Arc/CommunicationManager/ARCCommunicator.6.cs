@@ -459,7 +459,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // This is an unguarded add. A document id already in ServerObjectList,
                         // from an earlier call or a duplicate in this response, makes
                         // Dictionary.Add throw and ends the method.
-                        workspace.ServerObjectList.Add(item.CurrentID, item);
+                        lock (workspace.ServerObjectList)
+                        {
+                            workspace.ServerObjectList.Add(item.CurrentID, item);
+                        }
                         if (item.HasNote)
                         {
                             documentIds.Add(item.CurrentID);
