@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Xml.Linq;
 using System.Xml.Serialization;
 using Lanvivio.AutoUpdate;
 using ArcReply = Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject;
@@ -24,6 +25,7 @@ namespace ContentServer
             router.Add("GET", "/workspaces/documents/file/*", File);
             router.Add("GET", "/maintenance/showmaintenance.js", MaintenanceScript);
             router.Add("GET", Store.ManifestPath, Manifest);
+            router.Add("GET", "/updates/builds/*", UpdatePackage);
             router.Add("GET", "/", Root);
         }
 
@@ -185,8 +187,53 @@ namespace ContentServer
                 {
                     new XmlSerializer(typeof(UpdateData)).Serialize(writer, manifest, namespaces);
                 }
-                call.Reply(200, "text/xml; charset=utf-8", buffer.ToArray());
+                call.Reply(200, "text/xml; charset=utf-8", WithFallbacks(buffer.ToArray()));
             }
+        }
+
+        /// <summary>
+        /// Adds to each entry the older release the launcher may fall back to, where the seed names one.
+        /// </summary>
+        private byte[] WithFallbacks(byte[] manifest)
+        {
+            if (!Store.Updates.Any(u => !string.IsNullOrEmpty(u.FallbackVersion)))
+            {
+                return manifest;
+            }
+            XDocument document = XDocument.Load(new MemoryStream(manifest));
+            List<XElement> entries = document.Descendants("ApplicationInfo").ToList();
+            for (int i = 0; i < entries.Count; i++)
+            {
+                UpdateRelease release = Store.Updates[i];
+                if (!string.IsNullOrEmpty(release.FallbackVersion))
+                {
+                    entries[i].Add(new XElement("LastReleaseSupportsFallback", release.FallbackSupported),
+                        new XElement("LastReleaseBuildNumber", release.FallbackVersion),
+                        new XElement("LastReleaseBuildURL", release.FallbackUrl));
+                }
+            }
+            using (MemoryStream buffer = new MemoryStream())
+            {
+                using (StreamWriter writer = new StreamWriter(buffer, new UTF8Encoding(false)))
+                {
+                    document.Save(writer);
+                }
+                return buffer.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// A release package from the updates/builds folder beside the seed file.
+        /// </summary>
+        private void UpdatePackage(ServerCall call)
+        {
+            string path = Path.Combine(Store.Folder, "updates", "builds", Path.GetFileName(call.FullPath));
+            if (!System.IO.File.Exists(path))
+            {
+                call.ReplyText(404, "text/plain; charset=utf-8", "Not found: " + call.FullPath);
+                return;
+            }
+            call.Reply(200, "application/zip", System.IO.File.ReadAllBytes(path));
         }
 
         private void Root(ServerCall call)

@@ -71,6 +71,12 @@ namespace ContentServer
         [XmlIgnore]
         public List<Logon> Logons = new List<Logon>();
 
+        /// <summary>
+        /// The folder of the seed file; release packages are kept in its updates/builds folder.
+        /// </summary>
+        [XmlIgnore]
+        public string Folder;
+
         [XmlIgnore]
         public List<Batch> Batches = new List<Batch>();
 
@@ -83,6 +89,7 @@ namespace ContentServer
             {
                 store = (Store)new XmlSerializer(typeof(Store)).Deserialize(stream);
             }
+            store.Folder = Path.GetDirectoryName(Path.GetFullPath(path));
             store.Prepare();
             return store;
         }
@@ -442,5 +449,17 @@ namespace ContentServer
 
         [XmlAttribute("sourceUrlMsi")]
         public string SourceUrlMsi;
+
+        /// <summary>
+        /// The older release the launcher may fall back to (true or false, its version and package URL).
+        /// </summary>
+        [XmlAttribute("lastReleaseSupportsFallback")]
+        public string FallbackSupported;
+
+        [XmlAttribute("lastReleaseBuildNumber")]
+        public string FallbackVersion;
+
+        [XmlAttribute("lastReleaseBuildUrl")]
+        public string FallbackUrl;
     }
 }

@@ -3,9 +3,11 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.ConfigurationUpdate;
 using Xunit;
 
@@ -22,6 +24,10 @@ namespace ClientFixture
 
         public ProgramFolder(int port, bool sharePoint = false)
         {
+            // Under Mono the appSettings of a test domain read empty once the SOAP client has
+            // loaded its own configuration section, so the server error codes the sign-in compares
+            // with are read first, as a program has them from its start.
+            RuntimeHelpers.RunClassConstructor(typeof(MessageErrorCode).TypeHandle);
             Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "client-" + System.IO.Path.GetRandomFileName());
             Directory.CreateDirectory(System.IO.Path.Combine(Path, "Config"));
             string config = System.IO.Path.Combine(Path, "Config", "WSB.config");

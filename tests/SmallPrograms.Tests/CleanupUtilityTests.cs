@@ -2,8 +2,10 @@ extern alias cleanup;
 
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using cleanup::Lanvivio.Client.DALVIRIADataUtility;
 using Xunit;
 
@@ -82,6 +84,46 @@ namespace SmallPrograms.Tests
             Assert.Equal(11, Directory.GetFiles(storage, "*", SearchOption.AllDirectories).Length);
         }
 
+        /// <summary>
+        /// The client and PrivoNo are copies of sleep under their process names; the client started
+        /// by bare name from the working folder records the folder it was started in.
+        /// </summary>
+        [Fact]
+        public void RestartEndsTheClientProcessesAndStartsTheClient()
+        {
+            string standIns = Folder("running");
+            Process[] running = new[] { "ILWSBClient", "PrivoNo" }.Select(name =>
+            {
+                string path = Path.Combine(standIns, name);
+                File.Copy("/bin/sleep", path);
+                return Process.Start(new ProcessStartInfo(path, "60") { UseShellExecute = false });
+            }).ToArray();
+            string started = Path.Combine(Root, "started.txt");
+            string client = Write(Path.Combine(Root, "ILWSBClient.exe"), "#!/bin/sh\npwd > '" + started + ".tmp' && mv '" + started + ".tmp' '" + started + "'\n");
+            Process.Start("chmod", "+x '" + client + "'").WaitForExit();
+            try
+            {
+                CleanupView view = new CleanupView();
+                new CleanupUtilityViewPresenter(view);
+
+                view.Restart();
+
+                Assert.All(running, p => Assert.True(p.WaitForExit(5000)));
+                for (int i = 0; i < 50 && !File.Exists(started); i++)
+                {
+                    Thread.Sleep(100);
+                }
+                Assert.Equal(Path.GetDirectoryName(typeof(CleanupUtilities).Assembly.Location), File.ReadAllText(started).Trim());
+            }
+            finally
+            {
+                foreach (Process p in running.Where(p => !p.HasExited))
+                {
+                    p.Kill();
+                }
+            }
+        }
+
         private class CleanupView : ICleanupUtilityView
         {
             public event EventHandler<EventArgs> MoveNextStage;
@@ -126,6 +168,11 @@ namespace SmallPrograms.Tests
             public void Save()
             {
                 SaveErrors(this, EventArgs.Empty);
+            }
+
+            public void Restart()
+            {
+                RestartDALVIRIA(this, EventArgs.Empty);
             }
         }
     }

@@ -1,15 +1,19 @@
 extern alias installer;
 
 using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using installer::Lanvivio.InstallComponents.Auto_Updater;
 using Lanvivio.AutoUpdate.AutoPatcher.Properties;
+using Microsoft.CSharp;
 using Xunit;
 
 namespace SmallPrograms.Tests
@@ -25,6 +29,38 @@ namespace SmallPrograms.Tests
             "<VersionUpdateInfo><From>4.0</From><UpdateInfoUrl>http://127.0.0.1/notes/from-4.0.html</UpdateInfoUrl></VersionUpdateInfo>" +
             "</VersionUpdateInfos></ApplicationInfo>" +
             "</Application_Hierarchy></UpdateData>";
+
+        /// <summary>
+        /// Runs the launcher's Main in a process of its own and answers its dialogs: each argument is
+        /// FormType=DialogResult.
+        /// </summary>
+        private const string LauncherHost =
+            "using System; using System.Collections; using System.IO; using System.Reflection; using System.Windows.Forms;\n" +
+            "static class LauncherHost\n" +
+            "{\n" +
+            "    [STAThread]\n" +
+            "    static void Main(string[] answers)\n" +
+            "    {\n" +
+            "        Timer timer = new Timer();\n" +
+            "        timer.Interval = 200;\n" +
+            "        timer.Tick += delegate\n" +
+            "        {\n" +
+            "            foreach (Form form in new ArrayList(Application.OpenForms))\n" +
+            "            {\n" +
+            "                foreach (string answer in answers)\n" +
+            "                {\n" +
+            "                    string[] parts = answer.Split('=');\n" +
+            "                    if (form.Visible && form.GetType().Name == parts[0])\n" +
+            "                    {\n" +
+            "                        form.DialogResult = (DialogResult)Enum.Parse(typeof(DialogResult), parts[1]);\n" +
+            "                    }\n" +
+            "                }\n" +
+            "            }\n" +
+            "        };\n" +
+            "        timer.Start();\n" +
+            "        Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, \"Lanvivio.InstallComponents.exe\")).EntryPoint.Invoke(null, null);\n" +
+            "    }\n" +
+            "}\n";
 
         [Fact]
         public void ServedManifestDecidesWhetherThereIsAnUpdate()
@@ -113,6 +149,87 @@ namespace SmallPrograms.Tests
             Assert.False(Directory.Exists(Path.Combine(app, "AutoUpdate_New")));
         }
 
+        [Fact]
+        public void LauncherStartsTheClient()
+        {
+            string app = InstallLauncher();
+            InstallClient(app);
+
+            try
+            {
+                Assert.Equal(0, RunLauncher(app));
+
+                Assert.True(WaitFor(() => File.Exists(Path.Combine(app, "ValnoRelV3.ran"))));
+            }
+            finally
+            {
+                EndStartedPrograms();
+            }
+        }
+
+        [Fact]
+        public void MissingRuntimeIsInstalledBeforeTheClientStarts()
+        {
+            string app = InstallLauncher();
+            InstallClient(app);
+            RuntimeRelease(379893);
+            // Stands in for the runtime's web installer: it records the newer release, as the installer does.
+            StandIn(Path.Combine(app, "NDP462-KB3151802-Web.exe"), "printf '%s' '" + RuntimeValues(394802) + "' > '" + RuntimeValuesPath() + "'");
+
+            try
+            {
+                Assert.Equal(0, RunLauncher(app, "PrerequisiteCheckView=OK"));
+
+                Assert.True(WaitFor(() => File.Exists(Path.Combine(app, "ValnoRelV3.ran"))));
+            }
+            finally
+            {
+                EndStartedPrograms();
+            }
+        }
+
+        [Fact]
+        public void DecliningTheRuntimeFallsBackToTheOlderRelease()
+        {
+            int port = FreePort();
+            string app = InstallLauncher();
+            RuntimeRelease(379893);
+            WriteClientConfig(app, "ClientName", "ilc-wsb", "URLScheme", "http", "ArcHostName", "127.0.0.1:" + port, "X5HostName", "127.0.0.1:" + port,
+                "UpdateManifestPath", "/updates/UpdateManifest.xml", "ApplicationType", "WORKBENCH");
+            string bin = Path.GetDirectoryName(typeof(AutoUpdater).Assembly.Location);
+            foreach (string file in new[] { "Lanvivio.Common.Utilities.dll", "Microsoft.Practices.EnterpriseLibrary.dll", "AutoPatcherV2.exe", "AutoPatcherV2.exe.config" })
+            {
+                File.Copy(Path.Combine(bin, file), Path.Combine(app, file));
+            }
+            foreach (string file in Directory.GetFiles(Path.Combine(bin, "AutoUpdate")))
+            {
+                File.Copy(file, Path.Combine(Folder("app", "AutoUpdate"), Path.GetFileName(file)));
+            }
+            string seed = Write(Path.Combine(Root, "server", "ServerSeed.xml"),
+                "<serverSeed manifestPath=\"/updates/UpdateManifest.xml\"><updates>" +
+                "<application type=\"WORKBENCH\" updateVersion=\"5.2\" mustUpdateVersion=\"5.0\" lastSupportedVersion=\"5.0\" sourceUrl=\"\" sourceUrlMsi=\"\" " +
+                "lastReleaseSupportsFallback=\"true\" lastReleaseBuildNumber=\"4.9.1\" lastReleaseBuildUrl=\"http://127.0.0.1:" + port + "/updates/builds/4.9.1.zip\" />" +
+                "</updates></serverSeed>");
+            Write(Path.Combine(Root, "server", "updates", "builds", "4.9.1.zip"), "fallback build");
+
+            using (Process server = StartServer(port, seed))
+            {
+                try
+                {
+                    RunLauncher(app, "PrerequisiteCheckView=Cancel", "MessageBoxForm=Yes");
+
+                    Assert.Equal("fallback build", File.ReadAllText(Path.Combine(app, "AutoUpdate", "build.WORKBENCH.4.9.1.zip")));
+                    Assert.True(WaitFor(() => StartedPrograms().Values.Any(command => command.Contains("AutoUpdate/AutoPatcherV2.exe UserCulture="))));
+                }
+                finally
+                {
+                    EndStartedPrograms();
+                    server.Kill();
+                    server.WaitForExit();
+                }
+            }
+        }
+
         /// <summary>
         /// Copies the launcher and the libraries it loads into Root/app, with a client config and a
         /// registry that reports .NET 4.8, as on an installed client.
@@ -128,17 +245,70 @@ namespace SmallPrograms.Tests
             }
 
             WriteClientConfig(app, "ClientName", "ilc-wsb", "URLScheme", "http", "ArcHostName", "127.0.0.1", "X5HostName", "127.0.0.1");
-            Write(Path.Combine(Root, "registry", "LocalMachine", "software", "microsoft", "net framework setup", "ndp", "v4", "full", "values.xml"),
-                "<values><value name=\"Install\" type=\"int\">1</value><value name=\"Release\" type=\"int\">528040</value></values>");
+            RuntimeRelease(528040);
             return app;
         }
 
         /// <summary>
-        /// Runs the copied launcher in its folder, with AppData under Root, and returns its exit code.
+        /// Puts the client beside the launcher: the real ILWSBClientV3.exe, which starts ValnoRelV3.exe,
+        /// here a stand-in that leaves ValnoRelV3.ran.
         /// </summary>
-        private int RunLauncher(string app)
+        private void InstallClient(string app)
         {
-            ProcessStartInfo start = new ProcessStartInfo("mono", "Lanvivio.InstallComponents.exe");
+            string bin = Path.GetDirectoryName(typeof(AutoUpdater).Assembly.Location);
+            foreach (string file in new[] { "ILWSBClientV3.exe", "ILWSBClientV3.exe.config" })
+            {
+                File.Copy(Path.Combine(bin, file), Path.Combine(app, file));
+            }
+            StandIn(Path.Combine(app, "ValnoRelV3.exe"), "echo \"$@\" > \"$(dirname \"$0\")/ValnoRelV3.ran\"");
+        }
+
+        private string RuntimeValuesPath()
+        {
+            return Path.Combine(Root, "registry", "LocalMachine", "software", "microsoft", "net framework setup", "ndp", "v4", "full", "values.xml");
+        }
+
+        private static string RuntimeValues(int release)
+        {
+            return "<values><value name=\"Install\" type=\"int\">1</value><value name=\"Release\" type=\"int\">" + release + "</value></values>";
+        }
+
+        /// <summary>
+        /// The .NET Framework 4 release the registry reports (528040 is 4.8, 394802 is 4.6.2, 379893 is 4.5.2).
+        /// </summary>
+        private void RuntimeRelease(int release)
+        {
+            Write(RuntimeValuesPath(), RuntimeValues(release));
+        }
+
+        /// <summary>
+        /// An executable shell script under the name of a program the launcher starts.
+        /// </summary>
+        private static void StandIn(string path, string script)
+        {
+            Write(path, "#!/bin/sh\n" + script + "\n");
+            using (Process chmod = Process.Start(new ProcessStartInfo("chmod", "+x \"" + path + "\"") { UseShellExecute = false }))
+            {
+                chmod.WaitForExit();
+            }
+        }
+
+        /// <summary>
+        /// Runs the copied launcher in its folder, with AppData under Root, and returns its exit code.
+        /// With answers, the launcher's Main runs in a host that answers its dialogs (see LauncherHost).
+        /// </summary>
+        private int RunLauncher(string app, params string[] answers)
+        {
+            string program = "Lanvivio.InstallComponents.exe";
+            if (answers.Length > 0)
+            {
+                CompilerParameters parameters = new CompilerParameters(new[] { "System.dll", "System.Windows.Forms.dll" }, Path.Combine(app, "LauncherHost.exe"));
+                parameters.GenerateExecutable = true;
+                CompilerResults host = new CSharpCodeProvider().CompileAssemblyFromSource(parameters, LauncherHost);
+                Assert.False(host.Errors.HasErrors, string.Join("\n", host.Errors.Cast<CompilerError>()));
+                program = "LauncherHost.exe " + string.Join(" ", answers);
+            }
+            ProcessStartInfo start = new ProcessStartInfo("mono", program);
             start.WorkingDirectory = app;
             start.UseShellExecute = false;
             start.EnvironmentVariables["XDG_CONFIG_HOME"] = Folder("appdata");
@@ -154,6 +324,90 @@ namespace SmallPrograms.Tests
                 }
                 return launcher.ExitCode;
             }
+        }
+
+        /// <summary>
+        /// The command lines of the processes the launcher started that still run (they inherit its AppData).
+        /// </summary>
+        private Dictionary<int, string> StartedPrograms()
+        {
+            string mark = "XDG_CONFIG_HOME=" + Folder("appdata") + "\0";
+            Dictionary<int, string> started = new Dictionary<int, string>();
+            foreach (string folder in Directory.GetDirectories("/proc").Where(d => Path.GetFileName(d).All(char.IsDigit)))
+            {
+                try
+                {
+                    string command = File.ReadAllText(Path.Combine(folder, "cmdline")).Replace('\0', ' ');
+                    if (command.Length > 0 && File.ReadAllText(Path.Combine(folder, "environ")).Contains(mark))
+                    {
+                        started[int.Parse(Path.GetFileName(folder))] = command;
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+            return started;
+        }
+
+        private void EndStartedPrograms()
+        {
+            foreach (int id in StartedPrograms().Keys)
+            {
+                try
+                {
+                    Process.GetProcessById(id).Kill();
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+
+        /// <summary>
+        /// The stand-in content server on port, serving the given seed, once it listens.
+        /// </summary>
+        private static Process StartServer(int port, string seed)
+        {
+            string bin = Path.GetDirectoryName(typeof(AutoUpdater).Assembly.Location);
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "ContentServer.exe") + "\" " + port + " \"" + seed + "\"");
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            Process server = Process.Start(start);
+            if (!WaitFor(() => Listens(port)))
+            {
+                server.Kill();
+                throw new TimeoutException("The content server does not listen.");
+            }
+            return server;
+        }
+
+        private static bool Listens(int port)
+        {
+            try
+            {
+                using (new TcpClient("127.0.0.1", port))
+                {
+                    return true;
+                }
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 300; i++)
+            {
+                if (condition())
+                {
+                    return true;
+                }
+                Thread.Sleep(100);
+            }
+            return false;
         }
 
         private static ZipArchive ZipFile(string path)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Lanvivio.Client.BaseUI;
 using Lanvivio.Client.ClientCommon;
@@ -140,6 +141,8 @@ namespace Workspaces.Tests
 
                 Assert.True(Screens.Click(client, CommandTypes.Undo));
                 Assert.Equal(name, folder.Name);
+                // The tray polls the job list meanwhile; that read leaves the history alone.
+                Thread.Sleep(1500);
 
                 Assert.True(Screens.Click(client, CommandTypes.Redo));
                 Assert.Equal("Renamed " + name, folder.Name);

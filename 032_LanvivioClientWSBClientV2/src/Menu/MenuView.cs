@@ -153,7 +153,8 @@ namespace Lanvivio.Client.WSBClientV2.Menu
             }
             foreach (CommandTypes command in ParticipantActionCommands)
             {
-                EnableMenuItem(command, false);
+                // The participant-manager settings are the user's too; no action turns them on again.
+                EnableMenuItem(command, command == CommandTypes.ShowPMSettings);
             }
         }
 

@@ -196,7 +196,7 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation
                 }
                 fInfo = new FileInfo(saverAdapterFilePath + adapFile);
             }
-            else if(adapterType == AdapterType.RuntimeXslt)
+            else if(adapterType == AdapterType.LDAP)
             {
                 fInfo = new FileInfo(string.Format("{0}\\ILClient\\{1}\\{2}", BusinessConfiguration.GetDataStoragePath(), userName, adapFile));
             }
@@ -397,7 +397,7 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation
                     adapter.ConfigOptionList.Add(new UnsupportedCharsSettings());
                 }
             }
-            else if (adapterType == AdapterType.RuntimeXslt)
+            else if (adapterType == AdapterType.LDAP)
             {
                 if (adapter.GetConfigOption(typeof(ProcessingOptions)) == null)
                 {
