@@ -1,4 +1,4 @@
-// Finds the licence file named to the Aspose License stand-ins.
+// Stand-in for the Aspose licence check: it finds the licence file named to it and accepts none.
 namespace Aspose
 {
     using System;
@@ -7,7 +7,8 @@ namespace Aspose
 
     /// <summary>
     /// Looks for a licence file by name: as given, then in the program's folder, then beside this
-    /// assembly. A missing file is an error; a file that is there grants nothing beyond not failing.
+    /// assembly. A missing file is an error, and so is a file that is there: the stand-in cannot check a
+    /// licence's signature, so it accepts no licence.
     /// </summary>
     internal static class LicenseFile
     {
@@ -28,8 +29,7 @@ namespace Aspose
             {
                 if (File.Exists(candidate))
                 {
-                    File.ReadAllBytes(candidate);
-                    return;
+                    throw new InvalidOperationException("The license '" + candidate + "' cannot be verified.");
                 }
             }
 
