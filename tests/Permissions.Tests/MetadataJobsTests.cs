@@ -207,16 +207,17 @@ namespace Permissions.Tests
         public void CopyDocumentWizardStopsAtTheSpreadsheetLicence()
         {
             object menu = Field(client.Main, "menuView1");
-            ((Dictionary<CommandTypes, ToolStripMenuItem>)Field(menu, "menuItems"))[CommandTypes.RefreshWorkspaceList].PerformClick();
+            Dictionary<CommandTypes, ToolStripMenuItem> items = (Dictionary<CommandTypes, ToolStripMenuItem>)Field(menu, "menuItems");
+            items[CommandTypes.RefreshWorkspaceList].PerformClick();
             Application.DoEvents();
 
-            // The entry is enabled only by a network status notice, which nothing raises here, so
-            // the command is raised as the menu raises it on a click.
-            Delegate click = (Delegate)menu.GetType().GetField("CommandItemClick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
-            TargetInvocationException stopped = Assert.Throws<TargetInvocationException>(() => click.DynamicInvoke(menu, new CommandItemClickEventArgs(CommandTypes.CopyDocumentWizard)));
+            // The tray's watch tells the menus that the user is online, which enables the entry.
+            ToolStripMenuItem copy = items[CommandTypes.CopyDocumentWizard];
+            Assert.True(SignedInClient.WaitFor(() => copy.Enabled));
+            Exception stopped = Record.Exception(() => copy.PerformClick());
             Application.DoEvents();
 
-            FileNotFoundException refused = Assert.IsType<FileNotFoundException>(stopped.InnerException);
+            FileNotFoundException refused = Assert.IsType<FileNotFoundException>(stopped is TargetInvocationException ? stopped.InnerException : stopped);
             Assert.Contains("Aspose.Total.lic", refused.Message);
             Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is UploadDocumentWizardView);
             Assert.DoesNotContain("copyDocuments", client.Server.Output);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -132,6 +133,13 @@ namespace Workspaces.Tests
         {
             Screens.WithSetting("EnabledUndoRedo", "true", () =>
             {
+                // The updates of earlier tests end first: the tray's notice of an ended job reads
+                // the job, and that clears the history.
+                Assert.True(SignedInClient.WaitFor(() => !client.ClientManager.User.IsAnyJobRunning()));
+                for (Stopwatch noticed = Stopwatch.StartNew(); noticed.ElapsedMilliseconds < 3000; Thread.Sleep(50))
+                {
+                    Application.DoEvents();
+                }
                 IWorkspace workspace = client.Open("Project Borealis");
                 IFolder folder = workspace.getTopLevelFolders().First();
                 string name = folder.Name;

@@ -149,7 +149,11 @@ namespace Lanvivio.Client.WSBClientV2.Menu
             }
             foreach (CommandTypes command in DocumentActionCommands)
             {
-                EnableMenuItem(command, false);
+                // Copy Doc follows the network state, which the network notices set.
+                if (command != CommandTypes.CopyDocumentWizard)
+                {
+                    EnableMenuItem(command, false);
+                }
             }
             foreach (CommandTypes command in ParticipantActionCommands)
             {

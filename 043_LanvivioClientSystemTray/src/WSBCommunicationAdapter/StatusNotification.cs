@@ -13,7 +13,8 @@ namespace WSBCommunicationAdapter
     /// <summary>
     /// Watches the status of all the user's sync jobs on a background thread and raises
     /// CommonData.SyncJobComplete once for each job that is seen to reach a final status, on the
-    /// thread that started the watch.
+    /// thread that started the watch. It also raises CommonData.NetworkStatusChange when the user's
+    /// network status is first seen and whenever it changes.
     /// </summary>
     public class StatusNotification
     {
@@ -24,6 +25,7 @@ namespace WSBCommunicationAdapter
 
         private readonly ManualResetEvent m_stop = new ManualResetEvent(false);
         private readonly Dictionary<long, SyncJobStatus> m_lastStatus = new Dictionary<long, SyncJobStatus>();
+        private NetWorkStatus? m_lastNetworkStatus;
         private readonly Thread m_thread;
         private readonly SynchronizationContext m_context;
 
@@ -74,13 +76,18 @@ namespace WSBCommunicationAdapter
 
         private void RaiseJobComplete(ISyncJob job)
         {
+            Raise(() => CommonData.Instance().RaiseSyncJobComplete(this, new JobSelectArgs(job)));
+        }
+
+        private void Raise(Action raise)
+        {
             if (m_context != null)
             {
-                m_context.Post(state => CommonData.Instance().RaiseSyncJobComplete(this, new JobSelectArgs(job)), null);
+                m_context.Post(state => raise(), null);
             }
             else
             {
-                CommonData.Instance().RaiseSyncJobComplete(this, new JobSelectArgs(job));
+                raise();
             }
         }
 
@@ -94,6 +101,11 @@ namespace WSBCommunicationAdapter
                     if (user == null)
                     {
                         continue;
+                    }
+                    if (m_lastNetworkStatus != user.NetWorkStatus)
+                    {
+                        m_lastNetworkStatus = user.NetWorkStatus;
+                        Raise(() => CommonData.Instance().RaiseNetworkStatusChange(this, new NetStatusChangeArg(user)));
                     }
                     ISyncJob[] jobs = user.getSyncJobProxyList();
                     if (jobs == null)
