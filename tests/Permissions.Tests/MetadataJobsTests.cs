@@ -121,7 +121,7 @@ namespace Permissions.Tests
         }
 
         /// <summary>
-        /// Export document and folder details: the rows are gathered, but the workbook is made by
+        /// Export document and folder details to the file the user chooses: the rows are gathered, but the workbook is made by
         /// the spreadsheet library, which refuses without its licence: the export failure is
         /// shown and no workbook is written.
         /// </summary>
@@ -133,6 +133,7 @@ namespace Permissions.Tests
 
             DialogWatcher watcher = new DialogWatcher();
             using (watcher)
+            using (DialogWatcher.ChooseFile(Path.Combine(client.Folder.Path, "Document details.xlsx")))
             {
                 TreeCommand(Lanvivio.Client.WSBClientV2.Common.Action.ExportDocMetadata);
             }

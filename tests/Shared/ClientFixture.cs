@@ -79,6 +79,35 @@ namespace ClientFixture
             timer.Stop();
             timer.Dispose();
         }
+
+        /// <summary>
+        /// Answers the next file or folder dialog with the given path.
+        /// </summary>
+        public static IDisposable ChooseFile(string file)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 200;
+            timer.Tick += (sender, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().DeclaringType == typeof(CommonDialog));
+                if (form != null)
+                {
+                    timer.Stop();
+                    FolderBrowserDialog folders = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form) as FolderBrowserDialog;
+                    if (folders != null)
+                    {
+                        folders.SelectedPath = file;
+                        ((Button)typeof(FolderBrowserDialog).GetField("okButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(folders)).PerformClick();
+                        return;
+                    }
+                    FileDialog dialog = (FileDialog)form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
     }
 
     /// <summary>

@@ -172,11 +172,21 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
         }
 
         /// <summary>
-        /// Folder the document report is written to.
+        /// The file the document report is written to: the export reads it, and the user is asked
+        /// for it then (null when the user cancels).
         /// </summary>
         public string DocReportPath
         {
-            get { return this.docReportPath; }
+            get
+            {
+                using (SaveFileDialog dialog = new SaveFileDialog())
+                {
+                    dialog.Filter = ILResources.GetString("BulkReport_ExcelFilter");
+                    dialog.DefaultExt = "xlsx";
+                    this.docReportPath = dialog.ShowDialog(this) == DialogResult.OK ? dialog.FileName : null;
+                }
+                return this.docReportPath;
+            }
             set { this.docReportPath = value; }
         }
 
