@@ -107,7 +107,9 @@ namespace Lanvivio.Client.ClientCommon
 		dropDownSelection = 5,
 		ContextMenuClick = 6,
 		NoPopView = 7,
-		SelectSingle = 8,
+		// A selection in the participant list or the group tree: its actions are worked out as a
+		// grid selection's (CommonData.RefreshGridActions, which has the participant branch).
+		SelectSingle = After,
 		Load = 9,
 	}
 }

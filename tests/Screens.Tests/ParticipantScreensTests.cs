@@ -166,6 +166,23 @@ namespace Screens.Tests
         private SyncJobStatus Update(IWorkspace updated)
         {
             Assert.Equal(Response.Success, updated.UpdateWorkspace());
+            return RunStagedJob(updated);
+        }
+
+        /// <summary>
+        /// File › Update of a workspace that may hold changes staged by earlier steps: nothing
+        /// staged leaves no job.
+        /// </summary>
+        private void UpdateIfChanged(IWorkspace updated)
+        {
+            if (updated.UpdateWorkspace() == Response.Success)
+            {
+                Assert.Equal(SyncJobStatus.Completed, RunStagedJob(updated));
+            }
+        }
+
+        private SyncJobStatus RunStagedJob(IWorkspace updated)
+        {
             ISyncJob job = platform.ClientManager.User.getSyncJobProxyList().Single(j => j.WorkspaceID == updated.WorkSpaceID && (SyncJobStatus)j.DisplayStatus == SyncJobStatus.Staged);
             job.addToQueue();
             SyncJobStatus status = SyncJobStatus.Ready;
@@ -451,6 +468,143 @@ namespace Screens.Tests
                 workspace.getTopLevelFolders();
                 CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(workspace));
             }
+        }
+
+        /// <summary>
+        /// Edit member role in the list's menu of a group: the main window creates the member
+        /// editor on the first request; the role ticked there is staged for the member and sent
+        /// on Update.
+        /// </summary>
+        [Fact]
+        public void EditTheRoleOfAGroupMember()
+        {
+            EventHandler<EventArgs> create = (sender, e) => new EditGroupMemberView(screen);
+            CommonData.Instance().CreateEditGroupMemberView += create;
+            try
+            {
+                SelectNode("Deal Team");
+                SelectParticipant("ana.lopez@example.com");
+                // The selection's actions are worked out, as the list's menu reads them.
+                Assert.Contains(AvailableActions.Copy, CommonData.Instance().CurrentActions);
+                bool asked = false;
+                Answering<EditGroupMemberView>(() => Click(list, "barmenu_EditMemberRole"), view => true, view =>
+                {
+                    asked = true;
+                    CheckedListBoxControl roles = Find<CheckedListBoxControl>(view, "MemberRolegroupList");
+                    roles.SetItemChecked(roles.FindString("Adviser"), true);
+                    Application.DoEvents();
+                    Find<SimpleButton>(view, "btnSave").PerformClick();
+                });
+                Assert.True(asked);
+            }
+            finally
+            {
+                CommonData.Instance().CreateEditGroupMemberView -= create;
+            }
+
+            IWorkspaceUserGroup team = workspace.GetWorkspaceGroups(false).Single(g => g.DisplayName == "Deal Team");
+            Assert.Equal(new[] { "Adviser" }, team.GetGroupMemberRoles(User("ana.lopez@example.com")));
+            Assert.Equal("Adviser", list.Participants.Single(p => p.EmailID == "ana.lopez@example.com").GroupMemberRoles.Trim());
+
+            // Update gives the member the role on the server.
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            team = workspace.GetWorkspaceGroups(false).Single(g => g.DisplayName == "Deal Team");
+            Assert.Equal(new[] { "Adviser" }, team.GetGroupMemberRoles(User("ana.lopez@example.com")));
+        }
+
+        /// <summary>
+        /// Undo delete group in the group tree's menu: a group removed and restored before Update
+        /// is kept on the server with its members.
+        /// </summary>
+        [Fact]
+        public void UndeleteARemovedGroup()
+        {
+            // View › Show deleted: a removed group stays in the tree, marked.
+            CommonData.Instance().RaisePreferenceChanged(this, new PreferenceEventArgs(Preference.ShowDeleted, true));
+            try
+            {
+                SelectNode("Deal Team");
+                screen.Activate();
+                GroupTree.Focus();
+                Application.DoEvents();
+                bool asked = false;
+                using (new MessageWatcher(DialogResult.Yes))
+                {
+                    Answering<RemoveGroupView>(() => Click(tree, "barmenu_DeleteGroup"), view => true, view => Find<SimpleButton>(view, "btnRemove").PerformClick());
+                    Assert.True(workspace.GetWorkspaceGroups(true).Single(g => g.DisplayName == "Deal Team").hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE));
+
+                    screen.Activate();
+                    GroupTree.Focus();
+                    Application.DoEvents();
+                    Assert.True(tree.HasFocus);
+                    Answering<RemoveGroupView>(() => Click(tree, "barmenu_UndelGroup"), view => true, view =>
+                    {
+                        asked = true;
+                        Find<SimpleButton>(view, "btnRemove").PerformClick();
+                    });
+                }
+                Assert.True(asked);
+            }
+            finally
+            {
+                CommonData.Instance().RaisePreferenceChanged(this, new PreferenceEventArgs(Preference.ShowDeleted, false));
+            }
+            Assert.False(workspace.GetWorkspaceGroups(true).Single(g => g.DisplayName == "Deal Team").hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE));
+
+            UpdateIfChanged(workspace);
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            IWorkspaceUserGroup team = workspace.GetWorkspaceGroups(true).Single(g => g.DisplayName == "Deal Team");
+            Assert.Contains(team.Members, u => u.UserDetails.EmailId == "ana.lopez@example.com");
+        }
+
+        /// <summary>
+        /// Undelete in the list's menu: a participant removed and restored before Update stays a
+        /// participant on the server.
+        /// </summary>
+        [Fact]
+        public void UndeleteARemovedParticipant()
+        {
+            SelectNode(null);
+            SelectParticipant("ben.okafor@example.com");
+            using (new MessageWatcher(DialogResult.Yes))
+            {
+                Click(list, "barmenu_Delete");
+            }
+            Assert.True(User("ben.okafor@example.com").hasStatus(ChangeStatus.Deleted));
+
+            SelectParticipant("ben.okafor@example.com");
+            Click(list, "barmenu_Undelete");
+            Assert.False(User("ben.okafor@example.com").hasStatus(ChangeStatus.Deleted));
+
+            UpdateIfChanged(workspace);
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            Assert.Single(workspace.GetWorkspaceUsers(), u => u.UserDetails.EmailId == "ben.okafor@example.com");
+        }
+
+        /// <summary>
+        /// The main window's filter box: its text, handed on as the main window's presenter does,
+        /// leaves the participants whose details hold it; an empty filter lists all again.
+        /// </summary>
+        [Fact]
+        public void FilterTheListedParticipants()
+        {
+            SelectNode(null);
+            try
+            {
+                CommonData.Instance().RaiseParticipantFilterChanged(this, new FilterEventArg("OKAFOR"));
+                Assert.Equal(new[] { "ben.okafor@example.com" }, ListedEmails());
+
+                CommonData.Instance().RaiseParticipantFilterChanged(this, new FilterEventArg("northbridge"));
+                Assert.Contains("ana.lopez@example.com", ListedEmails());
+                Assert.DoesNotContain("ben.okafor@example.com", ListedEmails());
+            }
+            finally
+            {
+                CommonData.Instance().RaiseParticipantFilterChanged(this, new FilterEventArg(string.Empty));
+            }
+            Assert.Contains("ana.lopez@example.com", ListedEmails());
+            Assert.Contains("ben.okafor@example.com", ListedEmails());
         }
 
         /// <summary>
