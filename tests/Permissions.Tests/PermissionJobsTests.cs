@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -127,6 +128,11 @@ namespace Permissions.Tests
             {
                 System.Threading.Thread.Sleep(100);
                 status = (SyncJobStatus)client.ClientManager.User.getSyncJobProxyList().Single(j => j.Id.Index == job.Id.Index).DisplayStatus;
+            }
+            // The ended job's notice and the workspace's reload after it come a moment later.
+            for (Stopwatch settled = Stopwatch.StartNew(); settled.ElapsedMilliseconds < 3000; System.Threading.Thread.Sleep(50))
+            {
+                Application.DoEvents();
             }
             return status;
         }
