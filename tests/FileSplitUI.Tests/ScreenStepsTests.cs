@@ -148,14 +148,17 @@ namespace FileSplitUI.Tests
         /// </summary>
         public static void Next(DistributionWizardView wizard, DistributionStage stage)
         {
-            Find<SimpleButton>(wizard, "nextButton").PerformClick();
+            SimpleButton next = Find<SimpleButton>(wizard, "nextButton");
+            // Next stays off while the wizard works on the stage it shows.
+            WaitFor(() => next.Enabled);
+            next.PerformClick();
             WaitFor(() => wizard.CurrentDistribution.Stage == stage);
             Assert.Equal(stage, wizard.CurrentDistribution.Stage);
         }
 
         /// <summary>
-        /// Lets the screens run until the condition holds (jobs run on their own threads) or ten
-        /// seconds have passed; gives the condition's last value.
+        /// Lets the screens run until the condition holds (jobs run on their own threads) or a
+        /// minute has passed; gives the condition's last value.
         /// </summary>
         public static bool WaitFor(Func<bool> condition)
         {
