@@ -181,6 +181,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private bool changingFocusedColumn;
 
+        private bool bindingSource;
+
         public event CancelEventHandler ShowingEditor;
 
         public event EventHandler ShownEditor;
@@ -557,19 +559,28 @@ namespace DevExpress.XtraGrid.Views.Base
                 source = GridControl.DataSource;
                 member = GridControl.DataMember;
             }
-            rows.SetDataSource(source, member);
-            populatedColumns = false;
-            if (!IsUpdating && OptionsBehavior.AutoPopulateColumns && Columns.Count == 0 && rows.Properties.Count > 0)
+            // A new data source resets the selection without raising SelectionChanged.
+            bindingSource = true;
+            try
             {
-                PopulateColumns();
+                rows.SetDataSource(source, member);
+                populatedColumns = false;
+                if (!IsUpdating && OptionsBehavior.AutoPopulateColumns && Columns.Count == 0 && rows.Properties.Count > 0)
+                {
+                    PopulateColumns();
+                }
+                RefreshData();
+                if (Grid != null && Grid.DataSource != rows)
+                {
+                    columnsDirty = true;
+                    Grid.AutoGenerateColumns = false;
+                    Grid.DataSource = rows;
+                    SyncColumnsIfNeeded();
+                }
             }
-            RefreshData();
-            if (Grid != null && Grid.DataSource != rows)
+            finally
             {
-                columnsDirty = true;
-                Grid.AutoGenerateColumns = false;
-                Grid.DataSource = rows;
-                SyncColumnsIfNeeded();
+                bindingSource = false;
             }
         }
 
@@ -1469,7 +1480,7 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void OnGridSelectionChanged()
         {
             // Rows are selected, not cells: moving the focus to another column of the row changes nothing.
-            if (changingFocusedColumn)
+            if (changingFocusedColumn || bindingSource)
             {
                 return;
             }

@@ -1711,7 +1711,17 @@ namespace DevExpress.XtraTreeList
             {
                 return;
             }
-            PostEditor();
+            // The editor is closing while its value is written, so the cell-change handlers
+            // (which may move the focus) do not close it a second time.
+            closingEditor = true;
+            try
+            {
+                PostEditor();
+            }
+            finally
+            {
+                closingEditor = false;
+            }
             HideEditor();
         }
 

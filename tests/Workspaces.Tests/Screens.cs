@@ -63,6 +63,25 @@ namespace Workspaces.Tests
         }
 
         /// <summary>
+        /// Selects the tree node shown with the given text, chooses Edit, Rename (enabled for it),
+        /// types the new name into the node's editor and presses Enter.
+        /// </summary>
+        public static void RenameInTree(SignedInClient client, string shown, string newName)
+        {
+            object treeView = Field<object>(client.Main, "workspaceTreeView1");
+            TreeList tree = Field<TreeList>(treeView, "workspaceTree");
+            tree.FocusedNode = tree.Nodes.Cast<TreeListNode>().SelectMany(w => w.Nodes.Cast<TreeListNode>()).Single(n => Convert.ToString(n.GetValue(0)) == shown);
+            Application.DoEvents();
+            Assert.True(Click(client, CommandTypes.Cut), "rename disabled");
+            Control editor = tree.ActiveEditor as Control;
+            Assert.NotNull(editor);
+            editor.Text = newName;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { new KeyEventArgs(Keys.Enter) });
+            Application.DoEvents();
+            Assert.Null(tree.ActiveEditor);
+        }
+
+        /// <summary>
         /// Clicks (or double-clicks) the row of the named workspace in the workspace list.
         /// </summary>
         public static void ClickInList(SignedInClient client, string name, bool twice)

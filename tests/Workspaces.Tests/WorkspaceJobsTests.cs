@@ -117,11 +117,10 @@ namespace Workspaces.Tests
         [Fact]
         public void RenamingAFolderAndUpdatingSendsTheNewNameToTheServer()
         {
-            IWorkspace workspace = client.Open("Project Atlas");
-            IFolder legal = workspace.getTopLevelFolders().Single(f => f.Name == "Legal");
-            CommonData.Instance().UpdateSelections(new List<IBusinessObject> { legal }, workspace, UserGesture.Into);
-            Assert.Equal(Response.Success, legal.Rename("Legal and Tax"));
-            Application.DoEvents();
+            client.Open("Project Atlas");
+
+            Screens.RenameInTree(client, "2 Legal", "Legal and Tax");
+            Assert.Contains("2 Legal and Tax", Screens.TreeNodes(client));
 
             Screens.UpdateAndWait(client, "/workspaces/folders [PUT] -> 200");
 
@@ -143,12 +142,13 @@ namespace Workspaces.Tests
                 IWorkspace workspace = client.Open("Project Borealis");
                 IFolder folder = workspace.getTopLevelFolders().First();
                 string name = folder.Name;
-                Assert.Equal(Response.Success, folder.Rename("Renamed " + name));
-                CommonData.Instance().UpdateSelections(new List<IBusinessObject> { folder }, workspace, UserGesture.Into);
-                Application.DoEvents();
+                string shown = Screens.TreeNodes(client).First();
+                Screens.RenameInTree(client, shown, "Renamed " + name);
+                Assert.Equal("Renamed " + name, folder.Name);
 
                 Assert.True(Screens.Click(client, CommandTypes.Undo));
                 Assert.Equal(name, folder.Name);
+                Assert.Contains(shown, Screens.TreeNodes(client));
                 // The tray polls the job list meanwhile; that read leaves the history alone.
                 Thread.Sleep(1500);
 
