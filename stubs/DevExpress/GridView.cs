@@ -3335,6 +3335,19 @@ namespace DevExpress.XtraGrid
             base.OnKeyDown(e);
         }
 
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            // Enter and Escape in an open in-place editor go to the editor, which ends the edit;
+            // the grid's own Enter would move to the next row while the edit is being written.
+            ColumnView view = View;
+            Keys key = keyData & Keys.KeyCode;
+            if (view != null && view.EditorControl != null && view.EditorControl.ContainsFocus && (key == Keys.Enter || key == Keys.Escape))
+            {
+                return false;
+            }
+            return base.ProcessDialogKey(keyData);
+        }
+
         protected override void OnKeyUp(KeyEventArgs e)
         {
             ColumnView view = View;

@@ -69,9 +69,10 @@ namespace Content.Tests
             {
                 Steps.Menu(client, CommandTypes.Cut);
                 grid.ActiveEditor.Text = "Budget 2024";
-                grid.CloseEditor();
-                Application.DoEvents();
+                SignedInClient.Press((Control)grid.ActiveEditor, Keys.Enter);
             }
+            Assert.Null(grid.ActiveEditor);
+            Assert.Same(budget, CommonData.Instance().SelectedItems.Single());
             Assert.Equal("Budget 2024", budget.Name);
 
             Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));

@@ -174,6 +174,20 @@ namespace ClientFixture
         }
 
         /// <summary>
+        /// Presses a key in the focused control as the message loop hands it on: the window's
+        /// dialog keys first, then the control's own key handling.
+        /// </summary>
+        public static void Press(Control control, Keys key)
+        {
+            Message down = Message.Create(control.Handle, 0x100, (IntPtr)(int)key, IntPtr.Zero);
+            if (!control.PreProcessMessage(ref down))
+            {
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { down });
+            }
+            Application.DoEvents();
+        }
+
+        /// <summary>
         /// Lets the screens run until the condition holds or a minute has passed.
         /// </summary>
         public static bool WaitFor(Func<bool> condition)

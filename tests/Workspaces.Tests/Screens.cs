@@ -76,8 +76,7 @@ namespace Workspaces.Tests
             Control editor = tree.ActiveEditor as Control;
             Assert.NotNull(editor);
             editor.Text = newName;
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { new KeyEventArgs(Keys.Enter) });
-            Application.DoEvents();
+            SignedInClient.Press(editor, Keys.Enter);
             Assert.Null(tree.ActiveEditor);
         }
 
