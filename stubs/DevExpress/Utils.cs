@@ -768,12 +768,29 @@ namespace DevExpress.Utils
 
         public void ShowHint(ToolTipControllerShowEventArgs args, Point screenPosition)
         {
-            Form form = Form.ActiveForm;
+            Form form = Form.ActiveForm ?? FormAt(screenPosition);
             if (form == null)
             {
                 return;
             }
             ShowHintCore(args, form, form.PointToClient(screenPosition));
+        }
+
+        /// <summary>
+        /// The shown window that holds the point (the last one opened), else the first shown one:
+        /// where no window is active, as without a window manager.
+        /// </summary>
+        private static Form FormAt(Point screenPosition)
+        {
+            Form found = null;
+            foreach (Form open in Application.OpenForms)
+            {
+                if (open.Visible && (found == null || open.Bounds.Contains(screenPosition)))
+                {
+                    found = open;
+                }
+            }
+            return found;
         }
 
         public void ShowHint(ToolTipControllerShowEventArgs args, Control control)
