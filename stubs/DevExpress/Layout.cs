@@ -776,9 +776,11 @@ namespace DevExpress.XtraLayout
     {
         private const int TabHeaderHeight = 22;
         private readonly List<BaseLayoutItem> hiddenItems = new List<BaseLayoutItem>();
+        private readonly HashSet<LayoutControlItem> adoptedItems = new HashSet<LayoutControlItem>();
         private LayoutControlGroup root;
         private int initCount;
         private bool initialized;
+        private bool scrollAfterScaling;
         private Size designSize;
 
         public LayoutControl()
@@ -971,6 +973,10 @@ namespace DevExpress.XtraLayout
             foreach (BaseLayoutItem inner in item.Flatten())
             {
                 inner.Owner = this;
+                if (inner is LayoutControlItem)
+                {
+                    adoptedItems.Add((LayoutControlItem)inner);
+                }
                 LayoutGroup group = inner as LayoutGroup;
                 if (group != null)
                 {
@@ -1033,6 +1039,14 @@ namespace DevExpress.XtraLayout
             {
                 LayoutControlItem controlItem = item as LayoutControlItem;
                 if (controlItem != null && controlItem.Control != null)
+                {
+                    all.Add(controlItem.Control);
+                }
+            }
+            // Items taken out of the tree (a removed tab page, a removed item) hide their controls.
+            foreach (LayoutControlItem controlItem in adoptedItems)
+            {
+                if (controlItem.Owner == this && controlItem.Control != null && controlItem.Control.Parent == this)
                 {
                     all.Add(controlItem.Control);
                 }
@@ -1326,9 +1340,29 @@ namespace DevExpress.XtraLayout
             }
         }
 
+        /// <summary>
+        /// While the form scales its controls to its font, scrolling is off: the controls that
+        /// follow the bottom or right edge keep their distance to the shown area, not to the area
+        /// that the controls not yet scaled still reach. The next layout turns it on again.
+        /// </summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            if (AutoScroll)
+            {
+                AutoScroll = false;
+                scrollAfterScaling = true;
+            }
+            base.ScaleControl(factor, specified);
+        }
+
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
+            if (scrollAfterScaling)
+            {
+                scrollAfterScaling = false;
+                AutoScroll = true;
+            }
             Invalidate();
         }
     }

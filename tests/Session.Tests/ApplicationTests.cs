@@ -35,14 +35,17 @@ namespace Session.Tests
         public MainForm Main { get; private set; }
 
         /// <summary>
-        /// Chooses the command in the window's menu bar, as the user does.
+        /// Chooses the command in the window's menu bar, as the user does; tells whether it was
+        /// enabled (a disabled entry does nothing).
         /// </summary>
-        public void Click(CommandTypes command)
+        public bool Click(CommandTypes command)
         {
             MenuStrip menu = Main.Controls.Find("menuView1", true)[0].Controls.OfType<MenuStrip>().Single();
             ToolStripMenuItem item = Items(menu.Items).Single(i => command.Equals(i.Tag));
+            bool enabled = item.Enabled;
             item.PerformClick();
             Application.DoEvents();
+            return enabled;
         }
 
         private static IEnumerable<ToolStripMenuItem> Items(ToolStripItemCollection items)

@@ -1,8 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
+using System.Windows.Forms;
 using ClientFixture;
 using DevExpress.XtraEditors;
 using Lanvivio.Client.ClientCommon;
@@ -69,7 +71,8 @@ namespace Session.Tests
 
         /// <summary>
         /// OK on the General tab saves the user's options in the user's local files and writes the
-        /// auto-resume choice into the client's config file.
+        /// auto-resume choice into the client's config file. The tab shows its own options (not the
+        /// workspace settings) and its OK button in the window, clear of the other options.
         /// </summary>
         [Fact]
         public void PreferencesOkSavesTheUserOptionsAndAutoResume()
@@ -82,16 +85,20 @@ namespace Session.Tests
                 watcher.Answer<PreferencesView>(view =>
                 {
                     shown = true;
+                    SimpleButton ok = (SimpleButton)view.Controls.Find("generalOK", true)[0];
+                    Assert.True(ok.Visible && ok.Parent.ClientRectangle.Contains(ok.Bounds), "OK is not in the window");
+                    Assert.DoesNotContain(ok.Parent.Controls.Cast<Control>(), c => c != ok && c.Visible && c.Bounds.IntersectsWith(ok.Bounds));
+                    Assert.False(view.Controls.Find("arcWSLookupSettings", true)[0].Visible, "the workspace settings show on the General tab");
                     ((CheckEdit)view.Controls.Find("ChkAutoSaveSyncJobs", true)[0]).Checked = true;
-                    ((CheckEdit)view.Controls.Find("ShowPermissionsWarningCheckEdit", true)[0]).Checked = false;
-                    WithOneStamp(() => ((SimpleButton)view.Controls.Find("generalOK", true)[0]).PerformClick());
+                    ((CheckEdit)view.Controls.Find("CustomFieldsEnterCheckEdit", true)[0]).Checked = true;
+                    WithOneStamp(() => ok.PerformClick());
                 });
-                window.Click(CommandTypes.Options);
+                Assert.True(window.Click(CommandTypes.Options), "Options is disabled");
                 Assert.Empty(watcher.Messages);
             }
 
             Assert.True(shown);
-            Assert.False(SessionServer.Client.User.RetrieveUserOption().ShowContentPermissionWarning);
+            Assert.True(SessionServer.Client.User.RetrieveUserOption().DontShowCustomFieldDialogAgain);
             Assert.Equal("true", BusinessConfiguration.GetConfigurationValueFromConfigFile("AutoResume"));
             Assert.Equal("true", BusinessConfiguration.GetConfigurationValueFromConfigFile("SaveWorkspaceWhileSync"));
         }
