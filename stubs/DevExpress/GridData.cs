@@ -677,7 +677,8 @@ namespace DevExpress.XtraGrid.Views.Base
             set
             {
                 nonColumnFilter = value ?? string.Empty;
-                view.OnFilterChanged();
+                // A filter that is set is in force, as the view's own filter is once it changes.
+                view.ActiveFilterEnabled = true;
             }
         }
 

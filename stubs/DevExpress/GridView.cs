@@ -181,6 +181,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private bool changingFocusedColumn;
 
+        private object[] raisedSelection = new object[0];
+
         public event CancelEventHandler ShowingEditor;
 
         public event EventHandler ShownEditor;
@@ -489,7 +491,15 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 filterTest = null;
             }
-            RefreshData();
+            GridControl grid = Grid as GridControl;
+            if (grid != null)
+            {
+                grid.KeepSelection(RefreshData);
+            }
+            else
+            {
+                RefreshData();
+            }
             EventHandler handler = ColumnFilterChanged;
             if (handler != null)
             {
@@ -810,6 +820,11 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetFocusedRow()
         {
             return GetRow(FocusedRowHandle);
+        }
+
+        internal int IndexOfRow(object row)
+        {
+            return rows.IndexOf(row);
         }
 
         public int GetRowHandle(int dataSourceIndex)
@@ -1309,6 +1324,19 @@ namespace DevExpress.XtraGrid.Views.Base
                 return;
             }
             columnsDirty = false;
+            GridControl grid = Grid as GridControl;
+            if (grid != null)
+            {
+                grid.KeepSelection(SyncColumns);
+            }
+            else
+            {
+                SyncColumns();
+            }
+        }
+
+        private void SyncColumns()
+        {
             if (!populatedColumns && Columns.Count == 0 && OptionsBehavior.AutoPopulateColumns && rows.Properties.Count > 0)
             {
                 PopulateColumns();
@@ -1473,6 +1501,14 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return;
             }
+            // Only a change of the selected rows is reported: a rebind that leaves nothing
+            // selected, as nothing was before, is none.
+            object[] selection = Array.ConvertAll(GetSelectedRows(), GetRow);
+            if (((IStructuralEquatable)selection).Equals(raisedSelection, EqualityComparer<object>.Default))
+            {
+                return;
+            }
+            raisedSelection = selection;
             SelectionChangedEventHandler handler = SelectionChanged;
             if (handler != null)
             {
@@ -2775,6 +2811,7 @@ namespace DevExpress.XtraGrid
         private int mouseDownRow = -1;
         private int mouseDownColumn = -1;
         private bool mouseDownOnFocusedCell;
+        private bool keepingSelection;
 
         public GridControl()
         {
@@ -3110,10 +3147,54 @@ namespace DevExpress.XtraGrid
         {
             base.OnSelectionChanged(e);
             ColumnView view = View;
-            if (view != null)
+            if (view != null && !keepingSelection)
             {
                 view.OnGridSelectionChanged();
             }
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            KeepSelection(() => base.OnHandleCreated(e));
+        }
+
+        /// <summary>
+        /// The WinForms grid selects its current row whenever it binds its rows again (a new
+        /// window, other columns, a filter): the rows selected before, where still listed, stay
+        /// the selection, as in a view.
+        /// </summary>
+        internal void KeepSelection(Action rebind)
+        {
+            ColumnView view = View;
+            if (keepingSelection || view == null)
+            {
+                rebind();
+                return;
+            }
+            List<object> selected = new List<object>();
+            foreach (DataGridViewRow row in SelectedRows)
+            {
+                selected.Add(view.GetRow(row.Index));
+            }
+            keepingSelection = true;
+            try
+            {
+                rebind();
+                ClearSelection();
+                foreach (object item in selected)
+                {
+                    int handle = view.IndexOfRow(item);
+                    if (handle >= 0 && handle < RowCount)
+                    {
+                        Rows[handle].Selected = true;
+                    }
+                }
+            }
+            finally
+            {
+                keepingSelection = false;
+            }
+            view.OnGridSelectionChanged();
         }
 
         protected override void OnScroll(ScrollEventArgs e)

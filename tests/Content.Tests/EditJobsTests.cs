@@ -128,6 +128,20 @@ namespace Content.Tests
             Assert.True(nda.hasStatus(ChangeStatus.Deleted));
             Assert.False(side.hasStatus(ChangeStatus.Deleted));
 
+            // View › Show items to be deleted, unticked, leaves the deleted document out of the
+            // list; ticked again, it is listed.
+            ToolStripMenuItem showDeleted = Steps.Item(client, CommandTypes.ShowItemsToBeDeleted);
+            Assert.True(showDeleted.Checked);
+            Steps.Menu(client, CommandTypes.ShowItemsToBeDeleted);
+            Steps.Tree(client, "Legal");
+            Assert.False(showDeleted.Checked);
+            Assert.Null(Steps.Row(client, "NDA Template"));
+            Assert.NotNull(Steps.Row(client, "Side Letters"));
+            Steps.Menu(client, CommandTypes.ShowItemsToBeDeleted);
+            Steps.Tree(client, "Legal");
+            Assert.True(showDeleted.Checked);
+            Assert.NotNull(Steps.Row(client, "NDA Template"));
+
             Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
             Assert.Null(Steps.Child(Steps.TopFolder(workspace, "Legal"), "NDA Template"));
             Assert.NotNull(Steps.Child(Steps.TopFolder(workspace, "Legal"), "Side Letters"));
@@ -162,15 +176,15 @@ namespace Content.Tests
         public void CopiedFolderIsPastedIntoAnotherFolderWithItsSubfoldersOnUpdate()
         {
             IWorkspace workspace = Steps.Open(client, "Project Atlas");
-            IFolder financials = Steps.TopFolder(workspace, "Financials");
-            Steps.Select(workspace, financials);
+            Steps.Tree(client, "Financials");
             Steps.Menu(client, CommandTypes.Copy);
             IFolder legal = Steps.TopFolder(workspace, "Legal");
-            Steps.Select(legal, legal);
+            Steps.Tree(client, "Legal");
             using (Steps.Watch())
             {
                 Steps.Menu(client, CommandTypes.Paste);
             }
+            Assert.NotNull(Steps.Row(client, "Financials"));
             IFolder copy = (IFolder)Steps.Child(legal, "Financials");
             Assert.NotNull(Steps.Child(copy, "2023 Accounts"));
             Assert.Null(Steps.Child(copy, "Budget Summary"));

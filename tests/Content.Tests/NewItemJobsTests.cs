@@ -6,9 +6,12 @@ using System.Threading;
 using System.Windows.Forms;
 using Lanvivio.Client.ClientCommon;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
 using Lanvivio.Client.WSBClientV2.Common;
 using Lanvivio.Client.WSBClientV2.Common.NewItem;
 using Lanvivio.Client.WSBClientV2.CustomFields;
+using Lanvivio.Client.WSBClientV2.WorkspaceTree;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
@@ -31,10 +34,29 @@ namespace Content.Tests
 
         public static void Menu(SignedInClient client, CommandTypes command)
         {
-            object menuView = Field(client.Main, "menuView1");
-            Dictionary<CommandTypes, ToolStripMenuItem> items = (Dictionary<CommandTypes, ToolStripMenuItem>)Field(menuView, "menuItems");
-            Assert.True(items[command].Enabled, command + " is disabled");
-            items[command].PerformClick();
+            ToolStripMenuItem item = Item(client, command);
+            Assert.True(item.Enabled, command + " is disabled");
+            item.PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// The entry of the command in the main menu.
+        /// </summary>
+        public static ToolStripMenuItem Item(SignedInClient client, CommandTypes command)
+        {
+            return ((Dictionary<CommandTypes, ToolStripMenuItem>)Field(Field(client.Main, "menuView1"), "menuItems"))[command];
+        }
+
+        /// <summary>
+        /// Chooses the node of the named top-level folder in the Documents tree, or the
+        /// workspace's own node for null, as a click on it does.
+        /// </summary>
+        public static void Tree(SignedInClient client, string name)
+        {
+            TreeList tree = (TreeList)Field(Field(client.Main, "workspaceTreeView1"), "workspaceTree");
+            TreeListNode root = tree.Nodes.FirstNode;
+            tree.FocusedNode = name == null ? root : root.Nodes.Cast<TreeListNode>().Single(n => ((UITreeNodeItem)n.Tag).Name == name);
             Application.DoEvents();
         }
 

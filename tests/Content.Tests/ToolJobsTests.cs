@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -9,6 +10,7 @@ using Lanvivio.Client.ClientCommon;
 using Lanvivio.Client.WSBClientV2.Common;
 using Lanvivio.Client.WSBClientV2.LinkedFolder;
 using Lanvivio.Client.WSBClientV2.WorkspaceTree;
+using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Xunit;
@@ -79,9 +81,9 @@ namespace Content.Tests
                 document.GetType().GetMethod("Save", new[] { typeof(string) }).Invoke(document, new object[] { Path.Combine(local, file) });
             }
 
-            Steps.Select(workspace, workspace);
-            ActionEventArgs linked = new ActionEventArgs();
-            linked.Command = Lanvivio.Client.WSBClientV2.Common.Action.NewLinkedFolder;
+            Steps.Tree(client, null);
+            ToolStripMenuItem linked = ((Dictionary<AvailableActions, ToolStripMenuItem>)Steps.Field(Steps.Field(client.Main, "workspaceTreeView1"), "contextItems"))[AvailableActions.AddLinkedFolder];
+            Assert.True(linked.Available && linked.Enabled, "New linked folder is not offered");
             bool completed = false;
             using (Steps.Watch().Answer<LinkedFolderView>(view =>
             {
@@ -102,7 +104,8 @@ namespace Content.Tests
                 }
             }))
             {
-                Steps.Raise(client, "workspaceTreeView1", linked);
+                linked.PerformClick();
+                Application.DoEvents();
             }
             Assert.True(completed);
 

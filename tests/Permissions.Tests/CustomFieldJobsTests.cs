@@ -223,7 +223,12 @@ namespace Permissions.Tests
                 s.Save();
             };
 
-            CommonData.Instance().ShowCustomFieldsView(this, EventArgs.Empty);
+            // Action › Configure custom fields, with the workspace chosen in the tree.
+            CommonData.Instance().UpdateSelections(new List<IBusinessObject> { workspace }, workspace, UserGesture.Into);
+            object menuView = client.Main.GetType().GetField("menuView1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(client.Main);
+            System.Windows.Forms.ToolStripMenuItem configure = ((Dictionary<CommandTypes, System.Windows.Forms.ToolStripMenuItem>)menuView.GetType().GetField("menuItems", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(menuView))[CommandTypes.ConfigureCustomFields];
+            Assert.True(configure.Enabled);
+            configure.PerformClick();
 
             Assert.True(screen.Shown);
             Assert.Empty(screen.Errors);

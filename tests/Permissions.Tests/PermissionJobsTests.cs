@@ -127,7 +127,9 @@ namespace Permissions.Tests
             for (int i = 0; i < 600 && status != SyncJobStatus.Completed && status != SyncJobStatus.Failed && status != SyncJobStatus.PartiallyCompleted; i++)
             {
                 System.Threading.Thread.Sleep(100);
-                status = (SyncJobStatus)client.ClientManager.User.getSyncJobProxyList().Single(j => j.Id.Index == job.Id.Index).DisplayStatus;
+                // An ended job of an earlier opening of the workspace may hold the same id: the
+                // latest job is this one.
+                status = (SyncJobStatus)client.ClientManager.User.getSyncJobProxyList().Last(j => j.Id.Index == job.Id.Index).DisplayStatus;
             }
             // The ended job's notice and the workspace's reload after it come a moment later.
             for (Stopwatch settled = Stopwatch.StartNew(); settled.ElapsedMilliseconds < 3000; System.Threading.Thread.Sleep(50))
@@ -334,6 +336,8 @@ namespace Permissions.Tests
             GridView list = (GridView)F(F(client.Main, "workspaceDetailsView1"), "detailGridView");
             Assert.DoesNotContain(list.Columns.Cast<GridColumn>(), c => c.Visible && c.Caption == "Region");
             string[] offered = null;
+            ToolStripMenuItem viewOptions = (ToolStripMenuItem)((System.Collections.IDictionary)F(F(client.Main, "menuView1"), "menuItems"))[CommandTypes.DocumentViewOptions];
+            Assert.True(viewOptions.Enabled);
             using (new DialogWatcher().Answer<ListViewOptionsView>(Closing<ListViewOptionsView>(view =>
             {
                 GridView grid = (GridView)F(view, "ListOptionsGridView");
@@ -343,7 +347,7 @@ namespace Permissions.Tests
                 ((SimpleButton)F(view, "SaveButton")).PerformClick();
             })))
             {
-                CommonData.Instance().ShowListViewOptions(this, new CustomFieldViewOptionsEventArgs(CustomFieldType.Document));
+                viewOptions.PerformClick();
             }
             ThrowAnswerFailure();
 

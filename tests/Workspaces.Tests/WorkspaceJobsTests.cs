@@ -179,9 +179,14 @@ namespace Workspaces.Tests
         [Fact]
         public void PreProcessingIsSwitchedOffAndOnForTheWorkspace()
         {
+            Dictionary<CommandTypes, ToolStripMenuItem> items = Screens.Field<Dictionary<CommandTypes, ToolStripMenuItem>>(Screens.Field<object>(client.Main, "menuView1"), "menuItems");
+            // Without the setting neither switch is offered.
+            client.Open("Project Atlas");
+            Assert.False(items[CommandTypes.ProcessingOn].Available || items[CommandTypes.ProcessingOff].Available);
             Screens.WithSetting("PreProcessingSupport", "true", () =>
             {
                 IWorkspace workspace = client.Open("Project Atlas");
+                Assert.True(items[CommandTypes.ProcessingOn].Available && items[CommandTypes.ProcessingOff].Available);
                 Assert.Equal(Response.Failure, workspace.IsPreprocessingEnable().MainResponse);
 
                 Assert.True(Screens.Click(client, CommandTypes.ProcessingOn));

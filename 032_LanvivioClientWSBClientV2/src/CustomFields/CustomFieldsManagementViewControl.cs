@@ -231,7 +231,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
         /// </summary>
         public void SetAvailableActions(ICollection<AvailableActions> availableActions, bool focusedItemActions)
         {
-            bool update = availableActions != null && availableActions.Contains(AvailableActions.UpdateCustomFieldSettings);
+            bool update = availableActions != null && availableActions.Contains(AvailableActions.DefineCustomFields);
             if (focusedItemActions)
             {
                 this.propertiesButton.IsEnabled = update && this.FocusedCustomField != null;
@@ -239,7 +239,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
             }
             else
             {
-                this.newButton.IsEnabled = availableActions != null && availableActions.Contains(AvailableActions.AddCustomField);
+                this.newButton.IsEnabled = availableActions != null && availableActions.Contains(AvailableActions.DefineCustomFields);
             }
         }
 

@@ -84,8 +84,9 @@ namespace Lanvivio.Client.WSBClientV2.Menu
             AddItems(actionMenu, ParticipantActionCommands);
             AddMenu("Help", HelpCommands);
             SetVisible(ParticipantActionCommands, false);
-            // The freeze entry is a toggle; the presenter sends its new checked state.
+            // The freeze and show-deleted entries are toggles; the presenter sends their new checked state.
             this.menuItems[CommandTypes.FreezeWorkspaceItems].CheckOnClick = true;
+            this.menuItems[CommandTypes.ShowItemsToBeDeleted].CheckOnClick = true;
             this.Controls.Add(this.mainMenu);
             // Linked once every entry exists, because the presenter sets their state at once.
             this.presenter = new MenuViewPresenter(this);

@@ -927,6 +927,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                 }
                 menuView.EnableMenuItem(CommandTypes.Cut, availableActions.Contains(AvailableActions.Rename));
                 menuView.EnableMenuItem(CommandTypes.SetDocumentCreationRights, availableActions.Contains(AvailableActions.SetPermissionToContent));
+                menuView.EnableMenuItem(CommandTypes.SetPermissionToNewContent, availableActions.Contains(AvailableActions.PermissionNewContents));
 
                 // Download and Print stay visible in the workspace list or the document view, and
                 // are hidden only in participant mode inside an open workspace.
@@ -969,7 +970,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
 
                 menuView.EnableMenuItem(CommandTypes.Download, downEnabled);
 
-                bool printEnabled = availableActions.Contains(AvailableActions.PrintItems);
+                bool printEnabled = availableActions.Contains(AvailableActions.PrintDocuments);
                 // Once a workspace is selected, print depends only on its Arc flag (enabled when
                 // Arc, disabled otherwise). The PRINT_WIZARD action counts only when no workspace
                 // is selected.
@@ -1132,8 +1133,8 @@ namespace Lanvivio.Client.WSBClientV2.Menu
             // A missing or unparseable setting leaves the feature off.
             bool.TryParse(BusinessConfiguration.GetConfigurationValue("PreProcessingSupport"), out isPreprocessFeatureOn);           
 
-            // Only the OFF item's visibility follows the setting. The ON item's visibility is not
-            // changed here.
+            // Both items are shown only while the setting is on.
+            menuView.ShowMenuItem(CommandTypes.ProcessingOn, isPreprocessFeatureOn);
             menuView.ShowMenuItem(CommandTypes.ProcessingOff, isPreprocessFeatureOn);
             // Pre-processing can be switched only on an Arc-enabled, indexed workspace. Otherwise
             // both items are disabled.

@@ -543,15 +543,15 @@ namespace Lanvivio.Platform.ObjectImpl
         }
 
         /// <summary>
-        /// Adds PrintItems while the user is online; printing downloads the documents first.
+        /// Adds PrintDocuments while the user is online; printing downloads the documents first.
         /// </summary>
         protected void GetPrintAvailableActions(List<AvailableActions> actions)
         {
             if (Context.currentContext != null && Context.currentContext.User != null
                 && Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online
-                && !actions.Contains(AvailableActions.PrintItems))
+                && !actions.Contains(AvailableActions.PrintDocuments))
             {
-                actions.Add(AvailableActions.PrintItems);
+                actions.Add(AvailableActions.PrintDocuments);
             }
         }
 

@@ -872,7 +872,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     return response;
                 }
 
-                if (ArcEnabled && !this.WorkspaceUserRights.Contains(Common.WorkspaceUserRights.CanViewAndSetSecurity) && !this.WorkspaceUserRights.Contains(Common.WorkspaceUserRights.CanChangeSettings))
+                if (ArcEnabled && !this.WorkspaceUserRights.Contains(Common.WorkspaceUserRights.MANAGE_ALL_FOLDER_PERMISSIONS) && !this.WorkspaceUserRights.Contains(Common.WorkspaceUserRights.MANAGE_WORKSPACE))
                 {
                     response = Response.Failure;
                     return response;

@@ -322,7 +322,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             availActionsList.Add(AvailableActions.setWorkspaceDownloadOptions);
             
             //Add online/offlineview actions
-            availActionsList.Add(AvailableActions.setWorkspaceView);
+            availActionsList.Add(AvailableActions.CONFIGURE_LIST_VIEW);
             availActionsList.Add(AvailableActions.setWorkspaceSort);
 
 
@@ -367,10 +367,10 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                 GetLinkRemappingActions(availActionsList);
 
-                // The Contains check keeps enablePermissionsForExisting from being listed twice.
-                if (this.CanPermissionNewContent() == Response.Success && !availActionsList.Contains(AvailableActions.enablePermissionsForExisting))
+                // The Contains check keeps PermissionNewContents from being listed twice.
+                if (this.CanPermissionNewContent() == Response.Success && !availActionsList.Contains(AvailableActions.PermissionNewContents))
                 {
-                    availActionsList.Add(AvailableActions.enablePermissionsForExisting);
+                    availActionsList.Add(AvailableActions.PermissionNewContents);
                 }
             }
             else
@@ -411,7 +411,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         {
             if (this.IsCustomFieldEnabled)
             {
-                availActionsList.Add(AvailableActions.addCustomFieldToFolder);
+                availActionsList.Add(AvailableActions.DefineCustomFields);
                 availActionsList.Add(AvailableActions.addExistingCustomFieldToFolder);
 
                 ICustomField[] publishedCustFields = GetFieldDefinitions(CustomFieldType.newPublished);
@@ -586,6 +586,10 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
         private void GetLinkRemappingActions(List<AvailableActions> availActionsList)
         {
+            if (!availActionsList.Contains(AvailableActions.AddLinkedFolder))
+            {
+                availActionsList.Add(AvailableActions.AddLinkedFolder);
+            }
         }
 
         /// <summary>

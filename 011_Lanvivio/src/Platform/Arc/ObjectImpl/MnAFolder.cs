@@ -856,9 +856,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     }
                 }
             }
-            if (Workspace.CanPermissionNewContent() == Response.Success && !availActionsList.Contains(AvailableActions.APPLY_NEW_CONTENT_BASEPERMISSIONS))
+            if (Workspace.CanPermissionNewContent() == Response.Success && !availActionsList.Contains(AvailableActions.PermissionNewContents))
             {
-                availActionsList.Add(AvailableActions.APPLY_NEW_CONTENT_BASEPERMISSIONS);
+                availActionsList.Add(AvailableActions.PermissionNewContents);
             }
             if (CanSetReviewerPublishingRights(cont) == Response.Success && !availActionsList.Contains(AvailableActions.SetReviewerPublishingRights))
             {
