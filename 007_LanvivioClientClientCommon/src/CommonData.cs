@@ -987,8 +987,8 @@ namespace Lanvivio.Client.ClientCommon
 
         /// <summary>
         /// A drop is allowed only when the target's actions cover everything dropped. Files and
-        /// folders together need both AddFolder and AddPDF, folders alone need AddFolder, and files
-        /// alone need AddPDF. A null target, no files or a target with no actions returns false.
+        /// folders together need both AddFolder and AddDocument, folders alone need AddFolder, and files
+        /// alone need AddDocument. A null target, no files or a target with no actions returns false.
         /// </summary>
         protected bool ValidateDropTarget(IBusinessObject targetObject, ICollection<FileSystemInfo> files)
         {
@@ -1003,7 +1003,7 @@ namespace Lanvivio.Client.ClientCommon
 
                 // Check the drop source for files and folders
                 if (CheckForFolderObject(files) && CheckForFileObject(files) &&
-                    targetActions.Contains(AvailableActions.AddFolder) && targetActions.Contains(AvailableActions.AddPDF))
+                    targetActions.Contains(AvailableActions.AddFolder) && targetActions.Contains(AvailableActions.AddDocument))
                 {
                     return true;
                 }
@@ -1011,7 +1011,7 @@ namespace Lanvivio.Client.ClientCommon
                 {
                     return true;
                 }
-                if (CheckForFileObject(files) && targetActions.Contains(AvailableActions.AddPDF) && !CheckForFolderObject(files))
+                if (CheckForFileObject(files) && targetActions.Contains(AvailableActions.AddDocument) && !CheckForFolderObject(files))
                 {
                     return true;
                 }
@@ -1036,7 +1036,7 @@ namespace Lanvivio.Client.ClientCommon
 
                 // Check the drop source for files and folders
                 if (CheckForFolderObject(files) && CheckForFileObject(files) &&
-                    targetActions.Contains(AvailableActions.AddFolder) && targetActions.Contains(AvailableActions.AddPDF))
+                    targetActions.Contains(AvailableActions.AddFolder) && targetActions.Contains(AvailableActions.AddDocument))
                 {
                     return true;
                 }
@@ -1044,7 +1044,7 @@ namespace Lanvivio.Client.ClientCommon
                 {
                     return true;
                 }
-                if (CheckForFileObject(files) && targetActions.Contains(AvailableActions.AddPDF) && !CheckForFolderObject(files))
+                if (CheckForFileObject(files) && targetActions.Contains(AvailableActions.AddDocument) && !CheckForFolderObject(files))
                 {
                     return true;
                 }
@@ -1179,13 +1179,12 @@ namespace Lanvivio.Client.ClientCommon
                 // Paste is considered only for a single selection.
                 if (availableActions != null && selectedBizObjects.Count == 1)
                 {
-                    // Paste menu is always enabled in FZI
-                    if (ILClipBoard.ContainsFileDropList() && selectedWorkspace != null && selectedWorkspace.isFreezeIndex() == Response.Success)
+                    // Files on the clipboard are pasted while the index is not frozen.
+                    if (ILClipBoard.ContainsFileDropList() && selectedWorkspace != null && selectedWorkspace.isFreezeIndex() == Response.Failure)
                     {
                         string[] files = (string[])ILClipBoard.GetData(DataFormats.FileDrop);
                         if (ValidateExternalPaste(sourceObject, files, availableActions) && !availableActions.Contains(AvailableActions.Paste))
                         {
-                            // valid to paste in FZI
                             availableActions.Add(AvailableActions.Paste);
                         }
                     }
@@ -1222,18 +1221,17 @@ namespace Lanvivio.Client.ClientCommon
                 ILClipBoard.ContainsFileDropList();
             }
 
-            // Paste menu is always enabled in FZI
+            // Files on the clipboard are pasted while the index is not frozen.
             // Button hides if button conditions are not satisfied...
             if (ILClipBoard.ContainsFileDropList())
             {
                 // Without a selected workspace, paste is never offered for files.
-                if (selectedWorkspace != null && selectedWorkspace.isFreezeIndex() == Response.Success) // Bug 105697 - don't try to paste if no workspace selected
+                if (selectedWorkspace != null && selectedWorkspace.isFreezeIndex() == Response.Failure) // Bug 105697 - don't try to paste if no workspace selected
                 {
                     string[] files = (string[])ILClipBoard.GetData(DataFormats.FileDrop);
                     if (ValidateExternalPaste(bizObject, files, availableActions) && availableActions != null
                         && !availableActions.Contains(AvailableActions.Paste))
                     {
-                        // valid to paste in FZI
                         availableActions.Add(AvailableActions.Paste);
                     }
                 }
@@ -1272,7 +1270,7 @@ namespace Lanvivio.Client.ClientCommon
             {
                 // Check the drop source for files and folders
                 if (CheckForFolderObject(files) && CheckForFileObject(files) &&
-                    targetActions.Contains(AvailableActions.AddFolder) && targetActions.Contains(AvailableActions.AddPDF))
+                    targetActions.Contains(AvailableActions.AddFolder) && targetActions.Contains(AvailableActions.AddDocument))
                 {
                     return true;
                 }
@@ -1280,7 +1278,7 @@ namespace Lanvivio.Client.ClientCommon
                 {
                     return true;
                 }
-                if (CheckForFileObject(files) && targetActions.Contains(AvailableActions.AddPDF) && !CheckForFolderObject(files))
+                if (CheckForFileObject(files) && targetActions.Contains(AvailableActions.AddDocument) && !CheckForFolderObject(files))
                 {
                     return true;
                 }
@@ -1341,9 +1339,9 @@ namespace Lanvivio.Client.ClientCommon
                 {
                     availableActions = GetAvailableActionsAfter(bizObjectsList);
                     //removes the option of adding content for multiple selections
-                    if (bizObjectsList.Count > 1 && availableActions.Contains(AvailableActions.AddContent))
+                    if (bizObjectsList.Count > 1 && availableActions.Contains(AvailableActions.AddDocument))
                     {
-                        availableActions.Remove(AvailableActions.AddContent);
+                        availableActions.Remove(AvailableActions.AddDocument);
                     }
                 }
 

@@ -133,7 +133,7 @@ namespace Lanvivio.Client.BaseUI
         {
             try
             {
-                return Clipboard.ContainsFileDropList();
+                return Clipboard.ContainsFileDropList() && ReadFileDropList().Count > 0;
             }
             catch (ExternalException ex)
             {
@@ -154,7 +154,7 @@ namespace Lanvivio.Client.BaseUI
         {
             try
             {
-                return Clipboard.GetFileDropList(); 
+                return ReadFileDropList();
             }
             catch (ExternalException ex)
             {
@@ -169,6 +169,25 @@ namespace Lanvivio.Client.BaseUI
         }
 
         /// <summary>
+        /// Under Mono a file list another program offers (text/uri-list) is read as text.
+        /// </summary>
+        private static StringCollection ReadFileDropList()
+        {
+            StringCollection files = Clipboard.GetFileDropList() ?? new StringCollection();
+            if (files.Count == 0)
+            {
+                foreach (string line in Clipboard.GetText().Split('\r', '\n'))
+                {
+                    if (line.StartsWith("file:", System.StringComparison.OrdinalIgnoreCase))
+                    {
+                        files.Add(new System.Uri(line).LocalPath);
+                    }
+                }
+            }
+            return files;
+        }
+
+        /// <summary>
         /// Returns null both on access failure and when no data exists in that format, so the
         /// caller cannot tell the two apart.
         /// </summary>
@@ -176,7 +195,8 @@ namespace Lanvivio.Client.BaseUI
         {
             try
             {
-                return Clipboard.GetData(format);
+                // A file list is read as GetFileDropList reads it, as the names it holds.
+                return format == DataFormats.FileDrop ? ReadFileDropList().Cast<string>().ToArray() : Clipboard.GetData(format);
             }
             catch (ExternalException ex)
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -50,6 +51,44 @@ namespace Content.Tests
 
             Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
             Assert.Contains(Steps.TopFolder(workspace, "Financials").Children, c => c.Name.StartsWith("Lease Schedule"));
+        }
+
+        [Fact]
+        public void FilesOnTheClipboardArePastedIntoAFolderAndUploadedOnUpdate()
+        {
+            IWorkspace workspace = Steps.Open(client, "Project Atlas");
+            string file = Path.Combine(client.Folder.Path, "clip-" + Path.GetRandomFileName(), "Site Notes.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "Site visit: roof repaired in 2023.");
+            IFolder legal = Steps.TopFolder(workspace, "Legal");
+            // Another program offers the file on the clipboard as a file list.
+            ProcessStartInfo start = new ProcessStartInfo("sh", "-c 'exec xclip -quiet -selection clipboard -t text/uri-list >/dev/null'");
+            start.UseShellExecute = false;
+            start.RedirectStandardInput = true;
+            using (Process clipboard = Process.Start(start))
+            {
+                clipboard.StandardInput.WriteLine(new Uri(file).AbsoluteUri);
+                clipboard.StandardInput.Close();
+                try
+                {
+                    Assert.True(SignedInClient.WaitFor(() => Clipboard.ContainsText()), "no file list on the clipboard");
+                    Steps.Tree(client, "Legal");
+                    using (Steps.Watch())
+                    {
+                        Steps.Menu(client, CommandTypes.Paste);
+                        Assert.True(SignedInClient.WaitFor(() => legal.Children.Any(c => c.Name == "Site Notes.txt")));
+                    }
+                }
+                finally
+                {
+                    clipboard.Kill();
+                }
+            }
+            Steps.Tree(client, "Legal");
+            Assert.NotNull(Steps.Row(client, "Site Notes.txt"));
+
+            Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
+            Assert.Contains(Steps.TopFolder(workspace, "Legal").Children, c => c.Name.StartsWith("Site Notes"));
         }
 
         [Fact]
