@@ -181,7 +181,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private bool changingFocusedColumn;
 
-        private object[] raisedSelection = new object[0];
+        private bool selectionRaised;
 
         public event CancelEventHandler ShowingEditor;
 
@@ -1501,14 +1501,13 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return;
             }
-            // Only a change of the selected rows is reported: a rebind that leaves nothing
-            // selected, as nothing was before, is none.
-            object[] selection = Array.ConvertAll(GetSelectedRows(), GetRow);
-            if (((IStructuralEquatable)selection).Equals(raisedSelection, EqualityComparer<object>.Default))
+            // A rebind that leaves nothing selected, as nothing was before, changes no selection.
+            bool selected = GetSelectedRows().Length > 0;
+            if (!selected && !selectionRaised)
             {
                 return;
             }
-            raisedSelection = selection;
+            selectionRaised = selected;
             SelectionChangedEventHandler handler = SelectionChanged;
             if (handler != null)
             {

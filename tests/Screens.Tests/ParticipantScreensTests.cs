@@ -565,16 +565,25 @@ namespace Screens.Tests
         [Fact]
         public void UndeleteARemovedParticipant()
         {
-            SelectNode(null);
-            SelectParticipant("ben.okafor@example.com");
-            using (new MessageWatcher(DialogResult.Yes))
+            // View › Show deleted: a removed participant stays in the list, marked.
+            CommonData.Instance().RaisePreferenceChanged(this, new PreferenceEventArgs(Preference.ShowDeleted, true));
+            try
             {
-                Click(list, "barmenu_Delete");
-            }
-            Assert.True(User("ben.okafor@example.com").hasStatus(ChangeStatus.Deleted));
+                SelectNode(null);
+                SelectParticipant("ben.okafor@example.com");
+                using (new MessageWatcher(DialogResult.Yes))
+                {
+                    Click(list, "barmenu_Delete");
+                }
+                Assert.True(User("ben.okafor@example.com").hasStatus(ChangeStatus.Deleted));
 
-            SelectParticipant("ben.okafor@example.com");
-            Click(list, "barmenu_Undelete");
+                SelectParticipant("ben.okafor@example.com");
+                Click(list, "barmenu_Undelete");
+            }
+            finally
+            {
+                CommonData.Instance().RaisePreferenceChanged(this, new PreferenceEventArgs(Preference.ShowDeleted, false));
+            }
             Assert.False(User("ben.okafor@example.com").hasStatus(ChangeStatus.Deleted));
 
             UpdateIfChanged(workspace);
