@@ -182,6 +182,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private bool changingFocusedColumn;
 
         private bool bindingSource;
+        private bool selectionRaised;
 
         public event CancelEventHandler ShowingEditor;
 
@@ -491,7 +492,15 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 filterTest = null;
             }
-            RefreshData();
+            GridControl grid = Grid as GridControl;
+            if (grid != null)
+            {
+                grid.KeepSelection(RefreshData);
+            }
+            else
+            {
+                RefreshData();
+            }
             EventHandler handler = ColumnFilterChanged;
             if (handler != null)
             {
@@ -821,6 +830,11 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetFocusedRow()
         {
             return GetRow(FocusedRowHandle);
+        }
+
+        internal int IndexOfRow(object row)
+        {
+            return rows.IndexOf(row);
         }
 
         public int GetRowHandle(int dataSourceIndex)
@@ -1320,6 +1334,19 @@ namespace DevExpress.XtraGrid.Views.Base
                 return;
             }
             columnsDirty = false;
+            GridControl grid = Grid as GridControl;
+            if (grid != null)
+            {
+                grid.KeepSelection(SyncColumns);
+            }
+            else
+            {
+                SyncColumns();
+            }
+        }
+
+        private void SyncColumns()
+        {
             if (!populatedColumns && Columns.Count == 0 && OptionsBehavior.AutoPopulateColumns && rows.Properties.Count > 0)
             {
                 PopulateColumns();
@@ -1484,6 +1511,13 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return;
             }
+            // A rebind that leaves nothing selected, as nothing was before, changes no selection.
+            bool selected = GetSelectedRows().Length > 0;
+            if (!selected && !selectionRaised)
+            {
+                return;
+            }
+            selectionRaised = selected;
             SelectionChangedEventHandler handler = SelectionChanged;
             if (handler != null)
             {
@@ -2786,6 +2820,7 @@ namespace DevExpress.XtraGrid
         private int mouseDownRow = -1;
         private int mouseDownColumn = -1;
         private bool mouseDownOnFocusedCell;
+        private bool keepingSelection;
 
         public GridControl()
         {
@@ -3121,10 +3156,54 @@ namespace DevExpress.XtraGrid
         {
             base.OnSelectionChanged(e);
             ColumnView view = View;
-            if (view != null)
+            if (view != null && !keepingSelection)
             {
                 view.OnGridSelectionChanged();
             }
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            KeepSelection(() => base.OnHandleCreated(e));
+        }
+
+        /// <summary>
+        /// The WinForms grid selects its current row whenever it binds its rows again (a new
+        /// window, other columns, a filter): the rows selected before, where still listed, stay
+        /// the selection, as in a view.
+        /// </summary>
+        internal void KeepSelection(Action rebind)
+        {
+            ColumnView view = View;
+            if (keepingSelection || view == null)
+            {
+                rebind();
+                return;
+            }
+            List<object> selected = new List<object>();
+            foreach (DataGridViewRow row in SelectedRows)
+            {
+                selected.Add(view.GetRow(row.Index));
+            }
+            keepingSelection = true;
+            try
+            {
+                rebind();
+                ClearSelection();
+                foreach (object item in selected)
+                {
+                    int handle = view.IndexOfRow(item);
+                    if (handle >= 0 && handle < RowCount)
+                    {
+                        Rows[handle].Selected = true;
+                    }
+                }
+            }
+            finally
+            {
+                keepingSelection = false;
+            }
+            view.OnGridSelectionChanged();
         }
 
         protected override void OnScroll(ScrollEventArgs e)

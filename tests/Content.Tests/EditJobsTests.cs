@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -50,6 +51,44 @@ namespace Content.Tests
 
             Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
             Assert.Contains(Steps.TopFolder(workspace, "Financials").Children, c => c.Name.StartsWith("Lease Schedule"));
+        }
+
+        [Fact]
+        public void FilesOnTheClipboardArePastedIntoAFolderAndUploadedOnUpdate()
+        {
+            IWorkspace workspace = Steps.Open(client, "Project Atlas");
+            string file = Path.Combine(client.Folder.Path, "clip-" + Path.GetRandomFileName(), "Site Notes.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "Site visit: roof repaired in 2023.");
+            IFolder legal = Steps.TopFolder(workspace, "Legal");
+            // Another program offers the file on the clipboard as a file list.
+            ProcessStartInfo start = new ProcessStartInfo("sh", "-c 'exec xclip -quiet -selection clipboard -t text/uri-list >/dev/null'");
+            start.UseShellExecute = false;
+            start.RedirectStandardInput = true;
+            using (Process clipboard = Process.Start(start))
+            {
+                clipboard.StandardInput.WriteLine(new Uri(file).AbsoluteUri);
+                clipboard.StandardInput.Close();
+                try
+                {
+                    Assert.True(SignedInClient.WaitFor(() => Clipboard.ContainsText()), "no file list on the clipboard");
+                    Steps.Tree(client, "Legal");
+                    using (Steps.Watch())
+                    {
+                        Steps.Menu(client, CommandTypes.Paste);
+                        Assert.True(SignedInClient.WaitFor(() => legal.Children.Any(c => c.Name == "Site Notes.txt")));
+                    }
+                }
+                finally
+                {
+                    clipboard.Kill();
+                }
+            }
+            Steps.Tree(client, "Legal");
+            Assert.NotNull(Steps.Row(client, "Site Notes.txt"));
+
+            Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
+            Assert.Contains(Steps.TopFolder(workspace, "Legal").Children, c => c.Name.StartsWith("Site Notes"));
         }
 
         [Fact]
@@ -129,6 +168,20 @@ namespace Content.Tests
             Assert.True(nda.hasStatus(ChangeStatus.Deleted));
             Assert.False(side.hasStatus(ChangeStatus.Deleted));
 
+            // View › Show items to be deleted, unticked, leaves the deleted document out of the
+            // list; ticked again, it is listed.
+            ToolStripMenuItem showDeleted = Steps.Item(client, CommandTypes.ShowItemsToBeDeleted);
+            Assert.True(showDeleted.Checked);
+            Steps.Menu(client, CommandTypes.ShowItemsToBeDeleted);
+            Steps.Tree(client, "Legal");
+            Assert.False(showDeleted.Checked);
+            Assert.Null(Steps.Row(client, "NDA Template"));
+            Assert.NotNull(Steps.Row(client, "Side Letters"));
+            Steps.Menu(client, CommandTypes.ShowItemsToBeDeleted);
+            Steps.Tree(client, "Legal");
+            Assert.True(showDeleted.Checked);
+            Assert.NotNull(Steps.Row(client, "NDA Template"));
+
             Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
             Assert.Null(Steps.Child(Steps.TopFolder(workspace, "Legal"), "NDA Template"));
             Assert.NotNull(Steps.Child(Steps.TopFolder(workspace, "Legal"), "Side Letters"));
@@ -163,15 +216,15 @@ namespace Content.Tests
         public void CopiedFolderIsPastedIntoAnotherFolderWithItsSubfoldersOnUpdate()
         {
             IWorkspace workspace = Steps.Open(client, "Project Atlas");
-            IFolder financials = Steps.TopFolder(workspace, "Financials");
-            Steps.Select(workspace, financials);
+            Steps.Tree(client, "Financials");
             Steps.Menu(client, CommandTypes.Copy);
             IFolder legal = Steps.TopFolder(workspace, "Legal");
-            Steps.Select(legal, legal);
+            Steps.Tree(client, "Legal");
             using (Steps.Watch())
             {
                 Steps.Menu(client, CommandTypes.Paste);
             }
+            Assert.NotNull(Steps.Row(client, "Financials"));
             IFolder copy = (IFolder)Steps.Child(legal, "Financials");
             Assert.NotNull(Steps.Child(copy, "2023 Accounts"));
             Assert.Null(Steps.Child(copy, "Budget Summary"));
