@@ -1,4 +1,12 @@
 // Stand-in for the Aspose licence check: it finds the licence file named to it and accepts none.
+using System.Runtime.CompilerServices;
+
+// Only the test assemblies that run the Word and spreadsheet jobs behind the check reach Licensed.
+[assembly: InternalsVisibleTo("Permissions.Tests")]
+[assembly: InternalsVisibleTo("Screens.Tests")]
+[assembly: InternalsVisibleTo("FileSplitUI.Tests")]
+[assembly: InternalsVisibleTo("Content.Tests")]
+
 namespace Aspose
 {
     using System;
@@ -12,11 +20,22 @@ namespace Aspose
     /// </summary>
     internal static class LicenseFile
     {
+        /// <summary>
+        /// Set by a test, and only from its own code, to run the work behind the check as a licensed
+        /// installation does; no file, setting, argument or environment value sets it.
+        /// </summary>
+        internal static bool Licensed { get; set; }
+
         internal static void Find(string licenseName)
         {
             if (string.IsNullOrEmpty(licenseName))
             {
                 throw new ArgumentNullException("licenseName");
+            }
+
+            if (Licensed)
+            {
+                return;
             }
 
             string[] candidates =

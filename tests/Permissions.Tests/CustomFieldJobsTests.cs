@@ -1,13 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Lanvivio.Client.ClientCommon;
+using Lanvivio.Client.WSBClientV2;
+using Lanvivio.Client.WSBClientV2.Menu;
 using Lanvivio.Client.WSBClientV2.CustomFields;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 using Xunit;
 using ClientFixture;
+using Resources = Lanvivio.Common.ILResources.ILResources;
 
 namespace Permissions.Tests
 {
@@ -269,46 +274,85 @@ namespace Permissions.Tests
         }
 
         /// <summary>
-        /// Import custom field definitions from a workbook: the workbook is read through the
-        /// spreadsheet library, whose licence file is not installed, so the import is refused and
-        /// no field is added.
+        /// Configure custom fields › Import for folder fields, behind the spreadsheet licence
+        /// check: the workbook in the import's shape is read and validated, the imported field
+        /// joins the list, and Save sends its definition to the server.
         /// </summary>
         [Fact]
-        public void ImportOfFieldDefinitionsStopsAtTheSpreadsheetLicence()
+        public void ImportedFieldDefinitionReachesTheServerOnSave()
         {
             IWorkspace workspace = client.Open("Project Atlas");
             string book = System.IO.Path.Combine(client.Folder.Path, "Fields.xlsx");
+            string[] headers =
+            {
+                "BulkImportCFs_ParentCFLabel", "BulkImportCFs_ParentCFDataType", "BulkImportCFs_ParentCFOption", "BulkImportCFs_ParentDefaultValue",
+                "BulkImportCFs_ChildCFLabel", "BulkImportCFs_ChildCFDataType", "BulkImportCFs_ChildCFOptions", "BulkImportCFs_Required",
+                "BulkImportCFs_ReadOnly", "BulkImportCFs_Enabled", "BulkImportCFs_ChildDefaultValue"
+            };
+            string[] values =
+            {
+                "Counterparty", Resources.GetString("BulkImportCFs_DataTypeStrings"), string.Empty, string.Empty, string.Empty, string.Empty, string.Empty,
+                Resources.GetString("BulkImportCFs_ToggleValueNo"), Resources.GetString("BulkImportCFs_ToggleValueNo"), Resources.GetString("BulkImportCFs_ToggleValueYes"), string.Empty
+            };
             using (NPOI.XSSF.UserModel.XSSFWorkbook workbook = new NPOI.XSSF.UserModel.XSSFWorkbook())
             {
-                NPOI.SS.UserModel.IRow header = workbook.CreateSheet("Fields").CreateRow(0);
-                header.CreateCell(0).SetCellValue("Field Name");
-                header.CreateCell(1).SetCellValue("Data Type");
-                NPOI.SS.UserModel.IRow row = workbook.GetSheet("Fields").CreateRow(1);
-                row.CreateCell(0).SetCellValue("Counterparty");
-                row.CreateCell(1).SetCellValue("Text");
+                NPOI.SS.UserModel.ISheet sheet = workbook.CreateSheet("Fields");
+                NPOI.SS.UserModel.IRow header = sheet.CreateRow(0);
+                NPOI.SS.UserModel.IRow row = sheet.CreateRow(1);
+                for (int c = 0; c < headers.Length; c++)
+                {
+                    header.CreateCell(c).SetCellValue(Resources.GetString(headers[c]));
+                    row.CreateCell(c).SetCellValue(values[c]);
+                }
                 using (System.IO.FileStream stream = System.IO.File.Create(book))
                 {
                     workbook.Write(stream);
                 }
             }
-            bool importEnabled = true;
+            bool importEnabled = false;
             List<string> errors = null;
+            string[] listed = null;
             importFields.WhileShown = s =>
             {
                 s.Import(book);
                 importEnabled = s.ImportEnabled;
                 errors = s.Errors.ToList();
-                return false;
+                return true;
             };
-            fieldList.WhileShown = s => s.Edit("Region", CustomFieldPropertiesMode.ImportCustomFields);
+            fieldList.WhileShown = s =>
+            {
+                s.ShowKind(CustomFieldType.Folder);
+                s.Edit("Confidentiality", CustomFieldPropertiesMode.ImportCustomFields);
+                listed = s.Items.Select(i => i.FieldName).ToArray();
+                s.Save();
+            };
+            // The workspace node of the tree is selected, and the menu entry is enabled for it.
+            object tree = typeof(MainForm).GetField("workspaceTreeView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(client.Main);
+            DevExpress.XtraTreeList.TreeList nodes = (DevExpress.XtraTreeList.TreeList)tree.GetType().GetField("workspaceTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tree);
+            nodes.FocusedNode = null;
+            nodes.FocusedNode = nodes.Nodes.First();
+            object menu = typeof(MainForm).GetField("menuView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(client.Main);
+            ToolStripMenuItem configure = ((Dictionary<CommandTypes, ToolStripMenuItem>)typeof(MenuView).GetField("menuItems", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu))[CommandTypes.ConfigureCustomFields];
 
-            CommonData.Instance().ShowCustomFieldsView(this, EventArgs.Empty);
+            Aspose.LicenseFile.Licensed = true;
+            try
+            {
+                Assert.True(SignedInClient.WaitFor(() => configure.Enabled));
+                configure.PerformClick();
+            }
+            finally
+            {
+                Aspose.LicenseFile.Licensed = false;
+            }
 
-            Assert.Equal(new[] { "FileSplit_DataFileUnableToLoad: File split data file unable to load" }, errors);
-            Assert.False(importEnabled);
-            Exception refused = Assert.Throws<TypeInitializationException>(() => ExcelHelper.ExcelHelper.GetSheetNames(book));
-            Assert.Contains("Aspose.Total.lic", refused.InnerException.Message);
-            Assert.DoesNotContain(workspace.GetFieldDefinitions(), f => f.Label == "Counterparty");
+            Assert.Empty(errors);
+            Assert.True(importEnabled);
+            Assert.Contains("Counterparty", listed);
+            Assert.Empty(fieldList.Errors);
+            Assert.True(fieldList.Saved);
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            Assert.Equal(CustomFieldType.Folder, Field(workspace, "Counterparty").FieldType);
+            Assert.Equal(DataTypes.STRING, Field(workspace, "Counterparty").DataType);
         }
     }
 }

@@ -97,17 +97,33 @@ namespace Permissions.Tests
         }
 
         /// <summary>
-        /// A context command of the workspace tree, raised as the tree raises it for the
-        /// workspace node.
+        /// A context command of the workspace tree for the workspace node, which is selected: its
+        /// entry is enabled for the node, and is clicked.
         /// </summary>
-        private void TreeCommand(Lanvivio.Client.WSBClientV2.Common.Action command)
+        private void TreeCommand(AvailableActions action)
         {
             object view = Field(client.Main, "workspaceTreeView1");
-            ActionEventArgs action = new ActionEventArgs();
-            action.Command = command;
-            Delegate handler = (Delegate)view.GetType().GetField("ProcessAction", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
-            handler.DynamicInvoke(view, action);
+            DevExpress.XtraTreeList.TreeList tree = (DevExpress.XtraTreeList.TreeList)Field(view, "workspaceTree");
+            tree.FocusedNode = null;
+            tree.FocusedNode = tree.Nodes.First();
             Application.DoEvents();
+            ToolStripMenuItem item = ((Dictionary<AvailableActions, ToolStripMenuItem>)Field(view, "contextItems"))[action];
+            Assert.True(SignedInClient.WaitFor(() => item.Enabled), action + " is disabled");
+            item.PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// The cell texts of a sheet's rows, as the spreadsheet shows them.
+        /// </summary>
+        private static string[][] Rows(string book, string sheetName)
+        {
+            using (FileStream stream = File.OpenRead(book))
+            {
+                NPOI.SS.UserModel.ISheet sheet = new NPOI.XSSF.UserModel.XSSFWorkbook(stream).GetSheet(sheetName);
+                return Enumerable.Range(0, sheet.LastRowNum + 1).Select(r => sheet.GetRow(r) == null ? new string[0]
+                    : Enumerable.Range(0, sheet.GetRow(r).LastCellNum).Select(c => Convert.ToString(sheet.GetRow(r).GetCell(c))).ToArray()).ToArray();
+            }
         }
 
         private static IContent Budget(IWorkspace workspace)
@@ -121,39 +137,55 @@ namespace Permissions.Tests
         }
 
         /// <summary>
-        /// Export document and folder details to the file the user chooses: the rows are gathered, but the workbook is made by
-        /// the spreadsheet library, which refuses without its licence: the export failure is
-        /// shown and no workbook is written.
+        /// Export document and folder details to the file the user chooses, behind the
+        /// spreadsheet licence check: the workbook holds the snapshot heading, the table header
+        /// with the published field, and a row with the path, name and field value of each
+        /// folder and document.
         /// </summary>
         [Fact]
-        public void ExportOfDocumentDetailsStopsAtTheSpreadsheetLicence()
+        public void ExportOfDocumentDetailsWritesTheirRowsToTheWorkbook()
         {
-            client.Open("Project Atlas");
-            string[] before = Directory.GetFiles(client.Folder.Path, "*.xls*", SearchOption.AllDirectories);
+            IWorkspace workspace = client.Open("Project Atlas");
+            IContent budget = Budget(workspace);
+            string book = Path.Combine(client.Folder.Path, "Document details.xlsx");
 
             DialogWatcher watcher = new DialogWatcher();
-            using (watcher)
-            using (DialogWatcher.ChooseFile(Path.Combine(client.Folder.Path, "Document details.xlsx")))
+            Aspose.LicenseFile.Licensed = true;
+            try
             {
-                TreeCommand(Lanvivio.Client.WSBClientV2.Common.Action.ExportDocMetadata);
+                using (watcher)
+                using (DialogWatcher.ChooseFile(book))
+                {
+                    TreeCommand(AvailableActions.ExportExchangeView);
+                }
+            }
+            finally
+            {
+                Aspose.LicenseFile.Licensed = false;
             }
 
-            Assert.Equal(new[] { Resources.GetString("BulkImport_ExportReportFailedTitle") + ": " + Resources.GetString("BulkImport_ExportFailed") }, watcher.Messages);
-            Exception refused = Assert.Throws<TypeInitializationException>(() => ExcelHelper.ExcelHelper.CreateXLSXFile(null, new List<string>(), "Report"));
-            Assert.Contains("Aspose.Total.lic", refused.InnerException.Message);
-            Assert.Equal(before, Directory.GetFiles(client.Folder.Path, "*.xls*", SearchOption.AllDirectories));
+            Assert.Empty(watcher.Messages);
+            string[][] rows = Rows(book, "DALVIRIA Report");
+            Assert.Equal(Resources.GetString("BulkImport_DocumentListSnapshot"), rows[0].Single());
+            Assert.Equal(new[] { Resources.GetString("BulkImport_ExchangeName"), "Project Atlas" }, rows[2]);
+            Assert.Equal(new[] { Resources.GetString("BulkImport_DocumentFolderId"), Resources.GetString("BulkImport_EntityType"), Resources.GetString("BulkImport_CompleteFolderPath"),
+                Resources.GetString("BulkImport_CurrentDocFolderName"), Resources.GetString("BulkImport_NewDocFolderName"), "Region" }, rows[5].Take(6));
+            string[] budgetRow = rows.Single(r => r.Length > 0 && r[0] == budget.CurrentID);
+            Assert.Equal(new[] { "Financials", budget.Name, string.Empty, Region(budget) }, budgetRow.Skip(2).Take(4));
+            Assert.Contains(rows, r => r.Length > 3 && r[3] == "Legal");
         }
 
         /// <summary>
-        /// Import document and folder updates from a workbook in the export's shape: the workbook
-        /// is read through the spreadsheet library, which refuses without its licence, so the
-        /// file cannot be loaded, Apply stays off and the document keeps its name and values.
+        /// Import document and folder updates from a workbook in the export's shape, behind the
+        /// spreadsheet licence check: the workbook is read and validated, Apply commits the new
+        /// name and field value of the document, and Update sends them to the server.
         /// </summary>
         [Fact]
-        public void ImportOfDocumentUpdatesStopsAtTheSpreadsheetLicence()
+        public void ImportOfDocumentUpdatesRenamesTheDocumentAndSetsItsValue()
         {
             IWorkspace workspace = client.Open("Project Atlas");
-            string regionBefore = Region(Budget(workspace));
+            Func<IContent> letter = () => ((IFolder)workspace.getTopLevelFolders().Single(f => f.Name == "Financials").Children.Single(c => c.Name == "2023 Accounts")).Children.Single(c => c.CurrentID == "3002");
+            string name = letter().Name;
             string book = Path.Combine(client.Folder.Path, "Document updates.xlsx");
             using (NPOI.XSSF.UserModel.XSSFWorkbook workbook = new NPOI.XSSF.UserModel.XSSFWorkbook())
             {
@@ -162,7 +194,7 @@ namespace Permissions.Tests
                 {
                     new[] { Resources.GetString("BulkImport_DocumentFolderId"), Resources.GetString("BulkImport_EntityType"), Resources.GetString("BulkImport_CompleteFolderPath"),
                         Resources.GetString("BulkImport_CurrentDocFolderName"), Resources.GetString("BulkImport_NewDocFolderName"), "Region" },
-                    new[] { "3001", "Document", "Financials", "Budget Summary", "Budget Summary 2024", "LATAM" }
+                    new[] { "3002", "Document", "Financials\\2023 Accounts", name, name + " (signed)", "LATAM" }
                 };
                 for (int r = 0; r < rows.Length; r++)
                 {
@@ -188,15 +220,25 @@ namespace Permissions.Tests
                 s.Apply();
             };
 
-            TreeCommand(Lanvivio.Client.WSBClientV2.Common.Action.ImportDocMetadata);
+            Aspose.LicenseFile.Licensed = true;
+            try
+            {
+                TreeCommand(AvailableActions.ImportDocumentUpdates);
+            }
+            finally
+            {
+                Aspose.LicenseFile.Licensed = false;
+            }
 
             Assert.True(importScreen.Shown);
-            Assert.Equal(new[] { Resources.GetString("FileSplit_DataFileUnableToLoad") }, errors);
-            Assert.False(finishEnabled);
-            Exception refused = Assert.Throws<TypeInitializationException>(() => ExcelHelper.ExcelHelper.IsFilePasswordProtected(book));
-            Assert.Contains("Aspose.Total.lic", refused.InnerException.Message);
+            Assert.Empty(errors);
+            Assert.True(finishEnabled);
+            Assert.Empty(importScreen.Errors);
+            Assert.Equal(name + " (signed)", letter().Name);
+            Assert.Equal(SyncJobStatus.Completed, PermissionJobsTests.Update(client, workspace));
             Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
-            Assert.Equal(regionBefore, Region(Budget(workspace)));
+            Assert.Equal(name + " (signed)", letter().Name);
+            Assert.Equal("LATAM", Region(letter()));
         }
 
         /// <summary>

@@ -120,6 +120,11 @@ namespace Permissions.Tests
         /// </summary>
         private SyncJobStatus Update(IWorkspace workspace)
         {
+            return Update(client, workspace);
+        }
+
+        internal static SyncJobStatus Update(SignedInClient client, IWorkspace workspace)
+        {
             Assert.Equal(Response.Success, workspace.UpdateWorkspace());
             ISyncJob job = client.ClientManager.User.getSyncJobProxyList().Single(j => j.WorkspaceID == workspace.WorkSpaceID && (SyncJobStatus)j.DisplayStatus == SyncJobStatus.Staged);
             job.addToQueue();

@@ -851,13 +851,14 @@ namespace Lanvivio.Platform.ObjectImpl
         }
 
         /// <summary>
-        /// Check if the custom field can be edited
+        /// Check if the custom field can be edited: the server grants it as CONTROL, a field kept
+        /// locally as EDIT
         /// </summary>
         public bool IsEditable
         {
             get
             {
-                if (this.Permission == PermissionType.EDIT)
+                if (this.Permission == PermissionType.EDIT || this.Permission == PermissionType.Control)
                 {
                     return true;
                 }

@@ -340,6 +340,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             if (this.isLoaded())
             {
                 GetCustomFieldsActions(availActionsList, cont);
+                // The tree's export and import of document and folder details.
+                availActionsList.Add(AvailableActions.ExportExchangeView);
+                availActionsList.Add(AvailableActions.ImportDocumentUpdates);
 
                 // When freezing is allowed, the method returns right after adding freezeIndex.
                 // Undo/redo, group-permission and permission actions are added only when the index
@@ -411,6 +414,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         {
             if (this.IsCustomFieldEnabled)
             {
+                availActionsList.Add(AvailableActions.DefineCustomFields);
                 availActionsList.Add(AvailableActions.addCustomFieldToFolder);
                 availActionsList.Add(AvailableActions.addExistingCustomFieldToFolder);
 
@@ -805,7 +809,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
                 //Adding header for all CFs
                 ICustomField[] publishedCustomFields = this.GetActivePublishedCustomFields(
-                                                                    CustomFieldType.newPublished);
+                                                                    CustomFieldType.Document);
                 if (publishedCustomFields != null && publishedCustomFields.Length > 0)
                 {
                     foreach (CustomField customField in publishedCustomFields)
