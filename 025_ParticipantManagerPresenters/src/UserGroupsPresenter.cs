@@ -323,7 +323,7 @@ namespace ParticipantManager.Presenters
 
         private void OnImportUsers(object sender, EventArgs e)
         {
-            CommonData.Instance().RaiseImportParticipants(sender, new BulkOperationArgs(OperationType.NONE));
+            CommonData.Instance().RaiseImportParticipants(sender, new BulkOperationArgs(OperationType.CREATE));
         }
 
         private void OnDeleteGroup(object sender, EventArgs e)

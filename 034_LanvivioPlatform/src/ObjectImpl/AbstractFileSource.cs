@@ -265,9 +265,9 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             AbstractImportBaseResult importResults = null;
 
-            // Groups and registered users both use ImportResult. The same object is filled
-            // differently depending on ImportObjectType.
-            if (this.ImportObjectType == ImportObjectTypes.Groups || this.ImportObjectType == ImportObjectTypes.RegiseredUser)
+            // Groups and users (the participant wizard's Users, also named RegiseredUser) both use
+            // ImportResult. The same object is filled differently depending on ImportObjectType.
+            if (this.ImportObjectType == ImportObjectTypes.Groups || this.ImportObjectType == ImportObjectTypes.RegiseredUser || this.ImportObjectType == ImportObjectTypes.Users)
             {
                 importResults = new ImportResult();
                 importResults.Workspace = this.Workspace;
@@ -275,7 +275,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 (importResults as ImportResult).ImportObjectType = ImportObjectType;
                 if (this.ImportObjectType == ImportObjectTypes.Groups)
                     (importResults as ImportResult).PopulateGroups(this.FilteredDataset().Tables[0], this.mappingFields);
-                else if (this.ImportObjectType == ImportObjectTypes.RegiseredUser)
+                else
                     (importResults as ImportResult).PopulateWorkspaceUser(this.FilteredDataset().Tables[0], this.mappingFields);
                 importResults.online();
                 importResults.register(this.Id.WorkspaceId);

@@ -397,7 +397,7 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation
                     adapter.ConfigOptionList.Add(new UnsupportedCharsSettings());
                 }
             }
-            else if (adapterType == AdapterType.LDAP)
+            else if (adapterType == AdapterType.LDAP || adapterType == AdapterType.WSBE)
             {
                 if (adapter.GetConfigOption(typeof(ProcessingOptions)) == null)
                 {
