@@ -3,9 +3,7 @@ using System.Runtime.CompilerServices;
 
 // Only the test assemblies that run the Word and spreadsheet jobs behind the check reach Licensed.
 [assembly: InternalsVisibleTo("Permissions.Tests")]
-[assembly: InternalsVisibleTo("Screens.Tests")]
 [assembly: InternalsVisibleTo("FileSplitUI.Tests")]
-[assembly: InternalsVisibleTo("Content.Tests")]
 
 namespace Aspose
 {

@@ -4,9 +4,11 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using Lanvivio.Client.FileSplit.UI;
 using Lanvivio.Client.FileSplit.UI.Views;
 using Xunit;
 
+[assembly: TestFramework("ClientFixture.LicensedStart", "FileSplitUI.Tests")]
 namespace FileSplitUI.Tests
 {
     /// <summary>
@@ -46,39 +48,72 @@ namespace FileSplitUI.Tests
         }
 
         /// <summary>
-        /// The exported codes are turned into the workbook by the spreadsheet library, whose
-        /// licence check refuses without a licence file: the workbook is not written.
+        /// Reports from the distributions screen's bar, behind the spreadsheet licence check: the
+        /// first list of codes is exported, and the workbook written where the user chose holds
+        /// the report's columns (the codes of that list have no rows of their own).
         /// </summary>
         [Fact]
-        public void ExportingTheChosenCodesStopsAtTheSpreadsheetLicenceCheck()
+        public void ExportingTheChosenCodesWritesTheirWorkbook()
         {
             string workbook = Path.Combine(platform.Folder.Path, "Access codes.xlsx");
             // The form opens its Save dialog on the desktop folder, which is kept in the test's folder.
             string desktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", platform.Folder.Path);
+            Exception failure = null;
+            Timer answer = new Timer();
+            answer.Interval = 200;
+            answer.Tick += (sender, e) =>
+            {
+                ReportsView reports = Application.OpenForms.OfType<ReportsView>().FirstOrDefault(f => f.Visible);
+                if (reports == null)
+                {
+                    return;
+                }
+                answer.Stop();
+                try
+                {
+                    ImageListBoxControl codes = Screen.Find<ImageListBoxControl>(reports, "iLstDBCodes");
+                    codes.SelectedIndex = 0;
+                    using (SaveAs(workbook))
+                    {
+                        Screen.Find<SimpleButton>(reports, "btnExport").PerformClick();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+                reports.Close();
+            };
+            Aspose.LicenseFile.Licensed = true;
             try
             {
                 using (MessageWatcher watcher = new MessageWatcher())
-                using (ReportsView reports = new ReportsView())
+                using (MainScreen main = new MainScreen())
                 {
-                    InvalidOperationException stopped = Assert.Throws<InvalidOperationException>(() => Screen.ShowModal(reports, form =>
-                    {
-                        Screen.Find<ImageListBoxControl>(reports, "iLstDBCodes").SelectedIndex = 0;
-                        using (SaveAs(workbook))
-                        {
-                            Screen.Find<SimpleButton>(reports, "btnExport").PerformClick();
-                        }
-                    }));
-
-                    Assert.Contains("Aspose.Total.lic", stopped.InnerException.InnerException.Message);
+                    main.Show();
+                    Application.DoEvents();
+                    DistributionsView list = Screen.Find<DistributionsView>(main, "distributionsView1");
+                    Assert.True(((DevExpress.XtraBars.BarItem)typeof(DistributionsView).GetField("barButtonItem4", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list)).Enabled);
+                    answer.Start();
+                    Screen.ClickMenu(list, "barButtonItem4");
+                    Assert.Null(failure);
                     Assert.Empty(watcher.Messages);
                 }
             }
             finally
             {
+                answer.Dispose();
+                Aspose.LicenseFile.Licensed = false;
                 Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
             }
-            Assert.False(File.Exists(workbook));
+            using (FileStream stream = File.OpenRead(workbook))
+            {
+                NPOI.SS.UserModel.ISheet sheet = new NPOI.XSSF.UserModel.XSSFWorkbook(stream).GetSheetAt(0);
+                string[] rows = Enumerable.Range(0, sheet.LastRowNum + 1).Where(r => sheet.GetRow(r) != null)
+                    .Select(r => string.Join("|", sheet.GetRow(r).Cells.Select(c => c.ToString()))).ToArray();
+                Assert.Equal(new[] { "Exchange_ID|Exchange_Name|ObjectType|ObjectName|ObjectId" }, rows);
+            }
         }
     }
 }

@@ -15,6 +15,7 @@ using Xunit;
 using ClientFixture;
 using Resources = Lanvivio.Common.ILResources.ILResources;
 
+[assembly: TestFramework("ClientFixture.LicensedStart", "Permissions.Tests")]
 namespace Permissions.Tests
 {
     /// <summary>
