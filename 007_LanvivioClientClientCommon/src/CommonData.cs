@@ -820,11 +820,6 @@ namespace Lanvivio.Client.ClientCommon
                 if (selectedItems != null && selectedItems.Count == 1 && current == parentItem)
                 {
                     RaiseParentItemChanged(this, EventArgs.Empty);
-                    // A listener that empties its own list reports that selection meanwhile; this
-                    // one is the one whose actions are worked out.
-                    selectedItems = selections;
-                    parentItem = parentObject;
-                    currentGesture = userGesture;
                 }
             }
             ProcessSelectionChange();
