@@ -1255,7 +1255,7 @@ namespace Lanvivio.Client.ClientCommon
                     (parentItem is global::Lanvivio.Common.BusinessObject.Interface.IWorkspace) &&
                     !IsUserInWorkspace(ILClipBoard.PasteCandidates))
                 {
-                    availableActions.Add(AvailableActions.Resend);
+                    availableActions.Add(AvailableActions.Paste);
                 }
             }
 

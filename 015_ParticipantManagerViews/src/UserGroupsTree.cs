@@ -511,7 +511,7 @@ namespace ParticipantManager.Views
                 barmenu_DeleteGroup.Enabled = grps.Contains(AvailableActions.Delete);
                 barmenu_UndelGroup.Enabled = grps.Contains(AvailableActions.Undelete);
                 barmenu_EditGroup.Enabled = grps.Contains(AvailableActions.GROUP_PROPERTIES);
-                barmenu_PasteUsers.Enabled = grps.Contains(AvailableActions.PasteParticipants);
+                barmenu_PasteUsers.Enabled = grps.Contains(AvailableActions.Paste);
                 barmenu_SetPermission.Enabled = grps.Contains(AvailableActions.SetGroupPermissions);
                 // This item is enabled when either the workspace action or the exchange action for
                 // custom field values is available.
@@ -660,6 +660,12 @@ namespace ParticipantManager.Views
                     break;
                 case AvailableActions.PasteParticipants:
                     item = barmenu_PasteUsers;
+                    break;
+                case AvailableActions.IMPORT_PARTICIPANT:
+                    item = barmenu_Import;
+                    break;
+                case AvailableActions.ACTION_PM_EXPORT:
+                    item = barmenu_Export;
                     break;
                 case AvailableActions.DownloadDocuments:
                     item = barItem_DownloadAllFiles;

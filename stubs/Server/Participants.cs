@@ -80,6 +80,12 @@ namespace ContentServer
                 return;
             }
             IEnumerable<Participant> participants = workspace.Participants.Where(p => !p.Removed);
+            // Asked for the users who removed themselves: this server refuses a self-removal, so
+            // there are none.
+            if (IsTrue(call["returnSelfDeletedUsers"]))
+            {
+                participants = Enumerable.Empty<Participant>();
+            }
             if (!string.IsNullOrEmpty(call["email"]))
             {
                 Account account = Store.FindUser(call["email"]);

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -193,26 +194,44 @@ namespace Permissions.Tests
         }
 
         /// <summary>
-        /// The group permissions screen: for the chosen group, ticking See on a folder stages the
-        /// right on the folder and what it holds; Apply saves the staging and Update sends it.
+        /// The group permissions screen, opened with Set permissions in the menu of a group on
+        /// the Users &amp; Groups tab: for that group, ticking See on a folder stages the right on
+        /// the folder and what it holds; Apply saves the staging and Update sends it.
         /// </summary>
         [Fact]
         public void GroupPermissionsGrantAGroupAFolderOnUpdate()
         {
             IWorkspace workspace = client.Open("Project Atlas");
-            IWorkspaceUserGroup bidder = workspace.GetWorkspaceGroups(false).Single(g => g.DisplayName == "Bidder A");
             object seeBefore = null;
-            using (new DialogWatcher().Answer<GroupPermissionsView>(Closing<GroupPermissionsView>(view =>
+            CommonData.Instance().RaiseToggleViewMode(this, new StatusEventArgs(true));
+            try
             {
-                TreeListNode root = ((TreeList)F(view, "ContentsTree")).Nodes[0];
-                root.Expanded = true;
-                TreeListNode legalNode = root.Nodes.Cast<TreeListNode>().Single(n => ((string)n.GetValue("Title")).EndsWith("Legal"));
-                seeBefore = legalNode.GetValue("See");
-                legalNode.SetValue("See", true);
-                ((SimpleButton)F(view, "ApplyButton")).PerformClick();
-            })))
+                // A right-click on the group selects it and opens its menu.
+                object tree = F(client.Main, "userGroupsTree");
+                TreeList groups = (TreeList)F(tree, "treeListGroups");
+                Rectangle row = groups.Nodes[0].Nodes.Cast<TreeListNode>().Single(n => (string)n.GetValue(0) == "Bidder A").Bounds;
+                MouseEventArgs click = new MouseEventArgs(MouseButtons.Right, 1, row.Left + 5, row.Top + row.Height / 2, 0);
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(groups, new object[] { click });
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(groups, new object[] { click });
+                Application.DoEvents();
+                Assert.True(((BarItem)F(tree, "barmenu_SetPermission")).Enabled, "Set permissions is disabled");
+                ((ContextMenuStrip)typeof(PopupMenu).GetField("menu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(F(tree, "popupMenu_Group"))).Close();
+                using (new DialogWatcher().Answer<GroupPermissionsView>(Closing<GroupPermissionsView>(view =>
+                {
+                    TreeListNode root = ((TreeList)F(view, "ContentsTree")).Nodes[0];
+                    root.Expanded = true;
+                    TreeListNode legalNode = root.Nodes.Cast<TreeListNode>().Single(n => ((string)n.GetValue("Title")).EndsWith("Legal"));
+                    seeBefore = legalNode.GetValue("See");
+                    legalNode.SetValue("See", true);
+                    ((SimpleButton)F(view, "ApplyButton")).PerformClick();
+                })))
+                {
+                    Click(tree, "barmenu_SetPermission");
+                }
+            }
+            finally
             {
-                CommonData.Instance().ShowGroupPermissions(this, new WorkspaceGroupArgs(workspace, bidder));
+                CommonData.Instance().RaiseToggleViewMode(this, new StatusEventArgs(false));
             }
             ThrowAnswerFailure();
 

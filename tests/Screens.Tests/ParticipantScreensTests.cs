@@ -154,6 +154,55 @@ namespace Screens.Tests
             Application.DoEvents();
         }
 
+        private static readonly MethodInfo MouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+        private static readonly MethodInfo MouseUp = typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        /// <summary>
+        /// A right-click on the control at the point: the view selects what is under it and opens
+        /// its context menu with each item enabled for that selection.
+        /// </summary>
+        private static void RightClick(Control control, Point point)
+        {
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Right, 1, point.X, point.Y, 0);
+            MouseDown.Invoke(control, new object[] { click });
+            MouseUp.Invoke(control, new object[] { click });
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// A right-click on the named group of the tree (null: the workspace itself).
+        /// </summary>
+        private static void RightClickNode(string name)
+        {
+            Rectangle row = Node(name).Bounds;
+            RightClick(GroupTree, new Point(row.Left + 5, row.Top + row.Height / 2));
+        }
+
+        /// <summary>
+        /// A right-click on the participant's row of the list.
+        /// </summary>
+        private static void RightClickParticipant(string email)
+        {
+            SelectParticipant(email);
+            DataGridView grid = Find<DevExpress.XtraGrid.GridControl>(list, "gridParticipants");
+            Rectangle row = grid.GetRowDisplayRectangle(grid.CurrentCell.RowIndex, false);
+            RightClick(grid, new Point(row.Left + row.Width / 2, row.Top + row.Height / 2));
+        }
+
+        /// <summary>
+        /// Chooses an item of the context menu the last right-click opened on the view; the item
+        /// must be shown and enabled there.
+        /// </summary>
+        private static void Choose(Control view, string popupName, string itemName)
+        {
+            PopupMenu popup = (PopupMenu)view.GetType().GetField(popupName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            BarItem item = (BarItem)view.GetType().GetField(itemName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            Assert.True(popup.Visible, "no context menu");
+            Assert.True(item.Visibility != BarItemVisibility.Never && item.Enabled, itemName + " is not offered");
+            ((ContextMenuStrip)typeof(PopupMenu).GetField("menu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(popup)).Close();
+            Click(view, itemName);
+        }
+
         private static IWorkspaceUser User(string email)
         {
             return workspace.GetWorkspaceUsers().Single(u => u.UserDetails.EmailId == email);
@@ -222,56 +271,75 @@ namespace Screens.Tests
             Assert.Contains("ben.okafor@example.com", ListedEmails());
         }
 
+        /// <summary>
+        /// Add participant in the group tree's menu of the workspace: the dialog takes only a valid
+        /// e-mail address, and Update adds the participant on the server.
+        /// </summary>
         [Fact]
         public void AddAParticipantWhoseEmailTheViewAccepts()
         {
-            using (AddParticipantView view = new AddParticipantView(workspace))
+            bool[] addEnabled = new bool[2];
+            RightClickNode(null);
+            Answering<AddParticipantView>(() => Choose(tree, "popupMenu_Group", "barmenu_AddUser"), view => true, view =>
             {
-                view.Show();
                 SimpleButton addClose = Find<SimpleButton>(view, "btnAddClose");
-
                 Fill(view, "carol.diaz@example", "Carol", "Diaz", "Diaz Legal", "+1 415 555 0144");
-                Assert.False(addClose.Enabled);
-                addClose.PerformClick();
-                Assert.DoesNotContain(workspace.GetWorkspaceUsers(), u => u.UserDetails.EmailId.StartsWith("carol.diaz"));
-
+                addEnabled[0] = addClose.Enabled;
                 Fill(view, "carol.diaz@example.com", "Carol", "Diaz", "Diaz Legal", "+1 415 555 0144");
-                Assert.True(addClose.Enabled);
+                addEnabled[1] = addClose.Enabled;
                 addClose.PerformClick();
-            }
+            });
 
-            IWorkspaceUser carol = User("carol.diaz@example.com");
-            Assert.Equal("Diaz Legal", carol.UserDetails.Organization);
+            Assert.Equal(new[] { false, true }, addEnabled);
+            Assert.Equal("Diaz Legal", User("carol.diaz@example.com").UserDetails.Organization);
             SelectNode(null);
             Assert.Contains("carol.diaz@example.com", ListedEmails());
+
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            IWorkspaceUser carol = User("carol.diaz@example.com");
+            Assert.Equal(ChangeStatus.NotChanged, (ChangeStatus)carol.DisplayStatus);
+            Assert.Equal("Diaz Legal", carol.UserDetails.Organization);
         }
 
+        /// <summary>
+        /// Edit user in the list's menu: the workspace role and Key Contact chosen in the dialog
+        /// are sent on Update.
+        /// </summary>
         [Fact]
-        public void EditAParticipantFromTheList()
+        public void EditTheRoleAndKeyContactOfAParticipant()
         {
+            string publisher = Lanvivio.Common.ILResources.ILResources.GetEnumString(WorkspaceUserRoleType.PUBLISHER);
             SelectNode(null);
-            SelectParticipant("ben.okafor@example.com");
-            IUIParticipant ben = list.Participants.Single(p => p.EmailID == "ben.okafor@example.com");
-            using (AddParticipantView view = new AddParticipantView(workspace, ben))
+            string edited = null;
+            RightClickParticipant("ben.okafor@example.com");
+            Answering<AddParticipantView>(() => Choose(list, "popupMenuParticipants", "barmenu_Edit"), view => true, view =>
             {
-                view.Show();
-                Assert.Equal("ben.okafor@example.com", Find<TextEdit>(view, "editEMail").Text);
-                Find<TextEdit>(view, "editPhone").Text = "+44 20 7946 0999";
+                edited = Find<TextEdit>(view, "editEMail").Text;
+                Find<ComboBoxEdit>(view, "comboRole").SelectedItem = publisher;
+                Find<CheckEdit>(view, "checkKey").Checked = true;
                 view.ValidateChildren();
                 Find<SimpleButton>(view, "btnAddClose").PerformClick();
-            }
+            });
 
-            Assert.Equal("+44 20 7946 0999", User("ben.okafor@example.com").UserDetails.Phone);
+            Assert.Equal("ben.okafor@example.com", edited);
+            Assert.Equal(publisher, list.Participants.Single(p => p.EmailID == "ben.okafor@example.com").RoleString);
+
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            IWorkspaceUser ben = User("ben.okafor@example.com");
+            Assert.Equal(WorkspaceUserRoleType.PUBLISHER, ben.UserDetails.Role);
+            Assert.True(ben.UserDetails.KeyContact);
         }
 
         [Fact]
         public void RemoveAParticipantFromTheWorkspace()
         {
             SelectNode(null);
-            SelectParticipant("sync.service@example.com");
+            RightClickParticipant("sync.service@example.com");
             using (MessageWatcher watcher = new MessageWatcher(DialogResult.Yes))
             {
-                Click(list, "barmenu_Delete");
+                Choose(list, "popupMenuParticipants", "barmenu_Delete");
                 Assert.Single(watcher.Messages);
             }
 
@@ -317,13 +385,22 @@ namespace Screens.Tests
         [Fact]
         public void AddAGroupToTheWorkspace()
         {
-            using (AddGroupView view = new AddGroupView(new IUIWorkspace(workspace)))
+            // New group in the menu of a group: an empty name is not taken.
+            bool[] addEnabled = new bool[2];
+            RightClickNode("Deal Team");
+            Answering<AddGroupView>(() => Choose(tree, "popupMenu_Group", "barmenu_AddGroup"), view => true, view =>
             {
-                view.Show();
+                SimpleButton addClose = Find<SimpleButton>(view, "btnAddClose");
+                Find<TextEdit>(view, "editName").Text = string.Empty;
+                view.ValidateChildren();
+                addEnabled[0] = addClose.Enabled;
                 Find<TextEdit>(view, "editName").Text = "Bidder B";
                 view.ValidateChildren();
-                Find<SimpleButton>(view, "btnAddClose").PerformClick();
-            }
+                addEnabled[1] = addClose.Enabled;
+                addClose.PerformClick();
+            });
+
+            Assert.Equal(new[] { false, true }, addEnabled);
 
             Assert.Equal(ChangeStatus.Added, (ChangeStatus)workspace.GetWorkspaceGroups(false).Single(g => g.DisplayName == "Bidder B").DisplayStatus);
             CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(workspace));
@@ -347,21 +424,19 @@ namespace Screens.Tests
             try
             {
                 CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(borealis));
-                SelectNode("Lenders");
                 screen.Activate();
-                GroupTree.Focus();
-                Application.DoEvents();
+                RightClickNode("Lenders");
                 Assert.True(tree.HasFocus);
-                bool asked = false;
+                string question = null;
                 using (new MessageWatcher(DialogResult.Yes))
                 {
-                    Answering<RemoveGroupView>(() => Click(tree, "barmenu_DeleteGroup"), view => true, view =>
+                    Answering<RemoveGroupView>(() => Choose(tree, "popupMenu_Group", "barmenu_DeleteGroup"), view => true, view =>
                     {
-                        asked = true;
+                        question = string.Join(" | ", new[] { "labelRemoveGroup", "rbnRemoveGroup", "rbnRemoveBoth" }.Select(name => Find<Control>(view, name).Text));
                         Find<SimpleButton>(view, "btnRemove").PerformClick();
                     });
                 }
-                Assert.True(asked);
+                Assert.Equal("Are you sure you want to remove the group 'Lenders'? | Remove the group only | Remove the group and its participants", question);
                 IWorkspaceUserGroup lenders = borealis.GetWorkspaceGroups(true).Single(g => g.DisplayName == "Lenders");
                 Assert.True(lenders.hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE));
 
@@ -413,16 +488,16 @@ namespace Screens.Tests
         }
 
         /// <summary>
-        /// Export participants in the group tree's menu: the participants the list shows are
+        /// Export participants in the workspace's menu of the group tree: the participants the list shows are
         /// written to the file chosen in the save dialog, one line each.
         /// </summary>
         [Fact]
         public void ExportTheListedParticipantsToAFile()
         {
-            SelectNode("Deal Team");
+            RightClickNode(null);
             string file = Path.Combine(platform.Folder.Path, "participants-" + Path.GetRandomFileName() + ".csv");
             SaveFileDialog save = (SaveFileDialog)list.GetType().GetField("savefileExport", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
-            Answering<Form>(() => Click(tree, "barmenu_Export"), form => form.GetType().DeclaringType == typeof(CommonDialog), form =>
+            Answering<Form>(() => Choose(tree, "popupMenu_Group", "barmenu_Export"), form => form.GetType().DeclaringType == typeof(CommonDialog), form =>
             {
                 // The save dialog's own name box and button.
                 ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(save)).Text = file;
@@ -431,27 +506,28 @@ namespace Screens.Tests
 
             string[] lines = File.ReadAllLines(file);
             Assert.Contains(lines, l => l.Contains("ana.lopez@example.com") && l.Contains("Northbridge Capital"));
-            Assert.DoesNotContain(lines, l => l.Contains("ben.okafor@example.com"));
+            Assert.Contains(lines, l => l.Contains("ben.okafor@example.com") && l.Contains("Okafor Partners"));
         }
 
         /// <summary>
         /// Copy participants in the list's menu and Paste participants in the group tree's menu
         /// of another workspace: the copied participant is added there with the same details.
+        /// Within the workspace, Paste is offered once the participant is no longer there.
         /// </summary>
         [Fact]
-        public void CopyAParticipantIntoAnotherWorkspace()
+        public void CopyAParticipantIntoAnotherWorkspaceAndBack()
         {
             SelectNode(null);
-            SelectParticipant("ben.okafor@example.com");
-            Click(list, "barmenu_Copy");
+            RightClickParticipant("ben.okafor@example.com");
+            Choose(list, "popupMenuParticipants", "barmenu_Copy");
 
             IWorkspace borealis = platform.ClientManager.RefreshUserRootItems().OfType<IWorkspace>().Single(w => w.DisplayName == "Project Borealis");
             borealis.getTopLevelFolders();
             try
             {
                 CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(borealis));
-                SelectNode(null);
-                Click(tree, "barmenu_PasteUsers");
+                RightClickNode(null);
+                Choose(tree, "popupMenu_Group", "barmenu_PasteUsers");
                 Assert.True(borealis.GetWorkspaceUsers().Single(u => u.UserDetails.EmailId == "ben.okafor@example.com").hasStatus(ChangeStatus.Created));
                 Assert.Contains("ben.okafor@example.com", ListedEmails());
                 Assert.Equal("Okafor Partners", list.Participants.Single(p => p.EmailID == "ben.okafor@example.com").Organization);
@@ -468,6 +544,25 @@ namespace Screens.Tests
                 workspace.getTopLevelFolders();
                 CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(workspace));
             }
+
+            RightClickNode(null);
+            Assert.False(((BarItem)tree.GetType().GetField("barmenu_PasteUsers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tree)).Enabled);
+            RightClickParticipant("ben.okafor@example.com");
+            using (new MessageWatcher(DialogResult.Yes))
+            {
+                Choose(list, "popupMenuParticipants", "barmenu_Delete");
+            }
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(workspace));
+            Assert.DoesNotContain("ben.okafor@example.com", ListedEmails());
+
+            RightClickNode(null);
+            Choose(tree, "popupMenu_Group", "barmenu_PasteUsers");
+            Assert.Contains("ben.okafor@example.com", ListedEmails());
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            Assert.Equal("Okafor Partners", User("ben.okafor@example.com").UserDetails.Organization);
         }
 
         /// <summary>
@@ -483,11 +578,9 @@ namespace Screens.Tests
             try
             {
                 SelectNode("Deal Team");
-                SelectParticipant("ana.lopez@example.com");
-                // The selection's actions are worked out, as the list's menu reads them.
-                Assert.Contains(AvailableActions.Copy, CommonData.Instance().CurrentActions);
+                RightClickParticipant("ana.lopez@example.com");
                 bool asked = false;
-                Answering<EditGroupMemberView>(() => Click(list, "barmenu_EditMemberRole"), view => true, view =>
+                Answering<EditGroupMemberView>(() => Choose(list, "popupMenuParticipants", "barmenu_EditMemberRole"), view => true, view =>
                 {
                     asked = true;
                     CheckedListBoxControl roles = Find<CheckedListBoxControl>(view, "MemberRolegroupList");
@@ -524,21 +617,18 @@ namespace Screens.Tests
             CommonData.Instance().RaisePreferenceChanged(this, new PreferenceEventArgs(Preference.ShowDeleted, true));
             try
             {
-                SelectNode("Deal Team");
                 screen.Activate();
-                GroupTree.Focus();
-                Application.DoEvents();
+                RightClickNode("Deal Team");
                 bool asked = false;
                 using (new MessageWatcher(DialogResult.Yes))
                 {
-                    Answering<RemoveGroupView>(() => Click(tree, "barmenu_DeleteGroup"), view => true, view => Find<SimpleButton>(view, "btnRemove").PerformClick());
+                    Answering<RemoveGroupView>(() => Choose(tree, "popupMenu_Group", "barmenu_DeleteGroup"), view => true, view => Find<SimpleButton>(view, "btnRemove").PerformClick());
                     Assert.True(workspace.GetWorkspaceGroups(true).Single(g => g.DisplayName == "Deal Team").hasStatus(ChangeStatus.PENDING_WORKSPACE_DELETE));
 
                     screen.Activate();
-                    GroupTree.Focus();
-                    Application.DoEvents();
+                    RightClickNode("Deal Team");
                     Assert.True(tree.HasFocus);
-                    Answering<RemoveGroupView>(() => Click(tree, "barmenu_UndelGroup"), view => true, view =>
+                    Answering<RemoveGroupView>(() => Choose(tree, "popupMenu_Group", "barmenu_UndelGroup"), view => true, view =>
                     {
                         asked = true;
                         Find<SimpleButton>(view, "btnRemove").PerformClick();
@@ -566,15 +656,15 @@ namespace Screens.Tests
         public void UndeleteARemovedParticipant()
         {
             SelectNode(null);
-            SelectParticipant("ben.okafor@example.com");
+            RightClickParticipant("ben.okafor@example.com");
             using (new MessageWatcher(DialogResult.Yes))
             {
-                Click(list, "barmenu_Delete");
+                Choose(list, "popupMenuParticipants", "barmenu_Delete");
             }
             Assert.True(User("ben.okafor@example.com").hasStatus(ChangeStatus.Deleted));
 
-            SelectParticipant("ben.okafor@example.com");
-            Click(list, "barmenu_Undelete");
+            RightClickParticipant("ben.okafor@example.com");
+            Choose(list, "popupMenuParticipants", "barmenu_Undelete");
             Assert.False(User("ben.okafor@example.com").hasStatus(ChangeStatus.Deleted));
 
             UpdateIfChanged(workspace);
@@ -648,25 +738,37 @@ namespace Screens.Tests
             }
             try
             {
-                using (BulkUserJobWizard wizard = new BulkUserJobWizard(workspace, OperationType.CREATE))
+                // Import participants in the workspace's menu of the group tree opens the wizard.
                 using (MessageWatcher watcher = new MessageWatcher())
                 {
-                    wizard.Show();
-                    Application.DoEvents();
-                    SelectFileTab selectFile = (SelectFileTab)wizard.CurrentTab;
-                    Find<ButtonEdit>(selectFile, "editbtnSearch").Text = file;
-                    Raise(selectFile, "OpenFile", new FileSysSelectedArgs(file));
-                    for (int i = 0; i < 20 && watcher.Messages.Count == 0; i++)
+                    bool nextEnabled = true, stayed = false;
+                    DialogResult result = DialogResult.None;
+                    BulkUserJobWizard shown = null;
+                    RightClickNode(null);
+                    Answering<BulkUserJobWizard>(() => Choose(tree, "popupMenu_Group", "barmenu_Import"), wizard => wizard.CurrentTab is SelectFileTab, wizard =>
                     {
-                        System.Threading.Thread.Sleep(100);
-                        Application.DoEvents();
-                    }
+                        shown = wizard;
+                        SelectFileTab selectFile = (SelectFileTab)wizard.CurrentTab;
+                        Find<ButtonEdit>(selectFile, "editbtnSearch").Text = file;
+                        Raise(selectFile, "OpenFile", new FileSysSelectedArgs(file));
+                        for (int i = 0; i < 20 && watcher.Messages.Count == 0; i++)
+                        {
+                            System.Threading.Thread.Sleep(100);
+                            Application.DoEvents();
+                        }
+                        nextEnabled = Find<SimpleButton>(wizard, "btnNext").Enabled;
+                        stayed = wizard.CurrentTab == selectFile;
+                        Find<SimpleButton>(wizard, "btnCancel").PerformClick();
+                        result = wizard.DialogResult;
+                    });
 
                     Assert.Equal(new[] { "Replace Warning: " + Lanvivio.Common.ILResources.ILResources.GetString("FileSplit_DataFileUnableToLoad") }, watcher.Messages);
-                    Assert.False(Find<SimpleButton>(wizard, "btnNext").Enabled);
-                    Assert.Same(selectFile, wizard.CurrentTab);
-                    Find<SimpleButton>(wizard, "btnCancel").PerformClick();
-                    Assert.Equal(DialogResult.Cancel, wizard.DialogResult);
+                    Assert.False(nextEnabled);
+                    Assert.True(stayed);
+                    Assert.Equal(DialogResult.Cancel, result);
+                    // The closed wizard still follows the platform's progress events; it is
+                    // disposed so that it does not hold up the downloads of later tests.
+                    shown.Dispose();
                 }
             }
             finally

@@ -62,6 +62,27 @@ namespace Workspaces.Tests
             Assert.Contains("Project Borealis", shown);
         }
 
+        /// <summary>
+        /// File › Import from Excel template with the workspace list shown opens the participant
+        /// import that is not bound to one workspace: it ends in the bulk results step.
+        /// </summary>
+        [Fact]
+        public void ImportingFromAnExcelTemplateOpensTheBulkParticipantImport()
+        {
+            Screens.Click(client, CommandTypes.RefreshWorkspaceList);
+            string[] steps = null;
+            using (new DialogWatcher().Answer<ParticipantManager.Views.BulkJob.BulkUserJobWizard>(Screens.Guarded<ParticipantManager.Views.BulkJob.BulkUserJobWizard>(failures, wizard =>
+            {
+                steps = Screens.Field<List<ParticipantManager.Presenters.BulkJob.IWizardTab>>(wizard, "m_tabs").Select(t => t.GetType().Name).ToArray();
+                Screens.Field<SimpleButton>(wizard, "btnCancel").PerformClick();
+            })))
+            {
+                Assert.True(Screens.Click(client, CommandTypes.File_Import_ExcelTemplate), "import entry disabled");
+            }
+
+            Assert.Equal(new[] { "SelectFileTab", "MatchFieldsTab", "MatchBulkResultsTab" }, steps);
+        }
+
         [Fact]
         public void OpeningAWorkspaceShowsItsTopLevelFolders()
         {

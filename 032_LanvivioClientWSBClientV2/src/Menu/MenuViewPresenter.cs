@@ -458,7 +458,9 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                     }
 
                 // Import Menu, Update Menu and Import share one event and differ only in the
-                // operation type: NEW, UPDATE or OVERWRITE.
+                // operation type: NEW, UPDATE or OVERWRITE. The File menu's import from an Excel
+                // template is the same new import; with no workspace open it is the bulk import.
+                case CommandTypes.File_Import_ExcelTemplate:
                 case CommandTypes.BulkAddParticipants://This is used from menu.xml for as Menu item of action tab.
                     {
                         CommonData.Instance().RaiseImportParticipants(sender, new BulkOperationArgs(Lanvivio.Common.OperationType.CREATE));
@@ -919,7 +921,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                 // otherwise, so the same menu item tracks two different actions.
                 if (showParticipants)
                 {
-                    menuView.EnableMenuItem(CommandTypes.Paste, availableActions.Contains(AvailableActions.PasteParticipants));
+                    menuView.EnableMenuItem(CommandTypes.Paste, availableActions.Contains(AvailableActions.Paste));
                 }
                 else
                 {
@@ -1086,7 +1088,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
             menuView.EnableMenuItem(CommandTypes.AddParticipant, true);
             menuView.EnableMenuItem(CommandTypes.NewExchange, false);
             menuView.EnableMenuItem(CommandTypes.NewExchangeFromExisting, false);
-            menuView.EnableMenuItem(CommandTypes.GroupPermissionManager, false);
+            menuView.EnableMenuItem(CommandTypes.GroupPermissionManager, WorkspacePresenter.SelectedWorkspace != null && WorkspacePresenter.SelectedWorkspace.getAvailableActions(new IBusinessObject[] { WorkspacePresenter.SelectedWorkspace }).Contains(AvailableActions.SetGroupPermissions));
 
             ResetPreProcessingButtons(WorkspacePresenter.SelectedWorkspace);
             menuView.ToggleActionMenu(showParticipants);

@@ -490,9 +490,8 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 this.userDetails = userDetails;
 
-                // This marks a change made from outside the object, which getDisplayStatus ranks
-                // below UPDATED.
-                setStatus(ChangeStatus.UPDATED_EXTERNALLY);
+                // Marks the user for the update that Compare sends.
+                setStatus(ChangeStatus.Updated);
                 MarkDirty();
             }
 

@@ -343,7 +343,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         users[count++] = (IWorkspaceUser)ObjectRegistry.getInstance().find(user.Id);
                     }
                 }
-                availableActions = getUserActionInsideGroup(users);
+                availableActions.AddRange(getUserActionInsideGroup(users));
             }
 
 
@@ -569,6 +569,14 @@ namespace Lanvivio.Platform.ObjectImpl
 
             this.availActionsList.Add(AvailableActions.GROUP_PROPERTIES);
 
+            // New groups and participants are added from a selected group too, by users who
+            // manage the workspace's groups.
+            if (this.Workspace.WorkspaceUserRights.Contains(WorkspaceUserRights.MANAGE_WORKSPACE_GROUP))
+            {
+                this.availActionsList.Add(AvailableActions.AddGroup);
+                this.availActionsList.Add(AvailableActions.AddUser);
+            }
+
             // The Contains checks keep the list free of duplicates, in case these actions are
             // added more than once.
             if (this.CanDeleteEditOrCopy(cont))
@@ -605,7 +613,7 @@ namespace Lanvivio.Platform.ObjectImpl
             if ((ChangeStatus)this.DisplayStatus != ChangeStatus.PENDING_WORKSPACE_DELETE && this.Workspace.ArcEnabled &&
                 !this.Workspace.WorkspaceSettings.FolderPermissioningEnabled)
             {
-                this.availActionsList.Add(AvailableActions.MANAGE_FOLDER_PERMISSIONS);
+                this.availActionsList.Add(AvailableActions.SetGroupPermissions);
             }
 
             this.availActionsList.Add(AvailableActions.GET_GROUP_DETAILS);

@@ -341,6 +341,13 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             {
                 GetCustomFieldsActions(availActionsList, cont);
 
+                // Participants and groups are added, imported and exported by users who manage
+                // the workspace's groups.
+                if (WorkspaceUserRights.Contains(Common.WorkspaceUserRights.MANAGE_WORKSPACE_GROUP))
+                {
+                    availActionsList.AddRange(new AvailableActions[] { AvailableActions.AddGroup, AvailableActions.AddUser, AvailableActions.IMPORT_PARTICIPANT, AvailableActions.IMPORT_UPDATE, AvailableActions.IMPORT_OVERWRITE, AvailableActions.IMPORT_GROUPS, AvailableActions.IMPORT_EXCEL_TEMPLATE });
+                }
+
                 // When freezing is allowed, the method returns right after adding freezeIndex.
                 // Undo/redo, group-permission and permission actions are added only when the index
                 // cannot be frozen.
@@ -385,9 +392,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
         public void GetGroupPermissionManagerActions(List<AvailableActions> availActionsList)
         {
-            // The edit action applies only to users who manage workspace users, and only when
+            // The edit action applies only to users who manage workspace groups, and only when
             // folder-level permissioning is off.
-            if (WorkspaceUserRights.Contains(Common.WorkspaceUserRights.manageWorkSpaceUsers) && !WorkspaceSettings.FolderPermissioningEnabled)
+            if (WorkspaceUserRights.Contains(Common.WorkspaceUserRights.MANAGE_WORKSPACE_GROUP) && !WorkspaceSettings.FolderPermissioningEnabled)
             {
                 IWorkspaceUserGroup[] groups = this.GetWorkspaceGroups(true);
                 if (groups != null && groups.Length > 0)
@@ -399,7 +406,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                         // once and the loop stops.
                         if (!grp.hasStatus(ChangeStatus.Deleted))
                         {
-                            availActionsList.Add(AvailableActions.editGroupPermission);
+                            availActionsList.Add(AvailableActions.SetGroupPermissions);
                             break;
                         }
                     }
