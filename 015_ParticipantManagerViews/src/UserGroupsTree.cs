@@ -699,9 +699,6 @@ namespace ParticipantManager.Views
                 case AvailableActions.CopyWorkspace:
                     item = barItem_CopyThisExchange;
                     break;
-                case AvailableActions.IMPORT_PARTICIPANT:
-                    item = barmenu_Import;
-                    break;
             }
 
             if (item != null)
