@@ -175,7 +175,7 @@ namespace Lanvivio.ConfigManagerUI
                         xmlWriter.WriteString(((IExecutionOptions)(executionOptions)).ReLoginWaitPeriod.ToString());
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("CheckForUpdates");
-                        xmlWriter.WriteString(((IExecutionOptions)(executionOptions)).CheckForUpdates.ToString());
+                        xmlWriter.WriteString(((IExecutionOptions)(executionOptions)).CheckForUpdates.ToString().ToLower());
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("UpdateFrequency");
                         xmlWriter.WriteString(((IExecutionOptions)(executionOptions)).UpdateFrequency.ToString());
@@ -191,7 +191,7 @@ namespace Lanvivio.ConfigManagerUI
                     if (unSuppCharstSettings != null)
                     {
                         xmlWriter.WriteStartElement("IsReplaceOrRemoveInvalidChars");
-                        xmlWriter.WriteString(((UnsupportedCharsSettings)(unSuppCharstSettings)).IsReplaceOrRemoveInvalidChars.ToString());
+                        xmlWriter.WriteString(((UnsupportedCharsSettings)(unSuppCharstSettings)).IsReplaceOrRemoveInvalidChars.ToString().ToLower());
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("UserNameReplacementChar");
                         xmlWriter.WriteString(((UnsupportedCharsSettings)(unSuppCharstSettings)).UserNameReplacementChar);
@@ -206,16 +206,16 @@ namespace Lanvivio.ConfigManagerUI
                         xmlWriter.WriteString(((UnsupportedCharsSettings)(unSuppCharstSettings)).PhoneNoReplacementChar);
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("RemoveUserNameInvalidChars");
-                        xmlWriter.WriteString(((UnsupportedCharsSettings)(unSuppCharstSettings)).RemoveUserNameInvalidChars.ToString());
+                        xmlWriter.WriteString(((UnsupportedCharsSettings)(unSuppCharstSettings)).RemoveUserNameInvalidChars.ToString().ToLower());
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("RemoveOrgInvalidChars");
-                        xmlWriter.WriteString(((UnsupportedCharsSettings)(unSuppCharstSettings)).RemoveOrgInvalidChars.ToString());
+                        xmlWriter.WriteString(((UnsupportedCharsSettings)(unSuppCharstSettings)).RemoveOrgInvalidChars.ToString().ToLower());
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("RemoveGroupInvalidChars");
-                        xmlWriter.WriteString(((UnsupportedCharsSettings)(unSuppCharstSettings)).RemoveGroupInvalidChars.ToString());
+                        xmlWriter.WriteString(((UnsupportedCharsSettings)(unSuppCharstSettings)).RemoveGroupInvalidChars.ToString().ToLower());
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("RemovePhoneInvalidChars");
-                        xmlWriter.WriteString(((UnsupportedCharsSettings)(unSuppCharstSettings)).RemovePhoneInvalidChars.ToString());
+                        xmlWriter.WriteString(((UnsupportedCharsSettings)(unSuppCharstSettings)).RemovePhoneInvalidChars.ToString().ToLower());
                         xmlWriter.WriteEndElement();
                     }
                     xmlWriter.WriteEndElement();
@@ -234,32 +234,32 @@ namespace Lanvivio.ConfigManagerUI
                         xmlWriter.WriteString(((ProcessingOptions)(procOptions)).DefaultLanguagePreference.ToString());
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("SendAlertImmediately");
-                        xmlWriter.WriteString(((ProcessingOptions)(procOptions)).SendAlertImmediately.ToString());
+                        xmlWriter.WriteString(((ProcessingOptions)(procOptions)).SendAlertImmediately.ToString().ToLower());
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("CreateFoldersOption");
-                        xmlWriter.WriteString(((ProcessingOptions)(procOptions)).CreateFoldersOption.ToString());
+                        xmlWriter.WriteString(((ProcessingOptions)(procOptions)).CreateFoldersOption.ToString().ToLower());
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("DeleteUploadFile");
-                        xmlWriter.WriteString(((ProcessingOptions)(procOptions)).DeleteUploadFile.ToString());
+                        xmlWriter.WriteString(((ProcessingOptions)(procOptions)).DeleteUploadFile.ToString().ToLower());
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("CreateGroupsOption");
-                        xmlWriter.WriteString(((ProcessingOptions)(procOptions)).CreateGroupsOption.ToString());
+                        xmlWriter.WriteString(((ProcessingOptions)(procOptions)).CreateGroupsOption.ToString().ToLower());
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("DeleteGroupOption");
-                        xmlWriter.WriteString(((ProcessingOptions)(procOptions)).DeleteGroupOption.ToString());
+                        xmlWriter.WriteString(((ProcessingOptions)(procOptions)).DeleteGroupOption.ToString().ToLower());
                         xmlWriter.WriteEndElement();
                         // The three group flags are written only when DeleteGroupOption is set.
                         // The import likewise reads them only when DeleteGroupOption is "true".
                         if (((ProcessingOptions)(procOptions)).DeleteGroupOption)
                         {
                             xmlWriter.WriteStartElement("WorkspaceGroup");
-                            xmlWriter.WriteString(((ProcessingOptions)(procOptions)).WorkspaceGroup.ToString());
+                            xmlWriter.WriteString(((ProcessingOptions)(procOptions)).WorkspaceGroup.ToString().ToLower());
                             xmlWriter.WriteEndElement();
                             xmlWriter.WriteStartElement("BuyerGroup");
-                            xmlWriter.WriteString(((ProcessingOptions)(procOptions)).BuyerGroup.ToString());
+                            xmlWriter.WriteString(((ProcessingOptions)(procOptions)).BuyerGroup.ToString().ToLower());
                             xmlWriter.WriteEndElement();
                             xmlWriter.WriteStartElement("CollaborationGroup");
-                            xmlWriter.WriteString(((ProcessingOptions)(procOptions)).CollaborationGroup.ToString());
+                            xmlWriter.WriteString(((ProcessingOptions)(procOptions)).CollaborationGroup.ToString().ToLower());
                             xmlWriter.WriteEndElement();
                         }
                         // The reconcile block is omitted entirely when the settings object is
@@ -270,7 +270,7 @@ namespace Lanvivio.ConfigManagerUI
                             xmlWriter.WriteStartElement("GroupReconcileSettings");
 
                             xmlWriter.WriteStartElement("RemoveUsersFromExchange");
-                            xmlWriter.WriteString(((ProcessingOptions)(procOptions)).GroupReconcileSettings.RemoveUsersFromExchange.ToString());
+                            xmlWriter.WriteString(((ProcessingOptions)(procOptions)).GroupReconcileSettings.RemoveUsersFromExchange.ToString().ToLower());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement("ReconcileType");
@@ -320,13 +320,13 @@ namespace Lanvivio.ConfigManagerUI
                                 xmlWriter.WriteStartElement("IsWorkspace");
                                 // GroupTypeFilters is a flag set. Each flag is written as its own
                                 // boolean so the import can set or clear it one at a time.
-                                xmlWriter.WriteString(((ProcessingOptions)(procOptions)).GroupReconcileSettings.GroupTypeFilters.HasFlag(GroupFilterTypes.Exchange).ToString());
+                                xmlWriter.WriteString(((ProcessingOptions)(procOptions)).GroupReconcileSettings.GroupTypeFilters.HasFlag(GroupFilterTypes.Exchange).ToString().ToLower());
                                 xmlWriter.WriteEndElement();
                                 xmlWriter.WriteStartElement("IsBuyer");
-                                xmlWriter.WriteString(((ProcessingOptions)(procOptions)).GroupReconcileSettings.GroupTypeFilters.HasFlag(GroupFilterTypes.Buyer).ToString());
+                                xmlWriter.WriteString(((ProcessingOptions)(procOptions)).GroupReconcileSettings.GroupTypeFilters.HasFlag(GroupFilterTypes.Buyer).ToString().ToLower());
                                 xmlWriter.WriteEndElement();
                                 xmlWriter.WriteStartElement("IsCollaboration");
-                                xmlWriter.WriteString(((ProcessingOptions)(procOptions)).GroupReconcileSettings.GroupTypeFilters.HasFlag(GroupFilterTypes.Collaboration).ToString());
+                                xmlWriter.WriteString(((ProcessingOptions)(procOptions)).GroupReconcileSettings.GroupTypeFilters.HasFlag(GroupFilterTypes.Collaboration).ToString().ToLower());
                                 xmlWriter.WriteEndElement();
                             }
                             xmlWriter.WriteEndElement();
@@ -459,7 +459,7 @@ namespace Lanvivio.ConfigManagerUI
                                 xmlWriter.WriteAttributeString("Email", email.emailAddress);
                                 // On import this value is ignored, and always read as false, when
                                 // the new authentication service is available.
-                                xmlWriter.WriteAttributeString("PasswordNotify", email.passwordNotify.ToString());
+                                xmlWriter.WriteAttributeString("PasswordNotify", email.passwordNotify.ToString().ToLower());
                                 xmlWriter.WriteEndElement();
                             }
                             xmlWriter.WriteEndElement(); // for EMailList element
@@ -475,16 +475,16 @@ namespace Lanvivio.ConfigManagerUI
                     if (EmailNotificationOption != null)
                     {
                         xmlWriter.WriteStartElement("OnJobInitiation");
-                        xmlWriter.WriteString(((EmailNotificationOptions)(EmailNotificationOption)).OnJobInitiation.ToString());
+                        xmlWriter.WriteString(((EmailNotificationOptions)(EmailNotificationOption)).OnJobInitiation.ToString().ToLower());
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("OnError");
-                        xmlWriter.WriteString(((EmailNotificationOptions)(EmailNotificationOption)).OnError.ToString());
+                        xmlWriter.WriteString(((EmailNotificationOptions)(EmailNotificationOption)).OnError.ToString().ToLower());
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("OnSuccess");
-                        xmlWriter.WriteString(((EmailNotificationOptions)(EmailNotificationOption)).OnSuccess.ToString());
+                        xmlWriter.WriteString(((EmailNotificationOptions)(EmailNotificationOption)).OnSuccess.ToString().ToLower());
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("Always");
-                        xmlWriter.WriteString(((EmailNotificationOptions)(EmailNotificationOption)).Always.ToString());
+                        xmlWriter.WriteString(((EmailNotificationOptions)(EmailNotificationOption)).Always.ToString().ToLower());
                         xmlWriter.WriteEndElement();
                     }
                     xmlWriter.WriteEndElement();
@@ -551,7 +551,7 @@ namespace Lanvivio.ConfigManagerUI
                         xmlWriter.WriteString(((OutputXMLOptions)(OutputXMLOption)).OutputXMLPath);
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("OutputRemoveOld");
-                        xmlWriter.WriteString(((OutputXMLOptions)(OutputXMLOption)).OutputRemoveOld.ToString());
+                        xmlWriter.WriteString(((OutputXMLOptions)(OutputXMLOption)).OutputRemoveOld.ToString().ToLower());
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("OutputRemoveOldDays");
                         xmlWriter.WriteString(((OutputXMLOptions)(OutputXMLOption)).OutputRemoveOldDays.ToString());
@@ -582,7 +582,7 @@ namespace Lanvivio.ConfigManagerUI
                         xmlWriter.WriteString(((ArchiveOptions)(ArchiveOption)).ArchiveDirectory);
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("ArchiveRemoveOld");
-                        xmlWriter.WriteString(((ArchiveOptions)(ArchiveOption)).ArchiveRemoveOld.ToString());
+                        xmlWriter.WriteString(((ArchiveOptions)(ArchiveOption)).ArchiveRemoveOld.ToString().ToLower());
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("ArchiveRemoveOldDays");
                         xmlWriter.WriteString(((ArchiveOptions)(ArchiveOption)).ArchiveRemoveOldDays.ToString());
@@ -1321,10 +1321,9 @@ namespace Lanvivio.ConfigManagerUI
                         if (RoleElement.Attribute("Name") != null)
                         {
                             isProcessed = true;
-                            // The existence check uses the upper-cased name, while the parse
-                            // ignores case. A name is accepted only if its upper-case form is a
-                            // defined member.
-                            if (Enum.IsDefined(typeof(Lanvivio.Common.WorkspaceUserRoleType), RoleElement.Attribute("Name").Value.ToUpper()))
+                            // A name is accepted when it names a defined member in any case, as
+                            // the parse ignores case.
+                            if (Enum.GetNames(typeof(Lanvivio.Common.WorkspaceUserRoleType)).Contains(RoleElement.Attribute("Name").Value, StringComparer.OrdinalIgnoreCase))
                                 RExclOptions.AddExcludeRole((Lanvivio.Common.WorkspaceUserRoleType)Enum.Parse(typeof(Lanvivio.Common.WorkspaceUserRoleType), RoleElement.Attribute("Name").Value, true));
                         }
                     }

@@ -1,7 +1,9 @@
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using GARRORIX.AdminSettings.Platform.Interfaces;
 using GARRORIX.AdminSettings.Platform.ObjectImplementation.Options;
+using Lanvivio.Common;
 using Lanvivio.ConfigManagerUI.Presenters;
 using Xunit;
 
@@ -60,6 +62,91 @@ namespace ConfigManager.Tests
             Assert.True(execution.CheckForUpdates);
             Assert.Equal(14, execution.UpdateFrequency);
             Assert.Equal(new[] { "LENDER.EXAMPLE" }, program.Stored<DomainExclusionOptions>().ExcludedEDomains);
+        }
+
+        /// <summary>
+        /// Settings changed on several pages are exported, imported from that file and exported
+        /// again: the second file is the first one, and the flags that were on are still on.
+        /// </summary>
+        [Fact]
+        public void ExportedSettingsImportBackAsTheyWere()
+        {
+            File.Delete(SettingsProgram.AdapterFile);
+            MainWindow window;
+            MainOptionsPresenter main = MainWindow.Open(out window);
+            FileProcPage files = new FileProcPage();
+            files.Presenter = new FileProcOptionsPresenter(files, main);
+            files.CreateFolders = false;
+            files.DeleteUploadLocalFiles = true;
+            UserProcPage users = new UserProcPage();
+            users.Presenter = new UserProcOptionsPresenter(users, main);
+            users.DefaultRole = WorkspaceUserRoleType.REVIEWER;
+            users.DefaultLangauage = users.Languages[0];
+            users.SendAlertImmediate = true;
+            RolePage roles = new RolePage();
+            roles.Presenter = new RoleExclusionListPresenter(roles, main);
+            roles.Exclude(WorkspaceUserRoleType.Encrypted);
+            roles.Exclude(WorkspaceUserRoleType.IMX);
+            DownloadPage downloads = new DownloadPage();
+            downloads.Presenter = new FileDownloadOptionsPresenter(downloads, main);
+            Assert.True(downloads.EnterDownloadFolder(program.Folder).Status);
+            InputPage input = new InputPage();
+            input.Presenter = new InputOptionsPresenter(input, main);
+            Assert.True(input.EnterInputFolder(program.Folder).Status);
+            Assert.True(input.EnterHiPriorityFolder(Directory.CreateDirectory(Path.Combine(program.Folder, "urgent")).FullName).Status);
+            input.EnterFileName("users.xml");
+            OutputPage output = new OutputPage();
+            output.Presenter = new OutputOptionsPresenter(output, main);
+            Assert.True(output.EnterOutputFolder(program.Folder).Status);
+            output.ValidOutputFileNameOption = (int)OutputOptions.FileName;
+            output.InvalidOutputFileNameOption = InvalidOutputFileNameOptions.FileNameWithTimeStamp;
+            output.RemoveOldFiles = true;
+            output.RemoveOldFilesDays = 10;
+            ArchivePage archive = new ArchivePage();
+            archive.Presenter = new ArchiveOptionsPresenter(archive, main);
+            Assert.True(archive.EnterArchiveFolder(program.Folder).Status);
+            archive.RemoveOldFiles = true;
+            archive.RemoveOldFilesDays = 15;
+            EmailSetupPage mail = new EmailSetupPage();
+            mail.Presenter = new EmailSetupOptionsPresenter(mail, main);
+            mail.SmtpServer = "smtp.example.com";
+            mail.SmtpPort = 587;
+            Assert.True(mail.EnterSendFrom("alerts@example.com").Status);
+            Assert.True(mail.EnterUser("mailer@example.com").Status);
+            mail.SmtpPassword = "Mail-2024";
+            NotificationPage events = new NotificationPage();
+            events.Presenter = new EmailNotificationOptionsPresenter(events, main);
+            events.OnStart = true;
+            events.OnComplete = true;
+            foreach (BaseConfigPresenter page in new BaseConfigPresenter[] { files.Presenter, users.Presenter, roles.Presenter, downloads.Presenter, input.Presenter, output.Presenter, archive.Presenter, mail.Presenter, events.Presenter })
+            {
+                Assert.True(window.Apply(page).Status);
+            }
+            string first = Path.Combine(program.Folder, "first.xml");
+            string second = Path.Combine(program.Folder, "second.xml");
+
+            Assert.Equal(0, program.Run("MELTEVELExportConfigFile", first));
+            Assert.True(program.Run("MELTEVELConfigFile", first) == 0, program.Output);
+            Assert.Contains("Data saved successfully", program.Output);
+            Assert.Equal(0, program.Run("MELTEVELExportConfigFile", second));
+
+            Assert.Equal(Entries(first), Entries(second));
+            ProcessingOptions processing = program.Stored<ProcessingOptions>();
+            Assert.True(processing.DeleteUploadFile && processing.SendAlertImmediately);
+            Assert.False(processing.CreateFoldersOption);
+            Assert.Contains(WorkspaceUserRoleType.Encrypted, program.Stored<RoleExclusionOptions>().ExcludedRoles);
+            EmailNotificationOptions notices = program.Stored<EmailNotificationOptions>();
+            Assert.True(notices.OnJobInitiation && notices.OnSuccess);
+        }
+
+        /// <summary>
+        /// Each element of a settings file with its attributes and, for a leaf, its text (an empty
+        /// element reads the same written either way).
+        /// </summary>
+        private static string[] Entries(string file)
+        {
+            return XDocument.Load(file).Descendants()
+                .Select(e => e.Name + string.Concat(e.Attributes().Select(a => " " + a)) + (e.HasElements ? string.Empty : " = " + e.Value)).ToArray();
         }
 
         [Fact]
