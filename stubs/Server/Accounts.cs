@@ -198,7 +198,8 @@ namespace ContentServer
             reply.UserProfileData.LastName = account.LastName;
             reply.UserProfileData.Organization = account.Organization;
             reply.UserProfileData.UserLocale = account.Language + "_" + account.Country;
-            reply.UserProfileData.IsAdminUser = "F";
+            // Also read as xs:boolean (GetUserProfileRequest), so true/false rather than T/F.
+            reply.UserProfileData.IsAdminUser = "false";
             reply.UserProfileData.UserStatus = "ACTIVE";
             reply.UserProfileData.IsExlSSOUsr = "F";
             reply.UserProfileData.LastLoginSuccessDate = new LastLoginSuccessDate();

@@ -1,4 +1,4 @@
-// Stands in for the remote content server's file downloads and its plain files: the maintenance script, the update manifest and the site root.
+// Stands in for the remote content server's file downloads and its plain files: the maintenance script, the update manifest and messages, the help pages and the site root.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,6 +26,12 @@ namespace ContentServer
             router.Add("GET", "/maintenance/showmaintenance.js", MaintenanceScript);
             router.Add("GET", Store.ManifestPath, Manifest);
             router.Add("GET", "/updates/builds/*", UpdatePackage);
+            router.Add("GET", "/help/*", HelpPage);
+            foreach (ClientUpdateMessages messages in Store.UpdateMessages)
+            {
+                ClientUpdateMessages served = messages;
+                router.Add("GET", "/updates/" + messages.ClientName + "/UpdateMessages.xml", call => Messages(call, served));
+            }
             router.Add("GET", "/", Root);
         }
 
@@ -192,6 +198,23 @@ namespace ContentServer
         }
 
         /// <summary>
+        /// The warning and forced-update texts the update check shows, by locale.
+        /// </summary>
+        private void Messages(ServerCall call, ClientUpdateMessages messages)
+        {
+            XmlSerializerNamespaces namespaces = new XmlSerializerNamespaces();
+            namespaces.Add("", "");
+            using (MemoryStream buffer = new MemoryStream())
+            {
+                using (StreamWriter writer = new StreamWriter(buffer, new UTF8Encoding(false)))
+                {
+                    new XmlSerializer(typeof(UpdateMessage)).Serialize(writer, messages.Messages, namespaces);
+                }
+                call.Reply(200, "text/xml; charset=utf-8", buffer.ToArray());
+            }
+        }
+
+        /// <summary>
         /// Adds to each entry the older release the launcher may fall back to, where the seed names one.
         /// </summary>
         private byte[] WithFallbacks(byte[] manifest)
@@ -234,6 +257,20 @@ namespace ContentServer
                 return;
             }
             call.Reply(200, "application/zip", System.IO.File.ReadAllBytes(path));
+        }
+
+        /// <summary>
+        /// A page of the help folder beside the seed file (getting started, contacts).
+        /// </summary>
+        private void HelpPage(ServerCall call)
+        {
+            string path = Path.Combine(Store.Folder, "help", Path.GetFileName(call.FullPath));
+            if (!System.IO.File.Exists(path))
+            {
+                call.ReplyText(404, "text/plain; charset=utf-8", "Not found: " + call.FullPath);
+                return;
+            }
+            call.Reply(200, "text/html; charset=utf-8", System.IO.File.ReadAllBytes(path));
         }
 
         private void Root(ServerCall call)

@@ -76,7 +76,7 @@ namespace ContentServer
 
         private void AuthStatus(ServerCall call)
         {
-            call.ReplyJson(200, Reply("200", new JObject(new JProperty("newAuth", true))));
+            call.ReplyJson(200, Reply("200", new JObject(new JProperty("newAuth", Store.NewAuth))));
         }
 
         private void Check(ServerCall call)

@@ -63,6 +63,20 @@ namespace ContentServer
         public int SessionTimeoutMinutes = 60;
 
         /// <summary>
+        /// Whether the identity service's new authentication is in use; when false the programs
+        /// sign in on the older route (password logon, or client id and secret for service users).
+        /// </summary>
+        [XmlAttribute("newAuth")]
+        public bool NewAuth;
+
+        /// <summary>
+        /// The update messages each client name's programs read beside the manifest.
+        /// </summary>
+        [XmlArray("updateMessages")]
+        [XmlArrayItem("client")]
+        public List<ClientUpdateMessages> UpdateMessages = new List<ClientUpdateMessages>();
+
+        /// <summary>
         /// What the maintenance script announces: a message, work in progress, and its window.
         /// </summary>
         [XmlElement("maintenance")]
@@ -428,6 +442,15 @@ namespace ContentServer
 
         [XmlAttribute("timeZone")]
         public string TimeZone = "";
+    }
+
+    public class ClientUpdateMessages
+    {
+        [XmlAttribute("name")]
+        public string ClientName;
+
+        [XmlElement("AutoUpdater")]
+        public Lanvivio.AutoUpdate.UpdateMessage Messages;
     }
 
     public class UpdateRelease

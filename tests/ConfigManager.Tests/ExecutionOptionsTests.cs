@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
 using System.Threading;
 using GARRORIX.AdminSettings.Platform.ObjectImplementation;
 using GARRORIX.AdminSettings.Platform.ObjectImplementation.Options;
@@ -28,17 +29,7 @@ namespace ConfigManager.Tests
         [Fact]
         public void ExecutionChoicesAreWrittenToTheConfigsBesideTheProgram()
         {
-            foreach (string file in new[] { "ConfigManagerUIV2.exe", "ConfigManagerUIV2.exe.config", "MELTEVELWorkerProcess.exe.config", "CSAService.exe.config" })
-            {
-                File.Copy(Path.Combine(SettingsProgram.BinFolder, file), Path.Combine(program.Folder, file), true);
-            }
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(program.Folder, "ConfigManagerUIV2.exe") + "\"")
-            {
-                WorkingDirectory = program.Folder,
-                UseShellExecute = false
-            };
-            start.EnvironmentVariables["MONO_PATH"] = SettingsProgram.BinFolder;
-            using (Process window = Process.Start(start))
+            using (Process window = program.StartWindow(new StringBuilder()))
             {
                 try
                 {
@@ -69,16 +60,13 @@ namespace ConfigManager.Tests
             Assert.Equal("true", worker["CheckNetworkBandwidthForFileTransfer"]);
             AppConfigUpdate.setAppConfigFile(Path.Combine(program.Folder, "CSAService.exe.config"));
             Assert.Equal("true", AppConfigUpdate.GetAllAppSettings()["UseSessionSharing"]);
-            AdapterProvider provider = new AdapterProvider();
-            provider.ConfigFilePath = program.Folder + Path.DirectorySeparatorChar;
-            provider.SetAdapterType(AdapterType.File, SettingsProgram.UserName);
-            Assert.True(((ExecutionOptions)provider.GetAdapter().GetConfigOption(typeof(ExecutionOptions))).CheckForUpdates);
+            Assert.True(program.StoredByWindow<ExecutionOptions>().CheckForUpdates);
         }
 
         /// <summary>
         /// Clicks at a point of the control that shows the given text, once it is on screen.
         /// </summary>
-        private static void Click(string text, int x, int y)
+        internal static void Click(string text, int x, int y)
         {
             string pattern = "^" + text.Replace("(", "\\(").Replace(")", "\\)") + "$";
             string found = string.Empty;
@@ -91,7 +79,7 @@ namespace ConfigManager.Tests
             Xdotool("mousemove --window " + found.Split('\n')[0] + " " + x + " " + y + " click 1");
         }
 
-        private static string Xdotool(string arguments)
+        internal static string Xdotool(string arguments)
         {
             ProcessStartInfo start = new ProcessStartInfo("xdotool", arguments)
             {

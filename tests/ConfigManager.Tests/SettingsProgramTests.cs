@@ -37,6 +37,7 @@ namespace ConfigManager.Tests
         private readonly byte[] savedAdapter;
         private readonly string[] historyBefore;
         private readonly bool historyExisted;
+        private readonly StringBuilder serverOutput = new StringBuilder();
 
         public SettingsProgram()
         {
@@ -59,6 +60,10 @@ namespace ConfigManager.Tests
                 RedirectStandardOutput = true,
                 RedirectStandardError = true
             });
+            server.OutputDataReceived += (s, e) => { lock (serverOutput) { serverOutput.AppendLine(e.Data); } };
+            server.ErrorDataReceived += (s, e) => { lock (serverOutput) { serverOutput.AppendLine(e.Data); } };
+            server.BeginOutputReadLine();
+            server.BeginErrorReadLine();
             WaitForPort(Port);
 
             previousFolder = Environment.CurrentDirectory;
@@ -128,6 +133,48 @@ namespace ConfigManager.Tests
         }
 
         public string Output { get; private set; }
+
+        /// <summary>
+        /// The stand-in server's log of the calls it answered.
+        /// </summary>
+        public string ServerOutput
+        {
+            get { lock (serverOutput) { return serverOutput.ToString(); } }
+        }
+
+        /// <summary>
+        /// Starts the settings manager window from a copy in the program folder, so the files it
+        /// writes beside itself stay there; its console output goes to the given buffer.
+        /// </summary>
+        public Process StartWindow(StringBuilder console)
+        {
+            foreach (string file in new[] { "ConfigManagerUIV2.exe", "ConfigManagerUIV2.exe.config", "MELTEVELWorkerProcess.exe.config", "CSAService.exe.config" })
+            {
+                File.Copy(Path.Combine(BinFolder, file), Path.Combine(Folder, file), true);
+            }
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(Folder, "ConfigManagerUIV2.exe") + "\"")
+            {
+                WorkingDirectory = Folder,
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            start.EnvironmentVariables["MONO_PATH"] = BinFolder;
+            Process window = Process.Start(start);
+            window.OutputDataReceived += (s, e) => { lock (console) { console.AppendLine(e.Data); } };
+            window.BeginOutputReadLine();
+            return window;
+        }
+
+        /// <summary>
+        /// An option as the window saved it beside its copy in the program folder.
+        /// </summary>
+        public T StoredByWindow<T>() where T : class, IConfigOption
+        {
+            AdapterProvider provider = new AdapterProvider();
+            provider.ConfigFilePath = Folder + Path.DirectorySeparatorChar;
+            provider.SetAdapterType(AdapterType.File, UserName);
+            return provider.GetAdapter().GetConfigOption(typeof(T)) as T;
+        }
 
         private static int FreePort()
         {

@@ -1,12 +1,7 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Windows.Forms;
+using System.Diagnostics;
+using System.Text;
 using GARRORIX.AdminSettings.Platform.ObjectImplementation;
 using GARRORIX.AdminSettings.Platform.ObjectImplementation.Options;
-using Lanvivio.ConfigManagerUI;
-using Lanvivio.ConfigManagerUI.Interfaces;
-using Lanvivio.ConfigManagerUI.Presenters;
 using Xunit;
 
 namespace ConfigManager.Tests
@@ -26,85 +21,86 @@ namespace ConfigManager.Tests
             this.program = program;
         }
 
+        /// <summary>
+        /// The window as the program starts it: the server says the older sign-in is in use, so the
+        /// page offers the password and the client id/secret; each is refused once with a wrong
+        /// value and then validated with the server, and the users are saved with what they use.
+        /// </summary>
         [Fact]
-        public void ApiUserIsValidatedWithTheServerAndSaved()
+        public void ServiceUsersAreValidatedInTheWindowByPasswordAndByClientSecret()
         {
-            MainWindow window;
-            MainOptionsPresenter main = MainWindow.Open(out window);
-            UserManagementPage page = new UserManagementPage { ClientId = "northbridge-sync", ClientSecret = "n0rthbr1dge-s3cret" };
-            page.Presenter = new UserManagementPresenter(page, main);
+            StringBuilder console = new StringBuilder();
+            using (Process window = program.StartWindow(console))
+            {
+                try
+                {
+                    // The tree opens on its first page; user management is the second.
+                    ExecutionOptionsTests.Click("Configuration Options", 80, 32);
+                    ExecutionOptionsTests.Xdotool("key Down");
+                    Enter("User ID:", "ana.lopez@example.com");
+                    Validate("Password:", "Wrong-2024", true);
+                    Validate("Password:", "Alpha-2024", false);
+                    ExecutionOptionsTests.Click("Use Client ID / Secret for authentication", 5, 8);
+                    Enter("User ID:", ServiceUser);
+                    Validate("Client ID:", "northbridge-sync\t" + "wrong-secret", true);
+                    Validate("Client ID:", "northbridge-sync\t" + "n0rthbr1dge-s3cret", false);
+                    ExecutionOptionsTests.Click("Apply", 10, 10);
+                    ExecutionOptionsTests.Click("Close", 10, 10);
+                    Assert.True(window.WaitForExit(60000));
+                }
+                finally
+                {
+                    if (!window.HasExited)
+                    {
+                        window.Kill();
+                    }
+                }
+            }
 
-            ValidateUserEventArgs validated = page.Validate(ServiceUser);
-
-            Assert.False(validated.LoginFail, validated.LoginError);
-            Assert.Contains(page.Users, u => u.UserID == ServiceUser);
-            Assert.True(window.Apply(page.Presenter).Status);
-            CSAUser stored = program.Stored<UserManagement>().GetUserByID(ServiceUser);
-            Assert.True(stored.IsClientIdSecretUser);
-            Assert.Equal("northbridge-sync", stored.ClientId);
+            UserManagement users = program.StoredByWindow<UserManagement>();
+            CSAUser ana = users.GetUserByID("ana.lopez@example.com");
+            Assert.False(ana.IsClientIdSecretUser);
+            Assert.False(string.IsNullOrEmpty(ana.Ticket));
+            Assert.Equal("northbridge-sync", users.GetUserByID(ServiceUser).ClientId);
+            string log = program.ServerOutput;
+            Assert.Contains("GET /v3/apis/il-iam/authStatus -> 200", log);
+            Assert.Contains("POST /ILCGLServices/ilauthentication -> 500", log);
+            Assert.Contains("POST /ILCGLServices/ilauthentication -> 200", log);
+            Assert.Contains("POST /services/logon [DELETE] -> 200", log);
+            Assert.Contains("POST /v3/apis/il-iam/oauth/token -> 401", log);
+            Assert.Contains("POST /v3/apis/il-iam/oauth/token -> 200", log);
+            Assert.DoesNotContain("There is an error in XML document", console.ToString());
         }
 
-        [Fact]
-        public void WrongClientSecretIsRefusedAndTheUserIsNotAdded()
+        /// <summary>
+        /// Clicks into the field below the label and types the text.
+        /// </summary>
+        private static void Enter(string label, string text)
         {
-            MainWindow window;
-            MainOptionsPresenter main = MainWindow.Open(out window);
-            UserManagementPage page = new UserManagementPage { ClientId = "northbridge-sync", ClientSecret = "wrong-secret" };
-            page.Presenter = new UserManagementPresenter(page, main);
-
-            ValidateUserEventArgs refused = page.Validate("ben.okafor@example.com");
-
-            Assert.True(refused.LoginFail);
-            Assert.False(string.IsNullOrEmpty(refused.LoginError));
-            Assert.DoesNotContain(page.Users, u => u.UserID == "ben.okafor@example.com");
-        }
-    }
-
-    /// <summary>
-    /// The page with the identity service in use: adding a user opens the API user dialog, where
-    /// the client id and secret are entered and Validate is pressed.
-    /// </summary>
-    internal sealed class UserManagementPage : Page, IUserManagementOptionView
-    {
-        public event EventHandler<ValidateUserEventArgs> ValidateUser;
-        public event EventHandler<ValidateUserEventArgs> RemoveUser;
-
-        public string ClientId { get; set; }
-        public string ClientSecret { get; set; }
-
-        public ICollection<ManageUser> Users { get; private set; }
-
-        public void ShowData(ICollection<ManageUser> users)
-        {
-            Users = users;
+            ExecutionOptionsTests.Click(label, 20, 22);
+            ExecutionOptionsTests.Xdotool("type --delay 30 \"" + text + "\"");
         }
 
-        public string ShowValidateUserForm(ManageUser user, bool dmsAdminChecked, bool enableDmsCheckBox, out string userAction)
+        /// <summary>
+        /// Presses Add, types the credentials into the dialog it opens (a tab moves to the next
+        /// field) and presses Validate; a refusal is shown in a message box, which is closed.
+        /// </summary>
+        private static void Validate(string firstField, string credentials, bool refused)
         {
-            user.IsClientIdSecret = true;
-            user.ClientId = ClientId;
-            user.ClientSecret = ClientSecret;
-            userAction = DialogResult.OK.ToString();
-            return string.Empty;
-        }
-
-        public string ViewTitle
-        {
-            set { }
-        }
-
-        public bool OverrideLogin(string errMsg)
-        {
-            return false;
-        }
-
-        public bool DMSAdminChecked { get; set; }
-
-        public ValidateUserEventArgs Validate(string userId)
-        {
-            ValidateUserEventArgs args = new ValidateUserEventArgs(new ManageUser(userId));
-            ValidateUser(this, args);
-            return args;
+            ExecutionOptionsTests.Click("&Add", 10, 10);
+            string[] fields = credentials.Split('\t');
+            Enter(firstField, fields[0]);
+            for (int i = 1; i < fields.Length; i++)
+            {
+                ExecutionOptionsTests.Xdotool("key Tab");
+                ExecutionOptionsTests.Xdotool("type --delay 30 \"" + fields[i] + "\"");
+            }
+            ExecutionOptionsTests.Click("Validate", 10, 10);
+            if (refused)
+            {
+                ExecutionOptionsTests.Click("Configuration Manager", 10, 10);
+                ExecutionOptionsTests.Xdotool("key Return");
+            }
         }
     }
 }
