@@ -594,6 +594,9 @@ namespace Lanvivio.Client.ClientCommon
 
         private void LoginPopUp_Load(object sender, EventArgs e)
         {
+            // The presenter's load and the re-login prompts read whether the new identity service
+            // is in use.
+            presenter.SetNewIAMAuthServiceAvailibility();
             if (LoginLoad != null)
             {
                 LoginLoad(this, EventArgs.Empty);

@@ -12,6 +12,7 @@ using Lanvivio.Client.WSBClientV2;
 using Lanvivio.Client.WSBClientV2.About;
 using Lanvivio.Common;
 using Lanvivio.Common.Protocol.Remoting;
+using Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService;
 using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
@@ -39,10 +40,14 @@ namespace Session.Tests
         /// </summary>
         public void Click(CommandTypes command)
         {
-            MenuStrip menu = Main.Controls.Find("menuView1", true)[0].Controls.OfType<MenuStrip>().Single();
-            ToolStripMenuItem item = Items(menu.Items).Single(i => command.Equals(i.Tag));
-            item.PerformClick();
+            Item(command).PerformClick();
             Application.DoEvents();
+        }
+
+        public ToolStripMenuItem Item(CommandTypes command)
+        {
+            MenuStrip menu = Main.Controls.Find("menuView1", true)[0].Controls.OfType<MenuStrip>().Single();
+            return Items(menu.Items).Single(i => command.Equals(i.Tag));
         }
 
         private static IEnumerable<ToolStripMenuItem> Items(ToolStripItemCollection items)
@@ -203,6 +208,36 @@ namespace Session.Tests
 
             Assert.True(reLogin);
             Assert.True(window.Main.SystemTray.Connected);
+            Assert.Equal(NetWorkStatus.Online, SessionServer.Client.User.NetWorkStatus);
+        }
+
+        /// <summary>
+        /// The session is ended on the server: the window's next call brings the tray's re-login
+        /// prompt, which asks the signed-in user for the password only, and the call goes on.
+        /// </summary>
+        [Fact]
+        public void EndedSessionIsResumedWithThePasswordFromThePrompt()
+        {
+            SessionService sessions = new SessionService();
+            sessions.Url = "http://127.0.0.1:" + server.Port + "/x5/SessionService";
+            ilContext session = new ilContext { globalSessionID = SessionServer.Client.GetGlobalSessionId() };
+            sessions.userLogoff(session);
+            Assert.True(window.Item(CommandTypes.RefreshWorkspaceList).Enabled);
+            bool passwordOnly = false;
+            using (DialogWatcher watcher = new DialogWatcher())
+            {
+                watcher.Answer<LoginPopUp>(dialog =>
+                {
+                    passwordOnly = dialog.LoginMode == LoginMode.LoginWithPassword && ((TextBox)dialog.Controls.Find("txtUserId", true)[0]).ReadOnly;
+                    dialog.Controls.Find("txtPassword", true)[0].Text = "Alpha-2024";
+                    ((Button)dialog.Controls.Find("btnLogin", true)[0]).PerformClick();
+                });
+                window.Click(CommandTypes.RefreshWorkspaceList);
+            }
+
+            Assert.True(passwordOnly);
+            Assert.Contains("(403 1-1-3-1 Session expired", server.Server.Output);
+            Assert.True(sessions.isAlive(new ilContext { globalSessionID = SessionServer.Client.GetGlobalSessionId() }));
             Assert.Equal(NetWorkStatus.Online, SessionServer.Client.User.NetWorkStatus);
         }
 

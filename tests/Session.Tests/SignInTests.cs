@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ClientFixture;
 using Lanvivio.Client;
+using Lanvivio.Client.BaseUI.Messaging;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Client.GARRORIX.AdminSettings.Platform;
 using Lanvivio.Common;
@@ -124,13 +125,39 @@ namespace Session.Tests
             }
         }
 
+        /// <summary>
+        /// The dialog asks the identity service which sign-in is in use and, on the older one, the
+        /// password: a wrong one is refused with a message, the right one signs in.
+        /// </summary>
         [Fact]
         public void PasswordSignInFromTheLoginDialog()
         {
-            SessionServer.SignIn(Ana, "Alpha-2024");
+            string refused = null;
+            bool passwordAsked = false;
+            using (DialogWatcher watcher = new DialogWatcher())
+            using (LoginPopUp dialog = new LoginPopUp(false, true))
+            {
+                watcher.Answer<ILWinMessageBox>(box =>
+                {
+                    refused = box.Controls.Find("memoMessage", true)[0].Text;
+                    box.DialogResult = DialogResult.OK;
+                    dialog.BeginInvoke(SessionServer.Enter(Ana, "Alpha-2024"), dialog);
+                });
+                Action<LoginPopUp> wrong = SessionServer.Enter(Ana, "Wrong-2024");
+                Assert.Equal(DialogResult.OK, SessionServer.ShowLogin(dialog, d =>
+                {
+                    passwordAsked = d.LoginMode == LoginMode.LoginWithPassword && d.Controls.Find("txtPassword", true)[0].Visible;
+                    wrong(d);
+                }, watcher));
+            }
 
+            Assert.True(passwordAsked);
+            Assert.False(string.IsNullOrEmpty(refused));
+            Assert.False(CommonUtilities.IsNewIAMAuthServiceAvailable.Value);
             Assert.Equal(Ana, SessionServer.Client.User.Name);
             Assert.Equal(NetWorkStatus.Online, SessionServer.Client.User.NetWorkStatus);
+            Assert.Contains("GET /v3/apis/il-iam/authStatus -> 200", server.Server.Output);
+            Assert.Contains("POST /ILCGLServices/ilauthentication -> 500", server.Server.Output);
             Assert.Contains("POST /ILCGLServices/ilauthentication -> 200", server.Server.Output);
         }
 
@@ -154,6 +181,31 @@ namespace Session.Tests
             using (LoginMFAOptions dialog = new LoginMFAOptions(null, sms, null, first.Item2))
             {
                 LoginMFAOptionsPresenter presenter = new LoginMFAOptionsPresenter(dialog, null, sms, null, first.Item2);
+                // A wrong code is refused in the framework's message box and the dialog stays.
+                bool refused = false;
+                Timer answer = new Timer { Interval = 200 };
+                answer.Tick += (sender, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                    if (box != null)
+                    {
+                        answer.Stop();
+                        refused = true;
+                        box.Close();
+                    }
+                };
+                answer.Start();
+                try
+                {
+                    Assert.True(string.IsNullOrEmpty(presenter.SMSVerify("135790")));
+                }
+                finally
+                {
+                    answer.Stop();
+                    answer.Dispose();
+                }
+                Assert.True(refused);
+                Assert.Contains("(wrong verification code)", server.Server.Output);
                 string proof = presenter.SMSVerify("246810");
                 Assert.False(string.IsNullOrEmpty(proof), server.Server.Output);
                 tokens = presenter.ProviderCallback(proof);
