@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using ClientFixture;
@@ -239,6 +241,47 @@ namespace Session.Tests
             Assert.Contains("(403 1-1-3-1 Session expired", server.Server.Output);
             Assert.True(sessions.isAlive(new ilContext { globalSessionID = SessionServer.Client.GetGlobalSessionId() }));
             Assert.Equal(NetWorkStatus.Online, SessionServer.Client.User.NetWorkStatus);
+        }
+
+        /// <summary>
+        /// Help's items open the help file beside the program and the getting-started and contact
+        /// pages on the server with the system's program. Mono here starts none (the attempt is
+        /// logged); the items run without a message or the log-out prompt, and the pages they name
+        /// are the server's.
+        /// </summary>
+        [Fact]
+        public void HelpItemsOpenTheHelpFileAndTheServersPages()
+        {
+            // In a test domain Mono's web service client puts the web configuration system in place,
+            // which reads no appSettings; the program keeps its own (ValnoRelV3.exe.config).
+            FieldInfo system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object web = system.GetValue(null);
+            system.SetValue(null, Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
+            try
+            {
+                using (DialogWatcher watcher = new DialogWatcher())
+                {
+                    foreach (CommandTypes help in new[] { CommandTypes.WorkspaceBuilderHelp, CommandTypes.GettingStarted, CommandTypes.GettingStartedArc, CommandTypes.ContactLanviVioSupport })
+                    {
+                        Assert.True(window.Item(help).Enabled, help.ToString());
+                        window.Click(help);
+                    }
+                    Assert.Empty(watcher.Messages);
+                }
+
+                Assert.True(File.Exists(Path.Combine(ProgramFolder.BinFolder, string.Format(ConfigurationManager.AppSettings["HelpFileName"], "EN"))));
+                foreach (string link in new[] { "GettingStartedLinkArc", "GettingStartedLink5X", "ContactsLink" })
+                {
+                    using (WebClient browser = new WebClient())
+                    {
+                        Assert.Contains("<h1>", browser.DownloadString("http://127.0.0.1:" + server.Port + new Uri(ConfigurationManager.AppSettings[link]).AbsolutePath));
+                    }
+                }
+            }
+            finally
+            {
+                system.SetValue(null, web);
+            }
         }
 
         /// <summary>
