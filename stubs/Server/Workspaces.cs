@@ -337,6 +337,10 @@ namespace ContentServer
             {
                 reply.State = "ONE_TIME_PASSWORD";
                 reply.Email = account.Email;
+                if (request != null && !string.IsNullOrEmpty(request.OneTimePassword))
+                {
+                    call.ReplyNote = "wrong one-time password";
+                }
             }
             Ok(call, reply);
         }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ClientFixture;
 using Lanvivio.Client;
 using Lanvivio.Client.BaseUI;
+using Lanvivio.Client.BaseUI.Messaging;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Client.ClientCommon.Authentication;
 using Lanvivio.Client.WSBClientV2.OpenWorkspace;
@@ -92,26 +93,35 @@ namespace Session.Tests
             IWorkspace workspace = Find("Harbour Review");
             int shown = 0;
             bool passwordAsked = false;
+            string refused = null;
             using (DialogWatcher watcher = new DialogWatcher())
             {
+                watcher.Answer<ILWinMessageBox>(box =>
+                {
+                    refused = box.Controls.Find("memoMessage", true)[0].Text;
+                    box.DialogResult = DialogResult.OK;
+                });
                 watcher.Answer<AuthenticationView>(form =>
                 {
-                    // A second dialog means the code was refused; it is cancelled.
-                    if (++shown > 1)
+                    // A wrong code first; a third dialog means the right one was refused too.
+                    if (++shown > 2)
                     {
                         form.DialogResult = DialogResult.Cancel;
                         return;
                     }
                     passwordAsked = form.Controls.Find("PasswordGroup", true)[0].Visible;
-                    form.Controls.Find("PassWordTextBox", true)[0].Text = "246810";
-                    ((Button)form.Controls.Find("AccessButton", true)[0]).PerformClick();
+                    form.Controls.Find("PassWordTextBox", true)[0].Text = shown == 1 ? "135790" : "246810";
+                    // Pressed once this answer has returned, so the refusal's message box is answered too.
+                    form.BeginInvoke((Action)((Button)form.Controls.Find("AccessButton", true)[0]).PerformClick);
                 });
                 workspace.GetMultiFactorEntry();
                 Assert.Empty(watcher.Messages);
             }
 
-            Assert.Equal(1, shown);
+            Assert.Equal(2, shown);
             Assert.True(passwordAsked);
+            Assert.Equal("Invalid password. The code you entered is not valid. Try Again!", refused);
+            Assert.Contains("(wrong one-time password)", server.Server.Output);
             Assert.True(workspace.IsExchange2FAValidated(), server.Server.Output);
 
             client.LogOut();

@@ -1085,7 +1085,7 @@ namespace Lanvivio.Client.ClientCommon.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Invalid password. {0} are invalid. Try Again!.
+        ///   Looks up a localized string similar to Invalid password. The code you entered is not valid. Try Again!.
         /// </summary>
         internal static string MFA_InvalidPassword {
             get {
