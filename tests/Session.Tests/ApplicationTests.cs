@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using ClientFixture;
@@ -12,6 +14,7 @@ using Lanvivio.Client.WSBClientV2;
 using Lanvivio.Client.WSBClientV2.About;
 using Lanvivio.Common;
 using Lanvivio.Common.Protocol.Remoting;
+using Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService;
 using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
@@ -40,12 +43,17 @@ namespace Session.Tests
         /// </summary>
         public bool Click(CommandTypes command)
         {
-            MenuStrip menu = Main.Controls.Find("menuView1", true)[0].Controls.OfType<MenuStrip>().Single();
-            ToolStripMenuItem item = Items(menu.Items).Single(i => command.Equals(i.Tag));
+            ToolStripMenuItem item = Item(command);
             bool enabled = item.Enabled;
             item.PerformClick();
             Application.DoEvents();
             return enabled;
+        }
+
+        public ToolStripMenuItem Item(CommandTypes command)
+        {
+            MenuStrip menu = Main.Controls.Find("menuView1", true)[0].Controls.OfType<MenuStrip>().Single();
+            return Items(menu.Items).Single(i => command.Equals(i.Tag));
         }
 
         private static IEnumerable<ToolStripMenuItem> Items(ToolStripItemCollection items)
@@ -207,6 +215,77 @@ namespace Session.Tests
             Assert.True(reLogin);
             Assert.True(window.Main.SystemTray.Connected);
             Assert.Equal(NetWorkStatus.Online, SessionServer.Client.User.NetWorkStatus);
+        }
+
+        /// <summary>
+        /// The session is ended on the server: the window's next call brings the tray's re-login
+        /// prompt, which asks the signed-in user for the password only, and the call goes on.
+        /// </summary>
+        [Fact]
+        public void EndedSessionIsResumedWithThePasswordFromThePrompt()
+        {
+            SessionService sessions = new SessionService();
+            sessions.Url = "http://127.0.0.1:" + server.Port + "/x5/SessionService";
+            ilContext session = new ilContext { globalSessionID = SessionServer.Client.GetGlobalSessionId() };
+            sessions.userLogoff(session);
+            Assert.True(window.Item(CommandTypes.RefreshWorkspaceList).Enabled);
+            bool passwordOnly = false;
+            using (DialogWatcher watcher = new DialogWatcher())
+            {
+                watcher.Answer<LoginPopUp>(dialog =>
+                {
+                    passwordOnly = dialog.LoginMode == LoginMode.LoginWithPassword && ((TextBox)dialog.Controls.Find("txtUserId", true)[0]).ReadOnly;
+                    dialog.Controls.Find("txtPassword", true)[0].Text = "Alpha-2024";
+                    ((Button)dialog.Controls.Find("btnLogin", true)[0]).PerformClick();
+                });
+                window.Click(CommandTypes.RefreshWorkspaceList);
+            }
+
+            Assert.True(passwordOnly);
+            Assert.Contains("(403 1-1-3-1 Session expired", server.Server.Output);
+            Assert.True(sessions.isAlive(new ilContext { globalSessionID = SessionServer.Client.GetGlobalSessionId() }));
+            Assert.Equal(NetWorkStatus.Online, SessionServer.Client.User.NetWorkStatus);
+        }
+
+        /// <summary>
+        /// Help's items open the help file beside the program and the getting-started and contact
+        /// pages on the server with the system's program. Mono here starts none (the attempt is
+        /// logged); the items run without a message or the log-out prompt, and the pages they name
+        /// are the server's.
+        /// </summary>
+        [Fact]
+        public void HelpItemsOpenTheHelpFileAndTheServersPages()
+        {
+            // In a test domain Mono's web service client puts the web configuration system in place,
+            // which reads no appSettings; the program keeps its own (ValnoRelV3.exe.config).
+            FieldInfo system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object web = system.GetValue(null);
+            system.SetValue(null, Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
+            try
+            {
+                using (DialogWatcher watcher = new DialogWatcher())
+                {
+                    foreach (CommandTypes help in new[] { CommandTypes.WorkspaceBuilderHelp, CommandTypes.GettingStarted, CommandTypes.GettingStartedArc, CommandTypes.ContactLanviVioSupport })
+                    {
+                        Assert.True(window.Item(help).Enabled, help.ToString());
+                        window.Click(help);
+                    }
+                    Assert.Empty(watcher.Messages);
+                }
+
+                Assert.True(File.Exists(Path.Combine(ProgramFolder.BinFolder, string.Format(ConfigurationManager.AppSettings["HelpFileName"], "EN"))));
+                foreach (string link in new[] { "GettingStartedLinkArc", "GettingStartedLink5X", "ContactsLink" })
+                {
+                    using (WebClient browser = new WebClient())
+                    {
+                        Assert.Contains("<h1>", browser.DownloadString("http://127.0.0.1:" + server.Port + new Uri(ConfigurationManager.AppSettings[link]).AbsolutePath));
+                    }
+                }
+            }
+            finally
+            {
+                system.SetValue(null, web);
+            }
         }
 
         /// <summary>
