@@ -193,6 +193,37 @@ namespace Permissions.Tests
         }
 
         /// <summary>
+        /// Set permissions on a folder from the list's context menu: Control given to a group
+        /// that only sees the folder is kept on the folder, whose contents follow it, and Update
+        /// sends the folder's permissions.
+        /// </summary>
+        [Fact]
+        public void ControlGrantedOnAFolderReachesTheServerOnUpdate()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            SelectRows(workspace, "Financials");
+            IBusinessObject financials = CommonData.Instance().SelectedItems.Single();
+            object details = F(client.Main, "workspaceDetailsView1");
+            using (new DialogWatcher().Answer<PermissionsOverview>(Closing<PermissionsOverview>(view =>
+            {
+                GridView grid = (GridView)F(view, "PermissionsGridView");
+                grid.SetRowCellValue(RowHandle(grid, "Bidder A"), (GridColumn)F(view, "colGroupPermission"), true);
+                ((SimpleButton)F(view, "ApplyButton")).PerformClick();
+            })))
+            {
+                Assert.True(((BarItem)F(details, "permissionsContextItem")).Enabled);
+                Click(details, "permissionsContextItem");
+            }
+            ThrowAnswerFailure();
+
+            Assert.Equal(PermissionApplied.Full, Permission(workspace, financials, "Bidder A").Permission.IsControlAllowed);
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            IFolder folder = workspace.getTopLevelFolders().Single(f => f.Name == "Financials");
+            Assert.Equal(PermissionApplied.Full, Permission(workspace, folder, "Bidder A").Permission.IsControlAllowed);
+        }
+
+        /// <summary>
         /// The group permissions screen: for the chosen group, ticking See on a folder stages the
         /// right on the folder and what it holds; Apply saves the staging and Update sends it.
         /// </summary>

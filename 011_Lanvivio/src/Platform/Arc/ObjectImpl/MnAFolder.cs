@@ -2356,6 +2356,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             //Remove permissions on sub folders since folder permissioning is disabled.
             if (!Workspace.WorkspaceSettings.FolderPermissioningEnabled)
             {
+                // The folder's own entries now stand for everything below it, so they are sent too.
+                setStatus(ChangeStatus.PermissionChanged);
+                MarkDirty();
                 List<GroupPermission> newPermissionList = new List<GroupPermission>();
                 if (groupPermissions != null && groupPermissions.Length > 0)
                 {
