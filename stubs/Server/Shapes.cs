@@ -101,7 +101,8 @@ namespace ContentServer
             ArcReply.documentDW shape = new ArcReply.documentDW();
             shape.Id = document.Id.ToString();
             shape.Name = document.Name;
-            shape.Extension = document.Extension;
+            // The client holds an extension with its dot, as a local file's extension reads.
+            shape.Extension = document.Extension.Length > 0 ? "." + document.Extension : "";
             shape.MimeType = document.MimeType;
             shape.WorkspaceId = workspace.Id.ToString();
             shape.ParentId = document.ParentId.ToString();

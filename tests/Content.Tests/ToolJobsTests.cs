@@ -60,7 +60,8 @@ namespace Content.Tests
             string report = Directory.GetFiles(reports).Except(before).Single();
             string[] lines = File.ReadAllLines(report, new UTF32Encoding());
             Assert.Contains(lines, l => l.Contains("Fee Letter"));
-            Assert.Contains(lines, l => l.Contains("Indicative Terms"));
+            // The workspace's document matches its local file, so the errors-only report leaves it out.
+            Assert.DoesNotContain(lines, l => l.Contains("Indicative Terms"));
             File.Delete(report);
         }
 

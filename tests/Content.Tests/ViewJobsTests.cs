@@ -67,6 +67,7 @@ namespace Content.Tests
                 Assert.True(SignedInClient.WaitFor(() => Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Length > 0));
             }
             string file = Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Single();
+            Assert.Equal("1.1 Indicative Terms.txt", Path.GetFileName(file));
             Assert.True(SignedInClient.WaitFor(() => File.ReadAllText(file).Length > 0));
             Assert.Equal("Facility: 250m revolving credit, 5 years.", File.ReadAllText(file));
         }
