@@ -239,7 +239,8 @@ namespace ContentServer
         }
 
         /// <summary>
-        /// Gives every item its index from its place in the tree (1, 1.1, 1.2 ...). A frozen index keeps
+        /// Gives every item its index from its place in the tree (1.0, 1.1, 1.2 ...: a top-level folder's
+        /// number has the second level 0 written out, as the client reads it). A frozen index keeps
         /// the numbers it has and only numbers items that have none.
         /// </summary>
         public void Renumber()
@@ -260,7 +261,7 @@ namespace ContentServer
                     position++;
                     if (!frozen || string.IsNullOrEmpty(item.IndexNumber))
                     {
-                        item.IndexNumber = prefix + position.ToString();
+                        item.IndexNumber = prefix + position.ToString() + (parentId == 0 ? ".0" : "");
                     }
                 }
                 else if (!frozen)
@@ -270,8 +271,9 @@ namespace ContentServer
                 Folder folder = item as Folder;
                 if (folder != null)
                 {
-                    string childPrefix = string.IsNullOrEmpty(folder.IndexNumber) ? prefix : folder.IndexNumber + ".";
-                    Renumber(folder.Id, childPrefix, frozen, indexing);
+                    string childPrefix = string.IsNullOrEmpty(folder.IndexNumber) ? prefix : (parentId == 0 && folder.IndexNumber.EndsWith(".0") ? folder.IndexNumber.Substring(0, folder.IndexNumber.Length - 2) : folder.IndexNumber) + ".";
+                    // What an unindexed folder holds is unindexed with it.
+                    Renumber(folder.Id, childPrefix, frozen, indexing && numbered);
                 }
             }
         }

@@ -207,7 +207,7 @@ namespace Content.Tests
         }
 
         [Fact]
-        public void UnindexedFolderIsKeptWithoutIndexByTheServer()
+        public void UnindexedFolderIsKeptWithoutIndexAndIndexedAgainByTheServer()
         {
             IWorkspace workspace = Steps.Open(client, "Project Atlas");
             Steps.Select(workspace, Steps.TopFolder(workspace, "Legal"));
@@ -221,6 +221,21 @@ namespace Content.Tests
             IFolder legal = Steps.TopFolder(workspace, "Legal");
             Assert.False(legal.Indexer.IsIndexed);
             Assert.Equal("Legal", legal.DisplayName);
+            Assert.All(legal.Children, c => Assert.Equal(string.Empty, c.Indexer.Index));
+
+            // Indexed again, the folder takes the number after the last indexed one, and its
+            // documents are numbered under it.
+            Steps.Select(workspace, legal);
+            using (Steps.Watch())
+            {
+                Steps.Menu(client, CommandTypes.IndexFolderandContents);
+            }
+            Assert.Equal("2.0", Steps.TopFolder(workspace, "Legal").Indexer.Index);
+
+            Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
+            legal = Steps.TopFolder(workspace, "Legal");
+            Assert.Equal("2.0 Legal", legal.DisplayName);
+            Assert.All(legal.Children.OfType<IDocument>(), d => Assert.StartsWith("2.", d.Indexer.Index));
         }
 
         [Fact]

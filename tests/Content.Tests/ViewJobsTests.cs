@@ -45,7 +45,7 @@ namespace Content.Tests
                 Steps.Menu(client, CommandTypes.TableOfContents);
             }
             Assert.Equal("Project Borealis", titles[0]);
-            Assert.Contains("1 Term Sheets", titles);
+            Assert.Contains("1.0 Term Sheets", titles);
             Assert.Contains("1.1 Indicative Terms", titles);
         }
 

@@ -72,7 +72,7 @@ namespace Workspaces.Tests
             Assert.Equal("Project Atlas", CommonData.Instance().CurrentWorkspace.DisplayName);
             string[] nodes = Screens.TreeNodes(client);
             Assert.Equal(2, nodes.Length);
-            Assert.Equal("1 Financials", nodes[0]);
+            Assert.Equal("1.0 Financials", nodes[0]);
         }
 
         [Fact]
