@@ -167,24 +167,35 @@ namespace Content.Tests
             this.client = client;
         }
 
+        /// <summary>
+        /// A new folder made "Un indexed" in the dialog takes no number, in the list and on the
+        /// server.
+        /// </summary>
         [Fact]
         public void NewFolderFromTheEditMenuReachesTheServerOnUpdate()
         {
             IWorkspace workspace = Steps.Open(client, "Project Atlas");
             IFolder legal = Steps.TopFolder(workspace, "Legal");
             Steps.Select(legal, legal);
+            bool indexChoice = false;
             using (Steps.Watch().Answer<CreateItemView>(view =>
             {
+                DevExpress.XtraEditors.RadioGroup index = (DevExpress.XtraEditors.RadioGroup)view.Controls.Find("indexTypeRadioGroup", true)[0];
+                indexChoice = index.Enabled;
+                index.SelectedIndex = 1;
                 view.Controls.Find("newItemTextEdit", true)[0].Text = "Board Minutes";
                 ((Button)view.Controls.Find("createItemButton", true)[0]).PerformClick();
             }))
             {
                 Steps.Menu(client, CommandTypes.NewFolder);
             }
-            Assert.NotNull(Steps.Child(legal, "Board Minutes"));
+            Assert.True(indexChoice);
+            Assert.Equal("Board Minutes", Steps.Child(legal, "Board Minutes").DisplayName);
 
             Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
-            Assert.NotNull(Steps.Child(Steps.TopFolder(workspace, "Legal"), "Board Minutes"));
+            IContent minutes = Steps.Child(Steps.TopFolder(workspace, "Legal"), "Board Minutes");
+            Assert.False(minutes.Indexer.IsIndexed);
+            Assert.Equal("Board Minutes", minutes.DisplayName);
         }
 
         [Fact]

@@ -353,7 +353,9 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     foreach (AbstractContent content in folderObject.Children)
                     {
-                        if (!content.hasStatus(ChangeStatus.Deleted) && content.hasStatus(ChangeStatus.Created))
+                        // New content chosen to be unindexed (a new folder made "Un indexed") takes
+                        // no number.
+                        if (!content.hasStatus(ChangeStatus.Deleted) && content.hasStatus(ChangeStatus.Created) && content.Indexer.IsIndexed)
                         {
                             string newIndex = parentIndex + SetPadding((folderObject as AbstractFolder), (++level).ToString());
                             content.Indexer.SetIndex(newIndex);
@@ -409,8 +411,9 @@ namespace Lanvivio.Platform.ObjectImpl
                     int level = 1;
                     foreach (AbstractContent content in folderObject.Children)
                     {
-                        // Deleted items keep their number and do not consume a position.
-                        if (!content.hasStatus(ChangeStatus.Deleted))
+                        // Deleted items keep their number and do not consume a position; nor does
+                        // new content chosen to be unindexed.
+                        if (!content.hasStatus(ChangeStatus.Deleted) && (content.Indexer.IsIndexed || !content.hasStatus(ChangeStatus.Created)))
                         {
                             string newIndex = parentIndex + SetPadding(folderObject, level.ToString());
                             // Items already at their correct number are not touched or marked
