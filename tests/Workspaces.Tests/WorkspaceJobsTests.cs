@@ -250,9 +250,6 @@ namespace Workspaces.Tests
                 ButtonEdit text = Screens.FindAll<ButtonEdit>(view).FirstOrDefault(b => b.Text == "Strictly confidential");
                 Assert.True(text != null, string.Join("; ", Screens.FindAll<ButtonEdit>(view).Select(b => b.Name + "=" + b.Text)));
                 text.Text = "Strictly private and confidential";
-                // Save goes ahead only when the workspace data changed (a footer change alone
-                // gets "no changes"), so the description changes with it.
-                Screens.EditWorkspaceData(view, "WorkSpaceDescription", "Sale of the Atlas logistics group");
                 Screens.Field<SimpleButton>(view, "SaveButton").PerformClick();
             })))
             {
@@ -281,8 +278,6 @@ namespace Workspaces.Tests
                 ImageComboBoxEdit options = Screens.FindAll<ImageComboBoxEdit>(view).Single(c => c.Name == "SpashOptionComboEdit");
                 options.SelectedIndex = options.Properties.Items.Cast<ImageComboBoxItem>().ToList().FindIndex(i => SplashOptionsType.Once.Equals(i.Value));
                 Screens.FindAll<MemoEdit>(view).Single(m => m.Name == "PublicNoteMemoEdit").Text = "Access to Project Atlas is confidential.";
-                // As with the footer, Save needs a workspace data change to go ahead.
-                Screens.EditWorkspaceData(view, "WorkSpaceDescription", "Sale of the Atlas logistics business, second round");
                 Screens.Field<SimpleButton>(view, "SaveButton").PerformClick();
             })))
             {

@@ -216,9 +216,9 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
 		}
 
 		/// <summary>
-		/// A pending change on the workspace object counts first. Otherwise an entry counts as
-		/// changed when PropertyValue differs from PropertyOriginalValue by reference-type
-		/// equality.
+		/// A pending change on the workspace object counts first, then an edit on the footer or
+		/// splash tab (the Save steps that send them). Otherwise an entry counts as changed when
+		/// PropertyValue differs from PropertyOriginalValue by reference-type equality.
 		/// </summary>
 		internal bool IsAnySettingChanged()
 		{
@@ -230,6 +230,12 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
 			}
 
 			if (currentWorkspace.IsContainChanged)
+			{
+				return true;
+			}
+			IFooterData footerData = currentWorkspace.GetFooterData();
+			ISplashData splashData = currentWorkspace.GetSplashData();
+			if ((footerData != null && footerData.hasStatus(ChangeStatus.Updated)) || (splashData != null && splashData.hasStatus(ChangeStatus.Updated)))
 			{
 				return true;
 			}
