@@ -28,16 +28,27 @@ namespace Content.Tests
         }
 
         [Fact]
-        public void TableOfContentsListsTheFoldersAndDocumentsOfTheWorkspace()
+        public void TableOfContentsListsTheFoldersAndDocumentsOfTheWorkspaceAndExportsThem()
         {
             IWorkspace workspace = Steps.Open(client, "Project Borealis");
             List<string> titles = new List<string>();
+            string export = Path.Combine(client.Folder.Path, "contents-" + Path.GetRandomFileName() + ".xls");
+            bool exported = false;
             using (Steps.Watch().Answer<TableOfContentsView>(view =>
             {
                 foreach (object item in (IEnumerable)((Control)Steps.Field(view, "treeList_TableOfContents")).GetType().GetProperty("DataSource").GetValue(Steps.Field(view, "treeList_TableOfContents")))
                 {
                     titles.Add((string)item.GetType().GetProperty("Title").GetValue(item));
                 }
+                // Export asks for the file in a save dialog (which opens on the desktop) and writes
+                // the list into it.
+                Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+                using (Steps.Watch())
+                using (Steps.ChooseFile(export))
+                {
+                    ((Button)Steps.Field(view, "simpleButton_Export")).PerformClick();
+                }
+                exported = SignedInClient.WaitFor(() => File.Exists(export) && new FileInfo(export).Length > 0);
                 view.Close();
             }))
             {
@@ -47,6 +58,7 @@ namespace Content.Tests
             Assert.Equal("Project Borealis", titles[0]);
             Assert.Contains("1.0 Term Sheets", titles);
             Assert.Contains("1.1 Indicative Terms", titles);
+            Assert.True(exported);
         }
 
         [Fact]
