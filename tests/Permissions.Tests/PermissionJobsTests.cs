@@ -127,7 +127,8 @@ namespace Permissions.Tests
             for (int i = 0; i < 600 && status != SyncJobStatus.Completed && status != SyncJobStatus.Failed && status != SyncJobStatus.PartiallyCompleted; i++)
             {
                 System.Threading.Thread.Sleep(100);
-                status = (SyncJobStatus)client.ClientManager.User.getSyncJobProxyList().Single(j => j.Id.Index == job.Id.Index).DisplayStatus;
+                // A job's index is counted per registration, so the whole id tells the jobs apart.
+                status = (SyncJobStatus)client.ClientManager.User.getSyncJobProxyList().Single(j => j.Id.Equals(job.Id)).DisplayStatus;
             }
             // The ended job's notice and the workspace's reload after it come a moment later.
             for (Stopwatch settled = Stopwatch.StartNew(); settled.ElapsedMilliseconds < 3000; System.Threading.Thread.Sleep(50))
@@ -351,6 +352,52 @@ namespace Permissions.Tests
             Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
             IContent budget = workspace.getTopLevelFolders().Single(f => f.Name == "Financials").Children.Single(c => c.Name == "Budget Summary");
             Assert.Equal("APAC", budget.CustomFields.Single(v => v.CustomField.Label == "Region").FieldValue);
+        }
+
+        /// <summary>
+        /// Edit custom field values from the list's context menu on a folder: the dialog opens for
+        /// the folder's fields (and then for those of the documents it holds, left as they are);
+        /// the value is staged on the folder and Update sends it.
+        /// </summary>
+        [Fact]
+        public void FieldValuesEditedFromTheListReachTheServerOnUpdate()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            object details = F(client.Main, "workspaceDetailsView1");
+            SelectRows(workspace, "Legal");
+            Assert.True(((BarItem)F(details, "EditCustomFieldsContextItem")).Enabled);
+            // The dialog is one window shown again for each kind with new rows, so each set of
+            // rows is answered once.
+            List<string> kinds = new List<string>();
+            UICustomFieldItem answered = null;
+            using (Timer answer = new Timer { Interval = 200 })
+            {
+                answer.Tick += (sender, e) =>
+                {
+                    ApplyCustomFieldValuesView view = Application.OpenForms.OfType<ApplyCustomFieldValuesView>().FirstOrDefault(f => f.Visible);
+                    TreeList tree = view != null ? (TreeList)F(view, "CustomFieldsTree") : null;
+                    UICustomFieldItem item = tree != null ? tree.Nodes.Cast<TreeListNode>().Select(n => (UICustomFieldItem)tree.GetDataRecordByNode(n)).Single() : null;
+                    if (item == null || item == answered)
+                    {
+                        return;
+                    }
+                    answered = item;
+                    kinds.Add(item.FieldName);
+                    if (item.FieldName == "Confidentiality")
+                    {
+                        item.FieldValue = "Public";
+                    }
+                    ((SimpleButton)F(view, item.FieldName == "Confidentiality" ? "SaveButton" : "CancelButton")).PerformClick();
+                };
+                answer.Start();
+                Click(details, "EditCustomFieldsContextItem");
+            }
+
+            Assert.Equal(new[] { "Confidentiality", "Region" }, kinds);
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            IFolder legal = workspace.getTopLevelFolders().Single(f => f.Name == "Legal");
+            Assert.Equal("Public", legal.CustomFieldsList[workspace.GetFieldDefinitions().Single(f => f.Label == "Confidentiality").FieldId]);
         }
 
         /// <summary>

@@ -449,11 +449,11 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                         // folders and then for documents.
                         if (HasAnyFolder(selectedItems))
                         {
-                            CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.BULK, CustomFieldType.Folder));
+                            CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.Edit, CustomFieldType.Folder));
                         }
                         if (HasAnyDocumentAvailable(selectedItems))
                         {
-                            CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.BULK, CustomFieldType.Document));
+                            CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.Edit, CustomFieldType.Document));
                         }
                     }
                     break;

@@ -380,7 +380,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                         // so a mixed selection opens both in turn.
                         if (CommonData.Instance().ParentItem is IWorkspace)
                         {
-                            CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.EditCustom, Lanvivio.Common.CustomFieldType.Exchange));
+                            CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.Edit, Lanvivio.Common.CustomFieldType.Exchange));
                             break;
                         }
                         ICollection<IBusinessObject> selectedBizObjects = CommonData.Instance().SelectedItems;
@@ -392,11 +392,11 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                         {
                             if (WorkspacePresenter.HasAnyFolder(selectedBizObjects))
                             {
-                                CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.EditCustom, Lanvivio.Common.CustomFieldType.Folder));
+                                CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.Edit, Lanvivio.Common.CustomFieldType.Folder));
                             }
                             if (WorkspacePresenter.HasAnyDocumentAvailable(selectedBizObjects))
                             {
-                                CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.EditCustom, Lanvivio.Common.CustomFieldType.Document));
+                                CommonData.Instance().ShowApplyCustomFieldsView(this, new CustomFieldCancelEventArgs(ApplyCustomFieldsMode.Edit, Lanvivio.Common.CustomFieldType.Document));
                             }
                         }
                         break;

@@ -643,6 +643,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     requestPro.WorkspaceId = long.Parse(objMnAfolder.Workspace.getWorkSpaceID());
                 }
             }
+            // The folder's changed custom field values go with the update, as in the aggregated
+            // folder update.
+            Dictionary<string, string> cfPair = (absfolder as MnAFolder).getUpdatedCustomFields();
+            if (folder[0] != null && cfPair != null && cfPair.Count > 0)
+            {
+                folder[0].CustomFields = new Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject.CustomFields();
+                folder[0].CustomFields.fields = cfPair.Select(p => new Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponseObject.Field { Id = p.Key, FieldValue = p.Value }).ToArray();
+            }
             bulkUpdateFolderRequest.folders = folder;
             String bulkUpdateFolderReqXML = SerializeToXml(bulkUpdateFolderRequest, typeof(FolderUpdateRequest));
             requestPro.Xml = bulkUpdateFolderReqXML;
