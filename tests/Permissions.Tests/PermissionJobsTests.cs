@@ -194,9 +194,10 @@ namespace Permissions.Tests
         }
 
         /// <summary>
-        /// Set permissions on a folder from the list's context menu: Control given to a group
-        /// that only sees the folder is kept on the folder, whose contents follow it, and Update
-        /// sends the folder's permissions.
+        /// Set permissions on a folder through the list's permissions item (enabled for the
+        /// folder; the menus that offer the dialog for a folder name the action otherwise): Control
+        /// given to a group that only sees the folder is kept on the folder, whose contents follow
+        /// it, and Update sends the folder's permissions.
         /// </summary>
         [Fact]
         public void ControlGrantedOnAFolderReachesTheServerOnUpdate()
@@ -306,7 +307,9 @@ namespace Permissions.Tests
 
             SelectRows(financials, "Budget Summary");
             IBusinessObject budget = CommonData.Instance().SelectedItems.Single();
-            Assert.Null(Permission(workspace, budget, "Deal Team"));
+            // The group cannot see the document (it may hold a revoked entry from the folder).
+            IGroupPermission before = Permission(workspace, budget, "Deal Team");
+            Assert.True(before == null || before.Permission.IsSeeAllowed == PermissionApplied.None);
             using (MessageAnswer answer = new MessageAnswer(DialogResult.Yes))
             {
                 Click(details, "PastePermissionsBarButtonItem");
