@@ -133,9 +133,8 @@ namespace Permissions.Tests
             for (int i = 0; i < 600 && status != SyncJobStatus.Completed && status != SyncJobStatus.Failed && status != SyncJobStatus.PartiallyCompleted; i++)
             {
                 System.Threading.Thread.Sleep(100);
-                // An ended job of an earlier opening of the workspace may hold the same id: the
-                // latest job is this one.
-                status = (SyncJobStatus)client.ClientManager.User.getSyncJobProxyList().Last(j => j.Id.Index == job.Id.Index).DisplayStatus;
+                // A job's index is counted per registration, so the whole id tells the jobs apart.
+                status = (SyncJobStatus)client.ClientManager.User.getSyncJobProxyList().Single(j => j.Id.Equals(job.Id)).DisplayStatus;
             }
             // The ended job's notice and the workspace's reload after it come a moment later.
             for (Stopwatch settled = Stopwatch.StartNew(); settled.ElapsedMilliseconds < 3000; System.Threading.Thread.Sleep(50))
@@ -198,6 +197,38 @@ namespace Permissions.Tests
             IGroupPermission dealTeam = Permission(workspace, nda, "Deal Team");
             Assert.Equal(PermissionApplied.Full, dealTeam.Permission.IsSeeAllowed);
             Assert.Equal(PermissionApplied.None, dealTeam.Permission.IsControlAllowed);
+        }
+
+        /// <summary>
+        /// Set permissions on a folder through the list's permissions item (enabled for the
+        /// folder; the menus that offer the dialog for a folder name the action otherwise): Control
+        /// given to a group that only sees the folder is kept on the folder, whose contents follow
+        /// it, and Update sends the folder's permissions.
+        /// </summary>
+        [Fact]
+        public void ControlGrantedOnAFolderReachesTheServerOnUpdate()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            SelectRows(workspace, "Financials");
+            IBusinessObject financials = CommonData.Instance().SelectedItems.Single();
+            object details = F(client.Main, "workspaceDetailsView1");
+            using (new DialogWatcher().Answer<PermissionsOverview>(Closing<PermissionsOverview>(view =>
+            {
+                GridView grid = (GridView)F(view, "PermissionsGridView");
+                grid.SetRowCellValue(RowHandle(grid, "Bidder A"), (GridColumn)F(view, "colGroupPermission"), true);
+                ((SimpleButton)F(view, "ApplyButton")).PerformClick();
+            })))
+            {
+                Assert.True(((BarItem)F(details, "permissionsContextItem")).Enabled);
+                Click(details, "permissionsContextItem");
+            }
+            ThrowAnswerFailure();
+
+            Assert.Equal(PermissionApplied.Full, Permission(workspace, financials, "Bidder A").Permission.IsControlAllowed);
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            IFolder folder = workspace.getTopLevelFolders().Single(f => f.Name == "Financials");
+            Assert.Equal(PermissionApplied.Full, Permission(workspace, folder, "Bidder A").Permission.IsControlAllowed);
         }
 
         /// <summary>
@@ -300,7 +331,9 @@ namespace Permissions.Tests
 
             SelectRows(financials, "Budget Summary");
             IBusinessObject budget = CommonData.Instance().SelectedItems.Single();
-            Assert.Null(Permission(workspace, budget, "Deal Team"));
+            // The group cannot see the document (it may hold a revoked entry from the folder).
+            IGroupPermission before = Permission(workspace, budget, "Deal Team");
+            Assert.True(before == null || before.Permission.IsSeeAllowed == PermissionApplied.None);
             using (MessageAnswer answer = new MessageAnswer(DialogResult.Yes))
             {
                 Click(details, "PastePermissionsBarButtonItem");
@@ -346,6 +379,52 @@ namespace Permissions.Tests
             Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
             IContent budget = workspace.getTopLevelFolders().Single(f => f.Name == "Financials").Children.Single(c => c.Name == "Budget Summary");
             Assert.Equal("APAC", budget.CustomFields.Single(v => v.CustomField.Label == "Region").FieldValue);
+        }
+
+        /// <summary>
+        /// Edit custom field values from the list's context menu on a folder: the dialog opens for
+        /// the folder's fields (and then for those of the documents it holds, left as they are);
+        /// the value is staged on the folder and Update sends it.
+        /// </summary>
+        [Fact]
+        public void FieldValuesEditedFromTheListReachTheServerOnUpdate()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            object details = F(client.Main, "workspaceDetailsView1");
+            SelectRows(workspace, "Legal");
+            Assert.True(((BarItem)F(details, "EditCustomFieldsContextItem")).Enabled);
+            // The dialog is one window shown again for each kind with new rows, so each set of
+            // rows is answered once.
+            List<string> kinds = new List<string>();
+            UICustomFieldItem answered = null;
+            using (Timer answer = new Timer { Interval = 200 })
+            {
+                answer.Tick += (sender, e) =>
+                {
+                    ApplyCustomFieldValuesView view = Application.OpenForms.OfType<ApplyCustomFieldValuesView>().FirstOrDefault(f => f.Visible);
+                    TreeList tree = view != null ? (TreeList)F(view, "CustomFieldsTree") : null;
+                    UICustomFieldItem item = tree != null ? tree.Nodes.Cast<TreeListNode>().Select(n => (UICustomFieldItem)tree.GetDataRecordByNode(n)).Single() : null;
+                    if (item == null || item == answered)
+                    {
+                        return;
+                    }
+                    answered = item;
+                    kinds.Add(item.FieldName);
+                    if (item.FieldName == "Confidentiality")
+                    {
+                        item.FieldValue = "Public";
+                    }
+                    ((SimpleButton)F(view, item.FieldName == "Confidentiality" ? "SaveButton" : "CancelButton")).PerformClick();
+                };
+                answer.Start();
+                Click(details, "EditCustomFieldsContextItem");
+            }
+
+            Assert.Equal(new[] { "Confidentiality", "Region" }, kinds);
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            IFolder legal = workspace.getTopLevelFolders().Single(f => f.Name == "Legal");
+            Assert.Equal("Public", legal.CustomFieldsList[workspace.GetFieldDefinitions().Single(f => f.Label == "Confidentiality").FieldId]);
         }
 
         /// <summary>
