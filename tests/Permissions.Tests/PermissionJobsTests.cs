@@ -403,7 +403,7 @@ namespace Permissions.Tests
                 {
                     ApplyCustomFieldValuesView view = Application.OpenForms.OfType<ApplyCustomFieldValuesView>().FirstOrDefault(f => f.Visible);
                     TreeList tree = view != null ? (TreeList)F(view, "CustomFieldsTree") : null;
-                    UICustomFieldItem item = tree != null ? tree.Nodes.Cast<TreeListNode>().Select(n => (UICustomFieldItem)tree.GetDataRecordByNode(n)).Single() : null;
+                    UICustomFieldItem item = tree != null ? tree.Nodes.Cast<TreeListNode>().Select(n => (UICustomFieldItem)tree.GetDataRecordByNode(n)).OrderBy(i => i.FieldName != "Confidentiality").FirstOrDefault(i => i.FieldName == "Confidentiality" || i.FieldName == "Region") : null;
                     if (item == null || item == answered)
                     {
                         return;

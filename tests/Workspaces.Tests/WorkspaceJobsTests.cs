@@ -140,8 +140,8 @@ namespace Workspaces.Tests
         {
             client.Open("Project Atlas");
 
-            Screens.RenameInTree(client, "2 Legal", "Legal and Tax");
-            Assert.Contains("2 Legal and Tax", Screens.TreeNodes(client));
+            Screens.RenameInTree(client, "2.0 Legal", "Legal and Tax");
+            Assert.Contains("2.0 Legal and Tax", Screens.TreeNodes(client));
 
             Screens.UpdateAndWait(client, "/workspaces/folders [PUT] -> 200");
 
