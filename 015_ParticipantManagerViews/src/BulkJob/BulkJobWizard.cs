@@ -91,12 +91,12 @@ namespace ParticipantManager.Views.BulkJob
         }
 
         /// <summary>
-        /// False once the wizard is closed: the controller's progress events still reach its
-        /// presenter, which then leaves them alone.
+        /// False once the wizard is closed (its window is gone, disposed or not): the controller's
+        /// progress events still reach its presenter, which then leaves them alone.
         /// </summary>
         public bool ViewInvokeRequired
         {
-            get { return InvokeRequired && !IsDisposed; }
+            get { return InvokeRequired && IsHandleCreated; }
         }
 
         public void ShowStep(int step)
