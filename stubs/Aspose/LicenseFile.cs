@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 // Only the test assemblies that run the Word and spreadsheet jobs behind the check reach Licensed.
 [assembly: InternalsVisibleTo("Permissions.Tests")]
 [assembly: InternalsVisibleTo("FileSplitUI.Tests")]
+[assembly: InternalsVisibleTo("Screens.Tests")]
 
 namespace Aspose
 {

@@ -17,10 +17,12 @@ using Lanvivio.Common.BusinessObject.Interface;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using ParticipantManager.Presenters;
+using ParticipantManager.Presenters.BulkJob;
 using ParticipantManager.Views;
 using ParticipantManager.Views.BulkJob;
 using Xunit;
 
+[assembly: TestFramework("ClientFixture.LicensedStart", "Screens.Tests")]
 namespace Screens.Tests
 {
     /// <summary>
@@ -718,18 +720,19 @@ namespace Screens.Tests
         }
 
         /// <summary>
-        /// The import wizard reads the chosen workbook through the spreadsheet component, which is
-        /// licensed from Aspose.Total.lic beside the program; that file is not shipped, so the
-        /// wizard reports that the file cannot be loaded and goes no further.
+        /// Import participants in the workspace's menu of the group tree, behind the spreadsheet
+        /// licence check: the wizard reads the workbook, matches its columns with the participant
+        /// fields and its row with the user the server knows, lists the participant, and Accept
+        /// stages the addition, which Update sends to the server.
         /// </summary>
         [Fact]
-        public void ImportParticipantsFromAFileStopsWithoutTheSpreadsheetLicence()
+        public void ImportedParticipantsReachTheServerOnUpdate()
         {
             string file = Path.Combine(Path.GetTempPath(), "participants-" + Path.GetRandomFileName() + ".xlsx");
             string[][] rows =
             {
                 new[] { "Email", "First Name", "Last Name", "Organization", "Phone", "Role" },
-                new[] { "dan.evans@example.com", "Dan", "Evans", "Evans Advisory", "+1 617 555 0150", "REVIEWER" }
+                new[] { "dana.ilic@example.com", "Dana", "Ilic", "Northbridge Capital", "+1 212 555 0104", "REVIEWER" }
             };
             XSSFWorkbook book = new XSSFWorkbook();
             ISheet sheet = book.CreateSheet("Participants");
@@ -745,47 +748,72 @@ namespace Screens.Tests
             {
                 book.Write(stream);
             }
+
+            string[] listed = null;
+            string stoppedAt = null;
+            DialogResult result = DialogResult.None;
+            MessageWatcher watcher = new MessageWatcher();
+            RightClickNode(null);
+            Aspose.LicenseFile.Licensed = true;
             try
             {
-                // Import participants in the workspace's menu of the group tree opens the wizard.
-                using (MessageWatcher watcher = new MessageWatcher())
+                Answering<BulkUserJobWizard>(() => Choose(tree, "popupMenu_Group", "barmenu_Import"), wizard => wizard.CurrentTab is SelectFileTab, wizard =>
                 {
-                    bool nextEnabled = true, stayed = false;
-                    DialogResult result = DialogResult.None;
-                    BulkUserJobWizard shown = null;
-                    RightClickNode(null);
-                    Answering<BulkUserJobWizard>(() => Choose(tree, "popupMenu_Group", "barmenu_Import"), wizard => wizard.CurrentTab is SelectFileTab, wizard =>
+                    SelectFileTab selectFile = (SelectFileTab)wizard.CurrentTab;
+                    Find<ButtonEdit>(selectFile, "editbtnSearch").Text = file;
+                    Raise(selectFile, "OpenFile", new FileSysSelectedArgs(file));
+                    // Next through the file, the field matching and the groups to the matched
+                    // participants, and Accept there.
+                    SimpleButton next = Find<SimpleButton>(wizard, "btnNext");
+                    while (wizard.Visible && stoppedAt == null)
                     {
-                        shown = wizard;
-                        SelectFileTab selectFile = (SelectFileTab)wizard.CurrentTab;
-                        Find<ButtonEdit>(selectFile, "editbtnSearch").Text = file;
-                        Raise(selectFile, "OpenFile", new FileSysSelectedArgs(file));
-                        for (int i = 0; i < 20 && watcher.Messages.Count == 0; i++)
+                        for (int wait = 0; wait < 100 && !next.Enabled; wait++)
                         {
                             System.Threading.Thread.Sleep(100);
                             Application.DoEvents();
                         }
-                        nextEnabled = Find<SimpleButton>(wizard, "btnNext").Enabled;
-                        stayed = wizard.CurrentTab == selectFile;
-                        Find<SimpleButton>(wizard, "btnCancel").PerformClick();
-                        result = wizard.DialogResult;
-                    });
-
-                    Assert.Equal(new[] { "Replace Warning: " + Lanvivio.Common.ILResources.ILResources.GetString("FileSplit_DataFileUnableToLoad") }, watcher.Messages);
-                    Assert.False(nextEnabled);
-                    Assert.True(stayed);
-                    Assert.Equal(DialogResult.Cancel, result);
-                    // The closed wizard still follows the platform's progress events; it is
-                    // disposed so that it does not hold up the downloads of later tests.
-                    shown.Dispose();
-                }
+                        MatchResultsTab results = wizard.CurrentTab as MatchResultsTab;
+                        if (results != null)
+                        {
+                            GridView view = (GridView)Find<DevExpress.XtraGrid.GridControl>(results, "gridParticipants").MainView;
+                            listed = Enumerable.Range(0, view.RowCount).Select(i => (IUIImportParticipant)view.GetRow(i))
+                                .Select(p => p.EmailID + " " + p.Organization + " " + p.ErrorCode).ToArray();
+                        }
+                        if (!next.Enabled)
+                        {
+                            stoppedAt = wizard.CurrentTab.GetType().Name;
+                            Find<SimpleButton>(wizard, "btnCancel").PerformClick();
+                        }
+                        else
+                        {
+                            next.PerformClick();
+                            Application.DoEvents();
+                        }
+                    }
+                    result = wizard.DialogResult;
+                });
             }
             finally
             {
+                Aspose.LicenseFile.Licensed = false;
+                watcher.Dispose();
                 File.Delete(file);
             }
 
-            Assert.DoesNotContain(workspace.GetWorkspaceUsers(), u => u.UserDetails.EmailId == "dan.evans@example.com");
+            Assert.Empty(watcher.Messages);
+            Assert.Null(stoppedAt);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(new[] { "dana.ilic@example.com Northbridge Capital " }, listed);
+            SelectNode(null);
+            Assert.Contains("dana.ilic@example.com", ListedEmails());
+            Assert.True(User("dana.ilic@example.com").hasStatus(ChangeStatus.Created));
+
+            // Update adds the participant to the workspace on the server.
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            IWorkspaceUser dana = User("dana.ilic@example.com");
+            Assert.Equal(ChangeStatus.NotChanged, (ChangeStatus)dana.DisplayStatus);
+            Assert.Equal(WorkspaceUserRoleType.REVIEWER, dana.UserDetails.Role);
         }
     }
 }
