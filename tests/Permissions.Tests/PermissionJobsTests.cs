@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.Collections.Generic;
@@ -470,6 +470,8 @@ namespace Permissions.Tests
             IWorkspace workspace = client.Open("Project Atlas");
             SelectRows(workspace.getTopLevelFolders().Single(f => f.Name == "Legal"), "NDA Template");
             IBusinessObject nda = CommonData.Instance().SelectedItems.Single();
+            // The document's rights are read once the opened workspace holds them.
+            Assert.True(SignedInClient.WaitFor(() => Permission(workspace, nda, "Deal Team") != null), client.Server.Output);
             PermissionApplied control = Permission(workspace, nda, "Deal Team").Permission.IsControlAllowed;
             using (new DialogWatcher().Answer<PermissionsOverview>(Closing<PermissionsOverview>(view =>
             {
