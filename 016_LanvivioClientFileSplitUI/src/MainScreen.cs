@@ -151,8 +151,10 @@ namespace Lanvivio.Client.FileSplit.UI
 
         private void MainView_Shown(object sender, EventArgs e)
         {
-            // Shown fires once, so the list loads after the window first appears.
+            // Shown fires once, so the list loads after the window first appears; the loaded
+            // postings are then checked for an exchange a stopped posting left unfrozen.
             distributionsView1.CurrentAction = DistributionAction.LoadDistribution;
+            distributionsView1.CurrentAction = DistributionAction.ValidateAndShowUnFreezeMessage;
         }
     }
 }

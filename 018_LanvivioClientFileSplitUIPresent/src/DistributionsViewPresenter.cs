@@ -642,7 +642,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                 // status falls through and still asks the view whether to open the log.
                 if (string.IsNullOrEmpty(logFilePath))
                 {
-                    if (Fecilitator.Instance.CurrentDistribution.Status == DistributionStatus.PartiallyRolledBack)
+                    if (Fecilitator.Instance.CurrentDistribution.Status == DistributionStatus.ROLLED_BACK_WITH_ERROR)
                     {
                         string rollbackLogMessage = GetErrorMessage("FileSplit_PartiallyRolledback_NoLogsGenerated");
                         if (isFreezeFailed)
@@ -653,7 +653,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                         this.mView.ShowMessageForRollbackError(rollbackLogMessage);
                         return;
                     }
-                    else if (Fecilitator.Instance.CurrentDistribution.Status == DistributionStatus.RolledBackFailed)
+                    else if (Fecilitator.Instance.CurrentDistribution.Status == DistributionStatus.ROLLBACK_FAILED)
                     {
                         string rollbackLogMessage = GetErrorMessage("FileSplit_RolledBackFailed_NoLogsGenerated");
                         if (isFreezeFailed)
@@ -667,7 +667,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                 }
                 else if (!string.IsNullOrEmpty(logFilePath) && !(new FileInfo(logFilePath)).Exists)
                 {
-                    if (Fecilitator.Instance.CurrentDistribution.Status == DistributionStatus.PartiallyRolledBack)
+                    if (Fecilitator.Instance.CurrentDistribution.Status == DistributionStatus.ROLLED_BACK_WITH_ERROR)
                     {
                         string rollbackLogMessage = GetErrorMessage("FileSplit_PartiallyRolledback_NoLogsGenerated");
                         if (isFreezeFailed)
@@ -678,7 +678,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                         this.mView.ShowMessageForRollbackError(rollbackLogMessage);
                         return;
                     }
-                    else if (Fecilitator.Instance.CurrentDistribution.Status == DistributionStatus.RolledBackFailed)
+                    else if (Fecilitator.Instance.CurrentDistribution.Status == DistributionStatus.ROLLBACK_FAILED)
                     {
                         string rollbackLogMessage = GetErrorMessage("FileSplit_RolledBackFailed_NoLogsGenerated");
                         if (isFreezeFailed)
@@ -725,11 +725,11 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             {
                 // No sync job means no log: the two failure statuses show their no-log messages,
                 // and a completed posting shows that there was nothing to roll back.
-                if (Fecilitator.Instance.CurrentDistribution.Status == DistributionStatus.PartiallyRolledBack)
+                if (Fecilitator.Instance.CurrentDistribution.Status == DistributionStatus.ROLLED_BACK_WITH_ERROR)
                 {
                     this.mView.ShowMessageForRollbackError(GetErrorMessage("FileSplit_PartiallyRolledback_NoLogsGenerated"));
                 }
-                else if (Fecilitator.Instance.CurrentDistribution.Status == DistributionStatus.RolledBackFailed)
+                else if (Fecilitator.Instance.CurrentDistribution.Status == DistributionStatus.ROLLBACK_FAILED)
                 {
                     this.mView.ShowMessageForRollbackError(GetErrorMessage("FileSplit_RolledBackFailed_NoLogsGenerated"));
                 }
@@ -848,14 +848,17 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             {
                 Fecilitator.Instance.CurrentDistributionSetting = distribution.GetDistributionSettings();
             }
-            // Actions come from the business object itself; a null selection gives an empty list.
+            // Actions come from the business object itself; a null selection offers only New.
             ICollection<AvailableActions> availableActions = new List<AvailableActions>();
 
             if (distribution == null)
             {
                 availableActions = new List<AvailableActions>() { AvailableActions.NewDistribution };
             }
-            availableActions = this.GetAvailableActions(distribution);
+            else
+            {
+                availableActions = this.GetAvailableActions(distribution);
+            }
             
             // Alerts are not offered for a posting whose settings have folder-level permissioning
             // enabled.

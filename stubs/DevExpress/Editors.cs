@@ -712,9 +712,13 @@ namespace DevExpress.XtraEditors
             set
             {
                 object old = editValue;
-                editValue = value;
-                SetTextSilently(FormatValue(value));
-                if (!EditorStyle.SameValue(old, value))
+                // DBNull comes only from a data binding that shows an empty source value; Mono's
+                // binding would read it back at once into the source's property, which a string
+                // property refuses, so it is kept as null without a change notice.
+                bool fromBinding = value == DBNull.Value;
+                editValue = fromBinding ? null : value;
+                SetTextSilently(FormatValue(editValue));
+                if (!fromBinding && !EditorStyle.SameValue(old, value))
                 {
                     properties.RaiseEditValueChanged(this);
                 }

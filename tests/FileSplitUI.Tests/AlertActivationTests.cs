@@ -6,67 +6,48 @@ using Lanvivio.Client.FileSplit.UI.Views;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.Utilities;
 using Xunit;
+using ClientFixture;
 
 namespace FileSplitUI.Tests
 {
     /// <summary>
     /// Alerts held back at posting (SAD) and sent later from the distributions list.
     /// </summary>
-    [Collection("Platform")]
+    [Collection("Client")]
     public class AlertActivationTests
     {
-        private readonly SignedInPlatform platform;
+        private readonly SignedInClient client;
 
-        public AlertActivationTests(SignedInPlatform platform)
+        public AlertActivationTests(SignedInClient client)
         {
-            this.platform = platform;
+            this.client = client;
         }
 
         [Fact]
-        public void ActivatingHeldBackAlertsSendsThemToEachGroup()
+        public void ActivatingHeldBackAlertsSendsThemToEachGroupOnce()
         {
-            int posting = platform.Server.Output.Length;
-            IDistribution posted = Screen.Post(platform, "Statements alerted later", "SAD", new[] { "Kofi", "Lena" });
-            int before = platform.Server.Output.Length;
-            Assert.DoesNotContain("NEW_DOCUMENT_ALERT", platform.Server.Output.Substring(posting));
-            using (MainScreen main = new MainScreen())
-            using (MessageWatcher watcher = new MessageWatcher())
+            int posting = client.Server.Output.Length;
+            int before = 0;
+            Screen.Distributions(client, list =>
             {
-                main.Show();
-                Application.DoEvents();
-                DistributionsView list = Screen.Find<DistributionsView>(main, "distributionsView1");
+                IDistribution posted = Screen.Post(client, list, "Statements alerted later", "SAD", new[] { "Kofi", "Lena" });
+                Assert.DoesNotContain("NEW_DOCUMENT_ALERT", client.Server.Output.Substring(posting));
                 Screen.Choose(list, "Statements alerted later");
+                before = client.Server.Output.Length;
 
-                Screen.ClickMenu(list, "activateAlertsContextItem");
+                using (MessageWatcher watcher = new MessageWatcher())
+                {
+                    Screen.ClickMenu(list, "activateAlertsContextItem");
+                }
 
                 Assert.True(Screen.WaitFor(() => posted.GetDistributionItems().All(item => item.Status == DistributionItemStatus.SUCCESSFUL_ALERT_ACTIVATION)),
                     string.Join(" | ", posted.GetDistributionItems().Select(item => item.Status)));
-                Assert.Equal(2, Regex.Matches(platform.Server.Output.Substring(before), "NEW_DOCUMENT_ALERT in workspace 101 on 1 document\\(s\\) to 1 group\\(s\\)").Count);
-            }
-        }
-
-        [Fact]
-        public void ActivatingAlertsAgainDoesNotAlertTheGroupsTwice()
-        {
-            IDistribution posted = Screen.Post(platform, "Statements alerted once", "SAD", new[] { "Ugo" });
-            using (MainScreen main = new MainScreen())
-            using (MessageWatcher watcher = new MessageWatcher())
-            {
-                main.Show();
-                Application.DoEvents();
-                DistributionsView list = Screen.Find<DistributionsView>(main, "distributionsView1");
-                Screen.Choose(list, "Statements alerted once");
-                Screen.ClickMenu(list, "activateAlertsContextItem");
                 Assert.True(Screen.WaitFor(() => posted.Status == DistributionStatus.ALERT_ACTIVE), posted.Status.ToString());
-                int before = platform.Server.Output.Length;
-
-                Screen.Choose(list, "Statements alerted once");
-                Screen.ClickMenu(list, "activateAlertsContextItem");
-
-                Assert.True(Screen.WaitFor(() => posted.Status == DistributionStatus.ALERT_ACTIVE), posted.Status.ToString());
-                Assert.Equal(DistributionItemStatus.SUCCESSFUL_ALERT_ACTIVATION, posted.GetDistributionItems()[0].Status);
-                Assert.DoesNotContain("NEW_DOCUMENT_ALERT", platform.Server.Output.Substring(before));
-            }
+                // Once sent, the alerts are not offered again.
+                Screen.Choose(list, "Statements alerted later");
+                Assert.False(Screen.Offered(list, "activateAlertsContextItem"));
+            });
+            Assert.Equal(2, Regex.Matches(client.Server.Output.Substring(before), "NEW_DOCUMENT_ALERT in workspace 101 on 1 document\\(s\\) to 1 group\\(s\\)").Count);
         }
     }
 }

@@ -1,52 +1,39 @@
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
 using Lanvivio.Client.FileSplit.UI;
-using Lanvivio.Client.FileSplit.UI.Common;
-using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.ILResources;
 using Xunit;
+using ClientFixture;
 
 namespace FileSplitUI.Tests
 {
     /// <summary>
     /// The document alert status report of the distribution chosen in the list.
     /// </summary>
-    [Collection("Platform")]
+    [Collection("Client")]
     public class AlertStatusReportTests
     {
-        private readonly SignedInPlatform platform;
+        private readonly SignedInClient client;
 
-        public AlertStatusReportTests(SignedInPlatform platform)
+        public AlertStatusReportTests(SignedInClient client)
         {
-            this.platform = platform;
+            this.client = client;
         }
 
         [Fact]
-        public void ForADraftWithNoPostedDocumentsTheReportSaysNoAlertsHaveBeenSent()
+        public void ForAPostingThatSentNoAlertsTheReportSaysNoAlertsHaveBeenSent()
         {
-            string pdf = Screen.WritePdf(platform.Folder.Path, Screen.Delimiter + "?Carol_URL?DONOTUPLOAD\nStatement for Carol");
-            Screen.CreateDistribution("Statements July", 2);
-            IDistribution draft = Fecilitator.Instance.CurrentDistribution;
-            using (MessageWatcher watcher = new MessageWatcher())
-            using (DistributionWizardView wizard = new DistributionWizardView(null))
+            Screen.Distributions(client, list =>
             {
-                Screen.ShowModal(wizard, form =>
+                Screen.Post(client, list, "Statements not alerted", "SAF", new[] { "Carol" });
+                Screen.Choose(list, "Statements not alerted");
+
+                using (MessageWatcher watcher = new MessageWatcher())
                 {
-                    wizard.CurrentTemplateFile.FilePath = pdf;
-                    Screen.Find<SimpleButton>(wizard, "saveAsDraftButton").PerformClick();
-                });
-            }
-            // The draft is the one chosen in the distributions list.
-            Fecilitator.Instance.CurrentDistribution = draft;
+                    Screen.ClickMenu(list, "alertStatusReportContextItem");
 
-            using (MessageWatcher watcher = new MessageWatcher())
-            using (DocumentAlertStatusReportView report = new DocumentAlertStatusReportView())
-            {
-                Application.DoEvents();
-
-                Assert.True(report.isAlertDataNotFound);
-                Assert.Contains(ILResources.GetString("FileSplit_NoAlertsHaveBeenSent"), Assert.Single(watcher.Messages));
-            }
+                    Assert.Contains(ILResources.GetString("FileSplit_NoAlertsHaveBeenSent"), Assert.Single(watcher.Messages));
+                }
+            });
         }
     }
 }

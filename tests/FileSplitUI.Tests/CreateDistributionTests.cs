@@ -1,49 +1,64 @@
 using DevExpress.XtraEditors;
 using Lanvivio.Client.FileSplit.UI;
 using Lanvivio.Client.FileSplit.UI.Common;
+using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.Utilities;
 using Xunit;
+using ClientFixture;
 
 namespace FileSplitUI.Tests
 {
     /// <summary>
-    /// The new-distribution dialog, which hands the name and kind to its presenter.
+    /// Create distribution in the list's context menu, whose dialog hands the name and kind to its
+    /// presenter before the wizard opens for the new distribution.
     /// </summary>
-    [Collection("Platform")]
+    [Collection("Client")]
     public class CreateDistributionTests
     {
-        private readonly SignedInPlatform platform;
+        private readonly SignedInClient client;
 
-        public CreateDistributionTests(SignedInPlatform platform)
+        public CreateDistributionTests(SignedInClient client)
         {
-            this.platform = platform;
+            this.client = client;
         }
 
         [Fact]
-        public void NameAndKindChosenInTheDialogCreateTheDistribution()
+        public void NameAndKindChosenInTheDialogCreateTheDistributionTheWizardOpensFor()
         {
-            Screen.CreateDistribution("Statements March", 2);
+            Screen.Distributions(client, list =>
+            {
+                IDistribution created = Screen.Create(list, "Statements March", 2, wizard =>
+                {
+                    Assert.Equal("Statements March", wizard.CurrentDistribution.Name);
+                    Screen.Find<SimpleButton>(wizard, "saveAsDraftButton").PerformClick();
+                });
 
-            Assert.NotNull(Fecilitator.Instance.CurrentDistribution);
-            Assert.Equal("Statements March", Fecilitator.Instance.CurrentDistribution.Name);
-            Assert.Equal(DistributionType.Custom, Fecilitator.Instance.CurrentDistribution.DistributionType);
-            Assert.NotNull(Fecilitator.Instance.CurrentDistributionSetting);
+                Assert.Equal(DistributionType.Custom, created.DistributionType);
+                Assert.Equal(DistributionStatus.DRAFT, Screen.Row(list, "Statements March").DistributionStatus);
+            });
         }
 
         [Fact]
         public void AnEmptyNameKeepsCreateDisabled()
         {
-            using (CreateNewDistributionView create = new CreateNewDistributionView())
+            Screen.Distributions(client, list =>
             {
-                create.Show();
-                TextEdit name = Screen.Find<TextEdit>(create, "newNameTextEdit");
-                name.Text = "Letters";
-                Assert.True(Screen.Find<SimpleButton>(create, "createButton").Enabled);
+                Screen.ChooseNothing(list);
+                using (Screen.When<CreateNewDistributionView>(create =>
+                {
+                    TextEdit name = Screen.Find<TextEdit>(create, "newNameTextEdit");
+                    name.Text = "Letters";
+                    Assert.True(Screen.Find<SimpleButton>(create, "createButton").Enabled);
 
-                name.Text = string.Empty;
+                    name.Text = string.Empty;
 
-                Assert.False(Screen.Find<SimpleButton>(create, "createButton").Enabled);
-            }
+                    Assert.False(Screen.Find<SimpleButton>(create, "createButton").Enabled);
+                    create.Close();
+                }))
+                {
+                    Screen.ClickMenu(list, "newDistribContextItem");
+                }
+            });
         }
     }
 }

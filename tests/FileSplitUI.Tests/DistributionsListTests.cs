@@ -1,51 +1,36 @@
 using System.Linq;
-using System.Windows.Forms;
-using DevExpress.XtraEditors;
-using Lanvivio.Client.FileSplit.UI;
 using Lanvivio.Client.FileSplit.UI.Views;
 using Lanvivio.Common.Utilities;
 using Xunit;
+using ClientFixture;
 
 namespace FileSplitUI.Tests
 {
     /// <summary>
-    /// The distributions list of the file split main screen, filled by its presenter from the
-    /// distributions the user has saved.
+    /// View › ViewDistributions, the file split screen with the list of the user's distributions,
+    /// on the workspace list and inside an exchange.
     /// </summary>
-    [Collection("Platform")]
+    [Collection("Client")]
     public class DistributionsListTests
     {
-        private readonly SignedInPlatform platform;
+        private readonly SignedInClient client;
 
-        public DistributionsListTests(SignedInPlatform platform)
+        public DistributionsListTests(SignedInClient client)
         {
-            this.platform = platform;
+            this.client = client;
         }
 
         [Fact]
-        public void ADistributionSavedAsDraftIsListedWithItsStatus()
+        public void ViewDistributionsListsTheSavedDistributionsWithTheirStatus()
         {
-            string pdf = Screen.WritePdf(platform.Folder.Path, Screen.Delimiter + "?Alice_URL?DONOTUPLOAD\nStatement for Alice");
-            Screen.CreateDistribution("Statements June", 2);
-            using (MessageWatcher watcher = new MessageWatcher())
-            using (DistributionWizardView wizard = new DistributionWizardView(null))
-            {
-                DialogResult saved = Screen.ShowModal(wizard, form =>
-                {
-                    wizard.CurrentTemplateFile.FilePath = pdf;
-                    Screen.Find<SimpleButton>(wizard, "saveAsDraftButton").PerformClick();
-                });
-                Assert.Equal(DialogResult.OK, saved);
-            }
+            int before = client.Server.Output.Length;
+            Screen.Distributions(client, list => Screen.SaveDraft(client, list, "Statements June"));
+            // The workspace list is refreshed from the server as the screen opens.
+            Assert.Contains("/ILCGLServices/workspaces [GET]", client.Server.Output.Substring(before));
 
-            using (MainScreen main = new MainScreen())
-            {
-                main.Show();
-                Application.DoEvents();
-                DistributionsView list = Screen.Find<DistributionsView>(main, "distributionsView1");
-
-                Assert.Contains(list.Data, distribution => distribution.Name == "Statements June" && distribution.DistributionStatus == DistributionStatus.DRAFT);
-            }
+            client.Open("Project Atlas");
+            Screen.Distributions(client, list =>
+                Assert.Equal(DistributionStatus.DRAFT, Screen.Row(list, "Statements June").DistributionStatus));
         }
     }
 }

@@ -4,57 +4,53 @@ using System.Windows.Forms;
 using Lanvivio.Client.FileSplit.UI;
 using Lanvivio.Client.FileSplit.UI.Views;
 using Xunit;
+using ClientFixture;
 
 namespace FileSplitUI.Tests
 {
     /// <summary>
     /// Deleting a distribution and saving it as a new one from the context menu of the list.
     /// </summary>
-    [Collection("Platform")]
+    [Collection("Client")]
     public class HubMenuTests
     {
-        private readonly SignedInPlatform platform;
+        private readonly SignedInClient client;
 
-        public HubMenuTests(SignedInPlatform platform)
+        public HubMenuTests(SignedInClient client)
         {
-            this.platform = platform;
+            this.client = client;
         }
 
         private string DistributionsFolder
         {
-            get { return Directory.GetDirectories(platform.Folder.Path, "Distributions", SearchOption.AllDirectories).Single(); }
+            get { return Directory.GetDirectories(client.Folder.Path, "Distributions", SearchOption.AllDirectories).Single(); }
         }
 
         [Fact]
         public void DeletingInTheListRemovesTheDistributionAndItsStoredFile()
         {
-            Screen.SaveDraft(platform, "Statements to delete");
-            Assert.True(File.Exists(Path.Combine(DistributionsFolder, "Statements to delete.dat")));
-            using (MainScreen main = new MainScreen())
-            using (MessageWatcher watcher = new MessageWatcher())
+            Screen.Distributions(client, list =>
             {
-                main.Show();
-                Application.DoEvents();
-                DistributionsView list = Screen.Find<DistributionsView>(main, "distributionsView1");
+                Screen.SaveDraft(client, list, "Statements to delete");
+                Assert.True(File.Exists(Path.Combine(DistributionsFolder, "Statements to delete.dat")));
                 Screen.Choose(list, "Statements to delete");
 
-                Screen.ClickMenu(list, "deleteDistribContextItem");
+                using (MessageWatcher watcher = new MessageWatcher())
+                {
+                    Screen.ClickMenu(list, "deleteDistribContextItem");
+                }
 
                 Assert.DoesNotContain(list.Data, distribution => distribution.Name == "Statements to delete");
                 Assert.False(File.Exists(Path.Combine(DistributionsFolder, "Statements to delete.dat")));
-            }
+            });
         }
 
         [Fact]
         public void SavingAsNewListsACopyBesideTheDistribution()
         {
-            Screen.SaveDraft(platform, "Statements to copy");
-            using (MainScreen main = new MainScreen())
-            using (MessageWatcher watcher = new MessageWatcher())
+            Screen.Distributions(client, list =>
             {
-                main.Show();
-                Application.DoEvents();
-                DistributionsView list = Screen.Find<DistributionsView>(main, "distributionsView1");
+                Screen.SaveDraft(client, list, "Statements to copy");
                 Screen.Choose(list, "Statements to copy");
 
                 Screen.ClickMenu(list, "saveAsNewContextItem");
@@ -62,7 +58,7 @@ namespace FileSplitUI.Tests
                 Assert.Contains(list.Data, distribution => distribution.Name == "Statements to copy");
                 Assert.Contains(list.Data, distribution => distribution.Name == "Copy of Statements to copy");
                 Assert.True(File.Exists(Path.Combine(DistributionsFolder, "Copy of Statements to copy.dat")));
-            }
+            });
         }
     }
 }

@@ -8,21 +8,25 @@ using Lanvivio.Client.FileSplit.UI.Common;
 using Lanvivio.Client.FileSplit.UI.Views;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.Utilities;
+using Lanvivio.Platform;
+using Lanvivio.Platform.ObjectImpl;
 using Xunit;
+using ClientFixture;
 
 namespace FileSplitUI.Tests
 {
     /// <summary>
-    /// What the context menu of the distributions list does with a posted distribution.
+    /// What the context menu of the distributions list offers and does in the states a posting,
+    /// a rollback and a draft leave a distribution in.
     /// </summary>
-    [Collection("Platform")]
+    [Collection("Client")]
     public class HubTests
     {
-        private readonly SignedInPlatform platform;
+        private readonly SignedInClient client;
 
-        public HubTests(SignedInPlatform platform)
+        public HubTests(SignedInClient client)
         {
-            this.platform = platform;
+            this.client = client;
         }
 
         /// <summary>Confirms the action and declines to open its log.</summary>
@@ -34,33 +38,66 @@ namespace FileSplitUI.Tests
         [Fact]
         public void RollingBackAPostingDeletesItsDocumentsFromTheWorkspace()
         {
-            IDistribution posted = Screen.Post(platform, "Statements rolled back", "Elena", "Farid");
-            using (MainScreen main = new MainScreen())
-            using (MessageWatcher watcher = new MessageWatcher(ConfirmButNoLog))
+            int before = 0;
+            Screen.Distributions(client, list =>
             {
-                main.Show();
-                Application.DoEvents();
-                DistributionsView list = Screen.Find<DistributionsView>(main, "distributionsView1");
+                Screen.Post(client, list, "Statements rolled back", "Elena", "Farid");
                 Screen.Choose(list, "Statements rolled back");
-                int before = platform.Server.Output.Length;
+                before = client.Server.Output.Length;
 
-                Screen.ClickMenu(list, "rollbackDistribContextItem");
+                using (MessageWatcher watcher = new MessageWatcher(ConfirmButNoLog))
+                {
+                    Screen.ClickMenu(list, "rollbackDistribContextItem");
+                    Assert.Contains(watcher.Messages, message => message.Contains("Rollback completed"));
+                }
 
-                Assert.Equal(DistributionStatus.ROLLED_BACK, posted.Status);
-                Assert.Equal(2, Regex.Matches(platform.Server.Output.Substring(before), "POST /services/workspaces/documents \\[DELETE\\] -> 200").Count);
-            }
+                Assert.Equal(DistributionStatus.ROLLED_BACK, Screen.Row(list, "Statements rolled back").DistributionStatus);
+                Assert.False(Screen.Offered(list, "rollbackDistribContextItem"));
+            });
+            Assert.Equal(2, Regex.Matches(client.Server.Output.Substring(before), "POST /services/workspaces/documents \\[DELETE\\] -> 200").Count);
+        }
+
+        /// <summary>
+        /// A posting whose run stopped (the client closed while it ran) is stored as Processing;
+        /// resuming it checks its documents and completes it.
+        /// </summary>
+        [Fact]
+        public void ResumingAnInterruptedPostingChecksItsDocumentsAndCompletesIt()
+        {
+            int before = 0;
+            Screen.Distributions(client, list =>
+            {
+                IDistribution posted = Screen.Post(client, list, "Statements interrupted", "Gita", "Hugo");
+                // As the run stores the posting before it touches its items.
+                AbstractBusinessObject stored = ObjectRegistry.getInstance().find(posted.Id);
+                stored.GetType().GetProperty("Status").SetValue(stored, DistributionStatus.Processing);
+                stored.GetType().GetMethod("SaveAsDraft").Invoke(stored, new object[] { false });
+                list.CurrentAction = Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.RefreshPostingList;
+                Screen.Choose(list, "Statements interrupted");
+                before = client.Server.Output.Length;
+
+                using (MessageWatcher watcher = new MessageWatcher())
+                {
+                    Screen.ClickMenu(list, "resumePostingExecutionContextItem");
+                }
+
+                Assert.Equal(DistributionStatus.Completed, Screen.Row(list, "Statements interrupted").DistributionStatus);
+                Assert.Equal(DistributionStage.COMPLETE, Screen.Row(list, "Statements interrupted").Stage);
+                Assert.False(Screen.Offered(list, "resumePostingExecutionContextItem"));
+            });
+            // The exchange's freeze state is asked for; the documents on the server are checked
+            // from the exchange as loaded, and none is uploaded again.
+            string server = client.Server.Output.Substring(before);
+            Assert.Contains("/workspaces/workspaceSettings [GET]", server);
+            Assert.DoesNotContain("/services/workspaces/documents ->", server);
         }
 
         [Fact]
         public void RenamingInTheListRenamesTheDistribution()
         {
-            IDistribution created = Screen.SaveDraft(platform, "Statements to rename");
-            using (MainScreen main = new MainScreen())
-            using (MessageWatcher watcher = new MessageWatcher())
+            Screen.Distributions(client, list =>
             {
-                main.Show();
-                Application.DoEvents();
-                DistributionsView list = Screen.Find<DistributionsView>(main, "distributionsView1");
+                IDistribution created = Screen.SaveDraft(client, list, "Statements to rename");
                 Screen.Choose(list, "Statements to rename");
 
                 Screen.ClickMenu(list, "renameDistribContextItem");
@@ -71,26 +108,30 @@ namespace FileSplitUI.Tests
                 Assert.Equal("Statements renamed", created.Name);
                 Assert.Contains(list.Data, distribution => distribution.Name == "Statements renamed");
                 Assert.DoesNotContain(list.Data, distribution => distribution.Name == "Statements to rename");
-            }
+            });
         }
 
         [Fact]
         public void TheAlertStatusReportOfAPostingListsTheAlertOfEachDocument()
         {
-            IDistribution posted = Screen.Post(platform, "Statements reported", "Ines", "Jonas");
-            Fecilitator.Instance.CurrentDistribution = posted;
-
-            using (MessageWatcher watcher = new MessageWatcher())
-            using (DocumentAlertStatusReportView report = new DocumentAlertStatusReportView())
+            Screen.Distributions(client, list =>
             {
-                Application.DoEvents();
+                Screen.Post(client, list, "Statements reported", "Ines", "Jonas");
+                Screen.Choose(list, "Statements reported");
 
-                Assert.False(report.isAlertDataNotFound);
-                Assert.Equal(new[] { "Ines", "Jonas" }, report.Data.Select(row => Path.GetFileNameWithoutExtension(row.DocumentName)).Distinct().OrderBy(name => name).ToArray());
-                Assert.All(report.Data, row => Assert.False(string.IsNullOrEmpty(row.AlertRecipientEmailId)));
-                Assert.Empty(watcher.Messages);
-                Assert.Contains("/workspaces/documents/alertsStatus", platform.Server.Output);
-            }
+                using (MessageWatcher watcher = new MessageWatcher())
+                using (Screen.When<DocumentAlertStatusReportView>(report =>
+                {
+                    Assert.Equal(new[] { "Ines", "Jonas" }, report.Data.Select(row => Path.GetFileNameWithoutExtension(row.DocumentName)).Distinct().OrderBy(name => name).ToArray());
+                    Assert.All(report.Data, row => Assert.False(string.IsNullOrEmpty(row.AlertRecipientEmailId)));
+                    report.Close();
+                }))
+                {
+                    Screen.ClickMenu(list, "alertStatusReportContextItem");
+                    Assert.Empty(watcher.Messages);
+                }
+            });
+            Assert.Contains("/workspaces/documents/alertsStatus", client.Server.Output);
         }
     }
 }

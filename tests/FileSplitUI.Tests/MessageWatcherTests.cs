@@ -43,8 +43,10 @@ namespace FileSplitUI.Tests
         {
             foreach (ILMessageBox box in Application.OpenForms.OfType<ILMessageBox>().Where(f => f.Visible).ToList())
             {
+                Control[] header = box.Controls.Find("labelHeader", true);
                 Control[] memo = box.Controls.Find("memoMessage", true);
-                string message = box.Text + ": " + (memo.Length > 0 ? memo[0].Text : string.Empty);
+                string message = box.Text + ": " + (header.Length > 0 && !string.IsNullOrEmpty(header[0].Text) ? header[0].Text + "\n" : string.Empty)
+                    + (memo.Length > 0 ? memo[0].Text : string.Empty);
                 Messages.Add(message);
                 box.DialogResult = answer(message);
             }

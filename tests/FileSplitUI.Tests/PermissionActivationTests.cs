@@ -1,12 +1,13 @@
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
 using Lanvivio.Client.FileSplit.UI;
 using Lanvivio.Client.FileSplit.UI.Common;
 using Lanvivio.Client.FileSplit.UI.Views;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.Utilities;
 using Xunit;
+using ClientFixture;
 
 namespace FileSplitUI.Tests
 {
@@ -14,53 +15,43 @@ namespace FileSplitUI.Tests
     /// Permissions held back at posting (the settings tab's "assign permissions on execution"
     /// turned off) and given later from the distributions list.
     /// </summary>
-    [Collection("Platform")]
+    [Collection("Client")]
     public class PermissionActivationTests
     {
-        private readonly SignedInPlatform platform;
+        private readonly SignedInClient client;
 
-        public PermissionActivationTests(SignedInPlatform platform)
+        public PermissionActivationTests(SignedInClient client)
         {
-            this.platform = platform;
+            this.client = client;
         }
 
+        /// <summary>
+        /// The list offers the item only for a posting left Pending with items whose permissions
+        /// are delayed, a state nothing in this version sets (see the README): the item's action is
+        /// run as its click runs it.
+        /// </summary>
         [Fact]
         public void ActivatingHeldBackPermissionsGivesTheGroupItsDocument()
         {
-            platform.ClientManager.GetWorkspaces();
-            string pdf = Screen.WritePdf(platform.Folder.Path, "Cover letter", Screen.Delimiter + "?Rosa_URL?101,2001,GRP.PRV.8001,SEE,,,,SAT\nStatement for Rosa");
-            Screen.CreateDistribution("Statements permitted later", 2);
-            IDistribution posted = Fecilitator.Instance.CurrentDistribution;
-            int posting = platform.Server.Output.Length;
-            using (MessageWatcher watcher = new MessageWatcher(DialogResult.Cancel))
-            using (DistributionWizardView wizard = new DistributionWizardView(null))
+            int posting = client.Server.Output.Length;
+            int before = 0;
+            Screen.Distributions(client, list =>
             {
-                Screen.ShowModal(wizard, form =>
-                {
-                    wizard.CurrentTemplateFile.FilePath = pdf;
-                    posted.GetDistributionSettings().UpdateAssignPermissionsOnExecution(false);
-                    Screen.Next(wizard, DistributionStage.Data);
-                    Screen.Next(wizard, DistributionStage.Document);
-                    Screen.Next(wizard, DistributionStage.Preview);
-                    Screen.Find<SimpleButton>(wizard, "startDistributionButton").PerformClick();
-                });
-            }
-            Assert.Matches("Document \\d+ Rosa in folder 2001 of workspace 101 permissioned to: \r?\n", platform.Server.Output.Substring(posting));
-
-            using (MainScreen main = new MainScreen())
-            using (MessageWatcher watcher = new MessageWatcher())
-            {
-                main.Show();
-                Application.DoEvents();
-                DistributionsView list = Screen.Find<DistributionsView>(main, "distributionsView1");
+                string pdf = Screen.WritePdf(client.Folder.Path, "Cover letter", Screen.Delimiter + "?Rosa_URL?101,2001,GRP.PRV.8001,SEE,,,,SAT\nStatement for Rosa");
+                IDistribution posted = Screen.Post(client, list, "Statements permitted later", pdf,
+                    wizard => Fecilitator.Instance.CurrentDistribution.GetDistributionSettings().UpdateAssignPermissionsOnExecution(false));
+                Assert.Matches("Document \\d+ Rosa in folder 2001 of workspace 101 permissioned to: \r?\n", client.Server.Output.Substring(posting));
                 Screen.Choose(list, "Statements permitted later");
-                int before = platform.Server.Output.Length;
+                before = client.Server.Output.Length;
 
-                Screen.ClickMenu(list, "ActivatePermissionsContextItem");
+                using (MessageWatcher watcher = new MessageWatcher())
+                {
+                    typeof(DistributionsView).GetMethod("ActivatePermissionsContextItem_ItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { null, null });
+                }
 
                 Assert.True(Screen.WaitFor(() => posted.GetDistributionItems()[0].Status == DistributionItemStatus.PermissionsActivated), posted.GetDistributionItems()[0].Status.ToString());
-                Assert.Single(Regex.Matches(platform.Server.Output.Substring(before), "POST /services/workspaces/permissions \\[PUT\\] -> 200"));
-            }
+            });
+            Assert.Single(Regex.Matches(client.Server.Output.Substring(before), "POST /services/workspaces/permissions \\[PUT\\] -> 200"));
         }
     }
 }

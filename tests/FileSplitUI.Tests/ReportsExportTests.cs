@@ -7,6 +7,7 @@ using DevExpress.XtraEditors;
 using Lanvivio.Client.FileSplit.UI;
 using Lanvivio.Client.FileSplit.UI.Views;
 using Xunit;
+using ClientFixture;
 
 [assembly: TestFramework("ClientFixture.LicensedStart", "FileSplitUI.Tests")]
 namespace FileSplitUI.Tests
@@ -14,14 +15,14 @@ namespace FileSplitUI.Tests
     /// <summary>
     /// Exporting a list of system codes from the reports form to a workbook the user names.
     /// </summary>
-    [Collection("Platform")]
+    [Collection("Client")]
     public class ReportsExportTests
     {
-        private readonly SignedInPlatform platform;
+        private readonly SignedInClient client;
 
-        public ReportsExportTests(SignedInPlatform platform)
+        public ReportsExportTests(SignedInClient client)
         {
-            this.platform = platform;
+            this.client = client;
         }
 
         /// <summary>
@@ -55,10 +56,10 @@ namespace FileSplitUI.Tests
         [Fact]
         public void ExportingTheChosenCodesWritesTheirWorkbook()
         {
-            string workbook = Path.Combine(platform.Folder.Path, "Access codes.xlsx");
+            string workbook = Path.Combine(client.Folder.Path, "Access codes.xlsx");
             // The form opens its Save dialog on the desktop folder, which is kept in the test's folder.
             string desktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
-            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", platform.Folder.Path);
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", client.Folder.Path);
             Exception failure = null;
             Timer answer = new Timer();
             answer.Interval = 200;

@@ -2,20 +2,21 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Lanvivio.Client.FileSplit.UI.Views;
 using Xunit;
+using ClientFixture;
 
 namespace FileSplitUI.Tests
 {
     /// <summary>
     /// The reports form, whose presenter lists the system codes that can be exported.
     /// </summary>
-    [Collection("Platform")]
+    [Collection("Client")]
     public class ReportsTests
     {
-        private readonly SignedInPlatform platform;
+        private readonly SignedInClient client;
 
-        public ReportsTests(SignedInPlatform platform)
+        public ReportsTests(SignedInClient client)
         {
-            this.platform = platform;
+            this.client = client;
         }
 
         [Fact]

@@ -1,41 +1,51 @@
+using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using Lanvivio.Client.FileSplit.UI;
 using Lanvivio.Client.FileSplit.UI.Common.DataClasses;
 using Lanvivio.Client.FileSplit.UI.Views;
 using Xunit;
+using ClientFixture;
 
 namespace FileSplitUI.Tests
 {
     /// <summary>
-    /// The local settings form, whose list keeps the value sets the user has saved.
+    /// Settings › Local setting one of the distributions screen: the local settings form, whose
+    /// list keeps the value sets the user has saved.
     /// </summary>
-    [Collection("Platform")]
+    [Collection("Client")]
     public class ValueSetsTests
     {
-        private readonly SignedInPlatform platform;
+        private readonly SignedInClient client;
 
-        public ValueSetsTests(SignedInPlatform platform)
+        public ValueSetsTests(SignedInClient client)
         {
-            this.platform = platform;
+            this.client = client;
         }
 
         [Fact]
         public void NewAddsAValueSetToTheList()
         {
-            using (MessageWatcher watcher = new MessageWatcher())
-            using (LocalSettings settings = new LocalSettings(SettingOption.One))
+            Screen.Distributions(client, list =>
             {
-                settings.Show();
-                Application.DoEvents();
-                ValueSetListView list = Screen.Find<ValueSetListView>(settings, "valueSetListView1");
-                ImageListBoxControl sets = Screen.Find<ImageListBoxControl>(list, "valueSetsListBox");
-                int before = sets.Items.Count;
+                Assert.True(((BarItem)typeof(DistributionsView).GetField("SetingOptionOne", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list)).Enabled);
+                using (MessageWatcher watcher = new MessageWatcher())
+                using (Screen.When<LocalSettings>(settings =>
+                {
+                    ValueSetListView sets = Screen.Find<ValueSetListView>(settings, "valueSetListView1");
+                    ImageListBoxControl names = Screen.Find<ImageListBoxControl>(sets, "valueSetsListBox");
+                    int before = names.Items.Count;
 
-                Screen.Find<SimpleButton>(list, "newButton").PerformClick();
+                    Screen.Find<SimpleButton>(sets, "newButton").PerformClick();
 
-                Assert.True(Screen.WaitFor(() => sets.Items.Count == before + 1), string.Join(" | ", watcher.Messages) + " " + sets.Items.Count + " before " + before);
-            }
+                    Assert.True(Screen.WaitFor(() => names.Items.Count == before + 1), string.Join(" | ", watcher.Messages) + " " + names.Items.Count + " before " + before);
+                    settings.Close();
+                }))
+                {
+                    typeof(DistributionsView).GetMethod("SetingOptionOne_ItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { null, null });
+                }
+            });
         }
     }
 }

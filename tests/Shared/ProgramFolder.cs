@@ -35,6 +35,9 @@ namespace ClientFixture
             text = Regex.Replace(text, "127\\.0\\.0\\.1:\\d+", "127.0.0.1:" + port);
             text = Regex.Replace(text, "value=\"([^\"/\\\\]+\\.dll)\"", m => "value=\"" + System.IO.Path.Combine(BinFolder, m.Groups[1].Value) + "\"");
             text = Regex.Replace(text, "<add key=\"WSB_Storage_Path\" value=\"[^\"]*\" />", "<add key=\"WSB_Storage_Path\" value=\"" + Path + "\" />");
+            // The file split screen offers the alert status report of a posting, which the stand-in
+            // server answers.
+            text = text.Replace("<add key=\"FileSplitEnableAlertsStatusReport\" value=\"false\" />", "<add key=\"FileSplitEnableAlertsStatusReport\" value=\"true\" />");
             if (sharePoint)
             {
                 // The My SharePoint tab, on the stand-in server's site collection.

@@ -119,13 +119,13 @@ namespace Lanvivio.Client.FileSplit.UI.Views
         public bool ShowMessageForRollbackLog(DistributionStatus distributionStatus)
         {
             string title = Lanvivio.Client.FileSplit.UI.Properties.Resources.DV_RollbackCompleted;
-            // PublishedButConflictsDetected keeps the Completed title, RolledBack gets the
-            // partially rolled back title, and every other status gets the failed title.
+            // ROLLED_BACK keeps the Completed title, ROLLED_BACK_WITH_ERROR gets the partially
+            // rolled back title, and every other status gets the failed title.
             switch (distributionStatus)
             {
-                case DistributionStatus.PublishedButConflictsDetected:
+                case DistributionStatus.ROLLED_BACK:
                     break;
-                case DistributionStatus.RolledBack:
+                case DistributionStatus.ROLLED_BACK_WITH_ERROR:
                     title = Lanvivio.Client.FileSplit.UI.Properties.Resources.DV_PartiallyRolledback;
                     break;
                 default:

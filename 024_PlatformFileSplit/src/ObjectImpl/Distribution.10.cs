@@ -485,12 +485,12 @@ namespace PlatformFileSplit.ObjectImpl
                         //3. Save distribution status
                         retval.MainResponse = Response.Success;
                         // Alert failures on individual items only set isAnyError; the response
-                        // stays Success and the posting still moves to ALERT_ACTIVATED.
+                        // stays Success and the posting still moves to ALERT_ACTIVE.
                         if (isAlertError)
                         {
                             this.isAnyError = isAlertError;
                         }
-                        this.status = DistributionStatus.ALERT_ACTIVATED;
+                        this.status = DistributionStatus.ALERT_ACTIVE;
                         CurrentJob.UpdateStatus(ILResources.GetString("FS_SavingAsDraft"), 25, ProcessingStatus.InProgress, null, null);
                         this.SaveAsDraft(false);
                         this.MarkDirty();

@@ -51,7 +51,7 @@ namespace PlatformFileSplit.ObjectImpl
                 if (this.Status != DistributionStatus.Completed &&
                     this.Status != DistributionStatus.COMPLETED_WITH_ERROR &&
                     this.Status != DistributionStatus.CANCELLED &&
-                    this.Status != DistributionStatus.FAILED &&
+                    this.Status != DistributionStatus.Failed &&
                     this.Status != DistributionStatus.PARTIALLY_FAILED &&
                     this.Status != DistributionStatus.PREPARING_FOR_ROLLBACK &&
                     this.Status != DistributionStatus.PartiallyCompleted)

@@ -179,26 +179,26 @@ namespace PlatformFileSplit.ObjectImpl
                     return response;
                 }
 
-                // The posting is marked as POSTING and saved before the items are rechecked. This
+                // The posting is marked as Processing and saved before the items are rechecked. This
                 // way the stored state shows it as running while the recheck is in progress.
-                this.Status = DistributionStatus.POSTING;
+                this.Status = DistributionStatus.Processing;
                 
-                // The first save records the POSTING status. The second save, after the stage is
+                // The first save records the Processing status. The second save, after the stage is
                 // set to COMPLETE, records the final result.
                 this.SaveAsDraft(false);
                 //WORLD-257559
                 UpdateDistributionItemDetails();
 
                 //CRM 841221 - To make sure that the failed distributions are set to a failed status. 
-                if (Status != DistributionStatus.FAILED)
+                if (Status != DistributionStatus.Failed)
                 {
                     if (IsAnyDelayPermissionDistributionItem())
                     {
-                        this.status = DistributionStatus.SUCCESSFUL_DELAY_PERMISSION;
+                        this.status = DistributionStatus.Pending;
                     }
                     else
                     {
-                        this.status = DistributionStatus.SUCCESSFUL;
+                        this.status = DistributionStatus.Completed;
                     }
                 }
 
@@ -363,14 +363,14 @@ namespace PlatformFileSplit.ObjectImpl
                   }
             }
 
-            // The posting counts as SUCCESSFUL when at least one uploaded item came through all
-            // four rechecks without failing. It is FAILED when every uploaded item failed or no
+            // The posting counts as Completed when at least one uploaded item came through all
+            // four rechecks without failing. It is Failed when every uploaded item failed or no
             // item was marked for upload. For example, three upload items with one failure still
-            // gives SUCCESSFUL.
+            // gives Completed.
             if (hasPublishErrors)
-                Status = DistributionStatus.SUCCESSFUL;
+                Status = DistributionStatus.Completed;
             else
-                Status = DistributionStatus.FAILED;
+                Status = DistributionStatus.Failed;
         }
         #endregion
 
@@ -385,12 +385,13 @@ namespace PlatformFileSplit.ObjectImpl
         }
 
         /// <summary>
-        /// To check whether the below given step was unfreezed or not.
+        /// To check whether the below given step was unfreezed or not: reads the stored flag, and
+        /// saves it when set, as the flag's action does.
         /// </summary>
         public bool IsUnfreezedCheck
         {
-            get;
-            set;
+            get { return IsUnfreezed; }
+            set { IsUnfreezed = value; SaveAsDraft(false); }
         }
 
         #endregion

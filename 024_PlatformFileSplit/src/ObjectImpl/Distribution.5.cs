@@ -132,25 +132,25 @@ namespace PlatformFileSplit.ObjectImpl
                             currentStatus != DistributionStatus.VALIDATION_COMPLETED_WITH_WARNING &&
                             currentStatus != DistributionStatus.VALIDATION_INPROGRESS &&
                             currentStatus != DistributionStatus.VALIDATION_COMPLETED &&
-                            currentStatus != DistributionStatus.POSTING_COMPLETED &&
+                            currentStatus != DistributionStatus.Completed &&
                             currentStatus != DistributionStatus.POSTING_STARTED &&
                             currentStatus != DistributionStatus.POSTING_INPROGRESS &&
                             currentStatus != DistributionStatus.POSTING_CANCELLED &&
-                            currentStatus != DistributionStatus.PROCESSING_INPROGRESS &&
+                            currentStatus != DistributionStatus.Processing &&
                             currentStatus != DistributionStatus.POSTING_STARTED_MESSAGE_POSTED &&
                             currentStatus != DistributionStatus.PROCESSING_ERROR &&
-                            currentStatus != DistributionStatus.POSTING_COMPLETED_WITH_WARNINGS &&
+                            currentStatus != DistributionStatus.PartiallyCompleted &&
                             currentStatus != DistributionStatus.VALIDATION_ERROR &&
-                            currentStatus != DistributionStatus.POSTING_ERROR &&
-                            currentStatus != DistributionStatus.POSTING_DELAYED)
+                            currentStatus != DistributionStatus.Failed &&
+                            currentStatus != DistributionStatus.Pending)
 
                     availActionsList.Add(AvailableActions.CHECK_ALL_VALIDATIONS);
 
                 //Cancel : Disabled while processing or posting and after posting.
                 if (!availActionsList.Contains(AvailableActions.CANCEL) &&
-                            currentStatus != DistributionStatus.POSTING_COMPLETED &&
+                            currentStatus != DistributionStatus.Completed &&
                             currentStatus != DistributionStatus.POSTING_STARTED &&
-                            currentStatus != DistributionStatus.PROCESSING_INPROGRESS &&
+                            currentStatus != DistributionStatus.Processing &&
                             currentStatus != DistributionStatus.POSTING_STARTED_MESSAGE_POSTED &&
                             currentStatus != DistributionStatus.POSTING_INPROGRESS
                         )
@@ -159,19 +159,19 @@ namespace PlatformFileSplit.ObjectImpl
                 //View Messages: HIDE unless Distribution has errors, warnings or delays.
                 if (currentStatus == DistributionStatus.APPROVAL_DELAYED ||
                     currentStatus == DistributionStatus.VALIDATION_ERROR ||
-                    currentStatus == DistributionStatus.POSTING_ERROR ||
-                    currentStatus == DistributionStatus.POSTING_DELAYED ||
+                    currentStatus == DistributionStatus.Failed ||
+                    currentStatus == DistributionStatus.Pending ||
                     currentStatus == DistributionStatus.PROCESSING_ERROR ||
-                    currentStatus == DistributionStatus.POSTING_COMPLETED_WITH_WARNINGS
+                    currentStatus == DistributionStatus.PartiallyCompleted
                 )
                     availActionsList.Add(AvailableActions.VIEW_MESSAGE);
 
                 //Refresh : Disabled while processing or posting and after posting.
                 if (!availActionsList.Contains(AvailableActions.REFRESH) &&
                     (
-                    currentStatus != DistributionStatus.POSTING_COMPLETED &&
+                    currentStatus != DistributionStatus.Completed &&
                     currentStatus != DistributionStatus.POSTING_STARTED &&
-                    currentStatus != DistributionStatus.PROCESSING_INPROGRESS &&
+                    currentStatus != DistributionStatus.Processing &&
                     currentStatus != DistributionStatus.POSTING_STARTED_MESSAGE_POSTED &&
                     currentStatus != DistributionStatus.POSTING_INPROGRESS)
                     )
@@ -184,7 +184,7 @@ namespace PlatformFileSplit.ObjectImpl
 
                 // Posting with changes needs both the posting-delayed status and at least one
                 // delay permission.
-                if (currentStatus == DistributionStatus.POSTING_DELAYED && HasAnyDelayPermissions())
+                if (currentStatus == DistributionStatus.Pending && HasAnyDelayPermissions())
                     availActionsList.Add(AvailableActions.POST_WITH_CHANGES);
 
                 //View Log: Default : visible
@@ -194,18 +194,18 @@ namespace PlatformFileSplit.ObjectImpl
                 //Set Default Permissions
                 if (!availActionsList.Contains(AvailableActions.SET_DEAULT_PERMISSIONS) &&
                         currentStatus != DistributionStatus.APPROVAL_DELAYED &&
-                        currentStatus != DistributionStatus.POSTING_DELAYED &&
+                        currentStatus != DistributionStatus.Pending &&
                         currentStatus != DistributionStatus.VALIDATION_COMPLETED_WITH_WARNING &&
                         currentStatus != DistributionStatus.VALIDATION_INPROGRESS &&
                         currentStatus != DistributionStatus.VALIDATION_COMPLETED &&
-                        currentStatus != DistributionStatus.POSTING_COMPLETED &&
+                        currentStatus != DistributionStatus.Completed &&
                         currentStatus != DistributionStatus.POSTING_STARTED &&
                         currentStatus != DistributionStatus.VALIDATION_ERROR &&
-                        currentStatus != DistributionStatus.PROCESSING_INPROGRESS &&
+                        currentStatus != DistributionStatus.Processing &&
                         currentStatus != DistributionStatus.POSTING_STARTED_MESSAGE_POSTED &&
                         currentStatus != DistributionStatus.PROCESSING_ERROR &&
-                        currentStatus != DistributionStatus.POSTING_COMPLETED_WITH_WARNINGS &&
-                        currentStatus != DistributionStatus.POSTING_ERROR &&
+                        currentStatus != DistributionStatus.PartiallyCompleted &&
+                        currentStatus != DistributionStatus.Failed &&
                         currentStatus != DistributionStatus.POSTING_INPROGRESS
                     )
                     availActionsList.Add(AvailableActions.SET_DEAULT_PERMISSIONS);
@@ -219,7 +219,7 @@ namespace PlatformFileSplit.ObjectImpl
 
                 // Shared posting is offered only once posting has fully completed; completion with
                 // warnings does not qualify.
-                if (currentStatus == DistributionStatus.POSTING_COMPLETED )
+                if (currentStatus == DistributionStatus.Completed )
                 {
                     availActionsList.Add(AvailableActions.SHARED_POSTING);
                 }

@@ -44,27 +44,44 @@ namespace PlatformFileSplit.ObjectImpl
                 {
                     availActionsList.Add(AvailableActions.ViewDistributionOption);
                 }
+                availActionsList.Add(AvailableActions.SaveAsNew);
+
+                // Rename is offered for a draft only, as ValidateIfActionAvailable has it.
+                if (status == DistributionStatus.DRAFT)
+                {
+                    availActionsList.Add(AvailableActions.RenameDistribution);
+                }
+
+                // Roll back is offered in the states ProcessRollBackJob rolls back from, resume for
+                // a posting whose run was interrupted (stored as Processing).
+                if (status == DistributionStatus.Completed || status == DistributionStatus.PartiallyCompleted
+                    || status == DistributionStatus.Failed || status == DistributionStatus.PREPARING_FOR_ROLLBACK)
+                {
+                    availActionsList.Add(AvailableActions.RollBackDistribution);
+                }
+                if (status == DistributionStatus.Processing)
+                {
+                    availActionsList.Add(AvailableActions.ResumePostingExecution);
+                }
 
                 // Edit is offered only in statuses not listed here, that is, before the
                 // distribution enters approval, processing or any finished, failed or purged
                 // state.
                 if (!availActionsList.Contains(AvailableActions.EditDistribution)
-                    && status != DistributionStatus.waiting_for_approval
+                    && status != DistributionStatus.Completed
                     && status != DistributionStatus.preparing
                     && status != DistributionStatus.processing_flup
                     && status != DistributionStatus.processed
-                    && status != DistributionStatus.completed
-                    && status != DistributionStatus.completed_with_error
-                    && status != DistributionStatus.completed_with_errors
+                    && status != DistributionStatus.PartiallyCompleted
                     && status != DistributionStatus.delayed_purging
                     && status != DistributionStatus.delayed_cancelled
-                    && status != DistributionStatus.active
-                    && status != DistributionStatus.failed
+                    && status != DistributionStatus.ALERT_ACTIVE
+                    && status != DistributionStatus.Failed
                     && status != DistributionStatus.alert_purged
                     && status != DistributionStatus.delayed_failed
                     && status != DistributionStatus.permission_purged
-                    && status != DistributionStatus.delayed_permissions
-                    && status != DistributionStatus.processing)
+                    && status != DistributionStatus.Pending
+                    && status != DistributionStatus.Processing)
                 {
                     availActionsList.Add(AvailableActions.EditDistribution);
                 }
@@ -72,21 +89,20 @@ namespace PlatformFileSplit.ObjectImpl
                 // Remove and Upload are blocked only for completed, active and delayed-cancelled
                 // distributions. Failed and purged ones can still be removed or uploaded again.
                 if (!availActionsList.Contains(AvailableActions.DeleteDistribution)
-                    && status != DistributionStatus.completed
-                    && status != DistributionStatus.completed_with_error
+                    && status != DistributionStatus.Completed
+                    && status != DistributionStatus.PartiallyCompleted
                     && status != DistributionStatus.delayed_cancelled
-                    && status != DistributionStatus.active
-                    && status != DistributionStatus.completed_with_errors)
+                    && status != DistributionStatus.ALERT_ACTIVE)
                 {
                     availActionsList.Add(AvailableActions.DeleteDistribution);
                 }
 
                 // Calculate is offered only in statuses that wait for approval or can be retried
                 // after failure or purging.
-                if (status == DistributionStatus.waiting_for_approval
-                    || status == DistributionStatus.failed
+                if (status == DistributionStatus.Completed
+                    || status == DistributionStatus.Failed
                     || status == DistributionStatus.alert_purged
-                    || status == DistributionStatus.delayed_permissions
+                    || status == DistributionStatus.Pending
                     || status == DistributionStatus.delayed_failed
                     || status == DistributionStatus.permission_purged)
                 {
@@ -94,11 +110,10 @@ namespace PlatformFileSplit.ObjectImpl
                 }
 
                 if (!availActionsList.Contains(AvailableActions.ExecutePosting)
-                    && status != DistributionStatus.completed
-                    && status != DistributionStatus.completed_with_error
+                    && status != DistributionStatus.Completed
+                    && status != DistributionStatus.PartiallyCompleted
                     && status != DistributionStatus.delayed_cancelled
-                    && status != DistributionStatus.active
-                    && status != DistributionStatus.completed_with_errors)
+                    && status != DistributionStatus.ALERT_ACTIVE)
                 {
                     availActionsList.Add(AvailableActions.ExecutePosting);
                 }
@@ -106,7 +121,7 @@ namespace PlatformFileSplit.ObjectImpl
                 bool isArchiveEnabled = BusinessConfiguration.GetComparedConfigValue("FileSplitEnableAlertsStatusReport");
                 string isFSAdminEnabled;
 
-                if (status == DistributionStatus.waiting_for_approval)
+                if (status == DistributionStatus.Completed)
                 {
                     if (oWorkspace.ArcEnabled && isArchiveEnabled)
                     {
@@ -125,12 +140,12 @@ namespace PlatformFileSplit.ObjectImpl
 
                 // A distribution report needs both the workspace archive flag and the global
                 // configuration switch.
-                if (((status == DistributionStatus.failed || status == DistributionStatus.alert_purged) && oWorkspace.ArcEnabled) && isArchiveEnabled)
+                if (((status == DistributionStatus.Failed || status == DistributionStatus.alert_purged) && oWorkspace.ArcEnabled) && isArchiveEnabled)
                 {
                     availActionsList.Add(AvailableActions.AlertStatusReport);
                 }
 
-                if (status == DistributionStatus.delayed_permissions)
+                if (status == DistributionStatus.Pending)
                 {
                     bool isHasAnyDelayPermissions = HasAnyDelayPermissions();
                     bool isFlupEnabled = true;
@@ -151,21 +166,19 @@ namespace PlatformFileSplit.ObjectImpl
                 // Download is blocked in almost every status, so it is offered only while the
                 // distribution is still being set up.
                 if (!availActionsList.Contains(AvailableActions.DownloadDocuments)
-                    && status != DistributionStatus.waiting_for_approval
-                    && status != DistributionStatus.delayed_permissions
+                    && status != DistributionStatus.Completed
+                    && status != DistributionStatus.Pending
                     && status != DistributionStatus.preparing
                     && status != DistributionStatus.processing_flup
                     && status != DistributionStatus.processed
-                    && status != DistributionStatus.completed
-                    && status != DistributionStatus.completed_with_error
-                    && status != DistributionStatus.failed
+                    && status != DistributionStatus.PartiallyCompleted
+                    && status != DistributionStatus.Failed
                     && status != DistributionStatus.delayed_cancelled
-                    && status != DistributionStatus.active
+                    && status != DistributionStatus.ALERT_ACTIVE
                     && status != DistributionStatus.alert_purged
                     && status != DistributionStatus.delayed_failed
                     && status != DistributionStatus.permission_purged
-                    && status != DistributionStatus.completed_with_errors
-                    && status != DistributionStatus.processing
+                    && status != DistributionStatus.Processing
                     && status != DistributionStatus.delayed_purging)
                 {
                     availActionsList.Add(AvailableActions.DownloadDocuments);
@@ -189,7 +202,7 @@ namespace PlatformFileSplit.ObjectImpl
                     // ModifyStatus needs a completed distribution whose recorded login time
                     // differs from the current user's last login. The same session that completed
                     // it therefore cannot modify its status.
-                    if (status == DistributionStatus.completed
+                    if (status == DistributionStatus.Completed
                         && lastLoginDateTime != null)
                     {
                         int value = lastLoginDateTime.Value.CompareTo(Context.currentContext.User.LastLoginDate);

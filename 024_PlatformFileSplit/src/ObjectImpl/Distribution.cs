@@ -644,9 +644,9 @@ namespace PlatformFileSplit.ObjectImpl
                     ILCException.HandleException(e);
                     distributionItem.newGroupCreated = false;
                     distributionItem.AddErrorMessage(ILResources.GetString("FileSplit_FailedCreateGroup"));
-                    // A failure to create the group marks the whole distribution FAILED; session
+                    // A failure to create the group marks the whole distribution Failed; session
                     // and communication errors are rethrown instead.
-                    status = DistributionStatus.FAILED;
+                    status = DistributionStatus.Failed;
                 }
             }
 

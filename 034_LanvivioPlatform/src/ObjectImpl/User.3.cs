@@ -639,7 +639,7 @@ namespace Lanvivio.Platform.ObjectImpl
 				// case-insensitively.
 				if (BusinessConfiguration.GetConfigurationValue("FileSplitSupport").ToUpper() == "TRUE")
 				{
-					this.availActionsList.Add(AvailableActions.FileSplit);
+					this.availActionsList.Add(AvailableActions.ViewDistributionOption);
 				}
 
 				this.availActionsList.Add(AvailableActions.IlcwsbExit);
