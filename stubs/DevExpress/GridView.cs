@@ -1458,6 +1458,9 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
             grid.EnableHeadersVisualStyles = false;
             grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            // Columns fitted to the width never scroll sideways; Mono's grid, offered both bars with
+            // fitted columns, shows and hides them in turn without end at some heights.
+            grid.ScrollBars = OptionsView.ColumnAutoWidth ? ScrollBars.Vertical : ScrollBars.Both;
             grid.AutoSizeRowsMode = OptionsView.RowAutoHeight ? DataGridViewAutoSizeRowsMode.AllCells : DataGridViewAutoSizeRowsMode.None;
             grid.CellBorderStyle = DataGridViewCellBorderStyle.None;
             grid.BackgroundColor = Appearance.Empty.BackColor.IsEmpty ? SystemColors.Window : Appearance.Empty.BackColor;

@@ -89,18 +89,17 @@ namespace FileSplitUI.Tests
             Aspose.LicenseFile.Licensed = true;
             try
             {
-                using (MessageWatcher watcher = new MessageWatcher())
-                using (MainScreen main = new MainScreen())
+                Screen.Distributions(client, list =>
                 {
-                    main.Show();
-                    Application.DoEvents();
-                    DistributionsView list = Screen.Find<DistributionsView>(main, "distributionsView1");
-                    Assert.True(((DevExpress.XtraBars.BarItem)typeof(DistributionsView).GetField("barButtonItem4", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list)).Enabled);
-                    answer.Start();
-                    Screen.ClickMenu(list, "barButtonItem4");
-                    Assert.Null(failure);
-                    Assert.Empty(watcher.Messages);
-                }
+                    using (MessageWatcher watcher = new MessageWatcher())
+                    {
+                        Assert.True(((DevExpress.XtraBars.BarItem)typeof(DistributionsView).GetField("barButtonItem4", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list)).Enabled);
+                        answer.Start();
+                        Screen.ClickMenu(list, "barButtonItem4");
+                        Assert.Null(failure);
+                        Assert.Empty(watcher.Messages);
+                    }
+                });
             }
             finally
             {
