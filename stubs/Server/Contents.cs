@@ -1,4 +1,4 @@
-// Stands in for the remote content server's folder and document calls: listing, create (with the uploaded file), update, move, delete, batches and smart folders.
+// Stands in for the remote content server's folder and document calls: listing, create (with the uploaded file), copy, update, move, delete, batches and smart folders.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -39,6 +39,7 @@ namespace ContentServer
             router.Add("POST", "/workspaces/documents", CreateDocument);
             router.Add("PUT", "/workspaces/documents", UpdateDocuments);
             router.Add("DELETE", "/workspaces/documents", DeleteDocument);
+            router.Add("POST", "/workspaces/copyDocuments", CopyDocuments);
             router.Add("POST", "/workspaces/movedContents", Move);
             router.Add("POST", "/workspaces/batches", CreateBatch);
             router.Add("GET", "/workspaces/batches/items", BatchItems);
@@ -630,13 +631,7 @@ namespace ContentServer
                 return;
             }
             WireRequest.documentCreate create = request.m_documentCreate;
-            WireCommon.document asked = create.document;
-            long parentId = ToLong(asked.m_parentId);
-            if (parentId == 0 && create.destination != null && create.destination.m_entityId != null)
-            {
-                parentId = ToLong(create.destination.m_entityId.Id);
-            }
-            string error = CheckNewItem(workspace, participant, parentId, asked.m_name, false);
+            string error = CheckNewDocument(workspace, participant, create);
             if (error != null)
             {
                 Fail(call, error.StartsWith("404") ? "404" : "403", "1-6-2-2", error.Substring(4));
@@ -658,6 +653,47 @@ namespace ContentServer
             {
                 source = workspace.FindDocument(ToLong(create.SourceDocumentId));
             }
+            Document document = AddDocument(workspace, logon, create, file, source);
+            if (batch != null)
+            {
+                batch.DocumentIds.Add(document.Id);
+            }
+            workspace.Renumber();
+            workspace.Touch();
+            Console.WriteLine("Document {0} {1} in folder {2} of workspace {3} permissioned to: {4}", document.Id, document.Name, document.ParentId, workspace.Id,
+                string.Join(", ", workspace.Permissions.Where(p => p.ContentId == document.Id).Select(p => p.GranteeId + " " + p.Permission)));
+            WireReply.DocumentCreateResponse reply = new WireReply.DocumentCreateResponse();
+            reply.DocumentPartial = DocumentPartial(document);
+            Ok(call, reply);
+        }
+
+        /// <summary>
+        /// Why the document a create names cannot be made in its folder (with the error code in
+        /// front), or null.
+        /// </summary>
+        private static string CheckNewDocument(Workspace workspace, Participant participant, WireRequest.documentCreate create)
+        {
+            return CheckNewItem(workspace, participant, ParentOf(create), create.document.m_name, false);
+        }
+
+        private static long ParentOf(WireRequest.documentCreate create)
+        {
+            long parentId = ToLong(create.document.m_parentId);
+            if (parentId == 0 && create.destination != null && create.destination.m_entityId != null)
+            {
+                parentId = ToLong(create.destination.m_entityId.Id);
+            }
+            return parentId;
+        }
+
+        /// <summary>
+        /// Adds the document a create describes, with the uploaded file or else the source
+        /// document's content, its field values, ownership and permissions.
+        /// </summary>
+        private Document AddDocument(Workspace workspace, Logon logon, WireRequest.documentCreate create, UploadedFile file, Document source)
+        {
+            WireCommon.document asked = create.document;
+            long parentId = ParentOf(create);
             Document document = new Document();
             document.Id = Store.NewId();
             document.Name = asked.m_name.Trim();
@@ -693,16 +729,62 @@ namespace ContentServer
             {
                 Permissions.Apply(workspace, document.Id, create.Permission.PermissionInfo);
             }
-            if (batch != null)
+            return document;
+        }
+
+        /// <summary>
+        /// Copies documents of the source workspace into folders of the called workspace: each
+        /// entry of the xml names its source document and the new document's folder, name and
+        /// details. Every entry is checked before any copy is made.
+        /// </summary>
+        private void CopyDocuments(ServerCall call)
+        {
+            Logon logon;
+            Workspace workspace;
+            Participant participant;
+            if (!Open(call, out logon, out workspace, out participant))
             {
-                batch.DocumentIds.Add(document.Id);
+                return;
+            }
+            Workspace sourceWorkspace = CallerWorkspace(call, logon, call["sourceWorkspaceId"]);
+            if (sourceWorkspace == null)
+            {
+                return;
+            }
+            WireRequest.DocumentCopyRequest request = Replies.Read<WireRequest.DocumentCopyRequest>(call["xml"]);
+            if (request == null || request.m_documentsCopy == null || request.m_documentsCopy.Length == 0 || request.m_documentsCopy.Any(c => c == null || c.document == null || string.IsNullOrEmpty((c.document.m_name ?? "").Trim())))
+            {
+                Fail(call, "400", "1-6-5-1", "The document copy request has no document name.");
+                return;
+            }
+            List<Document> sources = new List<Document>();
+            foreach (WireRequest.documentCreate copy in request.m_documentsCopy)
+            {
+                Document source = sourceWorkspace.FindDocument(ToLong(copy.SourceDocumentId));
+                if (source == null || source.Deleted)
+                {
+                    Fail(call, "404", "1-6-5-2", "Document " + copy.SourceDocumentId + " does not exist.");
+                    return;
+                }
+                string error = CheckNewDocument(workspace, participant, copy);
+                if (error != null)
+                {
+                    Fail(call, error.StartsWith("404") ? "404" : "403", "1-6-5-3", error.Substring(4));
+                    return;
+                }
+                sources.Add(source);
+            }
+            List<Document> copies = new List<Document>();
+            for (int i = 0; i < sources.Count; i++)
+            {
+                Document document = AddDocument(workspace, logon, request.m_documentsCopy[i], null, sources[i]);
+                copies.Add(document);
+                Console.WriteLine("Document {0} {1} in folder {2} of workspace {3} copied from document {4} of workspace {5}", document.Id, document.Name, document.ParentId, workspace.Id, sources[i].Id, sourceWorkspace.Id);
             }
             workspace.Renumber();
             workspace.Touch();
-            Console.WriteLine("Document {0} {1} in folder {2} of workspace {3} permissioned to: {4}", document.Id, document.Name, document.ParentId, workspace.Id,
-                string.Join(", ", workspace.Permissions.Where(p => p.ContentId == document.Id).Select(p => p.GranteeId + " " + p.Permission)));
-            WireReply.DocumentCreateResponse reply = new WireReply.DocumentCreateResponse();
-            reply.DocumentPartial = DocumentPartial(document);
+            WireReply.DocumentCopyResponse reply = new WireReply.DocumentCopyResponse();
+            reply.DocumentPartial = copies.Select(DocumentPartial).ToArray();
             Ok(call, reply);
         }
 

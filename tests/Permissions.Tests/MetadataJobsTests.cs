@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Client.WSBClientV2.Common;
 using Lanvivio.Client.WSBClientV2.Menu;
+using Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Models;
 using Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Views;
 using Lanvivio.Client.WSBClientV2.WorkspaceTree;
 using Lanvivio.Common;
@@ -243,6 +244,99 @@ namespace Permissions.Tests
         }
 
         /// <summary>
+        /// Action › Copy documents, from the workspace list, behind the spreadsheet licence
+        /// check: the wizard takes the document to copy and a workbook of workspace ids, folder
+        /// paths and a field value, matches its columns, reviews each row with the server (both
+        /// folders found) and imports: the document reaches the first folder as an upload and the
+        /// second as a copy of it, and both are on the server with the field value.
+        /// </summary>
+        [Fact]
+        public void CopyDocumentWizardCopiesTheDocumentToEachFolderOfTheWorkbook()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            string letter = Path.Combine(client.Folder.Path, "Engagement letter.txt");
+            File.WriteAllText(letter, "Engagement terms for the Atlas sale");
+            string book = Path.Combine(client.Folder.Path, "Copy targets.xlsx");
+            using (NPOI.XSSF.UserModel.XSSFWorkbook workbook = new NPOI.XSSF.UserModel.XSSFWorkbook())
+            {
+                NPOI.SS.UserModel.ISheet sheet = workbook.CreateSheet("Targets");
+                string[][] rows = { new[] { "Exchange Id", "Folder Path", "Region" }, new[] { "101", "Financials", "APAC" }, new[] { "101", "Legal", "APAC" } };
+                for (int r = 0; r < rows.Length; r++)
+                {
+                    NPOI.SS.UserModel.IRow row = sheet.CreateRow(r);
+                    for (int c = 0; c < rows[r].Length; c++)
+                    {
+                        row.CreateCell(c).SetCellValue(rows[r][c]);
+                    }
+                }
+                using (FileStream stream = File.Create(book))
+                {
+                    workbook.Write(stream);
+                }
+            }
+
+            object menu = Field(client.Main, "menuView1");
+            ToolStripMenuItem copy = ((Dictionary<CommandTypes, ToolStripMenuItem>)Field(menu, "menuItems"))[CommandTypes.CopyDocumentWizard];
+            Assert.True(SignedInClient.WaitFor(() => copy.Enabled));
+            Exception failure = null;
+            UIReviewResult[] reviewed = null;
+            DialogWatcher watcher = new DialogWatcher().Answer<UploadDocumentWizardView>(wizard =>
+            {
+                try
+                {
+                    Button next = wizard.Controls.Find("nextButton", true).OfType<Button>().Single();
+                    Button import = wizard.Controls.Find("importButton", true).OfType<Button>().Single();
+                    foreach (string file in new[] { letter, book })
+                    {
+                        Control search = ((Control)wizard.CurrentTab).Controls.Find("editbtnSearch", true)[0];
+                        using (DialogWatcher.ChooseFile(file))
+                        {
+                            search.Controls.OfType<Button>().Single().PerformClick();
+                        }
+                        Assert.True(SignedInClient.WaitFor(() => next.Enabled), file + " is not taken");
+                        next.PerformClick();
+                    }
+                    Assert.True(SignedInClient.WaitFor(() => next.Enabled), "the columns are not matched");
+                    next.PerformClick();
+                    Assert.True(SignedInClient.WaitFor(() => import.Enabled), "no row is found");
+                    reviewed = ((ReviewResultsView)wizard.CurrentTab).ReviewResults;
+                    import.PerformClick();
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                    wizard.Close();
+                }
+            });
+            Aspose.LicenseFile.Licensed = true;
+            try
+            {
+                using (watcher)
+                {
+                    copy.PerformClick();
+                    Application.DoEvents();
+                }
+            }
+            finally
+            {
+                Aspose.LicenseFile.Licensed = false;
+            }
+
+            Assert.Null(failure);
+            Assert.Empty(watcher.Messages);
+            Assert.Equal(new[] { "Financials", "Legal" }, reviewed.Select(r => r.FolderPath));
+            Assert.All(reviewed, r => Assert.True(r.Result, r.Comment));
+            Assert.True(SignedInClient.WaitFor(() => client.Server.Output.Contains("copied from document")), client.Server.Output);
+            string uploaded = System.Text.RegularExpressions.Regex.Match(client.Server.Output, "Document (\\d+) Engagement letter in folder 2001 of workspace 101 ").Groups[1].Value;
+            Assert.Contains("Engagement letter in folder 2003 of workspace 101 copied from document " + uploaded + " of workspace 101", client.Server.Output);
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            foreach (string folder in new[] { "Financials", "Legal" })
+            {
+                Assert.Equal("APAC", Region(workspace.getTopLevelFolders().Single(f => f.Name == folder).Children.Single(c => c.Name == "Engagement letter")));
+            }
+        }
+
+        /// <summary>
         /// Action › Copy documents, from the workspace list: the wizard's import step licenses
         /// the spreadsheet library as the wizard is made; without the licence file that fails,
         /// so the wizard never opens and nothing is copied.
@@ -254,6 +348,7 @@ namespace Permissions.Tests
             Dictionary<CommandTypes, ToolStripMenuItem> items = (Dictionary<CommandTypes, ToolStripMenuItem>)Field(menu, "menuItems");
             items[CommandTypes.RefreshWorkspaceList].PerformClick();
             Application.DoEvents();
+            int before = client.Server.Output.Length;
 
             // The tray's watch tells the menus that the user is online, which enables the entry.
             ToolStripMenuItem copy = items[CommandTypes.CopyDocumentWizard];
@@ -264,7 +359,7 @@ namespace Permissions.Tests
             FileNotFoundException refused = Assert.IsType<FileNotFoundException>(stopped is TargetInvocationException ? stopped.InnerException : stopped);
             Assert.Contains("Aspose.Total.lic", refused.Message);
             Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is UploadDocumentWizardView);
-            Assert.DoesNotContain("copyDocuments", client.Server.Output);
+            Assert.DoesNotContain("copyDocuments", client.Server.Output.Substring(before));
         }
     }
 }

@@ -518,7 +518,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 if (syncjob.Workspace.Id == objId)
                 {
-                    if ((SyncJobStatus)syncjob.DisplayStatus == SyncJobStatus.NotStarted)
+                    if ((SyncJobStatus)syncjob.DisplayStatus == SyncJobStatus.Staged)
                     {
                         return syncjob;
                     }
@@ -535,7 +535,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 if (syncjob.WorkspaceID == workspaceId)
                 {
-                    if ((SyncJobStatus)syncjob.DisplayStatus == SyncJobStatus.NotStarted)
+                    if ((SyncJobStatus)syncjob.DisplayStatus == SyncJobStatus.Staged)
                     {
                         return syncjob;
                     }

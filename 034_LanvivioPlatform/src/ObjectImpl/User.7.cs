@@ -445,7 +445,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                                 // its outcome can be written back through
                                                 // UpdateBulkDocumentUploadReportEntry.
                                                 string[] reportEntryList = new string[] { reportEntryGUID };
-                                                (currentWorkspace as AbstractWorkspace).CreateContent(new string[] { documentPath }, targetWksFolder, ContentLocation.FromFilesystem, false, reportEntryList, useCopyAPI, copyDocument.CustomFields, copyDocument.EffectiveDate);
+                                                (currentWorkspace as AbstractWorkspace).CreateContent(new string[] { documentPath }, targetWksFolder, ContentLocation.Into, false, reportEntryList, useCopyAPI, copyDocument.CustomFields, copyDocument.EffectiveDate);
 
                                                 if (!workspaceList.Contains(currentWorkspace as AbstractWorkspace))
                                                     workspaceList.Add(currentWorkspace as AbstractWorkspace);
