@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -132,9 +133,8 @@ namespace Permissions.Tests
             for (int i = 0; i < 600 && status != SyncJobStatus.Completed && status != SyncJobStatus.Failed && status != SyncJobStatus.PartiallyCompleted; i++)
             {
                 System.Threading.Thread.Sleep(100);
-                // An ended job of an earlier opening of the workspace may hold the same id: the
-                // latest job is this one.
-                status = (SyncJobStatus)client.ClientManager.User.getSyncJobProxyList().Last(j => j.Id.Index == job.Id.Index).DisplayStatus;
+                // A job's index is counted per registration, so the whole id tells the jobs apart.
+                status = (SyncJobStatus)client.ClientManager.User.getSyncJobProxyList().Single(j => j.Id.Equals(job.Id)).DisplayStatus;
             }
             // The ended job's notice and the workspace's reload after it come a moment later.
             for (Stopwatch settled = Stopwatch.StartNew(); settled.ElapsedMilliseconds < 3000; System.Threading.Thread.Sleep(50))
@@ -200,26 +200,76 @@ namespace Permissions.Tests
         }
 
         /// <summary>
-        /// The group permissions screen: for the chosen group, ticking See on a folder stages the
-        /// right on the folder and what it holds; Apply saves the staging and Update sends it.
+        /// Set permissions on a folder through the list's permissions item (enabled for the
+        /// folder; the menus that offer the dialog for a folder name the action otherwise): Control
+        /// given to a group that only sees the folder is kept on the folder, whose contents follow
+        /// it, and Update sends the folder's permissions.
+        /// </summary>
+        [Fact]
+        public void ControlGrantedOnAFolderReachesTheServerOnUpdate()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            SelectRows(workspace, "Financials");
+            IBusinessObject financials = CommonData.Instance().SelectedItems.Single();
+            object details = F(client.Main, "workspaceDetailsView1");
+            using (new DialogWatcher().Answer<PermissionsOverview>(Closing<PermissionsOverview>(view =>
+            {
+                GridView grid = (GridView)F(view, "PermissionsGridView");
+                grid.SetRowCellValue(RowHandle(grid, "Bidder A"), (GridColumn)F(view, "colGroupPermission"), true);
+                ((SimpleButton)F(view, "ApplyButton")).PerformClick();
+            })))
+            {
+                Assert.True(((BarItem)F(details, "permissionsContextItem")).Enabled);
+                Click(details, "permissionsContextItem");
+            }
+            ThrowAnswerFailure();
+
+            Assert.Equal(PermissionApplied.Full, Permission(workspace, financials, "Bidder A").Permission.IsControlAllowed);
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            IFolder folder = workspace.getTopLevelFolders().Single(f => f.Name == "Financials");
+            Assert.Equal(PermissionApplied.Full, Permission(workspace, folder, "Bidder A").Permission.IsControlAllowed);
+        }
+
+        /// <summary>
+        /// The group permissions screen, opened with Set permissions in the menu of a group on
+        /// the Users &amp; Groups tab: for that group, ticking See on a folder stages the right on
+        /// the folder and what it holds; Apply saves the staging and Update sends it.
         /// </summary>
         [Fact]
         public void GroupPermissionsGrantAGroupAFolderOnUpdate()
         {
             IWorkspace workspace = client.Open("Project Atlas");
-            IWorkspaceUserGroup bidder = workspace.GetWorkspaceGroups(false).Single(g => g.DisplayName == "Bidder A");
             object seeBefore = null;
-            using (new DialogWatcher().Answer<GroupPermissionsView>(Closing<GroupPermissionsView>(view =>
+            CommonData.Instance().RaiseToggleViewMode(this, new StatusEventArgs(true));
+            try
             {
-                TreeListNode root = ((TreeList)F(view, "ContentsTree")).Nodes[0];
-                root.Expanded = true;
-                TreeListNode legalNode = root.Nodes.Cast<TreeListNode>().Single(n => ((string)n.GetValue("Title")).EndsWith("Legal"));
-                seeBefore = legalNode.GetValue("See");
-                legalNode.SetValue("See", true);
-                ((SimpleButton)F(view, "ApplyButton")).PerformClick();
-            })))
+                // A right-click on the group selects it and opens its menu.
+                object tree = F(client.Main, "userGroupsTree");
+                TreeList groups = (TreeList)F(tree, "treeListGroups");
+                Rectangle row = groups.Nodes[0].Nodes.Cast<TreeListNode>().Single(n => (string)n.GetValue(0) == "Bidder A").Bounds;
+                MouseEventArgs click = new MouseEventArgs(MouseButtons.Right, 1, row.Left + 5, row.Top + row.Height / 2, 0);
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(groups, new object[] { click });
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(groups, new object[] { click });
+                Application.DoEvents();
+                Assert.True(((BarItem)F(tree, "barmenu_SetPermission")).Enabled, "Set permissions is disabled");
+                ((ContextMenuStrip)typeof(PopupMenu).GetField("menu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(F(tree, "popupMenu_Group"))).Close();
+                using (new DialogWatcher().Answer<GroupPermissionsView>(Closing<GroupPermissionsView>(view =>
+                {
+                    TreeListNode root = ((TreeList)F(view, "ContentsTree")).Nodes[0];
+                    root.Expanded = true;
+                    TreeListNode legalNode = root.Nodes.Cast<TreeListNode>().Single(n => ((string)n.GetValue("Title")).EndsWith("Legal"));
+                    seeBefore = legalNode.GetValue("See");
+                    legalNode.SetValue("See", true);
+                    ((SimpleButton)F(view, "ApplyButton")).PerformClick();
+                })))
+                {
+                    Click(tree, "barmenu_SetPermission");
+                }
+            }
+            finally
             {
-                CommonData.Instance().ShowGroupPermissions(this, new WorkspaceGroupArgs(workspace, bidder));
+                CommonData.Instance().RaiseToggleViewMode(this, new StatusEventArgs(false));
             }
             ThrowAnswerFailure();
 
@@ -281,7 +331,9 @@ namespace Permissions.Tests
 
             SelectRows(financials, "Budget Summary");
             IBusinessObject budget = CommonData.Instance().SelectedItems.Single();
-            Assert.Null(Permission(workspace, budget, "Deal Team"));
+            // The group cannot see the document (it may hold a revoked entry from the folder).
+            IGroupPermission before = Permission(workspace, budget, "Deal Team");
+            Assert.True(before == null || before.Permission.IsSeeAllowed == PermissionApplied.None);
             using (MessageAnswer answer = new MessageAnswer(DialogResult.Yes))
             {
                 Click(details, "PastePermissionsBarButtonItem");
@@ -327,6 +379,52 @@ namespace Permissions.Tests
             Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
             IContent budget = workspace.getTopLevelFolders().Single(f => f.Name == "Financials").Children.Single(c => c.Name == "Budget Summary");
             Assert.Equal("APAC", budget.CustomFields.Single(v => v.CustomField.Label == "Region").FieldValue);
+        }
+
+        /// <summary>
+        /// Edit custom field values from the list's context menu on a folder: the dialog opens for
+        /// the folder's fields (and then for those of the documents it holds, left as they are);
+        /// the value is staged on the folder and Update sends it.
+        /// </summary>
+        [Fact]
+        public void FieldValuesEditedFromTheListReachTheServerOnUpdate()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            object details = F(client.Main, "workspaceDetailsView1");
+            SelectRows(workspace, "Legal");
+            Assert.True(((BarItem)F(details, "EditCustomFieldsContextItem")).Enabled);
+            // The dialog is one window shown again for each kind with new rows, so each set of
+            // rows is answered once.
+            List<string> kinds = new List<string>();
+            UICustomFieldItem answered = null;
+            using (Timer answer = new Timer { Interval = 200 })
+            {
+                answer.Tick += (sender, e) =>
+                {
+                    ApplyCustomFieldValuesView view = Application.OpenForms.OfType<ApplyCustomFieldValuesView>().FirstOrDefault(f => f.Visible);
+                    TreeList tree = view != null ? (TreeList)F(view, "CustomFieldsTree") : null;
+                    UICustomFieldItem item = tree != null ? tree.Nodes.Cast<TreeListNode>().Select(n => (UICustomFieldItem)tree.GetDataRecordByNode(n)).OrderBy(i => i.FieldName != "Confidentiality").FirstOrDefault(i => i.FieldName == "Confidentiality" || i.FieldName == "Region") : null;
+                    if (item == null || item == answered)
+                    {
+                        return;
+                    }
+                    answered = item;
+                    kinds.Add(item.FieldName);
+                    if (item.FieldName == "Confidentiality")
+                    {
+                        item.FieldValue = "Public";
+                    }
+                    ((SimpleButton)F(view, item.FieldName == "Confidentiality" ? "SaveButton" : "CancelButton")).PerformClick();
+                };
+                answer.Start();
+                Click(details, "EditCustomFieldsContextItem");
+            }
+
+            Assert.Equal(new[] { "Confidentiality", "Region" }, kinds);
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            IFolder legal = workspace.getTopLevelFolders().Single(f => f.Name == "Legal");
+            Assert.Equal("Public", legal.CustomFieldsList[workspace.GetFieldDefinitions().Single(f => f.Label == "Confidentiality").FieldId]);
         }
 
         /// <summary>

@@ -62,6 +62,27 @@ namespace Workspaces.Tests
             Assert.Contains("Project Borealis", shown);
         }
 
+        /// <summary>
+        /// File › Import from Excel template with the workspace list shown opens the participant
+        /// import that is not bound to one workspace: it ends in the bulk results step.
+        /// </summary>
+        [Fact]
+        public void ImportingFromAnExcelTemplateOpensTheBulkParticipantImport()
+        {
+            Screens.Click(client, CommandTypes.RefreshWorkspaceList);
+            string[] steps = null;
+            using (new DialogWatcher().Answer<ParticipantManager.Views.BulkJob.BulkUserJobWizard>(Screens.Guarded<ParticipantManager.Views.BulkJob.BulkUserJobWizard>(failures, wizard =>
+            {
+                steps = Screens.Field<List<ParticipantManager.Presenters.BulkJob.IWizardTab>>(wizard, "m_tabs").Select(t => t.GetType().Name).ToArray();
+                Screens.Field<SimpleButton>(wizard, "btnCancel").PerformClick();
+            })))
+            {
+                Assert.True(Screens.Click(client, CommandTypes.File_Import_ExcelTemplate), "import entry disabled");
+            }
+
+            Assert.Equal(new[] { "SelectFileTab", "MatchFieldsTab", "MatchBulkResultsTab" }, steps);
+        }
+
         [Fact]
         public void OpeningAWorkspaceShowsItsTopLevelFolders()
         {
@@ -72,7 +93,7 @@ namespace Workspaces.Tests
             Assert.Equal("Project Atlas", CommonData.Instance().CurrentWorkspace.DisplayName);
             string[] nodes = Screens.TreeNodes(client);
             Assert.Equal(2, nodes.Length);
-            Assert.Equal("1 Financials", nodes[0]);
+            Assert.Equal("1.0 Financials", nodes[0]);
         }
 
         [Fact]
@@ -119,8 +140,8 @@ namespace Workspaces.Tests
         {
             client.Open("Project Atlas");
 
-            Screens.RenameInTree(client, "2 Legal", "Legal and Tax");
-            Assert.Contains("2 Legal and Tax", Screens.TreeNodes(client));
+            Screens.RenameInTree(client, "2.0 Legal", "Legal and Tax");
+            Assert.Contains("2.0 Legal and Tax", Screens.TreeNodes(client));
 
             Screens.UpdateAndWait(client, "/workspaces/folders [PUT] -> 200");
 
@@ -255,9 +276,6 @@ namespace Workspaces.Tests
                 ButtonEdit text = Screens.FindAll<ButtonEdit>(view).FirstOrDefault(b => b.Text == "Strictly confidential");
                 Assert.True(text != null, string.Join("; ", Screens.FindAll<ButtonEdit>(view).Select(b => b.Name + "=" + b.Text)));
                 text.Text = "Strictly private and confidential";
-                // Save goes ahead only when the workspace data changed (a footer change alone
-                // gets "no changes"), so the description changes with it.
-                Screens.EditWorkspaceData(view, "WorkSpaceDescription", "Sale of the Atlas logistics group");
                 Screens.Field<SimpleButton>(view, "SaveButton").PerformClick();
             })))
             {
@@ -286,8 +304,6 @@ namespace Workspaces.Tests
                 ImageComboBoxEdit options = Screens.FindAll<ImageComboBoxEdit>(view).Single(c => c.Name == "SpashOptionComboEdit");
                 options.SelectedIndex = options.Properties.Items.Cast<ImageComboBoxItem>().ToList().FindIndex(i => SplashOptionsType.Once.Equals(i.Value));
                 Screens.FindAll<MemoEdit>(view).Single(m => m.Name == "PublicNoteMemoEdit").Text = "Access to Project Atlas is confidential.";
-                // As with the footer, Save needs a workspace data change to go ahead.
-                Screens.EditWorkspaceData(view, "WorkSpaceDescription", "Sale of the Atlas logistics business, second round");
                 Screens.Field<SimpleButton>(view, "SaveButton").PerformClick();
             })))
             {
