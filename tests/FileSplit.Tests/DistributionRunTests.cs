@@ -99,7 +99,7 @@ namespace FileSplit.Tests
             string template = WriteWordTemplate("Recipient");
             Distribution distribution = (Distribution)new FileSplitCommunicator().CreateDistribution("Letters", DistributionType.SpreadSheet);
 
-            WSBResponse response = distribution.TemplateFileSource.UpdateTemplateFilePath(template, DistributionType.WORD_DOCUMENT);
+            WSBResponse response = distribution.TemplateFileSource.UpdateTemplateFilePath(template, DistributionType.SpreadSheet);
 
             Assert.Equal(Response.Failure, response.MainResponse);
             Assert.Equal("FileSplit_TemplateFileInvalidFileFormat", distribution.TemplateFileSource.ErrorCode);

@@ -45,7 +45,7 @@ namespace PlatformFileSplit.ObjectImpl
         }
 
         /// <summary>
-        /// Copies editable WSBExchangeMetadata custom field values from the distribution settings
+        /// Copies editable document custom field values from the distribution settings
         /// onto the document, including editable child fields of each field's current value. A null
         /// value is stored as an empty string. The document is marked modified only if at least one
         /// field was set.
@@ -55,12 +55,12 @@ namespace PlatformFileSplit.ObjectImpl
             if (this.DistributionSettings.IsCustomFieldsAvailable)
             {
                 var flag = false;
-                foreach (ICustomField oCustomField in this.DistributionSettings.GetActivePublishedCustomFieldsForEdit(CustomFieldType.Exchange, true))
+                foreach (ICustomField oCustomField in this.DistributionSettings.GetActivePublishedCustomFieldsForEdit(CustomFieldType.Document, true))
                 {
                     if (oCustomField.IsEditable)
                     {
                         doc.SetCustomFields(oCustomField.FieldId, oCustomField.FieldValue == null ? "" : oCustomField.FieldValue,
-                          workspace.GetActivePublishedCustomFields(CustomFieldType.Exchange));
+                          workspace.GetActivePublishedCustomFields(CustomFieldType.Document));
                         flag = true;
                     }
 
@@ -74,7 +74,7 @@ namespace PlatformFileSplit.ObjectImpl
                             if (mcf.IsEditable)
                             {
                                 doc.SetCustomFields(mcf.FieldId, mcf.FieldValue == null ? "" : mcf.FieldValue,
-                                  workspace.GetActivePublishedCustomFields(CustomFieldType.Exchange));
+                                  workspace.GetActivePublishedCustomFields(CustomFieldType.Document));
                                 flag = true;
                             }
                         }

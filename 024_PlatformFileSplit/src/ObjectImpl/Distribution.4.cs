@@ -674,9 +674,9 @@ namespace PlatformFileSplit.ObjectImpl
                     isValid = ThirdDistributionOptionValidator.ValidateValueSetStage(DistributionSettings);
                 }
             }
-            else if (stage == DistributionStage.SAVED_WORKSPACE)
+            else if (stage == DistributionStage.Document)
             {
-                // A saved workspace is valid only if there is at least one item and every item is
+                // The document stage is valid only if there is at least one item and every item is
                 // valid. An empty or null list is invalid.
                 isValid = true;
                 if (distributionItems != null && distributionItems.Count>0)

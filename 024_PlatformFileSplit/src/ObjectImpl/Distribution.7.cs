@@ -43,7 +43,7 @@ namespace PlatformFileSplit.ObjectImpl
                 this.templateFileSource.TemplateFields = new TemplateField[] { tf };
             }          
             if (this.distributionType == Lanvivio.Common.Utilities.DistributionType.ReplaceDocument
-               || this.distributionType == Lanvivio.Common.Utilities.DistributionType.CreateUpdateDocument||
+               || this.distributionType == Lanvivio.Common.Utilities.DistributionType.SpreadSheet||
                this.distributionType == Lanvivio.Common.Utilities.DistributionType.UpdatePreferenceOverRide)
 
             {
@@ -178,7 +178,7 @@ namespace PlatformFileSplit.ObjectImpl
                             {
                                 if (this.templateFileSource.TemplateFields != null)
                                 {
-                                    if (distributionType == DistributionType.CreateUpdateDocument ||
+                                    if (distributionType == DistributionType.SpreadSheet ||
                                         distributionType == DistributionType.ReplaceDocument ||
                                         distributionType == Lanvivio.Common.Utilities.DistributionType.UpdatePreferenceOverRide)
                                     {

@@ -494,7 +494,7 @@ namespace PlatformFileSplit.ObjectImpl
             // fields.
             if (TemplateFields == null || TemplateFields.Length == 0)
             {
-                if (filePath != null && parent != null && parent.DistributionType == DistributionType.WORD_DOCUMENT)
+                if (filePath != null && parent != null && parent.DistributionType == DistributionType.SpreadSheet)
                 {
                     //Invalid file
                     ErrorCode = "FileSplit_TemplateFileNoFields";
@@ -560,8 +560,8 @@ namespace PlatformFileSplit.ObjectImpl
                         }
                     }
                 }
-                //perform extension level validations if distribution type is WORD_DOCUMENT
-                else if (parent.DistributionType == DistributionType.WORD_DOCUMENT)
+                //perform extension level validations if the distribution merges a Word template
+                else if (parent.DistributionType == DistributionType.SpreadSheet)
                 {                   
                     if (info.Extension.ToUpper() != ".DOC" && info.Extension.ToUpper() != ".DOCX" && info.Extension.ToUpper() != ".DOT" && info.Extension.ToUpper() != ".DOTX")
                     {
@@ -779,7 +779,7 @@ namespace PlatformFileSplit.ObjectImpl
 
                         // The argument, not the parent's type, decides whether Word fields or PDF
                         // details are read.
-                        if (distributionType == DistributionType.WORD_DOCUMENT)
+                        if (distributionType == DistributionType.SpreadSheet)
                         {
                             SetWordTemplateFields();
                         }
