@@ -1458,6 +1458,9 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
             grid.EnableHeadersVisualStyles = false;
             grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            // Columns fitted to the width never need a horizontal scroll bar; offering one lets Mono's grid
+            // show and hide it again and again as the vertical one changes the width the columns fill.
+            grid.ScrollBars = OptionsView.ColumnAutoWidth ? ScrollBars.Vertical : ScrollBars.Both;
             grid.AutoSizeRowsMode = OptionsView.RowAutoHeight ? DataGridViewAutoSizeRowsMode.AllCells : DataGridViewAutoSizeRowsMode.None;
             grid.CellBorderStyle = DataGridViewCellBorderStyle.None;
             grid.BackgroundColor = Appearance.Empty.BackColor.IsEmpty ? SystemColors.Window : Appearance.Empty.BackColor;
