@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -16,6 +15,7 @@ using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.Utilities;
 using UglyToad.PdfPig;
 using Xunit;
+using ClientFixture;
 
 namespace FileSplitUI.Tests
 {
@@ -23,14 +23,14 @@ namespace FileSplitUI.Tests
     /// A distribution of a Word template merged with the rows of a workbook, behind the Word and
     /// spreadsheet licence check.
     /// </summary>
-    [Collection("Platform")]
+    [Collection("Client")]
     public class MailMergeDistributionTests
     {
-        private readonly SignedInPlatform platform;
+        private readonly SignedInClient client;
 
-        public MailMergeDistributionTests(SignedInPlatform platform)
+        public MailMergeDistributionTests(SignedInClient client)
         {
-            this.platform = platform;
+            this.client = client;
         }
 
         /// <summary>
@@ -83,53 +83,46 @@ namespace FileSplitUI.Tests
         [Fact]
         public void MergingAWordTemplateWithSpreadsheetRowsPostsADocumentPerRow()
         {
-            string template = Path.Combine(platform.Folder.Path, "Statement.docx");
-            string data = Path.Combine(platform.Folder.Path, "Recipients.xlsx");
+            string template = Path.Combine(client.Folder.Path, "Statement.docx");
+            string data = Path.Combine(client.Folder.Path, "Recipients.xlsx");
             WriteFiles(template, data);
-            platform.ClientManager.GetWorkspaces();
-            int before = platform.Server.Output.Length;
+            client.ClientManager.GetWorkspaces();
+            int before = client.Server.Output.Length;
             string[] merged = null;
-            IDistribution posted;
+            IDistribution posted = null;
             Aspose.LicenseFile.Licensed = true;
             try
             {
-                using (MainScreen main = new MainScreen())
+                Screen.Distributions(client, list =>
                 {
-                    main.Show();
-                    Application.DoEvents();
-                    DistributionsView list = Screen.Find<DistributionsView>(main, "distributionsView1");
-                    Assert.True(((DevExpress.XtraBars.BarItem)typeof(DistributionsView).GetField("newDistribContextItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list)).Enabled);
-                }
-                Screen.CreateDistribution("Statements merged", 0);
-                posted = Fecilitator.Instance.CurrentDistribution;
-                // The update log offered at the end of the posting is closed without opening it.
-                using (MessageWatcher watcher = new MessageWatcher(DialogResult.Cancel))
-                using (DistributionWizardView wizard = new DistributionWizardView(null))
-                {
-                    DialogResult result = Screen.ShowModal(wizard, form =>
+                    // The update log offered at the end of the posting is closed without opening it.
+                    using (MessageWatcher watcher = new MessageWatcher(DialogResult.Cancel))
                     {
-                        wizard.CurrentTemplateFile.FilePath = template;
-                        wizard.CurrentDataFile.FilePath = data;
-                        Screen.Next(wizard, DistributionStage.Data);
-                        Assert.Equal(new[] { "Name=Name", "Balance=Balance" }, wizard.TemplateFields.Select(field => field.Name + "=" + field.HeaderColumn));
-                        Screen.Next(wizard, DistributionStage.Settings);
-                        DistributionSettingsUIObject settings = Screen.Find<DistributionSettingsView>(wizard, "defaultValuesView1").SelectedDistributionSetting;
-                        settings.ExchangeID = "101";
-                        settings.ExampleFolderPath = "Financials";
-                        settings.FileNameUseMapingColumn = "Name";
-                        settings.FolderNameUseMapingColumn = string.Empty;
-                        settings.GroupUseMapingColumn = "Group";
-                        settings.Upload = true;
-                        Screen.Next(wizard, DistributionStage.Document);
-                        Screen.Next(wizard, DistributionStage.Preview);
-                        Assert.Equal(new[] { "Greta", "Hugo" }, wizard.DistributionItems.Select(item => item.ModifiedFileName));
-                        merged = wizard.DistributionItems.Select(item => Text(item.GeneratedFilePath)).ToArray();
-                        SimpleButton start = Screen.Find<SimpleButton>(wizard, "startDistributionButton");
-                        Assert.True(start.Enabled);
-                        start.PerformClick();
-                    });
-                    Assert.True(result == DialogResult.OK, string.Join(" | ", watcher.Messages));
-                }
+                        posted = Screen.Create(list, "Statements merged", 0, wizard =>
+                        {
+                            wizard.CurrentTemplateFile.FilePath = template;
+                            wizard.CurrentDataFile.FilePath = data;
+                            Screen.Next(wizard, DistributionStage.Data);
+                            Assert.Equal(new[] { "Name=Name", "Balance=Balance" }, wizard.TemplateFields.Select(field => field.Name + "=" + field.HeaderColumn));
+                            Screen.Next(wizard, DistributionStage.Settings);
+                            DistributionSettingsUIObject settings = Screen.Find<DistributionSettingsView>(wizard, "defaultValuesView1").SelectedDistributionSetting;
+                            settings.ExchangeID = "101";
+                            settings.ExampleFolderPath = "Financials";
+                            settings.FileNameUseMapingColumn = "Name";
+                            settings.FolderNameUseMapingColumn = string.Empty;
+                            settings.GroupUseMapingColumn = "Group";
+                            settings.Upload = true;
+                            Screen.Next(wizard, DistributionStage.Document);
+                            Screen.Next(wizard, DistributionStage.Preview);
+                            Assert.Equal(new[] { "Greta", "Hugo" }, wizard.DistributionItems.Select(item => item.ModifiedFileName));
+                            merged = wizard.DistributionItems.Select(item => Text(item.GeneratedFilePath)).ToArray();
+                            SimpleButton start = Screen.Find<SimpleButton>(wizard, "startDistributionButton");
+                            Assert.True(start.Enabled);
+                            start.PerformClick();
+                        });
+                        Assert.True(watcher.Messages.Count == 1, string.Join(" | ", watcher.Messages));
+                    }
+                });
             }
             finally
             {
@@ -138,10 +131,10 @@ namespace FileSplitUI.Tests
 
             Assert.Equal(new[] { "Statement for Greta Balance: 1200", "Statement for Hugo Balance: 830" }, merged);
             Assert.Equal(DistributionStatus.Completed, posted.Status);
-            string server = platform.Server.Output.Substring(before);
+            string server = client.Server.Output.Substring(before);
             Assert.Matches("Document \\d+ Greta in folder 2001 of workspace 101 permissioned to: 8001 ", server);
             Assert.Matches("Document \\d+ Hugo in folder 2001 of workspace 101 permissioned to: 8002 ", server);
-            IWorkspace workspace = platform.ClientManager.RefreshUserRootItems().OfType<IWorkspace>().Single(w => w.DisplayName == "Project Atlas");
+            IWorkspace workspace = client.ClientManager.RefreshUserRootItems().OfType<IWorkspace>().Single(w => w.DisplayName == "Project Atlas");
             Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
             IContent[] documents = workspace.getTopLevelFolders().Single(f => f.Name == "Financials").Children;
             Assert.Contains(documents, c => c.Name == "Greta");
