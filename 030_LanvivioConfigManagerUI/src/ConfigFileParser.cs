@@ -180,6 +180,9 @@ namespace Lanvivio.ConfigManagerUI
                         xmlWriter.WriteStartElement("UpdateFrequency");
                         xmlWriter.WriteString(((IExecutionOptions)(executionOptions)).UpdateFrequency.ToString());
                         xmlWriter.WriteEndElement();
+                        xmlWriter.WriteStartElement("MaxConcurrentProcesses");
+                        xmlWriter.WriteString(((IExecutionOptions)(executionOptions)).MaxConcurrentProcesses.ToString());
+                        xmlWriter.WriteEndElement();
                     }
                     xmlWriter.WriteEndElement();
                     #endregion
@@ -410,6 +413,9 @@ namespace Lanvivio.ConfigManagerUI
                         xmlWriter.WriteStartElement("FileDownloadPath");
                         xmlWriter.WriteString(((FileDownloadOptions)(FileDownloadOption)).FileDownloadPath);
                         xmlWriter.WriteEndElement();
+                        xmlWriter.WriteStartElement("ByteRangeDownloadSupport");
+                        xmlWriter.WriteString(((FileDownloadOptions)(FileDownloadOption)).ByteRangeDownloadSupport.ToString().ToLower());
+                        xmlWriter.WriteEndElement();
                     }
                     xmlWriter.WriteEndElement();
                     #endregion
@@ -517,6 +523,9 @@ namespace Lanvivio.ConfigManagerUI
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("Body");
                         xmlWriter.WriteString(((EmailCompleteOptions)(EmailCompleteOption)).Body);
+                        xmlWriter.WriteEndElement();
+                        xmlWriter.WriteStartElement("IncludeOutputFile");
+                        xmlWriter.WriteString(((EmailCompleteOptions)(EmailCompleteOption)).IncludeOutputFile.ToString().ToLower());
                         xmlWriter.WriteEndElement();
                     }
                     xmlWriter.WriteEndElement();
@@ -1033,6 +1042,7 @@ namespace Lanvivio.ConfigManagerUI
             XElement ReLoginWaitPeriod = (from item in ExecutionOption.Descendants("ReLoginWaitPeriod") select item).FirstOrDefault();
             XElement CheckForUpdates = (from item in ExecutionOption.Descendants("CheckForUpdates") select item).FirstOrDefault();
             XElement UpdateFrequency = (from item in ExecutionOption.Descendants("UpdateFrequency") select item).FirstOrDefault();
+            XElement MaxConcurrentProcesses = (from item in ExecutionOption.Descendants("MaxConcurrentProcesses") select item).FirstOrDefault();
 
             int num;
             if (LoginAttempts != null && int.TryParse(LoginAttempts.Value, out num) && num >= 0 && num <= 100)
@@ -1056,6 +1066,12 @@ namespace Lanvivio.ConfigManagerUI
                 {
                     ExecOption.UpdateFrequency = num;
                 }
+            }
+            // MaxConcurrentProcesses is accepted only in the range 1 to 10.
+            if (MaxConcurrentProcesses != null && int.TryParse(MaxConcurrentProcesses.Value, out num) && num >= 1 && num <= 10)
+            {
+                ExecOption.MaxConcurrentProcesses = num;
+                isProcessed = true;
             }
             // If nothing in the section was accepted, the adapter keeps its existing
             // ExecutionOptions.
@@ -1412,6 +1428,7 @@ namespace Lanvivio.ConfigManagerUI
             FileDownloadOptions FileDwnldOptions = new FileDownloadOptions();
             bool isProcessed = false;
             XElement FileDownloadPath = (from item in FileDownloadOption.Descendants("FileDownloadPath") select item).FirstOrDefault();
+            XElement ByteRangeDownloadSupport = (from item in FileDownloadOption.Descendants("ByteRangeDownloadSupport") select item).FirstOrDefault();
             if (FileDownloadPath != null)
             {
                 isProcessed = true;
@@ -1419,6 +1436,8 @@ namespace Lanvivio.ConfigManagerUI
                 if (!string.IsNullOrEmpty(FileDwnldOptions.FileDownloadErrorCd))
                     return FileDwnldOptions.FileDownloadErrorCd;
             }
+            // Only the exact lowercase text "false" turns byte range download off.
+            if (ByteRangeDownloadSupport != null && ByteRangeDownloadSupport.Value == "false") { FileDwnldOptions.ByteRangeDownloadSupport = false; isProcessed = true; }
             if (isProcessed)
             {
                 m_configOption = FileDwnldOptions;
@@ -1597,7 +1616,6 @@ namespace Lanvivio.ConfigManagerUI
             XElement IncludeOutputFile = (from item in EmailCompleteOption.Descendants("IncludeOutputFile") select item).FirstOrDefault();
             if (Subject != null) { eToComplOptions.Subject = Subject.Value.Trim(); isProcessed = true; }
             if (Body != null) { eToComplOptions.Body = Body.Value.Trim(); isProcessed = true; }
-            // IncludeOutputFile is read on import but is not part of the exported file.
             if (IncludeOutputFile != null && IncludeOutputFile.Value == "true") { eToComplOptions.IncludeOutputFile = true; isProcessed = true; }
             if (isProcessed)
             {

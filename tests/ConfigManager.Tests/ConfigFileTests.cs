@@ -4,6 +4,7 @@ using System.Xml.Linq;
 using GARRORIX.AdminSettings.Platform.Interfaces;
 using GARRORIX.AdminSettings.Platform.ObjectImplementation.Options;
 using Lanvivio.Common;
+using Lanvivio.Common.Utilities.PersistenceManager;
 using Lanvivio.ConfigManagerUI.Presenters;
 using Xunit;
 
@@ -65,15 +66,25 @@ namespace ConfigManager.Tests
         }
 
         /// <summary>
-        /// Settings changed on several pages are exported, imported from that file and exported
-        /// again: the second file is the first one, and the flags that were on are still on.
+        /// Settings changed on every page, with a service user signed in by client id and secret,
+        /// are exported, imported from that file with the secret filled in by hand, and exported
+        /// again: the second file is the first one, the values changed are still set, and the
+        /// secret is saved encrypted and read back for the next sign-in.
         /// </summary>
         [Fact]
         public void ExportedSettingsImportBackAsTheyWere()
         {
+            const string ServiceUser = "sync.service@example.com", Secret = "n0rthbr1dge-s3cret";
             File.Delete(SettingsProgram.AdapterFile);
+            string userFile = Path.Combine(program.Folder, "users.xml");
+            XElement user = new XElement("User", new XAttribute("Id", ServiceUser), new XAttribute("ClientId", "northbridge-sync"), new XAttribute("ClientSecret", Secret));
+            new XElement("MELTEVELConfigOptions", new XElement("UserManagementOptions", new XElement("Users", user))).Save(userFile);
+            Assert.True(program.Run("MELTEVELConfigFile", userFile) == 0, program.Output);
             MainWindow window;
             MainOptionsPresenter main = MainWindow.Open(out window);
+            // The execution page reads the configs beside the entry program, which the test
+            // runner lacks: its process count is set on the option as the page sets it.
+            ((ExecutionOptions)main.GetConfigOption(typeof(ExecutionOptions))).MaxConcurrentProcesses = 4;
             FileProcPage files = new FileProcPage();
             files.Presenter = new FileProcOptionsPresenter(files, main);
             files.CreateFolders = false;
@@ -90,6 +101,7 @@ namespace ConfigManager.Tests
             DownloadPage downloads = new DownloadPage();
             downloads.Presenter = new FileDownloadOptionsPresenter(downloads, main);
             Assert.True(downloads.EnterDownloadFolder(program.Folder).Status);
+            downloads.TickByteRange(false);
             InputPage input = new InputPage();
             input.Presenter = new InputOptionsPresenter(input, main);
             Assert.True(input.EnterInputFolder(program.Folder).Status);
@@ -118,7 +130,10 @@ namespace ConfigManager.Tests
             events.Presenter = new EmailNotificationOptionsPresenter(events, main);
             events.OnStart = true;
             events.OnComplete = true;
-            foreach (BaseConfigPresenter page in new BaseConfigPresenter[] { files.Presenter, users.Presenter, roles.Presenter, downloads.Presenter, input.Presenter, output.Presenter, archive.Presenter, mail.Presenter, events.Presenter })
+            NoticePage completed = new NoticePage();
+            completed.Presenter = new EmailCompleteNotifyPresenter(completed, main);
+            completed.IncludeOutput = true;
+            foreach (BaseConfigPresenter page in new BaseConfigPresenter[] { completed.Presenter, files.Presenter, users.Presenter, roles.Presenter, downloads.Presenter, input.Presenter, output.Presenter, archive.Presenter, mail.Presenter, events.Presenter })
             {
                 Assert.True(window.Apply(page).Status);
             }
@@ -126,7 +141,10 @@ namespace ConfigManager.Tests
             string second = Path.Combine(program.Folder, "second.xml");
 
             Assert.Equal(0, program.Run("MELTEVELExportConfigFile", first));
-            Assert.True(program.Run("MELTEVELConfigFile", first) == 0, program.Output);
+            XDocument filled = XDocument.Load(first);
+            filled.Descendants("User").Single().ReplaceAttributes(user.Attributes(), new XAttribute("DMSAdmin", "False"));
+            filled.Save(userFile);
+            Assert.True(program.Run("MELTEVELConfigFile", userFile) == 0, program.Output);
             Assert.Contains("Data saved successfully", program.Output);
             Assert.Equal(0, program.Run("MELTEVELExportConfigFile", second));
 
@@ -137,6 +155,12 @@ namespace ConfigManager.Tests
             Assert.Contains(WorkspaceUserRoleType.Encrypted, program.Stored<RoleExclusionOptions>().ExcludedRoles);
             EmailNotificationOptions notices = program.Stored<EmailNotificationOptions>();
             Assert.True(notices.OnJobInitiation && notices.OnSuccess);
+            Assert.Equal(4, program.Stored<ExecutionOptions>().MaxConcurrentProcesses);
+            Assert.True(program.Stored<EmailCompleteOptions>().IncludeOutputFile);
+            Assert.False(program.Stored<FileDownloadOptions>().ByteRangeDownloadSupport);
+            IAdapter saved = (IAdapter)new PersistenceManager(SettingsProgram.UserName).retrievePersistedData(SettingsProgram.AdapterFile);
+            Assert.NotEqual(Secret, ((UserManagement)saved.GetConfigOption(typeof(UserManagement))).GetUserByID(ServiceUser).ClientSecret);
+            Assert.Equal(Secret, program.Stored<UserManagement>().GetUserByID(ServiceUser).ClientSecret);
         }
 
         /// <summary>

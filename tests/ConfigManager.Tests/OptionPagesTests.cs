@@ -336,19 +336,31 @@ namespace ConfigManager.Tests
             Assert.Equal(2, stored.RemoveDaysProtected);
         }
 
+        /// <summary>
+        /// The page shows the stored byte range choice (on by default); unticking it is saved and
+        /// shown again when the settings are opened anew.
+        /// </summary>
         [Fact]
-        public void DownloadFolderIsSaved()
+        public void DownloadFolderAndByteRangeChoiceAreSaved()
         {
+            File.Delete(SettingsProgram.AdapterFile);
             MainWindow window;
             MainOptionsPresenter main = MainWindow.Open(out window);
             DownloadPage page = new DownloadPage();
             page.Presenter = new FileDownloadOptionsPresenter(page, main);
             string downloads = NewFolder();
+            Assert.True(page.ByteRangeDownloadSupport);
 
             Assert.True(page.EnterDownloadFolder(downloads).Status);
+            page.TickByteRange(false);
 
             Assert.True(window.Apply(page.Presenter).Status);
-            Assert.Equal(downloads, program.Stored<GARRORIX.AdminSettings.Platform.ObjectImplementation.Options.FileDownloadOptions>().FileDownloadPath);
+            GARRORIX.AdminSettings.Platform.ObjectImplementation.Options.FileDownloadOptions stored = program.Stored<GARRORIX.AdminSettings.Platform.ObjectImplementation.Options.FileDownloadOptions>();
+            Assert.Equal(downloads, stored.FileDownloadPath);
+            Assert.False(stored.ByteRangeDownloadSupport);
+            DownloadPage reopened = new DownloadPage();
+            reopened.Presenter = new FileDownloadOptionsPresenter(reopened, MainWindow.Open(out window));
+            Assert.False(reopened.ByteRangeDownloadSupport);
         }
 
         [Fact]
@@ -853,6 +865,16 @@ namespace ConfigManager.Tests
     internal sealed class DownloadPage : Page, IFileDownloadOptionsView
     {
         public event EventHandler<StatusEventArgs> NewPath;
+        public event EventHandler<StatusEventArgs> ByteRangeSupportChange;
+
+        public bool ByteRangeDownloadSupport { get; set; }
+        public bool EnableByteRangeDownload { get; set; }
+
+        public void TickByteRange(bool ticked)
+        {
+            ByteRangeDownloadSupport = ticked;
+            ByteRangeSupportChange(this, new StatusEventArgs(true));
+        }
 
         public string ViewTitle
         {

@@ -8,8 +8,8 @@ using Lanvivio.ConfigManagerUI.Interfaces;
 namespace Lanvivio.ConfigManagerUI.Presenters
 {
     /// <summary>
-    /// Presenter for the download folder screen. The folder is checked as it is chosen, and there
-    /// is no SaveChanges override.
+    /// Presenter for the download folder screen and its byte range box. The folder is checked as
+    /// it is chosen, the box is stored as it is ticked, and there is no SaveChanges override.
     /// </summary>
     public class FileDownloadOptionsPresenter : BaseConfigPresenter
     {
@@ -25,8 +25,10 @@ namespace Lanvivio.ConfigManagerUI.Presenters
             ILCLogging.HandleLogging("File Download Options:DownloadPath=" + view.DownloadPath, LogMessageType.DEBUG);
             view.DownloadPathError = ((IFileDownloadOptions)m_configOption).FileDownloadErrorCd;
             ILCLogging.HandleLogging("File Download Options:FileDownloadErrorCd=" + ((IFileDownloadOptions)m_configOption).FileDownloadErrorCd, LogMessageType.DEBUG);
+            view.ByteRangeDownloadSupport = ((IFileDownloadOptions)m_configOption).ByteRangeDownloadSupport;
             // Hook the new folder command
             view.NewPath += OnNewPath;
+            view.ByteRangeSupportChange += OnByteRangeSupportChange;
         }
 
         /// <summary>
@@ -45,6 +47,11 @@ namespace Lanvivio.ConfigManagerUI.Presenters
 
             e.Message = errorCd;
             ILCLogging.HandleLogging("File Download Options-OnNewPath:err=" + errorCd, LogMessageType.DEBUG);
+        }
+
+        private void OnByteRangeSupportChange(object sender, StatusEventArgs e)
+        {
+            ((IFileDownloadOptions)m_configOption).ByteRangeDownloadSupport = ((IFileDownloadOptionsView)m_view).ByteRangeDownloadSupport;
         }
     }
 }

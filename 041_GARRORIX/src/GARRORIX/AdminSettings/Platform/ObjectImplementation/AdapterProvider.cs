@@ -148,7 +148,16 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation
 
         public bool SaveChanges()
         {
+            UserManagement userManagement = m_adapter.GetConfigOption(typeof(UserManagement)) as UserManagement;
+            if (userManagement != null)
+            {
+                userManagement.EncryptAuthTokens();
+            }
             persistDataLocally(m_adapter, m_adapterFilePath);
+            if (userManagement != null)
+            {
+                userManagement.DecryptAuthTokens();
+            }
             return true;
         }
 
