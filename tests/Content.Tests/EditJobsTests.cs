@@ -244,13 +244,19 @@ namespace Content.Tests
             Directory.CreateDirectory(Path.GetDirectoryName(file));
             File.WriteAllText(file, "The accounts for 2023 give a true and fair view. Signed for the auditors.");
             Steps.Select(folder, folder);
-            ActionEventArgs replace = new ActionEventArgs();
-            replace.Command = Lanvivio.Client.WSBClientV2.Common.Action.ReplaceDocument;
-            replace.Data = new List<UIContentItem> { Steps.Row(client, "Audit Letter") };
+            WorkspaceDetailsView details = (WorkspaceDetailsView)Steps.Field(client.Main, "workspaceDetailsView1");
+            GridView grid = (GridView)Steps.Field(details, "detailGridView");
+            int row = Enumerable.Range(0, grid.RowCount).Single(i => grid.GetRow(i) == Steps.Row(client, "Audit Letter"));
+            grid.ClearSelection();
+            grid.FocusedRowHandle = row;
+            grid.SelectRow(row);
+            Application.DoEvents();
+            Assert.True(((DevExpress.XtraBars.BarItem)Steps.Field(details, "replaceDocumentContextItem")).Enabled, "Replace document is disabled");
             using (Steps.Watch())
             using (Steps.ChooseFile(file))
             {
-                Steps.Details(client, replace);
+                details.EditPubSettings(true);
+                Application.DoEvents();
             }
             Assert.True(Steps.Child(folder, "Audit Letter").hasStatus(ChangeStatus.Replaced));
 

@@ -54,9 +54,7 @@ namespace Content.Tests
                 ((Button)Steps.Field(view, "OKButton")).PerformClick();
             }))
             {
-                // The menu item stays disabled: no workspace offers the action that enables it, so
-                // the tool is launched as the menu command launches it.
-                CommonData.Instance().ShowUploadComparisonTool(this, new WorkspaceEventArgs(workspace));
+                Steps.Menu(client, CommandTypes.LaunchUploadComparisonTool);
                 Assert.True(SignedInClient.WaitFor(() => watcher.Messages.Count > 0));
             }
             string report = Directory.GetFiles(reports).Except(before).Single();

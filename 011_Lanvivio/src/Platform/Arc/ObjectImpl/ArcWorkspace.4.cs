@@ -343,6 +343,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 // The tree's export and import of document and folder details.
                 availActionsList.Add(AvailableActions.ExportExchangeView);
                 availActionsList.Add(AvailableActions.ImportDocumentUpdates);
+                if (Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
+                    availActionsList.Add(AvailableActions.UploadComparisonReport);
 
                 // Participants and groups are added, imported and exported by users who manage
                 // the workspace's groups.

@@ -1007,6 +1007,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             {
                 this.availActionsList.Add(AvailableActions.setDCMSettings);
                 this.availActionsList.Add(AvailableActions.PrivacySetting);
+                if (cont.Length == 1)
+                    this.availActionsList.Add(AvailableActions.ReplaceDocument);
             }
 
             // The flag is set only after this document's own actions are added, before the shared
