@@ -38,7 +38,7 @@ namespace Lanvivio.Client.WSBClientV2
 
             PlatformSetup.StartPlatform();
 
-            Lanvivio.Client.ClientCommon.LoginPopUp dialog = new Lanvivio.Client.ClientCommon.LoginPopUp(false, true);
+            Lanvivio.Client.ClientCommon.LoginPopUp dialog = new Lanvivio.Client.ClientCommon.LoginPopUp();
             if (DialogResult.OK != dialog.ShowDialog())
             {
                 PlatformSetup.StopPlatform(true);

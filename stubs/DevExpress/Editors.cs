@@ -395,6 +395,16 @@ namespace DevExpress.XtraEditors
             AutoSize = true;
         }
 
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            // As TextEdit: a bound text is shown at once in a window shown again.
+            if (Parent != null && DataBindings.Count > 0)
+            {
+                OnBindingContextChanged(EventArgs.Empty);
+            }
+        }
+
         public AppearanceObject Appearance { get; private set; }
 
         public IStyleController StyleController { get; set; }
@@ -682,6 +692,18 @@ namespace DevExpress.XtraEditors
             properties.OwnerEdit = this;
             properties.PropertiesChanged += OnPropertiesChanged;
             OnPropertiesChanged(item, EventArgs.Empty);
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            // Added to a window that already has its binding context (a dialog shown again), the
+            // editor shows its bound value at once, as the controls do under .NET; Mono's controls
+            // wait for the next change of context.
+            if (Parent != null && DataBindings.Count > 0)
+            {
+                OnBindingContextChanged(EventArgs.Empty);
+            }
         }
 
         public RepositoryItemTextEdit Properties
@@ -1049,6 +1071,16 @@ namespace DevExpress.XtraEditors
 
         internal PopupBaseEdit()
         {
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            // As TextEdit: a bound value is shown at once in a window shown again.
+            if (Parent != null && DataBindings.Count > 0)
+            {
+                OnBindingContextChanged(EventArgs.Empty);
+            }
         }
 
         internal RepositoryItemPopupBase PopupProperties

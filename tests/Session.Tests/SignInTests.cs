@@ -68,13 +68,23 @@ namespace Session.Tests
             }
         }
 
+        /// <summary>
+        /// Fills in the fields and presses Login; in the dialog the client opens at start the
+        /// e-mail address goes first (Next), and the identity service's answer brings the password.
+        /// </summary>
         public static Action<LoginPopUp> Enter(string userId, string password)
         {
             return dialog =>
             {
+                Button login = (Button)dialog.Controls.Find("btnLogin", true)[0];
                 dialog.UserID = userId;
+                if (dialog.LoginMode == LoginMode.ValidateEmail)
+                {
+                    login.PerformClick();
+                    SignedInClient.WaitFor(() => dialog.LoginMode == LoginMode.LoginWithPassword);
+                }
                 dialog.Controls.Find("txtPassword", true)[0].Text = password;
-                ((Button)dialog.Controls.Find("btnLogin", true)[0]).PerformClick();
+                login.PerformClick();
             };
         }
 
@@ -84,7 +94,7 @@ namespace Session.Tests
         public static void SignIn(string userId, string password)
         {
             using (DialogWatcher watcher = new DialogWatcher())
-            using (LoginPopUp dialog = new LoginPopUp(false, true))
+            using (LoginPopUp dialog = new LoginPopUp())
             {
                 Assert.Equal(DialogResult.OK, ShowLogin(dialog, Enter(userId, password), watcher));
             }
@@ -126,37 +136,42 @@ namespace Session.Tests
         }
 
         /// <summary>
-        /// The dialog asks the identity service which sign-in is in use and, on the older one, the
-        /// password: a wrong one is refused with a message, the right one signs in.
+        /// The dialog the client opens at start asks for the e-mail address, asks the identity
+        /// service which sign-in is in use and, on the older one, the password: a wrong one is
+        /// refused with a message, the right one signs in.
         /// </summary>
         [Fact]
         public void PasswordSignInFromTheLoginDialog()
         {
             string refused = null;
+            bool emailFirst = false;
             bool passwordAsked = false;
             using (DialogWatcher watcher = new DialogWatcher())
-            using (LoginPopUp dialog = new LoginPopUp(false, true))
+            using (LoginPopUp dialog = new LoginPopUp())
             {
                 watcher.Answer<ILWinMessageBox>(box =>
                 {
                     refused = box.Controls.Find("memoMessage", true)[0].Text;
+                    passwordAsked = dialog.LoginMode == LoginMode.LoginWithPassword && dialog.Controls.Find("txtPassword", true)[0].Visible;
                     box.DialogResult = DialogResult.OK;
                     dialog.BeginInvoke(SessionServer.Enter(Ana, "Alpha-2024"), dialog);
                 });
                 Action<LoginPopUp> wrong = SessionServer.Enter(Ana, "Wrong-2024");
                 Assert.Equal(DialogResult.OK, SessionServer.ShowLogin(dialog, d =>
                 {
-                    passwordAsked = d.LoginMode == LoginMode.LoginWithPassword && d.Controls.Find("txtPassword", true)[0].Visible;
+                    emailFirst = d.LoginMode == LoginMode.ValidateEmail && d.Controls.Find("btnLogin", true)[0].Enabled && !d.Controls.Find("txtPassword", true)[0].Visible;
                     wrong(d);
                 }, watcher));
             }
 
+            Assert.True(emailFirst);
             Assert.True(passwordAsked);
             Assert.False(string.IsNullOrEmpty(refused));
             Assert.False(CommonUtilities.IsNewIAMAuthServiceAvailable.Value);
             Assert.Equal(Ana, SessionServer.Client.User.Name);
             Assert.Equal(NetWorkStatus.Online, SessionServer.Client.User.NetWorkStatus);
             Assert.Contains("GET /v3/apis/il-iam/authStatus -> 200", server.Server.Output);
+            Assert.Contains("GET /services/delta-services/user/partnerIdpId -> 200", server.Server.Output);
             Assert.Contains("POST /ILCGLServices/ilauthentication -> 500", server.Server.Output);
             Assert.Contains("POST /ILCGLServices/ilauthentication -> 200", server.Server.Output);
         }

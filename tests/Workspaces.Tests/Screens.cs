@@ -167,24 +167,26 @@ namespace Workspaces.Tests
         }
 
         /// <summary>
+        /// The entry of the settings window bound to the presenter's workspace data of that name.
+        /// </summary>
+        public static Control WorkspaceDataEdit(Form view, string propertyName)
+        {
+            object presenter = Field<object>(view, "presenter");
+            Lanvivio.Common.BusinessObject.WorkspaceData data = Field<List<Lanvivio.Common.BusinessObject.WorkspaceData>>(presenter, "wsDataList").Single(d => d.PropertyName == propertyName);
+            return FindAll<Control>(view).Last(e => e.DataBindings.Count > 0 && e.DataBindings[0].DataSource == data);
+        }
+
+        /// <summary>
         /// Types a new value over a workspace data entry of the settings window and leaves the
         /// entry, so its binding writes the value back to the presenter's workspace data.
         /// </summary>
         public static void EditWorkspaceData(Form view, string propertyName, string newValue)
         {
-            object presenter = Field<object>(view, "presenter");
-            Lanvivio.Common.BusinessObject.WorkspaceData data = Field<List<Lanvivio.Common.BusinessObject.WorkspaceData>>(presenter, "wsDataList").Single(d => d.PropertyName == propertyName);
-            Control edit = FindAll<Control>(view).Last(e => e.DataBindings.Count > 0 && e.DataBindings[0].DataSource == data);
+            Control edit = WorkspaceDataEdit(view, propertyName);
             edit.Text = newValue;
             foreach (Binding binding in edit.DataBindings)
             {
                 binding.WriteValue();
-            }
-            // Under Mono the bindings of a window shown a second time stay inactive; the value is
-            // then put where the binding puts it.
-            if (data.PropertyValue != newValue)
-            {
-                data.PropertyValue = newValue;
             }
         }
 

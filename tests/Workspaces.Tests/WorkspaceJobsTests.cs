@@ -218,16 +218,35 @@ namespace Workspaces.Tests
             });
         }
 
+        /// <summary>
+        /// The saved copy (with the workspace's custom fields) is offered when the workspace is
+        /// opened again, and opens with its folders and documents.
+        /// </summary>
         [Fact]
-        public void SavingTheWorkspaceKeepsALocalCopy()
+        public void SavingTheWorkspaceKeepsALocalCopyThatOpensAgain()
         {
-            IWorkspace workspace = client.Open("Project Borealis");
+            IWorkspace workspace = client.Open("Project Atlas");
             Assert.NotEqual(Response.Success, workspace.IsWorkspaceAvailableLocally());
+            string[] folders = Screens.TreeNodes(client);
+            string[] contents = workspace.getTopLevelFolders().SelectMany(f => f.Children).Select(c => c.Name).ToArray();
 
             Assert.True(Screens.Click(client, CommandTypes.Save));
 
             Assert.Equal(Response.Success, workspace.IsWorkspaceAvailableLocally());
             Assert.Single(Directory.GetFiles(client.Folder.Path, "WorkSpace_*_" + workspace.WorkSpaceID + ".dat", SearchOption.AllDirectories));
+
+            bool offered = false;
+            messages.Answer<OpenWorkspaceView>(form =>
+            {
+                SimpleButton saved = Screens.Field<SimpleButton>(form, "btnOpenSaved");
+                offered = saved.Enabled;
+                saved.PerformClick();
+            });
+            workspace = client.Open("Project Atlas");
+            Assert.True(offered);
+            Assert.Empty(messages.Messages);
+            Assert.Equal(folders, Screens.TreeNodes(client));
+            Assert.Equal(contents, workspace.getTopLevelFolders().SelectMany(f => f.Children).Select(c => c.Name).ToArray());
         }
 
         [Fact]
@@ -250,12 +269,24 @@ namespace Workspaces.Tests
             Assert.True(client.Open("Project Atlas").isFreezeIndex() == Response.Failure, "the server still holds the freeze");
         }
 
+        /// <summary>
+        /// The settings window, shown again after a Cancel, shows the workspace's name and
+        /// description, and its Save sends the edited description.
+        /// </summary>
         [Fact]
         public void ChangingTheDescriptionInTheSettingsSavesItOnTheServer()
         {
-            client.Open("Project Borealis");
+            IWorkspace workspace = client.Open("Project Borealis");
+            string[] names = { "WorkspaceName", "WorkSpaceDescription" };
+            string[] current = names.Select(n => workspace.GetWorkspaceData().Single(d => d.PropertyName == n).PropertyValue).ToArray();
+            using (new DialogWatcher().Answer<WorkspaceSettingsView>(Screens.Guarded<WorkspaceSettingsView>(failures, view => Screens.Field<SimpleButton>(view, "CancelButton").PerformClick())))
+            {
+                Assert.True(Screens.Click(client, CommandTypes.ViewUpdateExchangeSettings));
+            }
+            string[] shown = null;
             using (DialogWatcher watcher = new DialogWatcher().Answer<WorkspaceSettingsView>(Screens.Guarded<WorkspaceSettingsView>(failures, view =>
             {
+                shown = names.Select(n => Screens.WorkspaceDataEdit(view, n).Text).ToArray();
                 Screens.EditWorkspaceData(view, "WorkSpaceDescription", "Refinancing of the senior loan");
                 Screens.Field<SimpleButton>(view, "SaveButton").PerformClick();
             })))
@@ -264,6 +295,7 @@ namespace Workspaces.Tests
                 Assert.True(SignedInClient.WaitFor(() => !Application.OpenForms.OfType<WorkspaceSettingsView>().Any(f => f.Visible)));
             }
 
+            Assert.Equal(current, shown);
             Assert.Contains("Refinancing of the senior loan", client.Open("Project Borealis").GetWorkspaceData().Select(d => Convert.ToString(d.PropertyValue)));
         }
 

@@ -2423,7 +2423,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 this.Permission = (PermissionType)PersistenceUtility.GetEnumPropertyValue(info, "Permission", typeof(PermissionType), PermissionType.EDIT);
                 // A missing status restores as LOCAL, so a restored field is treated as not yet
                 // committed.
-                this.AggregateStatus = (ValueType)PersistenceUtility.GetEnumPropertyValue(info, "AggregateStatus", typeof(ValueType), ChangeStatus.Created);
+                this.AggregateStatus = (ValueType)PersistenceUtility.GetEnumPropertyValue(info, "AggregateStatus", typeof(ChangeStatus), ChangeStatus.Created);
                 this.DefaultValueDateType = (CustomFieldDefaultValueDateType)PersistenceUtility.GetEnumPropertyValue(info, "DefaultValueDateType", typeof(CustomFieldDefaultValueDateType), CustomFieldDefaultValueDateType.SELECT_SPECFIC_DATE);
 
                 // An object without an Id cannot be restored. The exception is wrapped by the
