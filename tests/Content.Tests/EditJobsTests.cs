@@ -264,6 +264,15 @@ namespace Content.Tests
         public void UnindexedFolderIsKeptWithoutIndexAndIndexedAgainByTheServer()
         {
             IWorkspace workspace = Steps.Open(client, "Project Atlas");
+            Steps.Select(Steps.TopFolder(workspace, "Legal"), Steps.TopFolder(workspace, "Legal"));
+            using (Steps.Watch().Answer<Lanvivio.Client.WSBClientV2.Common.NewItem.CreateItemView>(view =>
+            {
+                view.Controls.Find("newItemTextEdit", true)[0].Text = "Board Packs";
+                ((Button)view.Controls.Find("createItemButton", true)[0]).PerformClick();
+            }))
+            {
+                Steps.Menu(client, CommandTypes.NewFolder);
+            }
             Steps.Select(workspace, Steps.TopFolder(workspace, "Legal"));
             using (Steps.Watch())
             {
@@ -278,7 +287,7 @@ namespace Content.Tests
             Assert.All(legal.Children, c => Assert.Equal(string.Empty, c.Indexer.Index));
 
             // Indexed again, the folder takes the number after the last indexed one, and its
-            // documents are numbered under it.
+            // documents and subfolder are numbered under it.
             Steps.Select(workspace, legal);
             using (Steps.Watch())
             {
@@ -290,6 +299,7 @@ namespace Content.Tests
             legal = Steps.TopFolder(workspace, "Legal");
             Assert.Equal("2.0 Legal", legal.DisplayName);
             Assert.All(legal.Children.OfType<IDocument>(), d => Assert.StartsWith("2.", d.Indexer.Index));
+            Assert.StartsWith("2.", Steps.Child(legal, "Board Packs").Indexer.Index);
         }
 
         [Fact]

@@ -218,6 +218,9 @@ namespace Lanvivio.Platform.ObjectImpl
                 string higestIndexValue = GetNextHigestIndexValue(workspace);
                 (selectedFolder as AbstractFolder).Indexer.SetIndex(higestIndexValue);
                 SetReindexStatusForContent(selectedFolder as AbstractContent);
+                // Its contents are numbered under it again, also where only new content is
+                // numbered below.
+                Reindex(selectedFolder as AbstractFolder);
             }
             // Folders are sorted by their new numbers before the full reindex assigns final
             // values.
