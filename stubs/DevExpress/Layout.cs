@@ -533,7 +533,7 @@ namespace DevExpress.XtraLayout
             {
                 if (item.Owner != null && item.Owner.IsInitialized)
                 {
-                    Rectangle bounds = item.Owner.ItemBounds(item);
+                    Rectangle bounds = item.Owner.PlaceOf(item);
                     if (!bounds.IsEmpty)
                     {
                         slots.Add(bounds);
@@ -544,7 +544,8 @@ namespace DevExpress.XtraLayout
             slots.Sort((a, b) => a.Y != b.Y ? a.Y.CompareTo(b.Y) : a.X.CompareTo(b.X));
             freedSlots.Clear();
             freedSlots.AddRange(slots);
-            if (Owner != null)
+            // A hidden dialog may have no handle: the items added next update it.
+            if (Owner != null && Owner.IsHandleCreated)
             {
                 Owner.BeginInvoke(new MethodInvoker(Owner.UpdateVisibility));
             }
@@ -1051,13 +1052,10 @@ namespace DevExpress.XtraLayout
                     all.Add(controlItem.Control);
                 }
             }
+            // Set even when it reads the same: a control of a hidden form reads as hidden.
             foreach (Control control in all)
             {
-                bool visible = shown.Contains(control);
-                if (control.Visible != visible)
-                {
-                    control.Visible = visible;
-                }
+                control.Visible = shown.Contains(control);
             }
             Invalidate();
         }
@@ -1114,11 +1112,21 @@ namespace DevExpress.XtraLayout
         }
 
         /// <summary>
+        /// Where an item stands among others, for another to take its place: a control item's
+        /// control (its caption's width follows its text), a group's items and frame.
+        /// </summary>
+        internal Rectangle PlaceOf(BaseLayoutItem item)
+        {
+            LayoutControlItem controlItem = item as LayoutControlItem;
+            return controlItem != null && controlItem.Control != null ? controlItem.Control.Bounds : ItemBounds(item);
+        }
+
+        /// <summary>
         /// Moves an item's control (and so its caption) into a place given by its top-left corner.
         /// </summary>
         internal void MoveItemTo(BaseLayoutItem item, Rectangle slot)
         {
-            Rectangle bounds = ItemBounds(item);
+            Rectangle bounds = PlaceOf(item);
             if (bounds.IsEmpty)
             {
                 return;

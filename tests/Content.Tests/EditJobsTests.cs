@@ -302,8 +302,12 @@ namespace Content.Tests
             Assert.StartsWith("2.", Steps.Child(legal, "Board Packs").Indexer.Index);
         }
 
+        /// <summary>
+        /// Edit doc settings, opened twice on the same dialog: first an effective date and an
+        /// owning group, then an owning person, each kept by the server after Update.
+        /// </summary>
         [Fact]
-        public void GroupChosenAsOwnerInTheDocumentSettingsIsKeptByTheServer()
+        public void GroupAndThenPersonChosenAsOwnerInTheDocumentSettingsAreKeptByTheServer()
         {
             IWorkspace workspace = Steps.Open(client, "Project Borealis");
             IFolder terms = Steps.TopFolder(workspace, "Term Sheets");
@@ -311,8 +315,11 @@ namespace Content.Tests
             ActionEventArgs settings = new ActionEventArgs();
             settings.Command = Lanvivio.Client.WSBClientV2.Common.Action.EditPublicationSettings;
             settings.Data = new List<UIContentItem> { Steps.Row(client, "Indicative Terms") };
+            Steps.Details(client, new ActionEventArgs { Command = Lanvivio.Client.WSBClientV2.Common.Action.Select, Data = settings.Data });
+            Assert.True(((DevExpress.XtraBars.BarItem)Steps.Field(Steps.Field(client.Main, "workspaceDetailsView1"), "editPubSettingsContextItem")).Enabled);
             using (Steps.Watch().Answer<DocumentSettingsView>(view =>
             {
+                ((DevExpress.XtraEditors.DateEdit)Steps.Field(view, "effectiveDateEdit")).EditValue = new DateTime(2024, 9, 30);
                 ((DevExpress.XtraEditors.ComboBoxEdit)Steps.Field(view, "OwnerTypeImageComboBoxEdit")).SelectedIndex = (int)DocumentOwnershipType.Group;
                 ((DevExpress.XtraEditors.ComboBoxEdit)Steps.Field(view, "GroupOwnerImageComboEdit")).SelectedIndex = 0;
                 ((Button)Steps.Field(view, "okButton")).PerformClick();
@@ -320,13 +327,33 @@ namespace Content.Tests
             {
                 Steps.Details(client, settings);
             }
+            Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
+            terms = Steps.TopFolder(workspace, "Term Sheets");
             IDocument terms1 = (IDocument)Steps.Child(terms, "Indicative Terms");
             Assert.Equal(DocumentOwnershipType.Group, terms1.OwnershipType);
+            Assert.Equal("Lenders", terms1.OwningGroup.DisplayName);
+            Assert.Equal(new DateTime(2024, 9, 30), terms1.EffectiveDate.Value.Date);
 
+            Steps.Select(terms, terms);
+            settings.Data = new List<UIContentItem> { Steps.Row(client, "Indicative Terms") };
+            string shown = null;
+            using (Steps.Watch().Answer<DocumentSettingsView>(view =>
+            {
+                DevExpress.XtraEditors.ComboBoxEdit type = (DevExpress.XtraEditors.ComboBoxEdit)Steps.Field(view, "OwnerTypeImageComboBoxEdit");
+                DevExpress.XtraEditors.ComboBoxEdit group = (DevExpress.XtraEditors.ComboBoxEdit)Steps.Field(view, "GroupOwnerImageComboEdit");
+                shown = type.Visible + " " + type.SelectedIndex + " " + group.Visible + " " + group.Text;
+                type.SelectedIndex = (int)DocumentOwnershipType.Person;
+                ((DevExpress.XtraEditors.ComboBoxEdit)Steps.Field(view, "UserOwnerImageComboEdit")).SelectedIndex = 0;
+                ((Button)Steps.Field(view, "okButton")).PerformClick();
+            }))
+            {
+                Steps.Details(client, settings);
+            }
+            Assert.Equal("True 1 True Lenders", shown);
             Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
             terms1 = (IDocument)Steps.Child(Steps.TopFolder(workspace, "Term Sheets"), "Indicative Terms");
-            Assert.Equal(DocumentOwnershipType.Group, terms1.OwnershipType);
-            Assert.Equal("Lenders", terms1.OwningGroup.DisplayName);
+            Assert.Equal(DocumentOwnershipType.Person, terms1.OwnershipType);
+            Assert.Equal(SignedInClient.UserEmail, terms1.OwningUser.UserDetails.EmailId);
         }
     }
 }
