@@ -270,6 +270,15 @@ namespace Content.Tests
         public void UnindexedFolderIsKeptWithoutIndexAndIndexedAgainByTheServer()
         {
             IWorkspace workspace = Steps.Open(client, "Project Atlas");
+            Steps.Select(Steps.TopFolder(workspace, "Legal"), Steps.TopFolder(workspace, "Legal"));
+            using (Steps.Watch().Answer<Lanvivio.Client.WSBClientV2.Common.NewItem.CreateItemView>(view =>
+            {
+                view.Controls.Find("newItemTextEdit", true)[0].Text = "Board Packs";
+                ((Button)view.Controls.Find("createItemButton", true)[0]).PerformClick();
+            }))
+            {
+                Steps.Menu(client, CommandTypes.NewFolder);
+            }
             Steps.Select(workspace, Steps.TopFolder(workspace, "Legal"));
             using (Steps.Watch())
             {
@@ -284,7 +293,7 @@ namespace Content.Tests
             Assert.All(legal.Children, c => Assert.Equal(string.Empty, c.Indexer.Index));
 
             // Indexed again, the folder takes the number after the last indexed one, and its
-            // documents are numbered under it.
+            // documents and subfolder are numbered under it.
             Steps.Select(workspace, legal);
             using (Steps.Watch())
             {
@@ -296,10 +305,15 @@ namespace Content.Tests
             legal = Steps.TopFolder(workspace, "Legal");
             Assert.Equal("2.0 Legal", legal.DisplayName);
             Assert.All(legal.Children.OfType<IDocument>(), d => Assert.StartsWith("2.", d.Indexer.Index));
+            Assert.StartsWith("2.", Steps.Child(legal, "Board Packs").Indexer.Index);
         }
 
+        /// <summary>
+        /// Edit doc settings, opened twice on the same dialog: first an effective date and an
+        /// owning group, then an owning person, each kept by the server after Update.
+        /// </summary>
         [Fact]
-        public void GroupChosenAsOwnerInTheDocumentSettingsIsKeptByTheServer()
+        public void GroupAndThenPersonChosenAsOwnerInTheDocumentSettingsAreKeptByTheServer()
         {
             IWorkspace workspace = Steps.Open(client, "Project Borealis");
             IFolder terms = Steps.TopFolder(workspace, "Term Sheets");
@@ -307,8 +321,11 @@ namespace Content.Tests
             ActionEventArgs settings = new ActionEventArgs();
             settings.Command = Lanvivio.Client.WSBClientV2.Common.Action.EditPublicationSettings;
             settings.Data = new List<UIContentItem> { Steps.Row(client, "Indicative Terms") };
+            Steps.Details(client, new ActionEventArgs { Command = Lanvivio.Client.WSBClientV2.Common.Action.Select, Data = settings.Data });
+            Assert.True(((DevExpress.XtraBars.BarItem)Steps.Field(Steps.Field(client.Main, "workspaceDetailsView1"), "editPubSettingsContextItem")).Enabled);
             using (Steps.Watch().Answer<DocumentSettingsView>(view =>
             {
+                ((DevExpress.XtraEditors.DateEdit)Steps.Field(view, "effectiveDateEdit")).EditValue = new DateTime(2024, 9, 30);
                 ((DevExpress.XtraEditors.ComboBoxEdit)Steps.Field(view, "OwnerTypeImageComboBoxEdit")).SelectedIndex = (int)DocumentOwnershipType.Group;
                 ((DevExpress.XtraEditors.ComboBoxEdit)Steps.Field(view, "GroupOwnerImageComboEdit")).SelectedIndex = 0;
                 ((Button)Steps.Field(view, "okButton")).PerformClick();
@@ -316,13 +333,33 @@ namespace Content.Tests
             {
                 Steps.Details(client, settings);
             }
+            Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
+            terms = Steps.TopFolder(workspace, "Term Sheets");
             IDocument terms1 = (IDocument)Steps.Child(terms, "Indicative Terms");
             Assert.Equal(DocumentOwnershipType.Group, terms1.OwnershipType);
+            Assert.Equal("Lenders", terms1.OwningGroup.DisplayName);
+            Assert.Equal(new DateTime(2024, 9, 30), terms1.EffectiveDate.Value.Date);
 
+            Steps.Select(terms, terms);
+            settings.Data = new List<UIContentItem> { Steps.Row(client, "Indicative Terms") };
+            string shown = null;
+            using (Steps.Watch().Answer<DocumentSettingsView>(view =>
+            {
+                DevExpress.XtraEditors.ComboBoxEdit type = (DevExpress.XtraEditors.ComboBoxEdit)Steps.Field(view, "OwnerTypeImageComboBoxEdit");
+                DevExpress.XtraEditors.ComboBoxEdit group = (DevExpress.XtraEditors.ComboBoxEdit)Steps.Field(view, "GroupOwnerImageComboEdit");
+                shown = type.Visible + " " + type.SelectedIndex + " " + group.Visible + " " + group.Text;
+                type.SelectedIndex = (int)DocumentOwnershipType.Person;
+                ((DevExpress.XtraEditors.ComboBoxEdit)Steps.Field(view, "UserOwnerImageComboEdit")).SelectedIndex = 0;
+                ((Button)Steps.Field(view, "okButton")).PerformClick();
+            }))
+            {
+                Steps.Details(client, settings);
+            }
+            Assert.Equal("True 1 True Lenders", shown);
             Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
             terms1 = (IDocument)Steps.Child(Steps.TopFolder(workspace, "Term Sheets"), "Indicative Terms");
-            Assert.Equal(DocumentOwnershipType.Group, terms1.OwnershipType);
-            Assert.Equal("Lenders", terms1.OwningGroup.DisplayName);
+            Assert.Equal(DocumentOwnershipType.Person, terms1.OwnershipType);
+            Assert.Equal(SignedInClient.UserEmail, terms1.OwningUser.UserDetails.EmailId);
         }
     }
 }
