@@ -182,6 +182,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private bool changingFocusedColumn;
 
         private bool bindingSource;
+        private bool clearingSingleSelection;
         private bool selectionRaised;
 
         public event CancelEventHandler ShowingEditor;
@@ -981,7 +982,11 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (Grid != null)
             {
+                // With single selection the focused row stays the selected one, so clearing
+                // changes no selection.
+                clearingSingleSelection = !OptionsSelection.MultiSelect;
                 Grid.ClearSelection();
+                clearingSingleSelection = false;
             }
         }
 
@@ -1510,7 +1515,7 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void OnGridSelectionChanged()
         {
             // Rows are selected, not cells: moving the focus to another column of the row changes nothing.
-            if (changingFocusedColumn || bindingSource)
+            if (changingFocusedColumn || bindingSource || clearingSingleSelection)
             {
                 return;
             }
@@ -3206,7 +3211,11 @@ namespace DevExpress.XtraGrid
             {
                 keepingSelection = false;
             }
-            view.OnGridSelectionChanged();
+            // Only a selected row no longer listed changes the selection.
+            if (SelectedRows.Count != selected.Count)
+            {
+                view.OnGridSelectionChanged();
+            }
         }
 
         protected override void OnScroll(ScrollEventArgs e)

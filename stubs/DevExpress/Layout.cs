@@ -777,6 +777,7 @@ namespace DevExpress.XtraLayout
         private const int TabHeaderHeight = 22;
         private readonly List<BaseLayoutItem> hiddenItems = new List<BaseLayoutItem>();
         private readonly HashSet<LayoutControlItem> adoptedItems = new HashSet<LayoutControlItem>();
+        private readonly Dictionary<Control, int> closedUp = new Dictionary<Control, int>();
         private LayoutControlGroup root;
         private int initCount;
         private bool initialized;
@@ -1054,12 +1055,70 @@ namespace DevExpress.XtraLayout
             foreach (Control control in all)
             {
                 bool visible = shown.Contains(control);
-                if (control.Visible != visible)
+                // A control reads as hidden while its window is not shown yet, so hiding it is
+                // always passed on.
+                if (control.Visible != visible || !visible)
                 {
                     control.Visible = visible;
                 }
             }
+            if (initialized)
+            {
+                CloseUpHiddenRows(root, 0);
+            }
             Invalidate();
+        }
+
+        /// <summary>
+        /// The rows of a group that only hidden items take are given up: the items below them move
+        /// up by those rows, and back down when the hidden items are shown again.
+        /// </summary>
+        private void CloseUpHiddenRows(LayoutGroup group, int shift)
+        {
+            TabbedControlGroup tabbed = group as TabbedControlGroup;
+            foreach (BaseLayoutItem item in tabbed != null ? (IEnumerable)tabbed.TabPages : group.Items)
+            {
+                int up = shift + (tabbed != null ? 0 : HiddenRowsAbove(group, item));
+                LayoutControlItem controlItem = item as LayoutControlItem;
+                if (controlItem != null && controlItem.Control != null)
+                {
+                    int done;
+                    closedUp.TryGetValue(controlItem.Control, out done);
+                    controlItem.Control.Top -= up - done;
+                    closedUp[controlItem.Control] = up;
+                }
+                else if (item is LayoutGroup)
+                {
+                    CloseUpHiddenRows((LayoutGroup)item, up);
+                }
+            }
+        }
+
+        private static int HiddenRowsAbove(LayoutGroup group, BaseLayoutItem item)
+        {
+            List<int> edges = new List<int>();
+            foreach (BaseLayoutItem sibling in group.Items)
+            {
+                edges.Add(sibling.Location.Y);
+                edges.Add(sibling.Location.Y + sibling.Size.Height);
+            }
+            edges.Sort();
+            int rows = 0;
+            for (int i = 1; i < edges.Count && edges[i] <= item.Location.Y; i++)
+            {
+                bool hidden = false, shown = false;
+                foreach (BaseLayoutItem sibling in group.Items)
+                {
+                    if (edges[i] > edges[i - 1] && sibling.Location.Y <= edges[i - 1] && sibling.Location.Y + sibling.Size.Height >= edges[i])
+                    {
+                        bool off = sibling.Visibility == LayoutVisibility.Never || sibling.Visibility == LayoutVisibility.OnlyInCustomization || sibling.IsHidden;
+                        hidden |= off;
+                        shown |= !off;
+                    }
+                }
+                rows += hidden && !shown ? edges[i] - edges[i - 1] : 0;
+            }
+            return rows;
         }
 
         private bool ItemInTree(BaseLayoutItem item)

@@ -78,10 +78,15 @@ namespace Content.Tests
             foreach (string file in new[] { "North Site.pdf", "South Site.pdf" })
             {
                 object document = Activator.CreateInstance(sharp.GetType("PdfSharp.Pdf.PdfDocument"));
-                document.GetType().GetMethod("AddPage", Type.EmptyTypes).Invoke(document, null);
+                object page = document.GetType().GetMethod("AddPage", Type.EmptyTypes).Invoke(document, null);
+                // Each survey links to the other, so the second pass has links to remap.
+                object area = Activator.CreateInstance(sharp.GetType("PdfSharp.Pdf.PdfRectangle"), Activator.CreateInstance(sharp.GetType("PdfSharp.Drawing.XRect"), 10.0, 10.0, 100.0, 20.0));
+                page.GetType().GetMethod("AddFileLink").Invoke(page, new[] { area, file == "North Site.pdf" ? "South Site.pdf" : "North Site.pdf" });
                 document.GetType().GetMethod("Save", new[] { typeof(string) }).Invoke(document, new object[] { Path.Combine(local, file) });
             }
 
+            // The root keeps the item after a folder has been chosen in the tree.
+            Steps.Tree(client, "Legal");
             Steps.Tree(client, null);
             ToolStripMenuItem linked = ((Dictionary<AvailableActions, ToolStripMenuItem>)Steps.Field(Steps.Field(client.Main, "workspaceTreeView1"), "contextItems"))[AvailableActions.AddLinkedFolder];
             Assert.True(linked.Available && linked.Enabled, "New linked folder is not offered");
@@ -93,11 +98,11 @@ namespace Content.Tests
                     typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Steps.Field(view, "LinkedFolderButtonEdit"), new object[] { EventArgs.Empty });
                 }
                 ((Button)Steps.Field(view, "CreateButton")).PerformClick();
-                object group = Steps.Field(view, "CompletedActionGroup");
-                completed = SignedInClient.WaitFor(() => group.GetType().GetProperty("Visibility").GetValue(group).ToString() == "Always");
+                Button close = (Button)Steps.Field(view, "CloseButton");
+                completed = SignedInClient.WaitFor(() => close.Visible && close.Parent.ClientRectangle.Contains(close.Bounds));
                 if (completed)
                 {
-                    ((Button)Steps.Field(view, "CloseButton")).PerformClick();
+                    close.PerformClick();
                 }
                 else
                 {

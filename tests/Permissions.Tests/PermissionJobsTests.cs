@@ -232,15 +232,38 @@ namespace Permissions.Tests
         }
 
         /// <summary>
-        /// The group permissions screen, opened with Set permissions in the menu of a group on
-        /// the Users &amp; Groups tab: for that group, ticking See on a folder stages the right on
-        /// the folder and what it holds; Apply saves the staging and Update sends it.
+        /// The group permissions screen, opened from Action › GroupPermissionManager: a group
+        /// chosen in its list shows the content with that group's rights. Opened again with Set
+        /// permissions in the menu of another group on the Users &amp; Groups tab: for that group,
+        /// ticking See on a folder stages the right on the folder and what it holds; Apply saves
+        /// the staging and Update sends it.
         /// </summary>
         [Fact]
         public void GroupPermissionsGrantAGroupAFolderOnUpdate()
         {
             IWorkspace workspace = client.Open("Project Atlas");
-            object seeBefore = null;
+            object seeBefore = null, dealTeamSee = null;
+            ToolStripMenuItem manager = (ToolStripMenuItem)((System.Collections.IDictionary)F(F(client.Main, "menuView1"), "menuItems"))[CommandTypes.GroupPermissionManager];
+            Assert.True(manager.Enabled, "GroupPermissionManager is disabled");
+            using (new DialogWatcher().Answer<GroupPermissionsView>(Closing<GroupPermissionsView>(view =>
+            {
+                // A click on the group's row chooses it.
+                GridView list = (GridView)F(view, "GroupsGridView");
+                Rectangle cell = ((DataGridView)F(view, "GroupsGrid")).GetCellDisplayRectangle(0, Enumerable.Range(0, list.RowCount).Single(i => ((GroupUIObject)list.GetRow(i)).GroupName == "Deal Team"), false);
+                MouseEventArgs pick = new MouseEventArgs(MouseButtons.Left, 1, cell.Left + 5, cell.Top + cell.Height / 2, 0);
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(F(view, "GroupsGrid"), new object[] { pick });
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(F(view, "GroupsGrid"), new object[] { pick });
+                Application.DoEvents();
+                TreeListNode root = ((TreeList)F(view, "ContentsTree")).Nodes[0];
+                root.Expanded = true;
+                dealTeamSee = root.Nodes.Cast<TreeListNode>().Single(n => ((string)n.GetValue("Title")).EndsWith("Legal")).GetValue("See");
+                ((SimpleButton)F(view, "CancelButton")).PerformClick();
+            })))
+            {
+                manager.PerformClick();
+            }
+            ThrowAnswerFailure();
+            Assert.Equal(true, dealTeamSee);
             CommonData.Instance().RaiseToggleViewMode(this, new StatusEventArgs(true));
             try
             {

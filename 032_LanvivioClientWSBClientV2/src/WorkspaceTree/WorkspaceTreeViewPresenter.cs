@@ -864,7 +864,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                     mView.ShowContextMenuItem(AvailableActions.AddDocument, false);
                     mView.ShowContextMenuItem(AvailableActions.AddPlaceholder, false);
                     mView.ShowContextMenuItem(AvailableActions.CREATE_FROM_DESKTOP, false);
-                    mView.ShowContextMenuItem(AvailableActions.AddLinkedFolder, false);
+                    mView.ShowContextMenuItem(AvailableActions.AddLinkedFolder, ((IWorkspace)businessObject).ArcEnabled);
                     mView.ShowContextMenuItem(AvailableActions.Undelete, false);
                 }
                 else if (businessObject is IFolder)
