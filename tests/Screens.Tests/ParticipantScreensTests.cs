@@ -815,5 +815,40 @@ namespace Screens.Tests
             Assert.Equal(ChangeStatus.NotChanged, (ChangeStatus)dana.DisplayStatus);
             Assert.Equal(WorkspaceUserRoleType.REVIEWER, dana.UserDetails.Role);
         }
+
+        /// <summary>
+        /// A file the import cannot load as a workbook is reported with the participant import's
+        /// own message.
+        /// </summary>
+        [Fact]
+        public void AFileThatIsNotAWorkbookIsReportedByTheParticipantImport()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "participants-" + Path.GetRandomFileName() + ".xlsx");
+            File.WriteAllText(file, "not a workbook");
+            MessageWatcher watcher = new MessageWatcher();
+            RightClickNode(null);
+            try
+            {
+                Answering<BulkUserJobWizard>(() => Choose(tree, "popupMenu_Group", "barmenu_Import"), wizard => wizard.CurrentTab is SelectFileTab, wizard =>
+                {
+                    SelectFileTab selectFile = (SelectFileTab)wizard.CurrentTab;
+                    Find<ButtonEdit>(selectFile, "editbtnSearch").Text = file;
+                    Raise(selectFile, "OpenFile", new FileSysSelectedArgs(file));
+                    for (Stopwatch waited = Stopwatch.StartNew(); watcher.Messages.Count == 0 && waited.Elapsed < TimeSpan.FromSeconds(30); System.Threading.Thread.Sleep(100))
+                    {
+                        Application.DoEvents();
+                    }
+                    Find<SimpleButton>(wizard, "btnCancel").PerformClick();
+                });
+            }
+            finally
+            {
+                watcher.Dispose();
+                File.Delete(file);
+            }
+
+            string expected = new System.Resources.ResourceManager("ParticipantManager.Views.Properties.Resources", typeof(SelectFileTab).Assembly).GetString("SFT_InvalidFile");
+            Assert.Contains(watcher.Messages, m => m.EndsWith(": " + expected));
+        }
     }
 }

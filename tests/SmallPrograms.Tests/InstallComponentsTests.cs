@@ -12,7 +12,6 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using installer::Lanvivio.InstallComponents.Auto_Updater;
-using Lanvivio.AutoUpdate.AutoPatcher.Properties;
 using Microsoft.CSharp;
 using Xunit;
 
@@ -92,8 +91,12 @@ namespace SmallPrograms.Tests
             Assert.Contains("unable to connect to the updates server", error.Message);
         }
 
-        [Fact(Skip = "Mono's ServiceController.Close throws NotImplementedException, which ends ApplicationUpgradeView's update right after extraction (StopService).")]
-        public void ComponentZipBesideTheLauncherUpdatesTheInstallation()
+        /// <summary>
+        /// Under Mono the update unpacks the zip and then stops where it stops the service:
+        /// ServiceController.Close is not implemented, so nothing is copied into the installation.
+        /// </summary>
+        [Fact]
+        public void ComponentZipBesideTheLauncherIsUnpackedAndTheUpdateStopsAtTheServiceStop()
         {
             string app = InstallLauncher();
             File.WriteAllText(Path.Combine(app, "Lanvivio.AutoUpdate.dll"), "old build");
@@ -101,16 +104,18 @@ namespace SmallPrograms.Tests
             {
                 Entry(zip, "Lanvivio.AutoUpdate.dll", "new build");
                 Entry(zip, "Plugins/Extra.dll", "plugin");
-                Entry(zip, "WSBIncrement.Config", "<configuration><appSettings><add key=\"NewFeature\" value=\"on\" /></appSettings></configuration>");
             }
 
             Assert.Equal(0, RunLauncher(app));
 
-            Assert.Equal("new build", File.ReadAllText(Path.Combine(app, "Lanvivio.AutoUpdate.dll")));
-            Assert.True(File.Exists(Path.Combine(app, "Plugins", "Extra.dll")));
-            Assert.False(File.Exists(Path.Combine(app, "build.WORKBENCH.5.2.zip")));
-            Assert.Contains("NewFeature", File.ReadAllText(Path.Combine(app, "Config", "WSB.config")));
-            Assert.Equal(CRCAlgoritham.FileCRC(Path.Combine(app, "Config", "WSB.config")).ToString(), File.ReadAllText(Path.Combine(app, "Template.dat")));
+            string current = Path.Combine(Root, "appdata", "ILClient", "current");
+            Assert.Equal("new build", File.ReadAllText(Path.Combine(current, "Lanvivio.AutoUpdate.dll")));
+            Assert.True(File.Exists(Path.Combine(current, "Plugins", "Extra.dll")));
+            string log = File.ReadAllText(Directory.GetFiles(app, "AutoPatcherLog_*.txt").Single());
+            Assert.Contains("Killing Process - ILC-SessionManager", log);
+            Assert.DoesNotContain("Killing Process - ConfigManagerUI", log);
+            Assert.Equal("old build", File.ReadAllText(Path.Combine(app, "Lanvivio.AutoUpdate.dll")));
+            Assert.True(File.Exists(Path.Combine(app, "build.WORKBENCH.5.2.zip")));
         }
 
         [Fact]

@@ -140,6 +140,9 @@ namespace Workspaces.Tests
         {
             client.Open("Project Atlas");
 
+            // An empty name is refused and the folder keeps its name.
+            Screens.RenameInTree(client, "2.0 Legal", "");
+            Assert.Contains("2.0 Legal", Screens.TreeNodes(client));
             Screens.RenameInTree(client, "2.0 Legal", "Legal and Tax");
             Assert.Contains("2.0 Legal and Tax", Screens.TreeNodes(client));
 

@@ -145,6 +145,10 @@ namespace ParticipantManager.Views.BulkJob
                     ILWinMessageBox.Show(this, ILResources.GetString(errorCode), Properties.Resources.PMV_Title, MessageBoxButtons.OK, MessageBoxIcon.Error, url);
                     return;
                 }
+                else if (errorCode == "FileSplit_DataFileUnableToLoad")
+                {
+                    message = Properties.Resources.SFT_InvalidFile;
+                }
                 else
                 {
                     message = ILResources.GetString(errorCode);

@@ -104,6 +104,12 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
                 }
             }
             control.SetBounds(left + 2, 2, this.band.Width - 4, control.Height);
+            // A check box here sets its column for every row: it reads the column's caption, not the
+            // editor's default one.
+            if (control is CheckEdit)
+            {
+                ((CheckEdit)control).Properties.Caption = firstColumn.Caption;
+            }
             grid.Controls.Add(control);
             control.BringToFront();
             this.activeEditor = control as BaseEdit;

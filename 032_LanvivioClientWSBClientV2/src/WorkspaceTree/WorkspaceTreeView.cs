@@ -663,7 +663,9 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
             }
             else
             {
+                this.refreshingItems = true;
                 e.Node.SetValue(0, this.valueBeforeRename);
+                this.refreshingItems = false;
             }
         }
 
