@@ -441,6 +441,12 @@ namespace DevExpress.XtraEditors
             {
                 rawText = value ?? string.Empty;
                 base.Text = allowHtmlString ? tag.Replace(lineBreak.Replace(rawText, Environment.NewLine), string.Empty) : rawText;
+                // Auto-size turned off before any text or size was given leaves the size of no
+                // text (no width, less than a line high): the label then takes its text's size.
+                if (!AutoSize && Width == 0 && autoSizeMode == LabelAutoSizeMode.Default)
+                {
+                    Size = PreferredSize;
+                }
                 FitHeight();
             }
         }
@@ -2182,6 +2188,22 @@ namespace DevExpress.XtraEditors
         {
             get { return properties.FromCheckState(CheckState); }
             set { CheckState = properties.ToCheckState(value); }
+        }
+
+        /// <summary>
+        /// The text is the caption of the properties, so a later change of them keeps it.
+        /// </summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                if (properties != null && !syncing)
+                {
+                    properties.Caption = value;
+                }
+                base.Text = value;
+            }
         }
 
         public string ErrorText { get; set; }

@@ -203,9 +203,13 @@ namespace DevExpress.XtraGrid.Columns
             set { visibleIndex = value; }
         }
 
+        /// <summary>
+        /// With the columns fitted to the view's width, the width the grid draws; the set width is
+        /// then the column's share.
+        /// </summary>
         public int Width
         {
-            get { return width; }
+            get { return GridColumnControl != null && View != null && View.OptionsView.ColumnAutoWidth ? GridColumnControl.Width : width; }
             set { width = Math.Max(value, 1); OnChanged(); }
         }
 

@@ -201,9 +201,10 @@ namespace Permissions.Tests
 
         /// <summary>
         /// Set permissions on a folder through the list's permissions item (enabled for the
-        /// folder; the menus that offer the dialog for a folder name the action otherwise): Control
-        /// given to a group that only sees the folder is kept on the folder, whose contents follow
-        /// it, and Update sends the folder's permissions.
+        /// folder; the menus that offer the dialog for a folder name the action otherwise): the
+        /// See box that sets every row lies over the See column; Control given to a group that
+        /// only sees the folder is kept on the folder, whose contents follow it, and Update sends
+        /// the folder's permissions.
         /// </summary>
         [Fact]
         public void ControlGrantedOnAFolderReachesTheServerOnUpdate()
@@ -212,8 +213,12 @@ namespace Permissions.Tests
             SelectRows(workspace, "Financials");
             IBusinessObject financials = CommonData.Instance().SelectedItems.Single();
             object details = F(client.Main, "workspaceDetailsView1");
+            Rectangle seeBox = Rectangle.Empty, seeColumn = Rectangle.Empty;
             using (new DialogWatcher().Answer<PermissionsOverview>(Closing<PermissionsOverview>(view =>
             {
+                DataGridView shown = (DataGridView)F(view, "PermissionsGridControl");
+                seeBox = ((Control)((BandInplaceEditorHelper)F(view, "SeeBandInPlaceEditor")).ActiveEditor).Bounds;
+                seeColumn = shown.GetColumnDisplayRectangle(shown.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == F(view, "colAllowSee")).Index, false);
                 GridView grid = (GridView)F(view, "PermissionsGridView");
                 grid.SetRowCellValue(RowHandle(grid, "Bidder A"), (GridColumn)F(view, "colGroupPermission"), true);
                 ((SimpleButton)F(view, "ApplyButton")).PerformClick();
@@ -224,6 +229,7 @@ namespace Permissions.Tests
             }
             ThrowAnswerFailure();
 
+            Assert.True(seeBox.Left >= seeColumn.Left && seeBox.Right <= seeColumn.Right, seeBox + " " + seeColumn);
             Assert.Equal(PermissionApplied.Full, Permission(workspace, financials, "Bidder A").Permission.IsControlAllowed);
             Assert.Equal(SyncJobStatus.Completed, Update(workspace));
             Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());

@@ -274,7 +274,8 @@ namespace Workspaces.Tests
 
         /// <summary>
         /// The settings window, shown again after a Cancel, shows the workspace's name and
-        /// description, and its Save sends the edited description.
+        /// description, the description's caption whole beside it, and its Save sends the edited
+        /// description.
         /// </summary>
         [Fact]
         public void ChangingTheDescriptionInTheSettingsSavesItOnTheServer()
@@ -287,9 +288,13 @@ namespace Workspaces.Tests
                 Assert.True(Screens.Click(client, CommandTypes.ViewUpdateExchangeSettings));
             }
             string[] shown = null;
+            string caption = null;
             using (DialogWatcher watcher = new DialogWatcher().Answer<WorkspaceSettingsView>(Screens.Guarded<WorkspaceSettingsView>(failures, view =>
             {
                 shown = names.Select(n => Screens.WorkspaceDataEdit(view, n).Text).ToArray();
+                Control description = Screens.WorkspaceDataEdit(view, "WorkSpaceDescription");
+                Label label = (Label)((TableLayoutPanel)description.Parent).GetControlFromPosition(0, ((TableLayoutPanel)description.Parent).GetRow(description));
+                caption = label.Width >= label.PreferredWidth && label.Height >= label.PreferredHeight ? label.Text : label.Bounds.ToString();
                 Screens.EditWorkspaceData(view, "WorkSpaceDescription", "Refinancing of the senior loan");
                 Screens.Field<SimpleButton>(view, "SaveButton").PerformClick();
             })))
@@ -299,6 +304,7 @@ namespace Workspaces.Tests
             }
 
             Assert.Equal(current, shown);
+            Assert.Equal(ILResources.GetString("WD_WorkSpaceDescription"), caption);
             Assert.Contains("Refinancing of the senior loan", client.Open("Project Borealis").GetWorkspaceData().Select(d => Convert.ToString(d.PropertyValue)));
         }
 
