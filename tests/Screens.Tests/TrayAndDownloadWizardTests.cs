@@ -191,7 +191,7 @@ namespace Screens.Tests
         /// File › Print with a folder selected: the print wizard lists the folder's documents,
         /// the print list takes them, and Print downloads them for printing and hands each file
         /// to the system's print handler. Mono has no file-type print handler, so every document
-        /// fails with "File type not supported"; the platform leaves a job whose documents all
+        /// fails with "This file type cannot be printed."; the platform leaves a job whose documents all
         /// failed in progress (034 DownloadQueueHelper.SetBulkOperationJobStatus has no
         /// all-failed branch), so the progress window is closed with its title bar button and the
         /// completion screen follows.
@@ -277,7 +277,8 @@ namespace Screens.Tests
                 Assert.Contains("Budget Summary", printList);
                 Assert.Contains("Audit Letter", printList);
                 Assert.Equal(2, progressTitles.Count);
-                Assert.Equal(new[] { "Audit Letter: Failed File type not supported", "Budget Summary: Failed File type not supported" }, printed.OrderBy(p => p));
+                string refused = Lanvivio.Common.ILResources.ILResources.GetString("DW_FileTypeNotSupported");
+                Assert.Equal(new[] { "Audit Letter: Failed " + refused, "Budget Summary: Failed " + refused }, printed.OrderBy(p => p));
             }
             finally
             {
