@@ -1414,73 +1414,32 @@ namespace DevExpress.XtraLayout
 namespace DevExpress.XtraDataLayout
 {
     /// <summary>
-    /// A layout control whose editors are bound to one data source: setting the data source binds
-    /// every editor's bindings to it, with the same fields.
+    /// A layout control whose editors are bound to one data source. The designer binds the editors
+    /// to a binding source and gives it as the data source; a data source set later (a list or an
+    /// item) becomes that binding source's data, so each editor keeps its one binding and shows
+    /// the new item.
     /// </summary>
     public class DataLayoutControl : XtraLayout.LayoutControl
     {
         private object dataSource;
-        private List<BindingInfo> bindings;
+        private BindingSource bindingSource;
 
         public object DataSource
         {
             get { return dataSource; }
             set
             {
-                if (bindings == null)
-                {
-                    bindings = new List<BindingInfo>();
-                    CaptureBindings(this);
-                }
                 dataSource = value;
-                foreach (BindingInfo info in bindings)
+                if (value is BindingSource)
                 {
-                    info.Control.DataBindings.Clear();
+                    bindingSource = (BindingSource)value;
                 }
-                if (value == null)
+                else if (bindingSource != null)
                 {
-                    return;
-                }
-                foreach (BindingInfo info in bindings)
-                {
-                    info.Control.DataBindings.Add(new Binding(info.PropertyName, value, info.DataMember, info.FormattingEnabled, info.UpdateMode));
+                    // No data source leaves the binding source empty, of the type of its items.
+                    bindingSource.DataSource = value ?? ListBindingHelper.GetListItemType(bindingSource.List);
                 }
             }
-        }
-
-        private void CaptureBindings(Control parent)
-        {
-            foreach (Control control in parent.Controls)
-            {
-                foreach (Binding binding in control.DataBindings)
-                {
-                    bindings.Add(new BindingInfo(control, binding.PropertyName, binding.BindingMemberInfo.BindingMember,
-                        binding.FormattingEnabled, binding.DataSourceUpdateMode));
-                }
-                CaptureBindings(control);
-            }
-        }
-
-        private sealed class BindingInfo
-        {
-            internal BindingInfo(Control control, string propertyName, string dataMember, bool formattingEnabled, DataSourceUpdateMode updateMode)
-            {
-                Control = control;
-                PropertyName = propertyName;
-                DataMember = dataMember;
-                FormattingEnabled = formattingEnabled;
-                UpdateMode = updateMode;
-            }
-
-            internal Control Control { get; private set; }
-
-            internal string PropertyName { get; private set; }
-
-            internal string DataMember { get; private set; }
-
-            internal bool FormattingEnabled { get; private set; }
-
-            internal DataSourceUpdateMode UpdateMode { get; private set; }
         }
     }
 }

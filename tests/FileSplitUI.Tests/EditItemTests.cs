@@ -27,16 +27,17 @@ namespace FileSplitUI.Tests
         }
 
         [Fact]
-        public void SavingTheEditDialogRenamesTheRecipientsDocument()
+        public void TheEditDialogShowsTheItemAndTheNameAndGroupChosenThereArePosted()
         {
-            string pdf = Screen.WritePdf(client.Folder.Path, Screen.Delimiter + "?Olga_URL?DONOTUPLOAD\nStatement for Olga");
+            string pdf = Screen.StatementsPdf(client, "SAT", new[] { "Olga", "Pavel" });
+            int before = client.Server.Output.Length;
             Screen.Distributions(client, list =>
             {
-                Screen.SaveDraft(client, list, "Statements corrected");
-
-                using (MessageWatcher watcher = new MessageWatcher())
+                client.ClientManager.GetWorkspaces();
+                // The update log offered at the end of the posting is closed without opening it.
+                using (MessageWatcher watcher = new MessageWatcher(DialogResult.Cancel))
                 {
-                    Screen.Edit(list, "Statements corrected", wizard =>
+                    Screen.Create(list, "Statements corrected", 2, wizard =>
                     {
                         wizard.CurrentTemplateFile.FilePath = pdf;
                         Screen.Next(wizard, DistributionStage.Data);
@@ -45,22 +46,43 @@ namespace FileSplitUI.Tests
                         GridView grid = (GridView)typeof(CorrectionsControl).GetField("distribItemsGridView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(corrections);
                         grid.FocusedRowHandle = 0;
                         grid.SelectRow(0);
+                        SimpleButton edit = Screen.Find<SimpleButton>(corrections, "EditButton");
+                        Assert.True(edit.Enabled);
 
-                        using (Screen.When<EditDistributionItem>(edit =>
+                        using (Screen.When<EditDistributionItem>(dialog =>
                         {
-                            edit.CurrentItem.FileName = "Olga corrected";
-                            Screen.Find<SimpleButton>(edit, "saveButton").PerformClick();
+                            TextEdit fileName = Screen.Find<TextEdit>(dialog, "FileNameTextEdit");
+                            ComboBoxEdit group = Screen.Find<ComboBoxEdit>(dialog, "GroupNameLookUpEdit");
+                            Assert.Equal("Olga", fileName.Text);
+                            Assert.Equal("Financials", Screen.Find<TextEdit>(dialog, "FolderNameTextEdit").Text);
+                            Assert.Equal("Deal Team", group.Text);
+                            fileName.Text = "Olga corrected";
+                            group.SelectedIndex = group.FindStringExact("Bidder A");
+                            Screen.Find<SimpleButton>(dialog, "saveButton").PerformClick();
                         }))
                         {
-                            Screen.Find<SimpleButton>(corrections, "EditButton").PerformClick();
+                            edit.PerformClick();
                         }
 
-                        Assert.Equal("Olga corrected", Fecilitator.Instance.CurrentDistribution.GetDistributionItems()[0].FileName);
-                        Screen.Find<SimpleButton>(wizard, "saveAsDraftButton").PerformClick();
+                        // The dialog, opened again for the next item, shows that item.
+                        grid.FocusedRowHandle = 1;
+                        grid.SelectRow(1);
+                        using (Screen.When<EditDistributionItem>(dialog =>
+                        {
+                            Assert.Equal("Pavel", Screen.Find<TextEdit>(dialog, "FileNameTextEdit").Text);
+                            Screen.Find<SimpleButton>(dialog, "cancelButton").PerformClick();
+                        }))
+                        {
+                            edit.PerformClick();
+                        }
+
+                        Screen.Next(wizard, DistributionStage.Preview);
+                        Screen.Find<SimpleButton>(wizard, "startDistributionButton").PerformClick();
                     });
-                    Assert.Empty(watcher.Messages);
+                    Assert.True(watcher.Messages.Count == 1, string.Join(" | ", watcher.Messages));
                 }
             });
+            Assert.Matches("Document \\d+ Olga corrected in folder 2001 of workspace 101 permissioned to: 8002 SEE", client.Server.Output.Substring(before));
         }
     }
 }

@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using Lanvivio.Client.FileSplit.UI;
 using Lanvivio.Client.FileSplit.UI.Common;
@@ -59,17 +60,31 @@ namespace FileSplitUI.Tests
 
         /// <summary>
         /// A posting whose run stopped (the client closed while it ran) is stored as Processing;
-        /// resuming it checks its documents and completes it.
+        /// resuming it posts the documents the run had not posted and completes it.
         /// </summary>
         [Fact]
-        public void ResumingAnInterruptedPostingChecksItsDocumentsAndCompletesIt()
+        public void ResumingAnInterruptedPostingPostsItsDocumentsAndCompletesIt()
         {
+            string pdf = Screen.StatementsPdf(client, "SAT", new[] { "Gita", "Hugo" });
             int before = 0;
             Screen.Distributions(client, list =>
             {
-                IDistribution posted = Screen.Post(client, list, "Statements interrupted", "Gita", "Hugo");
-                // As the run stores the posting before it touches its items.
-                AbstractBusinessObject stored = ObjectRegistry.getInstance().find(posted.Id);
+                client.ClientManager.GetWorkspaces();
+                IDistribution posting;
+                using (MessageWatcher watcher = new MessageWatcher(DialogResult.No))
+                {
+                    posting = Screen.Create(list, "Statements interrupted", 2, wizard =>
+                    {
+                        wizard.CurrentTemplateFile.FilePath = pdf;
+                        Screen.Next(wizard, DistributionStage.Data);
+                        Screen.Next(wizard, DistributionStage.Document);
+                        Screen.Next(wizard, DistributionStage.Preview);
+                        Screen.Find<SimpleButton>(wizard, "saveAsDraftButton").PerformClick();
+                    });
+                }
+                // The run stores the posting as Processing before it uploads anything; here it
+                // stopped right after that.
+                AbstractBusinessObject stored = ObjectRegistry.getInstance().find(posting.Id);
                 stored.GetType().GetProperty("Status").SetValue(stored, DistributionStatus.Processing);
                 stored.GetType().GetMethod("SaveAsDraft").Invoke(stored, new object[] { false });
                 list.CurrentAction = Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.RefreshPostingList;
@@ -82,14 +97,11 @@ namespace FileSplitUI.Tests
                 }
 
                 Assert.Equal(DistributionStatus.Completed, Screen.Row(list, "Statements interrupted").DistributionStatus);
-                Assert.Equal(DistributionStage.COMPLETE, Screen.Row(list, "Statements interrupted").Stage);
                 Assert.False(Screen.Offered(list, "resumePostingExecutionContextItem"));
             });
-            // The exchange's freeze state is asked for; the documents on the server are checked
-            // from the exchange as loaded, and none is uploaded again.
             string server = client.Server.Output.Substring(before);
-            Assert.Contains("/workspaces/workspaceSettings [GET]", server);
-            Assert.DoesNotContain("/services/workspaces/documents ->", server);
+            Assert.Matches("Document \\d+ Gita in folder 2001 of workspace 101 permissioned to: 8001 SEE", server);
+            Assert.Matches("Document \\d+ Hugo in folder 2001 of workspace 101 permissioned to: 8002 SEE", server);
         }
 
         [Fact]

@@ -10,6 +10,7 @@ using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Platform;
 using Lanvivio.Platform.FileSplit.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl;
+using PlatformFileSplit.ObjectImpl.Jobs;
 using System;
 using System.Data;
 using System.Linq;
@@ -189,6 +190,17 @@ namespace PlatformFileSplit.ObjectImpl
                 //WORLD-257559
                 UpdateDistributionItemDetails();
 
+                // The items whose documents the stopped run had not posted are posted now by the
+                // run's own steps, which complete the posting.
+                if (distributionItems.Exists(item => item.Upload && string.IsNullOrEmpty(item.documentId)))
+                {
+                    ExecutePostingJob job = new ExecutePostingJob();
+                    job.ActiveDistribution = this;
+                    CurrentJob = job;
+                    ProcessPostingJob();
+                    return response;
+                }
+
                 //CRM 841221 - To make sure that the failed distributions are set to a failed status. 
                 if (Status != DistributionStatus.Failed)
                 {
@@ -226,6 +238,20 @@ namespace PlatformFileSplit.ObjectImpl
             ILCLogging.HandleLogging("Started UpdateDistributionItemDetails while resuming execution of posting :" + this.Name, LogMessageType.Debug, LogMessagePriority.Low);
             AbstractWorkspace destinationWorkspace = (AbstractWorkspace)Context.currentContext.User.getWorkspace(this.workspaceId);
             bool hasPublishErrors = false;
+            // The documents are looked up among those the workspace holds, loaded as the wizard
+            // loads them.
+            if (destinationWorkspace != null && destinationWorkspace.ArcEnabled)
+            {
+                if (!destinationWorkspace.isLoaded())
+                {
+                    destinationWorkspace.GetOnlyFolders(true);
+                    destinationWorkspace.GetOnlyDocuments();
+                }
+                else if (destinationWorkspace.OnlyFoldersLoaded)
+                {
+                    destinationWorkspace.GetOnlyDocuments();
+                }
+            }
             foreach (DistributionItem distributionItem in this.distributionItems)
             {
                 
@@ -233,6 +259,13 @@ namespace PlatformFileSplit.ObjectImpl
                   // do not affect the posting outcome.
                   if (distributionItem.Upload)
                   {
+                      // An item whose document the workspace does not hold was not posted before
+                      // the run stopped; it is left to be posted.
+                      if (distributionItem.documentList.Count == 0 && GetMatchingDocument(distributionItem, destinationWorkspace) == null)
+                      {
+                          continue;
+                      }
+
                       // CRM - 801251: Recheck the folder ids w/ path to make sure it can be uploaded now
                       if (string.IsNullOrEmpty(distributionItem.folderId))
                       {

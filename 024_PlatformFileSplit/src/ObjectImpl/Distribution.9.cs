@@ -152,6 +152,13 @@ namespace PlatformFileSplit.ObjectImpl
                 {
                     try
                     {
+                        // An item a resumed run found posted already is not posted again.
+                        if (item.Status == DistributionItemStatus.UPLOADING || item.Status == DistributionItemStatus.UPLOADING_WITH_CONTENT_SUCCEEDED)
+                        {
+                            count++;
+                            continue;
+                        }
+
                         string fileName = string.Empty;
                         if (!string.IsNullOrEmpty(item.FileName))
                         {

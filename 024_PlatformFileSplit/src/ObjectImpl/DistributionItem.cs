@@ -1698,8 +1698,8 @@ namespace PlatformFileSplit.ObjectImpl
 
             try
             {
-                // Progress is reported at 25 when the update begins and again when it finishes.
-                // Failures report 100 with the exception.
+                // Progress is reported at 25 when the update begins and the job completes at 100
+                // when it finishes. Failures report 100 with the exception.
                 CurrentJob.UpdateStatus(Lanvivio.Common.ILResources.ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.InProgress);
 
                 if (cleanStage == null)
@@ -1722,7 +1722,7 @@ namespace PlatformFileSplit.ObjectImpl
                 UpdateUniqueDocumentFound();
                 UpdateTargetFolderPath();
                 MarkDirty();                
-                CurrentJob.UpdateStatus(Lanvivio.Common.ILResources.ILResources.GetString("ProcessingInformation"), 25, ProcessingStatus.InProgress);
+                CurrentJob.UpdateStatus(Lanvivio.Common.ILResources.ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Completed);
             }
             catch (WebServiceCommunicationException webServiceCommunicationException)
             {
