@@ -698,7 +698,8 @@ namespace ContentServer
             document.Id = Store.NewId();
             document.Name = asked.m_name.Trim();
             document.ParentId = parentId;
-            document.MimeType = !string.IsNullOrEmpty(asked.m_mimeType) ? asked.m_mimeType : (source != null ? source.MimeType : "application/octet-stream");
+            // The uploaded file's name gives its MIME type, whatever the client calls it.
+            document.MimeType = file != null ? System.Web.MimeMapping.GetMimeMapping(file.FileName ?? "") : !string.IsNullOrEmpty(asked.m_mimeType) ? asked.m_mimeType : (source != null ? source.MimeType : "application/octet-stream");
             document.Extension = Extension(file != null ? file.FileName : null, source, document.MimeType);
             if (document.Name.EndsWith("." + document.Extension, StringComparison.OrdinalIgnoreCase) && document.Extension.Length > 0)
             {
@@ -915,6 +916,7 @@ namespace ContentServer
                 if (file != null)
                 {
                     document.Versions.Add(file.Content);
+                    document.MimeType = System.Web.MimeMapping.GetMimeMapping(file.FileName ?? "");
                     string extension = System.IO.Path.GetExtension(file.FileName ?? "");
                     if (!string.IsNullOrEmpty(extension))
                     {

@@ -88,7 +88,7 @@ namespace Content.Tests
             Assert.NotNull(Steps.Row(client, "Site Notes.txt"));
 
             Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
-            Assert.Contains(Steps.TopFolder(workspace, "Legal").Children, c => c.Name.StartsWith("Site Notes"));
+            Assert.Equal("Text Document", Steps.TopFolder(workspace, "Legal").Children.Single(c => c.Name.StartsWith("Site Notes")).DisplayType);
         }
 
         [Fact]
@@ -264,6 +264,7 @@ namespace Content.Tests
             IDocument replaced = (IDocument)workspace.getTopLevelFolders().Concat(workspace.getTopLevelFolders().SelectMany(f => f.Children.OfType<IFolder>())).Select(f => Steps.Child(f, "Audit Letter")).Single(c => c != null);
             Assert.Equal("2", replaced.VersionNumber);
             Assert.Equal(new FileInfo(file).Length, replaced.Size);
+            Assert.Equal("Text Document", replaced.DisplayType);
         }
 
         [Fact]

@@ -135,6 +135,30 @@ namespace Workspaces.Tests
             Assert.Equal(name, CommonData.Instance().CurrentWorkspace.DisplayName);
         }
 
+        /// <summary>
+        /// The Users and Groups tab puts the participant actions in the Action menu; back on the
+        /// workspace list, the menu offers New Exchange again.
+        /// </summary>
+        [Fact]
+        public void TheListOffersNewExchangeAfterTheUsersTabWasShown()
+        {
+            client.Open("Project Atlas");
+            DevExpress.XtraTab.XtraTabControl tabs = Screens.Field<DevExpress.XtraTab.XtraTabControl>(client.Main, "ExchangeViewTabControl");
+            tabs.SelectedTabPageIndex = 1;
+            Application.DoEvents();
+            Screens.Click(client, CommandTypes.RefreshWorkspaceList);
+            ToolStripMenuItem item = Screens.Field<Dictionary<CommandTypes, ToolStripMenuItem>>(Screens.Field<object>(client.Main, "menuView1"), "menuItems")[CommandTypes.NewExchange];
+            bool shown = false;
+            using (new DialogWatcher().Answer<CreateWorkspaceView>(view => { shown = true; view.DialogResult = DialogResult.Cancel; }))
+            {
+                bool offered = item.Available && Screens.Click(client, CommandTypes.NewExchange);
+                tabs.SelectedTabPageIndex = 0;
+                Assert.True(offered, "New Exchange is not offered");
+            }
+
+            Assert.True(shown);
+        }
+
         [Fact]
         public void RenamingAFolderAndUpdatingSendsTheNewNameToTheServer()
         {

@@ -1021,6 +1021,8 @@ namespace Lanvivio.Client.WSBClientV2.Menu
             this.refreshExchangelistShown = true;
 
             menuView.ResetWorkspaceMenuitems();
+            // The list offers the document actions, such as New Exchange, whichever tab was shown.
+            menuView.ToggleActionMenu(false);
 
             if (this.CurrentUser != null)
             {
