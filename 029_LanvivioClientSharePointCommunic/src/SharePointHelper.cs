@@ -419,6 +419,7 @@ namespace Lanvivio.Client.SharePointCommunicator
 
                 //finally read the content into a byte aray from the stream of the web response
                 byte[] content = ReadFullyFromStream(response.GetResponseStream(), response.ContentLength);
+                response.Close();
                 if (content == null)
                 {
                     return null;

@@ -1,5 +1,6 @@
-/* Stands in for the kernel32, user32, shell32, shlwapi and mpr functions the programs import. */
+/* Stands in for the kernel32, user32, gdi32, shell32, shlwapi and mpr functions the programs import. */
 
+#include <dlfcn.h>
 #include <stdint.h>
 #include <sys/stat.h>
 #include <wctype.h>
@@ -10,6 +11,9 @@ typedef uint16_t WCHAR;
 
 #define ERROR_BAD_DEVICE 1200
 #define ERROR_NOT_CONNECTED 2250
+#define SHGFI_SMALLICON 0x1
+#define SHGFI_ICON 0x100
+#define PixelFormat32bppARGB 0x26200A
 
 /* 100-nanosecond intervals between 1601-01-01 and 1970-01-01. */
 #define FILETIME_UNIX_EPOCH 116444736000000000ULL
@@ -122,10 +126,49 @@ DWORD GetWindowThreadProcessId(intptr_t hWnd, DWORD *lpdwProcessId)
     return 0;
 }
 
-/* There are no shell icons or registered file types, so nothing is found. */
-uintptr_t SHGetFileInfo(const WCHAR *pszPath, DWORD dwFileAttributes, void *psfi, DWORD cbFileInfo, DWORD uFlags)
+/* Mono's System.Drawing takes an icon handle for a GDI+ image of libgdiplus (Icon.FromHandle copies
+   it), so the icons handed out here are made there. */
+static void *gdiplus(const char *name)
 {
-    return 0;
+    static void *library;
+    if (library == 0)
+        library = dlopen("libgdiplus.so.0", RTLD_NOW);
+    return library ? dlsym(library, name) : 0;
+}
+
+/* There are no registered file types, so no type name is found, and every file gets the same icon:
+   a plain page, white with a grey edge. hIcon is the first member of the SHFILEINFO it fills. */
+uintptr_t SHGetFileInfo(const WCHAR *pszPath, DWORD dwFileAttributes, uintptr_t *psfi, DWORD cbFileInfo, DWORD uFlags)
+{
+    int (*from_scan0)(int, int, int, int, void *, void **) = gdiplus("GdipCreateBitmapFromScan0");
+    int (*to_icon)(void *, uintptr_t *) = gdiplus("GdipCreateHICONFromBitmap");
+    int (*dispose)(void *) = gdiplus("GdipDisposeImage");
+    int size = (uFlags & SHGFI_SMALLICON) ? 16 : 32, x, y;
+    uint32_t pixels[32 * 32];
+    void *bitmap = 0;
+
+    if (!(uFlags & SHGFI_ICON) || from_scan0 == 0)
+        return 0;
+    for (y = 0; y < size; y++)
+        for (x = 0; x < size; x++)
+        {
+            int left = size / 8, right = size - size / 8 - 1;
+            pixels[y * size + x] = x < left || x > right ? 0
+                : x == left || x == right || y == 0 || y == size - 1 ? 0xFF808080 : 0xFFFFFFFF;
+        }
+    psfi[0] = 0;
+    if (from_scan0(size, size, size * 4, PixelFormat32bppARGB, pixels, &bitmap) != 0)
+        return 0;
+    to_icon(bitmap, &psfi[0]);
+    dispose(bitmap);
+    return psfi[0] != 0;
+}
+
+/* Frees an icon that SHGetFileInfo handed out. */
+BOOL DeleteObject(uintptr_t ho)
+{
+    int (*dispose)(void *) = gdiplus("GdipDisposeImage");
+    return ho != 0 && dispose != 0 && dispose((void *)ho) == 0;
 }
 
 /* No drive letter is a mapped network drive; anything else is not a device name. */

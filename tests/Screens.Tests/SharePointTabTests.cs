@@ -27,6 +27,8 @@ namespace Screens.Tests
     [Collection("Platform")]
     public class SharePointTabTests
     {
+        private const string SitePlanText = "Warehouse site plan: loading bays 1-6, cold store, office block.";
+
         private readonly SignedInPlatform platform;
 
         public SharePointTabTests(SignedInPlatform platform)
@@ -53,9 +55,10 @@ namespace Screens.Tests
 
         /// <summary>
         /// The tab lists the site of the collection and, for the focused site, its sub-site and
-        /// its document library with the library's folders and documents. A document of the
-        /// library dropped on a folder of the workspace is copied down and added to the folder,
-        /// and Update sends it to the server.
+        /// its document library with the library's folders and documents, which the grid draws
+        /// with their file type's icon. A document of the library dropped on a folder of the
+        /// workspace is copied down and added to the folder, and Update sends it to the server,
+        /// which then hands out the SharePoint file's content.
         /// </summary>
         [Fact]
         public void BrowseASiteLibraryAndDropADocumentIntoAWorkspaceFolder()
@@ -95,11 +98,23 @@ namespace Screens.Tests
                 Assert.Equal("Site Plan.txt", sitePlan.FileName);
                 Assert.Equal("Assumptions.csv", siteItems[0].Folders.Single().Documents.Single().FileName);
 
-                // The drag of the grid row carries the item in a drop request.
+                // A click on the library lists its folder and document, and the grid draws them.
+                Exception drawError = null;
+                System.Threading.ThreadExceptionEventHandler drawFailed = (sender, e) => drawError = e.Exception;
+                Application.ThreadException += drawFailed;
+                sites.FocusedNode = sites.Nodes[0].Nodes[1];
+                Field<GridControl>(sharePoint, "detailGrid").Refresh();
+                Application.DoEvents();
+                Application.ThreadException -= drawFailed;
+                Assert.Null(drawError);
+                Assert.Equal(new[] { "Drafts", "Site Plan.txt" }, GridItems(sharePoint).Select(i => i.FileName));
+
+                // The drag of both grid rows carries the items in a drop request; each is copied
+                // down on its own request to the server.
                 ActionEventArgs drop = new ActionEventArgs();
                 drop.Command = Lanvivio.Client.WSBClientV2.Common.Action.Move;
                 drop.DropRequest = new DropRequest();
-                drop.DropRequest.SiteContent = new List<ListItem> { sitePlan };
+                drop.DropRequest.SiteContent = new List<ListItem> { library.Folders[0], sitePlan };
                 drop.ContentItem = Row(details, "Term Sheets");
                 Assert.NotNull(drop.ContentItem);
                 using (new MessageWatcher())
@@ -108,9 +123,9 @@ namespace Screens.Tests
                     handler.DynamicInvoke(details, drop);
                     Application.DoEvents();
                 }
-                Assert.Equal("Warehouse site plan: loading bays 1-6, cold store, office block.", System.IO.File.ReadAllText(drop.DropRequest.DownloadedSiteContent.Single()));
+                Assert.Equal(SitePlanText, System.IO.File.ReadAllText(drop.DropRequest.DownloadedSiteContent.Last()));
                 IFolder terms = workspace.getTopLevelFolders().Single(f => f.Name == "Term Sheets");
-                Assert.Equal(new[] { "Indicative Terms", "Site Plan.txt" }, terms.Children.Select(c => c.Name).OrderBy(n => n));
+                Assert.Equal(new[] { "Drafts", "Indicative Terms", "Site Plan.txt" }, terms.Children.Select(c => c.Name).OrderBy(n => n));
             }
 
             Assert.Equal(Response.Success, workspace.UpdateWorkspace());
@@ -124,7 +139,19 @@ namespace Screens.Tests
             }
             Assert.Equal(SyncJobStatus.Completed, status);
             Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
-            Assert.Equal(new[] { "Indicative Terms", "Site Plan" }, workspace.getTopLevelFolders().Single(f => f.Name == "Term Sheets").Children.Select(c => c.Name).OrderBy(n => n));
+            IFolder sent = workspace.getTopLevelFolders().Single(f => f.Name == "Term Sheets");
+            Assert.Equal(new[] { "Drafts", "Indicative Terms", "Site Plan" }, sent.Children.Select(c => c.Name).OrderBy(n => n));
+
+            // The server's copy downloads as the SharePoint file.
+            workspace.PreCallCheckForDownload();
+            IDownloadDocumentResponse download = workspace.InitializeDocumentDownload(sent.Children.OfType<IDocument>().Single(d => d.Name == "Site Plan"));
+            Assert.True(platform.ClientManager.User.DownloadSingleDocument(download, System.IO.Path.Combine(platform.Folder.Path, "sharepoint-download")));
+            for (int i = 0; i < 600 && download.Status != ProcessingStatus.Completed && download.Status != ProcessingStatus.Failed; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+            Assert.Equal(ProcessingStatus.Completed, download.Status);
+            Assert.Equal(SitePlanText, System.IO.File.ReadAllText(download.DownloadPath));
         }
     }
 }

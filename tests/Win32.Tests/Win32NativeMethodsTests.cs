@@ -70,9 +70,8 @@ namespace Win32.Tests
         }
 
         [Fact]
-        public void NoShellIconOrTypeNameIsFound()
+        public void NoShellTypeNameIsFound()
         {
-            Assert.Null(Win32NativeMethods.GetAssociatedIcon(".pdf", false, true));
             Assert.Null(Win32NativeMethods.GetFileType(".txt"));
         }
 
