@@ -232,6 +232,8 @@ namespace Screens.Tests
             }
         }
 
+        private string updateLog;
+
         private SyncJobStatus RunStagedJob(IWorkspace updated)
         {
             ISyncJob job = platform.ClientManager.User.getSyncJobProxyList().Single(j => j.WorkspaceID == updated.WorkSpaceID && (SyncJobStatus)j.DisplayStatus == SyncJobStatus.Staged);
@@ -242,6 +244,7 @@ namespace Screens.Tests
                 System.Threading.Thread.Sleep(100);
                 status = (SyncJobStatus)platform.ClientManager.User.getSyncJobProxyList().Single(j => j.Id.Index == job.Id.Index).DisplayStatus;
             }
+            updateLog = job.getGeneratedSyncReportLogFilePath();
             // The finished job is taken off the update list, as Remove in the sync dialog does.
             job.remove();
             return status;
@@ -410,6 +413,7 @@ namespace Screens.Tests
 
             // Update creates the group on the server.
             Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Contains("\"Bidder B\"\t\t\"The change was made.\"", File.ReadAllText(updateLog, System.Text.Encoding.UTF32));
             Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
             Assert.Single(workspace.GetWorkspaceGroups(false), g => g.DisplayName == "Bidder B" && (ChangeStatus)g.DisplayStatus == ChangeStatus.NotChanged);
         }
