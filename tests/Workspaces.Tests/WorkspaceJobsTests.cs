@@ -12,6 +12,7 @@ using Lanvivio.Client.WSBClientV2.WorkspaceList;
 using Lanvivio.Client.WSBClientV2.WorkspaceSettings;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraTab;
 using Lanvivio.Client.WSBClientV2.WorkspaceManagement;
 using Lanvivio.Common;
 using Lanvivio.Common.ILResources;
@@ -312,8 +313,20 @@ namespace Workspaces.Tests
         public void ChangingTheFooterTextSavesItOnTheServer()
         {
             client.Open("Project Atlas");
+            using (new DialogWatcher().Answer<WorkspaceSettingsView>(Screens.Guarded<WorkspaceSettingsView>(failures, view =>
+            {
+                Screens.Field<XtraTabControl>(view, "tabControlMain").SelectedTabPage = Screens.Field<XtraTabPage>(view, "tabAdvancedSettings");
+                Screens.Field<SimpleButton>(view, "CancelButton").PerformClick();
+            })))
+            {
+                Assert.True(Screens.Click(client, CommandTypes.ViewUpdateExchangeSettings));
+            }
+            Control shown = null;
             using (DialogWatcher watcher = new DialogWatcher().Answer<WorkspaceSettingsView>(Screens.Guarded<WorkspaceSettingsView>(failures, view =>
             {
+                XtraTabControl tabs = Screens.Field<XtraTabControl>(view, "tabControlMain");
+                tabs.SelectedTabPage = Screens.Field<XtraTabPage>(view, "FooterTabPage");
+                shown = tabs.GetChildAtPoint(new System.Drawing.Point(tabs.Width / 2, tabs.Height / 2), GetChildAtPointSkip.Invisible);
                 ButtonEdit text = Screens.FindAll<ButtonEdit>(view).FirstOrDefault(b => b.Text == "Strictly confidential");
                 Assert.True(text != null, string.Join("; ", Screens.FindAll<ButtonEdit>(view).Select(b => b.Name + "=" + b.Text)));
                 text.Text = "Strictly private and confidential";
@@ -333,6 +346,7 @@ namespace Workspaces.Tests
             {
                 Assert.True(Screens.Click(client, CommandTypes.ViewUpdateExchangeSettings));
             }
+            Assert.Equal("FooterTabPage", shown.Name);
             Assert.Contains("Strictly private and confidential", footers);
         }
 
