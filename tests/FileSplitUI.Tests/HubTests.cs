@@ -60,12 +60,16 @@ namespace FileSplitUI.Tests
 
         /// <summary>
         /// A posting whose run stopped (the client closed while it ran) is stored as Processing;
-        /// resuming it posts the documents the run had not posted and completes it.
+        /// resuming it posts the documents the run had not posted, alerts each document once and
+        /// completes it. The run stopped after its first document, or after its last one before
+        /// the alerts went.
         /// </summary>
-        [Fact]
-        public void ResumingAnInterruptedPostingPostsItsDocumentsAndCompletesIt()
+        [Theory]
+        [InlineData("Statements interrupted", "Gita", "Hugo", 1)]
+        [InlineData("Statements interrupted before alerts", "Ivan", "Jules", 2)]
+        public void ResumingAnInterruptedPostingPostsTheRestAlertsEachDocumentOnceAndCompletesIt(string name, string first, string second, int postedBeforeStop)
         {
-            string pdf = Screen.StatementsPdf(client, "SAT", new[] { "Gita", "Hugo" });
+            string pdf = Screen.StatementsPdf(client, "SAT", new[] { first, second });
             int before = 0;
             Screen.Distributions(client, list =>
             {
@@ -73,7 +77,7 @@ namespace FileSplitUI.Tests
                 IDistribution posting;
                 using (MessageWatcher watcher = new MessageWatcher(DialogResult.No))
                 {
-                    posting = Screen.Create(list, "Statements interrupted", 2, wizard =>
+                    posting = Screen.Create(list, name, 2, wizard =>
                     {
                         wizard.CurrentTemplateFile.FilePath = pdf;
                         Screen.Next(wizard, DistributionStage.Data);
@@ -83,12 +87,14 @@ namespace FileSplitUI.Tests
                     });
                 }
                 // The run stores the posting as Processing before it uploads anything; here it
-                // stopped right after that.
+                // stopped once it had posted the first document, or both, before any alert went (a
+                // posting of those statements alone, with no alert, puts the same documents there).
+                Screen.Post(client, list, name + " posted part", "SAF", new[] { first, second }.Take(postedBeforeStop));
                 AbstractBusinessObject stored = ObjectRegistry.getInstance().find(posting.Id);
                 stored.GetType().GetProperty("Status").SetValue(stored, DistributionStatus.Processing);
                 stored.GetType().GetMethod("SaveAsDraft").Invoke(stored, new object[] { false });
                 list.CurrentAction = Lanvivio.Client.FileSplit.UI.Common.DataClasses.DistributionAction.RefreshPostingList;
-                Screen.Choose(list, "Statements interrupted");
+                Screen.Choose(list, name);
                 before = client.Server.Output.Length;
 
                 using (MessageWatcher watcher = new MessageWatcher())
@@ -96,12 +102,25 @@ namespace FileSplitUI.Tests
                     Screen.ClickMenu(list, "resumePostingExecutionContextItem");
                 }
 
-                Assert.Equal(DistributionStatus.Completed, Screen.Row(list, "Statements interrupted").DistributionStatus);
+                Assert.Equal(DistributionStatus.Completed, Screen.Row(list, name).DistributionStatus);
                 Assert.False(Screen.Offered(list, "resumePostingExecutionContextItem"));
+                Screen.Choose(list, name);
+                using (MessageWatcher watcher = new MessageWatcher())
+                using (Screen.When<DocumentAlertStatusReportView>(report =>
+                {
+                    Assert.Equal(new[] { first, second }, report.Data.Select(row => Path.GetFileNameWithoutExtension(row.DocumentName)).Distinct().OrderBy(document => document).ToArray());
+                    Assert.Equal(report.Data.Count(), report.Data.Select(row => row.DocumentName + " " + row.AlertRecipientEmailId).Distinct().Count());
+                    report.Close();
+                }))
+                {
+                    Screen.ClickMenu(list, "alertStatusReportContextItem");
+                    Assert.Empty(watcher.Messages);
+                }
             });
-            string server = client.Server.Output.Substring(before);
-            Assert.Matches("Document \\d+ Gita in folder 2001 of workspace 101 permissioned to: 8001 SEE", server);
-            Assert.Matches("Document \\d+ Hugo in folder 2001 of workspace 101 permissioned to: 8002 SEE", server);
+            // Each document is on the stand-in once, and each got one alert.
+            Assert.Single(Regex.Matches(client.Server.Output, "Document \\d+ " + first + " in folder 2001 of workspace 101 permissioned to: 8001 SEE"));
+            Assert.Single(Regex.Matches(client.Server.Output, "Document \\d+ " + second + " in folder 2001 of workspace 101 permissioned to: 8002 SEE"));
+            Assert.Equal(2, Regex.Matches(client.Server.Output.Substring(before), "Alert \\d+ NEW_DOCUMENT_ALERT in workspace 101 on 1 document").Count);
         }
 
         [Fact]

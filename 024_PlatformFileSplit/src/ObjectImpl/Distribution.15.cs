@@ -219,6 +219,12 @@ namespace PlatformFileSplit.ObjectImpl
                 this.stage = DistributionStage.COMPLETE;
                 MarkDirty();
                 Context.currentContext.User.MarkDirty();
+                // The items found posted end as the run ends a posted item, so their alerts go
+                // now.
+                foreach (DistributionItem item in distributionItems.Where(originalItem => originalItem.Status == DistributionItemStatus.UPLOADING || originalItem.Status == DistributionItemStatus.UPLOADING_WITH_CONTENT_SUCCEEDED))
+                {
+                    item.Status = !item.AssignPermissionsOnExecution && item.IsFlupEnabled == false ? DistributionItemStatus.COMPLETED : DistributionItemStatus.SUCCESS;
+                }
                 SendAlert();
                 SaveAsDraft(false);
                 CleanupTempFiles();

@@ -152,9 +152,11 @@ namespace PlatformFileSplit.ObjectImpl
                 {
                     try
                     {
-                        // An item a resumed run found posted already is not posted again.
+                        // An item a resumed run found posted already is not posted again; it ends
+                        // as a posted document's item does, so its alert goes with the others.
                         if (item.Status == DistributionItemStatus.UPLOADING || item.Status == DistributionItemStatus.UPLOADING_WITH_CONTENT_SUCCEEDED)
                         {
+                            item.Status = !item.AssignPermissionsOnExecution && item.IsFlupEnabled == false ? DistributionItemStatus.COMPLETED : DistributionItemStatus.SUCCESS;
                             count++;
                             continue;
                         }

@@ -1386,7 +1386,7 @@ namespace PlatformFileSplit.ObjectImpl
             proxy.DocumentAlertStatus = this.DocumentAlertStatus;
             proxy.DocumentAlertSubCode = this.DocumentAlertSubCode;
             proxy.DocumentAlertSentTime = this.DocumentAlertSentTime;
-            proxy.DocumentName = this.documentName;
+            proxy.DocumentName = this.DocumentName;
             proxy.IsFlupEnabled = IsFlupEnabled;
             proxy.IsDRMEnabled = IsDRMEnabled;
             proxy.IsEffectiveDateEnabled = IsEffectiveDateEnabled;
