@@ -21,6 +21,7 @@ using Lanvivio.Client.WSBClientV2.WorkspaceDetails.ViewOptions;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
+using Lanvivio.Common.BusinessObject.PM;
 using Xunit;
 using ClientFixture;
 using Timer = System.Windows.Forms.Timer;
@@ -235,6 +236,81 @@ namespace Permissions.Tests
             Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
             IFolder folder = workspace.getTopLevelFolders().Single(f => f.Name == "Financials");
             Assert.Equal(PermissionApplied.Full, Permission(workspace, folder, "Bidder A").Permission.IsControlAllowed);
+        }
+
+        /// <summary>
+        /// A group added on Users &amp; Groups holds no right yet: Set permissions on a folder lists
+        /// it with every other group, and See given to it there reaches the server on Update.
+        /// </summary>
+        [Fact]
+        public void SeeGivenToAGroupWithoutRightsReachesTheServerOnUpdate()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            workspace.AddWorkspaceGroup(new WorkspaceGroupDetails { GroupName = "Bidder B", GroupType = WorkspaceUserGroupType.WORKSPACE });
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            SelectRows(workspace, "Financials");
+            object details = F(client.Main, "workspaceDetailsView1");
+            string[] shown = null;
+            using (new DialogWatcher().Answer<PermissionsOverview>(Closing<PermissionsOverview>(view =>
+            {
+                GridView grid = (GridView)F(view, "PermissionsGridView");
+                shown = Enumerable.Range(0, grid.RowCount).Select(i => ((GroupPermissionUIObject)grid.GetRow(i)).GroupName + " " + ((GroupPermissionUIObject)grid.GetRow(i)).AllowSee).ToArray();
+                grid.SetRowCellValue(RowHandle(grid, "Bidder B"), (GridColumn)F(view, "colAllowSee"), true);
+                ((SimpleButton)F(view, "ApplyButton")).PerformClick();
+            })))
+            {
+                Assert.True(((BarItem)F(details, "permissionsContextItem")).Enabled);
+                Click(details, "permissionsContextItem");
+            }
+            ThrowAnswerFailure();
+
+            Assert.Equal(workspace.GetWorkspaceGroups(false).Select(g => g.DisplayName).OrderBy(n => n), shown.Select(s => s.Substring(0, s.LastIndexOf(' '))).OrderBy(n => n));
+            Assert.Contains("Bidder B None", shown);
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            IFolder folder = workspace.getTopLevelFolders().Single(f => f.Name == "Financials");
+            Assert.Equal(PermissionApplied.Full, Permission(workspace, folder, "Bidder B").Permission.IsSeeAllowed);
+        }
+
+        /// <summary>
+        /// Action › SetPermissionToNewContent for a placeholder just made in a folder lists every
+        /// group with the right the folder passes down; See given there to a group without one is
+        /// sent with the placeholder on Update.
+        /// </summary>
+        [Fact]
+        public void SeeGivenOnANewPlaceholderReachesTheServerOnUpdate()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            IFolder financials = workspace.getTopLevelFolders().Single(f => f.Name == "Financials");
+            CommonData.Instance().UpdateSelections(new List<IBusinessObject> { financials }, financials, UserGesture.Into);
+            Application.DoEvents();
+            System.Collections.IDictionary menu = (System.Collections.IDictionary)F(F(client.Main, "menuView1"), "menuItems");
+            using (new DialogWatcher().Answer<ApplyCustomFieldValuesView>(view => ((SimpleButton)F(view, "SaveButton")).PerformClick()))
+            {
+                ((ToolStripMenuItem)menu[CommandTypes.NewPlaceholder]).PerformClick();
+                Application.DoEvents();
+            }
+            string[] shown = null;
+            using (new DialogWatcher().Answer<PermissionsOverview>(Closing<PermissionsOverview>(view =>
+            {
+                GridView grid = (GridView)F(view, "PermissionsGridView");
+                shown = Enumerable.Range(0, grid.RowCount).Select(i => ((GroupPermissionUIObject)grid.GetRow(i)).GroupName + " " + ((GroupPermissionUIObject)grid.GetRow(i)).AllowSee).ToArray();
+                grid.SetRowCellValue(RowHandle(grid, "Deal Team"), (GridColumn)F(view, "colAllowSee"), true);
+                ((SimpleButton)F(view, "ApplyButton")).PerformClick();
+            })))
+            {
+                Assert.True(((ToolStripMenuItem)menu[CommandTypes.SetPermissionToNewContent]).Enabled);
+                ((ToolStripMenuItem)menu[CommandTypes.SetPermissionToNewContent]).PerformClick();
+            }
+            ThrowAnswerFailure();
+
+            Assert.Contains("Bidder A Full", shown);
+            Assert.Contains("Deal Team None", shown);
+            Assert.Equal(SyncJobStatus.Completed, Update(workspace));
+            Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
+            IContent placeholder = workspace.getTopLevelFolders().Single(f => f.Name == "Financials").Children.Single(c => c.Name == "Placeholder");
+            Assert.Equal(PermissionApplied.Full, Permission(workspace, placeholder, "Deal Team").Permission.IsSeeAllowed);
         }
 
         /// <summary>

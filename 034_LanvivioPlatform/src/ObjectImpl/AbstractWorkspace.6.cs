@@ -638,12 +638,11 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             // The non-aggregated helper is used when Arc is off or the workspace is lazy loaded;
             // only a fully loaded Arc workspace uses the aggregated permissions.
-            if (!ArcEnabled || this.IsWorkspaceLazyLoaded)
-            {
-                return workspaceHelper.GetNonAggregatedGroupPermissions(contentObjects).ToArray();
-            }
-            else
-                return workspaceHelper.GetGroupPermissions(contentObjects).ToArray();
+            List<GroupPermission> permissions = (!ArcEnabled || this.IsWorkspaceLazyLoaded) ? workspaceHelper.GetNonAggregatedGroupPermissions(contentObjects) : workspaceHelper.GetGroupPermissions(contentObjects);
+            // The groups staged by SetStagingPermissions that hold no permission yet are listed
+            // with their staged default (no right).
+            permissions.AddRange(stagingGroupPermissionList.Where(staged => !workspaceHelper.IsWSGrpPermPresentInGrpPermList(staged, permissions.ToArray())));
+            return permissions.ToArray();
         }
 
         /// <summary>

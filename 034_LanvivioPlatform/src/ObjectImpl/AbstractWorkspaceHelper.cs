@@ -328,8 +328,8 @@ namespace Lanvivio.Platform.ObjectImpl
         }
 
         /// <summary>
-        /// Permissions of the selected content with the staged changes of the items and their
-        /// parent folders merged in, one per group.
+        /// Permissions of the selected content, its own and those its folders pass down, with the
+        /// staged changes of the items and their parent folders merged in, one per group.
         /// </summary>
         public List<GroupPermission> GetGroupPermissions(IBusinessObject[] contentObjects)
         {
@@ -339,7 +339,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 List<GroupPermission> contentPermissions = new List<GroupPermission>();
                 if (content.GroupPermissionList != null)
                 {
-                    contentPermissions.AddRange(content.GroupPermissionList);
+                    contentPermissions.AddRange(content.GetGroupPermissions().Cast<GroupPermission>());
                 }
                 List<GroupPermission> staged = content.MergeStagingPermissions(new List<GroupPermission>());
                 if (staged != null)
