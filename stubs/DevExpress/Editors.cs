@@ -2206,6 +2206,16 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        private bool inPlace;
+
+        /// <summary>
+        /// An editor a grid or tree opens in its cell shows only the check box, as the cell's painter does.
+        /// </summary>
+        internal bool InPlace
+        {
+            set { inPlace = value; OnPropertiesChanged(this, EventArgs.Empty); }
+        }
+
         public string ErrorText { get; set; }
 
         public bool IsModified { get; set; }
@@ -2310,7 +2320,7 @@ namespace DevExpress.XtraEditors
             syncing = true;
             try
             {
-                Text = properties.Caption;
+                Text = inPlace ? "" : properties.Caption;
                 ThreeState = properties.ValueGrayed != null;
                 AutoCheck = !properties.ReadOnly;
                 CheckAlign = properties.GlyphAlignment == HorzAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft;

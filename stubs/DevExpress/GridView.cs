@@ -1124,6 +1124,10 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             RepositoryItem item = GetCellItem(rowHandle, column, true);
             Control control = item.CreateEditor();
+            if (control is CheckEdit)
+            {
+                ((CheckEdit)control).InPlace = true;
+            }
             BaseEdit edit = (BaseEdit)control;
             edit.EditValue = GetRowCellValue(rowHandle, column);
             edit.IsModified = false;

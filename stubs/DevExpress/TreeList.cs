@@ -1604,6 +1604,10 @@ namespace DevExpress.XtraTreeList
             }
             RepositoryItem item = GetCellItem(node, column, true);
             Control control = item.CreateEditor();
+            if (control is CheckEdit)
+            {
+                ((CheckEdit)control).InPlace = true;
+            }
             BaseEdit edit = (BaseEdit)control;
             edit.EditValue = GetNodeValue(node, column);
             edit.IsModified = false;
