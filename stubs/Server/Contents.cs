@@ -698,8 +698,9 @@ namespace ContentServer
             document.Id = Store.NewId();
             document.Name = asked.m_name.Trim();
             document.ParentId = parentId;
-            // The uploaded file's name gives its MIME type, whatever the client calls it.
-            document.MimeType = file != null ? System.Web.MimeMapping.GetMimeMapping(file.FileName ?? "") : !string.IsNullOrEmpty(asked.m_mimeType) ? asked.m_mimeType : (source != null ? source.MimeType : "application/octet-stream");
+            // The uploaded file's name gives its MIME type, whatever the client calls it; a
+            // document without a file is a placeholder, "none/none".
+            document.MimeType = file != null ? MimeTypeOf(file) : !string.IsNullOrEmpty(asked.m_mimeType) ? asked.m_mimeType : (source != null ? source.MimeType : "none/none");
             document.Extension = Extension(file != null ? file.FileName : null, source, document.MimeType);
             if (document.Name.EndsWith("." + document.Extension, StringComparison.OrdinalIgnoreCase) && document.Extension.Length > 0)
             {
@@ -787,6 +788,16 @@ namespace ContentServer
             WireReply.DocumentCopyResponse reply = new WireReply.DocumentCopyResponse();
             reply.DocumentPartial = copies.Select(DocumentPartial).ToArray();
             Ok(call, reply);
+        }
+
+        /// <summary>
+        /// The MIME type of an uploaded file, from its name; a .csv file is named as the client's
+        /// type table knows a CSV file.
+        /// </summary>
+        private static string MimeTypeOf(UploadedFile file)
+        {
+            string name = file.FileName ?? "";
+            return name.EndsWith(".csv", StringComparison.OrdinalIgnoreCase) ? "text/tab-separated-values" : System.Web.MimeMapping.GetMimeMapping(name);
         }
 
         private static string Extension(string fileName, Document source, string mimeType)
@@ -916,7 +927,7 @@ namespace ContentServer
                 if (file != null)
                 {
                     document.Versions.Add(file.Content);
-                    document.MimeType = System.Web.MimeMapping.GetMimeMapping(file.FileName ?? "");
+                    document.MimeType = MimeTypeOf(file);
                     string extension = System.IO.Path.GetExtension(file.FileName ?? "");
                     if (!string.IsNullOrEmpty(extension))
                     {

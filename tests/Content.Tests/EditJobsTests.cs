@@ -240,9 +240,9 @@ namespace Content.Tests
         {
             IWorkspace workspace = Steps.Open(client, "Project Atlas");
             IFolder folder = workspace.getTopLevelFolders().Concat(workspace.getTopLevelFolders().SelectMany(f => f.Children.OfType<IFolder>())).First(f => Steps.Child(f, "Audit Letter") != null);
-            string file = Path.Combine(client.Folder.Path, "signed-" + Path.GetRandomFileName(), "Audit Letter.txt");
+            string file = Path.Combine(client.Folder.Path, "signed-" + Path.GetRandomFileName(), "Audit Letter.csv");
             Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, "The accounts for 2023 give a true and fair view. Signed for the auditors.");
+            File.WriteAllText(file, "year,opinion\n2023,true and fair\n");
             Steps.Select(folder, folder);
             WorkspaceDetailsView details = (WorkspaceDetailsView)Steps.Field(client.Main, "workspaceDetailsView1");
             GridView grid = (GridView)Steps.Field(details, "detailGridView");
@@ -264,7 +264,7 @@ namespace Content.Tests
             IDocument replaced = (IDocument)workspace.getTopLevelFolders().Concat(workspace.getTopLevelFolders().SelectMany(f => f.Children.OfType<IFolder>())).Select(f => Steps.Child(f, "Audit Letter")).Single(c => c != null);
             Assert.Equal("2", replaced.VersionNumber);
             Assert.Equal(new FileInfo(file).Length, replaced.Size);
-            Assert.Equal("Text Document", replaced.DisplayType);
+            Assert.Equal("CSV File", replaced.DisplayType);
         }
 
         [Fact]

@@ -220,21 +220,42 @@ namespace Content.Tests
             Assert.Equal("Board Minutes", minutes.DisplayName);
         }
 
+        /// <summary>
+        /// A new placeholder is still a placeholder after the exchange is opened again, and a
+        /// name given to it with a dot is kept whole on the server.
+        /// </summary>
         [Fact]
         public void NewPlaceholderInAFolderReachesTheServerOnUpdate()
         {
             IWorkspace workspace = Steps.Open(client, "Project Atlas");
             IFolder legal = Steps.TopFolder(workspace, "Legal");
-            int before = legal.Children.Length;
+            List<string> before = legal.Children.Select(c => c.Name).ToList();
             Steps.Select(legal, legal);
             using (Steps.Watch())
             {
                 Steps.Menu(client, CommandTypes.NewPlaceholder);
             }
-            Assert.Equal(before + 1, legal.Children.Length);
+            Assert.Equal(before.Count + 1, legal.Children.Length);
 
             Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
-            Assert.Equal(before + 1, Steps.TopFolder(workspace, "Legal").Children.Length);
+            IContent placeholder = Steps.TopFolder(workspace, "Legal").Children.Single(c => !before.Contains(c.Name));
+            Assert.Equal("Placeholder", placeholder.DisplayType);
+            Steps.Tree(client, "Legal");
+            GridView grid = (GridView)Steps.Field(Steps.Field(client.Main, "workspaceDetailsView1"), "detailGridView");
+            int row = Enumerable.Range(0, grid.RowCount).Single(i => grid.GetRow(i) == Steps.Row(client, placeholder.Name));
+            grid.ClearSelection();
+            grid.FocusedRowHandle = row;
+            grid.SelectRow(row);
+            Application.DoEvents();
+            using (Steps.Watch())
+            {
+                Steps.Menu(client, CommandTypes.Cut);
+                grid.ActiveEditor.Text = "Side Letter.2024";
+                SignedInClient.Press((Control)grid.ActiveEditor, Keys.Enter);
+            }
+
+            Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
+            Assert.Equal("Placeholder", Steps.Child(Steps.TopFolder(workspace, "Legal"), "Side Letter.2024").DisplayType);
         }
     }
 }
