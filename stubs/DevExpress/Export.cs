@@ -1,13 +1,13 @@
 // Stands in for the DevExpress WinForms controls: writing the rows a grid or tree shows to spreadsheet and text files.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
-using System.IO.Packaging;
 using System.Security;
 using System.Text;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 
 namespace DevExpress.Export
 {
@@ -140,69 +140,25 @@ namespace DevExpress.Export
 
         private static void WriteXlsx(IList<string> header, IList<string[]> rows, string path)
         {
-            const string main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
-            const string relationships = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
-            if (File.Exists(path))
+            XSSFWorkbook book = new XSSFWorkbook();
+            ISheet sheet = book.CreateSheet("Sheet1");
+            AppendXlsxRow(sheet, 0, header);
+            for (int i = 0; i < rows.Count; i++)
             {
-                File.Delete(path);
+                AppendXlsxRow(sheet, i + 1, rows[i]);
             }
-            using (Package package = Package.Open(path, FileMode.Create))
+            using (FileStream stream = new FileStream(path, FileMode.Create, FileAccess.Write))
             {
-                Uri workbookUri = new Uri("/xl/workbook.xml", UriKind.Relative);
-                Uri sheetUri = new Uri("/xl/worksheets/sheet1.xml", UriKind.Relative);
-                PackagePart workbook = package.CreatePart(workbookUri,
-                    "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml");
-                PackagePart sheet = package.CreatePart(sheetUri,
-                    "application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml");
-                package.CreateRelationship(workbookUri, TargetMode.Internal, relationships + "/officeDocument", "rId1");
-                workbook.CreateRelationship(new Uri("worksheets/sheet1.xml", UriKind.Relative), TargetMode.Internal,
-                    relationships + "/worksheet", "rId1");
-                WritePart(workbook, "<workbook xmlns=\"" + main + "\" xmlns:r=\"" + relationships + "\"><sheets>"
-                    + "<sheet name=\"Sheet1\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>");
-                StringBuilder data = new StringBuilder();
-                data.Append("<worksheet xmlns=\"").Append(main).Append("\"><sheetData>");
-                AppendXlsxRow(data, 1, header);
-                for (int i = 0; i < rows.Count; i++)
-                {
-                    AppendXlsxRow(data, i + 2, rows[i]);
-                }
-                data.Append("</sheetData></worksheet>");
-                WritePart(sheet, data.ToString());
+                book.Write(stream);
             }
         }
 
-        private static void AppendXlsxRow(StringBuilder data, int rowNumber, IList<string> values)
+        private static void AppendXlsxRow(ISheet sheet, int rowIndex, IList<string> values)
         {
-            data.Append("<row r=\"").Append(rowNumber.ToString(CultureInfo.InvariantCulture)).Append("\">");
+            IRow row = sheet.CreateRow(rowIndex);
             for (int c = 0; c < values.Count; c++)
             {
-                data.Append("<c r=\"").Append(ColumnName(c)).Append(rowNumber.ToString(CultureInfo.InvariantCulture))
-                    .Append("\" t=\"inlineStr\"><is><t xml:space=\"preserve\">")
-                    .Append(SecurityElement.Escape(values[c] ?? string.Empty)).Append("</t></is></c>");
-            }
-            data.Append("</row>");
-        }
-
-        private static string ColumnName(int index)
-        {
-            string name = string.Empty;
-            index++;
-            while (index > 0)
-            {
-                int rest = (index - 1) % 26;
-                name = (char)('A' + rest) + name;
-                index = (index - 1) / 26;
-            }
-            return name;
-        }
-
-        private static void WritePart(PackagePart part, string xml)
-        {
-            using (Stream stream = part.GetStream(FileMode.Create, FileAccess.Write))
-            using (StreamWriter writer = new StreamWriter(stream, new UTF8Encoding(false)))
-            {
-                writer.Write("<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\"?>");
-                writer.Write(xml);
+                row.CreateCell(c).SetCellValue(values[c] ?? string.Empty);
             }
         }
     }

@@ -142,9 +142,15 @@ namespace FileSplitUI.Tests
             });
         }
 
+        /// <summary>
+        /// The report lists the alert of each document, and Export writes its rows to the
+        /// workbook the user names.
+        /// </summary>
         [Fact]
         public void TheAlertStatusReportOfAPostingListsTheAlertOfEachDocument()
         {
+            string book = Path.Combine(client.Folder.Path, "Alert status.xlsx");
+            string[] shown = null;
             Screen.Distributions(client, list =>
             {
                 Screen.Post(client, list, "Statements reported", "Ines", "Jonas");
@@ -155,6 +161,13 @@ namespace FileSplitUI.Tests
                 {
                     Assert.Equal(new[] { "Ines", "Jonas" }, report.Data.Select(row => Path.GetFileNameWithoutExtension(row.DocumentName)).Distinct().OrderBy(name => name).ToArray());
                     Assert.All(report.Data, row => Assert.False(string.IsNullOrEmpty(row.AlertRecipientEmailId)));
+                    shown = report.Data.Select(row => row.DocumentName + "|" + row.AlertRecipientEmailId).ToArray();
+                    SimpleButton export = Screen.Find<SimpleButton>(report, "ExportButton");
+                    Assert.True(export.Enabled);
+                    using (ReportsExportTests.SaveAs(book))
+                    {
+                        export.PerformClick();
+                    }
                     report.Close();
                 }))
                 {
@@ -163,6 +176,13 @@ namespace FileSplitUI.Tests
                 }
             });
             Assert.Contains("/workspaces/documents/alertsStatus", client.Server.Output);
+            using (FileStream stream = File.OpenRead(book))
+            {
+                NPOI.SS.UserModel.ISheet sheet = new NPOI.XSSF.UserModel.XSSFWorkbook(stream).GetSheetAt(0);
+                Assert.Equal(shown.Length, sheet.LastRowNum);
+                Assert.All(shown, row => Assert.Contains(Enumerable.Range(1, sheet.LastRowNum), r =>
+                    sheet.GetRow(r).Cells.Select(c => c.StringCellValue).Intersect(row.Split('|')).Count() == 2));
+            }
         }
     }
 }

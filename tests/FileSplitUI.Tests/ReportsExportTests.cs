@@ -29,7 +29,7 @@ namespace FileSplitUI.Tests
         /// Answers the next file dialog the form opens by typing the path into its name box and
         /// pressing Save.
         /// </summary>
-        private static Timer SaveAs(string file)
+        internal static Timer SaveAs(string file)
         {
             Timer timer = new Timer();
             timer.Interval = 200;
