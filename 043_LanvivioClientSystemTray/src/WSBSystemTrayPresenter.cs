@@ -313,9 +313,9 @@ namespace Lanvivio.Client.SystemTray
 				int total = 0;
 				foreach (ISyncCommand cmd in commands)
 				{
-					// Cancelled commands count as finished along with Completed ones. For example,
-					// 3 completed and 1 cancelled out of 5 gives "4 of 5".
-					if ((SyncCommandStatus)cmd.DisplayStatus == SyncCommandStatus.Complete ||
+					// Cancelled commands (shown Stopped) count as finished along with completed ones
+					// (shown OK). For example, 3 completed and 1 cancelled out of 5 gives "4 of 5".
+					if ((SyncCommandStatus)cmd.DisplayStatus == SyncCommandStatus.OK ||
 						(SyncCommandStatus)cmd.DisplayStatus == SyncCommandStatus.Stopped)
 					{
 						total++;

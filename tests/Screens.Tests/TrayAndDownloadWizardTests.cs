@@ -102,9 +102,8 @@ namespace Screens.Tests
 
         /// <summary>
         /// While the main window runs, the tray watches the user's update jobs and is told on its
-        /// own thread when one ends, which is when it shows its notice. (The notice carries the
-        /// job's step count and is left out while the job lists no steps, as jobs here do once
-        /// they have run.)
+        /// own thread when one ends, which is when it shows its notice counting the job's steps
+        /// done, every one of them here.
         /// </summary>
         [Fact]
         public void TheTrayIsToldWhenAnUpdateJobEnds()
@@ -135,6 +134,8 @@ namespace Screens.Tests
                 Application.DoEvents();
                 Assert.Equal(job.Id.Index, ended.Single().Id.Index);
                 Assert.Equal(SyncJobStatus.Completed, (SyncJobStatus)ended.Single().DisplayStatus);
+                Form balloon = Application.OpenForms.Cast<Form>().Last(f => f.GetType().FullName == "System.Windows.Forms.NotifyIcon+BalloonWindow");
+                Assert.StartsWith("1 of 1 items done", Field<string>(balloon, "text"));
             }
             finally
             {
