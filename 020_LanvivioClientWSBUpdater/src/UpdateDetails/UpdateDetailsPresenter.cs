@@ -637,7 +637,8 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
             foreach (ISyncCommand cmmd in commands)
             {
                 if (cmmd == null) continue;
-                if ((SyncCommandStatus)cmmd.DisplayStatus == SyncCommandStatus.Complete)
+                // A step that ended without error, stop or warning shows OK.
+                if ((SyncCommandStatus)cmmd.DisplayStatus == SyncCommandStatus.OK)
                 {
                     sStats.CompleteItems++;
                 }
