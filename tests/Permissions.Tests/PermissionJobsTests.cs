@@ -274,16 +274,16 @@ namespace Permissions.Tests
         }
 
         /// <summary>
-        /// Action › SetPermissionToNewContent for a placeholder just made in a folder lists every
-        /// group with the right the folder passes down; See given there to a group without one is
-        /// sent with the placeholder on Update.
+        /// Action › SetPermissionToNewContent for a placeholder just made in a folder without
+        /// subfolders shows it under its folders and lists every group with the right the folder
+        /// passes down; See given there to a group without one is sent with the placeholder on Update.
         /// </summary>
         [Fact]
         public void SeeGivenOnANewPlaceholderReachesTheServerOnUpdate()
         {
             IWorkspace workspace = client.Open("Project Atlas");
-            IFolder financials = workspace.getTopLevelFolders().Single(f => f.Name == "Financials");
-            CommonData.Instance().UpdateSelections(new List<IBusinessObject> { financials }, financials, UserGesture.Into);
+            IBusinessObject accounts = workspace.getTopLevelFolders().Single(f => f.Name == "Financials").Children.Single(c => c.Name == "2023 Accounts");
+            CommonData.Instance().UpdateSelections(new List<IBusinessObject> { accounts }, accounts, UserGesture.Into);
             Application.DoEvents();
             System.Collections.IDictionary menu = (System.Collections.IDictionary)F(F(client.Main, "menuView1"), "menuItems");
             using (new DialogWatcher().Answer<ApplyCustomFieldValuesView>(view => ((SimpleButton)F(view, "SaveButton")).PerformClick()))
@@ -292,8 +292,11 @@ namespace Permissions.Tests
                 Application.DoEvents();
             }
             string[] shown = null;
+            string tree = null;
             using (new DialogWatcher().Answer<PermissionsOverview>(Closing<PermissionsOverview>(view =>
             {
+                TreeListNode folder = ((TreeList)F(view, "ContentsTree")).Nodes[0];
+                tree = folder.GetValue("Title") + " > " + folder.Nodes[0].GetValue("Title") + " > " + string.Join(", ", folder.Nodes[0].Nodes.Cast<TreeListNode>().Select(n => n.GetValue("Title")));
                 GridView grid = (GridView)F(view, "PermissionsGridView");
                 shown = Enumerable.Range(0, grid.RowCount).Select(i => ((GroupPermissionUIObject)grid.GetRow(i)).GroupName + " " + ((GroupPermissionUIObject)grid.GetRow(i)).AllowSee).ToArray();
                 grid.SetRowCellValue(RowHandle(grid, "Deal Team"), (GridColumn)F(view, "colAllowSee"), true);
@@ -305,11 +308,12 @@ namespace Permissions.Tests
             }
             ThrowAnswerFailure();
 
+            Assert.Matches(@"^[\d.]* ?Financials > [\d.]* ?2023 Accounts > [\d.]* ?Placeholder$", tree);
             Assert.Contains("Bidder A Full", shown);
             Assert.Contains("Deal Team None", shown);
             Assert.Equal(SyncJobStatus.Completed, Update(workspace));
             Assert.Equal(Response.Success, workspace.RetrieveWorkspaceFromServer());
-            IContent placeholder = workspace.getTopLevelFolders().Single(f => f.Name == "Financials").Children.Single(c => c.Name == "Placeholder");
+            IContent placeholder = ((IFolder)workspace.getTopLevelFolders().Single(f => f.Name == "Financials").Children.Single(c => c.Name == "2023 Accounts")).Children.Single(c => c.Name == "Placeholder");
             Assert.Equal(PermissionApplied.Full, Permission(workspace, placeholder, "Deal Team").Permission.IsSeeAllowed);
         }
 

@@ -211,7 +211,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
 
         public bool HasChildrean
         {
-            get { return this.hasChildrean; }
+            get { return this.hasChildrean || (this.children != null && this.children.Count > 0); }
             set { this.hasChildrean = value; }
         }
 
