@@ -65,14 +65,29 @@ namespace Screens.Tests
             // File › Update stages the changes as a job in the queue.
             Assert.Equal(Response.Success, workspace.UpdateWorkspace());
             long staged = platform.ClientManager.User.getSyncJobProxyList().Single(j => j.WorkspaceID == workspace.WorkSpaceID && (SyncJobStatus)j.DisplayStatus == SyncJobStatus.Staged).Id.Index;
+            // A document added to a folder with group permissions turns alerts on for Atlas' update.
+            IWorkspace atlas = platform.ClientManager.RefreshUserRootItems().OfType<IWorkspace>().Single(w => w.DisplayName == "Project Atlas");
+            Assert.True(atlas.CreateContentWithDragAndDrop(new[] { file }, atlas.getTopLevelFolders().Single(f => f.Name == "Legal"), ContentLocation.Into, false, false).Item3);
+            Assert.Equal(Response.Success, atlas.UpdateWorkspace());
+            long alerting = platform.ClientManager.User.getSyncJobProxyList().Single(j => j.WorkspaceID == atlas.WorkSpaceID && (SyncJobStatus)j.DisplayStatus == SyncJobStatus.Staged).Id.Index;
 
             WSBSyncQueueForm form = WSBSyncQueueForm.showForm();
             try
             {
                 GridView jobs = (GridView)Find<GridControl>(form, "gridJobs").MainView;
                 SimpleButton submit = Find<SimpleButton>(form, "btnSubmit");
-                UpdatePermissionView permissions = Find<UpdatePermissionView>(form, "updatePermissionView1");
-                Func<ISyncJob> row = () => Enumerable.Range(0, jobs.RowCount).Select(i => jobs.GetRow(i) as ISyncJob).FirstOrDefault(j => j != null && j.Id.Index == staged);
+                Func<IWorkspace, long, ISyncJob> job = (w, index) => Enumerable.Range(0, jobs.RowCount).Select(i => jobs.GetRow(i) as ISyncJob).FirstOrDefault(j => j != null && j.WorkspaceID == w.WorkSpaceID && j.Id.Index == index);
+                Func<ISyncJob> row = () => job(workspace, staged);
+                DevExpress.XtraTab.XtraTabControl tabs = Find<DevExpress.XtraTab.XtraTabControl>(form, "xtraTabDetails");
+                DevExpress.XtraTab.XtraTabPage options = tabs.TabPages.Single(p => p.Name == "OptionsTabPage");
+                UpdatePermissionView permissions = Find<UpdatePermissionView>(options, "updatePermissionView1");
+
+                // The job with alerts on has the Options tab.
+                Assert.True(WaitFor(() => job(atlas, alerting) != null));
+                jobs.FocusedRowHandle = Enumerable.Range(0, jobs.RowCount).First(i => jobs.GetRow(i) == job(atlas, alerting));
+                Assert.True(WaitFor(() => ((TabControl)tabs).TabPages.Contains(options)));
+                submit.PerformClick();
+                Assert.True(WaitFor(() => (SyncJobStatus)job(atlas, alerting).DisplayStatus == SyncJobStatus.Completed));
 
                 Assert.True(WaitFor(() => row() != null && (SyncJobStatus)row().DisplayStatus == SyncJobStatus.Staged));
                 int handle = Enumerable.Range(0, jobs.RowCount).First(i => jobs.GetRow(i) == row());
@@ -80,7 +95,8 @@ namespace Screens.Tests
                 Assert.True(WaitFor(() => submit.Enabled));
                 Assert.True(permissions.Enabled);
                 Assert.False(Find<SimpleButton>(form, "btnCancel").Enabled);
-                DevExpress.XtraTab.XtraTabControl tabs = Find<DevExpress.XtraTab.XtraTabControl>(form, "xtraTabDetails");
+                // With no conversion options and no alerts the job has no Options tab.
+                Assert.DoesNotContain(options, ((TabControl)tabs).TabPages.Cast<TabPage>());
                 tabs.SelectedTabPage = tabs.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Single(p => p.Name == "xtraTabPgSummary");
                 Assert.True(WaitFor(() => Find<Control>(form, "panelSumStaged").Visible));
 
