@@ -2,17 +2,17 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Security;
 using System.Text;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
+using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 
 namespace DevExpress.Export
 {
     /// <summary>
-    /// A table of captions and shown texts, written as .xlsx (Open XML), .xls (XML spreadsheet),
+    /// A table of captions and shown texts, written as .xlsx (Open XML), .xls (Excel 97-2003),
     /// tab-separated text or CSV.
     /// </summary>
     internal static class GridExport
@@ -72,10 +72,10 @@ namespace DevExpress.Export
             switch (format)
             {
                 case Format.Xlsx:
-                    WriteXlsx(header, rows, path);
+                    WriteWorkbook(new XSSFWorkbook(), header, rows, path);
                     break;
                 case Format.Xls:
-                    WriteXmlSpreadsheet(header, rows, path);
+                    WriteWorkbook(new HSSFWorkbook(), header, rows, path);
                     break;
                 default:
                     WriteSeparated(header, rows, path, "\t");
@@ -110,42 +110,13 @@ namespace DevExpress.Export
             return string.Join(separator, cells.ToArray());
         }
 
-        private static void WriteXmlSpreadsheet(IList<string> header, IList<string[]> rows, string path)
+        private static void WriteWorkbook(IWorkbook book, IList<string> header, IList<string[]> rows, string path)
         {
-            StringBuilder xml = new StringBuilder();
-            xml.AppendLine("<?xml version=\"1.0\"?>");
-            xml.AppendLine("<?mso-application progid=\"Excel.Sheet\"?>");
-            xml.AppendLine("<Workbook xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\" xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\">");
-            xml.AppendLine("<Styles><Style ss:ID=\"h\"><Font ss:Bold=\"1\"/></Style></Styles>");
-            xml.AppendLine("<Worksheet ss:Name=\"Sheet1\"><Table>");
-            AppendXmlRow(xml, header, " ss:StyleID=\"h\"");
-            foreach (string[] row in rows)
-            {
-                AppendXmlRow(xml, row, string.Empty);
-            }
-            xml.AppendLine("</Table></Worksheet></Workbook>");
-            File.WriteAllText(path, xml.ToString(), Encoding.UTF8);
-        }
-
-        private static void AppendXmlRow(StringBuilder xml, IList<string> values, string style)
-        {
-            xml.Append("<Row>");
-            foreach (string value in values)
-            {
-                xml.Append("<Cell").Append(style).Append("><Data ss:Type=\"String\">")
-                    .Append(SecurityElement.Escape(value ?? string.Empty)).Append("</Data></Cell>");
-            }
-            xml.AppendLine("</Row>");
-        }
-
-        private static void WriteXlsx(IList<string> header, IList<string[]> rows, string path)
-        {
-            XSSFWorkbook book = new XSSFWorkbook();
             ISheet sheet = book.CreateSheet("Sheet1");
-            AppendXlsxRow(sheet, 0, header);
+            AppendRow(sheet, 0, header);
             for (int i = 0; i < rows.Count; i++)
             {
-                AppendXlsxRow(sheet, i + 1, rows[i]);
+                AppendRow(sheet, i + 1, rows[i]);
             }
             using (FileStream stream = new FileStream(path, FileMode.Create, FileAccess.Write))
             {
@@ -153,7 +124,7 @@ namespace DevExpress.Export
             }
         }
 
-        private static void AppendXlsxRow(ISheet sheet, int rowIndex, IList<string> values)
+        private static void AppendRow(ISheet sheet, int rowIndex, IList<string> values)
         {
             IRow row = sheet.CreateRow(rowIndex);
             for (int c = 0; c < values.Count; c++)

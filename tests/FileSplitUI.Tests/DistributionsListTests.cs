@@ -1,4 +1,8 @@
+using System.IO;
 using System.Linq;
+using DevExpress.XtraEditors;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 using Lanvivio.Client.FileSplit.UI.Views;
 using Lanvivio.Common.Utilities;
 using Xunit;
@@ -31,6 +35,31 @@ namespace FileSplitUI.Tests
             client.Open("Project Atlas");
             Screen.Distributions(client, list =>
                 Assert.Equal(DistributionStatus.DRAFT, Screen.Row(list, "Statements June").DistributionStatus));
+        }
+
+        /// <summary>
+        /// Export in the details of a posting, with the Excel 97-2003 type chosen, writes the
+        /// shown rows to that workbook.
+        /// </summary>
+        [Fact]
+        public void TheDetailsOfAPostingExportToAnExcel97Workbook()
+        {
+            string book = Path.Combine(client.Folder.Path, "Details.xls");
+            Screen.Distributions(client, list =>
+            {
+                Screen.Post(client, list, "Statements detailed", "Ines", "Jonas");
+                Screen.Choose(list, "Statements detailed");
+                DistributionDetailsView details = Screen.Find<DistributionDetailsView>(list.FindForm(), "distributionDetailsView1");
+                using (ReportsExportTests.SaveAs(book, 1))
+                {
+                    Screen.Find<SimpleButton>(details, "ExportButton").PerformClick();
+                }
+            });
+            using (FileStream stream = File.OpenRead(book))
+            {
+                ISheet sheet = new HSSFWorkbook(stream).GetSheetAt(0);
+                Assert.Equal(new[] { "Ines", "Jonas" }, Enumerable.Range(1, sheet.LastRowNum).Select(r => sheet.GetRow(r).GetCell(0).StringCellValue));
+            }
         }
     }
 }

@@ -26,10 +26,10 @@ namespace FileSplitUI.Tests
         }
 
         /// <summary>
-        /// Answers the next file dialog the form opens by typing the path into its name box and
-        /// pressing Save.
+        /// Answers the next file dialog the form opens by choosing the type at that place of its
+        /// list, typing the path into its name box and pressing Save.
         /// </summary>
-        internal static Timer SaveAs(string file)
+        internal static Timer SaveAs(string file, int type = 0)
         {
             Timer timer = new Timer();
             timer.Interval = 200;
@@ -40,6 +40,7 @@ namespace FileSplitUI.Tests
                 {
                     timer.Stop();
                     FileDialog dialog = (FileDialog)form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    ((ComboBox)typeof(FileDialog).GetField("fileTypeComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).SelectedIndex = type;
                     ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
                     ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
                 }
