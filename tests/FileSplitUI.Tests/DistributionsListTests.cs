@@ -47,7 +47,7 @@ namespace FileSplitUI.Tests
             string book = Path.Combine(client.Folder.Path, "Details.xls");
             Screen.Distributions(client, list =>
             {
-                Screen.Post(client, list, "Statements detailed", "Ines", "Jonas");
+                Screen.Post(client, list, "Statements detailed", "Olga", "Pavel");
                 Screen.Choose(list, "Statements detailed");
                 DistributionDetailsView details = Screen.Find<DistributionDetailsView>(list.FindForm(), "distributionDetailsView1");
                 using (ReportsExportTests.SaveAs(book, 1))
@@ -58,7 +58,7 @@ namespace FileSplitUI.Tests
             using (FileStream stream = File.OpenRead(book))
             {
                 ISheet sheet = new HSSFWorkbook(stream).GetSheetAt(0);
-                Assert.Equal(new[] { "Ines", "Jonas" }, Enumerable.Range(1, sheet.LastRowNum).Select(r => sheet.GetRow(r).GetCell(0).StringCellValue));
+                Assert.Equal(new[] { "Olga", "Pavel" }, Enumerable.Range(1, sheet.LastRowNum).Select(r => sheet.GetRow(r).GetCell(0).StringCellValue));
             }
         }
     }

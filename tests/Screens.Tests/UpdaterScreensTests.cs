@@ -105,8 +105,9 @@ namespace Screens.Tests
                 Assert.True(WaitFor(() => (SyncJobStatus)row().DisplayStatus == SyncJobStatus.Completed));
                 Assert.True(WaitFor(() => Find<Control>(form, "panelSumCompleted").Visible));
                 Control completed = Find<Control>(form, "labelCompleted");
-                WaitFor(() => completed.Text.StartsWith("Uploaded"));
-                Assert.Equal(string.Format("Uploaded ({0} items)", row().getCommandProxyList().Length), completed.Text);
+                string uploadedSteps = string.Format("Uploaded ({0} items)", row().getCommandProxyList().Length);
+                WaitFor(() => completed.Text == uploadedSteps);
+                Assert.Equal(uploadedSteps, completed.Text);
                 Assert.False(submit.Enabled);
                 Assert.False(permissions.Enabled);
             }
