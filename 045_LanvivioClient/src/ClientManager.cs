@@ -587,7 +587,17 @@ namespace Lanvivio.Client
                             // the same form it was switched on, even if focus moves while messages
                             // are pumped.
                             Form activeForm = Form.ActiveForm;
-                            EnableProgress(activeForm, true, new ProgressEventArgs(Convert.ToString(action), string.Empty, 0));
+                            try
+                            {
+                                EnableProgress(activeForm, true, new ProgressEventArgs(Convert.ToString(action), string.Empty, 0));
+                            }
+                            catch (Exception ex)
+                            {
+                                // Under Mono a form's progress handler may run on a worker thread
+                                // that invokes and fail there; the call goes on, so that the busy
+                                // flag is cleared below.
+                                ILCException.HandleException(ex);
+                            }
                             // Result and Exception are cleared before the thread is started so
                             // that values from the previous call are never returned for this one.
                             m_invokeObj.Action = action;
@@ -607,7 +617,14 @@ namespace Lanvivio.Client
                                 //    operation without number of repaints
                                 Application.DoEvents();
                             }
-                            EnableProgress(activeForm, false, new ProgressEventArgs(Convert.ToString(action), string.Empty, 100));
+                            try
+                            {
+                                EnableProgress(activeForm, false, new ProgressEventArgs(Convert.ToString(action), string.Empty, 100));
+                            }
+                            catch (Exception ex)
+                            {
+                                ILCException.HandleException(ex);
+                            }
                             result = m_invokeObj.Result;
                             // IsBusy is cleared before the saved exception is rethrown, so a
                             // failed call does not leave every later asynchronous invoke rejected

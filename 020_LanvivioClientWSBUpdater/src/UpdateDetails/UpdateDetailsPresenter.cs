@@ -197,7 +197,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
         readonly IUpdateDetailsView m_view;
         ISyncJob m_curSyncJob;
         readonly BackgroundWorker m_cmdThread;
-        readonly ManualResetEvent m_cmdWait = new ManualResetEvent(false);
+        readonly AutoResetEvent m_cmdWait = new AutoResetEvent(false);
         readonly ManualResetEvent m_doneEvent = new ManualResetEvent(false);
         bool m_parentMinimized;
     	private object trackAnalyticsDataLock = new object();
@@ -241,14 +241,6 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
                 EnableOptionsTab(m_curSyncJob.IsPDFConversionAvailable,m_curSyncJob.SendAlertEnabled,m_curSyncJob.ArcEnabled);
             else
                 EnableOptionsTab(false,0,m_curSyncJob.ArcEnabled);
-           
-            // For a job that is not Updating the event is closed again, so the worker blocks after
-            // its single refresh instead of spinning. PendingRetry jobs are also reset here, but
-            // the worker still sleeps and polls them while it finds that status.
-            if ((SyncJobStatus)m_curSyncJob.DisplayStatus != SyncJobStatus.Updating)
-            {
-                m_cmdWait.Reset();
-            }
 
             if (m_view.PersmissionPresenter != null)
             {
@@ -449,8 +441,8 @@ namespace Lanvivio.Client.WSBUpdater.UpdateDetails
                         }
                         else
                         {
-                            // In a non-updating state the loop parks here. OnWorkspaceSelected
-                            // resets the event for such jobs, so one snapshot is shown and polling
+                            // In a non-updating state the loop parks here; the event closes again
+                            // as it lets the worker through, so one snapshot is shown and polling
                             // resumes only on the next selection or Close.
                             m_cmdWait.WaitOne();
                         }
