@@ -28,9 +28,7 @@ namespace Lanvivio.Common.BusinessObject
         Failed,
         Cancelled,
         Hold,
-        Stopped,
         Skipped,
-        FAILED_AND_STOPPED,
         CANCEL_PENDING
     };
 

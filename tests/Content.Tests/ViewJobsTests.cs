@@ -5,10 +5,12 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Lanvivio.Client.ClientCommon;
+using Lanvivio.Client.WSBClientV2.Common;
 using Lanvivio.Client.WSBClientV2.TableOfContents;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
+using Lanvivio.FileDownloadWizard.MainWizard;
 using Xunit;
 using ClientFixture;
 
@@ -82,6 +84,84 @@ namespace Content.Tests
             Assert.Equal("1.1 Indicative Terms.txt", Path.GetFileName(file));
             Assert.True(SignedInClient.WaitFor(() => File.ReadAllText(file).Length > 0));
             Assert.Equal("Facility: 250m revolving credit, 5 years.", File.ReadAllText(file));
+        }
+
+        /// <summary>
+        /// A folder holding a document and a placeholder is downloaded through the wizard: the
+        /// document is written, the placeholder's row reads Failed, and the job ends partially
+        /// completed. With the Settings tab's stop-on-error choice the job stops at a placeholder
+        /// and ends failed.
+        /// </summary>
+        [Fact]
+        public void DownloadOfAFolderHoldingAPlaceholderEnds()
+        {
+            IWorkspace workspace = Steps.Open(client, "Project Atlas");
+            IFolder legal = Steps.TopFolder(workspace, "Legal");
+            List<string> before = legal.Children.Select(c => c.Name).ToList();
+            string file = Path.Combine(client.Folder.Path, "Holdings.csv");
+            File.WriteAllText(file, "Holder,Shares\r\nNorthbridge,1200\r\n");
+            Steps.Select(legal, legal);
+            ActionEventArgs drop = new ActionEventArgs();
+            drop.Command = Lanvivio.Client.WSBClientV2.Common.Action.CreateFromDeskTop;
+            drop.FileSystemContent = new List<Lanvivio.Common.Utilities.LongPaths.FileSystemInfo> { new Lanvivio.Common.Utilities.LongPaths.FileInfo(file) };
+            using (Steps.Watch())
+            {
+                Steps.Details(client, drop);
+                Assert.True(SignedInClient.WaitFor(() => legal.Children.Any(c => c.Name.StartsWith("Holdings"))));
+            }
+            Steps.Select(legal, legal);
+            using (Steps.Watch())
+            {
+                Steps.Menu(client, CommandTypes.NewPlaceholder);
+            }
+            Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
+            IContent[] added = Steps.TopFolder(workspace, "Legal").Children.Where(c => !before.Contains(c.Name)).ToArray();
+            string holdings = added.Single(c => c.DisplayType != "Placeholder").DisplayName;
+            string placeholder = added.Single(c => c.DisplayType == "Placeholder").DisplayName;
+
+            string target = Path.Combine(client.Folder.Path, "downloads-" + Path.GetRandomFileName());
+            List<string> rows = DownloadThroughTheWizard(workspace, target, false);
+            Assert.Equal("Download process partially completed. This occurs when you download a group of files and some of those files fail to download", rows[0]);
+            Assert.Equal("Partially completed", rows[1]);
+            Assert.Contains(rows, r => r.StartsWith(holdings + ": Completed "));
+            Assert.Contains(rows, r => r.StartsWith(placeholder + ": Failed "));
+            Assert.Equal(File.ReadAllText(file), File.ReadAllText(Directory.GetFiles(target, "*Holdings*", SearchOption.AllDirectories).Single()));
+
+            rows = DownloadThroughTheWizard(workspace, target + "-stop", true);
+            Assert.Equal("Download failed", rows[0]);
+            Assert.Contains(rows, r => r.Contains(": Failed "));
+        }
+
+        /// <summary>
+        /// Right-click › Download on the folder Legal, the wizard's Next, the download folder and
+        /// the error choice on the Settings tab, Next and Start; waits for the end and gives the
+        /// completion text, the job's status and each document's name and status.
+        /// </summary>
+        private List<string> DownloadThroughTheWizard(IWorkspace workspace, string target, bool stopOnError)
+        {
+            Directory.CreateDirectory(target);
+            Steps.Select(workspace, Steps.TopFolder(workspace, "Legal"));
+            Steps.Menu(client, CommandTypes.Download);
+            MainWizard wizard = Application.OpenForms.OfType<MainWizard>().Single();
+            try
+            {
+                Func<string, Control> find = name => wizard.Controls.Find(name, true)[0];
+                Button next = (Button)find("btnNext");
+                Assert.True(SignedInClient.WaitFor(() => ((ListView)find("listTarget")).Items.Count > 0 && next.Enabled));
+                next.PerformClick();
+                find("textSaveDownload").Text = target;
+                ((RadioButton)find(stopOnError ? "rbnStopProcess" : "rbnIgnoreError")).Checked = true;
+                next.PerformClick();
+                ((Button)find("btnStart")).PerformClick();
+                Assert.True(SignedInClient.WaitFor(() => find("panelComplete").Visible && next.Enabled));
+                List<string> rows = new List<string> { find("labelDownComplete").Text, ((ListView)find("listWorkspaces")).Items[0].SubItems[3].Text };
+                rows.AddRange(((ListView)find("listDetails")).Items.Cast<ListViewItem>().Select(i => i.SubItems[4].Text + ": " + i.SubItems[6].Text));
+                return rows;
+            }
+            finally
+            {
+                wizard.ExitWizard();
+            }
         }
 
         [Fact]

@@ -192,10 +192,8 @@ namespace Screens.Tests
         /// File › Print with a folder selected: the print wizard lists the folder's documents,
         /// the print list takes them, and Print downloads them for printing and hands each file
         /// to the system's print handler. Mono has no file-type print handler, so every document
-        /// fails with "This file type cannot be printed."; the platform leaves a job whose documents all
-        /// failed in progress (034 DownloadQueueHelper.SetBulkOperationJobStatus has no
-        /// all-failed branch), so the progress window is closed with its title bar button and the
-        /// completion screen follows.
+        /// fails with "This file type cannot be printed."; the job then ends failed, the progress
+        /// window closes and the completion screen says so.
         /// </summary>
         [Fact]
         public void PrintTheSelectedFolderAsFarAsMonoPrints()
@@ -259,7 +257,6 @@ namespace Screens.Tests
                                 if (documents.All(d => d.Status == BulkOperationStatus.Completed || d.Status == BulkOperationStatus.Failed))
                                 {
                                     printed.AddRange(documents.Select(d => d.Document.Name + ": " + d.Status + " " + d.Comment));
-                                    form.BeginInvoke((Action)(() => form.Close()));
                                 }
                             }
                         }
@@ -280,6 +277,7 @@ namespace Screens.Tests
                 Assert.Equal(2, progressTitles.Count);
                 string refused = Lanvivio.Common.ILResources.ILResources.GetString("DW_FileTypeNotSupported");
                 Assert.Equal(new[] { "Audit Letter: Failed " + refused, "Budget Summary: Failed " + refused }, printed.OrderBy(p => p));
+                Assert.Equal("Print Failed", completion);
             }
             finally
             {

@@ -749,8 +749,8 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
                 else if (IsStopRequested)
                 {
-                    // For Print Jobs the status have to be 'Stopped'. 
-                    Status = BulkOperationStatus.Stopped;
+                    // A job stopped on a document's error ends Failed, for print jobs too.
+                    Status = BulkOperationStatus.Failed;
                     this.DownloadQueueHelper.StopAllJobEntries();
                 }
                 // For Print
@@ -765,9 +765,9 @@ namespace Lanvivio.Platform.ObjectImpl
 
             catch (Exception ex)
             {
-                // Any unhandled error ends the job as Stopped. EndTime is still set by the finally
+                // Any unhandled error ends the job as Failed. EndTime is still set by the finally
                 // block.
-                Status = BulkOperationStatus.Stopped;
+                Status = BulkOperationStatus.Failed;
                 ILCException.HandleException(ex);
             }
             finally
@@ -1321,13 +1321,13 @@ namespace Lanvivio.Platform.ObjectImpl
                     }
                 }
                 // Completed is set only if every entry went through without an exception. Any
-                // failure leaves the status as Stopped.
+                // failure leaves the status as Failed.
                 contentVersionDownloadStatus = BulkOperationStatus.Completed;
             }
             catch (Exception ex)
             {
                 ILCException.HandleException(ex);
-                contentVersionDownloadStatus = BulkOperationStatus.Stopped;
+                contentVersionDownloadStatus = BulkOperationStatus.Failed;
             }
         }
 

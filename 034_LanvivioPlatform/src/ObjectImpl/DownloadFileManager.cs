@@ -289,12 +289,12 @@ namespace Lanvivio.Platform.ObjectImpl
                 while (nread > 0)
                 {
                     // This check runs before each read, so a cancel, retry-cancel or stop set by
-                    // another thread, or a status already set to CANCELLED or FAILED_AND_STOPPED,
+                    // another thread, or a status already set to CANCELLED or FAILED,
                     // ends the copy without reading more data.
                     if (((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsCancelRequested
                         || ((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsRetryCancelRequested
                         || ((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsStopRequested
-                        || nread <= 0 || (documentEntry.Status == BulkOperationStatus.Cancelled || documentEntry.Status == BulkOperationStatus.FAILED_AND_STOPPED))
+                        || nread <= 0 || (documentEntry.Status == BulkOperationStatus.Cancelled || documentEntry.Status == BulkOperationStatus.Failed))
                     {
                         break;
                     }
@@ -304,7 +304,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     documentEntry.BytesDownloaded += nread;
 
                     // These checks run after each chunk is written. Cancel marks the entry
-                    // CANCELLED, while stop marks it FAILED_AND_STOPPED, and both show the same
+                    // CANCELLED, while stop marks it FAILED, and both show the same
                     // cancel message. A retry-cancel only ends the loop, through the check at the
                     // top.
                     if (((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsCancelRequested)
@@ -316,7 +316,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
                     if (((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsStopRequested)
                     {
-                        documentEntry.Status = BulkOperationStatus.FAILED_AND_STOPPED;
+                        documentEntry.Status = BulkOperationStatus.Failed;
                         documentEntry.Comment = ILResources.GetString("DW_Cancel_Download");
                         break;
                     }
@@ -328,7 +328,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     && !((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsRetryCancelRequested
                     && !((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsStopRequested
                     && documentEntry.Status != BulkOperationStatus.Cancelled
-                    && documentEntry.Status != BulkOperationStatus.FAILED_AND_STOPPED)
+                    && documentEntry.Status != BulkOperationStatus.Failed)
                 {
                     documentEntry.Status = BulkOperationStatus.Completed;
                     documentEntry.LocalFilePath = pathToDownload;
@@ -354,7 +354,7 @@ namespace Lanvivio.Platform.ObjectImpl
             catch (System.IO.DirectoryNotFoundException ex)
             {
                 downloaded = false;
-                documentEntry.Status = BulkOperationStatus.FAILED_AND_STOPPED;
+                documentEntry.Status = BulkOperationStatus.Failed;
                 // The path is built again here only to name the missing directory in the user's
                 // message.
                 string dir = Path.GetDirectoryName(GetFilePath(documentEntry));
@@ -368,7 +368,7 @@ namespace Lanvivio.Platform.ObjectImpl
             catch (Exception ex)
             {
                 downloaded = false;
-                documentEntry.Status = BulkOperationStatus.FAILED_AND_STOPPED;
+                documentEntry.Status = BulkOperationStatus.Failed;
                 documentEntry.Comment = ex.Message;
                 // The DownloadWizardException code is copied to the entry, so that codes such as
                 // the placeholder one stay available after the catch.
@@ -451,7 +451,7 @@ namespace Lanvivio.Platform.ObjectImpl
             catch (Exception ex)
             {
                 downloaded = false;
-                documentVersion.DownloadStatus = BulkOperationStatus.FAILED_AND_STOPPED;
+                documentVersion.DownloadStatus = BulkOperationStatus.Failed;
                 documentVersion.Comment = ex.Message;
                 ILCException.HandleException(ex);
             }
@@ -533,7 +533,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                         if (((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsCancelRequested
                                             || ((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsRetryCancelRequested
                                             || ((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsStopRequested
-                                            || bytesRead <= 0 || (documentEntry.Status == BulkOperationStatus.Cancelled || documentEntry.Status == BulkOperationStatus.FAILED_AND_STOPPED))
+                                            || bytesRead <= 0 || (documentEntry.Status == BulkOperationStatus.Cancelled || documentEntry.Status == BulkOperationStatus.Failed))
                                         {
                                             break;
                                         }
@@ -551,7 +551,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
                                         if (((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsStopRequested)
                                         {
-                                            documentEntry.Status = BulkOperationStatus.FAILED_AND_STOPPED;
+                                            documentEntry.Status = BulkOperationStatus.Failed;
                                             documentEntry.Comment = ILResources.GetString("DW_Cancel_Download");
                                             break;
                                         }
@@ -570,7 +570,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
                             if (((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsStopRequested)
                             {
-                                documentEntry.Status = BulkOperationStatus.FAILED_AND_STOPPED;
+                                documentEntry.Status = BulkOperationStatus.Failed;
                                 documentEntry.Comment = ILResources.GetString("DW_Cancel_Download");
                                 break;
                             }
@@ -582,7 +582,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // Handle is result node is not present
                 if (!bResponseReceived)
                 {
-                    documentEntry.Status = BulkOperationStatus.FAILED_AND_STOPPED;
+                    documentEntry.Status = BulkOperationStatus.Failed;
                     downloadStream.Position = 0;
                     Byte[] exceptionDataInByte = new Byte[downloadStream.Length];
                     downloadStream.Read(exceptionDataInByte, 0, System.Convert.ToInt32(downloadStream.Length));
@@ -600,7 +600,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     && !((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsRetryCancelRequested
                     && !((BulkOperationJob)((BulkJobEntry)((BulkJobDocumentEntry)documentEntry).Parent).Parent).IsStopRequested
                     && documentEntry.Status != BulkOperationStatus.Cancelled
-                    && documentEntry.Status != BulkOperationStatus.FAILED_AND_STOPPED)
+                    && documentEntry.Status != BulkOperationStatus.Failed)
                 {
                     documentEntry.Status = BulkOperationStatus.Completed;
                     documentEntry.LocalFilePath = localFilePath;
@@ -633,7 +633,7 @@ namespace Lanvivio.Platform.ObjectImpl
             catch (Exception ex)
             {
                 downloaded = false;
-                documentEntry.Status = BulkOperationStatus.FAILED_AND_STOPPED;
+                documentEntry.Status = BulkOperationStatus.Failed;
                 documentEntry.Comment = ex.Message;
                 CheckErrorOptions(documentEntry);
                 ILCException.HandleException(ex);
@@ -795,7 +795,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     // This sets the failed status without throwing, so the method still returns
                     // true with the attachment marked failed.
-                    attachmentInfo.DownloadStatus = BulkOperationStatus.FAILED_AND_STOPPED;
+                    attachmentInfo.DownloadStatus = BulkOperationStatus.Failed;
                     downloadStream.Position = 0;
                     Byte[] exceptionDataInByte = new Byte[downloadStream.Length];
                     downloadStream.Read(exceptionDataInByte, 0, System.Convert.ToInt32(downloadStream.Length));
@@ -816,7 +816,7 @@ namespace Lanvivio.Platform.ObjectImpl
             catch (Exception ex)
             {
                 downloaded = false;
-                attachmentInfo.DownloadStatus = BulkOperationStatus.FAILED_AND_STOPPED;
+                attachmentInfo.DownloadStatus = BulkOperationStatus.Failed;
                 attachmentInfo.Comment = ex.Message;
                 ILCException.HandleException(ex);
             }
@@ -1677,7 +1677,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         }
 
                         // A "no" from the user is reported as a failure of this document, not a
-                        // skip. The caller's catch then marks it FAILED_AND_STOPPED.
+                        // skip. The caller's catch then marks it FAILED.
                         if (!documentEntry.OverwriteActiveFile)
                         {
                             throw new DownloadWizardException(ILResources.GetString("DW_FileExistsError"));

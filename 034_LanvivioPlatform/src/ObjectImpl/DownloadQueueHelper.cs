@@ -363,8 +363,8 @@ namespace Lanvivio.Platform.ObjectImpl
 
         /// <summary>
         /// The first matching rule wins. All COMPLETED gives COMPLETED, all CANCEL_PENDING gives
-        /// CANCEL_PENDING, and some completed or any partial gives PARTIALLY_COMPLETED. Otherwise
-        /// the status is left as it was. With no entries, total is 0 and the first rule marks the
+        /// CANCEL_PENDING, some completed or any partial gives PARTIALLY_COMPLETED, and then any
+        /// failed gives FAILED. Otherwise the status is left as it was. With no entries, total is 0 and the first rule marks the
         /// job COMPLETED.
         /// </summary>
         internal void SetBulkOperationJobStatus()
@@ -374,6 +374,7 @@ namespace Lanvivio.Platform.ObjectImpl
             int jobCompleted = 0;
             int jobInCancel = 0;
             int jobPartiallyCompleted = 0;
+            int jobFailed = 0;
 
             foreach(IBulkJobEntry bulkJobEntry in bulkJobEntries)
             {
@@ -389,6 +390,10 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     jobPartiallyCompleted++;
                 }
+                else if(bulkJobEntry.Status == BulkOperationStatus.Failed)
+                {
+                    jobFailed++;
+                }
             }
 
             BulkOperationJob downloadJob = bulkOperationJob as BulkOperationJob;
@@ -403,6 +408,10 @@ namespace Lanvivio.Platform.ObjectImpl
             else if ((jobCompleted > 0 && jobCompleted < total) || jobPartiallyCompleted > 0)
             {
                 downloadJob.Status = BulkOperationStatus.PartiallyCompleted;
+            }
+            else if (jobFailed > 0)
+            {
+                downloadJob.Status = BulkOperationStatus.Failed;
             }
         }
 
@@ -427,6 +436,7 @@ namespace Lanvivio.Platform.ObjectImpl
             long completedItems  = 0;
             long cancelledItems = 0;
             long cancelPendingItems = 0;
+            long failedItems = 0;
 
             if (bulkJobEntry.Documents != null && bulkJobEntry.Documents.Length != 0)
             {
@@ -444,6 +454,10 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                        cancelPendingItems ++;
                     }
+                    else if (downloadJobDocumentEntry.Status == BulkOperationStatus.Failed)
+                    {
+                        failedItems ++;
+                    }
                     else if (downloadJobDocumentEntry.Status == BulkOperationStatus.InProgress || downloadJobDocumentEntry.Status == BulkOperationStatus.Pending)
                     {
                         downloadJobDocumentEntry.Status =  BulkOperationStatus.CANCEL_PENDING;
@@ -455,9 +469,9 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
 
                 // The checks run in a fixed order. If all items are CANCEL_PENDING, that wins over
-                // all COMPLETED. A mix with at least one completed and one cancelled or pending
-                // item becomes PARTIALLY_COMPLETED. A mix with none completed keeps the entry's
-                // current status.
+                // all COMPLETED. A mix with at least one completed and one cancelled, failed or
+                // pending item becomes PARTIALLY_COMPLETED. With none completed, any failed item
+                // makes it FAILED; otherwise the entry keeps its current status.
                 if (cancelPendingItems == bulkJobEntry.Documents.Length)
                 {
                     bulkJobEntry.Status = BulkOperationStatus.CANCEL_PENDING;
@@ -471,10 +485,14 @@ namespace Lanvivio.Platform.ObjectImpl
 
                 if(completedItems > 0)
                 {                    
-                    if(cancelledItems > 0 || cancelPendingItems > 0)
+                    if(cancelledItems > 0 || cancelPendingItems > 0 || failedItems > 0)
                     {
                         bulkJobEntry.Status = BulkOperationStatus.PartiallyCompleted;
                     }
+                }
+                else if (failedItems > 0)
+                {
+                    bulkJobEntry.Status = BulkOperationStatus.Failed;
                 }
             }
         }

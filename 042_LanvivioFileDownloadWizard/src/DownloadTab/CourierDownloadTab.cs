@@ -568,6 +568,7 @@ namespace Lanvivio.FileDownloadWizard.DownloadTab
                         case BulkOperationStatus.Failed:
                         // Cancelled entries get the same icon as failed ones.
                         case BulkOperationStatus.Cancelled:
+                        case BulkOperationStatus.CANCEL_PENDING:
                             resourceStatus = "error_16";
                             break;
                         case BulkOperationStatus.InProgress:

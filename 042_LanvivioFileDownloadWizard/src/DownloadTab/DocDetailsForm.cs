@@ -55,13 +55,13 @@ namespace Lanvivio.FileDownloadWizard.DownloadTab
                 docEntry.EndTime.ToString("G", CultureInfo.CurrentCulture));
 
             // The error text is looked up from the entry's error code; the code itself is shown
-            // when no text is known for it.
+            // when no text is known for it. The entry's comment follows unless it repeats that text.
             string details = docEntry.LocalFilePath ?? string.Empty;
             if (!string.IsNullOrEmpty(docEntry.ErrorCode))
             {
                 details = details + Environment.NewLine + (ILResources.GetString(docEntry.ErrorCode) ?? docEntry.ErrorCode);
             }
-            if (!string.IsNullOrEmpty(docEntry.Comment))
+            if (!string.IsNullOrEmpty(docEntry.Comment) && !details.EndsWith(docEntry.Comment))
             {
                 details = details + Environment.NewLine + docEntry.Comment;
             }

@@ -529,6 +529,7 @@ namespace Lanvivio.FileDownloadWizard.DownloadTab
                         // Canceled items share the error icon with failed ones, so the four legend
                         // states cover every status.
                         case BulkOperationStatus.Cancelled:
+                        case BulkOperationStatus.CANCEL_PENDING:
                             imgId1 = "error_16"; break;
                         case BulkOperationStatus.InProgress: imgId1 = "inprogress_16"; break;
                         case BulkOperationStatus.Pending:
