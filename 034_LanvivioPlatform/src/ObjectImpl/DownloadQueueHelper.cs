@@ -364,8 +364,8 @@ namespace Lanvivio.Platform.ObjectImpl
         /// <summary>
         /// The first matching rule wins. All COMPLETED gives COMPLETED, all CANCEL_PENDING gives
         /// CANCEL_PENDING, some completed or any partial gives PARTIALLY_COMPLETED, and then any
-        /// failed gives FAILED. Otherwise the status is left as it was. With no entries, total is 0 and the first rule marks the
-        /// job COMPLETED.
+        /// failed gives FAILED. Otherwise the status is left as it was. With no entries, total is 0
+        /// and the first rule marks the job COMPLETED.
         /// </summary>
         internal void SetBulkOperationJobStatus()
         {
