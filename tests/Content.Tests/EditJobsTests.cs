@@ -39,15 +39,7 @@ namespace Content.Tests
             string file = Path.Combine(local, "Lease Schedule.txt");
             File.WriteAllText(file, "Warehouse lease: 10 years from 2021.");
             IFolder financials = Steps.TopFolder(workspace, "Financials");
-            Steps.Select(financials, financials);
-            ActionEventArgs drop = new ActionEventArgs();
-            drop.Command = Lanvivio.Client.WSBClientV2.Common.Action.CreateFromDeskTop;
-            drop.FileSystemContent = new List<Lanvivio.Common.Utilities.LongPaths.FileSystemInfo> { new Lanvivio.Common.Utilities.LongPaths.FileInfo(file) };
-            using (Steps.Watch())
-            {
-                Steps.Details(client, drop);
-                Assert.True(SignedInClient.WaitFor(() => financials.Children.Any(c => c.Name.StartsWith("Lease Schedule"))));
-            }
+            Steps.Drop(client, financials, file, "Lease Schedule");
 
             Assert.Equal(SyncJobStatus.Completed, Steps.Update(client, ref workspace));
             Assert.Contains(Steps.TopFolder(workspace, "Financials").Children, c => c.Name.StartsWith("Lease Schedule"));

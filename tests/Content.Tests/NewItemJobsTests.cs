@@ -89,6 +89,23 @@ namespace Content.Tests
         }
 
         /// <summary>
+        /// Drops the file from the desktop into the folder's details view, as a drag does, and
+        /// waits until the folder holds the item that starts with the given name.
+        /// </summary>
+        public static void Drop(SignedInClient client, IFolder folder, string file, string name)
+        {
+            Select(folder, folder);
+            ActionEventArgs drop = new ActionEventArgs();
+            drop.Command = Lanvivio.Client.WSBClientV2.Common.Action.CreateFromDeskTop;
+            drop.FileSystemContent = new List<Lanvivio.Common.Utilities.LongPaths.FileSystemInfo> { new Lanvivio.Common.Utilities.LongPaths.FileInfo(file) };
+            using (Watch())
+            {
+                Details(client, drop);
+                Assert.True(SignedInClient.WaitFor(() => folder.Children.Any(c => c.Name.StartsWith(name))));
+            }
+        }
+
+        /// <summary>
         /// Raises an action of the named view of the main window as the view raises it.
         /// </summary>
         public static void Raise(SignedInClient client, string viewName, ActionEventArgs action)

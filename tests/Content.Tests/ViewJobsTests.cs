@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Lanvivio.Client.ClientCommon;
-using Lanvivio.Client.WSBClientV2.Common;
 using Lanvivio.Client.WSBClientV2.TableOfContents;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
@@ -100,15 +99,7 @@ namespace Content.Tests
             List<string> before = legal.Children.Select(c => c.Name).ToList();
             string file = Path.Combine(client.Folder.Path, "Holdings.csv");
             File.WriteAllText(file, "Holder,Shares\r\nNorthbridge,1200\r\n");
-            Steps.Select(legal, legal);
-            ActionEventArgs drop = new ActionEventArgs();
-            drop.Command = Lanvivio.Client.WSBClientV2.Common.Action.CreateFromDeskTop;
-            drop.FileSystemContent = new List<Lanvivio.Common.Utilities.LongPaths.FileSystemInfo> { new Lanvivio.Common.Utilities.LongPaths.FileInfo(file) };
-            using (Steps.Watch())
-            {
-                Steps.Details(client, drop);
-                Assert.True(SignedInClient.WaitFor(() => legal.Children.Any(c => c.Name.StartsWith("Holdings"))));
-            }
+            Steps.Drop(client, legal, file, "Holdings");
             Steps.Select(legal, legal);
             using (Steps.Watch())
             {
