@@ -112,7 +112,7 @@ namespace Content.Tests
 
             string target = Path.Combine(client.Folder.Path, "downloads-" + Path.GetRandomFileName());
             List<string> rows = DownloadThroughTheWizard(workspace, target, false);
-            Assert.Equal("Download process partially completed. This occurs when you download a group of files and some of those files fail to download", rows[0]);
+            Assert.Equal("Download process partially completed", rows[0]);
             Assert.Equal("Partially completed", rows[1]);
             Assert.Contains(rows, r => r.StartsWith(holdings + ": Completed "));
             Assert.Contains(rows, r => r.StartsWith(placeholder + ": Failed "));
