@@ -329,10 +329,10 @@ namespace Permissions.Tests
             Assert.True(SignedInClient.WaitFor(() => client.Server.Output.Contains("copied from document")), client.Server.Output);
             string uploaded = System.Text.RegularExpressions.Regex.Match(client.Server.Output, "Document (\\d+) Engagement letter in folder 2001 of workspace 101 ").Groups[1].Value;
             Assert.Contains("Engagement letter in folder 2003 of workspace 101 copied from document " + uploaded + " of workspace 101", client.Server.Output);
-            // The copies' update job ends a moment after the server holds them; the workspace is
-            // read again until it shows both.
+            // The copies' update job ends a moment after the server holds them, and it reads the
+            // workspace too; the workspace is read again until it shows both.
             Assert.True(SignedInClient.WaitFor(() => workspace.RetrieveWorkspaceFromServer() == Response.Success
-                && new[] { "Financials", "Legal" }.All(folder => (workspace.getTopLevelFolders().Single(f => f.Name == folder).Children ?? new IContent[0])
+                && new[] { "Financials", "Legal" }.All(folder => (workspace.getTopLevelFolders() ?? new IFolder[0]).Where(f => f.Name == folder).SelectMany(f => f.Children ?? new IContent[0])
                     .Any(c => c.Name == "Engagement letter" && Region(c) == "APAC"))), client.Server.Output);
         }
 

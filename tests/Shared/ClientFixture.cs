@@ -56,7 +56,9 @@ namespace ClientFixture
 
         private void OnTick(object sender, EventArgs e)
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !answered.Contains(f)).ToList())
+            // A form that shows the wait cursor is still loading, as a user sees; it is answered
+            // on a later tick.
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Cursor != Cursors.WaitCursor && !answered.Contains(f)).ToList())
             {
                 Action<Form> answer;
                 if (form is ILMessageBox)
