@@ -118,7 +118,8 @@ namespace FileSplitUI.Tests
                 timer.Interval = 200;
                 timer.Tick += (sender, e) =>
                 {
-                    T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    // A form that shows the wait cursor is still loading; the steps wait for it.
+                    T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Cursor != Cursors.WaitCursor);
                     if (form == null)
                     {
                         return;
