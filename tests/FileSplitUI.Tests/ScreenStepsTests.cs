@@ -118,8 +118,7 @@ namespace FileSplitUI.Tests
                 timer.Interval = 200;
                 timer.Tick += (sender, e) =>
                 {
-                    // A form that shows the wait cursor is still loading; the steps wait for it.
-                    T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Cursor != Cursors.WaitCursor);
+                    T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
                     if (form == null)
                     {
                         return;
