@@ -301,7 +301,7 @@ namespace DevExpress.XtraRichEdit.Layout.Engine {
 		protected internal virtual bool IsWordDuplicated(string word) {
 			if (word != previousWord)
 				return false;
-			DocumentModelPosition from = this.WordIterator.MoveBack(wordInfo.End);
+			DocumentModelPosition from = this.WordIterator.MoveBack(wordInfo.Start);
 			string text = this.DocumentModel.PieceTable.GetPlainText(from, wordInfo.Start);
 			// Treated as a repeat only when the text between the two positions, without its last
 			// character and spaces, is empty; for example, a single space gives an empty
