@@ -130,8 +130,8 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
         {
             get { return filePath; }
             // Has no equality guard, so FilePath always fires. SelectedFileUri is only rebuilt
-            // when the file exists and becomes null otherwise, yet no SelectedFileUri notification
-            // is raised.
+            // when the file exists and becomes null otherwise, and a SelectedFileUri notification
+            // is raised as well.
             set 
             {
                 filePath = value;
@@ -140,6 +140,7 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
                 else
                     selectedFileUri = null;
                 FirePropertyChanged("FilePath"); 
+                FirePropertyChanged("SelectedFileUri");
             }
         }
 
