@@ -5,8 +5,8 @@ using Lanvivio.Common.Utilities;
 namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
 {
     /// <summary>
-    /// One row of distribution detail. Several setters fire lower-case field names, which will not
-    /// match bindings on the property names.
+    /// One row of distribution detail. Each setter raises its own property name, which
+    /// matches bindings on the property names.
     /// </summary>
     public class DistributionDetailsUIObject : NotifyPropertyChangedBase, IUIObject
     {
@@ -38,8 +38,8 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             {
                 if (mappingColumn == value) return;
                 mappingColumn = value; 
-                // Raises the lower-case field name, not "MappingColumn".
-                FirePropertyChanged("mappingColumn");
+                // Raises the property name "MappingColumn".
+                FirePropertyChanged("MappingColumn");
             }
         }
 
@@ -50,7 +50,7 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             {
                 if (status == value) return;
                 status = value;
-                // Status is the one property here that raises its actual property name.
+                // Status raises its actual property name, as the other properties do.
                 FirePropertyChanged("Status");
             }
         }
@@ -62,7 +62,7 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             {
                 if (errorMessage == value) return;
                 errorMessage = value;
-                FirePropertyChanged("errorMessage");
+                FirePropertyChanged("ErrorMessage");
             }
         }
 
@@ -73,7 +73,7 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             {
                 if (folderName == value) return;
                 folderName = value;
-                FirePropertyChanged("folderName");
+                FirePropertyChanged("FolderName");
             }
         }
 
@@ -84,7 +84,7 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             {
                 if (fileName == value) return;
                 fileName = value;
-                FirePropertyChanged("fileName");
+                FirePropertyChanged("FileName");
             }
         }
 
@@ -95,7 +95,7 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             {
                 if (publication == value) return;
                 publication = value;
-                FirePropertyChanged("publication");
+                FirePropertyChanged("Publication");
             }
         }
 
@@ -106,7 +106,7 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             {
                 if (group == value) return;
                 group = value;
-                FirePropertyChanged("group");
+                FirePropertyChanged("Group");
             }
         }
     }
