@@ -273,8 +273,8 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             bool useDefaultAlertSubject, bool useDefaultAlertNote, string alertSubjectError, string alertNoteError, string modifiedFileName, bool showCustomizingAlertsOption,
             bool showDelayPermissionsOption, bool isFlupEnabled, bool uniqueDocumentFound, bool sendMeAlertCopy)
         {
-            // Effective-date and DRM flags, row-invalid, workspace and folder selection, and the
-            // alert-section flag are not among the parameters and keep their current values.
+            // Row-invalid, workspace and folder selection, and the alert-section flag are not
+            // among the parameters and keep their current values.
             this.mappingColumnName = mappingColumnName;
             this.group = group;
             this.workspaceName = workspaceName;
@@ -291,6 +291,8 @@ namespace Lanvivio.Client.FileSplit.UI.Common.DataClasses
             this.noSaving = noSaving;
             this.sendAlert = sendAlert;
             this.errorMessage = errorMessage;
+            this.effectiveDateEnabled = effectiveDateEnabled;
+            this.drmEnabled = drmEnabled;
             this.overrideAlertPreference = overrideAlertPreference;
             this.overrideAlertPreferenceEnabled = overrideAlertPreferenceEnabled;
             this.canAssignPermissionsOnExecution = canAssignPermissionsOnExecution;
