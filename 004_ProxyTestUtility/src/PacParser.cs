@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 
 namespace ProxyTestUtility
@@ -19,10 +20,15 @@ namespace ProxyTestUtility
         public static extern int pacparser_parse_pac(string pacfile);
 
         /// <summary>
-        /// A string return value makes the marshaller free the native buffer after copying it.
+        /// The native buffer is owned by the library, so it is copied here and not freed.
         /// </summary>
         [DllImport("pacparser.dll", EntryPoint = "pacparser_find_proxy")]
-        public static extern string pacparser_find_proxy(string url, string host);
+        private static extern IntPtr pacparser_find_proxy_native(string url, string host);
+
+        public static string pacparser_find_proxy(string url, string host)
+        {
+            return Marshal.PtrToStringAnsi(pacparser_find_proxy_native(url, host));
+        }
 
         [DllImport("pacparser.dll", EntryPoint = "pacparser_cleanup")]
         public static extern void pacparser_cleanup();
@@ -31,10 +37,16 @@ namespace ProxyTestUtility
         public static extern int pacparser_parse_pac_file(string pacfile);
 
         /// <summary>
-        /// Takes the PAC file, URL and host in one call and returns the proxy string.
+        /// Takes the PAC file, URL and host in one call and returns the proxy string, copied from
+        /// the native buffer without freeing it.
         /// </summary>
         [DllImport("pacparser.dll", EntryPoint = "pacparser_just_find_proxy")]
-        public static extern string pacparser_just_find_proxy(string pacfile, string url, string host);
+        private static extern IntPtr pacparser_just_find_proxy_native(string pacfile, string url, string host);
+
+        public static string pacparser_just_find_proxy(string pacfile, string url, string host)
+        {
+            return Marshal.PtrToStringAnsi(pacparser_just_find_proxy_native(pacfile, url, host));
+        }
 
     }
 }
