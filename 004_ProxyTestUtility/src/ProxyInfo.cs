@@ -689,7 +689,15 @@ namespace ProxyTestUtility
                 string[] proxyAddresses = p_strProxyAddresses.Split(';');
                 foreach (string eachProxy in proxyAddresses)
                 {
-                    proxy = this.SetProxy(eachProxy, p_strEndPointURL, NetworkCredential, true);
+                    try
+                    {
+                        proxy = this.SetProxy(eachProxy, p_strEndPointURL, NetworkCredential, true);
+                    }
+                    catch (Exception)
+                    {
+                        proxy = null;
+                        continue;
+                    }
                     if (this.IsProxyConnected)
                     {
                         return proxy;
