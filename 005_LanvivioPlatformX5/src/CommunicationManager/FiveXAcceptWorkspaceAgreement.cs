@@ -72,9 +72,9 @@ namespace Lanvivio.Platform.X5.CommunicationManager
 					performOperation();
 					return;
 				}
-				// Set to 0 instead of -1 after a final failure, so the next call on this instance
-				// does not reload the budget and gets no retries.
-				leftRetries = 0;
+				// Reset to -1 after a final failure, so the next call on this instance
+				// reloads the configured budget.
+				leftRetries = -1;
                 ILCBaseApplicationException exceptiontobethrown;
                 if (exception.Code.Name.Equals(MessageErrorCode.ERROR_CODE_INVALID_SESSION_EXCEPTION) || exception.Code.Name.Equals(MessageErrorCode.ERROR_CODE_SESSION_NOT_FOUND_EXCEPTION))
                 {
@@ -123,7 +123,8 @@ namespace Lanvivio.Platform.X5.CommunicationManager
 					return;
 				}
 				// When retries run out, the fault is passed to the handler and rethrown without
-				// conversion, and the budget is not reset.
+				// conversion, and the budget is reset for the next call.
+				leftRetries = -1;
 				ILCException.HandleException(e);
 				throw e;
 			}
