@@ -143,9 +143,10 @@ namespace Lanvivio.Platform.X5.CommunicationManager
               
                 
                 List<nameValueNode> latestInfo = new List<nameValueNode>();
-                // The existing info entries are kept and the flag is appended; if one named
-                // suppressWelcomeAlert already exists, the list then holds it twice.
+                // The existing info entries are kept and the flag is appended; any existing entry
+                // named suppressWelcomeAlert is replaced by it.
                 latestInfo.AddRange(apiWorkspaceData.info);
+                latestInfo.RemoveAll(node => node.name == "suppressWelcomeAlert");
                 nameValueNode workspaceProps = new nameValueNode();
                
                 workspaceProps.name = "suppressWelcomeAlert";
