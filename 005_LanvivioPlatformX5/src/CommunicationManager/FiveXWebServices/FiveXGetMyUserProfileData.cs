@@ -33,8 +33,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager.FiveXWebServices
             {
                 performWebServiceOperation();
                 ILCLogging.HandleLogging("Exiting Method: GetMyUserProfileData", LogMessageType.Inforamtion, LogMessagePriority.High);
-                // This can be null if performOperation swallowed a permission fault, since
-                // userProfileData starts as null.
+                // This can be null if the user service returned no profile data.
                 return userProfileData;
             }
             catch (WebServiceCommunicationException ilcEx)
@@ -72,12 +71,14 @@ namespace Lanvivio.Platform.X5.CommunicationManager.FiveXWebServices
                     PermissionException pe = new PermissionException("User not authorized" , ilcex);
                     pe.ErrorCode = "IL_3_003_003";
                     ILCException.HandleException(pe, LogMessageType.ExceptionMessage);
+                    throw pe;
                 }
                 else if (ilcex.Code.Name.Equals(MessageErrorCode.ERROR_CODE_PRIVATE_CONTENT_PERMISSION_EXCEPTION))
                 {
                     PermissionException pe = new PermissionException("User not authorized" , ilcex);
                     pe.ErrorCode = "IL_3_003_005";
                     ILCException.HandleException(pe, LogMessageType.ExceptionMessage);
+                    throw pe;
                 }
                 else
                 {
