@@ -16,8 +16,8 @@ namespace Lanvivio.Platform.X5.CommunicationManager.FiveXWebServices
     {
         WebserviceObjectsClass m_webserviceObjectsClass;
         /// <summary>
-        /// Starts as true, so if the service call fails with a swallowed exception the last stored
-        /// value is returned.
+        /// Starts as true; an invalid-session or session-not-found fault sets it to false, and any
+        /// other swallowed exception leaves the last stored value to be returned.
         /// </summary>
         bool isSessionAlive = true;
 
@@ -68,6 +68,10 @@ namespace Lanvivio.Platform.X5.CommunicationManager.FiveXWebServices
             }
             catch (SoapHeaderException e)
             {
+                if (e.Code.Name.Equals(MessageErrorCode.ERROR_CODE_INVALID_SESSION_EXCEPTION) || e.Code.Name.Equals(MessageErrorCode.ERROR_CODE_SESSION_NOT_FOUND_EXCEPTION))
+                {
+                    isSessionAlive = false;
+                }
                 ILCException.HandleException(e, LogMessageType.EXCEPTION);
             }
             catch (WebException e)
