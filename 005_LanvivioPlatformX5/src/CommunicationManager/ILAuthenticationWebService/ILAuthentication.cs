@@ -193,7 +193,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager.ILAuthenticationWebService
                     System.Runtime.Remoting.Messaging.CallContext.SetData("NewTicketNumber", new CallContextTicketNumber(authenticateReply.TicketNumber));
 
                     ILCLogging.HandleLogging("CredentialStorage.AddTicketUser End", LogMessageType.METHOD_CALL, LogMessagePriority.LOW);
-                    ILCLogging.HandleLogging("Login call Authentication Response Success =>AuthenticateReply.TicketNumber:" + authenticateReply.TicketNumber, LogMessageType.METHOD_CALL, LogMessagePriority.LOW);
+                    ILCLogging.HandleLogging("Login call Authentication Response Success =>AuthenticateReply.TicketNumber:" + (string.IsNullOrEmpty(authenticateReply.TicketNumber) ? string.Empty : "****"), LogMessageType.METHOD_CALL, LogMessagePriority.LOW);
 
                     //change internal or external state
                     p_NetworkStatus = NetWorkStatus.Online;
