@@ -168,7 +168,7 @@ namespace Lanvivio.Common.BusinessObject
             string proxyaddresses = string.Empty;            
             try
             {
-                proxyaddresses = GetProxyFromPACFileAtRunTime(proxyaddresses, p_strEndPointURL);
+                proxyaddresses = Lanvivio.Common.Utilities.Proxy.GetProxyForUrlUsingPac(p_strEndPointURL, p_strPACFileURL);
                 return proxyaddresses;
             }
             catch (Exception ex)
@@ -277,9 +277,10 @@ namespace Lanvivio.Common.BusinessObject
                     {
                         // The check downloads and reads the whole release page; a failure here
                         // marks the proxy as not connected.
-                        HttpWebResponse response = webRequest.GetResponse() as HttpWebResponse;
-
-                        getXMLDocumentFromResponse(response);
+                        using (HttpWebResponse response = webRequest.GetResponse() as HttpWebResponse)
+                        {
+                            getXMLDocumentFromResponse(response);
+                        }
                         
                         return objProxy;
                     }
@@ -419,8 +420,10 @@ namespace Lanvivio.Common.BusinessObject
                 {
                     if (p_blnIsCheck)
                     {
-                        HttpWebResponse response = webRequest.GetResponse() as HttpWebResponse;
-                        getXMLDocumentFromResponse(response);
+                        using (HttpWebResponse response = webRequest.GetResponse() as HttpWebResponse)
+                        {
+                            getXMLDocumentFromResponse(response);
+                        }
                        
                         return objProxy;
                     }

@@ -180,7 +180,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             string proxyaddresses = string.Empty;
             try
             {
-                proxyaddresses = GetProxyFromPACFileAtRunTime(proxyaddresses, p_strEndPointURL);
+                proxyaddresses = Proxy.GetProxyForUrlUsingPac(p_strEndPointURL, p_strPACFileURL);
                 return proxyaddresses;
             }
             catch (Exception ex)
@@ -304,8 +304,10 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             {
                 if (p_blnIsCheck)
                 {
-                    var httpWebResponse = httpWebRequest.GetResponse() as HttpWebResponse;
-                    getXMLDocumentFromResponse(httpWebResponse);
+                    using (var httpWebResponse = httpWebRequest.GetResponse() as HttpWebResponse)
+                    {
+                        getXMLDocumentFromResponse(httpWebResponse);
+                    }
                     return webProxy;
                 }
             }
@@ -450,8 +452,10 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             {
                 if (p_blnIsCheck)
                 {
-                    var httpResponse = httpWebRequest.GetResponse() as HttpWebResponse;
-                    getXMLDocumentFromResponse(httpResponse);
+                    using (var httpResponse = httpWebRequest.GetResponse() as HttpWebResponse)
+                    {
+                        getXMLDocumentFromResponse(httpResponse);
+                    }
                     return webProxy;
                 }
 

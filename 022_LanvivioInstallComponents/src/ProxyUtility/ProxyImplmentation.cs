@@ -196,7 +196,7 @@ namespace Lanvivio.InstallComponents.ProxyUtility
             string p_ProxyAddresses = string.Empty;
             try
             {
-                p_ProxyAddresses = this.GetProxyFromPACFileAtRunTime(p_ProxyAddresses, p_strEndPointURL);
+                p_ProxyAddresses = Proxy.GetProxyForUrlUsingPac(p_strEndPointURL, p_strPACFileURL);
                 return p_ProxyAddresses;
             }
             catch (Exception)
@@ -239,8 +239,7 @@ namespace Lanvivio.InstallComponents.ProxyUtility
             string[] p_lstParmeters = new string[2];
             p_lstParmeters[0] = p_strEndPointURL;
             // The script location comes from the field that GetProxies sets. A call that does not
-            // go through GetProxies uses whatever value the field already holds, and the
-            // overload's location parameter is never read.
+            // go through GetProxies uses whatever value the field already holds.
             p_lstParmeters[1] = this.m_strPACFileURL;
 
             p_proxyaddresses = Proxy.GetProxyForUrlUsingPac(p_lstParmeters[0], p_lstParmeters[1]);
@@ -329,8 +328,10 @@ namespace Lanvivio.InstallComponents.ProxyUtility
             {
                 if (p_blnIsCheck)
                 {
-                    webResponse = requestObject.GetResponse() as System.Net.HttpWebResponse;
-                    getXMLDocumentFromResponse(webResponse);
+                    using (webResponse = requestObject.GetResponse() as System.Net.HttpWebResponse)
+                    {
+                        getXMLDocumentFromResponse(webResponse);
+                    }
                 }
             }
             catch (WebException exception)
@@ -473,8 +474,10 @@ namespace Lanvivio.InstallComponents.ProxyUtility
             {
                 if (p_blnIsCheck)
                 {
-                    HttpWebResponse webResponse = requestObject.GetResponse() as System.Net.HttpWebResponse;
-                    getXMLDocumentFromResponse(webResponse);
+                    using (HttpWebResponse webResponse = requestObject.GetResponse() as System.Net.HttpWebResponse)
+                    {
+                        getXMLDocumentFromResponse(webResponse);
+                    }
                 }
             }
             catch (WebException)
