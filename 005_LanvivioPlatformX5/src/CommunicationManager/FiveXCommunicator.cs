@@ -276,7 +276,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 // The configured value is in seconds. "INFINITE" (any case, surrounding spaces
                 // ignored) yields the timeout field, -1 by default, which WebClientProtocol treats
                 // as no limit.
-                if (timeoutValue.ToUpper().Trim() == INFINITETIME)
+                if (timeoutValue != null && timeoutValue.ToUpper().Trim() == INFINITETIME)
                 {
                     _timeout = timeout;
                 }

@@ -67,8 +67,6 @@ namespace Lanvivio.Platform.X5.CommunicationManager
 
                 performOperation();
                 leftRetries = -1;
-                ServicePointManager.ServerCertificateValidationCallback -=
-                    ValidateRemoteCertificate;
                 return true;
             }
             catch (WebException wex)
@@ -98,8 +96,14 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     {
                         exc.ErrorCode = "IL_3_012_011";
                     }
+                    leftRetries = -1;
                     throw exc;
                 }
+            }
+            finally
+            {
+                ServicePointManager.ServerCertificateValidationCallback -=
+                    ValidateRemoteCertificate;
             }
         }
 
@@ -115,7 +119,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 strTimeOut = BusinessConfiguration.GetConfigurationValue(REQUESTTIMEOUT);
                 int iTimeout = 100; //default value
 
-                if (strTimeOut.ToUpper().Trim() == INFINITETIME)
+                if (strTimeOut != null && strTimeOut.ToUpper().Trim() == INFINITETIME)
                 {
                     iTimeout = timeout;
                 }

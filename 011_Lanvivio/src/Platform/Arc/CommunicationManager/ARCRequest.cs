@@ -165,7 +165,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 // Every branch below replaces this starting value.
                 Int32 outTimeout = 100;
 
-                if (inTimeout.ToUpper().Trim() == INFINITETIME)
+                if (inTimeout != null && inTimeout.ToUpper().Trim() == INFINITETIME)
                 {
                     // INFINITE yields the timeout field, which is -1 unless a subclass changes it.
                     outTimeout = this.timeout;
