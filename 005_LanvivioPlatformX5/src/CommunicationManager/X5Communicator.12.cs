@@ -263,10 +263,9 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                                     UserData userData = new UserData();
                                     if (!string.IsNullOrEmpty(memberData.User.CurrentId))
                                     {
-                                        // This branch parses the whole CurrentId, without removing
-                                        // a dotted prefix, so an id such as "a.b.42" throws
-                                        // FormatException here.
-                                        userData.id = Int64.Parse(memberData.User.CurrentId);
+                                        // As for added members, only the part of CurrentId after
+                                        // the last dot is sent.
+                                        userData.id = Int64.Parse(memberData.User.CurrentId.Substring(memberData.User.CurrentId.LastIndexOf(".") + 1));
                                         userData.version = memberData.User.Version;
                                         if (memberData.GroupMemberRoles != null && memberData.GroupMemberRoles.Length > 0)
                                         {
