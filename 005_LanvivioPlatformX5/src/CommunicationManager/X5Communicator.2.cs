@@ -342,7 +342,10 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                         // exception is caught below, so the caller gets only the names added
                         // before that entry. A null first or last name is joined as an empty
                         // string, so the result keeps the space, e.g. "Ann ".
-                        UserNameList.Add(apiUser.email, apiUser.firstName + " " + apiUser.lastName);
+                        if (apiUser != null)
+                        {
+                            UserNameList.Add(apiUser.email, apiUser.firstName + " " + apiUser.lastName);
+                        }
                     }
                 }
 
