@@ -70,7 +70,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             }
                         case "BUYER":
                             {
-                                template.TemplateSettings.CollaborationGroupEnabled = true;
+                                template.TemplateSettings.CollaborationGroupEnabled = false;
                                 template.TemplateSettings.BuyerGroupEnabled = true;
                                 break;
                             }
