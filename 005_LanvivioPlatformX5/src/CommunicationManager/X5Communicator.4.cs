@@ -147,7 +147,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
         /// <param name="data"></param>
         private void downloadAttachments(X5Workspace x5Workspace, X5Comment comment, apiCommentData data)
         {
-            foreach (Lanvivio.Platform.X5.PlatformX5WebProxies.CommentService.apiAttachmentPartial attData in data.attachments)
+            foreach (Lanvivio.Platform.X5.PlatformX5WebProxies.CommentService.apiAttachmentPartial attData in data.attachments ?? new Lanvivio.Platform.X5.PlatformX5WebProxies.CommentService.apiAttachmentPartial[0])
             {
               X5Attachment att = new X5Attachment(x5Workspace);
               // Comment attachments get an empty MIME type. Publication attachments below leave it
@@ -443,6 +443,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 {
                     foreach (apiOrganizerResultData r in results)
                     {
+                        myServerReport = new ServerReport();
                         // A fault code of "0" marks success. Any other code marks the matching
                         // command as failed with the server's description.
                         if (r.faultCode == "0")
