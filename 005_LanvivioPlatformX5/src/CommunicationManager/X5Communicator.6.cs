@@ -188,6 +188,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     // actions in this chunk.
                     foreach (apiOrganizerResultData result in results)
                     {
+                        sr = new ServerReport();
                         // A fault code of "0" means the service completed that entity. Any other
                         // code is recorded as a failure, with the service's own description as the
                         // reason.
@@ -342,6 +343,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 {
                     foreach (apiOrganizerResultData result in results)
                     {
+                        sr = new ServerReport();
                         // On success the command is completed. On failure the service description
                         // goes into both Message and FaultDescription of the report.
                         if (result.faultCode == "0")
