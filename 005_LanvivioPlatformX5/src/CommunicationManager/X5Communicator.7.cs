@@ -46,8 +46,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     IWorkspaceUser[] usersToAlert;
                     // A group key must be an X5WorkspaceUserGroup, and any other key must be an
                     // AbstractWorkspaceUser, or the casts below throw InvalidCastException. For a
-                    // user key, ilGroupID holds the user's own ID, so the ACL comparisons further
-                    // down test that ID against group IDs.
+                    // user key, ilGroupID holds the user's own ID.
                     if (wsObject is IWorkspaceUserGroup)
                     {
                         usersToAlert = ((X5WorkspaceUserGroup)wsObject).Members;
@@ -224,7 +223,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                                 {
                                     foreach (IGroupPermission acl in acls)
                                     {
-                                        if (((IUserGroup)acl.WorkspaceUserGroup).CurrentID.CompareTo(ilGroupID) == 0)
+                                        if (!(wsObject is IWorkspaceUserGroup) || ((IUserGroup)acl.WorkspaceUserGroup).CurrentID.CompareTo(ilGroupID) == 0)
                                         {
                                             PlatformX5WebProxies.AlertService.apiAlertData alert = new PlatformX5WebProxies.AlertService.apiAlertData();
 
@@ -271,6 +270,10 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                                                 }
                                                 alert.eventType = eventType;
                                                 fiveX.sendAlert(WorkspaceURI, alert);
+                                                if (!(wsObject is IWorkspaceUserGroup))
+                                                {
+                                                    break;
+                                                }
                                             }
 
                                         }
