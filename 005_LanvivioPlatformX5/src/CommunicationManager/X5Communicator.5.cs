@@ -519,6 +519,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     // Results are assumed to match the chunk's commands in order, one for each.
                     foreach (apiOrganizerResultData ard in resultData)
                     {
+                        r = new ServerReport();
                         if (ard.faultCode == "0")
                         {
                             r.FaultCode = ard.faultCode;
@@ -539,8 +540,6 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                         syncFolderCmds[i].WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(ard.faultCode, ard.faultCode, ErrorCodeDestination.ClientSync);
                         syncFolderCmds[i].EndDateTime = System.DateTime.Now;
                         i++;
-                        // Every entry added refers to the same ServerReport object, so all entries
-                        // show the last result.
                         report.Add(r);
                     }
                 }

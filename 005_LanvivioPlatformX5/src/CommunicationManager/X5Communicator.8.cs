@@ -351,6 +351,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 {
                     foreach (PlatformX5WebProxies.OrganizerService.apiOrganizerResultData result in results)
                     {
+                        sysReport = new ServerReport();
                         // A fault code of "0" means the action succeeded. Any other value is
                         // treated as a failure, and its description becomes the command's error
                         // reason.
@@ -536,6 +537,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 {
                     foreach (PlatformX5WebProxies.OrganizerService.apiOrganizerResultData result in results)
                     {
+                        sysReport = new ServerReport();
                         if (result.faultCode == "0")
                         {
                             sysReport.FaultCode = result.faultCode;
