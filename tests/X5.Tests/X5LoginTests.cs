@@ -95,6 +95,35 @@ namespace X5.Tests
             Assert.Contains("Invalid user name or password", refused.Message);
         }
 
+        [Fact]
+        public void RealSessionSignInKeepsTheGivenIamTokens()
+        {
+            ICommunicator communicator = (ICommunicator)Activator.CreateInstance(typeof(X5Communicator));
+            User user = null;
+            WProxy proxy = null;
+            // A password sign-in first binds the context that the profile call of the session
+            // sign-in runs with.
+            communicator.login(Credentials(RightPassword), false, ref user, ref proxy);
+
+            ISession session = communicator.loginWithSession("GSID-ann", "IAM-ann", "CSID-ann", "ACCESS-ann", "REFRESH-ann", true, false, string.Empty, ref user, ref proxy);
+
+            Assert.Equal("GSID-ann", session.getGlobalSessionID());
+            Assert.Equal("ACCESS-ann", session.getIAMAccessToken());
+            Assert.Equal("REFRESH-ann", session.getIAMRefreshToken());
+            Assert.Equal(UserName, user.Name);
+        }
+
+        [Fact]
+        public void SessionTheServerNoLongerKnowsIsNotReportedAlive()
+        {
+            ICommunicator communicator = (ICommunicator)Activator.CreateInstance(typeof(X5Communicator));
+            User user = null;
+            WProxy proxy = null;
+            communicator.login(Credentials(RightPassword), false, ref user, ref proxy);
+
+            Assert.False(communicator.IsServerAlive());
+        }
+
         private static Credential Credentials(string password)
         {
             Credential credential = new Credential();
@@ -116,7 +145,8 @@ namespace X5.Tests
         /// Answers the Authentication operation of /ILCGLServices/ilauthentication: the session ids
         /// for the known user and password, otherwise a SOAP fault "code###text" without detail.
         /// The Arc /services/sessions and /services/users calls of that session get the user's id
-        /// and profile. Every other request gets 404.
+        /// and profile. The SOAP session service answers every call with its invalid-session fault.
+        /// Every other request gets 404.
         /// </summary>
         private void Serve()
         {
@@ -162,6 +192,17 @@ namespace X5.Tests
                     }
                     byte[] bytes = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?>"
                         + "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" + body + "</soap:Body></soap:Envelope>");
+                    response.ContentType = "text/xml; charset=utf-8";
+                    response.ContentLength64 = bytes.Length;
+                    response.OutputStream.Write(bytes, 0, bytes.Length);
+                }
+                else if (context.Request.HttpMethod == "POST" && context.Request.Url.AbsolutePath.EndsWith("/x5/SessionService", StringComparison.OrdinalIgnoreCase))
+                {
+                    // The session service has no live sessions, so it answers with its invalid-session fault.
+                    byte[] bytes = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?>"
+                        + "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><soap:Fault>"
+                        + "<faultcode>soap:INVALID_SESSION_EXCEPTION</faultcode><faultstring>Session is not valid</faultstring></soap:Fault></soap:Body></soap:Envelope>");
+                    response.StatusCode = 500;
                     response.ContentType = "text/xml; charset=utf-8";
                     response.ContentLength64 = bytes.Length;
                     response.OutputStream.Write(bytes, 0, bytes.Length);

@@ -189,9 +189,9 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                            }
                            var impl = new FiveXCommunicator(sessionId);
                            ILCLogging.HandleLogging("impl is  " + (impl != null ? "Not null" : "Null:" + DateTime.Now), LogMessageType.DEBUG, LogMessagePriority.LOW);
-                           // The tokens come from the exchanged session object, not from the
-                           // method parameters of the same name.
-                           ilContext ILContext = impl.loginWithSession(sessionId, sessions.iamToken, sessions.connectsid, sessions.iamAccessToken, sessions.iamRefreshToken, endOtherSessions
+                           // For a real session the tokens are the method parameters; otherwise they
+                           // come from the exchanged session object.
+                           ilContext ILContext = impl.loginWithSession(sessionId, isRealSession ? iamToken : sessions.iamToken, isRealSession ? connectSid : sessions.connectsid, isRealSession ? iamAccessToken : sessions.iamAccessToken, isRealSession ? iamRefreshToken : sessions.iamRefreshToken, endOtherSessions
                                                                                               , out networkAccessStatus, out UserConnectedToInfo, ref proxy, out iLServicesAccessStatus);
                            ILCLogging.HandleLogging(" impl.loginWithSession completed  :" + DateTime.Now, LogMessageType.DEBUG, LogMessagePriority.LOW);
                            ILCLogging.HandleLogging(" impl.getUserData started :" + DateTime.Now, LogMessageType.DEBUG, LogMessagePriority.LOW);
@@ -229,7 +229,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                                user.SetILServicesScheduleMaintenanceTime(MaintenanceModeUtility.Instance.ILServicesInScheduleMaintenance);
                            }
                            ILCLogging.HandleLogging("setNetWorkStatus completed : " + DateTime.Now, LogMessageType.DEBUG, LogMessagePriority.LOW);
-                           string username = string.Empty;
+                           string username = userData != null ? userData.EmailId : string.Empty;
                            if (userData != null)
                            {
                                user.SetUserURI("urn:Lanvivio:USER." + userData.UserID);
@@ -272,7 +272,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                            {
                                session.setCsfToken(csfToken);
                            }
-                           session.SetIAMTokens(sessions.iamAccessToken, sessions.iamRefreshToken);
+                           session.SetIAMTokens(isRealSession ? iamAccessToken : sessions.iamAccessToken, isRealSession ? iamRefreshToken : sessions.iamRefreshToken);
                      }
                      catch (Exception ex)
                      {
@@ -697,15 +697,18 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     ex.ErrorCode = "IL_1_50_4";
                     throw ex;
                 }
+            }
 
-                // Preferences are sent only when the server asked for them and the user has since
-                // supplied them. This runs after the agreement check, so nothing is saved while an
-                // agreement is still pending.
-                if (workspace.NeedToSetPublicPrivatePreferences && workspace.PublicPrivatePreferencesSet)
-                {
-                    SetMyPVPPreferences(workspace.ILuri, workspace.PublicPrivateContent);
-                }
+            // Preferences are sent only when the server asked for them and the user has since
+            // supplied them. This runs after the agreement check, so nothing is saved while an
+            // agreement is still pending.
+            if (workspace.NeedToSetPublicPrivatePreferences && workspace.PublicPrivatePreferencesSet)
+            {
+                SetMyPVPPreferences(workspace.ILuri, workspace.PublicPrivateContent);
+            }
 
+            if (!workspace.AgreementAccepted)
+            {
                 // This guard and the flag set after it make acceptance go to the server at most
                 // once per workspace object, even if this method runs again.
                 if (!workspace.isAgreementCallDone)

@@ -123,7 +123,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 user.setNetWorkStatus(NetWorkStatus.Default);
                 ILCLogging.HandleLogging("setNetWorkStatus completed : " + DateTime.Now, LogMessageType.Error, LogMessagePriority.LOW); //Leave this.
-                string userName = string.Empty;
+                string userName = userdata != null ? userdata.EmailId : string.Empty;
                 if (userdata != null)
                 {
                     user.SetUserURI("urn:Lanvivio:USER." + userdata.UserID);
@@ -131,8 +131,6 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     user.FirstName = userdata.FirstName;
                     user.LastName = userdata.LastName;
                 }
-                // This call always runs after the block above, so the user name ends up as the
-                // empty string even when user data supplied an e-mail address.
                 user.setName(userName);
                 user.setConnectedTo(CommonUtilities.GetDomainNameFromURL(connectedTo));
                 ILCLogging.HandleLogging("Exiting Method - ArcCommunicator.loginWithSession at :" + DateTime.Now, LogMessageType.Error, LogMessagePriority.LOW); //Leave this.
