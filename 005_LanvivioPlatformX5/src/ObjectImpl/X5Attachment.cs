@@ -369,7 +369,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                         if (hasStatus(ChangeStatus.Moved))
                         {
                             CompareResult compRes = new CompareResult(Id);
-                            compareRes.IsMoved = true;
+                            compRes.IsMoved = true;
                             compareResults.Add(compRes);
                         }
                     }
@@ -768,10 +768,10 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             {
                 if ((!string.IsNullOrEmpty(suffix)) && documentNameWithoutExt.EndsWith(suffix))
                 {
-                    // This keeps the last (maxLimit − extension length − suffix length) characters
+                    // This keeps the first (maxLimit − extension length − suffix length) characters
                     // of the stem before the suffix. For example, a stem of "abcdefgh(1)" (length
-                    // 11) with ".pdf" and a limit of 10 keeps "ab", which then gives "ab(1).pdf".
-                    documentNameWithoutExt = documentNameWithoutExt.Remove(documentNameWithoutExt.Length - (suffix.Length + documentNameWithoutExt.Length - (extension.Length + maxLimit)));
+                    // 11) with ".pdf" and a limit of 10 keeps "abc", which then gives "abc(1).pdf".
+                    documentNameWithoutExt = documentNameWithoutExt.Remove(documentNameWithoutExt.Length - (suffix.Length + documentNameWithoutExt.Length + extension.Length - maxLimit));
                     if (!EvaluateDuplicateNames(documentNameWithoutExt + suffix))
                     {
                         Name = documentNameWithoutExt + suffix;
@@ -786,9 +786,9 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     }
                     return;
                 }
-                // Remove(maxLimit) keeps the first maxLimit characters of the stem. The extension
+                // This keeps at most the first maxLimit characters of the stem. The extension
                 // is then added on top, so the result can still be longer than maxLimit.
-                documentNameWithoutExt = documentNameWithoutExt.Remove(maxLimit);
+                documentNameWithoutExt = documentNameWithoutExt.Substring(0, Math.Min(maxLimit, documentNameWithoutExt.Length));
                 if (EvaluateDuplicateNames(documentNameWithoutExt))
                 {
                     Name = documentNameWithoutExt + extension;
@@ -818,7 +818,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             {
                 if ((!string.IsNullOrEmpty(suffix)) && documentNameWithoutExt.EndsWith(suffix))
                 {
-                    documentNameWithoutExt = documentNameWithoutExt.Remove(documentNameWithoutExt.Length - (suffix.Length + documentNameWithoutExt.Length - (extension.Length + maxLimit)));
+                    documentNameWithoutExt = documentNameWithoutExt.Remove(documentNameWithoutExt.Length - (suffix.Length + documentNameWithoutExt.Length + extension.Length - maxLimit));
                     if (!EvaluateDuplicateNames(documentNameWithoutExt + suffix))
                     {
                         Name = documentNameWithoutExt + suffix;
@@ -831,7 +831,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     }
                     return;
                 }
-                documentNameWithoutExt = documentNameWithoutExt.Remove(maxLimit);
+                documentNameWithoutExt = documentNameWithoutExt.Substring(0, Math.Min(maxLimit, documentNameWithoutExt.Length));
                 if (EvaluateDuplicateNames(documentNameWithoutExt))
                 {
                     Name = documentNameWithoutExt + extension;
