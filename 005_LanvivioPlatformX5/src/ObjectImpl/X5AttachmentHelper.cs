@@ -48,6 +48,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             catch (Exception ex)
             {
                 ILCException.HandleException(ex);
+                attachment = null;
             }
             return attachment;
         }
