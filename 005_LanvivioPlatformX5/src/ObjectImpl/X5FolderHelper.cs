@@ -206,7 +206,10 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                         if (parentFolder is X5Publication)
                         {
                             X5Attachment attachment = attachmentHelper.CreateAttachmentFromFilePath(path, workspace);
-                            listOfContents.Add(attachment);
+                            if (attachment != null)
+                            {
+                                listOfContents.Add(attachment);
+                            }
                         }
                         else if (parentFolder is X5Folder)
                         {
@@ -334,7 +337,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             {
                 publicationHelper.CreateIndividualPublicationsForFolder(folderObject, dirInfo.FullName, workspace);
             }
-            else // create a publication with all files as its attachments
+            else if (dirInfo.GetFiles().Length != 0) // create a publication with all files as its attachments
             {
                 // Loose files go into one publication named after the directory, for example
                 // "Docs" gives "Docs Files".
