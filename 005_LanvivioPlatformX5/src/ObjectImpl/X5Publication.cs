@@ -492,6 +492,10 @@ namespace Lanvivio.Platform.X5.ObjectImpl
 
         public void addAttachment(X5Attachment attachment)
         {
+            if (attachment == null)
+            {
+                return;
+            }
             attachments.Add(attachment);
             attachment.setParent(this);
             attachment.ParentID = this.CurrentID;
@@ -707,7 +711,7 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             }
             this.resetAvailActionsListFlag = false;
 
-            if (cont != null)
+            if (cont != null && cont.Length > 0)
             {
                 AbstractContent absCon = (AbstractContent)ObjectRegistry.getInstance().find(cont[0].Id);
             }
@@ -1261,10 +1265,10 @@ namespace Lanvivio.Platform.X5.ObjectImpl
             try
             {
                 Int64 nameLimit = GetMaxLimit();
-                if (this.Name.Length > nameLimit)
+                if (this.Indexer.Index.Length + this.Name.Length + 3 > nameLimit)
                 {
                     // The name is cut so that index plus name plus 3 fits the limit. This branch
-                    // is only entered when the bare name alone is longer than the limit.
+                    // is entered when index plus name plus 3 is longer than the limit.
                     this.Name = this.Name.Remove(Convert.ToInt32(nameLimit - (this.Indexer.Index.Length + 3)));
                     suffix = "";
                 }
