@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using System.Security.Permissions;
@@ -185,6 +186,7 @@ namespace Lanvivio.Platform.X5.SessionManager
             FileStream f = null;
             TicketStore TStore = null;
             BinaryFormatter bFormatter = new BinaryFormatter();
+            bFormatter.Binder = new TicketStoreBinder();
             try
             {
                 //Path for ClientData
@@ -245,6 +247,7 @@ namespace Lanvivio.Platform.X5.SessionManager
             {
                 f = LongPaths.File.OpenRead(LongPaths.Path.Combine(LongPaths.Path.Combine(BusinessConfiguration.GetDataStoragePath(), "ILClient"), FILE_NAME_TICKET));
                 BinaryFormatter bFormatter = new BinaryFormatter();
+                bFormatter.Binder = new TicketStoreBinder();
                 TicketStore TStore = (TicketStore)bFormatter.Deserialize(f);
                 TStore.DecryptTicket();
                 flag = TStore.hasTicket(p_ticket);
@@ -273,6 +276,7 @@ namespace Lanvivio.Platform.X5.SessionManager
             {
                 f = LongPaths.File.OpenRead(LongPaths.Path.Combine(LongPaths.Path.Combine(BusinessConfiguration.GetDataStoragePath(), "ILClient"), FILE_NAME_TICKET));
                 BinaryFormatter bFormatter = new BinaryFormatter();
+                bFormatter.Binder = new TicketStoreBinder();
                 TicketStore TStore = (TicketStore)bFormatter.Deserialize(f);
                 TStore.DecryptTicket();
                 result = TStore.GetUserNameForTicket(p_ticket);
@@ -301,6 +305,7 @@ namespace Lanvivio.Platform.X5.SessionManager
             {
                 f = LongPaths.File.OpenRead(LongPaths.Path.Combine(LongPaths.Path.Combine(BusinessConfiguration.GetDataStoragePath(), "ILClient"), FILE_NAME_TICKET));
                 BinaryFormatter bFormatter = new BinaryFormatter();
+                bFormatter.Binder = new TicketStoreBinder();
                 TicketStore TStore = (TicketStore)bFormatter.Deserialize(f);
                 TStore.DecryptTicket();
                 flag = TStore.hasUser(p_username);
@@ -316,6 +321,24 @@ namespace Lanvivio.Platform.X5.SessionManager
                 }
             }
             return flag;
+        }
+
+        /// <summary>
+        /// Restricts deserialization of the ticket file to the types a ticket store contains.
+        /// </summary>
+        private sealed class TicketStoreBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type != null && (type == typeof(TicketStore) || type == typeof(Dictionary<string, string>) || type == typeof(List<string>)
+                    || type == typeof(KeyValuePair<string, string>) || type == typeof(KeyValuePair<string, string>[])
+                    || type == EqualityComparer<string>.Default.GetType()))
+                {
+                    return type;
+                }
+                throw new SerializationException("Unexpected type in ticket file.");
+            }
         }
 
         /// <summary>
