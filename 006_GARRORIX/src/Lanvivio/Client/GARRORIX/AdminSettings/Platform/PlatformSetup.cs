@@ -525,7 +525,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
                     {
                         syncJob.setStatus(SyncJobStatus.Failed);
                     }
-                    else if (syncJob.totalCommands != syncJob.totalErroredOut)
+                    else if (syncJob.totalCommands != syncJob.totalErroredOut && syncJob.hasCancelled != true)
                     {
                         if (syncJob.totalErroredOut == 0)
                         {
@@ -1199,7 +1199,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
                             credential.LastPasswordResetDateTime = PlatformSetup.GetLastPasswordResetDateTime();
                             if (!string.IsNullOrEmpty(credential.Email))
                             {
-                                PlatformSetup.activeSessionsDir.Add(credential.Email.ToLower(), tokenInfo.Item1);
+                                PlatformSetup.activeSessionsDir[credential.Email.ToLower()] = tokenInfo.Item1;
                             }
                         }
                         else

@@ -563,7 +563,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
                         syncJob.setStatus(SyncJobStatus.Failed);
                     }
                     else
-                        if (syncJob.totalCommands != syncJob.totalErroredOut)
+                        if (syncJob.totalCommands != syncJob.totalErroredOut && !syncJob.hasCancelled)
                         {
                             // With no errored commands, the job's status comes from the command
                             // list alone. If that list is null or empty, the job keeps whatever
