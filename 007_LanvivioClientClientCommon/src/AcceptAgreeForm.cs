@@ -125,6 +125,12 @@ namespace Lanvivio.Client.ClientCommon
 					spashButtonTitle = Resource.AAF_Continue;
 				}
 
+				// A missing title falls back to the localized Agree label.
+				if (string.IsNullOrEmpty(spashButtonTitle))
+				{
+					spashButtonTitle = Resource.AAF_Agree;
+				}
+
 				this.btnAgree.Text = spashButtonTitle;
 
 				splashUrl = wad.SplashUrl;
