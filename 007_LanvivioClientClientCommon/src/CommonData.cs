@@ -900,7 +900,7 @@ namespace Lanvivio.Client.ClientCommon
                     {
                         currentActions = GetAvailableActions(parentItem);
                     }
-                    else if (m_selectedGroups != null )
+                    else if (m_selectedGroups != null && m_selectedGroups.Length > 0)
                     {
                         var item = m_selectedGroups[0];
                         if (item != null)
@@ -1229,7 +1229,7 @@ namespace Lanvivio.Client.ClientCommon
                 if (selectedWorkspace != null && selectedWorkspace.isFreezeIndex() == Response.Failure) // Bug 105697 - don't try to paste if no workspace selected
                 {
                     string[] files = (string[])ILClipBoard.GetData(DataFormats.FileDrop);
-                    if (ValidateExternalPaste(bizObject, files, availableActions) && availableActions != null
+                    if (availableActions != null && ValidateExternalPaste(bizObject, files, availableActions)
                         && !availableActions.Contains(AvailableActions.Paste))
                     {
                         availableActions.Add(AvailableActions.Paste);
@@ -1338,6 +1338,10 @@ namespace Lanvivio.Client.ClientCommon
                 else
                 {
                     availableActions = GetAvailableActionsAfter(bizObjectsList);
+                    if (availableActions == null)
+                    {
+                        availableActions = new List<AvailableActions>();
+                    }
                     //removes the option of adding content for multiple selections
                     if (bizObjectsList.Count > 1 && availableActions.Contains(AvailableActions.AddDocument))
                     {

@@ -243,7 +243,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
                 {
                     String[] dataFormat = (String[])ILClipBoard.GetData(DataFormats.FileDrop);
 
-                    if ((ValidateExternalPaste(bizObject, dataFormat, availableActions)))
+                    if (availableActions != null && ValidateExternalPaste(bizObject, dataFormat, availableActions))
                     {
                         if (availableActions != null && !availableActions.Contains(AvailableActions.Paste))
                             availableActions.Add(AvailableActions.Paste);
