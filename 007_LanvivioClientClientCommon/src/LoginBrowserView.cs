@@ -137,7 +137,7 @@ namespace Lanvivio.Client.ClientCommon
                 {
                     string proxyId = BusinessConfiguration.GetProxySettingConfigValue("ProxyID");
                     string proxyPwd = string.Empty;
-                    CommonUtilities.DPAPIEncryptValue(BusinessConfiguration.GetProxySettingConfigValue("ProxyPassword"), ref proxyPwd);
+                    CommonUtilities.DPAPIDecryptValue(BusinessConfiguration.GetProxySettingConfigValue("ProxyPassword"), ref proxyPwd);
                     
                     // Every authentication challenge gets the same credentials, with no limit on
                     // retries.
