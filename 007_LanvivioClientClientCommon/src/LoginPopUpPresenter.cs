@@ -234,9 +234,10 @@ namespace Lanvivio.Client.ClientCommon
             }
             finally
             {
-                // Result is always assigned here, so the completion handler sees either the server
-                // response or the captured exception.
+                // Result is always assigned here, so unless the run was cancelled the completion
+                // handler sees either the server response or the captured exception.
                 e.Result = lca;
+                e.Cancel = m_loginThread.CancellationPending;
             }
         }
         private void m_iamInitialLoginThread_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
@@ -297,7 +298,7 @@ namespace Lanvivio.Client.ClientCommon
             // Enabling user controls and displaying login screen
             m_view.EnableLoginControls(true);
 
-            LoginCredEventArgs lca = e.Result as LoginCredEventArgs;
+            LoginCredEventArgs lca = e.Cancelled ? null : e.Result as LoginCredEventArgs;
             // A null result (null argument to the worker) or a cancelled run leaves the view as it
             // is; the controls were already re-enabled above.
             if (lca == null || e.Cancelled)
@@ -617,8 +618,8 @@ namespace Lanvivio.Client.ClientCommon
         {
             if (m_loginThread.IsBusy)
             {
-                // CancelAsync only sets a flag that DoWork never checks, so the request still
-                // runs, but its result is discarded in the completion handler through e.Cancelled.
+                // CancelAsync only sets a flag that DoWork reads after the request, so the request
+                // still runs, but its result is discarded in the completion handler through e.Cancelled.
                 m_loginThread.CancelAsync();
             }
         }

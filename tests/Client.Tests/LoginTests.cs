@@ -115,6 +115,17 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void CancellingARunningLoginLeavesTheUserLoggedOut()
+        {
+            LoginView view = new LoginView { UserID = UserId, Password = "Alpha-2024" };
+            StartClient(view);
+
+            view.SubmitCancelAndWait();
+
+            Assert.Equal(LoginPopUpPresenter.eLoginResult.NONE, view.LoginResult);
+        }
+
+        [Fact]
         public void WrongPasswordShowsTheLoginError()
         {
             LoginView view = new LoginView { UserID = UserId, Password = "Wrong-2024" };
@@ -134,6 +145,7 @@ namespace Client.Tests
         internal class LoginView : ILoginPopUp, IAuthenticator
         {
             private readonly ManualResetEvent done = new ManualResetEvent(false);
+            private readonly ManualResetEvent enabled = new ManualResetEvent(false);
 
             public string Password { get; set; }
             public string Error { get; private set; }
@@ -178,7 +190,25 @@ namespace Client.Tests
                 Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)));
             }
 
-            public void EnableLoginControls(bool enable) { }
+            /// <summary>
+            /// Presses login, then cancel while the login runs, and waits until the presenter
+            /// enables the controls again.
+            /// </summary>
+            public void SubmitCancelAndWait()
+            {
+                Assert.True(Validate());
+                DoLogin(this, EventArgs.Empty);
+                Cancel(this, EventArgs.Empty);
+                Assert.True(enabled.WaitOne(TimeSpan.FromSeconds(60)));
+            }
+
+            public void EnableLoginControls(bool enable)
+            {
+                if (enable)
+                {
+                    enabled.Set();
+                }
+            }
 
             public void ShowLoginEexception(bool showMessagebox, string msg)
             {
