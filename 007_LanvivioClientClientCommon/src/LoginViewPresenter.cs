@@ -108,10 +108,11 @@ namespace Lanvivio.Client.ClientCommon
       }
       finally
       {
-        // Set in finally so the completion handler always receives the same args object. On
-        // failure it carries Response.Status = Error and the caught exception instead of a null
-        // result.
+        // Set in finally so the completion handler receives the same args object unless the run
+        // was cancelled. On failure it carries Response.Status = Error and the caught exception
+        // instead of a null result.
         e.Result = args;
+        e.Cancel = m_loginThread.CancellationPending;
       }
     }
 
@@ -120,7 +121,7 @@ namespace Lanvivio.Client.ClientCommon
       //Controls can now be enabled
       this.m_view.EnableLoginControls(true);
 
-      LoginCredEventArgs args = e.Result as LoginCredEventArgs;
+      LoginCredEventArgs args = e.Cancelled ? null : e.Result as LoginCredEventArgs;
 
       // Exits before setting LoginResult, so a cancelled run or one whose DoWork saw null
       // arguments leaves the view's previous result untouched. EnableLoginControls above still
@@ -238,8 +239,8 @@ namespace Lanvivio.Client.ClientCommon
     {
       if (m_loginThread.IsBusy)
       {
-        // This only requests cancellation. DoWork never checks CancellationPending, so the login
-        // call runs to the end and the completion handler decides what to do with e.Cancelled.
+        // This only requests cancellation. DoWork checks CancellationPending only after the login
+        // call returns, so the call runs to the end and the completion handler decides what to do with e.Cancelled.
         m_loginThread.CancelAsync();
       }
     }
