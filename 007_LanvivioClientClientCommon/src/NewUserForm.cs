@@ -188,7 +188,7 @@ namespace Lanvivio.Client.ClientCommon
 			bool invalid = string.IsNullOrEmpty(this.textNewPass.Text) ||
 				string.IsNullOrEmpty(this.textConfirmPass.Text) ||
 				this.comboQuestion.SelectedIndex < 0 ||
-				this.comboCountry.SelectedIndex <= 0 ||
+				this.comboCountry.SelectedIndex < 0 ||
 				this.comboQuestion.SelectedItem != m_preserveQuestion &&
 				string.IsNullOrEmpty(this.textAnswer.Text);
 
