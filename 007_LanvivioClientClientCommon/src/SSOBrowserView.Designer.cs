@@ -104,7 +104,7 @@ namespace Lanvivio.Client.ClientCommon
           //Proxy Handler
           string proxyId = BusinessConfiguration.GetProxySettingConfigValue("ProxyID");
           string proxyPwd = string.Empty;
-          CommonUtilities.DPAPIEncryptValue(BusinessConfiguration.GetProxySettingConfigValue("ProxyPassword"), ref proxyPwd);
+          CommonUtilities.DPAPIDecryptValue(BusinessConfiguration.GetProxySettingConfigValue("ProxyPassword"), ref proxyPwd);
 
           engine.Profiles.Default.Network.AuthenticateHandler = new DotNetBrowser.Handlers.Handler<DotNetBrowser.Net.Handlers.AuthenticateParameters, DotNetBrowser.Net.Handlers.AuthenticateResponse>(p => {
             return DotNetBrowser.Net.Handlers.AuthenticateResponse.Continue(proxyId, proxyPwd);
