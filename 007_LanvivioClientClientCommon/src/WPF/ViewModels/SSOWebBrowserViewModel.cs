@@ -100,11 +100,12 @@ namespace Lanvivio.Client.ClientCommon.WPF.ViewModels
 
         set
         {
-            // No change notification is raised here, so bindings to IsDialogResult do not update
+            // A change notification is raised here, so bindings to IsDialogResult update
             // when Exit sets it.
             if (value != this._isDialogResult)
             {
                 this._isDialogResult = value;      
+                this.OnPropertyChanged("IsDialogResult");
             }            
         }
     }
