@@ -77,6 +77,11 @@ namespace Lanvivio.Client.FileSplit.UI.Controls
                 // Reassigning the same instance does not rebind the grid or recompute the button
                 // state.
                 if (bindingList == value) return;
+                if (this.bindingList != null)
+                {
+                    this.bindingList.ListChanged -= this.bindingList_ListChanged;
+                }
+
                 bindingList = value;
 
                 // A null assignment is replaced by an empty list, so Data never returns null.
@@ -85,6 +90,7 @@ namespace Lanvivio.Client.FileSplit.UI.Controls
                     this.bindingList = new BindingList<DistributionItemUIObject>();
                 }
 
+                this.bindingList.ListChanged += this.bindingList_ListChanged;
                 this.PopulateValues();
             }
 
@@ -132,8 +138,9 @@ namespace Lanvivio.Client.FileSplit.UI.Controls
         /// <param name="e">Event Args</param>
         private void CorrectionsView_Load(object sender, EventArgs e)
         {
-            // This subscribes only the list held when the control loads. A list set later through
-            // Data is not subscribed here.
+            // The Data setter subscribes each list it is given; this subscribes the list held when
+            // the control loads, once.
+            this.bindingList.ListChanged -= this.bindingList_ListChanged;
             this.bindingList.ListChanged += this.bindingList_ListChanged;
         }
 
