@@ -370,7 +370,7 @@ namespace Lanvivio.Client.FileSplit.UI.Controls
         {
             ImageComboBoxItem comboBoxItem = this.WorkspaceNameComboBoxEdit.SelectedItem as ImageComboBoxItem;
             // For image index 1 the custom alert subject and note rows are hidden and No saving is
-            // disabled. The else branch enables No saving without checking DrmEnabled.
+            // disabled. The else branch enables No saving only when the item has DrmEnabled true.
             if (comboBoxItem != null && comboBoxItem.ImageIndex == 1)
             {
                 this.ItemForPublicationTitle.Visibility = LayoutVisibility.Always;
@@ -390,7 +390,7 @@ namespace Lanvivio.Client.FileSplit.UI.Controls
 
                 this.ItemForPublicationTitle.Visibility = LayoutVisibility.Never;
 
-                this.NoSavingCheckEdit.Enabled = true;
+                this.NoSavingCheckEdit.Enabled = (this.currentData != null) ? this.currentData.DrmEnabled : false;
             }
 
             this.NoPrintingCheckEdit.Enabled = (this.currentData != null) ? this.currentData.NoSaving && this.currentData.DrmEnabled : false;

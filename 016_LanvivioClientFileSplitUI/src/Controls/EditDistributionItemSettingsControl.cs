@@ -322,7 +322,7 @@ namespace Lanvivio.Client.FileSplit.UI.Controls
                 ItemForCustomAlertSubjectTextEdit.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                 layoutSendMeCopy.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                 ItemForPublicationTitle.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
-                this.NoSavingCheckEdit.Enabled = true;
+                this.NoSavingCheckEdit.Enabled = (currentData != null ? currentData.DrmEnabled : false);
             }
             // This recomputes the NoPrinting rule but does not uncheck it here.
             this.NoPrintingCheckEdit.Enabled = (currentData != null ? (currentData.NoSaving && currentData.DrmEnabled) : false);
