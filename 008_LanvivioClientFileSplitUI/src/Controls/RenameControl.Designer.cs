@@ -124,7 +124,7 @@ namespace Lanvivio.Client.FileSplit.UI.Controls
                 this.ValidateName(this, System.EventArgs.Empty);
             }
 
-            if (!createItemButton.Enabled)
+            if (!createItemButton.Enabled || !this.validNewName)
             {
                 DialogResult = System.Windows.Forms.DialogResult.None;
             }
