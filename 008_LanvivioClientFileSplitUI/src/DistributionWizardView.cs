@@ -824,7 +824,8 @@ namespace Lanvivio.Client.FileSplit.UI
                     // The static keeps the last marker line read. That is the line on the page
                     // where the loop stopped, or on the last page with a marker when no alert is
                     // found.
-                    itemForSendAlert = pageInText.Substring(index, pageInText.IndexOf("\n", index) - index);
+                    int lineEnd = pageInText.IndexOf("\n", index);
+                    itemForSendAlert = pageInText.Substring(index, (lineEnd >= 0 ? lineEnd : pageInText.Length) - index);
 
                     // Example: if the part after the second '?' is "a,b,c,d,e,f,g,SendAlertTrue",
                     // field 7 is "SendAlertTrue", which upper-cased contains "SENDALERTTRUE".
@@ -857,6 +858,9 @@ namespace Lanvivio.Client.FileSplit.UI
                     }
                 }
             }
+
+            txt.Dispose();
+            doc.Close();
 
             // The result goes to both this class's static and EditValueSetPresenter's. A PDF with
             // no pages or no matching marker yields WithoutAlert.
@@ -1101,7 +1105,8 @@ namespace Lanvivio.Client.FileSplit.UI
                 this.CurrentAction = DistributionAction.UpdateTemplateFieldsList;
                 // UpdateTemplateFieldsList is raised before the grid data is cleared. A
                 // distribution already posted also gets LoadResults.
-                this.correctionsView1.Data.Clear();
+                if (this.correctionsView1.Data != null)
+                    this.correctionsView1.Data.Clear();
 
                 if (this.CurrentDistribution.DistributionStatus == DistributionStatus.Posted)
                 {

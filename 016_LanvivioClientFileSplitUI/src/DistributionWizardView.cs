@@ -1439,11 +1439,11 @@ namespace Lanvivio.Client.FileSplit.UI
                 int intStrCheck = txt_string.IndexOf(FileSplitConstants.Delimiter);
                 if (intStrCheck >= 0)
                 {
-                    // Takes the text from the delimiter up to the next newline. The delimiter must
-                    // be followed by a newline on the same page. With none, IndexOf returns -1,
-                    // the length is negative and Substring throws ArgumentOutOfRangeException. The
-                    // static field keeps the delimiter line of the last page scanned.
-                    itemForSendAlert = txt_string.Substring(intStrCheck, txt_string.IndexOf("\n", intStrCheck) - intStrCheck);
+                    // Takes the text from the delimiter up to the next newline, or to the end of
+                    // the page when none follows. The static field keeps the delimiter line of the
+                    // last page scanned.
+                    int lineEnd = txt_string.IndexOf("\n", intStrCheck);
+                    itemForSendAlert = txt_string.Substring(intStrCheck, (lineEnd >= 0 ? lineEnd : txt_string.Length) - intStrCheck);
                     string[] lines = itemForSendAlert.Split('?');
                     if (lines.Length > 2)
                     {
@@ -1471,6 +1471,7 @@ namespace Lanvivio.Client.FileSplit.UI
                     }
                 }
             }
+            PDF_Doc.Close();
             if (isSendAlertDocument)
             {
                 itemForAlertType = SendAlertType.SendAlertTrue;
