@@ -526,7 +526,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             this.PreventSavingCheckEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.distributionSettingsUIObjectBindingSource, "PreventSaving", true));
             this.PreventSavingCheckEdit.Location = new System.Drawing.Point(190, 513);
             this.PreventSavingCheckEdit.Name = "PreventSavingCheckEdit";
-            this.PreventSavingCheckEdit.Properties.Caption = "Allow Saving";
+            this.PreventSavingCheckEdit.Properties.Caption = "Prevent Saving";
             this.PreventSavingCheckEdit.Size = new System.Drawing.Size(92, 19);
             this.PreventSavingCheckEdit.TabIndex = 10;
             // 
@@ -535,7 +535,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             this.PreventPrintingCheckEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.distributionSettingsUIObjectBindingSource, "PreventPrinting", true));
             this.PreventPrintingCheckEdit.Location = new System.Drawing.Point(293, 513);
             this.PreventPrintingCheckEdit.Name = "PreventPrintingCheckEdit";
-            this.PreventPrintingCheckEdit.Properties.Caption = "Allow Printing";
+            this.PreventPrintingCheckEdit.Properties.Caption = "Prevent Printing";
             this.PreventPrintingCheckEdit.Size = new System.Drawing.Size(219, 19);
             this.PreventPrintingCheckEdit.TabIndex = 11;
             // 

@@ -536,7 +536,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             PreventSavingCheckEdit.DataBindings.Add(new Binding("EditValue", distributionSettingsUIObjectBindingSource, "PreventSaving", true));
             PreventSavingCheckEdit.Location = new Point(177, 632);
             PreventSavingCheckEdit.Name = "PreventSavingCheckEdit";
-            PreventSavingCheckEdit.Properties.Caption = "Allow Saving";
+            PreventSavingCheckEdit.Properties.Caption = "Prevent Saving";
             PreventSavingCheckEdit.Size = new Size(110, 20);
             PreventSavingCheckEdit.StyleController = SettingsDataLayout;
             PreventSavingCheckEdit.TabIndex = 10;
@@ -546,7 +546,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             PreventPrintingCheckEdit.DataBindings.Add(new Binding("EditValue", distributionSettingsUIObjectBindingSource, "PreventPrinting", true));
             PreventPrintingCheckEdit.Location = new Point(291, 632);
             PreventPrintingCheckEdit.Name = "PreventPrintingCheckEdit";
-            PreventPrintingCheckEdit.Properties.Caption = "Allow Printing";
+            PreventPrintingCheckEdit.Properties.Caption = "Prevent Printing";
             PreventPrintingCheckEdit.Size = new Size(232, 20);
             PreventPrintingCheckEdit.StyleController = SettingsDataLayout;
             PreventPrintingCheckEdit.TabIndex = 11;
