@@ -141,7 +141,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                         tempFilePath = CommonUtilities.GetTempFileName(Path.GetExtension(filePath));
                         isLongFile = true;
                     }
-                    System.IO.Stream exportFileStream = File.Open(tempFilePath, System.IO.FileMode.OpenOrCreate);
+                    System.IO.Stream exportFileStream = File.Open(tempFilePath, System.IO.FileMode.Create);
                     PrintHelper.ExportToXls(NotFoundListGrid, exportFileStream);
                     exportFileStream.Close();
                     if (isLongFile)

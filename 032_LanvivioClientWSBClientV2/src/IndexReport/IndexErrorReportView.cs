@@ -351,7 +351,7 @@ namespace Lanvivio.Client.WSBClientV2.IndexReport
                         isLongPath = true;
                     }
 
-                    Stream exportStream = File.Open(exportFilename, FileMode.OpenOrCreate);
+                    Stream exportStream = File.Open(exportFilename, FileMode.Create);
                     PrintHelper.ExportToXls(this.treeList1_IndexErrorReport, exportStream);
                     // The stream must be closed before the move below, or the temporary file is
                     // still open.
