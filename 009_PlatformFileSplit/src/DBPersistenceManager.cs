@@ -92,8 +92,8 @@ namespace PlatformFileSplit
                     string resourceName = _assembly.GetName().Name + "." + distributionsDBName;
                     using (BinaryReader _BReader = new BinaryReader(_assembly.GetManifestResourceStream(resourceName)))
                     {
-                        // Reading up to int.MaxValue bytes reads the whole resource in one call.
-                        byte[] _ByteData = _BReader.ReadBytes(int.MaxValue);
+                        // Reading the stream's length in bytes reads the whole resource in one call.
+                        byte[] _ByteData = _BReader.ReadBytes((int)_BReader.BaseStream.Length);
                         LongPaths.File.WriteAllBytes(distributionsDBPath, _ByteData);
                         returnValue = true;
                     }
@@ -129,8 +129,8 @@ namespace PlatformFileSplit
                 }
                 else if (!string.IsNullOrEmpty(distributionsDBPath) && !LongPaths.File.Exists(distributionsDBPath))
                 {
-                    // CreateFile runs before the script, so if the script fails, an empty file is
-                    // left behind. Later calls then see the file exists and report success.
+                    // CreateFile runs before the script, so if the script fails or is empty, the new
+                    // file is removed again and a later call starts afresh.
                     SQLiteConnection.CreateFile(distributionsDBPath);
                     using (var sqlCon = new SQLiteConnection("Data Source=" + distributionsDBPath))
                     {
@@ -141,12 +141,14 @@ namespace PlatformFileSplit
                         using (StreamReader _StreamReader = new StreamReader(_assembly.GetManifestResourceStream(resourceName)))
                         {
                             string sql = _StreamReader.ReadToEnd();
-                            // An empty script returns false but still leaves the empty database
-                            // file in place.
+                            // An empty script returns false and the empty database file is
+                            // removed below.
                             if (!string.IsNullOrEmpty(sql))
                             {
-                                SQLiteCommand command = new SQLiteCommand(sql, sqlCon);
-                                command.ExecuteNonQuery();
+                                using (SQLiteCommand command = new SQLiteCommand(sql, sqlCon))
+                                {
+                                    command.ExecuteNonQuery();
+                                }
                                 returnValue = true;
                                 // HandleException is used here as a logger. The wrapped exception
                                 // only carries an informational message and is not thrown.
@@ -155,12 +157,17 @@ namespace PlatformFileSplit
                             }
                         }
                     }
+                    if (!returnValue)
+                    {
+                        DeleteIncompleteDB();
+                    }
                 }
             }
             catch (Exception ex)
             {
                 Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(ex);
                 returnValue = false; 
+                DeleteIncompleteDB();
             }
             return returnValue;
         }
@@ -294,6 +301,21 @@ namespace PlatformFileSplit
         private string ilClientFolder = "ILClient";
         private string scriptName = "DistributionsDBSchema.sql";
         private string distributionsDBPath = string.Empty;
+
+        private void DeleteIncompleteDB()
+        {
+            try
+            {
+                if (!string.IsNullOrEmpty(distributionsDBPath) && LongPaths.File.Exists(distributionsDBPath))
+                {
+                    LongPaths.File.Delete(distributionsDBPath);
+                }
+            }
+            catch (Exception ex)
+            {
+                Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(ex);
+            }
+        }
 
         private long GetFileSizeFromPath(string filePath)
         {
