@@ -491,10 +491,10 @@ namespace PlatformFileSplit
                         }
                     }
 
-                    // The queue is not emptied after a commit. The same commands run again on the
-                    // next call, unless StopProcessing or Initialize has replaced the bag in the
-                    // meantime.
+                    // The queue is emptied after a commit, so the same commands do not run again
+                    // on the next call.
                     sqlTransaction.Commit();
+                    this.insertCmds = new ConcurrentBag<Tuple<Distribution, string, bool>>();
                 }
             }
             catch (Exception ex)
@@ -799,9 +799,8 @@ namespace PlatformFileSplit
 
                     using (BinaryReader reader = new BinaryReader(_assembly.GetManifestResourceStream(resourcePath)))
                     {
-                        // Int32.MaxValue is a read-until-end limit. ReadBytes returns only the
-                        // bytes actually present.
-                        byte[] bits = reader.ReadBytes(Int32.MaxValue);
+                        // The whole resource stream is read, sized by its length.
+                        byte[] bits = reader.ReadBytes((int)reader.BaseStream.Length);
                         LongFile.WriteAllBytes(this.distributionsDBPath, bits);
                         result = true;
                     }
@@ -810,12 +809,11 @@ namespace PlatformFileSplit
             catch (Exception ex)
             {
                 // Any failure, including a missing resource, falls back to building the database
-                // from the embedded script. This method still returns false in that case, so
-                // Initialize does not open a connection on this call.
+                // from the embedded script. This method then returns whether that succeeded.
                 ILCException.HandleException(ex);
 
                 // if distributions.sqlite file copy failed, create the db with given script
-                this.CreateDBWithScript();
+                result = this.CreateDBWithScript();
             }
 
             return result;
@@ -839,8 +837,7 @@ namespace PlatformFileSplit
                 else if (!string.IsNullOrEmpty(this.distributionsDBPath) && !LongFile.Exists(this.distributionsDBPath))
                 {
                     // CreateFile writes an empty database file, and the schema script is then run
-                    // against it. If the script resource is empty, the file is left without
-                    // tables.
+                    // against it. If the script fails or is empty, the new file is removed again.
                     SQLiteConnection.CreateFile(this.distributionsDBPath);
 
                     using (SQLiteConnection connection = new SQLiteConnection(@"Data Source=" + this.distributionsDBPath))
@@ -863,15 +860,35 @@ namespace PlatformFileSplit
                             }
                         }
                     }
+                    if (!result)
+                    {
+                        this.DeleteIncompleteDB();
+                    }
                 }
             }
             catch (Exception ex)
             {
                 ILCException.HandleException(ex);
                 result = false;
+                this.DeleteIncompleteDB();
             }
 
             return result;
+        }
+
+        private void DeleteIncompleteDB()
+        {
+            try
+            {
+                if (!string.IsNullOrEmpty(this.distributionsDBPath) && LongFile.Exists(this.distributionsDBPath))
+                {
+                    LongFile.Delete(this.distributionsDBPath);
+                }
+            }
+            catch (Exception ex)
+            {
+                ILCException.HandleException(ex);
+            }
         }
 
         /// <summary>
