@@ -482,6 +482,8 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
         {
             List<Distribution> distributions = new List<Distribution>();
             Monitor.Enter(lockObj);
+            try
+            {
 
             // A null or empty collection, or a refresh request, replaces the collection with a new
             // empty one. In that case this call returns no distributions.
@@ -551,7 +553,11 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
                     }
                 }
             }
-            Monitor.Exit(lockObj);
+            }
+            finally
+            {
+                Monitor.Exit(lockObj);
+            }
             return distributions.ToArray();
         }
         public IDistribution[] GetDistributionListPartial(bool refresh)
@@ -1531,7 +1537,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
                                 // not evaluate it as a formula, then escaped for CSV quoting.
                                 string wrkspName = CommonUtilities.EncodeWorkspaceNamesHavingExcelFormula(workspaceList[workspaceCnt].DisplayName);
                                 wrkspName = CommonUtilities.EscapeCSVCellValue(wrkspName);
-                                streamWriter.WriteLine(workspaceList[workspaceCnt].getWorkSpaceID() + delimeter + wrkspName
+                                streamWriter.WriteLine(workspaceList[workspaceCnt].getWorkSpaceID() + delimeter + "\"" + wrkspName + "\""
                                     + delimeter + "Exchange" + delimeter + "\"" + wrkspName + "\""
                                     + delimeter + workspaceList[workspaceCnt].getWorkSpaceID() + delimeter);
                             }
@@ -1969,6 +1975,8 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             LongPaths.FileInfo[] distributionSettings = null;
 
             Monitor.Enter(lockObj);
+            try
+            {
 
             PersistenceHelper.SetConfiguration(PlatfromType.App);
             distributionSettings = PersistenceHelper.GetDistributionsSettingList(Context.currentContext.User, distSettingType);
@@ -2009,9 +2017,12 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
                 }
             }
 
-            Monitor.Exit(lockObj);
-
-            return distSettingsList.ToArray();
+                return distSettingsList.ToArray();
+            }
+            finally
+            {
+                Monitor.Exit(lockObj);
+            }
         }
         /// <summary>
         /// Finds the setting whose file name without extension equals distributionName, compared
@@ -2023,6 +2034,8 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             LongPaths.FileInfo[] distributionSettings = null;
 
             Monitor.Enter(lockObj);
+            try
+            {
 
             PersistenceHelper.SetConfiguration(PlatfromType.App);
             distributionSettings = PersistenceHelper.GetDistributionsSettingList(Context.currentContext.User, distSettingType);
@@ -2056,8 +2069,12 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
                     }
                 }
             }
-            Monitor.Exit(lockObj);
-            return dSetting;
+                return dSetting;
+            }
+            finally
+            {
+                Monitor.Exit(lockObj);
+            }
         }
 
         /// <summary>

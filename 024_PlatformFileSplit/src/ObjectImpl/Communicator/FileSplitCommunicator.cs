@@ -376,10 +376,11 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
         private IDistribution[] GetDistributionListPartialImpl(bool refresh)
         {
             List<Distribution> distributionList = new List<Distribution>();
-            // The lock is taken with Monitor.Enter/Exit rather than a lock block, so every return
-            // path must call Monitor.Exit itself; the catch below releases before returning, but
-            // an exception thrown anywhere else in this method leaves the lock held.
+            // The lock is taken with Monitor.Enter and released in the finally block, on every
+            // return path and on any exception.
             System.Threading.Monitor.Enter(this.lockObj);
+            try
+            {
 
             // An empty cached collection, or one whose count no longer matches the number of
             // distribution files on disk, forces a reload just as if the caller had asked for a
@@ -422,7 +423,6 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
                 catch (SaveRetrievePersistedDataException ex)
                 {
                     ILCException.HandleException(ex);
-						System.Threading.Monitor.Exit(this.lockObj);
 						return distributionList.ToArray();
 				}
 			}
@@ -489,8 +489,11 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
 					}
 				}
 			}
-
-            System.Threading.Monitor.Exit(this.lockObj);
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this.lockObj);
+            }
             return distributionList.ToArray();
         }
 
@@ -1035,7 +1038,7 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
                                 {
                                     string wsName = CommonUtilities.EncodeWorkspaceNamesHavingExcelFormula(myWSs[wscount].DisplayName);
                                     wsName = Lanvivio.Common.Utilities.CommonUtilities.EscapeCSVCellValue(wsName);
-                                    streamWriter.WriteLine(myWSs[wscount].getWorkSpaceID() + delimeter + wsName + delimeter + "Exchange" + delimeter + "\"" + wsName + "\"" + delimeter + myWSs[wscount].getWorkSpaceID() + delimeter);
+                                    streamWriter.WriteLine(myWSs[wscount].getWorkSpaceID() + delimeter + "\"" + wsName + "\"" + delimeter + "Exchange" + delimeter + "\"" + wsName + "\"" + delimeter + myWSs[wscount].getWorkSpaceID() + delimeter);
                                 }
                                 else
                                 {
@@ -1443,6 +1446,8 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
         {
             FileInfo[] distributionsList = null;
             System.Threading.Monitor.Enter(this.lockObj);
+            try
+            {
 
             PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
             distributionsList = PersistenceHelper.GetDistributionsSettingList(Context.currentContext.User, distSettingType);
@@ -1479,14 +1484,20 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
                 }
             }
 
-            System.Threading.Monitor.Exit(this.lockObj);
             return distributionSettingList.ToArray();
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this.lockObj);
+            }
         }
 
         public IDistributionSetting GetDistributionsSettingByName(DistributionSettingType distSettingType, string distributionName)
         {
             FileInfo[] distributionsList = null;
             System.Threading.Monitor.Enter(this.lockObj);
+            try
+            {
 
             PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
             distributionsList = PersistenceHelper.GetDistributionsSettingList(Context.currentContext.User, distSettingType);
@@ -1523,8 +1534,12 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
                 }
             }
 
-            System.Threading.Monitor.Exit(this.lockObj);
             return distributionSetting;
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this.lockObj);
+            }
         }
 
         /// <summary>
