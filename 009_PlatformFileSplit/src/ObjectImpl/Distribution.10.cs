@@ -38,6 +38,7 @@ namespace PlatformFileSplit.ObjectImpl
         //</summary>
         public void  ProcessPostingJob()
         {
+            string token = null;
             try
             {
                 // Set for the whole run and always reset in the finally block, so every exit path,
@@ -79,9 +80,9 @@ namespace PlatformFileSplit.ObjectImpl
                     return;
                 }
 
-                // The refresh session started here is stopped only after the item loop completes
-                // normally.
-                string token = Context.currentContext.User.StartRefreshSession();
+                // The refresh session started here is stopped after the item loop completes
+                // normally, or in the finally block on any other exit.
+                token = Context.currentContext.User.StartRefreshSession();
                 AbstractWorkspace workspace =
                     (AbstractWorkspace)Context.currentContext.User.getWorkspace(workspaceId);
                 if (workspace == null)
@@ -508,6 +509,7 @@ namespace PlatformFileSplit.ObjectImpl
                 if (!string.IsNullOrEmpty(token))
                 {
                     Context.currentContext.User.StopRefreshSession(token);
+                    token = null;
                 }
 
                 DumpDistributionDetails();
@@ -617,6 +619,10 @@ namespace PlatformFileSplit.ObjectImpl
             finally
             {
                 CommonUtilities.IgnoreAutoResumeSet = false;
+                if (!string.IsNullOrEmpty(token))
+                {
+                    Context.currentContext.User.StopRefreshSession(token);
+                }
                 // The accumulated posting log is always written through the exception handler,
                 // whether the job succeeded or failed.
                 ILCException.HandleException(new Exception(postingLog));

@@ -26,6 +26,7 @@ namespace PlatformFileSplit.ObjectImpl
         /// </summary>
         public void ProcessPostingJob()
         {
+            string refreshId = null;
             try
             {
                 // The flag is set for the whole run and always cleared again in the finally block,
@@ -57,8 +58,9 @@ namespace PlatformFileSplit.ObjectImpl
                     return;
                 }
 
-                //get user token for this job
-                string refreshId = Context.currentContext.User.StartRefreshSession();
+                //get user token for this job; it is stopped after the item loop, or in the finally
+                // block on any other exit.
+                refreshId = Context.currentContext.User.StartRefreshSession();
 
                 AbstractWorkspace ws = (AbstractWorkspace)Context.currentContext.User.getWorkspace(workspaceId);
                 if (ws == null)
@@ -426,11 +428,10 @@ namespace PlatformFileSplit.ObjectImpl
                     count++;
                 }
 
-                // The refresh session is only stopped on this path. An exception before this point
-                // leaves the stop call skipped.
                 if (!string.IsNullOrEmpty(refreshId))
                 {
                     Context.currentContext.User.StopRefreshSession(refreshId);
+                    refreshId = null;
                 }
 
                 DumpDistributionDetails();
@@ -550,6 +551,10 @@ namespace PlatformFileSplit.ObjectImpl
                 // Runs on every path, including the early returns inside the try, so the
                 // auto-resume flag is always reset.
                 CommonUtilities.IgnoreAutoResumeSet = false;
+                if (!string.IsNullOrEmpty(refreshId))
+                {
+                    Context.currentContext.User.StopRefreshSession(refreshId);
+                }
                 // Logging just before execution ends
                 ILCException.HandleException(new Exception(postingLog));
             }
