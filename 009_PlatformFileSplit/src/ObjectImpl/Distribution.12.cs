@@ -146,8 +146,8 @@ namespace PlatformFileSplit.ObjectImpl
 
                 }
                 // Reached when the workspace is null, there are no items or no item has a document
-                // id. The response is Normal and the job is left at 25 percent Processing with no
-                // completing update.
+                // id. The response is Normal and the job completes with nothing to report.
+                this.CurrentJob.UpdateStatus(ILResources.GetString("AlertStatusReport_PreparingAlertsStatusReport"), 100, ProcessingStatus.Complete);
                 return response;
             }
             catch (WebServiceCommunicationException webServiceCommunicationException)
