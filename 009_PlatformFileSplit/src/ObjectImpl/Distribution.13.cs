@@ -269,7 +269,8 @@ namespace PlatformFileSplit.ObjectImpl
                             // The per-item document check applies only when documents were looked
                             // up individually above; the bulk path does its own check further
                             // down.
-                            if (!isBatchIDSupported || (isBatchIDSupported && isBatchIDSupprtedForFSRollback))
+                            if (!string.IsNullOrEmpty(distributionItem.documentId) &&
+                                (!isBatchIDSupported || (isBatchIDSupported && isBatchIDSupprtedForFSRollback)))
                             {
                                 if (abo != null)
                                 {
@@ -389,6 +390,7 @@ namespace PlatformFileSplit.ObjectImpl
             catch (WebServiceCommunicationException ex)
             {
                 ILCLogging.HandleLogging("During rollback web service communication exception thrown with posting: " + this.Name, LogMessageType.SESSION, LogMessagePriority.MEDIUM);
+                fileSplitBackupResponse.MainResponse = Response.FAILURE;
                 this.status = DistributionStatus.NETWORK_FAILURE;
                 this.stage = DistributionStage.ROLLINGBACK;
                 this.isAnyError = true;
@@ -481,6 +483,7 @@ namespace PlatformFileSplit.ObjectImpl
                 // Any other exception is treated like a network failure, but items get no error
                 // message and the exception is not passed to HandleException.
                 ILCLogging.HandleLogging("During rollback exception thrown with posting: " + this.Name, LogMessageType.SESSION, LogMessagePriority.MEDIUM);
+                fileSplitBackupResponse.MainResponse = Response.FAILURE;
                 this.status = DistributionStatus.NETWORK_FAILURE;
                 this.stage = DistributionStage.ROLLINGBACK;
                 this.isAnyError = true;

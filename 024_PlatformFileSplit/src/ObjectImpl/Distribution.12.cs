@@ -212,9 +212,8 @@ namespace PlatformFileSplit.ObjectImpl
                     {
                         if (distItem.Upload)
                         {
-                            // deleteContent is reused within each item. If a document lookup is
-                            // skipped, a folder or publication found earlier for the same item may
-                            // be added a second time below.
+                            // deleteContent is reused within each item; the document check below
+                            // runs only for an item with a documentId.
                             AbstractBusinessObject deleteContent = null;
                             if (distItem.newFolderCreated && !string.IsNullOrEmpty(distItem.folderId))
                             {
@@ -244,9 +243,6 @@ namespace PlatformFileSplit.ObjectImpl
                                 }
                             }
 
-                            // An item with no documentId leaves deleteContent at its folder or
-                            // publication value, or at null. A null value produces the "may be
-                            // deleted" message below.
                             if (!string.IsNullOrEmpty(distItem.documentId))
                             {
                                 // The restriction setting with batch ids off defers the document
@@ -262,7 +258,7 @@ namespace PlatformFileSplit.ObjectImpl
                                 }
                             }
                             // Skip this folder and document version, if ffp is enabled and has been given a batch id.
-                            if (!ffpFlag || (ffpFlag & orderNumberFlag))
+                            if (!string.IsNullOrEmpty(distItem.documentId) && (!ffpFlag || (ffpFlag & orderNumberFlag)))
                             {
                                 if (deleteContent != null)
                                 {
