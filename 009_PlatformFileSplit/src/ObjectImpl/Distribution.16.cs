@@ -104,7 +104,7 @@ namespace PlatformFileSplit.ObjectImpl
                                 else
                                 {
                                     IDistributionSetting distSettingLocal = Context.currentContext.User.GetDistributionsSettingByName(DistributionSettingType.FILE_SPLITTER, settingName);
-                                    if (settings != null && !string.IsNullOrEmpty(settingName))
+                                    if (distSettingLocal != null && distSettingLocal.FolderNameLookup != null && distSettingLocal.FileNameasPDF != null && distSettingLocal.GroupLookup != null)
                                     {
                                         DistributionSettings.FolderNameLookup.UseMapingColumn = distSettingLocal.FolderNameLookup.UseMapingColumn;
                                         DistributionSettings.FileNameasPDF.UseMapingColumn = distSettingLocal.FileNameasPDF.UseMapingColumn;
@@ -225,7 +225,7 @@ namespace PlatformFileSplit.ObjectImpl
                         ILCLogging.HandleLogging("Distribution Common Set Setting Update Distribution Info Start", LogMessageType.INFORMATION, LogMessagePriority.LOW);
 #endif
                             // Merge Exchange's current set of CFs with persisted filesplit.CustomField(Prev mapping, if exists)
-                            if(this.CustomFieldsList != null && setting.CustomFieldsList.Count > 0)
+                            if(setting.CustomFieldsList != null && setting.CustomFieldsList.Count > 0)
                             {
                                 DistributionSettings.MergePersistedCFsWithExchangeCFs(setting.CustomFieldsList);
                             }
@@ -399,7 +399,8 @@ namespace PlatformFileSplit.ObjectImpl
                     if (string.IsNullOrEmpty(distItem.groupId))
                     {
                         group = WSBHelper.GetWorkspaceGroup(distItem.GroupName, this.workspaceId);
-                        distItem.groupId = group.CurrentID;
+                        if (group != null)
+                            distItem.groupId = group.CurrentID;
                     }
 
                     if (!string.IsNullOrEmpty(distItem.groupId) && distItem.Status != DistributionItemStatus.FAIL)

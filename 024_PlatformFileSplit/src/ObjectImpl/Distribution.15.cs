@@ -96,7 +96,7 @@ namespace PlatformFileSplit.ObjectImpl
 
                                 IDistributionSetting valueSetSettings = Context.currentContext.User.GetDistributionsSettingByName(DistributionSettingType.UserSetting, settingName);
 
-                                if (distributionSettingList != null && !string.IsNullOrEmpty(settingName))
+                                if (valueSetSettings != null && valueSetSettings.FolderNameLookup != null && valueSetSettings.FileNameasPDF != null && valueSetSettings.GroupLookup != null)
                                 {
                                     this.DistributionSettings.FolderNameLookup.UseMapingColumn = valueSetSettings.FolderNameLookup.UseMapingColumn;
                                     this.DistributionSettings.FileNameasPDF.UseMapingColumn = valueSetSettings.FileNameasPDF.UseMapingColumn;
@@ -143,7 +143,7 @@ namespace PlatformFileSplit.ObjectImpl
                         this.distributionSettings.online();
                         this.distributionSettings.register(Id.WorkspaceId);
 
-                        if (this.CustomFieldsList != null && setting.CustomFieldsList.Count > 0)
+                        if (setting.CustomFieldsList != null && setting.CustomFieldsList.Count > 0)
                         {
                             DistributionSettings.MergePersistedCFsWithExchangeCFs(setting.CustomFieldsList);
                         }
