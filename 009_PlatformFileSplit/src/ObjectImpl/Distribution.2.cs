@@ -214,8 +214,7 @@ namespace PlatformFileSplit.ObjectImpl
                             {
                                 CreateTempDistributionItemDocs(mailMegeTempFilePath, dtSource.Rows.Count, isFirstTime, take, skip);
                                 // skip moves forward by the rows actually merged. If the merged
-                                // file is missing, skip does not move and the same batch is tried
-                                // again.
+                                // file is missing, skip still moves past the batch.
                                 skip = dtSource.Rows.Count;
                                 isFirstTime = false;
                             }
@@ -232,6 +231,8 @@ namespace PlatformFileSplit.ObjectImpl
                             // A later batch that succeeds sets the response back to SUCCESS, so
                             // only a failure in the last attempted batch is reported.
                             response.MainResponse = Response.FAIL;
+                            skip = skip + dtSource.Rows.Count;
+                            isFirstTime = false;
                         }
                     }
                     counter++;
@@ -359,16 +360,15 @@ namespace PlatformFileSplit.ObjectImpl
 
                     List<Tuple<int, int, int>> fileSplitRanges = new List<Tuple<int, int, int>>();
 
-                    // Ranges are only built when the document has more pages than one recipient's
-                    // share. Otherwise the bag stays empty, no temp files are made and no item
-                    // gets a file.
-                    if (totalDocPageCount > pagesInEachDocument)
+                    // Ranges are only built when the document reaches the first page. Otherwise
+                    // the bag stays empty, no temp files are made and no item gets a file.
+                    if (totalDocPageCount >= firstPage)
                     {
                         int startPageNumber = firstPage;
                         int tmpFileSuffix = 1;
-                        int endPageNumber = firstPage + pagesInEachDocument - 1;
+                        int endPageNumber = Math.Min(firstPage + pagesInEachDocument - 1, totalDocPageCount);
 
-                        bool endOfDoc = false;
+                        bool endOfDoc = endPageNumber >= totalDocPageCount;
                         // The range is added before endOfDoc is checked, so the range that reached
                         // the end is still recorded before the loop stops.
                         while (true)

@@ -193,9 +193,8 @@ namespace PlatformFileSplit.ObjectImpl
                     }
 
                     MailMergeEngine.ProcessMailMerge(this.templateFileSource.FilePath, this.mailMegeTempFilePath, dtToMailMerge);
-                    // The count only advances when the merge produced a file. If no file appears,
-                    // the same batch is retried on the next pass, and the response is left Failed
-                    // until a later pass succeeds.
+                    // If no file appears, the count still moves past the batch, and the response
+                    // is left Failed until a later batch succeeds.
                     if (LongFile.Exists(mailMegeTempFilePath))
                     {
                         if (isFirstTime)
@@ -215,7 +214,11 @@ namespace PlatformFileSplit.ObjectImpl
                         response.MainResponse = Response.Success;
                     }
                     else
+                    {
                         response.MainResponse = Response.Failure;
+                        currentProceesedPostingsCount += dtToMailMerge.Rows.Count;
+                        isFirstTime = false;
+                    }
                     i++;
                 }
 
@@ -435,15 +438,12 @@ namespace PlatformFileSplit.ObjectImpl
                                                 if (!ConflictEntryWithPageNumber.ContainsKey(searchText))
                                                 {
                                                     // Converts the match position inside this chunk into
-                                                    // a page of the source file. The chunk's own page
-                                                    // count is used as the size of every earlier chunk.
-                                                    // For example, with FirstPage 3, 2 pages per chunk,
-                                                    // chunk 4 and a match at position 1: remaining is 2
-                                                    // - 1 + 1 = 2, and the result is 3 + (4 * 2 - 2) =
-                                                    // 9.
-                                                    int pageRemaining = lst.Count - position + 1;
+                                                    // a page of the source file. Every earlier chunk has
+                                                    // PagesInEachDocument pages. For example, with
+                                                    // FirstPage 3, 2 pages per chunk, chunk 4 and a match
+                                                    // at position 1, the result is 3 + 3 * 2 + 1 - 1 = 9.
                                                     ///Add filter based on file counter
-                                                    int actualPageNumberInOrinalFile = templateFileSource.FirstPage + ((i2 * lst.Count) - pageRemaining);
+                                                    int actualPageNumberInOrinalFile = templateFileSource.FirstPage + ((i2 - 1) * templateFileSource.PagesInEachDocument) + position - 1;
                                                     ConflictEntryWithPageNumber.Add(searchText, actualPageNumberInOrinalFile);
 
                                                 }
@@ -454,9 +454,8 @@ namespace PlatformFileSplit.ObjectImpl
                                             {
                                                 // Same page calculation as above, for a match that
                                                 // is recorded as a conflict.
-                                                int pageRemaining = lst.Count - position + 1;
                                                 ///Add filter based on file counter
-                                                int actualPageNumberInOrinalFile = templateFileSource.FirstPage + ((i2 * lst.Count) - pageRemaining);
+                                                int actualPageNumberInOrinalFile = templateFileSource.FirstPage + ((i2 - 1) * templateFileSource.PagesInEachDocument) + position - 1;
 
                                                 if (!ConflictEntries.ContainsKey(searchText))
                                                 {
@@ -609,10 +608,9 @@ namespace PlatformFileSplit.ObjectImpl
                     if (!folder.Exists)
                         folder.Create();
 
-                    // currentPageCounter is set only once, at the first delimiter page. The page
+                    // currentPageCounter is set at each record's delimiter page. The page
                     // arithmetic below counts from there.
                     int currentPageCounter = -1;
-                    bool isItemDetected = false;
                     Dictionary<string, bool> createdDistributionFilesDict = new Dictionary<string, bool>();
                     int outPDFFileCounter = 1;
                     string fileCreateProgessBar = Lanvivio.Common.ILResources.ILResources.GetString("FS_ProgressMessageCreatingReports");
@@ -631,11 +629,7 @@ namespace PlatformFileSplit.ObjectImpl
                         // unfiltered text is kept alongside it for the name search.
                         if (filterText.ToUpper().IndexOf(TemplateFileSource.Delimiter.ToUpper()) >= 0)
                         {
-                            if (!isItemDetected)
-                            {
-                                currentPageCounter = itr.GetPageNumber();
-                                isItemDetected = true; //
-                            }
+                            currentPageCounter = itr.GetPageNumber();
 
                             List<Tuple<string, string>> lst = new List<Tuple<string, string>>();
 
@@ -748,15 +742,11 @@ namespace PlatformFileSplit.ObjectImpl
 
                                                 if (!ConflictEntryWithPageNumber.ContainsKey(searchText))
                                                 {
-                                                    // count has already been incremented, so count - 1
-                                                    // is the number of this record. For example, with
-                                                    // currentPageCounter 2, a record of 3 pages, record
-                                                    // 2 and a match at position 2: remaining is 3 - 2 +
-                                                    // 1 = 2, and the result is 2 + (2 * 3 - 2) = 6.
-                                                    int currentTempFileCount = count - 1;
-                                                    int pageRemaining = lst.Count - position + 1;
+                                                    // Counts from this record's first page. For example,
+                                                    // with currentPageCounter 5 and a match at position
+                                                    // 2, the result is 5 + 2 - 1 = 6.
                                                     ///Add filter based on file counter
-                                                    int actualPageNumberInOrinalFile = currentPageCounter + ((currentTempFileCount * lst.Count) - pageRemaining);
+                                                    int actualPageNumberInOrinalFile = currentPageCounter + position - 1;
                                                     ConflictEntryWithPageNumber.Add(searchText, actualPageNumberInOrinalFile);
 
                                                 }
@@ -769,10 +759,8 @@ namespace PlatformFileSplit.ObjectImpl
                                             }
                                             else
                                             {
-                                                int currentTempFileCount = count - 1;
-                                                int pageRemaining = lst.Count - position + 1;
                                                 ///Add filter based on file counter
-                                                int actualPageNumberInOrinalFile = currentPageCounter + ((currentTempFileCount * lst.Count) - pageRemaining);
+                                                int actualPageNumberInOrinalFile = currentPageCounter + position - 1;
 
 
                                                 if (!ConflictEntries.ContainsKey(searchText))
@@ -906,9 +894,9 @@ namespace PlatformFileSplit.ObjectImpl
                 {
                     distItem.GeneratedFilePath = LongPath.Combine(this.templateFileSource.FolderPath, distItem.MappingColumnName.Replace("\n", string.Empty).ToLower());
                 }
-                else if (LongFile.Exists(LongPath.Combine(this.templateFileSource.FolderPath, distItem.MappingColumnName.Replace("\n", string.Empty)).ToLower().Replace(" ", string.Empty)))
+                else if (LongFile.Exists(LongPath.Combine(this.templateFileSource.FolderPath, distItem.MappingColumnName.Replace("\n", string.Empty).ToLower().Replace(" ", string.Empty))))
                 {
-                    distItem.GeneratedFilePath = LongPath.Combine(this.templateFileSource.FolderPath, distItem.MappingColumnName.Replace("\n", string.Empty)).ToLower().Replace(" ", string.Empty);
+                    distItem.GeneratedFilePath = LongPath.Combine(this.templateFileSource.FolderPath, distItem.MappingColumnName.Replace("\n", string.Empty).ToLower().Replace(" ", string.Empty));
                 }
 
 
