@@ -76,7 +76,6 @@ namespace PlatformFileSplit.ObjectImpl
                     {
                         tempDirectory.Create();
                     }
-                    int key = -1;
                     Dictionary<string, bool> listGeneratedFiles = new Dictionary<string, bool>();
                     int progressCounter = 1;
                     string progressMsg = ILResources.GetString("FS_ProgressMessageCreatingReports");
@@ -91,12 +90,9 @@ namespace PlatformFileSplit.ObjectImpl
                         // sides. A page without it is skipped unless it follows a delimiter page.
                         if (fullText.ToUpper().IndexOf(TemplateFileSource.Delimiter.ToUpper()) >= 0)
                         {
-                            // key keeps the page number of the first delimiter page. Every page
-                            // number computed below is an offset from it.
-                            if (key == -1)
-                            {
-                                key = itr.GetPageNumber();
-                            }
+                            // chunkStart keeps the first page of this chunk, and page numbers
+                            // computed below are offsets from it.
+                            int chunkStart = itr.GetPageNumber();
 
                             List<Tuple<string, string>> pageTextList = new List<Tuple<string, string>>();
                             ArrayList pagelist = new ArrayList();
@@ -199,7 +195,6 @@ namespace PlatformFileSplit.ObjectImpl
                                                 // matching the same chunk goes to the conflict
                                                 // branch.
                                                 listGeneratedFiles.Add(outputFile, true);
-                                                int count = putCounter - 1;
                                                 // Keeps only the first page found for a name. A
                                                 // later hit for the same name is counted as a
                                                 // conflict instead.
@@ -207,13 +202,10 @@ namespace PlatformFileSplit.ObjectImpl
                                                 {
                                                     // Converts the match position inside this chunk into
                                                     // a page number of the source document. It counts
-                                                    // from the first delimiter page (key) and multiplies
-                                                    // by the number of chunks so far (count), using this
-                                                    // chunk's page count. For example, with key 3, count
-                                                    // 2, 4 pages and pageIndex 1: rIndex is 4 - 1 + 1 =
-                                                    // 4 and idx is 3 + (2 * 4 - 4) = 7.
-                                                    int rIndex = (pageTextList.Count - pageIndex) + 1;
-                                                    int idx = key + ((count * pageTextList.Count) - rIndex);
+                                                    // from this chunk's first page (chunkStart). For
+                                                    // example, with chunkStart 7 and pageIndex 1, idx
+                                                    // is 7 + 1 - 1 = 7.
+                                                    int idx = chunkStart + pageIndex - 1;
                                                     _docPageFilters.Add(mappingColumn, idx);
                                                 }
                                                 progressCounter++;
@@ -224,9 +216,7 @@ namespace PlatformFileSplit.ObjectImpl
                                                 // first-match branch, so the numbers in a conflict
                                                 // list can be compared with the number kept in
                                                 // _docPageFilters.
-                                                int count = putCounter - 1;
-                                                int rIndex = (pageTextList.Count - pageIndex) + 1;
-                                                int idx = key + ((count * pageTextList.Count) - rIndex);
+                                                int idx = chunkStart + pageIndex - 1;
                                                 if (!this.ConflictEntries.ContainsKey(mappingColumn))
                                                 {
                                                     this.ConflictEntries.Add(mappingColumn, new List<int>(){idx});
@@ -354,14 +344,14 @@ namespace PlatformFileSplit.ObjectImpl
                                         , ProcessingStatus.NotProcessed, null);
 
                 // Looks first for a file named after the lower-cased mapping name. If none exists,
-                // it tries the full path in lower case with all spaces removed.
+                // it tries the lower-cased mapping name with all spaces removed.
                 if (LongPaths.File.Exists(LongPaths.Path.Combine(templateFileSource.FolderPath, item.MappingColumnName.Replace("\n", string.Empty).ToLower())))
                 {
                     item.GeneratedFilePath = LongPaths.Path.Combine(templateFileSource.FolderPath, item.MappingColumnName.Replace("\n", string.Empty).ToLower()); // Now distributionitem contains the full path to the existing file
                 }
-                else if (LongPaths.File.Exists(LongPaths.Path.Combine(templateFileSource.FolderPath, item.MappingColumnName.Replace("\n", string.Empty)).ToLower().Replace(" ", string.Empty)))
+                else if (LongPaths.File.Exists(LongPaths.Path.Combine(templateFileSource.FolderPath, item.MappingColumnName.Replace("\n", string.Empty).ToLower().Replace(" ", string.Empty))))
                 {
-                    item.GeneratedFilePath = LongPaths.Path.Combine(templateFileSource.FolderPath, item.MappingColumnName.Replace("\n", string.Empty)).ToLower().Replace(" ", string.Empty); // Now distributionitem contains the full path to the existing file
+                    item.GeneratedFilePath = LongPaths.Path.Combine(templateFileSource.FolderPath, item.MappingColumnName.Replace("\n", string.Empty).ToLower().Replace(" ", string.Empty)); // Now distributionitem contains the full path to the existing file
 
                 }
                 // An item for which no file was found keeps its earlier GeneratedFilePath, if it
