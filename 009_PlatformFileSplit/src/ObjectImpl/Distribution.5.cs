@@ -482,7 +482,7 @@ namespace PlatformFileSplit.ObjectImpl
                                                 {
                                                     if (newAlert.PublicationList.Count == 0)
                                                     {
-                                                        newAlert.PublicationList.Add(eachItem.publicationId, eachItem.PublicationTitle);
+                                                        newAlert.PublicationList = new Dictionary<string, string> { { eachItem.publicationId, eachItem.PublicationTitle } };
                                                         newAlert.EventType = "update";
                                                     }
                                                     else
@@ -775,9 +775,11 @@ namespace PlatformFileSplit.ObjectImpl
         /// </summary>
         public bool ValidateIfDistributionExisting()
         {
-            // The lock serializes concurrent name checks. It is released on both return paths
+            // The lock serializes concurrent name checks. It is released in the finally block
             // below.
             Monitor.Enter(lockValidateObj);
+            try
+            {
             // The persistence configuration is set to file split before the stored distributions
             // are listed.
             PersistenceHelper.SetConfiguration(PlatfromType.FILE_SPLIT);
@@ -793,13 +795,16 @@ namespace PlatformFileSplit.ObjectImpl
                     // name matches counts as existing.
                     if (distribution.Name.ToLower() == this.Name.ToLower())
                     {
-                        Monitor.Exit(lockValidateObj);
                         return true;
                     }
                 }
             }
-            Monitor.Exit(lockValidateObj);
             return false;
+            }
+            finally
+            {
+                Monitor.Exit(lockValidateObj);
+            }
         }
         #endregion
     }

@@ -468,13 +468,13 @@ namespace PlatformFileSplit.ObjectImpl
                                                 if (sendItemAlert.PublicationList != null)
                                                 {
                                                     // An empty publication list means the publication
-                                                    // already existed. The item's publication is added
-                                                    // and the event is "update". A list with entries
-                                                    // means "create". A null list leaves the event type
-                                                    // unset.
+                                                    // already existed. The alert gets its own list with
+                                                    // the item's publication and the event is "update".
+                                                    // A list with entries means "create". A null list
+                                                    // leaves the event type unset.
                                                     if (sendItemAlert.PublicationList.Count == 0)
                                                     {
-                                                        sendItemAlert.PublicationList.Add(item.publicationId, item.PublicationTitle);
+                                                        sendItemAlert.PublicationList = new Dictionary<string, string> { { item.publicationId, item.PublicationTitle } };
                                                         sendItemAlert.EventType = "update";
                                                     }
                                                     else
@@ -741,9 +741,11 @@ namespace PlatformFileSplit.ObjectImpl
         /// <returns></returns>
         public Boolean ValidateIfDistributionExisting()
         {
-            // The lock makes the duplicate check run one at a time. It is released before each
-            // return.
+            // The lock makes the duplicate check run one at a time. It is released in the finally
+            // block.
             System.Threading.Monitor.Enter(lockObj);
+            try
+            {
             PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
 
             // The check runs only in shared FILE mode with a shared path set. In any other mode it
@@ -762,13 +764,16 @@ namespace PlatformFileSplit.ObjectImpl
                     // same job.
                     if (existingDistribution.Name.ToLower() == this.Name.ToLower())
                     {
-                        System.Threading.Monitor.Exit(lockObj);
                         return true;
                     }
                 }                                         
             }
-            System.Threading.Monitor.Exit(lockObj);
             return false;
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(lockObj);
+            }
         }
 
         /// <summary>
