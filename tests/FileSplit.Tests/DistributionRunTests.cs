@@ -10,6 +10,7 @@ using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Platform;
 using Lanvivio.Platform.ObjectImpl;
+using Lanvivio.Platform.ObjectImpl.Jobs;
 using PlatformFileSplit.ObjectImpl;
 using FileSplitCommunicator = PlatformFileSplit.ObjectImpl.Communicator.FileSplitCommunicator;
 using UglyToad.PdfPig;
@@ -86,6 +87,30 @@ namespace FileSplit.Tests
             // up to the next delimiter page.
             Assert.Equal(new[] { "Statement for Alice|Alice, page two", "Statement for Bob", "Statement for Carol|Carol, page two" },
                 new[] { "Alice", "Bob", "Carol" }.Select(name => PageTexts(Path.Combine(local, name + ".pdf"))).ToArray());
+        }
+
+        /// <summary>
+        /// Each recipient's document is also saved to the local folder: when one of them cannot
+        /// be saved there, the stage ends failed, even though a later one was saved.
+        /// </summary>
+        [Fact]
+        public void ADocumentThatCannotBeSavedLocallyFailsTheStageThoughALaterOneIsSaved()
+        {
+            // A name of dots only leaves no file name, so the first document cannot be saved.
+            string template = WritePdf(Marker("...") + "\nStatement", Marker("Bob") + "\nStatement for Bob");
+            string local = Directory.CreateDirectory(Path.Combine(folder, "local")).FullName;
+
+            Distribution distribution = (Distribution)new FileSplitCommunicator().CreateDistribution("Statements", DistributionType.Custom);
+            distribution.TemplateFileSource.UpdateTemplateFilePath(template, DistributionType.PDF);
+            distribution.DistributionSettings.UpdateLocalPath(local);
+            distribution.DistributionSettings.UpdateIsSaveLocally(true);
+
+            Run(distribution.UpdateStage(DistributionStage.Document));
+            IJob preview = distribution.UpdateStage(DistributionStage.Preview);
+            Run(preview);
+
+            Assert.True(File.Exists(Path.Combine(local, "Bob.pdf")));
+            Assert.Equal(ProcessingStatus.Failed, ((AbstractJob)preview).ProcessStatus);
         }
 
         /// <summary>

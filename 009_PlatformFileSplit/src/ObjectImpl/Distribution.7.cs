@@ -322,9 +322,13 @@ namespace PlatformFileSplit.ObjectImpl
                                     di.Status = DistributionItemStatus.NoRecordFoundForMatching;
                                     di.AddErrorMessage(di.MappingColumnName + " - " + ILResources.GetString("FileSplit_UniqueIdNotFound"));
                                 }
-                                // error is overwritten on every item, so only the result of saving
-                                // the last item decides whether the job ends Completed or Failed.
-                                error = SaveFileLocally(di);
+                                // The first save error from any item is kept, so any item that
+                                // fails to save makes the job end Failed.
+                                string itemError = SaveFileLocally(di);
+                                if (string.IsNullOrEmpty(error))
+                                {
+                                    error = itemError;
+                                }
                             }
                         }
                     }

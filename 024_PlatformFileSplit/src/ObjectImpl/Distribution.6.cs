@@ -335,9 +335,13 @@ namespace PlatformFileSplit.ObjectImpl
                                     distItem.Status = DistributionItemStatus.MatchingDocNotFound;
                                     distItem.AddErrorMessage(distItem.MappingColumnName + " - " + ILResources.GetString("FileSplit_UniqueIdNotFound"));
                                 }
-                                // The message is overwritten for each item, so only the last
-                                // item's result decides the final job status below.
-                                message = SaveFileLocally(distItem);
+                                // The first save error from any item is kept, so any item that
+                                // fails to save makes the job end Failed.
+                                string itemMessage = SaveFileLocally(distItem);
+                                if (string.IsNullOrEmpty(message))
+                                {
+                                    message = itemMessage;
+                                }
                             }
                         }
                     }
