@@ -112,7 +112,7 @@ namespace PlatformFileSplit.ObjectImpl
                 bool isArcAlertEnabled = BusinessConfiguration.GetComparedConfigValue("FileSplitEnableAlertsStatusReport");
                 if (this.status == DistributionStatus.ReadyForExecution)
                 {
-                    if (work.ArcEnabled && isArcAlertEnabled)
+                    if (work != null && work.ArcEnabled && isArcAlertEnabled)
                     {
                         availActionsList.Add(AvailableActions.ViewAlertStatus);
                     }
@@ -129,7 +129,7 @@ namespace PlatformFileSplit.ObjectImpl
                         availActionsList.Add(AvailableActions.ViewDelayAlerts);
                     }
                 }
-                else if ((this.status == DistributionStatus.Executed_AlertsStatus_Success || this.status == DistributionStatus.Executed_AlertsStatus_PartialSuccess) && work.ArcEnabled && isArcAlertEnabled)
+                else if ((this.status == DistributionStatus.Executed_AlertsStatus_Success || this.status == DistributionStatus.Executed_AlertsStatus_PartialSuccess) && work != null && work.ArcEnabled && isArcAlertEnabled)
                 {
                     availActionsList.Add(AvailableActions.ViewAlertStatus);
                 }
@@ -447,68 +447,70 @@ namespace PlatformFileSplit.ObjectImpl
         public Distribution GetCurrentCopy()
         {
             Monitor.Enter(lockObj_GetCurrCopy);
-            // The persistence layer is switched to FileSplit before the user path is resolved,
-            // because the path depends on the active platform configuration.
-            PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
-            string usrFilePath = PersistenceHelper.GetFileSplitDefaultPathForUser(Context.currentContext.User.Name);
-            foreach (Lanvivio.Common.Utilities.LongPaths.FileInfo f in PersistenceHelper.persistenceManager.GetFilesInDirectories(Lanvivio.Common.Utilities.LongPaths.Path.Combine(usrFilePath, "Distributions")))
+            try
             {
-                // Compares with ToLower on both sides. For example, a posting named "Q1Report"
-                // matches the file "q1report.DAT".
-                if (f.Name.ToLower() == this.Name.ToLower() + ".dat")
+                // The persistence layer is switched to FileSplit before the user path is resolved,
+                // because the path depends on the active platform configuration.
+                PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
+                string usrFilePath = PersistenceHelper.GetFileSplitDefaultPathForUser(Context.currentContext.User.Name);
+                foreach (Lanvivio.Common.Utilities.LongPaths.FileInfo f in PersistenceHelper.persistenceManager.GetFilesInDirectories(Lanvivio.Common.Utilities.LongPaths.Path.Combine(usrFilePath, "Distributions")))
                 {
-                    Distribution distribution = null;
-                    try
+                    // Compares with ToLower on both sides. For example, a posting named "Q1Report"
+                    // matches the file "q1report.DAT".
+                    if (f.Name.ToLower() == this.Name.ToLower() + ".dat")
                     {
-                        PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
-                        Distribution distrib = null;
-                        var persistedDBPath = Lanvivio.Common.Utilities.LongPaths.Path.Combine(Lanvivio.Common.Utilities.LongPaths.Path.Combine(usrFilePath, "Distributions"), f.Name);
-
-                        // The cached copy is used only if the file's last write time and length
-                        // both equal the values recorded when it was cached. Any write that
-                        // changes either one forces a reload from disk.
-                        if ((DBPersistenceManager.Instance.DistributionsFromDBCache != null) &&
-                            (DBPersistenceManager.Instance.DistributionsFromDBCache.Count > 0)
-                            && DBPersistenceManager.Instance.DistributionsFromDBCache.Exists(x => string.Compare(x.Item1, persistedDBPath, true) == 0))
+                        Distribution distribution = null;
+                        try
                         {
-                            var item = DBPersistenceManager.Instance.DistributionsFromDBCache.Find(x => string.Compare(x.Item1, persistedDBPath, true) == 0);
-                            var fileInfo = new Lanvivio.Common.Utilities.LongPaths.FileInfo(persistedDBPath);
+                            PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
+                            Distribution distrib = null;
+                            var persistedDBPath = Lanvivio.Common.Utilities.LongPaths.Path.Combine(Lanvivio.Common.Utilities.LongPaths.Path.Combine(usrFilePath, "Distributions"), f.Name);
 
-                            if ((DateTime.Compare(fileInfo.LastWriteTime, item.Item2) == 0)
-                                && (fileInfo.Length == item.Item3))
+                            // The cached copy is used only if the file's last write time and length
+                            // both equal the values recorded when it was cached. Any write that
+                            // changes either one forces a reload from disk.
+                            if ((DBPersistenceManager.Instance.DistributionsFromDBCache != null) &&
+                                (DBPersistenceManager.Instance.DistributionsFromDBCache.Count > 0)
+                                && DBPersistenceManager.Instance.DistributionsFromDBCache.Exists(x => string.Compare(x.Item1, persistedDBPath, true) == 0))
                             {
-                                distrib = item.Item4;
+                                var item = DBPersistenceManager.Instance.DistributionsFromDBCache.Find(x => string.Compare(x.Item1, persistedDBPath, true) == 0);
+                                var fileInfo = new Lanvivio.Common.Utilities.LongPaths.FileInfo(persistedDBPath);
+
+                                if ((DateTime.Compare(fileInfo.LastWriteTime, item.Item2) == 0)
+                                    && (fileInfo.Length == item.Item3))
+                                {
+                                    distrib = item.Item4;
+                                }
                             }
-                        }
 
-                        // Reached on a cache miss or a stale cache entry. The retrying read guards
-                        // against the file being briefly locked by another writer.
-                        if (distrib == null)
+                            // Reached on a cache miss or a stale cache entry. The retrying read guards
+                            // against the file being briefly locked by another writer.
+                            if (distrib == null)
+                            {
+                                distrib = (Distribution)PersistenceHelper.retrievePersistedDataWithRetry(persistedDBPath);
+                            }
+
+                            distribution = distrib;
+                            // When the object came from the cache, this sets the field on the cached
+                            // instance itself, which is shared with other readers of that cache. The
+                            // DateTime.MinValue argument is passed through as the fallback for the
+                            // write time.
+                            distribution.TempLastModifiedDateTime = f.GetLastWriteTime(DateTime.MinValue);
+                        }
+                        catch (Exception ex)
                         {
-                            distrib = (Distribution)PersistenceHelper.retrievePersistedDataWithRetry(persistedDBPath);
+                            Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(ex);
+                            ILCLogging.HandleLogging("failed to Set temp details: " + f.Name, LogMessageType.ERROR, LogMessagePriority.HIGH);
                         }
-
-                        distribution = distrib;
-                        // When the object came from the cache, this sets the field on the cached
-                        // instance itself, which is shared with other readers of that cache. The
-                        // DateTime.MinValue argument is passed through as the fallback for the
-                        // write time.
-                        distribution.TempLastModifiedDateTime = f.GetLastWriteTime(DateTime.MinValue);
+                        return distribution;
                     }
-                    catch (Exception ex)
-                    {
-                        Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(ex);
-                        ILCLogging.HandleLogging("failed to Set temp details: " + f.Name, LogMessageType.ERROR, LogMessagePriority.HIGH);
-                    }
-                    finally
-                    {
-                        Monitor.Exit(lockObj_GetCurrCopy);
-                    }
-                    return distribution;
                 }
+                return null;
             }
-            Monitor.Exit(lockObj_GetCurrCopy);
-            return null;
+            finally
+            {
+                Monitor.Exit(lockObj_GetCurrCopy);
+            }
         }
         #endregion
 

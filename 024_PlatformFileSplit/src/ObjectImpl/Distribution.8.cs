@@ -123,7 +123,7 @@ namespace PlatformFileSplit.ObjectImpl
 
                 if (status == DistributionStatus.Completed)
                 {
-                    if (oWorkspace.ArcEnabled && isArchiveEnabled)
+                    if (oWorkspace != null && oWorkspace.ArcEnabled && isArchiveEnabled)
                     {
                         availActionsList.Add(AvailableActions.AlertStatusReport);
                     }
@@ -140,7 +140,7 @@ namespace PlatformFileSplit.ObjectImpl
 
                 // A distribution report needs both the workspace archive flag and the global
                 // configuration switch.
-                if (((status == DistributionStatus.Failed || status == DistributionStatus.alert_purged) && oWorkspace.ArcEnabled) && isArchiveEnabled)
+                if (((status == DistributionStatus.Failed || status == DistributionStatus.alert_purged) && oWorkspace != null && oWorkspace.ArcEnabled) && isArchiveEnabled)
                 {
                     availActionsList.Add(AvailableActions.AlertStatusReport);
                 }
@@ -441,10 +441,10 @@ namespace PlatformFileSplit.ObjectImpl
 
         public Distribution GetCurrentCopy()
         {
-            // The lock taken here is released on every path: inside the finally when a matching
-            // file is found, or just before the final return when none matches. Any new early
-            // return must release it too, or later callers will block.
+            // The lock taken here is released in the finally block on every path.
             Monitor.Enter(lockObj);
+            try
+            {
             PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
             string dirDist = PersistenceHelper.GetFileSplitDefaultPathForUser(Context.currentContext.User.Name);
 
@@ -472,18 +472,18 @@ namespace PlatformFileSplit.ObjectImpl
                         ILCException.HandleException(ex);
                         ILCLogging.HandleLogging("failed to Set temp details: " + fInfo.Name, LogMessageType.Error, LogMessagePriority.High);
                     }
-                    finally
-                    {
-                        Monitor.Exit(lockObj);
-                    }
                     // Only the first file whose name matches Name plus ".dat" is used. The match
                     // ignores case, so "Report.DAT" matches a distribution named "report". Null
                     // means either no match or a failed read.
                     return oAD;
                 }
             }
-            Monitor.Exit(lockObj);
             return null;
+            }
+            finally
+            {
+                Monitor.Exit(lockObj);
+            }
         }
 
         private void DumpDistributionDetails()
