@@ -463,6 +463,8 @@ namespace PlatformFileSplit.ObjectImpl
 						}
 						catch (Exception ex)
 						{
+							distributionItem.IsValid = false;
+							isValid = false;
 							ILCException.HandleException(ex, LogMessageType.ERROR);
 						}
 						distributionItems.Add(distributionItem);

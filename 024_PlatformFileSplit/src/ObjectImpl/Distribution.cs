@@ -120,8 +120,8 @@ namespace PlatformFileSplit.ObjectImpl
                             item.Upload = true;
                             // Takes from the first delimiter up to the next newline; if no newline
                             // follows on the page, IndexOf gives -1, the length goes negative,
-                            // Substring throws, and the catch below still adds the half-filled
-                            // item.
+                            // Substring throws, and the catch below adds the half-filled item
+                            // marked invalid.
                             item.Delimiter = str.Substring(delimiterStartLocation, str.IndexOf("\n", delimiterStartLocation) - delimiterStartLocation);
                             // Delimiter layout: segments split on '?'; segment 1 holds the file
                             // name, segment 2 the comma-separated parameters in fixed order:
@@ -441,6 +441,8 @@ namespace PlatformFileSplit.ObjectImpl
                         }
                         catch (Exception ex)
                         {
+                            item.IsValid = false;
+                            isValid = false;
                             ILCException.HandleException(ex, LogMessageType.Error);
                         }
 
