@@ -108,10 +108,10 @@ namespace PlatformFileSplit.ObjectImpl
                         filePath_1 = CommonUtilities.GetTempFileName(Path.GetExtension(pdfFilePath));
                         CommonUtilities.CopyLongFile(pdfFilePath, filePath_1);
                     }
-                    PDFDoc doc_1 = new PDFDoc(filePath_1);
-                    doc_1.InitSecurityHandler();
-                    TextExtractor extractor1 = new TextExtractor();
+                    using (PDFDoc doc_1 = new PDFDoc(filePath_1))
                     {
+                        doc_1.InitSecurityHandler();
+                        TextExtractor extractor1 = new TextExtractor();
                         // One-based progress number. It starts at skip + 1 so later batches
                         // continue the count shown in the status message.
                         int cc = 1;
@@ -201,6 +201,8 @@ namespace PlatformFileSplit.ObjectImpl
                                         }
                                         catch (Exception ex)
                                         {
+                                            PostingItem.GeneratedFilePath = null;
+                                            PostingItem.MarkDirty();
                                             ILCException.HandleException(ex);
                                         }
                                     }

@@ -86,7 +86,8 @@ namespace PlatformFileSplit.ObjectImpl
                         pdffileForPSplit = CommonUtilities.GetTempFileName(Path.GetExtension(targetPdfFilePath));
                         CommonUtilities.CopyLongFile(targetPdfFilePath, pdffileForPSplit);
                     }
-                    PDFDoc InputPDFDoc = new PDFDoc(pdffileForPSplit);
+                    using (PDFDoc InputPDFDoc = new PDFDoc(pdffileForPSplit))
+                    {
                     InputPDFDoc.InitSecurityHandler();
                     TextExtractor TextPDF = new TextExtractor();
                     int CreationCounter = 1;
@@ -176,6 +177,8 @@ namespace PlatformFileSplit.ObjectImpl
                                     }
                                     catch (Exception es)
                                     {
+                                        item.GeneratedFilePath = null;
+                                        item.MarkDirty();
                                         ILCException.HandleException(es, LogMessageType.System);
                                     }
                                 }
@@ -192,6 +195,7 @@ namespace PlatformFileSplit.ObjectImpl
                             }
                         }
                         CreationCounter++;
+                    }
                     }
 
                     // This deletes only the short-path copy made for reading. The converted PDF at
