@@ -202,23 +202,24 @@ namespace PlatformFileSplit.ObjectImpl
             AbstractFolder matchingFolder = null;
             if (parentFolder.ChildrenObjects != null && parentFolder.ChildrenObjects.Count > 0)
             {
-                int childIndex = 0;
                 foreach (var folder in parentFolder.ChildrenObjects)
                 {
                     if (folder is AbstractFolder)
                     {
-                        childIndex++;
-                        // Exact, case-sensitive match on Name. childIndex counts only folders but
-                        // is compared with the count of all children. So the search descends, into
-                        // the last child only, just when every child is a folder.
+                        // Exact, case-sensitive match on Name. Otherwise the search descends into
+                        // each child folder in turn.
                         if (folder.Name == lookupPath)
                         {
                             matchingFolder = folder as AbstractFolder;
                             break;
                         }
-                        else if (childIndex == parentFolder.ChildrenObjects.Count)
+                        else
                         { //Recursion
-                            return GetChildFolderByPath(folder as AbstractFolder, lookupPath);
+                            var childMatch = GetChildFolderByPath(folder as AbstractFolder, lookupPath);
+                            if (childMatch != null)
+                            {
+                                return childMatch;
+                            }
                         }
                     }
                 }
@@ -342,7 +343,7 @@ namespace PlatformFileSplit.ObjectImpl
                     // Only the stored id is upper-cased, so the URN form needs the id in upper
                     // case. "ABC1" matches "urn:lanvivio:folder.abc1", while "abc1" matches only
                     // an exact CurrentID.
-                    if (itemNotUsedVariableNamesAreStupid.CurrentID == folderId || "URN:LANVIVIO:FOLDER." + folderId == itemNotUsedVariableNamesAreStupid.CurrentID.ToUpper())
+                    if (itemNotUsedVariableNamesAreStupid.CurrentID == folderId || (itemNotUsedVariableNamesAreStupid.CurrentID != null && "URN:LANVIVIO:FOLDER." + folderId == itemNotUsedVariableNamesAreStupid.CurrentID.ToUpper()))
                     {
                         return itemNotUsedVariableNamesAreStupid;
                     }
@@ -466,6 +467,10 @@ namespace PlatformFileSplit.ObjectImpl
         internal static string GetPublicationId(string workspaceId, string targetFolderPath, string publicationTitle)
         {
             var currentFolder = WSBHelper.GetFolderByPath(targetFolderPath, workspaceId);
+            if (currentFolder == null)
+            {
+                return null;
+            }
             foreach (var content in currentFolder.ChildrenObjects)
             {
                 // Matches the exact runtime type name, so subclasses of X5Publication are not

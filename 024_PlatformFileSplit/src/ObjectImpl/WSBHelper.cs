@@ -137,12 +137,10 @@ namespace PlatformFileSplit.ObjectImpl
             AbstractFolder currentFolder = null;
             if (parentFolder.ChildrenObjects != null && parentFolder.ChildrenObjects.Count > 0)
             {
-                int lists = 0;
                 foreach (AbstractContent child in parentFolder.ChildrenObjects)
                 {
                     if (child is AbstractFolder)
                     {
-                        lists++;
                         // The name is compared exactly, unlike the case-insensitive lookups
                         // elsewhere.
                         if (child.Name == lookupPath)
@@ -151,11 +149,11 @@ namespace PlatformFileSplit.ObjectImpl
                             break;
                         }
 
-                        // The search goes down a level only when every child counted so far is a
-                        // folder and this is the last one. Any non-folder child stops recursion.
-                        if (lists == parentFolder.ChildrenObjects.Count)
+                        // Otherwise the search descends into each child folder in turn.
+                        AbstractFolder childMatch = GetChildFolderByPath(child as AbstractFolder, lookupPath);
+                        if (childMatch != null)
                         {
-                            return GetChildFolderByPath(child as AbstractFolder, lookupPath);
+                            return childMatch;
                         }
                     }
                 }
@@ -276,7 +274,7 @@ namespace PlatformFileSplit.ObjectImpl
                 {
                     // An id matches either exactly or, as a bare id, against the upper-cased
                     // folder URN. The bare id must itself be upper case to match.
-                    if (topLevelFolder.CurrentID == folderId || "URN:LANVIVIO:FOLDER." + folderId == topLevelFolder.CurrentID.ToUpper())
+                    if (topLevelFolder.CurrentID == folderId || (topLevelFolder.CurrentID != null && "URN:LANVIVIO:FOLDER." + folderId == topLevelFolder.CurrentID.ToUpper()))
                     {
                         return topLevelFolder;
                     }
@@ -383,6 +381,10 @@ namespace PlatformFileSplit.ObjectImpl
         internal static string GetPublicationId(string workspaceId, string targetFolderPath,string publicationTitle)
         {
             AbstractFolder abstractFolder = WSBHelper.GetFolderByPath(targetFolderPath, workspaceId);
+            if (abstractFolder == null)
+            {
+                return null;
+            }
             foreach (AbstractContent abstractContent in abstractFolder.ChildrenObjects)
             {
                 // The type is matched by its class name string. The title is trimmed and lowered,
