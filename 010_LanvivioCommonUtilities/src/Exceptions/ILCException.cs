@@ -328,9 +328,9 @@ namespace Lanvivio.Common.Utilities.Exceptions
     {
         #region Private Members
         /// <summary>
-        /// The configuration source, factory and policy are built on the first call to either
-        /// HandleException overload. Both overloads share them, and later calls reuse them as they
-        /// are.
+        /// The configuration source and factory are built on the first call to either
+        /// HandleException overload. Both overloads share them; the policy is cached for the
+        /// single-argument overload only. Later calls reuse them as they are.
         /// </summary>
         private static FileConfigurationSource exceptionsSource = null;
         private static ExceptionPolicyFactory exceptionFactory = null;
@@ -539,13 +539,10 @@ namespace Lanvivio.Common.Utilities.Exceptions
                     {
                         exceptionFactory = new ExceptionPolicyFactory(exceptionsSource);
                     }
-                    if (exceptionPolicy == null)
-                    {
-                        // The name used here comes from logMessageTypeStr only when the shared
-                        // policy has not yet been created by either overload.
-                        exceptionPolicy = exceptionFactory.Create(logMessageTypeStr);
-                    }
-                    return exceptionPolicy.HandleException(ex);
+                    // The policy is created from logMessageTypeStr on each call, so the policy
+                    // cached by the other overload is not used here.
+                    ExceptionPolicyImpl typePolicy = exceptionFactory.Create(logMessageTypeStr);
+                    return typePolicy.HandleException(ex);
                 }
                 else
                 {
@@ -559,11 +556,8 @@ namespace Lanvivio.Common.Utilities.Exceptions
                         {
                             exceptionFactory = new ExceptionPolicyFactory(exceptionsSource);
                         }
-                        if (exceptionPolicy == null)
-                        {
-                            exceptionPolicy = exceptionFactory.Create(logMessageTypeStr);
-                        }
-                        return exceptionPolicy.HandleException(ex);
+                        ExceptionPolicyImpl typePolicy = exceptionFactory.Create(logMessageTypeStr);
+                        return typePolicy.HandleException(ex);
                     }
                     else
                     {
