@@ -238,9 +238,9 @@ namespace Lanvivio.Common.Utilities.Logging
                 if (!useParamNames)
                 {
                     // Frame numbers count stack levels from ClassMethod(int, bool) itself, and
-                    // this call passes through one more level than the one at 805. Adding or
+                    // this call reaches it directly, as the other branch does. Adding or
                     // removing a wrapper shifts which method is named.
-                    log += ClassMethod(3);  //3 since we are calling from child of this method.
+                    log += ClassMethod(3, false);  //3 since we are calling from child of this method.
 
                     // Log all the parameters passed in
                     if (args != null)
