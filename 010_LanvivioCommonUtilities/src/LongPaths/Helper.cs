@@ -60,6 +60,10 @@ namespace Lanvivio.Common.Utilities.LongPaths
 
         private static string AddLongPathPrefix(string path)
         {
+            if (path.StartsWith(@"\\"))
+            {
+                return string.Concat(LongPathPrefix, "UNC", path.Substring(1));
+            }
             return string.Concat(LongPathPrefix, path);
 
         }
