@@ -190,6 +190,8 @@ namespace Lanvivio.Common.Utilities.PersistenceManager
                 if (obj != null)
                     this.mapWorkspaceAndFilePath = obj as Dictionary<string, string>;
             }
+            else
+                this.mapWorkspaceAndFilePath = new Dictionary<string, string>();
             if (IsEntryInDictionary(userName, key, persistedFileName))
             {
                 removeEntryFromDictionary(userName, key, persistedFileName);
@@ -844,7 +846,7 @@ namespace Lanvivio.Common.Utilities.PersistenceManager
             if (string.Compare(userDefinePath, "DEFAULTPATH", true) == 0)
             {
                 filePath = GetILClientDefaultPathForUser(userName, folderPath);
-				filePath = filePath + "\\" + folderPath + "\\" + fileName + PersistenceManager.FILEEXT;
+				filePath = Path.Combine(filePath, fileName + PersistenceManager.FILEEXT);
 				userDefinePath = "";
 
             }
@@ -883,7 +885,7 @@ namespace Lanvivio.Common.Utilities.PersistenceManager
 			if (userDefinePath == "DEFAULTPATH")
 			{
                 fullFilePath = GetILClientDefaultPathForUser(userName, folderPath);
-                fullFilePath = fullFilePath + "\\" + folderPath + "\\" + fileName + PersistenceManager.FILEEXT;
+                fullFilePath = Path.Combine(fullFilePath, fileName + PersistenceManager.FILEEXT);
                 userDefinePath = "";
 			}
 			else if (fileName.StartsWith("WorkSpace_"))
