@@ -93,8 +93,9 @@ namespace Lanvivio.Common.Utilities
                 // if there is only one item then just return it.
                 if (itemList.Count == 1)
                 {
-                    // A single item is returned without being compared, so any search of a
-                    // one-item list succeeds.
+                    // A single item is returned only when it compares equal.
+                    if (openCompare(itemList[0], oToFind) != 0)
+                        return false;
                     found = itemList[0];
                     return true;
                 }
@@ -120,8 +121,8 @@ namespace Lanvivio.Common.Utilities
                     probe = (hi + lo) / 2;
                     oProbe = itemList[probe];
 
-                    // OpenFind passes the stored item first and the search value second; Find,
-                    // FindIndexOf and FindAll pass the search value first.
+                    // Every search passes the stored item first and the search value second when
+                    // narrowing the window.
                     if (openCompare(oProbe, oToFind) < 0)
                         lo = probe;			// Set new lower limit
                     else
@@ -173,7 +174,9 @@ namespace Lanvivio.Common.Utilities
                 // if there is only one item then just return it.
                 if (itemList.Count == 1)
                 {
-                    // A single item is returned without being compared, as in OpenFind.
+                    // A single item is returned only when it compares equal, as in OpenFind.
+                    if (comparerDelegate(oToFind, itemList[0]) != 0)
+                        return false;
                     found = itemList[0];
                     return true;
                 }
@@ -195,8 +198,8 @@ namespace Lanvivio.Common.Utilities
                     // Calc where to probe in the array
                     probe = (hi + lo) / 2;
                     oProbe = itemList[probe];
-                    // The argument order is (search value, probe), the reverse of OpenFind.
-                    if (comparerDelegate(oToFind, oProbe) < 0)
+                    // The argument order is (probe, search value), as in OpenFind.
+                    if (comparerDelegate(oProbe, oToFind) < 0)
                         lo = probe;			// Set new lower limit
                     else
                         hi = probe;			// Set new higher limit
@@ -258,7 +261,7 @@ namespace Lanvivio.Common.Utilities
                     // Calc where to probe in the array
                     probe = (hi + lo) / 2;
                     oProbe = itemList[probe];
-                    if (comparerDelegate(oToFind, oProbe) < 0)
+                    if (comparerDelegate(oProbe, oToFind) < 0)
                         lo = probe;			// Set new lower limit
                     else
                         hi = probe;			// Set new higher limit
@@ -316,7 +319,9 @@ namespace Lanvivio.Common.Utilities
                 // if there is only one item then just return it.
                 if (itemList.Count == 1)
                 {
-                    // A single item is added without being compared.
+                    // A single item is added only when it compares equal.
+                    if (comparerDelegate(oToFind, itemList[0]) != 0)
+                        return false;
                     oAllFound.Add(itemList[0]);
                     return true;
                 }
@@ -338,7 +343,7 @@ namespace Lanvivio.Common.Utilities
                     // Calc where to probe in the array
                     probe = (hi + lo) / 2;
                     oProbe = itemList[probe];
-                    if (comparerDelegate(oToFind, oProbe) < 0)
+                    if (comparerDelegate(oProbe, oToFind) < 0)
                         lo = probe;			// Set new lower limit
                     else
                         hi = probe;			// Set new higher limit

@@ -44,7 +44,7 @@ namespace Lanvivio.Common.Utilities
         /// Calls openCompare(item, key). While searching, items at or below low compare less than
         /// the key and items at or above itemCount do not, so itemCount ends on the first item not
         /// less than the key. Example: [1,3,5] with key 3 probes index 1, then 0, and stops with
-        /// itemCount 1. A one-item list returns that item without comparing.
+        /// itemCount 1. A one-item list returns that item only when it compares equal.
         /// </summary>
         public bool OpenFind(object oToFind, out T found)
         {
@@ -55,6 +55,8 @@ namespace Lanvivio.Common.Utilities
                     return false;
                 if (itemList.Count == 1)
                 {
+                    if (openCompare(itemList[0], oToFind) != 0)
+                        return false;
                     found = itemList[0];
                     return true;
                 }
@@ -97,8 +99,8 @@ namespace Lanvivio.Common.Utilities
         }
 
         /// <summary>
-        /// Arguments are (key, item), the reverse of OpenFind, and low advances when that result is
-        /// negative, so the list order must agree with this direction.
+        /// The window is narrowed with (item, key), as in OpenFind, so low advances past items
+        /// that sort before the key.
         /// </summary>
         public bool Find(T oToFind, out T found)
         {
@@ -110,6 +112,8 @@ namespace Lanvivio.Common.Utilities
                     return false;
                 if (itemList.Count == 1)
                 {
+                    if (comparerDelegate(oToFind, itemList[0]) != 0)
+                        return false;
                     found = itemList[0];
                     return true;
                 }
@@ -123,7 +127,7 @@ namespace Lanvivio.Common.Utilities
                     int probe = (itemCount + low) / 2;
                     min = (T)itemList[probe];
 
-                    int compVal = comparerDelegate(oToFind, min);
+                    int compVal = comparerDelegate(min, oToFind);
                     if (compVal < 0)
                     {
                         low = probe;
@@ -173,7 +177,7 @@ namespace Lanvivio.Common.Utilities
                     int probe = (itemCount + low) / 2;
                     min = (T)itemList[probe];
 
-                    int compVal = comparerDelegate(oToFind, min);
+                    int compVal = comparerDelegate(min, oToFind);
                     if (compVal < 0)
                     {
                         low = probe;
@@ -207,9 +211,9 @@ namespace Lanvivio.Common.Utilities
         }
 
         /// <summary>
-        /// A one-item list returns its item without comparing. After the first match, the following
-        /// items are collected while they still compare equal. Sorting keeps equal items adjacent,
-        /// so the scan stops at the first that differs.
+        /// A one-item list returns its item only when it compares equal. After the first match, the
+        /// following items are collected while they still compare equal. Sorting keeps equal items
+        /// adjacent, so the scan stops at the first that differs.
         /// </summary>
         public bool FindAll(T oToFind, T toFind, out List<T> oAllFound)
         {
@@ -222,6 +226,8 @@ namespace Lanvivio.Common.Utilities
                     return false;
                 if (itemList.Count == 1)
                 {
+                    if (comparerDelegate(oToFind, itemList[0]) != 0)
+                        return false;
                     oAllFound.Add(itemList[0]);
                     return true;
                 }
@@ -234,7 +240,7 @@ namespace Lanvivio.Common.Utilities
                     int probe = (itemCount + low) / 2;
                     min = (T)itemList[probe];
 
-                    int compVal = comparerDelegate(oToFind, min);
+                    int compVal = comparerDelegate(min, oToFind);
                     if (compVal < 0)
                     {
                         low = probe;

@@ -42,6 +42,7 @@ namespace Utilities.Tests
         [InlineData("<r><status><code>0</code></status></r>", true)]
         [InlineData("<r><status><code>404</code></status></r>", false)]
         [InlineData("<r><other/></r>", false)]
+        [InlineData("<r><status><code>abc</code></status></r>", false)]
         public void RestCallSucceedsOnlyForAnOkStatusCode(string reply, bool succeeded)
         {
             Assert.Equal(succeeded, HttpStatusCodeParser.IsSuccessfulRESTCall(reply, "http://127.0.0.1/services", "//status", "code"));
@@ -57,6 +58,17 @@ namespace Utilities.Tests
             Assert.True(finder.OpenFind(7, out found));
             Assert.Equal(7, found);
             Assert.False(finder.OpenFind(4, out found));
+        }
+
+        [Fact]
+        public void FindLocatesAKeyInTheSortedItems()
+        {
+            QuickFind<int> finder = new QuickFind<int>(new[] { 9, 1, 5, 3, 7 }, new DelegateComparer<int>((x, y) => x.CompareTo(y)));
+            finder.Sort();
+            int found;
+
+            Assert.True(finder.Find(3, out found));
+            Assert.Equal(3, found);
         }
 
         [Fact]
