@@ -84,13 +84,12 @@ namespace Lanvivio.Common.Utilities
         {
             itemList = new List<T>();
             itemList.AddRange(theArray);
-            // No itemComparer is created by this constructor, so Sort passes null to List.Sort,
-            // which then uses the default comparer for T.
+            // Sort orders the property values with this delegate, as the searches do.
             this.compareDelegate = compareDelegate;
             // Runs after compareDelegate is assigned, so a property of a type other than P passes
-            // the check. hasComparer is still computed, and if the property type implements
-            // IComparable, the searches use CompareTo instead of this delegate.
+            // the check. hasComparer stays false, so the searches use this delegate.
             SetPropertyInfo(propName);
+            itemComparer = new GenericComparer<T>(propName, "ASC", Comparer<P>.Create((x, y) => this.compareDelegate(x, y)));
         }
 
         /// <summary>
@@ -103,9 +102,10 @@ namespace Lanvivio.Common.Utilities
             itemList = new List<T>();
             itemList.AddRange(theArray);
             // Only compareDelegate relaxes the type check, so the property must be exactly of type
-            // P here. An IComparable property type again takes precedence over this delegate.
+            // P here. Sort and the searches use this delegate.
             this.openCompareDelegate = openCompareDelegate;
             SetPropertyInfo(propName);
+            itemComparer = new GenericComparer<T>(propName, "ASC", Comparer<P>.Create((x, y) => this.openCompareDelegate(x, y)));
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace Lanvivio.Common.Utilities
                 }
                 else
                 {
-                    if (propComparing == null)
+                    if (propComparing == null && compareDelegate == null && openCompareDelegate == null)
                         hasComparer = (propInfo.PropertyType.GetInterface("IComparable") != null);
                 }
             }
@@ -189,11 +189,12 @@ namespace Lanvivio.Common.Utilities
                 if (itemList.Count <= 0)
                     return false;
 
-                // if there is only one item then just return it.
+                // if there is only one item then compare it and return it.
                 if (itemList.Count == 1)
                 {
-                    // A single item is returned without being compared, so any search of a
-                    // one-item list succeeds.
+                    // A single item is returned only when its property matches.
+                    if (CompareResults((P)propInfo.GetValue(itemList[0], null), valueToFind) != 0)
+                        return false;
                     found = itemList[0];
                     return true;
                 }
@@ -297,9 +298,11 @@ namespace Lanvivio.Common.Utilities
                 if (itemList.Count <= 0)
                     return false;
 
-                // if there is only one item then just return it.
+                // if there is only one item then compare it and return it.
                 if (itemList.Count == 1)
                 {
+                    if (CompareResults((P)propInfo.GetValue(itemList[0], null), valueToFind) != 0)
+                        return false;
                     allFound.Add(itemList[0]);
                     return true;
                 }
@@ -490,9 +493,8 @@ namespace Lanvivio.Common.Utilities
             }
             else
             {
-                // propComparing gets (valueToFind, probe), the reverse of the other three
-                // branches.
-                if (propComparing.Compare(valueToFind, oProbeProp) < 0)
+                // propComparing gets (probe, valueToFind), as the other three branches do.
+                if (propComparing.Compare(oProbeProp, valueToFind) < 0)
                     low = probe;			// Set new lower limit
                 else
                     high = probe;			// Set new higher limit

@@ -34,8 +34,7 @@ namespace Lanvivio.Common.Utilities
 
 
         /// <summary>
-        /// itemComparer is not set by this constructor or the open-compare one, so Sort passes a
-        /// null comparer and List falls back to the default comparer for T.
+        /// Sort here orders the property values with the delegate, as the searches do.
         /// </summary>
         public QuickFindByProperty(IEnumerable<T> theArray, string propName, DelegateComparer<P> compareDelegate)
         {
@@ -43,6 +42,7 @@ namespace Lanvivio.Common.Utilities
             itemList.AddRange(theArray);
             this.compareDelegate = compareDelegate;
             SetPropertyInfo(propName);
+            itemComparer = new GenericComparer<T>(propName, "ASC", Comparer<P>.Create((x, y) => this.compareDelegate(x, y)));
         }
 
         public QuickFindByProperty(IEnumerable<T> theArray, string propName, DelegateOpenCompare<P> openCompareDelegate)
@@ -51,6 +51,7 @@ namespace Lanvivio.Common.Utilities
             itemList.AddRange(theArray);
             this.openCompareDelegate = openCompareDelegate;
             SetPropertyInfo(propName);
+            itemComparer = new GenericComparer<T>(propName, "ASC", Comparer<P>.Create((x, y) => this.openCompareDelegate(x, y)));
         }
 
         /// <summary>
@@ -79,7 +80,7 @@ namespace Lanvivio.Common.Utilities
         /// <summary>
         /// Throws when T has no public property of that name, or when its type is not exactly P and
         /// no DelegateComparer was given. When the property type implements IComparable and no
-        /// IComparer was given, hasComparer is set and CompareTo is used ahead of any delegate.
+        /// IComparer or delegate was given, hasComparer is set and CompareTo is used.
         /// </summary>
         private void SetPropertyInfo(string propName)
         {
@@ -89,7 +90,7 @@ namespace Lanvivio.Common.Utilities
                 propInfo = type.GetProperty(propName);
                 if (propInfo.PropertyType != typeof(P) && compareDelegate == null)
                     throw new Exception("Cannot use Property named " + propName);
-                if (propComparing == null)
+                if (propComparing == null && compareDelegate == null && openCompareDelegate == null)
                     hasComparer = propInfo.PropertyType.GetInterface("IComparable") != null;
             }
             catch (Exception)
@@ -109,6 +110,8 @@ namespace Lanvivio.Common.Utilities
                     return false;
                 if (itemList.Count == 1)
                 {
+                    if (CompareResults((P)propInfo.GetValue(itemList[0], null), valueToFind) != 0)
+                        return false;
                     found = itemList[0];
                     return true;
                 }
@@ -147,7 +150,7 @@ namespace Lanvivio.Common.Utilities
 
         /// <summary>
         /// Concatenates FindAll results for each value in turn. Repeated values add their items
-        /// again, and with a one-item list every value returns that item.
+        /// again.
         /// </summary>
         public bool FindAny(IEnumerable<P> valuesToFind, out List<T> allFound)
         {
@@ -178,6 +181,8 @@ namespace Lanvivio.Common.Utilities
                     return false;
                 if (itemList.Count == 1)
                 {
+                    if (CompareResults((P)propInfo.GetValue(itemList[0], null), valueToFind) != 0)
+                        return false;
                     allFound.Add(itemList[0]);
                     return true;
                 }
@@ -279,7 +284,7 @@ namespace Lanvivio.Common.Utilities
         
         /// <summary>
         /// Sets low to probe when the probe value sorts before the key, and high to probe
-        /// otherwise. The IComparer branch passes (key, probe), the reverse of the other branches.
+        /// otherwise. Every branch passes (probe, key).
         /// </summary>
         private void DoCompare(P oProbeProp, P valueToFind, int probe, ref int low, ref int high)
         {
@@ -320,7 +325,7 @@ namespace Lanvivio.Common.Utilities
                 }
                 else
                 {
-                    int compVal = propComparing.Compare(valueToFind, oProbeProp);
+                    int compVal = propComparing.Compare(oProbeProp, valueToFind);
                     if (compVal < 0)
                     {
                         low = probe;
@@ -413,16 +418,15 @@ namespace Lanvivio.Common.Utilities
         }
 
         /// <summary>
-        /// Keys are tested in sorted order and the first match wins. For reference-type keys, no
-        /// match gives -1.
+        /// Keys are tested in sorted order and the first match wins. No match gives -1.
         /// </summary>
         public int Find(Predicate<K> predicate)
         {
             List<K> keyList = new List<K>();
             keyList.AddRange(indexList.Keys);
-            K match = keyList.Find(predicate);
-            if (match != null)
-                return indexList[match];
+            int pos = keyList.FindIndex(predicate);
+            if (pos >= 0)
+                return indexList[keyList[pos]];
             return -1;
         }
     }
