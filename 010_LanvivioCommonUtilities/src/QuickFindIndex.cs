@@ -95,10 +95,10 @@ namespace Lanvivio.Common.Utilities
             // Copies every key and scans them linearly, so the cost grows with the number of keys.
             List<K> keyList = new List<K>();
             keyList.AddRange(indexList.Keys);
-            K poOut = keyList.Find(predicate);
-            if (poOut != null)
+            int pos = keyList.FindIndex(predicate);
+            if (pos >= 0)
             {
-                return indexList[poOut];
+                return indexList[keyList[pos]];
             }
             return -1;
         }
