@@ -41,7 +41,8 @@ namespace Lanvivio.Common.Utilities
             }
             else
             {
-                errorCode = serverCodeMap["000000"];
+                serverCodeMap.TryGetValue("000000", out errorCode);
+                errorCode = errorCode ?? string.Empty;
             }
 
             return errorCode;
