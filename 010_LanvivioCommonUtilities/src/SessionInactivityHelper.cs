@@ -179,6 +179,7 @@ namespace Lanvivio.Common.Utilities
                     return;
                 });
 
+                inactivityThread.IsBackground = true;
                 inactivityThread.Start();
             }                         
         }
@@ -211,6 +212,7 @@ namespace Lanvivio.Common.Utilities
                     return;
                 });
 
+                sessionPollingThread.IsBackground = true;
                 sessionPollingThread.Start();
             }
         }
