@@ -70,7 +70,7 @@ namespace Lanvivio.Common.Utilities.XmlEncryption
                 // true, so the caller saves the document unchanged.
                 if (element != null)
                 {
-                    Encrypt(xdoc, element, rsaKey, keyname);
+                    return Encrypt(xdoc, element, rsaKey, keyname);
                 }
 
                 return true;
