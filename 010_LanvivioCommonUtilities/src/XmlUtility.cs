@@ -78,8 +78,11 @@ namespace Lanvivio.Common.Utilities
             }
 
             long value = defaultValue;
-            // TryParse sets value to 0 when parsing fails, so text such as "abc" returns 0 here.
-            Int64.TryParse(innerText, out value);
+            // TryParse sets value to 0 when parsing fails, so text such as "abc" is reset to defaultValue here.
+            if (!Int64.TryParse(innerText, out value))
+            {
+                value = defaultValue;
+            }
 
             return value;
         }
