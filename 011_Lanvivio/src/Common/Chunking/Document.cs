@@ -100,11 +100,12 @@ namespace Lanvivio.Common.Chunking
             set { _lastChunkNumber = value; }
         }
         /// <summary>
-        /// Has no XML attribute but is public and read-write, so XmlSerializer will try to
-        /// serialize it; a Stream cannot be serialized that way.
+        /// Public and read-write but marked XmlIgnore, since a Stream cannot be
+        /// serialized by XmlSerializer.
         /// </summary>
         private Stream _stream;
 
+        [XmlIgnore]
         public Stream Stream
         {
             get { return _stream; }
