@@ -270,10 +270,10 @@ namespace Lanvivio.Communicator.ARC
         {
             Int32 bytesRead = 0;
             // Once totalRead reaches chunkSize this returns 0, which ends the chunk. A single call
-            // can still read past the chunk end if length exceeds what remains.
+            // reads no more than what remains of the chunk.
             if (totalRead < chunkSize)
             {
-                bytesRead = File.File.Read(buffer, offset, length);
+                bytesRead = File.File.Read(buffer, offset, (Int32)Math.Min(length, chunkSize - totalRead));
                 totalRead = totalRead + bytesRead;
             }
             return bytesRead;
