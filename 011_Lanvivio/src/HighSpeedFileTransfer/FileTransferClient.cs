@@ -544,12 +544,11 @@ namespace HighSpeedFileTransfer
         }
 
         /// <summary>
-        /// Shares the counter used for finished batches, so calling it moves the count toward the
-        /// release point.
+        /// Counts files toward the total reported by getTotalCount.
         /// </summary>
         public void incrementTotalFilesCount()
         {
-            cglCurrentCompletedCount++;
+            fileCount++;
         }
 
         public int getCglCurrentCompletedCount()
