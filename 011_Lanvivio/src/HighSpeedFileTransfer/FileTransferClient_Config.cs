@@ -20,7 +20,7 @@ namespace HighSpeedFileTransfer
         private static object Lock = new Object();
         /// <summary>
         /// Starts signaled and acts as a simple mutex around serverReports. Wait and Reset are two
-        /// steps, so two threads can both pass before either resets.
+        /// steps, so they are taken under Lock.
         /// </summary>
         private static ManualResetEvent serverReportListEvent = new ManualResetEvent(true);
         private XferParams tp = new XferParams();
@@ -71,10 +71,13 @@ namespace HighSpeedFileTransfer
 
         public void addReport(ServerReport serverReport)
         {
-            serverReportListEvent.WaitOne();
-            serverReportListEvent.Reset();
-            serverReports.Add(serverReport);
-            serverReportListEvent.Set();
+            lock (Lock)
+            {
+                serverReportListEvent.WaitOne();
+                serverReportListEvent.Reset();
+                serverReports.Add(serverReport);
+                serverReportListEvent.Set();
+            }
         }
 
         public List<ServerReport> getServerReports()
