@@ -166,6 +166,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         fsCmd.setStatus(SyncCommandStatus.InProgress);
 
                         AbstractFolder corrFolder = fsCmd.Folder;
+                        arcResponse = null;
+                        wsbErrorCode = string.Empty;
 
                         try
                         {
@@ -186,9 +188,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             }
                             else
                             {
-                                // wsbErrorCode is never reset between commands. Once any command
-                                // sets it, later failed commands reuse that code instead of one
-                                // converted from their own web code and subcode.
+                                // wsbErrorCode is reset for each command, so only this
+                                // command's own application error code is used below.
                                 wsbErrorCode = ilcExp.ErrorCode;
                                 errorMessage = ilcExp.Message;
                                 wsbResponse = null;
@@ -212,9 +213,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         if (wsbResponse == null ||
                             wsbResponse.m_updateFolderResponse == null)
                         {
-                            // arcResponse still holds the previous command's response when this
-                            // call threw. That earlier failure status can be reported for this
-                            // command.
+                            // arcResponse is null when this call threw, so only this command's
+                            // own failure status can be reported here.
                             if (arcResponse != null && arcResponse.failureResponse != null && arcResponse.failureResponse.m_status != null)
                             {
                                 errorMessage = arcResponse.failureResponse.m_status.message;
@@ -298,10 +298,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     if (response != null)
                     {
                         UpdateFolderResponse res = response as UpdateFolderResponse;
-                        // FolderPartial is indexed without a null check, so a response with a
-                        // status but a null FolderPartial throws here. The Status used below is
-                        // also assumed to be non-null when a folder entry exists.
-                        if (res != null && res.m_updateFolderResponse != null && res.m_updateFolderResponse.FolderPartial[0] != null)
+                        // A response with a status but a null FolderPartial falls through to the
+                        // status branch. The Status used below is assumed to be non-null when a
+                        // folder entry exists.
+                        if (res != null && res.m_updateFolderResponse != null && res.m_updateFolderResponse.FolderPartial != null && res.m_updateFolderResponse.FolderPartial[0] != null)
                         {
                             sr.Id = res.m_updateFolderResponse.FolderPartial[0].id.ToString();
                             sr.IndexNumber = res.m_updateFolderResponse.FolderPartial[0].indexNumber;
