@@ -170,6 +170,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         createFolderCommand.setStatus(SyncCommandStatus.InProgress);
 
                         Lanvivio.Platform.ObjectImpl.AbstractFolder folder = createFolderCommand.Folder;
+                        arc = null;
+                        strErrorCode = String.Empty;
                         try
                         {
                             arc = this.createFolder(folder);
@@ -205,9 +207,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             serverResponse = null;
                         }
 
-                        // arc keeps its value from the previous folder when this folder's call
-                        // threw, so the failure details read below may belong to an earlier
-                        // response.
+                        // arc is cleared before each call, so when this folder's call threw no
+                        // earlier folder's response is read below.
                         if (serverResponse == null || serverResponse.m_FolderCreateResponse == null)
                         {
                             if (arc != null && arc.failureResponse != null)
@@ -429,7 +430,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
             folderToCreateSrzlzFltr.OrderNumber = resData.getOrderNumber().ToString();
 
-            if (string.IsNullOrEmpty(aFolders.Indexer.Index))
+            if (!string.IsNullOrEmpty(aFolders.Indexer.Index))
             {
                 folderToCreateSrzlzFltr.IndexNumber = aFolders.Indexer.Index;
             }
