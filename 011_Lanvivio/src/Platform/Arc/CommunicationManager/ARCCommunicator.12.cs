@@ -164,9 +164,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                                 // Finds this group's own result by comparing lenderId with the
                                 // group's CurrentID. Array.Find returns null when no entry
-                                // matches, so .status is then read from null. Only an entry with
+                                // matches, and the command is then marked failed. Only an entry with
                                 // the exact status "SUCCESS" marks the command successful.
-                                if (Array.Find<lenderVoteCommitment>(createVoteCommitmentResponse.m_VoteCommitmentCreateResponse.LenderVoteCommitments, (lender) => lender.lenderId.Equals(stgc.WorkspaceUserGroup.CurrentID)).status == "SUCCESS")
+                                lenderVoteCommitment lenderCommitment = Array.Find<lenderVoteCommitment>(createVoteCommitmentResponse.m_VoteCommitmentCreateResponse.LenderVoteCommitments, (lender) => lender.lenderId.Equals(stgc.WorkspaceUserGroup.CurrentID));
+                                if (lenderCommitment != null && lenderCommitment.status == "SUCCESS")
                                 {
                                     stgc.setStatus(SyncCommandStatus.Complete);
                                     stgc.Progress = 100;
