@@ -295,6 +295,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         cmd.StartDateTime = System.DateTime.Now;
                         cmd.setStatus(SyncCommandStatus.InProgress);
                         AbstractFolder mnAfolder = cmd.Folder;
+                        ARCResponse = null;
+                        Wsberrcode = string.Empty;
 
                         try
                         {
@@ -311,9 +313,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             {
                                 throw ilcea;
                             }
-                            // Wsberrcode, errorReasonmsg and ARCResponse are declared outside the
-                            // loop and are not reset per command, so a value set for one command
-                            // can carry over to later ones.
+                            // errorReasonmsg is declared outside the loop and is not reset per
+                            // command, so a message set for one command can carry over to later
+                            // ones.
                             Wsberrcode = ilcea.ErrorCode;
                             errorReasonmsg = ilcea.Message;
                             response = null;
