@@ -81,7 +81,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // when one exists.
                         if (deleteResponse == null || deleteResponse.m_deleteResponse == null)
                         {
-                            if (response != null && response.failureResponse != null)
+                            if (response != null && response.failureResponse != null && response.failureResponse.m_status != null)
                             {
                                 message = response.failureResponse.m_status.message;
                                 WSBerrorCode = response.failureResponse.m_status.code;
@@ -153,6 +153,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         syncCmd.setStatus(SyncCommandStatus.InProgress);
 
                         AbstractFolder folder = syncCmd.Folder;
+                        response = null;
+                        code = string.Empty;
                         try
                         {
                             response = deleteFolder(folder, syncCmd.DeleteFolderContents);
@@ -255,9 +257,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                 }
                 bool nullResponse = false;
-                // Reports are built only when deleteResponse is not null after the loop. Otherwise
-                // an empty list is returned.
-                if (deleteResponse != null)
+                // Reports are built for every collected response, including null entries.
+                if (lstResponse != null)
                 {
                     foreach (ARCResponse Response in lstResponse)
                     {
