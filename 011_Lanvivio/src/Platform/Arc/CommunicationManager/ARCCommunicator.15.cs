@@ -263,6 +263,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // Call ARC API here 
                         try
                         {
+                            objResponse = null;
+                            errorId = string.Empty;
                             objResponse = updateDocument(document, syncDocumentCmd.PermissionedWorkspaceGroup, syncDocumentCmd.Permissions);
                             updateResponse = objResponse as Response.UpdateDocumentResponse;
                         }
@@ -274,8 +276,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             // later preferred as the WSB error code.
                             if (ilcException is SessionExpiredException || ilcException is WebServiceCommunicationException)
                                 throw ilcException;
-                            // errorId is never reset between iterations. After one application
-                            // error, every later failure reports that same errorId.
+                            // errorId is reset for each command, so a later failure does not
+                            // report this errorId.
                             errorId = ilcException.ErrorCode;
                             message = ilcException.Message;
                             updateResponse = null;
@@ -292,9 +294,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                         if (updateResponse == null || updateResponse.m_updateDocumentResponse == null)
                         {
-                            // objResponse also keeps its value from the previous iteration when
-                            // the call throws. The failure details may then come from an earlier
-                            // command's response.
+                            // objResponse is null when the call throws. The failure details then
+                            // come from the exception message or the defaults below.
                             if (objResponse != null && objResponse.failureResponse != null && objResponse.failureResponse.m_status != null)
                             {
                                 message = objResponse.failureResponse.m_status.message;
