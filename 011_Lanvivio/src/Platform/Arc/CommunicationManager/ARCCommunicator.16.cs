@@ -415,12 +415,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             else if (FileEndStatusResponse != null && FileEndStatusResponse.failureResponse != null && FileEndStatusResponse.failureResponse.errors != null && FileEndStatusResponse.failureResponse.errors.Length > 0)
                             {
                                 ILCLogging.HandleLogging("End file chunking failed - " + mnaDoc.Name, LogMessageType.Error, LogMessagePriority.High);
-                                if (FileEndResponse != null && FileEndResponse.failureResponse != null && FileEndResponse.failureResponse.m_status != null)
+                                if (FileEndStatusResponse.failureResponse != null)
                                 {
                                     UpdateDocumentResponse updateDocResponse = new UpdateDocumentResponse();
                                     updateDocResponse.failureResponse = FileEndStatusResponse.failureResponse;
                                     objResponse = updateDocResponse as UpdateDocumentResponse;
                                 }
+                                break;
                             }
                             Thread.Sleep(30000);//To query the Polling
                         }
