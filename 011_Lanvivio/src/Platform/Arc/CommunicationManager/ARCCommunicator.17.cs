@@ -227,7 +227,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     // The converted document replaces aDocument, so the size check and the chunked
                     // upload further down also use the converted file.
-                    aDocument = aDocument.Workspace.ConvertDocumentToPDF(aDocument, convertOfficeDocsToPDF, true);
+                    aDocument = aDocument.Workspace.ConvertDocumentToPDF(aDocument, convertOfficeDocsToPDF, convertImagesToPDF);
                 }
                 MnADocument doc = aDocument as MnADocument;
                 document objDoc = new document();
@@ -571,17 +571,6 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             syncCreateDocCmd.Progress = 50;
 
                         }
-                        int total = FileTransferClient.getInstance().getTotalCount();
-                        int succeeded = FileTransferClient.getInstance().getSucceededCount();
-                        int failed = FileTransferClient.getInstance().getFailedCount();
-                        // Once every file has either succeeded or failed, a batch with the id
-                        // "completed" is queued to mark that the whole transfer is over.
-                        if (total == (succeeded + failed))
-                        {
-                            AsperaBatch asperaUploadBatch = new AsperaBatch();
-                            asperaUploadBatch.asperaUploadBatchId = "completed";
-                            FileTransferClient.getInstance().addAsperaBatch(asperaUploadBatch);
-                        }
                     }
                     else if (fileStats.state == FileState.FILE_STATE_FAILURE)
                     {
@@ -593,6 +582,17 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                             cdcp.asperaTransferStatus = "transferFailed";
                         }
+                    }
+                    int total = FileTransferClient.getInstance().getTotalCount();
+                    int succeeded = FileTransferClient.getInstance().getSucceededCount();
+                    int failed = FileTransferClient.getInstance().getFailedCount();
+                    // Once every file has either succeeded or failed, a batch with the id
+                    // "completed" is queued to mark that the whole transfer is over.
+                    if (total == (succeeded + failed))
+                    {
+                        AsperaBatch asperaUploadBatch = new AsperaBatch();
+                        asperaUploadBatch.asperaUploadBatchId = "completed";
+                        FileTransferClient.getInstance().addAsperaBatch(asperaUploadBatch);
                     }
                 }
                 return;
