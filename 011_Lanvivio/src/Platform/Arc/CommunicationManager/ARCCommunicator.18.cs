@@ -119,10 +119,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                         foreach (SyncCreateDocumentCommand syncDocumentCmd in syncDocumentCmds)
                         {
-                            // A null path is skipped here, while an empty path still enters the
-                            // batch checks; empty paths are sent over HTTP by createDocument
-                            // afterwards.
-                            if (syncDocumentCmd.Document.SysFilePath != null)
+                            // A null or empty path is skipped here; such documents are sent over
+                            // HTTP by createDocument afterwards.
+                            if (!string.IsNullOrEmpty(syncDocumentCmd.Document.SysFilePath))
                             {
                                 if (firstCurrentWorkspaceId == null)
                                 {
@@ -196,14 +195,20 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // event is raised.
                         FileTransferClient.getInstance().waitForAllCglServiceThreadsToComplete();
                         // Any monitor thread that failed a batch, or a failed transfer session,
-                        // sends the command set held by the transfer config through HTTP, and the
-                        // reports collected so far are replaced by that result.
+                        // sends the command set held by the transfer config, and the non-ASCII
+                        // path documents, through HTTP, and the reports collected so far are
+                        // replaced by that result.
                         if (asperaFailedOver || FileTransferClient.getInstance().getLastSessionFailed())
                         {
                             logInfo("Aspera transfer failed (session error). Calling HTTP upload");
                             // Returning here still runs the finally block, so the job is shut down
                             // and monitoring stops after the HTTP upload.
-                            return createDocumentNormal(FileTransferClient.getInstance().getFileTransferClientConfig().getCurrentBatchSyncDocumentCmds());
+                            List<ServerReport> failoverReports = createDocumentNormal(FileTransferClient.getInstance().getFileTransferClientConfig().getCurrentBatchSyncDocumentCmds());
+                            if (largePathDocs.Count > 0)
+                            {
+                                failoverReports.AddRange(createDocumentNormal(largePathDocs));
+                            }
+                            return failoverReports;
                         }
                         else
                         {
@@ -225,9 +230,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             }
             catch (Exception ex)
             {
-                // Marks the run as cancelled so the caller skips its HTTP fallback and any late
-                // completion callbacks mark their documents cancelled.
-                cancelAsperaTransferWasSelected = true;
+                // A user cancel aborts the job thread. Only that marks the run as cancelled, so
+                // the caller skips its HTTP fallback and any late completion callbacks mark their
+                // documents cancelled; after any other error the caller falls back to HTTP.
+                if (ex is ThreadAbortException)
+                {
+                    cancelAsperaTransferWasSelected = true;
+                }
                 // Rethrowing the caught variable resets the stack trace to this method.
                 throw ex;
             }
@@ -323,12 +332,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 // under sendDocLock.
                 lock (sendDocLock)
                 {
-                    // The reports list is shared by every batch, so reports from earlier batches
-                    // are appended again each time.
+                    // The reports list is shared by every batch, so it is emptied once its
+                    // reports have been moved into allServerReports.
                     foreach (ServerReport report in FileTransferClient.getInstance().getFileTransferClientConfig().getServerReports())
                     {
                         allServerReports.Add(report);
                     }
+                    FileTransferClient.getInstance().getFileTransferClientConfig().getServerReports().Clear();
                 }
                 FileTransferClient.getInstance().incrementCglBatchCompletedCount();
             }
@@ -412,23 +422,29 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     // the completed list used for alerts, and each at most once.
                                     if (!string.IsNullOrEmpty(pdfDocument.CurrentID) && pdfDocument.CurrentID == _currentFile.DocumentId)
                                     {
-                                        bool alreadyCompleted = false;
-                                        foreach (MnADocument completedDocument in successfulyCompletd)
+                                        lock (sendDocLock)
                                         {
-                                            if (completedDocument.CurrentID == _currentFile.DocumentId)
+                                            bool alreadyCompleted = false;
+                                            foreach (MnADocument completedDocument in successfulyCompletd)
                                             {
-                                                alreadyCompleted = true;
+                                                if (completedDocument.CurrentID == _currentFile.DocumentId)
+                                                {
+                                                    alreadyCompleted = true;
+                                                }
                                             }
-                                        }
-                                        if (!alreadyCompleted)
-                                        {
-                                            successfulyCompletd.Add(mnadocument);
+                                            if (!alreadyCompleted)
+                                            {
+                                                successfulyCompletd.Add(mnadocument);
+                                            }
                                         }
                                         break;
                                     }
                                 }
                             }
-                            FileTransferClient.getInstance().getFileTransferClientConfig().getServerReports().Add(report);
+                            lock (sendDocLock)
+                            {
+                                FileTransferClient.getInstance().getFileTransferClientConfig().getServerReports().Add(report);
+                            }
                             if (sendAlert)
                             {
                                 IWorkspaceUserGroup[] groupsToSendAlert = null;
