@@ -356,6 +356,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     foreach (var docItem in listOfAllUploadDoc)
                     {
                         docResponse = docItem.DocumentResponse;
+                        isFailureResponse = false;
                         var report = new ServerReport();
                         if (docResponse != null)
                         {
