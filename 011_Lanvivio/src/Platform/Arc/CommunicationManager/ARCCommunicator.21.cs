@@ -158,6 +158,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // as Complete or Failed, with Progress 100 and an end time.
                         syncMoveDocumentCmd.setStatus(SyncCommandStatus.Pending);
                         AbstractDocument doc = syncMoveDocumentCmd.Document;
+                        arcResposne = null;
+                        wsbErrorCode = string.Empty;
                         try
                         {
                             arcResposne = this.moveDocument(doc);
