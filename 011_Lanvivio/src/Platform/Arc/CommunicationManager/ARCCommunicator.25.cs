@@ -106,9 +106,6 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 case communicationAction.updateDocumentOrderNum:
                 case communicationAction.moveDocument:
                     UpdateDocumentResponse docRes=  arcRespone as UpdateDocumentResponse;
-                    DocumentPartial[] arrDocuments = new DocumentPartial[1]{
-                      docRes.m_updateDocumentResponse.DocumentPartial[0]
-                    };
                     if (null == docRes)
                     {
                         sufc.setStatus(Common.SyncCommandStatus.Error);
@@ -117,6 +114,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                     else
                     {
+                        DocumentPartial[] arrDocuments = new DocumentPartial[1]{
+                          docRes.m_updateDocumentResponse.DocumentPartial[0]
+                        };
 
                         // The server status code is mapped through HttpStatusCodeParser; anything
                         // other than 200 marks the command FAILED.
@@ -501,6 +501,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     {
                         erroMsg = wsbe.Message;
                         resErrorCode = wsbe.ErrorCode;
+                        FolderTreeResponses.Add(null);
                     }
 
                 }
@@ -512,6 +513,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     ILCException.HandleException(ex, LogMessageType.ERROR);
                     erroMsg = ex.Message;
+                    FolderTreeResponses.Add(null);
 
                 }
                 finally
@@ -641,6 +643,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         if ((null != objRes1) && (null != objRes1.m_FolderTreeCreateResponse) && (null != objRes1.m_FolderTreeCreateResponse.FolderNode))
                         {
                            
+                            fnode.Clear();
+                            DocResponse = GetArcresponsefromFolderTreeNode(objRes1.m_FolderTreeCreateResponse.FolderNode);
                             for (int i = 0; i < DocResponse.Count; i++)
                             {
                                 serverResponseObj = new ServerReport();
