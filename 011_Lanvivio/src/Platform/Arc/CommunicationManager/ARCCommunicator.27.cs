@@ -2,6 +2,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using HighSpeedFileTransfer;
     using Lanvivio.Platform.Arc.CommunicationManager.Response;
     using Lanvivio.Platform.Arc.ObjectImpl;
@@ -38,7 +39,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // Only the first DocumentPartial entry is read. On this path Code and Message
                     // stay unset and the report carries the server's id, name, position and
                     // version.
-                    if (arcRespUpdate != null && arcRespUpdate.m_updateDocumentResponse != null && arcRespUpdate.m_updateDocumentResponse.DocumentPartial[0] != null)
+                    if (arcRespUpdate != null && arcRespUpdate.m_updateDocumentResponse != null && arcRespUpdate.m_updateDocumentResponse.DocumentPartial != null && arcRespUpdate.m_updateDocumentResponse.DocumentPartial.Any() && arcRespUpdate.m_updateDocumentResponse.DocumentPartial[0] != null)
                     {
                         serverResponse.Id = arcRespUpdate.m_updateDocumentResponse.DocumentPartial[0].id.ToString();
                         serverResponse.IndexNumber = arcRespUpdate.m_updateDocumentResponse.DocumentPartial[0].indexNumber;
@@ -46,9 +47,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         serverResponse.OrderNumber = arcRespUpdate.m_updateDocumentResponse.DocumentPartial[0].orderNumber.ToString();
                         serverResponse.Version = arcRespUpdate.m_updateDocumentResponse.DocumentPartial[0].version;
                         serverResponse.ResponseString = arcRespUpdate.ResponseXML;
-                        // The WSB code is still derived from the status here, so a successful
-                        // report also carries a converted code.
-                        serverResponse.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(arcRespUpdate.m_updateDocumentResponse.Status.code, arcRespUpdate.m_updateDocumentResponse.Status.m_subcode, ErrorCodeDestination.ServerSetting);
+                        // The WSB code is still derived from the status here when one is present,
+                        // so a successful report with a status also carries a converted code.
+                        if (arcRespUpdate.m_updateDocumentResponse.Status != null)
+                        {
+                            serverResponse.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(arcRespUpdate.m_updateDocumentResponse.Status.code, arcRespUpdate.m_updateDocumentResponse.Status.m_subcode, ErrorCodeDestination.ServerSetting);
+                        }
                     }
                     else if (arcRespUpdate != null && arcRespUpdate.m_updateDocumentResponse != null && arcRespUpdate.m_updateDocumentResponse.Status != null)
                     {
