@@ -166,7 +166,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // A document with a SysFilePath has file content and takes the
                                 // replace path. One without a path goes through the aggregator
                                 // with the metadata commands.
-                                if ((s as SyncUpdateDocumentCommand).Document.SysFilePath != null)
+                                if ((s as SyncUpdateDocumentCommand).Document.SysFilePath != null && (s as SyncUpdateDocumentCommand).Document.SysFilePath.Trim() != "")
                                 {
                                     IGroupPermission[] t = ((AbstractContent)(s as SyncUpdateDocumentCommand).Document).GetGroupPermissions();
 
@@ -235,6 +235,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                             for (int i = 0; i <= sCommandWithDoc.Count - 1; i++)
                             {
+                                response = null;
                                 try
                                 {
                                     AbstractDocument doc = (sCommandWithDoc[i] as SyncUpdateDocumentCommand).Document;
@@ -269,9 +270,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     ILCException.HandleException(ex, LogMessageType.Error);
                                     ResponseError.Message = ex.Message;
                                 }
-                                // Runs even when the replace threw. response then still holds the
-                                // previous iteration's value, or null on the first, and that same
-                                // value is inserted below.
+                                // Runs even when the replace threw. response is then null, and
+                                // that same value is inserted below.
                                 processdocumentUpdate(response, sCommandWithDoc[i] as SyncUpdateDocumentCommand);
                                 // The replace result is persisted only when a user context exists,
                                 // keyed by workspace id, user name and document id.
@@ -444,6 +444,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 //Setting Status to IN PROGRESS.
                 s.setStatus(SyncCommandStatus.InProgress);
                 AbstractFolder folder = s.Folder;
+                response = null;
                 try
                 {
                     response = updateFolder(folder, "updateFolder", forceImmediateAlert);
@@ -472,8 +473,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     ILCException.HandleException(ex, LogMessageType.Error);
                     ResponseError.Message = ex.Message;
                 }
-                // Called for every command, even after a failure, with the last response assigned,
-                // which may come from an earlier folder or be null.
+                // Called for every command, even after a failure, with this folder's response,
+                // which is null after a failure.
                 processFolderUpdate(response, s);
             }
             return list;
@@ -494,6 +495,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 //Setting Status to IN PROGRESS.
                 s.setStatus(SyncCommandStatus.InProgress);
                 AbstractDocument doc = s.Document;
+                response = null;
                 try
                 {
                     // Null, empty or whitespace-only paths mean no file content, so only the
@@ -549,6 +551,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 //Setting Status to IN PROGRESS.
                 s.setStatus(SyncCommandStatus.InProgress);
                 AbstractFolder folder = s.Folder;
+                response = null;
                 try
                 {
                     response = moveFolder(folder);
