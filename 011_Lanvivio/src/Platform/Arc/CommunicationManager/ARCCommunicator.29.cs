@@ -34,6 +34,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             ARCResponse soapResponse = null;
             foreach (SyncMoveDocumentCommand syncCmd in syncDocuemntCmds)
             {
+                soapResponse = null;
                 // The start time and SENT_TO_SERVER status are set before the call, so a command
                 // that fails still carries them when processMove sees it.
                 syncCmd.StartDateTime = DateTime.Now;
@@ -41,9 +42,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 AbstractDocument doc = syncCmd.Document;
                 try
                 {
-                    // If moveDocument throws, soapResponse keeps the value from the previous
-                    // command, because it is declared outside the loop. processMove below then
-                    // receives that earlier response, or null on the first command.
+                    // soapResponse is reset at the start of each command, so if moveDocument
+                    // throws, processMove below receives null.
                     soapResponse = moveDocument(doc);
                     soapResponses.Add(soapResponse);
                 }
@@ -87,6 +87,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 syncCmd.StartDateTime = DateTime.Now;
                 syncCmd.setStatus(SyncCommandStatus.InProgress);
                 AbstractFolder mnaFolder = syncCmd.Folder;
+                soapResponse = null;
                 try
                 {
                     soapResponse = deleteFolder(mnaFolder, syncCmd.DeleteFolderContents);
@@ -128,6 +129,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 syncCmd.StartDateTime = DateTime.Now;
                 syncCmd.setStatus(SyncCommandStatus.InProgress);
                 AbstractDocument doc = syncCmd.Document;
+                soapResponse = null;
                 try
                 {
                     soapResponse = deleteDocument(doc);
@@ -273,9 +275,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 }
 
                 // A non-empty syncDeleteWrFolderCmds is processed only inside this block, so
-                // restricted folder deletes are sent only when at least one document delete is
-                // also queued.
-                if (syncDeleteCmds.Count > 0)
+                // the block is entered when either list has commands.
+                if (syncDeleteCmds.Count > 0 || syncDeleteWrFolderCmds.Count > 0)
                 {
                     #region Find Rollback Limit
 
