@@ -373,6 +373,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                                 // or data.jwt if no such header is found.
                                                 authenticationResult = new Tuple<string, string, List<List<Tuple<string, string>>>>(status, cookie, null);
                                             }
+                                            else
+                                            {
+                                                authenticationResult = new Tuple<string, string, List<List<Tuple<string, string>>>>(status, cookie, null);
+                                            }
                                         }
                                         else
                                         {
