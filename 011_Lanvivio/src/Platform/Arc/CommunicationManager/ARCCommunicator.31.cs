@@ -150,8 +150,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 if (!string.IsNullOrEmpty(iamHost) && !string.IsNullOrEmpty(emailAddress))
                 {
-                    // The email address is placed into the query string without encoding.
-                    string requestURL = string.Format("{0}/v3/apis/il-iam/auth/login?username={1}&redirect=false", iamHost, emailAddress);
+                    // The email address is encoded before it is placed into the query string.
+                    string requestURL = string.Format("{0}/v3/apis/il-iam/auth/login?username={1}&redirect=false", iamHost, Uri.EscapeDataString(emailAddress));
                     HttpWebRequest request = WebRequest.Create(requestURL) as HttpWebRequest;
                     if (proxy != null)
                     {
@@ -168,7 +168,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     request.Referer = referer;
                     request.Headers.Add("Origin: " + referer);
 
-                    request.Headers.Add("Accept-Encoding: gzip, deflate, br");
+                    request.Headers.Add("Accept-Encoding: gzip, deflate");
+                    request.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
                     request.Headers.Add("Accept-Language: en-US,en");
                     request.KeepAlive = true;
                     request.Timeout = -1;
