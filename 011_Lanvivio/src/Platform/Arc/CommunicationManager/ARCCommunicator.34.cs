@@ -70,7 +70,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             }
                             // The Milliseconds field holds Java epoch milliseconds as text and is
                             // converted only when it is present. LastModifiedOn is read again
-                            // further down without a null check.
+                            // further down, also only when it is present.
                             if (response.m_getBatchItemResponse.contentList.document[items].LastModifiedOn != null && !string.IsNullOrEmpty(response.m_getBatchItemResponse.contentList.document[items].LastModifiedOn.Milliseconds))
                             {
                                 doc.LastModifiedDate = ConvertJavaMiliSecondToDateTime(response.m_getBatchItemResponse.contentList.document[items].LastModifiedOn.Milliseconds);
@@ -90,7 +90,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             doc.NoteRequired = response.m_getBatchItemResponse.contentList.document[items].NoteRequired == "T" ? true : false;
                             doc.CreatedOn = response.m_getBatchItemResponse.contentList.document[items].CreatedOn.GetDateTime();
                             string fullNameFormatted = ILResources.GetString("FirstName_LastName_Format");
-                            doc.LastModifiedOn = response.m_getBatchItemResponse.contentList.document[items].LastModifiedOn.GetDateTime();
+                            if (response.m_getBatchItemResponse.contentList.document[items].LastModifiedOn != null)
+                            {
+                                doc.LastModifiedOn = response.m_getBatchItemResponse.contentList.document[items].LastModifiedOn.GetDateTime();
+                            }
                             // The resource string is a format with the first name at {0} and the
                             // second name at {1}. When it is missing or empty, the two names are
                             // joined with a single space instead.
