@@ -532,8 +532,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
         /// <summary>
         /// Returns the role type names for the workspace and rebuilds the workspace's role lists
-        /// from the same reply. Server failures are put into a ServerReport that is never returned,
-        /// so the caller gets an empty array instead.
+        /// from the same reply. Server failures are passed to the exception handler, the role lists
+        /// are kept and the caller gets an empty array.
         /// </summary>
         public string[] GetWorkspaceRoles(AbstractWorkspace absworkspace)
         {
@@ -568,7 +568,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 localReportInfo.Message = response.failureResponse.m_status.message;
                 localReportInfo.SubCode = response.failureResponse.m_status.subcode;
                 localReportInfo.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(response.failureResponse.m_status.code, response.failureResponse.m_status.subcode);
-
+                ILCBaseApplicationException ilcBAExep = new WSBCommunicationException(response.failureResponse.m_status.message);
+                ilcBAExep.ErrorCode = localReportInfo.WsbErrorCode;
+                ILCException.HandleException(ilcBAExep);
+                return new String[0];
             }
             else
                 retFlag = true;
@@ -581,8 +584,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 localReportInfo.ResponseString = string.Empty;
                 localReportInfo.WsbErrorCode = "IL_ARC_GEN_0000";
             }
-            // On failure count is 0, so an empty array comes back and the workspace role lists are
-            // still reset to empty.
+            // On a general failure count is 0, so an empty array comes back and the workspace role
+            // lists are still reset to empty.
             getWorkSpaceRoles = new String[count];
             (absworkspace as ArcWorkspace).WorkspaceRoles = new List<WorkspaceRoleType>();
             (absworkspace as ArcWorkspace).workspaceUserRoles = new List<WorkspaceUserRoleType>();
