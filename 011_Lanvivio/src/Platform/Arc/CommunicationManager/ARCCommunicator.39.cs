@@ -447,10 +447,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         public bool WriteConvertedPDFFileToServer(ContentWriterItem contentWriterItem)
         {
             bool result = false;
+            ARCResponse contentWriterResponse = null;
 
             try
             {
-                ARCResponse contentWriterResponse = null;
                 ContentWriterRequest contentWriterRequest = new ContentWriterRequest();
                 contentWriterRequest.ContentId = contentWriterItem.ContentId;
                 contentWriterRequest.FilePath = contentWriterItem.ConvertedFilePath;
@@ -518,6 +518,18 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 else
                 {
                     ILCException.HandleException(ex);
+                }
+            }
+            finally
+            {
+                if (contentWriterResponse != null && contentWriterResponse.DataStream != null)
+                {
+                    contentWriterResponse.DataStream.Close();
+                }
+
+                if (contentWriterResponse != null)
+                {
+                    contentWriterResponse.Dispose();
                 }
             }
 
