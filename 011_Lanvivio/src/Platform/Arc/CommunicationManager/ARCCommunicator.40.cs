@@ -110,11 +110,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     code = response.failureResponse.errors[0].code;
                     subCode = response.failureResponse.errors[0].subcode;                    
 
+                    user.WorkspaceEntryState = WorkspaceEntryResponse.BLOCK;
                     if (!string.IsNullOrEmpty(code))
                     {
-                        user.WorkspaceEntryState = WorkspaceEntryResponse.BLOCK;
                         user.ErrorCode = CommonUtilities.ConvertWSBErrorCode(code, subCode, ErrorCodeDestination.ILC);
                     }
+                }
+                else
+                {
+                    user.WorkspaceEntryState = WorkspaceEntryResponse.BLOCK;
                 }
             }
             catch (Exception ex)
@@ -607,11 +611,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 }
                             }
                         }
-                    }
 
-                    // Change flags are reset whenever a status came back, even when the code was
-                    // not OK and nothing was merged, so those changes will not be sent again.
-                    workspace.ResetUpdatedCustomFields();
+                        // Change flags are reset once the server's reply has been merged.
+                        workspace.ResetUpdatedCustomFields();
+                    }
                 }
                 else
                 {
