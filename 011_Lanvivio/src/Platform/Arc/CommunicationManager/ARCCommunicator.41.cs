@@ -100,9 +100,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     objServerReport.Message = deleteCustomfieldresponse.deleteCustomFieldDefinitionResponse.Status.message;
                     objServerReport.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(deleteCustomfieldresponse.deleteCustomFieldDefinitionResponse.Status.code, deleteCustomfieldresponse.deleteCustomFieldDefinitionResponse.Status.subCode, ErrorCodeDestination.GlobalErrorPageUrl);
                     
-                    // Local deletions are dropped only after a status is received, so a missing
-                    // response leaves them pending for a later retry.
-                    workspace.RemoveDeletedCustomFields();
+                    // Local deletions are dropped only after an OK status is received, so a missing
+                    // response or an error code leaves them pending for a later retry.
+                    if (HttpStatusCodeParser.ResponseStatus(int.Parse(deleteCustomfieldresponse.deleteCustomFieldDefinitionResponse.Status.code)) == ILHttpStatusCode.Ok)
+                    {
+                        workspace.RemoveDeletedCustomFields();
+                    }
                 }
                 else
                 {
