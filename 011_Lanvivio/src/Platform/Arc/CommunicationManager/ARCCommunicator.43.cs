@@ -229,6 +229,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         {
             logInfo("Communication Update Folder Permission - Start - Time -> ");
             var syncStatiList = new List<ServerReport>();
+            SyncUpdateFolderPermissionCommand currentCmd = null;
             try
             {
                 CommonUtilities.ValidateParameter("Update Folder Permission Method", syncFolderPermCmds);
@@ -272,9 +273,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 foreach (SyncUpdateFolderPermissionCommand syncFolderPermCmd in syncFolderPermCmds)
                 {
-                    // A command stays InProgress if an exception escapes while it is being
-                    // handled, since the catch blocks do not reset it.
+                    // A command stays InProgress, and is sent again by a later sync, if session
+                    // expiry, a communication failure or a non-application exception escapes while
+                    // it is being handled; other application exceptions mark it Error.
                     syncFolderPermCmd.setStatus(SyncCommandStatus.InProgress);
+                    currentCmd = syncFolderPermCmd;
                     AbstractFolder folder = syncFolderPermCmd.Folder;
                     var request = new Lanvivio.Platform.Arc.CommunicationManager.Request.UpdateFolderPermissionRequest();
                     FolderPermissionUpdateRequest permUpdateRequest = new FolderPermissionUpdateRequest();
@@ -503,6 +506,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
 
                     syncFolderPermCmd.EndDateTime = DateTime.Now;
+                    currentCmd = null;
                 }
 
                 // Alerts go out once for the whole batch, after all folders are sent, and cover
@@ -535,10 +539,18 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             {
                 ILCException.HandleException(bex, LogMessageType.Error);
                 // Session expiry and communication failures are rethrown so the caller can stop
-                // syncing; other application errors are logged and the method returns normally.
+                // syncing; other application errors are logged, the command being sent is marked
+                // failed and the method returns normally.
                 if (bex is SessionExpiredException || bex is WebServiceCommunicationException)
                 {
                     throw bex;
+                }
+                if (currentCmd != null)
+                {
+                    currentCmd.setStatus(SyncCommandStatus.Error);
+                    currentCmd.Progress = 100;
+                    currentCmd.ErrorReason = bex.Message;
+                    currentCmd.EndDateTime = DateTime.Now;
                 }
             }
             catch (System.Threading.ThreadAbortException threadExep)
