@@ -325,9 +325,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     {
                         foreach (IGroupPermission groupPerm in currentPermList)
                         {
-                            // Unlike the single-document overload, there is no REVOKED fallback
-                            // from the original list, and an empty list is still sent to the
-                            // server.
+                            // Frozen groups are left out, as in the single-document overload.
                             if (!groupPerm.WorkspaceUserGroup.hasStatus(ChangeStatus.READONLY))
                             {
                                 Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.permissionInfo permissionInfoObj = new Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.permissionInfo();
@@ -368,6 +366,26 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                     
 
+                    if (currentPermList == null || currentPermList.Length == 0)
+                    {
+                        if (document.OriginalPermissionList != null && document.OriginalPermissionList.Count > 0)
+                        {
+                            foreach (GroupPermission groupPerm in document.OriginalPermissionList)
+                            {
+                                if (!groupPerm.WorkspaceUserGroup.hasStatus(ChangeStatus.READONLY))
+                                {
+                                    Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.permissionInfo permissionInfoObj = new Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.permissionInfo();
+                                    permissionInfoObj.GranteeInfo = new Lanvivio.Platform.Arc.CommunicationManager.Response.CommonSerializeClass.GranteeInfo();
+                                    permissionInfoObj.GranteeInfo.GranteeId = Convert.ToInt64(groupPerm.WorkspaceUserGroup.CurrentID);
+                                    permissionInfoObj.GranteeInfo.GranteeType = GRANTEETYPE_WORKSPACE;
+                                    permissionInfoObj.Permission = "REVOKED";
+                                    permissionInfoList.Add(permissionInfoObj);
+                                }
+                            }
+                        }
+                    }
+                    if (permissionInfoList.Count > 0)
+                    {
                         serializedObj.PermissionUpdate.PermissionInfo = permissionInfoList.ToArray();
                         string Xml = SerializeToXml(serializedObj, typeof(PermissionUpdateRequest));
                         RequestProperty requestProperty = new RequestProperty();
@@ -448,6 +466,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             }
 
                         }
+                    }
+                    else
+                    {
+                        item.setStatus(Lanvivio.Common.SyncCommandStatus.Complete);
+                        item.Progress = 100;
+                    }
                     // The end time is set for every command whatever its outcome.
                     item.EndDateTime = DateTime.Now;
                 }
