@@ -267,12 +267,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             {
                                 foreach (AttachmentLink attLink in procNode.EventFork.Instructions.Links.AttachmentLink)
                                 {
-                                    if (!string.IsNullOrEmpty(attLink.AttachmentId))
+                                    if (!string.IsNullOrEmpty(attLink.AttachmentId) && !oldAttachmentClonedIds.ContainsKey(attLink.AttachmentId))
                                     {
-                                        // Dictionary.Add throws ArgumentException when the same
-                                        // attachment id appears twice across any of the four node
-                                        // kinds or nodes. Each id therefore has to occur only once
-                                        // in the workflow.
+                                        // An id already collected from any of the four node kinds
+                                        // or nodes is skipped, so each id is added only once.
                                         oldAttachmentClonedIds.Add(attLink.AttachmentId, string.Empty);
                                         // Every id starts mapped to an empty string, which is what
                                         // stays in place if the copy response does not return it.
@@ -288,7 +286,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             {
                                 foreach (AttachmentLink attLink in procNode.VoteSelectionNode.Instructions.Links.AttachmentLink)
                                 {
-                                    if (!string.IsNullOrEmpty(attLink.AttachmentId))
+                                    if (!string.IsNullOrEmpty(attLink.AttachmentId) && !oldAttachmentClonedIds.ContainsKey(attLink.AttachmentId))
                                     {
                                         oldAttachmentClonedIds.Add(attLink.AttachmentId, string.Empty);
                                         oldAttachmentIds.Add(attLink.AttachmentId);
@@ -303,7 +301,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             {
                                 foreach (AttachmentLink attLink in procNode.SubmissionNode2.Instructions.Links.AttachmentLink)
                                 {
-                                    if (!string.IsNullOrEmpty(attLink.AttachmentId))
+                                    if (!string.IsNullOrEmpty(attLink.AttachmentId) && !oldAttachmentClonedIds.ContainsKey(attLink.AttachmentId))
                                     {
                                         oldAttachmentClonedIds.Add(attLink.AttachmentId, string.Empty);
                                         oldAttachmentIds.Add(attLink.AttachmentId);
@@ -317,7 +315,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             {
                                 foreach (AttachmentLink attLink in procNode.ApprovalNode2.Instructions.Links.AttachmentLink)
                                 {
-                                    if (!string.IsNullOrEmpty(attLink.AttachmentId))
+                                    if (!string.IsNullOrEmpty(attLink.AttachmentId) && !oldAttachmentClonedIds.ContainsKey(attLink.AttachmentId))
                                     {
                                         oldAttachmentClonedIds.Add(attLink.AttachmentId, string.Empty);
                                         oldAttachmentIds.Add(attLink.AttachmentId);
