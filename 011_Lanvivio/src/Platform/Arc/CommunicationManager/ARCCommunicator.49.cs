@@ -211,7 +211,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 }
                                 if (casePermission.GranteeType == Common.GranteeType.User.ToString())
                                 {
-                                    newCasePermission.GranteeId = cloneExchange.GetGroupId(casePermission.GranteeId);
+                                    newCasePermission.GranteeId = cloneExchange.GetUserByUserId(casePermission.GranteeId) != null ? casePermission.GranteeId : null;
                                 }
                                 if (casePermission.GranteeType == Common.GranteeType.WorkspaceGroupRole.ToString())
                                 {
@@ -333,7 +333,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             else
             {
                 // The case process payload is returned as it was received, without remapping.
-                return getCaseProcessResponse.caseProcessResponse;
+                return getCaseProcessResponse?.caseProcessResponse;
             }
         }
 
@@ -492,6 +492,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // Only properties that survive CreateCaseProperty are kept.
                         returnResult.CaseProperties = tempCaseProperties.ToArray();
                     }
+                    else
+                    {
+                        returnResult.CaseProperties = null;
+                    }
                 }
                 if (sourceCase.CaseItems != null && sourceCase.CaseItems.Length > 0)
                 {
@@ -583,7 +587,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 }
                                 if (permission.GranteeType == Common.GranteeType.User.ToString())
                                 {
-                                    newPermission.GranteeId = cloneExchange.GetGroupId(permission.GranteeId);
+                                    newPermission.GranteeId = cloneExchange.GetUserByUserId(permission.GranteeId) != null ? permission.GranteeId : null;
                                 }
                                 if (permission.GranteeType == Common.GranteeType.WorkspaceGroupRole.ToString())
                                 {
