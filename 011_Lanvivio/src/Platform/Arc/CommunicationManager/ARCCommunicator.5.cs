@@ -410,10 +410,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         l_doc.HasNote = (r_getBatchResponse.m_getBatchItemResponse.contentList.document[i].HasNote == "T" ? true : false);
 
                         string l_FormatString = ILResources.GetString("FirstName_LastName_Format");
-                        // Unlike LastModifiedDate above, this dereferences LastModifiedOn with no
-                        // null check, so a document without it throws here even though the earlier
-                        // guarded branch skipped it.
-                        l_doc.LastModifiedOn = r_getBatchResponse.m_getBatchItemResponse.contentList.document[i].LastModifiedOn.GetDateTime();
+                        // Like LastModifiedDate above, LastModifiedOn is only set when the server
+                        // sends it.
+                        if (r_getBatchResponse.m_getBatchItemResponse.contentList.document[i].LastModifiedOn != null)
+                        {
+                            l_doc.LastModifiedOn = r_getBatchResponse.m_getBatchItemResponse.contentList.document[i].LastModifiedOn.GetDateTime();
+                        }
                         if (!string.IsNullOrEmpty(l_FormatString))
                         {
                             // The format string takes {0} as the first name and {1} as the second
