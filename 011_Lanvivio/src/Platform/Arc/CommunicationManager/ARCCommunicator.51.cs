@@ -56,6 +56,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             {
                 foreach (SyncCopyCaseProcessesCommand currentCopyCaseProcsesDBSyncCommand in syncCopyCaseProcessCommands)
                 {
+                    success = true;
                     currentCopyCaseProcsesDBSyncCommand.StartDateTime = System.DateTime.Now;
                     currentCopyCaseProcsesDBSyncCommand.setStatus(SyncCommandStatus.InProgress);
                     try
@@ -119,8 +120,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                         // Reaching this line means no exception was thrown, so clearing the flag
                         // sends the command into the SyncComplete branch below. The flag is set
-                        // once before the loop and is not reset per command, so after it is
-                        // cleared every later command in the list also takes that branch.
+                        // again at the start of each command, so a later command that fails
+                        // still takes the ProcessingFailed branch.
                         success = false;
                     }
                     catch (ILCBaseApplicationException ex)
@@ -446,6 +447,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 // the list. A null list throws there.
                 if (syncUpdateWSDataCommands != null && syncUpdateWSDataCommands.Count > 0)
                 {
+                    bool allUpdated = true;
                     foreach (SyncUpdateWorkspaceDataCommand currentSyncUpdateWSDataDBCommand in syncUpdateWSDataCommands)
                     {
                         currentSyncUpdateWSDataDBCommand.StartDateTime = System.DateTime.Now;
@@ -503,14 +505,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             currentSyncUpdateWSDataDBCommand.Workspace.getWorkSpaceID(), this.requestPro);
                         UpdateWorkspaceDataResponse response =
                             m_communicator.Invoke(updateWorkspaceDataRequest) as UpdateWorkspaceDataResponse;
-                        // The result is one flag for the whole batch. Once any command gets a
-                        // successful response, every command in the list is marked complete,
-                        // including ones whose own call got no success body.
-                        if (response != null && response.updateWorkspaceDataSerializedResponse != null && response.failureResponse == null)
+                        // The result is one flag for the whole batch. The commands are marked
+                        // complete only when every command in the list gets a successful
+                        // response.
+                        if (response == null || response.updateWorkspaceDataSerializedResponse == null || response.failureResponse != null)
                         {
-                            isSuccess = true;
+                            allUpdated = false;
                         }
                     }
+                    isSuccess = allUpdated;
                 }
 
             }
