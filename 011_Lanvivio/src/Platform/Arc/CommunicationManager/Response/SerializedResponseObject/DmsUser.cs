@@ -73,6 +73,34 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Response.SerializedResponse
             set;
         }
 
+        [XmlElement("firstName")]
+        public string FirstName
+        {
+            get;
+            set;
+        }
+
+        [XmlElement("lastName")]
+        public string LastName
+        {
+            get;
+            set;
+        }
+
+        [XmlElement("functionalArea")]
+        public string FunctionalArea
+        {
+            get;
+            set;
+        }
+
+        [XmlElement("industry")]
+        public string Industry
+        {
+            get;
+            set;
+        }
+
         [XmlElement("officePhone")]
         public string OfficePhone
         {
