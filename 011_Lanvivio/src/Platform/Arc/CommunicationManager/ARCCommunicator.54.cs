@@ -401,15 +401,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     {
                         splashDatas.SplashPublicText = getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[0].SplashText;
                     }
-                    // The element at index 1 is read whenever the first element carries a splash
-                    // type, so this branch expects the response to hold both a public and a
-                    // private entry; each entry fills the text field matching its own type,
-                    // whatever its position.
-                    if (getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[1].SplashType.ToUpper() == "PRIVATE")
+                    // The element at index 1 is read when the response holds a second entry;
+                    // each entry fills the text field matching its own type, whatever its
+                    // position.
+                    if (getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash.Length > 1 && getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[1].SplashType.ToUpper() == "PRIVATE")
                     {
                         splashDatas.SplashPrivateText = getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[1].SplashText;
                     }
-                    else
+                    else if (getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash.Length > 1)
                     {
                         splashDatas.SplashPublicText = getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[1].SplashText;
                     }
@@ -502,6 +501,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 requestPro = new RequestProperty();
             }
             requestPro.WorkspaceId = Int64.Parse(workspace.getWorkSpaceID());
+            requestPro.FilePath = null;
             Lanvivio.Platform.Arc.CommunicationManager.Request.UpdateWorkspaceSplashRequest request = new Lanvivio.Platform.Arc.CommunicationManager.Request.UpdateWorkspaceSplashRequest();
             WorkspaceSplashUpdateRequest splashUpdateRequest = new WorkspaceSplashUpdateRequest();
            
