@@ -117,9 +117,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // FooterOrderNo is 1-based and picks one of the five slots. For example,
                         // "5" fills index 4. A value outside 1..5 throws.
                         int orderNumber = int.Parse(workspaceFooter.FooterOrderNo);                       
-                        // long.Parse runs before the IsNullOrEmpty check below, so an image entry
-                        // with no ImageId throws here before the guard is reached.
-                        m_FooterImageData[orderNumber - 1].ImageId  = long.Parse(workspaceFooter.ImageId );
+                        // long.Parse runs only when the entry has an ImageId, so an image entry
+                        // with no ImageId keeps the default id and skips the download below.
+                        if (!string.IsNullOrEmpty(workspaceFooter.ImageId))
+                            m_FooterImageData[orderNumber - 1].ImageId  = long.Parse(workspaceFooter.ImageId );
                         m_FooterImageData[orderNumber - 1].OrderNumber = int.Parse(workspaceFooter.FooterOrderNo);
                         m_FooterImageData[orderNumber - 1].FooterImageTitle = workspaceFooter.ImageName;
                         
@@ -280,7 +281,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     if (workspaceFooter.FooterType == "IMAGE")
                     {
                         int orderNumber = int.Parse(workspaceFooter.FooterOrderNo);
-                        m_FooterImageData[orderNumber - 1].ImageId = long.Parse(workspaceFooter.ImageId);
+                        if (!string.IsNullOrEmpty(workspaceFooter.ImageId))
+                            m_FooterImageData[orderNumber - 1].ImageId = long.Parse(workspaceFooter.ImageId);
                         m_FooterImageData[orderNumber - 1].OrderNumber = int.Parse(workspaceFooter.FooterOrderNo);
                         m_FooterImageData[orderNumber - 1].FooterImageTitle = workspaceFooter.ImageName;
                         m_FooterImageData[orderNumber - 1].FooterImageURL = workspaceFooter.FooterURL;
