@@ -333,7 +333,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // so for a deal whose IsJbr flag is false the owner id always comes straight
                     // from the allocation details. The working-group and CRM contact lookup only
                     // decides the owner id when IsJbr is true.
-                    if (!deal.DealDetails.IsJbr)
+                    if (deal == null || !deal.DealDetails.IsJbr)
                     {
                         investorAllocationItem.OwnerUserId = investorAllocationDetails.OwnerUserId;
                     }
