@@ -59,9 +59,17 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         for (retryCount = 0; retryCount < MaximumNumberOfRollbackRetry; retryCount++)
                         {
                             List<ServerReport> l_serverReport = workspaceAggregator(l_syncCmds);
-                            // Only the first report is read; if the aggregator returned neither a
-                            // response nor a failure status the list is empty and this throws,
-                            // ending all retries through the outer catch.
+                            // Only the first report is read; if the aggregator returned a failure
+                            // status or neither a response nor a failure status, every command is
+                            // marked errored and the retries end.
+                            if (l_serverReport.Count == 0 || l_serverReport[0].AggResponse == null)
+                            {
+                                if (l_serverReport.Count > 0 && !String.IsNullOrEmpty(l_serverReport[0].ErrorMessage))
+                                    ARCCommunicator.ResponseError.Message = l_serverReport[0].ErrorMessage;
+                                foreach (SyncCommand l_cmd in l_syncCmds)
+                                    processDelete(null, l_cmd);
+                                break;
+                            }
                             l_response = ExtractResponse(l_serverReport[0].AggResponse);
                             processResponse(l_response, l_syncCmds);
                             // Only folder deletes that failed with IL_ARC_401_1_1_3 are sent
