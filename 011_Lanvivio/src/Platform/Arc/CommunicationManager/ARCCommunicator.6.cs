@@ -114,7 +114,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             // The resource format receives the first name as {0} and the last name
                             // as {1}. If it is empty, the names are joined with a single space.
                             string FirstNameLastNameFormat = ILResources.GetString("FirstName_LastName_Format");
-                            item.LastModifiedOn = m_responses.m_getDocumentResponse.document[i].LastModifiedOn.GetDateTime();
+                            if (m_responses.m_getDocumentResponse.document[i].LastModifiedOn != null)
+                            {
+                                item.LastModifiedOn = m_responses.m_getDocumentResponse.document[i].LastModifiedOn.GetDateTime();
+                            }
                             if (!string.IsNullOrEmpty(FirstNameLastNameFormat))
                             {
                                 item.LastModifiedBy = string.Format(FirstNameLastNameFormat, m_responses.m_getDocumentResponse.document[i].LastModifiedBy.FirstName, m_responses.m_getDocumentResponse.document[i].LastModifiedBy.Secondname);

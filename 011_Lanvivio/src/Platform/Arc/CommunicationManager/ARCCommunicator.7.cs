@@ -98,8 +98,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
 
                         // The date is read twice from the same field. The millisecond form is used
-                        // for LastModifiedDate only when present. Line 109 always dereferences
-                        // LastModifiedOn, so a missing value there throws.
+                        // for LastModifiedDate only when present. LastModifiedOn is likewise read
+                        // only when present.
                         if (m_response.m_getDocumentResponse.document[i].LastModifiedOn != null &&  !String.IsNullOrEmpty(m_response.m_getDocumentResponse.document[i].LastModifiedOn.Milliseconds))
                         {
                             document.LastModifiedDate = ConvertJavaMiliSecondToDateTime(m_response.m_getDocumentResponse.document[i].LastModifiedOn.Milliseconds);
@@ -130,7 +130,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // format taking first name as {0} and second name as {1}. When missing,
                         // names are joined with a single space instead.
                         string displayForName = ILResources.GetString("FirstName_LastName_Format");
-                        document.LastModifiedOn = m_response.m_getDocumentResponse.document[i].LastModifiedOn.GetDateTime();
+                        if (m_response.m_getDocumentResponse.document[i].LastModifiedOn != null)
+                        {
+                            document.LastModifiedOn = m_response.m_getDocumentResponse.document[i].LastModifiedOn.GetDateTime();
+                        }
                         if(!String.IsNullOrEmpty(displayForName))
                         {
                             // LastModifiedBy and CreatedBy are dereferenced without a null check,
