@@ -33,7 +33,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             {
                 // An empty array is not counted as a settings load. IsWorkSpaceSettingLoad keeps
                 // its earlier value, and the loop below does not run.
-                if (settingsResponse.m_IndexSettingResponse.workspaceSettings.Length != 0)
+                if (workspace != null && settingsResponse.m_IndexSettingResponse.workspaceSettings.Length != 0)
                 {
                     workspace.IsWorkSpaceSettingLoad = true;
                 }
@@ -671,33 +671,37 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             }
                             break;
                         // Only a positive number is stored, so 0 or a negative value keeps the
-                        // existing viewer setting. Convert.ToInt32 maps a null string to 0 and
-                        // raises FormatException for non-numeric text. For example, "3" stores 3
+                        // existing viewer setting. A null, empty or non-numeric value is skipped.
+                        // For example, "3" stores 3
                         // and "0" stores nothing.
                         case "PDF_ILVIEWER_SETTING":
-                            if (Convert.ToInt32(settingsResponse.m_IndexSettingResponse.workspaceSettings[index].Value) > 0)
+                            int pdfViewerSetting;
+                            if (Int32.TryParse(settingsResponse.m_IndexSettingResponse.workspaceSettings[index].Value, out pdfViewerSetting) && pdfViewerSetting > 0)
                             {
-                                workspaceSettings.PdfILViewerSetting = Convert.ToInt32(settingsResponse.m_IndexSettingResponse.workspaceSettings[index].Value);
+                                workspaceSettings.PdfILViewerSetting = pdfViewerSetting;
                             }
                             break;
                         // Word, Excel and PowerPoint viewer settings follow the same rule as the
                         // PDF one: only values above zero replace the current setting.
                         case "WORD_ILVIEWER_SETTING":
-                            if (Convert.ToInt32(settingsResponse.m_IndexSettingResponse.workspaceSettings[index].Value) > 0)
+                            int wordViewerSetting;
+                            if (Int32.TryParse(settingsResponse.m_IndexSettingResponse.workspaceSettings[index].Value, out wordViewerSetting) && wordViewerSetting > 0)
                             {
-                                workspaceSettings.WordILViewerSetting = Convert.ToInt32(settingsResponse.m_IndexSettingResponse.workspaceSettings[index].Value);
+                                workspaceSettings.WordILViewerSetting = wordViewerSetting;
                             }
                             break;
                         case "EXCEL_ILVIEWER_SETTING":
-                            if (Convert.ToInt32(settingsResponse.m_IndexSettingResponse.workspaceSettings[index].Value) > 0)
+                            int excelViewerSetting;
+                            if (Int32.TryParse(settingsResponse.m_IndexSettingResponse.workspaceSettings[index].Value, out excelViewerSetting) && excelViewerSetting > 0)
                             {
-                                workspaceSettings.ExcelILViewerSetting = Convert.ToInt32(settingsResponse.m_IndexSettingResponse.workspaceSettings[index].Value);
+                                workspaceSettings.ExcelILViewerSetting = excelViewerSetting;
                             }
                             break;
                         case "POWERPOINT_ILVIEWER_SETTING":
-                            if (Convert.ToInt32(settingsResponse.m_IndexSettingResponse.workspaceSettings[index].Value) > 0)
+                            int powerpointViewerSetting;
+                            if (Int32.TryParse(settingsResponse.m_IndexSettingResponse.workspaceSettings[index].Value, out powerpointViewerSetting) && powerpointViewerSetting > 0)
                             {
-                                workspaceSettings.PowerpointILViewerSetting = Convert.ToInt32(settingsResponse.m_IndexSettingResponse.workspaceSettings[index].Value);
+                                workspaceSettings.PowerpointILViewerSetting = powerpointViewerSetting;
                             }
                             break;
                     }
