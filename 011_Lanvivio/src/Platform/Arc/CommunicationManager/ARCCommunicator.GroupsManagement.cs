@@ -512,9 +512,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     return;
                 }
             }
-            else
+            else if (syncCreateGroupCmds.Count > 0 || syncUpdateGroupCmds.Count > 0 || syncDeleteGroupCmds.Count > 0)
             {
-                // This branch runs when no usable response came back. The batch may still have
+                // This branch runs when commands were sent but no usable response came back. The batch may still have
                 // been applied remotely, so after a wait the outcome is checked directly instead
                 // of assuming failure.
                 string configWaitTime = BusinessConfiguration.GetConfigurationValue("WaitForUserGroupFallbackCheck");
