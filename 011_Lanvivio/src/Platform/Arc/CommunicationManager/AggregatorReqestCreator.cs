@@ -962,7 +962,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 docDelete.EntityId = new ArcCommonClass.entityId.entityId();
                 docDelete.EntityId.Id =  mnaDoc.CurrentID;
-                docDelete.EntityId.Type = EntityType.FOLDER;
+                docDelete.EntityId.Type = EntityType.DOCUMENT;
                 docDelete.EntityId.Version = ((AbstractContent)mnaDoc).Version;
 
                 string requestXml = SerializeToXml(docDelete, typeof(ArcSerializedRequestObjects.DocumentDeleteRequest));
