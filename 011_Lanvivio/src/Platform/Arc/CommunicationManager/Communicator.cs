@@ -397,6 +397,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             ILCException.HandleException(esException);
                         }
                     }
+                    else if (webRes != null)
+                    {
+                        webRes.Close();
+                    }
                 }
                 #endregion
 
