@@ -84,8 +84,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 CommonSerializeClass.permissionInfo grpPermissionInfo = new CommonSerializeClass.permissionInfo();
                                 var granteeInfo = new CommonSerializeClass.GranteeInfo();
                                 // Convert.ToInt64 throws for an ID that is not numeric; the catch
-                                // below then returns the permission as built so far, without its
-                                // list.
+                                // below then logs the error and passes it on to the caller.
                                 granteeInfo.GranteeId = Convert.ToInt64(grpPermission.WorkspaceUserGroup.CurrentID);
                                 granteeInfo.GranteeType = GRANTEETYPE_WORKSPACE;
                                 grpPermissionInfo.GranteeInfo = granteeInfo;
@@ -148,9 +147,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             }
             catch (Exception ex)
             {
-                // Any failure is logged and swallowed, so the caller always gets a permission
-                // object, possibly empty.
+                // Any failure is logged and then passed on to the caller.
                 ILCException.HandleException(ex);
+                throw;
             }
             return permission;
         }
