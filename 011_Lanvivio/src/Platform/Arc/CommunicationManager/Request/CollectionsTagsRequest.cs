@@ -69,7 +69,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // collection operation, and it is appended after the token and xml.
             data.Append(METHOD + p_request.OperationType);
             LoadBytes(data.ToString());
-            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + data.ToString(), LogMessageType.Information);
+            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + (String.IsNullOrEmpty(this.CsfToken) ? data.ToString() : data.ToString().Replace(this.CsfToken, String.Empty)), LogMessageType.Information);
         }
 
         /// <summary>
