@@ -45,7 +45,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
 
             // The log message is captured before the XML is appended, so the data line never
             // contains the encoded XML; the raw XML is added to the log separately.
-            string message = "API - " + m_url + Environment.NewLine + "Data - " + data.ToString() + Environment.NewLine;
+            string message = "API - " + m_url + Environment.NewLine + "Data - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)) + Environment.NewLine;
             // The XML parameter is optional here; when Xml is null the xml key is left out
             // entirely.
             if (p_request.Xml != null)

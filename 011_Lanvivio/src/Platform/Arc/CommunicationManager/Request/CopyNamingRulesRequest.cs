@@ -41,7 +41,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
                 data.Append(CsfToken);
             data.Append(XML_STRING + HttpUtility.UrlEncode(p_request.Xml));
             LoadBytes(data.ToString());
-            Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + data.ToString(), LogMessageType.Information);
+            Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.Information);
         }
 
         public override string URI
