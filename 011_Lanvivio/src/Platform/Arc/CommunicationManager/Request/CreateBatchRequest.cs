@@ -3,6 +3,7 @@ using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using System;
+using System.Net;
 using System.Text;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager.Request
@@ -79,11 +80,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
                 data.Append(CsfToken);
             }           
 
-            // The xml is appended without URL encoding here, unlike folder and group creation; an
-            // ampersand or equals sign inside it would split the form field.
+            // The xml is URL encoded here, as in folder and group creation, so an ampersand or
+            // equals sign inside it does not split the form field.
             if (!string.IsNullOrEmpty(p_request.Xml))
             {
-                data.Append(XML_STRING + p_request.Xml);
+                data.Append(XML_STRING + WebUtility.UrlEncode(p_request.Xml));
             }
             else
             {
