@@ -46,7 +46,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // Unlike the delete request, Xml is always sent here, even when it is empty.
             data.Append(XML_STRING + HttpUtility.UrlEncode(p_request.Xml));
             LoadBytes(data.ToString());
-            Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + data.ToString(), LogMessageType.Information);
+            Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.Information);
         }
         public override string URI
         {
