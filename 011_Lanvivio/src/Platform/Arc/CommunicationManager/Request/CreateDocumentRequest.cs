@@ -88,7 +88,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // characters; it is placed after the token so that the token is sent first.
             data.Append(XML_STRING + HttpUtility.UrlEncode(p_request.Xml));    
             LoadBytes(data.ToString());
-            Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString(), LogMessageType.EnableConsoleDebug, LogMessagePriority.Normal);
+            Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.EnableConsoleDebug, LogMessagePriority.Normal);
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // becomes multipart data carrying the file.
             m_url = m_url + "?" + data.ToString();
             // This logs the raw xml, not the query string parameters.
-            Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + p_request.Xml, LogMessageType.EnableConsoleDebug, LogMessagePriority.Normal);
+            Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + (string.IsNullOrEmpty(CsfToken) ? m_url : m_url.Replace(CsfToken, string.Empty)) + System.Environment.NewLine + "XML - " + p_request.Xml, LogMessageType.EnableConsoleDebug, LogMessagePriority.Normal);
             // Set before the stream is opened so that the base class sends the multipart body
             // instead of loaded bytes.
             hasAttachment = true;
