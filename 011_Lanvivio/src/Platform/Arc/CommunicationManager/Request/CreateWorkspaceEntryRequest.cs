@@ -79,8 +79,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             LoadBytes(data.ToString());
 
 
-            // The log line includes the encoded XML and any token.
-            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString());
+            // The log line includes the encoded XML but not the token.
+            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)));
         }
 
         #endregion

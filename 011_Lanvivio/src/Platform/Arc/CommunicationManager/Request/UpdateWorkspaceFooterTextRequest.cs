@@ -120,7 +120,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
                 data.Append(XML_STRING + HttpUtility.UrlEncode(p_request.Xml));
             
             LoadBytes(data.ToString());
-            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString(), LogMessageType.CoreTrace, LogMessagePriority.Lowest);
+            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.CoreTrace, LogMessagePriority.Lowest);
         }
 
         /// <summary>

@@ -49,7 +49,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // sign in it would split the body into extra parameters.
             data.Append(XML_STRING + HttpUtility.UrlEncode(p_request.Xml));
             LoadBytes(data.ToString());
-            Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + data.ToString(), LogMessageType.Information);
+            Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.Information);
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // The query string is added to m_url, so URI returns the full address including
             // parameters.
             m_url = m_url + "?" + data.ToString();
-            Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + p_request.Xml, LogMessageType.Information);
+            Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + (string.IsNullOrEmpty(CsfToken) ? m_url : m_url.Replace(CsfToken, string.Empty)) + Environment.NewLine + "XML - " + p_request.Xml, LogMessageType.Information);
 
             hasAttachment = true;
             initFileStream(p_request.FilePath);

@@ -42,7 +42,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // Method is set after the body is loaded; a sender reading Method before this call
             // would see its earlier value.
             this.Method = HTTPTransferMethod.POST.ToString();
-            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + data.ToString(), LogMessageType.API_DETAIL, LogMessagePriority.VERY_LOW);
+            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.API_DETAIL, LogMessagePriority.VERY_LOW);
         }
 
         public override string URI
