@@ -71,15 +71,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             {
                 data.Append(CsfToken);
             }
-            // The xml is not URL-encoded here, so reserved characters inside it would break the
+            // The xml is URL-encoded, so reserved characters inside it cannot break the
             // following method pair.
-            data.Append(XML_STRING + p_request.Xml);
+            data.Append(XML_STRING + HttpUtility.UrlEncode(p_request.Xml));
             // The delete is requested through the method field, with DELETE taken from the enum
             // name, while the transport is POST.
             data.Append(METHOD + HTTPTransferMethod.DELETE.ToString());
  
             LoadBytes(data.ToString());
-            Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString(), LogMessageType.EnableConsoleDebug, LogMessagePriority.Normal);
+            Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.EnableConsoleDebug, LogMessagePriority.Normal);
         }
         #endregion       
 

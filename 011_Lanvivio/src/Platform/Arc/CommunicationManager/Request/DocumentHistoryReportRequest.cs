@@ -48,7 +48,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             if (!string.IsNullOrEmpty(CsfToken))
                 data.Append(CsfToken);
             LoadBytes(data.ToString());
-            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + data.ToString(), LogMessageType.Information);
+            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.Information);
         }
 
         public override string URI
