@@ -1,6 +1,7 @@
 #region
 
 using System;
+using System.Net;
 using System.Text;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Utilities;
@@ -51,9 +52,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             sb.Append(CLIENT + ConnectionParameters.GetClientId());
             sb.Append(PROVIDE_CONTEXT + p_request.ProvideContext.ToString());
             sb.Append(HTTP_STATUS + p_request.HttpStatus.ToString());
-            // The xml is appended without URL encoding, so any & or = in it would split the form
-            // into extra fields.
-            sb.Append(XML_STRING + p_request.Xml);
+            // The xml is URL encoded, so any & or = in it stays inside this one field.
+            sb.Append(XML_STRING + WebUtility.UrlEncode(p_request.Xml));
             sb.Append(METHOD + HTTPTransferMethod.DELETE.ToString());
 
             // CsfToken is appended as it stands, with no key added here, so it must already carry
