@@ -1,6 +1,7 @@
 #region
 
 using System;
+using System.Net;
 using System.Text;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Utilities;
@@ -46,8 +47,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             {
                 data.Append(CsfToken);
             }
-            // The xml is not URL-encoded. A null Xml throws at ToString.
-            data.Append(XML_STRING + p_request.Xml.ToString());
+            // The xml is URL-encoded. A null Xml throws at ToString.
+            data.Append(XML_STRING + WebUtility.UrlEncode(p_request.Xml.ToString()));
             data.Append(METHOD + HTTPTransferMethod.DELETE.ToString());
             LoadBytes(data.ToString());
             string logData = data.ToString();
