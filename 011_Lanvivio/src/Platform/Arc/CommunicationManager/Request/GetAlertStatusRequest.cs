@@ -105,8 +105,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             LoadBytes(p_data.ToString());
            
 
-            // The log shows the full body, including the token and the encoded XML.
-            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + p_data.ToString());
+            // The log shows the full body with the encoded XML, but not the token.
+            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? p_data.ToString() : p_data.ToString().Replace(CsfToken, string.Empty)));
 
 
         }

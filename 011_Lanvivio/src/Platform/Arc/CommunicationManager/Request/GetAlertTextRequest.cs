@@ -41,16 +41,16 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             data.Append(HTTP_STATUS + p_request.HttpStatus);
             // WorkspaceId must not be null, because ToString is called on it.
             data.Append(WRKSPC_ID + p_request.WorkspaceId.ToString());
-            // WorkspaceName is appended without URL encoding, so a name containing an ampersand or
-            // equals sign would change the parameters the server reads.
+            // WorkspaceName is URL encoded, so a name containing an ampersand or
+            // equals sign is read by the server as a single value.
             if (!string.IsNullOrEmpty(WorkspaceName))
-                data.Append(WRKSPC_NAME + WorkspaceName);
+                data.Append(WRKSPC_NAME + Uri.EscapeDataString(WorkspaceName));
             data.Append(WRKSPC_ALERT_TYPE + p_request.WorkspaceAlertType);
             data.Append(METHOD + HTTPTransferMethod.GET.ToString());
             if (!string.IsNullOrEmpty(CsfToken))
                 data.Append(CsfToken);
             LoadBytes(data.ToString());
-            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + data.ToString(), LogMessageType.Information);
+            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.Information);
         }
 
         public string WorkspaceName

@@ -96,8 +96,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             p_data.Append(XML_STRING + System.Web.HttpUtility.UrlEncode(p_request.Xml));
             LoadBytes(p_data.ToString());
            
-            // The logged body includes the token and the encoded XML.
-            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + p_data.ToString());
+            // The logged body includes the encoded XML but not the token.
+            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? p_data.ToString() : p_data.ToString().Replace(CsfToken, string.Empty)));
 
 
         }
