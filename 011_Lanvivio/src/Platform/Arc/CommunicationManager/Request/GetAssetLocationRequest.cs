@@ -97,7 +97,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // All parameters travel in the body, so URI is only the base address plus the path.
             LoadBytes(data.ToString());
            
-            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString());
+            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)));
 
 
         }
