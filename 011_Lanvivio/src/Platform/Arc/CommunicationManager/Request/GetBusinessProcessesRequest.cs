@@ -59,8 +59,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             }
 
             LoadBytes(data.ToString());
-            // The whole form body, token included, is written to the information log.
-            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + data.ToString(), LogMessageType.Information);
+            // The form body, without the token, is written to the information log.
+            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + (String.IsNullOrEmpty(this.CsfToken) ? data.ToString() : data.ToString().Replace(this.CsfToken, string.Empty)), LogMessageType.Information);
         }
 
         /// <summary>

@@ -48,7 +48,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             }
 
             LoadBytes(data.ToString());
-            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString(), LogMessageType.Information);
+            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(this.CsfToken) ? data.ToString() : data.ToString().Replace(this.CsfToken, string.Empty)), LogMessageType.Information);
         }
         #endregion Request Params
 

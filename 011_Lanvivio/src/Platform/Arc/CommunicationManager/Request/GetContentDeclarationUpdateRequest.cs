@@ -59,7 +59,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             data.Append(XML_STRING + HttpUtility.UrlEncode(p_request.Xml));
 
             LoadBytes(data.ToString());
-            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + data.ToString(), LogMessageType.Information);
+            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + (String.IsNullOrEmpty(this.CsfToken) ? data.ToString() : data.ToString().Replace(this.CsfToken, string.Empty)), LogMessageType.Information);
         }
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             LoadBytes(data.ToString());
             // Set after the body is loaded, and at some point before the request is sent.
             this.Method = HTTPTransferMethod.POST.ToString();
-            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString(), LogMessageType.Information);
+            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(this.CsfToken) ? data.ToString() : data.ToString().Replace(this.CsfToken, string.Empty)), LogMessageType.Information);
         }
 
         

@@ -58,7 +58,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             this.Method = HTTPTransferMethod.POST.ToString();
             // The response is marked to be read through the XML text reader option.
             UseXmlTextReader = true;
-            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString(), LogMessageType.Information);
+            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(this.CsfToken) ? data.ToString() : data.ToString().Replace(this.CsfToken, string.Empty)), LogMessageType.Information);
         }
 
         

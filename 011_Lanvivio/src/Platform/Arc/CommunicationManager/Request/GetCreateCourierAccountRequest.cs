@@ -75,7 +75,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             emptyResponse = new Response.GetCreateCourierAccountResponse();
 
             // Custom Logging
-            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString(), LogMessageType.CoreTrace, LogMessagePriority.Lowest);
+            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.CoreTrace, LogMessagePriority.Lowest);
         }
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             emptyResponse = new Response.GetUpdateDeleteCourierAccountResponse();
 
             // Custom Logging
-            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString(), LogMessageType.CoreTrace, LogMessagePriority.Lowest);
+            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.CoreTrace, LogMessagePriority.Lowest);
         }
 
 
@@ -153,7 +153,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             emptyResponse = new Response.GetUpdateDeleteCourierAccountResponse();
 
             // Custom Logging
-            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString(), LogMessageType.CoreTrace, LogMessagePriority.Lowest);
+            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.CoreTrace, LogMessagePriority.Lowest);
         }
         /// <summary>
         /// Gets the Courier accounts request
@@ -189,7 +189,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             emptyResponse = new Response.GetCourierAccountsResponse();
 
             // Custom Logging
-            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString(), LogMessageType.CoreTrace, LogMessagePriority.Lowest);
+            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.CoreTrace, LogMessagePriority.Lowest);
         }
 
         /// <summary>
