@@ -75,7 +75,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             LoadBytes(data.ToString());
 
 
-            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString());
+            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)));
         }
 
 

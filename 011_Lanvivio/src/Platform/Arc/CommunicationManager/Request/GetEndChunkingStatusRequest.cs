@@ -71,9 +71,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // brackets in it do not split or corrupt the form body.
             LoadBytes("xml=" + System.Web.HttpUtility.UrlEncode(p_xml));
 
-            // The log shows the URL, including the token when one is present, plus the query data;
+            // The log shows the URL, without the token, plus the query data;
             // it does not show the XML body.
-            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + getDocumentRequestData.ToString());
+            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + (string.IsNullOrEmpty(CsfToken) ? m_url : m_url.Replace(CsfToken, string.Empty)) + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? getDocumentRequestData.ToString() : getDocumentRequestData.ToString().Replace(CsfToken, string.Empty)));
 
         }
         #endregion

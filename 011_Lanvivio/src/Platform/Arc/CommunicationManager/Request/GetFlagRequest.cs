@@ -68,7 +68,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             }
 
             this.LoadBytes(data.ToString());
-            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString());
+            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)));
             
         }
        

@@ -56,7 +56,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
                 data.Append(CsfToken);
             }
             LoadBytes(data.ToString());
-            Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString(), LogMessageType.EnableConsoleDebug, LogMessagePriority.Normal);
+            Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.EnableConsoleDebug, LogMessagePriority.Normal);
         }
         #endregion
 

@@ -69,7 +69,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // Bytes are loaded from the finished string, so nothing may be appended after this
             // call.
             LoadBytes(data.ToString());
-            Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString(), LogMessageType.EnableConsoleDebug, LogMessagePriority.Normal);
+            Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.EnableConsoleDebug, LogMessagePriority.Normal);
         }
         #endregion
 

@@ -74,8 +74,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // /exchanges.
             this.LoadBytes(getSearchExchangesRequestData.ToString());
          
-            // The log includes the token when one is present.
-            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + getSearchExchangesRequestData.ToString());
+            // The token is removed from the logged copy only.
+            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? getSearchExchangesRequestData.ToString() : getSearchExchangesRequestData.ToString().Replace(CsfToken, string.Empty)));
            
         }
 

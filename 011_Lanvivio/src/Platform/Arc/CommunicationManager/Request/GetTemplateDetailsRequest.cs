@@ -69,7 +69,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             }
             LoadBytes(data.ToString());
             // Custom Logging
-            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString(), LogMessageType.CoreTrace, LogMessagePriority.Lowest);
+            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.CoreTrace, LogMessagePriority.Lowest);
         }
 
         /// <summary>

@@ -92,8 +92,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // This loads the whole form as the POST body; URI then carries only the path.
             this.LoadBytes(data.ToString());
 
-            // The logged data includes the token and the encoded XML.
-            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString());
+            // The logged data includes the encoded XML but not the token.
+            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)));
             
         }
 

@@ -71,7 +71,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             LoadBytes(data.ToString());
 
             //Log data
-            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString(), LogMessageType.DEBUG, LogMessagePriority.LOW);
+            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.DEBUG, LogMessagePriority.LOW);
         }
 
         #region Properties

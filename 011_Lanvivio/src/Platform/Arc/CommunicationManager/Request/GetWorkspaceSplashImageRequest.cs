@@ -44,7 +44,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             IsDownloadContentRequest = true;
             IsDownloadContentWithEncodingCheckRequest = true;
             LoadBytes(data.ToString());
-            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + data.ToString(), LogMessageType.Information);
+            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.Information);
         }
 
         public override string URI

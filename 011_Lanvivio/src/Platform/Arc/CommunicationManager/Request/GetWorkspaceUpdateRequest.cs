@@ -90,7 +90,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // form fields. The log records the encoded body, which includes the full XML.
             data.Append(XML_STRING + HttpUtility.UrlEncode(p_request.Xml));
             this.LoadBytes(data.ToString());
-            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + data.ToString(), LogMessageType.API_DETAIL, LogMessagePriority.VERY_LOW);
+            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.API_DETAIL, LogMessagePriority.VERY_LOW);
         }
 
         public override string URI

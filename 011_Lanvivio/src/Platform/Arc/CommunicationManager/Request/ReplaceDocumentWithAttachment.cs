@@ -66,7 +66,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // upload.
             m_url += "?" + data.ToString();
             //Log data
-            ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + p_request.Xml, LogMessageType.DEBUG, LogMessagePriority.LOW);
+            ILCLogging.HandleLogging("API - " + (string.IsNullOrEmpty(CsfToken) ? m_url : m_url.Replace(CsfToken, string.Empty)) + System.Environment.NewLine + "XML - " + p_request.Xml, LogMessageType.DEBUG, LogMessagePriority.LOW);
 
             hasAttachment = true;
             initFileStream(p_request.FilePath);

@@ -76,8 +76,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // present, the token.
             this.LoadBytes(data.ToString());
 
-            // The encoded XML and the token both appear in the log.
-            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + data.ToString());
+            // The encoded XML appears in the log; the token does not.
+            Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)));
         }
 
         #endregion

@@ -56,8 +56,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             m_url = m_url + USER_MANAGER_URI;
             if (!string.IsNullOrEmpty(CsfToken))
             {
-                // The CSF token goes into the URL, not the body. Unlike the other requests here,
-                // it therefore appears in the logged URL.
+                // The CSF token goes into the URL, not the body, so it is cut from the logged
+                // URL.
                 m_url += CsfToken;
             }
             this.Method = HTTPTransferMethod.POST.ToString();            
@@ -65,7 +65,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             data.Append(XML_STRING + HttpUtility.UrlEncode(p_request.Xml));
  
             this.LoadBytes(data.ToString());
-            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + data.ToString(), LogMessageType.API_DETAIL, LogMessagePriority.VERY_LOW);
+            ILCLogging.HandleLogging("API - " + (string.IsNullOrEmpty(CsfToken) ? m_url : m_url.Replace(CsfToken, string.Empty)) + Environment.NewLine + "XML - " + data.ToString(), LogMessageType.API_DETAIL, LogMessagePriority.VERY_LOW);
         }
 
         public override string URI

@@ -77,7 +77,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
 
             // Fields are appended to the same buffer, so call this once per instance.
             this.LoadBytes(data.ToString());
-            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + data.ToString(), LogMessageType.API_DETAIL, LogMessagePriority.VERY_LOW);
+            ILCLogging.HandleLogging("API - " + m_url + Environment.NewLine + "XML - " + (string.IsNullOrEmpty(CsfToken) ? data.ToString() : data.ToString().Replace(CsfToken, string.Empty)), LogMessageType.API_DETAIL, LogMessagePriority.VERY_LOW);
         }
 
         public override string URI

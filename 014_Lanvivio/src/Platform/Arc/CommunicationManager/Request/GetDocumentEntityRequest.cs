@@ -64,7 +64,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // The log is written before the query is added to the path, so only the parameters
             // appear after "XML -".
             Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("API - " + this.m_url + System.Environment.NewLine
-                + "XML - " + data.ToString(), LogMessageType.APIRequest, LogMessagePriority.Low);
+                + "XML - " + (string.IsNullOrEmpty(this.CsfToken) ? data.ToString() : data.ToString().Replace(this.CsfToken, string.Empty)), LogMessageType.APIRequest, LogMessagePriority.Low);
             
             // The path and query are joined with "?", e.g.
             // "/workspaces/documents?workspaceId=5&documentId=9...".
