@@ -30,6 +30,7 @@ namespace Arc.Tests
         private string replyXml;
         private string receivedMethod;
         private string receivedPath;
+        private string receivedQuery;
         private string receivedBody;
 
         public ArcProtocolTests()
@@ -100,6 +101,20 @@ namespace Arc.Tests
             Assert.Equal("IL_3_002_001", ex.ErrorCode);
         }
 
+        [Fact]
+        public void PartnerLookupSendsAnEmailWithAPlusSignUnchanged()
+        {
+            replyXml = "<getPartnerIdpIdResponse><status><code>200</code><message>OK</message></status><partnerIdpId>idp-7</partnerIdpId></getPartnerIdpIdResponse>";
+            GetSSOPartnerIdpIdRequest request = new GetSSOPartnerIdpIdRequest();
+            request.EmailAddress = "first+last@example.com";
+
+            GetSSOPartnerIdpIdResponse response = CommunicatorFactory.Instance.ConfiguredCommunicator.Invoke(request) as GetSSOPartnerIdpIdResponse;
+
+            Assert.Equal("GET", receivedMethod);
+            Assert.Equal("first+last@example.com", Form(receivedQuery)["email"]);
+            Assert.Equal("idp-7", response.serializedGetSSOPartnerIdpIdResponse.PartnerIdpId);
+        }
+
         private void Serve()
         {
             while (listener.IsListening)
@@ -115,6 +130,8 @@ namespace Arc.Tests
                 }
                 receivedMethod = context.Request.HttpMethod;
                 receivedPath = context.Request.Url.AbsolutePath;
+                int query = context.Request.RawUrl.IndexOf('?');
+                receivedQuery = query < 0 ? string.Empty : context.Request.RawUrl.Substring(query + 1);
                 using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
                 {
                     receivedBody = reader.ReadToEnd();

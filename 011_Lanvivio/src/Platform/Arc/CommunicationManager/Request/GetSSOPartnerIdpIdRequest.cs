@@ -53,7 +53,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
                 // Every read of URI generates a new salt and hash, so two reads give two different
                 // URLs. Read it once per send.
                 string requestUri = BaseAddress + GET_SSO_PARTNERIDPID_URI_PREFIX + string.Format(GET_SSO_PARTNERIDPID_URI_SUFFIX, ConnectionParameters.GetClientId(),salt) 
-                                    + string.Format(GET_SSO_EMAIL_SUFFIX, EmailAddress)
+                                    + string.Format(GET_SSO_EMAIL_SUFFIX, Uri.EscapeDataString(EmailAddress ?? string.Empty))
                                     + string.Format(HASH, GeneratePBKDF2Hash(salt));
                 ILCLogging.HandleLogging("API - " + requestUri);
                 return requestUri;
