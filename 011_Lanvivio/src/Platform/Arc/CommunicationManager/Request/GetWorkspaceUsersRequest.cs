@@ -63,10 +63,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             }
 
             // Empty or null values are left out entirely rather than sent blank. The email is
-            // appended without URL encoding.
+            // appended URL encoded.
             if (!String.IsNullOrEmpty(userEmailId))
             {
-                data.Append(USER_EMAIL_ID + userEmailId);
+                data.Append(USER_EMAIL_ID + Uri.EscapeDataString(userEmailId));
             }
 
             // Only the true case is sent, so false relies on the server default.
