@@ -55,9 +55,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             {
                 data.Append(CsfToken);
             }
-            // The XML is appended without URL encoding, unlike most requests here. Any ampersand
-            // or equals sign in it will break the form fields.
-            data.Append(XML_STRING + p_request.Xml);
+            // The XML is URL encoded so that any ampersand or equals sign in it stays within
+            // the xml form field.
+            data.Append(XML_STRING + System.Net.WebUtility.UrlEncode(p_request.Xml));
 
             // Method is set after the body is built, which still works because it is only read
             // when the request is sent.
