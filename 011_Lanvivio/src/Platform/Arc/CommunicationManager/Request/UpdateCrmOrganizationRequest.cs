@@ -44,9 +44,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             data.Append(CLIENT + ConnectionParameters.GetClientId());
             data.Append(PROVIDE_CONTEXT + p_request.ProvideContext.ToString());
             data.Append(HTTP_STATUS + p_request.HttpStatus.ToString());
-            // The dealGroupId parameter is not used; the value sent comes from
-            // p_request.DealGroupId.
-            data.Append(DEAL_GROUP_ID + p_request.DealGroupId);
+            // The dealGroupId parameter is sent; p_request.DealGroupId is used only when it is
+            // empty.
+            data.Append(DEAL_GROUP_ID + (string.IsNullOrEmpty(dealGroupId) ? p_request.DealGroupId : dealGroupId));
             data.Append(METHOD + "UPDATE");
             // The token is appended as-is with no key prefix, so it must already carry its own
             // leading '&' and name.
