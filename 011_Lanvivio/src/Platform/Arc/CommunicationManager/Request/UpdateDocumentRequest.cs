@@ -26,8 +26,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
         private string m_url = string.Empty;
         private StringBuilder data = new StringBuilder();
         /// <summary>
-        /// Read by the URI getter. It is set only by updateDocumentRequest, so after the attachment
-        /// variant the lookup gets an empty id.
+        /// Read by the URI getter. It is set by both updateDocumentRequest and the attachment
+        /// variant.
         /// </summary>
         private string workSpaceID = string.Empty;
         #endregion Class level variables
@@ -110,11 +110,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
         #endregion Properties
 
         /// <summary>
-        /// The multipart variant. It sends no document id and no token, and it appends the XML to
-        /// the URL without encoding, so XML with reserved characters will alter the query.
+        /// The multipart variant. It sends no document id and no token, and it appends the
+        /// URL-encoded XML to the URL.
         /// </summary>
         internal void updateDocumentWithAttRequest(RequestProperty p_request)
         {
+            workSpaceID = p_request.WorkspaceId.ToString();
             m_url += UPDATE_DOCUMENT_URI;
             if (p_request.ProvideContext != PROVIDECONTEXT.T)
             {
@@ -131,7 +132,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             data.Append(CLIENT + ConnectionParameters.GetClientId());
             data.Append(PROVIDE_CONTEXT + p_request.ProvideContext.ToString());
             data.Append(HTTP_STATUS + p_request.HttpStatus.ToString());
-            data.Append(XML_STRING + p_request.Xml);
+            data.Append(XML_STRING + HttpUtility.UrlEncode(p_request.Xml));
             data.Append(METHOD + HTTPTransferMethod.PUT.ToString());
             // The fields go on the URL so the body can carry the file.
             m_url += "?" + data.ToString();
