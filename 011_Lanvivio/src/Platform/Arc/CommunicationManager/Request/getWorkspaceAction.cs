@@ -30,9 +30,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // The workspace id is sent under the field name containerId.
             data.Append(WRKSPC_ID + p_WorkspaceId.ToString());
             data.Append(CLIENT + ConnectionParameters.GetClientId());
-            // Unlike the other requests, the XML is appended without URL-encoding. p_request.Xml
+            // The XML is URL-encoded before it is appended. p_request.Xml
             // must not be null, because ToString is called on it.
-            data.Append(XML + p_request.Xml.ToString());            
+            data.Append(XML + System.Net.WebUtility.UrlEncode(p_request.Xml.ToString()));            
             data.Append(METHOD + HTTPTransferMethod.CREATE.ToString());
             if (!string.IsNullOrEmpty(CsfToken))
             {
