@@ -80,7 +80,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 p_request.UserAgent = ConnectionParameters.GetClientId() + "-" + CommonUtilities.GetAppVersion();
             }
             // Any other method leaves request null. The AllowWriteStreamBuffering step below then
-            // dereferences it when buffering is disabled.
+            // skips it.
             switch (p_request.Method)
             {
                 case "GET":
@@ -113,6 +113,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     cookieCollection.Add(new Uri(p_request.BaseAddress), new Cookie("ssoGlobalSessionID", globalSessionID));
                 }
+                if (!string.IsNullOrEmpty(connectSid))
+                {
+                    cookieCollection.Add(new Uri(p_request.BaseAddress), new Cookie("connect.sid", connectSid));
+                }
                 // Cookies already stored in the shared container are also attached here, including
                 // ones from earlier responses.
                 request.CookieContainer = cookieCollection;
@@ -120,7 +124,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
             // The setting is read again here rather than from the field set above. For uploads
             // with an attachment, doPost has already forced buffering off.
-            if (!CommonUtilities.IsAllowWriteStreamBufferingEnabled())
+            if (request != null && !CommonUtilities.IsAllowWriteStreamBufferingEnabled())
             {
                 request.AllowWriteStreamBuffering = false;
             }
@@ -311,16 +315,17 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             try
                             {
                                 _uploadError = null;
+                                _chunkDataSent = false;
                                 // Starts a chain of asynchronous writes. This thread polls once
                                 // per second until the callback sets _chunkDataSent, the upload is
-                                // stopped, or an error is recorded. _chunkDataSent is never reset
-                                // to false in this class, so on a later chunk upload by the same
-                                // instance the loop is skipped.
+                                // stopped, or an error is recorded. _chunkDataSent is reset to
+                                // false above before each chunk upload.
                                 WriteDataAsync(rs, request, headerBytes, footerBytes);
                             }
                             catch (Exception ex)
                             {
                                 ILCException.HandleException(new Exception("In Prepare Request , after WriteDataAsync , Exception" + ex.ToString()), LogMessageType.Error);
+                                _uploadError = ex;
                             }
                             while (!_chunkDataSent)
                             {
@@ -508,6 +513,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             _uploadStopReqested = false;
             _uploadStopped = false;
             _isStartMetaData = true;
+            _totalSent = 0;
             SynchronousWriteInfo writeInfo = null;
             try
             {
@@ -618,8 +624,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     writeInfo.NetworkStream.EndWrite(ar);
                     writeInfo.NetworkStream.Flush();
-                    // Totals are not reset between uploads. _totalSent keeps growing across
-                    // uploads by the same instance, which affects the comparison with
+                    // _totalSent is reset at the start of each upload and is compared with
                     // _totalAvailable below.
                     _totalSent += progressBytesSent;
                     // Reports the bytes of this block only, not the running total.
