@@ -175,8 +175,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         /// <returns>returns the response object with the PDF stream</returns>
         internal ARCResponse getPDFResponse(ARCRequest p_request, HttpWebResponse p_webResponse)
         {
-            // ASCII decoding turns every byte above 127 into '?', so the written file is not a
-            // byte-for-byte copy of the PDF.
+            // The PDF bytes are copied straight from the underlying stream, so the written file
+            // is a byte-for-byte copy of the PDF.
             StreamReader sr = new StreamReader(p_webResponse.GetResponseStream(), Encoding.ASCII);
             // Every call writes to the same fixed file under TEMP, so concurrent downloads
             // overwrite each other.
@@ -185,7 +185,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             
             try
             {
-                sw.Write(sr.ReadToEnd());
+                sr.BaseStream.CopyTo(sw.BaseStream);
                 // isPDFDown only records whether the write finished without throwing. The response
                 // carries no path or stream for the file.
                 response.isPDFDown = true;
