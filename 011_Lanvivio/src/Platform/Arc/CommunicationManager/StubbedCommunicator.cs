@@ -147,16 +147,20 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 if (retryResult)
                 {
-                    //Retry the previous operation
-                    Invoke(request);
-                    return null;
+                    //Retry the previous operation once
+                    try
+                    {
+                        this.processWebRequest(request, 0);
+                        return null;
+                    }
+                    catch (Exception) { }
                 }
                 ///END - Exponential Back-off Retry Logic
                 ////////////////////////////////////////////////////////
 
                 ILCException.HandleException(ex, LogMessageType.Error);
-                // Null is returned only after every probe has failed with
-                // WSBCommunicationException.
+                // Null is returned here after every probe has failed with
+                // WSBCommunicationException, or after the single retry has failed as well.
                 return null;
             }
             return arcResp;
