@@ -115,6 +115,47 @@ namespace Arc.Tests
             Assert.Equal("idp-7", response.serializedGetSSOPartnerIdpIdResponse.PartnerIdpId);
         }
 
+        [Fact]
+        public void ResponseWaitThatTimesOutClosesItsConnection()
+        {
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            try
+            {
+                int port = ((IPEndPoint)silent.LocalEndpoint).Port;
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:" + port + "/services/flags");
+                request.Proxy = null;
+                IAsyncResult accepted = silent.BeginAcceptSocket(null, null);
+
+                WebException ex = Assert.Throws<WebException>(() => request.GetResponseWithTimeout(1000));
+
+                Assert.Equal(WebExceptionStatus.Timeout, ex.Status);
+                using (Socket server = silent.EndAcceptSocket(accepted))
+                {
+                    // The server never answers; once the wait has timed out the client must have
+                    // given the connection up, so reading reaches its end instead of waiting.
+                    bool closed = false;
+                    byte[] buffer = new byte[4096];
+                    while (!closed && server.Poll(10000000, SelectMode.SelectRead))
+                    {
+                        try
+                        {
+                            closed = server.Receive(buffer) == 0;
+                        }
+                        catch (SocketException)
+                        {
+                            closed = true;
+                        }
+                    }
+                    Assert.True(closed);
+                }
+            }
+            finally
+            {
+                silent.Stop();
+            }
+        }
+
         private void Serve()
         {
             while (listener.IsListening)

@@ -54,9 +54,27 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             {
                 var innerException = new TimeoutException();
 
+                // The pending operation is aborted so it releases its connection; a stream or
+                // response that completed anyway is closed.
+                var webRequest = begin.Target as WebRequest;
+                if (webRequest != null)
+                {
+                    webRequest.Abort();
+                    try
+                    {
+                        var result = end(asyncResult) as IDisposable;
+                        if (result != null)
+                        {
+                            result.Dispose();
+                        }
+                    }
+                    catch (WebException)
+                    {
+                    }
+                }
+
                 // The timeout is raised as a WebException with status Timeout, so callers can
-                // handle it the same way as a synchronous GetResponse timeout. The pending async
-                // operation is not aborted.
+                // handle it the same way as a synchronous GetResponse timeout.
                 throw new WebException(innerException.Message, innerException, WebExceptionStatus.Timeout, null);
             }
 
