@@ -34,12 +34,10 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 {
                     ICustomField currentField = null;
                     // Only the first published field whose label matches is used. It is updated
-                    // here before validation, so a value that later fails validation has still
-                    // been passed to UpdateCustomFieldValue.
+                    // below, only when the value passes validation.
                     foreach (var t in publishedCustomFields.Where(t => t != null && string.Compare(t.Label, reviewResultCF.CustomFieldName, true) == 0))
                     {
                         currentField = t;
-                        t.UpdateCustomFieldValue(reviewResultCF.CustomFieldValue);
                         break;
                     }
 
