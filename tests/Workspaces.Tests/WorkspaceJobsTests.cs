@@ -426,6 +426,26 @@ namespace Workspaces.Tests
         }
 
         /// <summary>
+        /// In the copy's selection, choosing every folder for its security keeps the documents as
+        /// they were chosen for copying: none here, after the contents were all cleared.
+        /// </summary>
+        [Fact]
+        public void ChoosingAllFoldersForSecurityLeavesTheDocumentsChosenForCopying()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            Assert.NotNull(workspace.GetApplicableCloningOptions());
+            workspace.SetForCloneAll(false, WorkspaceCloningOptionType.Content, false);
+
+            workspace.SetForCloneAll(true, WorkspaceCloningOptionType.Security, false);
+            bool security = workspace.IsSelectedAllForCloning(WorkspaceCloningOptionType.Security, false);
+            bool content = workspace.IsSelectedAllForCloning(WorkspaceCloningOptionType.Content, false);
+            workspace.CancelCloningSelection(WorkspaceCloningOptionType.Content);
+
+            Assert.True(security);
+            Assert.False(content, "choosing the folders' security chose their documents for copying");
+        }
+
+        /// <summary>
         /// The update queue window lists the commands of the selected update by their names
         /// (read from the commands' copies on a worker thread).
         /// </summary>

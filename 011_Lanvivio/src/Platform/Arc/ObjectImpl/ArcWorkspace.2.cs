@@ -734,7 +734,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     if (cloneOptionType == WorkspaceCloningOptionType.Content)
                         topFolder.SetForCloningAll(selected, true);
                     else if (cloneOptionType == WorkspaceCloningOptionType.Security)
-                        topFolder.SetForCloningAll(selected, true);
+                        topFolder.SetForCloningAll(selected, false);
                 }
             }
         }
