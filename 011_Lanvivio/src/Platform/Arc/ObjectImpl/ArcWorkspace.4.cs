@@ -245,7 +245,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     MnAFolder objFolder = objectName as MnAFolder;
                     if (objFolder.Children.Length != 0)
                     {
-                        this.recursiveContentForNameConflict(objFolder.Children, contentName);
+                        isConflict = this.recursiveContentForNameConflict(objFolder.Children, contentName);
+                        if (isConflict)
+                            break;
                     }
                 }
             }
@@ -614,7 +616,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             // if folders 0 to 2 are indexed and folder 3 is not, insertAtPosition becomes 2 and
             // the folder is inserted at position 3. If folder 0 is already unindexed,
             // insertAtPosition becomes -1 and the folder is inserted at position 0.
-            int insertAtPosition = 0;
+            int insertAtPosition = this.topFolders.Count - 1;
             for (int ctr = 0; ctr <= this.topFolders.Count - 1; ctr++)
             {
                 // separate the unindexed folders
