@@ -422,12 +422,15 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
             if (businessObjects != null && businessObjects.Length > 0)
             {
-                // Seeding from the first element means the first comparison always matches itself.
-                // If the first element is not an MnADocument, the seed stays at the NONE default,
-                // so later documents are compared against that.
-                if (businessObjects[0] is MnADocument)
+                // Seeding from the first MnADocument means the first comparison always matches itself.
+                // If the selection holds no MnADocument, the seed stays at the NONE default.
+                foreach (IBusinessObject firstBo in businessObjects)
                 {
-                    tempDocumentOwnership = (businessObjects[0] as MnADocument).GetDocumentOwnership();
+                    if (firstBo is MnADocument)
+                    {
+                        tempDocumentOwnership = (firstBo as MnADocument).GetDocumentOwnership();
+                        break;
+                    }
                 }
 
                 foreach (IBusinessObject bo in businessObjects)
