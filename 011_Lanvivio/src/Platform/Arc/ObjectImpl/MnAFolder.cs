@@ -2055,10 +2055,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                             oldGroupPermission.FolderCreateAllowed != folderCreateApplied ||
                                             oldGroupPermission.FolderCFUpdateAllowed != folderCFUpdateAllowed)
                                 {
-                                    // Passes the raw see value, which here is always
-                                    // CONDITIONALLY_ALLOWED, not the resolved seeApplied, so the
-                                    // stored entry keeps the "partial" state.
-                                    grpPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup, prType, groupPermission.SeeAllowed,
+                                    // Passes the resolved see value, so the stored entry holds
+                                    // the inherited state rather than the "partial" state.
+                                    grpPermission = GroupPermissionGenerator.Instance.GenerateGroupPermission(Workspace, groupPermission.WorkspaceUserGroup, prType, seeApplied,
                                         ctrlApplied, createApplied, folderCreateApplied, folderCFUpdateAllowed);
                                     if (grpPermission != null)
                                     {
