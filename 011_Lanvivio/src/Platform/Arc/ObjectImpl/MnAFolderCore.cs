@@ -38,12 +38,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
         }
 
         /// <summary>
-        /// This constructor leaves the child list null, so deleteChild and Children throw
-        /// NullReferenceException on a core built from a record.
+        /// This constructor starts a core built from a record with an empty child list.
         /// </summary>
         public MnAFolderCore(ObjectRecord record) : base(record.getObjectId())
         {
-
+            this.children = new List<AbstractContent>();
         }
 
         public override Lanvivio.Platform.ObjectImpl.ObjectRecord toObjectRecord()
