@@ -137,7 +137,7 @@ namespace Lanvivio.Platform.Arc.Security
 
                 ILCLogging.HandleLogging("Validating Remote Certificate", LogMessageType.INFO, LogMessagePriority.MEDIUM);
                 // ServicePointManager is process-wide, so this handler applies to every HTTPS
-                // connection in the process. It is added again on every call.
+                // connection in the process. It is removed again when the call ends.
                 System.Net.ServicePointManager.ServerCertificateValidationCallback += ValidateRemoteCertificate;
                 ILCLogging.HandleLogging("Remote Certificate validated.", LogMessageType.INFO, LogMessagePriority.MEDIUM);
 
@@ -224,6 +224,7 @@ namespace Lanvivio.Platform.Arc.Security
             }
             finally
             {
+                System.Net.ServicePointManager.ServerCertificateValidationCallback -= ValidateRemoteCertificate;
                 ILCLogging.HandleLogging(string.Format("Lanvivio.Platform.Arc.Security.ILSessionService.cs user's email: {0}", ivUser), LogMessageType.INFO, LogMessagePriority.MEDIUM);
             }
             // Reached only if the outer catch handles an exception without rethrowing.
