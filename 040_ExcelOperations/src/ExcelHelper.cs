@@ -307,6 +307,11 @@ namespace ExcelOperations
                     }
                 }
 
+                if (!headerCellsFound)
+                {
+                    return ExcelHelper.RemoveEmptyLeadingTrailingRows(ds);
+                }
+
                 // At this point rowNo is the header row. Its values, including blanks, are taken
                 // position by position.
                 DataRow dr = ds.Tables[0].Rows[Convert.ToInt32(rowNo)];

@@ -109,6 +109,11 @@ namespace ExcelHelper
 
 
                 }
+
+                if (emptyColumn == false)
+                {
+                    return RemoveEmptyLeadingTrailingRows(objDataSet1);
+                }
                 // The found row holds the new column names, so read them before the row is
                 // removed.
                 DataRow row1 = objDataSet1.Tables[0].Rows[Convert.ToInt32(rowNo)];
