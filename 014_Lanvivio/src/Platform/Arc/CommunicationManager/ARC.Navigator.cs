@@ -109,10 +109,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                     }
 
-                    // For non-JBR deals this overwrites any OwnerUserId set above with the value
-                    // from the input item. The working-group lookup therefore only decides the
-                    // owner id on JBR deals.
-                    if (!(deal.DealDetails.IsJbr))
+                    // For non-JBR deals, or when no deal is given, this overwrites any OwnerUserId
+                    // set above with the value from the input item. The working-group lookup
+                    // therefore only decides the owner id on JBR deals.
+                    if (deal == null || !(deal.DealDetails.IsJbr))
                     {
                         individualInvestorAllocation.OwnerUserId = item.OwnerUserId;
                     }
@@ -277,11 +277,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     createCommentary.setStatus(SyncCommandStatus.Complete);
                                     createCommentary.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(response.createCommentaryResponse.Status.code, response.createCommentaryResponse.Status.code, ErrorCodeDestination.MultiTier);
                                     
-                                    for(int j=0; j<response.createCommentaryResponse.CommentaryItems.Length;j++)
-                                    {
-                                        createCommentary.Commentary.CommentaryDetails.CommentaryId = response.createCommentaryResponse.CommentaryItems[j].CommentaryId.ToString();
-                                        createCommentary.Commentary.CommentaryDetails.Version = response.createCommentaryResponse.CommentaryItems[j].Version;
-                                    }
+                                    createCommentary.Commentary.CommentaryDetails.CommentaryId = response.createCommentaryResponse.CommentaryItems[i].CommentaryId.ToString();
+                                    createCommentary.Commentary.CommentaryDetails.Version = response.createCommentaryResponse.CommentaryItems[i].Version;
                                 }
                                 else
                                 {
