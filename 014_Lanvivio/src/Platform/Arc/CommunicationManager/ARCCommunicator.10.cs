@@ -235,6 +235,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         AbstractFolder folderToUpdate = updateFolderCmd.Folder;
                         // A ThreadAbortException is only logged by the catch below; the runtime
                         // raises it again at the end of that catch block.
+                        m_item = null;
                         try
                         {
                             m_item = updateFolder(folderToUpdate, updateType, forceImmediateAlert);
@@ -359,6 +360,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // message. If only a failure status came back, it carries that and
                         // HandleARCError is called.
                         if (objUpdateFolderResponse != null && objUpdateFolderResponse.m_updateFolderResponse != null
+                            && objUpdateFolderResponse.m_updateFolderResponse.FolderPartial != null
                             && objUpdateFolderResponse.m_updateFolderResponse.FolderPartial[0] != null)
                         {
                             srvReport.Id = objUpdateFolderResponse.m_updateFolderResponse.FolderPartial[0].id.ToString();
