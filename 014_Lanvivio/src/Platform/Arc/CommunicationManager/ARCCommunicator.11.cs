@@ -149,6 +149,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         syncCmd.StartDateTime = DateTime.Now;
                         syncCmd.setStatus(SyncCommandStatus.INPROGRESS);
                         AbstractFolder newFolder = syncCmd.Folder;
+                        aRCResponse = null;
 
                         try
                         {
@@ -400,7 +401,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 objFolder.ParentID = mnaFolder.ParentID;
             }
             objFolder.OrderNumber = mnaFolder.getOrderNumber().ToString();
-            if (string.IsNullOrEmpty(aFolders.Indexer.Index))
+            if (!string.IsNullOrEmpty(aFolders.Indexer.Index))
             {
                 objFolder.IndexNumber = aFolders.Indexer.Index;
             }
