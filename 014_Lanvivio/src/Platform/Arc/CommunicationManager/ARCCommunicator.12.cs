@@ -174,7 +174,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             {
                                 //Check to see if the lender tranche commitment response is any other status apart from "SUCCESS"
                                 //if so mark it as failure from the UI
-                                if (Array.Find(response.m_VoteCommitmentCreateResponse.LenderVoteCommitments, lender => lender.lenderId.Equals(stgc.WorkspaceUserGroup.CurrentID)).status == "SUCCESS")
+                                var lenderCommitment = Array.Find(response.m_VoteCommitmentCreateResponse.LenderVoteCommitments, lender => lender.lenderId.Equals(stgc.WorkspaceUserGroup.CurrentID));
+                                if (lenderCommitment != null && lenderCommitment.status == "SUCCESS")
                                 {
                                     stgc.setStatus(SyncCommandStatus.Succeeded);
                                     stgc.Progress = 100;
