@@ -272,6 +272,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 {
                                     syncFolderCmds[i].setStatus(SyncCommandStatus.Complete);
                                     syncFolderCmds[i].Progress = 100;
+                                    syncFolderCmds[i].NewItemIndex = response.m_movedContentResponse.m_moveDetail.m_movedContentList.m_movedContent[0].indexNumber;
+                                    syncFolderCmds[i].NewItemName = response.m_movedContentResponse.m_moveDetail.m_movedContentList.m_movedContent[0].name;
                                 }
                                 else
                                 {

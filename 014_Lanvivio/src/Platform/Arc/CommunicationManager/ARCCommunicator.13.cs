@@ -286,6 +286,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 {
                                     syncFolderCmds[i].setStatus(SyncCommandStatus.Completed);
                                     syncFolderCmds[i].Progress = 100;
+                                    syncFolderCmds[i].NewItemIndex = response.m_movedContentResponse.m_moveDetail.m_movedContentList.m_movedContent[0].indexNumber;
+                                    syncFolderCmds[i].NewItemName = response.m_movedContentResponse.m_moveDetail.m_movedContentList.m_movedContent[0].name;
                                 }
                                 else
                                 {
@@ -313,6 +315,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                         s.setStatus(SyncCommandStatus.InProgress);
                         AbstractFolder absfolder = (AbstractFolder)s.Folder;
+                        serviceResponse = null;
                         try
                         {
                             serviceResponse = moveFolder(absfolder);
@@ -600,7 +603,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             // 15000 ms and never zero.
                             System.Threading.Thread.Sleep(15000 * retryCounter);
                         }
-                        else if (serviceResponse != null && serviceResponse.m_getDocumentResponse != null)
+                        else
                         {
                             break;
                         }
@@ -648,7 +651,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             retryCounter = retryCounter + 1;
                             System.Threading.Thread.Sleep(15000 * retryCounter);
                         }
-                        else if (getFolderResponse != null && getFolderResponse.m_getFolderResponse != null)
+                        else
                         {
                             break;
                         }
