@@ -379,6 +379,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     {
                         UpdateDocumentResponse tempUpdateDocResponse = serverResponse as Response.UpdateDocumentResponse;
                         if (tempUpdateDocResponse != null && tempUpdateDocResponse.m_updateDocumentResponse != null
+                             && tempUpdateDocResponse.m_updateDocumentResponse.DocumentPartial != null
+                             && tempUpdateDocResponse.m_updateDocumentResponse.DocumentPartial.Length > 0
                              && tempUpdateDocResponse.m_updateDocumentResponse.DocumentPartial[0] != null)
                         {
 

@@ -269,6 +269,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
 
                         logInfo("Update Document Start uploading");
+                        arcResponse = null;
 
                         try
                         {
@@ -400,6 +401,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // A returned document partial means a full report with the new ID, index,
                         // name, order number, version and raw XML.
                         if (updateDocMethodResponse != null && updateDocMethodResponse.m_updateDocumentResponse != null &&
+                            updateDocMethodResponse.m_updateDocumentResponse.DocumentPartial != null &&
+                            updateDocMethodResponse.m_updateDocumentResponse.DocumentPartial.Length > 0 &&
                             updateDocMethodResponse.m_updateDocumentResponse.DocumentPartial[0] != null)
                         {
 
