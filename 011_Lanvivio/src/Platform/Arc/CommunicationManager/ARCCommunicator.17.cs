@@ -575,9 +575,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     else if (fileStats.state == FileState.FILE_STATE_FAILURE)
                     {
                         Dictionary<string, List<Object>> filePath_docDetailsMap = FileTransferClient.getInstance().getCreateDocCallParam();
-                        // The failure lookup uses the reported name as it stands, and the
+                        // The failure lookup gets the same slash replacement as above, and the
                         // dictionary indexer throws if that path is not a key.
-                        List<Object> createDocCallParam = (List<Object>)filePath_docDetailsMap[fileStats.name];
+                        List<Object> createDocCallParam = (List<Object>)filePath_docDetailsMap[fileStats.name.Replace("/", "\\")];
                         foreach (CreateDocCallParam cdcp in createDocCallParam)
                         {
                             cdcp.asperaTransferStatus = "transferFailed";

@@ -81,7 +81,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 // Conversion can replace aDocument, so everything below must read from the
                 // converted document and not from the one passed in.
                 if (convertOfficeDocsToPDF || convertImagesToPDF)
-                    aDocument = aDocument.Workspace.ConvertDocumentToPDF(aDocument, convertOfficeDocsToPDF, true);
+                    aDocument = aDocument.Workspace.ConvertDocumentToPDF(aDocument, convertOfficeDocsToPDF, convertImagesToPDF);
 
 
                 // The rest of the method assumes the document is an MnADocument. Any other type
@@ -576,9 +576,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     else if (fileStats.state == Aspera.Transfer.FileState.FAILED)
                     {
                         Dictionary<string, List<object>> dictionaryList = FileTransferClient.getInstance().getCreateDocCallParam();
-                        // The failed file's name is used as the key exactly as reported, without
-                        // the slash replacement, and the indexer throws if that key is missing.
-                        List<object> synccreatedoclist = dictionaryList[fileStats.name];
+                        // The failed file's name gets the same slash replacement as above, and the
+                        // indexer throws if that key is missing.
+                        List<object> synccreatedoclist = dictionaryList[fileStats.name.Replace(@"/", @"\")];
 
                         foreach (CreateDocCallParam item in synccreatedoclist)
                         {
@@ -779,17 +779,21 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // results reported as final.
                         FileTransferClient.getInstance().waitForAllCglServiceThreadsToComplete();
                         // If the session failed, every command of the current batch is resent by
-                        // normal upload, and that result is returned on its own. Reports already
-                        // in allServerReports and the non-ASCII files in additionalFileList are
-                        // not part of this return.
+                        // normal upload, and those reports replace the ones collected so far. The
+                        // non-ASCII files in additionalFileList follow in either case.
+                        List<ServerReport> failoverReports = null;
                         if (asperaFailedOver || FileTransferClient.getInstance().getLastSessionFailed())
                         {
                             logInfo("Aspera transfer failed (session error). Calling HTTP upload");
-                            return createDocumentNormal(FileTransferClient.getInstance().getFileTransferClientConfig().getCurrentBatchSyncDocumentCmds());
+                            failoverReports = createDocumentNormal(FileTransferClient.getInstance().getFileTransferClientConfig().getCurrentBatchSyncDocumentCmds());
                         }
 
                         FileTransferClient.getInstance().stopTransfer();
                         monitorAsperaQueues = false;
+                        if (failoverReports != null)
+                        {
+                            allServerReports = failoverReports;
+                        }
 
                         if (additionalFileList.Count > 0)
                         {
