@@ -402,9 +402,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 createDocumentCompletedResponse.documentCreateCompletedResponseAspera.Status.m_subcode,
                                 ErrorCodeDestination.PLATFORM);
                         }
-                        // Status.code is parsed even when Status was null above, in which case
-                        // this line throws and the catch returns false for the batch.
-                        if (HttpStatusCodeParser.ResponseStatus(int.Parse(createDocumentCompletedResponse.documentCreateCompletedResponseAspera.Status.code)) == ILHttpStatusCode.Ok)
+                        // A reply without a status counts as success for its file items.
+                        if (createDocumentCompletedResponse.documentCreateCompletedResponseAspera.Status == null
+                            || HttpStatusCodeParser.ResponseStatus(int.Parse(createDocumentCompletedResponse.documentCreateCompletedResponseAspera.Status.code)) == ILHttpStatusCode.Ok)
                         {
                             MnADocument mnadocument = new MnADocument(wSpace);
                             mnadocument.CurrentID = _currentFile.DocumentId;

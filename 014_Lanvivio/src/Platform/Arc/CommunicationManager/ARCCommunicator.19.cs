@@ -218,10 +218,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             serverReport.WsbErrorCode = docCompletedResponse.documentCreateCompletedResponseAspera.Status.code.ConvertWSBErrorCode(docCompletedResponse.documentCreateCompletedResponseAspera.Status.m_subcode, ErrorCodeDestination.ServerReport);
                         }
 
-                        // Only a status code that maps to HTTP 200 counts as success. Any other
-                        // code marks this one command Failed, while the rest of the batch carries
-                        // on.
-                        if ((int)HttpStatusCodeParser.ResponseStatus(int.Parse(docCompletedResponse.documentCreateCompletedResponseAspera.Status.code)) == 200)
+                        // A missing status, or a status code that maps to HTTP 200, counts as
+                        // success. Any other code marks this one command Failed, while the rest
+                        // of the batch carries on.
+                        if (docCompletedResponse.documentCreateCompletedResponseAspera.Status == null
+                            || (int)HttpStatusCodeParser.ResponseStatus(int.Parse(docCompletedResponse.documentCreateCompletedResponseAspera.Status.code)) == 200)
                         {
                             Lanvivio.Platform.Arc.ObjectImpl.MnADocument aMnADocument = new Lanvivio.Platform.Arc.ObjectImpl.MnADocument(wSpace);
                             aMnADocument.CurrentID = fileItem.DocumentId;
