@@ -69,7 +69,8 @@ private void CreateDocumentImplemtation(SyncCreateDocumentCommand syncCreateDocu
                 Response.CreateDocumentResponse response = null;
                 try
                 {
-                    context.bind();
+                    if (context != null)
+                        context.bind();
 
                     syncCreateDocument.StartDateTime = DateTime.Now;
                     syncCreateDocument.setStatus(SyncCommandStatus.InProgress);
@@ -564,8 +565,7 @@ private void CreateDocumentImplemtation(SyncCreateDocumentCommand syncCreateDocu
                         response = (arcResponse as Response.CreateDocumentResponse);
                     }
 
-                    // The result is saved only when a context exists, even though context.bind()
-                    // above has already dereferenced it.
+                    // The result is saved only when a context exists.
                     if (context != null)
                     {
                         CreateDocumentField createDocumentField = new CreateDocumentField();
