@@ -321,9 +321,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                     ChunkIdList = new List<string>();
 
-                    // Starting the chunked upload is retried until the service returns response
-                    // data. Exceptions are only logged, and the loop then tries again with no
-                    // delay.
+                    // Starting the chunked upload is retried after an exception, which is only
+                    // logged, with no delay. A reply without response data ends the upload with
+                    // no response.
                     while (!flagChunkStatus)
                     {
                         try
@@ -336,6 +336,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 ChunkFileId = createResponse.responseData.chunkedFileId;
                                 ChunkIdList.Add(ChunkFileId);
                                 flagChunkStatus = true;
+                            }
+                            else
+                            {
+                                return objResponse;
                             }
                         }
                         catch (Exception ex)

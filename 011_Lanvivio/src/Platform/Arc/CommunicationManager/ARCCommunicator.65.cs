@@ -146,6 +146,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 									listFileChunkIDs.Add(fileChunkID);
 									resultSuccess = true;
 								}
+								else
+								{
+									syncCreateDoc.setStatus(SyncCommandStatus.Error);
+									syncCreateDoc.Progress = 100;
+									syncCreateDoc.ErrorReason = Lanvivio.Common.ILResources.ILResources.GetString("SyncRpt_ContactAdmin");
+									syncCreateDoc.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode("400", "GEN_0000", ErrorCodeDestination.PLATFORM);
+									return;
+								}
 							}
 							catch (Exception exc)
 							{
@@ -180,6 +188,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 										//File Chunking Failed
 										if (endChunkStatusOutput.failureResponse != null)
 										{
+											syncCreateDoc.EndDateTime = DateTime.Now;
+											syncCreateDoc.Progress = 100;
+											syncCreateDoc.NewItemName = syncCreateDoc.Document.Name;
+											syncCreateDoc.setStatus(SyncCommandStatus.Error);
 											syncCreateDoc.WSBErrorCode = err_code1 = CommonUtilities.ConvertWSBErrorCode(endChunkStatusOutput.failureResponse.m_status.code, endChunkStatusOutput.failureResponse.m_status.subcode, ErrorCodeDestination.PLATFORM);
 										}
 										else
@@ -224,22 +236,33 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 									//log error
 									ILCLogging.HandleLogging("End file chunking failed - " + syncCreateDoc.Document.Name, LogMessageType.ERROR, LogMessagePriority.LOW);
 									ILCLogging.HandleLogging("End file chunking failed - " + syncCreateDoc.Document.Name, LogMessageType.ERROR, LogMessagePriority.LOW);
-									if (endChunkOutput != null && endChunkOutput.failureResponse != null && endChunkOutput.failureResponse.m_status != null)
+									if (endChunkStatusOutput.failureResponse.m_status != null)
 									{
 										syncCreateDoc.EndDateTime = System.DateTime.Now;
-										syncCreateDoc.Message = endChunkOutput.failureResponse.m_status.message;
-										syncCreateDoc.ErrorReason = endChunkOutput.failureResponse.m_status.message;
+										syncCreateDoc.Message = endChunkStatusOutput.failureResponse.m_status.message;
+										syncCreateDoc.ErrorReason = endChunkStatusOutput.failureResponse.m_status.message;
 										syncCreateDoc.setStatus(SyncCommandStatus.Error);
-										if (string.IsNullOrEmpty(endChunkOutput.failureResponse.m_status.code))
+										if (!string.IsNullOrEmpty(endChunkStatusOutput.failureResponse.m_status.code))
 										{
-											syncCreateDoc.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(endChunkOutput.failureResponse.m_status.code, endChunkOutput.failureResponse.m_status.subcode, ErrorCodeDestination.PLATFORM);
+											syncCreateDoc.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(endChunkStatusOutput.failureResponse.m_status.code, endChunkStatusOutput.failureResponse.m_status.subcode, ErrorCodeDestination.PLATFORM);
 										}
 										syncCreateDoc.Progress = 100;
 										syncCreateDoc.NewItemName = syncCreateDoc.Document.Name;
+										break;
 									}
 								}
 								Thread.Sleep(30000);
 							}
+						}
+						else
+						{
+							syncCreateDoc.EndDateTime = DateTime.Now;
+							syncCreateDoc.Progress = 100;
+							syncCreateDoc.NewItemName = syncCreateDoc.Document.Name;
+							syncCreateDoc.setStatus(SyncCommandStatus.Error);
+							syncCreateDoc.WSBErrorCode = err_code1 = CommonUtilities.ConvertWSBErrorCode("IL_ARC_400_0_0_0", "IL_ARC_400_0_0_0", ErrorCodeDestination.PLATFORM);
+							syncCreateDoc.Message = Lanvivio.Common.ILResources.ILResources.GetString(syncCreateDoc.WSBErrorCode);
+							syncCreateDoc.ErrorReason = Lanvivio.Common.ILResources.ILResources.GetString(syncCreateDoc.WSBErrorCode);
 						}
 					}
 					catch (FileAccessException cwsbException)

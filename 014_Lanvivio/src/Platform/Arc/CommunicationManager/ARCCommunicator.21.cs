@@ -179,6 +179,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     chunkFileIDs.Add(chunkedFileId);
                                     chunkInitiated = true;
                                 }
+                                else
+                                {
+                                    throw new Exception("Start document chunking returned no response body - " + mnaDocument.Name);
+                                }
                             }
                             catch (Exception ex)
                             {
@@ -409,8 +413,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         string documentId = string.Empty;
                         string version = string.Empty;
                         // Status is polled only when EndChunking returned a body and no failure.
-                        // Otherwise the method falls through with the command status unchanged
-                        // from inProgress.
+                        // Otherwise the command is marked as an error.
                         if (ilpEndDocChunkingResponse != null && ilpEndDocChunkingResponse.endChunkingSerializedResponse != null && ilpEndDocChunkingResponse.failureResponse == null)
                         {
                             // The first status check comes 2 s after finalizing, and later checks
@@ -452,8 +455,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     {
                                         if (ilpGetDocChunkingStatusResponse.failureResponse != null)
                                         {
-                                            // This path sets only the error code; the status,
-                                            // progress and end time are not changed here.
+                                            // This path takes the error code from the failure
+                                            // response.
+                                            (syncCreateDocument as SyncCreateDocumentCommand).EndDateTime = DateTime.Now;
+                                            syncCreateDocument.Progress = 100;
+                                            syncCreateDocument.NewItemName = syncCreateDocument.Document.Name;
+                                            syncCreateDocument.setStatus(SyncCommandStatus.error);
                                             ilcError = syncCreateDocument.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(ilpGetDocChunkingStatusResponse.failureResponse.m_status.code, ilpGetDocChunkingStatusResponse.failureResponse.m_status.subcode, ErrorCodeDestination.DotNet);
                                             break;
                                         }
@@ -484,15 +491,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 else if (ilpGetDocChunkingStatusResponse!=null && ilpGetDocChunkingStatusResponse.failureResponse!=null && ilpGetDocChunkingStatusResponse.failureResponse.errors!=null && ilpGetDocChunkingStatusResponse.failureResponse.errors.Length > 0)
                                 {
                                     ILCLogging.HandleLogging("End file chunking failed - "+ syncCreateDocument.Document.Name,LogMessageType.Error,LogMessagePriority.High);
-                                    if (ilpEndDocChunkingResponse != null && ilpEndDocChunkingResponse.failureResponse != null && ilpEndDocChunkingResponse.failureResponse.m_status != null)
+                                    if (ilpGetDocChunkingStatusResponse.failureResponse.m_status != null)
                                     {
                                         syncCreateDocument.EndDateTime = DateTime.Now;
-                                        syncCreateDocument.Message = ilpEndDocChunkingResponse.failureResponse.m_status.message;
-                                        syncCreateDocument.ErrorReason = ilpEndDocChunkingResponse.failureResponse.m_status.message;
+                                        syncCreateDocument.Message = ilpGetDocChunkingStatusResponse.failureResponse.m_status.message;
+                                        syncCreateDocument.ErrorReason = ilpGetDocChunkingStatusResponse.failureResponse.m_status.message;
                                         syncCreateDocument.setStatus(SyncCommandStatus.error);
-                                        if (!string.IsNullOrEmpty(ilpEndDocChunkingResponse.failureResponse.m_status.code))
+                                        if (!string.IsNullOrEmpty(ilpGetDocChunkingStatusResponse.failureResponse.m_status.code))
                                         {
-                                            syncCreateDocument.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(ilpEndDocChunkingResponse.failureResponse.m_status.code, ilpEndDocChunkingResponse.failureResponse.m_status.subcode, ErrorCodeDestination.DotNet);
+                                            syncCreateDocument.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(ilpGetDocChunkingStatusResponse.failureResponse.m_status.code, ilpGetDocChunkingStatusResponse.failureResponse.m_status.subcode, ErrorCodeDestination.DotNet);
                                         }
                                         syncCreateDocument.Progress = 100;
                                         syncCreateDocument.NewItemName = syncCreateDocument.Document.Name;
@@ -503,6 +510,16 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // polls again.
                                 Thread.Sleep(15000);
                             }
+                        }
+                        else
+                        {
+                            (syncCreateDocument as SyncCreateDocumentCommand).EndDateTime = DateTime.Now;
+                            syncCreateDocument.Progress = 100;
+                            syncCreateDocument.NewItemName = syncCreateDocument.Document.Name;
+                            syncCreateDocument.setStatus(SyncCommandStatus.error);
+                            ilcError = syncCreateDocument.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode("IL_ARC_400_0_0_0", "IL_ARC_400_0_0_0", ErrorCodeDestination.DotNet);
+                            syncCreateDocument.Message = ILResources.GetString(syncCreateDocument.WSBErrorCode);
+                            syncCreateDocument.ErrorReason = ILResources.GetString(syncCreateDocument.WSBErrorCode);
                         }
 
                         ILCException.HandleException(new SystemException("Completed Finalization For - " + mnaDocument.SysFilePath));
