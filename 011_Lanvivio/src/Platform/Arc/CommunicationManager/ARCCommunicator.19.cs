@@ -579,6 +579,22 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                             serverReportCollection.Add(report);
                         }
+                        else if (isFailureResponse && docItem.BulkCopyCommands != null)
+                        {
+                            // A bulk call without a usable response gets one generic report per
+                            // document in its batch.
+                            foreach (SyncCreateDocumentCommand bulkCommand in docItem.BulkCopyCommands)
+                            {
+                                ServerReport bulkReport = new ServerReport();
+                                bulkReport.Code = report.Code;
+                                bulkReport.Message = report.Message;
+                                bulkReport.ErrorCode = report.ErrorCode;
+                                bulkReport.SubCode = report.SubCode;
+                                bulkReport.ResponseString = report.ResponseString;
+                                bulkReport.WsbErrorCode = report.WsbErrorCode;
+                                serverReportCollection.Add(bulkReport);
+                            }
+                        }
                     }
                     #region Metric Code
 

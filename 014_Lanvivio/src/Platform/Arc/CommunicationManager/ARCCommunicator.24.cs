@@ -504,6 +504,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     {
                         createDocumentResponse = createDocCall.DocumentResponse;
 
+                        isEntityIdPresent = false;
+
                         ServerReport serverReport = new ServerReport();
 
                         if (createDocumentResponse != null)
@@ -729,9 +731,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                             else
                             {
-                                // This flag is never reset inside the loop, so once one call has
-                                // no usable response, every later call's report is also
-                                // overwritten with the generic error.
+                                // This flag is reset for each call, so only a call with no usable
+                                // response gets the generic error.
                                 isEntityIdPresent = true;
                             }
 
@@ -759,6 +760,22 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         if (!createDocCall.IsBulkCopy)
                         {
                             _listOfOutPutDocuments.Add(serverReport);
+                        }
+                        else if (isEntityIdPresent && createDocCall.BulkCopyCommands != null)
+                        {
+                            // A bulk call without a usable response gets one generic report per
+                            // document in its batch.
+                            foreach (var bulkCmd in createDocCall.BulkCopyCommands)
+                            {
+                                ServerReport bulkFailureReport = new ServerReport();
+                                bulkFailureReport.Code = serverReport.Code;
+                                bulkFailureReport.Message = serverReport.Message;
+                                bulkFailureReport.ErrorCode = serverReport.ErrorCode;
+                                bulkFailureReport.SubCode = serverReport.SubCode;
+                                bulkFailureReport.ResponseString = serverReport.ResponseString;
+                                bulkFailureReport.WsbErrorCode = serverReport.WsbErrorCode;
+                                _listOfOutPutDocuments.Add(bulkFailureReport);
+                            }
                         }
                     }
 
