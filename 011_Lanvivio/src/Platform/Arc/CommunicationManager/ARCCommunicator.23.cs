@@ -240,7 +240,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 documentArcAlerts.IsNoteModified = "T";
                                 documentArcAlerts.IsDefaultNote = "F";
                             }
-                            else if (!string.IsNullOrEmpty(getAlertTextRespose.getAlertTextResponse.AlertText.CustomNote))
+                            else if (getAlertTextRespose.getAlertTextResponse.AlertText != null && !string.IsNullOrEmpty(getAlertTextRespose.getAlertTextResponse.AlertText.CustomNote))
                             {
                                 documentArcAlerts.Note = getAlertTextRespose.getAlertTextResponse.AlertText.CustomNote;
                                 if (!string.IsNullOrEmpty(getAlertTextRespose.getAlertTextResponse.AlertText.IsDefaultNote))

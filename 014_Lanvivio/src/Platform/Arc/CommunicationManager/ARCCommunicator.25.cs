@@ -686,7 +686,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             newDocAlerts.IsNoteModified = "T";
                             newDocAlerts.IsDefaultNote = "F";
                         }
-                        else if (!string.IsNullOrEmpty(alertTextRes.getAlertTextResponse.AlertText.CustomNote))
+                        else if (alertTextRes.getAlertTextResponse.AlertText != null && !string.IsNullOrEmpty(alertTextRes.getAlertTextResponse.AlertText.CustomNote))
                         {
                             newDocAlerts.Note = alertTextRes.getAlertTextResponse.AlertText.CustomNote;
                             if (!string.IsNullOrEmpty(alertTextRes.getAlertTextResponse.AlertText.IsDefaultNote))
