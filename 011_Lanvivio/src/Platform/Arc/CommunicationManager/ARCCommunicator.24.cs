@@ -238,7 +238,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 documentAlert.IsNoteModified = "T";
                                 documentAlert.IsDefaultNote = "F";
                             }
-                            else if (!string.IsNullOrEmpty(GATR.getAlertTextResponse.AlertText.CustomNote))
+                            else if (GATR.getAlertTextResponse.AlertText != null && !string.IsNullOrEmpty(GATR.getAlertTextResponse.AlertText.CustomNote))
                             {
                                 documentAlert.Note = GATR.getAlertTextResponse.AlertText.CustomNote;
                                 if (!string.IsNullOrEmpty(GATR.getAlertTextResponse.AlertText.IsDefaultNote))
@@ -278,7 +278,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 documentAlert.IsNoteModified = "T";
                                 documentAlert.IsDefaultNote = "F";
                             }
-                            else if (!string.IsNullOrEmpty(GATR.getAlertTextResponse.AlertText.CustomNote))
+                            else if (GATR.getAlertTextResponse.AlertText != null && !string.IsNullOrEmpty(GATR.getAlertTextResponse.AlertText.CustomNote))
                             {
                                 documentAlert.Note = GATR.getAlertTextResponse.AlertText.CustomNote;
                                 if (!string.IsNullOrEmpty(GATR.getAlertTextResponse.AlertText.IsDefaultNote))

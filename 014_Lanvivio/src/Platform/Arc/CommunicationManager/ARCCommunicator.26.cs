@@ -422,7 +422,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 								alertDetails.IsNoteModified = "T";
 								alertDetails.IsDefaultNote = "F";
 							}
-							else if (!string.IsNullOrEmpty(alertTextObject.getAlertTextResponse.AlertText.CustomNote))
+							else if (alertTextObject.getAlertTextResponse.AlertText != null && !string.IsNullOrEmpty(alertTextObject.getAlertTextResponse.AlertText.CustomNote))
 							{
 								alertDetails.Note = alertTextObject.getAlertTextResponse.AlertText.CustomNote;
 								if (!string.IsNullOrEmpty(alertTextObject.getAlertTextResponse.AlertText.IsDefaultNote))
@@ -462,7 +462,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 								alertDetails.IsDefaultNote = "F";
 
 							}
-							else if (!string.IsNullOrEmpty(alertTextObject.getAlertTextResponse.AlertText.CustomNote))
+							else if (alertTextObject.getAlertTextResponse.AlertText != null && !string.IsNullOrEmpty(alertTextObject.getAlertTextResponse.AlertText.CustomNote))
 							{
 								alertDetails.Note = alertTextObject.getAlertTextResponse.AlertText.CustomNote;
 								if (!string.IsNullOrEmpty(alertTextObject.getAlertTextResponse.AlertText.IsDefaultNote))
