@@ -628,11 +628,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     arcResponseList.Add(response);
                 }
                 }
-                // IsfailureResponse is not reset inside the loop, so once it is set, every later
-                // response also adds a generic failure report.
+                // IsfailureResponse is reset for each response, so only a response that is
+                // missing or carries no details adds a generic failure report.
                 bool IsfailureResponse = false;
                 foreach (ARCResponse res in arcResponseList)
                 {
+                    IsfailureResponse = false;
                     ServerReport serverResponseObj = new ServerReport();
 
                     if (null != res)
@@ -673,13 +674,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             returnserverResponse.Add(serverResponseObj);
 
                         }
-                        else if (null != aRCUpdateFolderTreeResponse && null != aRCUpdateFolderTreeResponse.failureResponse)
+                        else if (null != res.failureResponse)
                         {
-                            serverResponseObj.Code = aRCUpdateFolderTreeResponse.failureResponse.m_status.code;
-                            serverResponseObj.Message = aRCUpdateFolderTreeResponse.failureResponse.m_status.message;
-                            serverResponseObj.ErrorCode = aRCUpdateFolderTreeResponse.failureResponse.m_status.errorId;
-                            serverResponseObj.SubCode = aRCUpdateFolderTreeResponse.failureResponse.m_status.subcode;
-                            serverResponseObj.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(aRCUpdateFolderTreeResponse.failureResponse.m_status.code, aRCUpdateFolderTreeResponse.failureResponse.m_status.subcode, ErrorCodeDestination.ServerLog);
+                            serverResponseObj.Code = res.failureResponse.m_status.code;
+                            serverResponseObj.Message = res.failureResponse.m_status.message;
+                            serverResponseObj.ErrorCode = res.failureResponse.m_status.errorId;
+                            serverResponseObj.SubCode = res.failureResponse.m_status.subcode;
+                            serverResponseObj.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(res.failureResponse.m_status.code, res.failureResponse.m_status.subcode, ErrorCodeDestination.ServerLog);
                             
                             // Logs the server failure; it does not throw.
                             HandleARCError(res);

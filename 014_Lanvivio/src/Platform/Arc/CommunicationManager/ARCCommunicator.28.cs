@@ -119,6 +119,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
 
 
+                int nodeOffset = 0;
                 foreach (folderTreeResponse folderCreation in folderResponseonetime)
                 {
                     if ((folderCreation == null) || (folderCreation.m_FolderTreeCreateResponse == null))
@@ -200,20 +201,24 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         //Set Id, ParentId
                         foreach (SyncCreateFolderCommand c in syncFolderCmds)
                         {
+                            if (i < nodeOffset || i >= nodeOffset + resp1.Count)
+                            {
+                                i++;
+                                continue;
+                            }
                             // Commands are paired with nodes only by position: the i-th command
                             // gets the i-th node of the depth-first flattening. The server's nodes
-                            // must therefore come back in the order the commands were sent. Fewer
-                            // nodes than commands throws ArgumentOutOfRangeException. Each
-                            // response restarts this pairing at the first command.
-                            c.Folder.CurrentID = resp1[i].Id;                            
-                            c.Folder.ParentID = resp1[i].ParentID;
+                            // must therefore come back in the order the commands were sent. Each
+                            // response continues the pairing after the commands of earlier ones.
+                            c.Folder.CurrentID = resp1[i - nodeOffset].Id;                            
+                            c.Folder.ParentID = resp1[i - nodeOffset].ParentID;
                             //If HttpStatusCode is a success then set Done.
                             if (HttpStatusCodeParser.ResponseStatus(intSubCode) == HttpStatusCode.OK)
                             {
                                 c.setStatus(SyncCommandStatus.Done);
                                 c.Progress = 100;
 
-                                c.NewItemName = resp1[i].Name;
+                                c.NewItemName = resp1[i - nodeOffset].Name;
 
 
 
@@ -237,6 +242,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                             i++;
                         }
+                        nodeOffset += resp1.Count;
 
                         //Write error response to log file
                         logInfo("Server Error Response -- Code --> " + resultCode + " Sub Code--> " + resultSubCode + " Error Message--> " + errorMessage);
@@ -251,6 +257,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 defaultErrortoBeposted = false;
                 foreach (ARCResponse arcResponse in returnReportResponse)
                 {
+                    defaultErrortoBeposted = false;
                     ServerReport errorResponse = new ServerReport();
 
                     if (arcResponse != null)
@@ -258,8 +265,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         folderTreeResponse folderTreeResponse = arcResponse as folderTreeResponse;
                         if (folderTreeResponse != null && folderTreeResponse.m_FolderTreeCreateResponse != null && folderTreeResponse.m_FolderTreeCreateResponse.FolderNode != null)
                         {
-                            // One report per flattened node. resp1 holds the nodes of the last
-                            // response processed that carried a folder tree.
+                            // One report per flattened node of this response.
+                            fnode.Clear();
+                            resp1 = GetArcresponsefromFolderTreeNode(folderTreeResponse.m_FolderTreeCreateResponse.FolderNode);
                             for (int k = 0; k < resp1.Count; k++)
                             {
                                 errorResponse = new ServerReport();
@@ -286,13 +294,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             errorResponse.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(folderTreeResponse.m_FolderTreeCreateResponse.Status.code, folderTreeResponse.m_FolderTreeCreateResponse.Status.subCode, ErrorCodeDestination.Generic);
                             returnReport.Add(errorResponse);
                         }
-                        else if (arcResponse != null && fResponse.failureResponse != null)
+                        else if (arcResponse != null && arcResponse.failureResponse != null)
                         {
-                            errorResponse.Code = fResponse.failureResponse.m_status.code;
-                            errorResponse.Message = fResponse.failureResponse.m_status.message;
-                            errorResponse.ErrorCode = fResponse.failureResponse.m_status.errorId;
-                            errorResponse.SubCode = fResponse.failureResponse.m_status.subcode;
-                            errorResponse.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(fResponse.failureResponse.m_status.code, fResponse.failureResponse.m_status.subcode, ErrorCodeDestination.Generic);
+                            errorResponse.Code = arcResponse.failureResponse.m_status.code;
+                            errorResponse.Message = arcResponse.failureResponse.m_status.message;
+                            errorResponse.ErrorCode = arcResponse.failureResponse.m_status.errorId;
+                            errorResponse.SubCode = arcResponse.failureResponse.m_status.subcode;
+                            errorResponse.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(arcResponse.failureResponse.m_status.code, arcResponse.failureResponse.m_status.subcode, ErrorCodeDestination.Generic);
                             HandleARCError(arcResponse);
                             returnReport.Add(errorResponse);
 
