@@ -533,7 +533,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                     // This branch expects FolderPartial to be present and non-empty, and Status to
                     // be set, because Status is read for the WSB code.
-                    if (updatefolderresponse != null && updatefolderresponse.m_updateFolderResponse != null && updatefolderresponse.m_updateFolderResponse.FolderPartial[0] != null)
+                    if (updatefolderresponse != null && updatefolderresponse.m_updateFolderResponse != null && updatefolderresponse.m_updateFolderResponse.FolderPartial != null && updatefolderresponse.m_updateFolderResponse.FolderPartial[0] != null)
                     {
                         serverReport.Id = updatefolderresponse.m_updateFolderResponse.FolderPartial[0].id.ToString();
                         serverReport.IndexNumber = updatefolderresponse.m_updateFolderResponse.FolderPartial[0].indexNumber;

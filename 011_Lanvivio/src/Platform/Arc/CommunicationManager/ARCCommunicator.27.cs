@@ -139,11 +139,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             (p_command.Document as MnADocument).Version = updResponse.m_updateDocumentResponse.DocumentPartial[0].version;
                             (p_command.Document as MnADocument).CurrentID = (updResponse.m_updateDocumentResponse.DocumentPartial[0].id.ToString());
                             (p_command.Document as MnADocument).Name = (updResponse.m_updateDocumentResponse.DocumentPartial[0].name);
-                        }
 
 
-                        // DocumentPartial[0] is read again outside the check above, so this path
-                        // expects the success answer to hold at least one entry.
+                        // The alert data below is prepared only when the success answer holds an
+                        // entry.
                         MnADocument documentSuccessful = new MnADocument(wSpace);
 
                         (documentSuccessful).CurrentID = (updResponse.m_updateDocumentResponse.DocumentPartial[0].id.ToString());
@@ -176,6 +175,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     this.successfulyCompletd.Add(documentSuccessful);
                                 }
                             }
+                        }
                         }
                     }
                     else
@@ -256,16 +256,22 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 if (delResponse.m_deleteResponse != null && delResponse.m_deleteResponse.Status != null)
                 {
-                    // ResponseError is shared instance state. If Status is null, the values from a
-                    // previous call stay in place and are parsed below.
+                    // ResponseError is shared instance state. Without a Status the generic codes
+                    // below replace the values of a previous call, and the command fails.
                     ResponseError.SubCode = delResponse.m_deleteResponse.Status.code;
                     ResponseError.Code = delResponse.m_deleteResponse.Status.code;
                     ResponseError.Message = delResponse.m_deleteResponse.Status.message;
                 }
+                else
+                {
+                    ResponseError.Message = ILResources.GetString("SyncRpt_ContactAdmin");
+                    ResponseError.Code = "400";
+                    ResponseError.SubCode = "GEN_0000";
+                }
 
                 // int.Parse throws unless SubCode is numeric text. SubCode is copied from
                 // Status.code, so the status code decides success.
-                if (HttpStatusCodeParser.ResponseStatus(int.Parse(ResponseError.SubCode)) == ILHttpStatusCode.Ok)
+                if (delResponse.m_deleteResponse.Status != null && HttpStatusCodeParser.ResponseStatus(int.Parse(ResponseError.SubCode)) == ILHttpStatusCode.Ok)
                 {
                     p_command.setStatus(SyncCommandStatus.Complete);
                     p_command.Progress = 100;

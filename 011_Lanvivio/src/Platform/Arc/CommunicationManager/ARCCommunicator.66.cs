@@ -264,12 +264,17 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         ARCCommunicator.ResponseError.Code = l_deleteResponse.m_deleteResponse.Status.code;
                         ARCCommunicator.ResponseError.Message = l_deleteResponse.m_deleteResponse.Status.message;
                     }
+                    else
+                    {
+                        ARCCommunicator.ResponseError.Message = Lanvivio.Common.ILResources.ILResources.GetString("SyncRpt_ContactAdmin");
+                        ARCCommunicator.ResponseError.Code = "400";
+                        ARCCommunicator.ResponseError.SubCode = "GEN_0000";
+                    }
 
-                    // The success test parses SubCode as an integer, so it relies on a numeric
-                    // code having been stored by this or an earlier response; a non-numeric or
-                    // empty SubCode throws a FormatException that escapes to the outer catch in
-                    // deleteDocumentCall.
-                    if (HttpStatusCodeParser.ResponseStatus(int.Parse(ARCCommunicator.ResponseError.SubCode)) == ILHttpStatusCode.Ok)
+                    // The success test parses SubCode as an integer only when this response has a
+                    // Status; a non-numeric status code throws a FormatException that escapes to
+                    // the outer catch in deleteDocumentCall.
+                    if (l_deleteResponse.m_deleteResponse.Status != null && HttpStatusCodeParser.ResponseStatus(int.Parse(ARCCommunicator.ResponseError.SubCode)) == ILHttpStatusCode.Ok)
                     {
                         p_command.setStatus(SyncCommandStatus.Complete);
                         p_command.Progress = 100;

@@ -163,6 +163,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             foreach (ARCResponse response in listResponse)
             {
                 ServerReport sReport = new ServerReport();
+                noResponse = false;
                 if (response != null)
                 {
                     MoveContentResponse result = (response as MoveContentResponse);
@@ -230,12 +231,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             foreach (ARCResponse response in listResponse)
             {
                 ServerReport sReport = new ServerReport();
+                noResponse = false;
                 if (response != null)
                 {
                     UpdateFolderResponse folderUpdResponse = (UpdateFolderResponse)(response as UpdateFolderResponse);
                     // On success only identity fields, ResponseString and WsbErrorCode are filled;
                     // Code and Message stay unset on the report.
-                    if (folderUpdResponse != null && folderUpdResponse.m_updateFolderResponse != null && folderUpdResponse.m_updateFolderResponse.FolderPartial[0] != null)
+                    if (folderUpdResponse != null && folderUpdResponse.m_updateFolderResponse != null && folderUpdResponse.m_updateFolderResponse.FolderPartial != null && folderUpdResponse.m_updateFolderResponse.FolderPartial[0] != null)
                     {
                         sReport.Id = folderUpdResponse.m_updateFolderResponse.FolderPartial[0].id.ToString();
                         sReport.IndexNumber = folderUpdResponse.m_updateFolderResponse.FolderPartial[0].indexNumber;
@@ -295,12 +297,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             foreach (ARCResponse response in listResponse)
             {
                 ServerReport sReport = new ServerReport();
+                noResponse = false;
                 if (response != null)
                 {
                     UpdateDocumentResponse docUpdResponse = (UpdateDocumentResponse)(response as UpdateDocumentResponse);
                     // As for folders, on success only identity fields, ResponseString and
                     // WsbErrorCode are filled.
-                    if (docUpdResponse != null && docUpdResponse.m_updateDocumentResponse != null && docUpdResponse.m_updateDocumentResponse.DocumentPartial[0] != null)
+                    if (docUpdResponse != null && docUpdResponse.m_updateDocumentResponse != null && docUpdResponse.m_updateDocumentResponse.DocumentPartial != null && docUpdResponse.m_updateDocumentResponse.DocumentPartial[0] != null)
                     {
                         sReport.Id = docUpdResponse.m_updateDocumentResponse.DocumentPartial[0].id.ToString();
                         sReport.IndexNumber = docUpdResponse.m_updateDocumentResponse.DocumentPartial[0].indexNumber;
@@ -418,7 +421,6 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             (p_command.Document as MnADocument).Version = response.m_updateDocumentResponse.DocumentPartial[0].version;
                             (p_command.Document as MnADocument).CurrentID = response.m_updateDocumentResponse.DocumentPartial[0].id.ToString();
                             (p_command.Document as MnADocument).Name = response.m_updateDocumentResponse.DocumentPartial[0].name;
-                        }
                         // A separate MnADocument carries the synced id, name, alert flag and group
                         // data. This is the object queued for alerting, not the command's own
                         // document.
@@ -449,6 +451,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         
                                 }
                             }
+                        }
                         }
                     }
                     else
@@ -528,9 +531,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     ARCCommunicator.ResponseError.Code = response.m_deleteResponse.Status.code;
                     ARCCommunicator.ResponseError.Message = response.m_deleteResponse.Status.message;
                 }
+                else
+                {
+                    ARCCommunicator.ResponseError.Message = ILResources.GetString("SyncRpt_ContactAdmin");
+                    ARCCommunicator.ResponseError.Code = "400";
+                    ARCCommunicator.ResponseError.SubCode = "GEN_0000";
+                }
                 // Success depends only on the status code; a delete reply carries no item details
                 // to copy back.
-                if (HttpStatusCodeParser.ResponseStatus(int.Parse(ARCCommunicator.ResponseError.SubCode)) == HttpStatusCode.OK)
+                if (response.m_deleteResponse.Status != null && HttpStatusCodeParser.ResponseStatus(int.Parse(ARCCommunicator.ResponseError.SubCode)) == HttpStatusCode.OK)
                 {
                     p_command.setStatus(SyncCommandStatus.SUCCESS);
                     p_command.Progress = 100;
