@@ -488,13 +488,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     foreach (WorkspaceSetting workspaceSetting in parentSeetingValues)
                     {
-                        if (parentWorkspaceSettings.WorkspaceSettingData.SettingValue != "T")
+                        // A list parent holds a preset rather than "T"; it only disables the
+                        // children when it is disabled itself.
+                        if (parentWorkspaceSettings.WorkspaceSettingData.SettingType.Equals(PropertyType.SingleSelection))
+                        {
+                            workspaceSetting.WorkspaceSettingData.Enable &= parentWorkspaceSettings.WorkspaceSettingData.Enable;
+                        }
+                        else if (parentWorkspaceSettings.WorkspaceSettingData.SettingValue != "T")
                         {
                             workspaceSetting.WorkspaceSettingData.Enable = false;
-                        }
-                        else if (parentWorkspaceSettings.WorkspaceSettingData.SettingType.Equals(PropertyType.Options))
-                        {
-                            workspaceSetting.WorkspaceSettingData.Enable = parentWorkspaceSettings.WorkspaceSettingData.Enable;
                         }
                         parentWorkspaceSettings.SetDependentSettings(workspaceSetting);
                     }

@@ -417,9 +417,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
         /// <summary>
         /// This splits allSettings into the items that stay at top level and the named children,
-        /// and attaches the children to the parent. A parent value other than "T" disables every
-        /// child. A list-type parent that is "T" passes its own Enable on to the children. Any
-        /// other parent that is "T" leaves each child's Enable as it is. Names are matched exactly
+        /// and attaches the children to the parent. A disabled list-type parent disables the
+        /// children. Any other parent whose value is not "T" disables every child, and one that
+        /// is "T" leaves each child's Enable as it is. Names are matched exactly
         /// and are case-sensitive. If the arguments are null, or every item is a child, the input
         /// list is returned unchanged.
         /// </summary>
@@ -453,13 +453,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     foreach (WorkspaceSetting v_WorkspaceSetting in dependentSettings)
                     {
-                        if (parentSetting.WorkspaceSettingData.SettingValue != "T")
+                        if (parentSetting.WorkspaceSettingData.SettingType == PropertyType.LSTGROUP)
+                        {
+                            v_WorkspaceSetting.WorkspaceSettingData.Enable &= parentSetting.WorkspaceSettingData.Enable;
+                        }
+                        else if (parentSetting.WorkspaceSettingData.SettingValue != "T")
                         {
                             v_WorkspaceSetting.WorkspaceSettingData.Enable = false;
-                        }
-                        else if (parentSetting.WorkspaceSettingData.SettingType == PropertyType.LSTGROUP)
-                        {
-                            v_WorkspaceSetting.WorkspaceSettingData.Enable = parentSetting.WorkspaceSettingData.Enable;
                         }
                         parentSetting.SetDependentSettings(v_WorkspaceSetting);
                     }
