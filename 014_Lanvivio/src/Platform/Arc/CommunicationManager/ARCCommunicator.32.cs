@@ -616,7 +616,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         body = syncDocumentCmds[0].CustomAlertNote;
                         wsGroupAlerts = syncDocumentCmds[0].WSGroupAlerts;
                     }
-                    SendAlert(ListOfPDFDocUpdOrCreated, groupsToSendAlert, UPDATE_ALERT_EVENT_TYPE, subject, body, wsGroupAlerts
+                    SendAlert(listOfPDFDocUpdOrCreated, groupsToSendAlert, UPDATE_ALERT_EVENT_TYPE, subject, body, wsGroupAlerts
                     , forceImmediateAlert);
                 }
 
