@@ -263,6 +263,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         //Process documents
                         for (int j = 0; j <= subset_docCmds.Count - 1; j++)
                         {
+                            response = null;
                             try
                             {
                                 if (batchResponse is CreateBatchResponse)
@@ -481,6 +482,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 updateFolderCommand.StartDateTime = DateTime.Now;
                 updateFolderCommand.setStatus(SyncCommandStatus.InProgress);
                 AbstractFolder folder = updateFolderCommand.Folder;
+                response = null;
                 try
                 {
                     response = updateFolder(folder, "updateFolder", forceImmediateAlert);
@@ -530,6 +532,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 updateDocumentCommand.StartDateTime = DateTime.Now;
                 updateDocumentCommand.setStatus(SyncCommandStatus.InProgress);
                 AbstractDocument document = updateDocumentCommand.Document;
+                response = null;
                 try
                 {
                     // A null, empty or whitespace-only SysFilePath means there is no new file, so
@@ -592,6 +595,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 syncFolderCmd.StartDateTime = DateTime.Now;
                 syncFolderCmd.setStatus(SyncCommandStatus.InProgress);
                 AbstractFolder folder = syncFolderCmd.Folder;
+                response = null;
                 try
                 {
                     response = moveFolder(folder);
