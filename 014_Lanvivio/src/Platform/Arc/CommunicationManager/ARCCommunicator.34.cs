@@ -28,6 +28,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 sCommand.StartDateTime = DateTime.Now;
                 sCommand.setStatus(SyncCommandStatus.InProcess);
                 AbstractDocument doc2move = sCommand.Document;
+                response = null;
 
                 try
                 {
