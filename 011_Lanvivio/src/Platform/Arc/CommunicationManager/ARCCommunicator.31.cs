@@ -811,10 +811,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             requestPro.WorkspaceId = (long)Convert.ToDouble(documentObject.Workspace.getWorkSpaceID());
             requestPro.DocumentId = (long)Convert.ToDouble(documentObject.CurrentID);
             // Gets ILViewer document URL
-            string strDisplayName = "/services/workspaces/documents/file/" + documentObject.DisplayName + ".swf";
+            string strDisplayName = "/services/workspaces/documents/file/" + HttpUtility.UrlEncode(documentObject.DisplayName) + ".swf";
             string strFileURL = GetILViewerDocumentURL(requestPro, documentObject.Extension);
-            // Only the query string is URL-encoded. The display name prefix is added afterwards
-            // without encoding.
+            // The query string and the display name are each URL-encoded before they are joined.
             strFileURL = HttpUtility.UrlEncode(strFileURL);
             strFileURL = strDisplayName + strFileURL;
             string username = Context.currentContext.User.Name;

@@ -79,7 +79,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     postAuthn.Accept = "text/html";
                     postAuthn.Referer = @arcAppUrl;
                     postAuthn.Headers.Add("Origin: " + @arcAppUrl);
-                    postAuthn.Headers.Add("Accept-Encoding: gzip, deflate, br");
+                    postAuthn.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
                     postAuthn.Headers.Add("Accept-Language: en-US,en");
                     postAuthn.KeepAlive = false;
                     postAuthn.Timeout = 100000;
@@ -704,7 +704,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             
             requestPro.WorkspaceId = (long)Convert.ToDouble(documentObject.Workspace.getWorkSpaceID());
             requestPro.DocumentId = (long)Convert.ToDouble(documentObject.CurrentID);
-            string fileNamePart = @"/services/workspaces/documents/file/" + documentObject.DisplayName + ".swf";
+            string fileNamePart = @"/services/workspaces/documents/file/" + HttpUtility.UrlEncode(documentObject.DisplayName) + ".swf";
             //INTRAWAY-9999 | ARC REVOLM - View and download cannot happen concurrently
             string parameters = GetILViewerDocumentURL(requestPro, documentObject.Extension);
             #region CR-3125- URL encode
