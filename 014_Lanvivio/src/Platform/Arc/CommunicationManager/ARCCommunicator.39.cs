@@ -378,8 +378,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     document.Indexer.Index = string.Empty;
                                 }
 
-                                // LastModifiedOn is checked for null here, but it is dereferenced
-                                // without a check when LastModifiedOn is assigned further down.
+                                // LastModifiedOn is checked for null here, and again when
+                                // LastModifiedOn is assigned further down.
                                 if (response.m_getBatchItemResponse.contentList.document[i].LastModifiedOn != null && !string.IsNullOrEmpty(response.m_getBatchItemResponse.contentList.document[i].LastModifiedOn.Milliseconds))
                                 {
                                     document.LastModifiedDate = ConvertJavaMiliSecondToDateTime(response.m_getBatchItemResponse.contentList.document[i].LastModifiedOn.Milliseconds);
@@ -399,7 +399,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 document.NoteRequired = response.m_getBatchItemResponse.contentList.document[i].NoteRequired == "T" ? true : false;
                                 document.CreatedOn = response.m_getBatchItemResponse.contentList.document[i].CreatedOn.GetDateTime();
                                 string nameFormat = ILResources.GetString("FirstName_LastName_Format");
-                                document.LastModifiedOn = response.m_getBatchItemResponse.contentList.document[i].LastModifiedOn.GetDateTime();
+                                if (response.m_getBatchItemResponse.contentList.document[i].LastModifiedOn != null)
+                                {
+                                    document.LastModifiedOn = response.m_getBatchItemResponse.contentList.document[i].LastModifiedOn.GetDateTime();
+                                }
 
                                 // The resource format receives the first name as {0} and the
                                 // second name as {1}; without the format the two names are joined
