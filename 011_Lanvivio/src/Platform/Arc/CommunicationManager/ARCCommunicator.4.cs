@@ -535,10 +535,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                     document.PageCount = response.m_getSmartFolderItems.contentList.document[i].PageCount;
                     document.ILorderNumber = response.m_getSmartFolderItems.contentList.document[i].OrderNumber;
-                    // Dictionary.Add throws when an id is already in ServerObjectList. This method
-                    // does not skip duplicates with a key check the way SetDocumentsByDistribution
-                    // does.
-                    workspace.ServerObjectList.Add(document.CurrentID, document);
+                    // An id already in ServerObjectList is not added again, as in
+                    // SetDocumentsByDistribution; the document is still returned.
+                    if (!workspace.ServerObjectList.ContainsKey(document.CurrentID))
+                        workspace.ServerObjectList.Add(document.CurrentID, document);
                     documents.Add(document);
                 }
             }

@@ -669,10 +669,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                     objDocument.PageCount = smartFolderResponse.m_getSmartFolderItems.contentList.document[i].PageCount;
                     objDocument.ILorderNumber = smartFolderResponse.m_getSmartFolderItems.contentList.document[i].OrderNumber;
-                    // Add throws on an id that is already present, for example if the same
-                    // document is already in ServerObjectList. DownloadDeletedDocuments does not
-                    // check, unlike SetDocumentsByDistribution.
-                    workspace.ServerObjectList.Add(objDocument.CurrentID, objDocument);
+                    // An id that is already present in ServerObjectList is not added again, as in
+                    // SetDocumentsByDistribution. The document is still added to the returned
+                    // list.
+                    if (!workspace.ServerObjectList.ContainsKey(objDocument.CurrentID))
+                        workspace.ServerObjectList.Add(objDocument.CurrentID, objDocument);
                     deletedDocumentList.Add(objDocument);
                 }
             }
