@@ -511,8 +511,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
 
                     // GetWorkspaceUsers can pass a server failure to ILCException and returns null
-                    // when the workspace has no users; with null every create maps to null and
-                    // every delete counts as applied.
+                    // when the workspace has no users; with null every create maps to null, while
+                    // deletes get no entry, since their outcome cannot be confirmed.
                     AbstractWorkspaceUser[] usersInWorkspace = GetWorkspaceUsers(workspace);
                     if (syncCreateUserCmds != null && syncCreateUserCmds.Count > 0)
                     {
@@ -528,7 +528,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             }
                         }
                     }
-                    if (syncDeleteUserCmds != null && syncDeleteUserCmds.Count > 0)
+                    if (usersInWorkspace != null && syncDeleteUserCmds != null && syncDeleteUserCmds.Count > 0)
                     {
                         foreach (SyncDeleteUserCommand syncDeleteCmd in syncDeleteUserCmds)
                         {

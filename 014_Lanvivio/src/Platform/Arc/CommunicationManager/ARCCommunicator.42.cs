@@ -749,9 +749,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         absworkspace = syncUpdateUserCmds[0].User.Workspace;
                     }
                     
-                    // GetWorkspaceUsers returns null when the workspace has no users, and the
-                    // lookups below treat null as an empty list. Creates then map to null, deletes
-                    // to true, and updates get no entry.
+                    // GetWorkspaceUsers returns null when the workspace has no users or the fetch
+                    // fails. Creates then map to null, while deletes and updates get no entry,
+                    // since their outcome cannot be confirmed.
                     Lanvivio.Platform.ObjectImpl.AbstractWorkspaceUser[] arrWorkspaceUsers = this.GetWorkspaceUsers(absworkspace);
 
                     if (syncCreateUserCmds != null && syncCreateUserCmds.Count > 0)
@@ -770,7 +770,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                     }
 
-                    if (syncDeleteUserCmds != null && syncDeleteUserCmds.Count > 0)
+                    if (arrWorkspaceUsers != null && syncDeleteUserCmds != null && syncDeleteUserCmds.Count > 0)
                     {
                         foreach (SyncDeleteUserCommand iterator in syncDeleteUserCmds)
                         {
