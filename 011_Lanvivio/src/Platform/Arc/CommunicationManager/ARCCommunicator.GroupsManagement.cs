@@ -296,12 +296,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             else if (member.Status == ChangeStatus.PENDING_WORKSPACE_DELETE && !member.User.hasStatus(ChangeStatus.SyncFailed))
                             {
                                 var eachMemberData = new UserPartialData();
-                                // Unlike adds and updates, removals do not check for an empty id,
-                                // so a removed member must have a current id.
-                                eachMemberData.id = long.Parse(member.User.CurrentId);
-                                eachMemberData.idSpecified = true;
-                                eachMemberData.version = member.User.Version;
-                                deleteMembers.Add(eachMemberData);
+                                // As for adds and updates, a removed member without a current id
+                                // is skipped.
+                                if (!string.IsNullOrEmpty(member.User.CurrentId))
+                                {
+                                    eachMemberData.id = long.Parse(member.User.CurrentId);
+                                    eachMemberData.idSpecified = true;
+                                    eachMemberData.version = member.User.Version;
+                                    deleteMembers.Add(eachMemberData);
+                                }
                             }
                             else if (member.Status == ChangeStatus.Updated && !member.User.hasStatus(ChangeStatus.SyncFailed))
                             {

@@ -366,10 +366,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // A removal sends only id and version, with no roles or Q&A
                                 // attributes.
                                 UserPartialData sdata = new UserPartialData();
-                                sdata.id = long.Parse(gmVal.User.CurrentId);
-                                sdata.idSpecified = true;
-                                sdata.version = gmVal.User.Version;
-                                uScheduleMemberDetailsRemove.Add(sdata); 
+                                if (!string.IsNullOrEmpty(gmVal.User.CurrentId))
+                                {
+                                    sdata.id = long.Parse(gmVal.User.CurrentId);
+                                    sdata.idSpecified = true;
+                                    sdata.version = gmVal.User.Version;
+                                    uScheduleMemberDetailsRemove.Add(sdata); 
+                                }
                             }
                         }
                         if (uScheduleMemberDetailsAdd.Count > 0) 
