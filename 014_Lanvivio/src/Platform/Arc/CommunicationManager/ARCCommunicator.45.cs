@@ -249,7 +249,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             try
             {
                 // With all three lists empty nothing is sent and responseObject stays null. The
-                // method then takes the fallback branch, including its full wait.
+                // method then returns from the fallback branch without waiting.
                 if (((null != addUsersRequestData[0].user) && (addUsersRequestData[0].user.Length > 0)) || ((null != removeUsersRequestData[0].user) && (removeUsersRequestData[0].user.Length > 0)) || ((null != updateUsersRequestData[0].user) && (updateUsersRequestData[0].user.Length > 0)))
                 {
                     // A section whose array is empty stays null on the body, so it is left out of
@@ -526,6 +526,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             }
             else
             {
+                if (syncCreateUserCmds.Count == 0 && syncUpdateUserCmds.Count == 0 && syncDeleteUserCmds.Count == 0)
+                {
+                    return;
+                }
                 // The setting is in seconds. TryParse leaves waitTime at 0 when the value is
                 // missing or non-numeric, so those cases and an explicit 0 all fall back to 300. A
                 // negative value is kept, and Thread.Sleep throws ArgumentOutOfRangeException for
