@@ -91,9 +91,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         ILCException.HandleException(wsbex);
                         throw wsbex;
                     }
-                    // Any returned status, whatever its code, counts as Executed and drops the
-                    // local deleted list. Without a status the list is kept, so the same deletes
-                    // are built again on the next call.
+                    // Any returned status, whatever its code, counts as Executed; the local deleted
+                    // list is dropped only for a code mapping to HTTP 200. Otherwise, and without a
+                    // status, the list is kept, so the same deletes are built again on the next call.
                     if (response != null && response.deleteCustomFieldDefinitionResponse != null && response.deleteCustomFieldDefinitionResponse.Status != null)
                     {
                         serverReport.CommandStatus = Lanvivio.Common.SyncCommandStatus.Executed;
@@ -103,7 +103,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         serverReport.Message = response.deleteCustomFieldDefinitionResponse.Status.message;
                         serverReport.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(response.deleteCustomFieldDefinitionResponse.Status.code, response.deleteCustomFieldDefinitionResponse.Status.subCode, ErrorCodeDestination.ILWS);
                         //Removed if sever delete successfully.
-                        workspace.RemoveDeletedCustomFields();
+                        if ((int)Lanvivio.Common.Utilities.HttpStatusCodeParser.ResponseStatus(int.Parse(response.deleteCustomFieldDefinitionResponse.Status.code)) == (int)System.Net.HttpStatusCode.OK)
+                        {
+                            workspace.RemoveDeletedCustomFields();
+                        }
                     }
                     else
                     {
