@@ -389,7 +389,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // the second name as {1}. When it is missing or empty, the names are
                         // joined with one space, so "Ann" and "Lee" become "Ann Lee".
                         string firstNameLastNameFormat = ILResources.GetString("FirstName_LastName_Format");
-                        objDocument.LastModifiedOn = getdocsResponse.m_getBatchItemResponse.contentList.document[i].LastModifiedOn.GetDateTime();
+                        if (getdocsResponse.m_getBatchItemResponse.contentList.document[i].LastModifiedOn != null)
+                            objDocument.LastModifiedOn = getdocsResponse.m_getBatchItemResponse.contentList.document[i].LastModifiedOn.GetDateTime();
                         // LastModifiedBy and CreatedBy are dereferenced directly in both branches,
                         // so they must be present. Only SubmittedBy is optional.
                         if (!string.IsNullOrEmpty(firstNameLastNameFormat))
