@@ -65,6 +65,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     syncCommand.setStatus(SyncCommandStatus.InProgress);
 
                     BusinessProcess businessProcess = syncCommand.CopyBusinessProcess;
+                    arcResponse = null;
+                    response = null;
+                    errorMessage = string.Empty;
+                    errorCode = string.Empty;
 
                     // Service Call
                     try
@@ -83,10 +87,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             // carries on.
                             throw be;
                         }
-                        // These values are not reset per command, so errorCode or errorMessage
-                        // left by an earlier failed command can carry over into a later one. While
-                        // errorCode holds a value, it takes precedence over the code built from
-                        // the response.
+                        // These values are reset per command. While errorCode holds a value, it
+                        // takes precedence over the code built from the response.
                         errorCode = be.ErrorCode;
                         errorMessage = be.Message;
                         
@@ -106,9 +108,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         response =  null;
                     }
 
-                    // arcResponse keeps its value from the previous iteration when the call
-                    // throws. The failure branch may therefore read the earlier command's
-                    // failureResponse and add that response again.
+                    // arcResponse is null when the call throws, so the failure branch reads
+                    // only this command's failureResponse.
                     if (response == null || response.copyBPResponse == null)
                     {
                         if (arcResponse != null && arcResponse.failureResponse != null)

@@ -61,6 +61,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     syncCopyBusinessProcessCommand.setStatus(SyncCommandStatus.Queued);
 
                     BusinessProcess companyBusinessProcess = syncCopyBusinessProcessCommand.CopyBusinessProcess;
+                    arcResponse = null;
+                    copyBPResponse = null;
+                    responseMsg = string.Empty;
+                    wsbErrorCode = string.Empty;
                     try
                     {
                         arcResponse = this.CopyBusinessProcess(companyBusinessProcess, syncCopyBusinessProcessCommand.Workspace.getWorkSpaceID());
