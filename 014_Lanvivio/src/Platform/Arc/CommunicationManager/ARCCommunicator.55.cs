@@ -235,7 +235,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                             foreach (var link in processNode.EventFork.Instructions.Links.AttachmentLink)
                             {
-                                if (!string.IsNullOrEmpty(link.AttachmentId))
+                                if (!string.IsNullOrEmpty(link.AttachmentId) && !originalIdCloneId.ContainsKey(link.AttachmentId))
                                 {
                                     //copy Attachments
                                     originalIdCloneId.Add(link.AttachmentId, string.Empty);
@@ -248,7 +248,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                             foreach (var link in processNode.VoteSelectionNode.Instructions.Links.AttachmentLink)
                             {
-                                if (!string.IsNullOrEmpty(link.AttachmentId))
+                                if (!string.IsNullOrEmpty(link.AttachmentId) && !originalIdCloneId.ContainsKey(link.AttachmentId))
                                 {
                                     //copy Attachments
                                     originalIdCloneId.Add(link.AttachmentId, string.Empty);
@@ -261,7 +261,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                             foreach (var link in processNode.SubmissionNode2.Instructions.Links.AttachmentLink)
                             {
-                                if (!string.IsNullOrEmpty(link.AttachmentId))
+                                if (!string.IsNullOrEmpty(link.AttachmentId) && !originalIdCloneId.ContainsKey(link.AttachmentId))
                                 {
                                     //copy Attachments
                                     originalIdCloneId.Add(link.AttachmentId, string.Empty);
@@ -273,7 +273,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                             foreach (var link in processNode.ApprovalNode2.Instructions.Links.AttachmentLink)
                             {
-                                if (!string.IsNullOrEmpty(link.AttachmentId))
+                                if (!string.IsNullOrEmpty(link.AttachmentId) && !originalIdCloneId.ContainsKey(link.AttachmentId))
                                 {
                                     //copy Attachments
                                     originalIdCloneId.Add(link.AttachmentId, string.Empty);
