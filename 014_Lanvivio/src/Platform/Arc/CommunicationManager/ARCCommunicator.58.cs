@@ -44,8 +44,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             string statusCode = string.Empty;
             string subCode = string.Empty;
             // Starts as true, which the status step below reads as failure. It is declared outside
-            // the loop and never reset, so after one command clears it, every later command that
-            // throws is still reported as successful.
+            // the loop and set to true again at the start of each command.
             bool IsSuccessResponse = true;
             // Declared outside the loop, so a later command whose source has no cases can pick up
             // the previous command's response for its status and message.
@@ -56,6 +55,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     syncCaseProcessCommand.StartDateTime = DateTime.Now;
                     syncCaseProcessCommand.setStatus(SyncCommandStatus.RUNNING);
+                    IsSuccessResponse = true;
                     try
                     {
                         AbstractWorkspace tWorkspace = syncCaseProcessCommand.Workspace;
@@ -402,9 +402,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         #region Update workspace data
 
         /// <summary>
-        /// The outcome is shared by the whole batch. updateSuccessful only ever moves to true, so
-        /// if any command's update succeeds, every command is marked successful. An exception stops
-        /// the loop and marks them all FAILED.
+        /// Each command is marked by its own result. An exception stops the loop and marks every
+        /// command without a successful update FAILED.
         /// </summary>
         public void UpdateWorkspaceData(List<SyncUpdateWorkspaceDataCommand> syncUpdateWSDataCommands)
         {
@@ -414,6 +413,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             string statusCode = string.Empty;
             string subCode = string.Empty;
             bool updateSuccessful = false;
+            List<SyncUpdateWorkspaceDataCommand> successfulCommands = new List<SyncUpdateWorkspaceDataCommand>();
 
             try
             {
@@ -475,7 +475,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         request.PrepareUpdateWorkspaceDataRequest(syncUpdateWSDataCommand.Workspace.getWorkSpaceID(), requestPro);
                         UpdateWorkspaceDataResponse response = m_communicator.Invoke(request) as UpdateWorkspaceDataResponse;
                         if ((response != null) && (response.updateWorkspaceDataSerializedResponse != null) && (response.failureResponse == null))
+                        {
                             updateSuccessful = true;
+                            successfulCommands.Add(syncUpdateWSDataCommand);
+                        }
                     }
                 }
             }
@@ -498,7 +501,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             }
             if (updateSuccessful)
             {
-                foreach (SyncUpdateWorkspaceDataCommand syncUpdateWSDataCommand in syncUpdateWSDataCommands)
+                foreach (SyncUpdateWorkspaceDataCommand syncUpdateWSDataCommand in successfulCommands)
                 {
                     //Update Status as Completed
                     syncUpdateWSDataCommand.EndDateTime = DateTime.Now;
@@ -506,11 +509,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     syncUpdateWSDataCommand.Progress = 100;
                 }
             }
-            else
+            if (successfulCommands.Count < syncUpdateWSDataCommands.Count)
             {
-                // A null list reaches this loop and throws, because only success skips it.
+                // A null list reaches this step and throws.
                 for (int loop = 0; loop <= syncUpdateWSDataCommands.Count - 1; loop++)
                 {
+                    if (successfulCommands.Contains(syncUpdateWSDataCommands[loop]))
+                        continue;
                     syncUpdateWSDataCommands[loop].setStatus(SyncCommandStatus.FAILED);
                     if (errorReason == string.Empty)
                     {
