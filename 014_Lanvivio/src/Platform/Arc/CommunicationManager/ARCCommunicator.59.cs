@@ -100,6 +100,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 foreach (Lanvivio.Platform.SyncManager.SyncUpdateWorkspaceSettingsDataCommand syncUpdateWSSettingsDataCommand in syncUpdateWSSettingsDataCommands)
                 {
                     syncUpdateWSSettingsDataCommand.StartDateTime = System.DateTime.Now;
+                    isSuccessful = true;
+                    wsbUpdateWSSettingsDataResponse = null;
                     // Each command is timed and marked in progress on its own; the outcome below
                     // is recorded before the next command starts.
                     syncUpdateWSSettingsDataCommand.setStatus(SyncCommandStatus.InProgress);
@@ -400,10 +402,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         CreatedOn = getCreatedOn(dmsuser.CreatedOn),
                         DMSUserId = dmsuser.DMSUserId,
                         Email = dmsuser.Email,
-                        FirstName = dmsuser.Email,
-                        FunctionalArea = dmsuser.Email,
-                        Industry = dmsuser.Email,
-                        LastName = dmsuser.Email,
+                        FirstName = dmsuser.FirstName,
+                        FunctionalArea = dmsuser.FunctionalArea,
+                        Industry = dmsuser.Industry,
+                        LastName = dmsuser.LastName,
                         LastModifiedBy = getCreatedByName(dmsuser.LastModifiedBy),
                         LastModifiedOn = getCreatedOn(dmsuser.LastModifiedOn),
                         OfficePhone = dmsuser.OfficePhone,
