@@ -120,8 +120,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             }
                             if (!string.IsNullOrEmpty(FirstNameLastNameFormat))
                             {
-                                item.LastModifiedBy = string.Format(FirstNameLastNameFormat, m_responses.m_getDocumentResponse.document[i].LastModifiedBy.FirstName, m_responses.m_getDocumentResponse.document[i].LastModifiedBy.Secondname);
-                                item.CreatedBy = string.Format(FirstNameLastNameFormat, m_responses.m_getDocumentResponse.document[i].CreatedBy.Firstname, m_responses.m_getDocumentResponse.document[i].CreatedBy.Secondname);
+                                if (m_responses.m_getDocumentResponse.document[i].LastModifiedBy != null)
+                                {
+                                    item.LastModifiedBy = string.Format(FirstNameLastNameFormat, m_responses.m_getDocumentResponse.document[i].LastModifiedBy.FirstName, m_responses.m_getDocumentResponse.document[i].LastModifiedBy.Secondname);
+                                }
+                                if (m_responses.m_getDocumentResponse.document[i].CreatedBy != null)
+                                {
+                                    item.CreatedBy = string.Format(FirstNameLastNameFormat, m_responses.m_getDocumentResponse.document[i].CreatedBy.Firstname, m_responses.m_getDocumentResponse.document[i].CreatedBy.Secondname);
+                                }
                                 if(m_responses.m_getDocumentResponse.document[i].SubmittedBy != null)
                                 {
                                     item.SubmittedBy = string.Format(FirstNameLastNameFormat, m_responses.m_getDocumentResponse.document[i].SubmittedBy.Firstname, m_responses.m_getDocumentResponse.document[i].SubmittedBy.Secondname);
@@ -129,8 +135,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             }
                             else
                             {
-                                item.LastModifiedBy = m_responses.m_getDocumentResponse.document[i].LastModifiedBy.FirstName + " " + m_responses.m_getDocumentResponse.document[i].LastModifiedBy.Secondname;
-                                item.CreatedBy = m_responses.m_getDocumentResponse.document[i].CreatedBy.Firstname + " " + m_responses.m_getDocumentResponse.document[i].CreatedBy.Secondname;
+                                if (m_responses.m_getDocumentResponse.document[i].LastModifiedBy != null)
+                                {
+                                    item.LastModifiedBy = m_responses.m_getDocumentResponse.document[i].LastModifiedBy.FirstName + " " + m_responses.m_getDocumentResponse.document[i].LastModifiedBy.Secondname;
+                                }
+                                if (m_responses.m_getDocumentResponse.document[i].CreatedBy != null)
+                                {
+                                    item.CreatedBy = m_responses.m_getDocumentResponse.document[i].CreatedBy.Firstname + " " + m_responses.m_getDocumentResponse.document[i].CreatedBy.Secondname;
+                                }
                                 if(m_responses.m_getDocumentResponse.document[i].SubmittedBy != null)
                                 {
                                     item.SubmittedBy = m_responses.m_getDocumentResponse.document[i].SubmittedBy.Firstname + " " + m_responses.m_getDocumentResponse.document[i].SubmittedBy.Secondname;
@@ -459,12 +471,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                         // IsPrivate is true only for the exact flag "T".
                         item.IsPrivate = m_responses.m_getDocumentResponse.document[i].IsPrivate == "T";
-                        // This is an unguarded add. A document id already in ServerObjectList,
-                        // from an earlier call or a duplicate in this response, makes
-                        // Dictionary.Add throw and ends the method.
+                        // A document id already in ServerObjectList, from an earlier call or a
+                        // duplicate in this response, is not added again.
                         lock (workspace.ServerObjectList)
                         {
-                            workspace.ServerObjectList.Add(item.CurrentID, item);
+                            if (!workspace.ServerObjectList.ContainsKey(item.CurrentID))
+                            {
+                                workspace.ServerObjectList.Add(item.CurrentID, item);
+                            }
                         }
                         if (item.HasNote)
                         {

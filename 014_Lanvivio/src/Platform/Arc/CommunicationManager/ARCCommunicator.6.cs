@@ -206,11 +206,20 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             // resource is empty, the names are joined with one space instead.
                             string format = Lanvivio.Common.ILResources.ILResources.GetString("FirstName_LastName_Format");
 
-                            mnADocument.LastModifiedOn = response.m_getDocumentResponse.document[i].LastModifiedOn.GetDateTime();
+                            if (response.m_getDocumentResponse.document[i].LastModifiedOn != null)
+                            {
+                                mnADocument.LastModifiedOn = response.m_getDocumentResponse.document[i].LastModifiedOn.GetDateTime();
+                            }
                             if (!string.IsNullOrEmpty(format))
                             {
-                                mnADocument.LastModifiedBy = string.Format(format, response.m_getDocumentResponse.document[i].LastModifiedBy.FirstName, response.m_getDocumentResponse.document[i].LastModifiedBy.Secondname);
-                                mnADocument.CreatedBy = string.Format(format, response.m_getDocumentResponse.document[i].CreatedBy.Firstname, response.m_getDocumentResponse.document[i].CreatedBy.Secondname);
+                                if (response.m_getDocumentResponse.document[i].LastModifiedBy != null)
+                                {
+                                    mnADocument.LastModifiedBy = string.Format(format, response.m_getDocumentResponse.document[i].LastModifiedBy.FirstName, response.m_getDocumentResponse.document[i].LastModifiedBy.Secondname);
+                                }
+                                if (response.m_getDocumentResponse.document[i].CreatedBy != null)
+                                {
+                                    mnADocument.CreatedBy = string.Format(format, response.m_getDocumentResponse.document[i].CreatedBy.Firstname, response.m_getDocumentResponse.document[i].CreatedBy.Secondname);
+                                }
                                 if (response.m_getDocumentResponse.document[i].SubmittedBy != null)
                                 {
                                     mnADocument.SubmittedBy = string.Format(format, response.m_getDocumentResponse.document[i].SubmittedBy.Firstname, response.m_getDocumentResponse.document[i].SubmittedBy.Secondname);
@@ -218,8 +227,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             }
                             else
                             {
-                                mnADocument.LastModifiedBy = response.m_getDocumentResponse.document[i].LastModifiedBy.FirstName + " " + response.m_getDocumentResponse.document[i].LastModifiedBy.Secondname;
-                                mnADocument.CreatedBy = response.m_getDocumentResponse.document[i].CreatedBy.Firstname + " " + response.m_getDocumentResponse.document[i].CreatedBy.Secondname;
+                                if (response.m_getDocumentResponse.document[i].LastModifiedBy != null)
+                                {
+                                    mnADocument.LastModifiedBy = response.m_getDocumentResponse.document[i].LastModifiedBy.FirstName + " " + response.m_getDocumentResponse.document[i].LastModifiedBy.Secondname;
+                                }
+                                if (response.m_getDocumentResponse.document[i].CreatedBy != null)
+                                {
+                                    mnADocument.CreatedBy = response.m_getDocumentResponse.document[i].CreatedBy.Firstname + " " + response.m_getDocumentResponse.document[i].CreatedBy.Secondname;
+                                }
                                 if (response.m_getDocumentResponse.document[i].SubmittedBy != null)
                                 {
                                     mnADocument.SubmittedBy = response.m_getDocumentResponse.document[i].SubmittedBy.Firstname + " " + response.m_getDocumentResponse.document[i].SubmittedBy.Secondname;
@@ -527,7 +542,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             mnADocument.OwnershipType = DocumentOwnershipType.Unidentified;
                         }
                         mnADocument.IsPrivate = (response.m_getDocumentResponse.document[i].IsPrivate == "T") ? true : false;
-                        workspace.ServerObjectList.Add(mnADocument.CurrentID, mnADocument);
+                        if (!workspace.ServerObjectList.ContainsKey(mnADocument.CurrentID))
+                        {
+                            workspace.ServerObjectList.Add(mnADocument.CurrentID, mnADocument);
+                        }
                         if (mnADocument.HasNote)
                         {
                             documentsWithNotes.Add(mnADocument.CurrentID);
