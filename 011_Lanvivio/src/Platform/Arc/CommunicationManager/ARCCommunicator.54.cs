@@ -401,14 +401,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     {
                         splashDatas.SplashPublicText = getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[0].SplashText;
                     }
-                    // The element at index 1 is read when the response holds a second entry;
-                    // each entry fills the text field matching its own type, whatever its
+                    // The element at index 1 is read when the response holds a second typed
+                    // entry; each entry fills the text field matching its own type, whatever its
                     // position.
-                    if (getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash.Length > 1 && getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[1].SplashType.ToUpper() == "PRIVATE")
+                    if (getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash.Length > 1 && getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[1].SplashType != null && getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[1].SplashType.ToUpper() == "PRIVATE")
                     {
                         splashDatas.SplashPrivateText = getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[1].SplashText;
                     }
-                    else if (getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash.Length > 1)
+                    else if (getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash.Length > 1 && getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[1].SplashType != null)
                     {
                         splashDatas.SplashPublicText = getWorkspaceSplashResponse.workspaceSplashGetResponse.WorkspaceSplash[1].SplashText;
                     }

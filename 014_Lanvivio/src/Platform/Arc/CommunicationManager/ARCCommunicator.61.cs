@@ -394,15 +394,18 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         outSplashData.SplashPublicText = response.workspaceSplashGetResponse.WorkspaceSplash[0].SplashText;
                     }
 
-                    // This branch reads two entries: each entry is routed by its own type, so if
+                    // A second typed entry, when present, is routed by its own type, so if
                     // both carry the same type the second one's text replaces the first.
-                    if (response.workspaceSplashGetResponse.WorkspaceSplash[1].SplashType.ToUpper() == SPLASH_TYPE_PRIVATE)
+                    if (response.workspaceSplashGetResponse.WorkspaceSplash.Length > 1 && response.workspaceSplashGetResponse.WorkspaceSplash[1] != null && response.workspaceSplashGetResponse.WorkspaceSplash[1].SplashType != null)
                     {
-                        outSplashData.SplashPrivateText = response.workspaceSplashGetResponse.WorkspaceSplash[1].SplashText;
-                    }
-                    else
-                    {
-                        outSplashData.SplashPublicText = response.workspaceSplashGetResponse.WorkspaceSplash[1].SplashText;
+                        if (response.workspaceSplashGetResponse.WorkspaceSplash[1].SplashType.ToUpper() == SPLASH_TYPE_PRIVATE)
+                        {
+                            outSplashData.SplashPrivateText = response.workspaceSplashGetResponse.WorkspaceSplash[1].SplashText;
+                        }
+                        else
+                        {
+                            outSplashData.SplashPublicText = response.workspaceSplashGetResponse.WorkspaceSplash[1].SplashText;
+                        }
                     }
                 }
                 else
@@ -478,6 +481,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             if (requestPro == null) requestPro = new RequestProperty();
             // The workspace id must be numeric, or long.Parse throws before any request is built.
             requestPro.WorkspaceId = long.Parse(workspace.getWorkSpaceID());
+            requestPro.FilePath = null;
 
             UpdateWorkspaceSplashRequest sampleRequest = new UpdateWorkspaceSplashRequest();
             WorkspaceSplashUpdateRequest request = new WorkspaceSplashUpdateRequest();
