@@ -165,7 +165,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // entries typed IMAGE are taken here.
                         int m_CurrentOrderNumber = int.Parse(m_Footer.FooterOrderNo);
 
-                        footerImageDatas[m_CurrentOrderNumber - 1].ImageId = long.Parse(m_Footer.ImageId);
+                        footerImageDatas[m_CurrentOrderNumber - 1].ImageId = string.IsNullOrEmpty(m_Footer.ImageId) ? 0 : long.Parse(m_Footer.ImageId);
 
                         footerImageDatas[m_CurrentOrderNumber - 1].OrderNumber = int.Parse(m_Footer.FooterOrderNo);
 
@@ -350,7 +350,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // later IMAGE entry with the same order replaces an earlier one.
                         int m_CurrentOrderNumber = int.Parse(m_Footer.FooterOrderNo);
 
-                        footerImageDatas[m_CurrentOrderNumber - 1].ImageId = long.Parse(m_Footer.ImageId);
+                        footerImageDatas[m_CurrentOrderNumber - 1].ImageId = string.IsNullOrEmpty(m_Footer.ImageId) ? 0 : long.Parse(m_Footer.ImageId);
 
                         footerImageDatas[m_CurrentOrderNumber - 1].OrderNumber = int.Parse(m_Footer.FooterOrderNo);
 
