@@ -57,11 +57,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             ARCResponse response = m_communicator.Invoke(courierRequest);
             Response.GetUpdateDeleteCourierAccountResponse resp = response as Response.GetUpdateDeleteCourierAccountResponse;
             Common.Courier.CourierExchangeAccount courierExcAccount = new Common.Courier.CourierExchangeAccount();
-            // Status and ExchangeName are copied from the input without a null check, so a null
-            // account passes the check above but throws here after the request has already been
-            // sent.
-            courierExcAccount.Status = account.Status;
-            courierExcAccount.ExchangeName = account.ExchangeName;
+            // Status, ExchangeName and, on success, ExchangeId are copied from the input only
+            // when an account was given.
+            if (account != null)
+            {
+                courierExcAccount.Status = account.Status;
+                courierExcAccount.ExchangeName = account.ExchangeName;
+            }
             courierExcAccount.Owner = new Common.Courier.CourierExchangeOwner();
             // A typed response carries the per-account outcome; only status code "200" counts as a
             // successful removal, and only then is the ExchangeId copied back.
@@ -70,7 +72,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 #region Errors
                 if (resp.courierAccountResponse.Status.code == "200")
                 {
-                    courierExcAccount.ExchangeId = account.ExchangeId;
+                    if (account != null)
+                    {
+                        courierExcAccount.ExchangeId = account.ExchangeId;
+                    }
                 }
                 else
                 {
@@ -114,8 +119,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             {
                 foreach (Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject.CourierBusinessGroup busiGrp in response.courierAccountResponse.BusinessGroups)
                 {
-                    // The inner account list has no null check, so a business group returned
-                    // without accounts throws here.
+                    // A business group returned without accounts is skipped.
+                    if (busiGrp.CourierAccount == null)
+                    {
+                        continue;
+                    }
                     foreach (SerializeClass.CourierAccount courierAccount in busiGrp.CourierAccount)
                     {
                         Common.Courier.CourierExchangeAccount courierExcAccount = new Common.Courier.CourierExchangeAccount();
@@ -200,6 +208,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     Utilities.Exceptions.WSBCommunicationException e = new Lanvivio.Common.Utilities.Exceptions.WSBCommunicationException(response.failureResponse.m_status.message);
                     w3CrmPolicy.ErrorDesc = response.failureResponse.m_status.message;
                     w3CrmPolicy.ErrorCode = Utilities.CommonUtilities.ConvertWSBErrorCode(response.failureResponse.m_status.code, response.failureResponse.m_status.subcode, Utilities.ErrorCodeDestination.GUI);
+                    crmCouerPolicy.Add(w3CrmPolicy);
                     Utilities.Exceptions.ILCException.HandleException(e);
                 }
             }
