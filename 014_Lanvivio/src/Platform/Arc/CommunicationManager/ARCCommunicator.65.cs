@@ -568,8 +568,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             deal.DealDetails.PrimaryBorrowerId = dealEntity.PrimaryBorrowerId;
             deal.DealDetails.PrimaryBorrowerName = dealEntity.PrimaryBorrowerName;
             deal.DealDetails.InternalArranger = new Lanvivio.Common.BusinessObject.DMSDealInternalArranger();
-            deal.DealDetails.InternalArranger.UnderwrittenValue = dealEntity.InternalArranger.UnderwrittenValue;
-            deal.DealDetails.InternalArranger.Titles = dealEntity.InternalArranger.Titles;
+            if (dealEntity.InternalArranger != null)
+            {
+                deal.DealDetails.InternalArranger.UnderwrittenValue = dealEntity.InternalArranger.UnderwrittenValue;
+                deal.DealDetails.InternalArranger.Titles = dealEntity.InternalArranger.Titles;
+            }
             // A null or empty arranger list leaves the local ArrangerList unset. The same applies
             // to FeeDetails below.
             if (dealEntity.ArrangerList != null)
