@@ -271,22 +271,22 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // A missing or empty item array leaves the result null.
                     if (trancheAllocationResponse.getTrancheAllocationResponse.TrancheAllocationItems != null && trancheAllocationResponse.getTrancheAllocationResponse.TrancheAllocationItems.Length > 0)
                     {
-                        // The result variable is reassigned on every pass, so when the service
-                        // returns several items only the last one is returned.
+                        // Every pass adds to the same result, so when the service returns several
+                        // items the investor allocations of all of them are returned.
                         foreach (TrancheAllocationItem trancheAllocationItem in trancheAllocationResponse.getTrancheAllocationResponse.TrancheAllocationItems)
                         {
-                            TrancheAllocation trancheAllocationTemp = new TrancheAllocation();
+                            TrancheAllocation trancheAllocationTemp = trancheAllocation ?? new TrancheAllocation();
                             // Each allocation is tied to the current deal group and to the tranche
                             // passed in, not to anything in the response.
                             trancheAllocationTemp.DMSDealGroup = Context.currentContext.User.GetDealGroup() as DealGroup;
                             trancheAllocationTemp.Parent = tranche;
 
-                            trancheAllocationTemp.DMSTrancheAllocationItem = new DMSTrancheAllocation();
-                            // When an item has no investor allocations, the returned
+                            trancheAllocationTemp.DMSTrancheAllocationItem = trancheAllocationTemp.DMSTrancheAllocationItem ?? new DMSTrancheAllocation();
+                            // When no item has investor allocations, the returned
                             // DMSTrancheAllocationItem has a null InvestorAllocation list.
                             if (trancheAllocationItem.InvestorAllocationItems != null)
                             {
-                                List<DMSInvestorAllocation> dmsInvestorAllocationList = new List<DMSInvestorAllocation>();
+                                List<DMSInvestorAllocation> dmsInvestorAllocationList = new List<DMSInvestorAllocation>(trancheAllocationTemp.DMSTrancheAllocationItem.InvestorAllocation ?? new List<DMSInvestorAllocation>());
                                 foreach (InvestorAllocation investorAllocationItem in trancheAllocationItem.InvestorAllocationItems)
                                 {
                                     DMSInvestorAllocation dmsInvestorAllocation = new DMSInvestorAllocation()

@@ -298,17 +298,17 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                     foreach (TrancheAllocationItem trancheAllocationItem in response.getTrancheAllocationResponse.TrancheAllocationItems)
                     {
-                        TrancheAllocation item = new TrancheAllocation();
+                        TrancheAllocation item = trancheAllocation ?? new TrancheAllocation();
                         // The "as" cast gives null when the user's deal group is not a
                         // Lanvivio.Platform.ObjectImpl.DealGroup.
                         item.DMSDealGroup = Context.currentContext.User.GetDealGroup() as Lanvivio.Platform.ObjectImpl.DealGroup;
                         item.Parent = tranche;
-                        item.DMSTrancheAllocationItem = new DMSTrancheAllocation();
+                        item.DMSTrancheAllocationItem = item.DMSTrancheAllocationItem ?? new DMSTrancheAllocation();
                         // With no investor items, InvestorAllocation on the new
                         // DMSTrancheAllocation is left unset, not empty.
                         if (trancheAllocationItem.InvestorAllocationItems != null)
                         {
-                            List<DMSInvestorAllocation> dMSInvestorAllocations = new List<DMSInvestorAllocation>();
+                            List<DMSInvestorAllocation> dMSInvestorAllocations = new List<DMSInvestorAllocation>(item.DMSTrancheAllocationItem.InvestorAllocation ?? new List<DMSInvestorAllocation>());
                             foreach (Lanvivio.Communicator.ARC.SerializedClass.CommonSerializeClass.InvestorAllocation investorAllocation in trancheAllocationItem.InvestorAllocationItems)
                             {
                                 DMSInvestorAllocation dMSInvestorAllocation = new DMSInvestorAllocation()
