@@ -142,8 +142,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             }
 
             // Commands are only finalised from the response body when it carries at least one
-            // tranche item. If the body is present but has no items, no command here is given an
-            // end time or a final status and each stays in process.
+            // tranche item. If the body is present but has no items, every command is marked as
+            // failed with whatever code and message were recorded, as in update.
             if (createTrancheAllocationResponse != null && createTrancheAllocationResponse.createInvestorAllocationResponse != null)
             {
                 if (createTrancheAllocationResponse.createInvestorAllocationResponse.TrancheAllocationResponseItems != null && createTrancheAllocationResponse.createInvestorAllocationResponse.TrancheAllocationResponseItems.Length > 0)
@@ -217,6 +217,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             }
                         }
                     }
+                }
+                else
+                {
+                    SetCreateTrancheAllocationCommandsErrorOut(syncCreateTrancheAllocationCmds, strErrorCode, strMessage);
                 }
 
             }
@@ -461,7 +465,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             }
             // If the response body is present but has no tranche items, every command is marked as
             // failed with whatever code and message were recorded, which may be empty, and the
-            // method returns. Create does not do this.
+            // method returns.
             if (updateTrancheAllocationResponse != null && updateTrancheAllocationResponse.updateTrancheAllocatioResponse != null)
             {
                 if (updateTrancheAllocationResponse.updateTrancheAllocatioResponse.TrancheAllocationResponseItems != null && updateTrancheAllocationResponse.updateTrancheAllocatioResponse.TrancheAllocationResponseItems.Count() > 0)

@@ -115,7 +115,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             }
             #endregion catch
             // Commands are settled from the response only when it carries allocation items; with
-            // an empty item list nothing is set here, and the commands stay in Processing.
+            // an empty item list every command is marked as failed.
             if (resp != null && resp.createInvestorAllocationResponse != null)
             {
                 if (resp.createInvestorAllocationResponse.TrancheAllocationResponseItems != null && resp.createInvestorAllocationResponse.TrancheAllocationResponseItems.Length > 0)
@@ -169,6 +169,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             }
                         }
                     }
+                }
+                else
+                {
+                    SetCreateTrancheAllocationCommandsErrorOut(syncCreateTrancheAllocationCmds, errorCode, errorMsg);
                 }
             }
             else
@@ -274,7 +278,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
 
                     //if investor allocation is not association to a task/deal but as a view, populate owner UserId from the Dms object
-                    if (!deal.DealDetails.IsJbr)
+                    if (deal == null || !deal.DealDetails.IsJbr)
                     {
                         investorAllocation.OwnerUserId = investorAllocationItem.OwnerUserId;
                     }
