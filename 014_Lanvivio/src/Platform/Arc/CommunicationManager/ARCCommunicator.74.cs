@@ -808,7 +808,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // missing part leaves a leading or trailing space.
                     json = json + "\"recipientName\": " + JsonConvert.ToString(shippingFirstName + " " + shippingLastName) + ",";
                     json = json + "\"countryId\": " + FormatJsonNumber(shippingCountryId) + ",";
-                    json = json + "\"companyName\": " + JsonConvert.ToString(shippingCompany) + ",";
+                    json = json + "\"companyName\": " + JsonConvert.ToString(shippingCompany);
                     if (Context.currentContext != null && Context.currentContext.User != null)
                     {
                         // The recipient's user id is looked up by email in the local workspace,
@@ -819,7 +819,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             IWorkspaceUser workspaceUser = workSpace.GetWorkspaceUser(recipientEmail);
                             if (workspaceUser != null)
                             {
-                                json = json + "\"recipientUserId\": " + JsonConvert.ToString(Convert.ToString(workspaceUser.UserID));
+                                json = json + ",\"recipientUserId\": " + JsonConvert.ToString(Convert.ToString(workspaceUser.UserID));
                             }
                         }
                     }
