@@ -197,7 +197,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                         
                     }
-                    json += "},";
+                    json = json.TrimEnd(',') + "},";
                     if (!string.IsNullOrEmpty(viewpointUserIAMId))
                     {
                         json += "\"userId\": " + ToJsonStringLiteral(viewpointUserIAMId) + ",";
