@@ -248,8 +248,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 										}
 										syncCreateDoc.Progress = 100;
 										syncCreateDoc.NewItemName = syncCreateDoc.Document.Name;
-										break;
 									}
+									break;
 								}
 								Thread.Sleep(30000);
 							}
@@ -270,6 +270,19 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 						ILCException.HandleException(cwsbException, LogMessageType.ERROR);
 						err_code = cwsbException.ErrorCode;
 						err_msg = cwsbException.Message;
+						if (syncCreateDoc != null)
+						{
+							syncCreateDoc.EndDateTime = System.DateTime.Now;
+							syncCreateDoc.Message = err_msg;
+							syncCreateDoc.ErrorReason = err_msg;
+							syncCreateDoc.setStatus(SyncCommandStatus.Error);
+							if (string.IsNullOrEmpty(cwsbException.ErrorCode) == false)
+							{
+								syncCreateDoc.WSBErrorCode = cwsbException.ErrorCode;
+							}
+							syncCreateDoc.Progress = 100;
+							syncCreateDoc.NewItemName = syncCreateDoc.Document.Name;
+						}
 					}
 					catch (ILCBaseApplicationException bcwsbException)
 					{
@@ -302,6 +315,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 					{
 						ILCException.HandleException(exception, LogMessageType.ERROR);
 						err_msg = exception.Message;
+						if (syncCreateDoc != null)
+						{
+							syncCreateDoc.EndDateTime = System.DateTime.Now;
+							syncCreateDoc.Message = err_msg;
+							syncCreateDoc.ErrorReason = err_msg;
+							syncCreateDoc.setStatus(SyncCommandStatus.Error);
+							syncCreateDoc.Progress = 100;
+							syncCreateDoc.NewItemName = syncCreateDoc.Document.Name;
+						}
 					}
 					finally
 					{

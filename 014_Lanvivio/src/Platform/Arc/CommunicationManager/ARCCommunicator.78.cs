@@ -321,9 +321,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 							// Gives the server a moment before the first status check; after that,
 							// each pass of the loop waits 15 seconds.
 							System.Threading.Thread.Sleep(2000);
-							// Leaves only on status "C" (success) or "F" (failure), compared
-							// without regard to case. Any other status, a null response, or a
-							// failure response with errors loops again, so an upload the server
+							// Leaves on status "C" (success) or "F" (failure), compared
+							// without regard to case, or on a failure response with errors. Any
+							// other status or a null response loops again, so an upload the server
 							// never finalizes is polled forever.
 							while (true)
 							{
@@ -357,11 +357,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 									}
 									else if (string.Compare(iLPGetDocChunkingStatusResponse.geDocChunkingStatusSerializedResponse.RequestStatus, "F", true) == 0)
 									{
-										// This failure path sets only the error code and leaves
-										// the status, end time and message as they were.
+										// This failure path sets the error code, status and end
+										// time and leaves the message as it was.
 										if (iLPGetDocChunkingStatusResponse.failureResponse != null)
 										{
 											syncCreateDoc.WSBErrorCode = errorCode = CommonUtilities.ConvertWSBErrorCode(iLPGetDocChunkingStatusResponse.failureResponse.m_status.code, iLPGetDocChunkingStatusResponse.failureResponse.m_status.subcode, ErrorCodeDestination.Client);
+											syncCreateDoc.EndDateTime = DateTime.Now;
+											syncCreateDoc.Progress = 100;
+											syncCreateDoc.NewItemName = syncCreateDoc.Document.Name;
+											syncCreateDoc.setStatus(SyncCommandStatus.SyncError);
 											break;
 										}
 										else if (!string.IsNullOrEmpty(iLPGetDocChunkingStatusResponse.geDocChunkingStatusSerializedResponse.ErrorMessage) && !string.IsNullOrEmpty(iLPGetDocChunkingStatusResponse.geDocChunkingStatusSerializedResponse.ErrorCode))
@@ -393,23 +397,46 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 								else if (iLPGetDocChunkingStatusResponse != null && iLPGetDocChunkingStatusResponse.failureResponse != null && iLPGetDocChunkingStatusResponse.failureResponse.errors != null && iLPGetDocChunkingStatusResponse.failureResponse.errors.Length != 0)
 								{
 									ILCLogging.HandleLogging("End file chunking failed - " + syncCreateDoc.Document.Name, LogMessageType.knownErrors, LogMessagePriority.Low);
-									if (iLPEndDocChunkingResponse != null && iLPEndDocChunkingResponse.failureResponse != null && iLPEndDocChunkingResponse.failureResponse.m_status != null)
+									if (iLPGetDocChunkingStatusResponse.failureResponse.m_status != null)
 									{
 										syncCreateDoc.EndDateTime = DateTime.Now;
-										syncCreateDoc.Message = iLPEndDocChunkingResponse.failureResponse.m_status.message;
-										syncCreateDoc.ErrorReason = iLPEndDocChunkingResponse.failureResponse.m_status.message;
+										syncCreateDoc.Message = iLPGetDocChunkingStatusResponse.failureResponse.m_status.message;
+										syncCreateDoc.ErrorReason = iLPGetDocChunkingStatusResponse.failureResponse.m_status.message;
 										syncCreateDoc.setStatus(SyncCommandStatus.SyncError);
-										if (!String.IsNullOrEmpty(iLPEndDocChunkingResponse.failureResponse.m_status.code))
+										if (!String.IsNullOrEmpty(iLPGetDocChunkingStatusResponse.failureResponse.m_status.code))
 										{
-											syncCreateDoc.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(iLPEndDocChunkingResponse.failureResponse.m_status.code, iLPEndDocChunkingResponse.failureResponse.m_status.subcode, ErrorCodeDestination.Client);
+											syncCreateDoc.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(iLPGetDocChunkingStatusResponse.failureResponse.m_status.code, iLPGetDocChunkingStatusResponse.failureResponse.m_status.subcode, ErrorCodeDestination.Client);
 										}
 										syncCreateDoc.Progress = 100;
 										syncCreateDoc.NewItemName = syncCreateDoc.Document.Name;
 									}
+									break;
 								}
 								// Poll interval after a response that did not finish.
 								System.Threading.Thread.Sleep(15000);
 							}
+						}
+						else
+						{
+							syncCreateDoc.EndDateTime = DateTime.Now;
+							syncCreateDoc.setStatus(SyncCommandStatus.SyncError);
+							if (iLPEndDocChunkingResponse != null && iLPEndDocChunkingResponse.failureResponse != null && iLPEndDocChunkingResponse.failureResponse.m_status != null)
+							{
+								syncCreateDoc.Message = iLPEndDocChunkingResponse.failureResponse.m_status.message;
+								syncCreateDoc.ErrorReason = iLPEndDocChunkingResponse.failureResponse.m_status.message;
+								if (!String.IsNullOrEmpty(iLPEndDocChunkingResponse.failureResponse.m_status.code))
+								{
+									syncCreateDoc.WSBErrorCode = CommonUtilities.ConvertWSBErrorCode(iLPEndDocChunkingResponse.failureResponse.m_status.code, iLPEndDocChunkingResponse.failureResponse.m_status.subcode, ErrorCodeDestination.Client);
+								}
+							}
+							else
+							{
+								syncCreateDoc.WSBErrorCode = errorCode = CommonUtilities.ConvertWSBErrorCode("IL_ARC_400_0_0_0", "IL_ARC_400_0_0_0", ErrorCodeDestination.Client);
+								syncCreateDoc.Message = ILResources.GetString(syncCreateDoc.WSBErrorCode);
+								syncCreateDoc.ErrorReason = ILResources.GetString(syncCreateDoc.WSBErrorCode);
+							}
+							syncCreateDoc.Progress = 100;
+							syncCreateDoc.NewItemName = syncCreateDoc.Document.Name;
 						}
 						ILCException.HandleException(new SystemException("Completed Finalization For - " + mnADocument.SysFilePath));
 					}
@@ -418,8 +445,19 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 						ILCException.HandleException(ex, LogMessageType.knownErrors);
 						errorCode = ex.ErrorCode;
 						errorMessage = ex.Message;
-
-
+						if (syncCreateDoc != null)
+						{
+							syncCreateDoc.EndDateTime = DateTime.Now;
+							syncCreateDoc.Message = errorMessage;
+							syncCreateDoc.ErrorReason = errorMessage;
+							syncCreateDoc.setStatus(SyncCommandStatus.SyncError);
+							if (!string.IsNullOrEmpty(ex.ErrorCode))
+							{
+								syncCreateDoc.WSBErrorCode = ex.ErrorCode;
+							}
+							syncCreateDoc.Progress = 100;
+							syncCreateDoc.NewItemName = syncCreateDoc.Document.Name;
+						}
 					}
 					catch (ILCBaseApplicationException ilcEx)
 					{
@@ -456,7 +494,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 					{
 						ILCException.HandleException(exc, LogMessageType.knownErrors);
 						errorMessage = exc.Message;
-
+						if (syncCreateDoc != null)
+						{
+							syncCreateDoc.EndDateTime = DateTime.Now;
+							syncCreateDoc.Message = errorMessage;
+							syncCreateDoc.ErrorReason = errorMessage;
+							syncCreateDoc.setStatus(SyncCommandStatus.SyncError);
+							syncCreateDoc.Progress = 100;
+							syncCreateDoc.NewItemName = syncCreateDoc.Document.Name;
+						}
 					}
 					finally
 					{
