@@ -300,6 +300,18 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         for (int iRetry = 0; iRetry < MaximumNumberOfRollbackRetry; iRetry++)
                         {
                             List<ServerReport> serverReports = workspaceAggregator(syncCmds);
+                            if (serverReports.Count > 0 && serverReports[0].AggResponse == null)
+                            {
+                                foreach (SyncCommand command in syncCmds)
+                                {
+                                    command.setStatus(SyncCommandStatus.FAILURE);
+                                    command.Progress = 100;
+                                    command.ErrorReason = serverReports[0].ErrorMessage;
+                                    command.EndDateTime = DateTime.Now;
+                                }
+                                syncCmds = new List<SyncCommand>();
+                                break;
+                            }
                             // Assumes one server report; an empty list from a failed aggregator
                             // call throws here and ends up in the generic catch below.
                             response = ExtractResponse(serverReports[0].AggResponse);
