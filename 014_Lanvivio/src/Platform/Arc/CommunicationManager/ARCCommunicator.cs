@@ -418,6 +418,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 targetEntity.Type = EntityType.FOLDER;
                 targetEntity.Id = mnaDocument.ParentID;
                 target.m_entityId = targetEntity;
+                documentCreate.destination = target;
 
                 documentData.m_indexNumber = mnaDocument.Indexer.Index;
                 // Placeholders keep their full name; other documents lose their file extension,
