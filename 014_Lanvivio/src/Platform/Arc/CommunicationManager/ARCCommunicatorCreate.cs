@@ -435,6 +435,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                         //// call Move Document which has type of AbstractDocument
                         AbstractDocument cDocument = syncDocumentCmd.Document;
+                        moveDocResponse = null;
+                        L_ErrCode = string.Empty;
                         try
                         {
                             moveDocResponse = moveDocument(cDocument); // Execute the SRs and Storing the response returned
