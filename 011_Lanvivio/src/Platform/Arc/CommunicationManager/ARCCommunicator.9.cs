@@ -88,7 +88,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // Values are stored only when the user has none yet. Calling this again
                         // will not overwrite invalid MIME types already set, even if the server
                         // has changed them.
-                        if (!string.IsNullOrEmpty(strMimeTypes) && (Context.currentContext.User.InvalidMimeTypes == null ||
+                        if (!string.IsNullOrEmpty(strMimeTypes) && Context.currentContext.User != null && (Context.currentContext.User.InvalidMimeTypes == null ||
                             Context.currentContext.User.InvalidMimeTypes.Length == 0))
                         {
                             // The MIME types are stored upper-cased, so any comparison against
@@ -101,7 +101,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         var DOWNLOAD_DOMAIN_TO_APPND = systemSettingResponse.m_SystemSettingResponse.Settings[i].Value.ToUpper().Trim();
                         // Upper-cased and comma-split with no trimming of each item, so "a, b"
                         // yields " B" with a leading space.
-                        if (!string.IsNullOrEmpty(DOWNLOAD_DOMAIN_TO_APPND) && (Context.currentContext.User.AllowableDownloadDomainClients == null ||
+                        if (!string.IsNullOrEmpty(DOWNLOAD_DOMAIN_TO_APPND) && Context.currentContext.User != null && (Context.currentContext.User.AllowableDownloadDomainClients == null ||
                             Context.currentContext.User.AllowableDownloadDomainClients.Count == 0))
                         {
                             Context.currentContext.User.AllowableDownloadDomainClients = DOWNLOAD_DOMAIN_TO_APPND.Split(',').ToList<string>();
@@ -112,7 +112,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         var DOWNLOAD_URL_TO_APPND = systemSettingResponse.m_SystemSettingResponse.Settings[i].Value.ToUpper().Trim();
                         // The download domain is set only once. A domain already on the user is
                         // kept, and the stored value is upper-cased.
-                        if (!string.IsNullOrEmpty(DOWNLOAD_URL_TO_APPND) && string.IsNullOrEmpty(Context.currentContext.User.DownloadDomain))
+                        if (!string.IsNullOrEmpty(DOWNLOAD_URL_TO_APPND) && Context.currentContext.User != null && string.IsNullOrEmpty(Context.currentContext.User.DownloadDomain))
                         {
                             Context.currentContext.User.DownloadDomain = DOWNLOAD_URL_TO_APPND;
                         }
@@ -120,7 +120,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     else if (systemSettingResponse.m_SystemSettingResponse.Settings[i].Name.ToUpper().Trim() == DOWNLOAD_URL)
                     {
                         var DOWNLOAD_IPS = systemSettingResponse.m_SystemSettingResponse.Settings[i].Value.ToUpper().Trim();
-                        if (!string.IsNullOrEmpty(DOWNLOAD_IPS) && (Context.currentContext.User.DownloadURLs == null ||
+                        if (!string.IsNullOrEmpty(DOWNLOAD_IPS) && Context.currentContext.User != null && (Context.currentContext.User.DownloadURLs == null ||
                             Context.currentContext.User.DownloadURLs.Count == 0))
                         {
                             Context.currentContext.User.DownloadURLs = DOWNLOAD_IPS.Split(',').ToList<string>();
@@ -128,11 +128,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                     else if (systemSettingResponse.m_SystemSettingResponse.Settings[i].Name.ToUpper().Trim() == ENABLE_MULTI_THREAD_DOWNLOAD)
                     {
-                        var strMultiThreadDownload = systemSettingResponse.m_SystemSettingResponse.Settings[i].Value.ToUpper().Trim();
-                        // Multi-thread download uses the same rule as IRM: anything but "F"
-                        // enables it. This branch does not check User for null, unlike the
-                        // long-folder-name branches.
-                        Context.currentContext.User.EnableMultiThreadDownload = strMultiThreadDownload == "F" ? false : true;
+                        if (systemSettingResponse.m_SystemSettingResponse.Settings[i].Value != null && Context.currentContext.User != null)
+                        {
+                            var strMultiThreadDownload = systemSettingResponse.m_SystemSettingResponse.Settings[i].Value.ToUpper().Trim();
+                            // Multi-thread download uses the same rule as IRM: anything but "F"
+                            // enables it.
+                            Context.currentContext.User.EnableMultiThreadDownload = strMultiThreadDownload == "F" ? false : true;
+                        }
 
                     }
                 }

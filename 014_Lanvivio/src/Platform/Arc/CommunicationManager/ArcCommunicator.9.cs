@@ -218,7 +218,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         string invalidMIMEs = objSystemSettingResponse.m_SystemSettingResponse.Settings[i].Value.ToUpper().Trim();
                         // Applied only when the user has no list yet, so a list already set is
                         // never overwritten. Values are upper-cased before splitting on ';'.
-                        if (!string.IsNullOrEmpty(invalidMIMEs) && (Context.currentContext.User.InvalidMimeTypes == null || Context.currentContext.User.InvalidMimeTypes.Length == 0))
+                        if (!string.IsNullOrEmpty(invalidMIMEs) && Context.currentContext.User != null && (Context.currentContext.User.InvalidMimeTypes == null || Context.currentContext.User.InvalidMimeTypes.Length == 0))
                         {
                             Context.currentContext.User.InvalidMimeTypes = invalidMIMEs.Split(';');
                         }
@@ -228,7 +228,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         string allowableDomainClients = objSystemSettingResponse.m_SystemSettingResponse.Settings[i].Value.ToUpper().Trim();
                         // Fills the client list only when it is empty or null; entries are
                         // upper-cased and split on ','.
-                        if (!String.IsNullOrEmpty(allowableDomainClients) && (Context.currentContext.User.AllowableDownloadDomainClients == null ||
+                        if (!String.IsNullOrEmpty(allowableDomainClients) && Context.currentContext.User != null && (Context.currentContext.User.AllowableDownloadDomainClients == null ||
                             Context.currentContext.User.AllowableDownloadDomainClients.Count == 0))
                         {
                             Context.currentContext.User.AllowableDownloadDomainClients = allowableDomainClients.Split(',').ToList<string>();
@@ -239,7 +239,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         string downloadDomain = objSystemSettingResponse.m_SystemSettingResponse.Settings[i].Value.ToUpper().Trim();
                         // Only the first non-empty domain is kept; a later setting does not
                         // replace one already set.
-                        if (!String.IsNullOrEmpty(downloadDomain) && String.IsNullOrEmpty(Context.currentContext.User.DownloadDomain))
+                        if (!String.IsNullOrEmpty(downloadDomain) && Context.currentContext.User != null && String.IsNullOrEmpty(Context.currentContext.User.DownloadDomain))
                         {
                             Context.currentContext.User.DownloadDomain = downloadDomain;
                         }
@@ -247,7 +247,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     else if (objSystemSettingResponse.m_SystemSettingResponse.Settings[i].Name.ToUpper().Trim() == DOWNLOAD_URL)
                     {
                         string downloadUrls = objSystemSettingResponse.m_SystemSettingResponse.Settings[i].Value.ToUpper().Trim();
-                        if (!String.IsNullOrEmpty(downloadUrls) && (Context.currentContext.User.DownloadURLs == null ||
+                        if (!String.IsNullOrEmpty(downloadUrls) && Context.currentContext.User != null && (Context.currentContext.User.DownloadURLs == null ||
                             Context.currentContext.User.DownloadURLs.Count == 0))
                         {
                             Context.currentContext.User.DownloadURLs = downloadUrls.Split(',').ToList<string>();
@@ -255,9 +255,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                     else if (objSystemSettingResponse.m_SystemSettingResponse.Settings[i].Name.ToUpper().Trim() == ENABLE_MULTI_THREAD_DOWNLOAD)
                     {
-                        string multithreadEnable = objSystemSettingResponse.m_SystemSettingResponse.Settings[i].Value.ToUpper().Trim();
-                        // Only "F" disables multi-threaded download; anything else enables it.
-                        Context.currentContext.User.EnableMultiThreadDownload = multithreadEnable == "F" ? false : true;
+                        if (!string.IsNullOrEmpty(objSystemSettingResponse.m_SystemSettingResponse.Settings[i].Value) && Context.currentContext.User != null)
+                        {
+                            string multithreadEnable = objSystemSettingResponse.m_SystemSettingResponse.Settings[i].Value.ToUpper().Trim();
+                            // Only "F" disables multi-threaded download; anything else enables it.
+                            Context.currentContext.User.EnableMultiThreadDownload = multithreadEnable == "F" ? false : true;
+                        }
                     }
                 }
             }
