@@ -407,6 +407,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // plus three retries before the failure is thrown.
                     if (p_retryCount < currentMaxRetryCount)
                     {
+                        if (eWebException.Response != null)
+                        {
+                            eWebException.Response.Close();
+                        }
                         if (string.Compare(BusinessConfiguration.GetConfigurationValue("ClientName"), "MELTEVEL", true) == 0)
                         {
                             // Waits grow with the square of the attempt, scaled by the interval in
@@ -539,7 +543,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     CommunicatorUtility.AddResponseHeaders(hResponse, arcResponse);
                     // A download response keeps its connection open because the caller still reads
                     // from DataStream; closing here would cut the download short.
-                    if (arcResponse != null && arcResponse.DataStream != null && !p_request.IsDownloadContentRequest)
+                    if (!p_request.IsDownloadContentRequest)
                     {
                         //DO Not close Connection for Download Request
                         if (hRequest != null)
