@@ -2,6 +2,7 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
 using System;
+using System.Net;
 using System.Text;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager.Request
@@ -50,15 +51,16 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             postData.Append(HTTP_STATUS + p_request.HttpStatus.ToString());
             // CsfToken is appended as is, so it has to carry its own leading ampersand and key.
             if (!string.IsNullOrEmpty(this.CsfToken)) postData.Append(this.CsfToken);
-            // The XML is appended without URL encoding, unlike the group, tree, notes and freeze
-            // requests.
-            postData.Append(XML_STRING + p_request.Xml);
+            // The XML is URL encoded, like the group, tree, notes and freeze requests.
+            postData.Append(XML_STRING + WebUtility.UrlEncode(p_request.Xml));
             postData.Append(METHOD + HTTPTransferMethod.DELETE.ToString());
 
-            // The body is loaded before logging, so the log shows exactly what was sent.
+            // The body is loaded before logging; the log shows what was sent, without the token.
             LoadBytes(postData.ToString());
+            string logData = postData.ToString();
+            if (!string.IsNullOrEmpty(this.CsfToken)) logData = logData.Replace(this.CsfToken, string.Empty);
             Logging.ILCLogging.HandleLogging("API - " + this.m_url + System.Environment.NewLine
-                + "XML - " + postData.ToString(), LogMessageType.APIRequest, LogMessagePriority.Low);
+                + "XML - " + logData, LogMessageType.APIRequest, LogMessagePriority.Low);
         }
 
         /// <summary>
