@@ -32,8 +32,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             // HttpStatus is always F for this request.
             data.Append(HTTPSTATUS + "F");
             if (!string.IsNullOrEmpty(this.CsfToken)) data.Append(this.CsfToken);
-            // The XML is sent without encoding and is left out of the log line.
-            data.Append(XML_STRING + xml);
+            // The XML is form-encoded and is left out of the log line.
+            data.Append(XML_STRING + System.Net.WebUtility.UrlEncode(xml));
             data.Append(METHOD + HTTPTransferMethod.DELETE.ToString());
 
             LoadBytes(data.ToString());
