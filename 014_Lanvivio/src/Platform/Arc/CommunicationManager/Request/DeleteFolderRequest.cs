@@ -46,9 +46,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             postData.Append(CLIENT + ConnectionParameters.GetClientId());
             postData.Append(PROVIDE_CONTEXT + p_request.ProvideContext.ToString());
             postData.Append(HTTP_STATUS + p_request.HttpStatus.ToString());
-            // The XML goes into the body unencoded, so characters such as ampersands in it would
+            // The XML is form-encoded so that characters such as ampersands in it do not
             // split the form fields.
-            postData.Append(XML_STRING + p_request.Xml);
+            postData.Append(XML_STRING + System.Net.WebUtility.UrlEncode(p_request.Xml));
             postData.Append(METHOD + HTTPTransferMethod.DELETE.ToString());
             // Here the token is added after the method field, so field order differs from the
             // document delete; the fields are matched by name.
@@ -58,7 +58,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
 
             LoadBytes(postData.ToString());
             Logging.ILCLogging.HandleLogging("API - " + this.m_url + System.Environment.NewLine
-                + "XML - " + postData.ToString(), LogMessageType.APIRequest, LogMessagePriority.Low);
+                + "XML - " + (string.IsNullOrEmpty(this.CsfToken) ? postData.ToString() : postData.ToString().Replace(this.CsfToken, string.Empty)), LogMessageType.APIRequest, LogMessagePriority.Low);
         }
 
         public override string URI
