@@ -68,7 +68,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
 
             LoadBytes(postData.ToString());
             Logging.ILCLogging.HandleLogging("API - " + this.m_url + System.Environment.NewLine
-                + "XML - " + postData.ToString(), LogMessageType.APIRequest, LogMessagePriority.Low);
+                + "XML - " + (string.IsNullOrEmpty(this.CsfToken) ? postData.ToString() : postData.ToString().Replace(this.CsfToken, string.Empty)), LogMessageType.APIRequest, LogMessagePriority.Low);
 
         }
 
