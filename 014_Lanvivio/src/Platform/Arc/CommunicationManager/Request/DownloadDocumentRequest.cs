@@ -97,6 +97,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
             string logData = data.ToString();
             if (!string.IsNullOrEmpty(this.TempSessionToken))
                 logData = logData.Replace(this.TempSessionToken, "****");
+            if (!string.IsNullOrEmpty(seesionId))
+                logData = logData.Replace(seesionId, "****");
             ILCLogging.HandleLogging("API - " + m_url + System.Environment.NewLine
                 + "XML - " + logData, LogMessageType.APIRequest, LogMessagePriority.Low);
         }
