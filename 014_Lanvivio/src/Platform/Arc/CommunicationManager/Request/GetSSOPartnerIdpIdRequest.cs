@@ -26,7 +26,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Request
                 var randomSaltString = CommonUtilities.GenerateRandomStringForSSO(10);
                 // The hash covers only the client id and salt in the suffix. The email parameter
                 // is appended afterwards and is not part of the hashed text.
-                var getPartnerIdPURI = BaseAddress + GET_SSO_PARTNERIDPID_URI_PREFIX + string.Format(GET_SSO_PARTNERIDPID_URI_SUFFIX, ConnectionParameters.GetClientId(),randomSaltString) + string.Format(GET_SSO_EMAIL_SUFFIX, EmailAddress)+string.Format(HASH,GeneratePBKDF2Hash(randomSaltString));
+                var getPartnerIdPURI = BaseAddress + GET_SSO_PARTNERIDPID_URI_PREFIX + string.Format(GET_SSO_PARTNERIDPID_URI_SUFFIX, ConnectionParameters.GetClientId(),randomSaltString) + string.Format(GET_SSO_EMAIL_SUFFIX, HttpUtility.UrlEncode(EmailAddress))+string.Format(HASH,GeneratePBKDF2Hash(randomSaltString));
                 ILCLogging.HandleLogging("API - " + getPartnerIdPURI, LogMessageType.Information, LogMessagePriority.Low);
                 return getPartnerIdPURI;
             }
