@@ -395,6 +395,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             try
                             {
                                 _uploadError = null;
+                                _chunkDataSent = false;
                                 // Only starts the header write and returns at once. The rest of
                                 // the body is written by AsynchWriteCallback on I/O threads.
                                 WriteDataAsync(localStream, request, headerBytes, footerBytes);
@@ -402,6 +403,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             catch(Exception ex)
                             {
                                 ILCException.HandleException(new Exception("In Prepare Request , after WriteDataAsync , Exception" + ex.ToString()), LogMessageType.Error);
+                                _uploadError = ex;
                             }
 
                             // Waits here, up to one second per check, until the callback chain
@@ -597,11 +599,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     iContentLength += footerBytes.Length;
                 }
 
-                // When the total is 0, ContentLength is left unset. The loop below can still
-                // stream DataStream or fs, whose size this total does not include.
+                // When the total is 0, ContentLength is left unset. Otherwise the DataStream length,
+                // which the loop below streams after the header, is added to it.
                 if(iContentLength > 0)
                 {
-                    webRequest.ContentLength = iContentLength;
+                    webRequest.ContentLength = iContentLength + (request.DataStream != null ? request.DataStream.Length : 0);
                 }
 
 
