@@ -72,11 +72,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                     if (cmCustomField != null && String.Compare(cmCustomField.Label, cf.CustomFieldName, true) == 0)
                                     {
                                         tempCustomField = cmCustomField;
-                                        // The value is set before validation so that child fields
-                                        // validated later can compare against their parent's new
-                                        // value. An invalid parent value therefore stays set even
-                                        // when validation below rejects it.
-                                        cmCustomField.UpdateCustomFieldValue(cf.CustomFieldValue);  //this needs to be done to compare validation child custom field
+                                        // It is updated below, only when the value passes
+                                        // validation, before its children are validated.
                                         break;
                                     }
                                 }
