@@ -801,9 +801,9 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                     }
                     else if (cloneOptionType == WorkspaceCloningOptionType.DocumentCloning)
                     {
-                        // The document option also passes true here, the same value the folder
-                        // option passes.
-                        folder.SetForCloningAll(selected, true);
+                        // The document option passes false, as the apply and check paths
+                        // above do.
+                        folder.SetForCloningAll(selected, false);
                     }
                 }
             }
