@@ -14,17 +14,17 @@ namespace Lanvivio.Platform.Arc.ObjectImpl.WorkspaceClone
         /// </summary>
         public override void PopulateCloneExchange(ArcWorkspace cloneExchange, ArcWorkspace sourceExchange, Lanvivio.Platform.ObjectImpl.WorkspaceClone.WorkspaceCloningOptions cloningOptions)
         {
-            if (cloningOptions.HasOptionSelected(WorkspaceCloningOptionType.BasicExchangeInformation))
+            if (cloningOptions != null && cloningOptions.HasOptionSelected(WorkspaceCloningOptionType.BasicExchangeInformation))
             {
                 cloneExchange.setStatus(ChangeStatus.ChangingWS);
             }
 
-            if (cloningOptions.HasOptionSelected(WorkspaceCloningOptionType.ConfigurationPolicySettings))
+            if (cloningOptions != null && cloningOptions.HasOptionSelected(WorkspaceCloningOptionType.ConfigurationPolicySettings))
             {
                 cloneExchange.setStatus(ChangeStatus.ChangingConfigurationPolicy);
             }
 
-			if (cloningOptions.HasOptionSelected(WorkspaceCloningOptionType.BasicDocumentInformation))
+			if (cloningOptions != null && cloningOptions.HasOptionSelected(WorkspaceCloningOptionType.BasicDocumentInformation))
 			{
 				cloneExchange.setStatus(ChangeStatus.ChangingDocumentNotes);
 			}
@@ -33,9 +33,8 @@ namespace Lanvivio.Platform.Arc.ObjectImpl.WorkspaceClone
 			// check below reads the copied clone settings.
 			cloneExchange.WorkspaceTemplateSettings = sourceExchange.WorkspaceTemplateSettings;
             cloneExchange.CloneWorkspaceTemplateSettings = sourceExchange.CloneWorkspaceTemplateSettings;
-            // cloningOptions is used here before the null check further down, so a null value
-            // throws before reaching that check.
-            if (sourceExchange.WorkspaceSettings.CustomFieldEnabled && cloneExchange.CloneWorkspaceTemplateSettings.CustomFieldEnabled && cloningOptions.HasOptionSelected(WorkspaceCloningOptionType.BasicExchangeInformation))
+            // cloningOptions may be null here, so it is checked before the option is read.
+            if (sourceExchange.WorkspaceSettings.CustomFieldEnabled && cloneExchange.CloneWorkspaceTemplateSettings.CustomFieldEnabled && cloningOptions != null && cloningOptions.HasOptionSelected(WorkspaceCloningOptionType.BasicExchangeInformation))
             {
                 cloneExchange.setStatus(ChangeStatus.SaveCustomFields);
                 // Definitions that are not of the concrete CustomField array type cast to null and
