@@ -98,7 +98,7 @@ namespace ParticipantManager.Views {
 				string note = value;
 				// Bare \n line ends become \r\n so that the memo shows the line breaks. Null and
 				// empty both give an empty memo.
-				memoNote.Text = String.IsNullOrEmpty(note) ? String.Empty : note.Replace("\n", "\r\n");
+				memoNote.Text = String.IsNullOrEmpty(note) ? String.Empty : note.Replace("\r\n", "\n").Replace("\n", "\r\n");
 			}
 		}
 
