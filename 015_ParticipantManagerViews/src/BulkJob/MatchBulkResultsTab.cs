@@ -185,9 +185,10 @@ namespace ParticipantManager.Views.BulkJob
             if (e.Column == columnValidate)
             {
                 Rectangle r = e.Bounds;
-                // Handled is left false here, so the grid still runs its default painting for this
-                // cell after the icon is drawn.
+                // Handled is set so the grid does not run its default painting for this cell over
+                // the icon.
                 e.Graphics.DrawImage(Resources.complete_16, r.Left, r.Top, r.Height, r.Height);
+                e.Handled = true;
             }
         }
 
