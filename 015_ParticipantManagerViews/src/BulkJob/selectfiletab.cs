@@ -287,6 +287,7 @@ namespace ParticipantManager.Views.BulkJob
         {
             // The first row is kept after the header row and no later than the last row. Header 3
             // with first row 2 becomes 4.
+            this.spinFirstRow.EditValueChanged -= new EventHandler(this.spinFirstRow_EditValueChanged);
             if ((long)spinFirstRow.Value <= (long)spinHeaderCol.Value)
             {
                 spinFirstRow.Value = ((long)spinHeaderCol.Value) + 1;
@@ -295,6 +296,7 @@ namespace ParticipantManager.Views.BulkJob
             {
                 spinFirstRow.Value = (long)spinLastRow.Value;
             }
+            this.spinFirstRow.EditValueChanged += new EventHandler(this.spinFirstRow_EditValueChanged);
             UpdateDetails?.Invoke(sender, e);
         }
 
