@@ -150,7 +150,14 @@ namespace ParticipantManager.Views
 						{
 							// Only roles already loaded through MemberRoles can be ticked; names
 							// that match no item are skipped silently.
-							var index = this.MemberRolegroupList.FindString(role);
+							var index = -1;
+							for (int i = 0; i < this.MemberRolegroupList.Items.Count && index < 0; i++)
+							{
+								if (string.Equals(this.MemberRolegroupList.Items[i].Value as string, role, System.StringComparison.OrdinalIgnoreCase))
+								{
+									index = i;
+								}
+							}
 							if (index >= 0)
 							{
 								this.MemberRolegroupList.SetItemChecked(index, true);
