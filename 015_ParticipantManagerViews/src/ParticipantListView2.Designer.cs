@@ -63,6 +63,7 @@ namespace ParticipantManager.Views
             this.colRole1 = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colLastAccessDate1 = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colDeclarationChild = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.colGroupMemberRoles1 = new DevExpress.XtraGrid.Columns.GridColumn();
             this.groupsBindingSource = new System.Windows.Forms.BindingSource(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.gridParticipants)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.iUIParticipantBindingSource)).BeginInit();
@@ -407,7 +408,7 @@ namespace ParticipantManager.Views
             this.colEmailID,
             this.colStatus1,
             this.colRole1,
-            this.colGroupMemberRoles,
+            this.colGroupMemberRoles1,
             this.colLastAccessDate1,
             this.colDeclarationChild});
             this.gridViewExport.GridControl = this.gridExport;
@@ -484,6 +485,14 @@ namespace ParticipantManager.Views
             this.colDeclarationChild.Name = "colDeclarationChild";
             this.colDeclarationChild.Visible = true;
             this.colDeclarationChild.VisibleIndex = 9;
+            // 
+            // colGroupMemberRoles1
+            // 
+            this.colGroupMemberRoles1.Caption = "Group Member Role";
+            this.colGroupMemberRoles1.FieldName = "GroupMemberRoles";
+            this.colGroupMemberRoles1.Name = "colGroupMemberRoles1";
+            this.colGroupMemberRoles1.Visible = true;
+            this.colGroupMemberRoles1.VisibleIndex = 7;
             // 
             // groupsBindingSource
             // 
@@ -569,5 +578,6 @@ namespace ParticipantManager.Views
         private DevExpress.XtraGrid.Columns.GridColumn colDeclarationIcon;
         private DevExpress.Utils.ToolTipController GridViewToolTipController;
         private DevExpress.XtraGrid.Columns.GridColumn colDeclarationChild;
+        private DevExpress.XtraGrid.Columns.GridColumn colGroupMemberRoles1;
     }
 }

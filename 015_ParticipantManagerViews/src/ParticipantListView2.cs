@@ -72,6 +72,7 @@ namespace ParticipantManager.Views
             colLastAccessDate1.Caption = ParticipantManager.Views.Properties.Resources.PLV_ColLastAccessDate;
             colKeyContact.Caption = ParticipantManager.Views.Properties.Resources.PLV_ColKey;
             colGroupMemberRoles.Caption = ParticipantManager.Views.Properties.Resources.PLV_GroupMemberRoles;
+            colGroupMemberRoles1.Caption = ParticipantManager.Views.Properties.Resources.PLV_GroupMemberRoles;
 
             //Fill popup menu item captions
             barmenu_Copy.Caption = ParticipantManager.Views.Properties.Resources.PLV_CMenuCopy;
@@ -739,6 +740,8 @@ namespace ParticipantManager.Views
                     // explicitly each time it is shown.
                     this.colGroupMemberRoles.VisibleIndex = 5;
                 }
+                // The export grid has its own column, shown and hidden together with this one.
+                this.colGroupMemberRoles1.VisibleIndex = value ? 7 : -1;
                 // The Edit Member Role menu item is shown and hidden together with the column.
                 this.barmenu_EditMemberRole.Visibility = value ? DevExpress.XtraBars.BarItemVisibility.Always :
                                                                  DevExpress.XtraBars.BarItemVisibility.Never;
