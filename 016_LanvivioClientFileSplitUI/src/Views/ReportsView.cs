@@ -326,6 +326,7 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                     ILMessageBox.Show(Lanvivio.Common.ILResources.ILResources.GetString("FileOpenSave_LongPath_Error"), Resources.ILFileSplit, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     // reshow dialog so user can correct their choice
                     btnExport_Click(sender,e);
+                    return;
                 }
             }
             catch (Exception ex)
