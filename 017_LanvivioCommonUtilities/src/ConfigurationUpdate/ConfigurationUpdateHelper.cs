@@ -196,7 +196,7 @@ namespace Lanvivio.Common.Utilities.ConfigurationUpdate
 
         /// <summary>
         /// Reads LogfilesPath from the given file rather than from the loaded configuration. It
-        /// does not call setAppConfigFile, so the write goes to whichever file was last set.
+        /// writes to the user-data copy of the config, as the parameterless overload does.
         /// </summary>
         public static void UpdateLogfilesPath(string WSBConfigPath)
         {
@@ -247,6 +247,7 @@ namespace Lanvivio.Common.Utilities.ConfigurationUpdate
 
                     if (IsValidPath(formatedPath))
                     {
+                        AppConfigUpdate.setAppConfigFile(GetAppConfigFilePath());
                         AppConfigUpdate.SetValue("//loggingConfiguration/listeners", "add", "fileName", formatedPath);
                     }
                 }
