@@ -233,6 +233,8 @@ namespace Lanvivio.Common.Utilities
                 return false;
 
             bool success = true;
+            MailMessage mailMessage = null;
+            bool sentAsync = false;
 
             try
             {
@@ -252,7 +254,7 @@ namespace Lanvivio.Common.Utilities
                     mailClient.UseDefaultCredentials = true;
                 }
 
-                MailMessage mailMessage = new MailMessage();
+                mailMessage = new MailMessage();
 
                 if (!string.IsNullOrEmpty(from))
                     mailMessage.From = new MailAddress(from);
@@ -301,12 +303,18 @@ namespace Lanvivio.Common.Utilities
                 else
                 {
                     mailClient.SendAsync(mailMessage, null);
+                    sentAsync = true;
                 }
             }
             catch (SmtpException emailEx)
             {
                 ILCException.HandleException(emailEx);
                 success = false;
+            }
+            finally
+            {
+                if (mailMessage != null && !sentAsync)
+                    mailMessage.Dispose();
             }
 
             return success;
