@@ -363,6 +363,11 @@ namespace Lanvivio.Common.Utilities
                     }
                 }
             }
+            else
+            {
+                foreach (var fn in System.IO.Directory.GetFiles(path, searchPattern))
+                    lngFileInfoList.Add(new IOHelper.FileInfo(fn));
+            }
             return lngFileInfoList.ToArray();
         }
 
