@@ -712,7 +712,7 @@ namespace Lanvivio.Common.Utilities.PersistenceManager
             if (userDefinePath == "DEFAULTPATH")
             {
                 fullPath = GetILClientDefaultPathForUser(userName, folderPath);
-                fullPath = fullPath + "\\" + folderPath + "\\" + fileName + FILEEXT;
+                fullPath = alias_fs.Path.Combine(fullPath, fileName + FILEEXT);
                 userDefinePath = "";
             }
             //Passing the save local as true for saving workspace.dat
