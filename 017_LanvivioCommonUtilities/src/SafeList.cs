@@ -103,8 +103,8 @@ namespace Lanvivio.Common.Utilities
         public void Insert(int index, T item)
         {
             rwLock.AcquireWriterLock(timeout);
-            itemList.Insert(index, item);
-            rwLock.ReleaseWriterLock();
+            try { itemList.Insert(index, item); }
+            finally { rwLock.ReleaseWriterLock(); }
             // The event is set after the writer lock is released, so a woken waiter can take the
             // lock at once.
             newItemEvent.Set();
@@ -113,8 +113,8 @@ namespace Lanvivio.Common.Utilities
         public void RemoveAt(int index)
         {
             rwLock.AcquireWriterLock(timeout);
-            itemList.RemoveAt(index);
-            rwLock.ReleaseWriterLock();
+            try { itemList.RemoveAt(index); }
+            finally { rwLock.ReleaseWriterLock(); }
             removeItemEvent.Set();
         }
 
@@ -123,15 +123,16 @@ namespace Lanvivio.Common.Utilities
             get
             {
                 rwLock.AcquireReaderLock(timeout);
-                T item = itemList[index];
-                rwLock.ReleaseReaderLock();
+                T item;
+                try { item = itemList[index]; }
+                finally { rwLock.ReleaseReaderLock(); }
                 return item;
             }
             set
             {
                 rwLock.AcquireWriterLock(timeout);
-                itemList[index] = value;
-                rwLock.ReleaseWriterLock();
+                try { itemList[index] = value; }
+                finally { rwLock.ReleaseWriterLock(); }
                 updateItemEvent.Set();
             }
         }
@@ -165,8 +166,8 @@ namespace Lanvivio.Common.Utilities
             // Holds the writer lock although it only reads, so readers are excluded too, and it
             // raises newItemEvent.
             rwLock.AcquireWriterLock(timeout);
-            itemList.CopyTo(array, arrayIndex);
-            rwLock.ReleaseWriterLock();
+            try { itemList.CopyTo(array, arrayIndex); }
+            finally { rwLock.ReleaseWriterLock(); }
             newItemEvent.Set();
         }
 
@@ -198,10 +199,9 @@ namespace Lanvivio.Common.Utilities
             //acquire lock and release lock here
             //return an enumerator to the list
             rwLock.AcquireReaderLock(timeout);
-            // The enumerator is handed out after the lock is released, so enumeration runs
-            // unlocked. List's enumerator throws InvalidOperationException if the list changes
-            // meanwhile.
-            IEnumerator<T> retVal = itemList.GetEnumerator();
+            // The enumerator walks a copy taken under the lock, so later changes to the list
+            // do not disturb it.
+            IEnumerator<T> retVal = new List<T>(itemList).GetEnumerator();
             rwLock.ReleaseReaderLock();
             return retVal;
         }
@@ -211,7 +211,7 @@ namespace Lanvivio.Common.Utilities
             //acquire lock and release lock here
             //return an enumerator to the list
             rwLock.AcquireReaderLock(timeout);
-            System.Collections.IEnumerator retVal = itemList.GetEnumerator();
+            System.Collections.IEnumerator retVal = new List<T>(itemList).GetEnumerator();
             rwLock.ReleaseReaderLock();
             return retVal;
         }

@@ -111,6 +111,32 @@ namespace Utilities.Tests
             Assert.Equal(DistributionStage.CREATED, PersistenceUtility.GetEnumPropertyValue(info, "Stage", typeof(DistributionStage), DistributionStage.CREATED));
         }
 
+        [Fact]
+        public void SafeListStaysUsableAfterABadIndexAndWhileItIsWalked()
+        {
+            using (SafeList<int> list = new SafeList<int>())
+            {
+                list.Add(1);
+                list.Add(2);
+
+                Assert.Throws<ArgumentOutOfRangeException>(() => list[5]);
+                Assert.Throws<ArgumentOutOfRangeException>(() => list.RemoveAt(5));
+                Assert.Throws<ArgumentOutOfRangeException>(() => list.Insert(5, 3));
+                Assert.Throws<ArgumentException>(() => list.CopyTo(new int[1], 0));
+                // Another thread can still take the list.
+                System.Threading.Tasks.Task.Run(() => list.Add(3)).Wait();
+
+                foreach (int item in list)
+                {
+                    if (item < 3)
+                    {
+                        list.Add(item + 10);
+                    }
+                }
+                Assert.Equal(new[] { 1, 2, 3, 11, 12 }, list);
+            }
+        }
+
         [Theory]
         [InlineData("Report (3)", "Report")]
         [InlineData("Report", "Report")]

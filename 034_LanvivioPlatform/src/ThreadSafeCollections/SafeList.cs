@@ -124,9 +124,8 @@ namespace Lanvivio.Platform.ThreadSafeCollections
         {
             this.rwLock.AcquireWriterLock(this.timeout);
 
-            this.itemList.Insert(index, item);
-
-            this.rwLock.ReleaseWriterLock();
+            try { this.itemList.Insert(index, item); }
+            finally { this.rwLock.ReleaseWriterLock(); }
 
             this.newItemEvent.Set();
         }
@@ -135,9 +134,8 @@ namespace Lanvivio.Platform.ThreadSafeCollections
         {
             this.rwLock.AcquireWriterLock(this.timeout);
 
-            this.itemList.RemoveAt(index);
-
-            this.rwLock.ReleaseWriterLock();
+            try { this.itemList.RemoveAt(index); }
+            finally { this.rwLock.ReleaseWriterLock(); }
 
             this.removeItemEvent.Set();
         }
@@ -148,9 +146,9 @@ namespace Lanvivio.Platform.ThreadSafeCollections
             {
                 this.rwLock.AcquireReaderLock(this.timeout);
 
-                T foo = this.itemList[index];
-
-                this.rwLock.ReleaseReaderLock();
+                T foo;
+                try { foo = this.itemList[index]; }
+                finally { this.rwLock.ReleaseReaderLock(); }
 
                 return foo;
             }
@@ -158,9 +156,8 @@ namespace Lanvivio.Platform.ThreadSafeCollections
             {
                 this.rwLock.AcquireWriterLock(this.timeout);
 
-                this.itemList[index] = value;
-
-                this.rwLock.ReleaseWriterLock();
+                try { this.itemList[index] = value; }
+                finally { this.rwLock.ReleaseWriterLock(); }
 
                 this.updateItemEvent.Set();
             }
@@ -207,9 +204,8 @@ namespace Lanvivio.Platform.ThreadSafeCollections
         {
             this.rwLock.AcquireWriterLock(this.timeout);
 
-            this.itemList.CopyTo(array, arrayIndex);
-
-            this.rwLock.ReleaseWriterLock();
+            try { this.itemList.CopyTo(array, arrayIndex); }
+            finally { this.rwLock.ReleaseWriterLock(); }
 
             this.newItemEvent.Set();
         }
@@ -253,7 +249,8 @@ namespace Lanvivio.Platform.ThreadSafeCollections
         {
             this.rwLock.AcquireReaderLock(this.timeout);
 
-            IEnumerator<T> enumerator = (IEnumerator<T>)this.itemList.GetEnumerator();
+            // A copy taken under the lock, so later changes to the list do not disturb it.
+            IEnumerator<T> enumerator = new List<T>(this.itemList).GetEnumerator();
 
             this.rwLock.ReleaseReaderLock();
 
@@ -268,7 +265,7 @@ namespace Lanvivio.Platform.ThreadSafeCollections
         {
             this.rwLock.AcquireReaderLock(this.timeout);
 
-            IEnumerator enumerator = (IEnumerator)this.itemList.GetEnumerator();
+            IEnumerator enumerator = new List<T>(this.itemList).GetEnumerator();
 
             this.rwLock.ReleaseReaderLock();
 
