@@ -42,11 +42,11 @@ namespace Lanvivio.Common.Utilities
         /// The layout must match the native struct because Marshal.SizeOf of it is passed as the
         /// buffer size. 260 and 80 are the native character buffer lengths.
         /// </summary>
-        [StructLayout(LayoutKind.Sequential)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct SHFILEINFO
         {
             public IntPtr hIcon;
-            public IntPtr iIcon;
+            public int iIcon;
             public uint dwAttributes;
 
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
@@ -98,7 +98,7 @@ namespace Lanvivio.Common.Utilities
         [DllImport("kernel32.dll", CharSet = CharSet.Auto)]
         static extern bool RtlMoveMemory(IntPtr dest, IntPtr source, Int32 dwcount);
 
-        [DllImport("shell32.dll")]
+        [DllImport("user32.dll")]
         public static extern IntPtr DestroyIcon(IntPtr hIcon);
 
         [DllImport("gdi32.dll", CharSet = CharSet.Auto)]
@@ -451,10 +451,10 @@ namespace Lanvivio.Common.Utilities
             {
                 hImg = (IntPtr)shinfo.hIcon;
                 if (!hImg.Equals(IntPtr.Zero))
-                    icon = System.Drawing.Icon.FromHandle(hImg);
+                    icon = (System.Drawing.Icon)System.Drawing.Icon.FromHandle(hImg).Clone();
                 else
                     icon = null;
-                DeleteObject(hImg);
+                DestroyIcon(hImg);
             }
             else
                 icon = null;

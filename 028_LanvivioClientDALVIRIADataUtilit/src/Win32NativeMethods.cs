@@ -634,7 +634,7 @@ namespace Lanvivio.Client.DALVIRIADataUtility
         /// </summary>
         /// <param name="hIcon">Handle to the icon to destroy. The icon must not be in use.</param>
         /// <returns>Returns nonzero if successful, or 0 otherwise.</returns>
-        [DllImport("shell32.dll")]
+        [DllImport("user32.dll")]
         public static extern IntPtr DestroyIcon(IntPtr hIcon);
 
         /// <summary>
@@ -885,11 +885,11 @@ namespace Lanvivio.Client.DALVIRIADataUtility
                 {
                     // Convert the icon information retreived into an actul icon by
                     // making use of the Icon class.
-                    associatedIcon = Icon.FromHandle(iconInfo);
+                    associatedIcon = (Icon)Icon.FromHandle(iconInfo).Clone();
                 }
 
                 // Release the memory allocated to the icon and dereferencing the pointer
-                DeleteObject(iconInfo);
+                DestroyIcon(iconInfo);
             }
 
             // return the associated icon
@@ -980,7 +980,7 @@ namespace Lanvivio.Client.DALVIRIADataUtility
             /// <summary>
             /// Index of the icon image within the system image list
             /// </summary>
-            public IntPtr iIcon;
+            public int iIcon;
 
             /// <summary>
             /// Array of values showing the attributes of the object

@@ -165,10 +165,10 @@ uintptr_t SHGetFileInfo(const WCHAR *pszPath, DWORD dwFileAttributes, uintptr_t 
 }
 
 /* Frees an icon that SHGetFileInfo handed out. */
-BOOL DeleteObject(uintptr_t ho)
+BOOL DestroyIcon(uintptr_t hIcon)
 {
     int (*dispose)(void *) = gdiplus("GdipDisposeImage");
-    return ho != 0 && dispose != 0 && dispose((void *)ho) == 0;
+    return hIcon != 0 && dispose != 0 && dispose((void *)hIcon) == 0;
 }
 
 /* No drive letter is a mapped network drive; anything else is not a device name. */
