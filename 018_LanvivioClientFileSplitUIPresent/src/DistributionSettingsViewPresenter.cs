@@ -1032,6 +1032,10 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                 }
             }
             isUpdating = false;
+
+            // UnbindAll also removed the workspace bindings, so a loaded workspace list is rebuilt.
+            if (mView.WorkspaceList != null)
+                SetWorkspaceList();
         }
 
         /// <summary>
