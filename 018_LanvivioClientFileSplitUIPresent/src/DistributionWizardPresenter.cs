@@ -326,7 +326,15 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                                 Fecilitator.Instance.CurrentDistribution.PreCallCheck();
                                 job = Fecilitator.Instance.CurrentDistribution.Execute();
                             }
-                            catch { }
+                            catch (UserCancelledException)
+                            {
+                                throw;
+                            }
+                            catch (Exception ex)
+                            {
+                                mView.ShowErrorMessage(ex.Message);
+                                return;
+                            }
 
                             if (null != job)
                             {
@@ -442,7 +450,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                             {
                                 mView.ShowErrorMessage(ILResources.GetString("FileSplit_PersistenceFailed"));
                             }
-                            // Reached after a successful execute, and also when execute threw, so
+                            // Reached when execute did not throw and the posting did not fail, so
                             // the wizard closes as if the draft had been saved.
                             Fecilitator.Instance.RequestAfterSaveAsDraft();
                             showUpdaterWindow = true;
@@ -1261,7 +1269,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
 
         private void UpdateDistributionSetting(IDistributionSetting distributionSetting, DistributionSettingsUIObject distributionSettingsUIObject)
         {
-            if (distributionSetting == null && distributionSettingsUIObject == null)
+            if (distributionSetting == null || distributionSettingsUIObject == null)
                 return;
 
             distributionSettingsUIObject.Name = distributionSetting.DisplayName;
@@ -1356,6 +1364,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             if (null == Fecilitator.Instance.CurrentDistribution)
             {
                 DistributionStage stage = mView.NewDistributionStage;
+                return;
             }
 
             ICollection<IDistributionItem> distributionItems = Fecilitator.Instance.CurrentDistribution.GetDistributionItems();
