@@ -903,19 +903,21 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             // flag decides whether the user is offered to freeze its exchange.
             if (distributions != null && distributions.Length > 0)
             {
-                IDistribution distribution = distributions[0];
+                IDistribution distribution = null;
 
                 foreach (IDistribution dist in distributions)
                 {
                     // Ties keep the earlier posting, since only a strictly later date replaces it.
-                    if ((DateTime.Compare(distribution.LastUpdateDateTime.Value, dist.LastUpdateDateTime.Value)) < 0)
+                    if (dist == null || !dist.LastUpdateDateTime.HasValue)
+                        continue;
+                    if (distribution == null || (DateTime.Compare(distribution.LastUpdateDateTime.Value, dist.LastUpdateDateTime.Value)) < 0)
                     {
                         distribution = dist;
                     }
 
                 }
 
-                if (distribution.IsUnfreezedCheck)
+                if (distribution != null && distribution.IsUnfreezedCheck)
                 {
                     IWorkspace workspace = this.GetWorkspaceById(distribution.WorkspaceId, workspaces);
                     if (workspace != null)
