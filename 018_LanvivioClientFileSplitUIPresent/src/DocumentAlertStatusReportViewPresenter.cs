@@ -84,9 +84,9 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                     }
                 }
             }
-            // This runs even when CurrentDistribution was null above, so it relies on a
-            // distribution being current.
-            var ds = Lanvivio.Client.FileSplit.UI.Common.Fecilitator.Instance.CurrentDistribution.GetDistributionItems();
+            // This runs even when CurrentDistribution was null above; with no distribution
+            // current there are no items to read.
+            var ds = Lanvivio.Client.FileSplit.UI.Common.Fecilitator.Instance.CurrentDistribution != null ? Lanvivio.Client.FileSplit.UI.Common.Fecilitator.Instance.CurrentDistribution.GetDistributionItems() : null;
                      
             if (ds != null && ds.Length > 0)
             {
