@@ -63,7 +63,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
         {
           // Refresh only for PDFbySetting distributions. For other types the screen keeps its
           // current data.
-          if ((Fecilitator.Instance.CurrentDistribution != null) && (Fecilitator.Instance.CurrentDistribution.DistributionType == DistributionType.PDFbySetting))
+          if ((Fecilitator.Instance.CurrentDistributionSetting != null) && (Fecilitator.Instance.CurrentDistribution != null) && (Fecilitator.Instance.CurrentDistribution.DistributionType == DistributionType.PDFbySetting))
           {
             // Alert options are brought up to date before the UI object is built, so the new Data
             // and the show flags reflect them.
@@ -445,7 +445,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
         distributionSetting.ExampleTargetFolder,
         distributionSetting.IsCustomAlertAvailable,
         distributionSetting.EnableOverrideAlertPreference,
-        distributionSetting.PreventSaving,
+        distributionSetting.PreventSaving && distributionSetting.IsDRMEnabled,
         distributionSetting.WorkspaceID,
         GetErrorMessage(distributionSetting.WorkspaceIdErrorCode),
         distributionSetting.IsFolderPermissionEnabled,
