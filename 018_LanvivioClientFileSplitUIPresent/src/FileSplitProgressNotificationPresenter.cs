@@ -111,11 +111,16 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
         private delegate void UpdateProgress(object sender, EventArgs e);
 
         /// <summary>
-        /// Unlike the start and finish handlers, this one neither marshals to the view's thread nor
-        /// checks the sender.
+        /// Unlike the start handler, this one does not check the sender.
         /// </summary>
         public void OnUpdateProgress(object sender, EventArgs e)
         {
+            if (this.windowView != null && windowView.ViewInvokeRequired)
+            {
+                windowView.ViewInvoke(new UpdateProgress(this.OnUpdateProgress), new object[] { sender, e });
+                return;
+            }
+
             ProgressEventArgs progressEventArgs = (e as ProgressEventArgs);
 
             if (progressEventArgs != null && this.windowView != null)
