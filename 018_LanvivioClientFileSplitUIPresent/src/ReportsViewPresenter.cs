@@ -123,9 +123,18 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             {
                 if (mView.SelectedWorkspace != null)
                 {
-                    // workspaces is filled only by LoadWorkspaces; if it never ran or found none,
-                    // this lookup returns null and workspace.WorkSpaceID throws.
+                    // workspaces is filled only by LoadWorkspaces; if the lookup finds nothing,
+                    // the list is reloaded once and the export is skipped if it still fails.
                     IWorkspace workspace = GetWorkspaceById(mView.SelectedWorkspace, workspaces);
+                    if (workspace == null)
+                    {
+                        LoadWorkspaces();
+                        workspace = GetWorkspaceById(mView.SelectedWorkspace, workspaces);
+                        if (workspace == null)
+                        {
+                            return;
+                        }
+                    }
                     finalSourceFileName = CurrentUser.ExportSystemCodes(mView.SelectedType, mView.ReportFormatType, workspace.WorkSpaceID, mView.FolderContentsPath);
                 }
                 else
