@@ -274,7 +274,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
                 distributionSetting.ExampleTargetFolder,
                 distributionSetting.IsCustomAlertAvailable,                
                 distributionSetting.EnableOverrideAlertPreference,
-                distributionSetting.PreventSaving,
+                distributionSetting.PreventSaving && distributionSetting.IsDRMEnabled,
                 distributionSetting.WorkspaceID,
                 GetErrorMessage(distributionSetting.WorkspaceIdErrorCode),
                 distributionSetting.IsFolderPermissionEnabled,
@@ -353,6 +353,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             distributionSettingsUIObject.LocalPathError = GetErrorMessage(distributionSetting.LocalPathErrorCode);
             distributionSettingsUIObject.EnablePermissionType = distributionSetting.ApplyPermissions;
             distributionSettingsUIObject.IsExactMatch = distributionSetting.IsExactMatch;
+            distributionSettingsUIObject.SendMeAlertCopy = distributionSetting.SendMeAlertCopy;
             isUpdating = false;
         }
     }
