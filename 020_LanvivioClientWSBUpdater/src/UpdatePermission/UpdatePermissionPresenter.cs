@@ -66,19 +66,26 @@ namespace Lanvivio.Client.WSBUpdater.UpdatePermission
             {
                 m_view.EnablePanel = (SyncJobStatus)m_curSyncJob.DisplayStatus == SyncJobStatus.Staged;
                 // Drop clients and jobs with no document command hide the panel and disable the
-                // options tab. HidePanel is not reset to false for other jobs, so it stays set
-                // until no job is selected.
+                // options tab. Other jobs show the panel.
                 if (m_curSyncJob.ClientType == ClientType.Drop || !m_curSyncJob.HasAnyDocumentCommand)
                 {
                     m_view.HidePanel = true;
                     m_view.UpdateDetailsPresenter.EnableOptionsTab(false, 0,
                         m_curSyncJob.ArcEnabled);
                 }
+                else
+                {
+                    m_view.HidePanel = false;
+                }
 
                 // IsUpdating brackets the bulk assignment of view fields below so the view can
                 // tell programmatic changes from user edits; it is cleared before SendAlertEnabled
                 // and the PDF prompt flag are set.
                 m_view.IsUpdating = true;
+
+                m_view.SecureArcWorkspace = false;
+                m_view.HtmlEnabledArcWorkspace = false;
+                m_view.HtmlEnabledSecureArcWorkspace = false;
                
                 if (m_curSyncJob.ArcEnabled)
                 {
@@ -110,21 +117,11 @@ namespace Lanvivio.Client.WSBUpdater.UpdatePermission
                 //set Job Permission
                 m_view.JobPermissions = m_curSyncJob.Permissions;
 
-                // Without a current user or a matching workspace, the method returns early. The
-                // alert fields, DRM, PDF options and SendAlertEnabled then keep the previous job's
-                // values, and IsUpdating stays true.
-                if (CurrentUser == null)
-                {
-                    return;
-                }
+                // Without a current user or a matching workspace, the alert fields keep the
+                // previous job's values; the remaining fields are still loaded.
+                IWorkspace ws = CurrentUser == null ? null : CurrentUser.GetWorkspaceById(m_curSyncJob.WorkspaceID);
 
-                IWorkspace ws = CurrentUser.GetWorkspaceById(m_curSyncJob.WorkspaceID);
-
-                if (ws == null)
-                {
-                    return;
-                }
-                WorkspaceDocumentAlertWrapper alertwrapper = ws.DocumentAlertWrapper;
+                WorkspaceDocumentAlertWrapper alertwrapper = ws == null ? null : ws.DocumentAlertWrapper;
 
                 if (alertwrapper != null)
                 {
@@ -179,21 +176,27 @@ namespace Lanvivio.Client.WSBUpdater.UpdatePermission
                 IWorkspace ws = GetWorkspaceById(m_curSyncJob.WorkspaceID);
                 if (ws != null)
                 {
-                    // The wrapper is used without a null check here, unlike in
+                    // The alert details are saved only when the workspace has a wrapper, as in
                     // OnWorkspaceSelected.
                     WorkspaceDocumentAlertWrapper alertwrapper = ws.DocumentAlertWrapper;
 
-                    alertwrapper.AlertMessage = m_view.AlertNote;
-                    alertwrapper.AlertSubject = m_view.AlertSubject;
-                    alertwrapper.IsDefaultMessage = m_view.UseDefaultAlertNote;
-                    alertwrapper.IsDefaultSubject = m_view.UseDefaultAlertSubject;
-                    alertwrapper.SendAlert = m_view.SendAlert;
-                    alertwrapper.SendImmediateAlert = m_view.OverrideAlertPreference;
+                    if (alertwrapper != null)
+                    {
+                        alertwrapper.AlertMessage = m_view.AlertNote;
+                        alertwrapper.AlertSubject = m_view.AlertSubject;
+                        alertwrapper.IsDefaultMessage = m_view.UseDefaultAlertNote;
+                        alertwrapper.IsDefaultSubject = m_view.UseDefaultAlertSubject;
+                        alertwrapper.SendAlert = m_view.SendAlert;
+                        alertwrapper.SendImmediateAlert = m_view.OverrideAlertPreference;
 
-                    // The group alerts are always replaced with an empty dictionary before saving,
-                    // so any per-group custom alert bodies are cleared on each save.
-                    alertwrapper.WSGroupAlerts = new Dictionary<IBusinessObject, CustomAlertBody>();
-                    ws.SaveDocumentAlertDetails(alertwrapper);
+                        // The group alerts are given an empty dictionary only when none exist, so
+                        // existing per-group custom alert bodies are kept.
+                        if (alertwrapper.WSGroupAlerts == null)
+                        {
+                            alertwrapper.WSGroupAlerts = new Dictionary<IBusinessObject, CustomAlertBody>();
+                        }
+                        ws.SaveDocumentAlertDetails(alertwrapper);
+                    }
 
                     // SaveSyncJobDetails returns the job that is kept from here on. If
                     // JobPermissions is not a List<Permissions>, the "as" cast passes null.
