@@ -298,7 +298,7 @@ namespace Lanvivio.Client.BaseUI.Messaging
         {
             ILMessageBox msgBox = new ILMessageBox();
             System.Drawing.Graphics g = msgBox.CreateGraphics();
-            SizeF strSizeD = g.MeasureString(caption, msgBox.Font);
+            SizeF strSizeD = g.MeasureString(string.IsNullOrEmpty(caption) ? "A" : caption, msgBox.Font);
             // Rounded to the nearest pixel and used as the height of one message row. A caption
             // measuring 13.4 px gives 13, so three rows add 39 px to the form's designer height.
             // Every row is added, including the first, so a one-line message still grows the form
