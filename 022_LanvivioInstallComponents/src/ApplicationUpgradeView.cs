@@ -202,8 +202,9 @@ namespace Lanvivio.InstallComponents
 
                         LogToFile("Apply Updates Done - " + targetPath + " Success - " + isUpdatesApplied.ToString());
 
-                        // This is false only when a folder is missing or CopyFolder throws. Single
-                        // files that fail to copy are skipped silently and do not make it false.
+                        // This is false only when a folder is missing or CopyFolder throws. A single
+                        // file that fails to copy makes CopyFolder throw, unless this program has it
+                        // loaded.
                         if (isUpdatesApplied)
                         {
                             //ApplyConfigurationChanges 
@@ -538,7 +539,29 @@ namespace Lanvivio.InstallComponents
 
                 if (Directory.Exists(targetPath) && Directory.Exists(backupPath))
                 {
-                    CopyFolder(backupPath, targetPath);
+                    DirectoryInfo backupDirectory = new DirectoryInfo(backupPath);
+                    foreach (FileInfo fl in backupDirectory.GetFiles())
+                    {
+                        try
+                        {
+                            fl.CopyTo(Path.Combine(targetPath, fl.Name), true);
+                        }
+                        catch (Exception ex)
+                        {
+                            LogToFile("Restore File Exception - " + fl.FullName + " - " + ex.Message);
+                        }
+                    }
+                    foreach (DirectoryInfo dir in backupDirectory.GetDirectories())
+                    {
+                        try
+                        {
+                            CopyFolder(dir.FullName, Path.Combine(targetPath, dir.Name));
+                        }
+                        catch (Exception ex)
+                        {
+                            LogToFile("Restore Folder Exception - " + dir.FullName + " - " + ex.Message);
+                        }
+                    }
                 }
             }
             catch (Exception ex)
@@ -597,8 +620,16 @@ namespace Lanvivio.InstallComponents
 
                                 LogToFile("Copying Source - " + fl.FullName + " to - " + destinationFilePath);
                             }
-                            catch
-                            { }
+                            catch (Exception ex)
+                            {
+                                LogToFile("Copy File Exception - " + fl.FullName + " - " + ex.Message);
+                                // The files this program runs from are in use while it runs, so
+                                // only they may stay as they are.
+                                if (!IsLoadedByThisProgram(destinationFilePath))
+                                {
+                                    throw;
+                                }
+                            }
                         }
                         DirectoryInfo[] directories = directory.GetDirectories();
                         if (directories != null && directories.Length > 0)
@@ -619,6 +650,18 @@ namespace Lanvivio.InstallComponents
                 LogToFile("CopyFolder Exception - " + ex.Message);
                 throw ex;
             }
+        }
+
+        private static bool IsLoadedByThisProgram(string filePath)
+        {
+            foreach (System.Reflection.Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                if (!assembly.IsDynamic && string.Compare(assembly.Location, filePath, true) == 0)
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         private void Cleanup()
