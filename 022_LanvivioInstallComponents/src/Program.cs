@@ -22,8 +22,8 @@ namespace Lanvivio.InstallComponents
         [STAThread]
         static void Main()
         {
-            // Any exception in these steps is caught below and ends the launcher without a message
-            // or starting the client.
+            // Any exception in these steps is caught below and ends the launcher with an error
+            // message, without starting the client.
             try
             {
                 Application.EnableVisualStyles();
@@ -100,6 +100,7 @@ namespace Lanvivio.InstallComponents
             }
             catch (Exception)
             {                
+                MessageBox.Show(Properties.Resources.InstallComponents_Error, Properties.Resources.ABV_Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -106,7 +106,8 @@ namespace SmallPrograms.Tests
                 Entry(zip, "Plugins/Extra.dll", "plugin");
             }
 
-            Assert.Equal(0, RunLauncher(app));
+            // No client is installed here, so starting it fails and the launcher says so.
+            Assert.Equal(0, RunLauncher(app, "MessageBoxForm=OK"));
 
             string current = Path.Combine(Root, "appdata", "ILClient", "current");
             Assert.Equal("new build", File.ReadAllText(Path.Combine(current, "Lanvivio.AutoUpdate.dll")));
@@ -129,7 +130,8 @@ namespace SmallPrograms.Tests
                 Entry(zip, "../outside.dll", "escaped");
             }
 
-            Assert.Equal(0, RunLauncher(app));
+            // No client is installed here, so starting it fails and the launcher says so.
+            Assert.Equal(0, RunLauncher(app, "MessageBoxForm=OK"));
 
             Assert.Equal("old build", File.ReadAllText(Path.Combine(app, "Lanvivio.AutoUpdate.dll")));
             Assert.True(File.Exists(Path.Combine(app, "build.zip")));
@@ -146,7 +148,8 @@ namespace SmallPrograms.Tests
             Write(Path.Combine(app, "AutoUpdate_New", "AutoPatcherV2.exe"), "new patcher");
             Write(Path.Combine(app, "AutoUpdate_New", "de", "AutoPatcherV2.resources.dll"), "satellite");
 
-            Assert.Equal(0, RunLauncher(app));
+            // No client is installed here, so starting it fails and the launcher says so.
+            Assert.Equal(0, RunLauncher(app, "MessageBoxForm=OK"));
 
             Assert.Equal("new patcher", File.ReadAllText(Path.Combine(app, "AutoUpdate", "AutoPatcherV2.exe")));
             Assert.True(File.Exists(Path.Combine(app, "AutoUpdate", "de", "AutoPatcherV2.resources.dll")));
