@@ -404,7 +404,8 @@ namespace Lanvivio.Client
 				{
 					m_serviceDelegate = m_sessionManager.loginWithSession(sessionId, iamToken, connectSid, iamAccessToken, iamRefreshToken, isRealSession, endSession, csfToken);
 					//REQ 961578: Open CTR - Forget Me NOT (Check Create Multiple Sessions)
-					m_serviceDelegate.RegisterClient(channelUri);
+					if(!String.IsNullOrEmpty(channelUri))
+						m_serviceDelegate.RegisterClient(channelUri);
 					m_user = objectManager.convertToSurrogate(m_serviceDelegate.getPrincipal()) as IUser;
 					if(m_user==null)
 					{
@@ -1514,6 +1515,11 @@ namespace Lanvivio.Client
 				catch(Exception e)
 				{
 					ILCException.HandleException(e);
+
+					exceptionCount ++;
+					exitLoop = (exceptionCount <= 3);
+					if(exitLoop)
+						System.Threading.Thread.Sleep(500);
 				}
 			}
 

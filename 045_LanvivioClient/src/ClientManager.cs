@@ -278,9 +278,11 @@ namespace Lanvivio.Client
             try
             {
                 m_serviceDelegate = m_sessionManager.loginWithSession(sessionId, iamToken, connectSid, iamAccessToken, iamRefreshToken, isRealSession, endSession, csfToken);
-                // Unlike the other login paths, this one registers channelUri without first
-                // checking it for null or empty.
-                m_serviceDelegate.RegisterClient(channelUri);
+                // As in the other login paths, channelUri is registered only when it is set.
+                if (!string.IsNullOrEmpty(channelUri))
+                {
+                    m_serviceDelegate.RegisterClient(channelUri);
+                }
                 m_user = objectManager.convertToSurrogate(m_serviceDelegate.getPrincipal()) as Lanvivio.Common.BusinessObject.Interface.IUser;
                 if (m_user == null)
                 {
