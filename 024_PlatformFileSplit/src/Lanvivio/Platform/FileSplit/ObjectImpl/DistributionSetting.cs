@@ -213,9 +213,10 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         /// </summary>
         private DistributionSetting GetCurrentCopy()
         {
-            // Every return path below must reach Monitor.Exit, so any new early return needs a
-            // matching Exit.
+            // The finally block below releases the lock on every return path.
             Monitor.Enter(lockObj);
+            try
+            {
             // Persistence configuration is set before each file operation in this class. Save,
             // rename and delete do the same.
             PersistenceHelper.PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
@@ -232,13 +233,16 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
                         // DateTime.MinValue is passed as the fallback write time, so a file whose
                         // time can't be read never equals a real LoadingDateTime.
                         distributionSettingObject.tempLastModifiedDateTime = FileInfo.GetLastWriteTime(DateTime.MinValue);
-                        Monitor.Exit(lockObj);
                         return distributionSettingObject;
                     }
                 }
             }
-            Monitor.Exit(lockObj);
             return null;
+            }
+            finally
+            {
+                Monitor.Exit(lockObj);
+            }
         }
 
         /// <summary>
@@ -1378,6 +1382,8 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
             // write the file, record its write time, then update which setting is the default.
             string DistributionSettingFullFilePath = string.Empty;
             Monitor.Enter(lockObj);
+            try
+            {
             string userName = Context.currentContext.User.Name;
             //Loading expected CustomFieldValues before saving the Distribution Setting.
             PopulateCustomFieldDictionary(this.CustomFieldsList);
@@ -1451,9 +1457,12 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
                     Context.currentContext.User.GetFileSplitCommunicator().SetDefaultDistributionSetting(ILResources.GetString("FileSplit_DistributionSetting_None"), this.DistSettingType);
                 }                               
             }
-            // Monitor.Exit comes only after all the work above, so an exception before this point
-            // leaves the lock held.
-            Monitor.Exit(lockObj);
+            }
+            finally
+            {
+                // Monitor.Exit runs after all the work above, even when that work throws.
+                Monitor.Exit(lockObj);
+            }
             return DistributionSettingFullFilePath;
         }
 
