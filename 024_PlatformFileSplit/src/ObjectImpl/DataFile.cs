@@ -537,6 +537,7 @@ namespace PlatformFileSplit.ObjectImpl
                 if (!string.IsNullOrEmpty(selectedSheet))
                 {
                     this.selectedSheet = selectedSheet;
+                    InvalidColumnHeader = false;
                     // Files ending in .xlsx, in any letter case, are read by a separate loader.
                     // Every other extension goes through the sheet data set reader.
                     if (filePath.ToLower().EndsWith(".xlsx"))
