@@ -151,12 +151,14 @@ namespace PlatformFileSplit.ObjectImpl
                             di.WorkspaceId = this.DistributionSettings.WorkspaceID;
                             di.WorkspaceIDErrorCode = workspaceIdMessage;
                             this.workspaceId = di.WorkspaceId;
-                            // This dereferences workspace without a null check, so a workspace
-                            // that was not found fails here on the first imported row.
-                            di.IsDRMEnabled = workspace.IsDRMEnabled;
-                            di.IsEffectiveDateEnabled = workspace.WorkspaceSettings.EffectiveDateEnabled;
-                            di.IsArcEnabled = workspace.ArcEnabled;
-                            di.IsFlupEnabled = workspace.WorkspaceSettings.Flp_with_Restriction_On_Doc_Permission;
+                            // Workspace flags are copied only when the workspace was found.
+                            if (workspace != null)
+                            {
+                                di.IsDRMEnabled = workspace.IsDRMEnabled;
+                                di.IsEffectiveDateEnabled = workspace.WorkspaceSettings.EffectiveDateEnabled;
+                                di.IsArcEnabled = workspace.ArcEnabled;
+                                di.IsFlupEnabled = workspace.WorkspaceSettings.Flp_with_Restriction_On_Doc_Permission;
+                            }
                             if (wsSettings != null)
                             {
                                 if (wsSettings.EffectiveDateEnabled)
@@ -170,7 +172,7 @@ namespace PlatformFileSplit.ObjectImpl
                                 di.AssignPermissionsOnExecution = this.DistributionSettings.AssignPermissionsOnExecution;
                                 // When folder permissioning is enabled, folder permissions apply
                                 // exactly when document permissions do not.
-                                if (workspace.WorkspaceSettings.FolderPermissioningEnabled)                                
+                                if (workspace != null && workspace.WorkspaceSettings.FolderPermissioningEnabled)                                
                                     di.ApplyFolderPermissions = !di.ApplyPermissions;
                                 
                             }
