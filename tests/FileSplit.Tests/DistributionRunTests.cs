@@ -90,6 +90,29 @@ namespace FileSplit.Tests
         }
 
         /// <summary>
+        /// A saved distribution read back again keeps its items' choice of folder permissions and
+        /// their unique-document finding.
+        /// </summary>
+        [Fact]
+        public void ASavedDistributionReadBackKeepsItsItemsFolderPermissionsAndUniqueDocumentFinding()
+        {
+            string template = WritePdf(Marker("Alice") + "\nStatement for Alice");
+            Distribution distribution = (Distribution)new FileSplitCommunicator().CreateDistribution("Statements", DistributionType.Custom);
+            distribution.TemplateFileSource.UpdateTemplateFilePath(template, DistributionType.PDF);
+            Run(distribution.UpdateStage(DistributionStage.Document));
+            DistributionItem saved = (DistributionItem)distribution.DistributionItems.Single();
+            saved.ApplyFolderPermissions = true;
+            distribution.SaveAsDraft();
+
+            IDistribution[] loaded = new FileSplitCommunicator().GetDistributionList(new SearchFilterCriteria(), false);
+            DistributionItem item = (DistributionItem)((Distribution)loaded.Single(d => d.Name == "Statements")).DistributionItems.Single();
+
+            Assert.NotSame(saved, item);
+            Assert.True(item.ApplyFolderPermissions);
+            Assert.Equal(saved.UniqueDocumentFound, item.UniqueDocumentFound);
+        }
+
+        /// <summary>
         /// Each recipient's document is also saved to the local folder: when one of them cannot
         /// be saved there, the stage ends failed, even though a later one was saved.
         /// </summary>

@@ -254,10 +254,11 @@ namespace PlatformFileSplit.ObjectImpl
                     this.applyPermissions = applyPermissionsValue.Value;
                 }
                 bool? applyFolderPermissions = PersistenceUtility.GetBoolPropertyValue(info, "ApplyFolderPermissions");
+                this.applyFolderPermissions = applyFolderPermissions != null ? applyFolderPermissions.Value : false;
                 this.PermissionsActivated = PersistenceUtility.GetBoolPropertyValue(info, "PermissionsActivated") != null ? (bool)PersistenceUtility.GetBoolPropertyValue(info, "PermissionsActivated") : false;
                 Workspace = (AbstractWorkspace)PersistenceUtility.GetObjectPropertyValue(info, "Workspace", typeof(AbstractWorkspace));
                 Id = (ObjectId)PersistenceUtility.GetObjectPropertyValue(info, "Id", typeof(ObjectId));
-                this.UniqueDocumentFound = PersistenceUtility.GetBoolPropertyValue(info, "UniqueDocumentFound") != null ? UniqueDocumentFound : false;
+                this.UniqueDocumentFound = PersistenceUtility.GetBoolPropertyValue(info, "isUniqueDocumentFound") != null ? PersistenceUtility.GetBoolPropertyValue(info, "isUniqueDocumentFound").Value : false;
             }
             catch (Exception ex)
             {
