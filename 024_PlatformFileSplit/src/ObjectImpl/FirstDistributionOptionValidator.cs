@@ -25,7 +25,7 @@ namespace PlatformFileSplit.ObjectImpl
         {
             // A template without fields is flagged on the template itself but does not return yet,
             // so the data file is still validated and both error codes can reach the screen.
-            if (templateFileSource.TemplateFields == null || templateFileSource.TemplateFields.Length == 0)
+            if (templateFileSource != null && (templateFileSource.TemplateFields == null || templateFileSource.TemplateFields.Length == 0))
             {
                 templateFileSource.ErrorCode = "FileSplit_TemplateFileNoFields";
 			    templateFileSource.IsValid = false;
@@ -33,7 +33,7 @@ namespace PlatformFileSplit.ObjectImpl
 
             // Stops early when the data file reports itself invalid. Its own error code is left
             // for the screen.
-            if (!dataFileSource.ValidateDataFile())
+            if (dataFileSource != null && !dataFileSource.ValidateDataFile())
             {
 				return false;
             }
