@@ -48,9 +48,14 @@ namespace PlatformFileSplit.ObjectImpl.Jobs
 
         public void monitorJobThread(object objContext)
         {
-            // The worker binds the context and applies the user's culture before posting. A null
-            // User would throw here.
+            // The worker binds the context and applies the user's culture before posting. Without
+            // a context or user nothing can be posted, so the job ends as failed.
             Context context = (Context)objContext;
+            if (context == null || context.User == null)
+            {
+                ProcessStatus = ProcessingStatus.Failed;
+                return;
+            }
             context.bind();
             context.User.SetCurrentCulture();
             ActiveDistribution.CurrentJob = this;
