@@ -21,9 +21,10 @@ namespace PlatformFileSplit.ObjectImpl
         // Created Stage = CRITERIA STEP.
         public static bool ValidateCreatedStage(DataFile dataFileSource, TemplateFile templateFileSource)
         {
-			// ValidateDataFile is called before the null check below, so a null data file throws
-			// here instead of returning false.
-			dataFileSource.ValidateDataFile();
+			// ValidateDataFile is called only when a data file is given; a null data file fails
+			// the check below and returns false.
+			if (dataFileSource != null)
+				dataFileSource.ValidateDataFile();
 
 		    // Besides the shared row-order rules, this option requires a column identifier.
 		    if (dataFileSource == null || string.IsNullOrEmpty(dataFileSource.FilePath) || templateFileSource == null 
