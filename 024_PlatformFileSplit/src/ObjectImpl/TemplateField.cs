@@ -260,6 +260,7 @@ namespace PlatformFileSplit.ObjectImpl
 		protected override void addHandlers()
 		{
 			base.addHandler(typeof(UpdateMappedExcelFieldAction), new ActionHandler(HandleUpdateMappedExcelField));
+			base.addHandler(typeof(UpdateTemplateFieldFormatAction), new ActionHandler(HandleUpdateTemplateFieldFormatAction));
 		}
 
         /// <summary>
@@ -269,8 +270,7 @@ namespace PlatformFileSplit.ObjectImpl
         /// <returns>object.</returns>
         private object HandleUpdateTemplateFieldFormatAction(AbstractAction baseAction)
 		{
-			// Nothing registers this handler in addHandlers, so the format-update action is never
-			// dispatched to it.
+			// addHandlers registers this handler, so the format-update action is dispatched to it.
 			UpdateTemplateFieldFormatAction action = baseAction as UpdateTemplateFieldFormatAction;			
 			return UpdateTemplateFieldFormat(action.FieldFormat);
 		}
