@@ -293,7 +293,7 @@ namespace PlatformFileSplit.ObjectImpl
 			errorCode = null;
 			isValid = true;
 			// Without a parent, its parent and a data file source, no column can be checked, so
-			// the value is left unchanged, yet the call still marks the object dirty and returns
+			// the value is stored without that check; the call marks the object dirty and returns
 			// OK.
 			if (parent != null && parent.Parent != null && parent.Parent.DataFileSource != null )
 			{
@@ -311,8 +311,12 @@ namespace PlatformFileSplit.ObjectImpl
 					this.IsValid = true;
 				}
 			}
-			// Dirty is marked even when the edit was refused or skipped, so a refused edit still
-			// counts as a change.
+			else
+			{
+				this.fieldValue = parFieldValue;
+			}
+			// Dirty is marked even when the edit was refused, so a refused edit still counts as a
+			// change.
 			MarkDirty();
 			return Response.Success;
 		}
