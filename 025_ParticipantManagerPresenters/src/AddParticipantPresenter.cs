@@ -373,9 +373,10 @@ namespace ParticipantManager.Presenters
                                 continue;
                             }
 
-                            // The email compare ignores case; a user with null details or email,
-                            // or a null view email, throws here.
-                            if (user.UserDetails.EmailId.ToLower().CompareTo(
+                            // The email compare ignores case; a user with null details or email
+                            // is skipped, and a null view email throws here.
+                            if (user.UserDetails != null && user.UserDetails.EmailId != null &&
+                                user.UserDetails.EmailId.ToLower().CompareTo(
                                 m_view.EMail.ToLower()) == 0)
                             {
                                 // show dup user msg, and cancel adding
