@@ -6,7 +6,9 @@ using System.Threading;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using Lanvivio.Common;
+using Lanvivio.Common.BusinessObject.FileSplit;
 using Lanvivio.Common.BusinessObject.Interface;
+using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Platform;
 using Lanvivio.Platform.ObjectImpl;
@@ -110,6 +112,24 @@ namespace FileSplit.Tests
             Assert.NotSame(saved, item);
             Assert.True(item.ApplyFolderPermissions);
             Assert.Equal(saved.UniqueDocumentFound, item.UniqueDocumentFound);
+        }
+
+        /// <summary>
+        /// The distributions list searched by status alone, with no name asked for, holds the
+        /// saved distributions in that status.
+        /// </summary>
+        [Fact]
+        public void ASearchByStatusAloneFindsTheSavedDistributionsInThatStatus()
+        {
+            Distribution distribution = (Distribution)new FileSplitCommunicator().CreateDistribution("Statements", DistributionType.Custom);
+            distribution.SaveAsDraft();
+
+            SearchFilterCriteria criteria = new SearchFilterCriteria();
+            criteria.DisplayAll = false;
+            criteria.Status = distribution.Status;
+            IDistribution[] found = new FileSplitCommunicator().GetDistributionList(criteria, false);
+
+            Assert.Equal(new[] { "Statements" }, found.Select(item => item.Name).ToArray());
         }
 
         /// <summary>

@@ -316,9 +316,9 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             List<Distribution> result = new List<Distribution>();
             foreach (Distribution dist in SearchInList)
             {
-                // The name match is case-sensitive and a substring test; a null DistributionName
-                // in the criteria makes Contains throw.
-                if ((dist.Name).Contains(SearchObject.DistributionName))
+                // The name match is case-sensitive and a substring test; with no DistributionName
+                // in the criteria nothing matches by name.
+                if (SearchObject.DistributionName != null && (dist.Name).Contains(SearchObject.DistributionName))
                 {
                     result.Add(dist);
                 }
@@ -559,9 +559,11 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
         {
             List<Distribution> distributionList = new List<Distribution>();
 
-            // The lock is held for the whole load and search; only the two explicit Monitor.Exit
-            // calls below release it, so any new early return must also exit the monitor.
+            // The lock is held for the whole load and search and released in the finally block,
+            // on every return path and on any exception.
             System.Threading.Monitor.Enter(this.lockObj);
+            try
+            {
 
             PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
             string userpath = PersistenceHelper.GetFileSplitDefaultPathForUser(Lanvivio.Platform.Context.currentContext.User.Name);
@@ -704,7 +706,6 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             // ignored.
             if (searchCriteria.DisplayAll == true)
             {
-                System.Threading.Monitor.Exit(this.lockObj);
                 return distributionList.ToArray();
             }
 
@@ -808,8 +809,12 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
                 }
             }
 
-            System.Threading.Monitor.Exit(this.lockObj);
             return searchDistributionList.ToArray();
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this.lockObj);
+            }
         }
         #endregion
 
