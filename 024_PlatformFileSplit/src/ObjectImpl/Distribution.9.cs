@@ -107,9 +107,10 @@ namespace PlatformFileSplit.ObjectImpl
                 bool folderPermissions = !IsFlupEnabled;
                 bool documentPermissions = !isFlupEnabled;
 
-                // If the setting is missing or is not "true" or "false", TryParse writes false
-                // into the flag, not the true set above. Folder creation is then disallowed.
-                Boolean.TryParse(BusinessConfiguration.GetConfigurationValue("FileSplitAllowFolderCreation"), out canCreateFolder);
+                // If the setting is missing or is not "true" or "false", the default true set
+                // above is kept.
+                if (!Boolean.TryParse(BusinessConfiguration.GetConfigurationValue("FileSplitAllowFolderCreation"), out canCreateFolder))
+                    canCreateFolder = true;
 
                 if (!isFlupEnabled)
                 {
