@@ -231,6 +231,8 @@ namespace PlatformFileSplit.ObjectImpl
             }
             catch (Exception e)
             {
+                response.MainResponse = Response.Failure;
+                response.ErrorCode = "Filesplit_ExecutePostingFailed";
                 ILCException.HandleException(e);
             }
             return response;
