@@ -133,6 +133,27 @@ namespace FileSplit.Tests
         }
 
         /// <summary>
+        /// A delimiter may be the last line of its page, with nothing after it: it still names its
+        /// recipient's document.
+        /// </summary>
+        [Fact]
+        public void ADelimiterOnThePagesLastLineStillNamesItsDocument()
+        {
+            string template = WritePdf(Marker("Alice"), "Statement for Alice", Marker("Bob") + "\nStatement for Bob");
+            string local = Directory.CreateDirectory(Path.Combine(folder, "local")).FullName;
+
+            Distribution distribution = (Distribution)new FileSplitCommunicator().CreateDistribution("Statements", DistributionType.Custom);
+            distribution.TemplateFileSource.UpdateTemplateFilePath(template, DistributionType.PDF);
+            distribution.DistributionSettings.UpdateLocalPath(local);
+            distribution.DistributionSettings.UpdateIsSaveLocally(true);
+
+            Run(distribution.UpdateStage(DistributionStage.Document));
+
+            Assert.Equal(new[] { "Alice", "Bob" }, distribution.DistributionItems.Select(item => item.FileName).ToArray());
+            Assert.All(distribution.DistributionItems, item => Assert.True(item.IsValid, item.FileName));
+        }
+
+        /// <summary>
         /// Each recipient's document is also saved to the local folder: when one of them cannot
         /// be saved there, the stage ends failed, even though a later one was saved.
         /// </summary>

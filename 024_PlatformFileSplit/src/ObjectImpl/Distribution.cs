@@ -118,11 +118,10 @@ namespace PlatformFileSplit.ObjectImpl
                             item.Status = DistributionItemStatus.IDLE;
                             item.Parent = this;
                             item.Upload = true;
-                            // Takes from the first delimiter up to the next newline; if no newline
-                            // follows on the page, IndexOf gives -1, the length goes negative,
-                            // Substring throws, and the catch below adds the half-filled item
-                            // marked invalid.
-                            item.Delimiter = str.Substring(delimiterStartLocation, str.IndexOf("\n", delimiterStartLocation) - delimiterStartLocation);
+                            // Takes from the first delimiter up to the next newline, or to the end
+                            // of the page text when no newline follows.
+                            int delimiterEndLocation = str.IndexOf("\n", delimiterStartLocation);
+                            item.Delimiter = delimiterEndLocation >= 0 ? str.Substring(delimiterStartLocation, delimiterEndLocation - delimiterStartLocation) : str.Substring(delimiterStartLocation);
                             // Delimiter layout: segments split on '?'; segment 1 holds the file
                             // name, segment 2 the comma-separated parameters in fixed order:
                             // workspace, folder, user or group, permission, publication, effective
@@ -250,7 +249,7 @@ namespace PlatformFileSplit.ObjectImpl
 
                                     if (delimiterParameters.Length > 1)
                                     {
-                                        item.folderId = delimiterParameters[1];
+                                        item.folderId = delimiterParameters[1].Trim();
                                         AbstractFolder targetFolder = WSBHelper.GetFolderById(item.WorkspaceId, item.folderId);
                                         if (targetFolder != null)
                                         {
