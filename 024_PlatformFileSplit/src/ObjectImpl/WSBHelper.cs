@@ -387,9 +387,9 @@ namespace PlatformFileSplit.ObjectImpl
             }
             foreach (AbstractContent abstractContent in abstractFolder.ChildrenObjects)
             {
-                // The type is matched by its class name string. The title is trimmed and lowered,
-                // but the names it is compared with are not, so only lower-case names can match.
-                if (abstractContent.GetType().Name.ToString() == "X5Publication" && (abstractContent.Name == publicationTitle.Trim().ToLower() || abstractContent.DisplayName == publicationTitle.Trim().ToLower()))
+                // The type is matched by its class name string. The title is trimmed and compared
+                // with the names ignoring case.
+                if (abstractContent.GetType().Name.ToString() == "X5Publication" && (string.Equals(abstractContent.Name, publicationTitle.Trim(), StringComparison.OrdinalIgnoreCase) || string.Equals(abstractContent.DisplayName, publicationTitle.Trim(), StringComparison.OrdinalIgnoreCase)))
                 {
                     return abstractContent.CurrentID;
                 }
