@@ -55,9 +55,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             {
                 // A temporary session ID is exchanged for the real global session. The new ID and
                 // tokens are written to ConnectionParameters before the proxy and user-data calls
-                // below. The ArcSession built at the end still uses the iamToken, connectSid and
-                // access and refresh tokens from the parameters, not the refreshed ones. Only
-                // sessionId is replaced.
+                // below. The ArcSession built at the end uses the refreshed ID and tokens.
                 if (!isRealSession)
                 {
                     ILCLogging.HandleLogging("Get Actual Session From Temp Session at :" + DateTime.Now, LogMessageType.Error, LogMessagePriority.LOW); //Leave this.
@@ -75,11 +73,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             ILCLogging.HandleLogging("calling GetSessionToken- ended :" + DateTime.Now, LogMessageType.Error, LogMessagePriority.LOW); //Leave this.
                             sessionId = newSession.globalSessionID;
                             ConnectionParameters.SessionId = sessionId;
-                            ConnectionParameters.IAM_Token = newSession.iamToken;
-                            ConnectionParameters.Connect_Sid = newSession.connectsid;
+                            ConnectionParameters.IAM_Token = iamToken = newSession.iamToken;
+                            ConnectionParameters.Connect_Sid = connectSid = newSession.connectsid;
 
-                            ConnectionParameters.IAM_Access_Token = newSession.iamAccessToken;
-                            ConnectionParameters.IAM_Refresh_Token = newSession.iamRefreshToken;
+                            ConnectionParameters.IAM_Access_Token = iamAccessToken = newSession.iamAccessToken;
+                            ConnectionParameters.IAM_Refresh_Token = iamRefreshToken = newSession.iamRefreshToken;
                         }
                         catch (Exception ex)
                         {
