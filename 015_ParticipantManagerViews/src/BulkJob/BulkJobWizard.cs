@@ -91,8 +91,7 @@ namespace ParticipantManager.Views.BulkJob
         }
 
         /// <summary>
-        /// False once the wizard is closed (its window is gone, disposed or not): the controller's
-        /// progress events still reach its presenter, which then leaves them alone.
+        /// False once the wizard's window is gone, disposed or not.
         /// </summary>
         public bool ViewInvokeRequired
         {
@@ -173,6 +172,12 @@ namespace ParticipantManager.Views.BulkJob
         }
 
         #endregion
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            m_presenter.DetachProgressHandlers();
+            base.OnFormClosed(e);
+        }
 
         private void UpdateNextText()
         {

@@ -164,5 +164,14 @@ namespace ParticipantManager.Presenters.BulkJob
             // On the last step, the Next button shows its finishing text.
             this.m_view.SetNextBtnText(m_step >= this.m_view.StepCount - 1);
         }
+
+        public void DetachProgressHandlers()
+        {
+            if (AbstractController.getInstance() != null)
+            {
+                AbstractController.m_instance.StartProgress -= OnShowProgressBar;
+                AbstractController.m_instance.FinishProgress -= OnHideProgressBar;
+            }
+        }
     }
 }

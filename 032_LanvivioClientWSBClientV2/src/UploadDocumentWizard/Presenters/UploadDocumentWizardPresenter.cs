@@ -409,6 +409,16 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Presenters
 			}
 		}
 
+		public void DetachProgressHandlers()
+		{
+			if ( AbstractController.getInstance() != null )
+			{
+				AbstractController.m_instance.StartProgress -= new EventHandler<EventArgs>(OnShowProgressBar);
+				AbstractController.m_instance.FinishProgress -= new EventHandler<EventArgs>(OnHideProgressBar);
+				AbstractController.m_instance.UpdateProgress -= new EventHandler<EventArgs>(OnUpdateProgress);
+			}
+		}
+
 		public void CloseParentView()
 		{
 			m_view.CloseForm(true);

@@ -384,6 +384,7 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Views
 
         private void UploadDocumentWizardView_FormClosed(object sender, FormClosedEventArgs e)
         {
+            m_presenter.DetachProgressHandlers();
             // Cached exchanges are removed on close unless the presenter asks for the exchange
             // updater, and that choice is kept in ShowExchangeUpdater for the caller.
             if (!m_presenter.ShowExchangeUpdater)
