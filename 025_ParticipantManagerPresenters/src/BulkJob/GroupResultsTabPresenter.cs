@@ -135,7 +135,7 @@ namespace ParticipantManager.Presenters.BulkJob
                 }
 
                 //when file has no valid data
-                if (this.m_importData.ImportedGroups == null)
+                if (this.m_importData != null && this.m_importData.ImportedGroups == null)
                 {
                     if (this.importObjectContext == ImportObjectTypes.Groups)
                     {
