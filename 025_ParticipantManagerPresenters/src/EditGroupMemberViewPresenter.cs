@@ -49,9 +49,9 @@ namespace ParticipantManager.Presenters
             view.GroupName = e.CurrentGroup.GroupDetails.GroupName;
             view.MemberRoles = e.CurrentWorkspace.GetWorkspaceGroupMemberRoles();
             bool addNow = false;
-            if (e.CurrentUser != null)
+            if (e.CurrentUser != null && e.CurrentUser.UserDetails != null)
             {
-                // With a current user the dialog edits that one member, starting from its existing
+                // With a current user that has details the dialog edits that one member, starting from its existing
                 // roles; otherwise it applies to the selected users.
                 view.OrganizationName = e.CurrentUser.UserDetails.Organization;
                 view.UserName = e.CurrentUser.UserDetails.DisplayName;
