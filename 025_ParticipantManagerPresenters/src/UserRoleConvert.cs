@@ -16,7 +16,7 @@ namespace ParticipantManager.Presenters
     public static class UserRoleConvert
     {
         /// <summary>
-        /// Matching is exact and case-sensitive, and only the two listed spellings of each role
+        /// Matching is exact and case-sensitive, and only the listed spellings of each role
         /// match. Null, empty or unknown text returns None.
         /// </summary>
         public static WorkspaceUserRoleType ConvertWorkspaceRoleToRole(string workspaceRole)
@@ -36,10 +36,10 @@ namespace ParticipantManager.Presenters
                 case "PUBLISHER":
                     result = WorkspaceUserRoleType.PUBLISHER;
                     break;
-                // The lower-case input "manager ltd" has a space, but
-                // ConvertRoleToWorkspaceRoleString writes "manager_ltd". That output therefore
-                // reads back as None.
+                // The lower-case input may be "manager ltd" with a space, or "manager_ltd" as
+                // written by ConvertRoleToWorkspaceRoleString.
                 case "manager ltd":
+                case "manager_ltd":
                 case "MANAGER_LTD":
                     result = WorkspaceUserRoleType.MANAGERLTD;
                     break;
