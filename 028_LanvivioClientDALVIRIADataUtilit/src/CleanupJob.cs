@@ -80,8 +80,8 @@ namespace Lanvivio.Client.DALVIRIADataUtility
                         else if (di.Name.ToLower() != "config")
                         {
                             // A profile folder is removed only if, after cleaning, no file is left
-                            // directly in it, in a remaining second-level folder, or in a
-                            // third-level folder that was kept.
+                            // directly in it, in a remaining second-level folder, or in or
+                            // below a third-level folder that was kept.
                             bool containsFiles = false;
 
                             foreach (DirectoryInfo diSub in di.GetDirectories())
@@ -106,9 +106,9 @@ namespace Lanvivio.Client.DALVIRIADataUtility
                                         continue;
                                     }
 
-                                    // Only files directly in the third-level folder count; files
-                                    // in deeper folders are not seen here.
-                                    if (diSub1.GetFiles().Length > 0)
+                                    // Files in the third-level folder or in any folder below it
+                                    // count.
+                                    if (diSub1.GetFiles("*", SearchOption.AllDirectories).Length > 0)
                                     {
                                         containsFiles = true;
                                     }

@@ -58,6 +58,17 @@ namespace SmallPrograms.Tests
         }
 
         [Fact]
+        public void CleanupKeepsAProfileWhoseUserFilesAreOnlyInDeepFolders()
+        {
+            string deep = Write(Path.Combine(clientData, "carol", "WS3", "Docs", "2020", "contract.docx"), "user file");
+            CleanupJob job = new CleanupJob();
+
+            job.CleanUpData();
+
+            Assert.True(File.Exists(deep));
+        }
+
+        [Fact]
         public void SavingTheFailureLogWhereNoFolderExistsShowsTheError()
         {
             CleanupView view = new CleanupView();
