@@ -415,11 +415,12 @@ namespace Lanvivio.Client.SharePointCommunicator
                 request.Credentials = credentials;
 
                 //and get the response from the web request
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-
-                //finally read the content into a byte aray from the stream of the web response
-                byte[] content = ReadFullyFromStream(response.GetResponseStream(), response.ContentLength);
-                response.Close();
+                byte[] content;
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                {
+                    //finally read the content into a byte aray from the stream of the web response
+                    content = ReadFullyFromStream(response.GetResponseStream(), response.ContentLength);
+                }
                 if (content == null)
                 {
                     return null;
@@ -448,22 +449,24 @@ namespace Lanvivio.Client.SharePointCommunicator
 
         public static void SaveMemoryStream(MemoryStream ms, string FileName)
         {
-            FileStream outStream = LongPaths.File.OpenWrite(FileName);
-            ms.WriteTo(outStream);
-            outStream.Flush();
-            outStream.Close();
+            using (FileStream outStream = LongPaths.File.Create(FileName, FileMode.Create, FileAccess.Write, FileShare.None))
+            {
+                ms.WriteTo(outStream);
+                outStream.Flush();
+                outStream.Close();
+            }
         }
 
         //A function to convert a stream to a byte array
         public static byte[] ReadFullyFromStream(Stream stream, long contentLength)
         {
-            if (stream == null || contentLength < 0)
+            if (stream == null)
             {
                 return null;
             }
 
             //create a binary read buffer of content size
-            byte[] readBuffer = new byte[contentLength];
+            byte[] readBuffer = new byte[contentLength >= 0 ? contentLength : 81920];
             int bytesResult;
 
             //copy the response stream to the memory stream
