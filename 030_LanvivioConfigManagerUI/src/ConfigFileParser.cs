@@ -438,10 +438,10 @@ namespace Lanvivio.ConfigManagerUI
                         xmlWriter.WriteStartElement("UserId");
                         xmlWriter.WriteString(((EmailSetupOptions)(EmailSetupOption)).UserId);
                         xmlWriter.WriteEndElement();
-                        // This stores the mail account password from the option object as plain
-                        // element text.
+                        // The mail account password is not exported. Only an empty element is
+                        // written, to be filled in by hand before the file is imported.
                         xmlWriter.WriteStartElement("UserPassword");
-                        xmlWriter.WriteString(((EmailSetupOptions)(EmailSetupOption)).UserPassword);
+                        xmlWriter.WriteString(string.Empty);
                         xmlWriter.WriteEndElement();
                     }
                     xmlWriter.WriteEndElement();
@@ -1055,9 +1055,9 @@ namespace Lanvivio.ConfigManagerUI
                 ExecOption.ReLoginWaitPeriod = num;
                 isProcessed = true;
             }
-            // Only the exact lowercase text "true" enables update checks. Any other value leaves
-            // the new-object default in place.
-            if (CheckForUpdates != null && CheckForUpdates.Value == "true")
+            // Only the text "true", in any letter case, enables update checks. Any other value
+            // leaves the new-object default in place.
+            if (CheckForUpdates != null && string.Equals(CheckForUpdates.Value.Trim(), "true", StringComparison.OrdinalIgnoreCase))
             {
                 ExecOption.CheckForUpdates = true; isProcessed = true;
                 // UpdateFrequency is read only when update checks are enabled, and must be 1 to

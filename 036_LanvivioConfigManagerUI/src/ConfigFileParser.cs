@@ -167,7 +167,7 @@ namespace Lanvivio.ConfigManagerUI
 						writer.WriteString(((executionConfigOption as IExecutionOptions).ReLoginWaitPeriod).ToString());
 						writer.WriteEndElement();
 						writer.WriteStartElement("CheckForUpdates");
-						writer.WriteString(((executionConfigOption as IExecutionOptions).CheckForUpdates).ToString());
+						writer.WriteString(((executionConfigOption as IExecutionOptions).CheckForUpdates).ToString().ToLower());
 						writer.WriteEndElement();
 						writer.WriteStartElement("UpdateFrequency");
 						writer.WriteString(((executionConfigOption as IExecutionOptions).UpdateFrequency).ToString());
@@ -197,7 +197,7 @@ namespace Lanvivio.ConfigManagerUI
 					if (UnsupportedCharSettingsConfigOption != null)
 					{
 						writer.WriteStartElement("IsReplaceOrRemoveInvalidChars");
-						writer.WriteString((UnsupportedCharSettingsConfigOption as UnsupportedCharsSettings).IsReplaceOrRemoveInvalidChars.ToString());
+						writer.WriteString((UnsupportedCharSettingsConfigOption as UnsupportedCharsSettings).IsReplaceOrRemoveInvalidChars.ToString().ToLower());
 						writer.WriteEndElement();
 
 						writer.WriteStartElement("UserNameReplacementChar");
@@ -217,19 +217,19 @@ namespace Lanvivio.ConfigManagerUI
 						writer.WriteEndElement();
 
 						writer.WriteStartElement("RemoveUserNameInvalidChars");
-						writer.WriteString((UnsupportedCharSettingsConfigOption as UnsupportedCharsSettings).RemoveUserNameInvalidChars.ToString());
+						writer.WriteString((UnsupportedCharSettingsConfigOption as UnsupportedCharsSettings).RemoveUserNameInvalidChars.ToString().ToLower());
 						writer.WriteEndElement();
 
 						writer.WriteStartElement("RemoveOrgInvalidChars");
-						writer.WriteString((UnsupportedCharSettingsConfigOption as UnsupportedCharsSettings).RemoveOrgInvalidChars.ToString());
+						writer.WriteString((UnsupportedCharSettingsConfigOption as UnsupportedCharsSettings).RemoveOrgInvalidChars.ToString().ToLower());
 						writer.WriteEndElement();
 
 						writer.WriteStartElement("RemoveGroupInvalidChars");
-						writer.WriteString((UnsupportedCharSettingsConfigOption as UnsupportedCharsSettings).RemoveGroupInvalidChars.ToString());
+						writer.WriteString((UnsupportedCharSettingsConfigOption as UnsupportedCharsSettings).RemoveGroupInvalidChars.ToString().ToLower());
 						writer.WriteEndElement();
 
 						writer.WriteStartElement("RemovePhoneInvalidChars");
-						writer.WriteString((UnsupportedCharSettingsConfigOption as UnsupportedCharsSettings).RemovePhoneInvalidChars.ToString());
+						writer.WriteString((UnsupportedCharSettingsConfigOption as UnsupportedCharsSettings).RemovePhoneInvalidChars.ToString().ToLower());
 						writer.WriteEndElement();
 					}
 					writer.WriteEndElement();
@@ -246,39 +246,39 @@ namespace Lanvivio.ConfigManagerUI
 						writer.WriteString((processConfigOption as ProcessingOptions).DefaultLanguagePreference.ToString());
 						writer.WriteEndElement();
 						writer.WriteStartElement("SendAlertImmediately");
-						writer.WriteString((processConfigOption as ProcessingOptions).SendAlertImmediately.ToString());
+						writer.WriteString((processConfigOption as ProcessingOptions).SendAlertImmediately.ToString().ToLower());
 						writer.WriteEndElement();
 						writer.WriteStartElement("CreateFoldersOption");
-						writer.WriteString((processConfigOption as ProcessingOptions).CreateFoldersOption.ToString());
+						writer.WriteString((processConfigOption as ProcessingOptions).CreateFoldersOption.ToString().ToLower());
 						writer.WriteEndElement();
 						writer.WriteStartElement("DeleteUploadFile");
-						writer.WriteString((processConfigOption as ProcessingOptions).DeleteUploadFile.ToString());
+						writer.WriteString((processConfigOption as ProcessingOptions).DeleteUploadFile.ToString().ToLower());
 						writer.WriteEndElement();
 						writer.WriteStartElement("CreateGroupsOption");
-						writer.WriteString((processConfigOption as ProcessingOptions).CreateGroupsOption.ToString());
+						writer.WriteString((processConfigOption as ProcessingOptions).CreateGroupsOption.ToString().ToLower());
 						writer.WriteEndElement();
 						writer.WriteStartElement("DeleteGroupOption");
-						writer.WriteString((processConfigOption as ProcessingOptions).DeleteGroupOption.ToString());
+						writer.WriteString((processConfigOption as ProcessingOptions).DeleteGroupOption.ToString().ToLower());
 						writer.WriteEndElement();
 						// Group type elements are written only when DeleteGroupOption is on,
 						// matching the import, which reads them only in that case.
 						if ((processConfigOption as ProcessingOptions).DeleteGroupOption == true)
 						{
 							writer.WriteStartElement("WorkspaceGroup");
-							writer.WriteString((processConfigOption as ProcessingOptions).WorkspaceGroup.ToString());
+							writer.WriteString((processConfigOption as ProcessingOptions).WorkspaceGroup.ToString().ToLower());
 							writer.WriteEndElement();
 							writer.WriteStartElement("BuyerGroup");
-							writer.WriteString((processConfigOption as ProcessingOptions).BuyerGroup.ToString());
+							writer.WriteString((processConfigOption as ProcessingOptions).BuyerGroup.ToString().ToLower());
 							writer.WriteEndElement();
 							writer.WriteStartElement("CollaborationGroup");
-							writer.WriteString((processConfigOption as ProcessingOptions).CollaborationGroup.ToString());
+							writer.WriteString((processConfigOption as ProcessingOptions).CollaborationGroup.ToString().ToLower());
 							writer.WriteEndElement();
 						}
 						if ((processConfigOption as ProcessingOptions).GroupReconcileSettings != null)
 						{
 							writer.WriteStartElement("GroupReconcileSettings");
 							writer.WriteStartElement("RemoveUsersFromExchange");
-							writer.WriteString((processConfigOption as ProcessingOptions).GroupReconcileSettings.RemoveUsersFromExchange.ToString());
+							writer.WriteString((processConfigOption as ProcessingOptions).GroupReconcileSettings.RemoveUsersFromExchange.ToString().ToLower());
 							writer.WriteEndElement();
 							writer.WriteStartElement("ReconcileType");
 							writer.WriteString((processConfigOption as ProcessingOptions).GroupReconcileSettings.ReconcileType.ToString());
@@ -317,16 +317,15 @@ namespace Lanvivio.ConfigManagerUI
 							else if ((processConfigOption as ProcessingOptions).GroupReconcileSettings.ReconcileType == GroupReconciliationTypes.GROUP_SETTING)
 							{
 								writer.WriteStartElement("IsWorkspace");
-								// Each flag is written as "True" or "False". On import only the
-								// exact text "true" sets the flag, so a file exported here and
-								// imported again clears all three filters.
-								writer.WriteString((((processConfigOption as ProcessingOptions).GroupReconcileSettings.GroupTypeFilters).HasFlag(GroupFilterTypes.IS_WORKSPACE)).ToString());
+								// Each flag is written in lower case, the only form the import
+								// reads as set.
+								writer.WriteString((((processConfigOption as ProcessingOptions).GroupReconcileSettings.GroupTypeFilters).HasFlag(GroupFilterTypes.IS_WORKSPACE)).ToString().ToLower());
 								writer.WriteEndElement();
 								writer.WriteStartElement("IsBuyer");
-								writer.WriteString((((processConfigOption as ProcessingOptions).GroupReconcileSettings.GroupTypeFilters).HasFlag(GroupFilterTypes.IS_BUYER)).ToString());
+								writer.WriteString((((processConfigOption as ProcessingOptions).GroupReconcileSettings.GroupTypeFilters).HasFlag(GroupFilterTypes.IS_BUYER)).ToString().ToLower());
 								writer.WriteEndElement();
 								writer.WriteStartElement("IsCollaboration");
-								writer.WriteString((((processConfigOption as ProcessingOptions).GroupReconcileSettings.GroupTypeFilters).HasFlag(GroupFilterTypes.IS_COLLABORATION)).ToString());
+								writer.WriteString((((processConfigOption as ProcessingOptions).GroupReconcileSettings.GroupTypeFilters).HasFlag(GroupFilterTypes.IS_COLLABORATION)).ToString().ToLower());
 								writer.WriteEndElement();
 							}
 							writer.WriteEndElement();
@@ -409,8 +408,10 @@ namespace Lanvivio.ConfigManagerUI
 						writer.WriteStartElement("UserId");
 						writer.WriteString((emailSetupConfigOption as EmailSetupOptions).UserId);
 						writer.WriteEndElement();
+						// The mail account password is not exported. Only an empty element is
+						// written, to be filled in by hand before the file is imported.
 						writer.WriteStartElement("UserPassword");
-						writer.WriteString((emailSetupConfigOption as EmailSetupOptions).UserPassword);
+						writer.WriteString(string.Empty);
 						writer.WriteEndElement();
 					}
 					writer.WriteEndElement();
@@ -437,19 +438,19 @@ namespace Lanvivio.ConfigManagerUI
 					if (NotificationOption != null)
 					{
 						writer.WriteStartElement("OnJobInitiation");
-						writer.WriteString((NotificationOption as EmailNotificationOptions).OnJobInitiation.ToString());
+						writer.WriteString((NotificationOption as EmailNotificationOptions).OnJobInitiation.ToString().ToLower());
 						writer.WriteEndElement();
 
 						writer.WriteStartElement("OnError");
-						writer.WriteString((NotificationOption as EmailNotificationOptions).OnError.ToString());
+						writer.WriteString((NotificationOption as EmailNotificationOptions).OnError.ToString().ToLower());
 						writer.WriteEndElement();
 
 						writer.WriteStartElement("OnSuccess");
-						writer.WriteString((NotificationOption as EmailNotificationOptions).OnSuccess.ToString());
+						writer.WriteString((NotificationOption as EmailNotificationOptions).OnSuccess.ToString().ToLower());
 						writer.WriteEndElement();
 
 						writer.WriteStartElement("Always");
-						writer.WriteString((NotificationOption as EmailNotificationOptions).Always.ToString());
+						writer.WriteString((NotificationOption as EmailNotificationOptions).Always.ToString().ToLower());
 						writer.WriteEndElement();
 					}
 					writer.WriteEndElement();
@@ -518,7 +519,7 @@ namespace Lanvivio.ConfigManagerUI
 							writer.WriteEndElement();
 						}
 						writer.WriteStartElement("OutputRemoveOld");
-						writer.WriteString((outputXMLOption as OutputXMLOptions).OutputRemoveOld.ToString());
+						writer.WriteString((outputXMLOption as OutputXMLOptions).OutputRemoveOld.ToString().ToLower());
 						writer.WriteEndElement();
 
 						writer.WriteStartElement("OutputRemoveOldDays");
@@ -561,7 +562,7 @@ namespace Lanvivio.ConfigManagerUI
 							writer.WriteEndElement();
 						}
 						writer.WriteStartElement("ArchiveRemoveOld");
-						writer.WriteString((archiveOption as ArchiveOptions).ArchiveRemoveOld.ToString());
+						writer.WriteString((archiveOption as ArchiveOptions).ArchiveRemoveOld.ToString().ToLower());
 						writer.WriteEndElement();
 
 						writer.WriteStartElement("ArchiveRemoveOldDays");

@@ -42,6 +42,24 @@ namespace ConfigManager.Tests
         }
 
         [Fact]
+        public void ExportLeavesTheMailPasswordOut()
+        {
+            MainWindow window;
+            MainOptionsPresenter main = MainWindow.Open(out window);
+            EmailSetupPage mail = new EmailSetupPage();
+            mail.Presenter = new EmailSetupOptionsPresenter(mail, main);
+            mail.SmtpServer = "smtp.example.com";
+            Assert.True(mail.EnterUser("mailer@example.com").Status);
+            mail.SmtpPassword = "Mail-2024";
+            Assert.True(window.Apply(mail.Presenter).Status);
+            string file = Path.Combine(program.Folder, "mail.xml");
+
+            Assert.Equal(0, program.Run("MELTEVELExportConfigFile", file));
+
+            Assert.DoesNotContain("Mail-2024", File.ReadAllText(file));
+        }
+
+        [Fact]
         public void ImportReplacesTheSettingsWithTheFileContents()
         {
             string file = Path.Combine(program.Folder, "imported.xml");
