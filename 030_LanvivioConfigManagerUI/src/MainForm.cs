@@ -725,6 +725,7 @@ namespace Lanvivio.ConfigManagerUI
                 ribbonMessageCtrl.ShowUpgradeLink = false;
                 ribbonMessageCtrl.SetWarningMessage(Lanvivio.ConfigManagerUI.Properties.Resources.VUM_OldUsersMsg);
                 ribbonMessageCtrl.Visible = true;
+                splitContainer1.SplitterDistance = 456; // Designer value that leaves room for the ribbon
                 return;
             }
             ribbonMessageCtrl.Visible = false;

@@ -724,6 +724,7 @@ namespace Lanvivio.ConfigManagerUI
                 ribbonMessageCtrl.ShowUpgradeLink = false;
                 ribbonMessageCtrl.SetWarningMessage(Resources.VUM_OldUsersMsg);
                 ribbonMessageCtrl.Visible = true;
+                splitContainer1.SplitterDistance = 456;
             }
             else
             {
