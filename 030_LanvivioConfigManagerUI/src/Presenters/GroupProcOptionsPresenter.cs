@@ -78,8 +78,9 @@ namespace Lanvivio.ConfigManagerUI.Presenters
 
             // Cleanup runs on the view's settings object before it is assigned to the option, so
             // the stored settings never carry the blank values. A null GroupReconcileSettings from
-            // the view throws on this line, ahead of the null check below.
-            RemoveEmptyAttributes(((IGroupProcOptionsView)m_view).GroupReconcileSettings.GroupAttributes);
+            // the view skips the cleanup.
+            if (((IGroupProcOptionsView)m_view).GroupReconcileSettings != null)
+                RemoveEmptyAttributes(((IGroupProcOptionsView)m_view).GroupReconcileSettings.GroupAttributes);
             ILCLogging.HandleLogging("Save Config Manager UI changes for Processing Options with Group Reconcile Settings Start:");
             ((IProcessingOptions)m_configOption).GroupReconcileSettings = ((IGroupProcOptionsView)m_view).GroupReconcileSettings;
             // The view may return no reconciliation settings; the detail log line is only written
