@@ -445,6 +445,22 @@ namespace ConfigManager.Tests
         }
 
         [Fact]
+        public void NotificationContactEditWithoutValidEmailKeepsTheContact()
+        {
+            MainWindow window;
+            MainOptionsPresenter main = MainWindow.Open(out window);
+            NotificationListPage page = new NotificationListPage();
+            page.Presenter = new NotificationEmailListPresenter(page, main);
+            Assert.True(page.Add("Carla Diaz", "carla.diaz@example.com").Status);
+
+            StatusEventArgs refused = page.Update(page.Contacts.Single(c => c.Email == "carla.diaz@example.com"), "Carla Diaz", "carla.diaz");
+
+            Assert.False(refused.Status);
+            Assert.True(window.Apply(page.Presenter).Status);
+            Assert.Contains(program.Stored<NotificationEMailListOptions>().EMailList, d => d.emailAddress == "carla.diaz@example.com" && d.name == "Carla Diaz");
+        }
+
+        [Fact]
         public void NotificationEventsAndTheStartAndCompletionMessagesAreSaved()
         {
             MainWindow window;
@@ -951,6 +967,15 @@ namespace ConfigManager.Tests
             StatusEventArgs args = new StatusEventArgs(true);
             AddUser(this, args);
             Errors["Email"] = args.Message;
+            return args;
+        }
+
+        public StatusEventArgs Update(NotificationContact selected, string name, string email)
+        {
+            CurrentSelectedUser = selected;
+            CurrentEditUser = new NotificationContact(name, email, false);
+            StatusEventArgs args = new StatusEventArgs(true);
+            UpdateUser(this, args);
             return args;
         }
     }

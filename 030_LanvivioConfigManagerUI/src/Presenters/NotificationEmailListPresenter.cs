@@ -81,7 +81,7 @@ namespace Lanvivio.ConfigManagerUI.Presenters
 
         /// <summary>
         /// An update is a remove of the selected contact followed by an add of the edited one. If
-        /// the add fails, the original contact has already been removed and is not put back.
+        /// the add fails, the original contact is added back.
         /// </summary>
         private void OnUpdateContact(object sender, StatusEventArgs e)
         {
@@ -94,6 +94,7 @@ namespace Lanvivio.ConfigManagerUI.Presenters
             string err = ((NotificationEMailListOptions)m_configOption).EMailListErrorCd;
             if (!string.IsNullOrEmpty(err))
             {
+                ((NotificationEMailListOptions)m_configOption).AddEmailDetails(currEditUser.ContactName, currEditUser.Email, currEditUser.PasswordNotification);
                 // This handler logs under the OnRemoveContact tag even though the failure comes
                 // from an update.
                 ILCLogging.HandleLogging("NotificationEmailList-OnRemoveContact:err" + err);
