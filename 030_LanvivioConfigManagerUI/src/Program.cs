@@ -34,7 +34,7 @@ namespace Lanvivio.ConfigManagerUI
             
 			Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // Any exception here is swallowed, and the application exits without a message.
+            // Any exception here is logged and shown before the application exits.
             try
             {
                 // The update check runs first. When it says not to proceed, the auth-service check
@@ -47,7 +47,11 @@ namespace Lanvivio.ConfigManagerUI
                     Application.Run(new MainForm());
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ILCException.HandleException(ex, LogMessageType.Information);
+                MessageBox.Show(ex.Message);
+            }
         }
         /// <summary>
         /// This method checks for IAMAuthService updates

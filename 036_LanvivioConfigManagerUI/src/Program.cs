@@ -27,8 +27,8 @@ namespace Lanvivio.ConfigManagerUI
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            // Any exception from the update check or the main window ends the process without a
-            // message.
+            // Any exception from the update check or the main window is logged and shown before
+            // the process ends.
             try
             {
                 if (CheckForVersionUpdate())
@@ -37,9 +37,10 @@ namespace Lanvivio.ConfigManagerUI
                     Application.Run(new MainForm_New());
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                Common.Utilities.Exceptions.ILCException.HandleException(ex, Common.Utilities.LogMessageType.Error);
+                MessageBox.Show(ex.Message);
             }
 		}
 
