@@ -341,6 +341,8 @@ namespace Lanvivio.ConfigManagerUI.Views
             WorkspaceGroupCheckBox.Enabled = DeleteGroupCheckBox.Checked;
             BuyerGroupCheckBox.Enabled = DeleteGroupCheckBox.Checked;
             CollaborationGroup.Enabled = DeleteGroupCheckBox.Checked;
+
+            validateDeleteGroupsCheckboxes();
         }
 
         private void WorkspaceGroupCheckBox_CheckedChanged(object sender, EventArgs e)
