@@ -338,7 +338,7 @@ namespace Lanvivio.ConfigManagerUI.Views
         {
             if (hpinputFolderChanged)
             {
-                if (NewInputPath != null)
+                if (NewHiPriorityPath != null)
                 {
                     // Determine if the user entered a network drive
                     string uncName = Win32NativeMethods.GetNetworkSharename(HiPriorityTextBox.Text);
