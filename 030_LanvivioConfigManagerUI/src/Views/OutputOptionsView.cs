@@ -336,7 +336,9 @@ namespace Lanvivio.ConfigManagerUI.Views
 			// An index of -1, set when the static name is chosen, must not switch the radio back.
 			if (comboValidOptions.SelectedIndex >= 0)
 			{
+				int selectedIndex = comboValidOptions.SelectedIndex;
 				rbnValidOption.Checked = true;
+				comboValidOptions.SelectedIndex = selectedIndex;
 			}
 		}
 
