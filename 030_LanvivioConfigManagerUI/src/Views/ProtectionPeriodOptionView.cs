@@ -78,7 +78,16 @@ namespace Lanvivio.ConfigManagerUI.Views
         /// </summary>
         public string ValidationErrors
         {
-            get { return OptionsErrorProvider.GetError(updnProtectDaysAdd); }
+            get
+            {
+                string addError = OptionsErrorProvider.GetError(updnProtectDaysAdd);
+                string removeError = OptionsErrorProvider.GetError(updnProtectDaysRemove);
+                if (addError.Length > 0 && removeError.Length > 0)
+                {
+                    return addError + Environment.NewLine + removeError;
+                }
+                return addError + removeError;
+            }
         }
 
 
