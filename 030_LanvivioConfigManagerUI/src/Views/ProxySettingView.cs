@@ -60,6 +60,12 @@ namespace Lanvivio.ConfigManagerUI.Views
                 this.PacFileTextBox.Enabled = false;
                 this.PacFileTextBox.Text = "";
             }
+            else
+            {
+                this.enableManualProxySettings(false);
+                this.PacFileTextBox.Enabled = false;
+                this.PacFileTextBox.Text = "";
+            }
         }
 
         /// <summary>

@@ -69,6 +69,12 @@ namespace Lanvivio.ConfigManagerUI.Views
                 PacFileTextBox.Enabled = false;
                 PacFileTextBox.Text = "";
             }
+            else
+            {
+                enableManualProxySettings(false);
+                PacFileTextBox.Enabled = false;
+                PacFileTextBox.Text = "";
+            }
         }
         /// <summary>
         /// Disabling a field also blanks it, so leaving manual mode discards the typed host and
