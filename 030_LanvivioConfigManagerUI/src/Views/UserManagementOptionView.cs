@@ -156,12 +156,12 @@ namespace Lanvivio.ConfigManagerUI.Views
                 var managedUsers = DataSourceToManagedUsers;
                 ManageUser user = new ManageUser(textUserID.Text);
                 // This is an exact, case-sensitive match on the untrimmed text. When the ID is
-                // already listed, the selected item is sent with ExistingUser set instead of a new
-                // user.
+                // already listed, the matching listed item is sent with ExistingUser set instead of
+                // a new user.
                 var exists = managedUsers.Any(item => item.UserID == textUserID.Text);
                 if (exists)
                 {
-                    user = listUsers.SelectedItem as ManageUser;
+                    user = managedUsers.First(item => item.UserID == textUserID.Text);
                 }
 
                 var eventArgs = new ValidateUserEventArgs(user);
