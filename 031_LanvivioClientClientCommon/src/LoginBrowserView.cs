@@ -33,6 +33,8 @@ namespace Lanvivio.Client.ClientCommon
         /// first navigation.
         /// </summary>
         private bool isEmailSet;
+        private Task<string> emailScriptTask;
+        private Task<string> deviceTokenScriptTask;
         private string webView2RuntimeCache = string.Empty;
         private string userDataFolder = string.Empty;
         private string proxyString = string.Empty;
@@ -139,10 +141,10 @@ namespace Lanvivio.Client.ClientCommon
                 if (isEmailSet == false && !string.IsNullOrEmpty(emailAddress))
                 {
                     // The value is escaped before it is placed inside the quoted script literal.
-                    webView21.CoreWebView2.ExecuteScriptAsync($"javascript:localStorage.setItem(\"loginEmail\",\"{EscapeScriptValue(emailAddress)}\")");
+                    emailScriptTask = webView21.CoreWebView2.AddScriptToExecuteOnDocumentCreatedAsync($"javascript:localStorage.setItem(\"loginEmail\",\"{EscapeScriptValue(emailAddress)}\")");
                     if (!string.IsNullOrEmpty(DeviceToken))
                     {
-                        webView21.CoreWebView2.ExecuteScriptAsync($"javascript:localStorage.setItem(\"deviceToken\",\"{EscapeScriptValue(DeviceToken)}\")");
+                        deviceTokenScriptTask = webView21.CoreWebView2.AddScriptToExecuteOnDocumentCreatedAsync($"javascript:localStorage.setItem(\"deviceToken\",\"{EscapeScriptValue(DeviceToken)}\")");
                     }
 
 
@@ -153,6 +155,14 @@ namespace Lanvivio.Client.ClientCommon
             {
                 ILCException.HandleException(ex);
                 throw ex;
+            }
+        }
+
+        private async Task RemoveStartupScript(Task<string> scriptTask)
+        {
+            if (scriptTask != null)
+            {
+                webView21.CoreWebView2.RemoveScriptToExecuteOnDocumentCreated(await scriptTask);
             }
         }
 
@@ -245,6 +255,12 @@ namespace Lanvivio.Client.ClientCommon
 
                 if (webView21 != null)
                 {
+                    var emailScript = emailScriptTask;
+                    var deviceTokenScript = deviceTokenScriptTask;
+                    emailScriptTask = null;
+                    deviceTokenScriptTask = null;
+                    await RemoveStartupScript(emailScript);
+                    await RemoveStartupScript(deviceTokenScript);
                     if (string.IsNullOrEmpty(emailAddress))
                     {
                         // ExecuteScriptAsync returns the result as JSON, so a missing item comes
