@@ -96,7 +96,7 @@ namespace Lanvivio.Client.WSBClientV2.Common.NewItem
             this.indexTypeRadioGroup.Name = "indexTypeRadioGroup";
             this.indexTypeRadioGroup.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
             new DevExpress.XtraEditors.Controls.RadioGroupItem(true, Lanvivio.Client.WSBClientV2.Properties.Resources.CIV_Indexed),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(true, Lanvivio.Client.WSBClientV2.Properties.Resources.CIV_UnIndexed)});
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(false, Lanvivio.Client.WSBClientV2.Properties.Resources.CIV_UnIndexed)});
             this.indexTypeRadioGroup.Size = new System.Drawing.Size(383, 51);
             this.indexTypeRadioGroup.StyleController = this.createViewLayoutControl;
             this.indexTypeRadioGroup.TabIndex = 4;
