@@ -97,8 +97,13 @@ namespace Lanvivio.Client.WSBClientV2.Common
 
         public void OnUpdateProgress(object sender, EventArgs e)
         {
-            // Unlike start and finish, this handler does not move onto the interface thread and
+            // Like start and finish, this handler moves onto the interface thread; unlike them it
             // does not check the sender.
+            if (windowView != null && windowView.ViewInvokeRequired)
+            {
+                windowView.ViewInvoke(new UpdateProgress(OnUpdateProgress), new object[] { sender, e });
+                return;
+            }
             ProgressEventArgs ev = e as ProgressEventArgs;
             if (ev != null && windowView != null)
             {

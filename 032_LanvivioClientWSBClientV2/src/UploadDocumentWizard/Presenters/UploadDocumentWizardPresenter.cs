@@ -98,6 +98,11 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Presenters
 
 		private void OnUpdateProgress(object sender, EventArgs e)
 		{
+			if(m_view.ViewInvokeRequired)
+			{
+				m_view.ViewInvoke(new UpdateProgress(OnUpdateProgress), new object[] { sender, e });
+				return;
+			}
 			ProgressEventArgs args = e as ProgressEventArgs;
 			if(args != null)
 			{ 
