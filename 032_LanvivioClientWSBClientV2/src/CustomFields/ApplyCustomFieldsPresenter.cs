@@ -682,8 +682,8 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                         if (item != null && !uiFlatList.Contains(item))
                             uiFlatList.Add(item);
 
-                        unbind(selectedFolder.Parent);
-                        bind(item, selectedFolder.Parent);
+                        unbind(selectedFolder);
+                        bind(content, selectedFolder);
                     }
                 }
                 else if (bo is IDocument)
@@ -705,8 +705,8 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                         if (item != null && !uiFlatList.Contains(item))
                             uiFlatList.Add(item);
 
-                        unbind(selectedDocument.Parent);
-                        bind(item, selectedDocument.Parent);
+                        unbind(selectedDocument);
+                        bind(content, selectedDocument);
                     }
                 }
                 else
