@@ -778,6 +778,10 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                         {
                             this.CustomFieldValueNumberEditor.MaxLength = Int32.Parse(item.MaxLength);
                         }
+                        else
+                        {
+                            this.CustomFieldValueNumberEditor.MaxLength = 0;
+                        }
 
                         e.RepositoryItem = CustomFieldValueNumberEditor;
                         CustomFieldValueNumberEditor.Tag = item;
@@ -786,6 +790,10 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                         if (!string.IsNullOrEmpty(item.MaxLength))
                         {
                             this.CustomFieldValueEditor.MaxLength = Int32.Parse(item.MaxLength);
+                        }
+                        else
+                        {
+                            this.CustomFieldValueEditor.MaxLength = 0;
                         }
                         e.RepositoryItem = CustomFieldValueEditor;
                         break;

@@ -437,6 +437,10 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                             {
                                 CustomFieldValueNumberEditor.MaxLength = int.Parse(groupItem.MaxLength);
                             }
+                            else
+                            {
+                                CustomFieldValueNumberEditor.MaxLength = 0;
+                            }
                             e.RepositoryItem = CustomFieldValueNumberEditor;
                             CustomFieldValueNumberEditor.Tag = groupItem;
                             break;
@@ -444,6 +448,10 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                             if (!string.IsNullOrEmpty(groupItem.MaxLength))
                             {
                                 CustomFieldValueEditor.MaxLength = int.Parse(groupItem.MaxLength);
+                            }
+                            else
+                            {
+                                CustomFieldValueEditor.MaxLength = 0;
                             }
                             e.RepositoryItem = CustomFieldValueEditor;
                             break;
@@ -620,6 +628,10 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                             {
                                 CustomFieldValueNumberEditor.MaxLength = int.Parse(item.MaxLength);
                             }
+                            else
+                            {
+                                CustomFieldValueNumberEditor.MaxLength = 0;
+                            }
                             e.RepositoryItem = CustomFieldValueNumberEditor;
                             // CustomFieldValueNumberEditor_KeyDown reads this Tag to find the
                             // length limit of the row being edited.
@@ -629,6 +641,10 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                             if (!string.IsNullOrEmpty(item.MaxLength))
                             {
                                 CustomFieldValueEditor.MaxLength = int.Parse(item.MaxLength);
+                            }
+                            else
+                            {
+                                CustomFieldValueEditor.MaxLength = 0;
                             }
                             e.RepositoryItem = CustomFieldValueEditor;
                             break;

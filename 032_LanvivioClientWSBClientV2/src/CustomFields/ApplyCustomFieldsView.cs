@@ -401,6 +401,10 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                             {
                                 CustomFieldValueNumberEditor.MaxLength = int.Parse( item.MaxLength );
                             }
+                            else
+                            {
+                                CustomFieldValueNumberEditor.MaxLength = 0;
+                            }
 
                             e.RepositoryItem = CustomFieldValueNumberEditor;
                             // The number editor is one repository item shared by every numeric row
@@ -414,6 +418,10 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                             if ( !string.IsNullOrEmpty( item.MaxLength ) )
                             {
                                 CustomFieldValueEditor.MaxLength = int.Parse( item.MaxLength );
+                            }
+                            else
+                            {
+                                CustomFieldValueEditor.MaxLength = 0;
                             }
 
                             e.RepositoryItem = CustomFieldValueEditor;
@@ -643,6 +651,10 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                             {
                                 CustomFieldValueNumberEditor.MaxLength = int.Parse( item.MaxLength );
                             }
+                            else
+                            {
+                                CustomFieldValueNumberEditor.MaxLength = 0;
+                            }
 
                             e.RepositoryItem = CustomFieldValueNumberEditor;
                             CustomFieldValueNumberEditor.Tag = item;
@@ -653,6 +665,10 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                             if ( !string.IsNullOrEmpty( item.MaxLength ) )
                             {
                                 CustomFieldValueEditor.MaxLength = int.Parse( item.MaxLength );
+                            }
+                            else
+                            {
+                                CustomFieldValueEditor.MaxLength = 0;
                             }
 
                             e.RepositoryItem = CustomFieldValueEditor;
