@@ -384,13 +384,13 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
 
                 case "OrderNumber":
                     response = listValueOption.UpdateDisplayOrder(uiItem.OrderNumber);
-                    // Only a failure is handled below: the order number is reset to the stored
-                    // display order.
-                    if (response.MainResponse != Response.Failure)
-                        break;
+                    // Success shows the Save option; a failure resets the order number to the
+                    // stored display order.
+                    if (response.MainResponse == Response.Success)
+                        view.ShowSaveOptions = true;
 
-                    uiItem.OrderNumber = listValueOption.DisplayOrder;
-                    view.ShowSaveOptions = true;
+                    if (response.MainResponse == Response.Failure)
+                        uiItem.OrderNumber = listValueOption.DisplayOrder;
                     break;
 
                 case "IsDefaultValue":
@@ -483,9 +483,13 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                         String.IsNullOrEmpty(customField.DefaultValue) == false)
                     {
                         // A date entered under the Other date type is stored in the short date
-                        // form of the current culture, not as the raw text typed.
-                        DateTime defDate = Convert.ToDateTime(customField.DefaultValue);
-                        response = cfield.UpdateCustomFieldDefaultValue(defDate.ToShortDateString());
+                        // form of the current culture, not as the raw text typed. Text that is not
+                        // a date puts back the stored default value.
+                        DateTime defDate;
+                        if (DateTime.TryParse(customField.DefaultValue, out defDate))
+                            response = cfield.UpdateCustomFieldDefaultValue(defDate.ToShortDateString());
+                        else
+                            customField.DefaultValue = cfield.DefaultValue;
                     }
                     else
                     {
