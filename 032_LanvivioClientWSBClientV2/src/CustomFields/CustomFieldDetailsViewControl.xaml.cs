@@ -188,10 +188,14 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                 if (newOrderIndex != null)
                 {
                     var oldOrderIndex = e.ItemsSource[e.OldIndex];
-                    // The dragged item takes the order number of the item at the target index
-                    // before the swap. Only the dragged item's number is changed here.
+                    // The dragged item and the item at the target index trade order numbers
+                    // before the swap.
                     if (oldOrderIndex != null)
+                    {
+                        var draggedOrderNumber = oldOrderIndex.OrderNumber;
                         oldOrderIndex.OrderNumber = newOrderIndex.OrderNumber;
+                        newOrderIndex.OrderNumber = draggedOrderNumber;
+                    }
                 }
 
                 // Two moves swap the items at minIndex and maxIndex. With old 1 and new 4 over
@@ -282,6 +286,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
             {
                 // Selections are cleared before the new field is shown, so no date, number or text
                 // from the previous field carries over.
+                currentCustomField = null;
                 ClearSelections();
                 currentCustomField = value;
                 RemoveOptionButton.IsEnabled = false;
@@ -1039,9 +1044,10 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
             if (newNametoolTipController != null)
             {
                 newNametoolTipController.HideHint();
-                // The controller is disposed but the field keeps it, so the next ShowToolTip
-                // reuses the same object.
+                // The controller is disposed and the field cleared, so the next ShowToolTip
+                // creates a new one.
                 newNametoolTipController.Dispose();
+                newNametoolTipController = null;
             }
         }
 
