@@ -613,6 +613,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                             // Removal is staged in the workspace. Save is enabled so that the
                             // deletion can be committed.
                             response = currentWorkspace.DeleteCustomFields(new ICustomField[] { customField });
+                            OnCurrentParentCustomFieldChanged(this, EventArgs.Empty); //for SP-1444
                             if (response.MainResponse == Response.Success)
                             {
                                 view.EnableSave = true;
