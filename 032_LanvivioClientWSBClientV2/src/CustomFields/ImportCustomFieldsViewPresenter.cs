@@ -79,6 +79,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                         // Each attach replaces the stored result. A failed cast leaves null, which
                         // also makes DownloadErrorFile do nothing.
                         importResult = customFieldImportTask.ImportResult() as ICustomFieldsImportResults;
+                        view.EnableImport = false;
 
                         if (importResult == null)
                             return;
