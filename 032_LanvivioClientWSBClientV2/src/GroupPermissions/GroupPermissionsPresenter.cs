@@ -214,8 +214,8 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
 					IBusinessObject bizObject = GetBusinessObject(permissionContentItem);
 					if (bizObject == null)
 					{
-						// This early return leaves isUpdating true, after which every later edit
-						// is ignored until UpdateContentPermissions resets it.
+						// Nothing to stage for a row without a business object.
+						isUpdating = false;
 						return;
 					}
 
@@ -517,6 +517,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
                                     folderAsItem.Control = permission.ControlPermission;
                                     folderAsItem.PreventPrint = permission.PrintProtectPermission;
                                     folderAsItem.Protect = permission.ProtectPermission;
+                                    folderAsItem.AllowCreate = permission.CreateAllowedPermission;
                                 }
                             }
                         }
@@ -565,6 +566,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
                                             childFolderAsItem.Control = permission.ControlPermission;
                                             childFolderAsItem.PreventPrint = permission.PrintProtectPermission;
                                             childFolderAsItem.Protect = permission.ProtectPermission;
+                                            childFolderAsItem.AllowCreate = permission.CreateAllowedPermission;
                                         }
                                     }
                                 }
@@ -577,6 +579,7 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions {
                                         childAsItem.Control = permission.ControlPermission;
                                         childAsItem.PreventPrint = permission.PrintProtectPermission;
                                         childAsItem.Protect = permission.ProtectPermission;
+                                        childAsItem.AllowCreate = permission.CreateAllowedPermission;
                                     }
                                 }
                             }
