@@ -721,6 +721,10 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                     {
                         defaultDownloadPath = fDlg.SelectedPath;
                     }
+                    else
+                    {
+                        return;
+                    }
                 }
 
                 this.DownloadDocumentAsync(WorkspacePresenter.SelectedWorkspace, document, defaultDownloadPath);
@@ -1095,13 +1099,12 @@ namespace Lanvivio.Client.WSBClientV2.Menu
 
             ResetPreProcessingButtons(WorkspacePresenter.SelectedWorkspace);
             menuView.ToggleActionMenu(showParticipants);
-            // Runs after the flags and menus above are set, while refreshExchangelistShown still
-            // holds its old value. It is cleared only on the next line.
+            // Marks the open-workspace state before the actions are computed, so they are not
+            // limited as for the list. OnRefreshWorkspaceListComplete sets the flag back to true when
+            // the list is shown again.
+            this.refreshExchangelistShown = false;
             this.SetAvailableActions(CommonData.Instance().CurrentActions);
             this.workspacesLoaded = true;
-            // Marks the open-workspace state. OnRefreshWorkspaceListComplete sets the flag back to
-            // true when the list is shown again.
-            this.refreshExchangelistShown = false;
         }
 
         /// <summary>
