@@ -12,6 +12,7 @@ using Lanvivio.Client.GARRORIX.AdminSettings.Platform;
 using Lanvivio.Client.SystemTray;
 using Lanvivio.Client.WSBClientV2;
 using Lanvivio.Client.WSBClientV2.About;
+using Lanvivio.Client.WSBClientV2.OfflineMode;
 using Lanvivio.Common;
 using Lanvivio.Common.Protocol.Remoting;
 using Lanvivio.Platform.X5.PlatformX5WebProxies.SessionService;
@@ -143,6 +144,21 @@ namespace Session.Tests
 
             window.Click(CommandTypes.ShowComputerView);
             Assert.Equal(shown, pane.Visible);
+        }
+
+        /// <summary>
+        /// The support date the server sent is kept in a file for runs where the server sends
+        /// none, and reads back as it was written.
+        /// </summary>
+        [Fact]
+        public void CachedServerMessageReadsBackAsWritten()
+        {
+            OfflineModeViewPresenter presenter = ((OfflineModeView)window.Main.Controls.Find("offlineModeView1", true)[0]).Presenter;
+            string folder = Path.Combine(server.Folder.Path, "messages-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+
+            Assert.True(presenter.SaveToDatFile("ServerMessages", folder, "September 2019"));
+            Assert.Equal("September 2019", presenter.ReadDatFile(Path.Combine(folder, "ServerMessages.dat")));
         }
 
         /// <summary>

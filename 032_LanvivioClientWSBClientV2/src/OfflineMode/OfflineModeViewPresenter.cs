@@ -84,11 +84,11 @@ namespace Lanvivio.Client.WSBClientV2.OfflineMode
                 if (Lanvivio.Common.Utilities.LongPaths.File.Exists(DatFilePath))
                 {
 
-                    // Whitespace is trimmed after reading, and this includes the length prefix
-                    // byte when it is a control character.
-                    using (StreamReader reader = Lanvivio.Common.Utilities.LongPaths.File.CreateStreamReader(DatFilePath, Encoding.Default))
+                    // The string is read back with its length prefix, as SaveToDatFile wrote it, and
+                    // whitespace is trimmed. An empty file reads as an empty string.
+                    using (BinaryReader reader = new BinaryReader(Lanvivio.Common.Utilities.LongPaths.File.OpenRead(DatFilePath)))
                     {
-                        string myStr = reader.ReadToEnd().Trim();
+                        string myStr = reader.BaseStream.Length > 0 ? reader.ReadString().Trim() : string.Empty;
                         return myStr;
                     }
                 }
@@ -156,11 +156,16 @@ namespace Lanvivio.Client.WSBClientV2.OfflineMode
             bool dotNET_481_Installed = CommonUtilities.IsDotNetVersionInstalled(CommonUtilities.DotNetVersion.Above);
 
             // With no signed-in user and a new enough runtime, no banner is needed. With no user
-            // and an old runtime, this falls through and dereferences User.
-            if (AbstractController.m_instance.User == null && dotNET_481_Installed)
+            // and an old runtime, only the runtime message is shown.
+            if (AbstractController.m_instance.User == null)
             {
-                //Clear the old status(In Offline Mode) if connection establish
-                return false;
+                if (dotNET_481_Installed)
+                {
+                    //Clear the old status(In Offline Mode) if connection establish
+                    return false;
+                }
+                offlineModeView.SetOfflineModeText(string.Format(Resources.OMV_DotNetVersionMode, defaultDotNETSupportMessage));
+                return true;
             }
 
             NetWorkStatus netWorkStatus = AbstractController.m_instance.User.NetWorkStatus;
