@@ -196,6 +196,10 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
                                     CommonData.Instance().RaiseOpenWorkspace(this, new WorkspaceEventArgs(workspace));
                                 }
                             }
+                            else
+                            {
+                                response = Response.Failure;
+                            }
                         }
                         catch (ExchangeValidationException e)
                         {
