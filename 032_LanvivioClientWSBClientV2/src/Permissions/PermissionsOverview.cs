@@ -1217,10 +1217,10 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
             if (aggregatedPermissionSet != null)
             {
                 // The empty check above matters here: the Mixed placeholder carries an empty
-                // string, and casting that to ProtectionType would throw. Each choice changes one
-                // flag only. None clears Protect but leaves PreventPrint as it was, PreventPrint
-                // sets PreventPrint without touching Protect, and Protect sets Protect without
-                // touching PreventPrint.
+                // string, and casting that to ProtectionType would throw. None clears Protect but
+                // leaves PreventPrint as it was, PreventPrint sets PreventPrint without touching
+                // Protect, and Protect sets Protect and clears PreventPrint unless it is
+                // InSufficient.
                 switch ((ProtectionType)ProtectionBandInPlaceEditor.ActiveEditor.EditValue)
                 {
                     case ProtectionType.None:
@@ -1231,6 +1231,10 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
                         break;
                     case ProtectionType.Protect:
                         aggregatedPermissionSet.Protect = PermissionApplied.Added;
+                        if (aggregatedPermissionSet.PreventPrint != PermissionApplied.InSufficient)
+                        {
+                            aggregatedPermissionSet.PreventPrint = PermissionApplied.Removed;
+                        }
                         break;
                 }
             }
@@ -1768,7 +1772,7 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
             // 
             // PermissionsGridView
             // 
-            PermissionsGridView.ActiveFilterEnabled = false;
+            PermissionsGridView.ActiveFilterEnabled = true;
             PermissionsGridView.Appearance.FocusedRow.BackColor = SystemColors.Highlight;
             PermissionsGridView.Appearance.FocusedRow.ForeColor = Color.White;
             PermissionsGridView.Appearance.FocusedRow.Options.UseBackColor = true;
