@@ -140,12 +140,15 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
             }
 
             // This flag is set only inside UpdateCurrentPermissionContext when documents without
-            // folders are selected and folder permissions are on; cancelling here leaves the
-            // staging in place.
+            // folders are selected and folder permissions are on; cancelling here reverts the
+            // staging.
             if (warnMultiDocumentPermissionWithFP)
             {
                 if (!mView.ShowPermissionsMessage(GetErrorMessage("FP_PermisionSelectedDocuments"), true, false, new string[] { GetErrorMessage("FP_Override"), GetErrorMessage("MB_BtnCancel") }))
-                { return; }
+                {
+                    e.SelectedWorkspace.RevertStagedPermissionsFromContent(selectedBizObjectsArray);
+                    return;
+                }
             }
 
             UpdateAggregatedPermissions();
@@ -579,6 +582,8 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
                 if (item is IFolder)
                 {
                     IFolder currentContentFolder = item as IFolder;
+                    unbind(currentContentFolder);
+                    bind(contentListItem, currentContentFolder);
                     // Lookup by binding: a parent already placed in the tree by an earlier item
                     // receives this item as a child.
                     UIContentItem existingListItem = findUIObject(currentContentFolder.Parent) as UIContentItem;
