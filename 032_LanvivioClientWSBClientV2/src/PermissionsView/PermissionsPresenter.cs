@@ -165,10 +165,9 @@ namespace Lanvivio.Client.WSBClientV2.PermissionsView
 
             bool anyFolder = WorkspacePresenter.HasAnyFolder(this.selectedBizObjectsArray);
             bool anyDocument = WorkspacePresenter.HasAnyDocument(this.selectedBizObjectsArray);
-            // Reads this.selectedItems, which OnLaunchPermissions assigns only after this method
-            // returns, so on a first launch it is null and otherwise it still holds the previous
-            // launch's items.
-            bool applyPermissionPublish = exchange.CanApplyCreatePermissionOnContent(this.selectedItems);
+            // Reads the selection passed in, because OnLaunchPermissions assigns this.selectedItems
+            // only after this method returns.
+            bool applyPermissionPublish = exchange.CanApplyCreatePermissionOnContent(selectedBusinessOBjects);
 
             //if the user has limited publisher permissions and
             //he only selected folders, he can only apply create permissions
@@ -421,6 +420,8 @@ namespace Lanvivio.Client.WSBClientV2.PermissionsView
                 {
                     // 1) get parent
                     IFolder ifolder = bo as IFolder;
+                    this.unbind(ifolder);
+                    this.bind(uiContent, ifolder);
                     UIContentItem uiParent = this.findUIObject(ifolder.Parent) as UIContentItem;
                     if (uiParent != null)
                     {
