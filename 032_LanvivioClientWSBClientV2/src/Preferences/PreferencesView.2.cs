@@ -198,19 +198,18 @@ namespace Lanvivio.Client.WSBClientV2.Preferences
                 {
                     permissionTabLoaded = false;
 
-                    // The lookup index comes from the x5 list, but the fallback below reads from
-                    // the full workspace list. The two lists are indexed separately, so index 0
-                    // points at the first item of each list.
+                    // The lookup index and the fallback below both come from the x5 list, so the
+                    // lookup and the selected workspace point at the same item.
                     if (openedWorkspace != null && x5WorkspaceList.Contains(openedWorkspace))
                     {
                         workspaceLookupSettings.ItemIndex = GetUIWorkspaceItemIndex(openedWorkspace, x5WorkspaceList);
                         selectedWorkspace = openedWorkspace;
                     }
                     else
-                        if (workspaceList.Count > 0)
+                        if (x5WorkspaceList != null && x5WorkspaceList.Count > 0)
                         {
                             workspaceLookupSettings.ItemIndex = 0;
-                            selectedWorkspace = workspaceList[0];
+                            selectedWorkspace = x5WorkspaceList[0];
                         }
 
                     if (ReloadWorkspacePreferences != null && selectedWorkspace != null)
@@ -503,6 +502,8 @@ namespace Lanvivio.Client.WSBClientV2.Preferences
 
             currentWorkspacePreferences.ReplacementOption = replacementCheckEdit.Checked;
             currentWorkspacePreferences.UseLocalFolderName = localFolderCheckEdit.Checked;
+            currentWorkspacePreferences.UseFileFolderCreateOptionsEverywhere = remWorspaceSelCheckEdit.Checked;
+            currentWorkspacePreferences.IsViewPreferencePromt = remIndexSelCheckEdit.Checked;
         }
         #endregion
         #region Helper methods
@@ -570,10 +571,10 @@ namespace Lanvivio.Client.WSBClientV2.Preferences
                 selectedWorkspace = openedWorkspace;
             }
             else
-                if (workspaceList.Count > 0)
+                if (x5WorkspaceList != null && x5WorkspaceList.Count > 0)
                 {
                     workspaceLookupSettings.ItemIndex = 0;
-                    selectedWorkspace = workspaceList[0];
+                    selectedWorkspace = x5WorkspaceList[0];
                 }
 
             if (openedWorkspace != null && arcWorkspaceList.Contains(openedWorkspace))

@@ -218,9 +218,9 @@ namespace Lanvivio.Client.WSBClientV2.Preferences {
 					workspaceLookupSettings.ItemIndex = GetUIWorkspaceItemIndex(openedWorkspace, x5WorkspaceList);
 					selectedWorkspace = openedWorkspace;
 				}
-				else if (workspaceList.Count > 0) {
+				else if (x5WorkspaceList != null && x5WorkspaceList.Count > 0) {
 					workspaceLookupSettings.ItemIndex = 0;
-					selectedWorkspace = workspaceList[0];
+					selectedWorkspace = x5WorkspaceList[0];
 				}
 				if (ReloadWorkspacePreferences != null && selectedWorkspace != null) {
 					WorkspacePreferenceArgs wsArgs = new WorkspacePreferenceArgs(currentWorkspacePreferences);
@@ -594,9 +594,9 @@ namespace Lanvivio.Client.WSBClientV2.Preferences {
 				workspaceLookupSettings.ItemIndex = GetUIWorkspaceItemIndex(openedWorkspace, x5WorkspaceList);
 				selectedWorkspace = openedWorkspace;
 			}
-			else if (workspaceList.Count > 0) {
+			else if (x5WorkspaceList != null && x5WorkspaceList.Count > 0) {
 				workspaceLookupSettings.ItemIndex = 0;
-				selectedWorkspace = workspaceList[0];
+				selectedWorkspace = x5WorkspaceList[0];
 			}
 
 			if (openedWorkspace != null && arcWorkspaceList.Contains(openedWorkspace)) {
