@@ -278,15 +278,20 @@ namespace Lanvivio.Client.WSBClientV2.PreviewPane
                 pd.PrinterSettings = printDlg.PrinterSettings;
                 pd.PrintPage += this.printer_PrintPage;
                 pd.Print();
-
-                m_pdfDraw.Dispose();
-                m_pdfDraw = null;
             }
             catch (pdftron.Common.PDFNetException ex)
             {
                 ILCException.HandleException(ex, LogMessageType.Error);
                 ILMessageBox.Show(this, ex.Message, ILResources.ILWorkspaceBuilder,
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+            finally
+            {
+                if (m_pdfDraw != null)
+                {
+                    m_pdfDraw.Dispose();
+                    m_pdfDraw = null;
+                }
             }
         }
 
