@@ -724,7 +724,7 @@ namespace Lanvivio.Client.WSBClientV2.TableOfContents
                 isLongPath = true;
             }
 
-            DevExpress.XtraPrinting.PrintHelper.ExportToXls(treeList_TableOfContents, targetFileName);
+            Invoke((MethodInvoker)delegate { DevExpress.XtraPrinting.PrintHelper.ExportToXls(treeList_TableOfContents, targetFileName); });
 
             if (isLongPath)
                 CommonUtilities.MoveLongFile(targetFileName, exportFileName);
@@ -739,6 +739,11 @@ namespace Lanvivio.Client.WSBClientV2.TableOfContents
         {
             // The wait window is hidden whether or not the export succeeded.
             ShowWaitWindow = false;
+            if (e.Error != null)
+            {
+                ILCException.HandleException(e.Error, Lanvivio.Common.Utilities.LogMessageType.Error);
+                ILMessageBox.Show(this, Resources.TOC_UnableToExport, e.Error.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
     }
 }
