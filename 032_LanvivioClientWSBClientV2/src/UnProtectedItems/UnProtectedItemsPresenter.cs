@@ -83,8 +83,8 @@ namespace Lanvivio.Client.WSBClientV2.UnProtectedItems
 						if(hierarchyParentItem!=null && !flatContentUIList.Contains(hierarchyParentItem))
 							flatContentUIList.Add(hierarchyParentItem);
 
-						this.unbind(selectedFolder.Parent);
-						this.bind (hierarchyParentItem, selectedFolder.Parent);
+						this.unbind(selectedFolder);
+						this.bind (selectedUItem, selectedFolder);
 					}
 				}
 				else if (selectedObject is IDocument)
@@ -107,8 +107,8 @@ namespace Lanvivio.Client.WSBClientV2.UnProtectedItems
 						if(hierarchyParentItem!=null && !flatContentUIList.Contains(hierarchyParentItem))
 							flatContentUIList.Add(hierarchyParentItem);
 
-						this.unbind(selectedDocument.Parent);
-						this.bind(hierarchyParentItem ,selectedDocument.Parent);
+						this.unbind(selectedDocument);
+						this.bind(selectedUItem ,selectedDocument);
 					}
 				}
 				else if (selectedObject is IWorkspaceUserGroup)
