@@ -477,7 +477,7 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Presenters
 
 						// Assumes the import returns the affected workspaces. An empty result
 						// means no bulk update runs, and the deleted-file message is shown.
-						IWorkspace[] results = (IWorkspace[])job.JobReturnValue;
+						IWorkspace[] results = job != null ? (IWorkspace[])job.JobReturnValue : null;
 
 						if (results != null && results.Length > 0)
 						{
