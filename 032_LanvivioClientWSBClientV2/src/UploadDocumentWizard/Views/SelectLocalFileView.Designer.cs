@@ -91,7 +91,7 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Views
             this.pnlSelectFile.ColumnCount = 2;
             this.pnlSelectFile.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 240F));
             this.pnlSelectFile.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            this.pnlSelectFile.Controls.Add(this.editbtnSearch, 0, 0);
+            this.pnlSelectFile.Controls.Add(this.editbtnSearch, 1, 0);
             this.pnlSelectFile.Controls.Add(this.fileToCopyLabel, 0, 0);
             this.pnlSelectFile.Dock = DockStyle.Fill;
             this.pnlSelectFile.Location = new Point(4, 4);
