@@ -154,11 +154,18 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Views
                     this.directoryValueLabel.Text = Path.GetDirectoryName(filePath);
                     // FileInfo, File and Path come from the LongPaths aliases in the using block,
                     // not System.IO.
-                    FileInfo fileInfo = new FileInfo(filePath);
-                    this.fileSizeValueLabel.Text = CommonUtilities.BytesToString(fileInfo.Length);
-                    this.lastModifiedValueLabel.Text = File.GetLastWriteTime(filePath).ToString();
-                    this.createdOnValueLabel.Text = File.GetCreationTime(filePath).ToString();
-                    this.pnlFileProperties.Visible = true;
+                    if (File.Exists(filePath))
+                    {
+                        FileInfo fileInfo = new FileInfo(filePath);
+                        this.fileSizeValueLabel.Text = CommonUtilities.BytesToString(fileInfo.Length);
+                        this.lastModifiedValueLabel.Text = File.GetLastWriteTime(filePath).ToString();
+                        this.createdOnValueLabel.Text = File.GetCreationTime(filePath).ToString();
+                        this.pnlFileProperties.Visible = true;
+                    }
+                    else
+                    {
+                        this.pnlFileProperties.Visible = false;
+                    }
                     // The properties panel is shown before validation, so a rejected file still
                     // has its details displayed next to the red error text.
                     this.ValidateSelectedFile();
