@@ -367,11 +367,16 @@ namespace Lanvivio.Client.WSBClientV2.UploadDocumentWizard.Views
                 this.nextStepProcessInProgress = true;
                 Cursor = Cursors.WaitCursor;
 
-                NextTab(sender, e);
-
-                Cursor = Cursors.Default;
-                this.nextStepProcessInProgress = false;
-                this.ShowProgress(false);
+                try
+                {
+                    NextTab(sender, e);
+                }
+                finally
+                {
+                    Cursor = Cursors.Default;
+                    this.nextStepProcessInProgress = false;
+                    this.ShowProgress(false);
+                }
             }
         }
 
