@@ -166,6 +166,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
             if (selectedObjects.Count == 1)
             {
                 bulkMode = false;
+                currentDocumentObject = null;
                 IEnumerator<IBusinessObject> e1 = selectedObjects.GetEnumerator();
                 e1.MoveNext();
                 var currentObject = e1.Current as IBusinessObject;
