@@ -48,16 +48,20 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails.ViewOptions
             // A true result saves the preferences and then notifies listeners; any other result
             // discards the edits. An error message is shown only when the error response carries a
             // code, and listeners are notified even after a failed save.
-            if (view.ShowListViewOptions())
+            bool accepted = view.ShowListViewOptions();
+            IWorkspace currentWorkspace = CommonData.Instance().CurrentWorkspace;
+            if (currentWorkspace == null)
+                return;
+            if (accepted)
             {
-                WSBResponse response = CommonData.Instance().CurrentWorkspace.SaveCustomFieldPreferences();
+                WSBResponse response = currentWorkspace.SaveCustomFieldPreferences();
                 if (response.MainResponse == Response.Failure && !String.IsNullOrEmpty(response.ErrorCode))
                     view.ShowErrorMessage(GetErrorMessage(response.ErrorCode));                
                 CommonData.Instance().UpdateListViewOptions(this, EventArgs.Empty);
             }
             else
             {
-                WSBResponse response = CommonData.Instance().CurrentWorkspace.DiscardCustomFieldPreferences();
+                WSBResponse response = currentWorkspace.DiscardCustomFieldPreferences();
                 if (response.MainResponse == Response.Failure && !String.IsNullOrEmpty(response.ErrorCode))
                     view.ShowErrorMessage(GetErrorMessage(response.ErrorCode));
             }
