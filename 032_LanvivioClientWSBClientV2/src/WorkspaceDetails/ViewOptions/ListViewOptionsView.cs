@@ -315,7 +315,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails.ViewOptions
             detail.OptionsSelection.MultiSelectMode = GridMultiSelectMode.RowSelect;
             detail.FocusedRowChanged += this.ListOptionsDetailGridView_FocusedRowChanged;
             detail.SortInfo.ClearAndAddRange(
-                new GridColumnSortInfo[] { new GridColumnSortInfo(this.ListOptionsGridView.Columns["DisplayOrder"], ColumnSortOrder.Ascending) });
+                new GridColumnSortInfo[] { new GridColumnSortInfo(detail.Columns["DisplayOrder"], ColumnSortOrder.Ascending) });
             detail.RefreshData();
         }
 
