@@ -1578,9 +1578,12 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
             }
             if (nodeMap.ContainsKey(item))
             {
-                var filename = this.detailGridView.ActiveEditor.Text;
-                this.detailGridView.ActiveEditor.Text = RemoveFileExtension(filename);
                 this.detailGridView.ShowEditor();
+                if (this.detailGridView.ActiveEditor != null)
+                {
+                    var filename = this.detailGridView.ActiveEditor.Text;
+                    this.detailGridView.ActiveEditor.Text = RemoveFileExtension(filename);
+                }
             }
         }
 
