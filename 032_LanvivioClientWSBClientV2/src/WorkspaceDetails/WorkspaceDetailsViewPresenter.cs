@@ -1161,6 +1161,10 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                         {
                             downloadPath = selectFolderDialog.SelectedPath;
                         }
+                        else
+                        {
+                            return;
+                        }
                     }
 
                     // The download runs off the UI thread. The folder dialog above must run first,
