@@ -29,7 +29,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails.WorkspaceExplorer
         public BindingList<Lanvivio.Client.WSBClientV2.Common.UIContentItem> ContentList 
         {
             get { return m_contentList; }
-            set { m_contentList = value; } 
+            set { m_contentList = value; treeListTOC.DataSource = m_contentList; } 
         }
         
         private void init()
