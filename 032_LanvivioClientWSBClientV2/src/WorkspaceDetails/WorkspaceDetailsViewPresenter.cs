@@ -11,6 +11,7 @@ using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.BusinessObject.Interface.CustomFields;
 using Lanvivio.Common.Utilities;
+using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Client.WSBClientV2.Common;
 using Lanvivio.Client.WSBClientV2.WorkspaceTree;
@@ -1171,8 +1172,13 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                     // on the UI thread, because dialogs need it.
                     Thread th = new Thread(() =>
                         {
-                            DownloadDocumentAsync(WorkspacePresenter.SelectedWorkspace
-                                , document, downloadPath, openDoc);
+                            try
+                            {
+                                DownloadDocumentAsync(WorkspacePresenter.SelectedWorkspace
+                                    , document, downloadPath, openDoc);
+                            }
+                            catch (UserCancelledException cancelEx) { ILCException.HandleException(cancelEx); }
+                            catch (Exception ex) { ILCException.HandleException(ex, LogMessageType.Error); }
                         });
                     th.Start();
                 }

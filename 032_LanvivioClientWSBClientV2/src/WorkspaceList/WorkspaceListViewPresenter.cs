@@ -259,16 +259,27 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceList
                     FolderBrowserDialog folder = new FolderBrowserDialog();
                     folder.Description = Resources.DL_Select_Folder;
                     folder.ShowNewFolderButton = true;
-                    // If the dialog is cancelled, downloadPath stays null or empty and the
-                    // download still starts.
+                    // If the dialog is cancelled, the download is not started.
                     if (folder.ShowDialog() == DialogResult.OK)
                     {
                         downloadPath = folder.SelectedPath;
                     }
+                    else
+                    {
+                        return;
+                    }
                 }
 
                 // Release the pressure from UI
-                Thread t = new Thread(() => this.DownloadDocumentAsync(WorkspacePresenter.SelectedWorkspace, document, downloadPath));
+                Thread t = new Thread(() =>
+                {
+                    try
+                    {
+                        this.DownloadDocumentAsync(WorkspacePresenter.SelectedWorkspace, document, downloadPath);
+                    }
+                    catch (UserCancelledException cancelEx) { ILCException.HandleException(cancelEx); }
+                    catch (Exception ex) { ILCException.HandleException(ex, LogMessageType.Error); }
+                });
                 t.Start();
             }
         }
@@ -307,8 +318,6 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceList
                     }
                 }
 
-                // The document is queued even when no folder was chosen and the path is empty;
-                // what the manager does with an empty folder is left to it.
                 IDownloadDocumentResponse response = workspace.InitializeDocumentDownload(document);
                 DownloadDocumentManager.Instance.AddDocumentToQueue(response, folderPath, false);
             }

@@ -10,6 +10,7 @@ using Lanvivio.Client.WSBClientV2.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities;
+using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Common.Utilities.Logging;
 using Lanvivio.Common;
 
@@ -986,7 +987,15 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                 // user picked the document. If the folder dialog was cancelled, folderPath stays
                 // null or empty and is passed on as is.
                 System.Threading.Thread thread = 
-                    new System.Threading.Thread(() => DownloadDocumentAsync(WorkspacePresenter.SelectedWorkspace, document, folderPath));
+                    new System.Threading.Thread(() =>
+                    {
+                        try
+                        {
+                            DownloadDocumentAsync(WorkspacePresenter.SelectedWorkspace, document, folderPath);
+                        }
+                        catch (UserCancelledException cancelEx) { ILCException.HandleException(cancelEx); }
+                        catch (Exception ex) { ILCException.HandleException(ex, LogMessageType.Error); }
+                    });
                 thread.Start();
             }
         }
