@@ -130,6 +130,8 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
                     catch (Exception exp)
                     {
                         ILCLogging.HandleLogging(exp.Message, LogMessageType.Error, LogMessagePriority.Low);
+                        view.ShowErrorMessage(string.Empty, GetErrorMessage("CloneExchange_CannotCopy"), exp.Message);
+                        CurrentUser.CancelCloningWorkspace();
                     }
                 }
             }
@@ -517,8 +519,8 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
             WSBResponse descriptionCheck = CurrentUser.ValidateHostName(view.ExchangeHostName);
 
             // An empty host name is accepted. The error shows only for a non-empty value that
-            // fails the check. The InvalidHostName flag read in AllowCreate is never set in the
-            // code shown.
+            // fails the check; the view's ShowHostNameErrorMessage then sets the InvalidHostName
+            // flag read in AllowCreate.
             if (!string.IsNullOrEmpty(descriptionCheck.ErrorCode) && !string.IsNullOrEmpty( view.ExchangeHostName))
             {
                 view.ShowHostNameErrorMessage(ILResources.GetString(descriptionCheck.ErrorCode));
