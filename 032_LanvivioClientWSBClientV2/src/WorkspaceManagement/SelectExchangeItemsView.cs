@@ -1635,7 +1635,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement {
             // 
             // GroupsGridView
             // 
-            this.GroupsGridView.ActiveFilterEnabled = false;
+            this.GroupsGridView.ActiveFilterEnabled = true;
             this.GroupsGridView.Appearance.FocusedRow.BackColor = System.Drawing.SystemColors.Highlight;
             this.GroupsGridView.Appearance.FocusedRow.ForeColor = System.Drawing.Color.White;
             this.GroupsGridView.Appearance.FocusedRow.Options.UseBackColor = true;
@@ -2119,7 +2119,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement {
             // 
             // UsersGridView
             // 
-            this.UsersGridView.ActiveFilterEnabled = false;
+            this.UsersGridView.ActiveFilterEnabled = true;
             this.UsersGridView.Appearance.FocusedRow.BackColor = System.Drawing.SystemColors.Highlight;
             this.UsersGridView.Appearance.FocusedRow.ForeColor = System.Drawing.Color.White;
             this.UsersGridView.Appearance.FocusedRow.Options.UseBackColor = true;
