@@ -112,6 +112,9 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Footer
                     FooterFlowLayoutPanel.Controls.RemoveAt(index);
                 }
             }
+
+            footerImageCount = 0;
+            footerTextCount = 0;
         }
 
         private void AddImageHyperLinkEdit_OpenLink(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
@@ -393,7 +396,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Footer
             {
                 foreach(FooterImageData _data in imageDataColl)
                 {
-                    if (_data.HasData)
+                    if (_data != null && _data.HasData)
                     {
                         totalDataAvailable = datacount;
                     }
@@ -448,7 +451,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Footer
             {
                 foreach (FooterTextData _data in imageDataColl)
                 {
-                    if (_data.HasData)
+                    if (_data != null && _data.HasData)
                     {
                         totalDataAvailable = datacount;
                     }
