@@ -286,9 +286,9 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings
 						break;
 
 					case WorkspaceSettingAction.WorkspaceData:
-						// Reads CurrentWorkspace again instead of the cached field; this list is
+						// Reads from the cached workspace field; this list is
 						// the one the validators and Save step 1 use.
-						this.wsDataList = CommonData.Instance().CurrentWorkspace.GetWorkspaceData();
+						this.wsDataList = currentWorkspace.GetWorkspaceData();
 						view.ShowWorkspaceDataForView(this.wsDataList);
 						break;
 
