@@ -179,8 +179,8 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                 UITreeNodeItem uiSel = null;
                 // Walks up from the old selection until some ancestor still has a node.
                 // GetParentObjectItem falls back to the selected workspace. The loop exits when a
-                // node is found or when the next object is null, for example when there is no
-                // selected workspace.
+                // node is found, when the next object is null (for example when there is no
+                // selected workspace), or when the next object is the same one again.
                 do
                 {
                     if (selectedBizObject == null)
@@ -189,7 +189,8 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                     }
 
                     uiSel = findUIObject(selectedBizObject) as UITreeNodeItem;
-                    selectedBizObject = GetParentObjectItem(selectedBizObject);
+                    IBusinessObject parentBizObject = GetParentObjectItem(selectedBizObject);
+                    selectedBizObject = ReferenceEquals(parentBizObject, selectedBizObject) ? null : parentBizObject;
 
                 } while (uiSel == null);
                 if (uiSel != null)

@@ -167,12 +167,13 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                 UITreeNodeItem selectedNodeItem = null;
 
                 // Walks up the parents until one still has a node. GetParentObjectItem returns
-                // SelectedWorkspace for anything without a folder parent, so the walk ends only
-                // when a node is found or SelectedWorkspace is null.
+                // SelectedWorkspace for anything without a folder parent, so the walk ends when a
+                // node is found, when SelectedWorkspace is null, or when it has no node either.
                 while (OldSelectedobject != null)
                 {
                     selectedNodeItem = findUIObject(OldSelectedobject) as UITreeNodeItem;
-                    OldSelectedobject = GetParentObjectItem(OldSelectedobject);
+                    IBusinessObject parentObject = GetParentObjectItem(OldSelectedobject);
+                    OldSelectedobject = parentObject == OldSelectedobject ? null : parentObject;
                     if (selectedNodeItem != null)
                         break;
                 }
