@@ -1311,7 +1311,12 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                 TreeListNode sourceNode = GetDragNode(e.Data);
                 TreeDragDropEventArgs args = new TreeDragDropEventArgs();
                 Point point = (sender as TreeList).PointToClient(new Point(e.X, e.Y));
-                args.TargetNodeItem = (sender as TreeList).CalcHitInfo(point).Node.Tag as UITreeNodeItem;
+                TreeListNode targetNode = (sender as TreeList).CalcHitInfo(point).Node;
+                if (targetNode == null)
+                {
+                    return;
+                }
+                args.TargetNodeItem = targetNode.Tag as UITreeNodeItem;
                 if (sourceNode != null)
                 {
                     args.SourceNodeItem.Add(sourceNode.Tag as UITreeNodeItem);
