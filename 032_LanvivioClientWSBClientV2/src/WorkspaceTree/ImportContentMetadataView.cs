@@ -193,12 +193,12 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
         }
 
         /// <summary>
-        /// Assigning CurrentAction already raises ProcessAction once. The explicit raise below
-        /// raises it again, with this form as sender.
+        /// Stores the action in the field without raising ProcessAction. The explicit raise below
+        /// raises it once, with this form as sender.
         /// </summary>
         public void OnApplyChanges()
         {
-            this.CurrentAction = ImportContentMetadatAction.ApplyChanges;
+            this.currentAction = ImportContentMetadatAction.ApplyChanges;
             if (this.ProcessAction != null)
             {
                 this.ProcessAction(this, new EventArgs());
