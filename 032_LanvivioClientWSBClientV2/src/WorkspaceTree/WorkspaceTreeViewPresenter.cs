@@ -178,8 +178,8 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                 UITreeNodeItem tItem = null;
                 // This walks up from the previously selected object until an ancestor still has a
                 // tree node. GetParentObjectItem ends at the selected workspace. If the workspace
-                // has no node either, it returns the workspace again and the loop repeats with
-                // that same object. It stops only when a node is found or the object becomes null.
+                // has no node either, the walk ends there instead of repeating that same object.
+                // It stops when a node is found or the object becomes null.
                 do
                 {
                     if (selectedBizObject == null)
@@ -187,7 +187,8 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                         break;
                     }
                     tItem = findUIObject(selectedBizObject) as UITreeNodeItem;
-                    selectedBizObject = GetParentObjectItem(selectedBizObject);
+                    IBusinessObject parentBizObject = GetParentObjectItem(selectedBizObject);
+                    selectedBizObject = parentBizObject == selectedBizObject ? null : parentBizObject;
                 } while (tItem == null);
                 if (tItem != null)
                 {
@@ -981,11 +982,15 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                     {
                         folderPath = dialog.SelectedPath;
                     }
+                    else
+                    {
+                        return;
+                    }
                 }
                 // The download runs on a separate thread so the UI thread is not blocked. The
                 // workspace is read from SelectedWorkspace when the thread starts, not when the
-                // user picked the document. If the folder dialog was cancelled, folderPath stays
-                // null or empty and is passed on as is.
+                // user picked the document. If the folder dialog was cancelled, no download is
+                // started.
                 System.Threading.Thread thread = 
                     new System.Threading.Thread(() =>
                     {
