@@ -22,9 +22,10 @@ namespace Lanvivio.Platform.Notifications
                 return string.Empty;
             }
 
-            // dt is not converted to UTC, and the result may carry a fraction. For example,
-            // 1970-01-01 00:00:01.5 gives "1500.5".
-            return (dt - new DateTime(1970, 01, 01)).TotalMilliseconds.ToString();
+            // A local dt is converted to UTC, and the result is whole milliseconds. For example,
+            // 1970-01-01 00:00:01.5 UTC gives "1500".
+            DateTime utc = dt.Kind == DateTimeKind.Local ? dt.ToUniversalTime() : dt;
+            return ((long)(utc - new DateTime(1970, 01, 01)).TotalMilliseconds).ToString();
         }
 
         //Returns converted DateTime from milli second string. 
