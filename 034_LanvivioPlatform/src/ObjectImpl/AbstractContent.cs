@@ -269,13 +269,16 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             get
             {
-                return null;
+                return permission;
             }
             set
             {
-                this.Permission = value;
+                this.permission = value;
             }
         }
+
+        [NonSerialized]
+        private IPermission permission;
 
         public string LocalSystemFilePath
         {
