@@ -1345,6 +1345,7 @@ namespace Lanvivio.Platform.ObjectImpl {
                     // The tab is added even when this document has no value for the field, so
                     // columns stay aligned across documents.
                     metaLine += "\t";
+                    customChilds = null;
 
                     foreach (CustomFieldValue customFieldEntry in customFields)
                     {
@@ -1352,8 +1353,8 @@ namespace Lanvivio.Platform.ObjectImpl {
                         {
                             metaLine += customFieldEntry.FieldValue;
 
-                            // customChilds is not reset per field definition, so a later field
-                            // without a matching value reuses the previous field's child list.
+                            // customChilds is reset per field definition, so a field without a
+                            // matching value has no child list.
                             customChilds = customFieldEntry.CustomField.GetChildrens(customFieldEntry.FieldValue);
 
                             break;
