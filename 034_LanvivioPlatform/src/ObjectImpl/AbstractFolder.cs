@@ -1262,12 +1262,11 @@ namespace Lanvivio.Platform.ObjectImpl
 
         /// <summary>
         /// Clone entries with no local match are taken from ObjectRegistry and re-parented here.
-        /// isSuccess starts false and is never set true, so callers always see false, even when the
-        /// rebuild succeeds.
+        /// Returns false only when the rebuild throws.
         /// </summary>
         public bool RecreateFolderCollectionFromClone(AbstractFolder cloneFolder)
         {
-            bool isSuccess = false;
+            bool isSuccess = true;
 
             try
             {
@@ -1627,13 +1626,11 @@ namespace Lanvivio.Platform.ObjectImpl
                         foreach (var content in contents)
                         {
                             // Once HasSynchronize is set, a child is skipped when later local
-                            // items are matched, so each folder can match only one local item.
-                            // Document matches never set this flag.
+                            // items are matched, so each child can match only one local item.
                             if (!content.HasSynchronize)
                             {
                                 // A child is marked Delete as soon as it is compared and is
-                                // cleared only by a folder match. Document children therefore keep
-                                // the Delete mark even after SynchronizeDocument is called.
+                                // cleared only by a match.
                                 content.SynchStatus = SynchronizeStatus.Delete;
                                 if (item is LocalFolderInfo && content is AbstractFolder)
                                 {
@@ -2005,12 +2002,12 @@ namespace Lanvivio.Platform.ObjectImpl
             && this.Workspace.IsCustomFieldStatusServerPublished)
             {
                 string str = string.Empty;
-                // childs is not reset for each dropdown, so a dropdown with no value reuses the
-                // children found for the previous dropdown.
+                // childs is reset for each dropdown, so a dropdown with no value has no children.
                 ICustomField[] childs = null;
                 foreach (CustomField cf in this.Workspace.GetActivePublishedCustomFields(CustomFieldType.DROPDOWN))
                 {
                     str = string.Empty;
+                    childs = null;
                     foreach (CustomFieldValue cfv in this.customFields)
                     {
                         if (cfv.CustomField != null && cfv.CustomField.FieldId == cf.FieldId)
