@@ -109,9 +109,9 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         if (!folderObject.hasStatus(ChangeStatus.Deleted) && folderObject.hasStatus(ChangeStatus.Created))
                         {
-                            // New folders get the bare number, such as "4", without the ".0"
-                            // suffix used by a full reindex.
-                            folderObject.Indexer.SetIndex((++level).ToString());
+                            // New folders get the next number with the ".0" suffix, such as
+                            // "4.0", as in a full reindex.
+                            folderObject.Indexer.SetIndex((++level) + ".0");
                             folderObject.adjustNameForMaxLimit();
                             SetReindexStatusForContent(folderObject);
                             folderObject.MarkDirty();
