@@ -203,7 +203,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // Dependents are not read-only themselves, so they are added here under
                 // DOC_PDF_PROTECTION.
                 WorkspaceSetting docProProtectionWSSetting = NotCopiedSettings.Find(wsSetting => wsSetting.WorkspaceSettingData.SettingName.Equals("DOC_PDF_PROTECTION"));
-                if (docProProtectionWSSetting.DependentSettings() != null)
+                if (docProProtectionWSSetting != null && docProProtectionWSSetting.DependentSettings() != null)
                 {
                     foreach (WorkspaceSetting dependentSetting in docProProtectionWSSetting.DependentSettings())
                     {
