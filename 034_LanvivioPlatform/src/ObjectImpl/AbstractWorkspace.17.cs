@@ -342,8 +342,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 {
                     CustomField[] cfArr = null;
                     // This stays null when no permission is supplied. The undo capture below reads
-                    // cfPerm.WorkspaceRole, so a transactional call without a permission throws
-                    // NullReferenceException before any update happens.
+                    // cfPerm.WorkspaceRole, so it is skipped when no permission is supplied.
                     CustomFieldPermission cfPerm = null;
                     if (action.CustomFields != null && action.CustomFields.Length > 0)
                     {
@@ -367,6 +366,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         action.WorkspaceContentChanged = IsContainChanged; //initialize parameter for undo
                         action.PropertyList = new Dictionary<string, object>();
                         //get current value for undo
+                        if (cfArr != null && cfPerm != null)
                         foreach (CustomField currCf in cfArr)
                         {
                             // The permission for the role being changed is cloned so the stored
