@@ -165,8 +165,8 @@ namespace Lanvivio.Platform.ObjectImpl
         }
         /// <summary>
         /// Undoes a paste by putting the saved child list back into the parent that received the
-        /// pasted items. ExistingContent must be non-empty, so a paste into an empty parent is not
-        /// reversed by this path.
+        /// pasted items. An empty saved list is accepted, which covers a paste into an empty
+        /// parent.
         /// </summary>
         private object reverseHandleCopyPaste(IReversibleAction baseAction)
         {
@@ -174,7 +174,7 @@ namespace Lanvivio.Platform.ObjectImpl
             if (baseAction != null && baseAction is WorkspaceActionCopyPaste)
             {
                 WorkspaceActionCopyPaste action = baseAction as WorkspaceActionCopyPaste;
-                if (action.ActingObject != null && action.ExistingContent != null && action.ExistingContent.Count > 0)
+                if (action.ActingObject != null && action.ExistingContent != null)
                 {
                     // The destination is looked up by reference to the stored object, not by Id as
                     // in the move undo.
