@@ -624,7 +624,10 @@ namespace Lanvivio.Platform.ObjectImpl
                 movedContent.ParentID = null;
                 // When a document moves, its ParentID is taken from the destination folder's
                 // CurrentID.
-                movedContent.ParentID = (destinationObject as AbstractFolder).CurrentID;
+                if (destinationFolder != null)
+                {
+                    movedContent.ParentID = destinationFolder.CurrentID;
+                }
             }
             // For a top-level move destinationFolder is null, so this detaches the content from
             // any folder parent; ParentID is then set only when a folder parent exists.
