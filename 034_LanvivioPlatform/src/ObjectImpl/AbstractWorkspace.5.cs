@@ -1049,7 +1049,9 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             isAgreementCallDone = true;
 
-            workspaceGroups.AddRange(c.GetGroupsWorkspace(this));
+            WorkspaceUserGroup[] arr = c.GetGroupsWorkspace(this);
+            if (arr != null)
+                workspaceGroups.AddRange(arr);
             return workspaceGroups.ToArray();
         }
 
