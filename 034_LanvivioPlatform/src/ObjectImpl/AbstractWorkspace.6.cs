@@ -52,7 +52,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public IWorkspaceUser[] GetSelfDeletedUsers()
         {
             // Loaded only once per instance and only while online; offline with no earlier load
-            // the list stays null and the ToArray below throws.
+            // the list stays null and an empty array is returned.
             if (selfDeletedUsers == null && Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
             {
                 selfDeletedUsers = new List<AbstractWorkspaceUser>();
@@ -81,7 +81,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
             }
 
-            return selfDeletedUsers.ToArray();
+            return selfDeletedUsers == null ? new AbstractWorkspaceUser[0] : selfDeletedUsers.ToArray();
         }
 
         /// <summary>
@@ -441,7 +441,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public IWorkspaceUser[] GetRemovedUsers()
         {
             // Same load-once pattern as GetSelfDeletedUsers: only online, and a null list while
-            // offline cannot be converted to an array.
+            // offline gives an empty array.
             if (removedUsers == null && Context.currentContext.User.NetWorkStatus == NetWorkStatus.Online)
             {
                 removedUsers = new List<AbstractWorkspaceUser>();
@@ -464,7 +464,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
             }
 
-            return removedUsers.ToArray();
+            return removedUsers == null ? new AbstractWorkspaceUser[0] : removedUsers.ToArray();
         }
 
         
