@@ -596,6 +596,8 @@ namespace Lanvivio.Platform.ObjectImpl
                                 {
                                     foreach (IBusinessObject ibo in flatContentList)
                                     {
+                                        if (!(ibo is AbstractFolder))
+                                            continue;
                                         if (effectiveDate == null)
                                         {
                                             effectiveDate = (ibo as AbstractFolder).EffectiveDate;
@@ -788,7 +790,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // whose domain or role is excluded are kept.
             foreach (AbstractWorkspaceUser workspaceUser in wrkspcUsers)
             {
-                if (!editUsers.ContainsValue(workspaceUser) && (!workspaceUser.IsLogInUser()) && !CRSettingsCommunicator.Instance.IsUserDomainOrRoleExcluded(workspaceUser.UserDetails.EmailId, workspaceUser.UserDetails.Role))
+                if (!editUsers.Keys.Any(k => k != null && workspaceUser.UserDetails.CompareTo(k)) && (!workspaceUser.IsLogInUser()) && !CRSettingsCommunicator.Instance.IsUserDomainOrRoleExcluded(workspaceUser.UserDetails.EmailId, workspaceUser.UserDetails.Role))
                     deleteUsers.Add(workspaceUser);
             }
 
