@@ -376,7 +376,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
 
             //Retrieve Ws XML and make a workspace Object.
-            LoadWorkspaceForDownload();
+            LoadWorkspaceForDownload(retrievalDate);
 
             MarkDirty();
             return Response.Success;
@@ -1064,7 +1064,10 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             WSBResponse wsbResponse = default(WSBResponse);
             //Revert custom Field Properties
-            CustomFieldHelper.RevertCleanCustomFieldProperties(fieldDefinitions.ToArray());
+            if (fieldDefinitions != null)
+            {
+                CustomFieldHelper.RevertCleanCustomFieldProperties(fieldDefinitions.ToArray());
+            }
 
             //Revert DisplayOrder FD
             if (FieldDefinitions != null && FieldDefinitions.Count > 0)
@@ -1115,7 +1118,10 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             WSBResponse wsbResponse = default(WSBResponse);
             //Revert custom Field Properties
-            CustomFieldHelper.RevertCleanCustomFieldProperties(fieldDefinitions.ToArray());
+            if (fieldDefinitions != null)
+            {
+                CustomFieldHelper.RevertCleanCustomFieldProperties(fieldDefinitions.ToArray());
+            }
             // The contain-changed flag is restored to the dirty state held before editing began,
             // not simply cleared.
             IsContainChanged = TempVarWasExchangeDirty;
