@@ -622,17 +622,13 @@ namespace Lanvivio.Platform.ObjectImpl
             try
             {
                 Id = (ObjectId)PersistenceUtility.GetObjectPropertyValue(info, "Id", typeof(ObjectId));
-                AggregateStatus = (ValueType)PersistenceUtility.GetObjectPropertyValue(info, "AggregateStatus", typeof(ValueType));
+                // Data saved without a status is loaded as Created.
+                AggregateStatus = (ValueType)PersistenceUtility.GetObjectPropertyValue(info, "AggregateStatus", typeof(ValueType)) ?? ChangeStatus.Created;
                 CurrentId = PersistenceUtility.GetStringPropertyValue(info, "CurrentId");
                 membersOf = (List<WorkspaceUserGroup>)PersistenceUtility.GetObjectPropertyValue(info, "MembersOf", typeof(List<WorkspaceUserGroup>));
                 UserID = PersistenceUtility.GetStringPropertyValue(info, "UserID");
                 Version = PersistenceUtility.GetStringPropertyValue(info, "Version");
                 UserDetails = (WorkspaceUserDetails)PersistenceUtility.GetObjectPropertyValue(info, "UserDetails", typeof(WorkspaceUserDetails));
-                // Data saved without a status is loaded as NEW.
-                if (AggregateStatus == null)
-                {
-                    AggregateStatus = ChangeStatus.Created;
-                }
             }
             catch (Exception exception)
             {

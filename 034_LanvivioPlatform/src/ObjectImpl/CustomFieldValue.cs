@@ -435,7 +435,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
 
                 Id = (ObjectId)PersistenceUtility.GetObjectPropertyValue(info, "Id", typeof(ObjectId));
-                AggregateStatus = (ValueType)PersistenceUtility.GetObjectPropertyValue(info, "AggregateStatus", typeof(ValueType));
+                AggregateStatus = (ValueType)PersistenceUtility.GetObjectPropertyValue(info, "AggregateStatus", typeof(ValueType)) ?? ChangeStatus.NotChanged;
                 AppliedTo = (AbstractBusinessObject)PersistenceUtility.GetObjectPropertyValue(info, "AppliedTo", typeof(AbstractBusinessObject));
                 // "Children" is never written by GetObjectData; it is read only when older stored
                 // data holds it.
@@ -449,9 +449,6 @@ namespace Lanvivio.Platform.ObjectImpl
                 // same message.
                 if (Id == null || CustomField == null)
                     throw new SaveRetrievePersistedDataException("Error retrieving CustomFieldValue");
-
-                if (AggregateStatus == null)
-                    AggregateStatus = ChangeStatus.NotChanged;
 
                 if (FieldValue == null)
                     FieldValue = string.Empty;
