@@ -181,6 +181,7 @@ namespace Lanvivio.Platform.ObjectImpl.AmendmentVoting
                 info.AddValue(nameof(ProposedCommitmentAmt), ProposedCommitmentAmt);
                 info.AddValue(nameof(RequestedCommitmentAmt), RequestedCommitmentAmt);
                 info.AddValue(nameof(TotalCommitmentAmt), TotalCommitmentAmt);
+                info.AddValue(nameof(TrancheCommitmentAmt), TrancheCommitmentAmt);
                 info.AddValue(nameof(TrancheName), TrancheName);
                 info.AddValue(nameof(SubmissionDate), SubmissionDate);
                 info.AddValue(nameof(TrancheStatus), TrancheStatus);
@@ -204,7 +205,7 @@ namespace Lanvivio.Platform.ObjectImpl.AmendmentVoting
                 // Enum values come back as objects and are cast to their enum types here.
                 AggregateStatus = (ChangeStatus)PersistenceUtility.GetObjectPropertyValue(info, nameof(AggregateStatus), typeof(ChangeStatus));
                 Status = (ChangeStatus)PersistenceUtility.GetObjectPropertyValue(info, nameof(Status), typeof(ChangeStatus));
-                ElectionOption = (ElectionOptions)PersistenceUtility.GetObjectPropertyValue(info, nameof(ElectionOption), typeof(ElectionOptions));
+                ElectionOption = (ElectionOptions?)PersistenceUtility.GetObjectPropertyValue(info, nameof(ElectionOption), typeof(ElectionOptions));
                 TrancheStatus = (TrancheStatusType)PersistenceUtility.GetObjectPropertyValue(info, nameof(TrancheStatus), typeof(TrancheStatusType));
                 SubmissionDate = PersistenceUtility.GetDatePropertyValue(info, nameof(SubmissionDate));
                 TrancheName = PersistenceUtility.GetStringPropertyValue(info, nameof(TrancheName));
@@ -215,9 +216,9 @@ namespace Lanvivio.Platform.ObjectImpl.AmendmentVoting
                 ProposedCommitmentAmt = PersistenceUtility.GetDoublePropertyValue(info, nameof(ProposedCommitmentAmt));
                 RequestedCommitmentAmt = PersistenceUtility.GetDoublePropertyValue(info, nameof(RequestedCommitmentAmt)) ?? 0;
                 TotalCommitmentAmt = PersistenceUtility.GetDoublePropertyValue(info, nameof(TotalCommitmentAmt));
-                CurrencyConversionPercent = PersistenceUtility.GetIntPropertyValue(info, nameof(CurrencyConversionPercent));
-                VotingPercentage = PersistenceUtility.GetIntPropertyValue(info, nameof(VotingPercentage));
-                Agree = (PersistenceUtility.GetBoolPropertyValue(info, nameof(Agree))).Value;
+                CurrencyConversionPercent = PersistenceUtility.GetDoublePropertyValue(info, nameof(CurrencyConversionPercent));
+                VotingPercentage = PersistenceUtility.GetDoublePropertyValue(info, nameof(VotingPercentage));
+                Agree = PersistenceUtility.GetBoolPropertyValue(info, nameof(Agree));
             }
 			catch(Exception ex)
 			{
