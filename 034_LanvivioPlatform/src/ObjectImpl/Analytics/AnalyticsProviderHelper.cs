@@ -532,10 +532,10 @@ namespace Lanvivio.Platform.ObjectImpl.Analytics
                 });
 
                 // The JSON is Base64-encoded and sent as the form field data; the encoded text is
-                // not URL-escaped, so any '+' or '/' is posted as is.
+                // URL-escaped, so any '+' or '/' survives form decoding.
                 json = json.Base64Encode();
                 string url = string.Format(urlFormat, trackingURL);
-                data += json;
+                data += Uri.EscapeDataString(json);
 
                 webRequest = WebRequest.Create(url) as HttpWebRequest;
                 if (webProxy != null)
