@@ -391,9 +391,9 @@ namespace Lanvivio.Platform.ObjectImpl.BulkImports.Documents
 
         public string ValidateChildCFValue(string cfName, string cfValue, out string cfId)
         {
-            // Throws when no parent custom-field column came before this one in the row, because
-            // parentCF is then null.
-            var cf = tempParsedData.parentCF.FindChildCustomField(cfName.Trim(), tempParsedData.parentCFValue);
+            // When no parent custom-field column came before this one in the row, parentCF is
+            // null and the child is reported as not found.
+            var cf = tempParsedData.parentCF != null ? tempParsedData.parentCF.FindChildCustomField(cfName.Trim(), tempParsedData.parentCFValue) : null;
             if (cf != null)
             {
                 var checkCf = (CustomField)cf;
@@ -405,10 +405,10 @@ namespace Lanvivio.Platform.ObjectImpl.BulkImports.Documents
                 }
                 else
                 {
-                    if (checkCf.IsEditable)
+                    if (checkCf.IsEditable && !tempParsedData.cfValues.ContainsKey(checkCf.FieldId))
                     {
-                        // Editable values are added here, so the ContainsKey check in
-                        // ValidateChildCFValues is what stops a second Add of the same ID.
+                        // Editable values are added here. A child named twice in one cell, such
+                        // as "a:1, a:2", keeps its first value.
                         tempParsedData.cfValues.Add(checkCf.FieldId, cfValue);
                     }
                 }
@@ -467,8 +467,11 @@ namespace Lanvivio.Platform.ObjectImpl.BulkImports.Documents
                     string[] childCFKeyAndValue = SplitCF(childCFKeyValue, ':');
                     if (childCFKeyAndValue.Length > 1)
                     {
-                        // keyValues.Add throws when the same child name appears twice in one cell.
-                        keyValues.Add(childCFKeyAndValue[0], RemoveSuffix(RemovePrefix(childCFKeyAndValue[1].Trim(),"\""),"\""));
+                        // When the same child name appears twice in one cell, only the first is kept.
+                        if (!keyValues.ContainsKey(childCFKeyAndValue[0]))
+                        {
+                            keyValues.Add(childCFKeyAndValue[0], RemoveSuffix(RemovePrefix(childCFKeyAndValue[1].Trim(),"\""),"\""));
+                        }
                     }
                 }
             }
