@@ -449,6 +449,8 @@ namespace Lanvivio.Platform.ObjectImpl
                     totalItemsCompleted = totalItemsCompleted + bulkJobEntry.TotalItemsCompleted;
                 }
 
+                if (totalItems == 0)
+                    return 0;
                 // Completed items over total items across all entries, rounded to the nearest
                 // whole percent. For example, 1 of 3 gives 33.
                 return Convert.ToInt32(((Convert.ToDouble(totalItemsCompleted)) / (Convert.ToDouble(totalItems))) * 100.0);
@@ -550,6 +552,8 @@ namespace Lanvivio.Platform.ObjectImpl
 
                         }
                     }
+                    if (bulkJobEntry.Documents == null)
+                        continue;
                     ActiveEntry = bulkJobEntry;
                     // The publication cache is renewed on each run, so folder details are fetched
                     // again for this run.
@@ -594,7 +598,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                         if (document_set1 != null && i >= bulkJobEntry.Documents.Length - 1)
                                         {
                                             WaitHandle.WaitAll(document_set1);
-                                            bulkJobEntry.TotalItemsCompleted = bulkJobEntry.TotalItemsCompleted + 1;
+                                            bulkJobEntry.TotalItemsCompleted = bulkJobEntry.Documents.Length;
                                         }
                                     }
                                 }
