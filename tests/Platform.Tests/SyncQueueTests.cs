@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
@@ -96,6 +98,25 @@ namespace Platform.Tests
             Assert.False(SynchronizationManager.Instance.AddToQueue(job.SyncJobId));
             Assert.True(job.hasStatus(SyncJobStatus.Completed));
             Assert.False(job.hasStatus(SyncJobStatus.Ready));
+        }
+
+        [Fact]
+        public void CommentaryWithoutDealOrTrancheIsSavedAndReadBack()
+        {
+            dealGroup.SynchronizeCommentary(new DMSCommentary { Subject = "Pricing", Comment = "Margin flex agreed at 25bp." });
+            Commentary commentary = Assert.Single(dealGroup.CommentaryList);
+
+            BinaryFormatter formatter = new BinaryFormatter();
+            using (MemoryStream stream = new MemoryStream())
+            {
+                formatter.Serialize(stream, commentary);
+                stream.Position = 0;
+                Commentary read = (Commentary)formatter.Deserialize(stream);
+
+                Assert.Null(read.DealItem);
+                Assert.Null(read.TrancheItem);
+                Assert.Equal("Margin flex agreed at 25bp.", read.CommentaryDetails.Comment);
+            }
         }
     }
 }

@@ -116,11 +116,17 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             try
             {
-                // Both DealItem and TrancheItem must be set; a null one ends in the wrapped
-                // persistence exception. Only their ids are persisted, not the full objects or CRM
+                // DealItem and TrancheItem are optional; an id is written only when its item is set.
+                // Only their ids are persisted, not the full objects or CRM
                 // organizations.
-                info.AddValue("DealID", DealItem.DealID);
-                info.AddValue("TrancheID", TrancheItem.TrancheId);
+                if (DealItem != null)
+                {
+                    info.AddValue("DealID", DealItem.DealID);
+                }
+                if (TrancheItem != null)
+                {
+                    info.AddValue("TrancheID", TrancheItem.TrancheId);
+                }
                 info.AddValue("CommentaryDetails", CommentaryDetails);
             }
             catch (Exception ex)
@@ -140,10 +146,16 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 // Deal and tranche are rebuilt as empty shells holding only the persisted ids, so
                 // other fields on them are defaults after deserialization.
-                DealItem = new Deal();
-                TrancheItem = new TrancheDetail();
-                DealItem.DealID = (long)PersistenceUtility.GetObjectPropertyValue(info, "DealID", typeof(long));
-                TrancheItem.TrancheId = (string)PersistenceUtility.GetObjectPropertyValue(info, "TrancheID", typeof(String));
+                if (HasValue(info, "DealID"))
+                {
+                    DealItem = new Deal();
+                    DealItem.DealID = (long)PersistenceUtility.GetObjectPropertyValue(info, "DealID", typeof(long));
+                }
+                if (HasValue(info, "TrancheID"))
+                {
+                    TrancheItem = new TrancheDetail();
+                    TrancheItem.TrancheId = (string)PersistenceUtility.GetObjectPropertyValue(info, "TrancheID", typeof(String));
+                }
                 CommentaryDetails = (DMSCommentary)PersistenceUtility.GetObjectPropertyValue(info, "CommentaryDetails", typeof(DMSCommentary));
 
             }
@@ -152,6 +164,18 @@ namespace Lanvivio.Platform.ObjectImpl
                 ILCException.HandleException(ex);
                 throw new SaveRetrievePersistedDataException("Error retrieving Commentary", ex);
             }
+        }
+
+        private static bool HasValue(SerializationInfo info, string name)
+        {
+            foreach (SerializationEntry entry in info)
+            {
+                if (entry.Name == name)
+                {
+                    return true;
+                }
+            }
+            return false;
         }
         #endregion
 
