@@ -350,7 +350,7 @@ namespace Lanvivio.Platform.ObjectImpl
             if (crmContactList != null && crmContactList.Length > 0)
             {
                 //check if same crmcontact exists based on crmcontactemail id
-                existingCrmContact = crmContactList.Where(item => item.CrmContactDetails.Email.ToLower() == dmsCrmContact.Email.ToLower()).FirstOrDefault();
+                existingCrmContact = crmContactList.Where(item => item.CrmContactDetails.Email != null && dmsCrmContact.Email != null && item.CrmContactDetails.Email.ToLower() == dmsCrmContact.Email.ToLower()).FirstOrDefault();
             }
             var dealGroup = Context.currentContext.User.GetDealGroup() as DealGroup;
             if (existingCrmContact != null)
