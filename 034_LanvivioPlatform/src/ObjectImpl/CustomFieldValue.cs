@@ -224,7 +224,10 @@ namespace Lanvivio.Platform.ObjectImpl
                 // Marks the value dirty without moving OldFieldValue; ConfirmFieldValue or
                 // RevertFieldValue settles it later.
                 setStatus(ChangeStatus.UpdatedCustomField);
-                AppliedTo.PopulateCustomFieldDictionary(CustomField.FieldId, parFieldValue);
+                if (AppliedTo != null)
+                {
+                    AppliedTo.PopulateCustomFieldDictionary(CustomField.FieldId, parFieldValue);
+                }
                 result.MainResponse = Response.Success;
             }
             else
