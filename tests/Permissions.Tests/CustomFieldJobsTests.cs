@@ -279,6 +279,33 @@ namespace Permissions.Tests
         }
 
         /// <summary>
+        /// Edit custom field properties: an option moved up and then cancelled with the properties
+        /// screen leaves every option at the position it had.
+        /// </summary>
+        [Fact]
+        public void CancelledOptionMoveKeepsTheOptionOrder()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            int[] orders = null;
+            fieldProperties.WhileShown = s =>
+            {
+                s.Values.Single(v => v.FieldValueName == "Restricted").OrderNumber = 1;
+                return false;
+            };
+            fieldList.WhileShown = s =>
+            {
+                s.ShowKind(CustomFieldType.Folder);
+                s.Edit("Confidentiality", CustomFieldPropertiesMode.Properties);
+                ICFValueMapping[] options = Field(workspace, "Confidentiality").OptionsList;
+                orders = new[] { "Public", "Restricted" }.Select(name => options.Single(o => o.CFValue == name).DisplayOrder).ToArray();
+            };
+
+            CommonData.Instance().ShowCustomFieldsView(this, EventArgs.Empty);
+
+            Assert.Equal(new[] { 1, 2 }, orders);
+        }
+
+        /// <summary>
         /// Configure custom fields › Import for folder fields, behind the spreadsheet licence
         /// check: the workbook in the import's shape is read and validated, the imported field
         /// joins the list, and Save sends its definition to the server.

@@ -344,6 +344,13 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields {
                     }
                     action.PropertyList = new Dictionary<string, Object>();
                     action.PropertyList.Add("SortOrder", this.DisplayOrder);
+                    Dictionary<CFValueMapping, ValueType> siblingStatus = new Dictionary<CFValueMapping, ValueType>();
+                    if (this.Parent.OptionsList != null) {
+                        foreach (CFValueMapping sibling in this.Parent.OptionsList) {
+                            siblingStatus[sibling] = sibling.AggregateStatus;
+                        }
+                    }
+                    action.PropertyList.Add("SiblingAggregateStatus", siblingStatus);
                     action.PropertyList.Add("AggregateStatus", this.AggregateStatus);
                     // Parent status is saved too, because every change also sets the parent
                     // Updated.
@@ -416,22 +423,27 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields {
         }
 
         /// <summary>
-        /// Restores the saved status flags and this option's saved position, then restores the
-        /// workspace changed flag.
+        /// Moves this option back to its saved position, shifting the siblings back, restores the
+        /// saved status flags, then restores the workspace changed flag.
         /// </summary>
         private object handleCFValueMappingActionUpdateDisplayOrder(IReversibleAction baseAction) {
             if (baseAction != null && baseAction is CFValueMappingActionUpdateDisplayOrder) {
                 CFValueMappingActionUpdateDisplayOrder action = baseAction as CFValueMappingActionUpdateDisplayOrder;
                 if (action.ActingObject != null && action.ActingObject is CFValueMapping && action.PropertyList != null && action.PropertyList.Count > 0) {
                     CFValueMapping cfValueMapping = action.ActingObject as CFValueMapping;
+                    if (action.PropertyList.ContainsKey("SortOrder")) {
+                        cfValueMapping.UpdateDisplayOrder((Int32)action.PropertyList["SortOrder"]);
+                    }
+                    if (action.PropertyList.ContainsKey("SiblingAggregateStatus")) {
+                        foreach (KeyValuePair<CFValueMapping, ValueType> entry in (Dictionary<CFValueMapping, ValueType>)action.PropertyList["SiblingAggregateStatus"]) {
+                            entry.Key.AggregateStatus = entry.Value;
+                        }
+                    }
                     if (action.PropertyList.ContainsKey("AggregateStatus")) {
                         cfValueMapping.AggregateStatus = (ChangeStatus)action.PropertyList["AggregateStatus"];
                     }
                     if (action.PropertyList.ContainsKey("ParentAggregateStatus")) {
                         cfValueMapping.Parent.AggregateStatus = (ChangeStatus)action.PropertyList["ParentAggregateStatus"];
-                    }
-                    if (action.PropertyList.ContainsKey("SortOrder")) {
-                        cfValueMapping.DisplayOrder = (Int32)action.PropertyList["SortOrder"];
                     }
                     cfValueMapping.MarkDirty();
                 }
@@ -478,8 +490,12 @@ namespace Lanvivio.Platform.ObjectImpl.CustomFields {
                 if (action.ActingObject != null && action.ActingObject is CFValueMapping && action.PropertyList != null && action.PropertyList.Count > 0) {
                     CFValueMapping cfValueMapping = action.ActingObject as CFValueMapping;
                     if (action.PropertyList.ContainsKey("OptionValue")) {
-                        // The text is assigned directly, so the parent's default value and
-                        // ReWireChildrenToParent are not called again here.
+                        // The parent's default value and the child mappings are moved back to the
+                        // saved text before it is assigned.
+                        if (cfValueMapping.IsDefault) {
+                            cfValueMapping.Parent.UpdateCustomFieldDefaultValue((String)action.PropertyList["OptionValue"]);
+                        }
+                        cfValueMapping.Parent.ReWireChildrenToParent(cfValueMapping.CFValue, (String)action.PropertyList["OptionValue"]);
                         cfValueMapping.CFValue = (String)action.PropertyList["OptionValue"];
                     }
                     if (action.PropertyList.ContainsKey("AggregateStatus")) {
