@@ -350,12 +350,12 @@ namespace Lanvivio.Platform.ObjectImpl
                         {
                             if (childCF != null)
                             {
-                                // The pieces are not trimmed, so "a, b" adds "a" and " b".
+                                // The pieces are trimmed, so "a, b" adds "a" and "b".
                                 // Validation splits the same way.
                                 string[] options = userRecord[column].ToString().Trim().Split(',');
                                 foreach (string optionVal in options)
                                 {
-                                    childCF.AddOptionValue(optionVal);
+                                    childCF.AddOptionValue(optionVal.Trim());
                                 }
                             }
                         }
