@@ -549,6 +549,7 @@ namespace PlatformFileSplit.ObjectImpl
                         excelDS = ExcelHelper.ExcelHelper.GetExcelSheetDataSet(filePath, this.selectedSheet);
                     }
 
+                    originalExcelHeaders = null;
                     excelHeaders = ExcelHelper.ExcelHelper.GetExcelSheetColumnHeaders(excelDS, 0, ref originalExcelHeaders);
                     if (excelHeaders != null && excelHeaders.Length > 0)
                     {

@@ -323,8 +323,8 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
                 {
                     this.selectedSheet = selectedSheet;
 
-                    // Unlike UpdateDataFilePath, this does not clear originalExcelHeaders before
-                    // the header lookup, and a null FilePath throws and is caught as a generic
+                    // As in UpdateDataFilePath, originalExcelHeaders is cleared before the header
+                    // lookup, and a null FilePath throws and is caught as a generic
                     // load error.
                     if (FilePath.ToLower().EndsWith(".xlsx"))
                     {
@@ -335,6 +335,8 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
                         dataSet = ExcelHelper.ExcelHelper.GetExcelSheetDataSet(FilePath, this.selectedSheet);
                     }
 
+                    this.originalExcelHeaders = null;
+
                     Headers = ExcelHelper.ExcelHelper.GetExcelSheetColumnHeaders(dataSet, 0, ref this.originalExcelHeaders);
                     if (Headers != null && Headers.Length != 0)
                     {
@@ -344,6 +346,10 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
                            && dataSet.Tables[0].Rows.Count > 0)
                         {
                             LastRow = dataSet.Tables[0].Rows.Count;
+                        }
+                        else
+                        {
+                            LastRow = 0;
                         }
 
                         this.dsFirstColumnDifference = 0;
@@ -358,9 +364,8 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
                         this.address = ExcelHelper.ExcelHelper.FindColumnHeaderInWorksheet(this.FilePath, selectedSheet,
                                                                                               dataSet.Tables[0].Columns,
                                                                                               ref this.dsFirstColumnDifference, ref excelSheetValue);
-                        // When no address is found, ColumnHeaderRow, FirstRowToImport and
-                        // dsColumnHeaderDifference keep their values from the previous sheet, and
-                        // InvalidColumnHeader is not set.
+                        // When no address is found and the sheet has rows, the header row falls
+                        // back to 1 and InvalidColumnHeader is set.
                         if (!string.IsNullOrEmpty(address) && address.IndexOf('C') > 0)
                         {
                             ColumnHeaderRow = long.Parse(address.Substring(1, address.IndexOf('C') - 1));
@@ -368,10 +373,16 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
                             this.dsFirstColumnDifference = long.Parse(address.Substring(address.IndexOf('C') + 1));
                             FirstRowToImport = ColumnHeaderRow + 1;
                         }
+                        else if (LastRow > 0)
+                        {
+                            ColumnHeaderRow = 1;
+                            FirstRowToImport = 2;
+                            this.dsColumnHeaderDifference = 1;
+                            InvalidColumnHeader = true;
+                        }
 
-                        // LastRow has the offset added again here. If the new sheet has no rows,
-                        // LastRow was not reset above, so this adds the offset on top of the
-                        // previous sheet's LastRow.
+                        // LastRow has the header offset added here. If the new sheet has no rows,
+                        // LastRow was reset to 0 above.
                         TotalRows = LastRow + this.dsColumnHeaderDifference;
                         LastRow = LastRow + this.dsColumnHeaderDifference;
                         TotalColumns = dataSet.Tables[0].Columns.Count;
