@@ -178,7 +178,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 DealID = (long)PersistenceUtility.GetObjectPropertyValue(info, "DealID", typeof(long));
                 DealDetails = (DMSDealDetails)PersistenceUtility.GetObjectPropertyValue(info, "DealDetails", typeof(DMSDealDetails));
                 PrimaryBorrower = (CrmOrganization)PersistenceUtility.GetObjectPropertyValue(info, "PrimaryBorrower", typeof(CrmOrganization));
-                Arrangers = (List<CrmOrganization>)PersistenceUtility.GetObjectPropertyValue(info, "Arrangers", typeof(CrmOrganization));
+                Arrangers = (List<CrmOrganization>)PersistenceUtility.GetObjectPropertyValue(info, "Arrangers", typeof(List<CrmOrganization>));
                 Parent = (DealGroup)PersistenceUtility.GetObjectPropertyValue(info, "Parent", typeof(DealGroup));
             }
             catch (Exception exc)
