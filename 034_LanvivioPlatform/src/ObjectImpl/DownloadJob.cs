@@ -466,7 +466,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
         private object handleAddObjectsToDWQueue(AbstractAction baseAction)
         {
-            int addedCount = 0;
+            bool actionPerformed = false;
             BulkJobActionAddObjectToDWQueue action = baseAction as BulkJobActionAddObjectToDWQueue;
             if (action != null)
             {
@@ -481,8 +481,9 @@ namespace Lanvivio.Platform.ObjectImpl
                     IWorkspace ws = ObjectRegistry.getInstance().find(action.Workspace.Id) as IWorkspace;
                     AddObjectsToDWQueue(action.ResourceType, action.ResourceSubType, action.ResourceId, ws);
                 }
+                actionPerformed = true;
             }
-            return addedCount != 0;
+            return actionPerformed;
         }
 
         private object handleDeleteByContent(AbstractAction baseAction)
