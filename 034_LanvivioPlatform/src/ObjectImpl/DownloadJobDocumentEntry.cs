@@ -207,7 +207,7 @@ namespace Lanvivio.Platform.ObjectImpl
             }
 
             // Only Arc-enabled workspaces fetch the document note and take the placeholder path.
-            if (downloadfile != null && this.Parent.Workspace.ArcEnabled)
+            if (downloadfile != null && this.Parent.Workspace != null && this.Parent.Workspace.ArcEnabled)
             {
                 SynchronizationManager.Instance.DownloadDocumentNote(this);
                 if (((IContent)this.Document).DisplayType == Lanvivio.Common.TypeCollection.PLACEHOLDER_TYPE)
