@@ -671,7 +671,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 foreach (AbstractDocument documentObj in documentList)
                 {
                     AbstractFolder folderItem = documentObj.Parent as AbstractFolder;
-                    if (folderItem != null && folderItem.DisplayType == subType)
+                    if (folderItem != null && folderItem.DisplayType == subType && !selectedObjects.Contains(folderItem))
                     {
                         selectedObjects.Add(folderItem);
                     }
