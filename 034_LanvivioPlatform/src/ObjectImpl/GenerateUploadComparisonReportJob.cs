@@ -197,15 +197,21 @@ namespace Lanvivio.Platform.ObjectImpl
         }
 
         /// <summary>
-        /// Thread entry point; objContext must be the Context passed by Process and must have a
-        /// User, as both are dereferenced unguarded.
+        /// Thread entry point; objContext is the Context passed by Process, and it or its User may
+        /// be null.
         /// </summary>
         public void RunJob(Object objContext)
         {
             //  Bind the Context per thread. Thread static Context would be initialized.
             Context context = (Context)objContext;
-            context.bind();
-            context.User.SetCurrentCulture();
+            if (context != null)
+            {
+                context.bind();
+                if (context.User != null)
+                {
+                    context.User.SetCurrentCulture();
+                }
+            }
 
             // CurrentJob is set before processing so the workspace can report status and
             // exceptions back to this job.
