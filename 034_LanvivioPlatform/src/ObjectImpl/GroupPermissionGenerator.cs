@@ -92,6 +92,8 @@ namespace Lanvivio.Platform.ObjectImpl
                 protectionType = ProtectionType.Do_Not_Protect;
             }
 
+            lock (groupPermissionPool)
+            {
             // The pool key is the workspace, the group's index and workspace, and all six
             // permission values. A match is returned as is, so changing it alters every holder.
             GroupPermission groupPermissionObj = groupPermissionPool.Find(groupPermObj => groupPermObj.Id.WorkspaceId == workspace.Id.WorkspaceId && 
@@ -121,12 +123,13 @@ namespace Lanvivio.Platform.ObjectImpl
                 groupPermissionObj.Permission = PermissionGenerator.Instance.GeneratePermission(workspace,
                     protectionType, isSeeAllowed, isControlAllowed, isCreateAllowed,isFolderCreateAllowed, isFolderCFUpdateAllowed);
 
-                // The list is unsynchronized; two callers missing at once can each add an entry
-                // for the same key.
+                // The lookup and add run under the pool lock, so two callers missing at once
+                // still leave one entry for the same key.
                 groupPermissionPool.Add(groupPermissionObj);
             }
 
             return groupPermissionObj;
+            }
         }
 
         /// <summary>
