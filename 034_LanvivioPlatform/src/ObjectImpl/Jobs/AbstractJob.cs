@@ -138,13 +138,14 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
 
 
         /// <summary>
-        /// The Id is read back on deserialization but not written here. JobThread is written as
+        /// The Id is written here and read back on deserialization. JobThread is written as
         /// well, yet JobThread is not marked Serializable.
         /// </summary>
         public void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             try
             {
+                info.AddValue("Id", Id);
                 info.AddValue("JobResult", JobResult);
                 info.AddValue("JobStatus", JobStatus);
                 info.AddValue("JobThread", this.JobThread);
