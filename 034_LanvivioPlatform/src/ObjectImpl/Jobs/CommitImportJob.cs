@@ -154,8 +154,14 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
         public void monitorJobThread(Object objContext)
         {
             Context context = (Context)objContext;
-            context.bind();
-            context.User.SetCurrentCulture();
+            if (context != null)
+            {
+                context.bind();
+                if (context.User != null)
+                {
+                    context.User.SetCurrentCulture();
+                }
+            }
             // Gives the results a back reference so they can report progress to this job.
             this.ImportResults.CurrentJob = this;
             this.importResults.ProcessCommitStageJob();
