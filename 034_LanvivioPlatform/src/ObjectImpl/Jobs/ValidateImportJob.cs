@@ -47,8 +47,14 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
         public void monitorJobThread(Object objContext)
         {
             Context cont = (Context)objContext;
-            cont.bind();
-            cont.User.SetCurrentCulture();
+            if (cont != null)
+            {
+                cont.bind();
+                if (cont.User != null)
+                {
+                    cont.User.SetCurrentCulture();
+                }
+            }
 
             Validator.CurrentJob = this;            
             Validator.ProcessValidationJob();
