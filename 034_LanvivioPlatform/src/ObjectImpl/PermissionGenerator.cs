@@ -71,12 +71,12 @@ namespace Lanvivio.Platform.ObjectImpl
             PermissionApplied folderCreateAllowed,
             PermissionApplied folderCFUpdateAllowed)
         {
-            // The pool key is the workspace plus all six values as given; nothing normalizes them,
-            // unlike the group generator's rule that no-see means no protection.
+            // The pool key is the workspace plus all six values as given, except that control is
+            // ignored when see is None; unlike the group generator, no-see keeps protection.
             Permission permissionObj = permissionPool.Find(permObj => permObj.Id.WorkspaceId == workspace.Id.WorkspaceId
                 && permObj.ProtectionType == protectionType
                 && permObj.IsSeeAllowed == isSeeAllowed
-                && permObj.IsControlAllowed == isControlAllowed
+                && (isSeeAllowed == PermissionApplied.None || permObj.IsControlAllowed == isControlAllowed)
                 && permObj.IsCreateAllowed == createAllowed
                 && permObj.IsFolderCreateAllowed == folderCreateAllowed 
                 && permObj.IsFolderCFUpdateAllowed == folderCFUpdateAllowed
@@ -93,9 +93,8 @@ namespace Lanvivio.Platform.ObjectImpl
                 permissionObj.Id = ObjectRegistry.getInstance().register(workspace.Id.WorkspaceId, permissionObj);
 
                 permissionObj.online();
-                // Control is set before see, so a see of NOT_ALLOWED clears control. A request for
-                // control without see is stored as no control, so later lookups with the same
-                // arguments miss and add another entry.
+                // Control is set before see, so a see of None clears control. A request for
+                // control without see is stored as no control, which the lookup above allows for.
                 permissionObj.IsControlAllowed = isControlAllowed;
                 permissionObj.IsSeeAllowed = isSeeAllowed;
                 permissionObj.ProtectionType = protectionType;
