@@ -167,6 +167,8 @@ namespace Lanvivio.Platform.ObjectImpl
             SaveFooterDataJob jobObject = new SaveFooterDataJob();
             jobObject.Id = this.Id;
             jobObject.Workspace = this.Workspace;
+            jobObject.FooterDatas = this.FooterDatas;
+            jobObject.OldFooterDatas = this.OldFooterDatas;
             jobObject.ErrorCode = this.ErrorCode;
             jobObject.JobResult = this.JobResult;
             jobObject.JobStatus = this.JobStatus;

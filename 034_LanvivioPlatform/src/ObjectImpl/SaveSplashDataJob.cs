@@ -163,12 +163,13 @@ namespace Lanvivio.Platform.ObjectImpl
 
         public override AbstractBusinessObject clone()
         {
-            // dl is raised for the duration of the copy and lowered afterwards; the splash data
-            // fields are not copied into the clone.
+            // dl is raised for the duration of the copy and lowered afterwards.
             dl = true;
             SaveSplashDataJob jobObject = new SaveSplashDataJob();
             jobObject.Id = this.Id;
             jobObject.Workspace = Workspace;
+            jobObject.SplashDatas = SplashDatas;
+            jobObject.OldSplashDatas = OldSplashDatas;
             jobObject.ErrorCode = ErrorCode;
             jobObject.JobResult = JobResult;
             jobObject.JobStatus = JobStatus;
