@@ -155,8 +155,14 @@ namespace Lanvivio.Platform.ObjectImpl
         public void RunJob(Object objContext)
         {
             Context context = (Context)objContext;
-            context.bind();
-            context.User.SetCurrentCulture();
+            if (context != null)
+            {
+                context.bind();
+                if (context.User != null)
+                {
+                    context.User.SetCurrentCulture();
+                }
+            }
             Workspace.CurrentJob = this;
             Workspace.ProcessSaveSplashDatas();
         }
