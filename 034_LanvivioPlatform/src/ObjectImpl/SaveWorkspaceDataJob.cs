@@ -152,14 +152,20 @@ namespace Lanvivio.Platform.ObjectImpl
         }
 
         /// <summary>
-        /// Thread entry point; objContext must be a Context with a User, as neither is checked.
+        /// Thread entry point; objContext is bound only when it is a Context, and the culture is set only when it has a User.
         /// </summary>
         public void RunJob(Object objContext)
         {
             //  Bind the Context per thread. Thread static Context would be initialized.
-            Context context = (Context)objContext;
-            context.bind();
-            context.User.SetCurrentCulture();
+            Context context = objContext as Context;
+            if (context != null)
+            {
+                context.bind();
+                if (context.User != null)
+                {
+                    context.User.SetCurrentCulture();
+                }
+            }
 
             Workspace.CurrentJob = this;
             Workspace.ProcessSaveWorskpaceData(workspaceData);
