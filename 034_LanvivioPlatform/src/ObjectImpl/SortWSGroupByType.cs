@@ -24,11 +24,11 @@ namespace Lanvivio.Platform.ObjectImpl
 				{
 					return 0;
 				}
-				else if(x.GroupDetails.GroupType == Common.WorkspaceUserGroupType.ADMINISTRATOR)
+				else if(x.GroupDetails.GroupType == Common.WorkspaceUserGroupType.ADMINISTRATOR && y.GroupDetails.GroupType != Common.WorkspaceUserGroupType.ADMINISTRATOR)
 				{
 					return -1;
 				}
-				else if(y.GroupDetails.GroupType == Common.WorkspaceUserGroupType.ADMINISTRATOR)
+				else if(y.GroupDetails.GroupType == Common.WorkspaceUserGroupType.ADMINISTRATOR && x.GroupDetails.GroupType != Common.WorkspaceUserGroupType.ADMINISTRATOR)
 				{
 					return 1;
                 }
