@@ -307,7 +307,7 @@ namespace Lanvivio.Platform.ObjectImpl
                                             row["ILDIMPORTCOMMENTS"] = AddImportStatusComment(row["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("PM_InsufficientUserInformation"));
                                             foreach (var errorCode in errorCodes)
                                             { 
-                                                row["ILDIMPORTCOMMENTS"] = AddImportStatusComment(row["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("SyncCommandStatus_Error"));
+                                                row["ILDIMPORTCOMMENTS"] = AddImportStatusComment(row["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString(errorCode));
                                             }
                                             row["ILDIMPORTSTATUS"] = ILResources.GetString("SyncJobStatus_Failed");
                                         }

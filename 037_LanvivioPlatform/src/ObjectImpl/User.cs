@@ -345,12 +345,11 @@ namespace Lanvivio.Platform.ObjectImpl
                                         if (errorCodes != null && errorCodes.Length > 0)
                                         {
                                             dspoint["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dspoint["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("PM_InsufficientUserInformation"));
-                                            // One generic error comment is added per validation
-                                            // code, so the comment count matches the number of
-                                            // problems rather than naming each one.
+                                            // One comment is added per validation code, naming
+                                            // each problem.
                                             foreach (string error in errorCodes)
                                             {
-                                                dspoint["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dspoint["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("SyncCommandStatus_Error"));
+                                                dspoint["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dspoint["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString(error));
                                             }
 
                                             dspoint["ILDIMPORTSTATUS"] = ILResources.GetString("SyncJobStatus_Failed");
