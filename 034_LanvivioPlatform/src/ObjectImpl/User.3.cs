@@ -401,7 +401,7 @@ namespace Lanvivio.Platform.ObjectImpl
 				// there is no shortcut to write.
 				if (userPreferences.General.StartWithWindows && !string.IsNullOrEmpty(startupFolderPath))
 				{
-					IWshRuntimeLibrary.IWshShortcut shortcut = WshShell.CreateShortcut(linkNameChanged ? startupFolderPath : shortcutPath) as IWshRuntimeLibrary.IWshShortcut;
+					IWshRuntimeLibrary.IWshShortcut shortcut = WshShell.CreateShortcut(shortcutPath) as IWshRuntimeLibrary.IWshShortcut;
 					shortcut.TargetPath = string.Format(CultureInfo.CurrentCulture, "{0}\\{1}", userPreferences.General.ClientPath, "ILWSBClient.exe");
 					shortcut.WorkingDirectory = userPreferences.General.ClientPath;
 					shortcut.Save();
@@ -411,7 +411,7 @@ namespace Lanvivio.Platform.ObjectImpl
 					if (linkNameChanged)
 					{
 						if (File.Exists(oldShortcutPath))
-							File.Delete(startupFolderPath);
+							File.Delete(newShortcutPath);
 						else
 							File.Move(newShortcutPath, oldShortcutPath);
 					}
