@@ -435,9 +435,11 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         private FileSplitModeType GetFileSplitMode()
         {
-            // The lock is taken with a bare Monitor.Enter, and the matching Exit only runs on the
-            // normal path. If anything in between throws, thisLock stays held by this thread.
+            // The lock is taken with Monitor.Enter, and the matching Exit runs in a finally block,
+            // so thisLock is released even if anything in between throws.
             Monitor.Enter(thisLock);
+            try
+            {
             UserPreferences userPreferences = this.RetrieveUserOption();
             // The configuration is set on every call, before any mode decision reads the
             // persistence helper.
@@ -531,7 +533,11 @@ namespace Lanvivio.Platform.ObjectImpl
                     MarkDirty();
                 }
             }
-            Monitor.Exit(thisLock);
+            }
+            finally
+            {
+                Monitor.Exit(thisLock);
+            }
 
             // This never throws for a null value, because every branch above has set fileSplitMode
             // at least once.
