@@ -330,7 +330,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             if (baseAction != null)
             {
-                return GetWorkingSetList();
+                return RefreshTemplateList();
             }
             return null;
         }
