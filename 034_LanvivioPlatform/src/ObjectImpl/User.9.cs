@@ -771,6 +771,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
 			private void RunRefreshSession(Object thisDoesNothing)
 			{
+				Context context = null;
 				try
 				{
 					// The flag is set only once the pool thread runs. A second start call that
@@ -778,7 +779,7 @@ namespace Lanvivio.Platform.ObjectImpl
 					isRefreshStarted = true;
 					Stopwatch watch = new Stopwatch();
 					watch.Start();
-					Context context = new Context(clientSession, user, proxy);
+					context = new Context(clientSession, user, proxy);
 					// The context is bound on the pool thread so that RefreshUserSession runs with
 					// this user's session and proxy. The context is unbound once the loop stops.
 					context.bind();
@@ -804,15 +805,19 @@ namespace Lanvivio.Platform.ObjectImpl
 						System.Threading.Thread.Sleep(1000);
 					}//End of Loop
 					watch.Stop();
-					context.unbind();
-					// Both flags are reset only on normal exit, which lets the same instance be
-					// started again. If an exception escapes, the flags keep their last values.
-					isStopRequested = false;
-					isRefreshStarted = false;
 				}
 				catch (Exception exp)
 				{
 					ILCException.HandleException(exp);
+				}
+				finally
+				{
+					if (context != null)
+						context.unbind();
+					// Both flags are reset whenever the loop ends, which lets the same instance be
+					// started again.
+					isStopRequested = false;
+					isRefreshStarted = false;
 				}
 
 			} //End of Thread Call Back
