@@ -274,6 +274,7 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse StartBulkImport()
         {
             WSBResponse bulkImportResponse = new WSBResponse();
+            bool reportThreadStarted = false;
             bulkImportResponse.MainResponse = Response.Failure;
 
             Logging.ILCLogging.HandleLogging("StartBulkImport at platform started at: " + DateTime.Now, LogMessageType.GENERALMESSAGE, LogMessagePriority.HIGH);
@@ -355,6 +356,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     if(importedResults.Count > 0)
                     {
                         StartReportThread(importedResults);
+                        reportThreadStarted = true;
                     }
                 }
                 else
@@ -390,9 +392,9 @@ namespace Lanvivio.Platform.ObjectImpl
             }
             finally
             {
-                // The job id is always removed from the running list here, even on success.
-                // StartReportThread adds it again only when a report thread is started.
-                if (Context.currentContext != null && Context.currentContext.User != null)
+                // The job id is removed from the running list here, unless a report thread was
+                // started, in which case StartReportThread keeps it tracked as running.
+                if (!reportThreadStarted && Context.currentContext != null && Context.currentContext.User != null)
                 {
                     if (Context.currentContext.User.RunningJobIds != null && Context.currentContext.User.RunningJobIds.Contains(this.Id))
                     {
@@ -471,10 +473,12 @@ namespace Lanvivio.Platform.ObjectImpl
                             if (isJobCompleted)
                             {
                                 // The status report is written only once, when every tracked job
-                                // has reached a final state. After that the context is unbound and
-                                // the thread ends.
+                                // has reached a final state. After that the job id is no longer
+                                // tracked as running, the context is unbound and the thread ends.
                                 this.CreateUserStatusReport();
 
+                                if (ctx.User != null)
+                                    ctx.User.RemoveRunningJobId(this.Id);
                                 ctx.unbind();
                                 return;
                             }
@@ -484,9 +488,12 @@ namespace Lanvivio.Platform.ObjectImpl
                 catch (Exception e)
                 {
                     ILCException.HandleException(e, LogMessageType.ERROR);
-                    // After an error the context is unbound but the loop keeps polling. The next
-                    // pass runs without a bound context.
+                    // After an error the job id is no longer tracked as running, the context is
+                    // unbound and the thread ends.
+                    if (ctx.User != null)
+                        ctx.User.RemoveRunningJobId(this.Id);
                     ctx.unbind();
+                    return;
                 }
             }
 
