@@ -61,8 +61,8 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 Context.currentContext.User.AddRunningJobId(this.Id);
             }
-            // The caller's context is passed to the new thread, which binds it there. The worker
-            // thread therefore needs a non-null context with a user.
+            // The caller's context is passed to the new thread, which binds it there when there
+            // is one.
             thread.Start(Context.currentContext);
         }
 
@@ -129,8 +129,14 @@ namespace Lanvivio.Platform.ObjectImpl
         public void RunJob(object objContext)
         {
             Context localContext = (Context)objContext;
-            localContext.bind();
-            localContext.User.SetCurrentCulture();
+            if (localContext != null)
+            {
+                localContext.bind();
+                if (localContext.User != null)
+                {
+                    localContext.User.SetCurrentCulture();
+                }
+            }
             // The result's CurrentJob points at this job while it commits.
             this.CustomFieldsImportResult.CurrentJob = this;
             this.CustomFieldsImportResult.CommitCustomFieldsImportedData();

@@ -164,8 +164,14 @@ namespace Lanvivio.Platform.ObjectImpl
         public void RunJob(object objContext)
         {
             Context context = (Context)objContext;
-            context.bind();
-            context.User.SetCurrentCulture();
+            if (context != null)
+            {
+                context.bind();
+                if (context.User != null)
+                {
+                    context.User.SetCurrentCulture();
+                }
+            }
             Workspace.CurrentJob = this;
             Workspace.ProcessCustomFieldChanges(CFStatus);
         }

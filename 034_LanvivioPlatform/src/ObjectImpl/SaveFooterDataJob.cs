@@ -155,8 +155,14 @@ namespace Lanvivio.Platform.ObjectImpl
         public void RunJob(object objContext)
         {
             Context context = (Context)objContext;
-            context.bind();   //Reattach context which is unable to pass to new thread
-            context.User.SetCurrentCulture();
+            if (context != null)
+            {
+                context.bind();   //Reattach context which is unable to pass to new thread
+                if (context.User != null)
+                {
+                    context.User.SetCurrentCulture();
+                }
+            }
             Workspace.CurrentJob = this;//tell the workspace where the save data is that it needs to process the save
             Workspace.ProcessSaveFooterDatas();
         }

@@ -138,14 +138,21 @@ namespace Lanvivio.Platform.ObjectImpl
         }
 
         /// <summary>
-        /// Thread entry point; objContext must be a Context with a User, as neither is checked.
+        /// Thread entry point; objContext is the caller's Context, which may be null, and its
+        /// culture is applied only when it has a User.
         /// </summary>
         public void RunJob(Object objContext)
         {
             //  Bind the Context per thread. Thread static Context would be initialized.
             Context context = (Context)objContext;
-            context.bind();
-            context.User.SetCurrentCulture();
+            if (context != null)
+            {
+                context.bind();
+                if (context.User != null)
+                {
+                    context.User.SetCurrentCulture();
+                }
+            }
 
             Workspace.CurrentJob = this;
             Workspace.ProcessSaveWorkspaceSettings();

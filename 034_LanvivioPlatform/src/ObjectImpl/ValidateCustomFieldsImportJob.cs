@@ -126,14 +126,20 @@ namespace Lanvivio.Platform.ObjectImpl
             return false;
         }
         /// <summary>
-        /// Thread entry point; objContext must be a Context with a non-null User or the culture
-        /// call throws.
+        /// Thread entry point; objContext is the caller's Context, which may be null, and its
+        /// culture is applied only when it has a User.
         /// </summary>
         public void RunJob(Object objContext)
         {
             Context context = (Context)objContext;
-            context.bind();
-            context.User.SetCurrentCulture();
+            if (context != null)
+            {
+                context.bind();
+                if (context.User != null)
+                {
+                    context.User.SetCurrentCulture();
+                }
+            }
             // Results get a back-reference to this job before validation so they can update its
             // status while running.
             this.CustomFieldsImportResult.CurrentJob = this;

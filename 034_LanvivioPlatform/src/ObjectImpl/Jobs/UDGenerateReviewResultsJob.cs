@@ -100,7 +100,10 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
         public void RunJob(Object objContext)
         {
             Context context = (Context)objContext;
-            context.bind();
+            if (context != null)
+            {
+                context.bind();
+            }
 
             if (user != null)
             {
