@@ -110,8 +110,7 @@ namespace Lanvivio.Platform.ObjectImpl.WorkingSet
            
         }
         /// <summary>
-        /// Deserialization constructor; it reads every field GetObjectData writes except
-        /// Description and DisableForWork, so those two come back at their defaults.
+        /// Deserialization constructor; it reads every field GetObjectData writes.
         /// </summary>
         public AbstractWorkingSet(SerializationInfo info,
                 StreamingContext context)
@@ -128,6 +127,8 @@ namespace Lanvivio.Platform.ObjectImpl.WorkingSet
                 this.name = PersistenceUtility.GetStringPropertyValue(info, "Name");
                 this.workingSetId = PersistenceUtility.GetStringPropertyValue(info, "WorkingSetId");
                 this.workingSetType = (WorkingSetType)PersistenceUtility.GetObjectPropertyValue(info, "WorkingSetType", typeof(WorkingSetType));
+                this.description = PersistenceUtility.GetStringPropertyValue(info, "Description");
+                this.disableForWork = SetSerializedBoolValue(info, "DisableForWork", false);
                
             }
             catch (Exception exception)
