@@ -143,9 +143,12 @@ namespace Lanvivio.Platform.ObjectImpl
                         }
                     }
                     // Overrides the Enable set inside the block above: anything other than "F"
-                    // ends up enabled. This line also runs when dependentSettings is null or
-                    // empty, and indexes element 0 anyway.
-                    this.dependentSettings[0].WorkspaceSettingData.Enable = (settingValue == "F" ? false : true);
+                    // ends up enabled. This is skipped when dependentSettings is null or
+                    // empty.
+                    if (this.dependentSettings != null && this.dependentSettings.Count > 0)
+                    {
+                        this.dependentSettings[0].WorkspaceSettingData.Enable = (settingValue == "F" ? false : true);
+                    }
                     break;
                 case "DOC_WATERMARKING_TEXT_LABEL_1":
                     // Mirrors this value onto the label-list setting through SetSettingValue, so
