@@ -1910,15 +1910,11 @@ namespace Lanvivio.Platform.ObjectImpl
                 // The keys read here must match the names written in GetObjectData
                 // ("AggregateStatus", "GroupDetails", "Members"); renaming one side breaks
                 // round-tripping.
-                AggregateStatus = (ValueType)PersistenceUtility.GetObjectPropertyValue(info, "AggregateStatus", typeof(ValueType));
+                // Data serialized without an AggregateStatus is treated as a newly added group.
+                ValueType storedStatus = (ValueType)PersistenceUtility.GetObjectPropertyValue(info, "AggregateStatus", typeof(ValueType));
+                AggregateStatus = storedStatus ?? ChangeStatus.Created;
                 GroupDetails = (Lanvivio.Common.BusinessObject.PM.WorkspaceGroupDetails)PersistenceUtility.GetObjectPropertyValue(info, "GroupDetails", typeof(Lanvivio.Common.BusinessObject.PM.WorkspaceGroupDetails));
                 this.members = (List<GroupMembers>)PersistenceUtility.GetObjectPropertyValue(info, "Members", typeof(List<GroupMembers>));
-               
-                // Data serialized without an AggregateStatus is treated as a newly added group.
-                if (AggregateStatus == null)
-                {
-                    AggregateStatus = ChangeStatus.Created;
-                }
             }
             catch (Exception e)
             {
