@@ -75,13 +75,13 @@ namespace Lanvivio.Platform.ObjectImpl
         /// <summary>
         /// Builds most-significant bit first, then left-pads to 8 characters. Values above 255
         /// yield more than 8 characters and the fixed indexes then read the high bits; negative
-        /// values give a string of '0's because % returns -1.
+        /// values give a string of '0's because the loop only runs for positive values.
         /// </summary>
         private string IntegerToBinary(int value)
         {
 
             string BinaryValue = "";
-            for (; value != 0; value /= 2)
+            for (; value > 0; value /= 2)
             {
 
                 if ((value % 2) == 0)
