@@ -430,11 +430,12 @@ namespace Lanvivio.Platform.PDFLinkRemapping
         #region Utility Methods
         private string MakeDocTypesPublic(string content)
         {
-            if (content != null && content.IndexOf("<!DOCTYPE") >= 0)
+            if (content != null && content.IndexOf("<!DOCTYPE") >= 0 && content.IndexOf("SYSTEM", content.IndexOf("<!DOCTYPE")) >= 0
+                && content.IndexOf("SYSTEM", content.IndexOf("<!DOCTYPE")) < content.IndexOf(">", content.IndexOf("<!DOCTYPE")))
             {
                 // This takes the text from the first "<!DOCTYPE" through the end of the first
-                // "SYSTEM" after it; the +6 is the length of "SYSTEM". If no SYSTEM follows,
-                // IndexOf gives -1 and Substring throws.
+                // "SYSTEM" after it; the +6 is the length of "SYSTEM". If no SYSTEM follows
+                // within the DOCTYPE declaration, the content is left as it is.
                 string toReplace = content.Substring(content.IndexOf("<!DOCTYPE"), content.IndexOf("SYSTEM", content.IndexOf("<!DOCTYPE")) - content.IndexOf("<!DOCTYPE") + 6);
                 string replaceWith = toReplace.Replace("SYSTEM", "PUBLIC \"DTDCATALOG\"");
                 content = content.Replace(toReplace, replaceWith);
@@ -533,10 +534,9 @@ namespace Lanvivio.Platform.PDFLinkRemapping
 
                     if (!String.IsNullOrEmpty(newURL) && (value != newURL))
                     {
-                        // String.Replace rewrites every occurrence of the old value in the file,
-                        // not just this attribute. Later IndexOf calls then scan the already
-                        // rewritten text.
-                        content = content.Replace(value, newURL);
+                        // Only this attribute's value is rewritten. Later IndexOf calls then scan
+                        // the already rewritten text.
+                        content = content.Substring(0, x + startText.Length) + newURL + content.Substring(x + startText.Length + value.Length);
                     }
                     else
                     {
@@ -573,13 +573,17 @@ namespace Lanvivio.Platform.PDFLinkRemapping
             int startIndex = content.IndexOf(startText, startOccurrence);
             if (startIndex >= 0)
             {
-                // This scans leaf after leaf until one contains containText. If none does, the
-                // last span read is returned. The caller still gets text, not an empty string.
+                // This scans leaf after leaf until one contains containText. If none does, an
+                // empty string is returned.
                 while (value.IndexOf(containText) < 0 && startIndex != -1)
                 {
                     int endIndex = content.IndexOf(endText, startIndex + startText.Length);
                     value = content.Substring(startIndex + startText.Length, endIndex - (startIndex + startText.Length));
                     startIndex = content.IndexOf(startText, startIndex + 1);
+                }
+                if (value.IndexOf(containText) < 0)
+                {
+                    value = string.Empty;
                 }
             }
             return value;
@@ -591,9 +595,10 @@ namespace Lanvivio.Platform.PDFLinkRemapping
         #region Update PDF Content Links
         private void UpdatePDFAnnotationActionURLs(string filePath)
         {
-            pdftron.PDF.PDFDoc doc = new pdftron.PDF.PDFDoc(filePath);
+            pdftron.PDF.PDFDoc doc = null;
             try
             {
+                doc = new pdftron.PDF.PDFDoc(filePath);
                 doc.InitSecurityHandler();
                 for (int i = 1; i <= doc.GetPageCount(); ++i)
                 {
@@ -1096,6 +1101,7 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                 {
                     System.IO.StreamReader Reader = Lanvivio.Common.Utilities.LongPaths.File.CreateStreamReader(filePath);
                     content = Reader.ReadToEnd();
+                    Reader.Close();
                     elementName = "<leaf";
                     string key = "ID=\"" + leafId + "\"";
 
@@ -1108,7 +1114,7 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                     // relative to the target folder, so that ResolveFile can walk it.
                     if (elementValue.IndexOf("/services/workspaces/documents/file") < 0)
                     {
-                        elementValue = MakeRelativePath(currentDirectoryInfo.FullName, elementValue, true);
+                        elementValue = MakeRelativePath(currentDirectoryInfo.FullName + "\\", MakeAbsolutePath(filePath, elementValue, true), true);
                     }
                 }
             }
@@ -1252,6 +1258,7 @@ namespace Lanvivio.Platform.PDFLinkRemapping
         /// <returns>The upload stage tempfolder</returns>
         public static string GetLinkRemappingProcessTempFolderPath()
         {
+            linkRemappingProcessTempFolderPath = null;
             if ((Context.currentContext != null) && (Context.currentContext.User != null))
             {
                 Lanvivio.Common.BusinessObject.UserPreferences userPreferences = Context.currentContext.User.RetrieveUserOption();
@@ -1259,8 +1266,7 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                 if ((userPreferences != null) && (userPreferences.General != null) && !String.IsNullOrEmpty(userPreferences.General.LinkRemappingTempFilesPath))
                 {
                     // The user-chosen folder is used only when it is writable. Otherwise the data
-                    // storage path is used. Note the static field keeps any earlier value if
-                    // neither branch sets it.
+                    // storage path is used.
                     linkRemappingProcessTempFolderPath = userPreferences.General.LinkRemappingTempFilesPath + @"\LM";
                     if (!Lanvivio.Common.Utilities.LongPaths.Directory.Exists(linkRemappingProcessTempFolderPath))
                     {
