@@ -93,9 +93,10 @@ namespace Lanvivio.Platform.PDFLinkRemapping
             }
             catch (Exception ex)
             {
-                // Other errors are only logged. CreateContents then returns SUCCESS and the report
-                // path may stay unset.
+                // Other errors are logged and passed on, so CreateContents reports them under the
+                // generic error code.
                 ILCException.HandleException(ex);
+                throw;
             }
         }
 
