@@ -65,6 +65,7 @@ namespace Lanvivio.Platform.Preprocess
                 StagedFolder currentParent = item.Parent;
                 //Temporary remove this item from its original parent
                 item.Parent.RemoveChild(item);
+                StagedContent original = item;
                 Index idx = item.Index.ParentIndex;
                 // Walks up from the item's parent index to the old parent, creating or reusing one
                 // folder per missing level. Example: 2.3.1 under 2 creates or reuses folder 2.3.
@@ -83,7 +84,7 @@ namespace Lanvivio.Platform.Preprocess
                         }
                         else
                         {
-                            item.AddToExceptionList("Wrong place");
+                            original.AddToExceptionList("Wrong place");
                             return;
                         }
                     }
