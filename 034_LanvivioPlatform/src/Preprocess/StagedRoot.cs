@@ -99,7 +99,8 @@ namespace Lanvivio.Platform.Preprocess
                      {
                          // On an equal index, a document goes before a folder when the workspace
                          // slot holds a placeholder, so the document fills it first.
-                         if (a.Index.CompareTo(b.Index) == 0 &&
+                         if (a.Index != null && b.Index != null &&
+                             a.Index.CompareTo(b.Index) == 0 &&
                              a is StagedDocument &&
                              b is StagedFolder)
                          {
@@ -107,6 +108,17 @@ namespace Lanvivio.Platform.Preprocess
                              if (result.Target != null && result.Target.DisplayType == "Placeholder")
                              {
                                  return -1;
+                             }
+                         }
+                         if (a.Index != null && b.Index != null &&
+                             a.Index.CompareTo(b.Index) == 0 &&
+                             a is StagedFolder &&
+                             b is StagedDocument)
+                         {
+                             SearchResult result = this.workspace.SearchIndex(b.Index);
+                             if (result.Target != null && result.Target.DisplayType == "Placeholder")
+                             {
+                                 return 1;
                              }
                          }
 
