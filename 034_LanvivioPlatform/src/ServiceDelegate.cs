@@ -161,7 +161,7 @@ namespace Lanvivio.Platform
                         // they can be reverted together; the listed content-declaration and
                         // custom-field actions are kept out of that stack even when they implement
                         // ITransactionalAction.
-                        if (Context.currentContext.User.IsTransactionalActionsStarted)
+                        if (Context.currentContext.User != null && Context.currentContext.User.IsTransactionalActionsStarted)
                         {
                             if ((!(action is DocumentActionSetContentDeclaration)) &&
                                 (!(action is WorkspaceActionSetContentDeclaration)) &&
