@@ -600,6 +600,7 @@ namespace Lanvivio.Platform
                     {
                         LongPaths.File.Delete(logFilePath);
                     }
+                    logFilePath = newFilePath;
                 }
             }
             catch (Exception ex)
@@ -610,8 +611,8 @@ namespace Lanvivio.Platform
                 ILCException.HandleException(ex);
             }
 
-            // This returns the path computed before conversion, with its .xls extension, whether
-            // or not a workbook was produced.
+            // This returns the workbook path when conversion succeeded, otherwise the path of the
+            // written .xls report.
             return logFilePath;
         }
 
