@@ -119,7 +119,7 @@ namespace Lanvivio.Platform
 				// A subject or message error ends the save here. The job is marked dirty and no
 				// command receives the new settings, so the commands keep whatever a previous save
 				// gave them.
-				if (!String.IsNullOrEmpty(Workspace.DocumentAlertWrapper.SubjectErrorCode) || !String.IsNullOrEmpty(Workspace.DocumentAlertWrapper.MessageErrorCode))
+				if (Workspace.DocumentAlertWrapper != null && (!String.IsNullOrEmpty(Workspace.DocumentAlertWrapper.SubjectErrorCode) || !String.IsNullOrEmpty(Workspace.DocumentAlertWrapper.MessageErrorCode)))
 				{
 					MarkDirty();
 					return this;
