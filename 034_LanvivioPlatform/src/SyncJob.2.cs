@@ -85,7 +85,7 @@ namespace Lanvivio.Platform
             try
             {
                 ICommunicator iCommunicator = Workspace.getCommunicator();
-                if (Workspace.ILArcEnabled)
+                if (Workspace.ILArcEnabled && iCommunicator != null)
                 {
                     iCommunicator.ClientType = ClientType;
                 }
