@@ -88,6 +88,7 @@ namespace Lanvivio.Platform
                     bool isRollbackChanged = false;
                     bool isFreezeIndexTrue = false;
                     bool isCheckedOutChanged = false;
+                    bool isWorkspaceCommandQueued = false;
                     foreach (CompareResult cResult in compareResultList)
                     {
                         //check if valid compare result
@@ -144,6 +145,7 @@ namespace Lanvivio.Platform
                                         if (((AbstractWorkspace)obj).hasStatus(ChangeStatus.BROADCAST_CHANGED) || ((AbstractWorkspace)obj).hasStatus(ChangeStatus.REINDEX_OCCURED) || ((AbstractWorkspace)obj).hasStatus(ChangeStatus.DEMO_LOCKED_CHANGED) || ((AbstractWorkspace)obj).hasStatus(ChangeStatus.UPDATE_PROPERTY) || ((AbstractWorkspace)obj).hasStatus(ChangeStatus.WEB_MESSAGE_MASK_CHANGED))
                                         {
                                             CreateSyncCommandForBusinessObject(obj, cResult);
+                                            isWorkspaceCommandQueued = true;
                                             returnValue = true;
                                         }
                                     }
@@ -172,7 +174,7 @@ namespace Lanvivio.Platform
                     }
                     else if (1 == compareResultList.Count && true == isRollbackChanged && true == isFreezeIndexTrue)
                     {
-                        returnValue = false;
+                        returnValue = isWorkspaceCommandQueued;
                     }
                     else
                     {

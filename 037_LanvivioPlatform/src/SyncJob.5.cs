@@ -88,6 +88,7 @@ namespace Lanvivio.Platform
                     ObjectRegistry reg = ObjectRegistry.getInstance();
                     Boolean bPreFreeze = false, bPostFreeze = false;
                     Boolean bChangeStatus = false;
+                    Boolean bWorkspaceCommand = false;
 
                     foreach (var compareResult in compareResultList)
                     {
@@ -150,6 +151,7 @@ namespace Lanvivio.Platform
                                             || ((AbstractWorkspace)abob).hasStatus(ChangeStatus.Updated))
                                         {
                                             CreateSyncCommandForBusinessObject(abob, compareResult);
+                                            bWorkspaceCommand = true;
                                             hasCommandCreated = true;
                                         }
                                     }
@@ -177,9 +179,9 @@ namespace Lanvivio.Platform
                     else if (compareResultList.Count == 1 && bPreFreeze && bPostFreeze)
                     {
                         // A single result with both flags set and an index that was already frozen
-                        // queues no freeze steps and reports false. The copy-status step below can
-                        // still set the result back to true.
-                        hasCommandCreated = false;
+                        // queues no freeze steps. It reports true only when the workspace itself
+                        // got a sync command above; the copy-status step below can also set it.
+                        hasCommandCreated = bWorkspaceCommand;
                     }
                     else
                     {
