@@ -161,13 +161,13 @@ namespace Lanvivio.Platform
                     string sourceId = (businessObject as AbstractWorkspace).ILSourceuri.Substring(
                         (businessObject as AbstractWorkspace).ILSourceuri.LastIndexOf(".") + 1);
                     // The lookup runs in the current user's context, so a workspace that user
-                    // cannot resolve comes back null. The next line then dereferences it without a
-                    // check.
+                    // cannot resolve comes back null. In that case no business processes are
+                    // copied.
                     AbstractWorkspace sourceWorkspace = Context.currentContext.User.GetWorkspaceById(sourceId) as AbstractWorkspace;
 
                     // Only business processes on the source workspace that are marked
                     // IsSelectedForClone get copied. A null or empty array queues nothing.
-                    IBusinessObject[] businessObjects = sourceWorkspace.GetBusinessProcesses();
+                    IBusinessObject[] businessObjects = sourceWorkspace != null ? sourceWorkspace.GetBusinessProcesses() : null;
                     if (businessObjects != null && businessObjects.Length > 0)
                     {
                         foreach (IBusinessObject bo in businessObjects)

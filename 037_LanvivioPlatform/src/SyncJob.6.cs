@@ -171,10 +171,9 @@ namespace Lanvivio.Platform
                     string SourceWorkSpaceId = (businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).ILSourceuri.Substring((businessObject as Lanvivio.Platform.ObjectImpl.AbstractWorkspace).ILSourceuri.LastIndexOf(".") + 1);
                     // The lookup runs against the current context user, not the destination
                     // workspace. Its result must be an AbstractWorkspace. The 'as' cast yields
-                    // null for anything else, and GetBusinessProcesses is then called on it
-                    // without a check.
+                    // null for anything else, and then no business processes are copied.
                     Lanvivio.Platform.ObjectImpl.AbstractWorkspace sourceWorkspace = Context.currentContext.User.GetWorkspaceById(SourceWorkSpaceId) as Lanvivio.Platform.ObjectImpl.AbstractWorkspace;
-                    IBusinessObject[] businessObjectList = sourceWorkspace.GetBusinessProcesses();
+                    IBusinessObject[] businessObjectList = sourceWorkspace != null ? sourceWorkspace.GetBusinessProcesses() : null;
                     // A null or empty process list queues no copy commands, and no error is
                     // raised.
                     if (businessObjectList != null && businessObjectList.Length > 0)
