@@ -429,7 +429,7 @@ namespace Lanvivio.Platform
                     // Contact rows use the workspace-level layout, with the contact email in the
                     // previous-name cell.
                     tw.WriteLine(counter++ + "\t" + ILResources.GetEnumString(command.CommandType) + "\t" + ILResources.GetEnumString(command.ItemType) +
-                                "\t " + "\t " + "\t" + ILResources.GetEnumString(command.DisplayStatus) + "\t" + command.EndDateTime + "\t " + "\t\"" + command.CrmContactItem.CrmContactDetails.Email + "\"" + "\t\"" + errReason + "\"");
+                                "\t " + "\t " + "\t" + ILResources.GetEnumString(command.DisplayStatus) + "\t" + command.EndDateTime + "\t " + "\t\"" + CommonUtilities.EscapeCSVCellValue(command.CrmContactItem.CrmContactDetails.Email) + "\"" + "\t\"" + errReason + "\"");
                 }
 
                 foreach (SyncUpdateCrmContactCommand command in this.updateCrmContactCommands)
@@ -438,7 +438,7 @@ namespace Lanvivio.Platform
 
                     // This uses the same layout for updated contacts.
                     tw.WriteLine(counter++ + "\t" + ILResources.GetEnumString(command.CommandType) + "\t" + ILResources.GetEnumString(command.ItemType) +
-                                "\t " + "\t " + "\t" + ILResources.GetEnumString(command.DisplayStatus) + "\t" + command.EndDateTime + "\t " + "\t\"" + command.CrmContactItem.CrmContactDetails.Email + "\"" + "\t\"" + errReason + "\"");
+                                "\t " + "\t " + "\t" + ILResources.GetEnumString(command.DisplayStatus) + "\t" + command.EndDateTime + "\t " + "\t\"" + CommonUtilities.EscapeCSVCellValue(command.CrmContactItem.CrmContactDetails.Email) + "\"" + "\t\"" + errReason + "\"");
                 }
 
                 foreach (SyncCreateDealCommand command in this.createDealCommands)
@@ -447,7 +447,7 @@ namespace Lanvivio.Platform
 
                     // Deal rows put the deal name in the previous-name cell.
                     tw.WriteLine(counter++ + "\t" + ILResources.GetEnumString(command.CommandType) + "\t" + ILResources.GetEnumString(command.ItemType) +
-                                "\t " + "\t " + "\t" + ILResources.GetEnumString(command.DisplayStatus) + "\t" + command.EndDateTime + "\t " + "\t\"" + command.DealItem.DealDetails.DealName + "\"" + "\t\"" + errReason + "\"");
+                                "\t " + "\t " + "\t" + ILResources.GetEnumString(command.DisplayStatus) + "\t" + command.EndDateTime + "\t " + "\t\"" + CommonUtilities.EscapeCSVCellValue(command.DealItem.DealDetails.DealName) + "\"" + "\t\"" + errReason + "\"");
                 }
 
                 foreach (SyncUpdateDealCommand command in this.updateDealCommands)
@@ -456,7 +456,7 @@ namespace Lanvivio.Platform
 
                     // This uses the same layout for updated deals.
                     tw.WriteLine(counter++ + "\t" + ILResources.GetEnumString(command.CommandType) + "\t" + ILResources.GetEnumString(command.ItemType) +
-                                "\t " + "\t " + "\t" + ILResources.GetEnumString(command.DisplayStatus) + "\t" + command.EndDateTime + "\t " + "\t\"" + command.DealItem.DealDetails.DealName + "\"" + "\t\"" + errReason + "\"");
+                                "\t " + "\t " + "\t" + ILResources.GetEnumString(command.DisplayStatus) + "\t" + command.EndDateTime + "\t " + "\t\"" + CommonUtilities.EscapeCSVCellValue(command.DealItem.DealDetails.DealName) + "\"" + "\t\"" + errReason + "\"");
                 }
 
                 foreach (SyncCreateWorkingGroupMemberCommand command in this.createWorkingGroupMembersCommands)
@@ -510,7 +510,7 @@ namespace Lanvivio.Platform
 
                     // Created tranche detail rows show the tranche name.
                     tw.WriteLine(counter++ + "\t" + ILResources.GetEnumString(command.CommandType) + "\t" + ILResources.GetEnumString(command.ItemType) +
-                                "\t " + "\t " + "\t" + ILResources.GetEnumString(command.DisplayStatus) + "\t" + command.EndDateTime + "\t " + "\t\"" + command.TrancheDetailItem.Tranche.TrancheName + "\"" + "\t\"" + errReason + "\"");
+                                "\t " + "\t " + "\t" + ILResources.GetEnumString(command.DisplayStatus) + "\t" + command.EndDateTime + "\t " + "\t\"" + CommonUtilities.EscapeCSVCellValue(command.TrancheDetailItem.Tranche.TrancheName) + "\"" + "\t\"" + errReason + "\"");
                 }
 
                 foreach (SyncUpdateTrancheDetailCommand command in this.updateTrancheDetailCommands)
@@ -528,7 +528,7 @@ namespace Lanvivio.Platform
 
                     // Organization rows show the organization name.
                     tw.WriteLine(counter++ + "\t" + ILResources.GetEnumString(command.CommandType) + "\t" + ILResources.GetEnumString(command.ItemType) +
-                                "\t " + "\t " + "\t" + ILResources.GetEnumString(command.DisplayStatus) + "\t" + command.EndDateTime + "\t " + "\t\"" + command.CrmOrganizationItem.CrmOrganizationDetails.CrmOrganizationName + "\"" + "\t\"" + errReason + "\"");
+                                "\t " + "\t " + "\t" + ILResources.GetEnumString(command.DisplayStatus) + "\t" + command.EndDateTime + "\t " + "\t\"" + CommonUtilities.EscapeCSVCellValue(command.CrmOrganizationItem.CrmOrganizationDetails.CrmOrganizationName) + "\"" + "\t\"" + errReason + "\"");
                 }
 
                 foreach (SyncUpdateCrmOrganizationCommand command in this.updateCrmOrganizationCommands)
@@ -537,7 +537,7 @@ namespace Lanvivio.Platform
 
                     // This uses the same layout for updated organizations.
                     tw.WriteLine(counter++ + "\t" + ILResources.GetEnumString(command.CommandType) + "\t" + ILResources.GetEnumString(command.ItemType) +
-                                "\t " + "\t " + "\t" + ILResources.GetEnumString(command.DisplayStatus) + "\t" + command.EndDateTime + "\t " + "\t\"" + command.CrmOrganizationItem.CrmOrganizationDetails.CrmOrganizationName + "\"" + "\t\"" + errReason + "\"");
+                                "\t " + "\t " + "\t" + ILResources.GetEnumString(command.DisplayStatus) + "\t" + command.EndDateTime + "\t " + "\t\"" + CommonUtilities.EscapeCSVCellValue(command.CrmOrganizationItem.CrmOrganizationDetails.CrmOrganizationName) + "\"" + "\t\"" + errReason + "\"");
                 }
 
                 foreach (SyncCreateTrancheAllocationCommand command in this.createTrancheAllocationCommands)

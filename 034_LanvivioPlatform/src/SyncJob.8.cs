@@ -488,28 +488,28 @@ namespace Lanvivio.Platform
                     // CRM, deal, working group, investor, tranche, commentary and organisation
                     // rows use the workspace-row layout. The item's identifying value goes under
                     // PrevName.
-                    logfile.WriteLine(i++ + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.CommandType) + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.ItemType) + "\t\t\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.DisplayStatus) + "\t" + syncCreateCommand.EndDateTime.ToString("G") + "\t\t\"" + syncCreateCommand.CrmContactItem.CrmContactDetails.Email + "\"\t\t\"" + comment + "\"\t");
+                    logfile.WriteLine(i++ + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.CommandType) + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.ItemType) + "\t\t\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.DisplayStatus) + "\t" + syncCreateCommand.EndDateTime.ToString("G") + "\t\t\"" + Lanvivio.Common.Utilities.CommonUtilities.EscapeCSVCellValue(syncCreateCommand.CrmContactItem.CrmContactDetails.Email) + "\"\t\t\"" + comment + "\"\t");
                 }
 
                 //Update crmContact
                 foreach (SyncUpdateCrmContactCommand syncUpdateCommand in this.updateCrmContactCommands)
                 {
                     string comment = string.IsNullOrEmpty(Lanvivio.Common.ILResources.ILResources.GetString(syncUpdateCommand.WSBErrorCode)) ? syncUpdateCommand.ErrorReason : Lanvivio.Common.ILResources.ILResources.GetString(syncUpdateCommand.WSBErrorCode);
-                    logfile.WriteLine(i++ + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.CommandType) + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.ItemType) + "\t\t\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.DisplayStatus) + "\t" + syncUpdateCommand.EndDateTime.ToString("G") + "\t\t\"" + syncUpdateCommand.CrmContactItem.CrmContactDetails.Email + "\"\t\t\"" + comment + "\"\t");
+                    logfile.WriteLine(i++ + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.CommandType) + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.ItemType) + "\t\t\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.DisplayStatus) + "\t" + syncUpdateCommand.EndDateTime.ToString("G") + "\t\t\"" + Lanvivio.Common.Utilities.CommonUtilities.EscapeCSVCellValue(syncUpdateCommand.CrmContactItem.CrmContactDetails.Email) + "\"\t\t\"" + comment + "\"\t");
                 }
 
                 //Create deal
                 foreach (SyncCreateDealCommand syncCreateCommand in this.createDealCommands)
                 {
                     string comment = string.IsNullOrEmpty(Lanvivio.Common.ILResources.ILResources.GetString(syncCreateCommand.WSBErrorCode)) ? syncCreateCommand.ErrorReason : Lanvivio.Common.ILResources.ILResources.GetString(syncCreateCommand.WSBErrorCode);
-                    logfile.WriteLine(i++ + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.CommandType) + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.ItemType) + "\t\t\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.DisplayStatus) + "\t" + syncCreateCommand.EndDateTime.ToString("G") + "\t\t\"" + syncCreateCommand.DealItem.DealDetails.DealName + "\"\t\t\"" + comment + "\"\t");
+                    logfile.WriteLine(i++ + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.CommandType) + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.ItemType) + "\t\t\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.DisplayStatus) + "\t" + syncCreateCommand.EndDateTime.ToString("G") + "\t\t\"" + Lanvivio.Common.Utilities.CommonUtilities.EscapeCSVCellValue(syncCreateCommand.DealItem.DealDetails.DealName) + "\"\t\t\"" + comment + "\"\t");
                 }
 
                 //Update deal
                 foreach (SyncUpdateDealCommand syncUpdateCommand in this.updateDealCommands)
                 {
                     string comment = string.IsNullOrEmpty(Lanvivio.Common.ILResources.ILResources.GetString(syncUpdateCommand.WSBErrorCode)) ? syncUpdateCommand.ErrorReason : Lanvivio.Common.ILResources.ILResources.GetString(syncUpdateCommand.WSBErrorCode);
-                    logfile.WriteLine(i++ + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.CommandType) + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.ItemType) + "\t\t\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.DisplayStatus) + "\t" + syncUpdateCommand.EndDateTime.ToString("G") + "\t\t\"" + syncUpdateCommand.DealItem.DealDetails.DealName + "\"\t\t\"" + comment + "\"\t");
+                    logfile.WriteLine(i++ + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.CommandType) + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.ItemType) + "\t\t\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.DisplayStatus) + "\t" + syncUpdateCommand.EndDateTime.ToString("G") + "\t\t\"" + Lanvivio.Common.Utilities.CommonUtilities.EscapeCSVCellValue(syncUpdateCommand.DealItem.DealDetails.DealName) + "\"\t\t\"" + comment + "\"\t");
                 }
 
                 //Create Working Group Member
@@ -551,14 +551,14 @@ namespace Lanvivio.Platform
                 foreach (SyncCreateTrancheDetailCommand syncCreateCommand in this.createTrancheDetailCommands)
                 {
                     string comment = string.IsNullOrEmpty(Lanvivio.Common.ILResources.ILResources.GetString(syncCreateCommand.WSBErrorCode)) ? syncCreateCommand.ErrorReason : Lanvivio.Common.ILResources.ILResources.GetString(syncCreateCommand.WSBErrorCode);
-                    logfile.WriteLine(i++ + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.CommandType) + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.ItemType) + "\t\t\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.DisplayStatus) + "\t" + syncCreateCommand.EndDateTime.ToString("G") + "\t\t\"" + syncCreateCommand.TrancheDetailItem.Tranche.TrancheName + "\"\t\t\"" + comment + "\"\t");
+                    logfile.WriteLine(i++ + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.CommandType) + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.ItemType) + "\t\t\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.DisplayStatus) + "\t" + syncCreateCommand.EndDateTime.ToString("G") + "\t\t\"" + Lanvivio.Common.Utilities.CommonUtilities.EscapeCSVCellValue(syncCreateCommand.TrancheDetailItem.Tranche.TrancheName) + "\"\t\t\"" + comment + "\"\t");
                 }
 
                 // Update Tranche Detail
                 foreach (SyncUpdateTrancheDetailCommand syncUpdateCommand in this.updateTrancheDetailCommands)
                 {
                     string comment = string.IsNullOrEmpty(Lanvivio.Common.ILResources.ILResources.GetString(syncUpdateCommand.WSBErrorCode)) ? syncUpdateCommand.ErrorReason : Lanvivio.Common.ILResources.ILResources.GetString(syncUpdateCommand.WSBErrorCode);
-                    logfile.WriteLine(i++ + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.CommandType) + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.ItemType) + "\t\t\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.DisplayStatus) + "\t" + syncUpdateCommand.EndDateTime.ToString("G") + "\t\t\"" + syncUpdateCommand.TrancheDetailItem.Tranche.TrancheName + "\"\t\t\"" + comment + "\"\t");
+                    logfile.WriteLine(i++ + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.CommandType) + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.ItemType) + "\t\t\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.DisplayStatus) + "\t" + syncUpdateCommand.EndDateTime.ToString("G") + "\t\t\"" + Lanvivio.Common.Utilities.CommonUtilities.EscapeCSVCellValue(syncUpdateCommand.TrancheDetailItem.Tranche.TrancheName) + "\"\t\t\"" + comment + "\"\t");
                 }
 
                 // Create Tranche Allocation
@@ -587,14 +587,14 @@ namespace Lanvivio.Platform
                 foreach (SyncCreateCrmOrganizationCommand syncCreateCommand in this.createCrmOrganizationCommands)
                 {
                     string comment = string.IsNullOrEmpty(Lanvivio.Common.ILResources.ILResources.GetString(syncCreateCommand.WSBErrorCode)) ? syncCreateCommand.ErrorReason : Lanvivio.Common.ILResources.ILResources.GetString(syncCreateCommand.WSBErrorCode);
-                    logfile.WriteLine(i++ + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.CommandType) + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.ItemType) + "\t\t\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.DisplayStatus) + "\t" + syncCreateCommand.EndDateTime.ToString("G") + "\t\t\"" + syncCreateCommand.CrmOrganizationItem.CrmOrganizationDetails.CrmOrganizationName + "\"\t\t\"" + comment + "\"\t");
+                    logfile.WriteLine(i++ + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.CommandType) + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.ItemType) + "\t\t\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncCreateCommand.DisplayStatus) + "\t" + syncCreateCommand.EndDateTime.ToString("G") + "\t\t\"" + Lanvivio.Common.Utilities.CommonUtilities.EscapeCSVCellValue(syncCreateCommand.CrmOrganizationItem.CrmOrganizationDetails.CrmOrganizationName) + "\"\t\t\"" + comment + "\"\t");
                 }
 
                 //Update Crm Organization
                 foreach (SyncUpdateCrmOrganizationCommand syncUpdateCommand in this.updateCrmOrganizationCommands)
                 {
                     string comment = string.IsNullOrEmpty(Lanvivio.Common.ILResources.ILResources.GetString(syncUpdateCommand.WSBErrorCode)) ? syncUpdateCommand.ErrorReason : Lanvivio.Common.ILResources.ILResources.GetString(syncUpdateCommand.WSBErrorCode);
-                    logfile.WriteLine(i++ + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.CommandType) + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.ItemType) + "\t\t\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.DisplayStatus) + "\t" + syncUpdateCommand.EndDateTime.ToString("G") + "\t\t\"" + syncUpdateCommand.CrmOrganizationItem.CrmOrganizationDetails.CrmOrganizationName + "\"\t\t\"" + comment + "\"\t");
+                    logfile.WriteLine(i++ + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.CommandType) + "\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.ItemType) + "\t\t\t" + Lanvivio.Common.ILResources.ILResources.GetEnumString(syncUpdateCommand.DisplayStatus) + "\t" + syncUpdateCommand.EndDateTime.ToString("G") + "\t\t\"" + Lanvivio.Common.Utilities.CommonUtilities.EscapeCSVCellValue(syncUpdateCommand.CrmOrganizationItem.CrmOrganizationDetails.CrmOrganizationName) + "\"\t\t\"" + comment + "\"\t");
                 }
 
                 logfile.Close();

@@ -809,7 +809,7 @@ namespace Lanvivio.Platform
                                         + ILResources.GetEnumString(createCrmContactCommand.ItemType) + "\t\t\t"
                                         + ILResources.GetEnumString(createCrmContactCommand.DisplayStatus) + "\t"
                                         + createCrmContactCommand.EndDateTime.ToString("G") + "\t\t"
-                                        + "\"" + createCrmContactCommand.CrmContactItem.CrmContactDetails.Email + "\"" + "\t\t"                                       
+                                        + "\"" + CommonUtilities.EscapeCSVCellValue(createCrmContactCommand.CrmContactItem.CrmContactDetails.Email) + "\"" + "\t\t"                                       
                                         + "\"" + errMsg + "\"" + "\t");
                 }
 
@@ -824,7 +824,7 @@ namespace Lanvivio.Platform
                                         + ILResources.GetEnumString(updateCrmContactCommand.ItemType) + "\t\t\t"
                                         + ILResources.GetEnumString(updateCrmContactCommand.DisplayStatus) + "\t"
                                         + updateCrmContactCommand.EndDateTime.ToString("G") + "\t\t"
-                                        + "\"" + updateCrmContactCommand.CrmContactItem.CrmContactDetails.Email + "\"" + "\t\t"
+                                        + "\"" + CommonUtilities.EscapeCSVCellValue(updateCrmContactCommand.CrmContactItem.CrmContactDetails.Email) + "\"" + "\t\t"
                                         + "\"" + errMsg + "\"" + "\t");
                 }
 
@@ -839,7 +839,7 @@ namespace Lanvivio.Platform
                                         + ILResources.GetEnumString(createDealCommand.ItemType) + "\t\t\t"
                                         + ILResources.GetEnumString(createDealCommand.DisplayStatus) + "\t"
                                         + createDealCommand.EndDateTime.ToString("G") + "\t\t"
-                                        + "\"" + createDealCommand.DealItem.DealDetails.DealName + "\"" + "\t\t"
+                                        + "\"" + CommonUtilities.EscapeCSVCellValue(createDealCommand.DealItem.DealDetails.DealName) + "\"" + "\t\t"
                                         + "\"" + errMsg + "\"" + "\t");
                 }
 
@@ -854,7 +854,7 @@ namespace Lanvivio.Platform
                                         + ILResources.GetEnumString(updateDealCommand.ItemType) + "\t\t\t"
                                         + ILResources.GetEnumString(updateDealCommand.DisplayStatus) + "\t"
                                         + updateDealCommand.EndDateTime.ToString("G") + "\t\t"
-                                        + "\"" + updateDealCommand.DealItem.DealDetails.DealName + "\"" + "\t\t"
+                                        + "\"" + CommonUtilities.EscapeCSVCellValue(updateDealCommand.DealItem.DealDetails.DealName) + "\"" + "\t\t"
                                         + "\"" + errMsg + "\"" + "\t");
                 }
 
@@ -939,7 +939,7 @@ namespace Lanvivio.Platform
                                         + ILResources.GetEnumString(createTrancheDetailCommand.ItemType) + "\t\t\t"
                                         + ILResources.GetEnumString(createTrancheDetailCommand.DisplayStatus) + "\t"
                                         + createTrancheDetailCommand.EndDateTime.ToString("G") + "\t\t"
-                                        + "\"" + createTrancheDetailCommand.TrancheDetailItem.Tranche.TrancheName + "\"" + "\t\t"
+                                        + "\"" + CommonUtilities.EscapeCSVCellValue(createTrancheDetailCommand.TrancheDetailItem.Tranche.TrancheName) + "\"" + "\t\t"
                                         + "\"" + errMsg + "\"" + "\t");
                 }
 
@@ -953,7 +953,7 @@ namespace Lanvivio.Platform
                                         + ILResources.GetEnumString(updateTrancheDetailCommand.ItemType) + "\t\t\t"
                                         + ILResources.GetEnumString(updateTrancheDetailCommand.DisplayStatus) + "\t"
                                         + updateTrancheDetailCommand.EndDateTime.ToString("G") + "\t\t"
-                                        + "\"" + updateTrancheDetailCommand.TrancheDetailItem.Tranche.TrancheName + "\"" + "\t\t"
+                                        + "\"" + CommonUtilities.EscapeCSVCellValue(updateTrancheDetailCommand.TrancheDetailItem.Tranche.TrancheName) + "\"" + "\t\t"
                                         + "\"" + errMsg + "\"" + "\t");
 
                 }
@@ -1011,7 +1011,7 @@ namespace Lanvivio.Platform
                                         + ILResources.GetEnumString(createCrmOrganizationCommand.ItemType) + "\t\t\t"
                                         + ILResources.GetEnumString(createCrmOrganizationCommand.DisplayStatus) + "\t"
                                         + createCrmOrganizationCommand.EndDateTime.ToString("G") + "\t\t"
-                                        + "\"" + createCrmOrganizationCommand.CrmOrganizationItem.CrmOrganizationDetails.CrmOrganizationName + "\"" + "\t\t"
+                                        + "\"" + CommonUtilities.EscapeCSVCellValue(createCrmOrganizationCommand.CrmOrganizationItem.CrmOrganizationDetails.CrmOrganizationName) + "\"" + "\t\t"
                                         + "\"" + errMsg + "\"" + "\t");
                 }
                 foreach (SyncUpdateCrmOrganizationCommand updateCrmOrganizationCommand in updateCrmOrganizationCommands)
@@ -1024,7 +1024,7 @@ namespace Lanvivio.Platform
                                         + ILResources.GetEnumString(updateCrmOrganizationCommand.ItemType) + "\t\t\t"
                                         + ILResources.GetEnumString(updateCrmOrganizationCommand.DisplayStatus) + "\t"
                                         + updateCrmOrganizationCommand.EndDateTime.ToString("G") + "\t\t"
-                                        + "\"" + updateCrmOrganizationCommand.CrmOrganizationItem.CrmOrganizationDetails.CrmOrganizationName + "\"" + "\t\t"
+                                        + "\"" + CommonUtilities.EscapeCSVCellValue(updateCrmOrganizationCommand.CrmOrganizationItem.CrmOrganizationDetails.CrmOrganizationName) + "\"" + "\t\t"
                                         + "\"" + errMsg + "\"" + "\t");
                 }
                                 

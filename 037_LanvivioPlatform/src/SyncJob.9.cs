@@ -351,28 +351,28 @@ namespace Lanvivio.Platform
                     string msg = string.IsNullOrEmpty(ILResources.GetString(job.WSBErrorCode)) ? job.ErrorReason : ILResources.GetString(job.WSBErrorCode);
                     // CRM and deal rows leave Index, Name and PrevIndex as single spaces. The
                     // identifying value, here the contact e-mail, goes in PrevName.
-                    streamWriter.WriteLine(count++ + "\t" + ILResources.GetEnumString(job.CommandType) + "\t" + ILResources.GetEnumString(job.ItemType) + "\t" + " " + "\t" + " " + "\t" + ILResources.GetEnumString(job.DisplayStatus) + "\t" + job.EndDateTime + "\t" + " " + "\t" + "\"" + job.CrmContactItem.CrmContactDetails.Email + "\"" + "\t" + "\"" + msg + "\"");
+                    streamWriter.WriteLine(count++ + "\t" + ILResources.GetEnumString(job.CommandType) + "\t" + ILResources.GetEnumString(job.ItemType) + "\t" + " " + "\t" + " " + "\t" + ILResources.GetEnumString(job.DisplayStatus) + "\t" + job.EndDateTime + "\t" + " " + "\t" + "\"" + CommonUtilities.EscapeCSVCellValue(job.CrmContactItem.CrmContactDetails.Email) + "\"" + "\t" + "\"" + msg + "\"");
                 }
 
                 foreach (SyncUpdateCrmContactCommand job in updateCrmContactCommands)
                 {
 
                     string msg = string.IsNullOrEmpty(ILResources.GetString(job.WSBErrorCode)) ? job.ErrorReason : ILResources.GetString(job.WSBErrorCode);
-                    streamWriter.WriteLine(count++ + "\t" + ILResources.GetEnumString(job.CommandType) + "\t" + ILResources.GetEnumString(job.ItemType) + "\t" + " " + "\t" + " " + "\t" + ILResources.GetEnumString(job.DisplayStatus) + "\t" + job.EndDateTime + "\t" + " " + "\t" + "\"" + job.CrmContactItem.CrmContactDetails.Email + "\"" + "\t" + "\"" + msg + "\"");
+                    streamWriter.WriteLine(count++ + "\t" + ILResources.GetEnumString(job.CommandType) + "\t" + ILResources.GetEnumString(job.ItemType) + "\t" + " " + "\t" + " " + "\t" + ILResources.GetEnumString(job.DisplayStatus) + "\t" + job.EndDateTime + "\t" + " " + "\t" + "\"" + CommonUtilities.EscapeCSVCellValue(job.CrmContactItem.CrmContactDetails.Email) + "\"" + "\t" + "\"" + msg + "\"");
                 }
 
                 foreach (SyncCreateDealCommand job in createDealCommands)
                 {
 
                     string msg = string.IsNullOrEmpty(ILResources.GetString(job.WSBErrorCode)) ? job.ErrorReason : ILResources.GetString(job.WSBErrorCode);
-                    streamWriter.WriteLine(count++ + "\t" + ILResources.GetEnumString(job.CommandType) + "\t" + ILResources.GetEnumString(job.ItemType) + "\t" + " " + "\t" + " " + "\t" + ILResources.GetEnumString(job.DisplayStatus) + "\t" + job.EndDateTime + "\t" + " " + "\t" + "\"" + job.DealItem.DealDetails.DealName + "\"" + "\t" + "\"" + msg + "\"");
+                    streamWriter.WriteLine(count++ + "\t" + ILResources.GetEnumString(job.CommandType) + "\t" + ILResources.GetEnumString(job.ItemType) + "\t" + " " + "\t" + " " + "\t" + ILResources.GetEnumString(job.DisplayStatus) + "\t" + job.EndDateTime + "\t" + " " + "\t" + "\"" + CommonUtilities.EscapeCSVCellValue(job.DealItem.DealDetails.DealName) + "\"" + "\t" + "\"" + msg + "\"");
                 }
 
                 foreach (SyncUpdateDealCommand job in updateDealCommands)
                 {
 
                     string msg = string.IsNullOrEmpty(ILResources.GetString(job.WSBErrorCode)) ? job.ErrorReason : ILResources.GetString(job.WSBErrorCode);
-                    streamWriter.WriteLine(count++ + "\t" + ILResources.GetEnumString(job.CommandType) + "\t" + ILResources.GetEnumString(job.ItemType) + "\t" + " " + "\t" + " " + "\t" + ILResources.GetEnumString(job.DisplayStatus) + "\t" + job.EndDateTime + "\t" + " " + "\t" + "\"" + job.DealItem.DealDetails.DealName + "\"" + "\t" + "\"" + msg + "\"");
+                    streamWriter.WriteLine(count++ + "\t" + ILResources.GetEnumString(job.CommandType) + "\t" + ILResources.GetEnumString(job.ItemType) + "\t" + " " + "\t" + " " + "\t" + ILResources.GetEnumString(job.DisplayStatus) + "\t" + job.EndDateTime + "\t" + " " + "\t" + "\"" + CommonUtilities.EscapeCSVCellValue(job.DealItem.DealDetails.DealName) + "\"" + "\t" + "\"" + msg + "\"");
                 }
 
                 foreach (SyncCreateWorkingGroupMemberCommand job in createWorkingGroupMembersCommands)
@@ -419,7 +419,7 @@ namespace Lanvivio.Platform
                     string msg = string.IsNullOrEmpty(ILResources.GetString(job.WSBErrorCode)) ? job.ErrorReason : ILResources.GetString(job.WSBErrorCode);
                     // Tranche detail creation shows the tranche name, while the update rows below
                     // show TrancheId.
-                    streamWriter.WriteLine(count++ + "\t" + ILResources.GetEnumString(job.CommandType) + "\t" + ILResources.GetEnumString(job.ItemType) + "\t" + " " + "\t" + " " + "\t" + ILResources.GetEnumString(job.DisplayStatus) + "\t" + job.EndDateTime + "\t" + " " + "\t" + "\"" + job.TrancheDetailItem.Tranche.TrancheName + "\"" + "\t" + "\"" + msg + "\"");
+                    streamWriter.WriteLine(count++ + "\t" + ILResources.GetEnumString(job.CommandType) + "\t" + ILResources.GetEnumString(job.ItemType) + "\t" + " " + "\t" + " " + "\t" + ILResources.GetEnumString(job.DisplayStatus) + "\t" + job.EndDateTime + "\t" + " " + "\t" + "\"" + CommonUtilities.EscapeCSVCellValue(job.TrancheDetailItem.Tranche.TrancheName) + "\"" + "\t" + "\"" + msg + "\"");
                 }
 
                 foreach (SyncUpdateTrancheDetailCommand job in updateTrancheDetailCommands)
@@ -433,14 +433,14 @@ namespace Lanvivio.Platform
                 {
 
                     string msg = string.IsNullOrEmpty(ILResources.GetString(job.WSBErrorCode)) ? job.ErrorReason : ILResources.GetString(job.WSBErrorCode);
-                    streamWriter.WriteLine(count++ + "\t" + ILResources.GetEnumString(job.CommandType) + "\t" + ILResources.GetEnumString(job.ItemType) + "\t" + " " + "\t" + " " + "\t" + ILResources.GetEnumString(job.DisplayStatus) + "\t" + job.EndDateTime + "\t" + " " + "\t" + "\"" + job.CrmOrganizationItem.CrmOrganizationDetails.CrmOrganizationName + "\"" + "\t" + "\"" + msg + "\"");
+                    streamWriter.WriteLine(count++ + "\t" + ILResources.GetEnumString(job.CommandType) + "\t" + ILResources.GetEnumString(job.ItemType) + "\t" + " " + "\t" + " " + "\t" + ILResources.GetEnumString(job.DisplayStatus) + "\t" + job.EndDateTime + "\t" + " " + "\t" + "\"" + CommonUtilities.EscapeCSVCellValue(job.CrmOrganizationItem.CrmOrganizationDetails.CrmOrganizationName) + "\"" + "\t" + "\"" + msg + "\"");
                 }
 
                 foreach (SyncUpdateCrmOrganizationCommand job in updateCrmOrganizationCommands)
                 {
 
                     string msg = string.IsNullOrEmpty(ILResources.GetString(job.WSBErrorCode)) ? job.ErrorReason : ILResources.GetString(job.WSBErrorCode);
-                    streamWriter.WriteLine(count++ + "\t" + ILResources.GetEnumString(job.CommandType) + "\t" + ILResources.GetEnumString(job.ItemType) + "\t" + " " + "\t" + " " + "\t" + ILResources.GetEnumString(job.DisplayStatus) + "\t" + job.EndDateTime + "\t" + " " + "\t" + "\"" + job.CrmOrganizationItem.CrmOrganizationDetails.CrmOrganizationName + "\"" + "\t" + "\"" + msg + "\"");
+                    streamWriter.WriteLine(count++ + "\t" + ILResources.GetEnumString(job.CommandType) + "\t" + ILResources.GetEnumString(job.ItemType) + "\t" + " " + "\t" + " " + "\t" + ILResources.GetEnumString(job.DisplayStatus) + "\t" + job.EndDateTime + "\t" + " " + "\t" + "\"" + CommonUtilities.EscapeCSVCellValue(job.CrmOrganizationItem.CrmOrganizationDetails.CrmOrganizationName) + "\"" + "\t" + "\"" + msg + "\"");
                 }
 
                 foreach (SyncCreateTrancheAllocationCommand job in createTrancheAllocationCommands)
