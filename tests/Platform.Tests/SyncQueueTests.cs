@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -117,6 +118,28 @@ namespace Platform.Tests
                 Assert.Null(read.TrancheItem);
                 Assert.Equal("Margin flex agreed at 25bp.", read.CommentaryDetails.Comment);
             }
+        }
+
+        private static SyncCreateCrmContactCommand ContactCommand(string email, string reportsTo)
+        {
+            SyncCreateCrmContactCommand command = new SyncCreateCrmContactCommand();
+            command.CrmContactItem = new CrmContact { CrmContactDetails = new DMSCrmContact { Email = email, ReportsTo = reportsTo } };
+            return command;
+        }
+
+        [Fact]
+        public void ContactIsCreatedAfterItsManagerWhenAnotherContactHasNoEmail()
+        {
+            SyncCreateCrmContactCommand noEmail = ContactCommand(null, null);
+            SyncCreateCrmContactCommand manager = ContactCommand("lena.ortiz@northbank.example", null);
+            SyncCreateCrmContactCommand report = ContactCommand("sam.lee@northbank.example", "lena.ortiz@northbank.example");
+
+            List<List<SyncCreateCrmContactCommand>> levels = new CrmContactHelper().GetCrmContactCreateList(
+                new List<SyncCreateCrmContactCommand> { noEmail, manager, report });
+
+            Assert.Equal(2, levels.Count);
+            Assert.Equal(new[] { noEmail, manager }, levels[0]);
+            Assert.Same(report, Assert.Single(levels[1]));
         }
     }
 }

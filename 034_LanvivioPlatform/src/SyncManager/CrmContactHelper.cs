@@ -54,7 +54,7 @@ namespace Lanvivio.Platform.SyncManager
                     for (int index = 0; index < this.collectionOfCrmContacts.Count; index++)
                     {
                         IEnumerable<SyncCreateCrmContactCommand> parentsFound = this.collectionOfCrmContacts[index]
-                                                                    .Where(x => x.CrmContactItem.CrmContactDetails.Email.Equals(child.CrmContactItem.CrmContactDetails.ReportsTo));
+                                                                    .Where(x => string.Equals(x.CrmContactItem.CrmContactDetails.Email, child.CrmContactItem.CrmContactDetails.ReportsTo));
                         if (parentsFound != null && parentsFound.Count() > 0)
                         {
                             hasParentBeenFound = true;
