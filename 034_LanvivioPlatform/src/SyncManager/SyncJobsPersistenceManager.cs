@@ -17,10 +17,11 @@ namespace Lanvivio.Platform.SyncManager
     public class SyncJobsPersistenceManager
     {
         /// <summary>
-        /// Keyed first by user name and then by job id. The Dictionary has no locking, so callers
-        /// on different threads must not load and read the same user at once.
+        /// Keyed first by user name and then by job id. Reads and writes of this map are guarded
+        /// by userSyncJobsMapLock.
         /// </summary>
         private static Dictionary<string, Dictionary<long, SyncJob>> userSyncJobsMap = new Dictionary<string, Dictionary<long, SyncJob>>();
+        private static readonly object userSyncJobsMapLock = new object();
         // For update and review scenario, we have found a new way to manage the sync job of a user.For this method , sync jobs are not saved to local file System.
 
         public static SyncJob GetSyncJobUpdating(string userName)
@@ -36,6 +37,7 @@ namespace Lanvivio.Platform.SyncManager
                 // Walks every user and compares keys rather than looking the user up directly. If
                 // the user has not been loaded through GetSyncJobsCollection yet, nothing matches
                 // and the result is null.
+                lock (userSyncJobsMapLock)
                 foreach (KeyValuePair<string, Dictionary<long, SyncJob>> jobSyncJobsMap in userSyncJobsMap)
                 {
                     if (jobSyncJobsMap.Key == userName)
@@ -160,6 +162,7 @@ namespace Lanvivio.Platform.SyncManager
                     SetSyncJobReferences(_syncJobMap);
                     //For operation will change sync job, we need to get user's sync job map from persist frist.If during running, there are other sessions which operation will 
                     //change same user sync job, we will override and save it.
+                    lock (userSyncJobsMapLock)
                     if (userSyncJobsMap.ContainsKey(userName))
                     {
                         // The map just read from storage replaces whatever this session held in
