@@ -209,6 +209,7 @@ namespace Lanvivio.Platform
             catch (Exception ex)
             {
                 Lanvivio.Common.Utilities.Exceptions.ILCException.HandleException(ex);
+                response.MainResponse = Common.Response.FAILURE;
                 if (ex is ILCBaseApplicationException)
                 {
                     throw;
@@ -382,7 +383,7 @@ namespace Lanvivio.Platform
                     wsbWorkSpace.IsSecuredWorkspace = true;
                 }
                 AbstractWorkspace[] searchedWorkspaces = null;
-                searchedWorkspaces = ArcCommunicator.GetSearchExchanges();
+                searchedWorkspaces = (this.ArcCommunicator ?? this.LoginCommunicator).GetSearchExchanges();
                 AssignHtmlViewProperty(wsbWorkSpace, searchedWorkspaces);
                 wsbWorkSpace.online();
                 wsbWorkSpace.register(reg.NextRegionId);
@@ -1369,7 +1370,7 @@ namespace Lanvivio.Platform
             Common.Response returnResponse = Common.Response.FAILURE;
 
             // syncMutex serialises every change to syncJobMap and syncJobQueue among UI calls. The
-            // monitor thread dequeues without taking it.
+            // monitor thread also takes it to dequeue the next job.
             syncMutex.WaitOne();
 
             if (this.syncJobMap == null)
@@ -1627,7 +1628,7 @@ namespace Lanvivio.Platform
                 List<SyncJob> newQueuedSyncJobList = new List<SyncJob>();
                 List<SyncJob> updatingSyncJobList = new List<SyncJob>();
                 List<SyncJob> restOfTheJobsSyncJobList = new List<SyncJob>();
-                SyncJob stopSyncJob = null;
+                List<SyncJob> stopSyncJobList = new List<SyncJob>();
                 SyncJob movedSyncJob = null;
                 SyncJob syncJob = null;
 
@@ -1639,8 +1640,8 @@ namespace Lanvivio.Platform
                     SyncJob job = null;
                     if (syncJobQueue.Count > 0)
                     {
-                        // The whole queue is drained and rebuilt. This is not atomic with the
-                        // monitor thread, which dequeues without syncMutex.
+                        // The whole queue is drained and rebuilt under syncMutex, which the
+                        // monitor thread also takes to dequeue the next job.
                         job = syncJobQueue.Dequeue();
                     }
                     while (job != null)
@@ -1687,7 +1688,7 @@ namespace Lanvivio.Platform
                         }
                         else if (job2.Value.hasStatus(SyncJobStatus.STOPPED))
                         {
-                            stopSyncJob = job2.Value;
+                            stopSyncJobList.Add(job2.Value);
                         }
                         else if (!job2.Value.hasStatus(SyncJobStatus.QUEUED))
                         {
@@ -1701,9 +1702,9 @@ namespace Lanvivio.Platform
                         newDictionary.Add(j.SyncJobId, j);
                     }
 
-                    if (stopSyncJob != null)
+                    foreach (SyncJob j in stopSyncJobList)
                     {
-                        newDictionary.Add(stopSyncJob.SyncJobId, stopSyncJob);
+                        newDictionary.Add(j.SyncJobId, j);
                     }
 
                     foreach (SyncJob j in newQueuedSyncJobList)
@@ -1789,7 +1790,17 @@ namespace Lanvivio.Platform
                 {
                     if (syncJobQueue.Count > 0)
                     {
-                        SyncJob syncJob = syncJobQueue.Dequeue();
+                        SyncJob syncJob = null;
+                        syncMutex.WaitOne();
+                        try
+                        {
+                            if (syncJobQueue.Count > 0)
+                                syncJob = syncJobQueue.Dequeue();
+                        }
+                        finally
+                        {
+                            syncMutex.ReleaseMutex();
+                        }
 
                         if (syncJob != null)
                         {
@@ -2320,8 +2331,15 @@ namespace Lanvivio.Platform
         public SyncJobDetailReport getSyncJobDetailReport(long syncJobId)
         {
             syncMutex.WaitOne();
-            SyncJobDetailReport report = this.syncJobMap[syncJobId].getJobDetailReport();
-            syncMutex.ReleaseMutex();
+            SyncJobDetailReport report;
+            try
+            {
+                report = this.syncJobMap[syncJobId].getJobDetailReport();
+            }
+            finally
+            {
+                syncMutex.ReleaseMutex();
+            }
             return report;
         }
 
@@ -2356,7 +2374,7 @@ namespace Lanvivio.Platform
         public ISyncJob[] GetSyncJobProxyList()
         {
             ILCLogging.HandleLogging("Enter Method SynchronizationManager.GetSyncJobs:", LogMessageType.REQUEST, LogMessagePriority.LOW);
-            syncJobMutex.WaitOne();
+            syncMutex.WaitOne();
             List<SyncJob> syncJobArr = new List<SyncJob>();
             try
             {
@@ -2395,7 +2413,7 @@ namespace Lanvivio.Platform
             finally
             {
                 ILCLogging.HandleLogging("Exiting Method GetSyncJobs ", LogMessageType.REQUEST, LogMessagePriority.LOW);
-                syncJobMutex.ReleaseMutex();
+                syncMutex.ReleaseMutex();
             }
         }
 

@@ -323,6 +323,7 @@ namespace Lanvivio.Platform
             catch (Exception ex)
             {
                 ILCException.HandleException(ex);
+                response.MainResponse = Response.Failure;
                 if (ex is ILCBaseApplicationException)
                     throw;
             }
@@ -413,7 +414,7 @@ namespace Lanvivio.Platform
                 if (workspace.WorkspaceSettings.WorkspaceSecurityLevel != WorkspaceSecurity.DISABLED)
                     workspace.IsSecuredWorkspace = true;
                 AbstractWorkspace[] allSearchableWorkspaces = null;
-                allSearchableWorkspaces = ArcCommunicator.GetSearchExchanges();
+                allSearchableWorkspaces = (ArcCommunicator ?? LoginCommunicator).GetSearchExchanges();
                 AssignHtmlViewProperty(workspace, allSearchableWorkspaces);
                 // Each returned workspace is brought online and registered under a new region id
                 // from the registry.
