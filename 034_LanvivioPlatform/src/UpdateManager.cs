@@ -92,20 +92,22 @@ namespace Lanvivio.Platform
 		{
 			int jobCount = 0;
 
-			// Several enqueues before a wake merge into one signal, yet each wake dequeues only
-			// one job.
+			// Several enqueues before a wake merge into one signal, so each wake drains the
+			// queue.
 			while ( WaitHandle.WaitAny( syncEvents.EventArray ) != 1 )
 			{
 				lock ( ((ICollection) queue).SyncRoot )
 				{
-					// Throws if the queue is empty when the signal arrives.
-					UpdateJob updateJob = queue.Dequeue();
+					while ( queue.Count > 0 )
+					{
+						UpdateJob updateJob = queue.Dequeue();
 
-					// Broadcast runs while holding the queue lock, so enqueue blocks until it
-					// returns.
-					sessionManager.broadcast( updateJob );
+						// Broadcast runs while holding the queue lock, so enqueue blocks until it
+						// returns.
+						sessionManager.broadcast( updateJob );
+						jobCount++;
+					}
 				}
-				jobCount++;
 				Thread.Sleep( 10 );
 			}
 			ILCLogging.HandleLogging(queue.Count + " update jobs remain in queue", LogMessageType.DEBUG, LogMessagePriority.Medium);
@@ -122,6 +124,10 @@ namespace Lanvivio.Platform
 			else
 			{
 				isDisposed = true;
+				if (disposing)
+				{
+					Terminate();
+				}
 			}
 		} 
 
