@@ -32,7 +32,6 @@ namespace Lanvivio.AutoUpdate.AutoUpdater
             XmlDocument cfgDoc = new XmlDocument();
             loadConfigDoc(cfgDoc);
             node = cfgDoc.SelectSingleNode(nodePath);
-            newValue = SecurityElement.Escape(newValue);
 
             // This throws before the try block, so a missing section reaches the caller instead of
             // returning false.
@@ -243,13 +242,13 @@ namespace Lanvivio.AutoUpdate.AutoUpdater
         }
 
         /// <summary>
-        /// The search runs over every add element in the document and returns the first with a
+        /// The search runs over the add elements directly under parent and returns the first with a
         /// matching key. A null key matches an empty key attribute.
         /// </summary>
         private static XmlElement findAddElement(XmlNode parent, string key)
         {
             string keyToFind = key ?? string.Empty;
-            foreach (XmlNode candidate in parent.SelectNodes("//add"))
+            foreach (XmlNode candidate in parent.SelectNodes("add"))
             {
                 XmlElement element = candidate as XmlElement;
                 if (element != null && element.HasAttribute("key") && element.GetAttribute("key") == keyToFind)
