@@ -1189,18 +1189,18 @@ namespace Lanvivio.AutoUpdate.AutoUpdater
                     {
                         string[] files = null;
 
-                        if (_applicationType == "ilc-wsb")
+                        if (string.Compare(_applicationType, "ilc-wsb", true) == 0)
                         {
                             files = Directory.GetFiles(_autoPatcherPath, "DALVIRIA_Backup.msi", SearchOption.TopDirectoryOnly);
                         }
-                        if (_applicationType == "meltevel")
+                        if (string.Compare(_applicationType, "meltevel", true) == 0)
                         {
                             files = Directory.GetFiles(_autoPatcherPath, "MELTEVEL_Backup.msi", SearchOption.TopDirectoryOnly);
                         }
 
                         // Only the first file that matches the backup name is used. The lookup
-                        // uses case-sensitive equality on the application type, so for any other
-                        // spelling or type "files" stays null. The resulting exception is caught
+                        // ignores case on the application type, so for any other type "files"
+                        // stays null. The resulting exception is caught
                         // below and reported as an update failure.
                         ifRestored = this.InstallNewApp(Path.GetFileName(files[0]), false, null);
                     }
