@@ -170,6 +170,10 @@ namespace Lanvivio.ConfigManagerUI.Presenters
             // The request flag is set even if the platform was already running, so shutdown will
             // still call StopPlatform.
             m_requestPlatformStart = true;
+            if (!PlatformSetup.IsProcessAlreadyRunning("PrivoNo"))
+            {
+                m_platformStarted = true;
+            }
             return PlatformSetup.StartPlatform();
         }
 
