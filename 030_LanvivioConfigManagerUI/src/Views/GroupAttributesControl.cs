@@ -85,6 +85,13 @@ namespace Lanvivio.ConfigManagerUI.Views
         #region Private Methods
         private void ParseAttrValues()
         {
+            // An attribute with no values empties the value box. Its handler then adds an empty
+            // value, which is removed again.
+            if (GroupReconcileAttr.AttributeValues.Count == 0)
+            {
+                textBoxAttrValue.Text = "";
+                GroupReconcileAttr.AttributeValues.Clear();
+            }
             // 1. clear up all extra attribuction.  
             Height = 68;
 

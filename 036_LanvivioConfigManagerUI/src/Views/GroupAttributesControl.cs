@@ -75,6 +75,11 @@ namespace Lanvivio.ConfigManagerUI.Views
         {
             // Height is reset to the base before growing. Example: 2 values with 22px boxes add
             // 2*27+35 = 89, giving 157.
+            if (GroupReconcileAttr.AttributeValues.Count == 0)
+            {
+                textBoxAttrValue.Text = "";
+                GroupReconcileAttr.AttributeValues.Clear();
+            }
             Height = 68;
             int heightadd = (GroupReconcileAttr.AttributeValues.Count * (textBoxAttrValue.Height + 5)) + 35;
             Height += heightadd;
