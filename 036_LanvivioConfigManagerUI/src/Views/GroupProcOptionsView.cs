@@ -365,6 +365,7 @@ namespace Lanvivio.ConfigManagerUI.Views
             WorkspaceGroupCheckBox.Enabled = DeleteGroupCheckBox.Checked;
             BuyerGroupCheckBox.Enabled = DeleteGroupCheckBox.Checked;
             CollaborationGroup.Enabled = DeleteGroupCheckBox.Checked;
+            validateDeleteGroupsCheckboxes();
         }
 
         private void WorkspaceGroupCheckBox_CheckedChanged(object sender, EventArgs e)
