@@ -105,8 +105,8 @@ namespace Lanvivio.ConfigManagerUI.Views
                 if (value >= 0)
                 {
                     // The option radio must be checked before the index is set. Its CheckedChanged
-                    // handler resets the index to 0 and clears the static name, so setting the
-                    // index afterwards keeps the requested value.
+                    // handler selects the first entry when none is selected and clears the static
+                    // name, so setting the index afterwards keeps the requested value.
                     this.rbnValidOption.Checked = true;
                 }
                 this.comboValidOptions.SelectedIndex = value;
@@ -288,7 +288,10 @@ namespace Lanvivio.ConfigManagerUI.Views
 
                 this.OptionsErrorProvider.SetError(this.textValidStaticName, "");
 
-                this.comboValidOptions.SelectedIndex = 0;
+                if (this.comboValidOptions.SelectedIndex == -1)
+                {
+                    this.comboValidOptions.SelectedIndex = 0;
+                }
             }
             else
             {
