@@ -83,7 +83,11 @@ namespace Lanvivio.ConfigManagerUI.Views
         {
             get
             {
-                return OptionsErrorProvider.GetError(updnProtectDaysAdd);
+                string addError = OptionsErrorProvider.GetError(updnProtectDaysAdd);
+                string removeError = OptionsErrorProvider.GetError(updnProtectDaysRemove);
+                if (string.IsNullOrEmpty(addError) || string.IsNullOrEmpty(removeError))
+                    return addError + removeError;
+                return addError + Environment.NewLine + removeError;
             }
         }
         #region IProtectionPeriodOptionView Implementation
@@ -240,7 +244,7 @@ namespace Lanvivio.ConfigManagerUI.Views
             // 
             // updnProtectDaysAdd
             // 
-            this.updnProtectDaysAdd.Location = new System.Drawing.Point(85, 184);
+            this.updnProtectDaysAdd.Location = new System.Drawing.Point(85, 102);
             this.updnProtectDaysAdd.Maximum = new decimal(new int[] {
             1000,
             0,
@@ -253,7 +257,7 @@ namespace Lanvivio.ConfigManagerUI.Views
             // 
             // updnProtectDaysRemove
             // 
-            this.updnProtectDaysRemove.Location = new System.Drawing.Point(85, 102);
+            this.updnProtectDaysRemove.Location = new System.Drawing.Point(85, 184);
             this.updnProtectDaysRemove.Maximum = new decimal(new int[] {
             1000,
             0,
