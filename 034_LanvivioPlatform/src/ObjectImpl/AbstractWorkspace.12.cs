@@ -206,9 +206,9 @@ namespace Lanvivio.Platform.ObjectImpl
                                 }
                                 if (string.Compare(actualValue.Substring(extensionStart), extension, true) != 0)
                                 {
-                                    // No dot is inserted here: "a.b" with extension "pdf" becomes
-                                    // "a.bpdf".
-                                    actualValue += extension;
+                                    // A dot is inserted here: "a.b" with extension "pdf" becomes
+                                    // "a.b.pdf".
+                                    actualValue += extension.IndexOf('.') == 0 ? extension : "." + extension;
                                 }
                             }
                         }
@@ -325,15 +325,17 @@ namespace Lanvivio.Platform.ObjectImpl
                             }
                             else if (criteriaValue.IndexOfAny(new char[] { '*', '?' }) >= 0)
                             {
-                                // A wildcard pattern without a dot gets ".*" appended, so "rep*"
-                                // becomes "rep*.*" and will only match values that contain a dot.
+                                // A wildcard pattern without a dot gets an optional extension
+                                // added, so "rep?" matches "repo.pdf" and also values without a
+                                // dot, such as an author name.
+                                string extensionPattern = string.Empty;
                                 if (criteriaValue.IndexOf('.') < 0)
                                 {
-                                    criteriaValue += ".*";
+                                    extensionPattern = "(\\..*)?";
                                 }
                                 // Only * and ? are wildcards; everything else is escaped, e.g.
                                 // "a?.pdf" becomes "^a.\.pdf$".
-                                string pattern = "^" + Regex.Escape(criteriaValue.ToLower()).Replace("\\*", ".*").Replace("\\?", ".") + "$";
+                                string pattern = "^" + Regex.Escape(criteriaValue.ToLower()).Replace("\\*", ".*").Replace("\\?", ".") + extensionPattern + "$";
                                 matched = Regex.IsMatch(actualValue.ToLower(), pattern);
                             }
                             else

@@ -299,9 +299,9 @@ namespace Lanvivio.Platform.ObjectImpl
 
                   if( string.Compare(retValue.Substring(index), extn, true) != 0)
                   {
-                    // A differing extension is appended without a dot separator, for example
-                    // "a.txt" with "pdf" gives "a.txtpdf".
-                    retValue = retValue + extn;
+                    // A differing extension is appended with a dot separator, for example
+                    // "a.txt" with "pdf" gives "a.txt.pdf".
+                    retValue = retValue + ((extn.IndexOf('.') == 0) ? extn : "." + extn);
                   }
                 }
               }
@@ -418,14 +418,15 @@ namespace Lanvivio.Platform.ObjectImpl
                 }
 
                 // Wildcards map to a regex: "*" to ".*" and "?" to "."; a pattern without a dot
-                // gets ".*" added, so "rep*" also matches "report.pdf".
+                // gets an optional extension added, so "rep?" also matches "repo.pdf".
                 if (value.IndexOfAny(new char[] { '*', '?' }) >= 0)
                 {
+                  string extnPattern = string.Empty;
                   if (value.IndexOf('.') < 0)
                   {
-                    value = value + ".*";
+                    extnPattern = "(\\..*)?";
                   }
-                  string pattern = "^" + Regex.Escape(value.ToLower()).Replace("\\*", ".*").Replace("\\?", ".") + "$";
+                  string pattern = "^" + Regex.Escape(value.ToLower()).Replace("\\*", ".*").Replace("\\?", ".") + extnPattern + "$";
                   result = Regex.IsMatch(retValue.ToLower(), pattern);
                   break;
                 }
