@@ -204,14 +204,14 @@ namespace Lanvivio.Platform.ObjectImpl
                                 break;
                         }
                     }
-                    // Member deletion runs for every entry of the array, even after a group
-                    // returned ERROR and the loop above stopped. Each entry is cast to
-                    // WorkspaceUserGroup here, and any failure is handled by the catch below.
-                    if (deleteUsers)
+                    // Members are deleted after the group loop, and only when every group in the
+                    // array was deleted. Each entry is cast to WorkspaceUserGroup here.
+                    if (deleteUsers && wsbRes.MainResponse == Response.Success)
                     {
                         foreach (WorkspaceUserGroup g in groups)
                         {
-                            g.DeleteMembers();
+                            if (g != null)
+                                g.DeleteMembers();
                         }
                     }
                 }

@@ -263,13 +263,14 @@ namespace Lanvivio.Platform.ObjectImpl
 							if (retVal.MainResponse == Response.FAILED) break;
 						}
 					}
-					// Members are deleted for every group in the array, after the group loop, as
-					// in the restore path.
-					if (deleteUsers)
+					// Members are deleted after the group loop, and only when every group in the
+					// array was deleted.
+					if (deleteUsers && retVal.MainResponse == Response.SUCCESSFUL)
 					{
 						foreach (IBusinessObject source in groups)
 						{
-							((WorkspaceUserGroup)source).DeleteMembers();
+							if (source != null)
+								((WorkspaceUserGroup)source).DeleteMembers();
 						}
 					}
 				}
@@ -611,13 +612,19 @@ namespace Lanvivio.Platform.ObjectImpl
 			get
 			{
 				// Loaded on demand from the same configured assembly and class as the ARC
-				// communicator, but the path is never adjusted for plug-in mode. A null result is
+				// communicator, with the path resolved the same way in plug-in mode. A null result is
 				// retried on the next access.
 				if (this.agreementCommunicator == null)
 				{
 					try
 					{
-						Assembly assemblyObj = Assembly.Load(AssemblyName.GetAssemblyName(BusinessConfiguration.GetConfigurationValue("ArcWorkspaceAssembly")));
+						string assemblyPath = BusinessConfiguration.GetConfigurationValue("ArcWorkspaceAssembly");
+						string LogHelper = System.Configuration.ConfigurationSettings.AppSettings["ApplicationType"];
+						if (!string.IsNullOrEmpty(LogHelper) && string.Compare(LogHelper, "PLUGIN") == 0)
+						{
+							assemblyPath = Lanvivio.Common.Utilities.LongPaths.Path.Combine(CommonUtilities.GetPlugInBasePath(), assemblyPath);
+						}
+						Assembly assemblyObj = Assembly.Load(AssemblyName.GetAssemblyName(assemblyPath));
 						this.agreementCommunicator = (ICommunicator)assemblyObj.CreateInstance(BusinessConfiguration.GetConfigurationValue("ARCCommunicatorClassName"));
 					}
 					catch (Exception ex)
