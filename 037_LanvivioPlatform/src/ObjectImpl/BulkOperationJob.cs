@@ -1590,7 +1590,7 @@ namespace Lanvivio.Platform.ObjectImpl
         {
             // Only the first document of the first entry is used to reach the job's download
             // options. Print jobs that are not download jobs send no tracking event.
-            if (bulkJobEntries != null && bulkJobEntries.Count > 0 && bulkJobEntries[0].Documents != null)
+            if (bulkJobEntries != null && bulkJobEntries.Count > 0 && bulkJobEntries[0].Documents != null && bulkJobEntries[0].Documents.Length > 0)
             {
                 IBulkJobDocumentEntry bulkJobDocument = bulkJobEntries[0].Documents[0];
 
@@ -1861,7 +1861,7 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         if (jobEntries.TotalItemsFailed > 0)
                         {
-                            IBulkJobDocumentEntry[] docEntries = jobEntries.Documents;
+                            IBulkJobDocumentEntry[] docEntries = jobEntries.GetFailedDocumentEntries();
 
                             if (docEntries != null && docEntries.Length != 0)
                             {
