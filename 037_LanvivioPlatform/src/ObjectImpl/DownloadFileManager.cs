@@ -732,7 +732,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // The two folder names come from resources, so the final path changes with the UI
             // language.
             path = Path.Combine(path, ILResources.GetString("DW_PreviousVersions")); //previous versions folder
-            path = Path.Combine(path, documentEntry.Document.getName()); //document name folder
+            path = Path.Combine(path, ReplaceSpecialCharacters(documentEntry.Document.getName(), true)); //document name folder
             path = Path.Combine(path, ILResources.GetString("DW_VersionFolder_Suffix") + documentVersion.VersionNumber.ToString()); //version number
             path = Path.Combine(path, documentName);
 
