@@ -161,7 +161,7 @@ namespace Lanvivio.Platform.ObjectImpl
 		public IWorkspace GetAllWorkspaceByID(String workspaceId)
 		{
 			IWorkspace workspace = null;
-			// The full list is searched only when the workspace list is null or empty. This method
+			// The full list is searched when the workspace list doesn't hold the id. This method
 			// never contacts the server and may return null.
 			if (workspaceList != null && (workspaceList.Length > 0))
 			{
@@ -174,7 +174,7 @@ namespace Lanvivio.Platform.ObjectImpl
 					}
 				}
 			}
-			else if (allWorkspaceList != null && (allWorkspaceList.Length > 0))
+			if (workspace == null && allWorkspaceList != null && (allWorkspaceList.Length > 0))
 			{
 				foreach (IWorkspace objWorkspace in allWorkspaceList)
 				{

@@ -206,7 +206,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         }
                     }
                 }
-                else if (allWorkspaceList != null && allWorkspaceList.Length != 0)
+                if (workspace == null && allWorkspaceList != null && allWorkspaceList.Length != 0)
                 {
                     foreach (Lanvivio.Common.BusinessObject.Interface.IWorkspace ws in allWorkspaceList)
                     {
@@ -445,7 +445,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
                     if (userPreferences.General.StartWithWindows)
                     {
-                        IWshShortcut link = (IWshShortcut)WshShell.CreateShortcut(convertToOldStorage ? startupPath : LinkPathWithName);
+                        IWshShortcut link = (IWshShortcut)WshShell.CreateShortcut(convertToOldStorage ? LinkPathWithNameNoCoverting : LinkPathWithName);
                         link.TargetPath = string.Format(System.Globalization.CultureInfo.CurrentCulture, "{0}\\{1}", userPreferences.General.ClientPath, "ILWSBClient.exe");
                         link.WorkingDirectory = userPreferences.General.ClientPath;
 
@@ -457,7 +457,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             if (LongPaths.File.Exists(oldAutorunName))
                             {
                                 //delete temporary file
-                                LongPaths.File.Delete(startupPath);
+                                LongPaths.File.Delete(LinkPathWithNameNoCoverting);
                             }
                             else
                             {
