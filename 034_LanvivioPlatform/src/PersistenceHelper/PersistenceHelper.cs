@@ -76,122 +76,122 @@ namespace Lanvivio.Platform.PersistenceHelper
 
         public static string persistWorkspaceList(object objPersist, string userName, string folderPath)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.persistWorkspaceList(objPersist, userName, folderPath);
         }
 
         public static object retrieveWorkspaceList(string userName)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.retrieveWorkspaceList(userName);
         }
 
         public static bool IsWorkspaceListPersisted(string userName, string folderPath)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.IsWorkspaceListPersisted(userName, folderPath);
         }
         public static bool SaveWorkspaceLocally()
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.SaveWorkspaceLocally();
         }
        public static void addIntoDictionary(string userName, string key, string value, string persistedFileName)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             persistenceManager.addIntoDictionary(userName, key, value, persistedFileName);
         }
 
         public static bool ClearEntryFromDictionary(string userName, string dirName, string persistedFileName)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.ClearEntryFromDictionary(userName, dirName, persistedFileName);
         }
 
         public static bool removeEntryFromDictionary(string userName, string key, string persistedFileName)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.removeEntryFromDictionary(userName, key, persistedFileName);
         }
 
         public static bool IsEntryInDictionary(string userName, string key, string persistedFileName)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.IsEntryInDictionary(userName, key, persistedFileName);
         }
         public static string GetDictionaryValue(string userName, string key, string persistedFileName)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.GetDictionaryValue(userName, key, persistedFileName);
         }
         public static string GetILClientDefaultPathForUser(string userName)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.GetILClientDefaultPathForUser(userName, string.Empty);
         }
         public static string GetFileSplitDefaultPathForUser(string userName)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.GetFileSplitDefaultPathForUser(userName, string.Empty);
         }
 
         public static void SaveFlagForSavedWorkspaceOrSyncJobs(bool flag, string elementName)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             persistenceManager.SaveFlagForSavedWorkspaceOrSyncJobs(flag, elementName);
         }
 
         public static string persistData(object objPersist, string fileName, string userName, string userDefinePath, bool setDefaultPath, string folderPath)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.persistData(objPersist, fileName, userName, userDefinePath, setDefaultPath, folderPath);
         }
 
         public static string persistWithoutDictionary(object objPersist, string fileName, string userName)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.persistWithoutDictionary(objPersist, fileName, userName);
         }
 
         public static string persistData(object objPersist, string fullFilePath)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.persistData(objPersist, fullFilePath);
         }
 
         public static object retrievePersistedData(string fileName, string userName, string folderPath)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.retrievePersistedData(fileName, userName, folderPath);
         }
 
         public static object retrievePersistedData(string fullFilePath)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.retrievePersistedData(fullFilePath);
         }
 
         public static Lanvivio.Common.Utilities.LongPaths.FileInfo getSavedWorkspaceDetailObject(string userName,
             string workspaceID, string folderPath)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.getSavedWorkspaceDetailObject(userName, workspaceID, folderPath);
         }
 
         public static bool isPersistedDataAvailable(string fileName, string userName, string folderPath)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.isPersistedDataAvailable(fileName, userName, folderPath);
         }
         public static bool DeletePersistedData(string fileName, string userName, string folderPath)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.DeletePersistedData(fileName, userName, folderPath);
         }
 
         public static void PersistDownloadOptions(object objectToPersist, string filePath)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             persistenceManager.PersistDownloadOptions(objectToPersist, filePath);
         }
 
@@ -327,19 +327,19 @@ namespace Lanvivio.Platform.PersistenceHelper
         
         public static object RetrieveDownloadOptions(string filePath)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.RetrieveDownloadOptions(filePath);
         }
         
         public static string GetAppDataPath(string userName, string fileName)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.GetAppDataPath(userName, fileName);
         }
 
         public static FileInfo[] GetFilesInDirectories(string userName, string folderPath)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.GetFilesInDirectories(userName, folderPath);
         }
         
@@ -354,7 +354,7 @@ namespace Lanvivio.Platform.PersistenceHelper
 
         internal static bool IsWorkingSetListPersisted(string userName, string folderPath)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.IsWorkingSetListPersisted(userName, folderPath);
         }
 
@@ -364,29 +364,29 @@ namespace Lanvivio.Platform.PersistenceHelper
 
         internal static bool IsWorkspaceTemplateListPersisted(string userName, string folderPath)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.IsWorkspaceTemplateListPersisted(userName, folderPath);
         }
 
         internal static object RetrieveWorkingSetList(string userName)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.RetrieveWorkingSetList(userName);
         }
 
         internal static string persistWorkingSetList(object workingSets, string userName, string folderPath)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.persistWorkingSetList(workingSets, userName, folderPath);
         }
         internal static string persistWorkspaceTemplateList(object workspaceTemplates, string userName, string folderPath)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.persistWorkspaceTemplateList(workspaceTemplates, userName, folderPath);
         }
         internal static object RetrieveWorkspaceTemplateList(string userName)
         {
-            persistenceManager = GetPersistenceManagerObject();
+            PersistenceManager persistenceManager = GetPersistenceManagerObject();
             return persistenceManager.RetrieveWorkspaceTemplateList(userName);
         }
 		
