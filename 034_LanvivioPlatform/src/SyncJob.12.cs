@@ -139,7 +139,7 @@ namespace Lanvivio.Platform
 				createDoc.ConvertOfficeDocsToPDF = this.convertOfficeDocsToPDF;
 				createDoc.ConvertImagesToPDF = this.convertImagesToPDF;
 				createDoc.GroupsToSendAlert = GroupsToSendAlert;
-				if (Workspace.DocumentAlertWrapper != null)
+				if (Workspace != null && Workspace.DocumentAlertWrapper != null)
 				{
 					createDoc.SendAlertForPermissioning = Workspace.DocumentAlertWrapper.SendAlert;
 					// Subject and note are copied only when they differ from the defaults, so a
@@ -162,7 +162,7 @@ namespace Lanvivio.Platform
 				updateDoc.ConvertOfficeDocsToPDF = this.convertOfficeDocsToPDF;
 				updateDoc.ConvertImagesToPDF = this.convertImagesToPDF;
 				updateDoc.GroupsToSendAlert = GroupsToSendAlert;
-				if (Workspace.DocumentAlertWrapper != null)
+				if (Workspace != null && Workspace.DocumentAlertWrapper != null)
 				{
 					updateDoc.SendAlertForPermissioning = Workspace.DocumentAlertWrapper.SendAlert;
 					if (!Workspace.DocumentAlertWrapper.IsDefaultMessage)
@@ -181,7 +181,7 @@ namespace Lanvivio.Platform
 				updDocPerm.ConvertOfficeDocsToPDF = this.convertOfficeDocsToPDF;
 				updDocPerm.ConvertImagesToPDF = this.convertImagesToPDF;
 				updDocPerm.GroupsToSendAlert = GroupsToSendAlert;
-				if (Workspace.DocumentAlertWrapper != null)
+				if (Workspace != null && Workspace.DocumentAlertWrapper != null)
 				{
 					updDocPerm.SendAlertForPermissioning = Workspace.DocumentAlertWrapper.SendAlert;
 					if (!Workspace.DocumentAlertWrapper.IsDefaultMessage)
@@ -200,7 +200,7 @@ namespace Lanvivio.Platform
 				updFolPerm.ConvertOfficeDocsToPDF = this.convertOfficeDocsToPDF;
 				updFolPerm.ConvertImagesToPDF = this.convertImagesToPDF;
 				updFolPerm.GroupsToSendAlert = GroupsToSendAlert;
-				if (Workspace.DocumentAlertWrapper != null)
+				if (Workspace != null && Workspace.DocumentAlertWrapper != null)
 				{
 					updFolPerm.SendAlertForPermissioning = Workspace.DocumentAlertWrapper.SendAlert;
 					if (!Workspace.DocumentAlertWrapper.IsDefaultMessage)
@@ -219,7 +219,7 @@ namespace Lanvivio.Platform
 				moveFolder.ConvertOfficeDocsToPDF = this.convertOfficeDocsToPDF;
 				moveFolder.ConvertImagesToPDF = this.convertImagesToPDF;
 				moveFolder.GroupsToSendAlert = GroupsToSendAlert;
-				if (Workspace.DocumentAlertWrapper != null)
+				if (Workspace != null && Workspace.DocumentAlertWrapper != null)
 				{
 					moveFolder.SendAlertForPermissioning = Workspace.DocumentAlertWrapper.SendAlert;
 					if (!Workspace.DocumentAlertWrapper.IsDefaultMessage)
@@ -238,7 +238,7 @@ namespace Lanvivio.Platform
 				moveDoc.ConvertOfficeDocsToPDF = this.convertOfficeDocsToPDF;
 				moveDoc.ConvertImagesToPDF = this.convertImagesToPDF;
 				moveDoc.GroupsToSendAlert = GroupsToSendAlert;
-				if (Workspace.DocumentAlertWrapper != null)
+				if (Workspace != null && Workspace.DocumentAlertWrapper != null)
 				{
 					moveDoc.SendAlertForPermissioning = Workspace.DocumentAlertWrapper.SendAlert;
 					if (!Workspace.DocumentAlertWrapper.IsDefaultMessage)
@@ -265,7 +265,7 @@ namespace Lanvivio.Platform
 						createFolder.ConvertOfficeDocsToPDF = this.convertOfficeDocsToPDF;
 						createFolder.ConvertImagesToPDF = this.convertImagesToPDF;
 						createFolder.GroupsToSendAlert = GroupsToSendAlert;
-						if (Workspace.DocumentAlertWrapper != null)
+						if (Workspace != null && Workspace.DocumentAlertWrapper != null)
 						{
 							createFolder.SendAlertForPermissioning = Workspace.DocumentAlertWrapper.SendAlert;
 							// Unlike the document commands, folder commands take the message and
@@ -288,7 +288,7 @@ namespace Lanvivio.Platform
 						updateFolder.ConvertOfficeDocsToPDF = this.convertOfficeDocsToPDF;
 						updateFolder.ConvertImagesToPDF = this.convertImagesToPDF;
 						updateFolder.GroupsToSendAlert = GroupsToSendAlert;
-						if (Workspace.DocumentAlertWrapper != null)
+						if (Workspace != null && Workspace.DocumentAlertWrapper != null)
 						{
 							updateFolder.SendAlertForPermissioning = Workspace.DocumentAlertWrapper.SendAlert;
 							updateFolder.CustomAlertNote = Workspace.DocumentAlertWrapper.AlertMessage;

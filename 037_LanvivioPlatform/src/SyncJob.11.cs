@@ -48,8 +48,9 @@ namespace Lanvivio.Platform
                 // Validation may fill the subject or message error codes that the next check
                 // reads, so it must run first.
                 AlertHelper.ValidateAlertSettings(this.Workspace);
-                if (!string.IsNullOrEmpty(this.Workspace.DocumentAlertWrapper.SubjectErrorCode) ||
-                    !string.IsNullOrEmpty(this.Workspace.DocumentAlertWrapper.MessageErrorCode))
+                if (this.Workspace.DocumentAlertWrapper != null &&
+                    (!string.IsNullOrEmpty(this.Workspace.DocumentAlertWrapper.SubjectErrorCode) ||
+                    !string.IsNullOrEmpty(this.Workspace.DocumentAlertWrapper.MessageErrorCode)))
                 {
                     // An alert error leaves every command with its previous settings; the job is
                     // only marked dirty.
@@ -69,7 +70,7 @@ namespace Lanvivio.Platform
                 dc.GroupsToSendAlert = this.GroupsToSendAlert;
                 // With no alert wrapper, the command keeps whatever alert flags, note and subject
                 // it already had.
-                if (Workspace.DocumentAlertWrapper != null)
+                if (Workspace != null && Workspace.DocumentAlertWrapper != null)
                 {
                     dc.SendAlertForPermissioning = Workspace.DocumentAlertWrapper.SendAlert;
                     // A custom note or subject is only copied when the user changed it. A default
@@ -96,7 +97,7 @@ namespace Lanvivio.Platform
                 dc.ConvertOfficeDocsToPDF = this.convertOfficeDocsToPDF;
                 dc.ConvertImagesToPDF = this.convertImagesToPDF;
                 dc.GroupsToSendAlert = this.GroupsToSendAlert;
-                if (Workspace.DocumentAlertWrapper != null)
+                if (Workspace != null && Workspace.DocumentAlertWrapper != null)
                 {
                     dc.SendAlertForPermissioning = Workspace.DocumentAlertWrapper.SendAlert;
                     if (!Workspace.DocumentAlertWrapper.IsDefaultMessage)
@@ -121,7 +122,7 @@ namespace Lanvivio.Platform
                 dc.ConvertOfficeDocsToPDF = this.convertOfficeDocsToPDF;
                 dc.ConvertImagesToPDF = this.convertImagesToPDF;
                 dc.GroupsToSendAlert = this.GroupsToSendAlert;
-                if (Workspace.DocumentAlertWrapper != null)
+                if (Workspace != null && Workspace.DocumentAlertWrapper != null)
                 {
                     dc.SendAlertForPermissioning = Workspace.DocumentAlertWrapper.SendAlert;
                     if (!Workspace.DocumentAlertWrapper.IsDefaultMessage)
@@ -146,7 +147,7 @@ namespace Lanvivio.Platform
                 dc.ConvertOfficeDocsToPDF = this.convertOfficeDocsToPDF;
                 dc.ConvertImagesToPDF = this.convertImagesToPDF;
                 dc.GroupsToSendAlert = this.GroupsToSendAlert;
-                if (Workspace.DocumentAlertWrapper != null)
+                if (Workspace != null && Workspace.DocumentAlertWrapper != null)
                 {
                     dc.SendAlertForPermissioning = Workspace.DocumentAlertWrapper.SendAlert;
                     if (!Workspace.DocumentAlertWrapper.IsDefaultMessage)
@@ -171,7 +172,7 @@ namespace Lanvivio.Platform
                 dc.ConvertOfficeDocsToPDF = this.convertOfficeDocsToPDF;
                 dc.ConvertImagesToPDF = this.convertImagesToPDF;
                 dc.GroupsToSendAlert = this.GroupsToSendAlert;
-                if (Workspace.DocumentAlertWrapper != null)
+                if (Workspace != null && Workspace.DocumentAlertWrapper != null)
                 {
                     dc.SendAlertForPermissioning = Workspace.DocumentAlertWrapper.SendAlert;
                     if (!Workspace.DocumentAlertWrapper.IsDefaultMessage)
@@ -196,7 +197,7 @@ namespace Lanvivio.Platform
                 dc.ConvertOfficeDocsToPDF = this.convertOfficeDocsToPDF;
                 dc.ConvertImagesToPDF = this.convertImagesToPDF;
                 dc.GroupsToSendAlert = this.GroupsToSendAlert;
-                if (Workspace.DocumentAlertWrapper != null)
+                if (Workspace != null && Workspace.DocumentAlertWrapper != null)
                 {
                     dc.SendAlertForPermissioning = Workspace.DocumentAlertWrapper.SendAlert;
                     if (!Workspace.DocumentAlertWrapper.IsDefaultMessage)
@@ -228,7 +229,7 @@ namespace Lanvivio.Platform
                         dc.ConvertOfficeDocsToPDF = this.convertOfficeDocsToPDF;
                         dc.ConvertImagesToPDF = this.convertImagesToPDF;
                         dc.GroupsToSendAlert = this.GroupsToSendAlert;
-                        if (Workspace.DocumentAlertWrapper != null)
+                        if (Workspace != null && Workspace.DocumentAlertWrapper != null)
                         {
                             dc.SendAlertForPermissioning = Workspace.DocumentAlertWrapper.SendAlert;
                             // Unlike the document commands, folder commands take the note and
@@ -250,7 +251,7 @@ namespace Lanvivio.Platform
                         dc.ConvertOfficeDocsToPDF = this.convertOfficeDocsToPDF;
                         dc.ConvertImagesToPDF = this.convertImagesToPDF;
                         dc.GroupsToSendAlert = this.GroupsToSendAlert;
-                        if (Workspace.DocumentAlertWrapper != null)
+                        if (Workspace != null && Workspace.DocumentAlertWrapper != null)
                         {
                             dc.SendAlertForPermissioning = Workspace.DocumentAlertWrapper.SendAlert;
                             dc.CustomAlertNote = Workspace.DocumentAlertWrapper.AlertMessage;
