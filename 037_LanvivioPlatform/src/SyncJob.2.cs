@@ -77,7 +77,7 @@ namespace Lanvivio.Platform
 			try
 			{
 				ICommunicator agreementCommunicator = Workspace.getCommunicator();
-                if (Workspace.ILArcEnabled)
+                if (Workspace.ILArcEnabled && agreementCommunicator != null)
                 {
                     agreementCommunicator.ClientType = ClientType;
                 }
