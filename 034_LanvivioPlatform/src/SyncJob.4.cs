@@ -735,6 +735,24 @@ namespace Lanvivio.Platform {
                     }
 
                     if (!hasAnyCommandErroredOut) {
+                        foreach (SyncCreateInvestorContactCommand command in createInvestorContactCommands) {
+                            if (command.hasStatus(SyncCommandStatus.ERROR)) {
+                                hasAnyCommandErroredOut = true;
+                                break;
+                            }
+                        }
+                    }
+
+                    if (!hasAnyCommandErroredOut) {
+                        foreach (SyncDeleteInvestorContactCommand command in deleteInvestorContactCommands) {
+                            if (command.hasStatus(SyncCommandStatus.ERROR)) {
+                                hasAnyCommandErroredOut = true;
+                                break;
+                            }
+                        }
+                    }
+
+                    if (!hasAnyCommandErroredOut) {
                         foreach (SyncCreateCommentaryCommand command in createCommentaryCommands) {
                             if (command.hasStatus(SyncCommandStatus.ERROR)) {
                                 hasAnyCommandErroredOut = true;

@@ -1024,6 +1024,28 @@ namespace Lanvivio.Platform
 
                     if (!hasAnyCommandErroredOut)
                     {
+                        foreach (SyncCreateInvestorContactCommand command in createInvestorContactCommands)
+                        {
+                            if (command.hasStatus(SyncCommandStatus.Error))
+                            {
+                                hasAnyCommandErroredOut = true;
+                                break;
+                            }
+                        }
+                    }
+                    if (!hasAnyCommandErroredOut)
+                    {
+                        foreach (SyncDeleteInvestorContactCommand command in deleteInvestorContactCommands)
+                        {
+                            if (command.hasStatus(SyncCommandStatus.Error))
+                            {
+                                hasAnyCommandErroredOut = true;
+                                break;
+                            }
+                        }
+                    }
+                    if (!hasAnyCommandErroredOut)
+                    {
                         foreach (SyncCreateCommentaryCommand command in createCommentaryCommands)
                         {
                             if (command.hasStatus(SyncCommandStatus.Error))
