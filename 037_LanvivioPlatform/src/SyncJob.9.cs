@@ -60,8 +60,7 @@ namespace Lanvivio.Platform
                     // folder.
                     prfilename = PersistenceHelper.PersistenceHelper.GetAppDataPath(context.User.Name, CommonUtilities.RemoveInvalidCharactersFromWorkspaceName(WorkspaceName) + " " + ILResources.GetString("SyncRpt_UpdateLog") + " - " + DateTime.SpecifyKind(DateTime.Now, DateTimeKind.Local).ToString().Replace("/", ".").Replace(":", ".") + ".xls");
                 }
-                // The returned path replaces prfilename, so it is the one written, converted and
-                // returned.
+                // The returned path replaces prfilename, so it is the one written and converted.
                 prfilename = CommonUtilities.VerifyFilePathForMSProducts(prfilename, CommonUtilities.RemoveInvalidCharactersFromWorkspaceName(WorkspaceName));
                 // new UTF32Encoding() is little-endian and writes a byte order mark. The mark lets
                 // a reader of the file detect the encoding.
@@ -497,6 +496,7 @@ namespace Lanvivio.Platform
                         // deleting old tsv file because we have created the file with extension .xlsx
                         LongPaths.File.Delete(prfilename);
                     }
+                    prfilename = NewPath;
                 }
             }
             catch (Exception err)
@@ -504,8 +504,8 @@ namespace Lanvivio.Platform
                 ILCLogging.HandleLogging("Exception raised in Syncjob.generateindexreportLogfile with exception - " + err.Message, LogMessageType.Error, LogMessagePriority.High);
                 ILCException.HandleException(err);
             }
-            // This returns the path the tab-separated text was written to, in every case that
-            // reaches here. That holds whether the conversion ran, was skipped or failed.
+            // This returns the workbook path when the conversion succeeded, and otherwise the
+            // path the tab-separated text was written to.
             return prfilename;
         }
     }
