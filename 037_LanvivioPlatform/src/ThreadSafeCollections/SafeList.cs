@@ -134,8 +134,14 @@ namespace Lanvivio.Platform.ThreadSafeCollections
         public void Insert(int index, T item)
         {
             this.rwLock.AcquireWriterLock(this.timeout);
-            this.itemList.Insert(index, item);
-            this.rwLock.ReleaseWriterLock();
+            try
+            {
+                this.itemList.Insert(index, item);
+            }
+            finally
+            {
+                this.rwLock.ReleaseWriterLock();
+            }
 
             // The event is signalled after the writer lock is released, so a woken reader can take
             // the reader lock at once.
@@ -150,8 +156,14 @@ namespace Lanvivio.Platform.ThreadSafeCollections
         public void RemoveAt(int index)
         {
             this.rwLock.AcquireWriterLock(this.timeout);
-            this.itemList.RemoveAt(index);
-            this.rwLock.ReleaseWriterLock();
+            try
+            {
+                this.itemList.RemoveAt(index);
+            }
+            finally
+            {
+                this.rwLock.ReleaseWriterLock();
+            }
 
             this.removeItemEvent.Set();
         }
@@ -168,16 +180,29 @@ namespace Lanvivio.Platform.ThreadSafeCollections
             get
             {
                 this.rwLock.AcquireReaderLock(this.timeout);
-                T item = this.itemList[index];
-                this.rwLock.ReleaseReaderLock();
+                T item;
+                try
+                {
+                    item = this.itemList[index];
+                }
+                finally
+                {
+                    this.rwLock.ReleaseReaderLock();
+                }
 
                 return item;
             }
             set
             {
                 this.rwLock.AcquireWriterLock(this.timeout);
-                this.itemList[index] = value;
-                this.rwLock.ReleaseWriterLock();
+                try
+                {
+                    this.itemList[index] = value;
+                }
+                finally
+                {
+                    this.rwLock.ReleaseWriterLock();
+                }
 
                 this.updateItemEvent.Set();
             }
@@ -236,8 +261,14 @@ namespace Lanvivio.Platform.ThreadSafeCollections
         public void CopyTo(T[] array, int arrayIndex)
         {
             this.rwLock.AcquireWriterLock(this.timeout);
-            this.itemList.CopyTo(array, arrayIndex);
-            this.rwLock.ReleaseWriterLock();
+            try
+            {
+                this.itemList.CopyTo(array, arrayIndex);
+            }
+            finally
+            {
+                this.rwLock.ReleaseWriterLock();
+            }
 
             this.newItemEvent.Set();
         }
@@ -287,11 +318,10 @@ namespace Lanvivio.Platform.ThreadSafeCollections
         /// <returns></returns>
         public IEnumerator<T> GetEnumerator()
         {
-            // The reader lock covers only creating the enumerator. Iteration runs without it, and
-            // List<T>'s enumerator throws InvalidOperationException if the list changes meanwhile,
-            // so callers must not modify it while enumerating.
+            // The enumerator walks a copy taken under the reader lock, so later changes to the
+            // list do not disturb an iteration in progress.
             this.rwLock.AcquireReaderLock(this.timeout);
-            IEnumerator<T> enumerator = (IEnumerator<T>)this.itemList.GetEnumerator();
+            IEnumerator<T> enumerator = (IEnumerator<T>)new List<T>(this.itemList).GetEnumerator();
             this.rwLock.ReleaseReaderLock();
 
             return enumerator;
@@ -306,7 +336,7 @@ namespace Lanvivio.Platform.ThreadSafeCollections
         IEnumerator IEnumerable.GetEnumerator()
         {
             this.rwLock.AcquireReaderLock(this.timeout);
-            IEnumerator enumerator = (IEnumerator)this.itemList.GetEnumerator();
+            IEnumerator enumerator = (IEnumerator)new List<T>(this.itemList).GetEnumerator();
             this.rwLock.ReleaseReaderLock();
 
             return enumerator;
