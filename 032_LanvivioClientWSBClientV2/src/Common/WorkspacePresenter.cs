@@ -2099,7 +2099,7 @@ namespace Lanvivio.Client.WSBClientV2.Common
             // one file and no folders onto a publication folder. For example, two files dropped
             // into a publication still reach the prompt because Count != 1. A single file dropped
             // into a publication skips straight to creation.
-            if (((!(parentItem is IFolder) || !((parentItem as IFolder).DisplayType == TypeCollection.PUBLICATION_TYPE)) && fileSystemContent.Count != 1) || !CheckForFileObject(fileSystemContent) || CheckForFolderObject(fileSystemContent))
+            if (((!(parentItem is IFolder) || !((parentItem as IFolder).DisplayType == TypeCollection.PUBLICATION_TYPE)) || fileSystemContent.Count != 1) || !CheckForFileObject(fileSystemContent) || CheckForFolderObject(fileSystemContent))
             {
                 // Option prompts are shown only for workspaces that are not ArcEnabled. Arc
                 // workspaces go straight to CreateContentFromDeskTop.
