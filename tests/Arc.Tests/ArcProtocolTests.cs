@@ -3,14 +3,21 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Web;
+using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
+using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities.Exceptions;
+using Lanvivio.Platform;
 using Lanvivio.Platform.Arc.CommunicationManager;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
+using Lanvivio.Platform.Arc.ObjectImpl;
+using Lanvivio.Platform.ObjectImpl;
+using Lanvivio.Platform.SyncManager;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -32,6 +39,9 @@ namespace Arc.Tests
         private string receivedPath;
         private string receivedQuery;
         private string receivedBody;
+        private Func<string, string> replyFor;
+        private string statusReply;
+        private string file;
 
         public ArcProtocolTests()
         {
@@ -51,6 +61,10 @@ namespace Arc.Tests
         public void Dispose()
         {
             listener.Close();
+            if (file != null)
+            {
+                File.Delete(file);
+            }
             Environment.CurrentDirectory = previousFolder;
         }
 
@@ -156,6 +170,102 @@ namespace Arc.Tests
             }
         }
 
+        [Fact]
+        public void LoadingTheDocumentsOfAWorkspaceAgainKeepsTheDocumentsItAlreadyHolds()
+        {
+            replyXml = "<documentListResponse><status><code>200</code><message>OK</message></status>"
+                + "<document><id>501</id><name>Budget Summary.pdf</name><mimeType>application/pdf</mimeType><parentId>300</parentId><fileSize>120</fileSize></document>"
+                + "<document><id>502</id><name>Audit Letter.pdf</name><mimeType>application/pdf</mimeType><parentId>300</parentId><fileSize>80</fileSize></document>"
+                + "</documentListResponse>";
+            ArcWorkspace workspace = new ArcWorkspace();
+            workspace.ILuri = "urn:Lanvivio:WORKSPACE.42";
+            workspace.WorkspaceSettings = new WorkspaceSettings();
+            ARCCommunicator communicator = new ARCCommunicator();
+
+            communicator.downloadDocumentsWithNotes(workspace);
+            IBusinessObject budget = workspace.ServerObjectList["501"];
+            ServerReport second = communicator.downloadDocumentsWithNotes(workspace);
+
+            Assert.Equal("200", second.Code);
+            Assert.Equal(2, workspace.ServerObjectList.Count);
+            Assert.Same(budget, workspace.ServerObjectList["501"]);
+        }
+
+        [Fact]
+        public void ChunkedUploadWhoseAssemblyCheckFailsEndsAsAnError()
+        {
+            statusReply = "<xmlResponse><status><code>400</code><errorId>E1</errorId><message>Assembly failed</message><subcode>3-1</subcode></status>"
+                + "<errors><error><code>400</code><message>Assembly failed</message><subCode>3-1</subCode></error></errors></xmlResponse>";
+            replyFor = ChunkedUploadReply;
+            file = Path.Combine(Path.GetTempPath(), "Plan " + Guid.NewGuid().ToString("N") + ".pdf");
+            File.WriteAllText(file, "%PDF-1.4 plan");
+            SyncCreateDocumentCommand command = Command();
+
+            Assert.True(Upload(command), "the upload was still waiting for the assembled file");
+            Assert.True(command.hasStatus(SyncCommandStatus.Error));
+            Assert.Equal("Assembly failed", command.ErrorReason);
+            Assert.Equal(100, command.Progress);
+        }
+
+        private SyncCreateDocumentCommand Command()
+        {
+            ArcWorkspace workspace = new ArcWorkspace();
+            workspace.ILuri = "workspace.5";
+            MnADocument document = new MnADocument(workspace);
+            document.Name = Path.GetFileName(file);
+            document.Extension = ".pdf";
+            document.ParentID = "7";
+            document.setMimeType("application/pdf");
+            document.setDisplayType("PDF");
+            document.SysFilePath = file;
+            document.setSize(new FileInfo(file).Length);
+            SyncCreateDocumentCommand command = new SyncCreateDocumentCommand();
+            command.Document = document;
+            return command;
+        }
+
+        /// <summary>
+        /// Runs the upload worker on its own thread and reports whether it ended within half a
+        /// minute; the worker checks the assembly again only after 30 seconds.
+        /// </summary>
+        private bool Upload(SyncCreateDocumentCommand command)
+        {
+            new ARCCommunicator();
+            User user = new User();
+            user.setName("ann@example.com");
+            Type createDocument = typeof(ARCCommunicator).GetNestedType("CreateDocument", BindingFlags.NonPublic);
+            Type callParam = typeof(ARCCommunicator).GetNestedType("CreateDocCallParam", BindingFlags.NonPublic);
+            object param = Activator.CreateInstance(callParam, true);
+            callParam.GetField("syncCreateDoc").SetValue(param, command);
+            object call = Activator.CreateInstance(createDocument, new object[] { new Context(new Session(), user, null) });
+            Thread worker = new Thread(() => createDocument.GetMethod("UploadChunkedDocCall").Invoke(call, new object[] { param })) { IsBackground = true };
+            worker.Start();
+            return worker.Join(TimeSpan.FromSeconds(30));
+        }
+
+        /// <summary>
+        /// The reply to each step of a chunked upload, by the request's path.
+        /// </summary>
+        private string ChunkedUploadReply(string path)
+        {
+            if (path.EndsWith("/document/chunkedFile"))
+            {
+                return "<createFileChunkingResponse><status><code>200</code><message>OK</message></status><chunkedFileId>CF1</chunkedFileId></createFileChunkingResponse>";
+            }
+            else if (path.EndsWith("/document/file/status"))
+            {
+                return statusReply;
+            }
+            else if (path.EndsWith("/document/file"))
+            {
+                return "<fileCreateResponse><status><code>200</code><message>OK</message></status></fileCreateResponse>";
+            }
+            else
+            {
+                return "<xmlResponse><status><code>200</code><message>OK</message></status></xmlResponse>";
+            }
+        }
+
         private void Serve()
         {
             while (listener.IsListening)
@@ -177,7 +287,7 @@ namespace Arc.Tests
                 {
                     receivedBody = reader.ReadToEnd();
                 }
-                byte[] reply = Encoding.UTF8.GetBytes(replyXml);
+                byte[] reply = Encoding.UTF8.GetBytes(replyFor != null ? replyFor(receivedPath) : replyXml);
                 context.Response.StatusCode = 200;
                 context.Response.ContentType = "text/xml; charset=utf-8";
                 context.Response.ContentLength64 = reply.Length;
@@ -210,6 +320,18 @@ namespace Arc.Tests
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             return port;
+        }
+
+        private class Session : ISession
+        {
+            public string getGlobalSessionID() { return string.Empty; }
+            public string getSessionID() { return string.Empty; }
+            public string getCsfToken() { return string.Empty; }
+            public UserAuthenticationFlag getUserAuthenticationFlag() { return default(UserAuthenticationFlag); }
+            public string getIAMToken() { return string.Empty; }
+            public string getConnectSid() { return string.Empty; }
+            public string getIAMAccessToken() { return string.Empty; }
+            public string getIAMRefreshToken() { return string.Empty; }
         }
     }
 }
