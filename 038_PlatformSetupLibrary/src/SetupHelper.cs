@@ -57,8 +57,8 @@ namespace PlatformSetupLibrary
         {
             get
             {
-                // Setup runs on the first read. If it fails before the session manager is
-                // assigned, this can return null, and the next read runs the whole setup again.
+                // Setup runs on the first read. If it fails, this returns null, and the next read
+                // runs the whole setup again.
                 if (sessionManager == null)
                 {
                     SetupPlatform();
@@ -88,18 +88,20 @@ namespace PlatformSetupLibrary
                 PDFLib.InitPDFLib();
 
                 
-                // The session manager is assigned before the communicators are connected. If a
-                // later step throws, it stays set, so setup is not retried.
-                sessionManager = new Lanvivio.Platform.SessionManager(typeof(ARCCommunicator));
+                // The session manager is assigned only after the communicators are connected. If a
+                // step throws, it stays unset, so setup is retried.
+                var newSessionManager = new Lanvivio.Platform.SessionManager(typeof(ARCCommunicator));
                 // Login and sync each get their own communicator instance.
                 Lanvivio.Platform.SynchronizationManager.Instance.setLoginCommunicator(new ARCCommunicator());
                 Lanvivio.Platform.SynchronizationManager.Instance.SetArcCommunicator(new ARCCommunicator());
+                sessionManager = newSessionManager;
                 
                 
             }
             catch (Exception ex)
             {
-                // Exceptions are passed to the handler here instead of to the caller.
+                // Exceptions are passed to the handler here instead of to the caller, which then
+                // reads a null session manager.
                 ILCException.HandleException(ex);
             }
         }
