@@ -460,19 +460,31 @@ namespace ExcelOperations
         public static string GetExcelFieldName(string filePath, string selectedSheet, string columnIdentifier)
         {
             ExcelApp.Application oXL = new ExcelApp.ApplicationClass();
-            ExcelApp.Workbook oWB = oXL.Workbooks.Open(filePath, 0, true, 5, string.Empty, string.Empty, true, ExcelApp.XlPlatform.xlWindows, "\t", false, false, 0, true, false, false);
-            // The sheet name arrives in OLE DB form, so the '$' is stripped to get the workbook's
-            // sheet name.
-            ExcelApp.Worksheet oSheet = (ExcelApp.Worksheet)oWB.Worksheets[selectedSheet.Replace("$", "")];
-            ExcelApp.Range rr = oSheet.Range[columnIdentifier + "1", columnIdentifier + "65536"];
-            // Returns the 1-based column number of the column letters as text, for example "C"
-            // gives "3".
-            string strExcelColumn = rr.Column.ToString();
+            string strExcelColumn;
+            try
+            {
+                ExcelApp.Workbook oWB = oXL.Workbooks.Open(filePath, 0, true, 5, string.Empty, string.Empty, true, ExcelApp.XlPlatform.xlWindows, "\t", false, false, 0, true, false, false);
+                // The sheet name arrives in OLE DB form, so the '$' is stripped to get the workbook's
+                // sheet name.
+                ExcelApp.Worksheet oSheet = (ExcelApp.Worksheet)oWB.Worksheets[selectedSheet.Replace("$", "")];
+                ExcelApp.Range rr = oSheet.Range[columnIdentifier + "1", columnIdentifier + "65536"];
+                // Returns the 1-based column number of the column letters as text, for example "C"
+                // gives "3".
+                strExcelColumn = rr.Column.ToString();
+            }
+            finally
+            {
+                int excelHwnd = oXL.Hwnd;
+                oXL.Workbooks.Close();
+                oXL.Quit();
 
-            oXL.Workbooks.Close();
-            oXL.Quit();
+                oXL = null;
 
-            oXL = null;
+                if (excelHwnd > 0)
+                {
+                    KillProcess(excelHwnd);
+                }
+            }
 
             return strExcelColumn;
         }
