@@ -531,7 +531,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
                         {
                             if (commands != null && commands.Count() > 0)
                             {
-                                if (commands.Where(command => (SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.Cancel).FirstOrDefault() != null)
+                                if (commands.Where(command => (SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.Cancel).FirstOrDefault() == null)
                                 {
                                     if (commands.Where(command => (SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.InProgress 
                                         || (SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.Pending 

@@ -573,7 +573,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
                                 if (syncCmds != null && syncCmds.Count() > 0)
                                 {
                                     // if there are any errored out with the statuses Initialized, Queued, InProgess and RetryInPorgress, then set the sync job to Cancelled even if we see "Completed" in the UI.
-                                    if (syncCmds.Where((command) => (SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.Failed).FirstOrDefault() != null)
+                                    if (syncCmds.Where((command) => (SyncCommandStatus)command.DisplayStatus == SyncCommandStatus.Failed).FirstOrDefault() == null)
                                     {
                                         // This check reads DisplayStatus after the loop above has
                                         // called setStatus on the same commands.
