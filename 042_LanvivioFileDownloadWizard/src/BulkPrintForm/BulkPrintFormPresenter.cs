@@ -408,6 +408,10 @@ namespace Lanvivio.FileDownloadWizard.BulkPrintForm
                                 proceedOpen = true;
                                 entry.Parent.Parent.ViewIRMDocumentsAsPDF = true;
                             }
+                            else
+                            {
+                                proceedOpen = false;
+                            }
                         }
 
                         // Null settings count as plugin-free protection being off.
