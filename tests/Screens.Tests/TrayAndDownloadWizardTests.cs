@@ -290,6 +290,47 @@ namespace Screens.Tests
                 watcher.Dispose();
             }
         }
+
+        /// <summary>
+        /// Stop on the progress window asks first; answered No, the window stays open over the
+        /// job it shows.
+        /// </summary>
+        [Fact]
+        public void StopAnsweredNoKeepsTheProgressWindowOpen()
+        {
+            PrintProgressForm form = new PrintProgressForm();
+            Button stop = Find<Button>(form, "btnStop");
+            MessageWatcher watcher = new MessageWatcher(DialogResult.No);
+            System.Windows.Forms.Timer driver = new System.Windows.Forms.Timer { Interval = 200 };
+            int ticks = 0;
+            bool openAfterNo = false;
+            driver.Tick += (sender, e) =>
+            {
+                if (++ticks == 2)
+                {
+                    form.BeginInvoke((Action)(() => stop.PerformClick()));
+                }
+                else if (ticks == 15)
+                {
+                    openAfterNo = form.Visible;
+                    form.BeginInvoke((Action)(() => form.Close()));
+                }
+            };
+            driver.Start();
+            try
+            {
+                form.ShowForm(null, true);
+            }
+            finally
+            {
+                driver.Stop();
+                driver.Dispose();
+                watcher.Dispose();
+                form.Dispose();
+            }
+            Assert.Single(watcher.Messages);
+            Assert.True(openAfterNo);
+        }
     }
 
     /// <summary>

@@ -77,7 +77,7 @@ namespace Lanvivio.FileDownloadWizard.BulkPrintForm
 			// 
 			// btnStop
 			// 
-			this.btnStop.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.btnStop.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btnStop.Location = new System.Drawing.Point(304, 191);
 			this.btnStop.Name = "btnStop";
 			this.btnStop.Size = new System.Drawing.Size(75, 23);
