@@ -205,11 +205,11 @@ namespace Lanvivio.FileDownloadWizard.Common
         }
 
         /// <summary>
-        /// Adds the node without checking whether it is already in the list.
+        /// Adds the node unless it is already in the list.
         /// </summary>
         private void SelectNodeOnly(TreeNode node)
         {
-            m_SelNodes.Add(node);
+            if (!m_SelNodes.Contains(node)) m_SelNodes.Add(node);
             node.BackColor = SystemColors.Highlight;
             node.ForeColor = SystemColors.HighlightText;
         }
