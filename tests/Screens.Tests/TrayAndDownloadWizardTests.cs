@@ -331,6 +331,24 @@ namespace Screens.Tests
             Assert.Single(watcher.Messages);
             Assert.True(openAfterNo);
         }
+
+        /// <summary>
+        /// Sorted by the index column, an index goes before the indexes under it, and equal
+        /// indexes tie.
+        /// </summary>
+        [Fact]
+        public void TheIndexColumnSortsAnIndexBeforeTheIndexesUnderIt()
+        {
+            using (var list = new Lanvivio.FileDownloadWizard.Common.DownloadTargetList())
+            {
+                System.Collections.IComparer sorter = list.ListViewItemSorter;
+                sorter.GetType().GetProperty("Column").SetValue(sorter, 4);
+                Func<string, ListViewItem> row = index => new ListViewItem(new[] { "", "", "", "", index, "" });
+                Assert.True(sorter.Compare(row("1.2"), row("1.2.1")) < 0);
+                Assert.True(sorter.Compare(row("1.2.1"), row("1.2")) > 0);
+                Assert.Equal(0, sorter.Compare(row("1.2"), row("1.2")));
+            }
+        }
     }
 
     /// <summary>

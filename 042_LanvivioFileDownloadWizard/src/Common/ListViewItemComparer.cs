@@ -151,8 +151,8 @@ namespace Lanvivio.FileDownloadWizard.Common
                         result = xnum.CompareTo(ynum);
                         if (result != 0) break;
 
-                        if (k == arrY.Length - 1)
-                            return -1;
+                        if (k == arrX.Length - 1 || k == arrY.Length - 1)
+                            return arrX.Length.CompareTo(arrY.Length);
                     }
 
                 }
