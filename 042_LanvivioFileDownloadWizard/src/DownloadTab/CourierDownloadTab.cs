@@ -599,7 +599,7 @@ namespace Lanvivio.FileDownloadWizard.DownloadTab
 
         private void listWorkspaces_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (SelectWorkspace != null)
+            if (SelectWorkspace != null && listWorkspaces.SelectedItems.Count > 0)
             {
                 ListViewItem li = listWorkspaces.SelectedItems[0];
                 List<IBusinessObject> jobList = new List<IBusinessObject>();
