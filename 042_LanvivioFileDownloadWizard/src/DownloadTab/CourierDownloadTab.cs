@@ -236,8 +236,8 @@ namespace Lanvivio.FileDownloadWizard.DownloadTab
 
                 listWorkspaces.Items.Add(li);
             }
-            // When there are rows, the first row is always selected afterwards.
-            if (listWorkspaces.Items.Count > 0)
+            // When there are rows and none was restored, the first row is selected.
+            if (listWorkspaces.Items.Count > 0 && listWorkspaces.SelectedItems.Count == 0)
             {
                 listWorkspaces.Items[0].Selected = true;
             }

@@ -213,7 +213,7 @@ namespace Lanvivio.FileDownloadWizard.DownloadTab
                 listWorkspaces.Items.Add(lvi);
             }
 
-            if (listWorkspaces.Items.Count > 0)
+            if (listWorkspaces.Items.Count > 0 && listWorkspaces.SelectedItems.Count == 0)
             {
                 listWorkspaces.Items[0].Selected = true;
             }
