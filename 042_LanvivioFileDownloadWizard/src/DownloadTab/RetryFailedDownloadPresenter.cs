@@ -48,7 +48,7 @@ namespace Lanvivio.FileDownloadWizard.DownloadTab
             
         private void OnRetryDownload(object sender, StatusEventArgs e)
         {
-            if (IsJobComplete())
+            if (m_curJob == null || IsJobComplete())
                 return;
 
             m_jobStarted = true;
