@@ -585,7 +585,10 @@ namespace Lanvivio.FileDownloadWizard.MainWizard
         {
             // Analytics are recorded before the folder check, so a click is tracked even when no
             // logs can be sent.
-            AbstractController.m_instance.User.TrackAnalytics(AnalyticsEventType_DALVIRIA.HelpClickedEvent, new Dictionary<string, object>() { { "Action", "Help" }, { "Feature", "Send Error Log" } });
+            if (AbstractController.m_instance != null)
+            {
+                AbstractController.m_instance.User.TrackAnalytics(AnalyticsEventType_DALVIRIA.HelpClickedEvent, new Dictionary<string, object>() { { "Action", "Help" }, { "Feature", "Send Error Log" } });
+            }
 
             string LogFilesFolder = CommonUtilities.GetPlatformLogFilesFolder();
 
