@@ -216,7 +216,7 @@ namespace Lanvivio.FileDownloadWizard.MainWizard
                                 if (CommonData.Instance().IsCanceledDeliveryMethod)
                                 {
                                     ex.Retry = false;
-                                    CommonData.Instance().IsAuthenticationFailed = false;
+                                    CommonData.Instance().IsCanceledDeliveryMethod = false;
                                 }
                             }
                         }
