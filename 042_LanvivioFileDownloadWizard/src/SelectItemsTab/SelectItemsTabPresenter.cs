@@ -292,7 +292,8 @@ namespace Lanvivio.FileDownloadWizard.SelectItemsTab
                     // Queues again only if the batch or workspace in the parameters differs from
                     // what was last queued, so returning to this page does not add the same
                     // resource twice.
-                    if((ConnectionParameters.BatchId != this.m_selResourceID) || (ConnectionParameters.WorkspaceId != this.m_selWorkspace.WorkSpaceID))
+                    string requestedKey = string.IsNullOrEmpty(ConnectionParameters.BatchId) ? ConnectionParameters.ResourceId : ConnectionParameters.BatchId;
+                    if((requestedKey != this.m_selResourceID) || (ConnectionParameters.WorkspaceId != this.m_selWorkspace.WorkSpaceID))
                     {
                         // Only one workspace was loaded but a different one is now requested, so
                         // the full list is loaded before searching it.
@@ -389,8 +390,8 @@ namespace Lanvivio.FileDownloadWizard.SelectItemsTab
                     DWQueueResourceType resourceSubType = DWQueueResourceType.Workspace;
 
                     // The resource id is the default queue key. A batch id, when present, replaces
-                    // both the key and the type. Activate compares m_selResourceID with BatchId to
-                    // detect a change.
+                    // both the key and the type. Activate compares m_selResourceID with the same
+                    // key to detect a change.
                     m_selResourceID = ConnectionParameters.ResourceId;
 
                     if (!string.IsNullOrEmpty(ConnectionParameters.BatchId))
@@ -661,7 +662,7 @@ namespace Lanvivio.FileDownloadWizard.SelectItemsTab
                         {
                             // When the workspace does not allow IRM downloads, the document can
                             // only be viewed as PDF. OK switches the whole job to PDF viewing.
-                            // Cancel does not stop the open.
+                            // Cancel stops the open.
                             if (!workspaceSettings.IRMEnabledForDownload)
                             {
                                 isPDFView = true;
@@ -670,6 +671,10 @@ namespace Lanvivio.FileDownloadWizard.SelectItemsTab
                                 {
                                     removeTempFile = true;
                                     queueEntry.Parent.Parent.ViewIRMDocumentsAsPDF = true;
+                                }
+                                else
+                                {
+                                    removeTempFile = false;
                                 }
                             }
                         }
