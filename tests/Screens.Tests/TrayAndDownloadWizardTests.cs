@@ -14,6 +14,7 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.FileDownloadWizard.BulkPrintForm;
+using Lanvivio.FileDownloadWizard.Common;
 using Lanvivio.FileDownloadWizard.MainWizard;
 using Lanvivio.FileDownloadWizard.PrintWizard;
 using Xunit;
@@ -185,6 +186,34 @@ namespace Screens.Tests
                     wizard.ExitWizard();
                 }
                 watcher.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The courier client's settings page shows its own path box, which the user may type in;
+        /// the typed path is the one the job takes.
+        /// </summary>
+        [Fact]
+        public void TheCourierSettingsPageKeepsTheTypedDownloadPath()
+        {
+            ConnectionParameters.GetClientId();
+            string clientId = ConnectionParameters.ClientId;
+            IDownloadJob job = CommonWizData.GetInstance().CurDownloadJob;
+            try
+            {
+                ConnectionParameters.ClientId = "ilc-c";
+                CommonWizData.GetInstance().CurDownloadJob = platform.ClientManager.User.GetDownloadJob();
+                using (Lanvivio.FileDownloadWizard.SettingsTab.SettingsTab tab = new Lanvivio.FileDownloadWizard.SettingsTab.SettingsTab())
+                {
+                    string typed = Path.Combine(platform.Folder.Path, "courier");
+                    Find<TextBox>(tab, "textSaveDownloadILC").Text = typed;
+                    Assert.Equal(typed, tab.DownloadOptions.DownloadPath);
+                }
+            }
+            finally
+            {
+                ConnectionParameters.ClientId = clientId;
+                CommonWizData.GetInstance().CurDownloadJob = job;
             }
         }
 

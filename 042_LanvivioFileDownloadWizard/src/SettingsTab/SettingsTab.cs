@@ -323,9 +323,9 @@ namespace Lanvivio.FileDownloadWizard.SettingsTab
 
 		private void updateOptions()
 		{
-			// The path is read from the standard box for both clients. btnBrowse_Click and
+			// The path is read from the box on the pages shown for this client. btnBrowse_Click and
 			// showOptions write both boxes so that they hold the same text.
-			m_downloadOptions.DownloadPath = textSaveDownload.Text;
+			m_downloadOptions.DownloadPath = (String.Compare(ConnectionParameters.ClientId, "ilc-c", true) == 0) ? textSaveDownloadILC.Text : textSaveDownload.Text;
 
 			// This must match the constructor's client test, because it selects the control set on
 			// the pages that are actually shown.
