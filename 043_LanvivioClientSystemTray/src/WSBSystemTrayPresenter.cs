@@ -509,7 +509,7 @@ namespace Lanvivio.Client.SystemTray
 				FormClosingEventArgs closeReason = new FormClosingEventArgs(CloseReason.FormOwnerClosing, false);
 
 				// We check the user display name because it is only populated after a Successful login
-				if (string.IsNullOrEmpty(CurrentUser.DisplayName))
+				if (CurrentUser == null || string.IsNullOrEmpty(CurrentUser.DisplayName))
 				{
 					CommonData.Instance().RaiseExitApp(sender, closeReason);
 				}
@@ -582,10 +582,11 @@ namespace Lanvivio.Client.SystemTray
 						MessageBoxIcon.Error,
 							buttonLabels) == DialogResult.No)
 			{
-				// Choosing Logout leaves m_showRetry set to true, so any later communication error
-				// returns false without prompting.
+				// While logging out, m_showRetry stays true, so communication errors raised during
+				// the logout return false without prompting.
 				FormClosingEventArgs closeReason = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
 				CommonData.Instance().RaiseExitApp(sender, closeReason);
+				m_showRetry = false;
 				return false;
 			}
 			else
