@@ -278,11 +278,10 @@ namespace Lanvivio.Client.SystemTray
         public bool ShowLoginPopupWindow(bool isUserNull, string username)
         {
             // Off the UI thread, the dialog is shown on the UI thread through Invoke, and this
-            // call returns false whatever the user chose.
+            // call returns the result of that call.
             if (InvokeRequired)
             {
-                Invoke(new LoginPopupDelegate(ShowLoginPopupWindow), new object[] { isUserNull, username });
-                return false;
+                return (bool)Invoke(new LoginPopupDelegate(ShowLoginPopupWindow), new object[] { isUserNull, username });
             }
 
             LoginPopUp view = null;

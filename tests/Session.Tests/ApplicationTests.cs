@@ -234,6 +234,31 @@ namespace Session.Tests
         }
 
         /// <summary>
+        /// A re-login prompt asked for from a background thread is shown on the window's thread,
+        /// and a successful sign-in is reported back to the asking thread.
+        /// </summary>
+        [Fact]
+        public void ReLoginPromptFromABackgroundThreadReportsTheSignIn()
+        {
+            SessionServer.Client.LogOut();
+            bool signedIn = false;
+            using (DialogWatcher watcher = new DialogWatcher())
+            {
+                watcher.Answer<LoginPopUp>(SessionServer.Enter("ana.lopez@example.com", "Alpha-2024"));
+                System.Threading.Thread worker = new System.Threading.Thread(() => signedIn = window.Main.SystemTray.ShowLoginPopupWindow(false, "ana.lopez@example.com"));
+                worker.Start();
+                DateTime limit = DateTime.Now.AddMinutes(1);
+                while (!worker.Join(50) && DateTime.Now < limit)
+                {
+                    Application.DoEvents();
+                }
+            }
+
+            Assert.True(signedIn);
+            Assert.Equal(NetWorkStatus.Online, SessionServer.Client.User.NetWorkStatus);
+        }
+
+        /// <summary>
         /// The session is ended on the server: the window's next call brings the tray's re-login
         /// prompt, which asks the signed-in user for the password only, and the call goes on.
         /// </summary>
