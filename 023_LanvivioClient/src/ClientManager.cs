@@ -604,7 +604,7 @@ namespace Lanvivio.Client
                 {
                     // The session manager passes the new ticket number back through the remoting
                     // call context, not as a return value.
-                    ticketNumber = System.Runtime.Remoting.Messaging.CallContext.GetData("NewTicketNumber").ToString();
+                    ticketNumber = Convert.ToString(System.Runtime.Remoting.Messaging.CallContext.GetData("NewTicketNumber"));
                 }
                 
                 if (!String.IsNullOrEmpty(ticketNumber))
@@ -1085,7 +1085,8 @@ namespace Lanvivio.Client
 			shuttingDown = true;
 			
 			// Releases a caller still waiting in invoke so the UI loop can return during shutdown.
-			m_invokeResultEvent.Set();		// stop waiting for answer
+			if (m_invokeResultEvent != null)
+				m_invokeResultEvent.Set();		// stop waiting for answer
 
 			if (m_invokeThread != null)
 			{

@@ -345,8 +345,8 @@ namespace Lanvivio.Client
                 if (!cred.IsSSOUser)
                 {
                     // GetData returns null when no ticket was placed in the call context, in which
-                    // case ToString throws.
-                    newTicketNumber = CallContext.GetData("NewTicketNumber").ToString();
+                    // case the conversion yields an empty string.
+                    newTicketNumber = Convert.ToString(CallContext.GetData("NewTicketNumber"));
                 }
                 if (!string.IsNullOrEmpty(newTicketNumber))
                 {
@@ -832,7 +832,8 @@ namespace Lanvivio.Client
             // objects to a consumer that may be going away.
             shuttingDown = true;
             // Release the invoke thread in case it is waiting
-            m_invokeResultEvent.Set();
+            if (m_invokeResultEvent != null)
+                m_invokeResultEvent.Set();
             if (m_invokeThread != null )
             {
                 // Shut down the thread
