@@ -11,7 +11,7 @@ namespace Lanvivio.Client.Surrogate
     {
         #region Constructor
         public CrmContactSurrogate() { }
-        public CrmContactSurrogate(ICrmOrganization core)
+        public CrmContactSurrogate(ICrmContact core)
             : base(core) { }
         /// <summary>
         /// Null when core is not an ICrmContact, so CrmContactDetails then throws

@@ -16,11 +16,7 @@ namespace Lanvivio.Client.Surrogate
             : base()
         { }
 
-        /// <summary>
-        /// The constructor takes an ISplashData, but getCore casts to IFooterData, so a core that
-        /// does not also implement IFooterData makes every member throw NullReferenceException.
-        /// </summary>
-        public FooterDataSurrogate(ISplashData core)
+        public FooterDataSurrogate(IFooterData core)
             : base(core)
         { }
 
