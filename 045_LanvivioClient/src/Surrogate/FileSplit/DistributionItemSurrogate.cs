@@ -188,18 +188,18 @@ namespace Lanvivio.Client.Surrogate.FileSplit
         }
 
         /// <summary>
-        /// Get and set here read and write Core.PreventSaving. This name therefore shares state
-        /// with PreventSaving, not with OverridePreferenceImmediateAlert.
+        /// Get and set here read and write Core.OverridePreferenceImmediateAlert. This name therefore shares state
+        /// with OverridePreferenceImmediateAlert, not with PreventSaving.
         /// </summary>
         public bool OverridePreferencesImmediateAlert
         {
             get
             {
-                return Core.PreventSaving;
+                return Core.OverridePreferenceImmediateAlert;
             }
             set
             {
-                Core.PreventSaving = value;
+                Core.OverridePreferenceImmediateAlert = value;
             }
         }
 
