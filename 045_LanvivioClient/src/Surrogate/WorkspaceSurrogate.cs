@@ -102,11 +102,11 @@ namespace Lanvivio.Client.Surrogate
         }
 
         /// <summary>
-        /// The wrapped workspace is always called with false, whatever value the caller passes.
+        /// The wrapped workspace is called with the value the caller passes.
         /// </summary>
         public IFolder[] GetOnlyFolders(bool isLoadFoldersRequired = false)
         {
-            return getCore().GetOnlyFolders(false);
+            return getCore().GetOnlyFolders(isLoadFoldersRequired);
         }
 
         public IFolder[] getTopLevelFoldersForDownload()
