@@ -475,6 +475,7 @@ namespace Lanvivio.AutoUpdate
                         LongPaths.File.Delete(destinationPath);
                     }
                     LongPaths.File.WriteAllText(destinationPath, responseText);
+                    dowloadStatus = true;
                 }
             }
             catch (Exception)
@@ -811,7 +812,7 @@ namespace Lanvivio.AutoUpdate
                             string releaseMessage = r.Version;
                             releaseMessages.Add(releaseMessage);
 
-                            foreach (Notes n in r.Notes)
+                            foreach (Notes n in r.Notes ?? new Notes[0])
                             {
                                 if (String.Compare(locale, n.Locale, true) == 0)
                                 {
