@@ -199,6 +199,7 @@ namespace Lanvivio.Client.WSBClientV2.Preferences
                 }
 
                 bool isConcurrentUploadsOn = false;
+                ConfigurationManager.RefreshSection("appSettings");
                 // ConfigurationManager.AppSettings reads the configuration loaded by the running
                 // process and caches the section. A value written to the file earlier in the same
                 // session is therefore not seen here unless the section is refreshed. A missing
@@ -220,7 +221,7 @@ namespace Lanvivio.Client.WSBClientV2.Preferences
                 bool.TryParse(ConfigurationManager.AppSettings["EnableConcurrentDownloads"], out isConcurrentDownloadsOn);
 
                 // Same rule as uploads: the file is written only when the checkbox differs from
-                // the value loaded at startup.
+                // the value read from the refreshed section.
                 if (isConcurrentDownloadsOn != this.ChkAllowConcurrentDocumentDownloads.Checked)
                 {
                     var clientConfigFile = LongPath.Combine(LongPath.GetDirectoryName(Assembly.GetEntryAssembly().Location), "ValnoRelV3.exe.config");
