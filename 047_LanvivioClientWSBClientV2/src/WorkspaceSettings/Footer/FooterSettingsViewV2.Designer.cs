@@ -52,7 +52,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Footer
             this.tblLayoutMain.ColumnCount = 2;
             this.tblLayoutMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
             this.tblLayoutMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tblLayoutMain.Controls.Add(this.lblTextLinkURL, 0, 7);
+            this.tblLayoutMain.Controls.Add(this.lblTextLinkURL, 1, 7);
             this.tblLayoutMain.Controls.Add(this.lblDisplayedText, 0, 7);
             this.tblLayoutMain.Controls.Add(this.lblDesc, 0, 1);
             this.tblLayoutMain.Controls.Add(this.lblInfo, 0, 0);
