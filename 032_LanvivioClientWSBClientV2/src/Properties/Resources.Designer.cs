@@ -2282,7 +2282,7 @@ namespace Lanvivio.Client.WSBClientV2.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Text Link URL.
+        ///   Looks up a localized string similar to Displayed Text.
         /// </summary>
         internal static string FSV_DisplayedTextLabel {
             get {
@@ -2408,7 +2408,7 @@ namespace Lanvivio.Client.WSBClientV2.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Displayed Text.
+        ///   Looks up a localized string similar to Text Link URL.
         /// </summary>
         internal static string FSV_TextLinkURLLabel {
             get {

@@ -23,8 +23,8 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Footer
             this.lblDesc.Text= Properties.Resources.FSV_DescLabel;
             this.lblImages.Text= Properties.Resources.FSV_ImagesLabel;
             this.lblImageLinkURL.Text= Properties.Resources.FSV_ImagesLinkURLLabel;
-            this.lblDisplayedText.Text= Properties.Resources.FSV_TextLinkURLLabel;
-            this.lblTextLinkURL.Text= Properties.Resources.FSV_DisplayedTextLabel;
+            this.lblDisplayedText.Text= Properties.Resources.FSV_DisplayedTextLabel;
+            this.lblTextLinkURL.Text= Properties.Resources.FSV_TextLinkURLLabel;
             this.btnPreview.Text = Properties.Resources.FSV_PreviewFooterButton;
 
         }
