@@ -200,7 +200,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Splash
 
             // The private note is previewed only when the workspace has private notes and the
             // private preview type is chosen. Otherwise the public note is shown.
-            if (currentSplashData.IsPrivateNoteAvailable)
+            if (currentSplashData != null && currentSplashData.IsPrivateNoteAvailable)
             {
                 if (splashView.ExchangePreviewType == PreviewType.Private)
                     claim.SplashText = splashView.PrivateTextNote;

@@ -185,7 +185,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Splash
 
             // When a private note exists, the preview type picks which note is shown. Otherwise
             // the private-note field is used, since the public note is hidden in that case.
-            if (currentSplashData.IsPrivateNoteAvailable)
+            if (currentSplashData != null && currentSplashData.IsPrivateNoteAvailable)
             {
                 if (splashView.ExchangePreviewType == PreviewType.Private)
                 {
