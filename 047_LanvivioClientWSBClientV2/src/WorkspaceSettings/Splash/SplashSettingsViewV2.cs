@@ -593,14 +593,15 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Splash
 
     private void editAgreementDocPath_ButtonClick(object sender, ButtonPressedEventArgs e)
     {
-      // Clears only the displayed name. updatedDocPath keeps any path chosen through Browse, and
-      // ImagePath still returns it.
+      // Clears both the stored full path and the displayed name, so ImagePath returns empty.
+      this.updatedDocPath = string.Empty;
       this.editAgreementDocPath.Text = string.Empty;
     }
 
     private void editAgreementImagePath_ButtonClick(object sender, ButtonPressedEventArgs e)
     {
-      // Clears only the displayed name. updatedImagePath keeps any browsed path.
+      // Clears both the stored full path and the displayed name.
+      this.updatedImagePath = string.Empty;
       this.editAgreementImagePath.Text = string.Empty;
     }
 
