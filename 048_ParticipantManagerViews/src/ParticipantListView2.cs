@@ -293,6 +293,8 @@ namespace ParticipantManager.Views {
             string filePath = string.Empty;
             try {
                 savefileExport.Reset();
+                savefileExport.Filter = Properties.Resources.PLV_ExportFilter;
+                savefileExport.RestoreDirectory = true;
                 // Name validation is turned off so that long paths can leave the dialog.
                 // GetFullPathIO then rejects the paths it cannot handle.
                 savefileExport.ValidateNames = false;
@@ -327,24 +329,6 @@ namespace ParticipantManager.Views {
             gridExport.DataSource = users;
 
             try {
-                string currentExtension = Path.GetExtension(filePath);
-                string selectedExtension = string.Empty;
-                // FilterIndex is 1-based and follows the order of entries in the dialog filter: 1
-                // is Excel and 2 is CSV.
-                switch (savefileExport.FilterIndex) {
-                    case 1:
-                        selectedExtension = ILResources.GetString("SaveDialog_Option_2");
-                        break;
-
-                    case 2:
-                        selectedExtension = ILResources.GetString("SaveDialog_Option_3");
-                        break;
-                }
-
-                if (selectedExtension != currentExtension) {
-                    filePath = filePath + selectedExtension;
-                }
-
                 bool extensionChanged = false;
                 // With the Excel filter, a path with no extension gets .xls and a path ending in
                 // .xlsx is kept. For example, "list.txt" becomes "list.txt.xls". With the CSV
@@ -894,7 +878,7 @@ namespace ParticipantManager.Views {
             // 
             // gridViewParticipants
             // 
-            this.gridViewParticipants.ActiveFilterEnabled = false;
+            this.gridViewParticipants.ActiveFilterEnabled = true;
             this.gridViewParticipants.Appearance.FocusedRow.BackColor = System.Drawing.SystemColors.Highlight;
             this.gridViewParticipants.Appearance.FocusedRow.ForeColor = System.Drawing.Color.White;
             this.gridViewParticipants.Appearance.FocusedRow.Options.UseBackColor = true;
