@@ -5,11 +5,11 @@ namespace Lanvivio.Common.BusinessObject.Action
     /// <summary>
 	/// This class is an action for Folder note
 	/// </summary>
+    [Serializable]
     public class FolderActionSetNote : AbstractAction
     { 
         /// <summary>
-        /// Held as given, with no trimming or null check; this class carries no Serializable
-        /// attribute.
+        /// Held as given, with no trimming or null check.
         /// </summary>
         private string note;
 
