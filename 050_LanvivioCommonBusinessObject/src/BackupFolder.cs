@@ -58,12 +58,12 @@ namespace Lanvivio.Common.BusinessObject
         }
 
         /// <summary>
-        /// Hashes FullLocalPath, not Name, so two equal folders with different paths get different
-        /// hashes; hashed collections may then treat them as distinct. A null path throws.
+        /// Hashes Name, the same field Equals compares, so equal folders get equal hashes.
+        /// A null name hashes to zero.
         /// </summary>
         public override int GetHashCode()
         {
-            return fullLocalPath.GetHashCode();
+            return name == null ? 0 : name.GetHashCode();
         }
 
     
