@@ -63,11 +63,11 @@ namespace Lanvivio.Common.BusinessObject.Courier
     /// <summary>
     /// Class to capture policy account details
     /// </summary>
+    [Serializable]
     public class PolicyAccount
     {
         /// <summary>
-        /// PolicyAccount has no Serializable attribute, so serializing a CourierPolicy with a
-        /// non-null account list through binary serialization fails.
+        /// Get\Set exchange id
         /// </summary>
         public string ExchangeID
         {
