@@ -41,6 +41,7 @@ namespace Lanvivio.Common.BusinessObject
         /// values hold a single empty string. The setter appends that placeholder too, then
         /// replaces it, so assigning First to an empty list leaves exactly one entry.
         /// </summary>
+        [XmlIgnore()]
         public GroupReconciliationAttribute First
         {
             get
