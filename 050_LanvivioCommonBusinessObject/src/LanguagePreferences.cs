@@ -46,7 +46,7 @@ namespace Lanvivio.Common.BusinessObject
 				// The extra entry applies only when the client id is none of the three constants
 				// above. It calls GetClientId, which can fill the client id cache.
 				if ((ConnectionParameters.GetClientId() != DALVIRIA_CLIENT_ID) && (ConnectionParameters.GetClientId() != FILESPLIT_CLIENT_ID) && (ConnectionParameters.GetClientId() != MELTEVEL_CLIENT_ID))
-						m_langs.Add(UserLanguage.Italian, ILResources.ILResources.GetEnumString(UserLanguage.Italian));
+						m_langs[UserLanguage.Italian] = ILResources.ILResources.GetEnumString(UserLanguage.Italian);
 			}
 
             slist = new List<string>();

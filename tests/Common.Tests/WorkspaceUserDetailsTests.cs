@@ -1,7 +1,9 @@
 using System.Collections.ObjectModel;
 using System.Globalization;
+using System.Reflection;
 using System.Threading;
 using Lanvivio.Common;
+using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.PM;
 using Xunit;
 
@@ -63,6 +65,24 @@ namespace Common.Tests
             finally
             {
                 Thread.CurrentThread.CurrentCulture = previous;
+            }
+        }
+
+        [Fact]
+        public void ItalianIsOfferedOnceToAClientOtherThanTheListedOnes()
+        {
+            FieldInfo cachedId = typeof(ConnectionParameters).GetField("clientId", BindingFlags.NonPublic | BindingFlags.Static);
+            object previous = cachedId.GetValue(null);
+            try
+            {
+                cachedId.SetValue(null, "ILC-Outlook");
+                string italian = LanguagePreferences.GetLocalizedUserLanguage(UserLanguage.Italian);
+
+                Assert.Single(LanguagePreferences.GetAvailableLanguages(), l => l == italian);
+            }
+            finally
+            {
+                cachedId.SetValue(null, previous);
             }
         }
     }
