@@ -350,7 +350,7 @@ namespace Lanvivio.Common
         CopyQnACategories = 67108864L,
         CopyBusinessProcesses = 134217728L,
         CopyCaseProcesses = 268435456L,
-        UpdatedExchangeData = 536870192L,
+        UpdatedExchangeData = 536870912L,
         UpdatedExchangeSettings = 1073741824L,
         /// <summary>
         /// This value is 2^31, past int.MaxValue, which is why the enum is backed by long.
