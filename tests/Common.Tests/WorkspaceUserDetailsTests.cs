@@ -1,6 +1,8 @@
 using System.Collections.ObjectModel;
 using System.Globalization;
+using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
@@ -84,6 +86,41 @@ namespace Common.Tests
             {
                 cachedId.SetValue(null, previous);
             }
+        }
+
+        [Fact]
+        public void PlaceholderWithoutNamesDoesNotMatchAnotherPlaceholder()
+        {
+            WorkspaceUserDetails blank = new WorkspaceUserDetails();
+            blank.IsPlaceHolderUser = true;
+            WorkspaceUserDetails other = new WorkspaceUserDetails();
+            other.IsPlaceHolderUser = true;
+            other.FirstName = "Ana";
+            other.LastName = "Silva";
+            other.Organization = "Northbridge";
+            other.Phone = "555 0100";
+
+            Assert.False(blank.CompareTo(other));
+        }
+
+        private static T RemotingCopy<T>(T value)
+        {
+            BinaryFormatter formatter = new BinaryFormatter();
+            using (MemoryStream stream = new MemoryStream())
+            {
+                formatter.Serialize(stream, value);
+                stream.Position = 0;
+                return (T)formatter.Deserialize(stream);
+            }
+        }
+
+        [Fact]
+        public void DoNotSendAlertSurvivesTheRemotingSerialization()
+        {
+            WorkspaceUserDetails details = new WorkspaceUserDetails();
+            details.DoNotSendAlert = true;
+
+            Assert.True(RemotingCopy(details).DoNotSendAlert);
         }
     }
 }

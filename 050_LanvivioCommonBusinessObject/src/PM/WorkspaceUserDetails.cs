@@ -631,6 +631,10 @@ namespace Lanvivio.Common.BusinessObject.PM
                     IsPlaceHolderUser = default(bool);
                 else
                     IsPlaceHolderUser = (bool)_isPlaceHolderUser;
+                if (_doNotSendAlert == null)
+                    DoNotSendAlert = default(bool);
+                else
+                    DoNotSendAlert = (bool)_doNotSendAlert;
 
                 // These casts to enum types fail if the helper returns null for a missing key.
                 LanguagePreference = (UserLanguage)PersistenceUtility.GetObjectPropertyValue(info, "LanguagePreference", typeof(UserLanguage));
@@ -668,12 +672,12 @@ namespace Lanvivio.Common.BusinessObject.PM
             // no email address to compare.
             if (this.IsPlaceHolderUser && workspaceUserDetails.isPlaceHolderUser)
             {
-                // Matching ignores case and surrounding spaces; only the argument's values are
-                // checked for empty, so a null value on this object throws here.
-                if (!string.IsNullOrEmpty(workspaceUserDetails.FirstName) && this.FirstName.ToUpper().Trim() == workspaceUserDetails.FirstName.ToUpper().Trim() &&
-                    !string.IsNullOrEmpty(workspaceUserDetails.LastName) && this.LastName.ToUpper().Trim() == workspaceUserDetails.LastName.ToUpper().Trim() &&
-                    !string.IsNullOrEmpty(workspaceUserDetails.Organization) && this.Organization.ToUpper().Trim() == workspaceUserDetails.Organization.ToUpper().Trim() &&
-                    !string.IsNullOrEmpty(workspaceUserDetails.Phone) && this.Phone.ToUpper().Trim() == workspaceUserDetails.Phone.ToUpper().Trim() &&
+                // Matching ignores case and surrounding spaces; a null value on this object gives
+                // no match.
+                if (!string.IsNullOrEmpty(workspaceUserDetails.FirstName) && this.FirstName != null && this.FirstName.ToUpper().Trim() == workspaceUserDetails.FirstName.ToUpper().Trim() &&
+                    !string.IsNullOrEmpty(workspaceUserDetails.LastName) && this.LastName != null && this.LastName.ToUpper().Trim() == workspaceUserDetails.LastName.ToUpper().Trim() &&
+                    !string.IsNullOrEmpty(workspaceUserDetails.Organization) && this.Organization != null && this.Organization.ToUpper().Trim() == workspaceUserDetails.Organization.ToUpper().Trim() &&
+                    !string.IsNullOrEmpty(workspaceUserDetails.Phone) && this.Phone != null && this.Phone.ToUpper().Trim() == workspaceUserDetails.Phone.ToUpper().Trim() &&
                     workspaceUserDetails.IsPlaceHolderUser)
                 {
                     return true;
