@@ -642,6 +642,9 @@ namespace Lanvivio.Common.BusinessObject
                 ILCDropBoxEnable = PersistenceUtility.SetSerializedBoolValue(info, "ILCDropBoxEnable", false);
                 IsPluginFreeIRMProtectionEnabled = PersistenceUtility.SetSerializedBoolValue(info, "IsPluginFreeIRMProtectionEnabled", false);
                 AutoDocumentAlertsEnabled = PersistenceUtility.SetSerializedBoolValue(info, "AutoDocumentAlertsEnabled", false);
+                IsSecured = PersistenceUtility.SetSerializedBoolValue(info, "IsSecured", false);
+                NamingRuleEnabled = PersistenceUtility.SetSerializedBoolValue(info, "NamingRuleEnabled", false);
+                BPMEnabled = PersistenceUtility.SetSerializedBoolValue(info, "BPMEnabled", false);
             }
             catch (Exception e)
             {
@@ -734,6 +737,9 @@ namespace Lanvivio.Common.BusinessObject
                 info.AddValue("ILCDropBoxEnable", ILCDropBoxEnable);
                 info.AddValue("IsPluginFreeIRMProtectionEnabled", IsPluginFreeIRMProtectionEnabled);
                 info.AddValue("AutoDocumentAlertsEnabled", AutoDocumentAlertsEnabled);
+                info.AddValue("IsSecured", IsSecured);
+                info.AddValue("NamingRuleEnabled", NamingRuleEnabled);
+                info.AddValue("BPMEnabled", BPMEnabled);
 
             }
             catch (Exception e)

@@ -122,5 +122,20 @@ namespace Common.Tests
 
             Assert.True(RemotingCopy(details).DoNotSendAlert);
         }
+
+        [Fact]
+        public void SecuredNamingRuleAndBpmSettingsSurviveTheRemotingSerialization()
+        {
+            WorkspaceSettings settings = new WorkspaceSettings();
+            settings.IsSecured = true;
+            settings.NamingRuleEnabled = true;
+            settings.BPMEnabled = true;
+
+            WorkspaceSettings copy = RemotingCopy(settings);
+
+            Assert.True(copy.IsSecured);
+            Assert.True(copy.NamingRuleEnabled);
+            Assert.True(copy.BPMEnabled);
+        }
     }
 }
