@@ -96,10 +96,10 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
         // elsewhere in the header.
         Rectangle rectangle = ((GridViewInfo)GroupsGridView.GetViewInfo()).ColumnsInfo[gridHitInfo.Column].Bounds;
         Graphics graphics = Graphics.FromHwnd(GroupsGridView.GridControl.Handle);
-        CheckEditViewInfo checkEditUserViewInfo = (CheckEditViewInfo)allGroupsCheckEdit.CreateViewInfo();
-        checkEditUserViewInfo.Bounds = rectangle;
-        checkEditUserViewInfo.CalcViewInfo(graphics);
-        if (checkEditUserViewInfo.CheckInfo.GlyphRect.Contains(gridHitInfo.HitPoint))
+        CheckEditViewInfo checkEditGroupViewInfo = (CheckEditViewInfo)allGroupsCheckEdit.CreateViewInfo();
+        checkEditGroupViewInfo.Bounds = rectangle;
+        checkEditGroupViewInfo.CalcViewInfo(graphics);
+        if (checkEditGroupViewInfo.CheckInfo.GlyphRect.Contains(gridHitInfo.HitPoint))
         {
           CurrentAction = CopyExchangeWizardAction.SelectAllGroups;
         }
