@@ -792,7 +792,7 @@ namespace Lanvivio.Client.WSBClientV2.Preferences
             DefaultWorkspaceOptions();
         }
 
-        private void simpleButton3_Click(object sender, EventArgs e)
+        private void workSpaceOptionsApply_Click(object sender, EventArgs e)
         {
             SaveWorkspaceOptions();
             // Apply is disabled after saving whatever the outcome, because the workspace save
@@ -800,7 +800,7 @@ namespace Lanvivio.Client.WSBClientV2.Preferences
             this.workSpaceOptionsApply.Enabled = false;
         }
 
-        private void simpleButton2_Click(object sender, EventArgs e)
+        private void workspaceOptionCancel_Click(object sender, EventArgs e)
         {
             this.workSpaceOptionsApply.Enabled = false;
             // Setting DialogResult closes a modally shown form with Cancel. Nothing that is still

@@ -310,7 +310,7 @@ namespace Lanvivio.Client.WSBClientV2.Preferences
         /// </summary>
         /// <param name="sender">The calling control</param>
         /// <param name="e">The event arguments</param>
-        private void simpleButton3_Click(object sender, EventArgs e)
+        private void workSpaceOptionsApply_Click(object sender, EventArgs e)
         {            
             this.SaveWorkspaceOptions();
             // The workspace save returns no result, so Apply is always disabled afterwards.
@@ -322,7 +322,7 @@ namespace Lanvivio.Client.WSBClientV2.Preferences
         /// </summary>
         /// <param name="sender">The calling control</param>
         /// <param name="e">The event arguments</param>
-        private void simpleButton2_Click(object sender, EventArgs e)
+        private void workspaceOptionCancel_Click(object sender, EventArgs e)
         {            
             this.workSpaceOptionsApply.Enabled = false;
             this.DialogResult = DialogResult.Cancel;

@@ -857,7 +857,7 @@ namespace Lanvivio.Client.WSBClientV2.Preferences
             this.workSpaceOptionsApply.StyleController = this.preferencesLayout;
             this.workSpaceOptionsApply.TabIndex = 10;
             this.workSpaceOptionsApply.Text = "Apply";
-            this.workSpaceOptionsApply.Click += new System.EventHandler(this.simpleButton3_Click);
+            this.workSpaceOptionsApply.Click += new System.EventHandler(this.workSpaceOptionsApply_Click);
             // 
             // workspaceOptionCancel
             // 
@@ -868,7 +868,7 @@ namespace Lanvivio.Client.WSBClientV2.Preferences
             this.workspaceOptionCancel.StyleController = this.preferencesLayout;
             this.workspaceOptionCancel.TabIndex = 9;
             this.workspaceOptionCancel.Text = "Cancel";
-            this.workspaceOptionCancel.Click += new System.EventHandler(this.simpleButton2_Click);
+            this.workspaceOptionCancel.Click += new System.EventHandler(this.workspaceOptionCancel_Click);
             // 
             // workSpaceOKButton
             // 
