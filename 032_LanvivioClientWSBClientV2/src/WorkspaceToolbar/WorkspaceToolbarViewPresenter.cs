@@ -65,12 +65,12 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceToolbar
             {
                 if (obj is IUser)
                 {
-                    WorkspaceListEventArg user = new WorkspaceListEventArg();
+                    WorkspaceListEventArg workspaceListArgs = new WorkspaceListEventArg();
                     if (CurrentUser != null)
                     {
-                        user.Workspaces = CurrentUser.getWorkspaceList();
+                        workspaceListArgs.Workspaces = CurrentUser.getWorkspaceList();
                     }
-                    OnRefreshWorkspaceListComplete(this, user);
+                    OnRefreshWorkspaceListComplete(this, workspaceListArgs);
                 }
             }
         }
