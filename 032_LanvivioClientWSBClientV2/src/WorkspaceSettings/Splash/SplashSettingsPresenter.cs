@@ -193,31 +193,31 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Splash
 
         private void ProcessShowPreview()
         {
-            // Create the claim with the current splash data
-            WorkspaceAgreementData claim = new WorkspaceAgreementData();
+            // Create the splashData with the current splash data
+            WorkspaceAgreementData splashData = new WorkspaceAgreementData();
 
-            claim.SplashButtonTitle = splashView.ExchangeSplashButtonType.ToString();
+            splashData.SplashButtonTitle = splashView.ExchangeSplashButtonType.ToString();
 
             // The private note is previewed only when the workspace has private notes and the
             // private preview type is chosen. Otherwise the public note is shown.
             if (currentSplashData != null && currentSplashData.IsPrivateNoteAvailable)
             {
                 if (splashView.ExchangePreviewType == PreviewType.Private)
-                    claim.SplashText = splashView.PrivateTextNote;
+                    splashData.SplashText = splashView.PrivateTextNote;
                 else
-                    claim.SplashText = splashView.PublicTextNote;
+                    splashData.SplashText = splashView.PublicTextNote;
             }
             else
-                claim.SplashText = splashView.PublicTextNote;
+                splashData.SplashText = splashView.PublicTextNote;
 
-            claim.SplashUrl = splashView.ImageURL;
+            splashData.SplashUrl = splashView.ImageURL;
             // The preview image comes from the bytes captured at load time, not from the image
             // path shown in the view.
-            claim.SplashImage = currentSplashImage;
+            splashData.SplashImage = currentSplashImage;
 
 
             // Ask the view to show the preview
-            splashView.ShowPreview(claim, CommonData.Instance().CurrentWorkspace.DisplayName, true, false, false);
+            splashView.ShowPreview(splashData, CommonData.Instance().CurrentWorkspace.DisplayName, true, false, false);
 
         }
 
