@@ -159,9 +159,9 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
                             // The threshold is in bytes from configuration, and 0 turns the check
                             // off. A value that does not parse throws into the general catch
                             // below, and the workspace still opens.
-                            ulong minManager = ulong.Parse(BusinessConfiguration.GetComparedOptimalConfigValue("DALVIRIAMinimumRequiredRAM"));
+                            ulong minimumRequiredMemory = ulong.Parse(BusinessConfiguration.GetComparedOptimalConfigValue("DALVIRIAMinimumRequiredRAM"));
                             ulong memoryAvailable = myComputer.AvailablePhysicalMemory;
-                            if ((minManager > 0) && (memoryAvailable < minManager)) 
+                            if ((minimumRequiredMemory > 0) && (memoryAvailable < minimumRequiredMemory)) 
                             {
 
                                 ILCException.HandleException(new Exception("Insufficient available physical memory:" + memoryAvailable.ToString()));
@@ -172,16 +172,16 @@ namespace Lanvivio.Client.WSBClientV2.OpenWorkspace
                                     memoryAvailable = memoryAvailable / 1024 / 1024;
                                 else                                
                                     memoryAvailable = 0;  
-                                minManager = minManager / 1024 / 1024;
+                                minimumRequiredMemory = minimumRequiredMemory / 1024 / 1024;
                                 AbstractController.m_instance.User.TrackAnalytics(AnalyticsEventType_DALVIRIA.Warning, new Dictionary<string, object> {
                                             { "Action", "Workspace Entry" }, { "Warning Type", "Insufficient Memory" }, 
-                                            { "Minimum Required RAM", minManager.ToString() + " MB" }, 
+                                            { "Minimum Required RAM", minimumRequiredMemory.ToString() + " MB" }, 
                                             { "Available RAM", memoryAvailable.ToString() +  " MB" },
                                             { "Exchange ID", workspace.WorkSpaceID }});
                                 // Cancel leaves rest unequal to OK, so the workspace is not
                                 // opened. The placeholder names must match the resource text
                                 // exactly.
-                                rest = ILMessageBox.Show(m_view as Control, ILResources.GetString("WS_PhysicalMemoryWarning").Replace("<Availablememory>", memoryAvailable.ToString()).Replace("<MinimumRequiredMemory>", minManager.ToString()),ILResources.ILWorkspaceBuilder, MessageBoxButtons.OKCancel , MessageBoxIcon.Exclamation);
+                                rest = ILMessageBox.Show(m_view as Control, ILResources.GetString("WS_PhysicalMemoryWarning").Replace("<Availablememory>", memoryAvailable.ToString()).Replace("<MinimumRequiredMemory>", minimumRequiredMemory.ToString()),ILResources.ILWorkspaceBuilder, MessageBoxButtons.OKCancel , MessageBoxIcon.Exclamation);
                                 
                             } 
                             if (rest == DialogResult.OK)
