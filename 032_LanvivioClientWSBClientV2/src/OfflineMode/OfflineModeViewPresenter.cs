@@ -141,11 +141,11 @@ namespace Lanvivio.Client.WSBClientV2.OfflineMode
             {
                 try
                 {
-                    System.DateTime today = Convert.ToDateTime(tmpVal);
+                    System.DateTime builtInDate = Convert.ToDateTime(tmpVal);
                     System.DateTime dNetMsgDate=Convert.ToDateTime(defaultDotNETSupportMessage);
                     // Only year and month are compared, so days are ignored. With "May 2018"
                     // against "March 2018", 2018 equals 2018 and 5 >= 3, so "May 2018" wins.
-                    if (today.Year > dNetMsgDate.Year || (today.Year == dNetMsgDate.Year && today.Month >= dNetMsgDate.Month))
+                    if (builtInDate.Year > dNetMsgDate.Year || (builtInDate.Year == dNetMsgDate.Year && builtInDate.Month >= dNetMsgDate.Month))
                     {
                         defaultDotNETSupportMessage = tmpVal;
                     }
