@@ -426,14 +426,14 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Footer
 
                 int totalRowProcessed = 0;
 
-                foreach (FooterTextData imageData in value)
+                foreach (FooterTextData textData in value)
                 {
                     totalRowProcessed++;
 
-                    if (imageData == null)
+                    if (textData == null)
                         continue;
 
-                    AddFooterTextUserControl((new FooterTextControl(imageData.FooterText, imageData.FooterURLText)));
+                    AddFooterTextUserControl((new FooterTextControl(textData.FooterText, textData.FooterURLText)));
 
                     if (totalRowProcessed == lastFooterTextDataAvailable)
                     {
@@ -442,14 +442,14 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Footer
                 }
             }
         }
-        private int IdentifyLastFooterTextDataAvailable(FooterTextData[] imageDataColl)
+        private int IdentifyLastFooterTextDataAvailable(FooterTextData[] textDataColl)
         {
             int totalDataAvailable = 1;
             int datacount = 1;
 
-            if (imageDataColl != null)
+            if (textDataColl != null)
             {
-                foreach (FooterTextData _data in imageDataColl)
+                foreach (FooterTextData _data in textDataColl)
                 {
                     if (_data != null && _data.HasData)
                     {
