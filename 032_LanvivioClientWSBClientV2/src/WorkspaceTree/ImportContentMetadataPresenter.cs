@@ -257,19 +257,19 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                 {
                     if ((obj2 != null) && (obj2.Id != null))
                     {
-                        UITreeNodeItem fromSynchObjectPresenter = base.findUIObject(obj2) as UITreeNodeItem;
-                        if (fromSynchObjectPresenter != null)
+                        UITreeNodeItem treeNodeItem = base.findUIObject(obj2) as UITreeNodeItem;
+                        if (treeNodeItem != null)
                         {
                             if (obj2 is IFolder)
                             {
                                 IFolder folder = obj2 as IFolder;
-                                fromSynchObjectPresenter.DisplayName = ((IBusinessObject) folder).DisplayName;
-                                fromSynchObjectPresenter.Name = ((IContent) folder).getName();
-                                fromSynchObjectPresenter.Type = ((IContent) folder).DisplayType;
+                                treeNodeItem.DisplayName = ((IBusinessObject) folder).DisplayName;
+                                treeNodeItem.Name = ((IContent) folder).getName();
+                                treeNodeItem.Type = ((IContent) folder).DisplayType;
                                 // Deleted container children also count, so a folder whose
                                 // children are all deleted still shows as expandable.
-                                fromSynchObjectPresenter.HasChildern = ((IContent) folder).HasNotDeletedContainerChildrens || ((IContent) folder).HasDeletedContainerChildrens;
-                                fromSynchObjectPresenter.DisplayStatus = (ChangeStatus) ((IBusinessObject) folder).DisplayStatus;
+                                treeNodeItem.HasChildern = ((IContent) folder).HasNotDeletedContainerChildrens || ((IContent) folder).HasDeletedContainerChildrens;
+                                treeNodeItem.DisplayStatus = (ChangeStatus) ((IBusinessObject) folder).DisplayStatus;
                                 // A folder whose display status equals 0x400 is unbound after its
                                 // node has been updated. The node is still returned.
                                 if (((long) (ChangeStatus) ((IBusinessObject) folder).DisplayStatus) == 0x400L)
@@ -278,22 +278,22 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                                 }
                                 // A node reached through several objects appears only once in the
                                 // result.
-                                if (!list.Contains(fromSynchObjectPresenter))
+                                if (!list.Contains(treeNodeItem))
                                 {
-                                    list.Add(fromSynchObjectPresenter);
+                                    list.Add(treeNodeItem);
                                 }
                             }
                             else if (obj2 is IWorkspace)
                             {
                                 IWorkspace workspace = obj2 as IWorkspace;
-                                fromSynchObjectPresenter.DisplayName = workspace.DisplayName;
-                                fromSynchObjectPresenter.Type = WorkspacePresenter.GetExchangeType(workspace);
+                                treeNodeItem.DisplayName = workspace.DisplayName;
+                                treeNodeItem.Type = WorkspacePresenter.GetExchangeType(workspace);
                                 // Workspace nodes are always marked as having children.
-                                fromSynchObjectPresenter.HasChildern = true;
-                                fromSynchObjectPresenter.DisplayStatus = (ChangeStatus) workspace.DisplayStatus;
-                                if (!list.Contains(fromSynchObjectPresenter))
+                                treeNodeItem.HasChildern = true;
+                                treeNodeItem.DisplayStatus = (ChangeStatus) workspace.DisplayStatus;
+                                if (!list.Contains(treeNodeItem))
                                 {
-                                    list.Add(fromSynchObjectPresenter);
+                                    list.Add(treeNodeItem);
                                 }
                             }
                         }
