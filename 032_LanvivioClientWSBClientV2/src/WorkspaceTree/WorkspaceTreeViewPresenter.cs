@@ -778,13 +778,13 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                         }
                         else if (businessObject is IWorkspace)
                         {
-                            IWorkspace folder = businessObject as IWorkspace;
-                            tItem.DisplayName = folder.DisplayName;
-                            tItem.Type = WorkspacePresenter.GetExchangeType(folder);
+                            IWorkspace workspace = businessObject as IWorkspace;
+                            tItem.DisplayName = workspace.DisplayName;
+                            tItem.Type = WorkspacePresenter.GetExchangeType(workspace);
                             // A workspace node is always marked expandable, whatever its folder
                             // count.
                             tItem.HasChildern = true;
-                            tItem.DisplayStatus = (ChangeStatus)folder.DisplayStatus;
+                            tItem.DisplayStatus = (ChangeStatus)workspace.DisplayStatus;
                             if (!dirtyItems.Contains(tItem))
                             {
                                 dirtyItems.Add(tItem);
