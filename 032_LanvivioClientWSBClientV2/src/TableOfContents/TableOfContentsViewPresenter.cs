@@ -107,15 +107,15 @@ namespace Lanvivio.Client.WSBClientV2.TableOfContents
 		/// Walks the folder depth-first, adding each child row straight after its parent. Recursion
 		/// depth equals folder nesting depth.
 		/// </summary>
-		public static void FillDataSource(TOCTaskInfo ti, IFolder folderName, int pid)
+		public static void FillDataSource(TOCTaskInfo ti, IFolder folder, int pid)
 		{
-			if (folderName == null)
+			if (folder == null)
 				return;
 
 			bool isPublicPrivateEnabled = (ti.Workspace != null && ti.Workspace.ArcEnabled && ti.Workspace.IsPublicPrivateEnabled() == Response.Success);
 			PubsDeclaration? isPublic = PubsDeclaration.Public;
 
-			IContent[] folderChildren = folderName.Children;
+			IContent[] folderChildren = folder.Children;
 			// Null children end the walk for this folder. An empty array adds nothing.
 			if (folderChildren == null)
 				return;
