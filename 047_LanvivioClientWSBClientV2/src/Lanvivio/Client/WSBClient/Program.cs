@@ -58,7 +58,7 @@ namespace Lanvivio.Client.WSBClient
             }
             catch (Exception Ex)
             {
-                string Test = Ex.Message;
+                string errorMessage = Ex.Message;
                 MessageBox.Show(Ex.Message, Resources.ABV_Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
