@@ -291,7 +291,7 @@ namespace Lanvivio.Common.BusinessObject
                     if (wEx.Status == WebExceptionStatus.ProtocolError)
                     {
                         // Monitor for the authentication typers   like (Proxy-Authenticate: NTLM)
-                        string photoAuth = wEx.Response.Headers["WWW-Authenticate"];
+                        string authenticateHeader = wEx.Response.Headers["WWW-Authenticate"];
                     }
                     Lanvivio.Common.Utilities.Logging.ILCLogging.HandleLogging("Please contact system administrator." + wEx.Message, Lanvivio.Common.Utilities.LogMessageType.Error, Lanvivio.Common.Utilities.LogMessagePriority.LOW);
                     m_blnProxyNotConnected = true;
