@@ -1523,8 +1523,8 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
         /// <returns></returns>
         public string GetUserEmail()
         {
-            WorkspaceActionGetUserEmail GetMobileNos = new WorkspaceActionGetUserEmail(Id);
-            return (string)send(GetMobileNos);
+            WorkspaceActionGetUserEmail getUserEmailAction = new WorkspaceActionGetUserEmail(Id);
+            return (string)send(getUserEmailAction);
         }
 
 
@@ -1537,10 +1537,10 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
         {
             try
             {
-                WorkspaceActionSendDeliveryMethodValue GetMobileNos = new WorkspaceActionSendDeliveryMethodValue(Id);
-                GetMobileNos.DeliveryMethodValue = deliveryMethodValue;
-                GetMobileNos.IsViewLoadRequired = isViewLoadRequired;
-                return (WSBResponse)send(GetMobileNos);
+                WorkspaceActionSendDeliveryMethodValue sendDeliveryMethodValueAction = new WorkspaceActionSendDeliveryMethodValue(Id);
+                sendDeliveryMethodValueAction.DeliveryMethodValue = deliveryMethodValue;
+                sendDeliveryMethodValueAction.IsViewLoadRequired = isViewLoadRequired;
+                return (WSBResponse)send(sendDeliveryMethodValueAction);
             }
             catch
             {
@@ -2275,11 +2275,11 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
         /// <param name="fieldValues"></param>
         public WSBResponse SetCustomFieldValuesOnBO(IBusinessObject businessObject, ICustomField[] customFields, string[] fieldValues)
         {
-            WorkspaceActionSetCFValuesOnBO getdetails = new WorkspaceActionSetCFValuesOnBO(Id);
-            getdetails.BusinessObject = businessObject;
-            getdetails.CustomFields = customFields;
-            getdetails.FieldValues = fieldValues;
-            return (WSBResponse)(send(getdetails));
+            WorkspaceActionSetCFValuesOnBO setCFValuesAction = new WorkspaceActionSetCFValuesOnBO(Id);
+            setCFValuesAction.BusinessObject = businessObject;
+            setCFValuesAction.CustomFields = customFields;
+            setCFValuesAction.FieldValues = fieldValues;
+            return (WSBResponse)(send(setCFValuesAction));
         }
 
 
@@ -2361,8 +2361,8 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy
 
         public string ValidateLimits()
         {
-            WorkspaceActionValidateLimits wsEnter = new WorkspaceActionValidateLimits(Id);
-            return (string)send(wsEnter);
+            WorkspaceActionValidateLimits validateLimitsAction = new WorkspaceActionValidateLimits(Id);
+            return (string)send(validateLimitsAction);
         }
 
         public ICustomField[] GetActivePublishedCustomFieldsForEdit(CustomFieldType customFieldType, bool selectAllForEdit)
