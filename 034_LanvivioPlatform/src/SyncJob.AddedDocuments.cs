@@ -29,22 +29,22 @@ namespace Lanvivio.Platform
             string time = "";
             // The locals take the hours, minutes and seconds components of the span, and each is
             // shown with the matching label, so a span of 1 h 2 min 3 s gives one part per unit.
-            int days = timeSpan.Hours;
-            int hours = timeSpan.Minutes;
-            int minutes = timeSpan.Seconds;
-            if (days > 0)
-            {
-                time = time + days.ToString() + " " + ILResources.GetString("TimeSpanHours");
-            }
+            int hours = timeSpan.Hours;
+            int minutes = timeSpan.Minutes;
+            int seconds = timeSpan.Seconds;
             if (hours > 0)
             {
-                time = time + hours.ToString() + " " + ILResources.GetString("TimeSpanMinutes");
+                time = time + hours.ToString() + " " + ILResources.GetString("TimeSpanHours");
+            }
+            if (minutes > 0)
+            {
+                time = time + minutes.ToString() + " " + ILResources.GetString("TimeSpanMinutes");
             }
             // Each unit is added only when above zero, so a span under one second returns an empty
             // string.
-            if (minutes > 0)
+            if (seconds > 0)
             {
-                time = time + minutes.ToString() + " " + ILResources.GetString("TimeSpanSeconds");
+                time = time + seconds.ToString() + " " + ILResources.GetString("TimeSpanSeconds");
             }
             return time;
         }

@@ -1478,20 +1478,20 @@ namespace Lanvivio.Platform
                         {
                             // Copies are sent in chunks of BulkDocumentUpload_CopyAPIBatchSize. A
                             // missing, unparsable, zero or negative value falls back to 50.
-                            int imagesChunks = 0;
-                            string cpChk = BusinessConfiguration.GetConfigurationValue("BulkDocumentUpload_CopyAPIBatchSize");
+                            int copyBatchSize = 0;
+                            string copyBatchSizeSetting = BusinessConfiguration.GetConfigurationValue("BulkDocumentUpload_CopyAPIBatchSize");
 
-                            if (!string.IsNullOrEmpty(cpChk))
+                            if (!string.IsNullOrEmpty(copyBatchSizeSetting))
                             {
-                                Int32.TryParse(cpChk, out imagesChunks);
+                                Int32.TryParse(copyBatchSizeSetting, out copyBatchSize);
                             }
 
-                            if (imagesChunks <= 0)
+                            if (copyBatchSize <= 0)
                             {
-                                imagesChunks = 50;
+                                copyBatchSize = 50;
                             }
 
-                            List<List<SyncCopyDocumentCommand>> lsSplit = SplitCopyDocumentList(copyDocumentCommands, imagesChunks);
+                            List<List<SyncCopyDocumentCommand>> lsSplit = SplitCopyDocumentList(copyDocumentCommands, copyBatchSize);
 
                             if (lsSplit != null && lsSplit.Count > 0)
                             {
