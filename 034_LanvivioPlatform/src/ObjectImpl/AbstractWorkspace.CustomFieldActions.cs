@@ -47,7 +47,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
                     // The "as" cast gives null when the registry entry is not an IWorkspaceUser,
                     // and that null is then passed to SetDocumentOwnershipUser.
-                    IWorkspaceUser car = ObjectRegistry.instance.find(action.OwningUser.Id) as IWorkspaceUser;
+                    IWorkspaceUser owningUser = ObjectRegistry.instance.find(action.OwningUser.Id) as IWorkspaceUser;
 
                     // Undo data is captured only inside a transactional batch, and it must be read
                     // before SetDocumentOwnershipUser runs, because afterwards the old ownership
@@ -78,7 +78,7 @@ namespace Lanvivio.Platform.ObjectImpl
                         }
 
                     }
-                    result = SetDocumentOwnershipUser(selBusinessObjects.ToArray(), car);
+                    result = SetDocumentOwnershipUser(selBusinessObjects.ToArray(), owningUser);
                 }
 
                 if (result.MainResponse != Response.Success)
@@ -103,15 +103,15 @@ namespace Lanvivio.Platform.ObjectImpl
             if (baseAction != null && baseAction is WorkspaceActionGetAvailableOwningGroups)
             {
                 WorkspaceActionGetAvailableOwningGroups action = baseAction as WorkspaceActionGetAvailableOwningGroups;
-                IWorkspaceUser wsUserCar = null;
+                IWorkspaceUser owningUser = null;
                 if (action.OwningUser != null)
                 {
                     // The direct cast throws InvalidCastException if the registry returns
                     // something that is not an IWorkspaceUser.
-                    wsUserCar = (IWorkspaceUser)ObjectRegistry.getInstance().find(action.OwningUser.Id);
+                    owningUser = (IWorkspaceUser)ObjectRegistry.getInstance().find(action.OwningUser.Id);
                 }
                 
-                result = GetAvailableOwningGroups(wsUserCar, action.OwnershipType);
+                result = GetAvailableOwningGroups(owningUser, action.OwnershipType);
             }
             return result;
         }
@@ -125,13 +125,13 @@ namespace Lanvivio.Platform.ObjectImpl
             if (baseAction != null && baseAction is WorkspaceActionGetAvailableOwningUsers)
             {
                 WorkspaceActionGetAvailableOwningUsers action = baseAction as WorkspaceActionGetAvailableOwningUsers;
-                IWorkspaceUserGroup wsUserGroupCar = null;
+                IWorkspaceUserGroup owningGroup = null;
                 if (action.OwningGroup != null)
                 {
-                    wsUserGroupCar = (IWorkspaceUserGroup)ObjectRegistry.getInstance().find(action.OwningGroup.Id);
+                    owningGroup = (IWorkspaceUserGroup)ObjectRegistry.getInstance().find(action.OwningGroup.Id);
                 }
                     
-                result = GetAvailableOwningUsers(wsUserGroupCar, action.OwnershipType);
+                result = GetAvailableOwningUsers(owningGroup, action.OwnershipType);
             }
             return result;
         }

@@ -247,9 +247,9 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         if (user != null)
                         {
-                            AbstractBusinessObject groupObj = user as AbstractBusinessObject;
+                            AbstractBusinessObject userObject = user as AbstractBusinessObject;
                             // Stops at the first ERROR, and users deleted before it stay deleted.
-                            wsbRes.MainResponse = groupObj.Delete();
+                            wsbRes.MainResponse = userObject.Delete();
                             if (wsbRes.MainResponse == Response.Failure)
                                 break;
                         }

@@ -678,11 +678,11 @@ namespace Lanvivio.Platform.ObjectImpl
                 //create the document access report for each document indivividually
                 //Get Documents info
                 //So that only the untouched versions of the documents are downloaded
-                List<AbstractDocument> getnInfo = docInfo.FindAll(doc => string.IsNullOrEmpty(doc.Note));
+                List<AbstractDocument> documentsWithoutNotes = docInfo.FindAll(doc => string.IsNullOrEmpty(doc.Note));
 
-                if (getnInfo != null && getnInfo.Count > 0)
+                if (documentsWithoutNotes != null && documentsWithoutNotes.Count > 0)
                 {
-                    PopulateNoteForDocuments(getnInfo);
+                    PopulateNoteForDocuments(documentsWithoutNotes);
                 }
 
                 foreach (var docItem in docInfo)

@@ -281,10 +281,10 @@ namespace Lanvivio.Platform.ObjectImpl
             if (staged.ExceptionList.Count > 0)
             {
                 AbstractFolder unresolvedContainer = getOrCreateTrashContainer(ContainerType.Unresolved);
-                List<AbstractContent> rip = staged.ConvertExceptions(this);
-                if (rip != null && rip.Count > 0)
+                List<AbstractContent> unresolvedContents = staged.ConvertExceptions(this);
+                if (unresolvedContents != null && unresolvedContents.Count > 0)
                 {
-                    foreach (AbstractContent oc in rip)
+                    foreach (AbstractContent oc in unresolvedContents)
                     {
                         unresolvedContainer.addChild(oc);
                     }

@@ -47,8 +47,8 @@ namespace Lanvivio.Platform.ObjectImpl
                             // tranche receives the shared figures.
                             foreach (WorkspaceUserGroup userGroup in Array.FindAll<WorkspaceUserGroup>(workspaceGroups as WorkspaceUserGroup[], g => !(g.GroupDetails.GroupName == group.GroupName)))
                             {
-                                Lanvivio.Platform.ObjectImpl.AmendmentVoting.TrancheGroup group4 = (Lanvivio.Platform.ObjectImpl.AmendmentVoting.TrancheGroup) userGroup.GetTrancheDetails(group.TrancheName);
-                                if (group4 != null)
+                                Lanvivio.Platform.ObjectImpl.AmendmentVoting.TrancheGroup userGroupTranche = (Lanvivio.Platform.ObjectImpl.AmendmentVoting.TrancheGroup) userGroup.GetTrancheDetails(group.TrancheName);
+                                if (userGroupTranche != null)
                                 {
                                     ICustomFieldValue[] customFields = userGroup.CustomFields;
                                     if (customFields != null && customFields.Length > 0)
@@ -64,10 +64,10 @@ namespace Lanvivio.Platform.ObjectImpl
                                                 // Only the total, ID, name and status are shared
                                                 // with other lenders. Each group keeps its own
                                                 // commitment, currency and voting figures.
-                                                group4.TotalCommitmentAmt = group.TotalCommitmentAmt;
-                                                group4.TrancheID = group.TrancheID;
-                                                group4.TrancheName = group.TrancheName;
-                                                group4.TrancheStatus = group.TrancheStatus;
+                                                userGroupTranche.TotalCommitmentAmt = group.TotalCommitmentAmt;
+                                                userGroupTranche.TrancheID = group.TrancheID;
+                                                userGroupTranche.TrancheName = group.TrancheName;
+                                                userGroupTranche.TrancheStatus = group.TrancheStatus;
                                                 // Marking the group TRANCHE_UPDATED flags it so that
                                                 // the tranche change is persisted with the group.
                                                 userGroup.setStatus(ChangeStatus.UpdateGroupTranche);
@@ -102,19 +102,19 @@ namespace Lanvivio.Platform.ObjectImpl
                     tranche.setStatus(ChangeStatus.Added);
                     workspaceUserGroupByName.AddTranche(tranche);
                     workspaceUserGroupByName.setStatus(ChangeStatus.UpdateGroupTranche);
-                    IWorkspaceUserGroup[] groupArray3 = this.GetWorkspaceGroups(false);
-                    if ((groupArray3 != null) && (groupArray3.Length > 0))
+                    IWorkspaceUserGroup[] allWorkspaceGroups = this.GetWorkspaceGroups(false);
+                    if ((allWorkspaceGroups != null) && (allWorkspaceGroups.Length > 0))
                     {
-                        foreach (WorkspaceUserGroup current in Array.FindAll<WorkspaceUserGroup>(groupArray3 as WorkspaceUserGroup[], g => !(g.GroupDetails.GroupName == workspaceUserGroupByName.GroupDetails.GroupName)))
+                        foreach (WorkspaceUserGroup current in Array.FindAll<WorkspaceUserGroup>(allWorkspaceGroups as WorkspaceUserGroup[], g => !(g.GroupDetails.GroupName == workspaceUserGroupByName.GroupDetails.GroupName)))
                         {
                             // A lender group that already has this tranche is left untouched here.
                             // Only missing tranches are added.
                             if ((Lanvivio.Platform.ObjectImpl.AmendmentVoting.TrancheGroup) current.GetTrancheDetails(group.TrancheName) == null)
                             {
-                                ICustomFieldValue[] valueArray3 = current.CustomFields;
-                                if (valueArray3 != null && valueArray3.Length > 0)
+                                ICustomFieldValue[] customFields = current.CustomFields;
+                                if (customFields != null && customFields.Length > 0)
                                 {
-                                    foreach (ICustomFieldValue value3 in valueArray3)
+                                    foreach (ICustomFieldValue value3 in customFields)
                                     {
                                         if ((value3.CustomField.Label.Trim().ToUpper() == "GROUP TYPE") && (value3.FieldValue.Trim().ToUpper() == "LENDER"))
                                         {
