@@ -577,9 +577,9 @@ namespace Lanvivio.Platform.ObjectImpl
             // Split always returns at least one item, so the response always comes from
             // ValidateOptionValue. The first failing item stops the loop, and only that error is
             // reported.
-            string[] rootWords = optionValues.Split(',');
+            string[] optionItems = optionValues.Split(',');
 
-            foreach (string item in rootWords)
+            foreach (string item in optionItems)
             {
                 validationResponse = ValidateOptionValue(item);
                 if (validationResponse.MainResponse == Response.Failure)

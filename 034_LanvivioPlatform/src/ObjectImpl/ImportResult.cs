@@ -488,20 +488,20 @@ namespace Lanvivio.Platform.ObjectImpl
             // workspace.
             if (emailIds.Count > 0)
             {
-                string[] allowUserDetailsChange = emailIds.ToArray();
+                string[] requestedEmailIds = emailIds.ToArray();
 
                 int userIndex = 0;
-                List<WorkspaceUserDetails> list = Context.currentContext.User.GetUserDetails(true, allowUserDetailsChange);
+                List<WorkspaceUserDetails> list = Context.currentContext.User.GetUserDetails(true, requestedEmailIds);
                 if (list != null && list.Count > 0)
                 {
                     foreach (WorkspaceUserDetails item in list)
                     {
                         // The details returned by GetUserDetails are paired with the requested
                         // addresses by position, so the list must come back in the same order as
-                        // allowUserDetailsChange; userIndex walks both together.
-                        if (!this.userDetailsDictionary.ContainsKey(allowUserDetailsChange[userIndex]))
+                        // requestedEmailIds; userIndex walks both together.
+                        if (!this.userDetailsDictionary.ContainsKey(requestedEmailIds[userIndex]))
                         {
-                            this.userDetailsDictionary.Add(allowUserDetailsChange[userIndex], item);
+                            this.userDetailsDictionary.Add(requestedEmailIds[userIndex], item);
                         }
                         userIndex++;
                     }

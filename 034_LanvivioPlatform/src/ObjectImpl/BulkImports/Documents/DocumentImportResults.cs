@@ -263,8 +263,8 @@ namespace Lanvivio.Platform.ObjectImpl.BulkImports.Documents
                     }
                     else
                     {
-                        string appData = Context.currentContext.User.Name;
-                        path = PersistenceHelper.PersistenceHelper.GetAppDataPath(appData, CommonUtilities.RemoveInvalidCharactersFromWorkspaceName(Workspace.DisplayName) + " " + ILResources.GetString("BulkImport_DocumentMetadataReport") + " - " +
+                        string userName = Context.currentContext.User.Name;
+                        path = PersistenceHelper.PersistenceHelper.GetAppDataPath(userName, CommonUtilities.RemoveInvalidCharactersFromWorkspaceName(Workspace.DisplayName) + " " + ILResources.GetString("BulkImport_DocumentMetadataReport") + " - " +
                                DateTime.SpecifyKind(System.DateTime.Now, DateTimeKind.Local).ToString().Replace("/", ".").Replace(":", ".") + ".csv");
                     }
                     path = CommonUtilities.VerifyFilePathForMSProducts(path, CommonUtilities.RemoveInvalidCharactersFromWorkspaceName(this.Workspace.DisplayName));
