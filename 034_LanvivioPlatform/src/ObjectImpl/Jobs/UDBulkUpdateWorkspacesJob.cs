@@ -126,17 +126,17 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
         {
             dl = true;
 
-            UDBulkUpdateWorkspacesJob udImportReviewResults = new UDBulkUpdateWorkspacesJob();
-            udImportReviewResults.Id = this.Id;
-            udImportReviewResults.Workspace = this.Workspace;
-            udImportReviewResults.ErrorCode = this.ErrorCode;
-            udImportReviewResults.JobResult = this.JobResult;
-            udImportReviewResults.JobStatus = this.JobStatus;
-            udImportReviewResults.JobThread = this.JobThread;
-            udImportReviewResults.ProcessStatus = this.ProcessStatus;
+            UDBulkUpdateWorkspacesJob bulkUpdateJob = new UDBulkUpdateWorkspacesJob();
+            bulkUpdateJob.Id = this.Id;
+            bulkUpdateJob.Workspace = this.Workspace;
+            bulkUpdateJob.ErrorCode = this.ErrorCode;
+            bulkUpdateJob.JobResult = this.JobResult;
+            bulkUpdateJob.JobStatus = this.JobStatus;
+            bulkUpdateJob.JobThread = this.JobThread;
+            bulkUpdateJob.ProcessStatus = this.ProcessStatus;
             
             dl = false;
-            return udImportReviewResults;
+            return bulkUpdateJob;
         }
     }
 }

@@ -124,17 +124,17 @@ namespace Lanvivio.Platform.ObjectImpl.Jobs
         {
             dl = true;
 
-            UDGenerateReviewResultsJob udImportReviewResults = new UDGenerateReviewResultsJob();
-            udImportReviewResults.Id = this.Id;
-            udImportReviewResults.Workspace = this.Workspace;
-            udImportReviewResults.ErrorCode = this.ErrorCode;
-            udImportReviewResults.JobResult = this.JobResult;
-            udImportReviewResults.JobStatus = this.JobStatus;
-            udImportReviewResults.JobThread = this.JobThread;
-            udImportReviewResults.ProcessStatus = this.ProcessStatus;
+            UDGenerateReviewResultsJob generateReviewResultsJob = new UDGenerateReviewResultsJob();
+            generateReviewResultsJob.Id = this.Id;
+            generateReviewResultsJob.Workspace = this.Workspace;
+            generateReviewResultsJob.ErrorCode = this.ErrorCode;
+            generateReviewResultsJob.JobResult = this.JobResult;
+            generateReviewResultsJob.JobStatus = this.JobStatus;
+            generateReviewResultsJob.JobThread = this.JobThread;
+            generateReviewResultsJob.ProcessStatus = this.ProcessStatus;
             
             dl = false;
-            return udImportReviewResults;
+            return generateReviewResultsJob;
         }
     }
 }
