@@ -37,9 +37,9 @@ namespace Lanvivio.Platform
 
 						if (group.CrmContactList != null)
 						{
-							foreach (Lanvivio.Platform.ObjectImpl.CrmContact deal in group.CrmContactList)
+							foreach (Lanvivio.Platform.ObjectImpl.CrmContact contact in group.CrmContactList)
 							{
-								CompareResult result2 = deal.Compare();
+								CompareResult result2 = contact.Compare();
 								compareResultList.Add(result2);
 							}
 						}
@@ -58,15 +58,15 @@ namespace Lanvivio.Platform
 
 						if (deal.TrancheDetailList != null)
 						{
-							foreach (Lanvivio.Platform.ObjectImpl.TrancheDetail theDeal in deal.TrancheDetailList)
+							foreach (Lanvivio.Platform.ObjectImpl.TrancheDetail trancheDetail in deal.TrancheDetailList)
 							{
 
-								CompareResult result2 = theDeal.Compare();
+								CompareResult result2 = trancheDetail.Compare();
 								compareResultList.Add(result2);
 
-								if (theDeal.TrancheAllocationItem != null)
+								if (trancheDetail.TrancheAllocationItem != null)
 								{
-									CompareResult result3 = theDeal.TrancheAllocationItem.Compare();
+									CompareResult result3 = trancheDetail.TrancheAllocationItem.Compare();
 									compareResultList.Add(result3);
 								}
 

@@ -208,12 +208,12 @@ namespace Lanvivio.Platform.PersistenceHelper
 
             try
             {
-                string undelPath = GetClientName();
-                if (fileInfo.FullName.Contains(undelPath))
+                string clientName = GetClientName();
+                if (fileInfo.FullName.Contains(clientName))
                 {
                     // Marks where the client name ends so the remaining relative part can be cut
                     // out.
-                    string reletivePath = fileInfo.FullName.Replace(undelPath, "##");
+                    string reletivePath = fileInfo.FullName.Replace(clientName, "##");
                     // The +3 skips the two-character marker and the path separator after it. For
                     // example, "C:\Data\Client\ws\a.xml" with client "Client" becomes
                     // "C:\Data\##\ws\a.xml" and then "ws\a".

@@ -146,11 +146,11 @@ namespace Lanvivio.Platform.ThreadSafeCollections
             {
                 this.rwLock.AcquireReaderLock(this.timeout);
 
-                T foo;
-                try { foo = this.itemList[index]; }
+                T item;
+                try { item = this.itemList[index]; }
                 finally { this.rwLock.ReleaseReaderLock(); }
 
-                return foo;
+                return item;
             }
             set
             {
