@@ -419,16 +419,16 @@ namespace Lanvivio.Platform.ObjectImpl
             else
                 possibleValues = BusinessConfiguration.GetConfigurationValue("UserLanvivioFields");
 
-            // Despite its name, this flag is true only when a workspace is given and it has ARC
+            // This flag is true only when a workspace is given and it has ARC
             // turned off. A null workspace counts as not ARC-disabled.
-            bool isArcenable = currentWorkspace != null && currentWorkspace.ArcEnabled == false;
+            bool isArcDisabled = currentWorkspace != null && currentWorkspace.ArcEnabled == false;
 
             // The configured list is split on commas with no trimming. Each entry has to match the
             // names below exactly.
             foreach (string field in possibleValues.Split(new char[] { ',' }))
             {
                 // remove fields if ARC-disabled
-                if (isArcenable)
+                if (isArcDisabled)
                 {
                     if (importObjectType == ImportObjectTypes.Groups)
                     {
@@ -474,7 +474,7 @@ namespace Lanvivio.Platform.ObjectImpl
             // Extra Japanese fields are appended only for the ja-JP language when ARC is not
             // disabled, and only for registered-user imports. Other import types get an empty
             // string and log a retrieval failure.
-            if (languagePreference == "ja-JP" && isArcenable == false)
+            if (languagePreference == "ja-JP" && isArcDisabled == false)
             {
                 ILCLogging.HandleLogging("Retrieving Lanvivio JP Fields ");
                 string lanvivioJapanFields = string.Empty;
