@@ -35,8 +35,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     requestPro = new RequestProperty();
                 }
                 ContentDeleteResponse Response = null;
-                ARCResponse marketResponse = null;
-                List<ARCResponse> marketResponseList = new List<ARCResponse>();
+                ARCResponse deleteResult = null;
+                List<ARCResponse> deleteResultList = new List<ARCResponse>();
                 string errorCode = string.Empty;
                 string code = string.Empty;
                 string subCode = string.Empty;
@@ -60,23 +60,23 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // responses for every command in this batch.
                         List<ServerReport> lstServerReport = workspaceAggregator(lstAggrSyncCmds);
                         //Extracting the ARC webservice output 
-                        marketResponseList = ExtractResponse(lstServerReport[0].AggResponse);
+                        deleteResultList = ExtractResponse(lstServerReport[0].AggResponse);
                     }
                     // Results are matched to commands by position: entry N of the batched response
                     // is taken to describe syncDocumentCmds[N]. If the batching layer returns
                     // fewer entries, the trailing commands keep their prior status.
-                    for (int index = 0; index <= marketResponseList.Count - 1; ++index)
+                    for (int index = 0; index <= deleteResultList.Count - 1; ++index)
                     {
                         //Marketplace Status - Success/failure
-                        marketResponse = marketResponseList[index];
-                        Response = marketResponseList[index] as ContentDeleteResponse;
+                        deleteResult = deleteResultList[index];
+                        Response = deleteResultList[index] as ContentDeleteResponse;
                         if (Response == null || Response.m_deleteResponse == null)
                         {
-                            if (marketResponse != null && marketResponse.failureResponse != null && marketResponse.failureResponse.m_status != null)
+                            if (deleteResult != null && deleteResult.failureResponse != null && deleteResult.failureResponse.m_status != null)
                             {
-                                message = marketResponse.failureResponse.m_status.message;
-                                code = marketResponse.failureResponse.m_status.code;
-                                subCode = marketResponse.failureResponse.m_status.subcode;
+                                message = deleteResult.failureResponse.m_status.message;
+                                code = deleteResult.failureResponse.m_status.code;
+                                subCode = deleteResult.failureResponse.m_status.subcode;
                             }
                             else
                             {
@@ -155,9 +155,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         try
                         {
                             // This method will just Delete the document form Server.
-                            marketResponse = deleteDocument(document);
+                            deleteResult = deleteDocument(document);
 
-                            Response = marketResponse as ContentDeleteResponse;
+                            Response = deleteResult as ContentDeleteResponse;
                         }
                         catch (ILCBaseApplicationException ex)
                         {
@@ -178,7 +178,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 errorCode = ex.ErrorCode;
                             }
                             message = ex.Message;
-                            // marketResponse still holds the previous item's response after an
+                            // deleteResult still holds the previous item's response after an
                             // exception. The failure branch below may therefore read that earlier
                             // failureResponse.
                             Response = null;
@@ -199,11 +199,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         if (Response == null || Response.m_deleteResponse == null)
                         {
 
-                            if (marketResponse != null && marketResponse.failureResponse != null && marketResponse.failureResponse.m_status != null)
+                            if (deleteResult != null && deleteResult.failureResponse != null && deleteResult.failureResponse.m_status != null)
                             {
-                                message = marketResponse.failureResponse.m_status.message;
-                                code = marketResponse.failureResponse.m_status.code;
-                                subCode = marketResponse.failureResponse.m_status.subcode;
+                                message = deleteResult.failureResponse.m_status.message;
+                                code = deleteResult.failureResponse.m_status.code;
+                                subCode = deleteResult.failureResponse.m_status.subcode;
                             }
                             else
                             {
@@ -228,9 +228,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 syncCmd.WSBErrorCode = errorCode;
                             }
                             // A failure adds the raw response, which may be null, so
-                            // marketResponseList stays one-to-one with the commands and the report
+                            // deleteResultList stays one-to-one with the commands and the report
                             // loop can emit a generic entry for it.
-                            marketResponseList.Add(marketResponse);
+                            deleteResultList.Add(deleteResult);
                         }
                         else
                         {
@@ -263,7 +263,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             syncCmd.OldItemIndex = syncCmd.Document.Indexer.Index;
                             syncCmd.OldItemName = syncCmd.Document.Name;
 
-                            marketResponseList.Add(Response);
+                            deleteResultList.Add(Response);
                         }
 
                         syncCmd.EndDateTime = DateTime.Now;
@@ -276,33 +276,33 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 // response without a usable status, every later report entry is also overwritten
                 // with the generic "IL_ARC_GEN_0000" values.
                 isMessageNull = false;
-                foreach (ARCResponse marketResponses in marketResponseList)
+                foreach (ARCResponse deleteResultEntry in deleteResultList)
                 {
                     ServerReport temp = new ServerReport();
-                    if (marketResponses != null)
+                    if (deleteResultEntry != null)
                     {
 
-                        ContentDeleteResponse ContentCreateServerReportResponse = marketResponses as ContentDeleteResponse;
+                        ContentDeleteResponse deleteResponse = deleteResultEntry as ContentDeleteResponse;
                         // A report entry is built from the delete status when present, else from
                         // failureResponse. Failures are also passed to HandleARCError.
-                        if (ContentCreateServerReportResponse != null && ContentCreateServerReportResponse.m_deleteResponse != null && ContentCreateServerReportResponse.m_deleteResponse.Status != null)
+                        if (deleteResponse != null && deleteResponse.m_deleteResponse != null && deleteResponse.m_deleteResponse.Status != null)
                         {
-                            temp.Code = ContentCreateServerReportResponse.m_deleteResponse.Status.code;
-                            temp.ErrorCode = ContentCreateServerReportResponse.m_deleteResponse.Status.m_errorId;
-                            temp.SubCode = ContentCreateServerReportResponse.m_deleteResponse.Status.m_subcode;
-                            temp.Message = ContentCreateServerReportResponse.m_deleteResponse.Status.message;
-                            temp.ResponseString = ContentCreateServerReportResponse.ResponseXML;
-                            temp.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(ContentCreateServerReportResponse.m_deleteResponse.Status.code, ContentCreateServerReportResponse.m_deleteResponse.Status.m_subcode, ErrorCodeDestination.ProcessStateBroker); // Added as part of Marketplace (B3)
+                            temp.Code = deleteResponse.m_deleteResponse.Status.code;
+                            temp.ErrorCode = deleteResponse.m_deleteResponse.Status.m_errorId;
+                            temp.SubCode = deleteResponse.m_deleteResponse.Status.m_subcode;
+                            temp.Message = deleteResponse.m_deleteResponse.Status.message;
+                            temp.ResponseString = deleteResponse.ResponseXML;
+                            temp.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(deleteResponse.m_deleteResponse.Status.code, deleteResponse.m_deleteResponse.Status.m_subcode, ErrorCodeDestination.ProcessStateBroker); // Added as part of Marketplace (B3)
 
                         }
-                        else if (marketResponses != null && marketResponses.failureResponse != null && marketResponses.failureResponse.m_status != null)
+                        else if (deleteResultEntry != null && deleteResultEntry.failureResponse != null && deleteResultEntry.failureResponse.m_status != null)
                         {
-                            temp.Code = marketResponses.failureResponse.m_status.code;
-                            temp.Message = marketResponses.failureResponse.m_status.message;
-                            temp.ErrorCode = marketResponses.failureResponse.m_status.errorId;
-                            temp.SubCode = marketResponses.failureResponse.m_status.subcode;
-                            temp.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(marketResponses.failureResponse.m_status.code, marketResponses.failureResponse.m_status.subcode, ErrorCodeDestination.ProcessStateBroker); // Added as part of Marketplace (B3)
-                            HandleARCError(marketResponses);
+                            temp.Code = deleteResultEntry.failureResponse.m_status.code;
+                            temp.Message = deleteResultEntry.failureResponse.m_status.message;
+                            temp.ErrorCode = deleteResultEntry.failureResponse.m_status.errorId;
+                            temp.SubCode = deleteResultEntry.failureResponse.m_status.subcode;
+                            temp.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(deleteResultEntry.failureResponse.m_status.code, deleteResultEntry.failureResponse.m_status.subcode, ErrorCodeDestination.ProcessStateBroker); // Added as part of Marketplace (B3)
+                            HandleARCError(deleteResultEntry);
                         }
                         else
                         {
@@ -417,7 +417,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         /// </summary>
         public bool SendWelcomeAlert(string workspaceId, List<string> userList)
         {
-            bool rest = false;
+            bool isAlertSent = false;
             try
             {
                 if (userList != null && userList.Count > 0)
@@ -459,7 +459,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     SendWelcomeAlertResponse welcomeAlertRes = m_communicator.Invoke(welcomeAlertReq) as SendWelcomeAlertResponse;
                     if (welcomeAlertRes != null && welcomeAlertRes.failureResponse == null)
                     {
-                        rest = true;
+                        isAlertSent = true;
                     }
                 }
 
@@ -475,7 +475,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 if (ex is SessionExpiredException || ex is WSBCommunicationException)
                     throw ex;
             }
-            return rest;
+            return isAlertSent;
         }
         private bool IsWSGroupPresentInList(IWorkspaceUserGroup[] groupList, IWorkspaceUserGroup wsGroup)
         {
