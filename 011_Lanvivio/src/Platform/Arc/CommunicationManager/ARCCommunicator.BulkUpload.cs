@@ -141,7 +141,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 List<CreateDocument> listOfAllUploadDoc = new List<CreateDocument>();
                 bool isThereFailedDocInBulkBatch = false;
                 int indexStoreForFailedBulkDoc = -1;
-                string magicFolder = "";
+                string workspaceId = "";
                 // Null commands are skipped. A failure on one document is logged and the loop
                 // continues. Only an expired session aborts the whole batch.
                 for (int i = 0; i < syncDocumentCmds.Count; i++)
@@ -167,7 +167,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 && (context.User.BulkDocumentUploadReference != null)
                                 && !string.IsNullOrEmpty(context.User.BulkDocumentUploadReference.CurrentID))
                             {
-                                magicFolder = syncDocumentCmds[i].Document.Workspace.getWorkSpaceID();
+                                workspaceId = syncDocumentCmds[i].Document.Workspace.getWorkSpaceID();
                                 bulkUploadCandidate = true;
                             }
                             // Once the first bulk candidate is found, it and every command after
@@ -235,7 +235,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                 }
                 //Start: CHANGES FOR BULK DOCUMENT UPLOAD THIS WILL CALL COPY API IF BULK DOC FLAG IS TRUE
-                if (isThereFailedDocInBulkBatch && indexStoreForFailedBulkDoc != -1 && !string.IsNullOrEmpty(magicFolder))
+                if (isThereFailedDocInBulkBatch && indexStoreForFailedBulkDoc != -1 && !string.IsNullOrEmpty(workspaceId))
                 {
                     // The cast requires the caller to pass a List. For example, with 10 commands
                     // and the candidate at index 3, the range is 10 - 3 = 7 commands, indices 3 to
@@ -281,7 +281,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                         //IF THIS RESPONSE IS NULL OR NOT HAVING ID OF THE MAGIC FOLDR THEN REMOVE THIS 
                                         CopyDocumentResponse copyResponse =
                                             doccCopyCall.CopyDocumentBulk(listOfDocumentCmd,
-                                                context.User.BulkDocumentUploadReference, magicFolder);
+                                                context.User.BulkDocumentUploadReference, workspaceId);
                                         // If the bulk copy reports a failure, the batch call is
                                         // dropped from the result list. Each of its documents is
                                         // then copied individually from the same reference, so
