@@ -191,15 +191,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     ServerReport serverReport = new ServerReport();
                     if (arcResp != null)
                     {
-                        var postArc = arcResp as GetCopyBPResponse;
+                        var copyResponse = arcResp as GetCopyBPResponse;
 
-                        if (postArc != null && postArc.copyBPResponse != null)
+                        if (copyResponse != null && copyResponse.copyBPResponse != null)
                         {
-                            serverReport.ResponseString = postArc.ResponseXML;
-                            serverReport.Code = postArc.copyBPResponse.Status.code;
-                            serverReport.Message = postArc.copyBPResponse.Status.message;
-                            serverReport.SubCode = postArc.copyBPResponse.Status.m_subcode;
-                            serverReport.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(postArc.copyBPResponse.Status.code, postArc.copyBPResponse.Status.m_subcode);
+                            serverReport.ResponseString = copyResponse.ResponseXML;
+                            serverReport.Code = copyResponse.copyBPResponse.Status.code;
+                            serverReport.Message = copyResponse.copyBPResponse.Status.message;
+                            serverReport.SubCode = copyResponse.copyBPResponse.Status.m_subcode;
+                            serverReport.WsbErrorCode = CommonUtilities.ConvertWSBErrorCode(copyResponse.copyBPResponse.Status.code, copyResponse.copyBPResponse.Status.m_subcode);
                         }
                         else if (arcResp != null && arcResp.failureResponse != null)
                         {
@@ -367,16 +367,16 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     var reqXml = SerializeToXml(pgRequest, typeof(ContentPermissionedGroupsRequest));
                     request.GetContentPermissionedGroups(workspace.getWorkSpaceID(), reqXml);
 
-                    GetFolderPermissionedGroupResponse rgContentAnyFaspResponse =
+                    GetFolderPermissionedGroupResponse folderGroupsResponse =
                         ARCCommunicator.m_communicator.Invoke(request) as GetFolderPermissionedGroupResponse;
 
-                    if (rgContentAnyFaspResponse != null &&
-                        rgContentAnyFaspResponse.permissionedGroupsResponse != null &&
-                        rgContentAnyFaspResponse.permissionedGroupsResponse.Permissioned != null &&  
-                        rgContentAnyFaspResponse.permissionedGroupsResponse.Permissioned.PermissionInfo != null &&
-                        rgContentAnyFaspResponse.permissionedGroupsResponse.Permissioned.PermissionInfo.Length > 0)
+                    if (folderGroupsResponse != null &&
+                        folderGroupsResponse.permissionedGroupsResponse != null &&
+                        folderGroupsResponse.permissionedGroupsResponse.Permissioned != null &&  
+                        folderGroupsResponse.permissionedGroupsResponse.Permissioned.PermissionInfo != null &&
+                        folderGroupsResponse.permissionedGroupsResponse.Permissioned.PermissionInfo.Length > 0)
                     {
-                        var folderPermissionInfo = rgContentAnyFaspResponse.permissionedGroupsResponse.Permissioned.PermissionInfo;
+                        var folderPermissionInfo = folderGroupsResponse.permissionedGroupsResponse.Permissioned.PermissionInfo;
                         if (folderPermissionInfo != null && folderPermissionInfo.Length > 0)
                         {
                             foreach (FolderGroupPermissionInfo groupPermissionInfo in folderPermissionInfo)
