@@ -369,7 +369,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 				string strWorkSpaceUri = string.Empty;
 				bool doPermissioning = false;
 				permission completePermission = new permission();
-				GranteeInfo objAToBePermissioned = new GranteeInfo();
+				GranteeInfo granteeInfo = new GranteeInfo();
 				permissionInfo permissionInfo = new permissionInfo();
 
 
@@ -497,9 +497,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 							drm = ARCCommunicator.DRM_NONE;
 						}
 
-						objAToBePermissioned.GranteeId = Convert.ToInt64(strWorkspaceID);
-						objAToBePermissioned.GranteeType = ARCCommunicator.GRANTEETYPE_WORKSPACE;
-						permissionInfo.GranteeInfo = objAToBePermissioned;
+						granteeInfo.GranteeId = Convert.ToInt64(strWorkspaceID);
+						granteeInfo.GranteeType = ARCCommunicator.GRANTEETYPE_WORKSPACE;
+						permissionInfo.GranteeInfo = granteeInfo;
 						permissionInfo.Permission = ARCCommunicator.PERMISSION;
 
 						completePermission.PermissionInfo = new permissionInfo[1];
