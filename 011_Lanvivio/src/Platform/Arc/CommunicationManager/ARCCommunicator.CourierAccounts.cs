@@ -57,13 +57,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // response with no failure block passes silently.
                         if (response != null && response.failureResponse != null)
                         {
-                            Common.Utilities.Exceptions.WSBCommunicationException wokEx = new Common.Utilities.Exceptions.WSBCommunicationException(response.failureResponse.m_status.message);
-                            wokEx.ErrorCode = Common.Utilities.CommonUtilities.ConvertWSBErrorCode(response.failureResponse.m_status.code, response.failureResponse.m_status.subcode, Common.Utilities.ErrorCodeDestination.ILC);
-                            Common.Utilities.Exceptions.ILCException.HandleException(wokEx);
+                            Common.Utilities.Exceptions.WSBCommunicationException communicationException = new Common.Utilities.Exceptions.WSBCommunicationException(response.failureResponse.m_status.message);
+                            communicationException.ErrorCode = Common.Utilities.CommonUtilities.ConvertWSBErrorCode(response.failureResponse.m_status.code, response.failureResponse.m_status.subcode, Common.Utilities.ErrorCodeDestination.ILC);
+                            Common.Utilities.Exceptions.ILCException.HandleException(communicationException);
                             // Only the most recent failure is kept, so when several deletes fail
                             // the caller sees the last one.
                             issue = true;
-                            exception = wokEx;
+                            exception = communicationException;
                         }
                     }
                 }
