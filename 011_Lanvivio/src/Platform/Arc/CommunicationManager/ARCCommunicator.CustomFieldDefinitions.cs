@@ -551,8 +551,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
             if (fieldList.Count > 0)
             {
-                string peaknetxml = SerializeToXml(customFieldDefintion, typeof(CustomFieldDefinitionRequest));
-                requestPro.Xml = peaknetxml;
+                string customFieldDefinitionXml = SerializeToXml(customFieldDefintion, typeof(CustomFieldDefinitionRequest));
+                requestPro.Xml = customFieldDefinitionXml;
                 request.UpdateCustomFieldDefinition(requestPro);
                 GetCustomFieldDefinitionResponse response = m_communicator.Invoke(request) as GetCustomFieldDefinitionResponse;
 
