@@ -366,7 +366,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 }
 
                 bool isException = false;
-                ARCResponse response10 = null;
+                ARCResponse createResponse = null;
 
                 // Every CreateDocument's ListOfPDFDocCreated is merged before any report is built.
                 // This lets the alert matching below find converted PDFs from any worker. An
@@ -379,11 +379,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 foreach (CreateDocument createDoc in arrCreateDocuments)
                 {
                     isException = false;
-                    response10 = createDoc.DocumentResponse;
+                    createResponse = createDoc.DocumentResponse;
                     ServerReport serverResponse = new ServerReport();
-                    if (response10 != null)
+                    if (createResponse != null)
                     {
-                        CreateDocumentResponse createDocResponse = response10 as CreateDocumentResponse;
+                        CreateDocumentResponse createDocResponse = createResponse as CreateDocumentResponse;
                         if (createDocResponse != null && createDocResponse.documentCreateResponse != null && createDocResponse.documentCreateResponse.DocumentPartial != null)
                         {
                             serverResponse.Id = createDocResponse.documentCreateResponse.DocumentPartial.id.ToString();
@@ -456,15 +456,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 }
                             }
                         }
-                        else if (response10 != null && response10.failureResponse != null && response10.failureResponse.m_status != null)
+                        else if (createResponse != null && createResponse.failureResponse != null && createResponse.failureResponse.m_status != null)
                         {
-                            serverResponse.Code = response10.failureResponse.m_status.code;
-                            serverResponse.Message = response10.failureResponse.m_status.message;
-                            serverResponse.ErrorCode = response10.failureResponse.m_status.errorId;
-                            serverResponse.SubCode = response10.failureResponse.m_status.subcode;
-                            serverResponse.WsbErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(response10.failureResponse.m_status.code, response10.failureResponse.m_status.subcode, ErrorCodeDestination.WEBAPP);
+                            serverResponse.Code = createResponse.failureResponse.m_status.code;
+                            serverResponse.Message = createResponse.failureResponse.m_status.message;
+                            serverResponse.ErrorCode = createResponse.failureResponse.m_status.errorId;
+                            serverResponse.SubCode = createResponse.failureResponse.m_status.subcode;
+                            serverResponse.WsbErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(createResponse.failureResponse.m_status.code, createResponse.failureResponse.m_status.subcode, ErrorCodeDestination.WEBAPP);
 
-                            HandleARCError(response10);
+                            HandleARCError(createResponse);
                         }
                         else
                         {
@@ -763,7 +763,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             string requestXmlString = SerializeToXml(createDocReq, typeof(Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.DocumentCreateRequest));
             requestPro.Xml = requestXmlString.Trim();
             logInfo("Communication - Create Document Request XML-> " + requestXmlString);
-            ARCResponse response10 = null;
+            ARCResponse createResponse = null;
             // A document with a system file path is sent as a request with an attachment. One
             // without a path, such as a placeholder, goes as metadata only.
             if (hasAttachment)
@@ -777,7 +777,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
             try
             {
-                response10 = m_communicator.Invoke(request);
+                createResponse = m_communicator.Invoke(request);
             }
             catch (Exception exp)
             {
@@ -789,7 +789,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     throw exp;
                 }
             }
-            return response10;
+            return createResponse;
         }
 
 
