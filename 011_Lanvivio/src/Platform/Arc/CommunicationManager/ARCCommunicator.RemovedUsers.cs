@@ -42,15 +42,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             // throws before any request is sent.
             requestPro.WorkspaceId = long.Parse(absworkspace.getWorkSpaceID());
 
-            CommunicationReq.GetWorkspaceUsersRequest ggwusers = new CommunicationReq.GetWorkspaceUsersRequest();
+            CommunicationReq.GetWorkspaceUsersRequest workspaceUsersRequest = new CommunicationReq.GetWorkspaceUsersRequest();
 
             // This flag asks the service for users who removed themselves. GetWorkspaceUser uses
             // the same request type but leaves the flag unset.
-            ggwusers.ReturnSelfDeletedUsers = true;
-            ggwusers.getWorkspaceUsers(requestPro);
+            workspaceUsersRequest.ReturnSelfDeletedUsers = true;
+            workspaceUsersRequest.getWorkspaceUsers(requestPro);
             // The "as" cast yields null when the service returns some other response type, and
             // that case is handled the same as no response.
-            CommunicationResp.WorkspaceUsersResponse response = m_communicator.Invoke(ggwusers) as CommunicationResp.WorkspaceUsersResponse;
+            CommunicationResp.WorkspaceUsersResponse response = m_communicator.Invoke(workspaceUsersRequest) as CommunicationResp.WorkspaceUsersResponse;
 
             ObjectImpl.ArcWorkspaceUser[] workspaceUsers = null;
 
@@ -161,9 +161,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             }
             requestPro.WorkspaceId = long.Parse(absworkspace.getWorkSpaceID());
 
-            CommunicationReq.GetRemovedWorkspaceUsersRequest ggwUsers = new CommunicationReq.GetRemovedWorkspaceUsersRequest();
-            ggwUsers.getRemovedWorkspaceUsersRequest(requestPro);
-            CommunicationResp.GetRemovedWorkspaceUsersResponse response = m_communicator.Invoke(ggwUsers) as CommunicationResp.GetRemovedWorkspaceUsersResponse;
+            CommunicationReq.GetRemovedWorkspaceUsersRequest removedUsersRequest = new CommunicationReq.GetRemovedWorkspaceUsersRequest();
+            removedUsersRequest.getRemovedWorkspaceUsersRequest(requestPro);
+            CommunicationResp.GetRemovedWorkspaceUsersResponse response = m_communicator.Invoke(removedUsersRequest) as CommunicationResp.GetRemovedWorkspaceUsersResponse;
 
             ObjectImpl.ArcWorkspaceUser[] workspaceUsers = null;
 
@@ -315,13 +315,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             }
             requestPro.WorkspaceId = long.Parse(absworkspace.getWorkSpaceID());
 
-            CommunicationReq.GetWorkspaceUsersRequest ggwusers = new CommunicationReq.GetWorkspaceUsersRequest();
+            CommunicationReq.GetWorkspaceUsersRequest workspaceUsersRequest = new CommunicationReq.GetWorkspaceUsersRequest();
             // Setting the e-mail address narrows the users request to that address.
             // ReturnSelfDeletedUsers stays unset here.
-            ggwusers.UserEmailId = userEmailId;
+            workspaceUsersRequest.UserEmailId = userEmailId;
             
-            ggwusers.getWorkspaceUsers(requestPro);
-            CommunicationResp.WorkspaceUsersResponse response = m_communicator.Invoke(ggwusers) as CommunicationResp.WorkspaceUsersResponse;
+            workspaceUsersRequest.getWorkspaceUsers(requestPro);
+            CommunicationResp.WorkspaceUsersResponse response = m_communicator.Invoke(workspaceUsersRequest) as CommunicationResp.WorkspaceUsersResponse;
 
             ObjectImpl.ArcWorkspaceUser workspaceUser = null;
 
