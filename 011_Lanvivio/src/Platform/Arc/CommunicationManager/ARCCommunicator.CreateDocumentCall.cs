@@ -246,9 +246,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                     document1.document = docV1;
                     documentCreateRequest.m_documentCreate = document1;
-                    string filestring = SerializeToXml(documentCreateRequest, typeof(global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.DocumentCreateRequest));
+                    string documentCreateRequestXml = SerializeToXml(documentCreateRequest, typeof(global::Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject.DocumentCreateRequest));
                     // The serialized XML is trimmed before sending.
-                    requestProperty.Xml = filestring.Trim();
+                    requestProperty.Xml = documentCreateRequestXml.Trim();
                     try
                     {
                         if (isGroup)
