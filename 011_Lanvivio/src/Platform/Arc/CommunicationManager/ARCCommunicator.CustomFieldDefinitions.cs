@@ -331,9 +331,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             {
                 if (response.getBusinessProcessListResponse.BusinessProcesses.Length > 0)
                 {
-                    int totalTagSet = response.getBusinessProcessListResponse.BusinessProcesses.Length;
+                    int totalProcesses = response.getBusinessProcessListResponse.BusinessProcesses.Length;
                     Response.SerializedResponseObject.BusinessProcessResponse[] workFlows = response.getBusinessProcessListResponse.BusinessProcesses;
-                    for (int i = 0; i < totalTagSet; i++)
+                    for (int i = 0; i < totalProcesses; i++)
                     {
                         BusinessProcess bProcess = CommunicationHelper.CreateBusinessProcess(
                                                     workFlows[i].ProcessId,
@@ -395,9 +395,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             {
                 if (response.getFieldDefinitionsResponse.FieldDefinitions.Length > 0)
                 {
-                    int totalTagSet = response.getFieldDefinitionsResponse.FieldDefinitions.Length;
+                    int totalFieldDefinitions = response.getFieldDefinitionsResponse.FieldDefinitions.Length;
                     Response.SerializedResponseObject.FieldDefinition[] fieldDefinitions = response.getFieldDefinitionsResponse.FieldDefinitions;
-                    for (int i = 0; i < totalTagSet; i++)
+                    for (int i = 0; i < totalFieldDefinitions; i++)
                     {
                         CustomField tag = CommunicationHelper.CreateCustomField(fieldDefinitions[i], workspace);
                         fieldDefinitonList.Add(tag);
