@@ -195,17 +195,17 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                             // Every local field is compared with every returned definition, so the
                             // cost is local count times returned count.
-                            foreach (FieldDefinition SerializedCloud in customfieldresponse.getFieldDefinitionsResponse.FieldDefinitions)
+                            foreach (FieldDefinition fieldDefinition in customfieldresponse.getFieldDefinitionsResponse.FieldDefinitions)
                             {
                                 // Matching ignores case and surrounding spaces and also requires
                                 // the same data type, so " Amount " and "amount" of the same type
                                 // match, while a same-label field of another type does not.
-                                if (cf.Label.ToLower().Trim().Equals(SerializedCloud.Label.ToLower().Trim()) &&
-                                    CommunicationHelper.IsCustomFieldDataTypeSame(cf.FieldType, SerializedCloud.CustomFieldType))
+                                if (cf.Label.ToLower().Trim().Equals(fieldDefinition.Label.ToLower().Trim()) &&
+                                    CommunicationHelper.IsCustomFieldDataTypeSame(cf.FieldType, fieldDefinition.CustomFieldType))
                                 {
                                     // With duplicate labels of the same type, each matching server
                                     // definition is applied in turn and the last one wins.
-                                    CommunicationHelper.UpdateFieldDefinitionResponse(cf, SerializedCloud);
+                                    CommunicationHelper.UpdateFieldDefinitionResponse(cf, fieldDefinition);
                                 }
                             }
                         }
