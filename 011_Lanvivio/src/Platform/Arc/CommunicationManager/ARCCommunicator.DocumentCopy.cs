@@ -59,11 +59,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     syncCopyDocCommandObject.StartDateTime = DateTime.Now;
                     syncCopyDocCommandObject.setStatus((int)SyncCommandStatus.InProgress);
                     documentCopyRequest.m_documentsCopy[loopIndex] = new documentCreate();
-                    documentCreate multiOutput = documentCopyRequest.m_documentsCopy[loopIndex];
+                    documentCreate documentCopyEntry = documentCopyRequest.m_documentsCopy[loopIndex];
                     CommonSerializeClass.document docObject = new CommonSerializeClass.document();
 
                     MnADocument copyDocument = syncCopyDocCommandObject.Document as MnADocument;
-                    multiOutput.SourceDocumentId = copyDocument.SourceCurrentID;
+                    documentCopyEntry.SourceDocumentId = copyDocument.SourceCurrentID;
 
                     // Custom field values are pulled from the source document only when the
                     // workspace has custom fields enabled and is flagged SCORECARD_VALUE_CHANGED.
@@ -77,7 +77,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // source workspace's folders are loaded before the document is looked up
                         // by id.
                         sourceWorkspace.getTopLevelFolders();
-                        AbstractDocument sourceDoc = (sourceWorkspace.GetContentAsBusinessObject(multiOutput.SourceDocumentId) as AbstractDocument);
+                        AbstractDocument sourceDoc = (sourceWorkspace.GetContentAsBusinessObject(documentCopyEntry.SourceDocumentId) as AbstractDocument);
                         copyDocument.CopyCustomFieldsValue(sourceDoc.CustomFields as CustomFieldValue[]);
                     }
 
@@ -89,7 +89,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         string SourceWorkSpaceID = copyDocument.Workspace.getSourceWorkSpaceID();
                         AbstractWorkspace sourceWorkspace = Context.currentContext.User.GetWorkspaceById(SourceWorkSpaceID) as AbstractWorkspace;
                         sourceWorkspace.getTopLevelFolders();
-                        AbstractDocument sourceDoc = (sourceWorkspace.GetContentAsBusinessObject(multiOutput.SourceDocumentId) as AbstractDocument);
+                        AbstractDocument sourceDoc = (sourceWorkspace.GetContentAsBusinessObject(documentCopyEntry.SourceDocumentId) as AbstractDocument);
                         copyDocument.OwnershipType = sourceDoc.OwnershipType;
                         if (sourceDoc.OwningGroup != null)
                         {
@@ -176,14 +176,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                     }
                     docObject.m_isPrivate = copyDocument.IsPrivate ? "T" : "F";
-                    multiOutput.Permission = CommunicatorUtility.CreateDocumentPermission(copyDocument);
-                    multiOutput.document = docObject;
+                    documentCopyEntry.Permission = CommunicatorUtility.CreateDocumentPermission(copyDocument);
+                    documentCopyEntry.document = docObject;
                     loopIndex += 1;
                 }
                 // The XML is built only after every document is filled in, so an exception in the
                 // loop above is not caught by the try below and propagates.
-                string finalMultiOutput = SerializeToXml(documentCopyRequest, typeof(DocumentCopyRequest));
-                reqProperty.Xml = finalMultiOutput.Trim();
+                string documentCopyRequestXml = SerializeToXml(documentCopyRequest, typeof(DocumentCopyRequest));
+                reqProperty.Xml = documentCopyRequestXml.Trim();
                 try
                 {
                     copyDocReq.copyDocumentRequest(reqProperty);
@@ -430,16 +430,16 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             RequestProperty requestProperty = new RequestProperty();
                             requestProperty.WorkspaceId = long.Parse(destinationWorkspace.getWorkSpaceID());
                             QnACategoryCreateRequest qnaCategoryCreateRequest = new QnACategoryCreateRequest();
-                            Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject.CategoryCreateRequest outputApi = new Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject.CategoryCreateRequest();
-                            outputApi.Category = new Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject.Category[sourceQnACategoryResponse.Category.Length];
+                            Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject.CategoryCreateRequest categoryCreateRequest = new Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject.CategoryCreateRequest();
+                            categoryCreateRequest.Category = new Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject.Category[sourceQnACategoryResponse.Category.Length];
                             int index = 0;
                             foreach (Category SourceCategory in sourceQnACategoryResponse.Category)
                             {
-                                outputApi.Category[index] = CreateCategory(SourceCategory, destinationWorkspace);
+                                categoryCreateRequest.Category[index] = CreateCategory(SourceCategory, destinationWorkspace);
                                 index += 1;
                             }
-                            string multiOutput = SerializeToXml(outputApi, typeof(Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject.CategoryCreateRequest));
-                            requestProperty.Xml = multiOutput.Trim();
+                            string categoryCreateRequestXml = SerializeToXml(categoryCreateRequest, typeof(Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject.CategoryCreateRequest));
+                            requestProperty.Xml = categoryCreateRequestXml.Trim();
                             qnaCategoryCreateRequest.createQnACategoryRequest(requestProperty);
                             qnaCategoryCreateResponse = (m_communicator.Invoke(qnaCategoryCreateRequest) as QnACategoryCreateResponse);
                             if (qnaCategoryCreateResponse != null && qnaCategoryCreateResponse.failureResponse != null)
