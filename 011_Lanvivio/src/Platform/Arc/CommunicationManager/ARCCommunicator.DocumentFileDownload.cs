@@ -651,13 +651,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
             if (response.failureResponse == null)
             {
-                GetNeedToAcceptWorkspaceAgreementResponse unloadResponse = response as GetNeedToAcceptWorkspaceAgreementResponse;
+                GetNeedToAcceptWorkspaceAgreementResponse agreementResponse = response as GetNeedToAcceptWorkspaceAgreementResponse;
 
-                if (unloadResponse != null && unloadResponse.getWorkspaceEntryResponse != null && unloadResponse.getWorkspaceEntryResponse.Splash != null && unloadResponse.getWorkspaceEntryResponse.Splash.Length > 0)
+                if (agreementResponse != null && agreementResponse.getWorkspaceEntryResponse != null && agreementResponse.getWorkspaceEntryResponse.Splash != null && agreementResponse.getWorkspaceEntryResponse.Splash.Length > 0)
                 {
                     // Only the first splash entry counts, and only the value "T" requires the
                     // agreement.
-                    TriggerAgreement = unloadResponse.getWorkspaceEntryResponse.Splash[0].SplashRequired == "T" ? true : false;
+                    TriggerAgreement = agreementResponse.getWorkspaceEntryResponse.Splash[0].SplashRequired == "T" ? true : false;
                 }
             }
             else if (response != null && response.failureResponse != null)
