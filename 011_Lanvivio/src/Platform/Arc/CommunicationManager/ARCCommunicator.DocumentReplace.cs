@@ -37,7 +37,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             CommonUtilities.ValidateParameter("Update Document - Abstract Document", absdocument);
 
             RequestProperty prp = new RequestProperty();
-            UpdateDocumentRequest browserMessage = new UpdateDocumentRequest();
+            UpdateDocumentRequest updateRequest = new UpdateDocumentRequest();
 
             DocumentUpdateRequest objDocumentUpdate = new DocumentUpdateRequest();
             document[] listOfDocumentInWs = new document[1];
@@ -172,9 +172,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             prp.Xml = xmlReq;
             logInfo("Communication - Update Document Request XML-> "
                 + xmlReq);
-            browserMessage.updateDocumentRequest(prp);
+            updateRequest.updateDocumentRequest(prp);
 
-            return m_communicator.Invoke(browserMessage);
+            return m_communicator.Invoke(updateRequest);
         }
 
 
@@ -201,7 +201,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
             CommonUtilities.ValidateParameter("Update Document - Abstract Document", aDocument);
             RequestProperty prp = new RequestProperty();
-            ReplaceDocumentWithAttachment browserMessage = new ReplaceDocumentWithAttachment();
+            ReplaceDocumentWithAttachment replaceRequest = new ReplaceDocumentWithAttachment();
 
             DocumentUpdateRequest objDocumentUpdate = new DocumentUpdateRequest();
             document[] listOfDocumentInWs = new document[1];
@@ -432,8 +432,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     }
                     else
                     {
-                        browserMessage.replaceDocumentRequest(prp);
-                        arcResponse = m_communicator.Invoke(browserMessage);
+                        replaceRequest.replaceDocumentRequest(prp);
+                        arcResponse = m_communicator.Invoke(replaceRequest);
                     }
                 }
             }
