@@ -405,16 +405,16 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             Lanvivio.Platform.Arc.CommunicationManager.Request.CreateFolderRequest createfolderreq = new Lanvivio.Platform.Arc.CommunicationManager.Request.CreateFolderRequest();
             FolderCreateRequest folderCreateRequest = new FolderCreateRequest();
             folderCreate createFolders = new folderCreate();
-            MnAFolder resData = aFolders as MnAFolder;
+            MnAFolder mnaFolder = aFolders as MnAFolder;
             CommonSerializeClass.destination folderdest = new CommonSerializeClass.destination();
             CommonSerializeClass.folder folderToCreateSrzlzFltr = new CommonSerializeClass.folder();
-            folderToCreateSrzlzFltr.Name = resData.Name;
+            folderToCreateSrzlzFltr.Name = mnaFolder.Name;
 
             // IndexingDisabled is only written when the folder has a value, leaving the server
             // default otherwise.
-            if (resData.Indexer.IndexingDisabled != null)
+            if (mnaFolder.Indexer.IndexingDisabled != null)
             {
-                folderToCreateSrzlzFltr.IndexingDisabled = resData.Indexer.IndexingDisabled;
+                folderToCreateSrzlzFltr.IndexingDisabled = mnaFolder.Indexer.IndexingDisabled;
             }
 
             // A destination and ParentID are only sent when the folder has a parent; a folder
@@ -423,38 +423,38 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             {
                 CommonSerializeClass.entityId.entityId entityId = new CommonSerializeClass.entityId.entityId();
                 entityId.Type = EntityType.FOLDER;
-                entityId.Id = resData.ParentID;
+                entityId.Id = mnaFolder.ParentID;
                 folderdest.m_entityId = entityId;
-                folderToCreateSrzlzFltr.ParentID = resData.ParentID;
+                folderToCreateSrzlzFltr.ParentID = mnaFolder.ParentID;
             }
 
-            folderToCreateSrzlzFltr.OrderNumber = resData.getOrderNumber().ToString();
+            folderToCreateSrzlzFltr.OrderNumber = mnaFolder.getOrderNumber().ToString();
 
             if (!string.IsNullOrEmpty(aFolders.Indexer.Index))
             {
                 folderToCreateSrzlzFltr.IndexNumber = aFolders.Indexer.Index;
             }
 
-            if (!string.IsNullOrEmpty(resData.Note))
+            if (!string.IsNullOrEmpty(mnaFolder.Note))
             {
-                folderToCreateSrzlzFltr.Note = resData.Note;
+                folderToCreateSrzlzFltr.Note = mnaFolder.Note;
             }
 
             #region Update Folder permissions
             // Group permissions are only sent when at least one folder permissioning or limited
             // publishing setting is on for the workspace.
-            if (resData.Workspace.WorkspaceSettings.FolderPermissioningEnabled ||
-                resData.Workspace.WorkspaceSettings.LimitedPublishingEnabled ||
-                resData.Workspace.WorkspaceSettings.LimitedPublisherFolderEnabled ||
-                resData.Workspace.WorkspaceSettings.LimitedPublisherCFEnabled)
+            if (mnaFolder.Workspace.WorkspaceSettings.FolderPermissioningEnabled ||
+                mnaFolder.Workspace.WorkspaceSettings.LimitedPublishingEnabled ||
+                mnaFolder.Workspace.WorkspaceSettings.LimitedPublisherFolderEnabled ||
+                mnaFolder.Workspace.WorkspaceSettings.LimitedPublisherCFEnabled)
             {
-                IGroupPermission[] groupPermissions = resData.GetGroupPermissions();
+                IGroupPermission[] groupPermissions = mnaFolder.GetGroupPermissions();
                 System.Collections.Generic.List<FolderPermissionInfo> folderPermissionInfos = new System.Collections.Generic.List<FolderPermissionInfo>();
 
                 if (groupPermissions != null && groupPermissions.Length > 0)
                 {
                     // Create folder without content permission
-                    if (!resData.Workspace.WorkspaceSettings.FolderPermissioningEnabled)
+                    if (!mnaFolder.Workspace.WorkspaceSettings.FolderPermissioningEnabled)
                     {
                         folderCreateRequest.FolderNodePermissions = new FolderNodePermissions();
                         folderCreateRequest.FolderNodePermissions.FolderNodePermissioned = new FolderNodePermissioned();
@@ -468,18 +468,18 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 folderPermissionInfo.GranteeInfo = new GranteeInfo();
                                 folderPermissionInfo.GranteeInfo.GranteeId = Convert.ToInt64(groupPermission.WorkspaceUserGroup.CurrentID);
                                 folderPermissionInfo.GranteeInfo.GranteeType = GRANTEETYPE_WORKSPACE;
-                                if (resData.Workspace.WorkspaceSettings.LimitedPublishingEnabled)
+                                if (mnaFolder.Workspace.WorkspaceSettings.LimitedPublishingEnabled)
                                 {
                                     // Each flag is sent as "T" or "F" and only when its workspace
                                     // setting is on, so disabled features are omitted from the
                                     // request.
                                     folderPermissionInfo.GranteeInfo.CreateAllowed = groupPermission.CreateAllowed == PermissionApplied.Full ? "T" : "F";
                                 }
-                                if (resData.Workspace.WorkspaceSettings.LimitedPublisherFolderEnabled)
+                                if (mnaFolder.Workspace.WorkspaceSettings.LimitedPublisherFolderEnabled)
                                 {
                                     folderPermissionInfo.GranteeInfo.FolderCreateAllowed = groupPermission.FolderCreateAllowed == PermissionApplied.Full ? "T" : "F";
                                 }
-                                if (resData.Workspace.WorkspaceSettings.LimitedPublisherCFEnabled)
+                                if (mnaFolder.Workspace.WorkspaceSettings.LimitedPublisherCFEnabled)
                                 {
                                     folderPermissionInfo.GranteeInfo.FolderCFUpdateAllowed = groupPermission.FolderCFUpdateAllowed == PermissionApplied.Full ? "T" : "F";
                                 }
@@ -492,7 +492,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         }
                     }
                     // Create Folder with content permission
-                    else if (resData.Workspace.WorkspaceSettings.FolderPermissioningEnabled)
+                    else if (mnaFolder.Workspace.WorkspaceSettings.FolderPermissioningEnabled)
                     {
                         if (groupPermissions != null && groupPermissions.Length > 0)
                         {
@@ -504,7 +504,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 {
                                     // For a folder with no parent, permissions that are inherited
                                     // are skipped and not sent.
-                                    if (string.IsNullOrEmpty(resData.ParentID) && ((resData.Workspace as ArcWorkspace).IsInheritedContentPermission(resData, groupPermission as Lanvivio.Platform.ObjectImpl.GroupPermission)))
+                                    if (string.IsNullOrEmpty(mnaFolder.ParentID) && ((mnaFolder.Workspace as ArcWorkspace).IsInheritedContentPermission(mnaFolder, groupPermission as Lanvivio.Platform.ObjectImpl.GroupPermission)))
                                     {
                                         continue;
                                     }
@@ -512,15 +512,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     folderPermissionInfo.GranteeInfo = new GranteeInfo();
                                     folderPermissionInfo.GranteeInfo.GranteeId = Convert.ToInt64(groupPermission.WorkspaceUserGroup.CurrentID);
                                     folderPermissionInfo.GranteeInfo.GranteeType = GRANTEETYPE_WORKSPACE;
-                                    if (resData.Workspace.WorkspaceSettings.LimitedPublishingEnabled)
+                                    if (mnaFolder.Workspace.WorkspaceSettings.LimitedPublishingEnabled)
                                     {
                                         folderPermissionInfo.GranteeInfo.CreateAllowed = groupPermission.CreateAllowed == PermissionApplied.Full ? "T" : "F";
                                     }
-                                    if (resData.Workspace.WorkspaceSettings.LimitedPublisherFolderEnabled)
+                                    if (mnaFolder.Workspace.WorkspaceSettings.LimitedPublisherFolderEnabled)
                                     {
                                         folderPermissionInfo.GranteeInfo.FolderCreateAllowed = groupPermission.FolderCreateAllowed == PermissionApplied.Full ? "T" : "F";
                                     }
-                                    if (resData.Workspace.WorkspaceSettings.LimitedPublisherCFEnabled)
+                                    if (mnaFolder.Workspace.WorkspaceSettings.LimitedPublisherCFEnabled)
                                     {
                                         folderPermissionInfo.GranteeInfo.FolderCFUpdateAllowed = groupPermission.FolderCFUpdateAllowed == PermissionApplied.Full ? "T" : "F";
                                     }
@@ -536,7 +536,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                         // Protection is only sent for workspaces with DRM on: None
                                         // maps to DRM_NONE, Drm to DRM_NOSAVENOPRINT and any other
                                         // protection type to DRM_NOSAVE.
-                                        if (resData.Workspace.IsDRMEnabled)
+                                        if (mnaFolder.Workspace.IsDRMEnabled)
                                         {
                                             if (groupPermission.Permission.ProtectionType == ProtectionType.Do_Not_Protect)
                                             {
@@ -552,7 +552,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                         folderPermissionInfo.KeepExistingProtection = "F";
                                         // IsInherited tells the server whether this group's
                                         // permission comes from the parent folder.
-                                        folderPermissionInfo.IsInherited = (resData.Workspace as ArcWorkspace).IsInheritedContentPermission(resData, groupPermission as Lanvivio.Platform.ObjectImpl.GroupPermission) ? "T" : "F";
+                                        folderPermissionInfo.IsInherited = (mnaFolder.Workspace as ArcWorkspace).IsInheritedContentPermission(mnaFolder, groupPermission as Lanvivio.Platform.ObjectImpl.GroupPermission) ? "T" : "F";
                                     }
                                     folderPermissionInfos.Add(folderPermissionInfo);
                                 }
@@ -570,7 +570,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
             // Only updated custom fields are sent; with none, the CustomFields element is left
             // out.
-            System.Collections.Generic.Dictionary<string, string> customFields = resData.getUpdatedCustomFields();
+            System.Collections.Generic.Dictionary<string, string> customFields = mnaFolder.getUpdatedCustomFields();
             if (customFields != null && customFields.Count > 0)
             {
                 folderToCreateSrzlzFltr.CustomFields = new CustomFields();
@@ -590,7 +590,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             createFolders.m_folder = folderToCreateSrzlzFltr;
             // The workspace ID must parse as a long; it is stored on the shared requestPro along
             // with the XML, so each call overwrites the previous request's values.
-            requestPro.WorkspaceId = long.Parse(resData.Workspace.getWorkSpaceID());
+            requestPro.WorkspaceId = long.Parse(mnaFolder.Workspace.getWorkSpaceID());
             folderCreateRequest.folderCreates = createFolders;
             string reqXml = SerializeToXml(folderCreateRequest, typeof(FolderCreateRequest));
             requestPro.Xml = reqXml;
