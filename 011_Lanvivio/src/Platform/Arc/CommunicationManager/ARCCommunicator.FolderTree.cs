@@ -444,7 +444,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         {
             logInfo("Communication Create Folder - Start - Time -> ");
             List<ServerReport> returnserverResponse = new List<ServerReport>();
-            List<folderNode> DocResponse = new List<folderNode>();
+            List<folderNode> folderNodes = new List<folderNode>();
             try
             {
                 CommonUtilities.ValidateParameter("Create folder Method", syncFolderCmds);
@@ -589,7 +589,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // to, so it is emptied first; otherwise nodes from an earlier response or
                         // batch would shift the positional pairing below.
                         fnode.Clear();
-                        DocResponse = GetArcresponsefromFolderTreeNode(response.m_FolderTreeCreateResponse.FolderNode);
+                        folderNodes = GetArcresponsefromFolderTreeNode(response.m_FolderTreeCreateResponse.FolderNode);
                     }
 
                     // The status code is parsed as an integer here, so a non-numeric code raises
@@ -601,8 +601,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // order has to match the order of syncFolderCmds.
                     foreach (SyncCreateFolderCommand syncCmd in syncFolderCmds)
                     {
-                        syncCmd.Folder.CurrentID = DocResponse[count].Id;
-                        syncCmd.Folder.ParentID = DocResponse[count].ParentID;
+                        syncCmd.Folder.CurrentID = folderNodes[count].Id;
+                        syncCmd.Folder.ParentID = folderNodes[count].ParentID;
                         // Every command gets the same outcome, taken from the single status of
                         // this response.
                         if (((int)HttpStatusCodeParser.ResponseStatus(responsestatusCode)) == 200)
@@ -645,14 +645,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                            
                             fnode.Clear();
-                            DocResponse = GetArcresponsefromFolderTreeNode(objRes1.m_FolderTreeCreateResponse.FolderNode);
-                            for (int i = 0; i < DocResponse.Count; i++)
+                            folderNodes = GetArcresponsefromFolderTreeNode(objRes1.m_FolderTreeCreateResponse.FolderNode);
+                            for (int i = 0; i < folderNodes.Count; i++)
                             {
                                 serverResponseObj = new ServerReport();
-                                serverResponseObj.Id = DocResponse[i].Id;
-                                serverResponseObj.Name = DocResponse[i].Name;
-                                serverResponseObj.OrderNumber = DocResponse[i].OrderNumber;
-                                serverResponseObj.Version = DocResponse[i].VersionNumber;
+                                serverResponseObj.Id = folderNodes[i].Id;
+                                serverResponseObj.Name = folderNodes[i].Name;
+                                serverResponseObj.OrderNumber = folderNodes[i].OrderNumber;
+                                serverResponseObj.Version = folderNodes[i].VersionNumber;
                                 serverResponseObj.ResponseString = objRes1.ResponseXML;
                                 serverResponseObj.Code = objRes1.m_FolderTreeCreateResponse.Status.code;
                                 serverResponseObj.Message = objRes1.m_FolderTreeCreateResponse.Status.message;
