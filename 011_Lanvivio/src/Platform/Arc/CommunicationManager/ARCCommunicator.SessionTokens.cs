@@ -126,10 +126,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                             RequestProperty splashImageRequestProperty = new RequestProperty();
                             splashImageRequestProperty.WorkspaceId = Int64.Parse(workspace.getWorkSpaceID());
-                            GetWorkspaceSplashImageRequest reqStream = new GetWorkspaceSplashImageRequest();
-                            reqStream.getWorkspaceSplashImage(splashImageRequestProperty);
+                            GetWorkspaceSplashImageRequest splashImageRequest = new GetWorkspaceSplashImageRequest();
+                            splashImageRequest.getWorkspaceSplashImage(splashImageRequestProperty);
 
-                            GetWorkspaceSplashImageResponse workspaceSplashImageResponse = m_communicator.Invoke(reqStream) as GetWorkspaceSplashImageResponse;
+                            GetWorkspaceSplashImageResponse workspaceSplashImageResponse = m_communicator.Invoke(splashImageRequest) as GetWorkspaceSplashImageResponse;
                             try
                             {
                                 if (workspaceSplashImageResponse != null && workspaceSplashImageResponse.DataStream != null)
