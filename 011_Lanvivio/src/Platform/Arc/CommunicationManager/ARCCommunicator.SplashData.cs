@@ -125,10 +125,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         LazyLoadGetTopLevelFoldersRequest request = new LazyLoadGetTopLevelFoldersRequest();
                         request.PrepareLazyLoadRequest(workspace.getWorkSpaceID());
                         ARCResponse response = m_communicator.Invoke(request);
-                        GetFolderEntityResponce eventArgs = response as GetFolderEntityResponce;
-                        if (null != eventArgs && null != eventArgs.m_getFolderEntityResponse && null != eventArgs.m_getFolderEntityResponse.contentList && null != eventArgs.m_getFolderEntityResponse.contentList.folderList && eventArgs.m_getFolderEntityResponse.contentList.folderList.Length > 0)
+                        GetFolderEntityResponce folderEntityResponse = response as GetFolderEntityResponce;
+                        if (null != folderEntityResponse && null != folderEntityResponse.m_getFolderEntityResponse && null != folderEntityResponse.m_getFolderEntityResponse.contentList && null != folderEntityResponse.m_getFolderEntityResponse.contentList.folderList && folderEntityResponse.m_getFolderEntityResponse.contentList.folderList.Length > 0)
                         {
-                            foreach (var folderEntity in eventArgs.m_getFolderEntityResponse.contentList.folderList)
+                            foreach (var folderEntity in folderEntityResponse.m_getFolderEntityResponse.contentList.folderList)
                             {
                                 MnAFolder folder = new MnAFolder(workspace);
                                 folder.ILname = folderEntity.Name;
