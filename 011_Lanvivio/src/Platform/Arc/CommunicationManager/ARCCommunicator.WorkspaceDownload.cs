@@ -48,12 +48,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             // Each worker thread gets the user's culture, so culture-dependent parsing and
             // formatting on those threads matches the calling user's language preference.
             System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo(Context.currentContext.User.LanguagePreference);
-            DownloadWorkspace thread = new DownloadWorkspace(Context.currentContext.User, Context.currentContext.ClientSession, Context.currentContext.Proxy, this);
+            DownloadWorkspace downloadWS = new DownloadWorkspace(Context.currentContext.User, Context.currentContext.ClientSession, Context.currentContext.Proxy, this);
             // Folders and documents are fetched at the same time on separate threads. Both threads
             // get the same workspace object.
-            System.Threading.Thread t1 = new System.Threading.Thread(thread.DownloadWorkspaceFolder);
+            System.Threading.Thread t1 = new System.Threading.Thread(downloadWS.DownloadWorkspaceFolder);
             t1.CurrentCulture = ci;
-            System.Threading.Thread t2 = new System.Threading.Thread(thread.DownloadWorkspaceDocument);
+            System.Threading.Thread t2 = new System.Threading.Thread(downloadWS.DownloadWorkspaceDocument);
             t2.CurrentCulture = ci;
             t1.Start(objWorkspace);
             t2.Start(objWorkspace);
