@@ -577,10 +577,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
          private byte[] StringToUTF8ByteArray(string pXmlString)
         {
-            System.Text.UTF8Encoding ascii = new System.Text.UTF8Encoding();
+            System.Text.UTF8Encoding encoding = new System.Text.UTF8Encoding();
 
-            Byte[] asciiBytes = ascii.GetBytes(pXmlString);
-            return (asciiBytes);
+            Byte[] utf8Bytes = encoding.GetBytes(pXmlString);
+            return (utf8Bytes);
         }
 
         // serialize-reusable-function -end
