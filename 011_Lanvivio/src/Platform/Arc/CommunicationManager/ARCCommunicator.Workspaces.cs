@@ -48,12 +48,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             getWorkspacesRequest.ReturnIndustryTemplateId = returnIndustryTemplateId;
             getWorkspacesRequest.getWorkspacesRequest(requestPro);
             
-            GetWorkspacesResponse aFolder = m_communicator.Invoke(getWorkspacesRequest) as GetWorkspacesResponse;
-            if (aFolder != null)
+            GetWorkspacesResponse workspacesResponse = m_communicator.Invoke(getWorkspacesRequest) as GetWorkspacesResponse;
+            if (workspacesResponse != null)
             {
-                if (aFolder.m_WorkspacesResponse != null && aFolder.m_WorkspacesResponse.Workspaces != null && aFolder.m_WorkspacesResponse.Workspaces.Length > 0)
+                if (workspacesResponse.m_WorkspacesResponse != null && workspacesResponse.m_WorkspacesResponse.Workspaces != null && workspacesResponse.m_WorkspacesResponse.Workspaces.Length > 0)
                 {
-                    CommonSerializeClass.WorkSpace[] workSpaceArray = aFolder.m_WorkspacesResponse.Workspaces;
+                    CommonSerializeClass.WorkSpace[] workSpaceArray = workspacesResponse.m_WorkspacesResponse.Workspaces;
 
 
                     workspaces = new AbstractWorkspace[workSpaceArray.Length];
