@@ -172,10 +172,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 if (createDocumentCommands.Count > 0)
                 {
-                    List<request> permisrequestlist = CreateDocument(createDocumentCommands);
-                    foreach (request permisrequest in permisrequestlist)
+                    List<request> docrequestlist = CreateDocument(createDocumentCommands);
+                    foreach (request docrequest in docrequestlist)
                     {
-                        SerializedRequest.Add(permisrequest);
+                        SerializedRequest.Add(docrequest);
                     }
                 }
 
