@@ -105,16 +105,16 @@ namespace HighSpeedFileTransfer
             String sourceFilePath = sourcePath;
             if (!string.IsNullOrEmpty(sourceFilePath))
             {
-                Boolean shouldAdd = false;
+                Boolean alreadyListed = false;
                 foreach (Object docIndex in transferBatchDictIndexes)
                 {
                     if (((String)docIndex).Equals(sourceDocumentId))
                     {
-                        shouldAdd = true;
+                        alreadyListed = true;
                         break;
                     }
                 }
-                if (!shouldAdd)
+                if (!alreadyListed)
                 {
                     transferBatchDictIndexes.Add(sourceDocumentId);
                 }
@@ -132,10 +132,10 @@ namespace HighSpeedFileTransfer
 
                 fileSourceDestinationBatch.sourcePathList.Add(sourceFilePath);
                 fileSourceDestinationBatch.createDocCallParamList.Add(createDocCallParam);
-                string parentName = syncDocCommand.Document.Name;
+                string documentName = syncDocCommand.Document.Name;
                 // Destination is destPath/<id>_<name>. For example, "up" plus id "42" and name
                 // "a.pdf" gives "up/42_a.pdf".
-                string destinationFilePath = destPath + "/" + sourceDocumentId + "_" + parentName;
+                string destinationFilePath = destPath + "/" + sourceDocumentId + "_" + documentName;
                 fileSourceDestinationBatch.destinationPathList.Add(destinationFilePath);
 
                 totalPaths++;
