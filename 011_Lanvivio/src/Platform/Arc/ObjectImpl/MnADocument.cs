@@ -205,7 +205,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
             Common.ArcDocumentValidation.NotAllowedChars.CopyTo(notAllowedCharacters, 0);
             Common.ArcDocumentValidation.NotAllowedStr2.ToCharArray()
                 .CopyTo(notAllowedCharacters, Common.ArcDocumentValidation.NotAllowedChars.Length);
-            string oldfolderName = documentName;
+            string oldDocumentName = documentName;
             // Split and Join with "" together remove every disallowed character. If nothing is
             // left, the parts are joined with "_" instead. Example: a name made of two disallowed
             // characters splits into three empty parts and becomes "__".
@@ -216,22 +216,22 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 documentName = string.Join("", splits);
                 if (documentName.Length == 0)
                 {
-                    splits = oldfolderName.Split(notAllowedCharacters);
+                    splits = oldDocumentName.Split(notAllowedCharacters);
                     documentName = string.Join("_", splits);
                 }
             }
             // documentName must be non-empty, or Substring(0, 1) throws. Leading characters are
             // removed one at a time while they are not allowed as a first character. An emptied
             // name becomes "_".
-            string tmpFolderName = documentName.Substring(0, 1);
-            while (Common.ArcDocumentValidation.NotAllowedStartingStr.Contains(tmpFolderName))
+            string firstCharacter = documentName.Substring(0, 1);
+            while (Common.ArcDocumentValidation.NotAllowedStartingStr.Contains(firstCharacter))
             {
                 documentName = documentName.Remove(0, 1);
                 if (documentName.Length == 0)
                 {
                     documentName = "_";
                 }
-                tmpFolderName = documentName.Substring(0, 1);
+                firstCharacter = documentName.Substring(0, 1);
             }
             return documentName;
         }
