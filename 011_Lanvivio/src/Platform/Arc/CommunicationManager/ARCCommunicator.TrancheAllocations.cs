@@ -309,21 +309,21 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // members, ignoring case. Their organisation is then matched by
                                 // name, also ignoring case, to a CRM organisation of the deal
                                 // group so the CRM contact's user id can be used as the owner id.
-                                DMSWorkingGroupMember wkMemberOwnerName = wkGrpMembers.Where(member => string.Compare(member.EmailAddress, investorAllocationDetails.OwnerName, true) == 0).FirstOrDefault();
-                                if (wkMemberOwnerName != null)
+                                DMSWorkingGroupMember ownerMember = wkGrpMembers.Where(member => string.Compare(member.EmailAddress, investorAllocationDetails.OwnerName, true) == 0).FirstOrDefault();
+                                if (ownerMember != null)
                                 {
-                                    investorAllocationItem.OwnerName = wkMemberOwnerName.EmailAddress;
-                                    ICrmOrganization[] infopigOrganizations = dealGroup.GetCrmOrganizations();
-                                    if (infopigOrganizations != null)
+                                    investorAllocationItem.OwnerName = ownerMember.EmailAddress;
+                                    ICrmOrganization[] crmOrganizations = dealGroup.GetCrmOrganizations();
+                                    if (crmOrganizations != null)
                                     {
 
-                                        ICrmOrganization infoPigOrganization = infopigOrganizations.Where(crmOrg => string.Compare(crmOrg.CrmOrganizationDetails.CrmOrganizationName, wkMemberOwnerName.OrganizationName, true) == 0).FirstOrDefault();
-                                        if (infoPigOrganization != null)
+                                        ICrmOrganization matchedCrmOrg = crmOrganizations.Where(crmOrg => string.Compare(crmOrg.CrmOrganizationDetails.CrmOrganizationName, ownerMember.OrganizationName, true) == 0).FirstOrDefault();
+                                        if (matchedCrmOrg != null)
                                         {
-                                            ICrmContact selectedOwnerName = GetCrmContacts(wkMemberOwnerName.EmailAddress, infoPigOrganization);
-                                            if (selectedOwnerName != null)
+                                            ICrmContact ownerContact = GetCrmContacts(ownerMember.EmailAddress, matchedCrmOrg);
+                                            if (ownerContact != null)
                                             {
-                                                investorAllocationItem.OwnerUserId = selectedOwnerName.CrmContactDetails.UserId;
+                                                investorAllocationItem.OwnerUserId = ownerContact.CrmContactDetails.UserId;
                                             }
                                         }
                                     }
