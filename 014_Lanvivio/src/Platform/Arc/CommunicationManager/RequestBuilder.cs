@@ -451,10 +451,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         //TFS 49200 GESDK FD WS_regression_local_WS_OP1- Createdocument - Fiddle diagnostics
                         //Added validation to make Open file method async as it is redundant code
 
-                        var reffExpAsyncFiles = string.Empty;
-                        reffExpAsyncFiles = Lanvivio.Common.Utilities.BusinessConfiguration.GetConfigurationValue("EnableAsyncStreamForUploadRequests");
+                        var asyncStreamSetting = string.Empty;
+                        asyncStreamSetting = Lanvivio.Common.Utilities.BusinessConfiguration.GetConfigurationValue("EnableAsyncStreamForUploadRequests");
                         bool enableAsyncStreamForUploadRequests;
-                        Boolean.TryParse(reffExpAsyncFiles, out enableAsyncStreamForUploadRequests);
+                        Boolean.TryParse(asyncStreamSetting, out enableAsyncStreamForUploadRequests);
 
                         Stopwatch performanceMeasure2 = null;
                         try
