@@ -63,10 +63,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         errorCode = webServiceException.ErrorCode;
                         ILCException.HandleException(webServiceException);
                     }
-                    catch (Exception ventity)
+                    catch (Exception ex)
                     {
                         isPreCheckPassed = false;
-                        ILCException.HandleException(ventity);
+                        ILCException.HandleException(ex);
                     }
 
                     if (!isPreCheckPassed)
@@ -383,9 +383,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     CleanupByteRangeTempFiles(fileName, downloadLocation);
                 }
             }
-            catch (Exception ventity)
+            catch (Exception ex)
             {
-                ILCException.HandleException(ventity);
+                ILCException.HandleException(ex);
             }
         }
 
@@ -470,9 +470,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     CleanupByteRangeTempFiles(documentName, downloadLocation);
                 }
             }
-            catch (Exception ventity)
+            catch (Exception ex)
             {
-                ILCException.HandleException(ventity);
+                ILCException.HandleException(ex);
             }
         }
         #endregion
@@ -516,10 +516,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         errorCode = webServiceException.ErrorCode;
                         ILCException.HandleException(webServiceException);
                     }
-                    catch (Exception ventity)
+                    catch (Exception ex)
                     {
                         isPreCheckPassed = false;
-                        ILCException.HandleException(ventity);
+                        ILCException.HandleException(ex);
                     }
 
                     if (!isPreCheckPassed)

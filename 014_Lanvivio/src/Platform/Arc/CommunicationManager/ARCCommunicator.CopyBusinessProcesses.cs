@@ -60,14 +60,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     syncCopyBusinessProcessCommand.StartDateTime = DateTime.Now;
                     syncCopyBusinessProcessCommand.setStatus(SyncCommandStatus.Queued);
 
-                    BusinessProcess companyBusinessProcess = syncCopyBusinessProcessCommand.CopyBusinessProcess;
+                    BusinessProcess businessProcessToCopy = syncCopyBusinessProcessCommand.CopyBusinessProcess;
                     arcResponse = null;
                     copyBPResponse = null;
                     responseMsg = string.Empty;
                     wsbErrorCode = string.Empty;
                     try
                     {
-                        arcResponse = this.CopyBusinessProcess(companyBusinessProcess, syncCopyBusinessProcessCommand.Workspace.getWorkSpaceID());
+                        arcResponse = this.CopyBusinessProcess(businessProcessToCopy, syncCopyBusinessProcessCommand.Workspace.getWorkSpaceID());
                         copyBPResponse = arcResponse as GetCopyBPResponse;
                     }
                     catch (ILCBaseApplicationException ec)

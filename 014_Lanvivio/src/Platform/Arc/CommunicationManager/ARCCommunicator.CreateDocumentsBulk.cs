@@ -678,8 +678,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             var report = new List<ServerReport>();
             // The high-speed path is chosen only when the setting is exactly "true". The
             // comparison is case-sensitive, so "True" falls back to plain HTTP.
-            var BBDDsyncEnabled = Lanvivio.Common.Utilities.BusinessConfiguration.GetConfigurationValue("IsAsperaEnabled");
-            if (!string.IsNullOrEmpty(BBDDsyncEnabled) && BBDDsyncEnabled.Equals("true"))
+            var isAsperaEnabled = Lanvivio.Common.Utilities.BusinessConfiguration.GetConfigurationValue("IsAsperaEnabled");
+            if (!string.IsNullOrEmpty(isAsperaEnabled) && isAsperaEnabled.Equals("true"))
             {
                 report = createDocument(syncDocumentCmds);
             }
@@ -695,8 +695,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         public List<ServerReport> createDocument(List<SyncCreateDocumentCommand> syncDocumentCmds)
         {
             var report = new List<ServerReport>();
-            var BBDDsyncEnabled = Lanvivio.Common.Utilities.BusinessConfiguration.GetConfigurationValue("IsAsperaEnabled");
-            if (!string.IsNullOrEmpty(BBDDsyncEnabled) && BBDDsyncEnabled.Equals("true"))
+            var isAsperaEnabled = Lanvivio.Common.Utilities.BusinessConfiguration.GetConfigurationValue("IsAsperaEnabled");
+            if (!string.IsNullOrEmpty(isAsperaEnabled) && isAsperaEnabled.Equals("true"))
             {
                 convertOfficeDocsToPDF = syncDocumentCmds[0].ConvertOfficeDocsToPDF;
                 convertImagesToPDF = syncDocumentCmds[0].ConvertImagesToPDF;

@@ -42,10 +42,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             string strErrorCode = String.Empty;
             string strSubCode = String.Empty;
 
-            long interactionSpaceId = Context.currentContext.User.GetDealGroup().DealGroupID;
+            long dealGroupId = Context.currentContext.User.GetDealGroup().DealGroupID;
             CreateCrmContactResponse response = null;
             RequestProperty property = new RequestProperty();
-            property.DealGroupId = interactionSpaceId.ToString();
+            property.DealGroupId = dealGroupId.ToString();
             CrmContactCreateRequest request = new CrmContactCreateRequest();
             // With an empty list the request is still serialized and sent without contact items,
             // and the result loop then has nothing to update.
@@ -91,7 +91,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 property.Xml = crmRequest;
                 try
                 {
-                    CreateCrmContactRequest createCrmContactRequest = new CreateCrmContactRequest(interactionSpaceId.ToString(), property);
+                    CreateCrmContactRequest createCrmContactRequest = new CreateCrmContactRequest(dealGroupId.ToString(), property);
                     response = m_communicator.Invoke(createCrmContactRequest) as CreateCrmContactResponse;
                     // A failure response is logged and thrown, so it ends up in the outer handlers
                     // and response stays assigned but is later ignored only if its detail part is
@@ -220,10 +220,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             string strErrorCode = String.Empty;
             string strSubCode = String.Empty;
 
-            long interactionSpaceId = Context.currentContext.User.GetDealGroup().DealGroupID;
+            long dealGroupId = Context.currentContext.User.GetDealGroup().DealGroupID;
             UpdateCrmContactResponse response = null;
             RequestProperty property = new RequestProperty();
-            property.DealGroupId = interactionSpaceId.ToString();
+            property.DealGroupId = dealGroupId.ToString();
             CrmContactUpdateRequest request = new CrmContactUpdateRequest();
             if (syncUpdateCrmContactCommands.Count > 0)
             {
@@ -256,7 +256,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 property.Xml = crmRequest;
                 try
                 {
-                    UpdateCrmContactRequest updateCrmContactRequest = new UpdateCrmContactRequest(interactionSpaceId.ToString(), property);
+                    UpdateCrmContactRequest updateCrmContactRequest = new UpdateCrmContactRequest(dealGroupId.ToString(), property);
                     response = m_communicator.Invoke(updateCrmContactRequest) as UpdateCrmContactResponse;
                     if (response != null && response.failureResponse != null)
                     {
@@ -430,11 +430,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
             DMSWorkingGroupMember[] dmsWorkingGroupMembers = null;
 
-            long interactionSpaceId;
+            long dealGroupId;
             ARCResponse response = null;
             RequestProperty property = new RequestProperty();
-            interactionSpaceId = Context.currentContext.User.GetDealGroup().DealGroupID;
-            GetWorkingGroupMembersRequest getWorkingGroupMembersRequest = new GetWorkingGroupMembersRequest(property, interactionSpaceId, deal.DealID);
+            dealGroupId = Context.currentContext.User.GetDealGroup().DealGroupID;
+            GetWorkingGroupMembersRequest getWorkingGroupMembersRequest = new GetWorkingGroupMembersRequest(property, dealGroupId, deal.DealID);
             response = m_communicator.Invoke(getWorkingGroupMembersRequest);
             // A null response from Invoke is not guarded here and would throw a
             // NullReferenceException.

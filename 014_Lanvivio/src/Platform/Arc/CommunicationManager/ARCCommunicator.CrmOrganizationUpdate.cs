@@ -475,9 +475,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             else
             {
 
-                WSBCommunicationException mpferrex = new WSBCommunicationException(response.failureResponse.m_status.message);
-                mpferrex.ErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(response.failureResponse.m_status.code, response.failureResponse.m_status.subcode, ErrorCodeDestination.UI);
-                ILCException.HandleException(mpferrex);
+                WSBCommunicationException communicationException = new WSBCommunicationException(response.failureResponse.m_status.message);
+                communicationException.ErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(response.failureResponse.m_status.code, response.failureResponse.m_status.subcode, ErrorCodeDestination.UI);
+                ILCException.HandleException(communicationException);
             }
             return deal;
         }
@@ -506,9 +506,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             else
             {
 
-                WSBCommunicationException mpferrex = new WSBCommunicationException(response.failureResponse.m_status.message);
-                mpferrex.ErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(response.failureResponse.m_status.code, response.failureResponse.m_status.subcode, ErrorCodeDestination.UI);
-                ILCException.HandleException(mpferrex);
+                WSBCommunicationException communicationException = new WSBCommunicationException(response.failureResponse.m_status.message);
+                communicationException.ErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(response.failureResponse.m_status.code, response.failureResponse.m_status.subcode, ErrorCodeDestination.UI);
+                ILCException.HandleException(communicationException);
             }
             return deal;
         }
@@ -645,9 +645,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             else
             {
 
-                WSBCommunicationException mpferrex = new WSBCommunicationException(response.failureResponse.m_status.message);
-                mpferrex.ErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(response.failureResponse.m_status.code, response.failureResponse.m_status.subcode, ErrorCodeDestination.UI);
-                ILCException.HandleException(mpferrex);
+                WSBCommunicationException communicationException = new WSBCommunicationException(response.failureResponse.m_status.message);
+                communicationException.ErrorCode = Lanvivio.Common.Utilities.CommonUtilities.ConvertWSBErrorCode(response.failureResponse.m_status.code, response.failureResponse.m_status.subcode, ErrorCodeDestination.UI);
+                ILCException.HandleException(communicationException);
             }
             return deals;
         }

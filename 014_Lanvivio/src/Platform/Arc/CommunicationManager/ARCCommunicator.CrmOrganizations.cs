@@ -173,10 +173,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     foreach (Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject.policy polict in resp.courierPolicyResponse.Policy)
                     {
-                        Common.Courier.CourierPolicy w3CrmPolicy = new Common.Courier.CourierPolicy();
-                        w3CrmPolicy.PolicyId = polict.PolicyId;
-                        w3CrmPolicy.PolicyName = polict.PolicyName;
-                        w3CrmPolicy.BusinessGroupId = polict.BusinessGroupId;
+                        Common.Courier.CourierPolicy courierPolicy = new Common.Courier.CourierPolicy();
+                        courierPolicy.PolicyId = polict.PolicyId;
+                        courierPolicy.PolicyName = polict.PolicyName;
+                        courierPolicy.BusinessGroupId = polict.BusinessGroupId;
                         List<Common.Courier.PolicyAccount> policyAccList = new List<Common.Courier.PolicyAccount>();
                         if (polict.CourierAccounts != null)
                         {
@@ -188,15 +188,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 policyAccList.Add(wPolicyAcc);
                             }
                         }
-                        w3CrmPolicy.PolicyAccountList = policyAccList.ToArray();
-                        crmCouerPolicy.Add(w3CrmPolicy);
+                        courierPolicy.PolicyAccountList = policyAccList.ToArray();
+                        crmCouerPolicy.Add(courierPolicy);
                     }
                 }
                 else
                 {
-                    Common.Courier.CourierPolicy w3CrmPolicy = new Common.Courier.CourierPolicy();
-                    w3CrmPolicy.ErrorCode = "ILC_Policy_NotFound";
-                    crmCouerPolicy.Add(w3CrmPolicy);
+                    Common.Courier.CourierPolicy courierPolicy = new Common.Courier.CourierPolicy();
+                    courierPolicy.ErrorCode = "ILC_Policy_NotFound";
+                    crmCouerPolicy.Add(courierPolicy);
                 }
                 #endregion errors
             }
@@ -204,11 +204,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             {
                 if (response.failureResponse != null && response.failureResponse.m_status != null)
                 {
-                    Common.Courier.CourierPolicy w3CrmPolicy = new Common.Courier.CourierPolicy();
+                    Common.Courier.CourierPolicy courierPolicy = new Common.Courier.CourierPolicy();
                     Utilities.Exceptions.WSBCommunicationException e = new Lanvivio.Common.Utilities.Exceptions.WSBCommunicationException(response.failureResponse.m_status.message);
-                    w3CrmPolicy.ErrorDesc = response.failureResponse.m_status.message;
-                    w3CrmPolicy.ErrorCode = Utilities.CommonUtilities.ConvertWSBErrorCode(response.failureResponse.m_status.code, response.failureResponse.m_status.subcode, Utilities.ErrorCodeDestination.GUI);
-                    crmCouerPolicy.Add(w3CrmPolicy);
+                    courierPolicy.ErrorDesc = response.failureResponse.m_status.message;
+                    courierPolicy.ErrorCode = Utilities.CommonUtilities.ConvertWSBErrorCode(response.failureResponse.m_status.code, response.failureResponse.m_status.subcode, Utilities.ErrorCodeDestination.GUI);
+                    crmCouerPolicy.Add(courierPolicy);
                     Utilities.Exceptions.ILCException.HandleException(e);
                 }
             }

@@ -191,13 +191,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     if (resourceBundleResponse.getResourceBundleResponse.Properties.Items != null)
                     {
-                        foreach (Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject.ResourceBundleItem workspace in resourceBundleResponse.getResourceBundleResponse.Properties.Items)
+                        foreach (Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject.ResourceBundleItem bundleItem in resourceBundleResponse.getResourceBundleResponse.Properties.Items)
                         {
                             // Keys are lower-cased with the current culture, so lookups must
                             // lower-case the same way. Two keys that differ only in case, or a
                             // repeated key, make Add throw ArgumentException, which is not caught
                             // here.
-                            resourceStringsList.Add(workspace.Key.ToLower(), workspace.Value);
+                            resourceStringsList.Add(bundleItem.Key.ToLower(), bundleItem.Value);
                         }
                     }
                 }

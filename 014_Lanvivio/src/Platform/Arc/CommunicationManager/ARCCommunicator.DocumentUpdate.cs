@@ -565,19 +565,19 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             documentNoteId.Add(documentId);
             // workspaceId must be numeric; long.Parse throws otherwise. Only one document is
             // requested, so only the first contentNotes entry is read.
-            GetDocumentNotesResponse companyResponse = GetDocumentNotes(documentNoteId, long.Parse(workspaceId)) as GetDocumentNotesResponse;
-            if (companyResponse != null && companyResponse.m_getContentNotesResponse != null &&
-                companyResponse.m_getContentNotesResponse.m_status != null && companyResponse.m_getContentNotesResponse.contentNotes != null &&
-                companyResponse.m_getContentNotesResponse.contentNotes.Length > 0)
+            GetDocumentNotesResponse notesResponse = GetDocumentNotes(documentNoteId, long.Parse(workspaceId)) as GetDocumentNotesResponse;
+            if (notesResponse != null && notesResponse.m_getContentNotesResponse != null &&
+                notesResponse.m_getContentNotesResponse.m_status != null && notesResponse.m_getContentNotesResponse.contentNotes != null &&
+                notesResponse.m_getContentNotesResponse.contentNotes.Length > 0)
             {
-                if (companyResponse.m_getContentNotesResponse.contentNotes[0].documentNote != null &&
-                    companyResponse.m_getContentNotesResponse.contentNotes[0].documentNote.Length > 0)
+                if (notesResponse.m_getContentNotesResponse.contentNotes[0].documentNote != null &&
+                    notesResponse.m_getContentNotesResponse.contentNotes[0].documentNote.Length > 0)
                 {
                     // The loop exits on its first pass, so only the first note of the document is
                     // returned.
-                    for (int i = 0; i <= companyResponse.m_getContentNotesResponse.contentNotes[0].documentNote.Length - 1; i++)
+                    for (int i = 0; i <= notesResponse.m_getContentNotesResponse.contentNotes[0].documentNote.Length - 1; i++)
                     {
-                        note = companyResponse.m_getContentNotesResponse.contentNotes[0].documentNote[i].Note;
+                        note = notesResponse.m_getContentNotesResponse.contentNotes[0].documentNote[i].Note;
                         break;
                     }
                 }

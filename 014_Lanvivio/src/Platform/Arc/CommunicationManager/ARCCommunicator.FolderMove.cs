@@ -518,7 +518,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 requestPro = new RequestProperty();
             }
 
-            MoveContentRequest mnarcmovef = new MoveContentRequest();
+            MoveContentRequest moveRequest = new MoveContentRequest();
             MoveContent moveContentRequestModel = new MoveContent();
             MnAFolder mnafolder = absfolder as MnAFolder;
 
@@ -559,9 +559,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             string moveContentRequestModelXml = SerializeToXml(moveContentRequestModel, typeof(MoveContent));
             requestPro.Xml = moveContentRequestModelXml;
             logInfo("Communication - Move Folder Request XML-> " + moveContentRequestModelXml);
-            mnarcmovef.moveContentRequest(requestPro);
+            moveRequest.moveContentRequest(requestPro);
 
-            return m_communicator.Invoke(mnarcmovef);
+            return m_communicator.Invoke(moveRequest);
         }
         # region CGL methods
         /// <summary>

@@ -67,11 +67,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 if (WorksapceUserResponse.getWorkspaceUsersResponse.WorkspaceUsers.Length > 0)
                 {
                     int Counter;
-                    int AWSCounter = WorksapceUserResponse.getWorkspaceUsersResponse.WorkspaceUsers.Length;
+                    int userCount = WorksapceUserResponse.getWorkspaceUsersResponse.WorkspaceUsers.Length;
                     // Sized to the response, so every slot is filled by the loop below.
-                    workspaceUserArray = new ArcWorkspaceUser[AWSCounter];
+                    workspaceUserArray = new ArcWorkspaceUser[userCount];
 
-                    for (Counter = 0; Counter < AWSCounter; Counter++)
+                    for (Counter = 0; Counter < userCount; Counter++)
                     {
                         ArcWorkspaceUser workspaceUser = new ArcWorkspaceUser(absworkspace);
 
@@ -191,10 +191,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 if (WorksapceUserResponse.m_RemovedWorkspaceUsersResponse.WorkspaceUsers.Length > 0)
                 {
                     int Counter;
-                    int AWSCounter = WorksapceUserResponse.m_RemovedWorkspaceUsersResponse.WorkspaceUsers.Length;
-                    workspaceUserArray = new ArcWorkspaceUser[AWSCounter];
+                    int userCount = WorksapceUserResponse.m_RemovedWorkspaceUsersResponse.WorkspaceUsers.Length;
+                    workspaceUserArray = new ArcWorkspaceUser[userCount];
 
-                    for (Counter = 0; Counter < AWSCounter; Counter++)
+                    for (Counter = 0; Counter < userCount; Counter++)
                     {
                         ArcWorkspaceUser workspaceUser = new ArcWorkspaceUser(absworkspace);
 
@@ -364,12 +364,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 if (WorksapceUserResponse.getWorkspaceUsersResponse.WorkspaceUsers.Length > 0)
                 {
                     int Counter;
-                    int AWSCounter = WorksapceUserResponse.getWorkspaceUsersResponse.WorkspaceUsers.Length;
+                    int userCount = WorksapceUserResponse.getWorkspaceUsersResponse.WorkspaceUsers.Length;
 
                     // Each pass builds a new object and overwrites workspaceUser, so only the last
                     // entry in the response is returned. Every entry, including the ones replaced,
                     // is still brought online and registered.
-                    for (Counter = 0; Counter < AWSCounter; Counter++)
+                    for (Counter = 0; Counter < userCount; Counter++)
                     {
                         workspaceUser = new ArcWorkspaceUser(absworkspace);
                         workspaceUser.CurrentId = WorksapceUserResponse.getWorkspaceUsersResponse.WorkspaceUsers[Counter].Id.ToString();

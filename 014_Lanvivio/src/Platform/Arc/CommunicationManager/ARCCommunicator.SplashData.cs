@@ -483,7 +483,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             requestPro.WorkspaceId = long.Parse(workspace.getWorkSpaceID());
             requestPro.FilePath = null;
 
-            UpdateWorkspaceSplashRequest sampleRequest = new UpdateWorkspaceSplashRequest();
+            UpdateWorkspaceSplashRequest updateSplashRequest = new UpdateWorkspaceSplashRequest();
             WorkspaceSplashUpdateRequest request = new WorkspaceSplashUpdateRequest();
             if (workspace.IsPublicPrivateEnabled() == Lanvivio.Common.Response.YES)
             {
@@ -585,18 +585,18 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             if ((workspace.hasStatus(ChangeStatus.CREATE)) && (!string.IsNullOrEmpty(splashDatas.SplashImageTitle)) && (splashDatas.SplashImage != null))
             {
                 requestPro.FileName = splashDatas.SplashImageTitle;
-                sampleRequest.UpdateWorkspaceSplashWithContentBytes(requestPro, splashDatas.SplashImage);
+                updateSplashRequest.UpdateWorkspaceSplashWithContentBytes(requestPro, splashDatas.SplashImage);
             }
             else if (String.IsNullOrEmpty(requestPro.FilePath))
             {
-                sampleRequest.UpdateWorkspaceSplash(requestPro);
+                updateSplashRequest.UpdateWorkspaceSplash(requestPro);
             }
             else // Normal Scenario
             {
                 // A file path is set, so the image at that path is sent as an attachment.
-                sampleRequest.UpdateWorkspaceSplashWithAttachment(requestPro);
+                updateSplashRequest.UpdateWorkspaceSplashWithAttachment(requestPro);
             }
-            UpdateWorkspaceSplashResponse response = m_communicator.Invoke(sampleRequest) as UpdateWorkspaceSplashResponse;
+            UpdateWorkspaceSplashResponse response = m_communicator.Invoke(updateSplashRequest) as UpdateWorkspaceSplashResponse;
             if (response == null || response.workspaceSplashUpdateResponse == null)
             {
                 if (response != null && response.failureResponse != null)

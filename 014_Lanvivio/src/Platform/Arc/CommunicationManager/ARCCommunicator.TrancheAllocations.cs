@@ -66,8 +66,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     requestSerializeItems.Xml = xml;
                     try
                     {
-                        CreateTrancheAllocationRequest getQAsRequest = new CreateTrancheAllocationRequest(dealGroupId, dealId, requestSerializeItems);
-                        resp = m_communicator.Invoke(getQAsRequest) as CreateTrancheAllocationResponse;
+                        CreateTrancheAllocationRequest createAllocationRequest = new CreateTrancheAllocationRequest(dealGroupId, dealId, requestSerializeItems);
+                        resp = m_communicator.Invoke(createAllocationRequest) as CreateTrancheAllocationResponse;
                         if (resp != null && resp.failureResponse != null)
                         {
                             // A failure response is turned into an exception so the catch blocks
@@ -361,8 +361,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 requestSerializeItems.Xml = xml;
                 try
                 {
-                    UpdateTrancheAllocationRequest getTrancheRequest = new UpdateTrancheAllocationRequest(dealId, requestSerializeItems);
-                    resp = m_communicator.Invoke(getTrancheRequest) as UpdateTrancheAllocationResponse;
+                    UpdateTrancheAllocationRequest updateAllocationRequest = new UpdateTrancheAllocationRequest(dealId, requestSerializeItems);
+                    resp = m_communicator.Invoke(updateAllocationRequest) as UpdateTrancheAllocationResponse;
                     if (resp != null && resp.failureResponse != null)
                     {
                         WSBCommunicationException exception = new WSBCommunicationException(resp.failureResponse.m_status.message);

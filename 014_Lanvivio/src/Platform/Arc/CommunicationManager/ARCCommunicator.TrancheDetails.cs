@@ -74,38 +74,38 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             // null rather than becoming an empty array.
             if (sourceDeal.DealDetails.ArrangerList != null && sourceDeal.DealDetails.ArrangerList.Length != 0)
             {
-                List<DealArranger> auditfocusArrangers = new List<DealArranger>();
+                List<DealArranger> arrangers = new List<DealArranger>();
                 foreach (var sourceArrangerInfo in sourceDeal.DealDetails.ArrangerList)
                 {
-                    DealArranger auditfocusArranger = new DealArranger();
-                    auditfocusArranger.ArrangerId = sourceArrangerInfo.ArrangerId;
-                    auditfocusArranger.OrganizationId = sourceArrangerInfo.OrganizationId;
-                    auditfocusArranger.OrganizationName = sourceArrangerInfo.OrganizationName;
-                    auditfocusArranger.UnderwrittenValue = sourceArrangerInfo.UnderwrittenValue;
+                    DealArranger arranger = new DealArranger();
+                    arranger.ArrangerId = sourceArrangerInfo.ArrangerId;
+                    arranger.OrganizationId = sourceArrangerInfo.OrganizationId;
+                    arranger.OrganizationName = sourceArrangerInfo.OrganizationName;
+                    arranger.UnderwrittenValue = sourceArrangerInfo.UnderwrittenValue;
                     // Every arranger is sent with the permission type "NO_ACCESS", whatever the
                     // source arranger holds.
-                    auditfocusArranger.JbrPermissionType = "NO_ACCESS";
-                    auditfocusArranger.Titles = sourceArrangerInfo.Titles;
-                    auditfocusArrangers.Add(auditfocusArranger);
+                    arranger.JbrPermissionType = "NO_ACCESS";
+                    arranger.Titles = sourceArrangerInfo.Titles;
+                    arrangers.Add(arranger);
                 }
-                outputRequest.ArrangerList = auditfocusArrangers.ToArray();
+                outputRequest.ArrangerList = arrangers.ToArray();
             }
             // As with arrangers, an empty fee array leaves FeeDetails null in the request.
             if (sourceDeal.DealDetails.FeeDetails != null && sourceDeal.DealDetails.FeeDetails.Length != 0)
             {
-                List<Fee> auditfocusFeeList = new List<Fee>();
+                List<Fee> feeList = new List<Fee>();
                 foreach (var sourceFeeInfo in sourceDeal.DealDetails.FeeDetails)
                 {
-                    Fee auditfoucsFee = new Fee();
-                    auditfoucsFee.FeeType = sourceFeeInfo.FeeType;
-                    auditfoucsFee.AssociatedFeeAmount = sourceFeeInfo.AssociatedFeeAmount;
-                    auditfoucsFee.FeeAmount = sourceFeeInfo.FeeAmount;
-                    auditfoucsFee.FeeId = sourceFeeInfo.FeeId;
-                    auditfoucsFee.FeeFrequency = sourceFeeInfo.FeeFrequency;
-                    auditfoucsFee.PlCode = sourceFeeInfo.PlCode;
-                    auditfocusFeeList.Add(auditfoucsFee);
+                    Fee fee = new Fee();
+                    fee.FeeType = sourceFeeInfo.FeeType;
+                    fee.AssociatedFeeAmount = sourceFeeInfo.AssociatedFeeAmount;
+                    fee.FeeAmount = sourceFeeInfo.FeeAmount;
+                    fee.FeeId = sourceFeeInfo.FeeId;
+                    fee.FeeFrequency = sourceFeeInfo.FeeFrequency;
+                    fee.PlCode = sourceFeeInfo.PlCode;
+                    feeList.Add(fee);
                 }
-                outputRequest.FeeDetails = auditfocusFeeList.ToArray();
+                outputRequest.FeeDetails = feeList.ToArray();
             }
             return outputRequest;
         }

@@ -428,8 +428,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         // out as empty strings.
                         List<WorkspaceData> whatChanged1 = syncUpdateWSDataCommand.Workspace.getUpdatedWorkspaceData();
                         string name = string.Empty;
-                        string usSummary = string.Empty;
-                        string depo_sumYN = string.Empty;
+                        string description = string.Empty;
+                        string phase = string.Empty;
                         string host = string.Empty;
                         string cusip = string.Empty;
 
@@ -441,11 +441,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                     name = pair.PropertyValue;
                                     break;
                                 case "WorkSpaceDescription":
-                                    usSummary = pair.PropertyValue;
-                                    usSummary = usSummary ?? string.Empty;
+                                    description = pair.PropertyValue;
+                                    description = description ?? string.Empty;
                                     break;
                                 case "WorkSpacePhase":
-                                    depo_sumYN = pair.PropertyValue;
+                                    phase = pair.PropertyValue;
                                     break;
                                 case "WorkSpaceHost":
                                     host = pair.PropertyValue;
@@ -462,11 +462,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                             WorkspaceData = new UpdateWorkspaceData()
                             {
-                                Description = usSummary,
+                                Description = description,
                                 Host = host,
                                 Id = syncUpdateWSDataCommand.Workspace.getWorkSpaceID(),
                                 IndustryCodeValue = cusip,
-                                Phase = depo_sumYN,
+                                Phase = phase,
                                 WorkspaceName = name,
                                 ParentTemplateId = syncUpdateWSDataCommand.Workspace.WorkspaceTemplateId
                             }
@@ -562,10 +562,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     string subCode = string.Empty;
 
                     string name = string.Empty;
-                    string usSummary = string.Empty;
+                    string description = string.Empty;
                     string defaultUserSettingName = string.Empty;
                     string newclosedname = string.Empty;
-                    string depo_sumYN = string.Empty;
+                    string phase = string.Empty;
                     string host = string.Empty;
                     string cusip = string.Empty;
                     string version = string.Empty;
@@ -579,14 +579,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 name = pair.PropertyValue;
                                 break;
                             case "WorkSpaceDescription":
-                                usSummary = pair.PropertyValue;
-                                usSummary = usSummary ?? string.Empty;
+                                description = pair.PropertyValue;
+                                description = description ?? string.Empty;
                                 // An empty description from the change list falls back to the
                                 // workspace's stored description, so an empty value is never sent
                                 // over a stored one.
-                                if (string.IsNullOrEmpty(usSummary) && !string.IsNullOrEmpty(workspace.Description))
+                                if (string.IsNullOrEmpty(description) && !string.IsNullOrEmpty(workspace.Description))
                                 {
-                                    usSummary = workspace.Description;
+                                    description = workspace.Description;
                                 }
 
                                 break;
@@ -596,13 +596,13 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 // below.
                                 if (string.Compare(pair.PropertyValue, pair.PropertyOriginalValue, true) != 0)
                                 {
-                                    depo_sumYN = pair.PropertyValue;
+                                    phase = pair.PropertyValue;
                                 }
-                                if (!string.IsNullOrEmpty(depo_sumYN))
+                                if (!string.IsNullOrEmpty(phase))
                                 {
                                     // Only a HOLD to OPEN move triggers welcome alerts. For
                                     // example, OPEN to OPEN or HOLD to CLOSED does not.
-                                    if (string.Compare(pair.PropertyOriginalValue, "HOLD", true) == 0 && string.Compare(depo_sumYN, "OPEN", true) == 0)
+                                    if (string.Compare(pair.PropertyOriginalValue, "HOLD", true) == 0 && string.Compare(phase, "OPEN", true) == 0)
                                     {
                                         isUserInvited = true;
                                     }
@@ -646,11 +646,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         {
                             WorkspaceData = new UpdateWorkspaceData()
                             {
-                                Description = usSummary,
+                                Description = description,
                                 Host = host,
                                 Id = workspace.getWorkSpaceID(),
                                 IndustryCodeValue = cusip,
-                                Phase = string.IsNullOrEmpty(depo_sumYN) ? null : depo_sumYN,
+                                Phase = string.IsNullOrEmpty(phase) ? null : phase,
                                 WorkspaceName = name,
                                 ParentTemplateId = null,
                                 Version = version

@@ -477,10 +477,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 // asset has URLs.
                 if (!Lanvivio.Common.Utilities.CommonUtilities.assetLocationInfoDictionary.ContainsKey(assetId))
                 {
-                    GetAssetLocationRequest searchCrmOrganizationRequest = new GetAssetLocationRequest();
-                    searchCrmOrganizationRequest.AssetId = assetId;
-                    searchCrmOrganizationRequest.AssetLocationRequest(requestProperty);
-                    getAssetLocationResponse = m_communicator.Invoke(searchCrmOrganizationRequest) as GetAssetLocationResponse;
+                    GetAssetLocationRequest assetLocationRequest = new GetAssetLocationRequest();
+                    assetLocationRequest.AssetId = assetId;
+                    assetLocationRequest.AssetLocationRequest(requestProperty);
+                    getAssetLocationResponse = m_communicator.Invoke(assetLocationRequest) as GetAssetLocationResponse;
                     if (getAssetLocationResponse != null && getAssetLocationResponse.getAssetLocationResponse != null && getAssetLocationResponse.getAssetLocationResponse.Assets != null && getAssetLocationResponse.getAssetLocationResponse.Assets.Count > 0)
                     {
                         foreach (Asset assetItem in getAssetLocationResponse.getAssetLocationResponse.Assets)

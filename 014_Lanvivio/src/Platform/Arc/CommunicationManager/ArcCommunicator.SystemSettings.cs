@@ -303,7 +303,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             requestPro.WorkspaceId = long.Parse(workspaceId);
 
             FreezUnFreezWorkspaceRequest FreezRequest = new FreezUnFreezWorkspaceRequest();
-            WorkspaceSettingsUpdateRequest Suspend = new WorkspaceSettingsUpdateRequest();
+            WorkspaceSettingsUpdateRequest settingsRequest = new WorkspaceSettingsUpdateRequest();
             CommonSerializeClass.workspaceSetting[] arrWorkspaceSettings = new CommonSerializeClass.workspaceSetting[1];
             CommonSerializeClass.workspaceSetting eachWSS = new CommonSerializeClass.workspaceSetting();
             eachWSS.TypeName = WORKSPACE_SETTING_FREEZE; /* FREEZE INDEX_OPERATION_NAME="DOC_FOL_FREEZE_INDEX" */
@@ -313,10 +313,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 eachWSS.Value = "F"; /* Unfreeze */
             arrWorkspaceSettings[0] = eachWSS;
 
-            Suspend.m_workspaceSetting = arrWorkspaceSettings;
+            settingsRequest.m_workspaceSetting = arrWorkspaceSettings;
             // The settings update is serialized to XML and carried in requestPro.Xml rather than
             // passed as an object.
-            string xml = SerializeToXml(Suspend, typeof(WorkspaceSettingsUpdateRequest));
+            string xml = SerializeToXml(settingsRequest, typeof(WorkspaceSettingsUpdateRequest));
 
             requestPro.Xml = xml;
             ServerReport rpt = new ServerReport();
@@ -365,7 +365,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         public ServerReport GetGroupsInWorkspace(string workspaceId)
         {
             logInfo("Communication Get Workspace Group - Start - Time -> ");
-            bool ctrl = false;
+            bool useGenericFailure = false;
             CommonUtilities.ValidateParameter("GetGroupsInWorkspace", workspaceId);
             if (requestPro == null)
             {
@@ -394,7 +394,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     // A response without a status is treated like no response and gets the generic
                     // error values below.
-                    ctrl = true;
+                    useGenericFailure = true;
                 }
             }
             else if (response != null && response.failureResponse != null && response.failureResponse.m_status != null)
@@ -406,11 +406,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             }
             else
             {
-                ctrl = true;
+                useGenericFailure = true;
             }
 
             // Generic fallback used when neither a status nor a failure status arrived.
-            if (ctrl)
+            if (useGenericFailure)
             {
                 rpt.Code = @"400";
                 rpt.Message = Common.ILResources.ILResources.GetString("SyncRpt_ContactAdmin");
