@@ -109,7 +109,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             // access token is null or empty.
             context.authToken = string.IsNullOrEmpty(conext.ClientSession.getIAMAccessToken()) ? conext.ClientSession.getIAMToken() : conext.ClientSession.getIAMAccessToken();
             context.connectSid = conext.ClientSession.getConnectSid();
-            FiveXCommunicator X5Communicator = new FiveXCommunicator(context);
+            FiveXCommunicator fiveXCommunicator = new FiveXCommunicator(context);
             ILCLogging.HandleLogging("X5Communicator.CreateWorkspace - Start Create Workspace from 5.x Server", LogMessageType.Debug, LogMessagePriority.Medium);
             // A bare template id is turned into a template URN. For example, "42" becomes
             // "urn:Lanvivio:TEMPLATE.42". An id that already starts with "urn" is sent unchanged.
@@ -118,7 +118,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             {
                 templateId = "urn:Lanvivio:TEMPLATE." + templateId;
             }
-            string workspaceId = X5Communicator.CreateWorkspace(context, templateId, workspaceName, hostName);
+            string workspaceId = fiveXCommunicator.CreateWorkspace(context, templateId, workspaceName, hostName);
             ILCLogging.HandleLogging("X5Communicator.CreateWorkspace - End Create Workspace from 5.x Server", LogMessageType.Debug, LogMessagePriority.Medium);
             return workspaceId;
         }
@@ -134,9 +134,9 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             context.sessionID = conext.ClientSession.getSessionID();
             context.authToken = string.IsNullOrEmpty(conext.ClientSession.getIAMAccessToken()) ? conext.ClientSession.getIAMToken() : conext.ClientSession.getIAMAccessToken();
             context.connectSid = conext.ClientSession.getConnectSid();
-            FiveXCommunicator X5Communicator = new FiveXCommunicator(context);
+            FiveXCommunicator fiveXCommunicator = new FiveXCommunicator(context);
             ILCLogging.HandleLogging("X5Communicator.UpdateWorkspaceSettings - Start Update Workspace Settings from 5.x Server", LogMessageType.Debug, LogMessagePriority.Medium);
-            bool flag = X5Communicator.UpdateWorkspaceSettings(context, workspace);
+            bool flag = fiveXCommunicator.UpdateWorkspaceSettings(context, workspace);
             ILCLogging.HandleLogging("X5Communicator.UpdateWorkspaceSettings - End Update Workspace Settings from 5.x Server", LogMessageType.Debug, LogMessagePriority.Medium);
             return flag;
         }
@@ -219,10 +219,10 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 context.sessionID = conext.ClientSession.getSessionID();
                 context.authToken = string.IsNullOrEmpty(conext.ClientSession.getIAMAccessToken()) ? conext.ClientSession.getIAMToken() : conext.ClientSession.getIAMAccessToken();
                 context.connectSid = conext.ClientSession.getConnectSid();
-                FiveXCommunicator X5Communicator = new FiveXCommunicator(context);
+                FiveXCommunicator fiveXCommunicator = new FiveXCommunicator(context);
                 List<ContentVersion> contentVersionList = new List<ContentVersion>();
                 X5Publication pub = contentObject as X5Publication;
-                apiArchivedPublicationPartial[] archivedVersions = X5Communicator.GetPublicationVersions(pub.CurrentID);
+                apiArchivedPublicationPartial[] archivedVersions = fiveXCommunicator.GetPublicationVersions(pub.CurrentID);
 
                 if (archivedVersions != null && archivedVersions.Length > 0)
                 {
@@ -364,8 +364,8 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     context.sessionID = conext.ClientSession.getSessionID();
                     context.authToken = string.IsNullOrEmpty(conext.ClientSession.getIAMAccessToken()) ? conext.ClientSession.getIAMToken() : conext.ClientSession.getIAMAccessToken();
                     context.connectSid = conext.ClientSession.getConnectSid();
-                    FiveXCommunicator X5Communicator = new FiveXCommunicator(context);
-                    apiPublicationData pubData = X5Communicator.getPublicationForView(folderObject.CurrentID);
+                    FiveXCommunicator fiveXCommunicator = new FiveXCommunicator(context);
+                    apiPublicationData pubData = fiveXCommunicator.getPublicationForView(folderObject.CurrentID);
                     // A null response leaves BodyText untouched and the result Failed.
                     if (pubData != null)
                     {
@@ -381,8 +381,8 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     context.sessionID = conext.ClientSession.getSessionID();
                     context.authToken = string.IsNullOrEmpty(conext.ClientSession.getIAMAccessToken()) ? conext.ClientSession.getIAMToken() : conext.ClientSession.getIAMAccessToken();
                     context.connectSid = conext.ClientSession.getConnectSid();
-                    FiveXCommunicator X5Communicator = new FiveXCommunicator(context);
-                    apiCommentData commentData = X5Communicator.getCommentData(folderObject.CurrentID);
+                    FiveXCommunicator fiveXCommunicator = new FiveXCommunicator(context);
+                    apiCommentData commentData = fiveXCommunicator.getCommentData(folderObject.CurrentID);
                     if (commentData != null)
                     {
                         (folderObject as X5Comment).BodyText = commentData.bodyText;
@@ -419,12 +419,12 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             context.sessionID = conext.ClientSession.getSessionID();
             context.authToken = string.IsNullOrEmpty(conext.ClientSession.getIAMAccessToken()) ? conext.ClientSession.getIAMToken() : conext.ClientSession.getIAMAccessToken();
             context.connectSid = conext.ClientSession.getConnectSid();
-            FiveXCommunicator X5Communicator = new FiveXCommunicator(context);
+            FiveXCommunicator fiveXCommunicator = new FiveXCommunicator(context);
            
             string ilName = string.Empty;
-            string ilDescription = string.Empty;
-            string ilStatus = string.Empty;
-            string hostName = null;
+            string phase = string.Empty;
+            string host = string.Empty;
+            string description = null;
             string cusip = null;
 
             ILCLogging.HandleLogging("X5Communicator.UpdateWorkspaceData - Start Update Workspace data from 5.x Server", LogMessageType.Debug, LogMessagePriority.Medium);
@@ -442,19 +442,19 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             ilName = wsData.PropertyValue;
                             break;
                         case "WorkSpaceDescription":
-                            hostName = wsData.PropertyValue;
+                            description = wsData.PropertyValue;
                             // A null description value is sent as an empty string, which keeps it
                             // apart from the null used when the property was not updated.
-                            if (hostName == null)
+                            if (description == null)
                             {
-                                hostName = string.Empty;
+                                description = string.Empty;
                             }
                             break;
                         case "WorkSpacePhase":
-                            ilDescription = wsData.PropertyValue;
+                            phase = wsData.PropertyValue;
                             break;
                         case "WorkSpaceHost":
-                            ilStatus = wsData.PropertyValue;
+                            host = wsData.PropertyValue;
                             break;
                         case "CUSIP":
                             cusip = wsData.PropertyValue;
@@ -462,7 +462,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     }
                 }
 
-                X5Communicator.UpdateWorkspaceData(workspace.ILuri, hostName, ilStatus, ilName, ilDescription, cusip);
+                fiveXCommunicator.UpdateWorkspaceData(workspace.ILuri, description, host, ilName, phase, cusip);
             }
             catch(Exception e)
             {
@@ -487,15 +487,15 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             context.sessionID = conext.ClientSession.getSessionID();
             context.authToken = string.IsNullOrEmpty(conext.ClientSession.getIAMAccessToken()) ? conext.ClientSession.getIAMToken() : conext.ClientSession.getIAMAccessToken();
             context.connectSid = conext.ClientSession.getConnectSid();
-            FiveXCommunicator X5Communicator = new FiveXCommunicator(context);
+            FiveXCommunicator fiveXCommunicator = new FiveXCommunicator(context);
 
             string errCode = string.Empty;
             string errMessage = string.Empty;
             bool status = false;
             string ilName = string.Empty;
-            string ilDescription = string.Empty;
-            string ilStatus = string.Empty;
-            string hostName = string.Empty;
+            string phase = string.Empty;
+            string host = string.Empty;
+            string description = string.Empty;
             string cusip = string.Empty;
 
             ILCLogging.HandleLogging("X5Communicator.UpdateWorkspaceData - Start Update Workspace data from 5.x Server", LogMessageType.Debug, LogMessagePriority.Medium);
@@ -516,13 +516,13 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                                 ilName = wsData.PropertyValue;
                                 break;
                             case "WorkSpaceDescription":
-                                hostName = wsData.PropertyValue;
+                                description = wsData.PropertyValue;
                                 break;
                             case "WorkSpacePhase":
-                                ilDescription = wsData.PropertyValue;
+                                phase = wsData.PropertyValue;
                                 break;
                             case "WorkSpaceHost":
-                                ilStatus = wsData.PropertyValue;
+                                host = wsData.PropertyValue;
                                 break;
                             case "CUSIP":
                                 cusip = wsData.PropertyValue;
@@ -533,7 +533,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     // result of the last command sent. The fields read above are declared outside
                     // the loop and are not reset, so a command that omits a property sends the
                     // value left by an earlier command.
-                    status = X5Communicator.UpdateWorkspaceData(cmd.Workspace.ILuri, hostName, ilStatus, ilName, ilDescription, cusip);
+                    status = fiveXCommunicator.UpdateWorkspaceData(cmd.Workspace.ILuri, description, host, ilName, phase, cusip);
                 }
             }
             catch (ILCBaseApplicationException ilcEx)
