@@ -245,7 +245,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     // If this call throws a non-fatal exception, resultData stays null and the
                     // resultData[0] read below throws.
                     resultData = p_fivexImpl.entitiesInBulk(syncCmd.Folder.Workspace.ILuri, actionData);
-                    string createEntityMode = syncCmd.Folder.Workspace.ILuri;
+                    string workspaceUri = syncCmd.Folder.Workspace.ILuri;
 
                 }
                 catch (ILCBaseApplicationException ilc)

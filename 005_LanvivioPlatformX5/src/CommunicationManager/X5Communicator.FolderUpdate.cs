@@ -303,7 +303,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 setOrganizerLimit(syncFolderCmds[0].Folder.Workspace.ILuri, impl);
             }
 
-            bool fPermissionedWSG = false, convertOfficeDocsToPDF = false, convertImagesToPDF = false;
+            bool sendAlertForPermissioning = false, convertOfficeDocsToPDF = false, convertImagesToPDF = false;
             apiPermissionData[] permData = new apiPermissionData[1];
             ArrayList permList = new ArrayList();
             string permissionedWSGId = string.Empty;
@@ -313,7 +313,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             string fwdstrWSBErrorCode = string.Empty;
             string strCustomAlertNote = string.Empty;
             string strCustomAlertSubject = string.Empty;
-            Dictionary<IBusinessObject, CustomAlertBody> dicWSGAlertsByPubs = new Dictionary<IBusinessObject, CustomAlertBody>();
+            Dictionary<IBusinessObject, CustomAlertBody> wsGroupAlerts = new Dictionary<IBusinessObject, CustomAlertBody>();
 
             // Each chunk holds at most OrganizerBulkLimit commands. For example, 250 commands with
             // a limit of 100 give chunks of 100, 100 and 50.
@@ -360,12 +360,12 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                             // across all batches are the ones the alert and permission calls use.
                             if (syncFolderCmds.Count > 0)
                             {
-                                fPermissionedWSG = syncFolderCmds[filterIndex].SendAlertForPermissioning;
+                                sendAlertForPermissioning = syncFolderCmds[filterIndex].SendAlertForPermissioning;
                                 convertOfficeDocsToPDF = syncFolderCmds[filterIndex].ConvertOfficeDocsToPDF;
                                 convertImagesToPDF = syncFolderCmds[filterIndex].ConvertImagesToPDF;
                                 strCustomAlertNote = syncFolderCmds[filterIndex].CustomAlertNote;
                                 strCustomAlertSubject = syncFolderCmds[filterIndex].CustomAlertSubject;
-                                dicWSGAlertsByPubs = syncFolderCmds[filterIndex].WSGroupAlerts;
+                                wsGroupAlerts = syncFolderCmds[filterIndex].WSGroupAlerts;
 
                                 // A null key keeps any group ID set by an earlier command, so the
                                 // ID can carry over from one command to the next.
@@ -520,14 +520,14 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 }
             }
             //Make an alert call
-            if (fPermissionedWSG && publications.Count > 0 && ((Lanvivio.Platform.X5.ObjectImpl.X5Workspace)workspaceobj).ILuri != null)
+            if (sendAlertForPermissioning && publications.Count > 0 && ((Lanvivio.Platform.X5.ObjectImpl.X5Workspace)workspaceobj).ILuri != null)
             {
                 IWorkspaceUserGroup[] userGroups = null;
                 // The alert groups come from the first command of the last batch. When it names
                 // none, userGroups stays null.
                 if (syncFolderCmds != null && syncFolderCmds.Count > 0 && syncFolderCmds[0].GroupsToSendAlert != null && syncFolderCmds[0].GroupsToSendAlert.Length > 0)
                     userGroups = syncFolderCmds[0].GroupsToSendAlert;
-                sendAlert(publications, ((Lanvivio.Platform.X5.ObjectImpl.X5Workspace)workspaceobj).ILuri, userGroups, EVENT_TYPE_UPDATE, strCustomAlertNote, strCustomAlertSubject, dicWSGAlertsByPubs, forceImmediateAlert);
+                sendAlert(publications, ((Lanvivio.Platform.X5.ObjectImpl.X5Workspace)workspaceobj).ILuri, userGroups, EVENT_TYPE_UPDATE, strCustomAlertNote, strCustomAlertSubject, wsGroupAlerts, forceImmediateAlert);
             }
 
             return arrayServerReport;

@@ -524,14 +524,14 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             FiveXCommunicator x5Communicator = new FiveXCommunicator(ilcontext);
 
             ILCLogging.HandleLogging("X5Communicator.GetAllWorkspaceTemplates - Start Getting Templates from 5.x Server",LogMessageType.INFO, LogMessagePriority.LOW);
-            PlatformX5WebProxies.WorkspaceService.apiWorkspacePartial[] arrWSt = x5Communicator.GetAllWorkspaceTemplates(ilcontext);
+            PlatformX5WebProxies.WorkspaceService.apiWorkspacePartial[] workspaceTemplates = x5Communicator.GetAllWorkspaceTemplates(ilcontext);
             ILCLogging.HandleLogging("X5Communicator.GetAllWorkspaceTemplates - End Getting Templates from 5.x Server", LogMessageType.INFO, LogMessagePriority.LOW);
             List<WorkspaceTemplate> workspaceTemplateList = new List<WorkspaceTemplate>();
-            // If the proxy returns null, arrWSt.Length throws outside the per-item try, and the
+            // If the proxy returns null, workspaceTemplates.Length throws outside the per-item try, and the
             // exception reaches the caller.
-            for (int i = 0; i < arrWSt.Length; i++)
+            for (int i = 0; i < workspaceTemplates.Length; i++)
             {
-                PlatformX5WebProxies.WorkspaceService.apiWorkspacePartial workspace = arrWSt[i];
+                PlatformX5WebProxies.WorkspaceService.apiWorkspacePartial workspace = workspaceTemplates[i];
                 try
                 {
                     WorkspaceTemplate workspaceToReturn = new WorkspaceTemplate();
