@@ -134,8 +134,8 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             UnbindAll();
             // Null here when the controller instance is not a ClientManager, in which case nothing
             // is loaded.
-            var blockingLayer = AbstractController.m_instance as ClientManager;
-            if (blockingLayer == null || mView == null) return;
+            var clientManager = AbstractController.m_instance as ClientManager;
+            if (clientManager == null || mView == null) return;
 
             IDistributionSetting[] responseObj;
             // The chosen setting option decides which kind is listed. DefaultImportActions loads
@@ -143,11 +143,11 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             // OnNew uses the same mapping, and the two must stay in step.
             if (mView.LoadDefault.Equals(SettingOption.Two))
             {
-                responseObj = blockingLayer.GetDistributionsSettingList(DistributionSettingType.NameProductValueSetType, false);
+                responseObj = clientManager.GetDistributionsSettingList(DistributionSettingType.NameProductValueSetType, false);
             }
             else
             {
-                responseObj = blockingLayer.GetDistributionsSettingList(DistributionSettingType.DocumentSettingsValueSetType, false);
+                responseObj = clientManager.GetDistributionsSettingList(DistributionSettingType.DocumentSettingsValueSetType, false);
             }
 
             //make it bindable list
