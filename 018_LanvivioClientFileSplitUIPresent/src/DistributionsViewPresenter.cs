@@ -748,11 +748,11 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
         private ISyncJob GetSyncJob()
         {
             ISyncJob syncJob = null;
-            ISyncJob[] processors = CurrentUser.getSyncJobProxyList();
+            ISyncJob[] syncJobs = CurrentUser.getSyncJobProxyList();
 
-            if (processors != null && processors.Length > 0)
+            if (syncJobs != null && syncJobs.Length > 0)
             {
-                foreach (ISyncJob job in processors)
+                foreach (ISyncJob job in syncJobs)
                 {
                     if (job.PostingName == Fecilitator.Instance.CurrentDistribution.Name)
                     {
