@@ -105,9 +105,9 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             accessCodeList.Add(SystemCodesLookupsType.DistinguishedRecipientCode);
             accessCodeList.Add(SystemCodesLookupsType.DocumentLevelCode);
             accessCodeList.Add(SystemCodesLookupsType.DistinguishedRecipientSingleValue);
-            // The current local time string is passed as the select action's display value.
-            string selectActionDisplayValue = DateTime.Now.ToString();
-            mView.BindAccessCodes(accessCodeList, selectActionDisplayValue);
+            // The current local time string is passed as the last-updated date.
+            string updatedDate = DateTime.Now.ToString();
+            mView.BindAccessCodes(accessCodeList, updatedDate);
 
             LoadWorkspaces();
         }
