@@ -452,11 +452,11 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             // when no view is given.
             foreach (int index in view.GetSelectedRows())
             {
-                IUIObject gettingRow = view.GetRow(index) as IUIObject;
+                IUIObject selectedRow = view.GetRow(index) as IUIObject;
 
-                if (gettingRow != null)
+                if (selectedRow != null)
                 {
-                    returnList.Add(gettingRow);
+                    returnList.Add(selectedRow);
                 }
             }
 
@@ -1005,10 +1005,10 @@ namespace Lanvivio.Client.FileSplit.UI.Views
             }
             colName.OptionsColumn.AllowEdit = true;
 
-            DistributionUIObject formerViewDistributionItem = distributionsGridView.GetRow(distributionsGridView.FocusedRowHandle) as DistributionUIObject;
+            DistributionUIObject focusedDistribution = distributionsGridView.GetRow(distributionsGridView.FocusedRowHandle) as DistributionUIObject;
 
             // With no focused distribution there is nothing to rename, and no editor is opened.
-            if (formerViewDistributionItem == null)
+            if (focusedDistribution == null)
             {
                 return;
             }
