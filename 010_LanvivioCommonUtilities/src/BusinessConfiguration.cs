@@ -288,11 +288,11 @@ namespace Lanvivio.Common.Utilities
             string parentExecutablePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).Substring(6).Trim()
                                           + "\\Config\\WSB.config";
 
-            string configBinariesPath = System.Configuration.ConfigurationSettings.AppSettings["ApplicationType"];
+            string applicationType = System.Configuration.ConfigurationSettings.AppSettings["ApplicationType"];
 
             // Only the exact, case-sensitive value "PLUGIN" switches to the plugin base path.
-            if (!string.IsNullOrEmpty(configBinariesPath) &&
-                (string.Compare(configBinariesPath, "PLUGIN") == 0))
+            if (!string.IsNullOrEmpty(applicationType) &&
+                (string.Compare(applicationType, "PLUGIN") == 0))
             {
                 configFile = CommonUtilities.GetPlugInBasePath() + "\\Config\\WSB.config";
             }
@@ -368,10 +368,10 @@ namespace Lanvivio.Common.Utilities
                     string parentExecutablePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).Substring(6).Trim()
                                                   + "\\Template.dat";
 
-                    string configBinariesPath = System.Configuration.ConfigurationSettings.AppSettings["ApplicationType"];
+                    string applicationType = System.Configuration.ConfigurationSettings.AppSettings["ApplicationType"];
 
-                    if (!string.IsNullOrEmpty(configBinariesPath) &&
-                        (string.Compare(configBinariesPath, "PLUGIN") == 0))
+                    if (!string.IsNullOrEmpty(applicationType) &&
+                        (string.Compare(applicationType, "PLUGIN") == 0))
                     {
                         configTemplateFile = CommonUtilities.GetPlugInBasePath() + "\\Template.dat";
                     }
@@ -537,12 +537,12 @@ namespace Lanvivio.Common.Utilities
                 // An empty root element is written first so that AppConfigUpdate has an existing
                 // document to add the default keys to.
                 string str = "<appSettings></appSettings>";    // an empty appSettings element   
-                Byte[] title = Encoding.UTF8.GetBytes(str);         // encode the string by UTF8   
+                Byte[] appSettingsBytes = Encoding.UTF8.GetBytes(str);         // encode the string by UTF8   
 
                 //open the file
                 FileStream fileStream = File.Create(configFilePath);
 
-                fileStream.Write(title, 0, title.Length); //write to the file   
+                fileStream.Write(appSettingsBytes, 0, appSettingsBytes.Length); //write to the file   
                 fileStream.Close(); //close the file  
 
                 AppConfigUpdate.setAppConfigFile(configFilePath);
