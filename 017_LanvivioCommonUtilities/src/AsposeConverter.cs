@@ -225,7 +225,7 @@ namespace Lanvivio.Common.Utilities
                 Aspose.Words.DocumentBuilder builder = new Aspose.Words.DocumentBuilder(doc);
 
                 //Load the images
-                using (Image painting = Image.FromFile(sourceFile))
+                using (Image image = Image.FromFile(sourceFile))
                 {
                     // A GIF keeps a single page, so only its first frame is drawn. Multi-page
                     // formats such as TIFF get one page per frame.
@@ -234,7 +234,7 @@ namespace Lanvivio.Common.Utilities
                     //Aspose has issues converting animated GIF, so remove frames if the image type gif
                     if (extension != ".gif")
                     {
-                        numPages = painting.GetFrameCount(FrameDimension.Page);
+                        numPages = image.GetFrameCount(FrameDimension.Page);
                     }
                     
                     for (int tempImageIndex = 0; tempImageIndex < numPages; tempImageIndex++)
@@ -247,19 +247,19 @@ namespace Lanvivio.Common.Utilities
                         }
 
                         //select active frame
-                        painting.SelectActiveFrame(FrameDimension.Page, tempImageIndex);
+                        image.SelectActiveFrame(FrameDimension.Page, tempImageIndex);
 
                         // The page size is in points, worked out from pixels and the image's own
                         // DPI. For example, 1200 px at 300 DPI gives 288 pt.
-                        double pageHeight = ConvertUtil.PixelToPoint(painting.Height, painting.VerticalResolution);
-                        double pageWidth = ConvertUtil.PixelToPoint(painting.Width, painting.HorizontalResolution);
+                        double pageHeight = ConvertUtil.PixelToPoint(image.Height, image.VerticalResolution);
+                        double pageWidth = ConvertUtil.PixelToPoint(image.Width, image.HorizontalResolution);
                         // 1584 pt (22 in at 72 pt/in) is used as the page-size cap in both
                         // directions; anything at or above it is scaled down to fit.
                         if ((pageWidth >= 1584) || (pageHeight >= 1584))
                         {
                             // The container arguments are height then width, and the outputs come
                             // back as height then width as well.
-                            CalculateImageSize(painting, 1584, 1584, out pageHeight, out pageWidth);
+                            CalculateImageSize(image, 1584, 1584, out pageHeight, out pageWidth);
                         }
 
                         Aspose.Words.PageSetup ps = builder.PageSetup;
@@ -268,7 +268,7 @@ namespace Lanvivio.Common.Utilities
                         // The image is anchored at the page origin and stretched to exactly fill
                         // the page it has just sized.
                         builder.InsertImage(
-                            painting,
+                            image,
                             Aspose.Words.Drawing.RelativeHorizontalPosition.Page,
                             0,
                             Aspose.Words.Drawing.RelativeVerticalPosition.Page,
