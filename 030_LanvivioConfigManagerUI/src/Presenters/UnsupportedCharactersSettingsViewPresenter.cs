@@ -69,18 +69,18 @@ namespace Lanvivio.ConfigManagerUI.Presenters
             ((IUnsupportedCharactersSettings)this.m_configOption).UserNameReplacementChar = ((IUnsupportedCharactersSettingsView)this.m_view).FirstLastNameReplaceCharacter;
             // The option is updated first and its error code is read afterwards, so the code
             // reflects the character just entered rather than the previous one.
-            string errorServiceDanagerMessage = ((IUnsupportedCharactersSettings)this.m_configOption).UserNameReplacementCharErrorCd;
+            string errorCode = ((IUnsupportedCharactersSettings)this.m_configOption).UserNameReplacementCharErrorCd;
 
             // Status is only ever set to false here, never back to true, so a value that passes
             // leaves whatever status the view put on the event args.
-            if (!string.IsNullOrEmpty(errorServiceDanagerMessage))
+            if (!string.IsNullOrEmpty(errorCode))
             {
                 e.Status = false;
             }
 
             // The message is always assigned, even when empty, so a value that now passes replaces
             // an earlier error text instead of leaving it on screen.
-            e.Message = errorServiceDanagerMessage;
+            e.Message = errorCode;
         }
 
         /// <summary>
@@ -93,17 +93,17 @@ namespace Lanvivio.ConfigManagerUI.Presenters
             ((IUnsupportedCharactersSettings)this.m_configOption).OrgNameReplacementChar = ((IUnsupportedCharactersSettingsView)this.m_view).OrganizationNameReplaceCharacter;
             // Same order as for the user name: store the organization character, then read the
             // error code it produced.
-            string errorServiceDanagerMessage = ((IUnsupportedCharactersSettings)this.m_configOption).OrgNameReplacementCharErrorCd;
+            string errorCode = ((IUnsupportedCharactersSettings)this.m_configOption).OrgNameReplacementCharErrorCd;
 
             // A non-empty error code rejects the entry; null and empty both count as valid.
-            if (!string.IsNullOrEmpty(errorServiceDanagerMessage))
+            if (!string.IsNullOrEmpty(errorCode))
             {
                 e.Status = false;
             }
 
             // Assigned in both cases so the view clears a stale organization error once the input
             // passes.
-            e.Message = errorServiceDanagerMessage;
+            e.Message = errorCode;
         }
 
         /// <summary>
@@ -157,18 +157,18 @@ namespace Lanvivio.ConfigManagerUI.Presenters
             ((IUnsupportedCharactersSettings)this.m_configOption).PhoneNoReplacementChar = ((IUnsupportedCharactersSettingsView)this.m_view).TelephoneNumeberReplaceCharacter;
             // The phone character is stored before its error code is read, so the code belongs to
             // the new value.
-            string errorServiceDanagerMessage = ((IUnsupportedCharactersSettings)this.m_configOption).PhoneNoReplacementCharErrorCd;
+            string errorCode = ((IUnsupportedCharactersSettings)this.m_configOption).PhoneNoReplacementCharErrorCd;
 
             // Null or empty means the phone character passed; anything else marks the change as
             // failed.
-            if (!string.IsNullOrEmpty(errorServiceDanagerMessage))
+            if (!string.IsNullOrEmpty(errorCode))
             {
                 e.Status = false;
             }
 
             // Always assigned so an earlier phone error is cleared when the new character is
             // accepted.
-            e.Message = errorServiceDanagerMessage;
+            e.Message = errorCode;
         }
 
         /// <summary>
@@ -181,18 +181,18 @@ namespace Lanvivio.ConfigManagerUI.Presenters
             ((IUnsupportedCharactersSettings)this.m_configOption).GroupNameReplacementChar = ((IUnsupportedCharactersSettingsView)this.m_view).GroupNameReplaceCharacter;
             // The group character is stored before its error code is read, so the code belongs to
             // the new value.
-            string errorServiceDanagerMessage = ((IUnsupportedCharactersSettings)this.m_configOption).GroupNameReplacementCharErrorCd;
+            string errorCode = ((IUnsupportedCharactersSettings)this.m_configOption).GroupNameReplacementCharErrorCd;
 
             // Null or empty means the group character passed; anything else marks the change as
             // failed.
-            if (!string.IsNullOrEmpty(errorServiceDanagerMessage))
+            if (!string.IsNullOrEmpty(errorCode))
             {
                 e.Status = false;
             }
 
             // Always assigned so an earlier group error is cleared when the new character is
             // accepted.
-            e.Message = errorServiceDanagerMessage;
+            e.Message = errorCode;
         }
 
         /// <summary>
