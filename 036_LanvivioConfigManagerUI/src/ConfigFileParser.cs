@@ -991,7 +991,7 @@ namespace Lanvivio.ConfigManagerUI
 			ExecutionOptions configOption = new ExecutionOptions();
 
 			var tempVal = ExecutionOption.Descendants("LoginAttempts").Select(item => item).FirstOrDefault();
-			var tempValPwd = ExecutionOption.Descendants("ReLoginWaitPeriod").Select(item => item).FirstOrDefault();
+			var tempValWaitPeriod = ExecutionOption.Descendants("ReLoginWaitPeriod").Select(item => item).FirstOrDefault();
 			var tempValUpdates = ExecutionOption.Descendants("CheckForUpdates").Select(item => item).FirstOrDefault();
 			var tempValFrequency = ExecutionOption.Descendants("UpdateFrequency").Select(item => item).FirstOrDefault();
 			var tempValMaxConcurrentProcesses = ExecutionOption.Descendants("MaxConcurrentProcesses").Select(item => item).FirstOrDefault();
@@ -1008,10 +1008,10 @@ namespace Lanvivio.ConfigManagerUI
 				configOption.LoginAttempts = tempIntVal;
 				Populated = true;
 			}
-			int tempIntPwdVal;
-			if (tempValPwd != null && int.TryParse(tempValPwd.Value, out tempIntPwdVal) && (tempIntPwdVal >= 0) && (tempIntPwdVal <= 100))
+			int tempIntWaitPeriod;
+			if (tempValWaitPeriod != null && int.TryParse(tempValWaitPeriod.Value, out tempIntWaitPeriod) && (tempIntWaitPeriod >= 0) && (tempIntWaitPeriod <= 100))
 			{
-				configOption.ReLoginWaitPeriod = tempIntPwdVal;
+				configOption.ReLoginWaitPeriod = tempIntWaitPeriod;
 				Populated = true;
 			}
 			int tempIntFrequency;
