@@ -69,9 +69,9 @@ namespace Lanvivio.Platform.ObjectImpl
                 // would be written under the first table's headers.
                 bool firstRun = false;
                 // Results with no imported data add neither header nor rows to the report.
-                foreach (ImportResult resultid in this.importedResults)
+                foreach (ImportResult importResult in this.importedResults)
                 {
-                    if (resultid.ImportedData != null)
+                    if (importResult.ImportedData != null)
                     {
                         //# write all column header containing data to be imported
                         if (!firstRun)
@@ -79,7 +79,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
                             // Header cells are written in column order so they line up with the
                             // ItemArray values written per row below.
-                            foreach (DataColumn column in resultid.ImportedData.Columns)
+                            foreach (DataColumn column in importResult.ImportedData.Columns)
                             {
                                 if (column != null)
                                 {
@@ -106,12 +106,12 @@ namespace Lanvivio.Platform.ObjectImpl
                         // Each row is rebuilt into user details, matched against the workspace,
                         // and its status and comment cells are filled in before the row is
                         // written, so the report reflects the outcome rather than the raw input.
-                        foreach (DataRow dspoint in resultid.ImportedData.Rows)
+                        foreach (DataRow row in importResult.ImportedData.Rows)
                         {
                             // A fresh details object per row keeps values from a previous row from
                             // leaking into this one when a mapped column is blank.
                             WorkspaceUserDetails wsUserDetails = new WorkspaceUserDetails();
-                            AbstractWorkspaceUser pwtproduct = null;
+                            AbstractWorkspaceUser user = null;
                             string groupName = null;
                             string alertText = null;
                             bool sendAlert = false;
@@ -123,129 +123,129 @@ namespace Lanvivio.Platform.ObjectImpl
                             // appear in the report through ItemArray but never reach the user
                             // details. If two mappings target the same field, the later one wins,
                             // except for the user-field lists, which get both entries.
-                            foreach (MappingField syncFields in resultid.MappedFields)
+                            foreach (MappingField mappingField in importResult.MappedFields)
                             {
-                                foreach (DataColumn myColumn in resultid.ImportedData.Columns)
+                                foreach (DataColumn myColumn in importResult.ImportedData.Columns)
                                 {
                                     // Column names are compared exactly and case-sensitively
                                     // against the mapped import field.
-                                    if (myColumn.ColumnName == syncFields.ImportField)
+                                    if (myColumn.ColumnName == mappingField.ImportField)
                                     {
                                         // Organization is trimmed and cut to the configured
                                         // maximum length, and the row gets a truncation comment so
                                         // the shortened value is visible in the report.
-                                        if (syncFields.ILField == "Organization")
+                                        if (mappingField.ILField == "Organization")
                                         {
                                             //##Added below code snippet for bug 98616936.
-                                            if (dspoint[myColumn] != null && dspoint[myColumn].ToString().Trim().Length > Lanvivio.Common.ParticipantFieldValidation.OrganizationValidation.Length)
+                                            if (row[myColumn] != null && row[myColumn].ToString().Trim().Length > Lanvivio.Common.ParticipantFieldValidation.OrganizationValidation.Length)
                                             {
                                                 // The short cast caps the supported limit at 32767;
                                                 // a longer configured length would overflow. Only
                                                 // the truncated branch is trimmed, so shorter values
                                                 // keep their surrounding spaces.
-                                                wsUserDetails.Organization = dspoint[myColumn].ToString().Trim().Substring(0, Convert.ToInt16(Lanvivio.Common.ParticipantFieldValidation.OrganizationValidation.Length));
+                                                wsUserDetails.Organization = row[myColumn].ToString().Trim().Substring(0, Convert.ToInt16(Lanvivio.Common.ParticipantFieldValidation.OrganizationValidation.Length));
                                                 wsUserDetails.IsOrganizationNameTruncated = true;
-                                                dspoint["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dspoint["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("SyncRpt_WSNameTruncationComment"));
+                                                row["ILDIMPORTCOMMENTS"] = AddImportStatusComment(row["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("SyncRpt_WSNameTruncationComment"));
                                             }
                                             else
                                             {
                                                 // A DataRow cell holding DBNull is not null, so this
                                                 // check only skips a null reference; DBNull converts
                                                 // to an empty string.
-                                                if (dspoint[myColumn] != null)
+                                                if (row[myColumn] != null)
                                                 {
-                                                    wsUserDetails.Organization = dspoint[myColumn].ToString();
+                                                    wsUserDetails.Organization = row[myColumn].ToString();
                                                 }
                                             }
                                         }
-                                        else if (syncFields.ILField == "Last Name")
+                                        else if (mappingField.ILField == "Last Name")
                                         {
-                                            wsUserDetails.LastName = dspoint[myColumn].ToString();
+                                            wsUserDetails.LastName = row[myColumn].ToString();
                                         }
-                                        else if (syncFields.ILField == "First Name")
+                                        else if (mappingField.ILField == "First Name")
                                         {
-                                            wsUserDetails.FirstName = dspoint[myColumn].ToString();
+                                            wsUserDetails.FirstName = row[myColumn].ToString();
                                         }
-                                        else if (syncFields.ILField == "EMail")
+                                        else if (mappingField.ILField == "EMail")
                                         {
                                             // Only these three spellings mark a placeholder user,
                                             // and a placeholder gets no email address; other
                                             // casings such as "PlaceHolder" are taken as a literal
                                             // email.
-                                            if (dspoint[myColumn].ToString() == "PLACEHOLDER" ||
-                                               dspoint[myColumn].ToString() == "Placeholder" ||
-                                               dspoint[myColumn].ToString() == "placeholder")
+                                            if (row[myColumn].ToString() == "PLACEHOLDER" ||
+                                               row[myColumn].ToString() == "Placeholder" ||
+                                               row[myColumn].ToString() == "placeholder")
                                             {
                                                 wsUserDetails.IsPlaceHolderUser = true;
                                             }
                                             else
                                             {
-                                                wsUserDetails.EmailId = dspoint[myColumn].ToString();
+                                                wsUserDetails.EmailId = row[myColumn].ToString();
                                             }
                                         }
-                                        else if (syncFields.ILField == "Phone")
+                                        else if (mappingField.ILField == "Phone")
                                         {
-                                            wsUserDetails.Phone = dspoint[myColumn].ToString();
+                                            wsUserDetails.Phone = row[myColumn].ToString();
 
                                         }
-                                        else if (syncFields.ILField == "Language Preference")
+                                        else if (mappingField.ILField == "Language Preference")
                                         {
                                             // A blank language cell falls back to the default
                                             // preference already set before the loop, so the
                                             // result matches having no mapping at all.
-                                            if (!string.IsNullOrEmpty(dspoint[myColumn].ToString()))
+                                            if (!string.IsNullOrEmpty(row[myColumn].ToString()))
                                             {
-                                                wsUserDetails.LanguagePreference = LanguagePreferences.GetLanguageFromString(dspoint[myColumn].ToString());
+                                                wsUserDetails.LanguagePreference = LanguagePreferences.GetLanguageFromString(row[myColumn].ToString());
                                             }
                                             else
                                             {
                                                 wsUserDetails.LanguagePreference = CRSettingsCommunicator.Instance.DefaultLanguagePreference;
                                             }
                                         }
-                                        else if (syncFields.ILField == "Role")
+                                        else if (mappingField.ILField == "Role")
                                         {
-                                            if (dspoint[myColumn] != null)
+                                            if (row[myColumn] != null)
                                             {
                                                 // Role text is lowered and trimmed before lookup, so
                                                 // role names in the file are matched
                                                 // case-insensitively.
-                                                wsUserDetails.Role = RoleHelper.GetWorkspaceUserRoleType(dspoint[myColumn].ToString().ToLower().Trim());
+                                                wsUserDetails.Role = RoleHelper.GetWorkspaceUserRoleType(row[myColumn].ToString().ToLower().Trim());
 
                                             }
 
                                         }
-                                        else if (syncFields.ILField == "Group Name")
+                                        else if (mappingField.ILField == "Group Name")
                                         {
-                                            if (dspoint[myColumn] != null)
+                                            if (row[myColumn] != null)
                                             {
-                                                groupName = dspoint[myColumn].ToString();
+                                                groupName = row[myColumn].ToString();
                                             }
                                         }
-                                        else if (syncFields.ILField == "Send Alert")
+                                        else if (mappingField.ILField == "Send Alert")
                                         {
                                             // Only "YES" or "Y" in any case turns alerts on; any
                                             // other value, including blank, leaves sendAlert
                                             // false.
-                                            if (dspoint[myColumn] != null && (
-                                                dspoint[myColumn].ToString().ToUpper() == "YES" ||
-                                                dspoint[myColumn].ToString().ToUpper() == "Y"))
+                                            if (row[myColumn] != null && (
+                                                row[myColumn].ToString().ToUpper() == "YES" ||
+                                                row[myColumn].ToString().ToUpper() == "Y"))
                                             {
                                                 sendAlert = true;
                                             }
                                         }
 
-                                        else if (syncFields.ILField == "Alert Text")
+                                        else if (mappingField.ILField == "Alert Text")
                                         {
-                                            if (dspoint[myColumn] != null)
+                                            if (row[myColumn] != null)
                                             {
-                                                alertText = dspoint[myColumn].ToString();
+                                                alertText = row[myColumn].ToString();
                                                 
                                                 
                                             }
                                         }
-                                        else if (syncFields.ILField == "Alphabet Last Name")
+                                        else if (mappingField.ILField == "Alphabet Last Name")
                                         {
-                                            if (dspoint[myColumn] != null)
+                                            if (row[myColumn] != null)
                                             {
                                                 // The list is created lazily, so UserFields stays
                                                 // null for rows with none of the alphabet or sort
@@ -258,40 +258,40 @@ namespace Lanvivio.Platform.ObjectImpl
                                                 // user fields under the base name ("Last Name" or
                                                 // "First Name") instead of overwriting the main name
                                                 // properties.
-                                                wsUserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.AlphabetField, dspoint[myColumn].ToString()));
+                                                wsUserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.AlphabetField, row[myColumn].ToString()));
                                             }
                                         }
-                                        else if (syncFields.ILField == "Alphabet First Name")
+                                        else if (mappingField.ILField == "Alphabet First Name")
                                         {
-                                            if (dspoint[myColumn] != null)
+                                            if (row[myColumn] != null)
                                             {
                                                 if (wsUserDetails.UserFields == null)
                                                 {
                                                     wsUserDetails.UserFields = new List<UserField>();
                                                 }
-                                                wsUserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.AlphabetField, dspoint[myColumn].ToString()));
+                                                wsUserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.AlphabetField, row[myColumn].ToString()));
                                             }
                                         }
-                                        else if (syncFields.ILField == "Sort Last Name")
+                                        else if (mappingField.ILField == "Sort Last Name")
                                         {
-                                            if (dspoint[myColumn] != null)
+                                            if (row[myColumn] != null)
                                             {
                                                 if (wsUserDetails.UserFields == null)
                                                 {
                                                     wsUserDetails.UserFields = new List<UserField>();
                                                 }
-                                                wsUserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.SortField, dspoint[myColumn].ToString()));
+                                                wsUserDetails.UserFields.Add(new UserField("Last Name", UserFieldTypes.SortField, row[myColumn].ToString()));
                                             }
                                         }
-                                        else if (syncFields.ILField == "Sort First Name")
+                                        else if (mappingField.ILField == "Sort First Name")
                                         {
-                                            if (dspoint[myColumn] != null)
+                                            if (row[myColumn] != null)
                                             {
                                                 if (wsUserDetails.UserFields == null)
                                                 {
                                                     wsUserDetails.UserFields = new List<UserField>();
                                                 }
-                                                wsUserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.SortField, dspoint[myColumn].ToString()));
+                                                wsUserDetails.UserFields.Add(new UserField("First Name", UserFieldTypes.SortField, row[myColumn].ToString()));
                                             }
                                         }
 
@@ -315,7 +315,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             // The create command looked up here was produced earlier by the import
                             // run; null means no command exists for this user, which the checks
                             // below treat as the user already matching or never being sent.
-                            syncCommand = resultid.FindCreateCommand(wsUserDetails);
+                            syncCommand = importResult.FindCreateCommand(wsUserDetails);
 
                             // assign ILError code to a variable thru which we can get Command status messages
                             string importStatusMessage = string.Empty;
@@ -332,36 +332,36 @@ namespace Lanvivio.Platform.ObjectImpl
                             {
                                 // The workspace user list is fetched again for every row, so the
                                 // match reflects users added earlier in the same run.
-                                IWorkspaceUser[] usersArray = resultid.Workspace.GetWorkspaceUsers();
-                                pwtproduct = resultid.GetWorkspaceUser(usersArray, wsUserDetails);
+                                IWorkspaceUser[] usersArray = importResult.Workspace.GetWorkspaceUsers();
+                                user = importResult.GetWorkspaceUser(usersArray, wsUserDetails);
                                 
                                 if (syncCommand == null) // Command is null when user detail in row are same as user in workspace
                                 {
                                     // No command and no matching user means the row was never
                                     // sent; validation errors explain why when there are any.
-                                    if (pwtproduct == null)
+                                    if (user == null)
                                     {
                                         string[] errorCodes = UserValidator.GetErrorCodes(wsUserDetails);
                                         if (errorCodes != null && errorCodes.Length > 0)
                                         {
-                                            dspoint["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dspoint["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("PM_InsufficientUserInformation"));
+                                            row["ILDIMPORTCOMMENTS"] = AddImportStatusComment(row["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("PM_InsufficientUserInformation"));
                                             // One comment is added per validation code, naming
                                             // each problem.
                                             foreach (string error in errorCodes)
                                             {
-                                                dspoint["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dspoint["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString(error));
+                                                row["ILDIMPORTCOMMENTS"] = AddImportStatusComment(row["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString(error));
                                             }
 
-                                            dspoint["ILDIMPORTSTATUS"] = ILResources.GetString("SyncJobStatus_Failed");
+                                            row["ILDIMPORTSTATUS"] = ILResources.GetString("SyncJobStatus_Failed");
                                         }
                                         else
                                         {
-                                            dspoint["ILDIMPORTSTATUS"] = ILResources.GetString("SyncCommandStatus_Error");
-                                            dspoint["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dspoint["ILDIMPORTCOMMENTS"].ToString(), importStatusMessage);
+                                            row["ILDIMPORTSTATUS"] = ILResources.GetString("SyncCommandStatus_Error");
+                                            row["ILDIMPORTCOMMENTS"] = AddImportStatusComment(row["ILDIMPORTCOMMENTS"].ToString(), importStatusMessage);
                                         }
                                         // No user was added, so the alert message always reports
                                         // that no alert went out, whatever the row asked for.
-                                        importAlertStatusMessage = this.GetAlertStatusMessage(false, alertText, resultid.Workspace.ArcEnabled);
+                                        importAlertStatusMessage = this.GetAlertStatusMessage(false, alertText, importResult.Workspace.ArcEnabled);
                                     }
                                     else // USer is found in the workspace
                                     {
@@ -369,71 +369,71 @@ namespace Lanvivio.Platform.ObjectImpl
                                         // An existing user is left unchanged. Each differing field
                                         // below adds its own comment, so one row can collect
                                         // several hints about mismatched data.
-                                        dspoint["ILDIMPORTSTATUS"] = ILResources.GetString("ChangeStatus_NotChanged");
+                                        row["ILDIMPORTSTATUS"] = ILResources.GetString("ChangeStatus_NotChanged");
                                         //Changes for bug 54662324
                                         if (wsUserDetails.IsPlaceHolderUser)
                                         {
-                                            dspoint["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dspoint["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("PM_PlaceholderAlreadyExists"));
+                                            row["ILDIMPORTCOMMENTS"] = AddImportStatusComment(row["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("PM_PlaceholderAlreadyExists"));
                                         }
                                         else
                                         {
-                                        dspoint["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dspoint["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("BulkImport_UserAlreadyExist"));
+                                        row["ILDIMPORTCOMMENTS"] = AddImportStatusComment(row["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("BulkImport_UserAlreadyExist"));
                                         }
                                         // Names are compared after character cleaning but with
                                         // case-sensitive ordinal equality, so a difference only in
                                         // letter case is still reported.
-                                        if (pwtproduct.UserDetails.FirstName != wsUserDetails.FirstName
-                                            || pwtproduct.UserDetails.LastName != wsUserDetails.LastName)
+                                        if (user.UserDetails.FirstName != wsUserDetails.FirstName
+                                            || user.UserDetails.LastName != wsUserDetails.LastName)
                                         {
-                                            dspoint["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dspoint["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("BulkImport_UserAlreadyExistNameSpelledDifferent"));
+                                            row["ILDIMPORTCOMMENTS"] = AddImportStatusComment(row["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("BulkImport_UserAlreadyExistNameSpelledDifferent"));
                                         }
 
-                                        if ( pwtproduct.UserDetails.Phone != wsUserDetails.Phone)
+                                        if ( user.UserDetails.Phone != wsUserDetails.Phone)
                                         {
-                                            dspoint["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dspoint["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("BulkImport_UserAlreadyExistPhoneDifferent"));
+                                            row["ILDIMPORTCOMMENTS"] = AddImportStatusComment(row["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("BulkImport_UserAlreadyExistPhoneDifferent"));
                                         }
 
-                                        if (pwtproduct.UserDetails.Organization != wsUserDetails.Organization)
+                                        if (user.UserDetails.Organization != wsUserDetails.Organization)
                                         {
-                                            dspoint["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dspoint["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("BulkImport_UserAlreadyExistOrgDifferent"));
+                                            row["ILDIMPORTCOMMENTS"] = AddImportStatusComment(row["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("BulkImport_UserAlreadyExistOrgDifferent"));
                                         }
 
                                         // commentToBeAdded is always empty here, so this appends
                                         // "; " followed by nothing whenever the comment already
                                         // has text.
-                                        dspoint["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dspoint["ILDIMPORTCOMMENTS"].ToString(), commentToBeAdded);
-                                        importAlertStatusMessage = this.GetAlertStatusMessage(false, alertText, resultid.Workspace.ArcEnabled);
+                                        row["ILDIMPORTCOMMENTS"] = AddImportStatusComment(row["ILDIMPORTCOMMENTS"].ToString(), commentToBeAdded);
+                                        importAlertStatusMessage = this.GetAlertStatusMessage(false, alertText, importResult.Workspace.ArcEnabled);
                                     }
                                 }
-                                else if (pwtproduct != null) // Added/modified
+                                else if (user != null) // Added/modified
                                 {
-                                    dspoint["ILDIMPORTSTATUS"] = ILResources.GetString("ChangeStatus_Created");
-                                    dspoint["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dspoint["ILDIMPORTCOMMENTS"].ToString(), importStatusMessage);
-                                    dspoint["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dspoint["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("PM_UserAddedInExchange"));
-                                    importAlertStatusMessage = this.GetAlertStatusMessage(sendAlert, alertText, resultid.Workspace.ArcEnabled);                                   
+                                    row["ILDIMPORTSTATUS"] = ILResources.GetString("ChangeStatus_Created");
+                                    row["ILDIMPORTCOMMENTS"] = AddImportStatusComment(row["ILDIMPORTCOMMENTS"].ToString(), importStatusMessage);
+                                    row["ILDIMPORTCOMMENTS"] = AddImportStatusComment(row["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("PM_UserAddedInExchange"));
+                                    importAlertStatusMessage = this.GetAlertStatusMessage(sendAlert, alertText, importResult.Workspace.ArcEnabled);                                   
                                 }
                                 else // Failed to add
                                 {
-                                    dspoint["ILDIMPORTSTATUS"] = ILResources.GetString("SyncJobStatus_Failed");
-                                    dspoint["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dspoint["ILDIMPORTCOMMENTS"].ToString(), importStatusMessage);
-                                    importAlertStatusMessage = this.GetAlertStatusMessage(false, alertText, resultid.Workspace.ArcEnabled);
+                                    row["ILDIMPORTSTATUS"] = ILResources.GetString("SyncJobStatus_Failed");
+                                    row["ILDIMPORTCOMMENTS"] = AddImportStatusComment(row["ILDIMPORTCOMMENTS"].ToString(), importStatusMessage);
+                                    importAlertStatusMessage = this.GetAlertStatusMessage(false, alertText, importResult.Workspace.ArcEnabled);
                                 }
                             }
                             else // Email address not specified in the row, import is not performed
                             {
-                                dspoint["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dspoint["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("BulkImport_EmailIdNotSpecified"));
-                                dspoint["ILDIMPORTSTATUS"] = ILResources.GetString("SyncJobStatus_Failed");
-                                importAlertStatusMessage = this.GetAlertStatusMessage(false, alertText, resultid.Workspace.ArcEnabled);
+                                row["ILDIMPORTCOMMENTS"] = AddImportStatusComment(row["ILDIMPORTCOMMENTS"].ToString(), ILResources.GetString("BulkImport_EmailIdNotSpecified"));
+                                row["ILDIMPORTSTATUS"] = ILResources.GetString("SyncJobStatus_Failed");
+                                importAlertStatusMessage = this.GetAlertStatusMessage(false, alertText, importResult.Workspace.ArcEnabled);
                             }
 
                             // Every row, including failed ones, ends with an alert status note, so
                             // the comment column always explains whether a welcome alert was sent.
-                            dspoint["ILDIMPORTCOMMENTS"] = AddImportStatusComment(dspoint["ILDIMPORTCOMMENTS"].ToString(), importAlertStatusMessage);
+                            row["ILDIMPORTCOMMENTS"] = AddImportStatusComment(row["ILDIMPORTCOMMENTS"].ToString(), importAlertStatusMessage);
 
                             // The line break comes before each row, which ends the header line on
                             // the first row and leaves the file without a final newline.
                             writer.WriteLine("");
-                            foreach (object obj in dspoint.ItemArray)
+                            foreach (object obj in row.ItemArray)
                             {
                                 // DBNull cells are not null, so they are written as empty fields
                                 // and the column positions stay aligned; every field, including
