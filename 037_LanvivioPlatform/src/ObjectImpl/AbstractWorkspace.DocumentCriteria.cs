@@ -44,7 +44,7 @@ namespace Lanvivio.Platform.ObjectImpl
 
     public IBusinessObject[] GetContentsWithCustomFieldValues(List<CustomFieldDetail> customFields, CustomFieldType customFieldType)
     {
-      List<AbstractBusinessObject> lrlist = new List<AbstractBusinessObject>();
+      List<AbstractBusinessObject> matchingCustomFieldValueContent = new List<AbstractBusinessObject>();
       if (customFieldType == CustomFieldType.WSGroupUserRelation)
       {
         GetWorkspaceGroups(false);
@@ -54,12 +54,12 @@ namespace Lanvivio.Platform.ObjectImpl
           {
             if(wsg.HasCustomFieldValues(customFields))
             {
-              lrlist.Add(wsg);
+              matchingCustomFieldValueContent.Add(wsg);
             }
           }
         }
       }
-      return lrlist.ToArray();
+      return matchingCustomFieldValueContent.ToArray();
     }
 
     /// <summary>
@@ -477,16 +477,16 @@ namespace Lanvivio.Platform.ObjectImpl
           if (iobj is IDocument && parameter == "Visibility")
           {
             IDocument document = iobj as IDocument;
-            bool pubValue = value.ToLower().CompareTo("private") == 0;
+            bool isPrivate = value.ToLower().CompareTo("private") == 0;
 
             if (ArcEnabled)
             {
-              result = document.IsPrivate == pubValue;
+              result = document.IsPrivate == isPrivate;
             }
             else
             {
-              if ((document.Parent.Declaration == PubsDeclaration.Published && pubValue == true) ||
-                  (document.Parent.Declaration == PubsDeclaration.Private && pubValue == false))
+              if ((document.Parent.Declaration == PubsDeclaration.Published && isPrivate == true) ||
+                  (document.Parent.Declaration == PubsDeclaration.Private && isPrivate == false))
                 result = true;
               else
                 result = false;

@@ -454,14 +454,14 @@ namespace Lanvivio.Platform.ObjectImpl
 
         private object handleGetCustomFieldsForValueEdit(AbstractAction baseAction)
         {
-            object business = null;
+            object result = null;
             WorkspaceActionGetCFsForValueEdit wsa = baseAction as WorkspaceActionGetCFsForValueEdit;
             if (wsa != null)
             {
                 // Returns null when the action type does not match.
                 return GetActivePublishedCustomFieldsForEdit(wsa.CFType, wsa.SelectAllForEdit);
             }
-            return business;
+            return result;
         }
         #endregion
 

@@ -583,10 +583,10 @@ namespace Lanvivio.Platform.ObjectImpl
                     {
                         string assemblyPath = BusinessConfiguration.GetConfigurationValue("ArcWorkspaceAssembly");
 
-                        string LogHelper = System.Configuration.ConfigurationSettings.AppSettings["ApplicationType"];
+                        string appType = System.Configuration.ConfigurationSettings.AppSettings["ApplicationType"];
                         // In plug-in mode the configured assembly path is resolved under the
                         // plug-in base path; otherwise it is used as configured.
-                        if (!string.IsNullOrEmpty(LogHelper) && string.Compare(LogHelper, "PLUGIN") == 0)
+                        if (!string.IsNullOrEmpty(appType) && string.Compare(appType, "PLUGIN") == 0)
                         {
                             assemblyPath = Lanvivio.Common.Utilities.LongPaths.Path.Combine(CommonUtilities.GetPlugInBasePath(), assemblyPath);
                         }
@@ -619,8 +619,8 @@ namespace Lanvivio.Platform.ObjectImpl
 					try
 					{
 						string assemblyPath = BusinessConfiguration.GetConfigurationValue("ArcWorkspaceAssembly");
-						string LogHelper = System.Configuration.ConfigurationSettings.AppSettings["ApplicationType"];
-						if (!string.IsNullOrEmpty(LogHelper) && string.Compare(LogHelper, "PLUGIN") == 0)
+						string appType = System.Configuration.ConfigurationSettings.AppSettings["ApplicationType"];
+						if (!string.IsNullOrEmpty(appType) && string.Compare(appType, "PLUGIN") == 0)
 						{
 							assemblyPath = Lanvivio.Common.Utilities.LongPaths.Path.Combine(CommonUtilities.GetPlugInBasePath(), assemblyPath);
 						}
