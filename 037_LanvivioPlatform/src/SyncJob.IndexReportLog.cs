@@ -32,16 +32,16 @@ namespace Lanvivio.Platform
         public string generateIndexReportLogFile()
         {
             TextWriter streamWriter;
-            string prfilename = string.Empty;
+            string logFilePath = string.Empty;
             try
             {
-                UserPreferences szPreferences = context.User.RetrieveUserOption();
+                UserPreferences userPreferences = context.User.RetrieveUserOption();
                 // The user's SynchReportPath is used only when it is set and the directory already
                 // exists. Nothing here creates the directory.
-                if ((context != null) && (szPreferences != null) && (szPreferences.General != null) && (szPreferences.General.SynchReportPath != null) && (LongPaths.Directory.Exists(szPreferences.General.SynchReportPath)))
+                if ((context != null) && (userPreferences != null) && (userPreferences.General != null) && (userPreferences.General.SynchReportPath != null) && (LongPaths.Directory.Exists(userPreferences.General.SynchReportPath)))
                 {
 
-                    prfilename = szPreferences.General.SynchReportPath;
+                    logFilePath = userPreferences.General.SynchReportPath;
 
 
 
@@ -49,7 +49,7 @@ namespace Lanvivio.Platform
                     // with "." because Windows does not allow them in file names. For example, a
                     // time printed as 10:05:30 becomes 10.05.30. Other separators a culture may
                     // print pass through unchanged.
-                    prfilename = prfilename + @"\" + CommonUtilities.RemoveInvalidCharactersFromWorkspaceName(WorkspaceName) + " Index Report Log - " + DateTime.SpecifyKind(DateTime.Now, DateTimeKind.Local).ToString().Replace("/", ".").Replace(":", ".") + ".xls";
+                    logFilePath = logFilePath + @"\" + CommonUtilities.RemoveInvalidCharactersFromWorkspaceName(WorkspaceName) + " Index Report Log - " + DateTime.SpecifyKind(DateTime.Now, DateTimeKind.Local).ToString().Replace("/", ".").Replace(":", ".") + ".xls";
 
                 }
                 else
@@ -58,13 +58,13 @@ namespace Lanvivio.Platform
                     // the path GetAppDataPath builds for the user name. That file name uses the
                     // localized SyncRpt_UpdateLog text instead of the literal used for the report
                     // folder.
-                    prfilename = PersistenceHelper.PersistenceHelper.GetAppDataPath(context.User.Name, CommonUtilities.RemoveInvalidCharactersFromWorkspaceName(WorkspaceName) + " " + ILResources.GetString("SyncRpt_UpdateLog") + " - " + DateTime.SpecifyKind(DateTime.Now, DateTimeKind.Local).ToString().Replace("/", ".").Replace(":", ".") + ".xls");
+                    logFilePath = PersistenceHelper.PersistenceHelper.GetAppDataPath(context.User.Name, CommonUtilities.RemoveInvalidCharactersFromWorkspaceName(WorkspaceName) + " " + ILResources.GetString("SyncRpt_UpdateLog") + " - " + DateTime.SpecifyKind(DateTime.Now, DateTimeKind.Local).ToString().Replace("/", ".").Replace(":", ".") + ".xls");
                 }
-                // The returned path replaces prfilename, so it is the one written and converted.
-                prfilename = CommonUtilities.VerifyFilePathForMSProducts(prfilename, CommonUtilities.RemoveInvalidCharactersFromWorkspaceName(WorkspaceName));
+                // The returned path replaces logFilePath, so it is the one written and converted.
+                logFilePath = CommonUtilities.VerifyFilePathForMSProducts(logFilePath, CommonUtilities.RemoveInvalidCharactersFromWorkspaceName(WorkspaceName));
                 // new UTF32Encoding() is little-endian and writes a byte order mark. The mark lets
                 // a reader of the file detect the encoding.
-                streamWriter = LongPaths.File.CreateStreamWriter(prfilename, false, new UTF32Encoding());
+                streamWriter = LongPaths.File.CreateStreamWriter(logFilePath, false, new UTF32Encoding());
 
                 // The update ID is the current local time in the current culture, then "-", then
                 // UpdateIdCounter. For a counter of 7 the cell reads "<time text>-7". That
@@ -486,17 +486,17 @@ namespace Lanvivio.Platform
                 {
                     // ChangeExtension swaps only the last extension. For example, "W Index Report
                     // Log - 10.05.30.xls" becomes "W Index Report Log - 10.05.30.xlsx".
-                    string NewPath = LongPaths.Path.ChangeExtension(prfilename, ".xlsx");
-                    ExcelHelper.ExcelHelper.ConvertTSVtoExcel(prfilename, NewPath);
+                    string NewPath = LongPaths.Path.ChangeExtension(logFilePath, ".xlsx");
+                    ExcelHelper.ExcelHelper.ConvertTSVtoExcel(logFilePath, NewPath);
                     // The source is deleted only when it still exists and its path differs from
                     // the workbook path. If the two paths were equal, deleting would remove the
                     // converted workbook itself. string.Equals here is ordinal and case-sensitive.
-                    if (LongPaths.File.Exists(prfilename) && !string.Equals(prfilename, NewPath))
+                    if (LongPaths.File.Exists(logFilePath) && !string.Equals(logFilePath, NewPath))
                     {
                         // deleting old tsv file because we have created the file with extension .xlsx
-                        LongPaths.File.Delete(prfilename);
+                        LongPaths.File.Delete(logFilePath);
                     }
-                    prfilename = NewPath;
+                    logFilePath = NewPath;
                 }
             }
             catch (Exception err)
@@ -506,7 +506,7 @@ namespace Lanvivio.Platform
             }
             // This returns the workbook path when the conversion succeeded, and otherwise the
             // path the tab-separated text was written to.
-            return prfilename;
+            return logFilePath;
         }
     }
 }

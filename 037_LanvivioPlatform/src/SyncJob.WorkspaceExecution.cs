@@ -1185,18 +1185,18 @@ namespace Lanvivio.Platform
                                 Context.currentContext.User.TrackAnalytics(AnalyticsEventType_MELTEVEL.AnalyticsEventSyncJobUpdateDocument, new Dictionary<string, object>() { { "Count", this.updateDocumentCommands.Count } });
 							try
 							{
-								List<SyncUpdateDocumentCommand> updFolPMList = new List<SyncUpdateDocumentCommand>();
+								List<SyncUpdateDocumentCommand> updDocPMList = new List<SyncUpdateDocumentCommand>();
 								foreach (SyncUpdateDocumentCommand cmd in this.updateDocumentCommands)
 								{
                                     if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         cmd.StartDateTime = System.DateTime.Now;
-                                        updFolPMList.Add(cmd);
+                                        updDocPMList.Add(cmd);
                                     }
 								}
-                                if (updFolPMList.Count > 0)
+                                if (updDocPMList.Count > 0)
                                 {
-								agreementCommunicator.updateDocument(updFolPMList).ToArray();
+								agreementCommunicator.updateDocument(updDocPMList).ToArray();
                                 }
 							}
 							catch (ILCBaseApplicationException ex)
@@ -1216,18 +1216,18 @@ namespace Lanvivio.Platform
                                 Context.currentContext.User.TrackAnalytics(AnalyticsEventType_MELTEVEL.AnalyticsEventModifyDocumentPermission, new Dictionary<string, object>() { { "Count", this.updDocPermCommands.Count } });
 							try
 							{
-								List<SyncUpdateDocumentPermissionCommand> updFolPMList = new List<SyncUpdateDocumentPermissionCommand>();
+								List<SyncUpdateDocumentPermissionCommand> updDocPermPMList = new List<SyncUpdateDocumentPermissionCommand>();
 								foreach (SyncUpdateDocumentPermissionCommand cmd in this.updDocPermCommands)
 								{
                                     if ((cmd.hasStatus(SyncCommandStatus.InProgress) || cmd.hasStatus(SyncCommandStatus.Pending)) && !cmd.hasStatus(SyncCommandStatus.Complete))
                                     {
                                         cmd.StartDateTime = System.DateTime.Now;
-                                        updFolPMList.Add(cmd);
+                                        updDocPermPMList.Add(cmd);
                                     }
 								}
-                                if (updFolPMList.Count > 0)
+                                if (updDocPermPMList.Count > 0)
                                 {
-								agreementCommunicator.UpdateDocumentPermissions(updFolPMList).ToArray();
+								agreementCommunicator.UpdateDocumentPermissions(updDocPermPMList).ToArray();
                                 }
 							}
 							catch (ILCBaseApplicationException ex)
