@@ -69,7 +69,7 @@ namespace PlatformFileSplit.ObjectImpl
                     doc.InitSecurityHandler(); ;
                     TextExtractor txt = new TextExtractor();
                     PageIterator itr = doc.GetPageIterator();
-                    int putCounter = 1;
+                    int outputFileNumber = 1;
                     string tempFolder = LongPaths.Path.GetRandomFileName();
                     LongPaths.DirectoryInfo tempDirectory = new LongPaths.DirectoryInfo(LongPaths.Path.Combine(tempFolderPath, tempFolder));
                     if (!tempDirectory.Exists)
@@ -124,9 +124,9 @@ namespace PlatformFileSplit.ObjectImpl
                             }
                             if (pagelist.Count > 0 && pageTextList.Count > 0)
                             {
-                                // {0} is filled in with putCounter, giving Tmp1.pdf, Tmp2.pdf and
+                                // {0} is filled in with outputFileNumber, giving Tmp1.pdf, Tmp2.pdf and
                                 // so on, one per chunk.
-                                string dutName = LongPaths.Path.Combine(tempDirectory.FullName, "Tmp{0}.pdf"); ;
+                                string outputFilePathFormat = LongPaths.Path.Combine(tempDirectory.FullName, "Tmp{0}.pdf"); ;
 
                                 ArrayList alResult = pd.ImportPages(pagelist);
                                 for (int j = 0; j != alResult.Count; j++)
@@ -134,10 +134,10 @@ namespace PlatformFileSplit.ObjectImpl
                                     pd.PagePushBack((Page)alResult[j]);
                                 }
 
-                                string outputFile = string.Format(dutName, putCounter);
+                                string outputFile = string.Format(outputFilePathFormat, outputFileNumber);
                                 pd.Save(outputFile, pdftron.SDF.SDFDoc.SaveOptions.e_linearized);
 
-                                putCounter++;
+                                outputFileNumber++;
                                 pd.Close();
                                 LongPaths.FileInfo tempFile = new LongPaths.FileInfo(outputFile);
                                 bool addFlag = false;
@@ -563,9 +563,9 @@ namespace PlatformFileSplit.ObjectImpl
 
                             try
                             {
-                                string dutName = string.Empty;
-                                dutName += "tmp" + k++;
-                                LongPaths.DirectoryInfo tempDirectory = new LongPaths.DirectoryInfo(tempFolderPath + "\\" + dutName);
+                                string tempFolderName = string.Empty;
+                                tempFolderName += "tmp" + k++;
+                                LongPaths.DirectoryInfo tempDirectory = new LongPaths.DirectoryInfo(tempFolderPath + "\\" + tempFolderName);
                                 if (!tempDirectory.Exists)
                                 {
                                     tempDirectory.Create();
