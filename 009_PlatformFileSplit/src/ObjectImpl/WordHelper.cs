@@ -312,14 +312,14 @@ namespace PlatformFileSplit.ObjectImpl
             {
                 // Searches whatever GetOnlyFolders(false) returns. The first folder matching by
                 // display name or Name, ignoring case, wins, and null names are skipped.
-                foreach (AbstractFolder itemNotUsedVariableNamesAreStupid in workspace.GetOnlyFolders(false))
+                foreach (AbstractFolder topLevelFolder in workspace.GetOnlyFolders(false))
                 {
-                    if ((itemNotUsedVariableNamesAreStupid.getDisplayName() != null && itemNotUsedVariableNamesAreStupid.getDisplayName().ToLower() == folderName.ToLower())
+                    if ((topLevelFolder.getDisplayName() != null && topLevelFolder.getDisplayName().ToLower() == folderName.ToLower())
                         ||
-                        (itemNotUsedVariableNamesAreStupid.Name != null && itemNotUsedVariableNamesAreStupid.Name.ToLower() == folderName.ToLower())
+                        (topLevelFolder.Name != null && topLevelFolder.Name.ToLower() == folderName.ToLower())
                     )
                     {
-                        return itemNotUsedVariableNamesAreStupid;
+                        return topLevelFolder;
                     }
                 }
             }
@@ -338,18 +338,18 @@ namespace PlatformFileSplit.ObjectImpl
             {
                 // Depth-first: each folder is checked, then its whole subtree, before the next
                 // one.
-                foreach (AbstractFolder itemNotUsedVariableNamesAreStupid in workspace.GetOnlyFolders(false))
+                foreach (AbstractFolder topLevelFolder in workspace.GetOnlyFolders(false))
                 {
                     // Only the stored id is upper-cased, so the URN form needs the id in upper
                     // case. "ABC1" matches "urn:lanvivio:folder.abc1", while "abc1" matches only
                     // an exact CurrentID.
-                    if (itemNotUsedVariableNamesAreStupid.CurrentID == folderId || (itemNotUsedVariableNamesAreStupid.CurrentID != null && "URN:LANVIVIO:FOLDER." + folderId == itemNotUsedVariableNamesAreStupid.CurrentID.ToUpper()))
+                    if (topLevelFolder.CurrentID == folderId || (topLevelFolder.CurrentID != null && "URN:LANVIVIO:FOLDER." + folderId == topLevelFolder.CurrentID.ToUpper()))
                     {
-                        return itemNotUsedVariableNamesAreStupid;
+                        return topLevelFolder;
                     }
                     else
                     { //Recursion
-                        AbstractFolder matchingFolder = GetFolderById(itemNotUsedVariableNamesAreStupid, folderId);
+                        AbstractFolder matchingFolder = GetFolderById(topLevelFolder, folderId);
                         if (matchingFolder != null)
                         {
                             return matchingFolder;
