@@ -770,11 +770,11 @@ namespace PlatformFileSplit.ObjectImpl
                     {
                         // Newlines are removed and the text lowercased before the extension is
                         // read from the mapping column value.
-                        string filext1 = distributionItem.MappingColumnName.Replace("\n", string.Empty).ToLower() ;
+                        string mappingColumnName = distributionItem.MappingColumnName.Replace("\n", string.Empty).ToLower() ;
                         
-                        if (!fileName.EndsWith(LongPath.Path.GetExtension(filext1)))
+                        if (!fileName.EndsWith(LongPath.Path.GetExtension(mappingColumnName)))
                         {
-                            fileName = fileName + LongPath.Path.GetExtension(filext1);
+                            fileName = fileName + LongPath.Path.GetExtension(mappingColumnName);
                         }
                     }
 
