@@ -454,18 +454,18 @@ namespace PlatformFileSplit.ObjectImpl
                 // the same distribution.
                 if (fInfo.Name.ToLower() == (this.Name + ".dat").ToLower())
                 {
-                    Distribution oAD = null;
+                    Distribution persistedDistribution = null;
                     try
                     {
                         PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
                         // Configuration is set again just before the read, so the persistence
                         // helper reads in file-split mode even if its configuration changed since
                         // the start of the method.
-                        oAD = PersistenceHelper.retrievePersistedData(Path.Combine(Path.Combine(dirDist, "Distributions"), fInfo.Name)) as Distribution;
+                        persistedDistribution = PersistenceHelper.retrievePersistedData(Path.Combine(Path.Combine(dirDist, "Distributions"), fInfo.Name)) as Distribution;
                         // This records the write time of the saved file. SetTempDetails uses it as
-                        // the loading time. If the read fails, oAD stays null and this line is
+                        // the loading time. If the read fails, persistedDistribution stays null and this line is
                         // skipped.
-                        oAD.TempLastModifiedDateTime = fInfo.GetLastWriteTime(DateTime.MinValue);
+                        persistedDistribution.TempLastModifiedDateTime = fInfo.GetLastWriteTime(DateTime.MinValue);
                     }
                     catch (Exception ex)
                     {
@@ -475,7 +475,7 @@ namespace PlatformFileSplit.ObjectImpl
                     // Only the first file whose name matches Name plus ".dat" is used. The match
                     // ignores case, so "Report.DAT" matches a distribution named "report". Null
                     // means either no match or a failed read.
-                    return oAD;
+                    return persistedDistribution;
                 }
             }
             return null;

@@ -332,17 +332,17 @@ namespace PlatformFileSplit.ObjectImpl
             if (distributionSettings == null)
             {
                 distributionSettings = new DistributionSetting();
-                var settingadt = DistributionSettingType.Default;
+                var settingType = DistributionSettingType.Default;
                 if (distributionType == DistributionType.MailMerge)
                 {
-                    settingadt = DistributionSettingType.Personalized;
+                    settingType = DistributionSettingType.Personalized;
                 }
 
-                distributionSettings = (DistributionSetting)distributionSettings.GetDefaultDistributionSetting(settingadt);
+                distributionSettings = (DistributionSetting)distributionSettings.GetDefaultDistributionSetting(settingType);
                 if (distributionSettings == null)
                 {
                     FileSplitCommunicator ce = new FileSplitCommunicator();
-                    distributionSettings = (DistributionSetting)((DistributionSetting)ce.CreateDefaultDistributionSetting(settingadt)).clone();
+                    distributionSettings = (DistributionSetting)((DistributionSetting)ce.CreateDefaultDistributionSetting(settingType)).clone();
                 }
                 distributionSettings.online();
                 distributionSettings.register(this.Id.WorkspaceId);
