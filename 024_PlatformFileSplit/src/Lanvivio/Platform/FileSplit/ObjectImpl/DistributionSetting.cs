@@ -1531,12 +1531,12 @@ namespace Lanvivio.Platform.FileSplit.ObjectImpl
         private void setUserDistributionSettingList(DistributionSetting distributingSetting)
         {
             string strDistName = distributingSetting.Name;
-            DistributionSettingType strPDFDelimited = distributingSetting.DistSettingType;
+            DistributionSettingType settingType = distributingSetting.DistSettingType;
             
             for (int i = 0; i < Context.currentContext.User.DistributionSettingList.Count; i++)
             {
                 if (Context.currentContext.User.DistributionSettingList[i].Name.Equals(strDistName) &&
-                    Context.currentContext.User.DistributionSettingList[i].DistSettingType == strPDFDelimited)
+                    Context.currentContext.User.DistributionSettingList[i].DistSettingType == settingType)
                 {
                     DistributionSetting distributingSettingNew = (DistributionSetting)distributingSetting.clone();
                     distributingSettingNew.Id = null;
