@@ -790,11 +790,11 @@ namespace PlatformFileSplit.ObjectImpl
                 }
             }
 
-            bool isSpeedUploadEnabled = false;
+            bool allowExchangeSelection = false;
             // The workspace-consistency check depends on this configuration flag. If the value is
             // missing or not a boolean, TryParse leaves the flag false and the check is skipped.
-            bool.TryParse(BusinessConfiguration.GetConfigurationValue("FileSplitAllowExchangeSelectionInEditItem"), out isSpeedUploadEnabled);
-            if (isSpeedUploadEnabled)
+            bool.TryParse(BusinessConfiguration.GetConfigurationValue("FileSplitAllowExchangeSelectionInEditItem"), out allowExchangeSelection);
+            if (allowExchangeSelection)
             {
                 if (parent != null)
                 {
@@ -1507,12 +1507,12 @@ namespace PlatformFileSplit.ObjectImpl
 
             if (Workspace != null)
             {
-                IWorkspaceUserGroup[] users = Workspace.GetWorkspaceGroups(false);
-                if (users != null && users.Length > 0)
+                IWorkspaceUserGroup[] groups = Workspace.GetWorkspaceGroups(false);
+                if (groups != null && groups.Length > 0)
                 {
-                    foreach (IWorkspaceUserGroup user in users)
+                    foreach (IWorkspaceUserGroup group in groups)
                     {
-                        groupList.Add(user.Name);
+                        groupList.Add(group.Name);
                     }
                 }
             }
