@@ -1277,8 +1277,8 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
             // user is marked dirty if the rebuild returned any distributions.
             if (Context.currentContext != null && Context.currentContext.User != null && Context.currentContext.User.FileSplitMode == FileSplitModeType.Shared && !string.IsNullOrEmpty(Context.currentContext.User.FileSplitSharedModePath) && !doNotRefreshCollection)
             {
-                IDistribution[] isDistPresent = GetDistributionListPartial(true);
-                if (isDistPresent != null && isDistPresent.Length>0)
+                IDistribution[] distributionList = GetDistributionListPartial(true);
+                if (distributionList != null && distributionList.Length>0)
                 {
                     (Context.currentContext.User as AbstractBusinessObject).MarkDirty();
                 }
@@ -1342,8 +1342,8 @@ namespace PlatformFileSplit.ObjectImpl.Communicator
 
             if (Context.currentContext != null && Context.currentContext.User != null && Context.currentContext.User.FileSplitMode == FileSplitModeType.Shared && !string.IsNullOrEmpty(Context.currentContext.User.FileSplitSharedModePath) && !doNotRefreshCollection)
             {
-                IDistribution[] isDistPresent = GetDistributionListPartial(true);
-                if (isDistPresent != null && isDistPresent.Length>0)
+                IDistribution[] distributionList = GetDistributionListPartial(true);
+                if (distributionList != null && distributionList.Length>0)
                 {
                     (Context.currentContext.User as AbstractBusinessObject).MarkDirty();
                 }
