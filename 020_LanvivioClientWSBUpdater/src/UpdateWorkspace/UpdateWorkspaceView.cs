@@ -234,17 +234,17 @@ namespace Lanvivio.Client.WSBUpdater.UpdateWorkspace
         /// <summary>
         /// Draw cells in grid.
         /// </summary>
-        /// <param name="sender">Sender gregView.</param>
+        /// <param name="sender">Sender gridView.</param>
         /// <param name="e">Event info.</param>
         private void gridView1_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
         {
-            GridView gregView = sender as GridView;
-            if (gregView == null)
+            GridView gridView = sender as GridView;
+            if (gridView == null)
             {
                 return;
             }
 
-            var j = gregView.GetRow(e.RowHandle) as ISyncJob;
+            var j = gridView.GetRow(e.RowHandle) as ISyncJob;
             if (j == null)
             {
                 return;
@@ -317,7 +317,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateWorkspace
         /// <summary>
         /// Check if dragging from LIST is to start.
         /// </summary>
-        /// <param name="sender">Sender gregView.</param>
+        /// <param name="sender">Sender gridView.</param>
         /// <param name="e">Event info.</param>
         private void gridView1_MouseDown(object sender, MouseEventArgs e)
         {
@@ -342,7 +342,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateWorkspace
         /// <summary>
         /// Check if dragging from LIST is to really start.
         /// </summary>
-        /// <param name="sender">Sender gregView.</param>
+        /// <param name="sender">Sender gridView.</param>
         /// <param name="e">Event info.</param>
         private void gridView1_MouseMove(object sender, MouseEventArgs e)
         {
@@ -414,7 +414,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateWorkspace
         /// <summary>
         /// List may become destination for drag-drop operation.
         /// </summary>
-        /// <param name="sender">Sender gregView.</param>
+        /// <param name="sender">Sender gridView.</param>
         /// <param name="e">Event info.</param>
         private void gridJobs_DragOver(object sender, DragEventArgs e)
         {
@@ -475,7 +475,7 @@ namespace Lanvivio.Client.WSBUpdater.UpdateWorkspace
         /// <summary>
         /// Drag is going on and shifts to another drop location, which compromises drop segment of tree.
         /// </summary>
-        /// <param name="sender">Sender gregView.</param>
+        /// <param name="sender">Sender gridView.</param>
         /// <param name="e">Event info.</param>
         private void gridView1_DragObjectOver(object sender, DragObjectOverEventArgs e)
         {
