@@ -1106,13 +1106,13 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
             {
                 m_loginObj = new LoginAuthenticate();
             }
-            DirtyObjectsRenderer messenger = new DirtyObjectsRenderer();
+            DirtyObjectsRenderer dirtyObjectsRenderer = new DirtyObjectsRenderer();
             SessionManager sessionManager = new SessionManager(typeof(X5Communicator));
 
             SynchronizationManager.Instance.SetArcCommunicator(new ARCCommunicator());
             SynchronizationManager.Instance.setLoginCommunicator(new X5Communicator());
 
-            AbstractController.m_instance = new ClientManager(messenger, m_loginObj, sessionManager);
+            AbstractController.m_instance = new ClientManager(dirtyObjectsRenderer, m_loginObj, sessionManager);
 
             return ((ClientManager)AbstractController.m_instance).DoIAMAuthentication(clientId, clientSecret);
         }
@@ -1125,13 +1125,13 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
                 {
                     m_loginObj = new LoginAuthenticate();
                 }
-                DirtyObjectsRenderer messenger = new DirtyObjectsRenderer();
+                DirtyObjectsRenderer dirtyObjectsRenderer = new DirtyObjectsRenderer();
                 SessionManager sessionManager = new SessionManager(typeof(X5Communicator));
 
                 SynchronizationManager.Instance.SetArcCommunicator(new ARCCommunicator());
                 SynchronizationManager.Instance.setLoginCommunicator(new X5Communicator());
 
-                AbstractController.m_instance = new ClientManager(messenger, m_loginObj, sessionManager);
+                AbstractController.m_instance = new ClientManager(dirtyObjectsRenderer, m_loginObj, sessionManager);
                 return (((ClientManager)AbstractController.m_instance).IsNewIAMAuthServiceAvailable());                
             }
             catch (Exception ex)
@@ -1155,13 +1155,13 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
                     {
                         m_loginObj = new LoginAuthenticate();
                     }
-                    DirtyObjectsRenderer messenger = new DirtyObjectsRenderer();
+                    DirtyObjectsRenderer dirtyObjectsRenderer = new DirtyObjectsRenderer();
                     SessionManager sessionManager = new SessionManager(typeof(X5Communicator));
                     
                     SynchronizationManager.Instance.SetArcCommunicator(new ARCCommunicator());
                     SynchronizationManager.Instance.setLoginCommunicator(new X5Communicator());
 
-                    AbstractController.m_instance = new ClientManager(messenger, m_loginObj, sessionManager);
+                    AbstractController.m_instance = new ClientManager(dirtyObjectsRenderer, m_loginObj, sessionManager);
                 
                     Tuple<string, string> tokenInfo = ((ClientManager)AbstractController.m_instance).DoIAMAuthentication(credential.ClientId, credential.ClientSecret);
 
@@ -1327,11 +1327,11 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
 
                 if (AbstractController.m_instance == null || AbstractController.m_instance as ClientManager == null)
                 {
-                    DirtyObjectsRenderer messenger = new DirtyObjectsRenderer();
+                    DirtyObjectsRenderer dirtyObjectsRenderer = new DirtyObjectsRenderer();
                     SessionManager sessionManager = new SessionManager(typeof(X5Communicator));
                     SynchronizationManager.Instance.SetArcCommunicator(new ARCCommunicator());
                     SynchronizationManager.Instance.setLoginCommunicator(new X5Communicator());
-                    AbstractController.m_instance = new ClientManager(messenger, m_loginObj, sessionManager);
+                    AbstractController.m_instance = new ClientManager(dirtyObjectsRenderer, m_loginObj, sessionManager);
                 }
                 Sessions iamSession = new Sessions()
                 {
@@ -1363,7 +1363,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
 
             if (AbstractController.m_instance == null || AbstractController.m_instance as ClientManager == null)
             {
-                DirtyObjectsRenderer messenger = new DirtyObjectsRenderer();
+                DirtyObjectsRenderer dirtyObjectsRenderer = new DirtyObjectsRenderer();
                 SessionManager sessionManager = null;
                 if (user.IsClientIdSecretUser)
                 {
@@ -1380,7 +1380,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
                 {
                     m_loginObj = new LoginAuthenticate();
                 }
-                AbstractController.m_instance = new ClientManager(messenger, m_loginObj, sessionManager);
+                AbstractController.m_instance = new ClientManager(dirtyObjectsRenderer, m_loginObj, sessionManager);
             }
 
             
@@ -1538,7 +1538,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
                 SynchronizationManager.Instance.SetArcCommunicator(new ARCCommunicator());
                 SynchronizationManager.Instance.setLoginCommunicator(new X5Communicator());
 
-                DirtyObjectsRenderer messenger = new DirtyObjectsRenderer();
+                DirtyObjectsRenderer dirtyObjectsRenderer = new DirtyObjectsRenderer();
                 SessionManager sessionManager;
                 if (isSSO)
                 {
@@ -1549,7 +1549,7 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
                     sessionManager = new SessionManager(typeof(X5Communicator));
                 }
 
-                AbstractController.m_instance = new ClientManager(messenger, m_loginObj, sessionManager);
+                AbstractController.m_instance = new ClientManager(dirtyObjectsRenderer, m_loginObj, sessionManager);
 
                 (AbstractController.m_instance as ClientManager).SetClientType(ClientType.IL_Personal);
             }
