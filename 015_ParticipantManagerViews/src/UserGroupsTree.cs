@@ -505,27 +505,27 @@ namespace ParticipantManager.Views
                 // Menu items are enabled from the actions available at the moment of the
                 // right-click. Which items are visible at all is set separately through
                 // ShowContextMenuItem.
-                var grps = CommonData.Instance().CurrentActions;
-                barmenu_AddUser.Enabled = grps.Contains(AvailableActions.AddUser);
-                barmenu_AddGroup.Enabled = grps.Contains(AvailableActions.AddGroup);
-                barmenu_DeleteGroup.Enabled = grps.Contains(AvailableActions.Delete);
-                barmenu_UndelGroup.Enabled = grps.Contains(AvailableActions.Undelete);
-                barmenu_EditGroup.Enabled = grps.Contains(AvailableActions.GROUP_PROPERTIES);
-                barmenu_PasteUsers.Enabled = grps.Contains(AvailableActions.Paste);
-                barmenu_SetPermission.Enabled = grps.Contains(AvailableActions.SetGroupPermissions);
+                var currentActions = CommonData.Instance().CurrentActions;
+                barmenu_AddUser.Enabled = currentActions.Contains(AvailableActions.AddUser);
+                barmenu_AddGroup.Enabled = currentActions.Contains(AvailableActions.AddGroup);
+                barmenu_DeleteGroup.Enabled = currentActions.Contains(AvailableActions.Delete);
+                barmenu_UndelGroup.Enabled = currentActions.Contains(AvailableActions.Undelete);
+                barmenu_EditGroup.Enabled = currentActions.Contains(AvailableActions.GROUP_PROPERTIES);
+                barmenu_PasteUsers.Enabled = currentActions.Contains(AvailableActions.Paste);
+                barmenu_SetPermission.Enabled = currentActions.Contains(AvailableActions.SetGroupPermissions);
                 // This item is enabled when either the workspace action or the exchange action for
                 // custom field values is available.
-                barmenu_EditGroupOrExchangeCustomFieldValues.Enabled = grps.Contains(AvailableActions.UpdateCustomFieldValues) || grps.Contains(AvailableActions.UpdateExchangeCustomFieldValues);
+                barmenu_EditGroupOrExchangeCustomFieldValues.Enabled = currentActions.Contains(AvailableActions.UpdateCustomFieldValues) || currentActions.Contains(AvailableActions.UpdateExchangeCustomFieldValues);
 
                 // Import is enabled only on the root node, whose Tag is the workspace.
                 barmenu_Import.Enabled = hi.Node.Tag is IUIWorkspace;
 
-                barItem_FreezeExchange.Enabled = grps.Contains(AvailableActions.FreezeExchangeItems);
-                barItem_ConfigureCustomFields.Enabled = grps.Contains(AvailableActions.DefineCustomFields);
-                barItem_RemoveUsers.Enabled = grps.Contains(AvailableActions.RemoveUsersAcrossExchange);
-                barItem_SynchronizeUsers.Enabled = grps.Contains(AvailableActions.SynchronizeUsersAcrossExchange);
-                barItem_ViewUpdateSettings.Enabled = grps.Contains(AvailableActions.ViewUpdateWorkspaceSettings);
-                barItem_CloseExchange.Enabled = grps.Contains(AvailableActions.CloseExchangeWizard);
+                barItem_FreezeExchange.Enabled = currentActions.Contains(AvailableActions.FreezeExchangeItems);
+                barItem_ConfigureCustomFields.Enabled = currentActions.Contains(AvailableActions.DefineCustomFields);
+                barItem_RemoveUsers.Enabled = currentActions.Contains(AvailableActions.RemoveUsersAcrossExchange);
+                barItem_SynchronizeUsers.Enabled = currentActions.Contains(AvailableActions.SynchronizeUsersAcrossExchange);
+                barItem_ViewUpdateSettings.Enabled = currentActions.Contains(AvailableActions.ViewUpdateWorkspaceSettings);
+                barItem_CloseExchange.Enabled = currentActions.Contains(AvailableActions.CloseExchangeWizard);
 
                 // Delete and undelete are hidden, not just greyed out, when they are not allowed.
                 // The other items stay visible but disabled.
