@@ -381,16 +381,16 @@ namespace Lanvivio.InstallComponents
             {
                 // Each subkey is read itself and through its Client and Full children, so one
                 // release can be seen up to three times.
-                foreach (string documentName in installedVersions.GetSubKeyNames())
+                foreach (string versionKeyName in installedVersions.GetSubKeyNames())
                 {
-                    GetDotNetVersion(installedVersions.OpenSubKey(documentName),
-                    documentName, versions);
+                    GetDotNetVersion(installedVersions.OpenSubKey(versionKeyName),
+                    versionKeyName, versions);
 
-                    GetDotNetVersion(installedVersions.OpenSubKey(documentName).OpenSubKey("Client"),
-                       documentName, versions);
+                    GetDotNetVersion(installedVersions.OpenSubKey(versionKeyName).OpenSubKey("Client"),
+                       versionKeyName, versions);
 
-                    GetDotNetVersion(installedVersions.OpenSubKey(documentName).OpenSubKey("Full"),
-                       documentName, versions);
+                    GetDotNetVersion(installedVersions.OpenSubKey(versionKeyName).OpenSubKey("Full"),
+                       versionKeyName, versions);
                 }
             }
 
