@@ -91,13 +91,13 @@ namespace Lanvivio.Client.DALVIRIADataUtility
             try
             {
                 bool isILWSBRunning = false;
-                Process[] runningPackageVerfApps = Process.GetProcessesByName("ILWSBClientV2");
+                Process[] runningILWSBApps = Process.GetProcessesByName("ILWSBClientV2");
 
                 // Check if older ILWSB process is running and terminate it
-                if (runningPackageVerfApps.Length >= 1)
+                if (runningILWSBApps.Length >= 1)
                 {
                     isILWSBRunning = true;
-                    foreach (Process p in runningPackageVerfApps)
+                    foreach (Process p in runningILWSBApps)
                     {
                         // A failure to kill one process is ignored, so the remaining ones are
                         // still tried.
