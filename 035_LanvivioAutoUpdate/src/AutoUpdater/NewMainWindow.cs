@@ -1395,9 +1395,9 @@ namespace Lanvivio.AutoUpdate.AutoUpdater
 			{
 				// The backup is saved as a flat file in the patcher folder, overwriting any
 				// earlier one.
-				string backupDir = Path.Combine(target, "WSB.Config");
-				File.Copy(wsbConfigFilePath, backupDir, true);
-                LogToFile("Copied WSB.Config file: " + wsbConfigFilePath + " to: " + backupDir);
+				string backupFilePath = Path.Combine(target, "WSB.Config");
+				File.Copy(wsbConfigFilePath, backupFilePath, true);
+                LogToFile("Copied WSB.Config file: " + wsbConfigFilePath + " to: " + backupFilePath);
 			}
 			Application.DoEvents();
 			//Copy the App.Config and PrivoNo.Config from the installation directory as well
@@ -1409,15 +1409,15 @@ namespace Lanvivio.AutoUpdate.AutoUpdater
 			{
 				if (File.Exists(wsbClientWSB_ConfigPath))
 				{
-					string backupDir = Path.Combine(target, wsbClientConfigFile);
-					File.Copy(wsbClientWSB_ConfigPath, backupDir, true);
-                    LogToFile("Copied file: " + wsbClientWSB_ConfigPath + " to: " + backupDir);
+					string backupFilePath = Path.Combine(target, wsbClientConfigFile);
+					File.Copy(wsbClientWSB_ConfigPath, backupFilePath, true);
+                    LogToFile("Copied file: " + wsbClientWSB_ConfigPath + " to: " + backupFilePath);
 				}
 				if (File.Exists(platformConfig))
 				{
-					string backupDir = Path.Combine(target, platformConfigFile);
-					File.Copy(platformConfig, backupDir, true);
-                    LogToFile("Copied file: " + platformConfig + " to: " + backupDir);
+					string backupFilePath = Path.Combine(target, platformConfigFile);
+					File.Copy(platformConfig, backupFilePath, true);
+                    LogToFile("Copied file: " + platformConfig + " to: " + backupFilePath);
 				}
 
 
@@ -1426,9 +1426,9 @@ namespace Lanvivio.AutoUpdate.AutoUpdater
 			{
 				if (File.Exists(csaServiceConfig))
 				{
-					string backupDir = Path.Combine(target, csaServiceConfigFile);
-                    File.Copy(csaServiceConfig, backupDir, true);
-                    LogToFile("Copied file: " + csaServiceConfig + " to: " + backupDir);
+					string backupFilePath = Path.Combine(target, csaServiceConfigFile);
+                    File.Copy(csaServiceConfig, backupFilePath, true);
+                    LogToFile("Copied file: " + csaServiceConfig + " to: " + backupFilePath);
 				}
 			}
 			Application.DoEvents();
