@@ -338,10 +338,10 @@ namespace Lanvivio.Client.SharePointCommunicator
             {
                 //remove /sites/sitecollectionname from the end
                 String tempPath0 = String.IsNullOrEmpty(serverUrl) || serverUrl.LastIndexOf('/') <= 6 ? serverUrl : serverUrl.Remove(serverUrl.LastIndexOf('/'));
-                List<String> returnCtrols =DownloadFolder(tempPath0, itemToDownload, GetTempDirectory(LongPaths.Path.GetTempPath()), credentials);
-                if (returnCtrols != null && returnCtrols.Count > 0)
+                List<String> downloadedFolderPaths =DownloadFolder(tempPath0, itemToDownload, GetTempDirectory(LongPaths.Path.GetTempPath()), credentials);
+                if (downloadedFolderPaths != null && downloadedFolderPaths.Count > 0)
                 {
-                    downloadedTempPath.AddRange(returnCtrols);
+                    downloadedTempPath.AddRange(downloadedFolderPaths);
                 }
   
             }
