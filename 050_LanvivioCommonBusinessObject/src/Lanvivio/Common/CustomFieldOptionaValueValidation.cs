@@ -2,8 +2,7 @@ namespace Lanvivio.Common
 {
     /// <summary>
     /// Rules for the option values of a list custom field: length limit, forbidden characters and
-    /// two forbidden strings. The limits follow CustomFieldLabelValidation; the source that held
-    /// the original values is not in the tree.
+    /// two forbidden strings. The limits follow CustomFieldLabelValidation.
     /// </summary>
     public static class CustomFieldOptionaValueValidation
     {
