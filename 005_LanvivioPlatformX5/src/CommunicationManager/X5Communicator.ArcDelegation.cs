@@ -322,7 +322,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                                                                 group,
                                                                 permission.DRMPermissions == 2 ? ProtectionType.Protect : ProtectionType.Do_Not_Protect,
                                                                 PermissionApplied.Full,
-                                                                permission.permissions == 2 ? PermissionApplied.Full : PermissionApplied.None,
+                                                                permission.permissions == PERMISSION_CONTROL ? PermissionApplied.Full : PermissionApplied.None,
                                                                 PermissionApplied.None,
                                                                 PermissionApplied.None,
                                                                 PermissionApplied.None);

@@ -223,7 +223,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                                 {
                                     foreach (IGroupPermission acl in acls)
                                     {
-                                        if (!(wsObject is IWorkspaceUserGroup) || ((IUserGroup)acl.WorkspaceUserGroup).CurrentID.CompareTo(ilGroupID) == 0)
+                                        if (!(wsObject is IWorkspaceUserGroup) || acl.WorkspaceUserGroup.CurrentID.CompareTo(ilGroupID) == 0)
                                         {
                                             PlatformX5WebProxies.AlertService.apiAlertData alert = new PlatformX5WebProxies.AlertService.apiAlertData();
 
