@@ -1923,7 +1923,7 @@ namespace Lanvivio.Common.Utilities
         public static long ConvertDateTimeToJavaMiliSecond(DateTime dateTime)
         {
             DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-            return (dateTime.ToUniversalTime().Ticks - epoch.Ticks) / 10000L;
+            return (dateTime.ToUniversalTime().Ticks - epoch.Ticks) / TimeSpan.TicksPerMillisecond;
         }
 
         /// <summary>
@@ -1932,7 +1932,7 @@ namespace Lanvivio.Common.Utilities
         public static DateTime ConvertJavaMiliSecondToDateTime(long javaMilliseconds)
         {
             DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-            return epoch.Add(new TimeSpan(javaMilliseconds * 10000)).ToLocalTime();
+            return epoch.Add(new TimeSpan(javaMilliseconds * TimeSpan.TicksPerMillisecond)).ToLocalTime();
         }
 
         /// <summary>
