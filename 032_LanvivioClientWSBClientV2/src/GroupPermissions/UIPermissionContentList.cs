@@ -38,31 +38,31 @@ namespace Lanvivio.Client.WSBClientV2.GroupPermissions
                         // NoChange goes to the cell as the enum value itself, not a bool, so the
                         // editor can show it apart from Yes (true) and No (false). The same rule
                         // applies to the four flags below.
-                        info.CellData = item.PreventPrint == PermissionApplied.Partial ? (object)item.PreventPrint : GetBooleanFromPermissionApplied(item.PreventPrint);
+                        info.CellData = item.PreventPrint == PermissionApplied.Partial ? item.PreventPrint : GetBooleanFromPermissionApplied(item.PreventPrint);
                     }
                     break;
                 case "Protect":
                     if (item != null)
                     {
-                        info.CellData = item.Protect == PermissionApplied.Partial ? (object)item.Protect : GetBooleanFromPermissionApplied(item.Protect);
+                        info.CellData = item.Protect == PermissionApplied.Partial ? item.Protect : GetBooleanFromPermissionApplied(item.Protect);
                     }
                     break;
                 case "See":
                     if (item != null)
                     {
-                        info.CellData = item.See == PermissionApplied.Partial ? (object)item.See : GetBooleanFromPermissionApplied(item.See);
+                        info.CellData = item.See == PermissionApplied.Partial ? item.See : GetBooleanFromPermissionApplied(item.See);
                     }
                     break;
                 case "Control":
                     if (item != null)
                     {
-                        info.CellData = item.Control == PermissionApplied.Partial ? (object)item.Control : GetBooleanFromPermissionApplied(item.Control);
+                        info.CellData = item.Control == PermissionApplied.Partial ? item.Control : GetBooleanFromPermissionApplied(item.Control);
                     }
                     break;
                 case "AllowCreate":
                     if (item != null)
                     {
-                        info.CellData = item.AllowCreate == PermissionApplied.Partial ? (object)item.AllowCreate : GetBooleanFromPermissionApplied(item.AllowCreate);
+                        info.CellData = item.AllowCreate == PermissionApplied.Partial ? item.AllowCreate : GetBooleanFromPermissionApplied(item.AllowCreate);
                     }
                     break;
 

@@ -1032,7 +1032,7 @@ namespace Lanvivio.Client.WSBClientV2.Menu
             {
                 // In the workspace list the actions come from the user object itself, not from the
                 // current selection.
-                this.SetAvailableActions(((IBusinessObject)this.CurrentUser).getAvailableActions(new IBusinessObject[] { (IBusinessObject)this.CurrentUser }));
+                this.SetAvailableActions(this.CurrentUser.getAvailableActions(new IBusinessObject[] { this.CurrentUser }));
             }
 
             this.workspacesLoaded = true;

@@ -88,7 +88,7 @@ namespace Lanvivio.Client.WSBClientV2.Permissions
 
             BandedGridColumn firstColumn = this.band.Columns[0];
             GridControl grid = firstColumn.View != null ? firstColumn.View.GridControl : null;
-            Control control = this.properties.CreateEditor() as Control;
+            Control control = this.properties.CreateEditor();
             if (grid == null || control == null)
             {
                 return;

@@ -263,13 +263,13 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                             if (obj2 is IFolder)
                             {
                                 IFolder folder = obj2 as IFolder;
-                                treeNodeItem.DisplayName = ((IBusinessObject) folder).DisplayName;
-                                treeNodeItem.Name = ((IContent) folder).getName();
-                                treeNodeItem.Type = ((IContent) folder).DisplayType;
+                                treeNodeItem.DisplayName = folder.DisplayName;
+                                treeNodeItem.Name = folder.getName();
+                                treeNodeItem.Type = folder.DisplayType;
                                 // Deleted container children also count, so a folder whose
                                 // children are all deleted still shows as expandable.
-                                treeNodeItem.HasChildern = ((IContent) folder).HasNotDeletedContainerChildrens || ((IContent) folder).HasDeletedContainerChildrens;
-                                treeNodeItem.DisplayStatus = (ChangeStatus) ((IBusinessObject) folder).DisplayStatus;
+                                treeNodeItem.HasChildern = folder.HasNotDeletedContainerChildrens || folder.HasDeletedContainerChildrens;
+                                treeNodeItem.DisplayStatus = (ChangeStatus) folder.DisplayStatus;
                                 // A folder whose display status equals 0x400 is unbound after its
                                 // node has been updated. The node is still returned.
                                 if (((long) (ChangeStatus) ((IBusinessObject) folder).DisplayStatus) == 0x400L)
