@@ -1026,7 +1026,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 if (ex is WebServiceCommunicationException || ex is SessionExpiredException || ex is MultiFactorAuthenticationException || ex is PermissionException)
                 {
                     this.CurrentJob.UpdateStatus(ILResources.ILResources.GetString("ProcessingInformation"), 1,
-                                                 ProcessingStatus.NotStarted, (string)null, ex);
+                                                 ProcessingStatus.NotStarted, null, ex);
                 }
                 else
                 {

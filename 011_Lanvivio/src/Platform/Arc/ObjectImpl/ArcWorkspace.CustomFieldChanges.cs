@@ -797,7 +797,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 // The report path is returned only after the writer has been closed.
                 CurrentJob.JobReturnValue = reportFilePath;
                 // Updating the result as success
-                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), (int)100, ProcessingStatus.Completed,
+                CurrentJob.UpdateStatus(ILResources.GetString("ProcessingInformation"), 100, ProcessingStatus.Completed,
                     null, null);
             }
             catch (ILCBaseApplicationException ex)
