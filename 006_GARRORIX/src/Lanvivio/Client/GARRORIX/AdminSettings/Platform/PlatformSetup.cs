@@ -673,9 +673,9 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
 
             if (AbstractController.m_instance == null)
             {
-                int port = retrieveCurrentPortNumber();
+                retrieveCurrentPortNumber();
 
-                AbstractController.m_instance = new ClientManager((IDirtyObjectsConsumer)new DirtyObjectsRenderer(), (IAuthenticator)m_loginObj);
+                AbstractController.m_instance = new ClientManager(new DirtyObjectsRenderer(), m_loginObj);
             }
         }
 
@@ -1519,9 +1519,9 @@ namespace Lanvivio.Client.GARRORIX.AdminSettings.Platform
         {
             m_loginObj = new LoginAuthenticate();
 
-            int port = retrieveCurrentPortNumber();
-            AbstractController.m_instance = new ClientManager((IDirtyObjectsConsumer)new DirtyObjectsRenderer(),
-                                                              (IAuthenticator)m_loginObj);
+            retrieveCurrentPortNumber();
+            AbstractController.m_instance = new ClientManager(new DirtyObjectsRenderer(),
+                                                              m_loginObj);
         }
 
 
