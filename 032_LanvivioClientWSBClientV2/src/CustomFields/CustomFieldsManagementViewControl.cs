@@ -231,15 +231,15 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
         /// </summary>
         public void SetAvailableActions(ICollection<AvailableActions> availableActions, bool focusedItemActions)
         {
-            bool update = availableActions != null && availableActions.Contains(AvailableActions.DefineCustomFields);
+            bool canDefineFields = availableActions != null && availableActions.Contains(AvailableActions.DefineCustomFields);
             if (focusedItemActions)
             {
-                this.propertiesButton.IsEnabled = update && this.FocusedCustomField != null;
-                this.permissionsButton.IsEnabled = update && this.FocusedCustomField != null;
+                this.propertiesButton.IsEnabled = canDefineFields && this.FocusedCustomField != null;
+                this.permissionsButton.IsEnabled = canDefineFields && this.FocusedCustomField != null;
             }
             else
             {
-                this.newButton.IsEnabled = availableActions != null && availableActions.Contains(AvailableActions.DefineCustomFields);
+                this.newButton.IsEnabled = canDefineFields;
             }
         }
 

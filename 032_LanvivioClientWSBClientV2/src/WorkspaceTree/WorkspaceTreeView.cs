@@ -205,16 +205,16 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
         /// </summary>
         public void Display(UITreeNodeItem item)
         {
-            BoundUITreeNodeItem bitem = item as BoundUITreeNodeItem;
-            if (bitem == null)
+            BoundUITreeNodeItem boundItem = item as BoundUITreeNodeItem;
+            if (boundItem == null)
             {
                 return;
             }
-            BoundUITreeNodeItem parent = bitem.Parent as BoundUITreeNodeItem;
-            bitem.TreeNode = this.workspaceTree.AppendNode(
-                new object[] { bitem.DisplayName != null ? bitem.DisplayName : bitem.Name },
-                parent != null ? parent.TreeNode : null, bitem);
-            bitem.TreeNode.HasChildren = bitem.HasChildern;
+            BoundUITreeNodeItem parent = boundItem.Parent as BoundUITreeNodeItem;
+            boundItem.TreeNode = this.workspaceTree.AppendNode(
+                new object[] { boundItem.DisplayName != null ? boundItem.DisplayName : boundItem.Name },
+                parent != null ? parent.TreeNode : null, boundItem);
+            boundItem.TreeNode.HasChildren = boundItem.HasChildern;
         }
 
         /// <summary>
@@ -222,13 +222,13 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
         /// </summary>
         public void ExpandTreeNode(UITreeNodeItem item)
         {
-            BoundUITreeNodeItem bitem = item as BoundUITreeNodeItem;
-            if (bitem == null || bitem.TreeNode == null || bitem.TreeNode.TreeList == null)
+            BoundUITreeNodeItem boundItem = item as BoundUITreeNodeItem;
+            if (boundItem == null || boundItem.TreeNode == null || boundItem.TreeNode.TreeList == null)
             {
                 return;
             }
-            bitem.TreeNode.Expanded = false;
-            bitem.TreeNode.Expanded = true;
+            boundItem.TreeNode.Expanded = false;
+            boundItem.TreeNode.Expanded = true;
         }
 
         public bool ReDrawItem(UITreeNodeItem oldItem, UITreeNodeItem newItem)
@@ -394,8 +394,8 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
 
         public UITreeNodeItem ChangeTreeFocus(UITreeNodeItem item)
         {
-            BoundUITreeNodeItem bitem = item as BoundUITreeNodeItem;
-            if (bitem == null || bitem.TreeNode == null || bitem.TreeNode.TreeList == null)
+            BoundUITreeNodeItem boundItem = item as BoundUITreeNodeItem;
+            if (boundItem == null || boundItem.TreeNode == null || boundItem.TreeNode.TreeList == null)
             {
                 if (this.workspaceTree.Nodes.Count > 0)
                 {
@@ -404,7 +404,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
             }
             else
             {
-                this.workspaceTree.FocusedNode = bitem.TreeNode;
+                this.workspaceTree.FocusedNode = boundItem.TreeNode;
             }
 
             TreeListNode focusedNode = this.workspaceTree.FocusedNode;
