@@ -1131,10 +1131,8 @@ namespace DevExpress.XtraGrid.Views.Base
             BaseEdit edit = (BaseEdit)control;
             edit.EditValue = GetRowCellValue(rowHandle, column);
             edit.IsModified = false;
-            Rectangle bounds = GetCellBounds(rowHandle, column);
-            control.Bounds = bounds;
-            bool readOnly = column.OptionsColumn.ReadOnly;
-            if (readOnly)
+            control.Bounds = GetCellBounds(rowHandle, column);
+            if (column.OptionsColumn.ReadOnly)
             {
                 item.ReadOnly = true;
             }
@@ -3482,8 +3480,7 @@ namespace DevExpress.XtraGrid
         protected override void OnGotFocus(EventArgs e)
         {
             base.OnGotFocus(e);
-            ColumnView view = View;
-            if (view != null)
+            if (View != null)
             {
                 Invalidate();
             }

@@ -1012,8 +1012,7 @@ namespace DevExpress.XtraTreeList
             {
                 return Rectangle.Empty;
             }
-            Rectangle bounds = node.Bounds;
-            return new Rectangle(0, bounds.Y, ClientSize.Width, ItemHeight);
+            return new Rectangle(0, node.Bounds.Y, ClientSize.Width, ItemHeight);
         }
 
         private int LevelOf(TreeListNode node)
@@ -1119,8 +1118,8 @@ namespace DevExpress.XtraTreeList
             TreeListNode node = GetNodeAt(new Point(Math.Max(1, Math.Min(ClientSize.Width - 1, point.X)), point.Y)) as TreeListNode;
             if (node == null)
             {
-                HitInfoType empty = ClientRectangle.Contains(point) ? HitInfoType.Empty : HitInfoType.None;
-                return new TreeListHitInfo(point, empty, null, null);
+                HitInfoType hitType = ClientRectangle.Contains(point) ? HitInfoType.Empty : HitInfoType.None;
+                return new TreeListHitInfo(point, hitType, null, null);
             }
             Rectangle row = RowBounds(node);
             if (point.X < IndicatorWidth)
