@@ -130,8 +130,7 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
             // other code shows a plain OK box.
             if (string.Equals(errorCode, "BulkImport_Install32BitDataDriver"))
             {
-                string msOffice32BitSystemDataDriverURL = Lanvivio.Common.Utilities.CommonUtilities.GetMSOffice32BitSystemDataDriverURL();
-                ILWinMessageBox.Show(this, message, ILResources.ILWorkspaceBuilder, MessageBoxButtons.OK, MessageBoxIcon.Hand, msOffice32BitSystemDataDriverURL);
+                ILWinMessageBox.Show(this, message, ILResources.ILWorkspaceBuilder, MessageBoxButtons.OK, MessageBoxIcon.Hand, Lanvivio.Common.Utilities.CommonUtilities.GetMSOffice32BitSystemDataDriverURL());
             }
             else
             {

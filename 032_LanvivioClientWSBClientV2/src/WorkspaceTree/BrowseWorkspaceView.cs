@@ -1654,13 +1654,11 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
                     // that is neither an existing directory nor an existing file is skipped.
                     if (Lanvivio.Common.Utilities.LongPaths.Directory.Exists(file))//isFolder
                     {
-                        Lanvivio.Common.Utilities.LongPaths.DirectoryInfo directoryInfo = new Lanvivio.Common.Utilities.LongPaths.DirectoryInfo(file);
-                        lstFileSystemInfo.Add(directoryInfo);
+                        lstFileSystemInfo.Add(new Lanvivio.Common.Utilities.LongPaths.DirectoryInfo(file));
                     }
                     else if (Lanvivio.Common.Utilities.LongPaths.File.Exists(file))
                     {
-                        Lanvivio.Common.Utilities.LongPaths.FileInfo fileInfo = new Lanvivio.Common.Utilities.LongPaths.FileInfo(file);
-                        lstFileSystemInfo.Add(fileInfo);
+                        lstFileSystemInfo.Add(new Lanvivio.Common.Utilities.LongPaths.FileInfo(file));
                     }
                 }
                 CreateContentFromDeskTop(lstFileSystemInfo, treeNode);
