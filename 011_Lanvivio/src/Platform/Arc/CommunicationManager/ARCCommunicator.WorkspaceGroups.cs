@@ -579,8 +579,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         {
             System.Text.UTF8Encoding encoding = new System.Text.UTF8Encoding();
 
-            Byte[] utf8Bytes = encoding.GetBytes(pXmlString);
-            return (utf8Bytes);
+            return encoding.GetBytes(pXmlString);
         }
 
         // serialize-reusable-function -end

@@ -66,8 +66,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     requestSerializeItems.Xml = xml;
                     try
                     {
-                        CreateTrancheAllocationRequest createAllocationRequest = new CreateTrancheAllocationRequest(dealGroupId, dealId, requestSerializeItems);
-                        resp = m_communicator.Invoke(createAllocationRequest) as CreateTrancheAllocationResponse;
+                        resp = m_communicator.Invoke(new CreateTrancheAllocationRequest(dealGroupId, dealId, requestSerializeItems)) as CreateTrancheAllocationResponse;
                         if (resp != null && resp.failureResponse != null)
                         {
                             // A failure response is turned into an exception so the catch blocks
@@ -361,8 +360,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 requestSerializeItems.Xml = xml;
                 try
                 {
-                    UpdateTrancheAllocationRequest updateAllocationRequest = new UpdateTrancheAllocationRequest(dealId, requestSerializeItems);
-                    resp = m_communicator.Invoke(updateAllocationRequest) as UpdateTrancheAllocationResponse;
+                    resp = m_communicator.Invoke(new UpdateTrancheAllocationRequest(dealId, requestSerializeItems)) as UpdateTrancheAllocationResponse;
                     if (resp != null && resp.failureResponse != null)
                     {
                         WSBCommunicationException exception = new WSBCommunicationException(resp.failureResponse.m_status.message);
