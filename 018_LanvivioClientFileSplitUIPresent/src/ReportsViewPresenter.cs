@@ -106,8 +106,7 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             accessCodeList.Add(SystemCodesLookupsType.DocumentLevelCode);
             accessCodeList.Add(SystemCodesLookupsType.DistinguishedRecipientSingleValue);
             // The current local time string is passed as the last-updated date.
-            string updatedDate = DateTime.Now.ToString();
-            mView.BindAccessCodes(accessCodeList, updatedDate);
+            mView.BindAccessCodes(accessCodeList, DateTime.Now.ToString());
 
             LoadWorkspaces();
         }

@@ -345,8 +345,7 @@ namespace PlatformFileSplit.ObjectImpl
                             CurrentJob.UpdateStatus(ILResources.GetString("FS_RetrievingPermissions"), 25, ProcessingStatus.INPROCESS);
 
                             // Api has timeout issue because of that raising issue for workspaces more then 5000, Adding bypass
-                            bool canFetchContentPermissions = workspace.CanFetchContentPermissions();
-                            if (canFetchContentPermissions)
+                            if (workspace.CanFetchContentPermissions())
                             {
                                 communicator.GetWorkspaceContentPermissions(workspace);
                             }
