@@ -48,7 +48,6 @@ namespace Lanvivio.Platform.ObjectImpl
         /// </summary>
         public bool AcceptCurrentWorkspaceAgreement(string workspaceId)
         {
-            bool response = false;
             try
             {
                 if (!string.IsNullOrEmpty(workspaceId))
@@ -64,7 +63,7 @@ namespace Lanvivio.Platform.ObjectImpl
             {
                 ILCException.HandleException(x);
             }
-            return response;
+            return false;
         }
 
         public IWorkspace CreateWorkspaceSingle(string templateId, string workspaceName, string hostName)
