@@ -750,10 +750,10 @@ namespace Lanvivio.Client.WSBClientV2.Menu
                     DownloadDocumentManager.Instance.CurrentUser = this.CurrentUser;
                 }
 
-                // The agreement and multi-factor steps run only when no download is already in
-                // progress. A document queued while another download is running goes straight to
-                // InitializeDocumentDownload.
-                if (DownloadDocumentManager.Instance.IsDownloadInProgress == false)
+                // The agreement and multi-factor steps run unless a download of this workspace is
+                // already in progress. A document of that workspace queued meanwhile goes straight
+                // to InitializeDocumentDownload.
+                if (DownloadDocumentManager.Instance.IsDownloadInProgressFor(workspace.WorkSpaceID) == false)
                 {
                     workspace.PreCallCheckForDownload();
                     if (workspace.IsExchange2FAValidated() == false)

@@ -1195,9 +1195,9 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceDetails
                     DownloadDocumentManager.Instance.CurrentUser = CurrentUser;
                 }
 
-                // The pre-call check, the agreement and the second factor run only when no other
-                // download is in progress. Downloads queued in the meantime reuse that session.
-                if (DownloadDocumentManager.Instance.IsDownloadInProgress == false)
+                // The pre-call check, the agreement and the second factor run unless a download of
+                // this workspace is in progress. Its downloads queued meanwhile reuse that session.
+                if (DownloadDocumentManager.Instance.IsDownloadInProgressFor(workspace.WorkSpaceID) == false)
                 {
                     //Call the Workspace processing stated by EC API
                     //1. PreCallCheck, 2. Post Disclaimer Accepted, 3. Multi Factor Authentication Required

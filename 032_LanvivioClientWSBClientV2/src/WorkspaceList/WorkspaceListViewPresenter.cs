@@ -300,9 +300,9 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceList
                     DownloadDocumentManager.Instance.CurrentUser = this.CurrentUser;
                 }
 
-                // The workspace checks below run only when no download is in progress. A document
-                // added while the queue is busy skips the agreement and multi-factor steps.
-                if (!DownloadDocumentManager.Instance.IsDownloadInProgress)
+                // The workspace checks below run unless a download of this workspace is in progress.
+                // A document of it added while that runs skips the agreement and multi-factor steps.
+                if (!DownloadDocumentManager.Instance.IsDownloadInProgressFor(workspace.WorkSpaceID))
                 {
                     workspace.PreCallCheckForDownload();
 

@@ -1026,7 +1026,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
               
 
                 //The below check is to validate the incase of 2FA where it was shown one more time
-                if (!DownloadDocumentManager.Instance.IsDownloadInProgress)
+                if (!DownloadDocumentManager.Instance.IsDownloadInProgressFor(workspace.WorkSpaceID))
                 {
                     workspace.PreCallCheckForDownload();	
 

@@ -84,6 +84,14 @@ namespace Lanvivio.Client.WSBClientV2.Common
             }
         }
 
+        /// <summary>
+        /// True while a document of the given workspace is being downloaded.
+        /// </summary>
+        public bool IsDownloadInProgressFor(string workspaceId)
+        {
+            return isProcessing && string.Compare(currentWorkspaceId, workspaceId, true) == 0;
+        }
+
         private void ProcessDownload()
         {
             if (isProcessing)
