@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Action;
+using Lanvivio.Common.BusinessObject.Action.FileSplit;
 using Lanvivio.Common.BusinessObject.Interface.FileSplit;
 using Lanvivio.Common.Utilities;
 using Lanvivio.Common.Utilities.Exceptions;
@@ -101,7 +102,7 @@ namespace PlatformFileSplit.ObjectImpl
 
         private object HandleSaveAsDraftAction(AbstractAction baseAction)
         {
-            return SaveAsDraft();
+            return SaveAsDraft((baseAction as SaveAsDraftAction).CanIgnorePartialSave);
         }
 
         private object HandleValidateFileSplitTotalRowsLimitAction(AbstractAction baseAction)

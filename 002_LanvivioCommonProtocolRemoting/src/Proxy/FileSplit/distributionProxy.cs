@@ -253,13 +253,9 @@ namespace Lanvivio.Common.Protocol.Remoting.Proxy.FileSplit
             return (WSBResponse)send(action);
         }
 
-        /// <summary>
-        /// canIgnorePartialSave is accepted but never copied onto the action, so callers get the
-        /// same request whichever value they pass.
-        /// </summary>
         public WSBResponse SaveAsDraft(bool canIgnorePartialSave = false)
         {
-            var action = new SaveAsDraftAction(Id);
+            var action = new SaveAsDraftAction(Id) { CanIgnorePartialSave = canIgnorePartialSave };
 
             return (WSBResponse)send(action);
         }

@@ -1043,6 +1043,8 @@ namespace Lanvivio.Common.BusinessObject.Action.FileSplit
         public SaveAsDraftAction(ObjectId id)
             : base(id) { }
 
+        public bool CanIgnorePartialSave { get; set; }
+
     }
     /// <summary>
     /// The Update* item actions below each carry one field value for the item given by the
