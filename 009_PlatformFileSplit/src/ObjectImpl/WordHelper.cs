@@ -477,10 +477,8 @@ namespace PlatformFileSplit.ObjectImpl
                 // found.
                 if (content.GetType().Name.ToString() == "X5Publication")
                 {
-                    // The title is trimmed and lower-cased, but the comparison is case-sensitive.
-                    // A stored name matches only if it is already lower case, so " Annual Report "
-                    // finds "annual report" only.
-                    if (content.Name == publicationTitle.Trim().ToLower() || content.DisplayName == publicationTitle.Trim().ToLower())
+                    // The title is trimmed and compared with the names ignoring case.
+                    if (string.Equals(content.Name, publicationTitle.Trim(), StringComparison.OrdinalIgnoreCase) || string.Equals(content.DisplayName, publicationTitle.Trim(), StringComparison.OrdinalIgnoreCase))
                     {
                         return content.CurrentID;
                     }
