@@ -192,6 +192,28 @@ namespace Arc.Tests
         }
 
         [Fact]
+        public void DocumentMovedUnderLimitedPublishingTakesEachSourceFolderGroupOnce()
+        {
+            ArcWorkspace workspace = new ArcWorkspace();
+            workspace.Id = new ObjectId(5, 5);
+            workspace.WorkspaceSettings = new WorkspaceSettings();
+            workspace.WorkspaceSettings.LimitedPublishingEnabled = true;
+            MnAFolder source = new MnAFolder(workspace);
+            MnAFolder target = new MnAFolder(workspace);
+            ArcWorkspaceUserGroup group = new ArcWorkspaceUserGroup(workspace);
+            group.Id = new ObjectId(5, 3);
+            source.GroupPermissionList.Add(GroupPermissionGenerator.Instance.GenerateGroupPermission(workspace, group, ProtectionType.Do_Not_Protect,
+                PermissionApplied.Full, PermissionApplied.Full, PermissionApplied.Full, PermissionApplied.Full, PermissionApplied.Full));
+            MnADocument document = new MnADocument(workspace);
+            document.Name = "Budget Summary.pdf";
+            source.addChild(document);
+
+            workspace.Move(new IBusinessObject[] { document }, target, ContentLocation.OnOrAfter);
+
+            Assert.Single(document.GroupPermissionList);
+        }
+
+        [Fact]
         public void ChunkedUploadWhoseAssemblyCheckFailsEndsAsAnError()
         {
             statusReply = "<xmlResponse><status><code>400</code><errorId>E1</errorId><message>Assembly failed</message><subcode>3-1</subcode></status>"

@@ -186,11 +186,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                                 {
                                                     content.GroupPermissionList.Add(grpPerm as GroupPermission);
                                                 }
-                                                if (grpPerm.FolderCreateAllowed == PermissionApplied.Full)
+                                                else if (grpPerm.FolderCreateAllowed == PermissionApplied.Full)
                                                 {
                                                     content.GroupPermissionList.Add(grpPerm as GroupPermission);
                                                 }
-                                                if (grpPerm.FolderCFUpdateAllowed == PermissionApplied.Full)
+                                                else if (grpPerm.FolderCFUpdateAllowed == PermissionApplied.Full)
                                                 {
                                                     content.GroupPermissionList.Add(grpPerm as GroupPermission);
                                                 }
