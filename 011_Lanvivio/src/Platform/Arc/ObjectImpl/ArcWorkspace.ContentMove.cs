@@ -195,7 +195,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                                                     content.GroupPermissionList.Add(grpPerm as GroupPermission);
                                                 }
                                                 else if (grpPerm.FolderCreateAllowed == PermissionApplied.None ||
-                                                        grpPerm.FolderCFUpdateAllowed == PermissionApplied.None || grpPerm.FolderCreateAllowed == PermissionApplied.None)
+                                                        grpPerm.FolderCFUpdateAllowed == PermissionApplied.None || grpPerm.CreateAllowed == PermissionApplied.None)
                                                 {
                                                     // This builds a fresh permission for the same group
                                                     // that keeps its protection type and its see and
