@@ -7,10 +7,13 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Web;
+using System.Xml;
+using System.Xml.Serialization;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities.Exceptions;
+using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
 using Lanvivio.Platform;
 using Lanvivio.Platform.Arc.CommunicationManager;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
@@ -127,6 +130,18 @@ namespace Arc.Tests
             Assert.Equal("GET", receivedMethod);
             Assert.Equal("first+last@example.com", Form(receivedQuery)["email"]);
             Assert.Equal("idp-7", response.serializedGetSSOPartnerIdpIdResponse.PartnerIdpId);
+        }
+
+        [Fact]
+        public void AggregatorRequestWritesTheDocumentAndTheFolderCallAsRequestElements()
+        {
+            SerializeAggregatorRequest aggregator = new SerializeAggregatorRequest();
+            aggregator.request = new AggregatorDocumentCreateRequest { RelativeURL = "/services/workspaces/documents" };
+            aggregator.aggregatorRequest = new AggregatorFolderCreateRequest { RelativeURL = "/services/workspaces/folders" };
+
+            string xml = Serialize(aggregator);
+
+            Assert.Contains("<request><relativeURL>/services/workspaces/documents</relativeURL></request><request><relativeURL>/services/workspaces/folders</relativeURL></request>", xml);
         }
 
         [Fact]
@@ -316,6 +331,16 @@ namespace Arc.Tests
                 context.Response.OutputStream.Write(reply, 0, reply.Length);
                 context.Response.Close();
             }
+        }
+
+        private static string Serialize(object value)
+        {
+            StringBuilder xml = new StringBuilder();
+            using (XmlWriter writer = XmlWriter.Create(xml, new XmlWriterSettings { OmitXmlDeclaration = true }))
+            {
+                new XmlSerializer(value.GetType()).Serialize(writer, value);
+            }
+            return xml.ToString();
         }
 
         private static Dictionary<string, string> Form(string body)

@@ -10,14 +10,14 @@ namespace Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject
 {
     /// <summary>
     /// Both fields map to the element name request, so the document and folder payloads share one
-    /// element name inside aggregatorRequest.
+    /// element name inside aggregatorRequest; the order tells them apart, the document one first.
     /// </summary>
     [XmlRoot(ElementName = "aggregatorRequest", IsNullable = false)]
     public class SerializeAggregatorRequest
     {
-        [XmlElement("request")]
+        [XmlElement("request", Order = 1)]
         public AggregatorDocumentCreateRequest request;
-        [XmlElement("request")]
+        [XmlElement("request", Order = 2)]
         public AggregatorFolderCreateRequest aggregatorRequest;
     }
 
