@@ -133,6 +133,18 @@ namespace Arc.Tests
         }
 
         [Fact]
+        public void CourierProfileReplyKeepsTheUsersDetails()
+        {
+            GetMyCourierProfileResponse response = new GetMyCourierProfileResponse();
+            response.processResponseXML("<getMyCourierProfileReponse><status><code>200</code><message>OK</message></status><courierProfile><user>"
+                + "<country>GB</country><emailId>ann@example.com</emailId><firstName>Ann</firstName><userId>77</userId></user></courierProfile></getMyCourierProfileReponse>");
+
+            string xml = Serialize(response.courierProfileResponse.CourierProfile.User);
+
+            Assert.Contains("<country>GB</country><emailId>ann@example.com</emailId><firstName>Ann</firstName><userId>77</userId>", xml);
+        }
+
+        [Fact]
         public void AggregatorRequestWritesTheDocumentAndTheFolderCallAsRequestElements()
         {
             SerializeAggregatorRequest aggregator = new SerializeAggregatorRequest();

@@ -55,8 +55,7 @@ namespace Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject
     }
     
     /// <summary>
-    /// Every member below is private. XmlSerializer maps only public members, so these fields stay
-    /// null after deserialization whatever the XML holds.
+    /// The user's details, read from the elements named on each property.
     /// </summary>
     [Serializable]
     public class CourierUser
@@ -73,7 +72,7 @@ namespace Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject
 
         //used to serialize the country 
         [XmlElement("country")]
-        private string Country
+        public string Country
         {
             get { return _country; }
             set { _country = value; }
@@ -81,7 +80,7 @@ namespace Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject
 
         //used to serialize the email Id
         [XmlElement("emailId")]
-        private string EmailId
+        public string EmailId
         {
             get { return _emailId; }
             set { _emailId = value; }
@@ -89,7 +88,7 @@ namespace Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject
 
         //used to serialize the first name
         [XmlElement("firstName")]
-        private string FirstName
+        public string FirstName
         {
             get { return _firstName; }
             set { _firstName = value; }
@@ -97,7 +96,7 @@ namespace Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject
 
         //used to serialize the last name
         [XmlElement("lastName")]
-        private string LastName
+        public string LastName
         {
             get { return _lastName; }
             set { _lastName = value; }
@@ -105,7 +104,7 @@ namespace Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject
 
         //used to serialize the organization 
         [XmlElement("organization")]
-        private string Organization
+        public string Organization
         {
             get { return _organization; }
             set { _organization = value; }
@@ -113,7 +112,7 @@ namespace Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject
 
         //used to serialize the time zone
         [XmlElement("timeZone")]
-        private string TimeZone
+        public string TimeZone
         {
             get { return _timeZone; }
             set { _timeZone = value; }
@@ -121,7 +120,7 @@ namespace Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject
 
         //used to serialize the time zone offset
         [XmlElement("timeZoneOffset")]
-        private string TimeZoneOffset
+        public string TimeZoneOffset
         {
             get { return _timeZoneOffset; }
             set { _timeZoneOffset = value; }
@@ -129,7 +128,7 @@ namespace Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject
 
         //used to serialize the user Id
         [XmlElement("userId")]
-        private string UserId
+        public string UserId
         {
             get { return _userId; }
             set { _userId = value; }
@@ -137,7 +136,7 @@ namespace Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject
 
         //used to serialize the user locale
         [XmlElement("userLocale")]
-        private string UserLocale
+        public string UserLocale
         {
             get { return _userLocale; }
             set { _userLocale = value; }
