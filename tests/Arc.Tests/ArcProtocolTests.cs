@@ -145,6 +145,16 @@ namespace Arc.Tests
         }
 
         [Fact]
+        public void FolderDeleteReplyIsReadWithItsStatus()
+        {
+            DeleteFolderResponse response = new DeleteFolderResponse();
+
+            response.processResponseXML("<xmlWorkspaceContainedResponse><status><code>200</code><message>OK</message></status></xmlWorkspaceContainedResponse>");
+
+            Assert.Equal("200", response.m_deleteResponse.Status.code);
+        }
+
+        [Fact]
         public void AggregatorRequestWritesTheDocumentAndTheFolderCallAsRequestElements()
         {
             SerializeAggregatorRequest aggregator = new SerializeAggregatorRequest();

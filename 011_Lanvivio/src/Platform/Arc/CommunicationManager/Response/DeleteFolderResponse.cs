@@ -1,6 +1,7 @@
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
+using Lanvivio.Communicator.ARC.SerializedClass.SerializedResponseObject;
 
 namespace Lanvivio.Platform.Arc.CommunicationManager.Response
 {
@@ -15,7 +16,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Response
         /// <summary>
         /// This variable holds the deleteResponse object
         /// </summary>
-        public DeleteResponse m_deleteResponse;
+        public DeleteContainedResponse m_deleteResponse;
 
         #endregion
 
@@ -29,7 +30,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.Response
         {
             // Resolves to the static method in this class, which also echoes the parsed object to
             // the console.
-            m_deleteResponse = (DeleteResponse)deserializeFromXmlString(p_xmlResponse, typeof(DeleteResponse));
+            m_deleteResponse = (DeleteContainedResponse)deserializeFromXmlString(p_xmlResponse, typeof(DeleteContainedResponse));
             // Runs only after deserialization succeeds; malformed XML throws first and nothing is
             // written.
             Writexml(p_xmlResponse);
