@@ -18,6 +18,7 @@ using Lanvivio.Platform;
 using Lanvivio.Platform.Arc.CommunicationManager;
 using Lanvivio.Platform.Arc.CommunicationManager.Request;
 using Lanvivio.Platform.Arc.CommunicationManager.Response;
+using Lanvivio.Platform.Arc.CommunicationManager.SerializedRequestObject;
 using Lanvivio.Platform.Arc.ObjectImpl;
 using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.SyncManager;
@@ -164,6 +165,18 @@ namespace Arc.Tests
             string xml = Serialize(aggregator);
 
             Assert.Contains("<request><relativeURL>/services/workspaces/documents</relativeURL></request><request><relativeURL>/services/workspaces/folders</relativeURL></request>", xml);
+        }
+
+        [Fact]
+        public void DocumentIdsAreWrittenUnderTheirLowercaseNames()
+        {
+            documentIds ids = new documentIds();
+            ids.Id = "501";
+            ids.Version = "2";
+
+            string xml = Serialize(ids);
+
+            Assert.Contains("<id>501</id><version>2</version>", xml);
         }
 
         [Fact]

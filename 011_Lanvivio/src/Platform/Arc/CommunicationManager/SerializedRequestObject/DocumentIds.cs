@@ -10,14 +10,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.SerializedRequestObject
     public class documentIds
     {
         #region private variables
-        /// <summary>
-        /// XmlSerializer only handles public members, so these attributes on private fields take no
-        /// part in serialization. The public properties are serialized instead, under their own
-        /// names "Id" and "Version".
-        /// </summary>
-        [XmlElement("id")]
         private string id;
-        [XmlElement("version")]
         private string version;
         #endregion private variables end
 
@@ -25,6 +18,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.SerializedRequestObject
         /// <summary>
         /// Gets or sets the id.
         /// </summary>
+        [XmlElement("id")]
         public string Id
         {
             get { return this.id; }
@@ -34,6 +28,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager.SerializedRequestObject
         /// <summary>
         /// Gets or sets the version.
         /// </summary>
+        [XmlElement("version")]
         public string Version
         {
             get { return this.version; }
