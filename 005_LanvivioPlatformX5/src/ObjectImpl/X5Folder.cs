@@ -240,10 +240,8 @@ namespace Lanvivio.Platform.X5.ObjectImpl
                     {
                         if (!Indexer.IsIndexed)
                         {
-                            // Under a parent, the duplicate check runs on the current Name through
-                            // the adjust routine in check mode (true). newName is not passed in
-                            // here.
-                            if (EvaluateAndAdjustDuplicateNames(true))
+                            // Under a parent, newName is checked against the sibling names.
+                            if (EvaluateDuplicateNames(newName))
                             {
                                 nameValidResponse.result = NameValidation.DuplicateName;
                                 nameValidResponse.ErrorCode = "";
