@@ -240,10 +240,11 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     actionData[i] = eData;
                 }
                 apiOrganizerResultData[] resultData = null;
+                string errorMessage = string.Empty;
                 try
                 {
                     // If this call throws a non-fatal exception, resultData stays null and the
-                    // resultData[0] read below throws.
+                    // command is marked failed below.
                     resultData = p_fivexImpl.entitiesInBulk(syncCmd.Folder.Workspace.ILuri, actionData);
                     string workspaceUri = syncCmd.Folder.Workspace.ILuri;
 
@@ -256,7 +257,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     if (ilc is SessionExpiredException || ilc is WebServiceCommunicationException)
                         throw ilc;
                     WSBErrorCode = ilc.ErrorCode;
-                    string errorMessage = ilc.Message;
+                    errorMessage = ilc.Message;
                 }
                 catch (System.Threading.ThreadAbortException e)
                 {
@@ -265,9 +266,21 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                 catch (System.Exception e)
                 {
                     ILCException.HandleException(e, LogMessageType.ERROR);
-                    string errorMessage = e.Message;
+                    errorMessage = e.Message;
                 }
 
+                if (resultData == null)
+                {
+                    // As in moveFolder, a failed call marks this command failed and the batch goes
+                    // on; the error code is cleared so that it is not given to later commands.
+                    syncCmd.setStatus(SyncCommandStatus.Error);
+                    syncCmd.ErrorReason = errorMessage == string.Empty ? ILResources.GetString("SyncRpt_ContactAdmin") : errorMessage;
+                    syncCmd.WSBErrorCode = string.IsNullOrEmpty(WSBErrorCode) ? CommonUtilities.ConvertWSBErrorCode("400", "GEN_0000", ErrorCodeDestination.ClientSync) : WSBErrorCode;
+                    WSBErrorCode = string.Empty;
+                    syncCmd.Progress = 100;
+                    syncCmd.EndDateTime = System.DateTime.Now;
+                    continue;
+                }
                 // A fault code of "0" means the create succeeded.
                 if (resultData[0].faultCode == "0")
                 {
