@@ -507,6 +507,10 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     // The start time is set for each command only when it is reached in the loop.
                     cmd.StartDateTime = DateTime.Now;
                     cmd.setStatus(SyncCommandStatus.InProgress); 
+                    // Each command starts from the values that leave its properties unchanged, as
+                    // in the single-workspace update above.
+                    ilName = phase = host = string.Empty;
+                    description = cusip = null;
 
                     foreach (WorkspaceData wsData in cmd.Workspace.getUpdatedWorkspaceData())
                     {
@@ -530,9 +534,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                         }
                     }
                     // Each call overwrites the status, so after the loop the status holds only the
-                    // result of the last command sent. The fields read above are declared outside
-                    // the loop and are not reset, so a command that omits a property sends the
-                    // value left by an earlier command.
+                    // result of the last command sent.
                     status = fiveXCommunicator.UpdateWorkspaceData(cmd.Workspace.ILuri, description, host, ilName, phase, cusip);
                 }
             }
