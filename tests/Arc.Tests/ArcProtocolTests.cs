@@ -264,6 +264,34 @@ namespace Arc.Tests
         }
 
         [Fact]
+        public void DeleteReportsAfterAReplyWithoutAStatusKeepTheLaterDeletesOutcome()
+        {
+            int deletes = 0;
+            replyFor = path => ++deletes == 1
+                ? "<xmlResponse></xmlResponse>"
+                : "<xmlWorkspaceContainedResponse><status><code>200</code><message>OK</message></status></xmlWorkspaceContainedResponse>";
+            ArcWorkspace workspace = new ArcWorkspace();
+            workspace.ILuri = "workspace.5";
+            List<SyncDeleteDocumentCommand> commands = new List<SyncDeleteDocumentCommand>();
+            foreach (string id in new[] { "501", "502" })
+            {
+                MnADocument document = new MnADocument(workspace);
+                document.CurrentID = id;
+                document.Name = "Report " + id + ".pdf";
+                SyncDeleteDocumentCommand command = new SyncDeleteDocumentCommand();
+                command.Document = document;
+                commands.Add(command);
+            }
+
+            List<ServerReport> reports = new ARCCommunicator().deleteDocument(commands);
+
+            Assert.Equal(2, reports.Count);
+            Assert.Equal("400", reports[0].Code);
+            Assert.Equal("200", reports[1].Code);
+            Assert.Equal("OK", reports[1].Message);
+        }
+
+        [Fact]
         public void ChunkedUploadWhoseAssemblyCheckFailsEndsAsAnError()
         {
             statusReply = "<xmlResponse><status><code>400</code><errorId>E1</errorId><message>Assembly failed</message><subcode>3-1</subcode></status>"

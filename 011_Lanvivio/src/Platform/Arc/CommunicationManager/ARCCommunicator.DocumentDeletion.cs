@@ -272,12 +272,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                 }
 
-                // isMessageNull is reset only here and never inside the loop. After the first
-                // response without a usable status, every later report entry is also overwritten
-                // with the generic "IL_ARC_GEN_0000" values.
-                isMessageNull = false;
+                // isMessageNull is reset for each entry, so only a response without a usable
+                // status gets the generic "IL_ARC_GEN_0000" values.
                 foreach (ARCResponse deleteResultEntry in deleteResultList)
                 {
+                    isMessageNull = false;
                     ServerReport temp = new ServerReport();
                     if (deleteResultEntry != null)
                     {
