@@ -70,6 +70,7 @@ namespace Arc.Tests
                 File.Delete(file);
             }
             Environment.CurrentDirectory = previousFolder;
+            Context.currentContext = null;
         }
 
         [Fact]
@@ -292,6 +293,33 @@ namespace Arc.Tests
         }
 
         [Fact]
+        public void FooterCopyWhoseSourceFooterCannotBeReadKeepsTheDestinationFooter()
+        {
+            List<string> methods = new List<string>();
+            replyFor = path =>
+            {
+                Dictionary<string, string> fields = Form(receivedBody);
+                methods.Add(fields["method"]);
+                return fields["workspaceId"] == "7"
+                    ? "<xmlResponse><status><code>403</code><message>Session expired</message><subcode>1-1-3-1</subcode></status></xmlResponse>"
+                    : "<workspaceFooterListResponse><status><code>200</code><message>OK</message></status><workspaceFooters>"
+                        + "<footer><id>31</id><orderNo>1</orderNo><type>TEXT</type><name>Confidential</name></footer></workspaceFooters></workspaceFooterListResponse>";
+            };
+            ArcWorkspace source = new ArcWorkspace();
+            source.ILuri = "workspace.7";
+            ArcWorkspace destination = new ArcWorkspace();
+            destination.ILuri = "workspace.5";
+            destination.ILSourceuri = source.ILuri;
+            BindUserWith(source);
+            SyncCopyFooterSettingsCommand command = new SyncCopyFooterSettingsCommand();
+            command.Workspace = destination;
+
+            Assert.Throws<SessionExpiredException>(() => new ARCCommunicator().CopyFooterSettings(new List<SyncCopyFooterSettingsCommand> { command }));
+
+            Assert.DoesNotContain("DELETE", methods);
+        }
+
+        [Fact]
         public void ChunkedUploadWhoseAssemblyCheckFailsEndsAsAnError()
         {
             statusReply = "<xmlResponse><status><code>400</code><errorId>E1</errorId><message>Assembly failed</message><subcode>3-1</subcode></status>"
@@ -322,6 +350,16 @@ namespace Arc.Tests
             SyncCreateDocumentCommand command = new SyncCreateDocumentCommand();
             command.Document = document;
             return command;
+        }
+
+        /// <summary>
+        /// Binds a context on this thread whose user already holds the given workspaces.
+        /// </summary>
+        private static void BindUserWith(params IWorkspace[] workspaces)
+        {
+            User user = new User();
+            typeof(User).GetField("workspaceList", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(user, workspaces);
+            new Context(new Session(), user, null).bind();
         }
 
         /// <summary>

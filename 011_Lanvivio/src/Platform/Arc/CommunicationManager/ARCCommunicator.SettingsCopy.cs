@@ -223,6 +223,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             Lanvivio.Common.BusinessObject.FooterTextData[] destFooterTextData = GetFooterTextData(destFooterData);
                             Lanvivio.Common.BusinessObject.FooterImageData[] destFooterImageData = GetFooterImageData(destFooterData);
 
+                            GetWorkspaceFooterResponse sourceFooterData = GetFooterData(sWS);
+                            // The source is read before the destination is cleared, so a source
+                            // that cannot be read leaves the destination footer in place and the
+                            // command is marked Error.
+                            Lanvivio.Common.BusinessObject.FooterTextData[] sourceFooterTextData = GetFooterTextData(sourceFooterData);
+                            Lanvivio.Common.BusinessObject.FooterImageData[] sourceFooterImageData = GetFooterImageData(sourceFooterData);
 
                             //Delete destination footer
                             if (destFooterTextData != null && destFooterTextData.Length != 0)
@@ -253,13 +259,6 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 }
                             }
                             //End of delete destination footer
-
-                            GetWorkspaceFooterResponse sourceFooterData = GetFooterData(sWS);
-                            // The source is read only after the destination is cleared. If the
-                            // source read fails, the destination is left without a footer and the
-                            // command is marked Error.
-                            Lanvivio.Common.BusinessObject.FooterTextData[] sourceFooterTextData = GetFooterTextData(sourceFooterData);
-                            Lanvivio.Common.BusinessObject.FooterImageData[] sourceFooterImageData = GetFooterImageData(sourceFooterData);
 
                             //Create source Footer
                             if (sourceFooterTextData != null)

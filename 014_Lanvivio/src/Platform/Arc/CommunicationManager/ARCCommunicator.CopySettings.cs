@@ -303,6 +303,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             string sourceWorkspaceID = syncFooterSettingsCommand.Workspace.getSourceWorkSpaceID();
                             Lanvivio.Platform.ObjectImpl.AbstractWorkspace sourceWorkspace = Context.currentContext.User.GetWorkspaceById(sourceWorkspaceID) as Lanvivio.Platform.ObjectImpl.AbstractWorkspace;
 
+                            Lanvivio.Platform.Arc.CommunicationManager.Response.GetWorkspaceFooterResponse sourceWorkspaceFooterData = GetFooterData(sourceWorkspace);
+
+                            // The source is read before the deletes below, so a source that cannot
+                            // be read leaves the destination untouched. If creating entries fails,
+                            // the deletes have already been applied and are not undone.
+                            FooterTextData[] sourceFooterText = GetFooterTextData(sourceWorkspaceFooterData);
+                            FooterImageData[] sourceFooterImage = GetFooterImageData(sourceWorkspaceFooterData);
+
                             //Clear the Current Exchange Footer Data
                             Lanvivio.Platform.Arc.CommunicationManager.Response.GetWorkspaceFooterResponse workspaceFooterData = GetFooterData(syncFooterSettingsCommand.Workspace);
 
@@ -332,13 +340,6 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                             }
 
                             //Copy the Exchange Footer Settings
-                            Lanvivio.Platform.Arc.CommunicationManager.Response.GetWorkspaceFooterResponse sourceWorkspaceFooterData = GetFooterData(sourceWorkspace);
-
-                            // If reading the source or creating entries fails, the deletes above
-                            // have already been applied and are not undone.
-                            FooterTextData[] sourceFooterText = GetFooterTextData(sourceWorkspaceFooterData);
-                            FooterImageData[] sourceFooterImage = GetFooterImageData(sourceWorkspaceFooterData);
-
                             if (sourceFooterText != null)
                             {
                                 // Only source entries with HasData are created on the destination.
