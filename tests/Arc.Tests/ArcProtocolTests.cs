@@ -320,6 +320,33 @@ namespace Arc.Tests
         }
 
         [Fact]
+        public void BPMProcessCopyMarksACommandThatFailsAfterAnotherSucceededAsAnError()
+        {
+            int lists = 0;
+            replyFor = path => ++lists == 1
+                ? "<bpmConfigurations><status><code>200</code><message>OK</message></status></bpmConfigurations>"
+                : "<xmlResponse><status><code>400</code><errorId>E1</errorId><message>No such process</message><subcode>3-1</subcode></status>"
+                    + "<errors><error><code>400</code><message>No such process</message><subCode>3-1</subCode></error></errors></xmlResponse>";
+            ArcWorkspace source = RolesLoaded("workspace.7");
+            BindUserWith(source);
+            List<SyncCopyBPMProcessesCommand> commands = new List<SyncCopyBPMProcessesCommand>();
+            foreach (string clone in new[] { "workspace.5", "workspace.6" })
+            {
+                ArcWorkspace workspace = RolesLoaded(clone);
+                workspace.ILSourceuri = source.ILuri;
+                SyncCopyBPMProcessesCommand command = new SyncCopyBPMProcessesCommand();
+                command.Workspace = workspace;
+                commands.Add(command);
+            }
+
+            new ARCCommunicator().CopyBPMProcesses(commands);
+
+            Assert.Equal(2, lists);
+            Assert.True(commands[0].hasStatus(SyncCommandStatus.Complete));
+            Assert.True(commands[1].hasStatus(SyncCommandStatus.Error));
+        }
+
+        [Fact]
         public void ChunkedUploadWhoseAssemblyCheckFailsEndsAsAnError()
         {
             statusReply = "<xmlResponse><status><code>400</code><errorId>E1</errorId><message>Assembly failed</message><subcode>3-1</subcode></status>"
@@ -360,6 +387,17 @@ namespace Arc.Tests
             User user = new User();
             typeof(User).GetField("workspaceList", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(user, workspaces);
             new Context(new Session(), user, null).bind();
+        }
+
+        /// <summary>
+        /// A workspace whose roles have already been loaded (it has none).
+        /// </summary>
+        private static ArcWorkspace RolesLoaded(string uri)
+        {
+            ArcWorkspace workspace = new ArcWorkspace();
+            workspace.ILuri = uri;
+            typeof(AbstractWorkspace).GetField("workspaceRoles", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(workspace, new string[0]);
+            return workspace;
         }
 
         /// <summary>

@@ -586,6 +586,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             {
                 foreach (SyncCopyBPMProcessesCommand objSyncCopyBPMProcessesCommand in syncCopyBPMProcessCommands)
                 {
+                    isCallSuccess = true;
                     // Each command gets its own start time and is marked in process before any
                     // work, so a failure still leaves its timing recorded.
                     objSyncCopyBPMProcessesCommand.StartDateTime = DateTime.Now;
