@@ -317,11 +317,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // Unbind always precedes Set, so a waiting caller never resumes while this
                     // thread is still bound to the context.
                     context.unbind();
+                    // The raw response, not the typed CopyDocumentResponse, is returned; it stays
+                    // null when the call threw. It is assigned before Set, so a woken caller
+                    // reads it.
+                    returnValue = copyResponse;
                     context.Evt.Set();
                 }
-                // The raw response, not the typed CopyDocumentResponse, is returned; it stays null
-                // when the call threw.
-                returnValue = copyResponse;
             }
         }
     }

@@ -321,11 +321,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // The context is unbound and its event is signalled on every path, including
                     // failures, so a caller waiting on Evt is always released.
                     this.context.unbind();
+                    // copyResponse stays null when the call threw before returning. It is assigned
+                    // before Set so a released caller reads it.
+                    returnValue = copyResponse;
                     this.context.Evt.Set();
                 }
                 #endregion
-                // copyResponse stays null when the call threw before returning.
-                returnValue = copyResponse;
             }
         }
     }
