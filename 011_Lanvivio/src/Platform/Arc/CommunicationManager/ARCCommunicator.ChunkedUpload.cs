@@ -358,9 +358,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 				finally
 				{
 					context.unbind();
+					returnValue = chunkOutput;
 					context.Evt.Set();
 				}
-				returnValue = chunkOutput;
 			}
 
 			public static ARCResponse UpdateDocumentAfterChunking(AbstractDocument absdocument, KeyValuePair<string, string> permissionedWorkspaceGroup, List<Lanvivio.Common.Permissions> permissions)

@@ -407,13 +407,14 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 }
                 finally
                 {
-                    // Evt is set last so a waiting caller sees the context already unbound.
+                    // Evt is set last so a waiting caller sees the context already unbound and the
+                    // return value already assigned.
                     context.unbind();
+                    // The raw transport response is returned even on failure; it stays null when
+                    // the request was never sent or threw.
+                    returnValue = fileTransferResponse;
                     context.Evt.Set();
                 }
-                // The raw transport response is returned even on failure; it stays null when the
-                // request was never sent or threw.
-                returnValue = fileTransferResponse;
             }
         }
     }

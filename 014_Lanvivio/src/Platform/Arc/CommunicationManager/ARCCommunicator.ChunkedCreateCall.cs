@@ -538,10 +538,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 					// Always signals completion, even on failure, so a caller waiting on Evt does
 					// not block forever.
 					context.unbind();
+					// Always null here, because the local returnValue is never assigned.
+					this.returnValue = returnValue;
 					context.Evt.Set();
 				}
-				// Always null here, because the local returnValue is never assigned.
-				this.returnValue = returnValue;
 			}
 		}
 	}

@@ -611,13 +611,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // Unbinding before Set means that once a waiter wakes, the context is already
                     // released.
                     context.unbind();
+                    // returnValue is set before Set, so a waiter woken by Evt reads it. On any
+                    // exception it holds whatever response was reached, possibly null.
+                    this.returnValue = response;
                     context.Evt.Set();
                 }
-                // returnValue is set after the finally block, so a waiter woken by Evt may read it
-                // before it is assigned. On any exception it holds whatever response was reached,
-                // possibly null.
-                this.returnValue = response;
-
             }
         }
         #endregion
