@@ -362,6 +362,18 @@ namespace Arc.Tests
             Assert.Equal(100, command.Progress);
         }
 
+        [Fact]
+        public void ChunkedUploadWhileTheServerIsDownEndsAsAnError()
+        {
+            ConnectionParameters.ArcHostName = "127.0.0.1:" + FreePort();
+            file = Path.Combine(Path.GetTempPath(), "Plan " + Guid.NewGuid().ToString("N") + ".pdf");
+            File.WriteAllText(file, "%PDF-1.4 plan");
+            SyncCreateDocumentCommand command = Command();
+
+            Assert.True(Upload(command), "the upload was still trying to start the chunking");
+            Assert.True(command.hasStatus(SyncCommandStatus.Error));
+        }
+
         private SyncCreateDocumentCommand Command()
         {
             ArcWorkspace workspace = new ArcWorkspace();

@@ -158,6 +158,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 							catch (Exception exc)
 							{
 								ILCException.HandleException(exc, LogMessageType.ERROR);
+								throw;
 							}
 						}
 						int chunkCount = fileWrapper.Chunks.Count;

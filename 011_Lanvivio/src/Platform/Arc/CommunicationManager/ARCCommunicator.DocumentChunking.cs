@@ -321,9 +321,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                     ChunkIdList = new List<string>();
 
-                    // Starting the chunked upload is retried after an exception, which is only
-                    // logged, with no delay. A reply without response data ends the upload with
-                    // no response.
+                    // An exception while starting the chunked upload is logged and passed to the
+                    // handlers below; the communicator has already retried the call. A reply
+                    // without response data ends the upload with no response.
                     while (!flagChunkStatus)
                     {
                         try
@@ -345,7 +345,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         catch (Exception ex)
                         {
                             ILCException.HandleException(ex, LogMessageType.Error);
-
+                            throw;
                         }
 
                     }

@@ -171,10 +171,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 						{
 							try
 							{
-								// Retries until the server returns a chunk request id; an
-								// exception or a null response leads to another attempt with no
-								// delay and no limit, so an unreachable server keeps this thread
-								// here.
+								// The server must return a chunk request id; an exception or a
+								// null response is logged and passed to the handlers below, the
+								// communicator having already retried the call.
 								ILPStartDocChunkingResponse iLPStartDocChunkingResponse = ARCCommunicator.StartChunking(mnADocument.Workspace.getWorkSpaceID(), mnADocument.Name, mnADocument.Extension, documentInfo.m_parentId, fileWrapper.TotalChunks, mnADocument.Size, "", "", null);
 								if (iLPStartDocChunkingResponse != null && iLPStartDocChunkingResponse.startChunkingSerializedResponse != null)
 								{
@@ -182,10 +181,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 									list.Add(chunkedFileId);
 									completed = true;
 								}
+								else
+								{
+									throw new System.Exception("Start document chunking returned no response body - " + mnADocument.Name);
+								}
 							}
 							catch (System.Exception ex)
 							{
 								ILCException.HandleException(ex, LogMessageType.knownErrors);
+								throw;
 							}
 						}
 

@@ -312,9 +312,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     fileWrapperDetail.WrapFile((int)largeFileUploadChunkSizeToApply);
 
                     lstChunkedFileId = new List<string>();
-                    // Keeps retrying StartChunking until the service returns a chunk request id.
-                    // The exception is logged and the call is repeated with no delay and no retry
-                    // limit, so a service that keeps failing holds this thread here.
+                    // StartChunking must return a chunk request id. An exception, or a reply
+                    // without one, is logged and passed to the handlers below; the communicator
+                    // has already retried the call.
                     while (!isCreateDocumentSuccess)
                     {
                         try
@@ -326,10 +326,15 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                                 lstChunkedFileId.Add(strChunkedFileId);
                                 isCreateDocumentSuccess = true;
                             }
+                            else
+                            {
+                                throw new Exception("Start document chunking returned no response body - " + obj.Name);
+                            }
                         }
                         catch (Exception ilcdex)
                         {
                             ILCException.HandleException(ilcdex, LogMessageType.FatalError);
+                            throw;
                         }
                     }
 
