@@ -521,6 +521,11 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                                 break;
                             case "WorkSpaceDescription":
                                 description = wsData.PropertyValue;
+                                // As above, a cleared description is sent as an empty string.
+                                if (description == null)
+                                {
+                                    description = string.Empty;
+                                }
                                 break;
                             case "WorkSpacePhase":
                                 phase = wsData.PropertyValue;
