@@ -265,6 +265,27 @@ namespace Arc.Tests
         }
 
         [Fact]
+        public void SettingTheGroupPermissionsOfADocumentInAFolderReportsSuccess()
+        {
+            ArcWorkspace workspace = new ArcWorkspace();
+            workspace.Id = new ObjectId(5, 5);
+            MnAFolder folder = new MnAFolder(workspace);
+            ArcWorkspaceUserGroup group = new ArcWorkspaceUserGroup(workspace);
+            group.Id = new ObjectId(5, 3);
+            MnADocument document = new MnADocument(workspace);
+            document.Name = "Budget Summary.pdf";
+            folder.addChild(document);
+            GroupPermissionObject permission = new GroupPermissionObject();
+            permission.WorkspaceGroup = group;
+            permission.SeeAllowed = true;
+
+            WSBResponse response = document.SetContentGroupPermissions(new[] { permission }, false);
+
+            Assert.Equal(Response.Success, response.MainResponse);
+            Assert.Single(document.GroupPermissionList);
+        }
+
+        [Fact]
         public void DeleteReportsAfterAReplyWithoutAStatusKeepTheLaterDeletesOutcome()
         {
             int deletes = 0;

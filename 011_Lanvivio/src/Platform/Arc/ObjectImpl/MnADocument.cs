@@ -2233,6 +2233,7 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
                 this.SetContentGroupPermissions(newGrpPermissions.ToArray());
                 this.setStatus(ChangeStatus.PermissionChanged);
                 this.MarkDirty();
+                resp.MainResponse = Response.Success;
 
             }
             catch (Exception ex)
