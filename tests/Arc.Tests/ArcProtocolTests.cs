@@ -13,6 +13,7 @@ using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Utilities.Exceptions;
+using Lanvivio.Common.Utilities.WSBException.CustomException;
 using Lanvivio.Communicator.ARC.SerializedClass.SerializedRequestObject;
 using Lanvivio.Platform;
 using Lanvivio.Platform.Arc.CommunicationManager;
@@ -283,6 +284,24 @@ namespace Arc.Tests
 
             Assert.Equal(Response.Success, response.MainResponse);
             Assert.Single(document.GroupPermissionList);
+        }
+
+        [Theory]
+        [InlineData("SECURITY_QUESTION", "MultiFactorAuthentication_SecurityQuestion")]
+        [InlineData("ONE_TIME_PASSWORD", "MultiFactorAuthentication_OneTimePassword")]
+        public void SecuredWorkspaceEntryAsksForTheFactorTheServerNames(string state, string errorCode)
+        {
+            replyXml = "<workspaceEntryAuthResponse><status><code>200</code><message>OK</message></status><state>" + state + "</state></workspaceEntryAuthResponse>";
+            ArcWorkspace workspace = new ArcWorkspace();
+            workspace.ILuri = "workspace.5";
+            workspace.IsSecuredWorkspace = true;
+            User user = new User();
+            user.setNetWorkStatus(NetWorkStatus.Online);
+            new Context(new Session(), user, null).bind();
+
+            MultiFactorAuthenticationException ex = Assert.Throws<MultiFactorAuthenticationException>(() => workspace.GetMultiFactorEntry(null, null, null));
+
+            Assert.Equal(errorCode, ex.ErrorCode);
         }
 
         [Fact]

@@ -307,11 +307,11 @@ namespace Lanvivio.Platform.Arc.ObjectImpl
 
             if (workspaceEntryState == WorkspaceEntryResponse.ASK_QUESTION)
             {
-              ((ILCBaseApplicationException)ex).ErrorCode = "MultiFactorAuthentication_OneTimePassword";
+              ((ILCBaseApplicationException)ex).ErrorCode = "MultiFactorAuthentication_SecurityQuestion";
             }
             else if (workspaceEntryState == WorkspaceEntryResponse.OTP)
             {
-              ((ILCBaseApplicationException)ex).ErrorCode = "MultiFactorAuthentication_SecurityQuestion";
+              ((ILCBaseApplicationException)ex).ErrorCode = "MultiFactorAuthentication_OneTimePassword";
             }
             else if (workspaceEntryState == WorkspaceEntryResponse.SELECT_OTP_DELIVERY_OPTION)
             {
