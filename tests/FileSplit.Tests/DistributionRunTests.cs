@@ -195,6 +195,26 @@ namespace FileSplit.Tests
             Assert.False(distribution.IsValid);
         }
 
+        /// <summary>
+        /// Moving up to the Document stage fails when the template file has gone: the
+        /// distribution stays at the stage it was at.
+        /// </summary>
+        [Fact]
+        public void AMoveUpThatFailsForAMissingTemplateLeavesTheStageAsItWas()
+        {
+            string template = WritePdf(Marker("Alice") + "\nStatement for Alice");
+            Distribution distribution = (Distribution)new FileSplitCommunicator().CreateDistribution("Statements", DistributionType.Custom);
+            distribution.TemplateFileSource.UpdateTemplateFilePath(template, DistributionType.PDF);
+            DistributionStage before = distribution.Stage;
+            File.Delete(template);
+
+            IJob document = distribution.UpdateStage(DistributionStage.Document);
+            Run(document);
+
+            Assert.Equal(ProcessingStatus.Failed, ((AbstractJob)document).ProcessStatus);
+            Assert.Equal(before, distribution.Stage);
+        }
+
         private string WriteWordTemplate(string field)
         {
             string path = Path.Combine(folder, "letter.docx");

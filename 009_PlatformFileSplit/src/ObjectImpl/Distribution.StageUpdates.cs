@@ -73,12 +73,12 @@ namespace PlatformFileSplit.ObjectImpl
                         DistributionSettings.PopulateCustomFieldDictionary(CustomFieldsList);
                         if(distributionType==DistributionType.SplitPdfDocsByDelimiters)
                         {
-                            // A missing template fails the job without restoring stage, unlike the
-                            // other final-stage checks, so the distribution keeps the requested
-                            // stage but is marked invalid.
+                            // A missing template fails the job, restores stage like the other
+                            // final-stage checks, and marks the distribution invalid.
                             if (!LongPaths.File.Exists(templateFileSource.FilePath))
                             {
                                 IsValid = false;
+                                stage = oldStage;
                                 CurrentJob.UpdateStatus(ILResources.GetString("FileSplit_TemplateFileNotFound"), 0, ProcessingStatus.Failed, "FileSplit_TemplateFileNotFound", null);
                                 return;
                             }

@@ -84,6 +84,7 @@ namespace PlatformFileSplit.ObjectImpl
                             if (!LongPaths.File.Exists(templateFileSource.FilePath))
                             {
                                 IsValid = false;
+                                this.stage = this.oldStage;
                                 CurrentJob.UpdateStatus(ILResources.GetString("FileSplit_TemplateFileNotFound"), 0, ProcessingStatus.Failed, "FileSplit_TemplateFileNotFound");
                                 return;
                             }
