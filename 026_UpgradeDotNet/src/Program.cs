@@ -126,7 +126,7 @@ namespace UpgradeDotNet
 
             try
             {
-                Process notepadProc = Process.Start("NDP461-KB3102438-Web.exe");
+                Process notepadProc = Process.Start("NDP462-KB3151802-Web.exe");
                 // Blocks so the launcher ends only after the installer does.
                 notepadProc.WaitForExit();
 

@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using Microsoft.Win32;
@@ -139,6 +141,36 @@ namespace Launchers.Tests
             registry.WithFullKey(
                 key => key.SetValue("Version", "4.6.01055"),
                 () => Assert.False((bool)LauncherRegistry.Call(Program, "IsDotNetFrameWork462OrLaterVersionInstalled")));
+        }
+
+        /// <summary>
+        /// Started as in the start commands on a machine with 4.6.1, the program runs the 4.6.2 web
+        /// installer from its working folder (here a stand-in that leaves a mark).
+        /// </summary>
+        [Fact]
+        public void Version461IsUpgradedWithThe462Installer()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "upgrade-" + Path.GetRandomFileName());
+            string full = Path.Combine(folder, "registry", "LocalMachine", "software", "microsoft", "net framework setup", "ndp", "v4", "full");
+            Directory.CreateDirectory(full);
+            File.WriteAllText(Path.Combine(full, "values.xml"), "<values><value name=\"Install\" type=\"int\">1</value><value name=\"Version\" type=\"string\">4.6.01055</value></values>");
+            string installer = Path.Combine(folder, "NDP462-KB3151802-Web.exe");
+            File.WriteAllText(installer, "#!/bin/sh\ntouch installer.ran\n");
+            Process.Start(new ProcessStartInfo("chmod", "+x \"" + installer + "\"") { UseShellExecute = false }).WaitForExit();
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Type.GetType(Program, true).Assembly.Location + "\"") { UseShellExecute = false, WorkingDirectory = folder };
+            start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(folder, "registry");
+            try
+            {
+                using (Process upgrade = Process.Start(start))
+                {
+                    Assert.True(upgrade.WaitForExit(60000), "the upgrade program did not end");
+                }
+                Assert.True(File.Exists(Path.Combine(folder, "installer.ran")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
     }
 }
