@@ -419,8 +419,8 @@ namespace ParticipantManager.Presenters
                  m_view.ShowContextMenuItem(AvailableActions.IMPORT_PARTICIPANT, true);
                  m_view.ShowContextMenuItem(AvailableActions.ACTION_PM_EXPORT, true);
                  m_view.ShowContextMenuItem(AvailableActions.ViewUpdateWorkspaceSettings, true);
-                 // Exchange settings was enabled just above; this second call overrides it,
-                 // enabling it only when the workspace offers the close-exchange action.
+                 // Close exchange is shown only when the workspace offers the close-exchange
+                 // action.
                  bool bAllowGroupAction = false;
                  if (m_curSelectedTreeObj != null)
                  {
@@ -432,7 +432,7 @@ namespace ParticipantManager.Presenters
                          bAllowGroupAction = true;
                      }
                  }
-                 m_view.ShowContextMenuItem(AvailableActions.ViewUpdateWorkspaceSettings, bAllowGroupAction);
+                 m_view.ShowContextMenuItem(AvailableActions.CloseExchangeWizard, bAllowGroupAction);
 
                  m_view.ShowContextMenuItem(AvailableActions.ACTION_PM_SETTINGS, true);
                  m_view.ShowContextMenuItem(AvailableActions.DefineCustomFields, true);

@@ -277,6 +277,21 @@ namespace Screens.Tests
         }
 
         /// <summary>
+        /// The workspace's menu of the group tree lists its exchange settings again after a group
+        /// was selected; Close exchange stays hidden where the workspace does not offer it.
+        /// </summary>
+        [Fact]
+        public void TheWorkspaceMenuListsExchangeSettingsAfterAGroup()
+        {
+            SelectNode("Deal Team");
+            SelectNode(null);
+
+            Func<string, BarItemVisibility> shown = name => ((BarItem)typeof(UserGroupsTree).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tree)).Visibility;
+            Assert.Equal(BarItemVisibility.Always, shown("barItem_ViewUpdateSettings"));
+            Assert.Equal(BarItemVisibility.Never, shown("barItem_CloseExchange"));
+        }
+
+        /// <summary>
         /// Add participant in the group tree's menu of the workspace: the dialog takes only a valid
         /// e-mail address, and Update adds the participant on the server.
         /// </summary>
