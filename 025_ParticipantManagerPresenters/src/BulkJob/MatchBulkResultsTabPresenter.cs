@@ -88,10 +88,12 @@ namespace ParticipantManager.Presenters.BulkJob
             if (impTask != null)
             {
                 // Validation runs again every time the tab is activated. On an error response, the
-                // row lists are not updated.
+                // row lists are not updated and GoNext is blocked.
                 WSBResponse response = impTask.ValidateUserDetails();
                 if (response.MainResponse == Response.Failure)
                 {
+                    m_hasErrors = true;
+                    m_view.HasErrors = m_hasErrors;
                     string strError = ILResources.GetString(response.ErrorCode);
                     if (!string.IsNullOrEmpty(strError))
                     {
