@@ -128,7 +128,6 @@ namespace Lanvivio.Client.ClientCommon
             catch (Exception ex)
             {
                 ILCException.HandleException(ex);
-                throw ex;
             }
         }
 

@@ -83,7 +83,7 @@ namespace Lanvivio.Client.ClientCommon
                 Controls.Add(webView21);
                
                 // InitBrowser is async void. The constructor returns before navigation starts, and
-                // a later failure is rethrown on the UI context, not to the caller.
+                // a later failure is logged there, not passed to the caller.
                 InitBrowser();
 
             }
@@ -123,7 +123,6 @@ namespace Lanvivio.Client.ClientCommon
         /// <summary>
         /// Initializes the Browser
         /// </summary>
-        /// <exception cref="System.Exception">ssoUrl</exception>
         public async void InitBrowser()
         {
             try
@@ -141,7 +140,6 @@ namespace Lanvivio.Client.ClientCommon
             catch (Exception ex)
             {
                 ILCException.HandleException(ex);
-                throw ex;
             }
          
         }
