@@ -113,7 +113,7 @@ namespace Lanvivio.Client.WSBClientV2.TableOfContents
 				return;
 
 			bool isPublicPrivateEnabled = (ti.Workspace != null && ti.Workspace.ArcEnabled && ti.Workspace.IsPublicPrivateEnabled() == Response.Success);
-			PubsDeclaration? isPublic = PubsDeclaration.Public;
+			PubsDeclaration? privateDeclaration = PubsDeclaration.Private;
 
 			IContent[] folderChildren = folder.Children;
 			// Null children end the walk for this folder. An empty array adds nothing.
@@ -141,7 +141,7 @@ namespace Lanvivio.Client.WSBClientV2.TableOfContents
 						ti.DocumentCount++;
 						ti.DocumentsSize += iDoc.Size;
 						string strActionString = ChangeStatusLocalised.GetLocalisedActionString((Lanvivio.Common.ChangeStatus)iDoc.DisplayStatus);
-						ti.DataSource.Add(new TOCItem(iDoc.DisplayName, iDoc.Indexer.Index, iDoc.Size, iDoc.LastUpdatedDate, strActionString, (Lanvivio.Common.ChangeStatus)iDoc.DisplayStatus, iDoc.DisplayType, iDoc.EffectiveDate, isPublicPrivateEnabled && iDoc.IsPrivate ? isPublic : null, ti.ListIndex, pid, iDoc.IsPrivate));
+						ti.DataSource.Add(new TOCItem(iDoc.DisplayName, iDoc.Indexer.Index, iDoc.Size, iDoc.LastUpdatedDate, strActionString, (Lanvivio.Common.ChangeStatus)iDoc.DisplayStatus, iDoc.DisplayType, iDoc.EffectiveDate, isPublicPrivateEnabled && iDoc.IsPrivate ? privateDeclaration : null, ti.ListIndex, pid, iDoc.IsPrivate));
 					}
 				}
 			}
