@@ -177,7 +177,7 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
             this.WorkspaceTextEdit.Size = new System.Drawing.Size(465, 20);
             this.WorkspaceTextEdit.StyleController = this.CreateWorkspaceLayout;
             this.WorkspaceTextEdit.TabIndex = 7;
-            this.WorkspaceTextEdit.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.WorkspaceTextEdit_EditValueChanging);
+            this.WorkspaceTextEdit.EditValueChanged += new System.EventHandler(this.WorkspaceTextEdit_EditValueChanged);
             this.WorkspaceTextEdit.KeyDown += new System.Windows.Forms.KeyEventHandler(this.WorkspaceTextEdit_KeyDown);
             // 
             // HostTextEdit

@@ -267,16 +267,17 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceManagement
         }
 
         /// <summary>
-        /// Handles the EditValueChanging event of the WorkspaceTextEdit control.
+        /// Handles the EditValueChanged event of the WorkspaceTextEdit control.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
-        /// <param name="e">The <see cref="DevExpress.XtraEditors.Controls.ChangingEventArgs"/> instance containing the event data.</param>
-        private void WorkspaceTextEdit_EditValueChanging(object sender, ChangingEventArgs e)
+        /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
+        private void WorkspaceTextEdit_EditValueChanged(object sender, System.EventArgs e)
         {
-            // This runs before the edit is committed, so the edit cannot be cancelled here. A
-            // non-empty name clears the name error. Setting CurrentAction raises ProcessAction,
-            // and the handler may call ShowExchangeNameErrorMessage, which sets the flag again.
-            string newValue = e.NewValue as string;
+            // This runs after the edit is committed, so the validation and the presenter read the
+            // new name. A non-empty name clears the name error. Setting CurrentAction raises
+            // ProcessAction, and the handler may call ShowExchangeNameErrorMessage, which sets the
+            // flag again.
+            string newValue = WorkspaceName;
             if (string.IsNullOrEmpty(newValue) == false)
             {
                 invalidExchangeName = false;
