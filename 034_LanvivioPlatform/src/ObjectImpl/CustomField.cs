@@ -2487,7 +2487,7 @@ namespace Lanvivio.Platform.ObjectImpl
                 // against it. If a check throws an application exception, the original value is
                 // restored below.
                 this.defaultValue = parDefaultValue;
-                foreach (CustomFieldPermission custFieldPerm in this.customFieldPermissions)
+                foreach (CustomFieldPermission custFieldPerm in this.customFieldPermissions ?? new ICustomFieldPermission[0])
                 {
                     if (custFieldPerm.ValidateCFPermission(custFieldPerm.Permission, false))
                         continue;
