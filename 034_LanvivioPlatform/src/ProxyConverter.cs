@@ -173,7 +173,8 @@ namespace Lanvivio.Platform
         }
 
         /// <summary>
-        /// Business objects become their proxy; other non-array values pass through unchanged.
+        /// Business objects become their proxy; other non-array values, and arrays of value
+        /// types, pass through unchanged.
         /// </summary>
         public static Object ConvertSingle(Object obj)
         {
@@ -181,14 +182,12 @@ namespace Lanvivio.Platform
             {
                 obj = ((AbstractBusinessObject)obj).getProxy();
             }
-            else if (obj is Array)
+            else if (obj is Object[])
             {
-                // Casting to Object[] works for reference-type arrays only; an array of value
-                // types throws InvalidCastException.
                 Object[] objs = (Object[])obj;
                 if (objs.Length == 0)
                 {
-                    // An empty array of any element type converts to null, not to an empty array.
+                    // An empty reference-type array converts to null, not to an empty array.
                     obj = null;
                 }
                 else if (typeof(IBusinessObject).IsAssignableFrom( objs.GetType().GetElementType()  ) )

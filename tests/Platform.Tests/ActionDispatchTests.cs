@@ -75,5 +75,13 @@ namespace Platform.Tests
             Assert.Equal(dealGroup.Id, proxy.Id);
             Assert.True(dealGroup.IsSelectedForClone);
         }
+
+        [Fact]
+        public void ArrayOfValuesIsHandedBackAsItIs()
+        {
+            byte[] splashImage = { 0x89, 0x50, 0x4E, 0x47 };
+
+            Assert.Same(splashImage, ProxyConverter.ConvertSingle(splashImage));
+        }
     }
 }
