@@ -11,7 +11,7 @@ namespace Lanvivio.Platform
 		/// Each name is resolved with Type.GetType, so it must be a type name findable from this
 		/// assembly or mscorlib, or an assembly-qualified name.
 		/// </summary>
-		private static string[] servers = { "Arc" };
+		private static string[] servers = { "Lanvivio.Platform.Arc.CommunicationManager.ARCCommunicator, Lanvivio.Platform.Arc" };
 
 		private Dictionary<string, ICommunicator> communicators;
 
