@@ -423,6 +423,7 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
         public override WSBResponse UpdateDataFilePathV2(string filePath)
         {
             WSBResponse response = new WSBResponse() { MainResponse = Response.Failure };
+            InvalidColumnHeader = false;
             try
             {
                 dataSet = new DataSet();
