@@ -570,6 +570,25 @@ namespace Permissions.Tests
         }
 
         /// <summary>
+        /// The permissions overview sets one right for all the listed groups of a document at once;
+        /// the workspace gives each group the right and answers that it did.
+        /// </summary>
+        [Fact]
+        public void SeeGivenToTheListedGroupsTogetherIsReportedDone()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            IFolder accounts = (IFolder)workspace.getTopLevelFolders().Single(f => f.Name == "Financials").Children.Single(c => c.Name == "2023 Accounts");
+            IBusinessObject letter = accounts.Children.Single(c => c.CurrentID == "3002");
+            Assert.True(SignedInClient.WaitFor(() => Permission(workspace, letter, "Bidder A") != null), client.Server.Output);
+            IGroupPermission[] permissions = workspace.GetGroupPermissions(new[] { letter });
+
+            WSBResponse response = workspace.SetPermissionApplied(permissions, PermissionOptionType.See, true);
+
+            Assert.Equal(Response.Success, response.MainResponse);
+            Assert.All(permissions, p => Assert.Equal(PermissionApplied.Full, p.SeeAllowed));
+        }
+
+        /// <summary>
         /// Cancel in the permissions dialog puts the staged rights back: the document keeps its
         /// permission and has nothing to send.
         /// </summary>

@@ -314,10 +314,11 @@ namespace Lanvivio.Platform.ObjectImpl
         public WSBResponse SetPermissionApplied(IGroupPermission[] groupPermissions, PermissionOptionType optionType, bool optionValue)
         {
             WSBResponse response = new WSBResponse();
-            // The response starts as ERROR and none of the switch branches change it.
+            // The response is ERROR for no permissions or an option type this method does not set.
             response.MainResponse = Response.Failure;
             if (groupPermissions != null && groupPermissions.Length > 0)
             {
+                response.MainResponse = Response.Success;
                 foreach (IGroupPermission _groupPermission in groupPermissions)
                 {
                     switch (optionType)
@@ -434,6 +435,7 @@ namespace Lanvivio.Platform.ObjectImpl
                             }
                             break;
                         default:
+                            response.MainResponse = Response.Failure;
                             break;
                     }
                 }
