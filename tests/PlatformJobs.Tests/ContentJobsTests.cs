@@ -1,11 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
+using Lanvivio.Common.BusinessObject.Action;
 using Lanvivio.Common.BusinessObject.Interface;
+using Lanvivio.Platform;
 using Xunit;
 
 namespace PlatformJobs.Tests
@@ -95,6 +98,38 @@ namespace PlatformJobs.Tests
 
                 string downloaded = Download(platform.ClientManager.User, workspace, uploaded, Path.Combine(platform.Folder.Path, "downloads"));
                 Assert.Equal(bytes, File.ReadAllBytes(downloaded));
+            }
+        }
+
+        /// <summary>
+        /// Upload details saved with a staged job: the alert text written for one group goes with
+        /// the job's uploads.
+        /// </summary>
+        [Fact]
+        public void AlertTextForAGroupSavedWithTheJobGoesWithItsUploads()
+        {
+            string file = Path.Combine(platform.Folder.Path, "Tax Memo " + Path.GetRandomFileName() + ".txt");
+            File.WriteAllText(file, "Tax position reviewed.\r\n");
+
+            using (RunningProgram server = platform.StartServer())
+            {
+                Assert.NotNull(SessionJobsTests.LogIn(platform.ClientManager, SessionJobsTests.UserEmail, SessionJobsTests.UserPassword));
+                IWorkspace workspace = WorkspaceJobsTests.FindWorkspace(platform, "Project Atlas");
+                WorkspaceJobsTests.Open(workspace);
+                IFolder financials = workspace.getTopLevelFolders().Single(f => f.Name == "Financials");
+                Assert.True(workspace.CreateContentWithDragAndDrop(new[] { file }, financials, ContentLocation.Into, false, false).Item3);
+                Assert.Equal(Response.Success, workspace.UpdateWorkspace());
+                ISyncJob job = platform.ClientManager.User.getSyncJobProxyList().Single(j => j.WorkspaceID == workspace.WorkSpaceID && (SyncJobStatus)j.DisplayStatus == SyncJobStatus.Staged);
+                IWorkspaceUserGroup dealTeam = workspace.GetWorkspaceGroups(false).Single(g => g.GroupDetails.GroupName == "Deal Team");
+                SyncJobActionSaveSyncJobDetails save = new SyncJobActionSaveSyncJobDetails(job.Id);
+                save.WSGroupAlerts = new Dictionary<IBusinessObject, CustomAlertBody> { { dealTeam, new CustomAlertBody { AlertSubject = "Tax memo", AlertNote = "Please review." } } };
+
+                platform.ClientManager.invoke(save);
+
+                SyncJob staged = (SyncJob)ObjectRegistry.getInstance().find(job.Id);
+                CustomAlertBody body = staged.createDocumentCommands.Single().WSGroupAlerts.Values.Single();
+                job.remove();
+                Assert.Equal("Tax memo", body.AlertSubject);
             }
         }
     }

@@ -649,8 +649,8 @@ namespace Lanvivio.Platform.ObjectImpl
             KeyValuePair<string, string> selectedSyncJobWorkspaceGroup = ((Ilc.BusinessObject.Action.SyncJobActionSaveSyncJobDetails)baseAction).SelectedSyncJobWorkspaceGroup;            
             bool convertOfficeDocsToPDF = ((Ilc.BusinessObject.Action.SyncJobActionSaveSyncJobDetails)baseAction).ConvertOfficeDocsToPDF;
             bool convertImagesToPDF = ((Ilc.BusinessObject.Action.SyncJobActionSaveSyncJobDetails)baseAction).ConvertImagesToPDF;
-            // WSGroupAlerts is rebuilt with keys resolved through ObjectRegistry, but it is never
-            // passed to SaveSyncJobDetails, so alert bodies do not reach the save.
+            // WSGroupAlerts is rebuilt with keys resolved through ObjectRegistry and put on the
+            // workspace's alert settings, where SaveSyncJobDetails reads the alert bodies.
             Dictionary<IBusinessObject, CustomAlertBody> WSGroupAlerts = new Dictionary<IBusinessObject, CustomAlertBody>();
                 if (((Ilc.BusinessObject.Action.SyncJobActionSaveSyncJobDetails)baseAction).WSGroupAlerts != null && ((Ilc.BusinessObject.Action.SyncJobActionSaveSyncJobDetails)baseAction).WSGroupAlerts.Count > 0)
                 {
@@ -661,6 +661,8 @@ namespace Lanvivio.Platform.ObjectImpl
                         IBusinessObject retGrp = ObjectRegistry.getInstance().find(grpAlertId.Id);
                         WSGroupAlerts.Add(retGrp, ((Ilc.BusinessObject.Action.SyncJobActionSaveSyncJobDetails)baseAction).WSGroupAlerts[grpAlertId]);
                     }
+                    if (Workspace != null)
+                        Workspace.DocumentAlertWrapper.WSGroupAlerts = WSGroupAlerts;
                 }
 
             return SaveSyncJobDetails(uploadPermissions, selectedSyncJobWorkspaceGroup, convertOfficeDocsToPDF, convertImagesToPDF);            
