@@ -122,6 +122,20 @@ namespace Arc.Tests
         }
 
         [Fact]
+        public void FlagsRequestOfAContextWithoutASessionSendsNoToken()
+        {
+            replyXml = "<flagsResponse><status><code>200</code><message>OK</message></status></flagsResponse>";
+            new Context(null, new User(), null).bind();
+            GetFlagRequest request = new GetFlagRequest();
+            request.PrepareFlagsRequest();
+
+            GetFlagResponse response = CommunicatorFactory.Instance.ConfiguredCommunicator.Invoke(request) as GetFlagResponse;
+
+            Assert.False(Form(receivedBody).ContainsKey("csfToken"));
+            Assert.Equal("200", response.serializedGetFlagResponse.Status.code);
+        }
+
+        [Fact]
         public void PartnerLookupSendsAnEmailWithAPlusSignUnchanged()
         {
             replyXml = "<getPartnerIdpIdResponse><status><code>200</code><message>OK</message></status><partnerIdpId>idp-7</partnerIdpId></getPartnerIdpIdResponse>";

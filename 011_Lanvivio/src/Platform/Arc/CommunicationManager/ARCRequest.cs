@@ -588,7 +588,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 //V7
                 string csfTokenString = string.Empty;
                 // If there is no token, the result is empty and the URI is left unchanged.
-                csfTokenString = !string.IsNullOrEmpty(Context.currentContext?.ClientSession.getCsfToken()) ?CSF_TOKEN + Context.currentContext?.ClientSession.getCsfToken() : string.Empty;
+                csfTokenString = !string.IsNullOrEmpty(Context.currentContext?.ClientSession?.getCsfToken()) ?CSF_TOKEN + Context.currentContext?.ClientSession?.getCsfToken() : string.Empty;
                 //for v8 start support.
                 if (Context.currentContext != null && Context.currentContext.User.IsDownloadContentRequest(this.URI))
                 {
