@@ -122,6 +122,20 @@ namespace Arc.Tests
         }
 
         [Fact]
+        public void ExpiredSessionReplyToAReportReadThroughAReaderIsRaisedAsSessionExpiredException()
+        {
+            replyXml = "<xmlResponse><status><code>403</code><message>Session expired</message><subcode>1-1-3-1</subcode></status></xmlResponse>";
+            ArcWorkspace workspace = new ArcWorkspace();
+            workspace.ILuri = "workspace.5";
+            MnADocument document = new MnADocument(workspace);
+            document.CurrentID = "501";
+
+            SessionExpiredException ex = Assert.Throws<SessionExpiredException>(() => new ARCCommunicator().GetDocumentAccessReport(document));
+
+            Assert.Equal("IL_3_002_001", ex.ErrorCode);
+        }
+
+        [Fact]
         public void FlagsRequestOfAContextWithoutASessionSendsNoToken()
         {
             replyXml = "<flagsResponse><status><code>200</code><message>OK</message></status></flagsResponse>";

@@ -67,8 +67,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         {
             // Used to store our result
             Object deserializedResult = null;
-            // A deserialization failure does not throw. The reader is parsed again as a
-            // FailureResponse, and null is returned.
+            // A deserialization failure does not throw, unless the reply reports an expired
+            // session. The reader is parsed again as a FailureResponse, and null is returned.
             try
             {
                 if (xmlTextReader != null)
@@ -88,7 +88,8 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
         }
 
         /// <summary>
-        /// Reads the server's failure document so that error code, subcode and message are logged.
+        /// Reads the server's failure document so that error code, subcode and message are logged,
+        /// and raises an expired session to the caller.
         /// </summary>
         private void ProcessErrorResponse(XmlTextReader xmlReader)
         {
@@ -124,6 +125,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
 
                     }
                 }
+            }
+            catch (SessionExpiredException)
+            {
+                throw;
             }
             catch (Exception ex)
             {
