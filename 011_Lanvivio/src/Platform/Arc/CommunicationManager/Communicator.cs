@@ -599,10 +599,10 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     p_response = responseBuilder.parseResponse(p_request, response);
                     CommunicatorUtility.AddResponseHeaders(response, p_response);
-                    // For a general reply the connection stays open when the response carries no
-                    // data stream or when the request downloads content, so the caller can still
-                    // read the body.
-                    if (p_response != null && p_response.DataStream != null && !p_request.IsDownloadContentRequest)
+                    // For a general reply the connection stays open only when the request downloads
+                    // content and the response carries a data stream, so the caller can still read
+                    // the body.
+                    if (p_response == null || p_response.DataStream == null || !p_request.IsDownloadContentRequest)
                     {
                         if (hwRequest != null)
                         {

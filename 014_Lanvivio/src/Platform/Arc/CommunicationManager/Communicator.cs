@@ -541,9 +541,9 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 {
                     arcResponse = rResponse.parseResponse(p_request, hResponse);
                     CommunicatorUtility.AddResponseHeaders(hResponse, arcResponse);
-                    // A download response keeps its connection open because the caller still reads
-                    // from DataStream; closing here would cut the download short.
-                    if (!p_request.IsDownloadContentRequest)
+                    // A download response with a DataStream keeps its connection open because the
+                    // caller still reads from it; closing here would cut the download short.
+                    if (!p_request.IsDownloadContentRequest || arcResponse == null || arcResponse.DataStream == null)
                     {
                         //DO Not close Connection for Download Request
                         if (hRequest != null)
