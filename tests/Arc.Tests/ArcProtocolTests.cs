@@ -272,6 +272,33 @@ namespace Arc.Tests
         }
 
         [Fact]
+        public void FolderTreeSentInGroupsGivesEachFolderTheIdFromItsOwnGroupsReply()
+        {
+            int trees = 0;
+            replyFor = path => "<folderTreeCreateResponse><status><code>200</code><message>OK</message></status><folderNode><name>Folder</name><id>"
+                + (700 + ++trees) + "</id><parentId>300</parentId></folderNode></folderTreeCreateResponse>";
+            ArcWorkspace workspace = new ArcWorkspace();
+            workspace.ILuri = "workspace.5";
+            workspace.WorkspaceSettings = new WorkspaceSettings();
+            List<SyncCreateFolderCommand> commands = new List<SyncCreateFolderCommand>();
+            foreach (string name in new[] { "Budget", "Audit" })
+            {
+                MnAFolder folder = new MnAFolder(workspace);
+                folder.Name = name;
+                SyncCreateFolderCommand command = new SyncCreateFolderCommand();
+                command.Folder = folder;
+                commands.Add(command);
+            }
+
+            WithSetting("ChunkFolderTree", "TRUE", () => new ARCCommunicator().createFolderTree(commands));
+
+            Assert.Equal(2, trees);
+            Assert.Equal("701", commands[0].Folder.CurrentID);
+            Assert.Equal("702", commands[1].Folder.CurrentID);
+            Assert.True(commands[1].hasStatus(SyncCommandStatus.Complete));
+        }
+
+        [Fact]
         public void DocumentMovedUnderLimitedPublishingTakesEachSourceFolderGroupOnce()
         {
             ArcWorkspace workspace = new ArcWorkspace();
@@ -467,6 +494,26 @@ namespace Arc.Tests
             User user = new User();
             typeof(User).GetField("workspaceList", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(user, workspaces);
             new Context(new Session(), user, null).bind();
+        }
+
+        /// <summary>
+        /// Runs with a WSB.config value as an installation sets it (each value is read once and
+        /// kept), and puts the shipped value back.
+        /// </summary>
+        private static void WithSetting(string key, string value, Action action)
+        {
+            Dictionary<string, string> cache = (Dictionary<string, string>)typeof(Lanvivio.Common.Utilities.BusinessConfiguration)
+                .GetField("configValuesCache", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            string shipped = Lanvivio.Common.Utilities.BusinessConfiguration.GetConfigurationValue(key);
+            cache[key] = value;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                cache[key] = shipped;
+            }
         }
 
         /// <summary>

@@ -523,6 +523,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         Context.currentContext.User.StopRefreshSession(authToken);
                     }
                 }
+                int nodeOffset = 0;
                 foreach (folderTreeResponse response in FolderTreeResponses)
                 {
                 // A null response, or one with no create result, fails every command in this call,
@@ -598,13 +599,19 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     int count = 0;
                     // Commands and flattened folder nodes are paired by position: the first
                     // command takes the first node in depth-first order, so the server's node
-                    // order has to match the order of syncFolderCmds.
+                    // order has to match the order of syncFolderCmds. Each response continues the
+                    // pairing after the commands of earlier ones.
                     foreach (SyncCreateFolderCommand syncCmd in syncFolderCmds)
                     {
-                        syncCmd.Folder.CurrentID = folderNodes[count].Id;
-                        syncCmd.Folder.ParentID = folderNodes[count].ParentID;
-                        // Every command gets the same outcome, taken from the single status of
-                        // this response.
+                        if (count < nodeOffset || count >= nodeOffset + folderNodes.Count)
+                        {
+                            count = count + 1;
+                            continue;
+                        }
+                        syncCmd.Folder.CurrentID = folderNodes[count - nodeOffset].Id;
+                        syncCmd.Folder.ParentID = folderNodes[count - nodeOffset].ParentID;
+                        // Every command of this response gets the same outcome, taken from its
+                        // single status.
                         if (((int)HttpStatusCodeParser.ResponseStatus(responsestatusCode)) == 200)
                         {
                             syncCmd.setStatus(SyncCommandStatus.Complete);
@@ -623,6 +630,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                         syncCmd.EndDateTime = System.DateTime.Now;
                         count = count + 1;
                     }
+                    nodeOffset += folderNodes.Count;
                     logInfo("Server Error Response -- Code --> " + resCode + " Sub Code--> " + err2 + " Error Message--> " + erroMsg);
 
                     arcResponseList.Add(response);
