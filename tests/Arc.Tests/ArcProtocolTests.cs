@@ -272,6 +272,19 @@ namespace Arc.Tests
         }
 
         [Fact]
+        public void DocumentListForDownloadIsAskedWhenTheExchangeCountSettingIsMissing()
+        {
+            replyXml = "<workspaceDocumentsResponse><status><code>200</code><message>OK</message></status><documents>"
+                + "<modifiedDocument><documentId>501</documentId><workspaceId>5</workspaceId></modifiedDocument></documents></workspaceDocumentsResponse>";
+            DocumentParameter parameter = new DocumentParameter { ExchangeID = new[] { "5", "6" }, FromDate = "2024-01-01", ToDate = "2024-02-01", DocumentType = "ALL" };
+            List<DocumentInfo> documents = null;
+
+            WithSetting("NumberOfExchange", "", () => documents = new ARCCommunicator().GetDocumentListForDownLoad(parameter));
+
+            Assert.Equal("501", Assert.Single(documents).DocumentId);
+        }
+
+        [Fact]
         public void FolderTreeSentInGroupsGivesEachFolderTheIdFromItsOwnGroupsReply()
         {
             int trees = 0;

@@ -525,9 +525,12 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             // workspace setting alone is used. For example, DW "50" with workspace "20" gives 20,
             // and DW "50" with workspace "80" gives 50.
             bool isParsedOk = int.TryParse(DWconfigValue, out NumberOfExchange);
-            // An unparsable or missing workspace setting yields 0. That 0 is then the smaller
-            // value, or the only value, and is used.
+            // A missing, unparsable, zero or negative workspace setting falls back to 500.
             int.TryParse(workspaceNumberOfExchangeString, out workspaceNumberOfExchange);
+            if (workspaceNumberOfExchange <= 0)
+            {
+                workspaceNumberOfExchange = 500;
+            }
             if (isParsedOk)
             {
                 if (workspaceNumberOfExchange < NumberOfExchange)
