@@ -1042,9 +1042,9 @@ namespace Lanvivio.Platform
             // gives FileNewVersion, with no check of the other lists.
             if(createDocumentCommands.Count > 0)
                 if(updateDocumentCommands.Count > 0 || updDocPermCommands.Count >0 || updFolPermCommands.Count >0)
-                    documentAlertSubjectMessage =this.Workspace.GetDocumentAlertSubjectMessage(Common.DocumentAlertType.FilesAdded);                
+                    documentAlertSubjectMessage =this.Workspace.GetDocumentAlertSubjectMessage(Common.DocumentAlertType.FilesNewVersion);                
                 else
-                    documentAlertSubjectMessage =this.Workspace.GetDocumentAlertSubjectMessage(Common.DocumentAlertType.FilesNewVersion);               
+                    documentAlertSubjectMessage =this.Workspace.GetDocumentAlertSubjectMessage(Common.DocumentAlertType.FilesAdded);               
              else
                 documentAlertSubjectMessage =this.Workspace.GetDocumentAlertSubjectMessage(Common.DocumentAlertType.FileNewVersion);
 
