@@ -82,9 +82,27 @@ namespace X5.Tests
             Assert.Equal("folder.Beta", beta.Folder.CurrentID);
         }
 
+        [Fact]
+        public void EachFolderGetsItsOwnReport()
+        {
+            X5Workspace workspace = new X5Workspace();
+            workspace.ILuri = "workspace.1";
+            SyncCreateFolderCommand beta = new SyncCreateFolderCommand() { Folder = new X5Folder(workspace) { Name = "Beta" } };
+            SyncCreateFolderCommand gamma = new SyncCreateFolderCommand() { Folder = new X5Folder(workspace) { Name = "Gamma" } };
+            new Context(new X5Session(new ilContext() { globalSessionID = "GSID-ann", sessionID = "SID-ann" }), null, null).bind();
+
+            List<ServerReport> reports = new X5Communicator().createFolder(new List<SyncCreateFolderCommand>() { beta, gamma }, false);
+
+            Assert.Equal(2, reports.Count);
+            Assert.Equal("folder.Beta", reports[0].Id);
+            Assert.Null(reports[0].FaultDescription);
+            Assert.Equal("Name refused", reports[1].FaultDescription);
+        }
+
         /// <summary>
         /// Answers the organize operation of /x5/OrganizerService: a SOAP fault without detail for
-        /// an action that names "Alpha", otherwise one created result with the URI "folder.Beta".
+        /// an action that names "Alpha", a refused result for "Gamma", otherwise one created result
+        /// with the URI "folder.Beta".
         /// Every other request gets 404.
         /// </summary>
         private void Serve()
@@ -118,6 +136,13 @@ namespace X5.Tests
                     {
                         response.StatusCode = 500;
                         body = "<soap:Fault><faultcode>soap:DUPLICATE_NAME_EXCEPTION</faultcode><faultstring>Name already used</faultstring></soap:Fault>";
+                    }
+                    else if (request.Contains("Gamma"))
+                    {
+                        response.StatusCode = 200;
+                        body = "<organizeResponse xmlns=\"https://webservices.lanvivio.com/\"><organizeResult><apiOrganizerResultData>"
+                            + "<faultCode>409</faultCode><faultDescription>Name refused</faultDescription>"
+                            + "</apiOrganizerResultData></organizeResult></organizeResponse>";
                     }
                     else
                     {

@@ -169,8 +169,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
         }
         /// <summary>
         /// Creates each folder or publication with its own bulk call, in list order, and fills in
-        /// one report per command. The report object is shared across iterations, so every entry in
-        /// the returned list refers to that same object. Publications that succeed and get
+        /// one report per command that gets a result. Publications that succeed and get
         /// permissions are collected for a single alert after the loop.
         /// </summary>
         public List<ServerReport> createFolder(List<Lanvivio.Platform.SyncManager.SyncCreateFolderCommand> syncFolderCmds, bool forceImmediateAlert)
@@ -198,6 +197,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             int i = 0;
             foreach (SyncCreateFolderCommand syncCmd in syncFolderCmds)
             {
+                r = new ServerReport();
                 syncCmd.setStatus(SyncCommandStatus.InProgress);
                 syncCmd.StartDateTime = System.DateTime.Now;
                 // One action per call. This lets a child pick up its parent's server id once the
