@@ -502,6 +502,8 @@ namespace Lanvivio.Platform.X5.CommunicationManager
 
             try
             {
+                // The status stays true only while every command sent so far has been updated.
+                status = syncUpdateWSDataCommands.Count > 0;
                 foreach (SyncUpdateWorkspaceDataCommand cmd in syncUpdateWSDataCommands)
                 {
                     // The start time is set for each command only when it is reached in the loop.
@@ -538,9 +540,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                                 break;
                         }
                     }
-                    // Each call overwrites the status, so after the loop the status holds only the
-                    // result of the last command sent.
-                    status = fiveXCommunicator.UpdateWorkspaceData(cmd.Workspace.ILuri, description, host, ilName, phase, cusip);
+                    status &= fiveXCommunicator.UpdateWorkspaceData(cmd.Workspace.ILuri, description, host, ilName, phase, cusip);
                 }
             }
             catch (ILCBaseApplicationException ilcEx)
@@ -553,6 +553,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
                     throw ilcEx;
                 else
                 {
+                    status = false;
                     errCode = ilcEx.ErrorCode;
                     errMessage = ilcEx.Message;
                 }
@@ -564,6 +565,7 @@ namespace Lanvivio.Platform.X5.CommunicationManager
             catch (Exception e)
             {
                 ILCException.HandleException(e, LogMessageType.Error);
+                status = false;
                 errMessage = e.Message;
             }
 
