@@ -1,11 +1,13 @@
 using Lanvivio.Common;
+using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Platform.X5.ObjectImpl;
 using Xunit;
 
 namespace X5.Tests
 {
     /// <summary>
-    /// Name checks of a folder inside another folder, in a workspace built locally.
+    /// Name checks of a folder inside another folder, and the documents a download criteria picks,
+    /// in a workspace built locally.
     /// </summary>
     public class X5FolderTests
     {
@@ -21,6 +23,18 @@ namespace X5.Tests
 
             Assert.Equal(NameValidation.DuplicateName, drafts.validateRename("Reports").result);
             Assert.Equal(NameValidation.Success, drafts.validateRename("Minutes").result);
+        }
+
+        [Fact]
+        public void DateCriteriaBeforeAndAfterPickTheDocumentsOnThatSide()
+        {
+            X5Workspace workspace = new X5Workspace();
+            X5Attachment march = new X5Attachment(workspace) { CreatedOn = "2021-03-10" };
+            X5Attachment july = new X5Attachment(workspace) { CreatedOn = "2021-07-20" };
+            IBusinessObject[] documents = { march, july };
+
+            Assert.Same(march, Assert.Single(workspace.GetDocumentCriteriaList(documents, "CreatedOn\b<D\b2021-06-01\b&", true, "")));
+            Assert.Same(july, Assert.Single(workspace.GetDocumentCriteriaList(documents, "CreatedOn\b>D\b2021-06-01\b&", true, "")));
         }
     }
 }

@@ -350,13 +350,13 @@ namespace Lanvivio.Platform.ObjectImpl
                         else if (comparisonOperator == "<")
                         {
                             // Operands are ordered criteria first, so "<" is true when the
-                            // criteria sorts before the actual value, i.e. actual > criteria; the
+                            // criteria sorts after the actual value, i.e. actual < criteria; the
                             // other ordering operators are reversed in the same way.
-                            matched = string.Compare(criteriaValue, actualValue, true) < 0;
+                            matched = string.Compare(criteriaValue, actualValue, true) > 0;
                         }
                         else if (comparisonOperator == ">")
                         {
-                            matched = string.Compare(criteriaValue, actualValue, true) > 0;
+                            matched = string.Compare(criteriaValue, actualValue, true) < 0;
                         }
                         else if (comparisonOperator == "<=")
                         {

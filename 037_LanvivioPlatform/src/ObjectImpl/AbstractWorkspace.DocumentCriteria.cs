@@ -445,13 +445,13 @@ namespace Lanvivio.Platform.ObjectImpl
               }
               else if (parts[1] == "<")
               {
-                if (string.Compare(value, retValue, true) >= 0) { break; }
+                if (string.Compare(value, retValue, true) <= 0) { break; }
                 result = true;
                 break;
               }
               else if (parts[1] == ">")
               {
-                if (string.Compare(value, retValue, true) <= 0) { break; }
+                if (string.Compare(value, retValue, true) >= 0) { break; }
                 result = true;
                 break;
               }
