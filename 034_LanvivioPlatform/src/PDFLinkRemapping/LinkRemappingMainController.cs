@@ -420,8 +420,9 @@ namespace Lanvivio.Platform.PDFLinkRemapping
                 }
                 catch (Exception ex)
                 {
-                    // Any other error ends tracking without a rollback.
-                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_FourthStage, 100, ProcessingStatus.Completed, workspace, null);
+                    // Any other error ends tracking without a rollback. The message is kept in
+                    // ErrorMessage.
+                    UpdateLinkRemappingStatus(LinkRemappingProcessStage.LinkRemapping_FourthStage, 100, ProcessingStatus.Completed, workspace, ex.Message);
                     ILCException.HandleException(ex, LogMessageType.Error);
                     context.unbind();
                     break;
