@@ -707,7 +707,14 @@ namespace ExcelOperations
             }
             catch (System.Runtime.InteropServices.COMException exCom)
             {
-                throw exCom;
+                // A workbook that needs a password fails to open with Excel's password message;
+                // any other COM error reaches the caller.
+                if (!exCom.Message.StartsWith("The password you supplied is not correct"))
+                {
+                    throw exCom;
+                }
+
+                isFilePasswordProtected = true;
             }
             catch (Exception)
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using NPOI.POIFS.FileSystem;
 using Xunit;
 
 namespace Office.Tests
@@ -72,6 +73,28 @@ namespace Office.Tests
         public void OnlyPositionalNamesUpToF100MarkAColumnWithoutHeader(string name, bool empty)
         {
             Assert.Equal(empty, ExcelHelper.ExcelHelper.IsEmptyColumn(name));
+        }
+
+        [Fact]
+        public void AWorkbookThatNeedsAPasswordToOpenIsReportedAsProtected()
+        {
+            string xlsx = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+            POIFSFileSystem encrypted = new POIFSFileSystem();
+            encrypted.CreateDocument(new MemoryStream(new byte[64]), "EncryptionInfo");
+            encrypted.CreateDocument(new MemoryStream(new byte[64]), "EncryptedPackage");
+            using (FileStream file = File.Create(xlsx))
+            {
+                encrypted.WriteFileSystem(file);
+            }
+
+            try
+            {
+                Assert.True(ExcelOperations.ExcelHelper.IsFilePasswordProtected(xlsx));
+            }
+            finally
+            {
+                File.Delete(xlsx);
+            }
         }
 
         private static DataSet Sheet(string[] columns, params object[][] rows)
