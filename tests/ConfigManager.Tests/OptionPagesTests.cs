@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using GARRORIX.AdminSettings.Platform.Interfaces;
 using GARRORIX.AdminSettings.Platform.ObjectImplementation.Options;
 using Lanvivio.Client.ClientCommon;
@@ -269,6 +270,26 @@ namespace ConfigManager.Tests
             Assert.Contains("PARTNER.EXAMPLE", page.ExcludedDomains);
             Assert.True(window.Apply(page.Presenter).Status);
             Assert.Contains("PARTNER.EXAMPLE", program.Stored<DomainExclusionOptions>().ExcludedEDomains);
+        }
+
+        [Fact]
+        public void RemovingADomainSavesAFileWithNothingAfterTheSettings()
+        {
+            MainWindow window;
+            MainOptionsPresenter main = MainWindow.Open(out window);
+            DomainPage page = new DomainPage();
+            page.Presenter = new DomainExclusionListPresenter(page, main);
+            Assert.True(page.Add("retired-partner.example").Status);
+            Assert.True(window.Apply(page.Presenter).Status);
+
+            Assert.True(page.Remove("RETIRED-PARTNER.EXAMPLE").Status);
+            Assert.True(window.Apply(page.Presenter).Status);
+
+            using (FileStream file = File.OpenRead(SettingsProgram.AdapterFile))
+            {
+                new BinaryFormatter().Deserialize(file);
+                Assert.Equal(file.Length, file.Position);
+            }
         }
 
         [Fact]
@@ -789,6 +810,14 @@ namespace ConfigManager.Tests
             StatusEventArgs args = new StatusEventArgs(true);
             AddDomain(this, args);
             Errors["Domain"] = args.Message;
+            return args;
+        }
+
+        public StatusEventArgs Remove(string domain)
+        {
+            CurrentDomain = domain;
+            StatusEventArgs args = new StatusEventArgs(true);
+            RemoveDomain(this, args);
             return args;
         }
     }

@@ -433,7 +433,7 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation
             try
             {
                 SerializationFile = filePath;
-                using (System.IO.FileStream objectStream = File.OpenWrite(SerializationFile))
+                using (System.IO.FileStream objectStream = File.Create(SerializationFile))
                 {
 
                     BinaryFormatter binaryFormatter = new BinaryFormatter();
