@@ -55,13 +55,9 @@ namespace Lanvivio.Client.Surrogate.FileSplit
             return Core.DiscardCurrentStageChanges();
         }
 
-        /// <summary>
-        /// The caller's canIgnorePartialSave is ignored and false is always passed to the core, so
-        /// a partial save is never allowed to be ignored through this surrogate.
-        /// </summary>
         public WSBResponse SaveAsDraft(bool canIgnorePartialSave=false)
         {
-            return Core.SaveAsDraft(false);
+            return Core.SaveAsDraft(canIgnorePartialSave);
         }
 
         public WSBResponse DeleteDistributionItem(List<Common.BusinessObject.Interface.FileSplit.IDistributionItem> distributionItem)
