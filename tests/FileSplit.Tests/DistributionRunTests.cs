@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using Lanvivio.Common;
@@ -213,6 +214,21 @@ namespace FileSplit.Tests
 
             Assert.Equal(ProcessingStatus.Failed, ((AbstractJob)document).ProcessStatus);
             Assert.Equal(before, distribution.Stage);
+        }
+
+        /// <summary>
+        /// Save as new tries "Copy of", then numbered copy names, while a name is taken; a name
+        /// refused for a character no name may hold gives no copy, at once.
+        /// </summary>
+        [Fact]
+        public void SaveAsNewGivesNoCopyWhenTheCopyNameIsRefusedForItsCharacters()
+        {
+            Distribution distribution = (Distribution)new FileSplitCommunicator().CreateDistribution("Q1: Statements", DistributionType.Custom);
+
+            Task<IDistribution> copy = Task.Run(() => distribution.SaveAsNew());
+
+            Assert.True(copy.Wait(TimeSpan.FromSeconds(30)), "Save as new did not finish.");
+            Assert.Null(copy.Result);
         }
 
         private string WriteWordTemplate(string field)

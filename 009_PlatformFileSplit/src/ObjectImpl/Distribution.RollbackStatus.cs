@@ -593,9 +593,9 @@ namespace PlatformFileSplit.ObjectImpl
             bool valid = false;
             int i = 1;
             string distributionName = null;
-            // The loop ends only when the server accepts a name, and i goes up each pass. For
-            // example, with the name "Report": "Copy of Report" first, then "Copy(2) of Report",
-            // "Copy(3) of Report" and so on.
+            // The loop ends when the server accepts a name, and i goes up each pass while the name
+            // is taken. For example, with the name "Report": "Copy of Report" first, then
+            // "Copy(2) of Report", "Copy(3) of Report" and so on.
             while (!valid)
             {
                 // Copy(n) names skip the first pass; on the first pass with i = 1 no name is
@@ -632,9 +632,15 @@ namespace PlatformFileSplit.ObjectImpl
 
                     }
 
-                    if (comm.IsValidDistributionName(null, distributionName).MainResponse == Response.SUCCESS)
+                    WSBResponse nameResponse = comm.IsValidDistributionName(null, distributionName);
+                    if (nameResponse.MainResponse == Response.SUCCESS)
                     {
                         valid = true;
+                    }
+                    else if (nameResponse.ErrorCode != "FileSplit_DistributionAlreadyExistsWithNameEntered")
+                    {
+                        // Only a taken name is helped by the next counter.
+                        return null;
                     }
                 }
                 i++;

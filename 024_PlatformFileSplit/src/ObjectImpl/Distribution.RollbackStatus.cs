@@ -482,10 +482,13 @@ namespace PlatformFileSplit.ObjectImpl
                     {
                         tempname = tempname.Substring(0, 60);
                     }
-                    // The loop only ends when the server reports the candidate name as valid, so a
-                    // server that never answers OK keeps this loop running.
-                    if (ce.IsValidDistributionName(null, tempname).MainResponse == Response.Success)
+                    // The next counter is tried only while the candidate name is taken; a name
+                    // refused for any other reason gives no copy.
+                    WSBResponse nameResponse = ce.IsValidDistributionName(null, tempname);
+                    if (nameResponse.MainResponse == Response.Success)
                         flag = true;
+                    else if (nameResponse.ErrorCode != "FileSplit_DistributionAlreadyExistsWithNameEntered")
+                        return null;
                 }
                 cnt++;
             }
