@@ -244,6 +244,75 @@ namespace Permissions.Tests
         }
 
         /// <summary>
+        /// A workbook that cannot be loaded, chosen after one that could, leaves nothing to apply:
+        /// Finish is off and Apply does not commit the earlier workbook's updates.
+        /// </summary>
+        [Fact]
+        public void ApplyAfterAWorkbookThatFailsToLoadCommitsNothing()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            Func<IContent> letter = () => ((IFolder)workspace.getTopLevelFolders().Single(f => f.Name == "Financials").Children.Single(c => c.Name == "2023 Accounts")).Children.Single(c => c.CurrentID == "3002");
+            string name = letter().Name;
+            string book = Path.Combine(client.Folder.Path, "Draft updates.xlsx");
+            string empty = Path.Combine(client.Folder.Path, "Empty updates.xlsx");
+            using (NPOI.XSSF.UserModel.XSSFWorkbook workbook = new NPOI.XSSF.UserModel.XSSFWorkbook())
+            {
+                NPOI.SS.UserModel.ISheet sheet = workbook.CreateSheet("DALVIRIA Report");
+                string[][] rows =
+                {
+                    new[] { Resources.GetString("BulkImport_DocumentFolderId"), Resources.GetString("BulkImport_EntityType"), Resources.GetString("BulkImport_CompleteFolderPath"),
+                        Resources.GetString("BulkImport_CurrentDocFolderName"), Resources.GetString("BulkImport_NewDocFolderName"), "Region" },
+                    new[] { "3002", "Document", "Financials\\2023 Accounts", name, name + " (draft)", "LATAM" }
+                };
+                for (int r = 0; r < rows.Length; r++)
+                {
+                    NPOI.SS.UserModel.IRow row = sheet.CreateRow(r);
+                    for (int c = 0; c < rows[r].Length; c++)
+                    {
+                        row.CreateCell(c).SetCellValue(rows[r][c]);
+                    }
+                }
+                using (FileStream stream = File.Create(book))
+                {
+                    workbook.Write(stream);
+                }
+            }
+            using (NPOI.XSSF.UserModel.XSSFWorkbook workbook = new NPOI.XSSF.UserModel.XSSFWorkbook())
+            using (FileStream stream = File.Create(empty))
+            {
+                workbook.CreateSheet("DALVIRIA Report");
+                workbook.Write(stream);
+            }
+            bool loaded = false;
+            bool finishEnabled = true;
+            List<string> errors = null;
+            importScreen.WhileShown = s =>
+            {
+                s.Choose(book);
+                loaded = s.FinishEnabled;
+                s.Choose(empty);
+                finishEnabled = s.FinishEnabled;
+                errors = s.Errors.ToList();
+                s.Apply();
+            };
+
+            Aspose.LicenseFile.Licensed = true;
+            try
+            {
+                TreeCommand(AvailableActions.ImportDocumentUpdates);
+            }
+            finally
+            {
+                Aspose.LicenseFile.Licensed = false;
+            }
+
+            Assert.True(loaded);
+            Assert.NotEmpty(errors);
+            Assert.False(finishEnabled);
+            Assert.Equal(name, letter().Name);
+        }
+
+        /// <summary>
         /// Action › Copy documents, from the workspace list, behind the spreadsheet licence
         /// check: the wizard takes the document to copy and a workbook of workspace ids, folder
         /// paths and a field value, matches its columns, reviews each row with the server (both

@@ -112,6 +112,9 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceTree
             {
                 if (this.mView.SelectedFile != null)
                 {
+                    // The result of an earlier file is dropped, so only this file can be applied.
+                    this.importResult = null;
+                    this.mView.EnableFinishButton = false;
                     // The extension is lower-cased, so ".CSV" or ".Xlsx" are accepted too. Only
                     // .csv, .xls and .xlsx pass the check.
                     string str = new Lanvivio.Common.Utilities.LongPaths.FileInfo(this.mView.SelectedFile).Extension.ToLower();
