@@ -39,8 +39,16 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             mView.HidePostingItems = false;
             mView.ProcessAction += new EventHandler<EventArgs>(OnProcessAction);
             // Subscribes to the shared Fecilitator, so this presenter keeps receiving selections
-            // for as long as that singleton lives.
+            // until RemoveHandlers detaches it.
             Fecilitator.Instance.DistributionSelected += new EventHandler<DistributionSelectedEventArgs>(OnDistributionSelected);
+        }
+
+        /// <summary>
+        /// Detaches the Fecilitator event, for when the view is disposed.
+        /// </summary>
+        public void RemoveHandlers()
+        {
+            Fecilitator.Instance.DistributionSelected -= new EventHandler<DistributionSelectedEventArgs>(OnDistributionSelected);
         }
 
         private void OnDistributionSelected(object sender, DistributionSelectedEventArgs e)

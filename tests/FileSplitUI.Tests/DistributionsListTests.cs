@@ -61,5 +61,22 @@ namespace FileSplitUI.Tests
                 Assert.Equal(new[] { "Olga", "Pavel" }, Enumerable.Range(1, sheet.LastRowNum).Select(r => sheet.GetRow(r).GetCell(0).StringCellValue));
             }
         }
+
+        /// <summary>
+        /// A details view that has been disposed no longer follows the list: the distribution
+        /// chosen afterwards is shown only by the screen's own details view.
+        /// </summary>
+        [Fact]
+        public void ADisposedDetailsViewNoLongerFollowsTheChosenDistribution()
+        {
+            DistributionDetailsView disposed = new DistributionDetailsView();
+            disposed.Dispose();
+            Screen.Distributions(client, list =>
+            {
+                Screen.SaveDraft(client, list, "Statements July");
+                Screen.Choose(list, "Statements July");
+            });
+            Assert.Null(disposed.Data);
+        }
     }
 }
