@@ -53,6 +53,14 @@ namespace Lanvivio.Client.FileSplit.UI.Presenters
             this.m_view.ItemSelected += new EventHandler<EventArgs>(OnItemSelected);
         }
 
+        /// <summary>
+        /// Detaches the Fecilitator event, for when the view is disposed.
+        /// </summary>
+        public void RemoveHandlers()
+        {
+            Fecilitator.Instance.StartSelectFolder -= new EventHandler<SelectFolderEventsArgs>(OnStartSelectFolder);
+        }
+
         #endregion
 
         #region BasePresenter Related Methods

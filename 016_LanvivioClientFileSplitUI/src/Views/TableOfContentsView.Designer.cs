@@ -17,6 +17,10 @@ namespace Lanvivio.Client.FileSplit.UI.Views
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                presenter.RemoveHandlers();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
