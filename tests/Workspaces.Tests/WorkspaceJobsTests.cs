@@ -374,6 +374,32 @@ namespace Workspaces.Tests
             Assert.Contains("Strictly private and confidential", footers);
         }
 
+        /// <summary>
+        /// Preview in the footer settings after a preview window has been disposed opens a new
+        /// preview window with the footer.
+        /// </summary>
+        [Fact]
+        public void FooterPreviewAfterAPreviewWindowIsDisposedOpensANewOne()
+        {
+            client.Open("Project Atlas");
+            new Lanvivio.Client.WSBClientV2.WorkspaceSettings.Footer.FooterPreview().Dispose();
+            bool previewed = false;
+            using (new DialogWatcher().Answer<WorkspaceSettingsView>(Screens.Guarded<WorkspaceSettingsView>(failures, view =>
+            {
+                Screens.Field<XtraTabControl>(view, "tabControlMain").SelectedTabPage = Screens.Field<XtraTabPage>(view, "FooterTabPage");
+                using (new DialogWatcher().Answer<Lanvivio.Client.WSBClientV2.WorkspaceSettings.Footer.FooterPreview>(preview => { previewed = true; preview.Close(); }))
+                {
+                    Screens.FindAll<SimpleButton>(view).Single(b => b.Name == "PreviewFooterButton").PerformClick();
+                }
+                Screens.Field<SimpleButton>(view, "CancelButton").PerformClick();
+            })))
+            {
+                Assert.True(Screens.Click(client, CommandTypes.ViewUpdateExchangeSettings));
+                Assert.True(SignedInClient.WaitFor(() => !Application.OpenForms.OfType<WorkspaceSettingsView>().Any(f => f.Visible)));
+            }
+            Assert.True(previewed);
+        }
+
         [Fact]
         public void SettingASplashPageSavesItOnTheServer()
         {

@@ -13,6 +13,10 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Footer
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                presenter.RemoveHandlers();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

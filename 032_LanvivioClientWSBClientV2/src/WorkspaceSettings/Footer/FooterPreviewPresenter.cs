@@ -27,6 +27,14 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Footer
             CommonData.Instance().ShowFooterPreview += OnShowFooterPreview;
         }
 
+        /// <summary>
+        /// Detaches the CommonData event, for when the preview window is disposed.
+        /// </summary>
+        public void RemoveHandlers()
+        {
+            CommonData.Instance().ShowFooterPreview -= OnShowFooterPreview;
+        }
+
         private void OnShowFooterPreview(object sender, EventArgs e)
         {
             // Only UserCancelledException is caught. Any other exception reaches whoever raised

@@ -27,6 +27,16 @@ namespace Lanvivio.Client.WSBClientV2.WorkspaceSettings.Footer
         }
         #endregion
 
+        #region Public Methods
+        /// <summary>
+        /// Detaches the CommonData event, for when the preview window is disposed.
+        /// </summary>
+        public void RemoveHandlers()
+        {
+            CommonData.Instance().ShowFooterPreview -= new EventHandler<EventArgs>(OnShowFooterPreview);
+        }
+        #endregion
+
         #region Private Methods
         private void OnShowFooterPreview(object sender, EventArgs e)
         {
