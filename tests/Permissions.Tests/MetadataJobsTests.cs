@@ -189,28 +189,7 @@ namespace Permissions.Tests
             Func<IContent> letter = () => ((IFolder)workspace.getTopLevelFolders().Single(f => f.Name == "Financials").Children.Single(c => c.Name == "2023 Accounts")).Children.Single(c => c.CurrentID == "3002");
             string name = letter().Name;
             string book = Path.Combine(client.Folder.Path, "Document updates.xlsx");
-            using (NPOI.XSSF.UserModel.XSSFWorkbook workbook = new NPOI.XSSF.UserModel.XSSFWorkbook())
-            {
-                NPOI.SS.UserModel.ISheet sheet = workbook.CreateSheet("DALVIRIA Report");
-                string[][] rows =
-                {
-                    new[] { Resources.GetString("BulkImport_DocumentFolderId"), Resources.GetString("BulkImport_EntityType"), Resources.GetString("BulkImport_CompleteFolderPath"),
-                        Resources.GetString("BulkImport_CurrentDocFolderName"), Resources.GetString("BulkImport_NewDocFolderName"), "Region" },
-                    new[] { "3002", "Document", "Financials\\2023 Accounts", name, name + " (signed)", "LATAM" }
-                };
-                for (int r = 0; r < rows.Length; r++)
-                {
-                    NPOI.SS.UserModel.IRow row = sheet.CreateRow(r);
-                    for (int c = 0; c < rows[r].Length; c++)
-                    {
-                        row.CreateCell(c).SetCellValue(rows[r][c]);
-                    }
-                }
-                using (FileStream stream = File.Create(book))
-                {
-                    workbook.Write(stream);
-                }
-            }
+            WriteDocumentUpdates(book, name, name + " (signed)");
             importScreen.Shown = false;
             bool finishEnabled = true;
             List<string> errors = null;
@@ -244,17 +223,11 @@ namespace Permissions.Tests
         }
 
         /// <summary>
-        /// A workbook that cannot be loaded, chosen after one that could, leaves nothing to apply:
-        /// Finish is off and Apply does not commit the earlier workbook's updates.
+        /// Writes a workbook in the export's shape that renames document 3002 from name to
+        /// newName and sets its Region to LATAM.
         /// </summary>
-        [Fact]
-        public void ApplyAfterAWorkbookThatFailsToLoadCommitsNothing()
+        private static void WriteDocumentUpdates(string book, string name, string newName)
         {
-            IWorkspace workspace = client.Open("Project Atlas");
-            Func<IContent> letter = () => ((IFolder)workspace.getTopLevelFolders().Single(f => f.Name == "Financials").Children.Single(c => c.Name == "2023 Accounts")).Children.Single(c => c.CurrentID == "3002");
-            string name = letter().Name;
-            string book = Path.Combine(client.Folder.Path, "Draft updates.xlsx");
-            string empty = Path.Combine(client.Folder.Path, "Empty updates.xlsx");
             using (NPOI.XSSF.UserModel.XSSFWorkbook workbook = new NPOI.XSSF.UserModel.XSSFWorkbook())
             {
                 NPOI.SS.UserModel.ISheet sheet = workbook.CreateSheet("DALVIRIA Report");
@@ -262,7 +235,7 @@ namespace Permissions.Tests
                 {
                     new[] { Resources.GetString("BulkImport_DocumentFolderId"), Resources.GetString("BulkImport_EntityType"), Resources.GetString("BulkImport_CompleteFolderPath"),
                         Resources.GetString("BulkImport_CurrentDocFolderName"), Resources.GetString("BulkImport_NewDocFolderName"), "Region" },
-                    new[] { "3002", "Document", "Financials\\2023 Accounts", name, name + " (draft)", "LATAM" }
+                    new[] { "3002", "Document", "Financials\\2023 Accounts", name, newName, "LATAM" }
                 };
                 for (int r = 0; r < rows.Length; r++)
                 {
@@ -277,6 +250,21 @@ namespace Permissions.Tests
                     workbook.Write(stream);
                 }
             }
+        }
+
+        /// <summary>
+        /// A workbook that cannot be loaded, chosen after one that could, leaves nothing to apply:
+        /// Finish is off and Apply does not commit the earlier workbook's updates.
+        /// </summary>
+        [Fact]
+        public void ApplyAfterAWorkbookThatFailsToLoadCommitsNothing()
+        {
+            IWorkspace workspace = client.Open("Project Atlas");
+            Func<IContent> letter = () => ((IFolder)workspace.getTopLevelFolders().Single(f => f.Name == "Financials").Children.Single(c => c.Name == "2023 Accounts")).Children.Single(c => c.CurrentID == "3002");
+            string name = letter().Name;
+            string book = Path.Combine(client.Folder.Path, "Draft updates.xlsx");
+            string empty = Path.Combine(client.Folder.Path, "Empty updates.xlsx");
+            WriteDocumentUpdates(book, name, name + " (draft)");
             using (NPOI.XSSF.UserModel.XSSFWorkbook workbook = new NPOI.XSSF.UserModel.XSSFWorkbook())
             using (FileStream stream = File.Create(empty))
             {
