@@ -1824,17 +1824,11 @@ namespace Lanvivio.Platform
                                         // queue only moves on after that.
                                         syncJob.waitForSyncJob();
 
-                                        // When the job ended with an unhandled exception, the next
-                                        // queued job is also dequeued and discarded, and the
+                                        // When the job ended with an unhandled exception, the
                                         // status and cleanup steps below are skipped. The
                                         // exception stays on the job for GetSyncJobProxyList to
                                         // rethrow.
-                                        if (syncJob.UnhandleException != null)
-                                        {
-                                            if (syncJobQueue.Count > 0)
-                                                syncJobQueue.Dequeue();
-                                        }
-                                        else
+                                        if (syncJob.UnhandleException == null)
                                         {
                                             if (syncJob.Workspace != null)
                                                 syncJob.Workspace.RemoveWorkspaceFromCache();
