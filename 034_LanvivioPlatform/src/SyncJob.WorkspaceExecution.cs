@@ -1444,7 +1444,8 @@ namespace Lanvivio.Platform
                             if (syncCreateDocumentCommandsList.Count > 0)
                             {
                                 // A failure other than ILCBaseApplicationException in document
-                                // creation is only written to the console, and the job continues.
+                                // creation is written to the console and logged, and the job
+                                // continues.
                                 List<ServerReport> res = null;
                                 if (Workspace != null && Workspace.MarkForBulkDocumentUpload)
                                 {
@@ -1469,6 +1470,7 @@ namespace Lanvivio.Platform
                         catch (Exception ex)
                         {
                             Console.WriteLine(ex.Message);
+                            ILCException.HandleException(ex);
                         }
                         SynchronizationManager.Instance.SaveSyncJobsMap(this.userName);
                     }
