@@ -217,6 +217,41 @@ namespace FileSplit.Tests
         }
 
         /// <summary>
+        /// A save that waits while another save of the same distribution ends still writes the
+        /// distribution to the distributions folder, though the other save set the folder back as
+        /// it ended.
+        /// </summary>
+        [Fact]
+        public void ASaveThatWaitsForAnotherSaveStillWritesToTheDistributionsFolder()
+        {
+            Distribution distribution = (Distribution)new FileSplitCommunicator().CreateDistribution("Statements", DistributionType.Custom);
+            object saving = typeof(Distribution).GetField("lockObj", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(distribution);
+            // As a job's thread does, the second save runs in the user's context.
+            Context context = Context.currentContext;
+            Thread waiting = new Thread(() =>
+            {
+                context.bind();
+                distribution.SaveAsDraft();
+            });
+
+            lock (saving)
+            {
+                waiting.Start();
+                DateTime until = DateTime.Now.AddSeconds(30);
+                while ((waiting.ThreadState & ThreadState.WaitSleepJoin) == 0)
+                {
+                    Assert.True(DateTime.Now < until, "The second save did not wait.");
+                    Thread.Sleep(50);
+                }
+                // The other save writes nothing, and sets the folder back as it ends.
+                distribution.SaveAsDraft(true);
+            }
+
+            Assert.True(waiting.Join(TimeSpan.FromSeconds(30)), "The second save did not finish.");
+            Assert.Equal(new[] { "Statements" }, new FileSplitCommunicator().GetDistributionList(new SearchFilterCriteria(), false).Select(item => item.Name).ToArray());
+        }
+
+        /// <summary>
         /// Save as new tries "Copy of", then numbered copy names, while a name is taken; a name
         /// refused for a character no name may hold gives no copy, at once.
         /// </summary>

@@ -455,12 +455,12 @@ namespace PlatformFileSplit.ObjectImpl
                 CheckStageValidity();
                 lastUpdateDateTime = DateTime.Now;
                 var userName = Context.currentContext.User.Name;
-                // The configuration is switched for the save and always restored to QueueProcessor
-                // in the finally block, even when the save throws.
-                PersistenceHelper.SetConfiguration(PlatfromType.MIL);
                 // The lock is taken with the lockTaken flag so the finally block releases it only
                 // if it was actually acquired.
                 Monitor.Enter(lockObj_SaveAsDraft, ref lockTaken);
+                // The configuration is switched for the save and always restored to QueueProcessor
+                // in the finally block, even when the save throws.
+                PersistenceHelper.SetConfiguration(PlatfromType.MIL);
                 {
                     // With canIgnorePartialSave set, file and database persistence are skipped and
                     // only the partial record and dirty flags are updated.

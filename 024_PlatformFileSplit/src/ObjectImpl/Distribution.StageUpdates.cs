@@ -477,11 +477,11 @@ namespace PlatformFileSplit.ObjectImpl
 
                 this.lastUpdateDateTime = System.DateTime.Now;
                 string userName = Context.currentContext.User.Name;
+                //Lock the flow so that SaveAsDraft for different distributions cannot run in parallel.
+                System.Threading.Monitor.Enter(this.lockObj, ref lockTaken);
                 // The persistence target is switched for the backend save and switched back in
                 // finally, even when the save fails.
                 PersistenceHelper.SetConfiguration(PlatfromType.FileSplit);
-                //Lock the flow so that SaveAsDraft for different distributions cannot run in parallel.
-                System.Threading.Monitor.Enter(this.lockObj, ref lockTaken);
 
                 //The CreateDate won't be used here.
                 if (!canIgnorePartialSave)
