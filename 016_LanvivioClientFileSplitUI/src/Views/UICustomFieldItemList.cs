@@ -83,9 +83,13 @@ namespace Lanvivio.Client.FileSplit.UI.Views
                             break;
 
                         case DataTypes.DATETIME:
-                            // Convert.ToDateTime fails on a value that cannot be read as a date,
-                            // and ToString() writes the date in the current culture's format.
-                            item.FieldValue = System.Convert.ToDateTime(info.NewCellData).ToString();
+                            // A cleared value is stored as null, and text that cannot be read as a
+                            // date leaves the value as it was. A date is written in the current
+                            // culture's format, in which the custom field reads it back.
+                            System.DateTime date;
+                            string text = System.Convert.ToString(info.NewCellData);
+                            if (string.IsNullOrEmpty(text)) item.FieldValue = null;
+                            else if (System.DateTime.TryParse(text, out date)) item.FieldValue = date.ToString();
                             break;
 
                         case DataTypes.STRING:

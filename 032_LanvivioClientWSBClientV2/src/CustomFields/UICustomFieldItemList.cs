@@ -108,9 +108,18 @@ namespace Lanvivio.Client.WSBClientV2.CustomFields
                                 do
                                 {
                                     // The date is stored as text in the current culture's format.
-                                    // A null new value becomes DateTime.MinValue through
-                                    // Convert.ToDateTime.
-                                    item.FieldValue = Convert.ToDateTime(info.NewCellData).ToString();
+                                    // A cleared value is stored as null, and text that cannot be
+                                    // read as a date leaves the value as it was.
+                                    DateTime date;
+                                    string text = Convert.ToString(info.NewCellData);
+                                    if (string.IsNullOrEmpty(text))
+                                    {
+                                        item.FieldValue = null;
+                                    }
+                                    else if (DateTime.TryParse(text, out date))
+                                    {
+                                        item.FieldValue = date.ToString();
+                                    }
                                 } while (false);
                                 break;
                             case DataTypes.LIST:
