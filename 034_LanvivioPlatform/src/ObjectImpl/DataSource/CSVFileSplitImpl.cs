@@ -190,6 +190,7 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
         /// and returns its position as "R&lt;row&gt;C&lt;col&gt;", both 1-based. For example, a
         /// match in the third cell of the second line gives "R2C3". The split is a plain comma
         /// split, so quoted commas shift the column count, and untrimmed spaces prevent a match.
+        /// A cell enclosed in quotes is compared without them, with doubled quotes read as one.
         /// Null means no match or an IO failure.
         /// </summary>
         internal static string FindColumnHeaders(string dataFilePath, DataColumnCollection dataColumnCollection,
@@ -212,6 +213,8 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
 
                     foreach (string currentFiled in currentFiledArray)
                     {
+                        string cellText = currentFiled.Length > 1 && currentFiled.StartsWith("\"") && currentFiled.EndsWith("\"")
+                            ? currentFiled.Substring(1, currentFiled.Length - 2).Replace("\"\"", "\"") : currentFiled;
                         // dsFirstColumnDifference ends up as the index of the matching DataColumn
                         // within the collection, not the file column. Callers overwrite it from
                         // the returned address.
@@ -219,7 +222,7 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
 
                         foreach (DataColumn currentCheckCol in dataColumnCollection)
                         {
-                            if (currentFiled != null && currentFiled == currentCheckCol.ColumnName)
+                            if (currentFiled != null && cellText == currentCheckCol.ColumnName)
                             {
                                 string foundAddress = "R" + currentRow + "C" + currentCol;
                                 // foundAddress is never empty at this point, so uniqueExcelField
