@@ -627,8 +627,8 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
             return DAOResponse;
         }
         /// <summary>
-        /// columnHeaderLineNo is 1-based. Its range is checked against the DataSet row count, not
-        /// against file line numbers.
+        /// columnHeaderLineNo is a 1-based file line number. It must lie between the detected header
+        /// line and the last data line, which is the DataSet row count plus the header offset.
         /// </summary>
         public override WSBResponse UpdateColumnHeaderRow(long columnHeaderLineNo)
         {
@@ -637,12 +637,13 @@ namespace Lanvivio.Platform.ObjectImpl.DataSource
             if (dataSet != null
                 && dataSet.Tables.Count > 0
                 && dataSet.Tables[0] != null
-                && dataSet.Tables[0].Rows.Count >= columnHeaderLineNo
-                && columnHeaderLineNo > 0)
+                && dataSet.Tables[0].Rows.Count + dsColumnHeaderDifference >= columnHeaderLineNo
+                && columnHeaderLineNo > 0 && columnHeaderLineNo >= dsColumnHeaderDifference)
             {
-                // Passing n-1 makes GetColumnHeaders read Rows[n-2], the row just above the chosen
-                // line. A line number of 1 passes 0, which keeps the current column names.
-                Headers = CSVHelper.GetColumnHeaders(dataSet, columnHeaderLineNo - 1);
+                // Subtracting the header offset turns the file line into a data row number, so
+                // GetColumnHeaders reads the chosen line. The detected header line passes 0, which
+                // keeps the current column names.
+                Headers = CSVHelper.GetColumnHeaders(dataSet, columnHeaderLineNo - dsColumnHeaderDifference);
 
                 ColumnHeaderRow = columnHeaderLineNo;
 
