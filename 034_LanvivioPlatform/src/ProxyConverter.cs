@@ -194,9 +194,10 @@ namespace Lanvivio.Platform
                 {
                     if (objs.Length > 0)
                     {
-                        // The proxy array is typed by the element type's mapped proxy, so each
+                        // The proxy array is typed by the element type's mapped proxy, or by the
+                        // element type itself when that is an interface with no mapping, so each
                         // element's proxy must be assignable to it or SetValue throws.
-                        Array proxies = Array.CreateInstance(getProxyType(objs.GetType().GetElementType()), objs.Length);
+                        Array proxies = Array.CreateInstance(getProxyType(objs.GetType().GetElementType()) ?? objs.GetType().GetElementType(), objs.Length);
                         for (int i = 0; i < objs.Length; i++)
                         {
                             AbstractProxy prox = ((AbstractBusinessObject)objs[i]).getProxy();

@@ -1,7 +1,9 @@
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject;
 using Lanvivio.Common.BusinessObject.Action;
+using Lanvivio.Common.BusinessObject.Interface;
 using Lanvivio.Common.Protocol.Remoting;
+using Lanvivio.Common.Protocol.Remoting.Proxy;
 using Lanvivio.Common.Utilities.Exceptions;
 using Lanvivio.Platform;
 using Lanvivio.Platform.ObjectImpl;
@@ -82,6 +84,17 @@ namespace Platform.Tests
             byte[] splashImage = { 0x89, 0x50, 0x4E, 0x47 };
 
             Assert.Same(splashImage, ProxyConverter.ConvertSingle(splashImage));
+        }
+
+        [Fact]
+        public void ArrayTypedByTheObjectsInterfaceComesBackAsProxiesOfThatInterface()
+        {
+            DealGroup dealGroup = RegisteredDealGroup(ObjectRegistry.getInstance().NextRegionId);
+            IDealGroup[] dealGroups = { dealGroup };
+
+            IDealGroup[] proxies = Assert.IsType<IDealGroup[]>(ProxyConverter.ConvertSingle(dealGroups));
+
+            Assert.Equal(dealGroup.Id, Assert.IsType<DealGroupProxy>(Assert.Single(proxies)).Id);
         }
     }
 }
