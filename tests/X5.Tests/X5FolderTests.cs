@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using Lanvivio.Common;
 using Lanvivio.Common.BusinessObject.Interface;
+using Lanvivio.Platform.ObjectImpl;
 using Lanvivio.Platform.X5.ObjectImpl;
 using Xunit;
 
@@ -23,6 +25,20 @@ namespace X5.Tests
 
             Assert.Equal(NameValidation.DuplicateName, drafts.validateRename("Reports").result);
             Assert.Equal(NameValidation.Success, drafts.validateRename("Minutes").result);
+        }
+
+        [Fact]
+        public void WorkspaceFindsADuplicateFolderNameInsideTheDestinationFolder()
+        {
+            X5Workspace workspace = new X5Workspace();
+            X5Folder parent = new X5Folder(workspace) { Name = "Deals" };
+            parent.addChild(new X5Folder(workspace) { Name = "Reports" });
+            workspace.TopLevelFolders = new List<AbstractFolder> { parent };
+
+            Assert.True(workspace.DuplicateOnSameLevel("Reports", parent, 0));
+            Assert.False(workspace.DuplicateOnSameLevel("Minutes", parent, 0));
+            Assert.True(workspace.DuplicateOnSameLevel("Deals", null, 0));
+            Assert.False(workspace.DuplicateOnSameLevel("Reports", null, 0));
         }
 
         [Fact]

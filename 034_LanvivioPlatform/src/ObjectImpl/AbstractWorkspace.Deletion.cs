@@ -461,14 +461,14 @@ namespace Lanvivio.Platform.ObjectImpl
         public bool DuplicateOnSameLevel(string newName, IFolder objDest, int number)
         {
             bool found = false;
-            // Only top-level folders are compared, and the match is case-sensitive. The loop keeps
-            // running after the first match.
-            IFolder[] topfolders = Workspace.TopLevelFolders.ToArray();
-            if (topfolders != null)
+            // The folders inside objDest are compared, or the top-level folders when objDest is
+            // null. The match is case-sensitive. The loop keeps running after the first match.
+            IContent[] folders = objDest != null ? objDest.Children : Workspace.TopLevelFolders.ToArray();
+            if (folders != null)
             {
-                foreach (IFolder f in topfolders)
+                foreach (IContent f in folders)
                 {
-                    if (newName.Equals(f.getName()))
+                    if (f is IFolder && newName.Equals(f.getName()))
                     {
                         found = true;
                     }

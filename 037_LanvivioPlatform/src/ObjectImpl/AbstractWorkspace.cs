@@ -645,16 +645,19 @@ namespace Lanvivio.Platform.ObjectImpl
 
 			AbstractContent curContent = null;
 
-			if (curContent != null)
+			if (objDest != null)
 			{
 				foreach (IContent iter in objDest.Children)
 				{
 					//Compare only folders
 					if (iter is IFolder && !iter.Equals(this) && newName.Equals(iter.getName()))
 					{
-						curContent.appendSuffix(number = number+1);
-						string str = curContent.getName();
-						this.DuplicateOnSameLevel(str, objDest, number);
+						if (curContent != null)
+						{
+							curContent.appendSuffix(number = number+1);
+							string str = curContent.getName();
+							this.DuplicateOnSameLevel(str, objDest, number);
+						}
 						dupFound = true;
 					}
 				}
