@@ -305,10 +305,11 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                 // ValidateParameter above is expected to reject a null list, since a null here
                 // would throw.
                 foreach (SyncUpdateDocumentPermissionCommand item in syncDocPermCmds)
+                try
                 {
 
-                    // Commands are marked InProgress before any work, so one that throws part way
-                    // keeps that status.
+                    // Commands are marked InProgress before any work, so one that a session,
+                    // communication or non-application error stops part way keeps that status.
                     item.setStatus(Lanvivio.Common.SyncCommandStatus.InProgress);
                     AbstractDocument document = item.Document;
 
@@ -475,6 +476,17 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
                     // The end time is set for every command whatever its outcome.
                     item.EndDateTime = DateTime.Now;
                 }
+                catch (ILCBaseApplicationException ilcEx)
+                {
+                    // Session and communication errors still stop the batch; any other
+                    // application error fails only this command and the next one is sent.
+                    if (ilcEx is SessionExpiredException || ilcEx is WebServiceCommunicationException) throw ilcEx;
+                    ILCException.HandleException(ilcEx, LogMessageType.Error);
+                    item.setStatus(Lanvivio.Common.SyncCommandStatus.Error);
+                    item.Progress = 100;
+                    item.ErrorReason = ilcEx.Message;
+                    item.EndDateTime = DateTime.Now;
+                }
                 // A single alert covers all successful documents, using the first command's
                 // recipients, subject, note and force flag.
                 if (sendAlert)
@@ -501,7 +513,7 @@ namespace Lanvivio.Platform.Arc.CommunicationManager
             catch (ILCBaseApplicationException ilcEx)
             {
                 // A session or communication error stops the batch and leaves later commands
-                // without a final status; other application errors are only logged.
+                // without a final status; other application errors reaching here are only logged.
                 ILCException.HandleException(ilcEx, LogMessageType.Error);
                 if (ilcEx is SessionExpiredException || ilcEx is WebServiceCommunicationException) throw ilcEx;//ARC-23880
 
