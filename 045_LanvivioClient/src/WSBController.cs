@@ -225,9 +225,9 @@ namespace Lanvivio.Client
                 }
                 else if (obj is System.Array)
                 {
-                    // The cast to object[] works only for reference-type element arrays; an array
-                    // of value types throws here and ends up as null through the catch.
-                    object[] arr = (object[])(obj);
+                    // Read as System.Array so an array of value types passes through unchanged
+                    // like any other array that holds no proxies.
+                    System.Array arr = (System.Array)(obj);
                     if (arr.Length == 0)
                     {
                         obj = null;
@@ -242,7 +242,7 @@ namespace Lanvivio.Client
                         Array varr = Array.CreateInstance(this.getSurrogateType(arrayType), arr.Length);
                         for (int i = 0; i < arr.Length; i++)
                         {
-                            AbstractSurrogate element = checkIn(arr[i] as AbstractProxy);
+                            AbstractSurrogate element = checkIn(arr.GetValue(i) as AbstractProxy);
                             varr.SetValue(element, i);
                         }
                         obj = varr;
