@@ -12,10 +12,7 @@ namespace Lanvivio.Common.Utilities
             {
                 if (str.Length > 0)
                 {
-                    var lastCharacter = str[str.Length-1];
-                    // TrimEnd removes every trailing repeat of the last character: "abcc" becomes
-                    // "ab", not "abc".
-                    return str.TrimEnd(lastCharacter);
+                    return str.Substring(0, str.Length - 1);
                 }
             }
 

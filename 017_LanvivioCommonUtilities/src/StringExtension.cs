@@ -8,8 +8,7 @@ namespace Lanvivio.Common.Utilities
     public static class StringExtension
     {
         /// <summary>
-        /// Removes the last character, together with any repeats of it
-        /// directly before it, from the end of the string.
+        /// Removes the last character from the end of the string.
         /// </summary>
         /// <param name="str"></param>
         /// <returns></returns>
@@ -17,9 +16,9 @@ namespace Lanvivio.Common.Utilities
         {
             if (!String.IsNullOrEmpty(str) && str.Length > 0)
             {
-                // TrimEnd removes every trailing copy, so "abcc" becomes "ab". Null and empty
-                // strings come back unchanged.
-                return str.TrimEnd(str[str.Length - 1]); ;
+                // Only the last character goes, so "abcc" becomes "abc". Null and empty strings
+                // come back unchanged.
+                return str.Substring(0, str.Length - 1); ;
             }
             return str;
         }

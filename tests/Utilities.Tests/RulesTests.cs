@@ -145,5 +145,13 @@ namespace Utilities.Tests
         {
             Assert.Equal(extracted, ContentNameUtil.ExtractName(name));
         }
+
+        [Theory]
+        [InlineData("501,502,", "501,502")]
+        [InlineData("Notes..", "Notes.")]
+        public void TrimmingTheLastCharacterKeepsTheRepeatsBeforeIt(string text, string trimmed)
+        {
+            Assert.Equal(trimmed, text.TrimLastCharacter());
+        }
     }
 }
