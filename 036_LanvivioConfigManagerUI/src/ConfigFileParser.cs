@@ -1923,14 +1923,8 @@ namespace Lanvivio.ConfigManagerUI
 											atleastOneFileEntered = true;
 										}
 									}
-									if (atleastOneFileEntered)
-									{
-										// This assignment overrides a failure already recorded for
-										// JobName. Checks after this point can still clear
-										// validJob.
-										validJob = true;
-									}
-									else
+									// A failure already recorded for JobName is kept.
+									if (!atleastOneFileEntered)
 									{
 										validJob = false;
 									}
