@@ -133,8 +133,8 @@ namespace Lanvivio.ConfigManagerUI
                                 UseShellExecute = true,
                                 Arguments = "startDownload"
                             };
-                            Process.Start(proc);
                             bProceedtoLaunchMainForm = false;
+                            Process.Start(proc);
                         }
                         else
                         {
@@ -149,7 +149,8 @@ namespace Lanvivio.ConfigManagerUI
                 }
                 catch (Exception ex)
                 {
-                    // Failures are logged at information level and the launch still proceeds.
+                    // Failures are logged at information level. The launch still proceeds unless a
+                    // mandatory update has already been answered.
                     ILCException.HandleException(ex, LogMessageType.Information);
                 }
                 finally

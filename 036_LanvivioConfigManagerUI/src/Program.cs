@@ -114,10 +114,10 @@ namespace Lanvivio.ConfigManagerUI
                             startInfo.Verb = "runas";
                             startInfo.UseShellExecute = true;
                             startInfo.Arguments = "startDownload";
-                            // If Process.Start throws, continueProcess is still true and the main
-                            // window opens.
-                            System.Diagnostics.Process.Start(startInfo);
+                            // continueProcess is cleared first, so the main window stays closed
+                            // even if Process.Start throws.
                             continueProcess = false;
+                            System.Diagnostics.Process.Start(startInfo);
                         }
                         else
                         {
@@ -138,8 +138,8 @@ namespace Lanvivio.ConfigManagerUI
 
                 catch (System.Exception ex)
                 {
-                    // A failed check is logged and start-up continues, because continueProcess
-                    // keeps its earlier value.
+                    // A failure is logged and continueProcess keeps its earlier value, so start-up
+                    // continues unless a mandatory update has already been answered.
                     Common.Utilities.Exceptions.ILCException.HandleException(ex, Common.Utilities.LogMessageType.Error);
                 }
 
