@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using GARRORIX.AdminSettings.Platform.Interfaces;
+using GARRORIX.AdminSettings.Platform.ObjectImplementation;
 using GARRORIX.AdminSettings.Platform.ObjectImplementation.Options;
 using Lanvivio.Client.ClientCommon;
 using Lanvivio.Common;
@@ -511,6 +512,22 @@ namespace ConfigManager.Tests
             EmailCompleteOptions storedComplete = program.Stored<EmailCompleteOptions>();
             Assert.Equal("Sync finished", storedComplete.Subject);
             Assert.True(storedComplete.IncludeOutputFile);
+        }
+
+        /// <summary>
+        /// Where the adapter file cannot be written (a folder holds its name), both saves say so.
+        /// </summary>
+        [Fact]
+        public void SavingWhereTheAdapterFileCannotBeWrittenReportsFailure()
+        {
+            string folder = NewFolder();
+            Directory.CreateDirectory(Path.Combine(folder, "GARRORIXAdapter.dat"));
+            AdapterProvider provider = new AdapterProvider();
+            provider.ConfigFilePath = folder + Path.DirectorySeparatorChar;
+            provider.SetAdapterType(AdapterType.File, SettingsProgram.UserName);
+
+            Assert.False(provider.SaveChanges(new ProtectionPeriodOptions(), SettingsProgram.UserName));
+            Assert.False(provider.SaveChanges());
         }
     }
 

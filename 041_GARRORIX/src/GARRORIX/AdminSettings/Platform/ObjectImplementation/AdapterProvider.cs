@@ -82,14 +82,14 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation
                         }
                     }
 
-                    persistDataLocally(m_adapter, m_adapterFilePath);
+                    bool saved = persistDataLocally(m_adapter, m_adapterFilePath);
                     if (userManagement != null)
                     {
                         userManagement.DecryptAuthTokens();
                     }
 
                     
-                    return true;
+                    return saved;
                 }
                 else
                 {
@@ -153,12 +153,12 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation
             {
                 userManagement.EncryptAuthTokens();
             }
-            persistDataLocally(m_adapter, m_adapterFilePath);
+            bool saved = persistDataLocally(m_adapter, m_adapterFilePath);
             if (userManagement != null)
             {
                 userManagement.DecryptAuthTokens();
             }
-            return true;
+            return saved;
         }
 
         public void SetAdapterType_ForMELTEVELConfig(AdapterType adapterType, string userName)
@@ -427,7 +427,7 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation
             }
         }
 
-        private void persistDataLocally(object objPersist, string filePath)
+        private bool persistDataLocally(object objPersist, string filePath)
         {
             string SerializationFile = string.Empty;
             try
@@ -444,6 +444,7 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation
                     catch (Exception ex)
                     {
                         ILCException.HandleException(ex);
+                        return false;
                     }
                     finally
                     {
@@ -456,7 +457,9 @@ namespace GARRORIX.AdminSettings.Platform.ObjectImplementation
             catch (Exception ex)
             {
                 ILCException.HandleException(ex);
+                return false;
             }
+            return true;
         }
 
         public string HandleUserNameUnsupportedChars(string FirstOrLastName)
