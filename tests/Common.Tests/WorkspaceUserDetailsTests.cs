@@ -124,6 +124,21 @@ namespace Common.Tests
         }
 
         [Fact]
+        public void AliasEmailAlertTextAndTruncatedOrganizationSurviveTheRemotingSerialization()
+        {
+            WorkspaceUserDetails details = new WorkspaceUserDetails();
+            details.AliasEmailId = "ana.alias@example.com";
+            details.CustomAlertText = "Welcome to the deal room.";
+            details.IsOrganizationNameTruncated = true;
+
+            WorkspaceUserDetails copy = RemotingCopy(details);
+
+            Assert.Equal("ana.alias@example.com", copy.AliasEmailId);
+            Assert.Equal("Welcome to the deal room.", copy.CustomAlertText);
+            Assert.True(copy.IsOrganizationNameTruncated);
+        }
+
+        [Fact]
         public void SecuredNamingRuleAndBpmSettingsSurviveTheRemotingSerialization()
         {
             WorkspaceSettings settings = new WorkspaceSettings();

@@ -554,6 +554,9 @@ namespace Lanvivio.Common.BusinessObject.PM
                 // the serializing thread, not the assigned value.
                 info.AddValue("DisplayName", DisplayName);
                 info.AddValue("EmailId", EmailId);
+                info.AddValue("AliasEmailId", AliasEmailId);
+                info.AddValue("IsOrganizationNameTruncated", IsOrganizationNameTruncated);
+                info.AddValue("CustomAlertText", CustomAlertText);
                 info.AddValue("IsPlaceHolderUser", IsPlaceHolderUser);
                 info.AddValue("Fax", Fax);
                 info.AddValue("FirstName", FirstName);
@@ -613,6 +616,8 @@ namespace Lanvivio.Common.BusinessObject.PM
                 // on first read.
                 DisplayName = PersistenceUtility.GetStringPropertyValue(info, "DisplayName");
                 EmailId = PersistenceUtility.GetStringPropertyValue(info, "EmailId");
+                AliasEmailId = PersistenceUtility.GetStringPropertyValue(info, "AliasEmailId");
+                CustomAlertText = PersistenceUtility.GetStringPropertyValue(info, "CustomAlertText");
                 Fax = PersistenceUtility.GetStringPropertyValue(info, "Fax");
                 FirstName = PersistenceUtility.GetStringPropertyValue(info, "FirstName");
                 FunctionalArea = PersistenceUtility.GetStringPropertyValue(info, "FunctionalArea");
@@ -623,6 +628,7 @@ namespace Lanvivio.Common.BusinessObject.PM
                 bool?_keyContact = PersistenceUtility.GetBoolPropertyValue(info, "KeyContact");
                 bool? _isPlaceHolderUser = PersistenceUtility.GetBoolPropertyValue(info, "IsPlaceHolderUser");                
                 bool? _doNotSendAlert=PersistenceUtility.GetBoolPropertyValue(info, "DoNotSendAlert");
+                bool? _isOrganizationNameTruncated = PersistenceUtility.GetBoolPropertyValue(info, "IsOrganizationNameTruncated");
                 if (_keyContact == null)
                     KeyContact = default(bool);
                 else
@@ -635,6 +641,10 @@ namespace Lanvivio.Common.BusinessObject.PM
                     DoNotSendAlert = default(bool);
                 else
                     DoNotSendAlert = (bool)_doNotSendAlert;
+                if (_isOrganizationNameTruncated == null)
+                    IsOrganizationNameTruncated = default(bool);
+                else
+                    IsOrganizationNameTruncated = (bool)_isOrganizationNameTruncated;
 
                 // These casts to enum types fail if the helper returns null for a missing key.
                 LanguagePreference = (UserLanguage)PersistenceUtility.GetObjectPropertyValue(info, "LanguagePreference", typeof(UserLanguage));
