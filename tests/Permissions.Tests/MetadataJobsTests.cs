@@ -116,6 +116,22 @@ namespace Permissions.Tests
         }
 
         /// <summary>
+        /// Runs the tree's document-update import with the spreadsheet library licensed.
+        /// </summary>
+        private void ImportDocumentUpdates()
+        {
+            Aspose.LicenseFile.Licensed = true;
+            try
+            {
+                TreeCommand(AvailableActions.ImportDocumentUpdates);
+            }
+            finally
+            {
+                Aspose.LicenseFile.Licensed = false;
+            }
+        }
+
+        /// <summary>
         /// The cell texts of a sheet's rows, as the spreadsheet shows them.
         /// </summary>
         private static string[][] Rows(string book, string sheetName)
@@ -201,15 +217,7 @@ namespace Permissions.Tests
                 s.Apply();
             };
 
-            Aspose.LicenseFile.Licensed = true;
-            try
-            {
-                TreeCommand(AvailableActions.ImportDocumentUpdates);
-            }
-            finally
-            {
-                Aspose.LicenseFile.Licensed = false;
-            }
+            ImportDocumentUpdates();
 
             Assert.True(importScreen.Shown);
             Assert.Empty(errors);
@@ -284,15 +292,7 @@ namespace Permissions.Tests
                 s.Apply();
             };
 
-            Aspose.LicenseFile.Licensed = true;
-            try
-            {
-                TreeCommand(AvailableActions.ImportDocumentUpdates);
-            }
-            finally
-            {
-                Aspose.LicenseFile.Licensed = false;
-            }
+            ImportDocumentUpdates();
 
             Assert.True(loaded);
             Assert.NotEmpty(errors);
