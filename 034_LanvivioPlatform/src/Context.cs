@@ -118,14 +118,19 @@ namespace Lanvivio.Platform
         {
             // Keeps at most one entry per Id: a second object with the same Id is ignored, even if
             // it is a different instance. The lookup is a linear scan, so each add costs O(n).
-            foreach (AbstractBusinessObject dirtyObject in DirtyObjects)
+            // A job's thread bound to this context may add while the call's result is converted,
+            // so adds take the list's lock, as ProxyConverter.ConvertList does.
+            lock (dirtyObjects)
             {
-                if (dirtyObject.Id == obj.Id)
+                foreach (AbstractBusinessObject dirtyObject in DirtyObjects)
                 {
-                    return;
+                    if (dirtyObject.Id == obj.Id)
+                    {
+                        return;
+                    }
                 }
+                this.dirtyObjects.Add(obj);
             }
-            this.dirtyObjects.Add(obj);
         }
     }
 }

@@ -164,9 +164,14 @@ namespace Lanvivio.Platform
             List<AbstractProxy> proxyList = new List<AbstractProxy>();
             if( objs != null )
             { 
-                foreach (AbstractBusinessObject obj in objs)
+                // A context's list may still grow on a job's thread bound to that context
+                // (Context.addDirtyObject takes the same lock), so it is read under its lock.
+                lock (objs)
                 {
-                    proxyList.Add(obj.getProxy());
+                    foreach (AbstractBusinessObject obj in objs)
+                    {
+                        proxyList.Add(obj.getProxy());
+                    }
                 }
             }
             return proxyList;
