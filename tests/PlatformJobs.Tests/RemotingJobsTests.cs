@@ -41,6 +41,8 @@ namespace PlatformJobs.Tests
             using (RunningProgram server = new RunningProgram("ContentServer.exe", serverPort.ToString(), ProgramFolder.BinFolder, serverPort))
             using (RunningProgram privoNo = new RunningProgram("PrivoNo.exe", platformPort.ToString(), folder.Path, platformPort))
             {
+                // Its port opens before the session manager is published, which the program says.
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => privoNo.Output.Contains("listening for request"), 60000), privoNo.Output);
                 Environment.CurrentDirectory = folder.Path;
                 AbstractSessionManager sessionManager = (AbstractSessionManager)Activator.GetObject(typeof(AbstractSessionManager), "tcp://127.0.0.1:" + platformPort + "/SessionManager");
                 Authenticator authenticator = new Authenticator();
